@@ -1,0 +1,17 @@
+using Microsoft.WindowsMobile.DirectX;
+using IxraVo.Vector;
+
+namespace ClassDefinitions
+{
+    /// <summary>
+    /// Container for enums that several classes share.
+    /// </summary>
+    public class CommonEnums
+    {
+        public enum CoordinateSystemDirectionEnum : int
+        {
+            NorthEast = 1,
+            NorthWest = 2,
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Reflection;
+
+namespace TorlaLin.Enums
+{
+    /// <summary>
+    /// Values run in startup order, from not started (0) to finished (2).
+    /// </summary>
+    [Obfuscation(Feature = "renaming", ApplyToMembers = true)]
+    public enum BjornsSensorStartupStatusEnum
+    {
+        StartupVerificationNotStarted,
+        StartupVerificationRunning,
+        StartupverificationFinished
+    }
+}

@@ -1,0 +1,35 @@
+using System.Reflection;
+
+namespace TorlaLin.Enums
+{
+    /// <summary>
+    /// The first member is set to 100, and the rest count up from there.
+    /// </summary>
+    [Obfuscation(Feature = "renaming", ApplyToMembers = true)]
+    public enum GNSSMode
+    {
+        /// <summary>
+        /// For example, Excavator3D is 101 and Belrobex is 102; the last member is 118.
+        /// </summary>
+        Excavator2D = 100, 
+        Excavator3D,
+        Belrobex,
+        BackHoe2D,
+        DemoExcavator3D,
+        WheelLoader,
+        DemoWheelLoader,
+        DemoDoser,
+        Doser,
+        Dredger,
+        DemoDredger,
+        Harvester,
+        DemoHarvester,
+        DoserWithAntennasOnBackTool,
+        DoserWithAntennasOnBackToolDemo,
+        DoserWithAntennasOnRoof,
+        DoserWithAntennasOnRoofDemo,
+        DoserWithAntennasOnRoofWithBackTool,
+        DoserWithAntennasOnRoofWithBackToolDemo
+    }
+
+}

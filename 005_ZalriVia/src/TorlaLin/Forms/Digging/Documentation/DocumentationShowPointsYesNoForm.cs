@@ -1,0 +1,141 @@
+using System;
+using System.ComponentModel;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using TorlaLin.Forms.Digging.Projects;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.HelpClasses.ZalriViaProjectsValues;
+using ZalriVia;
+using ZalriVia.Forms;
+
+namespace TorlaLin.Forms.Digging.Documentation
+{
+
+    /// <summary>
+    /// Lets the user choose whether stored points are shown in the digging window.
+    /// </summary>
+    public class DocumentationShowPointsYesNoForm : ZalriViaForm
+    {
+        private DiggingFormBase dummyGPSDig;
+        private PictureBoxButton BackButton;
+        private ToReturnTo toReturnTo;
+        private YesNoTabelClass yesno;
+        private ToGoToWhenBackPushed toGoWhenBackPushed;
+
+        private string sProjectName;
+        private string sDocumentationName;
+        private bool bFromEnterDocumentation;
+        private IContainer components;
+
+        public DocumentationShowPointsYesNoForm(MainMenuForm mainMenuFormIncoming, ToGoToWhenBackPushed toGoWhenBackPushedIncoming,
+                                           string sProjectNameIncoming, string sDocumentationNameIncoming, bool bFromEnterDocumentationIncoming, ToReturnTo toReturnToIncoming, DiggingFormBase dummyGPSDigIncoming)
+        {
+            InitializeComponent();
+
+            dummyGPSDig = dummyGPSDigIncoming;
+            toReturnTo = toReturnToIncoming;
+            mainMenuForm = mainMenuFormIncoming;
+            toGoWhenBackPushed = toGoWhenBackPushedIncoming;
+
+            sProjectName = sProjectNameIncoming;
+            sDocumentationName = sDocumentationNameIncoming;
+            bFromEnterDocumentation = bFromEnterDocumentationIncoming;
+            AddControlsAndCreateObjects();
+        }
+
+        /// <summary>
+        /// Draws the window, then one yes/no row seeded from the stored show-points setting. That
+        /// row is item 0, which BackButton_Pressed reads.
+        /// </summary>
+        public override void AddControlsAndCreateObjects()
+        {
+            mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
+            yesno = new YesNoTabelClass(this, "", mainMenuForm.allTextStrings.Navigation_Yes, mainMenuForm.allTextStrings.Navigation_No, mainMenuForm);
+            yesno.AddItem(mainMenuForm.allTextStrings.Documentation_ShowPointsDiggingWindow, mainMenuForm.ex.ReadShowPoints());
+            yesno.DrawListBox();
+
+            mainMenuForm.gmc.drawStringMet.DrawFormTracking(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), Graphics_ZalriViaForm, mainMenuForm);
+
+            BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
+            BackButton.Pressed += BackButton_Pressed;
+        }
+
+        private void BackButton_Pressed(object sender, EventArgs e)
+        {
+            // The choice is saved and also pushed into the running digging view, so it takes
+            // effect on the current view as well.
+            mainMenuForm.ex.StoreShowPoints(yesno.ReturnItemBool(0));
+            dummyGPSDig.drawImageClass.gpsGetInfo.bShowStoredPoints = yesno.ReturnItemBool(0);
+            // Redraws after the flag is set, so the ground is drawn with the new choice. Swapping
+            // these two lines would redraw with the old value.
+            dummyGPSDig.drawImageClass.gpsGetInfo.ReDrawGround();
+
+            // Back always returns to the documentation settings form for this project.
+            var documenationSettingsForm = new DocumenationSettingsForm(mainMenuForm, sProjectName, dummyGPSDig) { Visible = true };
+            documenationSettingsForm.Activate();
+
+            // Must stay last: yesno is read above and disposed here.
+            DisposeAndClose();
+        }
+
+        public override void DisposeAndClose()
+        {
+            if (BackButton != null)
+            {
+                BackButton.Pressed -= BackButton_Pressed;
+            }
+            if (this.PictureBox_ZalriViaForm != null)
+            {
+                this.PictureBox_ZalriViaForm.Dispose();
+            }
+            if (BackButton != null)
+            {
+                BackButton.Dispose();
+            }
+            if (yesno != null)
+            {
+                yesno.Dispose();
+            }
+            UseFulDisposeMethods.CloseAndDispose(this);
+            
+        }
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // ChooseTypeOfZalriViaWorkForm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.AutoScroll = true;
+            this.ClientSize = new System.Drawing.Size(638, 455);
+            this.Name = "ChooseTypeOfZalriViaWorkForm";
+            this.Text = "ChooseTypeOfZalriViaWorkForm";
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,47 @@
+namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
+{
+    partial class NewBucketWizard_Step1b_BucketNameAlreadyExistsForm
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // NewBucketWizard_Step1b_BucketNameAlreadyExistsForm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.AutoScroll = true;
+            this.ClientSize = new System.Drawing.Size(638, 455);
+            this.Name = "NewBucketWizard_Step1b_BucketNameAlreadyExistsForm";
+            this.Text = "NewBucketWizard_Step1b_BucketNameAlreadyExistsForm";
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,256 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+using ZalriVia;
+using ZalriVia.Presentation.Components;
+
+using TorlaLin.DrawingClasses;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using TorlaLin.Enums;
+using TorlaLin.Controls;
+using TorlaLin.Forms.MainMenu;
+
+namespace TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails
+{
+    /// <summary>
+    /// Help screen that pages through five arm length illustrations. Up and Down wrap around at
+    /// both ends, and Back hands control to the calling form and closes this one.
+    /// </summary>
+    public class ArmLength_DetailsForm : ZalriViaForm
+    {
+        int iNumberToDisplay;
+        int iPicturesToDisplayTotal;
+        PictureBoxButton UpButton;
+        PictureBoxButton DownButton;
+        PictureBoxButton BackButton;
+        Bitmap MessageBitmap;
+        ZalriViaForm CallingZalriViaForm;
+        string sMessage;
+        Font TextFont;
+        Brush TextBrush;
+        private Bitmap ConstantBackGroundToDrawOn;
+        string sTracking;
+        private System.ComponentModel.IContainer components;
+
+        public ArmLength_DetailsForm(MainMenuForm mainMenuFormIncoming, ZalriViaForm zalriViaFormIncoming, string sTrackingIncoming)
+        {
+            InitializeComponent();
+
+            mainMenuForm = mainMenuFormIncoming;
+            sTracking = sTrackingIncoming;
+            CallingZalriViaForm = zalriViaFormIncoming; //This was the form that called this form 
+
+            mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
+
+            AddControlsAndCreateObjects();
+        }
+
+        private void SetFontsPensAndBrushes()
+        {
+            TextFont = SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_22f);
+            TextBrush = new SolidBrush(ColorDP.ZalriViaWhite);
+        }
+
+        public override void AddControlsAndCreateObjects()
+        {
+            try
+            {
+
+                // This must equal the number of cases in the DrawText switch, which covers indices
+                // 0 to 4. A higher count would show pages that keep the previous page's picture
+                // and text.
+                iPicturesToDisplayTotal = 5;
+                // This is only a starting value. DrawText replaces it before anything is drawn,
+                // because page 0 always has a case.
+                MessageBitmap = ImageFileRetriever.VerifyProcedure_1a_540x395();
+                sMessage = "";
+
+                SetFontsPensAndBrushes();
+
+                ButtonSettings();
+                LabelSettings();
+
+                // This snapshot of the form bitmap is taken before any page is drawn, and every
+                // DrawText repaints from it.
+                ConstantBackGroundToDrawOn = (Bitmap)Bitmap_ZalriViaForm.Clone();
+
+                DrawText();
+            }
+            catch (OutOfMemoryException ex)
+            {
+                MessageBox.Show("OutOfMemoryException caught! Attempting to collect garbage and restart AddControlsAndCreateObjects().");
+                MessageBox.Show("TotalMemory usage [bytes] prior to GC.Collect() =" + GC.GetTotalMemory(false).ToString());
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+                ex.ToString();
+                AddControlsAndCreateObjects();
+            }
+        }
+
+        private void ButtonSettings()
+        {
+            BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
+            BackButton.Pressed += new EventHandler(BackButton_Pressed);
+
+            UpButton = mainMenuForm.gmc.buttonMet.GetRegularUpButton(mainMenuForm, this);
+            UpButton.Pressed += new EventHandler(UpButton_Pressed);
+            UpButton.BringToFront();
+
+            DownButton = mainMenuForm.gmc.buttonMet.GetRegularDownButton(mainMenuForm, this);
+            DownButton.Pressed += new EventHandler(DownButton_Pressed);
+            DownButton.BringToFront();
+        }
+
+        public override void DisposeAndClose()
+        {
+            //Dispose of objects:
+
+            if (UpButton != null) { UpButton.Dispose(); }
+            if (DownButton != null) { DownButton.Dispose(); }
+            if (PictureBox_ZalriViaForm != null) { PictureBox_ZalriViaForm.Dispose(); }
+            if (BackButton != null) { BackButton.Dispose(); }
+            if (MessageBitmap != null) { MessageBitmap.Dispose(); }
+            if (TextBrush != null) { TextBrush.Dispose(); }
+            if (ConstantBackGroundToDrawOn != null) { ConstantBackGroundToDrawOn.Dispose(); }
+
+            //Detach event handlers:
+
+            if (BackButton != null) BackButton.Pressed -= new EventHandler(BackButton_Pressed);
+            if (UpButton != null) UpButton.Pressed -= new EventHandler(UpButton_Pressed);
+            if (DownButton != null) DownButton.Pressed -= new EventHandler(DownButton_Pressed);
+
+            if (UpButton != null) { UpButton.Dispose(); }
+            if (DownButton != null) { DownButton.Dispose(); }
+            if (PictureBox_ZalriViaForm != null) { PictureBox_ZalriViaForm.Dispose(); }
+            if (BackButton != null) { BackButton.Dispose(); }
+            if (MessageBitmap != null) { MessageBitmap.Dispose(); }
+            if (TextBrush != null) { TextBrush.Dispose(); }
+
+            if (ConstantBackGroundToDrawOn != null) { ConstantBackGroundToDrawOn.Dispose(); }
+
+            UseFulDisposeMethods.CloseAndDispose(this);
+        }
+
+        private void BackButton_Pressed(object sender, EventArgs e)
+        {
+            // The caller is enabled again before this form closes so that input goes back to it.
+            // Disabling this form first stops further presses during teardown.
+            this.Enabled = false; CallingZalriViaForm.Enabled = true;
+            DisposeAndClose();
+        }
+
+        private void UpButton_Pressed(object sender, EventArgs e)
+        {
+            // Steps back one page and wraps from the first page to the last. With 5 pages, index 0
+            // becomes 4.
+            if (iNumberToDisplay > 0) { iNumberToDisplay -= 1; }
+            else { iNumberToDisplay = iPicturesToDisplayTotal - 1; }
+
+            DrawText();
+        }
+
+        private void DownButton_Pressed(object sender, EventArgs e)
+        {
+            // Wraps from the last page to the first, so index 4 becomes 0. Using >= also brings an
+            // out-of-range index back to 0.
+            if (iNumberToDisplay >= iPicturesToDisplayTotal - 1) { iNumberToDisplay = 0; }
+            else { iNumberToDisplay += 1; }
+
+            DrawText();
+        }
+
+        private void LabelSettings()
+        {
+
+        }
+
+        /// <summary>
+        /// Repaints the whole screen for the current page, then refreshes the picture box. Every
+        /// page shows the same instruction, and only the picture changes.
+        /// </summary>
+        private void DrawText()
+        {
+            // Clearing first keeps the previous page from showing through the background.
+            Graphics_ZalriViaForm.Clear(Color.Green);
+
+            Graphics_ZalriViaForm.DrawImage(ConstantBackGroundToDrawOn, 0, 0);
+
+            switch (iNumberToDisplay)
+            {
+                case 0:
+                    // In BackHoe2D mode the first page uses its own illustration.
+                    if (mainMenuForm.SelectedMode == GNSSMode.BackHoe2D)
+                    {
+                        MessageBitmap = ImageFileRetriever.Backhoe_ArmLength_481x400();
+                        sMessage = mainMenuForm.allTextStrings.Machine_LengthArm;
+                    }
+                    else
+                    {
+                        MessageBitmap = ImageFileRetriever.ArmLengthDetails_BoomArmInterconnection_540x360();
+                        sMessage = mainMenuForm.allTextStrings.Machine_LengthArm;
+                    }
+                    break;
+                case 1:
+                    MessageBitmap = ImageFileRetriever.ArmLengthDetails_BucketBolt_540x400();
+                    sMessage = mainMenuForm.allTextStrings.Machine_LengthArm;
+                    break;
+                case 2:
+                    MessageBitmap = ImageFileRetriever.ArmLengthDetails_ArmLength_373x400();
+                    sMessage = mainMenuForm.allTextStrings.Machine_LengthArm;
+                    break;
+                case 3:
+                    MessageBitmap = ImageFileRetriever.ArmLengthDetails_ArmPinCenter_540x399();
+                    sMessage = mainMenuForm.allTextStrings.Machine_LengthArm;
+                    break;
+                case 4:
+                    MessageBitmap = ImageFileRetriever.ArmLengthDetails_BucketPinCenter_540x399();
+                    sMessage = mainMenuForm.allTextStrings.Machine_LengthArm;
+                    break;
+            }
+
+            Graphics_ZalriViaForm.DrawString(sMessage, TextFont, TextBrush, (float)mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40);
+
+            // The counter is hidden in BackHoe2D mode, yet paging still cycles all five pages.
+            // Index 2 reads "3/5", drawn at a fixed pixel position inside the 638 pixel client
+            // width.
+            if (mainMenuForm.SelectedMode != GNSSMode.BackHoe2D)
+            {
+                Graphics_ZalriViaForm.DrawString(
+                    ZalriVia_ConvertClass.ToString(iNumberToDisplay + 1) + "/" + iPicturesToDisplayTotal.ToString(),
+                    SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f),
+                    new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
+                    580, 30);
+            }
+
+            mainMenuForm.gmc.graphBitmapMet.DrawDetailWindowPicture(MessageBitmap, Graphics_ZalriViaForm);
+
+            // The form's Location is added to the configured offsets, so the label follows the
+            // form's position.
+            Graphics_ZalriViaForm.DrawString(sTracking, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (float)(this.Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (float)(this.Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+
+            PictureBox_ZalriViaForm.Refresh();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.AutoScroll = true;
+            this.ClientSize = new System.Drawing.Size(638, 455);
+            this.Name = "ArmLength_DetailsForm";
+            this.Text = "ArmLength_DetailsForm";
+            this.ResumeLayout(false);
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using ZalriVia.Business.Kinematics;
+using TorlaLin.Enums;
+
+namespace TorlaLin.Structs
+{ 
+    /// <summary>
+    /// Single grade structure.
+    /// </summary>
+    public struct SingleGradeStruct
+    {
+        /// <summary>
+        /// Way to choose first point.
+        /// </summary>
+        public WayToChoosePoint wayToChooseFirstPoint;
+        /// <summary>
+        /// Way to choose second point.
+        /// </summary>
+        public WayToChoosePoint wayTooChooseSecondPoint;
+        /// <summary>
+        /// Type of vector setup.
+        /// </summary>
+        public TypeOfVectorSetup typeOfVectorSetup;
+        /// <summary>
+        /// First point.
+        /// </summary>
+        public dVector3 FirstPoint;
+        /// <summary>
+        /// Second coordinate.
+        /// </summary>
+        public dVector3 SecondCoordinate;
+        /// <summary>
+        /// Grade.
+        /// </summary>
+        public float Grade;
+        /// <summary>
+        /// Direction.
+        /// </summary>
+        public float Direction;
+    }
+}

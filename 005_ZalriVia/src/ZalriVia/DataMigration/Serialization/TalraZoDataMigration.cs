@@ -1,0 +1,58 @@
+using ZalriVia.Common.Utilities;
+using ZalriVia.Data.Interfaces.ILocalStorage;
+using System;
+using System.Collections;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+
+namespace ZalriVia.DataMigration.Serialization
+{
+    // Migrates a single file from the TorlaLin Documents folder
+    public class TalraZoDataMigration : ZalriVia.Data.Interfaces.ILocalStorage.DataMigration
+    {
+
+        public void Migrate(string source)
+        {
+            var list = new Hashtable();
+
+            try
+            {
+                if (File.Exists(source))
+                {
+                    using (FileStream fs = new FileStream(source, FileMode.Open))
+                    {
+                        var surrogateSelector = new TalraZoSurrogateSelector(source);
+                        var formatter = new BinaryFormatter
+                        {
+                            SurrogateSelector = surrogateSelector,
+                            Binder = new TalraZoBinder()
+                        };
+
+                        list = (Hashtable)formatter.Deserialize(fs);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+
+            }
+        }
+
+        // Imports the newly created configurations back to the ZalriVia Documents folder
+        public void Import(string destination)
+        {
+            foreach (var file in Directory.GetFileSystemEntries(FileUtilities.StartupPaths.MigrationFolder))
+            {
+                try
+                {
+                    File.Copy(file, destination + Path.GetFileName(file), true);
+                    File.Delete(file);
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine(e);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,21 @@
+namespace ZalriVia.Enums
+{
+    /// <summary>
+    /// Members are numbered by position, so inserting one shifts every later value.
+    /// </summary>
+    [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
+    public enum NMEAFormat
+    {
+        LLQ,
+        PJK,
+        PJK_and_HDT,
+        GGA_Local,
+        ORP,
+        HRP_and_GGA,
+        HRP_and_LLQ,
+        NP_and_MP,
+        GGA,
+        HDT_and_GGA,
+        PTPSR_And_GGA,
+    }
+}

@@ -1,0 +1,82 @@
+using System.Drawing;
+
+using System.Windows.Forms;
+
+using ZalriVia.DrawingClasses;
+using IxraVoCE;
+using IxraVoCE.Vector;
+using ZalriVia.Sensor.SerialPortIO;
+
+using CyrerexClientCE;
+using PocketGpsZalriVia;
+
+using Microsoft.WindowsMobile.DirectX;
+using Microsoft.WindowsMobile.DirectX.Direct3D;
+
+using ZalriVia.GraphicClasses.NewGraphicClasses;
+using ZalriVia.Graphics.SpecialGraphiForms;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Surveying;
+using ZalriVia.GraphicClasses;
+using ZalriVia.DrawingClasses.ExcProperties;
+
+namespace ZalriVia.GraphicClasses.VariousForms
+{
+	/// <summary>
+	/// Base for the project wizard screens. It holds the shared ZalriViaProjectsValues, which each
+	/// derived step sets from its constructor argument before it builds its controls.
+	/// </summary>
+	internal class ProjectSetupForm : ZalriVia.GraphicClasses.ZalriViaForm
+	{
+
+
+
+		private System.ComponentModel.IContainer components;
+
+		/// <summary>
+		/// Set by the derived screens; left null here, so the base does nothing with it.
+		/// </summary>
+		internal ZalriViaProjectsValues zalriViaProjectsValues;
+
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				if (components != null)
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose(disposing);
+		}
+
+
+
+		private void InitializeComponent()
+		{
+			this.SuspendLayout();
+			// 
+			// ChooseVectorSetUpForm
+			// 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+
+			this.AutoScroll = true;
+			this.ClientSize = new System.Drawing.Size(638, 455);
+			this.Name = "ChooseVectorSetUpForm";
+			this.Text = "ChooseVectorSetUpForm";
+			this.ResumeLayout(false);
+
+		}
+
+		public ProjectSetupForm()
+		{
+		}
+
+	}
+}

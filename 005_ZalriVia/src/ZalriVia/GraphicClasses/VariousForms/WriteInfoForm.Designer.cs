@@ -1,0 +1,22 @@
+namespace ZalriVia.GraphicClasses.VariousForms
+{
+    partial class WriteInfoForm
+    {
+        private System.ComponentModel.IContainer components;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+            this.Text = "WriteInfoForm";
+        }
+    }
+}

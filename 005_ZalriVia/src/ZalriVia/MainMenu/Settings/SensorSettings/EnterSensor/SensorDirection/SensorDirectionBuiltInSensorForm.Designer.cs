@@ -1,0 +1,46 @@
+using System.ComponentModel;
+
+namespace ZalriVia.MainMenu.Settings.SensorSettings.EnterSensor.SensorDirection
+{
+    partial class SensorDirectionBuiltInSensorForm
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (this.components != null))
+            {
+                this.components.Dispose();
+            }
+
+            base.Dispose(disposing);
+        }
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // SensorDirectionBuiltInSensorForm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.AutoScroll = true;
+            this.ClientSize = new System.Drawing.Size(638, 455);
+            this.Name = "SensorDirectionBuiltInSensorForm";
+            this.Text = "SensorDirectionBuiltInSensorForm";
+            this.ResumeLayout(false);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,15 @@
+namespace ZalriVia.Common.ConfigurationManagement
+{
+    /// <summary>
+    /// Numbers are explicit and 4 is unassigned, so casting 4 gives no named member.
+    /// </summary>
+    public enum ComputerType
+    {
+        AdvantechOriginal = 1,
+        SingleCoreAvalue = 2,
+        DualCoreAvalue = 3,
+        Laptop = 5,
+        AvalueComputer = 6,
+        Unknown = 7
+    }
+}

@@ -1,0 +1,49 @@
+using System.Runtime.InteropServices;
+
+namespace ZalriVia.Common.ConfigurationManagement
+{
+    /// <summary>
+    /// Measures time from construction or the last reset; GetTimeSinceClassStarted ignores resets.
+    /// </summary>
+    public class HighPerformanceTimer
+    {
+        private double BeginTime;
+        private double EndTime;
+        private readonly double Frequency;
+        private readonly double ClassStartedTime;
+
+        [DllImport("Kernel32.dll")]
+        private extern static int QueryPerformanceCounter(ref double Counter);
+
+        [DllImport("Kernel32.dll")]
+        private extern static int QueryPerformanceFrequency(ref double Frequency);
+
+        public HighPerformanceTimer()
+        {
+            // Readonly fields can be passed by ref only inside the constructor, so Frequency and
+            // ClassStartedTime stay fixed afterwards.
+            QueryPerformanceFrequency(ref this.Frequency);
+            QueryPerformanceCounter(ref this.BeginTime);
+            QueryPerformanceCounter(ref this.ClassStartedTime);
+        }
+
+        public void ResetStartTime()
+        {
+            QueryPerformanceCounter(ref this.BeginTime);
+        }
+
+        public double TimeElapsed()
+        {
+            QueryPerformanceCounter(ref this.EndTime);
+            // Counter difference divided by ticks per second gives seconds.
+            return ((this.EndTime - this.BeginTime) / this.Frequency);
+        }
+
+        public double GetTimeSinceClassStarted()
+        {
+            double QueryEndTime = 0;
+            QueryPerformanceCounter(ref QueryEndTime);
+            return ((QueryEndTime - this.ClassStartedTime) / this.Frequency);
+        }
+    }
+}

@@ -1,0 +1,30 @@
+namespace ZalriVia.Common.Logging;
+
+using System;
+
+/// <summary>
+/// Carries the outcome of a finished operation to OperationFinished handlers.
+/// </summary>
+public class OperationFinishedEventArgs : EventArgs
+{
+    public enum ResultEnum
+    {
+        Successful = 1,
+        ExceptionOccured = 2
+    }
+
+    private OperationFinishedEventArgs.ResultEnum result;
+
+    public OperationFinishedEventArgs(OperationFinishedEventArgs.ResultEnum result)
+    {
+        this.result = result;
+    }
+
+    /// <summary>
+    /// Write-only; handlers cannot read the result back.
+    /// </summary>
+    public OperationFinishedEventArgs.ResultEnum Result
+    {
+        set { this.result = value; }
+    }
+}

@@ -1,0 +1,186 @@
+using ZalriVia.Geodesy.GeographicTransformations;
+
+namespace ZalriVia.Geodesy.GeocentricTransformations
+{
+    /// <summary>
+    /// Геоцентрическое преобразование.
+    /// </summary>
+    [GeocentricTransformation(Forward = true, Reverse = true)]
+    [CoordinateOperationMethod(CoordinateOperationMethod.MolodenskyBadekasPositionVectorTransformation)]
+    [CoordinateOperationMethod(CoordinateOperationMethod.CoordinateFrameRotation)]
+    [CoordinateOperationMethod(CoordinateOperationMethod.GeocentricTranslations)]
+    [CoordinateOperationMethod(CoordinateOperationMethod.MolodenskyBadekasCoordinateFrameRotation)]
+    [CoordinateOperationMethod(CoordinateOperationMethod.PositionVectorTransformation)]
+    public sealed class GeocentricTransformation :
+        CoordinateOperationBase,
+        ICoordinateOperation<GeocentricPoint, GeocentricPoint>
+    {
+        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
+        private readonly GeocentricTransformationParameters parameters;
+
+        /// <summary>
+        /// Any method other than the five listed in the attributes is rejected before parameters
+        /// are stored. ConvertForward and ConvertReverse therefore only ever see one of those five.
+        /// </summary>
+        public GeocentricTransformation(GeocentricTransformationParameters parameters, CoordinateOperationMethod method) : base((ICoordinateOperationParameters)parameters, method)
+        {
+            CoordinateOperationMethod coordinateOperationMethod = method;
+
+            switch (coordinateOperationMethod)
+            {
+                case CoordinateOperationMethod.MolodenskyBadekasPositionVectorTransformation:
+                case CoordinateOperationMethod.CoordinateFrameRotation:
+                case CoordinateOperationMethod.GeocentricTranslations:
+                case CoordinateOperationMethod.MolodenskyBadekasCoordinateFrameRotation:
+                case CoordinateOperationMethod.PositionVectorTransformation:
+                    break;
+
+                default:
+                    throw new System.ArgumentOutOfRangeException("Metod параметра должен быть одним из типов GeocentricTransformation.");
+            }
+
+            this.parameters = parameters;
+        }
+
+        /// <summary>
+        /// Возвращает координаты после выполнения операции.
+        /// </summary>
+        /// <param name="point">Начальные координаты.</param>
+        /// <returns>Координаты после выполнения операции.</returns>
+        /// <exception cref="ArgumentNullException">Параметр <paramref name="point"/> имеет значение null.</exception>
+        public GeocentricPoint ConvertForward(GeocentricPoint point)
+        {
+            if (point == null)
+            {
+                throw new System.ArgumentNullException("point");
+            }
+
+            // These stay NaN for GeocentricTranslations, which never reads them.
+            double rotationX = double.NaN;
+            double rotationY = double.NaN;
+            double rotationZ = double.NaN;
+            switch (Method)
+            {
+                // Position vector and coordinate frame rotation differ only in the sign of the
+                // brw() values. The Molodensky-Badekas variants follow the same rule.
+                case CoordinateOperationMethod.MolodenskyBadekasPositionVectorTransformation:
+                case CoordinateOperationMethod.PositionVectorTransformation:
+                    rotationX = parameters.brw().X;
+                    rotationY = parameters.brw().Y;
+                    rotationZ = parameters.brw().Z;
+                    break;
+
+                case CoordinateOperationMethod.CoordinateFrameRotation:
+                case CoordinateOperationMethod.MolodenskyBadekasCoordinateFrameRotation:
+                    rotationX = -parameters.brw().X;
+                    rotationY = -parameters.brw().Y;
+                    rotationZ = -parameters.brw().Z;
+                    break;
+            }
+
+            double x1 = double.NaN;
+            double y1 = double.NaN;
+            double z1 = double.NaN;
+            switch (Method)
+            {
+                // This is a pure shift: (100, 200, 300) with bru() = (1, 2, 3) gives (101, 202,
+                // 303).
+                case CoordinateOperationMethod.GeocentricTranslations:
+                    x1 = point.X + parameters.bru().X;
+                    y1 = point.Y + parameters.bru().Y;
+                    z1 = point.Z + parameters.bru().Z;
+                    break;
+
+                // Linear form with rows (1, −rZ, rY), (rZ, 1, −rX) and (−rY, rX, 1). The result is
+                // multiplied by brv() and then shifted by bru().
+                case CoordinateOperationMethod.CoordinateFrameRotation:
+                case CoordinateOperationMethod.PositionVectorTransformation:
+                    x1 = parameters.bru().X + parameters.brv() * (point.X - rotationZ * point.Y + rotationY * point.Z);
+                    y1 = parameters.bru().Y + parameters.brv() * (rotationZ * point.X + point.Y - rotationX * point.Z);
+                    z1 = parameters.bru().Z + parameters.brv() * (-rotationY * point.X + rotationX * point.Y + point.Z);
+                    break;
+
+                // Same linear form, applied to the offset of the point from brx() and then moved
+                // back by brx(). With brx() at the origin this reduces to the case above.
+                case CoordinateOperationMethod.MolodenskyBadekasCoordinateFrameRotation:
+                case CoordinateOperationMethod.MolodenskyBadekasPositionVectorTransformation:
+                    x1 = parameters.brx().X + parameters.bru().X + parameters.brv() * (point.X - parameters.brx().X - rotationZ * (point.Y - parameters.brx().Y) + rotationY * (point.Z - parameters.brx().Z));
+                    y1 = parameters.brx().Y + parameters.bru().Y + parameters.brv() * (rotationZ * (point.X - parameters.brx().X) + (point.Y - parameters.brx().Y) - rotationX * (point.Z - parameters.brx().Z));
+                    z1 = parameters.brx().Z + parameters.bru().Z + parameters.brv() * (-rotationY * (point.X - parameters.brx().X) + rotationX * (point.Y - parameters.brx().Y) + (point.Z - parameters.brx().Z));
+                    break;
+            }
+
+            // The epoch is carried over unchanged; only the coordinates change.
+            GeocentricPoint geocentricPoint = new GeocentricPoint((Length)x1, (Length)y1, (Length)z1, point.Epoch);
+            
+            return geocentricPoint;
+        }
+
+        /// <exception cref="ArgumentNullException">Параметр <paramref name="point"/> имеет значение null.</exception>
+        public GeocentricPoint ConvertReverse(GeocentricPoint point)
+        {
+            if (point == null)
+            {
+                throw new System.ArgumentNullException("point");
+            }
+
+            double rotationX = double.NaN;
+            double rotationY = double.NaN;
+            double rotationZ = double.NaN;
+            // The signs are the opposite of ConvertForward. The same linear rows with negated
+            // values therefore undo the rotation up to terms of second order in those values.
+            switch (Method)
+            {
+                case CoordinateOperationMethod.MolodenskyBadekasPositionVectorTransformation:
+                case CoordinateOperationMethod.PositionVectorTransformation:
+                    rotationX = -parameters.brw().X;
+                    rotationY = -parameters.brw().Y;
+                    rotationZ = -parameters.brw().Z;
+                    break;
+
+                case CoordinateOperationMethod.CoordinateFrameRotation:
+                case CoordinateOperationMethod.MolodenskyBadekasCoordinateFrameRotation:
+                    rotationX = parameters.brw().X;
+                    rotationY = parameters.brw().Y;
+                    rotationZ = parameters.brw().Z;
+                    break;
+            }
+
+            double x1 = double.NaN;
+            double y1 = double.NaN;
+            double z1 = double.NaN;
+            switch (Method)
+            {
+                case CoordinateOperationMethod.GeocentricTranslations:
+                    // Exact inverse of the forward shift.
+                    x1 = point.X - parameters.bru().X;
+                    y1 = point.Y - parameters.bru().Y;
+                    z1 = point.Z - parameters.bru().Z;
+                    break;
+
+                case CoordinateOperationMethod.CoordinateFrameRotation:
+                case CoordinateOperationMethod.PositionVectorTransformation:
+                    // The shift is removed first, then the rotation, then the scale. If brv() is
+                    // zero, every result is infinite or NaN.
+                    x1 = (point.X - parameters.bru().X - rotationZ * (point.Y - parameters.bru().Y) + rotationY * (point.Z - parameters.bru().Z)) / parameters.brv();
+                    y1 = (rotationZ * (point.X - parameters.bru().X) + (point.Y - parameters.bru().Y) - rotationX * (point.Z - parameters.bru().Z)) / parameters.brv();
+                    z1 = (-rotationY * (point.X - parameters.bru().X) + rotationX * (point.Y - parameters.bru().Y) + (point.Z - parameters.bru().Z)) / parameters.brv();
+                    break;
+
+                case CoordinateOperationMethod.MolodenskyBadekasCoordinateFrameRotation:
+                case CoordinateOperationMethod.MolodenskyBadekasPositionVectorTransformation:
+                    // 2 − brv() matches 1 / brv() to first order. For example, brv() = 1.000001
+                    // gives 0.999999, while 1 / brv() is about 0.999999000001.
+                    double scale = 2 - parameters.brv();
+                    x1 = parameters.brx().X - parameters.bru().X + scale * (point.X - parameters.brx().X - rotationZ * (point.Y - parameters.brx().Y) + rotationY * (point.Z - parameters.brx().Z));
+                    y1 = parameters.brx().Y - parameters.bru().Y + scale * (rotationZ * (point.X - parameters.brx().X) + (point.Y - parameters.brx().Y) - rotationX * (point.Z - parameters.brx().Z));
+                    z1 = parameters.brx().Z - parameters.bru().Z + scale * (-rotationY * (point.X - parameters.brx().X) + rotationX * (point.Y - parameters.brx().Y) + (point.Z - parameters.brx().Z));
+                    break;
+            }
+
+            GeocentricPoint geocentricPoint = new GeocentricPoint((Length)x1, (Length)y1, (Length)z1, point.Epoch);
+
+            return geocentricPoint;
+        }
+    }
+}

@@ -1,0 +1,97 @@
+namespace ZalriVia.Geodesy.Wkt
+{
+  using System.Collections.Generic;
+
+
+
+
+  /// <summary>
+  /// Wraps a conversion node: argument 0 is the name, then the projection method and a run of
+  /// parameter nodes.
+  /// </summary>
+  public sealed class ConversionToken : TokenBase
+  {
+    internal ConversionToken(WktNode node)
+      : base(node)
+    {
+      // The constructor rejects any node whose keyword is not the conversion keyword, so every
+      // getter may assume the shape.
+      if (node.GetKeyword() != StringResources.Get(-88321591))
+      {
+        throw new TokenNotFoundException(StringResources.Get(-88321591));
+      }
+    }
+
+    [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Collapsed)]
+    public string Name
+    {
+      get
+      {
+        return base.Name;
+      }
+    }
+
+    public MethodToken MapProjectionMethod
+    {
+      get
+      {
+        if (GetNode().GetArguments().Length < 2)
+        {
+          return null;
+        }
+        // Starts at 1 to skip the name; the first child with either method keyword wins and later
+        // ones are ignored.
+        for (int i = 1; i < GetNode().GetArguments().Length; i += 1)
+        {
+          var node = GetNode();
+          var child = WktParser.ParseNode(node.GetArguments()[i]);
+          MethodToken method;
+          var keyword = child.GetKeyword();
+          if (keyword == StringResources.Get(-88321576) || keyword == StringResources.Get(-88321561))
+          {
+            method = new MethodToken(child);
+          }
+          else
+          {
+            method = null;
+          }
+
+          if (method != null)
+          {
+            return method;
+          }
+        }
+        return null;
+      }
+    }
+
+    /// <summary>
+    /// Returns an empty list, never null, when fewer than three arguments exist.
+    /// </summary>
+    public ICollection<ParameterToken> Parameters
+    {
+      get
+      {
+        var parameters = new List<ParameterToken>();
+        if (GetNode().GetArguments().Length <= 2)
+        {
+          return parameters;
+        }
+        for (int i = 2; i < GetNode().GetArguments().Length; i += 1)
+        {
+          var node = GetNode();
+          var child = WktParser.ParseNode(node.GetArguments()[i]);
+          if (child.GetKeyword() == StringResources.Get(-88321542))
+          {
+            parameters.Add(new ParameterToken(child));
+          }
+          else if (parameters.Count > 0)
+          {
+            break;
+          }
+        }
+        return parameters;
+      }
+    }
+  }
+}

@@ -1,0 +1,49 @@
+namespace ZalriVia.Geodesy.Wkt
+{
+
+
+
+
+  /// <summary>
+  /// Accepts only one coordinate system type; any other type fails at construction rather than on
+  /// later reads.
+  /// </summary>
+  public sealed class CoordinateSystemToken : TokenBase
+  {
+    internal CoordinateSystemToken(WktNode node)
+      : base(node)
+    {
+      if (node.GetKeyword() != StringResources.Get(-88321654))
+      {
+        throw new TokenNotFoundException(StringResources.Get(-88320179));
+      }
+
+      if (GetSystemType() != StringResources.Get(-88321663))
+      {
+        throw new System.NotSupportedException(ErrorMessages.UnsupportedCoordinateSystem());
+      }
+    }
+
+    internal string GetSystemType()
+    {
+      // Upper-cased so the type check ignores case; no arguments gives an empty string, which
+      // fails that check.
+      return GetNode().GetArguments().Length != 0 ? GetNode().GetArguments()[0].ToUpperInvariant() : string.Empty;
+    }
+
+    internal byte GetDimension()
+    {
+      byte dimension;
+      // Yields 0 when the dimension is absent, not an integer, or outside 0 to 255.
+      var parsed = GetNode().GetArguments().Length > 1 && byte.TryParse(GetNode().GetArguments()[1], System.Globalization.NumberStyles.Integer, (System.IFormatProvider)System.Globalization.CultureInfo.InvariantCulture, out dimension);
+      if (parsed)
+      {
+        return dimension;
+      }
+      else
+      {
+        return 0;
+      }
+    }
+  }
+}

@@ -1,0 +1,90 @@
+namespace ZalriVia.Geodesy.Wkt
+{
+
+
+
+
+  public sealed class EllipsoidToken : TokenBase
+  {
+    internal EllipsoidToken(WktNode node)
+      : base(node)
+    {
+      var keyword = node.GetKeyword();
+      // Either of two keywords is accepted for the ellipsoid node.
+      if (keyword != StringResources.Get(-88321609) && keyword != StringResources.Get(-88321465))
+      {
+        throw new TokenNotFoundException(StringResources.Get(-88321609));
+      }
+    }
+
+    [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Collapsed)]
+    public string Name
+    {
+      get
+      {
+        return base.Name;
+      }
+    }
+
+    public override System.Collections.Generic.ICollection<IdentifierToken> Identifiers
+    {
+      get
+      {
+        // Identifier nodes are searched from argument 3 on, after name, semi-major axis and
+        // inverse flattening.
+        return WktParser.GetIdentifiers(GetNode(), 3);
+      }
+    }
+
+    public double SemiMajorAxis
+    {
+      get
+      {
+        double value;
+        var missing = GetNode().GetArguments().Length < 2;
+        // NaN, not an exception, marks a missing or unparsable value; parsing is
+        // culture-invariant, so "6378137.0" reads the same everywhere.
+        return missing ? double.NaN : (double.TryParse(GetNode().GetArguments()[1], System.Globalization.NumberStyles.Float, (System.IFormatProvider)System.Globalization.CultureInfo.InvariantCulture, out value) ? value : double.NaN);
+      }
+    }
+
+    public double InverseFlattening
+    {
+      get
+      {
+        double value;
+        var missing = GetNode().GetArguments().Length < 3;
+        return missing ? double.NaN : (double.TryParse(GetNode().GetArguments()[2], System.Globalization.NumberStyles.Float, (System.IFormatProvider)System.Globalization.CultureInfo.InvariantCulture, out value) ? value : double.NaN);
+      }
+    }
+
+    public LengthUnitToken LengthUnit
+    {
+      get
+      {
+        // Argument 3 is taken as the unit; a node with another keyword makes the constructor
+        // throw.
+        return GetNode().GetArguments().Length <= 3 ? null : new LengthUnitToken(WktParser.ParseNode(GetNode().GetArguments()[3]));
+      }
+    }
+
+    internal ReferenceEllipsoid GetReferenceEllipsoid()
+    {
+      // The first identifier whose code parses as a short is cast unchecked, so a code with no
+      // matching enum member still yields that raw value.
+      foreach (var identifier in Identifiers)
+      {
+        var id = identifier;
+        short officialId;
+        var parsed = short.TryParse(id.UniqueIdentifier, System.Globalization.NumberStyles.Integer, (System.IFormatProvider)System.Globalization.CultureInfo.InvariantCulture, out officialId);
+
+        if (parsed)
+        {
+          return (ReferenceEllipsoid)officialId;
+        }
+      }
+      // Reached when there are no identifiers or none has a numeric code.
+      return ReferenceEllipsoid.Unknown;
+    }
+  }
+}

@@ -1,0 +1,49 @@
+namespace ZalriVia.Geodesy.Wkt
+{
+
+
+
+
+  /// <summary>
+  /// Either of two keywords is accepted for a length unit node.
+  /// </summary>
+  public sealed class LengthUnitToken : TokenBase, IToken, IUnitToken
+  {
+    internal LengthUnitToken(WktNode node)
+      : base(node)
+    {
+      var keyword = node.GetKeyword();
+      if (keyword != StringResources.Get(-88321525) && keyword != StringResources.Get(-88320328))
+      {
+        throw new TokenNotFoundException(StringResources.Get(-88321525));
+      }
+    }
+
+    public override System.Collections.Generic.ICollection<IdentifierToken> Identifiers
+    {
+      get
+      {
+        // Identifier nodes are searched from argument 2, after the name and conversion factor.
+        return WktParser.GetIdentifiers(GetNode(), 2);
+      }
+    }
+
+    public double ConversionFactor
+    {
+      get
+      {
+        double result;
+        // NaN when the factor is missing or not a number, so callers must check before scaling.
+        var parsed = GetNode().GetArguments().Length > 1 && double.TryParse(GetNode().GetArguments()[1], System.Globalization.NumberStyles.Float, (System.IFormatProvider)System.Globalization.CultureInfo.InvariantCulture, out result);
+        if (parsed)
+        {
+          return result;
+        }
+        else
+        {
+          return double.NaN;
+        }
+      }
+    }
+  }
+}

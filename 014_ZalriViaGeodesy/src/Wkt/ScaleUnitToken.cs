@@ -1,0 +1,48 @@
+using System.Collections.Generic;
+using System.Globalization;
+
+namespace ZalriVia.Geodesy.Wkt
+{
+    /// <summary>
+    /// "Scale unit" token, containing conversion factor between the unit of measure and the base unit
+    /// for scale, name, and optionally unit of measure.
+    /// </summary>
+    public sealed class ScaleUnitToken : TokenBase, IUnitToken
+    {
+        internal ScaleUnitToken(VectorToken y) : base(y)
+        {
+            // A generic UNIT is accepted as well as SCALEUNIT. This lets the same token serve both
+            // element forms.
+            switch (y.Name)
+            {
+                case WktConsts.ScaleUnit:
+                case WktConsts.Unit: break;
+                default: throw new TokenNotFoundException(WktConsts.ScaleUnit);
+            }
+        }
+
+        /// <summary>
+        /// Gets the conversion factor between the measuring unit and the base unit
+        /// </summary>
+        public double ConversionFactor
+        {
+            get
+            {
+                double ret;
+                // The conversion factor is the second argument, parsed with the invariant culture.
+                // A missing or unparseable factor gives NaN.
+                return (this.Token.Args.Length > 1 && double.TryParse(this.Token.Args[1],
+                            NumberStyles.Float,
+                            CultureInfo.InvariantCulture, out ret))
+                    ? ret
+                    : double.NaN;
+            }
+        }
+
+        /// <summary>
+        /// Gets the identifiers that identify this unit
+        /// </summary>
+        public override ICollection<IdentifierToken> Identifiers =>
+            this.Token.GetIdentifiers(2);
+    }
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Untyped enumeration contract that IItemEnumerator builds on with a typed Current.
+/// </summary>
+internal interface IBasicEnumerator
+{
+    bool Advance();
+    object Current();
+    void Reset();
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Diagnostics;
+
+namespace ZalriVia.MachineSensors.AngleSensors
+{
+    /// <summary>
+    /// Raised with one decoded gyro frame, and every handler receives the same message object.
+    /// </summary>
+    public sealed class GyroMessageReceivedEventArgs : EventArgs
+    {
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private readonly GyroMeasurementsMessage _message;
+
+        internal GyroMessageReceivedEventArgs(GyroMeasurementsMessage message)
+        {
+            _message = message;
+        }
+
+        public GyroMeasurementsMessage Message
+        {
+            get
+            {
+                return _message;
+            }
+        }
+    }
+}
