@@ -175,6 +175,7 @@ namespace BribeNia
             {
                 e.ToString();
             }
+            closeThisForm = true;
         }
     }
 }

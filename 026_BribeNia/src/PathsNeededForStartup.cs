@@ -127,6 +127,7 @@ namespace BribeNia
                 case PlatformID.Win32NT:
                 case PlatformID.Win32S:
                 case PlatformID.Win32Windows:
+                case PlatformID.Unix:
                     return FindPossibleSolutionsXP();
                 case PlatformID.WinCE:
                     return FindPossibleSolutionsCE();

@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 using System.Threading;
 
@@ -13,15 +14,22 @@ namespace BribeNia.ProcessClasses
 
             for (int i = 0; i < processlist.Length; i++)
             {
-                bufferprocessName[i] = processlist[i].ProcessName;
-                if (bufferprocessName[i] == processName)
-                    processlist[i].Kill();
+                try
+                {
+                    bufferprocessName[i] = processlist[i].ProcessName;
+                    if (bufferprocessName[i] == processName)
+                        processlist[i].Kill();
+                }
+                catch (InvalidOperationException)
+                {
+                    // The process ended after the list was taken.
+                }
             }
         }
 
         public static void KillZalriViaAndStartupProgram()
         {
-            foreach (string name in new string[] { "ZalriVia.exe", "BribeNia.exe" })
+            foreach (string name in new string[] { "ZalriVia", "BribeNia" })
                 KillProcess(name);
 
             Thread.Sleep(1000);
@@ -30,7 +38,7 @@ namespace BribeNia.ProcessClasses
         
         public static void KillUpdateAssistantAndZalriViaProgram()
         {
-            foreach (string name in new string[] { "ZalriViaProgramUpdateAssistant.exe", "ZalriVia.exe" })
+            foreach (string name in new string[] { "ZalriViaProgramUpdateAssistant", "ZalriVia" })
                 KillProcess(name);
 
             Thread.Sleep(1000);

@@ -122,7 +122,7 @@ namespace ForStartupAndZalriViaProgramUpdate
 
                     // create directory
                     sDirectory = directoryPath + sDirectoryName;
-                    string newPath = sDirectory + sFileName;
+                    string newPath = Path.Combine(sDirectory, sFileName);
                     if (!IsInsideFolder(sDirectory, directoryPath) || !IsInsideFolder(newPath, directoryPath))
                     {
                         continue;
