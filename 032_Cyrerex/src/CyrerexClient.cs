@@ -399,6 +399,13 @@ namespace Cyrerex
             }
             catch (Exception e)
             {
+                // Mono raises a pending abort again at the end of the first lock below, which
+                // would end the thread before the lists are cleared; Main returns after this block.
+                if (e is ThreadAbortException)
+                {
+                    Thread.ResetAbort();
+                }
+
                 // The data is written to disk before the in-memory lists are cleared, so nothing
                 // is lost and Run can reload it on the next start.
                 clientRunning = false;

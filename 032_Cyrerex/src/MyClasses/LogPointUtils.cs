@@ -4,7 +4,7 @@ using System.Linq;
 using System.Net;
 using System.IO;
 using System.Text;
-using CyrerexClient;
+using static Cyrerex.CyrerexClient;
 
 namespace Cyrerex.MyClasses
 {
@@ -59,6 +59,7 @@ namespace Cyrerex.MyClasses
 
             Console2.WriteLine("Read " + logpointsOnFile + " buffered logpoint(s).");
             ts.Close();
+            File.Delete(Settings.PENDING_LOGPOINTS_FILENAME);
         }
         /// <summary>
         /// Rewrites the logpoint buffer file from the in-memory list and empties that list.

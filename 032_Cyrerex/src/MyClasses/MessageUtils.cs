@@ -4,7 +4,7 @@ using System.Linq;
 using System.Net;
 using System.IO;
 using System.Text;
-using CyrerexClient;
+using static Cyrerex.CyrerexClient;
 
 
 namespace Cyrerex.MyClasses

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Net;
 using System.IO;
 using System.Text;
-using CyrerexClient;
+using static Cyrerex.CyrerexClient;
 
 namespace Cyrerex.MyClasses
 {
@@ -269,8 +269,8 @@ namespace Cyrerex.MyClasses
             Console2.WriteLine(reportsOnFile + " report(s) buffered to file.");
         }
         /// <summary>
-        /// Loads buffered reports from the file into the shared list; the file itself is left
-        /// unchanged.
+        /// Loads buffered reports from the file into the shared list and removes the file, so the
+        /// next pass of the loop does not load them again.
         /// </summary>
         public static void readPendingReports()
         {
@@ -320,6 +320,7 @@ namespace Cyrerex.MyClasses
             
             Console2.WriteLine("Read " + reportsOnFile + " buffered report(s).");
             ts.Close();
+            File.Delete(Settings.PENDING_REPORTS_FILENAME);
         }
     }
 

@@ -101,10 +101,12 @@ namespace Cyrerex.MyClasses
                 }
                 if (line_split[0].Equals(key))
                 {
-                    // This reads StreamReader's private buffer index through reflection. The
-                    // offset is taken within the current buffer, so it only matches the file
-                    // position while the whole file fits in the first buffer read.
-                    FieldInfo fi = file.GetType().GetField("charPos", BindingFlags.NonPublic | BindingFlags.Instance);
+                    // This reads StreamReader's private buffer index through reflection (named
+                    // _charPos in Mono's StreamReader). The offset is taken within the current
+                    // buffer, so it only matches the file position while the whole file fits in
+                    // the first buffer read.
+                    FieldInfo fi = file.GetType().GetField("charPos", BindingFlags.NonPublic | BindingFlags.Instance)
+                        ?? file.GetType().GetField("_charPos", BindingFlags.NonPublic | BindingFlags.Instance);
                     int charPos = (int)(fi.GetValue(file));
                     long value = line_split[1].Length;
                     delimeterEnd = charPos - value;

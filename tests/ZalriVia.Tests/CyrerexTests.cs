@@ -1,0 +1,178 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Cyrerex;
+using CyrerexServer;
+using Xunit;
+
+namespace ZalriVia.Tests
+{
+    /// <summary>
+    /// The client's loop runs as the main program starts it, CyrerexClient.Run, against the
+    /// server stand-in on loopback; the client's own config file points it there.
+    /// </summary>
+    public class CyrerexTests : IDisposable
+    {
+        private readonly string root = Path.Combine(Path.GetTempPath(), "CyrerexTests-" + Guid.NewGuid().ToString("N"));
+        private readonly string cyrerexPath;
+        private readonly string shared;
+        private readonly string serverFolder;
+        private readonly int port = FreePort();
+
+        public CyrerexTests()
+        {
+            cyrerexPath = Path.Combine(root, "Cyrerex") + Path.DirectorySeparatorChar;
+            shared = Path.Combine(cyrerexPath, "shared");
+            serverFolder = Path.Combine(root, "server");
+            Directory.CreateDirectory(shared);
+            Directory.CreateDirectory(serverFolder);
+        }
+
+        public void Dispose()
+        {
+            StopClient();
+            try { Directory.Delete(root, true); } catch (IOException) { }
+        }
+
+        [Fact]
+        public void LoopDownloadsNewModelsDeletesOldOnesAndSendsLogPointsAndReport()
+        {
+            WriteFile(Path.Combine(serverFolder, "M1", "Road", "surface.xml"), "new surface");
+            WriteFile(Path.Combine(serverFolder, "M1", "Road", "kerb.xml"), "kerb from server");
+            string models = Path.Combine(root, "models");
+            WriteFile(Path.Combine(models, "Road", "kerb.xml"), "kerb kept here!!");
+            WriteFile(Path.Combine(models, "Old", "gone.xml"), "old");
+            WriteFile(Path.Combine(shared, "cyrerex_config.txt"), "machine=digger\r\nserver_address=http://127.0.0.1:" + port + "/\r\nlanguage=en\r\n");
+
+            using (Server server = new Server(port, serverFolder))
+            {
+                server.Start();
+                CyrerexClient.NewLogPoint(6170000.5, 720000.25, 12.5, DateTime.Now, "Road", "EDGE", 0);
+                CyrerexClient.Run("M1", cyrerexPath);
+                Assert.True(WaitFor(() => ServerLines("reports.txt").Length == 1), "no report reached the server");
+                StopClient();
+            }
+
+            Assert.Equal(models + Path.DirectorySeparatorChar, CyrerexClient.ModelsFolder);
+            Assert.Equal("new surface", File.ReadAllText(Path.Combine(models, "Road", "surface.xml")));
+            Assert.Equal("kerb kept here!!", File.ReadAllText(Path.Combine(models, "Road", "kerb.xml")));
+            Assert.False(Directory.Exists(Path.Combine(models, "Old")));
+            string logPoint = Assert.Single(ServerLines("logpoints.txt"));
+            Assert.Contains("machineId=M1", logPoint);
+            Assert.Contains("code=EDGE", logPoint);
+            Assert.Contains("error=0", ServerLines("reports.txt")[0]);
+        }
+
+        [Fact]
+        public void ServerFailureSetsErrorCodeAndPendingDataIsSentOnceAfterRestart()
+        {
+            WriteFile(Path.Combine(shared, "cyrerex_config.txt"), "server_address=http://127.0.0.1:" + port + "/\r\n");
+            CyrerexClient.NewLogPoint(1.5, 2.5, 3.5, DateTime.Now, "Road", "P1", 0);
+
+            // No server yet: the pass fails, and a stop keeps its report and log point on disk.
+            CyrerexClient.Run("M2", cyrerexPath);
+            Assert.True(WaitFor(() => CyrerexClient.GetStatus() == CyrerexClient.errorcodes.UPDATE_LOGPOINTS_ERROR_CONNECTION));
+            StopClient();
+            Assert.Equal(CyrerexClient.errorcodes.CLIENT_OFF, CyrerexClient.GetStatus());
+            string report = Assert.Single(File.ReadAllLines(Path.Combine(shared, "pending_reports.txt")));
+            Assert.Equal(((int)CyrerexClient.errorcodes.UPDATE_LOGPOINTS_ERROR_CONNECTION).ToString(), report.Split(',')[9]);
+            Assert.Single(File.ReadAllLines(Path.Combine(shared, "pending_logpoints.txt")));
+
+            Directory.CreateDirectory(Path.Combine(serverFolder, "M2"));
+            using (Server server = new Server(port, serverFolder))
+            {
+                server.Start();
+                CyrerexClient.Run("M2", cyrerexPath);
+                Assert.True(WaitFor(() => ServerLines("reports.txt").Length == 2), "the pending report was not sent");
+                StopClient();
+
+                CyrerexClient.Run("M2", cyrerexPath);
+                Assert.True(WaitFor(() => ServerLines("reports.txt").Length == 3), "the second start sent no report");
+                StopClient();
+            }
+
+            Assert.Single(ServerLines("logpoints.txt"));
+            Assert.Single(ServerLines("reports.txt"), r => r.Contains("error=6"));
+        }
+
+        [Fact]
+        public void ConfigWithoutServerAddressGetsTheAddressWritten()
+        {
+            string config = Path.Combine(shared, "cyrerex_config.txt");
+            WriteFile(config, "machine=digger\r\n");
+
+            CyrerexClient.Run("M3", cyrerexPath);
+            Assert.True(WaitFor(() => File.Exists(OutputLog) && File.ReadAllText(OutputLog).Contains("Started CyreRex")));
+            StopClient();
+
+            Assert.Equal(new[] { "machine=digger", "server_address=http://127.0.0.1:8311/" },
+                File.ReadAllLines(config).Where(line => line.Length > 0).ToArray());
+        }
+
+        private string OutputLog
+        {
+            get { return Path.Combine(shared, "cyrerexclient_output.txt"); }
+        }
+
+        /// <summary>
+        /// Stops a running client and waits until its loop has saved its data and ended.
+        /// </summary>
+        private void StopClient()
+        {
+            CyrerexClient.errorcodes status = CyrerexClient.GetStatus();
+            if (status == CyrerexClient.errorcodes.CLIENT_OFF || status == CyrerexClient.errorcodes.CLIENT_CRASHED)
+                return;
+            int stops = Stops();
+            CyrerexClient.Dispose();
+            Assert.True(WaitFor(() => Stops() > stops), "the client did not stop");
+        }
+
+        private int Stops()
+        {
+            if (!File.Exists(OutputLog))
+                return 0;
+            string log = File.ReadAllText(OutputLog);
+            int count = 0;
+            for (int at = log.IndexOf("Client thread closed."); at >= 0; at = log.IndexOf("Client thread closed.", at + 1))
+                count++;
+            return count;
+        }
+
+        private string[] ServerLines(string fileName)
+        {
+            string path = Path.Combine(serverFolder, fileName);
+            return File.Exists(path) ? File.ReadAllLines(path) : new string[0];
+        }
+
+        private static bool WaitFor(Func<bool> condition)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.Elapsed > TimeSpan.FromSeconds(30))
+                    return false;
+                Thread.Sleep(50);
+            }
+            return true;
+        }
+
+        private static void WriteFile(string path, string text)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, text);
+        }
+
+        private static int FreePort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+    }
+}
