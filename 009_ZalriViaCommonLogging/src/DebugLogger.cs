@@ -164,10 +164,10 @@ namespace ZalriVia.Common.Logging
                     if (File.Exists(logFilePath))
                     {
                         var content = File.ReadLines(logFilePath).FirstOrDefault();
-                        // The first line starts with the "u" timestamp, so a file whose first line
-                        // does not start with today's date is from an earlier day with the same
-                        // hour. It is replaced rather than appended to.
-                        if (!content?.StartsWith(minimumTime) == true)
+                        // The first line starts with the bracketed "u" timestamp, so a file whose
+                        // first line does not start with today's date is from an earlier day with
+                        // the same hour. It is replaced rather than appended to.
+                        if (!content?.StartsWith("[" + minimumTime) == true)
                         {
                             File.Delete(logFilePath);
                         }

@@ -5,7 +5,7 @@ using System.Globalization;
 using System.IO;
 using System.Text;
 
-using ZalriVia.Common.Utilities.Constants;
+using ZalriVia.Common.Utilities.FileUtilities;
 
 /// <summary>
 /// Writes exception reports under the local application data folder; the static constructor creates
