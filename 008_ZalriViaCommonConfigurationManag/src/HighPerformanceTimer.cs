@@ -1,4 +1,4 @@
-using System.Runtime.InteropServices;
+using System.Diagnostics;
 
 namespace ZalriVia.Common.ConfigurationManagement
 {
@@ -12,11 +12,19 @@ namespace ZalriVia.Common.ConfigurationManagement
         private readonly double Frequency;
         private readonly double ClassStartedTime;
 
-        [DllImport("Kernel32.dll")]
-        private extern static int QueryPerformanceCounter(ref double Counter);
+        // The system's performance counter through Stopwatch, which reads the same counter on
+        // Windows and also runs under Mono, where Kernel32.dll is not there.
+        private static int QueryPerformanceCounter(ref double Counter)
+        {
+            Counter = Stopwatch.GetTimestamp();
+            return 1;
+        }
 
-        [DllImport("Kernel32.dll")]
-        private extern static int QueryPerformanceFrequency(ref double Frequency);
+        private static int QueryPerformanceFrequency(ref double Frequency)
+        {
+            Frequency = Stopwatch.Frequency;
+            return 1;
+        }
 
         public HighPerformanceTimer()
         {

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using ZalriVia.Common.Utilities;
+using FileUtilities = ZalriVia.Common.Utilities.FileUtilities;
 
 namespace ZalriVia.Data.LocalStorage
 {

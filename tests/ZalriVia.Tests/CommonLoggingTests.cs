@@ -11,6 +11,7 @@ using ZalriVia.Common.Utilities.FileUtilities;
 
 namespace ZalriVia.Tests
 {
+    [Collection(ZalriViaFolderCollection.Name)]
     public class CommonLoggingTests
     {
         // The file the shipped ZalriVia.Logging.config writes to.
