@@ -159,7 +159,7 @@ namespace TalraZo.System.Runtime.Serialization.Surrogates.Binary
 		{
 			for(int i=0;i<ds.Tables.Count;i++)
 			{
-				DataTableSerializationSurrogate.WriteColumns(ds.Tables[i], info, i);
+				DataTableSerializationSurrogate.SerializeExpressionColumns(ds.Tables[i], info, i);
 			}
 		}
 
@@ -205,7 +205,7 @@ namespace TalraZo.System.Runtime.Serialization.Surrogates.Binary
 		{
 			for(int i=0;i<ds.Tables.Count;i++)
 			{
-				DataTableSerializationSurrogate.WriteSchema(ds.Tables[i], info, i, true);
+				DataTableSerializationSurrogate.SerializeConstraints(ds.Tables[i], info, i, true);
 			}
 		}
 
@@ -214,7 +214,7 @@ namespace TalraZo.System.Runtime.Serialization.Surrogates.Binary
 			//write rows
 			for(int i=0;i<ds.Tables.Count;i++)
 			{
-				DataTableSerializationSurrogate.WriteRows(ds.Tables[i], info, i);
+				DataTableSerializationSurrogate.SerializeTableData(ds.Tables[i], info, i);
 			}
 		}
 
@@ -290,7 +290,7 @@ namespace TalraZo.System.Runtime.Serialization.Surrogates.Binary
 		{
 			for(int i=0;i<ds.Tables.Count;i++)
 			{
-				DataTableSerializationSurrogate.ReadSchema(ds.Tables[i], info, i, true );
+				DataTableSerializationSurrogate.DeserializeConstraints(ds.Tables[i], info, i, true );
 			}
 		}
 
@@ -346,7 +346,7 @@ namespace TalraZo.System.Runtime.Serialization.Surrogates.Binary
 		{
 			for(int i=0;i<ds.Tables.Count;i++)
 			{
-				DataTableSerializationSurrogate.ReadColumns(ds.Tables[i], info, i );
+				DataTableSerializationSurrogate.DeserializeExpressionColumns(ds.Tables[i], info, i );
 			}
 		}
 
@@ -355,7 +355,7 @@ namespace TalraZo.System.Runtime.Serialization.Surrogates.Binary
 			//read rows
 			for(int i=0;i<ds.Tables.Count;i++)
 			{
-				DataTableSerializationSurrogate.ReadRows(ds.Tables[i], info, i);
+				DataTableSerializationSurrogate.DeserializeTableData(ds.Tables[i], info, i);
 			}
 		}
 		#endregion

@@ -28,7 +28,7 @@ namespace TalraZo.System.Runtime.Serialization.Surrogates.Binary
         {
             // Calls into the data set surrogate before any table is handled; what that call does
             // is not shown here.
-            DataSetSerializationSurrogate.it();
+            DataSetSerializationSurrogate.Initialize();
         }
         #endregion
 
@@ -123,7 +123,7 @@ namespace TalraZo.System.Runtime.Serialization.Surrogates.Binary
                     PropertyCollection properties = (PropertyCollection)info.GetValue("DataTable.ExtendedProperties", typeof(PropertyCollection));
                     if ((properties != null) && (properties.Count > 0))
                     {
-                        DataSetSerializationSurrogate.iv(dt.ExtendedProperties, properties);
+                        DataSetSerializationSurrogate.CopyProperties(dt.ExtendedProperties, properties);
                     }
 
                     int columnCount = info.GetInt32("DataTable.Columns.Count");
@@ -153,7 +153,7 @@ namespace TalraZo.System.Runtime.Serialization.Surrogates.Binary
                         properties = (PropertyCollection)info.GetValue(format + ".ExtendedProperties", typeof(PropertyCollection));
                         if ((properties != null) && (properties.Count > 0))
                         {
-                            DataSetSerializationSurrogate.iv(dc.ExtendedProperties, properties);
+                            DataSetSerializationSurrogate.CopyProperties(dc.ExtendedProperties, properties);
                         }
 
                         // Columns must be added in ordinal order, because the constraint and row
@@ -339,7 +339,7 @@ namespace TalraZo.System.Runtime.Serialization.Surrogates.Binary
                     PropertyCollection properties = (PropertyCollection)item[4];
                     if ((properties != null) && (properties.Count > 0))
                     {
-                        DataSetSerializationSurrogate.iv(unique.ExtendedProperties, properties);
+                        DataSetSerializationSurrogate.CopyProperties(unique.ExtendedProperties, properties);
                     }
                     dt.Constraints.Add(unique);
                 }
@@ -375,7 +375,7 @@ namespace TalraZo.System.Runtime.Serialization.Surrogates.Binary
                     PropertyCollection properties = (PropertyCollection)item[5];
                     if ((properties != null) && (properties.Count > 0))
                     {
-                        DataSetSerializationSurrogate.iv(foreignKey.ExtendedProperties, properties);
+                        DataSetSerializationSurrogate.CopyProperties(foreignKey.ExtendedProperties, properties);
                     }
                     dt.Constraints.Add(foreignKey);
                 }

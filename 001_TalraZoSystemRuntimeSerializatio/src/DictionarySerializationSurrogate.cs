@@ -34,10 +34,10 @@ namespace TalraZo.System.Runtime.Serialization.Surrogates.Binary
             Dictionary<TKey, TValue> dictionary = (Dictionary<TKey, TValue>)obj;
             Type baseType = typeof(Dictionary<,>);
             Type type = baseType.MakeGenericType(new Type[] { typeof(TKey), typeof(TValue) });
-            // Reads private fields by name. GetValue on a null FieldInfo throws if a runtime names
-            // these fields differently.
-            FieldInfo versionField = type.GetField("version", BindingFlags.NonPublic | BindingFlags.Instance);
-            FieldInfo bucketsField = type.GetField("buckets", BindingFlags.NonPublic | BindingFlags.Instance);
+            // Reads private fields by name (the .NET Framework's, else Mono's with an underscore).
+            // GetValue on a null FieldInfo throws if a runtime names these fields otherwise.
+            FieldInfo versionField = type.GetField("version", BindingFlags.NonPublic | BindingFlags.Instance) ?? type.GetField("_version", BindingFlags.NonPublic | BindingFlags.Instance);
+            FieldInfo bucketsField = type.GetField("buckets", BindingFlags.NonPublic | BindingFlags.Instance) ?? type.GetField("_buckets", BindingFlags.NonPublic | BindingFlags.Instance);
 
             info.AddValue("Version", (int)versionField.GetValue(obj));
 
@@ -74,7 +74,7 @@ namespace TalraZo.System.Runtime.Serialization.Surrogates.Binary
             Dictionary<TKey, TValue> dictionary = (Dictionary<TKey, TValue>)context.Object;
             Type type = typeof(Dictionary<,>);
             Type dictionaryType = type.MakeGenericType(new Type[] { typeof(TKey), typeof(TValue) });
-            FieldInfo field = dictionaryType.GetField("comparer", BindingFlags.NonPublic | BindingFlags.Instance);
+            FieldInfo field = dictionaryType.GetField("comparer", BindingFlags.NonPublic | BindingFlags.Instance) ?? dictionaryType.GetField("_comparer", BindingFlags.NonPublic | BindingFlags.Instance);
             // The comparer must be set before any Add, so that keys are hashed with the comparer
             // they were saved with.
             field.SetValue(context.Object, (IEqualityComparer<TKey>)context.SerializationInfo.GetValue("Comparer", typeof(IEqualityComparer<TKey>)));

@@ -16,7 +16,9 @@ namespace TalraZo.System.Runtime.Serialization.Surrogates.Binary
     public class HashtableSerializationSurrogate : IDeserializationCallback, ISerializationSurrogate
     {
         #region Static fields
-        private static FieldInfo bucketsField = typeof(Hashtable).GetField("buckets", BindingFlags.NonPublic | BindingFlags.Instance);
+        // The .NET Framework names the field "buckets", Mono "_buckets".
+        private static FieldInfo bucketsField = typeof(Hashtable).GetField("buckets", BindingFlags.NonPublic | BindingFlags.Instance)
+            ?? typeof(Hashtable).GetField("_buckets", BindingFlags.NonPublic | BindingFlags.Instance);
         #endregion
 
         #region ISerializationSurrogate interface implementation
@@ -34,7 +36,7 @@ namespace TalraZo.System.Runtime.Serialization.Surrogates.Binary
             info.AddValue("Version", 0, typeof(int));
             info.AddValue("Keys", keys, typeof(object[]));
             info.AddValue("Values", values, typeof(object[]));
-            // Throws if this runtime has no private field named buckets.
+            // Throws if this runtime has neither private field.
             info.AddValue("HashSize", (bucketsField.GetValue(obj) as Array).Length);
         }
 
