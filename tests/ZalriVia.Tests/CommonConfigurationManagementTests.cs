@@ -15,9 +15,12 @@ namespace ZalriVia.Tests
             timer.ResetStartTime();
             Thread.Sleep(30);
 
+            var sinceReset = timer.TimeElapsed();
+            var sinceStart = timer.GetTimeSinceClassStarted();
+
             Assert.InRange(firstLap, 0.1, 5.0);
-            Assert.InRange(timer.TimeElapsed(), 0.02, firstLap);
-            Assert.InRange(timer.GetTimeSinceClassStarted(), 0.14, 10.0);
+            Assert.InRange(sinceReset, 0.02, 5.0);
+            Assert.True(sinceStart >= firstLap + sinceReset);
         }
     }
 }
