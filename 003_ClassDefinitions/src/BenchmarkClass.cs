@@ -1,6 +1,5 @@
 using System.Windows;
 using ClassDefinitions;
-using ZalriVia.GnssPositioning;
 using System.Windows.Forms;
 
 namespace ClassDefinitions

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text; 
 using RentaDex.TimeDP;
-using RentaDexManualy;
 using System.IO;
 
 namespace ClassDefinitions

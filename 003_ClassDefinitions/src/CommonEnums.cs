@@ -1,5 +1,3 @@
-using Microsoft.WindowsMobile.DirectX;
-using IxraVo.Vector;
 
 namespace ClassDefinitions
 {
