@@ -1,6 +1,5 @@
 using ClassDefinitions;
 using ZalriViaIOMethods.FileReaders;
-using ZalriViaIOMethods.FileWriters;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,7 +7,6 @@ using System.Xml;
 using System.IO;
 using RentaDex.TimeDP;
 using ZalriViaLocalisation;
-using ZalriViaIOMethods.XML;
 
 namespace ZalriViaIOMethods
 {
