@@ -7,6 +7,9 @@ using System.Windows.Forms;
 using ZalriVia.DrawingClasses;
 using ZalriVia.GraphicClasses;
 using CalriLio;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 #endregion
 

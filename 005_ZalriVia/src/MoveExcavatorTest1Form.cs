@@ -10,6 +10,9 @@ using ZalriVia.GraphicClasses.NewGraphicClasses;
 using ZalriVia.Sensor.MathLibrary;
 using ZalriVia.Sensor.SerialPortIO;
 using CalriLio;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 #endregion
 

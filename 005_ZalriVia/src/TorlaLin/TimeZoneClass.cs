@@ -9,6 +9,7 @@ using System.Management;
 using Microsoft.Win32;
 using TorlaLin.Structs;
 using TorlaLin.Forms.Settings;
+using ZalriVia.MainMenu.Settings.Hardware.ProgramSettings.Regional.SystemTime;
 
 namespace TorlaLin
 {

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.IO.Ports;
 using System.Threading;
 using System.Reflection;
-using TorlaLin.SettingsAndprofile;
-using TorlaLin.Languages;
 using ZalriVia;
-using TorlaLin.Helpers;
 using TorlaLin.Forms.MainMenu;
 
 

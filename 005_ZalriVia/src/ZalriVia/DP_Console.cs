@@ -3,6 +3,8 @@ using Microsoft.WindowsMobile.DirectX;
 using System.IO.Ports;
 using IxraVo.Vector;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations;
+using TorlaLin.Structs;
+using ZalriVia.Business.Kinematics;
 
 namespace ZalriVia
 {

@@ -5,6 +5,7 @@ using System.IO;
 using System.Data.SqlClient;
 using ZalriVia.Business.Entities;
 using System.Reflection;
+using RentaDex.TimeDP;
 
 namespace ZalriVia
 {

@@ -23,9 +23,9 @@ using System.IO;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using static TorlaLin.Forms.Digging.Projects.ToGoToWhenBackPushed;
 using static TorlaLin.Forms.MessageBoxDP;
-using static ZalriVia.Business.Entities.PositionSystemComputerLicenseClass;
+using RentaDex.TimeDP;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
 
 namespace ZalriVia {
 	public class SyncWithOfficeFromMachineControl {

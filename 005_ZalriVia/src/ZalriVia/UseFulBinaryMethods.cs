@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using TorlaLin;
 using TorlaLin.Mathematics;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.Geoid;
 
 namespace ZalriVia
 {

@@ -2,9 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using netDxf;
-using netDxf.Entities;
 using ZalriVia.Geodesy;
-using ZalriVia.Geodesy.TransFormation;
 using ZalriVia.Business.Kinematics;
 using System.Runtime;
 using TorlaLin;
@@ -445,7 +443,7 @@ namespace ZalriVia
                 return true;
             return false;
         }
-        public static bool ShowDigLengthButton(bool bShowLengthWished, TorlaLin.Enums.PartOfBucketTipToUse partIncoming)
+        public static bool ShowDigLengthButton(bool bShowLengthWished, ZalriVia.PartOfBucketTipToUse partIncoming)
         {
             // Left-and-right tip use always hides the button, whatever the user wished.
             if (partIncoming == TorlaLin.Enums.PartOfBucketTipToUse.LeftAndRight)
@@ -881,7 +879,7 @@ namespace ZalriVia
         /// Only differential or RTK qualities count as having a position. A plain single-point fix
         /// does not.
         /// </summary>
-        public static bool HasPosition(TorlaLin.GPS_Classes.FixQuality fixQuality)
+        public static bool HasPosition(ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality fixQuality)
         {
             if (fixQuality == TorlaLin.GPS_Classes.FixQuality.RTK)
                 return true;
@@ -905,7 +903,7 @@ namespace ZalriVia
                 return true;
             return false;
         }
-        public static bool OutPutIntervalMatches(ZalriVia.GnssPositioning.OutputInterval outputInterval, TorlaLin.Enums.Frequency frequency)
+        public static bool OutPutIntervalMatches(ZalriVia.GnssPositioning.OutputInterval outputInterval, ZalriVia.Frequency frequency)
         {
             var newDesiredInterval = UsefulEnumConverter.GetOutPutInterval(frequency);
             return newDesiredInterval == outputInterval;
@@ -983,7 +981,7 @@ namespace ZalriVia
         /// In the string-line mode, the button shows only when background maps exist. In other
         /// modes, maps or the two line-and-point modes are enough.
         /// </summary>
-        public static bool ShowSelectPointButton(TorlaLin.Enums.DiggingModes_ZalriViaGPS digModeZalriViaGPS, int numberOfBackGroundMaps)
+        public static bool ShowSelectPointButton(ZalriVia.DiggingModes_ZalriViaGPS digModeZalriViaGPS, int numberOfBackGroundMaps)
         {
             if (digModeZalriViaGPS == TorlaLin.Enums.DiggingModes_ZalriViaGPS.Land_XML_StringLines)
             {
@@ -1003,7 +1001,7 @@ namespace ZalriVia
             else
                 return false;
         }
-        public static bool ShowCreateLineTButton(TorlaLin.Enums.DiggingModes_ZalriViaGPS digModeZalriViaGPS, int numberOfBackGroundMaps)
+        public static bool ShowCreateLineTButton(ZalriVia.DiggingModes_ZalriViaGPS digModeZalriViaGPS, int numberOfBackGroundMaps)
         {
             if (digModeZalriViaGPS == TorlaLin.Enums.DiggingModes_ZalriViaGPS.LandXML_LineAndPoints)
                 return true;
@@ -1018,7 +1016,7 @@ namespace ZalriVia
         /// look vector and the vector from camera to point decides. A negative value is treated as
         /// in front here, so the sign convention of vLookAtVector matters.
         /// </summary>
-        public static bool InFrontOfCamera(Vector3 vector3, ZalriVia.DrawingClasses.CameraVariablesClass camClass)
+        public static bool InFrontOfCamera(Vector3 vector3, ZalriVia.CameraVariablesClass camClass)
         {
             if (camClass.isTopView)
                 return true;
@@ -1253,7 +1251,7 @@ namespace ZalriVia
                 return true;
             return false;
         }
-        public static bool IsGreaterThanFiveHertz(TorlaLin.Enums.Frequency frequency)
+        public static bool IsGreaterThanFiveHertz(ZalriVia.Frequency frequency)
         {
 
             if (frequency == TorlaLin.Enums.Frequency.TwentyHertz)

@@ -6,6 +6,7 @@ using TorlaLin.HelpClasses;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using ZalriVia.GraphicClasses;
 
 namespace ZalriVia
 {

@@ -1,4 +1,3 @@
-using ZalriVia.Business.Entities.PositionSystemClass;
 using ZalriVia.GnssPositioning;
 using ZalriVia.Enums;
 using TorlaLin;
@@ -9,6 +8,10 @@ using TorlaLin.GPS_Classes;
 using TorlaLin.HelpClasses;
 using TorlaLin.Mathematics;
 using System.Collections.Generic;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasses;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations;
 
 namespace ZalriVia
 {

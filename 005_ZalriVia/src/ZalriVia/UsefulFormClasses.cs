@@ -1,12 +1,11 @@
 using TorlaLin.Forms.Digging.Documentation;
 using TorlaLin.Forms.Digging.Projects;
-using TorlaLin.Forms.DocumentationObjects;
-using TorlaLin.Forms.HelpForms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings;
 using TorlaLin.Forms.Settings.Hardware;
 using TorlaLin.Forms.Settings.Hardware.GPS;
 using TorlaLin.HelpClasses;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 
 namespace ZalriVia
 {

@@ -3,10 +3,9 @@ using OpenNETCF.IO.Ports;
 
 using TorlaLin.Enums;
 using TorlaLin.Structs;
-using TorlaLin.Classes;
 using TorlaLin.GPS_Classes;
-using TorlaLin.Log;
 using ZalriVia.GnssPositioning;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
 
 namespace ZalriVia
 {

@@ -7,6 +7,10 @@ using ZalriVia.Sensor;
 using IxraVo.Vector;
 using Microsoft.WindowsMobile.DirectX;
 using System.Windows.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.HelpClasses;
+using TorlaLin.Structs;
+using ZalriVia.Business.Kinematics;
 
 namespace ZalriVia
 {

@@ -5,9 +5,7 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
 using ClassDefinitions;
-using DataBaseOperations;
 using ZalriVia.MainMenu;
-using GlobalMemoryFunctionsNameSpace;
 
 namespace ZalriVia
 {

@@ -1,6 +1,7 @@
 using System;
 using CalriLio;
 using ClassDefinitions;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia
 {

@@ -1,19 +1,12 @@
 using System.Windows.Forms;
 
-using IxraVoCE;
+using IxraVo;
 using ZalriVia.GraphicClasses;
-using ZalriVia.SingleGNSS.Base;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
-using ZalriVia.LocalMemory;
-using ZalriVia.Base;
-using CyrerexClientCE;
-using ClassDefinitionsCE;
+using ClassDefinitions;
 using System.Data.SqlClient;
-using TalraZo.Serialization;
-using ZalriVia.GeoMath;
-using ZalriVia.GNSS_Positioning;
-using ZalriViaIOMethodsCE;
-using RentaDexCE;
+using ZalriViaIOMethods;
+using RentaDex;
 
 namespace ZalriVia
 {

@@ -11,10 +11,8 @@ using System.Linq;
 using ZalriVia.Business.Entities;
 
 using ZalriVia.Business.Kinematics;
+using Microsoft.DirectX.Direct3D;
 
-using netDxf.Entities;
-using netDxf.Header;
-using netDxf.Tables;
 
 
 namespace netDxf

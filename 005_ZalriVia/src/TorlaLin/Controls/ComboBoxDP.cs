@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
-using ZalriVia.Business.Entities.CodeList;
 
 namespace TorlaLin.Controls {
     public class ComboBoxDP : System.Windows.Forms.ComboBox

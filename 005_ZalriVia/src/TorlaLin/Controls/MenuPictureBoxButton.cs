@@ -6,6 +6,7 @@ using Microsoft.DirectX;
 using Microsoft.DirectX.DirectInput;
 using System.Drawing.Text;
 using TorlaLin.DrawingClasses.GraphicClasses;
+using ZalriVia.GraphicClasses;
 
 
 namespace TorlaLin.Controls

@@ -1,4 +1,3 @@
-using TorlaLin.DrawingClasses.FormDrawingClasses;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.MainMenu;
 using System;

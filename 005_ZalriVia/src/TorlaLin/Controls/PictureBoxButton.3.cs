@@ -4,7 +4,6 @@ using ZalriVia.SensorModule.Extensions;
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using TorlaLin.DrawingClasses.GeometryClasses;
 using ZalriVia.Common.Utilities.Extensions;
 
 namespace TorlaLin.Controls

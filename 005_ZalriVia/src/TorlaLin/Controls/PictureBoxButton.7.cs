@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.MainMenu;
+using ZalriVia.GraphicClasses;
 
 namespace TorlaLin.Controls
 {

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using ZalriVia.Common.ConfigurationManagement;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.MainMenu;
+using ZalriVia.GraphicClasses;
 
 namespace TorlaLin.Controls
 {

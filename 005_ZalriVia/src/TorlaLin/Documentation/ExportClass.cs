@@ -7,6 +7,7 @@ using System;
 using System.Data.SqlClient;
 using System.IO;
 using System.Reflection;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export;
 #endregion
 
 namespace TorlaLin.Documentation

@@ -8,7 +8,6 @@ namespace TorlaLin.Forms
     using ZalriVia.Geodesy;
     using ZalriVia.GnssPositioning;
     using ZalriVia.SensorModule;
-    using ZalriVia.SensorService.Client.EmbeddedLinux;
     using TorlaLin.Controls;
     using TorlaLin.DrawingClasses.GraphicClasses;
     using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;

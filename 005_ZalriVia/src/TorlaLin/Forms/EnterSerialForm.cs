@@ -7,6 +7,7 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Enums;
 using TorlaLin.Forms.MainMenu;
+using ZalriVia.GraphicClasses;
 
 namespace TorlaLin.Forms
 {

@@ -6,7 +6,6 @@ namespace TorlaLin.Forms
     using System.Windows.Forms;
 
     using ZalriVia;
-    using ZalriVia.SensorModule.SensorValues;
     using ZalriVia.SensorService;
     using TorlaLin.Controls;
     using TorlaLin.DrawingClasses.GraphicClasses;

@@ -6,7 +6,6 @@ using System.Threading;
 
 using ZalriVia.Common.Utilities.FileUtilities;
 using ZalriVia.Data.Components;
-using ZalriVia.Business.Kinematics.Components;
 
 namespace TorlaLin.Forms
 {

@@ -1,3 +1,4 @@
+using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
 namespace TorlaLin.GPS_Classes {
 
     using System;

@@ -11,6 +11,8 @@ using TorlaLin.Forms.Calculators;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Text;
+using ZalriVia.GraphicClasses;
+using ZalriVia.MainMenu;
 
 namespace TorlaLin.HelpClasses
 {

@@ -4,19 +4,17 @@ using TorlaLin.HelpClasses;
 using TorlaLin.Forms;
 using TorlaLin.Structs;
 using TorlaLin.Forms.Digging.Projects;
-using TorlaLin.Forms.Hydraulic_Shift;
 using TorlaLin.Forms.Calculators;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Enums;
 using TorlaLin.Mathematics;
 using ZalriVia.Presentation.Components;
-using TorlaLin.Forms.GPS.Calibration;
-using TorlaLin.Structs.Inclinometer;
-using TorlaLin.ArmRecognition;
 using ZalriVia.Business.Kinematics;
 using TorlaLin.Text;
 using TorlaLin.Forms.MainMenu;
+using ZalriVia.GraphicClasses;
+using ZalriVia.GraphicClasses.VariousForms;
 
 namespace TorlaLin.HelpClasses
 {

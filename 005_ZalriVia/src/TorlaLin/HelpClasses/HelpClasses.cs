@@ -5,6 +5,8 @@ using Microsoft.DirectX;
 using ZalriVia.Business.Kinematics;
 using TorlaLin.Structs;
 using TorlaLin.Enums;
+using ZalriVia;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasses;
 
 namespace TorlaLin.HelpClasses
 {

@@ -13,6 +13,9 @@ using TorlaLin.Forms.Calculators;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Structs;
+using ZalriVia;
+using ZalriVia.GraphicClasses;
+using ZalriVia.GraphicClasses.VariousForms;
 
 
 namespace TorlaLin.HelpClasses

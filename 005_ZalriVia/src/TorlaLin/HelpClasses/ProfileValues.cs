@@ -9,6 +9,8 @@ using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Structs;
 using TorlaLin.Text;
+using ZalriVia.GraphicClasses;
+using ZalriVia.GraphicClasses.VariousForms;
 
 namespace TorlaLin.HelpClasses
 {

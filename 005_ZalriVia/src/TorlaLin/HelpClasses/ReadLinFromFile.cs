@@ -3,7 +3,6 @@ using ZalriVia.Business.Kinematics;
 using ZalriVia.DrawingClasses;
 using TorlaLin.Enums;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Properties;
 using TorlaLin.Structs;
 using Microsoft.DirectX;
 using System;
@@ -11,6 +10,7 @@ using System.Collections;
 using System.IO;
 using System.Text;
 using System.Xml;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasses;
 
 namespace TorlaLin.HelpClasses
 {

@@ -5,6 +5,7 @@ using Microsoft.DirectX;
 using System.Xml;
 using ZalriVia.DrawingClasses;
 using TorlaLin.Mathematics;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasses;
 
 namespace TorlaLin.HelpClasses
 {
@@ -636,7 +637,7 @@ namespace TorlaLin.HelpClasses
 
         }
 
-        public void SetShortestDistanceToCameraAndSort(Vector3[] vPointArrayIncoming, ref ZalriViaTriangle[] zalriViaTriangleIncoming, ZalriVia.DrawingClasses.CameraVariablesClass camClassIncoming)
+        public void SetShortestDistanceToCameraAndSort(Vector3[] vPointArrayIncoming, ref ZalriViaTriangle[] zalriViaTriangleIncoming, ZalriVia.CameraVariablesClass camClassIncoming)
         {
             Vector3 vPoint = new Vector3(0, 0, 0);
             Vector3 vCoordinateTest = new Vector3(0, 0, 0);

@@ -1,3 +1,6 @@
+using ZalriVia;
+using ZalriVia.GraphicClasses;
+using ZalriVia.GraphicClasses.VariousForms;
 namespace TorlaLin.HelpClasses
 {
     #region Using Directives
@@ -13,7 +16,6 @@ namespace TorlaLin.HelpClasses
     using TorlaLin.Forms;
     using TorlaLin.Forms.Calculators;
     using TorlaLin.Forms.Digging.Projects;
-    using TorlaLin.Forms.DiggingHeightCalculators;
     using TorlaLin.Forms.MainMenu;
     using TorlaLin.Mathematics;
     using TorlaLin.Structs;

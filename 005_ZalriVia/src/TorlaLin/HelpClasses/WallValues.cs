@@ -13,6 +13,8 @@ using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Structs;
 using TorlaLin.Text;
 using TorlaLin.Forms.MainMenu;
+using ZalriVia.GraphicClasses;
+using ZalriVia.GraphicClasses.VariousForms;
 
 namespace TorlaLin.HelpClasses
 {

@@ -28,7 +28,7 @@ namespace TorlaLin.HelpClasses
         private PlaneValues planeValues;
         private LandXMLValues landXMLValues;
 
-        public TorlaLin.Forms.Digging.Projects.ToGoToWhenBackPushed toGoToWhenBackPushed;
+        public ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.ToGoToWhenBackPushed toGoToWhenBackPushed;
         public ToReturnTo toReturnTo;
 
         public TorlaLin.Forms.MainMenu.MainMenuForm mainMenuForm;
@@ -57,7 +57,7 @@ namespace TorlaLin.HelpClasses
         /// any dispatch method, or every handler is null.
         /// </summary>
         public ZalriViaProjectsValues(ToReturnTo toReturnToIncoming,
-                                      TorlaLin.Forms.Digging.Projects.ToGoToWhenBackPushed toGoToWhenBackPushedIncoming,
+                                      ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.ToGoToWhenBackPushed toGoToWhenBackPushedIncoming,
                                       TorlaLin.Forms.MainMenu.MainMenuForm mainMenuFormIncoming)
         {
             this.toReturnTo = toReturnToIncoming;
@@ -71,7 +71,7 @@ namespace TorlaLin.HelpClasses
         /// </summary>
         public ZalriViaProjectsValues(string sProjectNameIncoming, 
                                       TorlaLin.Forms.MainMenu.MainMenuForm mainMenuFormIncoming, ToReturnTo toReturnToIncoming,
-                                      TorlaLin.Forms.Digging.Projects.ToGoToWhenBackPushed toGoToWhenBackPushedIncoming)
+                                      ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.ToGoToWhenBackPushed toGoToWhenBackPushedIncoming)
         {
             this.mainMenuForm = mainMenuFormIncoming;
             // The mode is read from the stored settings for this project name before the handler

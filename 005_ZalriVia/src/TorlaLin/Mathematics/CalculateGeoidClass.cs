@@ -1,3 +1,4 @@
+using ZalriVia.MainMenu.Settings.Hardware.GPS.Geoid;
 namespace TorlaLin.Mathematics
 {
     /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using ZalriVia;
 using TorlaLin.Forms.MainMenu;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.Geoid;
 
 namespace TorlaLin.Mathematics
 {

@@ -1,6 +1,7 @@
 using System;
 using ZalriVia.Business.Kinematics;
 using TorlaLin.Forms.MainMenu;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations;
 
 namespace TorlaLin.Mathematics
 {

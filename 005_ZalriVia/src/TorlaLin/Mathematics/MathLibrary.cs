@@ -1,7 +1,6 @@
 using ZalriVia;
 using ZalriVia.Business.Kinematics;
 using ZalriVia.DrawingClasses.HelpFullClasses;
-using TorlaLin.Classes;
 using TorlaLin.DrawingClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Enums;
@@ -13,6 +12,7 @@ using Microsoft.DirectX.Direct3D;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasses;
 
 namespace TorlaLin.Mathematics
 {
@@ -473,7 +473,7 @@ namespace TorlaLin.Mathematics
         /// <param name="dMeterIncoming"></param>
         /// <param name="measuringUnit"></param>
         /// <returns></returns>
-        public static double ConvertToRightMeasuringUnit(double dMeterIncoming, TorlaLin.Enums.MeasuringUnit measuringUnit)
+        public static double ConvertToRightMeasuringUnit(double dMeterIncoming, ZalriVia.MeasuringUnit measuringUnit)
         {
             switch (measuringUnit)
             {

@@ -8,6 +8,9 @@ using TorlaLin.Mathematics.LocalTransformations;
 using TorlaLin.Mathematics.Projections;
 using ZalriVia.Business.Kinematics;
 using ZalriVia.Business.Entities;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.Geoid;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Projections;
 
 namespace TorlaLin.Mathematics
 {

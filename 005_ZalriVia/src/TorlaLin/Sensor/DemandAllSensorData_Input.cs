@@ -1,6 +1,7 @@
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Sensor;
 using System;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Sensor
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.IO.Ports;
 using System.Media;
-using TorlaLin.Classes;
 using System.Drawing.Printing;
 
 namespace TorlaLin.Sensor

@@ -2,8 +2,6 @@ using System;
 using System.IO.Ports;
 using System.Windows.Forms;
 using System.Management;
-using SoftwareService;
-using ZalriVia.SensorService.Portable;
 
 namespace TorlaLin.Sensor
 {

@@ -1,5 +1,6 @@
 using System;
 using System.IO.Ports;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Sensor
 {

@@ -1,5 +1,4 @@
 using System;
-using ZalriVia.SensorService.Utilities;
 using System.Threading;
 using System.Linq;
 

@@ -1,13 +1,9 @@
-using MachineSensors.PortableExcavatorSensor;
 using System;
 using System.Collections.Concurrent;
 using System.IO.Ports;
 using System.Threading;
 using System.Windows.Forms;
-using TorlaLin.Common.Utilities;
 using Microsoft.DirectX.DirectInput;
-using TorlaLin.Common.Logging;
-using Sensor;
 using Microsoft.Win32;
 using System.Runtime.CompilerServices;
 

@@ -2,7 +2,6 @@ using System;
 using System.IO.Ports;
 using System.Threading;
 
-using VisualStaticClasses;
 
 
 

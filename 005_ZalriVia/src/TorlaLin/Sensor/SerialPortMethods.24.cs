@@ -9,12 +9,6 @@ using System.Runtime.Remoting.Channels;
 using System.Data.Odbc;
 using System.Management;
 
-using TorlaLin.GNSS;
-using TorlaLin.GNSS.GGA;
-using TorlaLin.GNSS.VTG;
-using TorlaLin.GNSS.ZDA;
-using TorlaLin.GNSS.GST;
-using TorlaLin.GNSS.RMC;
 
 using ZalriVia.Common.Utilities;
 using ZalriVia.Geodesy;

@@ -7,17 +7,12 @@ using ZalriVia.Data.Components;
 using ZalriVia.Geodesy;
 using ZalriVia.Common.Logging;
 using ZalriVia.Common.Utilities;
-using ZalriVia.Common.Security;
 using ZalriVia.Business.Kinematics;
 using netDxf;
 using System.Linq.Expressions;
 using Microsoft.Extensions.Configuration;
 using Newtonsoft.Json;
-using ZalriVia.Business.Entities.Messages;
 using ZalriVia.Common.ConfigurationManagement;
-using CyrerexClientDesktop.Services.Http;
-using static TorlaLin.ExcavatorSensors.Sensor;
-using ZalriVia.SensorService.Portable;
 
 namespace TorlaLin.Sensor
 {

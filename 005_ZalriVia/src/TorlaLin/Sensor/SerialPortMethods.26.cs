@@ -9,6 +9,7 @@ using ZalriVia.MachineSensors;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 using Microsoft.DirectX.DirectInput;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Sensor
 {

@@ -4,7 +4,6 @@ using System.IO.Ports;
 using System.Threading;
 using Microsoft.Win32;
 using ZalriVia;
-using ZalriVia.MachineSensors.RawDataSensors;
 using ZalriVia.Common.Utilities.Threading;
 using ZalriVia.Common.ConfigurationManagement;
 

@@ -3,8 +3,6 @@ using System.Linq;
 using System.Threading;
 using System.IO.Ports;
 
-using ZalriVia.Data.Interfaces.LocalStorage;
-using ZalriVia.MachineSensors.RawDataSensors;
 
 namespace TorlaLin.Sensor
 {

@@ -1,10 +1,5 @@
 using ZalriVia.Business.Entities;
-using ZalriVia.Common.Utilities.Logging;
 using ZalriVia.GnssPositioning;
-using ZalriVia.Presentation.Customizations.Common;
-using ZalriVia.Presentation.View.Common;
-using ZalriVia.Technology.LaserControl.ApiWrapper;
-using ZalriVia.Utilities;
 using System;
 using System.IO;
 using System.Threading;

@@ -2,18 +2,10 @@ using ZalriVia.Business.Entities;
 using ZalriVia.Business.Kinematics;
 using ZalriVia.Common.Logging;
 using ZalriVia.Common.Utilities;
-using ZalriVia.Data.Interfaces.ILocalStorage;
 using ZalriVia.Data.LocalStorage;
 using ZalriVia.Geodesy.Rtcm3;
 using ZalriVia.GnssPositioning;
-using ZalriVia.GnssPositioning.RecieverDefinitions;
-using ZalriVia.GnssPositioning.RecieverDefinitions.Trimble;
-using ZalriVia.GnssPositioning.Supervisors;
 using ZalriVia.MachineSensors;
-using ZalriVia.MachineSensors.Calculations;
-using ZalriVia.MachineSensors.Supervisors;
-using ZalriVia.MachineSensors.Tilt;
-using ZalriVia.SensorService.Portable;
 using Microsoft.DirectX.DirectInput;
 using Newtonsoft.Json;
 using OpenNETCF.Desktop.Communication;
@@ -21,8 +13,6 @@ using System;
 using System.IO.Ports;
 using System.Management;
 using System.Threading;
-using static ZalriVia.MachineSensors.Base.SharedDefs;
-using static ZalriVia.MachineSensors.Base.SharedDefs.SENSOR_CONTRL_PARM;
 
 namespace TorlaLin.Sensor
 {

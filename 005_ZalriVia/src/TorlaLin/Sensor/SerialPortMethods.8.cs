@@ -5,7 +5,6 @@ using System.Threading;
 
 using ZalriVia.Business.Entities;
 using ZalriVia.MachineSensors;
-using ZalriVia.SensorService.Portable;
 
 using ZalriVia.Common.Utilities;
 

@@ -1,5 +1,6 @@
 using ZalriVia.Business.Kinematics;
 using TorlaLin.Enums;
+using ZalriVia;
 
 namespace TorlaLin.Structs
 {

@@ -5,7 +5,6 @@ using Microsoft.DirectX;
 using TorlaLin.Enums;
 using ZalriVia.Business.Kinematics;
 using ZalriVia;
-using TorlaLin.HelpClasses.XML_Map_Info;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace TorlaLin.Structs

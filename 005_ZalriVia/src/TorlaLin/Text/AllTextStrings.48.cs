@@ -1,5 +1,4 @@
 using ZalriVia;
-using TorlaLin.Properties;
 
 namespace TorlaLin.Text
 {

@@ -1,5 +1,4 @@
 using ZalriVia;
-using ZalriViaApplication;
 using static ZalriVia.AvailableLanguages;
 namespace TorlaLin.Text
 {

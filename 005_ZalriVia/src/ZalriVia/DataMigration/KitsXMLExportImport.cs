@@ -3,10 +3,6 @@ using ZalriVia.Geodesy;
 using System;
 using System.Xml;
 
-using static ZalriVia.Geodesy.SurferFileWriter;
-using TorlaLin.Forms.SettingsForm;
-using TorlaLin.Productivity.ProductivityForm.Dump;
-using ShellIcons;
 using System.Xml.Xsl;
 using System.Xml.Serialization;
 using System.Xml.Schema;

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Xml;
-using ZalriVia.Data.Interfaces.ILocalStorage;
 
 namespace ZalriVia.DataMigration
 {

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Xml;
-using ZalriVia.Data.Interfaces.ILocalStorage;
 using ZalriVia.DataMigration.Imports;
 using TorlaLin.Forms.MainMenu;
 

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
-using ZalriVia.Data.Entities;
 using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.DrawingClasses

@@ -4,11 +4,9 @@ using System.Drawing.Drawing2D;
 using ZalriVia.DrawingClasses.GPS_Classes;
 using TorlaLin;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.GraphicClasses;
 using TorlaLin.Mathematics;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using Point = System.Drawing.Point;
-using ZalriVia.DrawingClasses.Kinematics;
 using Image = System.Drawing.Image;
 using ZalriVia.Business.Kinematics;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using ZalriVia.DrawingClasses.GPS_Classes;
-using TorlaLin.Classes;
 using TorlaLin.Enums;
 
 namespace ZalriVia.DrawingClasses

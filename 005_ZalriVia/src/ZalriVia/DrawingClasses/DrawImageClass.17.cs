@@ -4,10 +4,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Enums;
 using ZalriVia.DrawingClasses.GPS_Classes;
 using TorlaLin.DrawingClasses.GraphicClasses;
-using TorlaLin.DrawingClasses.GeneralClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
-using TorlaLin.DrawingClasses.BitmapClasses;
-using TorlaLin.Resources.Texts.Texts.SV;
 
 namespace ZalriVia.DrawingClasses
 {

@@ -6,28 +6,16 @@ using TorlaLin.DrawingClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Enums;
-using TorlaLin.ExcavLibrary;
-using TorlaLin.ExcavLibrary.Extensions;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.HelpClasses;
-using TorlaLin.Legacy;
-using TorlaLin.Logging;
 using TorlaLin.Mathematics;
-using TorlaLin.MsgBoxCreators;
-using TorlaLin.Projects;
 using TorlaLin.ReadWriteClasses;
 using TorlaLin.Structs;
-using DriverDLL;
 using ZalriVia.Business.Kinematics;
 using ZalriVia.Presentation.Components;
 using ZalriVia.DrawingClasses.GPS_Classes;
 using System.Drawing.Imaging;
 using Microsoft.DirectX;
-using CyrerexClientDesktop.Messages;
-using CyrerexClientDesktop.Util;
-using CyrerexClientDesktop.Services;
-using TorlaLin.Forms.DrawingForms;
-using static TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass;
 using System.Runtime.CompilerServices;
 
 
@@ -36,7 +24,7 @@ namespace ZalriVia.DrawingClasses
     public	partial class DrawImageClass
     {
         //=============================================	AddControlsAndCreateObjects	====================================================
-        private void AddControlsAndCreateObjects(TorlaLin.Enums.enumReferenceMode RefModeIncming)
+        private void AddControlsAndCreateObjects(ZalriVia.enumReferenceMode RefModeIncming)
         {
             try
             {

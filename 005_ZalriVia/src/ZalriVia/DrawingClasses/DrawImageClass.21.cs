@@ -2,13 +2,10 @@ using System;
 using System.Drawing;
 
 using System.Windows.Forms;
-using TorlaLin.TorlaLin;
 
 
-using TorlaLin.Entities;
 
 using TorlaLin.DrawingClasses.GraphicClasses;
-using TorlaLin.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Belrobex;
 using TorlaLin.Enums;

@@ -5,7 +5,6 @@ using System.Drawing.Text;
 using System.Windows.Forms;
 using ZalriVia.Business.Kinematics;
 using Microsoft.DirectX;
-using UI_Constants;
 
 namespace ZalriVia.DrawingClasses {
     public partial class DrawImageClass {

@@ -17,9 +17,9 @@ namespace ZalriVia.DrawingClasses
 		/// Template for auto-logged points. SetAutDoc fills its fixed fields and
 		/// SetDocStructWhenAuto refreshes its per-point fields.
 		/// </summary>
-		private TorlaLin.Structs.DocumentationStruct docStructWhenAuto;
+		private ZalriVia.DocumentationStruct docStructWhenAuto;
 
-		private TorlaLin.Structs.DocumentationStruct docStructWhenNormal;
+		private ZalriVia.DocumentationStruct docStructWhenNormal;
 
 		private Graphics DrawImageGraphics;
 
@@ -209,7 +209,7 @@ namespace ZalriVia.DrawingClasses
 		/// AdjustToScreenSize. The condition picks only the brush. A condition outside the three
 		/// cases draws nothing but still uses up a row.
 		/// </summary>
-		private void DrawStatusLine(string sFirstLine, string sSecondLine, ref int iLineNumber, TorlaLin.Enums.StatusLineCondition statusLineCondition)
+		private void DrawStatusLine(string sFirstLine, string sSecondLine, ref int iLineNumber, ZalriVia.StatusLineCondition statusLineCondition)
 		{
 			switch (statusLineCondition)
 			{

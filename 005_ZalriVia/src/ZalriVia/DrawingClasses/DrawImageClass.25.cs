@@ -1,7 +1,5 @@
 using TorlaLin.Enums;
 using ZalriVia.GnssPositioning;
-using ZalriVia_base;
-using ZalriVia_VertexAndModelPart;
 using TorlaLin.Forms.MainMenu;
 using System;
 using System.Drawing;

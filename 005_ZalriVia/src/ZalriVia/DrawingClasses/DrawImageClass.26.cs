@@ -1,19 +1,8 @@
-using ZalriVia.Machine;
 using ZalriVia.Common;
 using ZalriVia.Common.Utilities;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
-using ZalriVia.Commands;
-using TorlaLin.Models;
-using ZalriVia.Models;
-using ZalriVia.Common.Utilities.Debug;
-using ZalriVia.Constants;
 using System;
-using ZalriVia.Mathematical;
-using ZalriVia.BaseClasses;
-using ZalriVia.Wrapper;
-using TorlaLin.DataClasses;
-using ZalriVia.DataClasses;
 
 namespace ZalriVia.DrawingClasses
 {

@@ -5,14 +5,11 @@ using System.Windows.Forms;
 using ZalriVia;
 using ZalriVia.DrawingClasses.GPS_Classes;
 using TorlaLin.Enums;
-using TorlaLin.Classes;
-using ZalriVia.EntityClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using System.Security.Policy;
-using CyrerexClientDesktop.Classes.ZalriVia.GlobalObjectsClasses;
 
 namespace ZalriVia.DrawingClasses
 {

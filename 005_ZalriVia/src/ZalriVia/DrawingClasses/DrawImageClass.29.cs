@@ -3,20 +3,10 @@ using System.Drawing;
 using TorlaLin;
 using TorlaLin.Text;
 using System.Windows.Forms;
-using TorlaLin.GraphicDisplay.targetdisplay.layout;
-using TorlaLin.Graphics;
 using TorlaLin.Enums;
-using CyrerexClientDesktop.GraphicDisplay.targetdisplay.layout;
-using TorlaLin.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 
-using ZalriVia.Sensors;
-using TorlaLin.NewFiles;
-using ZalriVia.GNSS.Providers;
-using TorlaLin.TaltedexFiles;
-using TorlaLin.NewFiles.EnumFiles;
-using ZalriVia.Data.Enums;
 
 
 namespace ZalriVia.DrawingClasses

@@ -2,7 +2,6 @@ namespace ZalriVia.DrawingClasses
 {
     using TorlaLin.Enums;
     using TorlaLin.Forms.MainMenu;
-    using TorlaLin.Gps;
 
     using System;
     using System.Drawing;

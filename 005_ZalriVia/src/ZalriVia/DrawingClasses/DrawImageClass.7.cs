@@ -1,6 +1,4 @@
 using ZalriVia.Business.Entities;
-using ZalriVia.Business.Entities.Configuration;
-using ZalriVia.Business.Entities.Configuration.Components;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;

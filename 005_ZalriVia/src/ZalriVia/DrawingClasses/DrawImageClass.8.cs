@@ -3,22 +3,12 @@ using System.Windows.Forms;
 using System.Drawing;
 using TorlaLin.Enums;
 using TorlaLin.DrawingClasses;
-using InfraDigNavigation.Utilities;
-using InfraDigNavigation.DataHolderClasses;
-using TorlaLin.ExcavatorToolsClasses;
 using TorlaLin.Text;
-using InfraDigDrawings;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
-using TorlaLin.GPSBase;
-using InfraDigNavigation;
 using ZalriVia.DrawingClasses.GPS_Classes;
 using Pipe = System.IO.Pipes.NamedPipeClientStream;
-using PipeMessages;
 using Microsoft.DirectX.Direct3D;
-using ZalriVia.Common.Utilities.Graphics;
 using System.Drawing.Drawing2D;
-using InfraDigFacade.Interfaces;
-using ZalriVia.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.DrawingClasses
 {

@@ -43,8 +43,8 @@ namespace ZalriVia.DrawingClasses
         /// Separate documentation records for automatic and normal logging, so one mode does not
         /// overwrite the other's data.
         /// </summary>
-        TorlaLin.Structs.DocumentationStruct docStructWhenAuto;
-        TorlaLin.Structs.DocumentationStruct docStructWhenNormal;
+        ZalriVia.DocumentationStruct docStructWhenAuto;
+        ZalriVia.DocumentationStruct docStructWhenNormal;
 
         /// <summary>
         /// Distance threshold for redrawing in GPS mode; being const, it is fixed at compile time
@@ -86,7 +86,7 @@ namespace ZalriVia.DrawingClasses
 
         private bool showLineBucketView = false;
 
-        TorlaLin.Enums.LaserReferenceType laserReferenceType;
+        ZalriVia.LaserReferenceType laserReferenceType;
 
         public ZalriVia.ReadWriteClasses.GPS_ScreenSettingsStruct gpsScreenStruct;
 
@@ -368,20 +368,20 @@ namespace ZalriVia.DrawingClasses
         /// <summary>
         /// matcher bucket icon stl-file with current bucket
         /// </summary>
-        TorlaLin.Enums.CurrentExcavatorType currentExcavatorTypeEnum;
+        ZalriVia.CurrentExcavatorType currentExcavatorTypeEnum;
 
         /// <summary>
         /// Style determines visual properties of bucket view, for instance
         /// Style is BucketWhenCurve instructs program to draw bucket icon when 
         /// current mode is Curve. 
         /// </summary>
-        public TorlaLin.Enums.HeightOfBucket heightOfBucketEnum;
+        public ZalriVia.HeightOfBucket heightOfBucketEnum;
 
         FocusSetting focusSettingEnum;
 
         ChangeColor changeColorEnum;
 
-        TorlaLin.Enums.Possible_Projects_OneDTwoD topLevelDiggingModeEnum;
+        ZalriVia.Possible_Projects_OneDTwoD topLevelDiggingModeEnum;
         Mode modeEnum;
         #endregion ENUMERATORS
 
@@ -915,7 +915,7 @@ namespace ZalriVia.DrawingClasses
         /// AddControlsAndCreateObjects runs, so that call can use the pens, brushes, bitmap helpers
         /// and PictureSize.
         /// </summary>
-        public DrawImageClass(Size ImageSizeIncoming, MainMenuForm mainMenuFormIncoming, TorlaLin.Enums.enumReferenceMode EnumRefIncoming)
+        public DrawImageClass(Size ImageSizeIncoming, MainMenuForm mainMenuFormIncoming, ZalriVia.enumReferenceMode EnumRefIncoming)
         {
             mainMenuForm = mainMenuFormIncoming;
             pensDrawImageClass = new PensDrawImageClass();

@@ -1840,7 +1840,7 @@ namespace ZalriVia.DrawingClasses
         /// <param name="graphicsIncoming">The graphics used for drawing</param>
         /// <param name="dArrayInoming">Drawing array used to incoming</param>
         /// <param name="heightOfBucket">Height of the bucket</param>
-        public void DrawSingleTriangle(int iTriangleToDrawIncoming, System.Drawing.Graphics graphicsIncoming, double[,] dArrayInoming, TorlaLin.Enums.HeightOfBucket heightOfBucket) //IMPORTANT
+        public void DrawSingleTriangle(int iTriangleToDrawIncoming, System.Drawing.Graphics graphicsIncoming, double[,] dArrayInoming, ZalriVia.HeightOfBucket heightOfBucket) //IMPORTANT
         {
             //show triangle under excavator
             if (gpsScreen.bShowTriangleUnderExcavator)

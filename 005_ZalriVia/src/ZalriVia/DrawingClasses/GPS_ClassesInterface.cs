@@ -34,9 +34,9 @@ namespace ZalriVia.DrawingClasses
         /// Draws over a cached ground image, so ReDrawGround must be called first for the
         /// background to be current.
         /// </summary>
-        public abstract void DrawIn3D(Graphics graphicsIncoming, TorlaLin.Enums.HeightOfBucket heightOfBucketEnum, dVector3 dBucketCoordinateIncoming, dVector3 dLeftBucketCoordinateIncoming, dVector3 dRightBucketCoordinateIncoming, bool drawCross);
+        public abstract void DrawIn3D(Graphics graphicsIncoming, ZalriVia.HeightOfBucket heightOfBucketEnum, dVector3 dBucketCoordinateIncoming, dVector3 dLeftBucketCoordinateIncoming, dVector3 dRightBucketCoordinateIncoming, bool drawCross);
 
-        public abstract void DrawExcavatorAsCross(TorlaLin.Enums.HeightOfBucket heightOfBucket, Graphics graphics, dVector3 differenceBucketBoomBolt, dVector3 dLeftBucketCoordinateIncoming, dVector3 dRightBucketCoordinateIncoming);
+        public abstract void DrawExcavatorAsCross(ZalriVia.HeightOfBucket heightOfBucket, Graphics graphics, dVector3 differenceBucketBoomBolt, dVector3 dLeftBucketCoordinateIncoming, dVector3 dRightBucketCoordinateIncoming);
 
         public abstract void ReDrawGround();
 

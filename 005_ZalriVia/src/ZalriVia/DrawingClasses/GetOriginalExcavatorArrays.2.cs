@@ -6,7 +6,6 @@ namespace ZalriVia.DrawingClasses
     using TorlaLin;
     using TorlaLin.Enums;
     using System.Collections;
-    using ZalriVia.Business.Kinematics.Drawing;
 
     public partial class GetOriginalExcavatorArrays
     {

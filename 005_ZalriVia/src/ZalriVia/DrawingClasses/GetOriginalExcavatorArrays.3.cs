@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using TorlaLin.Display;
 using TorlaLin.Enums;
 using TorlaLin.Forms.MainMenu;
 

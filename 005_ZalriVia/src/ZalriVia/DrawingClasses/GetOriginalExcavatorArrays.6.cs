@@ -1,12 +1,7 @@
 using System;
 using System.Drawing;
-using ZalriVia.Common.ConfigurationManagement.Entities;
 using ZalriVia.Common.Utilities;
-using ZalriVia.Data.Components.Machines;
 using ZalriVia.Geodesy;
-using ZalriVia.MachineSensors.Common;
-using ZalriVia.MachineSensors.Sensors;
-using ZalriVia.SensorService.Portable;
 using System.Media;
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Enums;
-using TorlaLin.Teme;
 using Point = System.Drawing.Point;
 using Rectangle = System.Drawing.Rectangle;
 using TorlaLin.Forms.MainMenu;

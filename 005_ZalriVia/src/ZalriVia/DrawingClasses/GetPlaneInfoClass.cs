@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 
 using Microsoft.DirectX;
-using IDV_Course.HelpClasses;
 using Vector3 = Microsoft.DirectX.Vector3;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.HelpClasses;

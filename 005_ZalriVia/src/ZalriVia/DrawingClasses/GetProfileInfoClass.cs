@@ -9,7 +9,6 @@ using Microsoft.DirectX;
 using ZalriVia.Business.Kinematics;
 using ZalriVia.DrawingClasses.GPS_Classes;
 using ZalriVia.DrawingClasses.HelpFullClasses;
-using Matrix = TorlaLin.Mathematics.Matrix;
 
 namespace ZalriVia.DrawingClasses
 {

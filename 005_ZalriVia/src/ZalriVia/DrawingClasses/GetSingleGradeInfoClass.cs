@@ -8,11 +8,8 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Enums;
 
 using TorlaLin.HelpClasses;
-using TorlaLin.FunctionClasses;
 using TorlaLin.Structs;
-using GPS_And_Levels.GPS_Base.GPS_Target;
 using ZalriVia.Business.Kinematics;
-using ZalriVia.Business.Entities.DigPiltoArrayStructAndEnumsDup;
 
 namespace ZalriVia.DrawingClasses
 {

@@ -8,7 +8,6 @@ using Globals = TorlaLin.Structs;
 
 
 
-using TorlaLin.BackGroundMap;
 
 using TorlaLin.HelpClasses;
 
@@ -18,7 +17,6 @@ using TorlaLin.Forms.MainMenu;
 
 using TorlaLin.Mathematics;
 
-using TorlaLin.Settings;
 
 namespace ZalriVia.DrawingClasses
 {

@@ -5,26 +5,7 @@ using System.Drawing;
 using TorlaLin.Forms.MainMenu;
 using ZalriVia.DrawingClasses.GPS_Classes;
 using ZalriVia.Business.Kinematics;
-using ZalriVia.Data.Components.Function.GetProject;
-using ZalriVia.Presentation.Components.Mathematics;
-using ZalriVia.Data.Components.DigitalDataCommunication;
-using ZalriVia.Data.Components.Function;
-using ZalriVia.Presentation.Components.Function.Geo;
-using ZalriVia.Data.Components.Environment;
-using ZalriVia.Data.Entities;
-using ZalriVia.Presentation.MachineSensors.SettingsIO;
-using ZalriVia.Data.Entities.MachineModel;
-using ZalriVia.Presentation.Entities.Enums;
-using ZalriVia.Data.Components.Models;
-using ZalriVia.Data.Entities.Enums;
-using ZalriVia.Data.Components.Function.HardwareSetup;
-using ZalriVia.Data.Components.SettingsIO;
-using ZalriVia.Common.Logging.Diagnostics;
-using ZalriVia.DependencyInjection.Adapters;
-using ZalriVia.Presentation.MachineSensors.SettingsIO.Helpers;
 using Microsoft.DirectX;
-using static ZalriVia.Data.Components.DigitalDataCommunication.DrawBitmapMet;
-using static ZalriVia.Data.Entities.Structs;
 
 namespace ZalriVia.DrawingClasses
 {
@@ -48,7 +29,7 @@ namespace ZalriVia.DrawingClasses
         public double fGradeX;
         TorlaLin.HelpClasses.ReadXMLCalculationClass readXMLCaml;
         public double fGradeZ;
-        TorlaLin.Structs.TrenchStruct trenchStruct;
+        ZalriVia.TrenchStruct trenchStruct;
         TIN_file_calculations tinFileCalculations;
 
         double[,] dSurfacePoins;
@@ -73,7 +54,7 @@ namespace ZalriVia.DrawingClasses
         dVector3 dBucketCoordinate;
         Microsoft.DirectX.Vector3 vBucketCoordinate = new Microsoft.DirectX.Vector3(0, 0, 0);
         Microsoft.DirectX.Vector3[] vToDraw = new Microsoft.DirectX.Vector3[2];
-        TorlaLin.Mathematics.Matrix mCentreOfSphere;
+        ZalriVia.Sensor.MathLibrary.Matrix mCentreOfSphere;
 
         GPS_GetInfoClass gpsGetInfo;
         double forwardDirection;
@@ -138,12 +119,12 @@ namespace ZalriVia.DrawingClasses
 
         }
 
-        public override void DrawExcavatorAsCross(TorlaLin.Enums.HeightOfBucket heightOfBucket, Graphics graphics, dVector3 differenceBucketBoomBolt, dVector3 dLeftBucketCoordinateIncoming, dVector3 dRightBucketCoordinateIncoming)
+        public override void DrawExcavatorAsCross(ZalriVia.HeightOfBucket heightOfBucket, Graphics graphics, dVector3 differenceBucketBoomBolt, dVector3 dLeftBucketCoordinateIncoming, dVector3 dRightBucketCoordinateIncoming)
         {
             drawExcavatorIn3D.DrawExcavatorAsCross(heightOfBucket, graphics, differenceBucketBoomBolt, dLeftBucketCoordinateIncoming, dRightBucketCoordinateIncoming);
         }
 
-        public void DrawExcavatorAsCrossMapView(TorlaLin.Enums.HeightOfBucket heightOfBucket, Graphics graphics, dVector3 differenceBucketBoomBolt, dVector3 dLeftBucketCoordinateIncoming, dVector3 dRightBucketCoordinateIncoming)
+        public void DrawExcavatorAsCrossMapView(ZalriVia.HeightOfBucket heightOfBucket, Graphics graphics, dVector3 differenceBucketBoomBolt, dVector3 dLeftBucketCoordinateIncoming, dVector3 dRightBucketCoordinateIncoming)
         {
             drawExcavatorIn3D.DrawExcavatorAsCrossMapView(heightOfBucket, graphics, differenceBucketBoomBolt, dLeftBucketCoordinateIncoming, dRightBucketCoordinateIncoming);
         }
@@ -680,7 +661,7 @@ namespace ZalriVia.DrawingClasses
             }
         }
 
-        public override void DrawIn3D(Graphics graphicsIncoming, TorlaLin.Enums.HeightOfBucket heightOfBucketEnum, dVector3 differenceBucketBoomBolt, dVector3 dLeftBucketCoordinateIncoming, dVector3 dRightBucketCoordinateIncoming, bool drawCross)
+        public override void DrawIn3D(Graphics graphicsIncoming, ZalriVia.HeightOfBucket heightOfBucketEnum, dVector3 differenceBucketBoomBolt, dVector3 dLeftBucketCoordinateIncoming, dVector3 dRightBucketCoordinateIncoming, bool drawCross)
         {
             graphicsIncoming.DrawImage(ScreenBitmap, 0, 0);
             // The triangle under the bucket is highlighted only when the intersection ended
@@ -784,7 +765,7 @@ namespace ZalriVia.DrawingClasses
             }
         }
 
-        public void DrawIn3DMapView(Graphics graphicsIncoming, TorlaLin.Enums.HeightOfBucket heightOfBucketEnum, dVector3 differenceBucketBoomBolt, dVector3 dLeftBucketCoordinateIncoming, dVector3 dRightBucketCoordinateIncoming, bool drawCross)
+        public void DrawIn3DMapView(Graphics graphicsIncoming, ZalriVia.HeightOfBucket heightOfBucketEnum, dVector3 differenceBucketBoomBolt, dVector3 dLeftBucketCoordinateIncoming, dVector3 dRightBucketCoordinateIncoming, bool drawCross)
         {
             graphicsIncoming.DrawImage(ScreenBitmap, 0, 0);
 

@@ -1,23 +1,14 @@
 namespace ZalriVia.DrawingClasses
 {
     using System;
-    using Business.Entities;
-    using Drawing;
     using System.Drawing;
     using TorlaLin.Enums;
     using Business.Kinematics;
-    using GPSPositioning;
     using GPS_Classes;
-    using TorlaLin.Settings;
     using TorlaLin.Forms.MainMenu;
-    using TorlaLin.Forms.Default;
     using TorlaLin.HelpClasses;
     using TorlaLin.Mathematics;
-    using HelpClasses.MapHelpClasses;
-    using Tools = TorlaLin.Properties;
-    using ZalriVia.BusinessHandlers;
     using Microsoft.DirectX;
-    using Matrix = TorlaLin.Mathematics.Matrix;
 
     /// <summary>
     /// Klassen GetTriangleInfoClass

@@ -40,7 +40,7 @@ namespace ZalriVia.DrawingClasses
         GPS_GetInfoClass gpsGetInfo;
 
         private Microsoft.DirectX.Vector3 vBucketCoordinate = new Microsoft.DirectX.Vector3(0, 0, 0);
-        private TorlaLin.Mathematics.Matrix mCentreOfSphere;
+        private ZalriVia.Sensor.MathLibrary.Matrix mCentreOfSphere;
 
         // when calculation failing, dont run overly many calcualtions...
         public bool bCutLineAndHeightSuccesfullyCalculated = true;
@@ -131,7 +131,7 @@ namespace ZalriVia.DrawingClasses
             return pointArrayToReurn;
         }
 
-        public override void DrawExcavatorAsCross(TorlaLin.Enums.HeightOfBucket heightOfBucket, Graphics graphics, Business.Kinematics.dVector3 differenceBucketBoomBolt, Business.Kinematics.dVector3 dLeftBucketCoordinateIncoming, Business.Kinematics.dVector3 dRightBucketCoordinateIncoming)
+        public override void DrawExcavatorAsCross(ZalriVia.HeightOfBucket heightOfBucket, Graphics graphics, Business.Kinematics.dVector3 differenceBucketBoomBolt, Business.Kinematics.dVector3 dLeftBucketCoordinateIncoming, Business.Kinematics.dVector3 dRightBucketCoordinateIncoming)
         {
             drawExcavatorIn3D.DrawExcavatorAsCross(heightOfBucket, graphics, differenceBucketBoomBolt, dLeftBucketCoordinateIncoming, dRightBucketCoordinateIncoming);
         }
@@ -308,7 +308,7 @@ namespace ZalriVia.DrawingClasses
             }
         }
 
-        public override void DrawIn3D(Graphics graphicsIncoming, TorlaLin.Enums.HeightOfBucket heightOfBucketEnum, Business.Kinematics.dVector3 differenceBucketBoomBolt, Business.Kinematics.dVector3 dLeftBucketCoordinateIncoming, Business.Kinematics.dVector3 dRightBucketCoordinateIncoming, bool drawCross)
+        public override void DrawIn3D(Graphics graphicsIncoming, ZalriVia.HeightOfBucket heightOfBucketEnum, Business.Kinematics.dVector3 differenceBucketBoomBolt, Business.Kinematics.dVector3 dLeftBucketCoordinateIncoming, Business.Kinematics.dVector3 dRightBucketCoordinateIncoming, bool drawCross)
         {
             // Copies the cached ground from ReDrawGround first, then draws live items on top.
             graphicsIncoming.DrawImage(ScreenBitmap, 0, 0);

@@ -3,20 +3,16 @@ using System.Linq;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.HelpClasses;
 using TorlaLin.Mathematics;
-using TorlaLin.Database;
 using ZalriVia.Business.Kinematics;
-using TorlaLin.HelpClasses.ExcavatorInteference;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using TorlaLin.Structs;
 using Microsoft.DirectX;
 using System.Diagnostics;
-using TorlaLin.CustomPoints;
 using ZalriVia.DrawingClasses.GPS_Classes;
 using ZalriVia.DrawingClasses.HelpFullClasses;
 using TorlaLin.Enums;
-using Matrix = TorlaLin.Mathematics.Matrix;
 
 
 namespace ZalriVia.DrawingClasses

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using ZalriVia.Business.Kinematics;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.sideView;
 using TorlaLin.Mathematics;
 using Microsoft.DirectX;
-using TorlaLin.Files.projectLib;
 using TorlaLin;
 
 namespace ZalriVia.DrawingClasses

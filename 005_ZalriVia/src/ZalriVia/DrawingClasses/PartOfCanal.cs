@@ -1,4 +1,3 @@
-using Cyrerex.ZalriVia.Localization;
 
 namespace  ZalriVia.DrawingClasses
 {

@@ -9,7 +9,6 @@ using TorlaLin.Enums;
 using TorlaLin.Mathematics;
 using ZalriVia.DrawingClasses.GPS_Classes;
 using ZalriVia.Business.Kinematics;
-using Matrix = TorlaLin.Mathematics.Matrix;
 namespace ZalriVia.DrawingClasses
 {
     /// <summary>

@@ -1,6 +1,4 @@
-using ZalriVia.Common.Security.Singleton;
 using ZalriVia.DrawingClasses.HelpFullClasses;
-using ZalriVia.SharedClasses;
 using TorlaLin.Enums;
 using Microsoft.DirectX;
 using System.Windows.Forms;

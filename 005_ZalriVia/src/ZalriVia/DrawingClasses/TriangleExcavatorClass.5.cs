@@ -1,14 +1,12 @@
 using System.Drawing;
 using ZalriVia.Common;
 using ZalriVia.Common.Logging;
-using ZalriVia.Common.GlobalDefinitions;
 using ZalriVia.DrawingClasses.HelpFullClasses;
 using ZalriVia.Geodesy;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 using Device = Microsoft.DirectX.Direct3D.Device;
 using Point = System.Drawing.Point;
-using GeoPoint = ZalriVia.Business.Entities.GeoPoint;
 using Line = Microsoft.DirectX.Direct3D.Line;
 using LineCap = System.Drawing.Drawing2D.LineCap;
 using Pen = System.Drawing.Pen;

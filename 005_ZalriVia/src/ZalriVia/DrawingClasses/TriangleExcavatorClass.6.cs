@@ -1,14 +1,11 @@
-using ZalriVia.Business.Kinematics.InfraStructure;
 using ZalriVia.DrawingClasses.HelpFullClasses;
 using ZalriVia.Geodesy;
-using ZalriVia.GnssPositioning.Settings;
 using ZalriVia.MachineSensors;
 using ZalriVia.Properties;
 using TorlaLin.Enums;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 using System.Windows.Forms;
-using ZalriVia.GnssPositioning.InitialParametersInputOutput;
 
 namespace ZalriVia.DrawingClasses
 {

@@ -1,17 +1,11 @@
 using System;
 using Microsoft.DirectX;
-using ZalriVia.DrawingClasses.CSharpClasses;
 using ZalriVia.DrawingClasses;
-using ZalriVia.DrawingClasses.IteratorClasses;
-using ZalriVia.DrawingClasses.ManagerClasses;
 using ZalriVia.Common.Logging;
 
-using static ZalriVia.DrawingClasses.HelpFullClasses.HelpFullRoutines;
 using ZalriVia.DrawingClasses.HelpFullClasses;
-using ZalriVia.DrawingClasses.SqlClasses;
 using Microsoft.DirectX.Direct3D;
 using TorlaLin.Enums;
-using TorlaLin.EventArguments.MainMenu;
 using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.DrawingClasses

@@ -1,16 +1,12 @@
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
-using ZalriVia.MachineBehaviorProject;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.HelpClasses;
-using TorlaLin.Javers;
 using Microsoft.DirectX;
 using ZalriVia.GnssPositioning;
 using TorlaLin.Enums;
 using ZalriVia.DrawingClasses.HelpFullClasses;
-using TorlaLin.Forms.HelperClasses;
-using ZalriVia.Common.Utilities.HelperClasses;
 using ZalriVia.Data;
 
 namespace ZalriVia.DrawingClasses

@@ -1,18 +1,10 @@
-using ZalriVia.Business.Entities.BusinessEntities;
-using ZalriVia.Business.Entities.DataEntities;
 using ZalriVia.Business.Kinematics;
-using ZalriVia.Data.Interfaces;
-using ZalriVia.Data.Interfaces.BusinessEntities;
 using ZalriVia.Data.LocalStorage;
 using ZalriVia.Data.RemoteStorage;
-using ZalriVia.DrawingClasses.DrawingClasses;
-using ZalriVia.DrawingClasses.DrawingFilesContent;
 using ZalriVia.Geodesy;
 using ZalriVia.ReadWriteClasses;
-using ZalriVia.WinXP.Business.Entities.BusinessEntities;
 using TorlaLin;
 using TorlaLin.Enums;
-using ZalriViaDataStorage;
 using Microsoft.DirectX;
 using System.Drawing;
 using static ZalriVia.DrawingClasses.UpdateExcavator;

@@ -18,8 +18,8 @@ namespace ZalriVia.DrawingClasses
         /// update and is reset to 0 once it passes 30 PI.
         /// </summary>
         private float fZaltetroTurnCompassAngle; // NOTE the Zaltetro should ALWAYS go from 0 - 2PI, NOT from PI to -PI
-        public TorlaLin.Enums.PartOfBucketTipToUse partOfBucketTipToUse;
-        private TorlaLin.Enums.CurrentExcavatorType currentExcavatorTypeEnum;
+        public ZalriVia.PartOfBucketTipToUse partOfBucketTipToUse;
+        private ZalriVia.CurrentExcavatorType currentExcavatorTypeEnum;
         //NOTE Common for Normal + Articboom type!!!!!!!!!!!!!!!!!!!!!!!!!!!
 
         private Point pTopViewBeltRotationPoint;
@@ -109,7 +109,7 @@ namespace ZalriVia.DrawingClasses
         /// Same as the overload without arguments, but the side to use comes from the argument, not
         /// from the partOfBucketTipToUse field. The field is left untouched.
         /// </summary>
-        public Point GetBucketTipPointBucketView(TorlaLin.Enums.PartOfBucketTipToUse partOfBucketTipToUSeIncoming)
+        public Point GetBucketTipPointBucketView(ZalriVia.PartOfBucketTipToUse partOfBucketTipToUSeIncoming)
         {
             // Make Bucket Tip to be central line of bucket first
             UpdateExcavatorArrays.UpDateRotationPointAfterArmArticArm(this.AS.fBucketTiltAngleComparedToGround, this.iBucketViewHeight, this.pBucketViewBucketRotationPoint, ref this.pBucketTipBucketView);

@@ -3,11 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using TorlaLin.Forms.Settings.Hardware;
 using TorlaLin.Forms.Settings;
-using TorlaLin.Forms.CalibrationWizard;
-using TorlaLin.Forms.Settings.Machine;
-using TorlaLin.Properties;
 using TorlaLin.Enums;
-using TorlaLin.Forms.Development;
 using TorlaLin.Forms;
 
 namespace ZalriVia.DrawingClasses

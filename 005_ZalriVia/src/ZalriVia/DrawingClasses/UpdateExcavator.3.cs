@@ -1,28 +1,11 @@
-using netDxf.Entities;
 using System;
 using System.Threading;
-using ZalriVia.Business.Entities.Positions;
 using Microsoft.DirectX;
 using TorlaLin;
-using ZalriVia.Business.Entities.Models;
-using ZalriVia.Business.Entities.Enumerables;
-using ZalriVia.Common.Utilities.Constants;
-using ZalriVia.Business.Kinematics.Rotations;
-using ZalriVia.Common.Entities.Excavating;
-using ZalriVia.Common.Entities.Positions;
 using ZalriVia.Common.Utilities;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Belrobex;
-using ZalriVia.Utilities;
 using TorlaLin.Forms;
-using ZalriVia.DataAccess.GnssReceivers;
-using ZalriVia.Business.Kinematics.Calculation;
-using ZalriVia.Common.Utilities.Enumerables;
-using ZalriVia.DataAccess.OperatingSystem;
-using ZalriVia.Business.Kinematics.GpsPositioning;
-using ZalriVia.Business.Kinematics.Geodesic;
-using ZalriVia.Business.Kinematics.Support;
-using TorlaLin.Properties;
 
 namespace ZalriVia.DrawingClasses
 {

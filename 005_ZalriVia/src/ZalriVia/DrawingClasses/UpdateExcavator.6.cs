@@ -2,7 +2,6 @@ using Microsoft.DirectX;
 using System;
 using System.Windows.Forms;
 using ZalriVia.Data.LocalStorage;
-using ZalriVia.Authentication;
 using ZalriVia.Common.Utilities;
 using ZalriVia.Geodesy;
 using ZalriVia.Data.RemoteStorage;

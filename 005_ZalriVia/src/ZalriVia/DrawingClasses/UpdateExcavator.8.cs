@@ -1,11 +1,8 @@
 using ZalriVia.Business.Kinematics;
 using ZalriVia.MachineSensors;
 using ZalriVia.ReadWriteClasses;
-using TorlaLin.Entities;
 using TorlaLin.Enums;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Interfaces;
-using TorlaLin.SegmentedBlades;
 using Microsoft.DirectX;
 using System;
 using System.Windows.Forms;

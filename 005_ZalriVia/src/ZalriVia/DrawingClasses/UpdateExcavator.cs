@@ -6,21 +6,13 @@ using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 using TorlaLin;
 using System.Data.OleDb;
-using TorlaLin.IO_Classes;
-using TorlaLin.Forms.Optional_Devices;
-using netDxf.Tables;
-using TorlaLin.Forms.MachineConditions;
 using netDxf;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Enums;
 using TorlaLin.Forms.Settings;
 using System.Linq;
-using ZalriVia.Common.Utilities.Utilities;
-using ZalriVia.Geodesy.Libraries.GeoLite;
 using ZalriVia.Business.Kinematics;
 using ZalriVia.MachineSensors;
-using TorlaLin.Forms.MachineConfigurationManagment;
-using TorlaLin.IO_Classes;
 using Vector3 = Microsoft.DirectX.Vector3;
 using Matrix = Microsoft.DirectX.Matrix;
 
@@ -170,7 +162,7 @@ namespace ZalriVia.DrawingClasses
         #region GeneralVars
         public bool bMeasureMode;
         //Ref mode
-        private TorlaLin.Enums.enumReferenceMode ReferenceMode;
+        private ZalriVia.enumReferenceMode ReferenceMode;
         private float fDegToRad;
         /// <summary>
         /// These are scratch values for intermediate results. They hold no state that carries over
@@ -533,7 +525,7 @@ namespace ZalriVia.DrawingClasses
         float fBucketFront;
 
         public UpdateExcavator(CurrentExcavatorType currentExcavatorTypeIncoming, FocusSetting focusSettingEnumIncoming, Possible_Projects_OneDTwoD topLevelDiggingModeEnumIncoming
-          , MainMenuForm mainMenuFormIncoming, TorlaLin.Enums.enumReferenceMode RefModeIncoming)
+          , MainMenuForm mainMenuFormIncoming, ZalriVia.enumReferenceMode RefModeIncoming)
         {
 
             ReferenceMode = RefModeIncoming;

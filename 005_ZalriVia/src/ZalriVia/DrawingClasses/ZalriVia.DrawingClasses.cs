@@ -1,14 +1,5 @@
 namespace ZalriVia.DrawingClasses {
-    using ZalriVia.BusinessEntities.Localization;
-    using ZalriVia.BusinessEntities.Localization.TextItemIDs;
-    using ZalriVia.BusinessLogic.Interfaces.ITools;
-    using ZalriVia.BusinessLogic.Interfaces.v2.Tools;
     using ZalriVia.DrawingClasses.GPS_Classes;
-    using ZalriVia.DrawingClasses.GraphicClasses;
-    using ZalriVia.DrawingClasses.GraphicClasses.NewGraphicClasses;
-    using ZalriVia.GnssPositioning.Reader;
-    using ZalriVia.GnssPositioning.Values;
-    using ZalriVia.Localization.Abstractions;
     using ZalriVia.ReadWriteClasses;
     using TorlaLin;
     using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;

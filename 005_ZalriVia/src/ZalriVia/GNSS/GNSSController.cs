@@ -1,21 +1,16 @@
 using ZalriVia.Common.ConfigurationManagement;
 using ZalriVia.Common.Logging;
-using ZalriVia.Common.Security;
 using ZalriVia.Data.RemoteStorage;
-using ZalriVia.Data.RemoteStorage.Logging;
 using ZalriVia.Enums;
 using ZalriVia.Geodesy;
 using ZalriVia.Geodesy.Rtcm3;
 using ZalriVia.GnssPositioning;
 using ZalriVia.GnssPositioning.Ntrip;
-using ZalriVia.GPS_Classes.UtilityClasses;
 using TorlaLin.Enums;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware;
 using TorlaLin.Forms.Settings.Hardware.GPS;
-using TorlaLin.Forms.Settings.Hardware.InertialSensors;
 using TorlaLin.GPS_Classes;
-using ZalriVia.Structs;
 using Microsoft.Extensions.Configuration;
 using System;
 using System.Collections.Generic;
@@ -28,7 +23,7 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
-using ZalriVia.Business.Entities.Users;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 
 namespace ZalriVia.GNSS
 {

@@ -1,3 +1,6 @@
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 namespace ZalriVia.GraphicClasses
 {
     using ZalriVia.GraphicClasses.NewGraphicClasses;

@@ -3,8 +3,10 @@ using System.ComponentModel;
 using System.Threading;
 using System.Resources;
 using System.Windows.Forms;
-using ZalriVia.CommonClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.GraphicClasses
 {

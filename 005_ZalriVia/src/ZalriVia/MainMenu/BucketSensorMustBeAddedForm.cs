@@ -2,26 +2,15 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using GraphicClasses;
 using ClassDefinitions;
-using ZalriVia.OBandIManos;
-using ZalriVia.PositionSystem;
-using ZalriVia.IxraVo;
 using ZalriViaIOMethods;
-using ZalriVia.GraphicClassesMethods;
-using ZalriVia.GeometryMethods;
-using AdditionalClasses;
 using Microsoft.WindowsMobile.DirectX.Direct3D;
-using ZalriVia.LanguageTextStrings;
-using ImportLocalisationFromXMLForm;
 using ZalriVia.GnssPositioning;
-using HardwareMethods;
 using RentaDex;
-using ZalriVia.DataBaseOperations;
-using ZalriVia.DataBaseOperations.Global_Localization;
-using ZalriVia.DataBaseOperations.Project_Localization;
 using ZalriVia.MainMenu;
-using AuxFormianM.MobileDeviceOperations;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 
 namespace ZalriVia.MainMenu

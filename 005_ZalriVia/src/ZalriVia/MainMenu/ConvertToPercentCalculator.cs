@@ -11,6 +11,9 @@ using Microsoft.WindowsCE.Forms;
 
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 
 namespace ZalriVia.MainMenu

@@ -5,10 +5,7 @@ using ZalriVia.GraphicClasses.VariousForms;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 using System.Drawing;
-using ZalriVia.Technical;
-using ZalriVia.InterfaceMethods;
-using ZalriVia.DatabaseOperations;
-using ZalriVia.LanguageTextStrings;
+using TorlaLin.Controls;
 
 namespace ZalriVia.MainMenu
 {

@@ -6,12 +6,7 @@ using System.Drawing;
 
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.VariousForms;
-using ZalriVia.GraphicClasses.VariousForms.InformationForms;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
-using ZalriVia.DataBase.CommandYard.DataBaseGeneral;
-using ZalriVia.Project.ProgramSettings.LoadSaveFillDeleteSettingsFile;
-using ZalriVia.Project.Coordinate;
-using ZalriVia.Project.Coordinate.SquarePoint.MainPoints;
 
 namespace ZalriVia.MainMenu
 {
@@ -44,7 +39,7 @@ namespace ZalriVia.MainMenu
         /// </summary>
         internal ZalriVia.MainMenu.DeegreeArcMinuteArcseondToDeegreeForm.TextBoxFocus textBoxFocues;
 
-        internal ZalriVia.GraphicClasses.PictureBoxButton CalculatorButton;
+        internal TorlaLin.Controls.PictureBoxButton CalculatorButton;
 
         private Graphics TextGraphics_X;
 
@@ -96,33 +91,33 @@ namespace ZalriVia.MainMenu
 
         private IContainer components;
 
-        private ZalriVia.GraphicClasses.PictureBoxButton OneButton;
+        private TorlaLin.Controls.PictureBoxButton OneButton;
 
-        private ZalriVia.GraphicClasses.PictureBoxButton TwoButton;
+        private TorlaLin.Controls.PictureBoxButton TwoButton;
 
-        private ZalriVia.GraphicClasses.PictureBoxButton ThreeButton;
+        private TorlaLin.Controls.PictureBoxButton ThreeButton;
 
-        private ZalriVia.GraphicClasses.PictureBoxButton FourButton;
+        private TorlaLin.Controls.PictureBoxButton FourButton;
 
-        private ZalriVia.GraphicClasses.PictureBoxButton FiveButton;
+        private TorlaLin.Controls.PictureBoxButton FiveButton;
 
-        private ZalriVia.GraphicClasses.PictureBoxButton SixButton;
+        private TorlaLin.Controls.PictureBoxButton SixButton;
 
-        private ZalriVia.GraphicClasses.PictureBoxButton SevenButton;
+        private TorlaLin.Controls.PictureBoxButton SevenButton;
 
-        private ZalriVia.GraphicClasses.PictureBoxButton EightButton;
+        private TorlaLin.Controls.PictureBoxButton EightButton;
 
-        private ZalriVia.GraphicClasses.PictureBoxButton NineButton;
+        private TorlaLin.Controls.PictureBoxButton NineButton;
 
-        private ZalriVia.GraphicClasses.PictureBoxButton ZeroButton;
+        private TorlaLin.Controls.PictureBoxButton ZeroButton;
 
-        private ZalriVia.GraphicClasses.PictureBoxButton PlussButton;
+        private TorlaLin.Controls.PictureBoxButton PlussButton;
 
-        private ZalriVia.GraphicClasses.PictureBoxButton MinusButton;
+        private TorlaLin.Controls.PictureBoxButton MinusButton;
 
-        private ZalriVia.GraphicClasses.PictureBoxButton CommaButton;
+        private TorlaLin.Controls.PictureBoxButton CommaButton;
 
-        private ZalriVia.GraphicClasses.PictureBoxButton BackSpaceButton;
+        private TorlaLin.Controls.PictureBoxButton BackSpaceButton;
 
         /// <summary>
         /// Releases only the designer container. Bitmaps, brushes and buttons are released in

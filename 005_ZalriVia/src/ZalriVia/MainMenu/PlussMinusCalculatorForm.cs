@@ -5,7 +5,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
-using GeneralMathMethods;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu
 {

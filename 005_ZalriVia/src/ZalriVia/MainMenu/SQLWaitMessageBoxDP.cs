@@ -5,6 +5,9 @@ using System.Threading;
 using System.Windows.Forms;
 
 using ZalriVia.GraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu
 {

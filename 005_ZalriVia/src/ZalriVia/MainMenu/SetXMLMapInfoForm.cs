@@ -3,9 +3,9 @@ using System.Windows.Forms;
 using System.Threading;
 
 using ZalriVia.GraphicClasses;
-using ZalriVia.GraphicsMethodsModeClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
-using TalraZo.StreamReadWriteText;
 
 namespace ZalriVia.MainMenu
 {

@@ -2,9 +2,11 @@ using System;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
-using ZalriVia.LocalMemory;
 using System.Drawing;
-using ZalriVia.Resources;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu
 {
@@ -15,7 +17,7 @@ namespace ZalriVia.MainMenu
 	class Standard_InfoWPictureForm : ZalriViaForm
     {
         private Bitmap MessageBitmap;
-        private ZalriVia.GraphicClasses.ZalriViaForm previousFOrm;
+        private TorlaLin.Forms.ZalriViaForm previousFOrm;
         private PictureBoxButton UpButton;
         private PictureBoxButton DownButton;
         private PictureBoxButton BackButton;

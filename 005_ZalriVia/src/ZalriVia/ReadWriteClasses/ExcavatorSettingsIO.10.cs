@@ -3,12 +3,6 @@ using System;
 
 
 using netDxf;
-using netDxf.Blocks;
-using netDxf.Entities;
-using netDxf.Header;
-using netDxf.IO;
-using netDxf.Tables;
-using netDxf.Objects;
 
 
 
@@ -18,7 +12,6 @@ using ZalriVia.Geodesy;
 
 using TorlaLin.ReadWriteClasses;
 
-using static ZalriVia.ReadWriteClasses.NGS_ReadWriteClass;
 
 
 namespace ZalriVia.ReadWriteClasses

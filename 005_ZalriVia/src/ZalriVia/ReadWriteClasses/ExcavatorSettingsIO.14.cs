@@ -2,7 +2,6 @@ using System;
 
 using TorlaLin.ReadWriteClasses;
 using TorlaLin.Enums;
-using TorlaLin.SLocalizer;
 using TorlaLin.Sensor;
 
 namespace ZalriVia.ReadWriteClasses

@@ -6,38 +6,18 @@ using System.Diagnostics;
 using TorlaLin;
 using TorlaLin.ReadWriteClasses;
 using TorlaLin.Mathematics;
-using TorlaLin.Properties;
 using TorlaLin.Forms.MainMenu;
 
-using TorlaLin.Operation_Sources;
-using TorlaLin.Hardware;
-using TorlaLin.Helpers.PropertyChanged;
 
-using TorlaLin.NewClasses.CoordinateFiles;
-using TorlaLin.Communications_Internet;
-using TorlaLin.NewClasses;
 using OpenNETCF.Win32;
-using TorlaLin.Forms.Excavator2D;
-using UnitConversion.Units.Angle;
-using UnitConversion.Units.Length;
-using TorlaLin.ModGNSS;
 using TorlaLin.Forms;
 
 using ZalriVia.GnssPositioning;
-using TorlaLin.ModGNSS.GeoPlanning;
 using ZalriVia.Geodesy;
-using ZalriVia.Geodesy.Projection_Methodology;
 using ZalriVia.Business.Entities;
 using System.Data.SqlClient;
-using ZalriVia.Business.Entities.Point;
-using ZalriVia.Business.Entities.DiggingModel;
-using ZalriVia.Data.Interfaces.ILocalStorage;
 using ZalriVia.Data.LocalStorage;
 using ZalriVia.Business.Kinematics;
-using TorlaLin.Hardware.Sensors;
-using TorlaLin.OperationSources.MachineLearning;
-using static ZalriVia.Business.Kinematics.Common.Constants;
-using static ZalriVia.Business.Kinematics.StringDefinitions;
 
 //the operation success on all read methods are not taken account of, as this will not change anything
 

@@ -5,7 +5,6 @@ using TorlaLin.Forms.Settings.Hardware.GPS;
 using ZalriVia.Business.Kinematics;
 
 using TorlaLin.Forms.MainMenu;
-using ZalriVia.SensorService.Connection;
 
 namespace ZalriVia.ReadWriteClasses
 {

@@ -1,21 +1,11 @@
 using System;
 using System.Windows.Forms;
 using ZalriVia.GnssPositioning;
-using TorlaLin.Devices.BreakHammerThumb;
-using TorlaLin.Plane_Computers;
-using TorlaLin.Exceptions;
-using TorlaLin.Debugging;
 using TorlaLin.ReadWriteClasses;
 using TorlaLin.Structs;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Utils.System;
-using TorlaLin.Utils.MathUtils;
-using TorlaLin.Utils.ErrorHandling.ExceptionHandling;
-using TorlaLin.Utils.ErrorHandling.Logging;
-using TorlaLin.Geometry;
 using TorlaLin.Enums;
 using ZalriVia.Enums;
-using ZalriVia.Structs;
 using Forms = TorlaLin.Forms;
 
 namespace ZalriVia.ReadWriteClasses 
@@ -1024,7 +1014,7 @@ namespace ZalriVia.ReadWriteClasses
         /// <summary>
         /// Stores the Zaltetro address and port under fixed ZalriVia keys.
         /// </summary>
-        public bool StoreZaltetroStruct(TorlaLin.Forms.MinoNix.sZaltetroSettingsStruct ZaltetroStructIncoming)
+        public bool StoreZaltetroStruct(ZalriVia.MainMenu.Settings.Mode.sZaltetroSettingsStruct ZaltetroStructIncoming)
         {
             try
             {
@@ -1056,7 +1046,7 @@ namespace ZalriVia.ReadWriteClasses
         /// Reads the Zaltetro address and port from the same fixed keys used by
         /// StoreZaltetroStruct.
         /// </summary>
-        public TorlaLin.Forms.MinoNix.sZaltetroSettingsStruct ReadZaltetroStruct()
+        public ZalriVia.MainMenu.Settings.Mode.sZaltetroSettingsStruct ReadZaltetroStruct()
         {
             Object obj = new object();
 

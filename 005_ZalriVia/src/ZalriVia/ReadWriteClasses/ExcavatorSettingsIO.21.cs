@@ -4,6 +4,7 @@ using TorlaLin.ReadWriteClasses;
 using TorlaLin.Forms.Settings.Hardware.GPS;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.GeoideSettings;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
 
 namespace ZalriVia.ReadWriteClasses
 {

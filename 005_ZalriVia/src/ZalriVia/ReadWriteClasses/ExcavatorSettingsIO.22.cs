@@ -7,6 +7,7 @@ using OpenNETCF;
 using TorlaLin.ReadWriteClasses;
 
 using TorlaLin.Mathematics;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations;
 
 namespace ZalriVia.ReadWriteClasses
 {
@@ -196,7 +197,7 @@ namespace ZalriVia.ReadWriteClasses
         /// value reflects only the last write, because each call overwrites the shared success
         /// flag. StoreHelmert2D's own result is not checked.
         /// </summary>
-        public bool CreateNewHelmert(string sHelmertNameIncoming, TorlaLin.Mathematics.LocalTransformations.TypeOfHelmert typeOfHelmertIncoming, TorlaLin.Mathematics.LocalTransformations.Helmert2DTransformation.Helmert2DParameters helmert2DIncoming, ref TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct posStructIncoming, TorlaLin.Forms.MainMenu.MainMenuForm mainMenuFormIncoming)
+        public bool CreateNewHelmert(string sHelmertNameIncoming, ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.TypeOfHelmert typeOfHelmertIncoming, TorlaLin.Mathematics.LocalTransformations.Helmert2DTransformation.Helmert2DParameters helmert2DIncoming, ref TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct posStructIncoming, TorlaLin.Forms.MainMenu.MainMenuForm mainMenuFormIncoming)
         {
             string[] sNewHelmertList = GetAllHelmertNames();
             // Duplicates are not checked here; creating the same name twice adds it to the list
@@ -215,7 +216,7 @@ namespace ZalriVia.ReadWriteClasses
 		/// 3D overload: same sequence as the 2D version, but it stores seven-parameter data
 		/// instead.
 		/// </summary>
-		public bool CreateNewHelmert(string sHelmertNameIncoming, TorlaLin.Mathematics.LocalTransformations.TypeOfHelmert typeOfHelmertIncoming, TorlaLin.Mathematics.LocalTransformations.HelmertTransformation.Helmert3DParameters helmert3DIncoming, ref TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct posStructIncoming, TorlaLin.Forms.MainMenu.MainMenuForm mainMenuFormIncoming)
+		public bool CreateNewHelmert(string sHelmertNameIncoming, ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.TypeOfHelmert typeOfHelmertIncoming, TorlaLin.Mathematics.LocalTransformations.HelmertTransformation.Helmert3DParameters helmert3DIncoming, ref TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct posStructIncoming, TorlaLin.Forms.MainMenu.MainMenuForm mainMenuFormIncoming)
 		{
 			string[] sNewHelmertList = GetAllHelmertNames();
 			sNewHelmertList = UsefulArrayMethods.ExpandArray(sNewHelmertList, sHelmertNameIncoming);
@@ -232,7 +233,7 @@ namespace ZalriVia.ReadWriteClasses
 		/// A missing or unreadable type defaults to SevenParameters, so a 2D entry whose type key
 		/// is lost would be read as 3D.
 		/// </summary>
-		public TorlaLin.Mathematics.LocalTransformations.TypeOfHelmert ReadTypeOfHelmert(string sHelmertNameIncoming)
+		public ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.TypeOfHelmert ReadTypeOfHelmert(string sHelmertNameIncoming)
 		{
 			object typeOfHelmert = new object();
 			try

@@ -2,13 +2,11 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using TorlaLin.Enums;
-using ZalriVia.Geodesy.Data;
-using ZalriVia.Geodesy.Support;
 using TorlaLin.Forms.Settings.Hardware.GPS;
 using TorlaLin.Forms.Verification.GPSCoordinateCheck;
-using ZalriVia_Settings_Lib;
 using TorlaLin.Structs;
 using ZalriVia.Business.Kinematics;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests;
 
 
 namespace ZalriVia.ReadWriteClasses

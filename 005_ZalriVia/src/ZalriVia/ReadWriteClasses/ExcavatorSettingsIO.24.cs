@@ -12,6 +12,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.GPS_Classes;
 using TorlaLin.Enums;
 using ZalriVia.Enums;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
 
 namespace ZalriVia.ReadWriteClasses
 {
@@ -89,7 +90,7 @@ namespace ZalriVia.ReadWriteClasses
 		/// The name is appended to the list before the joystick's settings are written. The
 		/// returned flag reflects only the last store, not the list update.
 		/// </summary>
-		public bool CreateNewJoyStick(TorlaLin.Structs.JoystickStruct infoToStoreCoordinateIncoming)
+		public bool CreateNewJoyStick(ZalriVia.JoystickStruct infoToStoreCoordinateIncoming)
 		{
 			string[] saNew = GetAllJoyStickNames();
 			saNew = UsefulArrayMethods.ExpandArray(saNew, infoToStoreCoordinateIncoming.sName);
@@ -102,7 +103,7 @@ namespace ZalriVia.ReadWriteClasses
 		/// Settings are keyed by prefix plus joystick name, so renaming a joystick leaves its old
 		/// keys behind.
 		/// </summary>
-		public bool StoreJoyStick(TorlaLin.Structs.JoystickStruct joystructIncoming)
+		public bool StoreJoyStick(ZalriVia.JoystickStruct joystructIncoming)
 		{
 			StoreSingleSetting("sJoyStickID" + joystructIncoming.sName, joystructIncoming.sId, "ZalriVia_Settings.dat", ref bOperationSuccessful);
 			StoreSingleSetting("sJoyStickLeft" + joystructIncoming.sName, joystructIncoming.bLeft, "ZalriVia_Settings.dat", ref bOperationSuccessful);
@@ -114,7 +115,7 @@ namespace ZalriVia.ReadWriteClasses
 		/// Missing values keep the struct defaults: sId stays at its default and bLeft stays false.
 		/// bLeft becomes true only when a stored value exists but cannot be converted.
 		/// </summary>
-		public TorlaLin.Structs.JoystickStruct ReadJoyStick(string sJoyStickNameIncoming)
+		public ZalriVia.JoystickStruct ReadJoyStick(string sJoyStickNameIncoming)
 		{
 			object o = new object();
 			TorlaLin.Structs.JoystickStruct sJoystickTemp;

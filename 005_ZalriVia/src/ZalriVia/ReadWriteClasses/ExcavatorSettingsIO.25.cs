@@ -747,7 +747,7 @@ namespace ZalriVia.ReadWriteClasses
 
 
         //Gyro Axis setting
-        public TorlaLin.Enums.AxisEnum ReadPitchAxispublicSensor(string machineName, string roverSerialNumber)
+        public ZalriVia.AxisEnum ReadPitchAxispublicSensor(string machineName, string roverSerialNumber)
         {
             object readValue = new object();
             string existingFileName = string.Empty;
@@ -767,7 +767,7 @@ namespace ZalriVia.ReadWriteClasses
             return TorlaLin.Enums.AxisEnum.X;
         }
 
-        public void StorePitchAxispublicSensor(string machineName, string roverSerialNumber, TorlaLin.Enums.AxisEnum axis)
+        public void StorePitchAxispublicSensor(string machineName, string roverSerialNumber, ZalriVia.AxisEnum axis)
         {
             string existingFileName = string.Empty;
             bOperationSuccessful =
@@ -864,7 +864,7 @@ namespace ZalriVia.ReadWriteClasses
                     ref bOperationSuccessful);
         }
 
-        public TorlaLin.Enums.AxisEnum ReadRollAxisPublicSensor(string machineName, string roverSerialNumber)
+        public ZalriVia.AxisEnum ReadRollAxisPublicSensor(string machineName, string roverSerialNumber)
         {
             object readValue = new object();
             string existingFileName = string.Empty;
@@ -882,7 +882,7 @@ namespace ZalriVia.ReadWriteClasses
             return TorlaLin.Enums.AxisEnum.X;
         }
 
-        public void StoreRollAxisPublicSensor(string machineName, string roverSerialNumber, TorlaLin.Enums.AxisEnum axis)
+        public void StoreRollAxisPublicSensor(string machineName, string roverSerialNumber, ZalriVia.AxisEnum axis)
         {
             string existingFileName = string.Empty;
             bOperationSuccessful =

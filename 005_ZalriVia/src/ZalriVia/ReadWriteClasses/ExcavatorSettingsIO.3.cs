@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ZalriVia_Core;
 using System.Windows.Forms;
 using TorlaLin.Forms.Settings.Hardware.GPS;
 using System.IO.Ports;
@@ -10,13 +9,8 @@ using TorlaLin.Forms.Digging.DiggingSettings.ExtendableARm;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.ReadWriteClasses;
 using ZalriVia.Common.Logging;
-using ZalriVia.Common.Heartbeat;
 using ZalriVia.Business.Entities;
-using TorlaLin.Forms.Settings.Hardware.Time;
-using ZalriVia.Business.EntityConversions;
-using ZalriVia.Business.DanDig;
-using ZalriVia.Business.DanDig.Configuration;
-using ZalriVia.Business.DanDig.Offset;
+using RentaDex.TimeDP;
 
 
 

@@ -1,6 +1,5 @@
 using System;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.Config;
 using TorlaLin.ReadWriteClasses;
 
 namespace ZalriVia.ReadWriteClasses

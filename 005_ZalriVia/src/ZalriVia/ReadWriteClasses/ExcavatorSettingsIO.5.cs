@@ -3,7 +3,6 @@ using System;
 using TorlaLin;
 using TorlaLin.ReadWriteClasses;
 
-using ZalriVia_ConvertClass = TorlaLin.ConvertUtilities.ZalriVia_ConvertClass;
 
 namespace ZalriVia.ReadWriteClasses
 {
@@ -895,7 +894,7 @@ namespace ZalriVia.ReadWriteClasses
         /// <summary>
         /// The enum value is stored as it is, not as text. ReadTypeOfBucket casts it back directly.
         /// </summary>
-        public bool WriteTypeOfBucket(string sBucketNameIncoming, TorlaLin.Enums.TypeOfBucketEnum sTypeOfBucketIncoming)
+        public bool WriteTypeOfBucket(string sBucketNameIncoming, ZalriVia.TypeOfBucketEnum sTypeOfBucketIncoming)
         {
             ExcavatorSettingsIO.bOperationSuccessful = this.GetBucketKeyAndIDnumber(sBucketNameIncoming, ref this.sKEY_BucketName, ref this.iBucketIDnumber);
 
@@ -921,7 +920,7 @@ namespace ZalriVia.ReadWriteClasses
         /// <summary>
         /// Returns Regular whenever the value is missing or unreadable.
         /// </summary>
-        public TorlaLin.Enums.TypeOfBucketEnum ReadTypeOfBucket(string sBucketNameIncoming)
+        public ZalriVia.TypeOfBucketEnum ReadTypeOfBucket(string sBucketNameIncoming)
         {
             object objTemp = new object();
 
@@ -970,7 +969,7 @@ namespace ZalriVia.ReadWriteClasses
         /// Stored under a key with "FileName.txt" in it. The key must match ReadPlacementTiltSensor
         /// exactly.
         /// </summary>
-        public bool WritePlacementTiltSensor(string sBucketNameIncoming, TorlaLin.Enums.PlacementTiltSensor sPlacementTiltSensorIncoming)
+        public bool WritePlacementTiltSensor(string sBucketNameIncoming, ZalriVia.PlacementTiltSensor sPlacementTiltSensorIncoming)
         {
             ExcavatorSettingsIO.bOperationSuccessful = this.GetBucketKeyAndIDnumber(sBucketNameIncoming, ref this.sKEY_BucketName, ref this.iBucketIDnumber);
 
@@ -997,7 +996,7 @@ namespace ZalriVia.ReadWriteClasses
         /// Returns NotSet when the bucket is unknown, the value was never written or the cast
         /// fails.
         /// </summary>
-        public TorlaLin.Enums.PlacementTiltSensor ReadPlacementTiltSensor(string sBucketNameIncoming)
+        public ZalriVia.PlacementTiltSensor ReadPlacementTiltSensor(string sBucketNameIncoming)
         {
             object objTemp = new object();
 

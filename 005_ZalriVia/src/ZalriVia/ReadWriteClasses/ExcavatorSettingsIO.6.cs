@@ -1,6 +1,5 @@
 using System;
 using TorlaLin.Enums;
-using Common.MathLibrary;
 using TorlaLin.Forms.MainMenu;
 
 

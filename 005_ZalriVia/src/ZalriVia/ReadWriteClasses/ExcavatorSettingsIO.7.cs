@@ -1,9 +1,5 @@
 using System;
-using InterThreadWinXP;
-using TorlaLin.Interfaces;
-using TorlaLin.Utilities.Conversions;
 using TorlaLin.ReadWriteClasses;
-using TorlaLin.Utilities;
 using Microsoft.DirectX;
 using TorlaLin.Enums;
 

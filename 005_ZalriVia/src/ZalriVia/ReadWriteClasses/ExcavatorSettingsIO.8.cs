@@ -15,7 +15,7 @@ namespace ZalriVia.ReadWriteClasses
         /// when the excavator file can't be found, the entry can't be read, or the stored object
         /// isn't this enum.
         /// </summary>
-        public TorlaLin.Enums.PitchRollFilter ReadPitchRollFilter( string sExcavatorNameIncoming)
+        public ZalriVia.PitchRollFilter ReadPitchRollFilter( string sExcavatorNameIncoming)
         {
             object oPitchRollFilterInOBJECTform = new object();
             string sExcavatorSettingsFileName = "";
@@ -185,7 +185,7 @@ namespace ZalriVia.ReadWriteClasses
         /// The filter is stored as the enum object itself. ReadSensorFilterToUse unboxes it
         /// straight back, so the stored type has to stay RegularAngleSensorFilter.
         /// </summary>
-        public bool WriteSensorFilterToUse(string sExcavatorNameIncoming, TorlaLin.Sensor.RegularAngleSensorFilter  fSensorFilterToUseIncoming)
+        public bool WriteSensorFilterToUse(string sExcavatorNameIncoming, ZalriVia.Sensor.SerialPortIO.RegularAngleSensorFilter  fSensorFilterToUseIncoming)
         {
 
             string sExcavatorSettingsFileName = "";
@@ -227,7 +227,7 @@ namespace ZalriVia.ReadWriteClasses
         /// Falls back to WestermanWithImpact on every failure path, including a stored value of
         /// another type.
         /// </summary>
-        public TorlaLin.Sensor.RegularAngleSensorFilter ReadSensorFilterToUse(string sExcavatorNameIncoming)
+        public ZalriVia.Sensor.SerialPortIO.RegularAngleSensorFilter ReadSensorFilterToUse(string sExcavatorNameIncoming)
         {
             object oSensorFilterToUseInOBJECTform = new object();
             string sExcavatorSettingsFileName = "";
@@ -918,7 +918,7 @@ namespace ZalriVia.ReadWriteClasses
         /// ERROR_RF_Mismatch_Btw_Sensors when two sensors that report a channel disagree, and
         /// CH1_0x1A when no sensor reports one or the channel number is outside 1 to 16.
         /// </summary>
-        public TorlaLin.Sensor.enumRadioChannelNumber ReadCurrentRFchannel(TorlaLin.Sensor.enumTypeOfSensor SensorOneIs
+        public ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber ReadCurrentRFchannel(TorlaLin.Sensor.enumTypeOfSensor SensorOneIs
             , TorlaLin.Sensor.enumTypeOfSensor SensorTwoIs
             , TorlaLin.Sensor.enumTypeOfSensor SensorThreeIs
             , TorlaLin.Sensor.enumTypeOfSensor SensorFourIs
@@ -1135,7 +1135,7 @@ namespace ZalriVia.ReadWriteClasses
         /// Stored in ZalriVia_Settings.dat rather than a per-excavator file, so all excavators
         /// share one previous channel.
         /// </summary>
-        public bool StorePreviouslyUsedRFchannel(TorlaLin.Sensor.enumRadioChannelNumber PrevRadioChannel)
+        public bool StorePreviouslyUsedRFchannel(ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber PrevRadioChannel)
         {
             StoreSingleSetting("PrevRadioChannel", PrevRadioChannel, "ZalriVia_Settings.dat", ref bOperationSuccessful);
 
@@ -1145,7 +1145,7 @@ namespace ZalriVia.ReadWriteClasses
                 return false;
         }
 
-        public TorlaLin.Sensor.enumRadioChannelNumber ReadPreviouslyUsedRFchannel()
+        public ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber ReadPreviouslyUsedRFchannel()
         {
             //'0x1A ENCODING AS IN SENSOR = channel 1
             //'.            0x19 = 2

@@ -4,21 +4,12 @@ using System.IO;
 using System.Windows.Forms;
 using ZalriVia.Business.Entities;
 using ZalriVia.Business.Kinematics;
-using ZalriVia.Data.Components.Geometry.Aggregates;
 using ZalriVia.Common.Utilities.FileUtilities;
 using ZalriVia.Geodesy;
-using ZalriVia.Business.Kinematics.Enums;
-using ZalriVia.Business.Persistency;
 using ZalriVia.Common.Logging;
-using ZalriVia.Data.Components.Tolerances;
-using TorlaLin.Classes.FileIo;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.ReadWriteClasses;
-using TorlaLin.TrimBl;
-using Geographic.Gnss;
-using Geographic.Gnss.CorrectionData;
-using UnityFx.Async;
 
 namespace ZalriVia.ReadWriteClasses
 {
@@ -43,7 +34,7 @@ namespace ZalriVia.ReadWriteClasses
 
         public object sStringThatHasNoUse = "";
 
-        public TorlaLin.Enums.MeasuringUnit MeasuringUnit;       // this is used read form the settings file
+        public ZalriVia.MeasuringUnit MeasuringUnit;       // this is used read form the settings file
         private object[] objKeysFirstTimeDiggingSettingsCheck;
         private object[] objValuesFirstTimeDiggingSettingsCheck;
         private int iFirstTimeDiggingSettingsCounter;

@@ -2,18 +2,12 @@ using System;
 using System.Collections;
 using System.Linq;
 using ZalriVia.DrawingClasses;
-using ZalriVia.Presentation.XPF.UI.GpsStatus;
-using ZalriVia.Presentation.XPF.UI.Menu.Project;
 using TorlaLin.Forms.MainMenu;
 using Microsoft.DirectX;
 using ZalriVia.Business.Kinematics;
 using System.Drawing;
-using ZalriVia.Data.LocalStorage.DataObjects;
-using ZalriVia.Presentation.Base.UI.Buttons;
 using ZalriVia.Data.LocalStorage;
-using ZalriVia.Geodesy3;
 using ZalriVia.Common.Utilities;
-using ZalriVia.Presentation.XPF.Behavior.ColorPalette;
 using ZalriVia.Business.Entities;
 using TorlaLin.HelpClasses;
 

@@ -8,11 +8,9 @@ using TorlaLin.Enums;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.HelpClasses;
 using TorlaLin.Mathematics;
-using TorlaLin.PowerPointPresentation;
 using TorlaLin.Structs;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
-using MachineControl.HelpClasses;
 using MathLibrary = TorlaLin.Mathematics.MathLibrary;
 
 namespace ZalriVia.ReadWriteClasses

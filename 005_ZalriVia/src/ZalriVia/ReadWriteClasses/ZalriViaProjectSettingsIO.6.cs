@@ -4,21 +4,12 @@ using System.Windows.Forms;
 using System.Runtime.Serialization.Formatters.Binary;
 using TorlaLin.Forms.MainMenu;
 using Microsoft.DirectX;
-using TorlaLin.HelpClasses.DXF_IO_NEW;
-using TorlaLin.DataClasses.v1_0;
-using TorlaLin.DataClasses.v1_0.V1;
-using TorlaLin.Projection;
-using TorlaLin.Forms.DXFExplorer;
 using System.Windows.Forms.PropertyGridInternal;
 
-using dTRObjects_CS;
 using TorlaLin.HelpClasses;
 using System.Drawing;
 using ZalriVia.Business.Kinematics;
 using ZalriVia.Business.Entities;
-using ZalriVia.Business.Entities.GNSSposition;
-using TorlaLin.Filter;
-using TorlaLin.DataClasses.SensorValues;
 
 namespace ZalriVia.ReadWriteClasses
 {

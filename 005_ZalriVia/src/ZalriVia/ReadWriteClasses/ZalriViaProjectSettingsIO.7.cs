@@ -3,21 +3,13 @@ using System.IO;
 using System.Windows.Forms;
 
 using Microsoft;
-using ZalriVia.Common.Constants;
-using ZalriVia.Common.Enums;
-using ZalriVia.Common.Geometry;
 using ZalriVia.Common.Utilities;
 using ZalriVia.Geodesy;
 using ZalriVia.Business.Entities;
-using ZalriVia.Business.Entities.Math;
 using ZalriVia.Business.Kinematics;
 
 using TorlaLin;
-using TorlaLin.Components.Cyrerex;
-using TorlaLin.Forms.GnssConfig;
-using TorlaLin.Forms.UseFulForms;
 using TorlaLin.Structs;
-using TorlaLin.Components;
 
 namespace ZalriVia.ReadWriteClasses
 {

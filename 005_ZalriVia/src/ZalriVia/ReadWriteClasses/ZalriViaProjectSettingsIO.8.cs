@@ -11,7 +11,6 @@ namespace ZalriVia.ReadWriteClasses {
     using TorlaLin;
     using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
     using TorlaLin.Enums;
-    using TorlaLin.ExternalMachineSensor;
     using TorlaLin.Forms.MainMenu;
     using TorlaLin.HelpClasses;
     using TorlaLin.Mathematics;

@@ -6,7 +6,6 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using ZalriVia.Geodesy;
 using ZalriVia.GnssPositioning;
-using ZalriVia.Presentation.Components.Map;
 using ZalriVia.Common.Utilities;
 using ZalriVia.DataMigration.Serialization;
 using TorlaLin.ReadWriteClasses;

@@ -11,7 +11,6 @@ using System.Timers;
 using System.Windows.Forms;
 using ZalriVia.MachineSensors;
 using ZalriVia.MachineSensors.AngleSensors;
-using ZalriVia.MachineSensors.CustomEventArgs;
 using ZalriVia.MachineSensors.Models;
 using ZalriVia.SensorService;
 using ZalriVia.SensorService.Models;
@@ -21,10 +20,9 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Sensor;
 using TorlaLin.ReadWriteClasses;
 using TorlaLin.Sensor;
-using TorlaLin.Sensor.TiltSensPortable;
 using Microsoft.Extensions.Configuration;
 using WinXPForm = System.Windows.Forms.Form;
-using SensorEntity = ZalriVia.SensorService.Models.SensorEntity;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 
 namespace ZalriVia.Sensor
 {

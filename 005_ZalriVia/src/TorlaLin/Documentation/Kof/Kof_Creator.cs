@@ -1,5 +1,6 @@
 using TorlaLin.Forms.MainMenu;
 using System.IO;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Kof;
 
 
 namespace TorlaLin.Documentation.Kof

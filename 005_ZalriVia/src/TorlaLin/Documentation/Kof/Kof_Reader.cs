@@ -3,7 +3,6 @@ using System.Collections;
 using System.IO;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Structs;
-using ZalriVia.Business.Entities.CodeList;
 using ZalriVia;
 using ZalriVia.Business.Kinematics;
 

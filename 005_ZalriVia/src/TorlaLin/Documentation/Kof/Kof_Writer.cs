@@ -1,7 +1,6 @@
 using System.IO;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Structs;
-using ZalriVia.Business.Entities.CodeList;
 using ZalriVia;
 
 namespace TorlaLin.Documentation.Kof{

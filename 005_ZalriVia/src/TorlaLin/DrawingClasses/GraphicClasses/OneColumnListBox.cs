@@ -11,6 +11,7 @@ using ZalriVia.GnssPositioning;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 
 namespace TorlaLin.DrawingClasses.GraphicClasses
 {

@@ -1,6 +1,7 @@
 using System;
 using TorlaLin.Enums;
 using System.Drawing;
+using ZalriVia;
 
 namespace TorlaLin.DrawingClasses.GraphicClasses
 {

@@ -5,7 +5,6 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using ZalriVia;
 using ZalriVia.Business.Entities;
-using ZalriVia.Business.Entities.CodeList;
 using ZalriVia.Presentation.Components;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;

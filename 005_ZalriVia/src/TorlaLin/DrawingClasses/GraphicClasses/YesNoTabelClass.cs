@@ -3,7 +3,6 @@ using ZalriVia.Presentation.Components;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
-using CyrerexClientDesktop.Constants.DisplayResolution;
 using ZalriVia.Common.Utilities;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 

@@ -3,20 +3,16 @@ using System.ComponentModel;
 using System.Drawing;
 using ZalriVia;
 using TorlaLin.Controls;
-using TorlaLin.DiggingSoftwareMethodsClass;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using ZalriVia.Business.Kinematics;
 using TorlaLin.Forms.MainMenu;
-using CyrerexClientDesktop.Cyrerex;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
-using ZalriVia.Common.Security;
 using ZalriVia.Data;
-using ZalriVia.SensorDrivers;
-using ZalriVia.CommonWindows.ExceptionForms;
 using System.Windows.Forms;
 using System.Xml.XPath;
 using TorlaLin.Mathematics;
-using ZalriVia.Business.GuiGraphics;
+using ZalriVia.GraphicClasses;
+using ZalriVia.MainMenu;
 
 namespace TorlaLin.Forms.Calculators
 {

@@ -12,7 +12,7 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.GPS;
-using TorlaLin.Layers;
+using ZalriVia.GraphicClasses;
 
 namespace TorlaLin.Forms.Calculators
 {

@@ -14,7 +14,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings;
 using TorlaLin.Forms.Settings.Hardware;
 using TorlaLin.Forms.Settings.Hardware.GPS;
-using TorlaLin.Layers;
+using ZalriVia.GraphicClasses;
 
 namespace TorlaLin.Forms.Calculators
 {

@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using ZalriVia.GraphicClasses.VariousForms;
 
 #endregion
 

@@ -6,29 +6,24 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.MainMenu;
 using Microsoft.DirectX;
-using TorlaLin.Forms.MainMenu.Settings.BucketSettings;
 using TorlaLin.Enums;
 using TorlaLin.DrawingClasses.GraphicClasses;
-using TorlaLin.Forms.Startup;
 
 using ZalriVia;
 using ZalriVia.Data.Components;
-using Utility;
-using Logging;
 using ZalriVia.Business.Entities;
 using ZalriVia.Business.Kinematics;
 using ZalriVia.Common.Utilities;
 using ZalriVia.Common.ConfigurationManagement;
 using ZalriVia.Data.LocalStorage;
 using ZalriVia.Data.RemoteStorage;
-using ZalriVia.Data.RemoteStorage.StorageObjects;
 using ZalriVia.Geodesy;
 using ZalriVia.Geodesy.Rtcm3;
 using ZalriVia.GnssPositioning;
 using ZalriVia.MachineSensors;
 using ZalriVia.SensorModule;
-using ZalriVia.SensorService.Portable;
 using System.Windows;
+using ZalriVia.MainMenu;
 
 namespace TorlaLin.Forms.Calculators
 {

@@ -1,11 +1,7 @@
 using ZalriVia.Common.ConfigurationManagement;
 using ZalriVia.DrawingClasses;
 using ZalriVia.Presentation.Components;
-using ZalriVia.UnderlyingVehicleCommunication;
 using TorlaLin.Controls;
-using TorlaLin.DataClassesGeneral;
-using TorlaLin.DataClassesGeneral.Measurement;
-using TorlaLin.DataClassesGeneral.WorkSettings;
 using TorlaLin.Enums;
 using TorlaLin.Forms.Digging.DiggingSettings.ExtendableARm;
 using TorlaLin.Forms.MainMenu;
@@ -14,6 +10,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Digging
 {

@@ -20,6 +20,7 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Digging
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using TorlaLin.Enums;
 using TorlaLin.Forms.Digging.SetDiggingParametersWizard;
-using TorlaLin.PersonalSettings;
 
 
 namespace TorlaLin.Forms.Digging

@@ -1,5 +1,4 @@
 using ZalriVia.Common.Logging;
-using ZalriVia.Data.Interfaces.ILocalStorage;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using System;

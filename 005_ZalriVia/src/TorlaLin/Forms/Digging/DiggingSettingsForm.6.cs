@@ -2,10 +2,8 @@ namespace TorlaLin.Forms.Digging
 {
     #region Using_Directives
 
-    using ZalriVia.ApplicationManagement;
     using ZalriVia.Business.Entities;
     using ZalriVia.Common.Logging;
-    using ZalriVia.DiggingSettings;
     using ZalriVia.Presentation.Components;
     using global::ZalriVia.Presentation.Methods.Resources;
     using global::TorlaLin.Components;
@@ -15,7 +13,6 @@ namespace TorlaLin.Forms.Digging
     using global::TorlaLin.Text;
     using System;
     using System.Windows.Forms;
-    using TorlaLin.Volatile;
     using UsefulStringMethods = global::ZalriVia.UsefulStringMethods;
 
     #endregion

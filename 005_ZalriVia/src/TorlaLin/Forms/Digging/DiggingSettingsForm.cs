@@ -5,6 +5,8 @@ using TorlaLin.Enums;
 using TorlaLin.Forms.Digging.SetDiggingParametersWizard;
 using TorlaLin.Forms.MainMenu;
 using System;
+using ZalriVia;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 
 namespace TorlaLin.Forms.Digging
 {

@@ -32,6 +32,7 @@ using TorlaLin.Forms.Verification.VerifyGPSAntenna;
 using TorlaLin.Forms.Digging.DiggingSettings.HeightAlarm;
 using TorlaLin.Forms.Digging;
 using TorlaLin.Forms.Settings.MachineSettings;
+using ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard;
 #endregion
 
 namespace TorlaLin.Forms.Digging

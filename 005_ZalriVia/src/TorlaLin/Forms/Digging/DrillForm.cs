@@ -1,6 +1,5 @@
 using ZalriVia;
 using ZalriVia.Business.Entities;
-using ZalriVia.Business.Entities.Rtcm3;
 using ZalriVia.Common;
 using ZalriVia.Common.ConfigurationManagement;
 using ZalriVia.Common.Logging;

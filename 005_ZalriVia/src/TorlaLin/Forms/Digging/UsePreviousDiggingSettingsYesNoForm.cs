@@ -2,10 +2,10 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 
-using ZalriVia.DP21Classes.ExClasses;
 using ZalriVia;
 
 using System.Collections;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 
 namespace TorlaLin.Forms.Digging
 {
@@ -45,7 +45,7 @@ namespace TorlaLin.Forms.Digging
         private bool bLaserSensorInSystem;
         private bool bCompassInSystem;        
 
-        TorlaLin.Enums.Possible_Projects_OneDTwoD topLevelDiggingModeEnum;   
+        ZalriVia.Possible_Projects_OneDTwoD topLevelDiggingModeEnum;   
 
         /// <summary>
         /// True means no previous settings are shown for the mode. Its value comes from
@@ -116,7 +116,7 @@ namespace TorlaLin.Forms.Digging
         /// <param name="topLevelDiggingModeEnumIncoming"> Digging mode incoming</param>
         /// <param name="setParametersTemporarilyClassIncoming">SetParametersTemporarilyClass object </param>
         /// <param name="previousFormEnumIncoming">Incoming form information</param>
-        public UsePreviousDiggingSettingsYesNoForm(TorlaLin.Forms.MainMenu.MainMenuForm mainMenuFormIncoming, TorlaLin.Enums.Possible_Projects_OneDTwoD topLevelDiggingModeEnumIncoming, SetParametersTemporarilyClass setParametersTemporarilyClassIncoming, PreviousForm previousFormEnumIncoming)
+        public UsePreviousDiggingSettingsYesNoForm(TorlaLin.Forms.MainMenu.MainMenuForm mainMenuFormIncoming, ZalriVia.Possible_Projects_OneDTwoD topLevelDiggingModeEnumIncoming, SetParametersTemporarilyClass setParametersTemporarilyClassIncoming, PreviousForm previousFormEnumIncoming)
         {
             InitializeComponent();
             mainMenuForm = mainMenuFormIncoming;

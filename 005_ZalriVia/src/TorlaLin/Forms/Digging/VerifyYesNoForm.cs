@@ -11,21 +11,17 @@ using Microsoft.DirectX;
 using TorlaLin.Forms.Verification.Verify_Wizard;
 using ZalriVia;
 using ZalriVia.Data.Components;
-using Utility;
-using Logging;
 using ZalriVia.Business.Entities;
 using ZalriVia.Business.Kinematics;
 using ZalriVia.Common.Utilities;
 using ZalriVia.Common.ConfigurationManagement;
 using ZalriVia.Data.LocalStorage;
 using ZalriVia.Data.RemoteStorage;
-using ZalriVia.Data.RemoteStorage.StorageObjects;
 using ZalriVia.Geodesy;
 using ZalriVia.Geodesy.Rtcm3;
 using ZalriVia.GnssPositioning;
 using ZalriVia.MachineSensors;
 using ZalriVia.SensorModule;
-using ZalriVia.SensorService.Portable;
 
 
 namespace TorlaLin.Forms.Digging
@@ -41,7 +37,7 @@ namespace TorlaLin.Forms.Digging
     {
         #region Instance Variables
         private PictureBoxButton YesButton, NoButton, BackButton;
-        TorlaLin.Enums.Possible_Projects_OneDTwoD topLevelDiggingModeEnum;//This Enum... ..gives information about each machines "location" in the TorlaLin Class Structure. Very Important!!!
+        ZalriVia.Possible_Projects_OneDTwoD topLevelDiggingModeEnum;//This Enum... ..gives information about each machines "location" in the TorlaLin Class Structure. Very Important!!!
         private SolidBrush TextBrush;
         private IContainer components;
         #endregion

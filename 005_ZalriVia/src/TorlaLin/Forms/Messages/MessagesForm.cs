@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.MainMenu;
-using MessageClass = ZalriVia.Business.Entities.MessageClass;
 
 namespace TorlaLin.Forms.Messages
 {

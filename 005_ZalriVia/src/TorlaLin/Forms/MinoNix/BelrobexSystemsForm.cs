@@ -1,29 +1,19 @@
 using System;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using TorlaLin.Forms.Settings.Plate;
 using TorlaLin.Forms.Settings;
 using TorlaLin.Forms.Settings.Hardware;
 using TorlaLin.Controls;
 using TorlaLin.Forms.Settings.Hardware.GPS;
-using TorlaLin.Forms.Settings.Store;
 using TorlaLin.DrawingClasses.GraphicClasses;
-using TorlaLin.Settings;
-using TorlaLin.Settings.Wifi;
 using TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.DrawingClasses.GraphicClasses.DrawAlignment;
-using TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem.GPSTesterPanel;
-using TorlaLin.Forms.Settings.Hardware.GPS.OpenSky;
 using TorlaLin.Forms.Sensor;
-using TorlaLin.Forms.GPS;
 using TorlaLin.Enums;
 using TorlaLin.Text;
-using ZalriVia.Common.Utilities.StringExtensions;
 using ZalriVia.GNSS;
 using static ZalriVia.UseFulDisposeMethods;
 using ZalriVia.Business.Entities;
-using ZalriVia.Data.Interfaces.ILocalStorage;
 using ZalriVia.Data.RemoteStorage;
 
 namespace TorlaLin.Forms.MinoNix

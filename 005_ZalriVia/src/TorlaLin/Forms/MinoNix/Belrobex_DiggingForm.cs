@@ -1,4 +1,3 @@
-using ZalriVia.Business.Logic;
 using ZalriVia.Common.ConfigurationManagement;
 using ZalriVia.DrawingClasses;
 using TorlaLin.Controls;

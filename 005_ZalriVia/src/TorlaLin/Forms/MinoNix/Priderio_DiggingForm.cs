@@ -1,31 +1,21 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using TorlaLin.Forms.MinoNix.Settings;
-using TorlaLin.Forms.Settings.Store;
 using TorlaLin.Forms.Digging;
 using TorlaLin.Forms.Settings;
 using TorlaLin.Forms.Settings.Hardware;
 using TorlaLin.Controls;
 using TorlaLin.Forms.Settings.Hardware.GPS;
 using TorlaLin.Forms.Verification;
-using TorlaLin.Forms.Settings.Hardware.InclinationSettings;
-using TorlaLin.Forms.Settings.Store.Dig_Depths;
-using TorlaLin.Forms.SystemWindows;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Sensor;
-using TorlaLin.DrawingClasses.ImageClasses;
 using TorlaLin.Enums;
 using TorlaLin.Text;
-using ZalriVia.Common.Utilities.StringExtensions;
 using ZalriVia.DrawingClasses;
 using static ZalriVia.UseFulDisposeMethods;
 using ZalriVia.Common.Logging;
-using ZalriVia.Settings;
-using ZalriVia.Common.Utilities.RegularTypes;
 using ZalriVia.Common.ConfigurationManagement;
 using ZalriVia.Presentation.Components;
-using ZalriVia.Common.ChoicePanel.AntennaHeight;
 
 namespace TorlaLin.Forms.MinoNix
 {

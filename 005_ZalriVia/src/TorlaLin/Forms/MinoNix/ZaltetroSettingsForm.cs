@@ -11,6 +11,7 @@ using System.Net;
 using System.Windows.Forms;
 using static TorlaLin.Forms.Calculators.WriteIPAndPortsForm;
 using static TorlaLin.Text.AllTextStrings_NotNeedingTranslation;
+using ZalriVia;
 
 namespace TorlaLin.Forms.MinoNix
 {

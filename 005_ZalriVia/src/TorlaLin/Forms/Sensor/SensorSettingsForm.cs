@@ -5,10 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Linq;
-using CyreRex.Enums;
-using CyreRex.Exceptions;
-using CyreRex.Tree;
-using CyreRex.Tree.Sensor;
 using ZalriVia;
 using ZalriVia.Common.ConfigurationManagement;
 using ZalriVia.Common.Logging;
@@ -20,14 +16,12 @@ using ZalriVia.GnssPositioning;
 using ZalriVia.MachineSensors;
 using ZalriVia.Presentation.Components;
 using ZalriVia.SensorService.Models;
-using ZalriVia.SensorService.Portable;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Enums;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.Sensor.AdvancedSettings;
 using TorlaLin.Forms.Sensor.DeleteSensor;
 using TorlaLin.Forms.Sensor.EnterSensor;
 using TorlaLin.Forms.Sensor.ImportSensorChain;
@@ -35,7 +29,6 @@ using TorlaLin.Forms.Sensor.NewSensorWizard;
 using TorlaLin.Forms.Sensor.SensorInfo;
 using TorlaLin.Forms.Settings.Hardware;
 using TorlaLin.Sensor;
-using TorlaLin.Sensor.SensorStuff;
 
 namespace TorlaLin.Forms.Sensor
 {

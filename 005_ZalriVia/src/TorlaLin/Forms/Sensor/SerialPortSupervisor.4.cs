@@ -2,20 +2,10 @@ using System;
 using System.Windows.Forms;
 using TorlaLin;
 using TorlaLin.Structs;
-using TorlaLin.Result;
-using TorlaLin.Functions;
 using TorlaLin.Forms;
-using TorlaLin.Forms.Other;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Sensor;
-using TorlaLin.Forms.ScreenMessagers;
 using TorlaLin.Sensor;
-using TorlaLin.Data;
-using TorlaLin.Data.Objects.ObjectData;
-using TorlaLin_UnManagedCPPDll;
-using ZalriVia.DataObjects;
-using ZalriVia.Logging;
-using TorlaLin.Data.Objects;
 
 namespace TorlaLin.Forms.Sensor
 {

@@ -1,7 +1,6 @@
 using ZalriVia.Business.Kinematics;
 using ZalriVia.Geodesy.Rtcm3;
 using TorlaLin.Enums;
-using TorlaLin.Macros;
 using TorlaLin.Sensor;
 using Microsoft.Win32;
 using System;
@@ -11,6 +10,7 @@ using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Forms.Sensor
 {

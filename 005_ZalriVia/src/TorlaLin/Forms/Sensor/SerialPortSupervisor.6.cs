@@ -1,6 +1,4 @@
 using ZalriVia;
-using ZalriVia.Resources.Communication;
-using ZalriVia.SensorService.Portable.SensorsObject;
 using TorlaLin.Enums;
 using TorlaLin.Mathematics;
 using TorlaLin.Sensor;
@@ -8,9 +6,6 @@ using System;
 using System.Drawing;
 using System.IO.Ports;
 using System.Windows.Forms;
-using TorlaLin.ZalriVia2017.Sensors;
-using TorlaLin.Utility;
-using Point = TorlaLin.Mathematics.Point;
 
 namespace TorlaLin.Forms.Sensor
 {

@@ -1,6 +1,4 @@
 using ZalriVia.Business.Kinematics;
-using TorlaLin.BL.Interfaces;
-using TorlaLin.Configuration;
 using System;
 
 /*

@@ -1,11 +1,5 @@
 using ZalriVia.SensorModule;
-using TorlaLin.Common.ConfigurationManager;
-using TorlaLin.Common.Log;
 using TorlaLin.Sensor;
-using TorlaLin.Sensor.BGSensor.v2;
-using TorlaLin.Sensor.dipsEgis_v3;
-using TorlaLin.Sensor.dipsEgis_v3.BatteryCalculation;
-using TorlaLin.Sensor.dipsEgis_v3.YHistory;
 using OpenNETCF.IO.Ports;
 using OpenNETCF.Threading;
 using System;

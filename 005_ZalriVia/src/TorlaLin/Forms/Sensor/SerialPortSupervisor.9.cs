@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using System.Management;
 
 using netDxf;
-using netDxf.Entities;
-using netDxf.Tables;
 
 using Pen = System.Drawing.Pen;
 using Point = System.Drawing.Point;
@@ -25,15 +23,9 @@ using ExeConfigurationFileMap = System.Configuration.ExeConfigurationFileMap;
 using ZalriVia.Data.RemoteStorage;
 using ZalriVia.Data.LocalStorage;
 
-using ZalriVia.Presentation.Components.GetComponentsFile;
-using ZalriVia.Data.Interfaces.ILocalStorage;
 
-using ZalriVia.SensorService.Portable.Communication;
-using ZalriVia.SensorService.Portable.Communication.Charger;
-using ZalriVia.SensorService.Portable.PacketManager;
 
 using Microsoft.Win32;
-using InfKitClientDesktop;
 
 using TorlaLin.Sensor;
 using TorlaLin.DrawingClasses.GraphicClasses;

@@ -4,24 +4,18 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using netDxf;
-using netDxf.Entities;
-using netDxf.Tables;
 
 using ZalriVia;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Methods;
 using TorlaLin.Sensor;
-using InfKitClientDesktop;
 using Pen = System.Drawing.Pen;
 using System.Management;
 
 using ZalriVia.Data.RemoteStorage;
 using ZalriVia.Data.LocalStorage;
-using ZalriVia.Presentation.Components.GetComponentsFile;
-using ZalriVia.Data.Interfaces.ILocalStorage;
 
 namespace TorlaLin.Forms.Sensor
 {

@@ -15,7 +15,6 @@ using TorlaLin.DrawingClasses;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
-using TorlaLin.DrawingClasses.PolygonRelatedClasses;
 
 
 namespace TorlaLin.Forms.Sensor

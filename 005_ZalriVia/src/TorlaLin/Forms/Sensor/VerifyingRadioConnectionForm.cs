@@ -8,7 +8,6 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using ZalriVia;
 using ZalriVia.Presentation.Components;
-using TorlaLin.CoordSystem;
 
 namespace TorlaLin.Forms.Sensor
 {

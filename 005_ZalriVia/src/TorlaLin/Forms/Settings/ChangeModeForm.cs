@@ -16,7 +16,6 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Enums;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Sensor;
-using TorlaLin.GPSPartOfProgram.GPSMainFunctions;
 using TorlaLin.Text;
 
 namespace TorlaLin.Forms.Settings

@@ -1,6 +1,7 @@
 using ZalriVia;
 using TorlaLin.Forms.MainMenu;
 using System;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations;
 
 namespace TorlaLin.Mathematics.Projections
 {

@@ -1,5 +1,6 @@
 using TorlaLin.Forms.MainMenu;
 using System;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations;
 
 namespace TorlaLin.Mathematics.Projections
 {

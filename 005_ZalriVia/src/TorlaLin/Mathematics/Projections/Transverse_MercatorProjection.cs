@@ -1,4 +1,5 @@
 using System;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations;
 
 namespace TorlaLin.Mathematics.Projections
 {

@@ -1,5 +1,4 @@
 using ZalriVia.Common.Utilities;
-using ZalriVia.Data.Interfaces.ILocalStorage;
 using System;
 using System.Collections;
 using System.IO;

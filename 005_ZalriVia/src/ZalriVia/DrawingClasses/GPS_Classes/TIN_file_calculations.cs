@@ -3,6 +3,7 @@ using System.Collections;
 using System.Drawing;
 using TorlaLin.HelpClasses;
 using TorlaLin.Mathematics;
+using ZalriVia.Sensor.MathLibrary;
 
 namespace ZalriVia.DrawingClasses.GPS_Classes
 {

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using ZalriVia.DrawingClasses.CoordinatesClasses;
 using System.Drawing.Drawing2D;
 
 namespace ZalriVia.DrawingClasses.HelpFullClasses

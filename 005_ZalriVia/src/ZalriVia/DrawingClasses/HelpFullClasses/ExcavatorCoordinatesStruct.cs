@@ -1,10 +1,7 @@
 using ZalriVia;
 using ZalriVia.DrawingClasses.GPS_Classes;
 using ZalriVia.DrawingClasses.HelpFullClasses;
-using ZalriVia.GnssPositioning.Components;
-using ZalriVia.Localization;
 using Microsoft.DirectX;
-using ZalriVia.GnssPositioning.Classes.Base;
 using ZalriVia.MachineSensors;
 
 namespace ZalriVia.DrawingClasses.HelpFullClasses

@@ -1,6 +1,4 @@
 using ZalriVia.Business.Entities;
-using ZalriVia.Business.Entities.CodeList;
-using ZalriVia.Business.Entities.SiteClass;
 using ZalriVia.Business.Kinematics;
 using ZalriVia.Common.ConfigurationManagement;
 using ZalriVia.Common.Logging;
@@ -45,6 +43,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using static ZalriVia.DrawingClasses.DrawImageClass;
+using ZalriVia.GraphicClasses;
 
 namespace ZalriVia.Forms.Digging
 {

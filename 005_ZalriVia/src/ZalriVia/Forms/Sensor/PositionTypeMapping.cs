@@ -16,7 +16,6 @@ using TorlaLin.Forms.Sensor;
 using ZalriVia.MachineSensors;
 using ZalriVia.MachineSensors.Models;
 using TorlaLin.Sensor;
-using DataFormat = ZalriVia.MachineSensors.Models.DataFormat;
 
 #endregion
 

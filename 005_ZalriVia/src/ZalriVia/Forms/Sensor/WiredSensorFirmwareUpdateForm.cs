@@ -15,9 +15,6 @@ using TorlaLin.Forms.Sensor;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using System.Drawing;
-using TorlaLin.Forms.Menu;
-using UnityFx.Async.Extensions;
-using UnityFx.Async.Promises;
 
 namespace ZalriVia.Forms.Sensor
 {

@@ -8,10 +8,13 @@ using System.Windows.Forms;
 using ZalriVia.MainMenu.Settings.Hardware.GPS;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
-using ZalriVia.MainMenu.BackGroundMap;
 using ZalriVia.GnssPositioning;
 using IxraVo.Vector;
 using CalriLio;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Structs;
+using ZalriVia.Business.Kinematics;
 
 namespace ZalriVia.GraphicClasses.NewGraphicClasses
 {
@@ -323,7 +326,7 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
              UseFulDisposeMethods.Dispose(ref pointList);
 }
         }
-        internal void drawLineTwoCoordinatesOnlyMapView(Graphics graphicsIncoming, Vector3[] vectorArrayIncoming, Color colorIncoming,ZalriVia.DrawingClasses.CameraVariablesClass camClass, float fPenWidth)
+        internal void drawLineTwoCoordinatesOnlyMapView(Graphics graphicsIncoming, Vector3[] vectorArrayIncoming, Color colorIncoming,ZalriVia.CameraVariablesClass camClass, float fPenWidth)
         {
             if (vectorArrayIncoming.Length > 1)
             {
@@ -1934,7 +1937,7 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
         /// This is a pyramid with its tip fDepth below the bucket and a square base of half-width
         /// ArrowWidth at bucket height. A NaN depth draws nothing.
         /// </summary>
-        internal void DrawArrow(Vector3 vBucketCoordinate, float fDepth, Graphics graphics, SolidBrush solidBrush, ZalriVia.DrawingClasses.CameraVariablesClass camClass,Pen pen)
+        internal void DrawArrow(Vector3 vBucketCoordinate, float fDepth, Graphics graphics, SolidBrush solidBrush, ZalriVia.CameraVariablesClass camClass,Pen pen)
         {
             if (!float.IsNaN(fDepth))
             {

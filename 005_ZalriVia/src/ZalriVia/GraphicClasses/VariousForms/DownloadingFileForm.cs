@@ -4,6 +4,8 @@ using System.Windows.Forms;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 using System.Data.SqlClient;
 using ZalriVia;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.GraphicClasses.VariousForms
 {

@@ -3,6 +3,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using ZalriVia.GnssPositioning;
 using System.Windows.Forms;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.GraphicClasses.VariousForms
 {

@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using TorlaLin.Forms;
 
 using System . Drawing ;
 using System . Windows . Forms ;

@@ -3,24 +3,20 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using ZalriVia.DrawingClasses;
-using IxraVoCE;
-using IxraVoCE.Vector;
+using IxraVo;
+using IxraVo.Vector;
 using ZalriVia.Sensor.SerialPortIO;
 
-using CyrerexClientCE;
-using PocketGpsZalriVia;
 
 using Microsoft.WindowsMobile.DirectX;
 using Microsoft.WindowsMobile.DirectX.Direct3D;
 
 using ZalriVia.GraphicClasses.NewGraphicClasses;
-using ZalriVia.Graphics.SpecialGraphiForms;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects;
-using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Surveying;
 using ZalriVia.GraphicClasses;
-using ZalriVia.DrawingClasses.ExcProperties;
+using TorlaLin.HelpClasses;
 
 namespace ZalriVia.GraphicClasses.VariousForms
 {
@@ -28,7 +24,7 @@ namespace ZalriVia.GraphicClasses.VariousForms
 	/// Base for the project wizard screens. It holds the shared ZalriViaProjectsValues, which each
 	/// derived step sets from its constructor argument before it builds its controls.
 	/// </summary>
-	internal class ProjectSetupForm : ZalriVia.GraphicClasses.ZalriViaForm
+	internal class ProjectSetupForm : TorlaLin.Forms.ZalriViaForm
 	{
 
 

@@ -1,6 +1,10 @@
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.GraphicClasses.VariousForms
 {

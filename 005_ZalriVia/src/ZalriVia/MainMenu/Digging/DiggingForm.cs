@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO.Ports;
 using System.Windows.Forms;
 using ZalriVia.DrawingClasses;
-using ZalriVia.GeneralClasses;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings;
@@ -11,10 +10,9 @@ using ZalriVia.Sensor.SerialPortIO;
 using ZalriVia.MainMenu.Settings.BucketSettings;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.NewDocumentation;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows;
-using ZalriViaDatabaseMethods;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 using IxraVo;
-using ZalriViaSensorClasses.CommonNamespace;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Digging 
 {
@@ -22,7 +20,7 @@ namespace ZalriVia.MainMenu.Digging
     /// <summary>
     /// Displays bucket relative to ramp face
     /// </summary>
-    internal class DiggingForm : ZalriVia.GraphicClasses.ZalriViaForm
+    internal class DiggingForm : TorlaLin.Forms.ZalriViaForm
     {
         #region Constants and fields
 
@@ -40,21 +38,21 @@ namespace ZalriVia.MainMenu.Digging
         private SoundSetting soundSettingEnum;
 
         //******Menu Buttons*******
-        private ZalriVia.GraphicClasses.MenuPictureBoxButton MenuButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton MainMenuButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton CancelsButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton ReferenceButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton ReferenceLengthButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton DiggingSettingsButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton QuickBucketButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton PreferencesButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton LogSystemButton;
-        private ZalriVia.GraphicClasses.MenuPictureBoxButton MeasureButton;
-        private ZalriVia.GraphicClasses.MenuPictureBoxButton QuickRefPointBucketButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton ChangingPointButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton VerifyButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton ExtendableArmButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton OKButton;
+        private TorlaLin.Controls.MenuPictureBoxButton MenuButton;
+        private TorlaLin.Controls.PictureBoxButton MainMenuButton;
+        private TorlaLin.Controls.PictureBoxButton CancelsButton;
+        private TorlaLin.Controls.PictureBoxButton ReferenceButton;
+        private TorlaLin.Controls.PictureBoxButton ReferenceLengthButton;
+        private TorlaLin.Controls.PictureBoxButton DiggingSettingsButton;
+        private TorlaLin.Controls.PictureBoxButton QuickBucketButton;
+        private TorlaLin.Controls.PictureBoxButton PreferencesButton;
+        private TorlaLin.Controls.PictureBoxButton LogSystemButton;
+        private TorlaLin.Controls.MenuPictureBoxButton MeasureButton;
+        private TorlaLin.Controls.MenuPictureBoxButton QuickRefPointBucketButton;
+        private TorlaLin.Controls.PictureBoxButton ChangingPointButton;
+        private TorlaLin.Controls.PictureBoxButton VerifyButton;
+        private TorlaLin.Controls.PictureBoxButton ExtendableArmButton;
+        private TorlaLin.Controls.PictureBoxButton OKButton;
 
         //menu
         private System.Drawing.Bitmap MenuOpenPicture;

@@ -1,12 +1,8 @@
-using ClassDefinitionsCE;
+using ClassDefinitions;
 using ZalriVia.DrawingClasses;
-using ZalriVia.DrawingClasses.DrawImageClass;
 using ZalriVia.GnssPositioning;
 using ZalriVia.GraphicClasses;
-using ZalriVia.GraphicClasses.Methods;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
-using ZalriVia.GraphicClasses.ScreenResolution;
-using ZalriVia.LanguageTextStrings;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.BackGroundMap;
@@ -29,8 +25,8 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
-using UsefulStuffGUI;
-using MethodsDatabase = ZalriVia.DatabaseOperationsZalriViaCloud.MessageOperations;
+using TorlaLin.Controls;
+using ZalriVia.Business.Kinematics;
 
 namespace ZalriVia.MainMenu.Digging
 {
@@ -193,7 +189,7 @@ namespace ZalriVia.MainMenu.Digging
         /// as-built documentation is prepared before the buttons are created, so that storing works
         /// from the first sample.
         /// </summary>
-        internal DrainPlowDiggingForm(ZalriVia.MainMenu.MainMenuForm mainMenuFormIncoming, bool bWayPointActiveIncoming)
+        internal DrainPlowDiggingForm(TorlaLin.Forms.MainMenu.MainMenuForm mainMenuFormIncoming, bool bWayPointActiveIncoming)
         {
             this.mainMenuForm = mainMenuFormIncoming;
 

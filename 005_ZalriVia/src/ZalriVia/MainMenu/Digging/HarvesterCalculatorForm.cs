@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Digging
 {
@@ -15,8 +17,8 @@ namespace ZalriVia.MainMenu.Digging
 		private System.ComponentModel.IContainer components = null;
 		//
 		#region Buttons and controls
-		private ZalriVia.GraphicClasses.PictureBoxButton backButton;
-		private ZalriVia.GraphicClasses.PictureBoxButton saveButton;
+		private TorlaLin.Controls.PictureBoxButton backButton;
+		private TorlaLin.Controls.PictureBoxButton saveButton;
 		private ZalriVia.GraphicClasses.Calculator calculator;
 		private TypeOfValue typeOfValue;
 		#endregion

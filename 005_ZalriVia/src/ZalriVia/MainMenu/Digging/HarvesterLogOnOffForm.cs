@@ -1,9 +1,12 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ClassExcavator;
 using ZalriVia.GraphicClasses;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Digging
 {

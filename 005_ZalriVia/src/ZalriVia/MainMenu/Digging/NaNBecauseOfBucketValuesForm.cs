@@ -7,11 +7,11 @@ using System.Drawing;
 using Microsoft.WindowsCE.Forms;
 using OpenNETCF.Windows.Forms;
 using ClassDefinitions;
-using ClassAndTypeDefinitions;
-using HardwareClasses;
-using UtilityMethods;
 using ZalriVia.GraphicClasses;
 using CalriLio;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 #endregion
 

@@ -2,6 +2,9 @@ using System;
 using System.Windows.Forms;
 
 using ZalriVia.GraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Digging
 {

@@ -1,3 +1,5 @@
+using TorlaLin.Controls;
+using TorlaLin.Forms.MainMenu;
 namespace ZalriVia.MainMenu.Digging {
     using System;
     using System.Drawing;
@@ -20,7 +22,6 @@ namespace ZalriVia.MainMenu.Digging {
 	using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.BackGroundMap;
 	using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation;
 	using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.NewDocumentation;
-	using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.DocumentationStruct;
 	using ZalriVia.MainMenu.ZalriVia_GPS_Digging.WayPoint;
 	using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects;
 	using ZalriVia.MainMenu.Settings.BucketSettings;
@@ -31,10 +32,7 @@ namespace ZalriVia.MainMenu.Digging {
 	using CalriLio;
 	using IxraVo.Vector;
 	using RentaDex.TimeDP;
-	using LanguageTextStrings;
-	using HardwareMethods;
 	using Microsoft.WindowsMobile.DirectX;
-	using segreg;
 
 	/// <summary>
 	/// Digging screen for satellite positioning: draws the bucket against the project surface or

@@ -3,6 +3,8 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings
 {
@@ -22,19 +24,19 @@ namespace ZalriVia.MainMenu.Settings
         /// <summary>
         /// Returns to the advanced sensor settings.
         /// </summary>
-        private ZalriVia.GraphicClasses.PictureBoxButton BackButton;
+        private TorlaLin.Controls.PictureBoxButton BackButton;
 
 
         /// <summary>
         /// Saves the filter level that is selected.
         /// </summary>
-        private ZalriVia.GraphicClasses.PictureBoxButton UseButton;
+        private TorlaLin.Controls.PictureBoxButton UseButton;
 
         /// <summary>
         /// The three filter levels are listed in a fixed order: index 0 minimum, index 1 medium,
         /// index 2 maximum.
         /// </summary>
-        private ZalriVia.GraphicClasses.OneColumnListBox listbox;
+        private TorlaLin.DrawingClasses.GraphicClasses.OneColumnListBox listbox;
 
 
 

@@ -1,9 +1,12 @@
 using System;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
-using ZalriVia.GeneralClasses;
 using ZalriVia.Sensor.SerialPortIO;
 using ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings
 {

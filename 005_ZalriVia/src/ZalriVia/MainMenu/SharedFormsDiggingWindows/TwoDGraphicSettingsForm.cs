@@ -3,6 +3,10 @@ using ZalriVia.GraphicClasses;
 using System.Windows.Forms;
 using System.Drawing;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows
 {

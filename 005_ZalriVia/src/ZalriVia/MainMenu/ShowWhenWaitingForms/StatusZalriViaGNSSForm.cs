@@ -2,9 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
-using ZalriVia.Useful;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.ShowWhenWaitingForms
 {       
@@ -22,7 +22,7 @@ namespace ZalriVia.MainMenu.ShowWhenWaitingForms
         private int iSameCounter = 0;
         private System.ComponentModel.IContainer components;
 
-        internal StatusZalriViaGNSSForm(MainMenuForm mainMenuFormIncoming, ZalriVia.GraphicClasses.ZalriViaForm formToGoToIncoming)
+        internal StatusZalriViaGNSSForm(MainMenuForm mainMenuFormIncoming, TorlaLin.Forms.ZalriViaForm formToGoToIncoming)
             : base(mainMenuFormIncoming, formToGoToIncoming)
         {
         }

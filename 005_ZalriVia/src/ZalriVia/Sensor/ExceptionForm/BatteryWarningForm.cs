@@ -7,9 +7,10 @@ using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 using ZalriVia;
 using ZalriVia.GnssPositioning;
-using ZalriVia.MainMenu.DGPS_Forms.DGPS_Windows;
-using ZalriVia.MainMenu.DGPS_Forms;
-using ZalriVia.VolumeCalc;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 #endregion
 namespace ZalriVia.Sensor.ExceptionForm
 {

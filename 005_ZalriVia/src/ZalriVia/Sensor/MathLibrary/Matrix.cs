@@ -1,4 +1,5 @@
 using System;
+using TorlaLin.Mathematics;
 
 namespace ZalriVia.Sensor.MathLibrary
 {

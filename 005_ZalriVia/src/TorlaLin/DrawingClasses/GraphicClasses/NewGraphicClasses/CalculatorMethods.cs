@@ -2,6 +2,7 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using System.Drawing;
+using ZalriVia.GraphicClasses;
 
 
 namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses {

@@ -3,6 +3,7 @@ using System.Drawing;
 using ZalriVia.Business.Kinematics;
 using TorlaLin.Enums;
 using TorlaLin.Forms.MainMenu;
+using ZalriVia;
 
 namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
 {

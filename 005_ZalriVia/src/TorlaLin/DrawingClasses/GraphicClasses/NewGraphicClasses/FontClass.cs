@@ -1,6 +1,7 @@
 using System.Drawing;
 using ZalriVia.Business.Entities;
 using ZalriVia.DrawingClasses;
+using ZalriVia;
 
 namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
 {

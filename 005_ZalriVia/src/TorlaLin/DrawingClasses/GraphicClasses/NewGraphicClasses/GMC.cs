@@ -6,6 +6,7 @@ using System.Drawing.Imaging;
 
 
 using Point = System.Drawing.Point;
+using ZalriVia.GraphicClasses.NewGraphicClasses;
 
 namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
 {

@@ -12,7 +12,10 @@ using TorlaLin.Enums;
 using TorlaLin.Sensor;
 using ZalriVia.GnssPositioning;
 using static ZalriVia.UseFulIOMethods;
-using static RotationSensorClass;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
 {
@@ -282,7 +285,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
             }
         }
 
-        public string GetEllipsoideString(TorlaLin.Mathematics.Ellipsoid avail, MainMenuForm mainMenuFormIncoming)
+        public string GetEllipsoideString(ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid avail, MainMenuForm mainMenuFormIncoming)
         {
             switch (avail)
             {

@@ -13,6 +13,8 @@ using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.HelpClasses;
 using TorlaLin.Structs;
+using ZalriVia.GraphicClasses;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 
 namespace TorlaLin.Forms.Digging.Background
 {

@@ -6,6 +6,7 @@ using TorlaLin.Controls;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.HelpClasses;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 
 namespace TorlaLin.Forms.Digging.Background
 {

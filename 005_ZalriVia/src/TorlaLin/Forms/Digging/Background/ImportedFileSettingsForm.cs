@@ -4,6 +4,7 @@ using TorlaLin.Structs;
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 
 namespace TorlaLin.Forms.Digging.Background
 {

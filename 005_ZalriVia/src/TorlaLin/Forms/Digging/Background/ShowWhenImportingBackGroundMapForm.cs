@@ -9,31 +9,18 @@ using System.Threading;
 using TorlaLin.HelpClasses;
 using TorlaLin.Structs;
 using TorlaLin.Documentation.Kof;
-using TorlaLin.Forms.Settings.Sensor;
 using TorlaLin.Enums;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.Settings.Machine;
-using KofToDigglingSystemProject;
 using TorlaLin.Forms.Settings.Hardware.GPS;
-using TorlaLin.Forms.Settings.Hardware.Sensors;
-using TorlaLin.DrawingClasses.GraphicClasses.Main;
 using TorlaLin.DrawingClasses.GraphicClasses;
-using TorlaLin.DrawingClasses.GraphicClasses.ObjectClasses;
-using TorlaLin.DrawingClasses.GraphicClasses.Objects;
-using TorlaLin.DrawingClasses.GraphicClasses.DynamicColor;
-using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.Objects;
-using TorlaLin.DrawingClasses.GraphicClasses.ObjectMethods;
 using ZalriVia.DrawingClasses;
-using TorlaLin.Forms.Settings.Attachment;
-using TorlaLin.Forms.Settings.VehiclePositions;
 using TorlaLin.Forms.Settings.Hardware;
 using TorlaLin.Documentation;
 using TorlaLin.Forms.Digging.Projects;
-using ZalriVia.StructuredVariables;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
-using UtilitiesNamespace;
 using ZalriVia;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 
 namespace TorlaLin.Forms.Digging.Background
 {

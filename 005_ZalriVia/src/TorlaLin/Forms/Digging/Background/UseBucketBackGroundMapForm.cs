@@ -6,13 +6,14 @@ using ZalriVia.DrawingClasses;
 using ZalriVia.Business.Kinematics;
 using TorlaLin.Enums;
 using TorlaLin.HelpClasses;
-using TorlaLin.MachineSurroundings.ExcavatorParameters;
 using TorlaLin.Structs;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Controls;
 using TorlaLin.Forms.Sensor;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.BackGroundMap;
 
 namespace TorlaLin.Forms.Digging.Background
 {

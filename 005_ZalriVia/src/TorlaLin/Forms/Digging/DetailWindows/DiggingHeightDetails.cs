@@ -7,10 +7,11 @@ using System.IO.Ports;
 using TorlaLin.Forms.MainMenu;
 using ZalriVia.Geodesy.Rtcm3;
 using TorlaLin.Enums;
-using TorlaLin.DialogWindows;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Controls;
 using ZalriVia.Presentation.Components;
+using ZalriVia;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard;
 
 namespace TorlaLin.Forms.Digging.DetailWindows
 {

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using TorlaLin.Controls;
-using TorlaLin.FormManagers;
 
 namespace TorlaLin.Forms.Digging.DetailWindows
 {
@@ -40,7 +39,7 @@ namespace TorlaLin.Forms.Digging.DetailWindows
         bool bCompassIncluded;
         bool bLaserIncluded;
 
-        TorlaLin.Enums.Possible_Projects_OneDTwoD topLevelDigging;
+        ZalriVia.Possible_Projects_OneDTwoD topLevelDigging;
 
         /// <summary>
         /// Chooses between the laser and the bucket-tip variants of the reference and depth pages.
@@ -52,7 +51,7 @@ namespace TorlaLin.Forms.Digging.DetailWindows
 
         #region Constructor
         public DiggingSettingsSummaryDetailsFrom(TorlaLin.Forms.MainMenu.MainMenuForm mainMenuFormIncoming,
-            ZalriViaForm zalriViaFormIncoming, bool bLaserIncludedIncoming, TorlaLin.Enums.Possible_Projects_OneDTwoD topLevelDiggingModeIncoming
+            ZalriViaForm zalriViaFormIncoming, bool bLaserIncludedIncoming, ZalriVia.Possible_Projects_OneDTwoD topLevelDiggingModeIncoming
             , bool bReferenceMethodLaser, bool bCompassIncludedIncoming)
         {
             InitializeComponent();

@@ -13,7 +13,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 	/// This form shows a framed scale with a marker at the current light level. A click inside the
 	/// frame sends a new brightness level through W0805HWInterface and redraws the scale.
 	/// </summary>
-	public class ChangeDiggingWindowColor : ZalriVia.ZalriViaForm
+	public class ChangeDiggingWindowColor : TorlaLin.Forms.ZalriViaForm
 	{
 		/// <summary>
 		/// This is the full-scale value for the marker position. It matches the 255 used when a

@@ -1,5 +1,4 @@
 using ZalriVia;
-using ZalriVia.GnssPositioning.Display;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;

@@ -1,6 +1,5 @@
 using ZalriVia;
 using ZalriVia.DrawingClasses;
-using ZalriVia.GnssPositioning.ColorGnss;
 using TorlaLin.Controls;
 using TorlaLin.Enums;
 using TorlaLin.Forms.MainMenu;

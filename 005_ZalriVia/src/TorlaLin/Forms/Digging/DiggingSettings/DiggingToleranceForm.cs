@@ -10,6 +10,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms;
 using ZalriVia.Presentation.Components;
+using ZalriVia.GraphicClasses;
 
 
 

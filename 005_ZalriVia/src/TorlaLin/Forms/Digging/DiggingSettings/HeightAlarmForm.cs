@@ -2,15 +2,11 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using TorlaLin.interfaces;
 using TorlaLin.Forms.MainMenu;
 using ZalriVia;
-using TorlaLin.Dynamic;
-using TorlaLin.MyClasses;
 using TorlaLin.Forms.Digging;
 using TorlaLin.Controls;
 using TorlaLin.Forms.Settings.MachineSettings.NewMachine;
-using TorlaLin.Forms.Settings.MachineSettings.ChangeMachine;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Enums;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
@@ -27,7 +23,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 
         private TorlaLin.DrawingClasses.GraphicClasses.TwoColumnListBox SettingsListBox;
 
-        private TorlaLin.Enums.Possible_Projects_OneDTwoD topLevelDiggingModeEnum;
+        private ZalriVia.Possible_Projects_OneDTwoD topLevelDiggingModeEnum;
         /// <summary>
         /// The row selected after every fill of the list.
         /// </summary>

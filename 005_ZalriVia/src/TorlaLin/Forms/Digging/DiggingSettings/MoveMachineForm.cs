@@ -7,7 +7,6 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Enums;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Utility.StringClasses;
 using System.Windows.Forms;
 
 namespace TorlaLin.Forms.Digging.DiggingSettings

@@ -6,18 +6,12 @@ using ZalriVia.Data.LocalStorage;
 using ZalriVia.Data.Components;
 using ZalriVia.GnssPositioning;
 using ZalriVia.Geodesy;
-using ZalriVia.Data.Interfaces;
 using ZalriVia.Common.ConfigurationManagement;
 using ZalriVia.Common.Utilities;
 using ZalriVia.Common.Logging;
-using ZalriVia.Common.Security.DataIntegrity;
-using TorlaLin.DrawingClasses.Meta;
 using TorlaLin.Controls;
-using TorlaLin.Message_Boxes;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.Master;
 using TorlaLin.DrawingClasses.GraphicClasses;
-using TorlaLin.DrawingClasses.Shapes;
 using TorlaLin.Forms.Settings;
 using ZalriVia.Business.Kinematics;
 

@@ -144,7 +144,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
         private System.ComponentModel.IContainer components;
 
         //Methods
-        public ZoomForm(global::TorlaLin.Forms.MainMenu.MainMenuForm mainMenuFormIncoming, Possible_Projects_OneDTwoD topLevelDiggingModeIncoming, int iFirstSelectedIndexDiggSettIncoming)
+        public ZoomForm(TorlaLin.Forms.MainMenu.MainMenuForm mainMenuFormIncoming, Possible_Projects_OneDTwoD topLevelDiggingModeIncoming, int iFirstSelectedIndexDiggSettIncoming)
         {
             InitializeComponent();
             this.mainMenuForm = mainMenuFormIncoming;

@@ -5,9 +5,9 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.HelpClasses.ZalriViaProjectsValues;
 using ZalriVia;
 using ZalriVia.Forms;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 
 
 namespace TorlaLin.Forms.Digging.Documentation

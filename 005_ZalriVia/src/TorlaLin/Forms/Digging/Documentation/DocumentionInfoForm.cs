@@ -6,11 +6,11 @@ using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware;
-using TorlaLin.HelpClasses.ZalriViaProjectsValues;
 using ZalriVia;
 using ZalriVia.Business.Entities;
 using ZalriVia.Forms;
 using ZalriVia.Forms.Digging;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 
 namespace TorlaLin.Forms.Digging.Documentation
 {

@@ -6,9 +6,7 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.HelpClasses.ZalriViaProjectsValues;
 using ZalriVia;
-using ZalriVia.Business.Entities.CodeList;
 using ZalriVia.Forms;
 using ZalriVia.Forms.Digging;
 

@@ -13,6 +13,7 @@ using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware;
 using TorlaLin.HelpClasses;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 
 namespace TorlaLin.Forms.Digging.Documentation
 {

@@ -6,6 +6,7 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.Settings.Hardware;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.HelpClasses;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export;
 
 namespace TorlaLin.Forms.Digging.Documentation
 {

@@ -2,7 +2,6 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.HelpClasses.ZalriViaProjectsValues;
 using TorlaLin.Forms.Settings.Hardware;
 using ZalriVia.Business.Entities;
 using ZalriVia;
@@ -12,6 +11,7 @@ using ZalriVia.Data.RemoteStorage;
 using System;
 using System.Windows.Forms;
 using System.IO;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 
 namespace TorlaLin.Forms.Digging.Documentation
 {

@@ -2,12 +2,12 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.HelpClasses.ZalriViaProjectsValues;
 using ZalriVia;
 using ZalriVia.Common.Utilities.FileUtilities;
 
 using System;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export;
 
 namespace TorlaLin.Forms.Digging.Documentation
 {

@@ -5,14 +5,12 @@ using Microsoft.Extensions.Configuration;
 using TorlaLin.Controls;
 using ZalriVia.Business.Entities;
 using TorlaLin.DrawingClasses.GraphicClasses;
-using TorlaLin.Exceptions;
 using TorlaLin.Forms.Settings.Hardware;
-using TorlaLin.HelpClasses.ZalriViaProjectsValues;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Log;
 using ZalriVia.Data.RemoteStorage;
 using ZalriVia;
 using System.Data.SqlClient;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export;
 
 namespace TorlaLin.Forms.Digging.Documentation
 {

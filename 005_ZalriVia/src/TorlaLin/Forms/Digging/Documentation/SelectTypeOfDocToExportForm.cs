@@ -5,10 +5,10 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.HelpClasses.ZalriViaProjectsValues;
 using TorlaLin.Text;
 using System;
 using System.ComponentModel;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export;
 
 namespace TorlaLin.Forms.Digging.Documentation
 {

@@ -2,11 +2,11 @@ using ZalriVia;
 using TorlaLin.Documentation;
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.HelpClasses.ZalriViaProjectsValues;
 using System;
 using System.ComponentModel;
 using System.Threading;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export;
 
 namespace TorlaLin.Forms.Digging.Documentation
 {

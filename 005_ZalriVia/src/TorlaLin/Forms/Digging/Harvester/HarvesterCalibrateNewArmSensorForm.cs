@@ -12,6 +12,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Sensor;
 using System.IO.Ports;
 using System.Media;
+using ZalriVia.GraphicClasses;
 
 namespace TorlaLin.Forms.Digging.Harvester
 {

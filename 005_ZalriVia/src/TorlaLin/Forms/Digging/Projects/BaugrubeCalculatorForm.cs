@@ -8,6 +8,8 @@ using TorlaLin.Enums;
 using TorlaLin.Forms.Calculators;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.HelpClasses;
+using ZalriVia.GraphicClasses;
+using ZalriVia.GraphicClasses.VariousForms;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

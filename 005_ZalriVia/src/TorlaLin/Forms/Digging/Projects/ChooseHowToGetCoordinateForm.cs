@@ -6,6 +6,7 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Enums;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.HelpClasses;
+using ZalriVia.GraphicClasses.VariousForms;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

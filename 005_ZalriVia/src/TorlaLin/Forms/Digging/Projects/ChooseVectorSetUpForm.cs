@@ -9,6 +9,7 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Enums;
 using TorlaLin.HelpClasses;
+using ZalriVia.GraphicClasses.VariousForms;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

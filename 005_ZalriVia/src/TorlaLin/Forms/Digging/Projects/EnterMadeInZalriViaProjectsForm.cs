@@ -4,6 +4,8 @@ using ZalriVia;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.HelpClasses;
+using ZalriVia.GraphicClasses.VariousForms;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

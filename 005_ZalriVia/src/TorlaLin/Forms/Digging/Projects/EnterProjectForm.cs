@@ -10,6 +10,8 @@ using TorlaLin.Enums;
 using TorlaLin.Forms.Digging.Background;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.HelpClasses;
+using ZalriVia.GraphicClasses.VariousForms;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

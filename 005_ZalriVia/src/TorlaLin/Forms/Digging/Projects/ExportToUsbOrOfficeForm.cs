@@ -6,17 +6,15 @@ using ZalriVia;
 using ZalriVia.Business.Entities;
 using ZalriVia.GNSS;
 using ZalriVia.Presentation.Components;
-using ZalriVia.ReferenceProject;
-using ZalriVia.Settings;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Enums;
 using TorlaLin.Forms.Digging.Documentation;
-using TorlaLin.Forms.Digging.Documentation.OfficeExport;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware;
 using TorlaLin.HelpClasses;
 using TorlaLin.Text;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

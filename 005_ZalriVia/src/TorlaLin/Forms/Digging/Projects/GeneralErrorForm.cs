@@ -7,6 +7,8 @@ using TorlaLin.HelpClasses;
 using TorlaLin.Text;
 using System;
 using System.ComponentModel;
+using ZalriVia;
+using ZalriVia.GraphicClasses.VariousForms;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

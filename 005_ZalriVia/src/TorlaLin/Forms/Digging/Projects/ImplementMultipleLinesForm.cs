@@ -12,6 +12,7 @@ using TorlaLin.Structs;
 using ZalriVia.DrawingClasses;
 using ZalriVia.Business.Kinematics;
 using ZalriVia.Presentation.Components;
+using ZalriVia.MainMenu;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

@@ -9,6 +9,7 @@ using static TorlaLin.HelpClasses.ZalriViaProjectsValues;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using ZalriVia.Business.Entities;
 using ZalriVia;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 
 
 namespace TorlaLin.Forms.Digging.Projects

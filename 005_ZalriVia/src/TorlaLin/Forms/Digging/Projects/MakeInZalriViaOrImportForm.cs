@@ -17,22 +17,19 @@ using System.Xml.Serialization;
 using System.Xml.Schema;
 
 using TorlaLin.Backup;
-using TorlaLin.Connections;
 
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
-using TorlaLin.Enums.SpecilaltyClasses;
-using TorlaLin.Geometry.XML;
 using TorlaLin.HelpClasses;
 using static TorlaLin.HelpClasses.ZalriViaProjectsValues;
 using ZalriVia.Data.RemoteStorage;
-using TorlaLin.WindowsForm.Forms.Public;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Enums;
 using TorlaLin.Text;
 using ZalriVia.GNSS;
 using ZalriVia;
+using ZalriVia.GraphicClasses.VariousForms;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

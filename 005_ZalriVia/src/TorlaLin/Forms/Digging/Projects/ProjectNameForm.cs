@@ -1,3 +1,4 @@
+using ZalriVia.GraphicClasses.VariousForms;
 namespace TorlaLin.Forms.Digging.Projects
 {
     using System;

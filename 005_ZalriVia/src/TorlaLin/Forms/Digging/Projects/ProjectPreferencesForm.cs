@@ -9,12 +9,7 @@ namespace TorlaLin.Forms.Digging.Projects
     using TorlaLin.Controls;
     using TorlaLin.DrawingClasses.GraphicClasses;
     using TorlaLin.Forms.MainMenu;
-    using TorlaLin.Forms.Settings.Cellular;
     using TorlaLin.Forms.Settings.Hardware;
-    using TorlaLin.Forms.Settings.Cyrerex;
-    using TorlaLin.Forms.Settings.Kalman;
-    using TorlaLin.Forms.Settings.Software;
-    using TorlaLin.MessageBoxes;
     using TorlaLin.Text;
 
     /// <summary>

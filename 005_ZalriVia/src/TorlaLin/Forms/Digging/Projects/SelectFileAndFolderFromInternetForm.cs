@@ -5,14 +5,13 @@ using System.Windows.Forms;
 
 using ZalriVia;
 using ZalriVia.Data.RemoteStorage;
-using ZalriVia.Security;
 using TorlaLin.Controls;
-using TorlaLin.Forms.Navigation;
 using TorlaLin.HelpClasses;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Digging.Background;
 using ZalriVia.Business.Entities;
+using ZalriVia.GraphicClasses.VariousForms;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

@@ -6,13 +6,12 @@ using System.Windows.Forms;
 using ZalriVia;
 using ZalriVia.Data.LocalStorage;
 using ZalriVia.Data.RemoteStorage;
-using ZalriVia.Security;
 using ZalriVia.Business.Entities;
 using TorlaLin.Controls;
-using TorlaLin.Forms.Navigation;
 using TorlaLin.HelpClasses;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.MainMenu;
+using ZalriVia.GraphicClasses.VariousForms;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

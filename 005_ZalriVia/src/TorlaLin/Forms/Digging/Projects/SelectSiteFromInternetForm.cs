@@ -5,13 +5,13 @@ using System.Windows.Forms;
 
 using ZalriVia;
 using ZalriVia.Data.RemoteStorage;
-using ZalriVia.Security;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.Digging.Background;
 using TorlaLin.HelpClasses;
 using TorlaLin.Forms.MainMenu;
 using ZalriVia.Business.Entities;
+using ZalriVia.GraphicClasses.VariousForms;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

@@ -11,6 +11,7 @@ using System.ComponentModel;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
+using ZalriVia.GraphicClasses.VariousForms;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

@@ -13,6 +13,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using ZalriVia.MainMenu;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

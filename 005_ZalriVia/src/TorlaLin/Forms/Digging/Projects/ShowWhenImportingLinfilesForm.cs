@@ -8,6 +8,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

@@ -2,10 +2,10 @@ using System;
 using System.Windows.Forms;
 using TorlaLin.DrawingClasses;
 using TorlaLin.HelpClasses;
-using Common.Utilities;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Verification;
 using TorlaLin.Enums;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

@@ -9,7 +9,6 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings;
-using TorlaLin.Forms.PlanCreation;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

@@ -9,21 +9,17 @@ using TorlaLin.Forms.MainMenu;
 
 using ZalriVia;
 using ZalriVia.Data.Components;
-using Utility;
-using Logging;
 using ZalriVia.Business.Entities;
 using ZalriVia.Business.Kinematics;
 using ZalriVia.Common.Utilities;
 using ZalriVia.Common.ConfigurationManagement;
 using ZalriVia.Data.LocalStorage;
 using ZalriVia.Data.RemoteStorage;
-using ZalriVia.Data.RemoteStorage.StorageObjects;
 using ZalriVia.Geodesy;
 using ZalriVia.Geodesy.Rtcm3;
 using ZalriVia.GnssPositioning;
 using ZalriVia.MachineSensors;
 using ZalriVia.SensorModule;
-using ZalriVia.SensorService.Portable;
 
 
 namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard

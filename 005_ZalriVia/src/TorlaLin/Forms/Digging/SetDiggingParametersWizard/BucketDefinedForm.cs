@@ -6,6 +6,7 @@ using TorlaLin.Controls;
 using TorlaLin.Enums;
 using TorlaLin.Forms.Sensor;
 using TorlaLin.Forms.Verification.Verify_Wizard;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 
 namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 {

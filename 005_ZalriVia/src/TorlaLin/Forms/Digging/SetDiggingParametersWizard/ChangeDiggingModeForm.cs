@@ -7,6 +7,7 @@ using TorlaLin.Controls;
 using TorlaLin.Enums;
 using ZalriVia;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 {
     /// <summary>

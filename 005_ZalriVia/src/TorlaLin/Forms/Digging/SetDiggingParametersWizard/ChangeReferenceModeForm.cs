@@ -8,6 +8,8 @@ using TorlaLin.Forms.MainMenu;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using ZalriVia;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 
 namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 {

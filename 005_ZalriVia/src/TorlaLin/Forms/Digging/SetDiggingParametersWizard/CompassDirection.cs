@@ -5,6 +5,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 
 namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 {

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using ZalriVia;
 using ZalriVia.Presentation.Components;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 
 
 namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
@@ -21,8 +22,8 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
         private TorlaLin.Controls.PictureBoxButton NextButton;
         private bool bLaserSensorInSystem;
         private SetParametersTemporarilyClass setParametersTemporarilyClass;
-        private TorlaLin.Enums.Possible_Projects_OneDTwoD topLevelDiggingModeEnum;
-        private TorlaLin.DrawingClasses.GraphicClasses.Calculator calculator;
+        private ZalriVia.Possible_Projects_OneDTwoD topLevelDiggingModeEnum;
+        private ZalriVia.GraphicClasses.Calculator calculator;
         private bool bWizard;
         private PreviousForm previousFormEnum;
         /// <summary>
@@ -41,7 +42,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
         /// <param name="topLevelDiggingModeEnumIncoming"></param>
         /// <param name="setParametersTempClassIncoming"></param>
         /// <param name="previousFormIncoming"></param>
-        public DiggingHeightWhenJustHeightsForm(MainMenu.MainMenuForm mainMenuFormIncoming, TorlaLin.Enums.Possible_Projects_OneDTwoD topLevelDiggingModeEnumIncoming, SetParametersTemporarilyClass setParametersTempClassIncoming, PreviousForm previousFormIncoming)
+        public DiggingHeightWhenJustHeightsForm(MainMenu.MainMenuForm mainMenuFormIncoming, ZalriVia.Possible_Projects_OneDTwoD topLevelDiggingModeEnumIncoming, SetParametersTemporarilyClass setParametersTempClassIncoming, PreviousForm previousFormIncoming)
         {
             InitializeComponent();
 
@@ -63,7 +64,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
         /// <param name="topLevelDiggingModeEnumIncoming"></param>
         /// <param name="previousFormIncoming"></param>
         /// <param name="iFirstSelectedIndexDiggSettIncoming"></param>
-        public DiggingHeightWhenJustHeightsForm(MainMenu.MainMenuForm mainMenuFormIncoming, TorlaLin.Enums.Possible_Projects_OneDTwoD topLevelDiggingModeEnumIncoming, PreviousForm previousFormIncoming, int iFirstSelectedIndexDiggSettIncoming)
+        public DiggingHeightWhenJustHeightsForm(MainMenu.MainMenuForm mainMenuFormIncoming, ZalriVia.Possible_Projects_OneDTwoD topLevelDiggingModeEnumIncoming, PreviousForm previousFormIncoming, int iFirstSelectedIndexDiggSettIncoming)
         {
             //
             // Required for Windows Form Designer support

@@ -5,18 +5,13 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using System.Windows.Forms;
 using ZalriVia;
-using TorlaLin.Drawing;
-using TorlaLin.DrawingClasses.BaseClasses;
-using TorlaLin.DrawingClasses.HighLevelDrawing;
-using TorlaLin.Graphics;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Enums;
 using TorlaLin.DrawingClasses;
-using TorlaLin.Settings;
-using TorlaLin.StatusBarContents;
 using TorlaLin.Forms.Digging;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 
 
 namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
@@ -34,7 +29,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
         private Possible_Projects_OneDTwoD topLevelDiggingModeEnum;
 
 
-        private TorlaLin.DrawingClasses.GraphicClasses.Calculator calculator;
+        private ZalriVia.GraphicClasses.Calculator calculator;
 
         private Boolean bWizard;
 

@@ -1,5 +1,4 @@
 using TorlaLin.Controls;
-using TorlaLin.Data;
 using TorlaLin.DrawingClasses;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Enums;
@@ -11,6 +10,8 @@ using System.Windows.Forms;
 using ZalriVia;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using ZalriVia.Presentation.Components;
+using ZalriVia.GraphicClasses;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 
 namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 {

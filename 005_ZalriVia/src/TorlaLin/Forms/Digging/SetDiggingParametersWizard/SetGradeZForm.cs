@@ -5,6 +5,8 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.Calculators;
 using TorlaLin.Forms.Settings;
+using ZalriVia.GraphicClasses;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 
 namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 {
@@ -45,7 +47,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
         /// SetParametersTemporarilyClass, so values typed on earlier steps travel on to the later
         /// ones and come back on Back.
         /// </summary>
-        public SetGradeZForm(MainMenu.MainMenuForm mainMenuFormIncoming, TorlaLin.Enums.Possible_Projects_OneDTwoD topLevelDiggingModeEnumIncoming, SetParametersTemporarilyClass setParametersTemporarilyClassIncoming, PreviousForm previousFormEnumIncoming)
+        public SetGradeZForm(MainMenu.MainMenuForm mainMenuFormIncoming, ZalriVia.Possible_Projects_OneDTwoD topLevelDiggingModeEnumIncoming, SetParametersTemporarilyClass setParametersTemporarilyClassIncoming, PreviousForm previousFormEnumIncoming)
         {
             InitializeComponent();
             this.mainMenuForm = mainMenuFormIncoming;
@@ -63,7 +65,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
         /// This constructor serves a form opened from the digging settings list or a summary. It
         /// remembers the selected row so Back and Save return to it.
         /// </summary>
-        public SetGradeZForm(MainMenu.MainMenuForm mainMenuFormIncoming, TorlaLin.Enums.Possible_Projects_OneDTwoD topLevelDiggingModeEnumIncoming, int iFirstSelectedIndexDiggSettIncoming, PreviousForm previousFormIncoming)
+        public SetGradeZForm(MainMenu.MainMenuForm mainMenuFormIncoming, ZalriVia.Possible_Projects_OneDTwoD topLevelDiggingModeEnumIncoming, int iFirstSelectedIndexDiggSettIncoming, PreviousForm previousFormIncoming)
         {
             InitializeComponent();
             this.mainMenuForm = mainMenuFormIncoming;

@@ -10,6 +10,8 @@ using TorlaLin.Forms.Settings.MachineSettings.NewMachine;
 using TorlaLin.Forms.Calculators;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Enums;
+using ZalriVia.GraphicClasses;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 
 namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 {

@@ -10,6 +10,8 @@ using ZalriVia.Presentation.Components;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using ZalriVia.GraphicClasses;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 
 namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 {

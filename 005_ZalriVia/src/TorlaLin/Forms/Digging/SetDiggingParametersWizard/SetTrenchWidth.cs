@@ -6,13 +6,14 @@ using System.Windows.Forms;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Controls;
 using TorlaLin.Enums;
-using TorlaLin.Forms.Digging.TrenchDigging;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.DAL;
 using TorlaLin.Forms.Calculators;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.Settings.MachineSettings.NewMachine;
 using ZalriVia.Presentation.Components;
+using ZalriVia;
+using ZalriVia.GraphicClasses;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 
 
 namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard

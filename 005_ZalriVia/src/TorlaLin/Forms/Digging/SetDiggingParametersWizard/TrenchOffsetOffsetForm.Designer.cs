@@ -1,6 +1,9 @@
 using System;using System.Windows.Forms;using System.Drawing;using TorlaLin.Forms.MainMenu;using TorlaLin.ApplicationHelpers;using TorlaLin.DrawingClasses.GraphicClasses;using TorlaLin.Controls;using TorlaLin.Configs;using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;using TorlaLin.ApplicationHelpers.StaticMethods;using TorlaLin.DrawingClasses.MathClasses;using TorlaLin.Enums;
 using ZalriVia;
 using ZalriVia.Presentation.Components;
+using TorlaLin.Forms.MainMenu;
+using ZalriVia.GraphicClasses;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 
 namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 {

@@ -3,51 +3,31 @@ using System.Management;
 using System.Windows.Forms;
 using Microsoft.DirectX;
 
-using TorlaLin.Device.Exceptions;
 using ZalriVia.Common.Logging;
 
-using ZalriVia.DrawingClasses.GraphicClasses.NewGraphicClasses;
-using ZalriVia.Business.Drawing.GraphicClasses.NewGraphicClasses;
 
-using ZalriVia.Common.Utilities.Colors;
 using ZalriVia.Common.Utilities;
-using ZalriVia.Common.Utilities.System;
 
 using ZalriVia.Business.Entities;
 using ZalriVia.Business.Kinematics;
 using TorlaLin.Mathematics;
 
 
-using TorlaLin.Mathematics.Components;
-using TorlaLin.Mathematics.Analysis;
 using ZalriVia.Geodesy;
-using TorlaLin.Device.Abstract.DistanceSensing;
-using TorlaLin.Devices.Components.DistanceSensing.Air;
-using TorlaLin.Devices.Components.DistanceSensing.Laser;
-using TorlaLin.Devices.Components;
-using TorlaLin.Sockets.StaticClasses;
-using TorlaLin.Forms.Settings.Hardware.HydraulicPressureSensors;
 
-using TorlaLin.Forms.Settings.Machines.Excavators;
 
 using TorlaLin.Structs;
 
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.GeneralItems;
 
 using TorlaLin.Forms.Settings;
 
 using TorlaLin.Forms.Digging.Projects;
 
 using TorlaLin.Forms.Settings.Hardware;
-using TorlaLin.Forms.Settings.Hardware.Ethernet;
 using TorlaLin.Forms.Settings.Hardware.GPS;
-using TorlaLin.Forms.Settings.Hardware.Autolevel;
-using TorlaLin.Forms.Settings.Hardware.SensorPositions;
 
-using TorlaLin.Forms.Settings.Monitor;
 
-using ZalriVia.Einstein;
 
 using TorlaLin.Controls;
 
@@ -56,15 +36,11 @@ using ZalriVia.DrawingClasses;
 
 using TorlaLin.Enums;
 
-using TorlaLin.DataStorage;
 
-using TorlaLin.Files;
 
-using TorlaLin.TextDocuments;
 
 using TorlaLin.Forms.Verification.GPSCoordinateCheck;
 
-using TorlaLin.Forms.Analysis;
 
 using ZalriVia.GnssPositioning;
 

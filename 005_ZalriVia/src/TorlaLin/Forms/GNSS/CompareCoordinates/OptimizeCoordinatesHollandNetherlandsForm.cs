@@ -10,7 +10,6 @@ using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Structs;
 using Microsoft.DirectX;
 using ZalriVia.Business.Kinematics;
-using IInformationFromMachines;
 using TorlaLin.Enums;
 using TorlaLin.Mathematics;
 using ZalriVia.DrawingClasses;

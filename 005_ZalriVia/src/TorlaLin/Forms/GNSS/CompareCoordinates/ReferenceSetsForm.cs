@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using TorlaLin.Forms.Digging.ZaltetroSettings;
 using TorlaLin.Forms.Digging;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Controls;

@@ -4,8 +4,6 @@ using TorlaLin.Enums;
 using TorlaLin.Text;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Controls;
-using TorlaLin.Settings;
-using TorlaLin.Settings.Wifi;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Verification;
 using ZalriVia.GNSS;
@@ -13,7 +11,6 @@ using static ZalriVia.UseFulIOMethods;
 using ZalriVia;
 using ZalriVia.Business.Kinematics;
 using ZalriVia.Business.Entities;
-using ZalriVia.Data.Interfaces.ILocalStorage;
 using TorlaLin.Forms.Digging.Projects;
 
 namespace TorlaLin.Forms.GNSS.CompareCoordinates

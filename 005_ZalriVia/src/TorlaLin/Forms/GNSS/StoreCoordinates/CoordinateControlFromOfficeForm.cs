@@ -19,6 +19,7 @@ using System.Data.SqlClient;
 using ZalriVia.Data.RemoteStorage;
 using ZalriVia.Presentation.Components;
 using TorlaLin.Forms.Sensor;
+using ZalriVia;
 
 namespace TorlaLin.Forms.GNSS.StoreCoordinates
 {

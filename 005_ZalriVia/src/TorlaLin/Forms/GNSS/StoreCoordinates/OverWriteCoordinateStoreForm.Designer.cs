@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.Menus;
 using ZalriVia.Presentation.Components;
 using TorlaLin.Forms.Verification.GPSCoordinateCheck;
 

@@ -7,7 +7,6 @@ using System.Globalization;
 
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.Menus;
 using TorlaLin.Forms.Calculators;
 using TorlaLin.Forms.Verification.GPSCoordinateCheck;
 using TorlaLin.HelpClasses;
@@ -17,6 +16,7 @@ using Point = System.Drawing.Point;
 using ZalriVia.Business.Kinematics;
 using ZalriVia.Presentation.Components;
 using ZalriVia;
+using ZalriVia.MainMenu;
 
 
 namespace TorlaLin.Forms.GNSS.StoreCoordinates

@@ -8,7 +8,6 @@ using TorlaLin.Controls;
 using ZalriVia;
 using ZalriVia.Enums;
 using TorlaLin.Forms.GNSS;
-using TorlaLin.Forms.GPS;
 using TorlaLin.DrawingClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using ZalriVia.Business.Kinematics;

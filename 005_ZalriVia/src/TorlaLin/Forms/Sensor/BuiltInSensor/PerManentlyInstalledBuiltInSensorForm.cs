@@ -12,7 +12,7 @@ using TorlaLin.Forms.Sensor.EnterSensor;
 using TorlaLin.Forms.Settings.Hardware.GPS;
 using TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem;
 using Button = TorlaLin.Controls.PictureBoxButton;
-using Label = TorlaLin.Controls.PictureBoxLabel;
+using ZalriVia.GraphicClasses.VariousForms;
 
 #endregion
 

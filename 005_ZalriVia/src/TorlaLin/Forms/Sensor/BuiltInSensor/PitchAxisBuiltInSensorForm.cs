@@ -11,7 +11,6 @@ using TorlaLin.Enums;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Sensor.EnterSensor;
 using Button = TorlaLin.Controls.PictureBoxButton;
-using Label = TorlaLin.Controls.PictureBoxLabel;
 
 #endregion
 

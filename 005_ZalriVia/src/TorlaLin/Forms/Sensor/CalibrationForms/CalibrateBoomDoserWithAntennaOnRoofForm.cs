@@ -1,7 +1,6 @@
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using ZalriVia;
-using ZalriVia.Mathematics;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -12,6 +12,7 @@ using TorlaLin.Forms.Settings.BucketSettings.EnterBucket;
 using TorlaLin.Forms.Settings.BucketSettings.NewBucket;
 using TorlaLin.Mathematics;
 using TorlaLin.Sensor;
+using ZalriVia.MainMenu.Settings.BucketSettings.NewBucket;
 
 namespace TorlaLin.Forms.Sensor.CalibrationForms
 {

@@ -8,16 +8,7 @@ using TorlaLin.Forms.Sensor.NewSensorWizard;
 using ZalriVia;
 using ZalriVia.Common.Logging;
 using ZalriVia.Presentation.Components;
-using ZalriVia.SensorModule.Commands;
-using ZalriVia.SensorModule.Commands.CommandRequestsFromSensor;
-using ZalriVia.SensorModule.Commands.CommandRequestsFromApplications;
-using TorlaLin.GlobalSettings;
 using TorlaLin.DrawingClasses.GraphicClasses;
-using TorlaLin.Forms.GPS.CalibrateGPS;
-using TorlaLin.Forms.Log.Automatic_log;
-using TorlaLin.Forms.DulyRecording;
-using TorlaLin.Forms.Log.Automatic_log.Archive;
-using TorlaLin.Forms.Log.Automatic_log.Archive.MacLink;
 
 namespace TorlaLin.Forms.Sensor.CalibrationForms
 {

@@ -7,8 +7,9 @@ using TorlaLin;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.Sensor.NewSensorWizard.NewSensorWizard_Step4_CalibrateForm;
 using TorlaLin.Forms.Settings.BucketSettings.NewBucket;
+using ZalriVia.GraphicClasses;
+using ZalriVia.MainMenu.Settings.BucketSettings.NewBucket;
 
 namespace TorlaLin.Forms.Sensor.CalibrationForms {
 	/// <summary>

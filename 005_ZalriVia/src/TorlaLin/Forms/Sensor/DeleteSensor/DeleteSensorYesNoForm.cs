@@ -3,7 +3,6 @@ using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using System;
 using System.Windows.Forms;
 using TorlaLin.Sensor;
-using TorlaLin.Forms.SystemSettings.SetExcavatorName;
 
 namespace TorlaLin.Forms.Sensor.DeleteSensor
 {

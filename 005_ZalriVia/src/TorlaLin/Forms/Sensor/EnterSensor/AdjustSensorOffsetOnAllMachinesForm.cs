@@ -3,12 +3,12 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ZalriVia.Business.Entities.ExcavatorDimensions;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Sensor;
+using ZalriVia.GraphicClasses;
 
 #endregion
 

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using ZalriVia;
-using ZalriVia.Business.Entities.NewExcavatorClass;
 
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;

@@ -5,11 +5,9 @@ using System.Linq;
 using System.Windows.Forms;
 using TorlaLin.Controls;
 using TorlaLin.Forms.Digging.Projects;
-using TorlaLin.Utilities;
 using System.IO.Ports;
 using TorlaLin.Forms.MainMenu;
 using ZalriVia;
-using SensorService.Portable;
 
 using System.Collections.Concurrent;
 

@@ -6,8 +6,8 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.Digging;
-using TorlaLin.Medium_Objects;
 using TorlaLin.Sensor;
+using ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard;
 
 namespace TorlaLin.Forms.Sensor.NewSensorWizard
 {

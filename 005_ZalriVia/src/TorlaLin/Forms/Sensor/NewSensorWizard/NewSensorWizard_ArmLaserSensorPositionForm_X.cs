@@ -1,3 +1,5 @@
+using ZalriVia.GraphicClasses;
+using ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard;
 namespace TorlaLin.Forms.Sensor.NewSensorWizard;
 
 using System;

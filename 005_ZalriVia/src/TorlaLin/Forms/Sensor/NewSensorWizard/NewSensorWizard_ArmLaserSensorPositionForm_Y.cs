@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using TorlaLin.Controls;
 using TorlaLin.Sensor;
+using ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard;
 
 namespace TorlaLin.Forms.Sensor.NewSensorWizard
 {

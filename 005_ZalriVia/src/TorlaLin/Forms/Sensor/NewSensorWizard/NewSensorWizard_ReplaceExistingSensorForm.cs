@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Sensor;
+using ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard;
 
 namespace TorlaLin.Forms.Sensor.NewSensorWizard
 {

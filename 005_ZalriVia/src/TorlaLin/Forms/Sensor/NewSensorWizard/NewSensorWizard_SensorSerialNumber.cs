@@ -7,8 +7,8 @@ using TorlaLin.Forms;
 using TorlaLin.Forms.Digging;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses;
-using TorlaLin.ExcavatorClasses;
 using TorlaLin.Sensor;
+using ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard;
 
 namespace TorlaLin.Forms.Sensor.NewSensorWizard
 {
@@ -46,7 +46,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
 
     NewSensorWizard_TemporaryStore newSensorWizard_TemporaryStore;
 
-    TorlaLin.DrawingClasses.GraphicClasses.Calculator keyboard;
+    ZalriVia.GraphicClasses.Calculator keyboard;
 
     private enumTypeOfSensor currentSensorEnum;
     public string sSensorInUse = "";

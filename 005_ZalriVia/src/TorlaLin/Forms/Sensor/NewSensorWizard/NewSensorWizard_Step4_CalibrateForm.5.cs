@@ -10,7 +10,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard {
 
         private Bitmap MessageBitmap;
 
-        private TorlaLin.Enums.TypeOfBucketEnum typeOfBucketEnum;
+        private ZalriVia.TypeOfBucketEnum typeOfBucketEnum;
 
         private TorlaLin.Sensor.enumTypeOfSensor selectedTypeOfSensor;
 

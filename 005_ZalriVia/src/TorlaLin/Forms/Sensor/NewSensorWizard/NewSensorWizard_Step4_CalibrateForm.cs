@@ -7,21 +7,13 @@ using ZalriVia;
 using TorlaLin;
 using TorlaLin.Controls;
 using TorlaLin.Sensor;
-using TorlaLin.Fonts;
-using TorlaLin.Colour;
 using System.Drawing.Drawing2D;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Enums;
-using TorlaLin.Forms.Message;
 using ZalriVia.MachineSensors;
-using ZalriVia.Serial;
-using TorlaLin.Forms.Sensor.SetUpSensor;
-using TorlaLin.UsefulObjects;
-using TorlaLin.Forms.GPS;
-using TorlaLin.Forms.DataArchiving;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
-using TorlaLin.Settings;
+using ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard;
 
 namespace TorlaLin.Forms.Sensor.NewSensorWizard
 {
@@ -62,7 +54,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
 
         private bool bStartedCalculating;
 
-        private TorlaLin.Enums.TypeOfBucketEnum typeOfBucketEnum;
+        private ZalriVia.TypeOfBucketEnum typeOfBucketEnum;
         private int iTestNumberTroubleShoot;
 
         private System.Windows.Forms.Timer windowsFormsTimer;
@@ -71,7 +63,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
         private string sNameOfSelectedBucket;
         private int iBucketDetailsListBoxSelectedIndex;
         private int iAvailableBucketsListBoxSelectedIndex;
-        private TorlaLin.Forms.Settings.BucketSettings.NewBucket.NewBucketWizard_TemporaryStore newBucketWizard_TemporaryStore;
+        private ZalriVia.MainMenu.Settings.BucketSettings.NewBucket.NewBucketWizard_TemporaryStore newBucketWizard_TemporaryStore;
         private string sDiggingWindowToEnter;
 
         private TorlaLin.Controls.PictureBoxButton BackButton;
@@ -81,7 +73,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
         private TorlaLin.Sensor.enumTypeOfSensor selectedTypeOfSensor;
         private string sWarningFromDiggingWarningsForm;
 
-        private TorlaLin.Sensor.enumTypeOfPlot TypeOfPlot = TorlaLin.Sensor.enumTypeOfPlot.NONE_DO_NOT_PLOT;
+        private ZalriVia.MainMenu.Settings.SensorSettings.enumTypeOfPlot TypeOfPlot = ZalriVia.MainMenu.Settings.SensorSettings.enumTypeOfPlot.NONE_DO_NOT_PLOT;
 
         /// <summary>
         /// Always set as the first statement of each constructor, before InitializeComponent runs.
@@ -452,7 +444,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
         //  This Constructor type of 51
         public NewSensorWizard_Step4_CalibrateForm(TorlaLin.Forms.MainMenu.MainMenuForm mainMenuFormIncoming,
                                                     TorlaLin.Sensor.enumTypeOfSensor selectedTypeOfSensorIncoming,
-                                                    TorlaLin.Forms.Settings.BucketSettings.NewBucket.NewBucketWizard_TemporaryStore newBucketWizard_TemporaryStoreIncoming,
+                                                    ZalriVia.MainMenu.Settings.BucketSettings.NewBucket.NewBucketWizard_TemporaryStore newBucketWizard_TemporaryStoreIncoming,
                                                     bool bDisconnectSensorsIncoming)
         {
             // This is NewBucketWizard_Step4_WidthForm  (5.1)
@@ -481,7 +473,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
         //  This Constructor type of 52
         public NewSensorWizard_Step4_CalibrateForm(TorlaLin.Forms.MainMenu.MainMenuForm mainMenuFormIncoming,
                                                     TorlaLin.Sensor.enumTypeOfSensor selectedTypeOfSensorIncoming,
-                                                    TorlaLin.Forms.Settings.BucketSettings.NewBucket.NewBucketWizard_TemporaryStore newBucketWizard_TemporaryStoreIncoming,
+                                                    ZalriVia.MainMenu.Settings.BucketSettings.NewBucket.NewBucketWizard_TemporaryStore newBucketWizard_TemporaryStoreIncoming,
                                                     bool bDummyBoolUsedToSeparateConstructors,
                                                     bool bDisconnectSensorsIncoming,
                                                     int iSelectedIndexIncoming)
@@ -513,7 +505,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
         //  This Constructor type of 522
         public NewSensorWizard_Step4_CalibrateForm(TorlaLin.Forms.MainMenu.MainMenuForm mainMenuFormIncoming,
                                                     TorlaLin.Sensor.enumTypeOfSensor selectedTypeOfSensorIncoming,
-                                                    TorlaLin.Forms.Settings.BucketSettings.NewBucket.NewBucketWizard_TemporaryStore newBucketWizard_TemporaryStoreIncoming,
+                                                    ZalriVia.MainMenu.Settings.BucketSettings.NewBucket.NewBucketWizard_TemporaryStore newBucketWizard_TemporaryStoreIncoming,
                                                     string sDiggingWindowToEnterIncoming,
                                                     bool bDisconnectSensorsIncoming,
                                                     int iSelectedIndexIncoming)
@@ -624,7 +616,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
         //  This Constructor type of 54
         public NewSensorWizard_Step4_CalibrateForm(TorlaLin.Forms.MainMenu.MainMenuForm mainMenuFormIncoming,
                                                     TorlaLin.Sensor.enumTypeOfSensor selectedTypeOfSensorIncoming,
-                                                    TorlaLin.Forms.Settings.BucketSettings.NewBucket.NewBucketWizard_TemporaryStore newBucketWizard_TemporaryStoreIncoming,
+                                                    ZalriVia.MainMenu.Settings.BucketSettings.NewBucket.NewBucketWizard_TemporaryStore newBucketWizard_TemporaryStoreIncoming,
                                                     bool bDummyBoolUsedToSeparateConstructors,
                                                     string sDiggingWindowToEnterIncoming,
                                                     bool bDisconnectSensorsIncoming)
@@ -656,7 +648,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
         public NewSensorWizard_Step4_CalibrateForm(TorlaLin.Forms.MainMenu.MainMenuForm mainMenuFormIncoming,
                                                     TorlaLin.Sensor.enumTypeOfSensor selectedTypeOfSensorIncoming,
                                                     bool bDisconnectSensorsIncoming,
-                                                    TorlaLin.Sensor.enumTypeOfPlot typeOfPlotIncoming)
+                                                    ZalriVia.MainMenu.Settings.SensorSettings.enumTypeOfPlot typeOfPlotIncoming)
         {
             // This is PrepareCompassVerificationForm (6)
             this.ClassCreatedBy = enumClassCreatedBySensorCalibrationWindow.Constructor6_PrepareCompassVerificationForm;

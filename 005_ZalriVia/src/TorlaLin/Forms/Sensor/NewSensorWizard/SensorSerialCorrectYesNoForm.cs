@@ -6,7 +6,6 @@ using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Utilities;
 using ZalriVia;
 
 namespace TorlaLin.Forms.Sensor.NewSensorWizard

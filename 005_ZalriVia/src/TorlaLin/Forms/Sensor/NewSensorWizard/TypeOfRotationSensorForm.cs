@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Resources;
-using TorlaLin.TextStrings;
 using ZalriVia;
 using TorlaLin.Enums;
 using TorlaLin.Controls;

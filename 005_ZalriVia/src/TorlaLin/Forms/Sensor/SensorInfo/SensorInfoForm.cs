@@ -8,6 +8,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Sensor;
 using TorlaLin.Text;
 using ZalriVia;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Forms.Sensor.SensorInfo
 {

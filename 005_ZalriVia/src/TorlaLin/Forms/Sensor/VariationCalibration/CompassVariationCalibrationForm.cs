@@ -4,10 +4,10 @@ using TorlaLin;
 using TorlaLin.Controls;
 using TorlaLin.Enums;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.Sensor.AdvancedSettings;
 using TorlaLin.Sensor;
 using System.ComponentModel;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.Settings.SensorSettings;
 
 namespace TorlaLin.Forms.Sensor.VariationCalibration
 {

@@ -9,17 +9,13 @@ using ZalriVia.Data.LocalStorage;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using ZalriVia.Presentation.Components;
-using ZalriVia.Data.Interfaces.ILocalStorage;
 using TorlaLin.Enums;
 using ZalriVia.Common.Logging;
-using ZalriVia.Data.LocalStorage.Components;
 using System.Runtime.InteropServices.ComTypes;
 using Newtonsoft.Json.Linq;
-using ZalriVia.Common.Kinematics;
 using System.Xml.Linq;
 using System.Linq;
 using TorlaLin.Backup;
-using TorlaLin.Forms.Settings.Backup_Import.Backup;
 using TorlaLin.Forms.MainMenu;
 using StartupPaths = ZalriVia.Common.Utilities.FileUtilities.StartupPaths;
 

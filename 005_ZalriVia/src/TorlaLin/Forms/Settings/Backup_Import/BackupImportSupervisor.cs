@@ -5,6 +5,7 @@ using ZalriVia.Common.Logging;
 using ZalriVia.Common.Utilities.FileUtilities;
 using TorlaLin.Backup;
 using TorlaLin.Forms.MainMenu;
+using ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.WorkerThread_BackupImportMethodsIO;
 
 namespace TorlaLin.Forms.Settings.Backup_Import
 {

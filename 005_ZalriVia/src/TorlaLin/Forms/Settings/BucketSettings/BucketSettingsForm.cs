@@ -1,3 +1,4 @@
+using TorlaLin.Forms.MainMenu;
 namespace TorlaLin.Forms.Settings.BucketSettings
 {
     using System;
@@ -10,7 +11,6 @@ namespace TorlaLin.Forms.Settings.BucketSettings
     using Enums;
     using DrawingClasses.GraphicClasses;
     using DrawingClasses.GraphicClasses.NewGraphicClasses;
-    using Exceptions;
     using Forms.MainMenu;
     using Forms.Settings.BucketSettings.EnterBucket;
     using TorlaLin.Text;

@@ -8,6 +8,7 @@ using TorlaLin.Enums;
 using System.Drawing.Drawing2D;
 using TorlaLin.Forms.MainMenu;
 using ZalriVia;
+using ZalriVia.GraphicClasses;
 
 namespace TorlaLin.Forms.Settings.DredgeSettings
 {

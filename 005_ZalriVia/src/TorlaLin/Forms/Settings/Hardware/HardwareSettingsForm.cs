@@ -1,3 +1,4 @@
+using TorlaLin.Forms.MainMenu;
 namespace TorlaLin.Forms.Settings.Hardware
 {
     using System;
@@ -13,12 +14,11 @@ namespace TorlaLin.Forms.Settings.Hardware
     using Forms.Messages;
     using Sensor;
     using BucketSettings;
-    using DrawingClasses.GraphicClasses.OldGraphicClasses;
     using ZalriVia;
     using MinoNix;
     using System.Threading;
 
-    public class HardwareSettingsForm : ZalriVia.ZalriViaForm
+    public class HardwareSettingsForm : TorlaLin.Forms.ZalriViaForm
     {
         private PictureBoxButton SensorSettingsButton;
         private PictureBoxButton GPSSettingsButton;

@@ -3,11 +3,11 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.Settings.Backup_Import.Backup;
 using TorlaLin.Forms.Settings.Backup_Import.Import;
 using TorlaLin.Forms.Settings.ProgramUpdate;
 using System;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.Settings.ProgramSettings;
 
 namespace TorlaLin.Forms.Settings.Hardware
 {

@@ -1,7 +1,6 @@
 using ZalriVia;
 using ZalriVia.Common.ConfigurationManagement;
 using ZalriVia.Common.Logging;
-using ZalriVia.Common.Security;
 using ZalriVia.Common.Utilities;
 using ZalriVia.Data.RemoteStorage;
 using ZalriVia.Forms.Settings.Hardware;
@@ -9,7 +8,6 @@ using ZalriVia.GNSS;
 using ZalriVia.Presentation.Components;
 using TorlaLin.Controls;
 using TorlaLin.Enums;
-using TorlaLin.EventArg;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Backup_Import;

@@ -14,11 +14,8 @@ using TorlaLin.Forms.Settings.Hardware.XYZSettings;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Digging.Projects;
 
-using ZalriVia.Forms.Settings.Hardware.Geoide;
 using ZalriVia.Forms.Settings.Hardware.GPS;
-using ZalriVia.Mathematics.CoordinateSystemTransformations;
 
-using TorlaLin.Business.Loggers;
 using ZalriVia.Common.Logging;
 
 namespace TorlaLin.Forms.Settings.Hardware

@@ -15,7 +15,6 @@ using TorlaLin.Forms.Settings.Hardware.XYZSettings;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.GPS.EnterPositionSystemForms;
 using TorlaLin.Forms.Digging.Projects;
-using TorlaLin.Business.Loggers;
 using ZalriVia.Common.Logging;
 
 namespace TorlaLin.Forms.Settings.Hardware

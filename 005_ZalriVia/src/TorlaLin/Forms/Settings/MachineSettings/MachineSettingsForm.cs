@@ -7,7 +7,6 @@ namespace TorlaLin.Forms.Settings.MachineSettings
   using TorlaLin.DrawingClasses.GraphicClasses;
   using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
   using TorlaLin.Forms.MainMenu;
-  using TorlaLin.Forms.Settings.MachineSettings.DeleteMachine;
   using TorlaLin.Forms.Settings.MachineSettings.EnterMachine;
   using TorlaLin.Forms.Settings.MachineSettings.NewMachine;
   using TorlaLin.Text;

@@ -16,22 +16,7 @@ using TorlaLin.Controls;
 
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings;
-using TorlaLin.Forms.Settings.Operator;
-using TorlaLin.Forms.Settings.Machine;
-using TorlaLin.Forms.Settings.MachineConfiguration;
-using TorlaLin.Forms.Settings.Geodesy;
-using TorlaLin.Forms.Settings.Survey;
-using TorlaLin.Forms.Settings.RTKStatus;
-using TorlaLin.Forms.Settings.PointsNotForMachine;
-using TorlaLin.Forms.Settings.AdditionalVMmode;
-using TorlaLin.Forms.Settings.GnssDataLogging;
 using TorlaLin.Forms.Settings.Hardware;
-using TorlaLin.Forms.Settings.Hardware.Antennas;
-using TorlaLin.Forms.Settings.Hardware.Tablet;
-using TorlaLin.Forms.Settings.Hardware.Camera;
-using TorlaLin.Forms.Settings.Hardware.DPI;
-using TorlaLin.Forms.Settings.Hardware.ComPort;
-using TorlaLin.Forms.Settings.Hardware.UsbPort;
 using TorlaLin.Forms.Settings.Backup_Import;
 using TorlaLin.Forms.Settings.Backup_Import.Import;
 

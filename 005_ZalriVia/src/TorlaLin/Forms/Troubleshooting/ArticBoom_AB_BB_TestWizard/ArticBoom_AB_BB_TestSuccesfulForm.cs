@@ -12,6 +12,7 @@ using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Controls;
 
 using TorlaLin.Forms.Troubleshooting;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot;
 
 namespace TorlaLin.Forms.Troubleshooting.ArticBoom_AB_BB_TestWizard
 {

@@ -4,10 +4,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Controls;
-using DrawingClasses;
 using TorlaLin.Enums;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using ZalriVia;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot;
 
 namespace TorlaLin.Forms.Troubleshooting.ArticBoom_AB_BB_TestWizard
 {

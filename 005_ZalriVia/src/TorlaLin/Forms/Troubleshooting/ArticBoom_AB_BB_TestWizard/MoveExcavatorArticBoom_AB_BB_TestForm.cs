@@ -3,14 +3,13 @@ using System.Drawing;
 using System.Windows.Forms;
 using TorlaLin.Controls;
 using ZalriVia.Presentation.Components;
-using ZalriVia.Mathematics;
 using TorlaLin.Mathematics;
-using ZalriVia.Calculation.Components;
 using TorlaLin.Enums;
-using ZalriVia.Mathematics;
 using ZalriVia.DrawingClasses;
-using DrawingClasses;
 using TorlaLin.Forms.MainMenu;
+using ZalriVia;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot;
+using ZalriVia.Sensor.MathLibrary;
 
 
 namespace TorlaLin.Forms.Troubleshooting.ArticBoom_AB_BB_TestWizard

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses;
-using TorlaLin.Parameters.EnumParameters;
 using TorlaLin.Sensor;
 
 namespace TorlaLin.Forms.Troubleshooting.ArticBoom_AB_BB_TestWizard

@@ -4,6 +4,7 @@ using TorlaLin.Forms.MainMenu;
 using System.Drawing;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Controls;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot;
 
 namespace TorlaLin.Forms.Troubleshooting.ArticBoom_BB_ABB_TestWizard
 {

@@ -11,6 +11,9 @@ using ZalriVia.Presentation.Components;
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Troubleshooting.DetailWindows;
+using ZalriVia;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot;
+using ZalriVia.Sensor.MathLibrary;
 
 namespace TorlaLin.Forms.Troubleshooting.ArticBoom_BB_ABB_TestWizard
 {

@@ -3,11 +3,10 @@ using System.Windows.Forms;
 using ZalriVia;
 using ZalriVia.Presentation.Components;
 using System.Drawing;
-using CyrerexClientDesktop.Client;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Controls;
-using ZalriVia.Presentation.Language.Definitions;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot;
 
 namespace TorlaLin.Forms.Troubleshooting.DetailWindows
 {

@@ -6,9 +6,9 @@ using ZalriVia;
 using TorlaLin.Forms.MainMenu;
 using ZalriVia.Presentation.Components;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
-using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.GraphicsCollections;
 using TorlaLin.Forms.Troubleshooting.ArticBoom_BB_ABB_TestWizard;
 using TorlaLin.Controls;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot;
 
 namespace TorlaLin.Forms.Troubleshooting.DetailWindows
 {

@@ -1,23 +1,18 @@
 using ZalriVia;
 using ZalriVia.DrawingClasses;
 using ZalriVia.Presentation.Components;
-using ZalriVia.SensorModule.ComponentModel;
-using ZalriVia.SensorModule.ControlLogic;
-using TorlaLin.Business.Entities;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Enums;
-using TorlaLin.Forms.GeoLocationAndExcavatorSet;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.MachineSetting;
 using TorlaLin.Forms.Sensor;
-using TorlaLin.Forms.TypeOfDiggingCreationScreenless;
-using TorlaLin.Languages;
 using TorlaLin.Mathematics;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot;
+using ZalriVia.Sensor.MathLibrary;
 
 namespace TorlaLin.Forms.Troubleshooting.FirstBucketTestWizard
 {

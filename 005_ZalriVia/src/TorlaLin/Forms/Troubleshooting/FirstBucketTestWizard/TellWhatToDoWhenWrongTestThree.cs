@@ -1,11 +1,11 @@
 using ZalriVia;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
-using TorlaLin.Languages;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace TorlaLin.Forms.Troubleshooting.FirstBucketTestWizard
 {

@@ -7,8 +7,8 @@ using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.Settings.MachineSettings.NewMachine;
 using TorlaLin.Forms.Settings.BucketSettings.NewBucket;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.Navigation;
 using TorlaLin.Forms.Verification;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot;
 #endregion
 
 namespace TorlaLin.Forms.Troubleshooting.FirstBucketTestWizard

@@ -5,7 +5,6 @@ using ZalriVia;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.Navigation;
 #endregion
 
 namespace TorlaLin.Forms.Troubleshooting.FirstBucketTestWizard

@@ -7,7 +7,6 @@ using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.Settings.MachineSettings.NewMachine;
 using TorlaLin.Forms.Settings.BucketSettings.NewBucket;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.Navigation;
 #endregion
 
 namespace TorlaLin.Forms.Troubleshooting.FirstBucketTestWizard

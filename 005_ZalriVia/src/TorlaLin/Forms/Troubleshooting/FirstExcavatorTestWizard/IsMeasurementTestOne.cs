@@ -5,6 +5,7 @@ using ZalriVia;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.MainMenu;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot;
 
 namespace TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard
 {

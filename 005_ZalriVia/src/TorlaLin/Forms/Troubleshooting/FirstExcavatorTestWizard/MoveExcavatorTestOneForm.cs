@@ -2,14 +2,14 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Resources;
-using TorlaLin.GeneralMethodsClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Enums;
 using TorlaLin;
 using Microsoft.DirectX;
 using TorlaLin.Mathematics;
 using TorlaLin.Controls;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot;
+using ZalriVia.Sensor.MathLibrary;
 
 namespace TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard
 {
@@ -21,12 +21,12 @@ namespace TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard
     public class MoveExcavatorTestOneForm : ZalriViaForm
     {
         //Category settings
-        TorlaLin.Enums.CurrentExcavatorType currentExcavatorTypeEnum;
+        ZalriVia.CurrentExcavatorType currentExcavatorTypeEnum;
 
         //Win forms
         TorlaLin.Controls.PictureBoxButton BackButton;
         private TorlaLin.Controls.PictureBoxButton NextButton;
-        TorlaLin.Enums.HeightOfBucket heightOfBucketEnum;
+        ZalriVia.HeightOfBucket heightOfBucketEnum;
         Color colTextColor;
         PointInSequenceTroubleShootWizard pointInSequenceEnum;
 

@@ -7,40 +7,15 @@ using ZalriVia;
 using ZalriVia.Presentation.Components;
 
 // References
-using TorlaLin.Agents.Excavator;
-using TorlaLin.ConfigurationManagement;
 using TorlaLin.Controls;
-using TorlaLin.Controls.convenience;
-using TorlaLin.Controls.Graphical;
-using TorlaLin.Controls.Sounds;
-using TorlaLin.Controls.VirtualKeyboard;
 using TorlaLin.DrawingClasses;
-using TorlaLin.DrawingClasses.GraphicClasses.ControlsToDrawOnMap;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
-using TorlaLin.DrawingDayNight;
-using TorlaLin.DrawingGraphs;
 using TorlaLin.Enums;
-using TorlaLin.Forms.AlignBucketPoint;
-using TorlaLin.Forms.BaszenlaLor_Positioning;
-using TorlaLin.Forms.CalculatorForm;
-using TorlaLin.Forms.CalibrateForm;
-using TorlaLin.Forms.GlobalsAvailable.Language;
-using TorlaLin.Forms.GlobalsAvailable.Measurement;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.Manouvers;
-using TorlaLin.Forms.Mapping;
-using TorlaLin.Forms.Mapping.Editor;
-using TorlaLin.Forms.MenuForm;
-using TorlaLin.Forms.MenuForm.OptionsPage;
-using TorlaLin.Forms.MenuForm.ProjectMenu;
 using TorlaLin.Forms.Sensor;
-using TorlaLin.Forms.Selection_window;
-using TorlaLin.Forms.TargetLine;
-using TorlaLin.Forms.WizardForm;
-using TorlaLin.Forms.WizardForm.UserHeightControl;
-using TorlaLin.Forms.WizardForm.UserLengthControl;
-using TorlaLin.Graphics;
 using TorlaLin.Mathematics;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot;
+using ZalriVia.Sensor.MathLibrary;
 namespace TorlaLin.Forms.Troubleshooting.SecondBucketTestWizard
 {
     public partial class MoveExcavatorBucketTestTwoForm : ZalriViaForm

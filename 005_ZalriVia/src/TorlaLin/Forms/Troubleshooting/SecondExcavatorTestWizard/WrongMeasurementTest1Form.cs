@@ -1,5 +1,4 @@
 using ZalriVia;
-using TorlaLin.Business.Entities.Excavator;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.MainMenu;

@@ -9,7 +9,6 @@ namespace TorlaLin.Forms.Troubleshooting.SensorDirectionWizard
     using TorlaLin.Enums;
     using TorlaLin.Forms.MainMenu;
     using TorlaLin.Forms.Sensor;
-    using TorlaLin.SensorClasses.TiltSensor;
     using Microsoft.DirectX;
     using System;
     using System.Drawing;

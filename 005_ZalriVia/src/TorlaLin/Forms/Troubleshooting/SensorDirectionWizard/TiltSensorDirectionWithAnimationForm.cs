@@ -6,7 +6,6 @@ using System.Management;
 
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
-using TorlaLin.Forms.Troubleshooting.SensorDirectionWizard.AdjustmentForms;
 namespace TorlaLin.Forms.Troubleshooting.SensorDirectionWizard
 {
     /// <summary>

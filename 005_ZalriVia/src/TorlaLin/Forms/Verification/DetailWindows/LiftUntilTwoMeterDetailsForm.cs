@@ -1,3 +1,4 @@
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
 namespace TorlaLin.Forms.Verification.DetailWindows
 {
     using System;

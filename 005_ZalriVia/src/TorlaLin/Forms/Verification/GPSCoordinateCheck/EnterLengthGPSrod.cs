@@ -3,11 +3,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZalriVia;
 using ZalriVia.Business.Kinematics;
-using ZalriVia.Data.Interfaces;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.MainMenu;
 using ZalriVia.Presentation.Components;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests;
 
 // ReSharper disable StringLiteralTypo
 
@@ -56,7 +56,7 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
 		#region FormGraphicsAndMethods
 		PictureBoxButton BackButton;
 		PictureBoxButton NextButton;
-		TorlaLin.DrawingClasses.GraphicClasses.Calculator calculator;
+		ZalriVia.GraphicClasses.Calculator calculator;
 		#endregion FormGraphicsAndMethods
 
 		#region Variabler

@@ -7,7 +7,6 @@ using TorlaLin.Enums;
 using TorlaLin.Forms.Digging;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.Verification.VerifyUpperMachineAntenna;
 using TorlaLin.GPS_Classes;
 using TorlaLin.Mathematics;
 using System;

@@ -9,6 +9,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
 
 namespace TorlaLin.Forms.Verification.VerifyGPSAntenna
 {

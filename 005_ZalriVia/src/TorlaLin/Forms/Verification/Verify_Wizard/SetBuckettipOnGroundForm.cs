@@ -8,6 +8,9 @@ using Microsoft.DirectX;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using ZalriVia;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
+using ZalriVia.Sensor.MathLibrary;
 
 namespace TorlaLin.Forms.Verification.Verify_Wizard
 {

@@ -1,6 +1,5 @@
 using TorlaLin.Controls;
 using TorlaLin.Enums;
-using TorlaLin.Forms.Calibration;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Verification.DetailWindows;
 using ZalriVia.DrawingClasses;
@@ -11,6 +10,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
 
 namespace TorlaLin.Forms.Verification.Verify_Wizard
 {

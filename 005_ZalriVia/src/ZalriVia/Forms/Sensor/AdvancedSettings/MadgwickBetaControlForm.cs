@@ -5,8 +5,6 @@ using System.Threading.Tasks;
 using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.Menu;
-using TorlaLin.Forms.Sensor.AdvancedSettings;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using ZalriVia.MachineSensors.Models;
 using System.Threading;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.Sensor.AdvancedSettings;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.Forms.Sensor.AdvancedSettings

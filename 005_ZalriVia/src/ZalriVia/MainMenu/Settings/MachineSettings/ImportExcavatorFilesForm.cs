@@ -1,3 +1,7 @@
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 namespace ZalriVia.MainMenu.Settings.MachineSettings
 {
     using System;
@@ -7,7 +11,6 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings
     using ClassDefinitions;
 
     using ZalriVia.GraphicClasses;
-    using ZalriVia.MainMenu.Settings.MachineSettings.EnterMachine;
     using ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Import;
 
     /// <summary>

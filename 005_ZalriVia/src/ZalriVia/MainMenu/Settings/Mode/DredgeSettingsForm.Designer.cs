@@ -1,18 +1,19 @@
+using TorlaLin.Forms.MainMenu;
 namespace ZalriVia.MainMenu.Settings.Mode
 {
     using System;
 
     using ZalriVia.GraphicClasses;
 
-    internal class DredgeSettingsForm : ZalriVia.GraphicClasses.ZalriViaForm
+    internal class DredgeSettingsForm : TorlaLin.Forms.ZalriViaForm
     {
         #region Private fields
 
-        private ZalriVia.GraphicClasses.PictureBoxButton SelectButton;
+        private TorlaLin.Controls.PictureBoxButton SelectButton;
 
-        private ZalriVia.GraphicClasses.PictureBoxButton BackButton;
+        private TorlaLin.Controls.PictureBoxButton BackButton;
 
-        private ZalriVia.GraphicClasses.TwoColumnListBox SettingsListBox;
+        private TorlaLin.DrawingClasses.GraphicClasses.TwoColumnListBox SettingsListBox;
 
         #endregion Private fields
 

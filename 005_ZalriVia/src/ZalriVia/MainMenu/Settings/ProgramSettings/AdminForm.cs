@@ -3,6 +3,8 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Xml.Serialization;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 
 
@@ -14,9 +16,9 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings
 	/// </summary>
 	class AdminForm : ZalriViaForm
 	{
-		private ZalriVia.GraphicClasses.TwoColumnListBox listBox;
-		ZalriVia.GraphicClasses.PictureBoxButton EditButton;
-		ZalriVia.GraphicClasses.PictureBoxButton BackButton;
+		private TorlaLin.DrawingClasses.GraphicClasses.TwoColumnListBox listBox;
+		TorlaLin.Controls.PictureBoxButton EditButton;
+		TorlaLin.Controls.PictureBoxButton BackButton;
         /// <summary>
         /// The run log choice is kept here and applied only when the form is left with Back.
         /// </summary>

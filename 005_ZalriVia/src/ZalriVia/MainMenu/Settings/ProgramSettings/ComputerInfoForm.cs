@@ -6,8 +6,11 @@ using System.Threading;
 using System.Windows.Forms;
 using ZalriVia.DatabaseOperationsZalriViaCloud;
 using ZalriVia.GraphicClasses;
-using ZalriViaIOMethodsCE;
-using HardwareMethods;
+using ZalriViaIOMethods;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings.ProgramSettings
 {

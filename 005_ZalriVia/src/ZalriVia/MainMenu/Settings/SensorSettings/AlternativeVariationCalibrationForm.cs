@@ -9,12 +9,12 @@ using OpenNETCF.GDIPlus;
 
 using ZalriVia.GraphicClasses;
 using ZalriVia.DrawingClasses;
-using ZalriVia.InformationClasses;
-using ZalriVia.InformationClasses.Database.Dataaccess;
-using ZalriVia_Convert;
 using ZalriVia.MainMenu.Settings.MachineSettings;
 using ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails;
 using ZalriVia.Sensor.SerialPortIO;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 
 namespace ZalriVia.MainMenu.Settings.SensorSettings

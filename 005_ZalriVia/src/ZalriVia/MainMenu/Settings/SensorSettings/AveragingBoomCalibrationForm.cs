@@ -8,6 +8,9 @@ using ZalriVia.DrawingClasses;
 using ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings;
 using ZalriVia.Sensor.SerialPortIO;
 using CalriLio;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings.SensorSettings
 {

@@ -1,12 +1,14 @@
 using ZalriVia.GraphicClasses;
 using System;
 using System.Windows.Forms;
-using ZalriVia.Sensor.Average;
 using ZalriVia.MainMenu.Settings;
 using ZalriVia.DrawingClasses;
 using System.Drawing;
 using ZalriVia.Sensor.SerialPortIO;
 using ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings.SensorSettings
 {

@@ -1,3 +1,6 @@
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 namespace ZalriVia.MainMenu.Settings.SensorSettings
 {
     using System;

@@ -7,6 +7,8 @@ using System.IO;
 using ZalriVia.Sensor.SerialPortIO;
 using ZalriVia.GraphicClasses;
 using ZalriVia.Sensor.MathLibrary;
+using TorlaLin.Controls;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings.SensorSettings
 {

@@ -6,6 +6,9 @@ using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 using CalriLio;
 using IxraVo.Vector;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DetailWindows
 {

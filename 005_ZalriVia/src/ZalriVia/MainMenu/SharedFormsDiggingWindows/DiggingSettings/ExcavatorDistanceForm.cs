@@ -4,6 +4,10 @@ using System.Drawing;
 
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
 {

@@ -7,6 +7,9 @@ using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
 using ZalriVia.GraphicClasses;
 using CalriLio;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
 {

@@ -4,19 +4,12 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using ZalriVia.GraphicClasses;
-using ZalriVia.ReadWriteClasses.ReadWriteWinCE;
-using ZalriVia.ReadWriteClasses.ExcavatorSettingsIO;
-using ZalriVia.ApplicationLogicClasses;
-using ZalriVia.ReadWriteClasses.ReadWriteWinCE;
-using ZalriVia.ReadWriteClasses.HardwareIO;
-using ZalriVia.ReadWriteClasses.GeoPositioningSystemIO;
-using ZalriVia.GraphicClasses.MessageBoxYesNo;
-using GraphicClasses.TouchScreenKeys;
-using ZalriVia.GraphicClasses.ControlMenuClass;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
-using ZalriVia.ReadWriteClasses.ExcavatorSettingsIO;
-using OnBoardComputerIOCE.ZalriVia.ReadWriteClasses.OnBoardComputerIOCE;
 
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings

@@ -1,5 +1,8 @@
 using System;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
 {

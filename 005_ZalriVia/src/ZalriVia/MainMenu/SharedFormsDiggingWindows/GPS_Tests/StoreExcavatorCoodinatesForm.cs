@@ -9,6 +9,12 @@ using ZalriVia.GraphicClasses.NewGraphicClasses;
 using ZalriVia.DrawingClasses;
 using ZalriVia.MainMenu.Settings.Hardware.GPS;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Verification.GPSCoordinateCheck;
+using TorlaLin.Structs;
+using ZalriVia.Business.Kinematics;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
 {

@@ -5,7 +5,11 @@ using System.Drawing;
 using ZalriVia.GraphicClasses;
 using ClassDefinitions;
 using IxraVo;
-using ZalriVia.MainMenu.Save_and_edit.MachineEditing;
+using TorlaLin;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard

@@ -4,7 +4,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
-using ZalriVia.MainMenu.SharedFormsDiggingWindows.SetSettings;
+using TorlaLin;
+using TorlaLin.Controls;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
 {
@@ -15,7 +17,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
     /// and Next do. topLevelDiggingModeEnum selects the settings path, the texts and the
     /// illustrations.
     /// </summary>
-    class SetDiggingHeightForm : ZalriVia.GraphicClasses.ZalriViaForm
+    class SetDiggingHeightForm : TorlaLin.Forms.ZalriViaForm
     {
         #region Dispose
         private System.ComponentModel.IContainer components = null;

@@ -5,6 +5,10 @@ using ZalriVia.GraphicClasses.NewGraphicClasses;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.DetailWindows;
 using CalriLio;
 using System.ComponentModel;
+using TorlaLin;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
 {

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
 {
@@ -10,15 +11,15 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
     /// distance from the offset to Radius, and writes both values for the current excavator when
     /// saved.
     /// </summary>
-    internal class AdjustGPSAntennaForm : ZalriVia.GraphicClasses.ZalriViaForm
+    internal class AdjustGPSAntennaForm : TorlaLin.Forms.ZalriViaForm
     {
         private System.Drawing.Brush TextBrush;
         private System.Drawing.Color TextBackGroundColor;
         private System.Drawing.Font TextFont;
 
         private System.ComponentModel.IContainer components = null;
-        private ZalriVia.GraphicClasses.PictureBoxButton BackButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton NextButton;
+        private TorlaLin.Controls.PictureBoxButton BackButton;
+        private TorlaLin.Controls.PictureBoxButton NextButton;
 
         internal String sText_X = "";
         internal String sText_Y = "";
@@ -28,12 +29,12 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
         private double dAntennaRoll;
         private double dAntennePitch;
 
-        private ZalriVia.GraphicClasses.PictureBoxButton plussPitchButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton plussRollButton;
+        private TorlaLin.Controls.PictureBoxButton plussPitchButton;
+        private TorlaLin.Controls.PictureBoxButton plussRollButton;
 
 
-        private ZalriVia.GraphicClasses.PictureBoxButton minusPitchButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton minusRollButton;
+        private TorlaLin.Controls.PictureBoxButton minusPitchButton;
+        private TorlaLin.Controls.PictureBoxButton minusRollButton;
 
         private System.Drawing.Graphics TextGraphics_X = null;
         private System.Drawing.Bitmap TextBitmap_X = null;

@@ -8,22 +8,17 @@ using Microsoft.WindowsMobile.DirectX;
 using ZalriVia.DrawingClasses;
 
 
-using ZalriVia.MainMenu.SharedFormsDiggingWindows.SetupWindows;
-using ZalriVia.MainMenu.AuxillaryFormWindows.ExcavatorSettings;
-using AGI.WindowsPhone.D3D9;
 using IxraVo.Vector;
-using IxraVo.Angles;
 using Microsoft.Win32;
 using OpenNETCF.Net.NetworkInformation;
 using System.Net.NetworkInformation;
-using RentaDex.Time;
-using StartupSoftwareUpdate;
 
-using DigWarnPageCE;
-using RentaDex.LevelingAlgorithms;
 using ForStartupAndZalriViaProgramUpdate;
-using HardwareMethods.IO;
-using Communication.ForCE;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Structs;
+using ZalriVia.Business.Kinematics;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
 {

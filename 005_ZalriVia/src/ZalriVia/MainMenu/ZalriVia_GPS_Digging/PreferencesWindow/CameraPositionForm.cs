@@ -5,6 +5,9 @@ using ZalriVia.GraphicClasses;
 using CalriLio;
 using ZalriVia.DrawingClasses;
 using ZalriVia.Sensor.SerialPortIO;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
 {

@@ -7,13 +7,13 @@ using System.Drawing;
 using Microsoft.WindowsCE.Forms;
 using OpenNETCF.Windows.Forms;
 using ClassDefinitions;
-using ClassAndTypeDefinitions;
-using UtilityMethods;
 using ZalriVia.GraphicClasses;
 using IxraVo;
-using WGS84;
-using ImportLocalisationFromXML;
 using CalriLio;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 #endregion
 

@@ -5,11 +5,11 @@ using System.Windows.Forms;
 using ZalriVia.DrawingClasses;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
-using ZalriVia.Helpers;
-using ZalriVia.LanguageTextStrings;
-using ZalriVia.MainMenu.ZalriVia_GPS_Digging.NavigationForms;
 using ZalriVia.Sensor.SerialPortIO;
 using ClassDefinitions;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
 {

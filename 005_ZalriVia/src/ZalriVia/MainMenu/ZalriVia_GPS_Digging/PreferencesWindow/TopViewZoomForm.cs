@@ -5,12 +5,12 @@ using ZalriVia.GraphicClasses;
 using ZalriVia;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
 using ZalriVia.DrawingClasses;
-using ZalriVia.Sensor.GPSClasses;
-using ZalriVia.Other_Classes;
 using ZalriVia.Sensor.SerialPortIO;
 using System.ComponentModel;
 using CalriLio;
-using SpecialFunctions;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
 {

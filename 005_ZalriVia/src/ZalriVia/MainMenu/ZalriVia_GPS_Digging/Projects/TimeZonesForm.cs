@@ -5,6 +5,10 @@ using System.Windows.Forms;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 using ZalriVia.MainMenu.Settings.Hardware.ProgramSettings.Regional.SystemTime;
 using ZalriVia.GraphicClasses.VariousForms;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects
 {

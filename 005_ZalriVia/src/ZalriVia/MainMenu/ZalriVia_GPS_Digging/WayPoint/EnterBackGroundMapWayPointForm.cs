@@ -10,6 +10,11 @@ using ZalriVia.GraphicClasses;
 
 
 using ZalriVia.DrawingClasses;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Structs;
 
 
 

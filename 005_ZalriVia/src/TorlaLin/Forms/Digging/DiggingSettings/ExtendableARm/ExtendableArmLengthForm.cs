@@ -1,3 +1,4 @@
+using ZalriVia.GraphicClasses;
 namespace TorlaLin.Forms.Digging.DiggingSettings.ExtendableARm
 {
     using ZalriVia;

@@ -8,6 +8,7 @@ using TorlaLin.Forms.Settings.MachineSettings.NewMachine;
 using TorlaLin.Forms.MainMenu;
 using ZalriVia;
 using GraphicClasses = TorlaLin.DrawingClasses.GraphicClasses;
+using ZalriVia.GraphicClasses;
 
 namespace TorlaLin.Forms.Digging.DiggingSettings.HeightAlarm
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using TorlaLin.Forms.Settings.ExchangeRelatedSettings.MachineSolution;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;

@@ -5,10 +5,10 @@ using System.Windows.Forms;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.Digging.Projects;
-using TorlaLin.Classes;
 using TorlaLin.Enums;
 using TorlaLin.Forms.MainMenu;
 using ZalriVia;
+using ZalriVia.GraphicClasses;
 
 namespace TorlaLin.Forms.Sensor.ExternalSensors.RoationSensors
 {

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.Digging.Projects;
-using TorlaLin.Classes;
 using TorlaLin.Enums;
 using TorlaLin.Forms.MainMenu;
 using System.Windows.Forms.VisualStyles;

@@ -5,7 +5,6 @@ using ZalriVia.Common.Utilities.FileUtilities;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.Settings.Backup;
 
 namespace TorlaLin.Forms.Settings.Backup_Import.Import
 {

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.Settings.Presets;
 
 namespace TorlaLin.Forms.Settings.Backup_Import.Import
 {

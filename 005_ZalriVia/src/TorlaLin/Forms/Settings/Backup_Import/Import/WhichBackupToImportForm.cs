@@ -6,7 +6,6 @@ namespace TorlaLin.Forms.Settings.Backup_Import.Import
     using ZalriVia;
     using TorlaLin.Controls;
     using TorlaLin.Forms.MainMenu;
-    using TorlaLin.Presentation;
 
     /// <summary>
     /// Lists the saved backups by directory name. Use passes the full path of the selected entry to

@@ -7,13 +7,12 @@ namespace TorlaLin.Forms.Settings.Backup_Import.ImportExcavator
     using TorlaLin.Controls;
     using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
     using TorlaLin.Forms.MainMenu;
-    using TorlaLin.Presentation;
 
     /// <summary>
     /// Tells the user either that the machine being imported already exists or that the machine
     /// list is full. OK hands control back to the form that opened this one.
     /// </summary>
-    public class ExcavatorExistsForm : TorlaLin.ZalriViaForm
+    public class ExcavatorExistsForm : TorlaLin.Forms.ZalriViaForm
     {
         private PictureBoxButton OKButton;
         /// <summary>

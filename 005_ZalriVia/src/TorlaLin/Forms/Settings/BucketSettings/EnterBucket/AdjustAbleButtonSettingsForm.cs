@@ -12,31 +12,19 @@ using System.IO.Ports;
 using System.Net.NetworkInformation;
 
 using TorlaLin.Enums;
-using TorlaLin.DrawingClasses.UsefulMethods;
-using TorlaLin.DrawingClasses.Sounds;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
-using TorlaLin.DrawingClasses.License;
-using TorlaLin.DrawingClasses.BitmapClasses;
 
-using TorlaLin.Excavator;
-using TorlaLin.Data.Sql_Classes;
 
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.EstOverlayVer;
 using TorlaLin.Forms.Digging;
 using TorlaLin.Forms.Settings;
-using TorlaLin.Forms.Settings.CalibrateExcavatorSettings;
 using TorlaLin.Forms.Settings.MachineSettings;
 using TorlaLin.Forms.Settings.BucketSettings;
 using TorlaLin.Forms.Settings.BucketSettings.NewBucket;
 using TorlaLin.Forms.Settings.BucketSettings.NewBucket.TiltForms;
 
-using TorlaLin.Forms.Areas.Areas;
-using TorlaLin.Forms.Areas.Limits;
-using TorlaLin.Forms.Areas.Points;
-using TorlaLin.Forms.Areas.ExportAndImport;
 
 using TorlaLin.Forms.Sensor.NewSensorWizard;
 
@@ -50,24 +38,9 @@ using Microsoft.DirectX.DirectInput;
 using ZalriVia;
 using ZalriVia.Data;
 
-using TorlaLin.BitmapPictures.CompassBitmaps;
-using TorlaLin.BitmapPictures.BucketAdjustAbleOverlayPictures;
-using TorlaLin.BitmapPictures.BucketAdjustAbleOverlayPictures.FlaneDepthOverlayPictures;
-using TorlaLin.BitmapPictures.RollIndicatorPictures;
-using TorlaLin.BitmapPictures.RollIndicatorPictures.RollDepthOverlayPictures;
-using TorlaLin.BitmapPictures.FlaneIndicatorBitmaps.BucketAngle;
-using TorlaLin.BitmapPictures.EstOverlayVer;
-using TorlaLin.BitmapPictures.GeneralPurposeUserManual;
-using TorlaLin.BitmapPictures.AreasAndPointsBitmaps.AdjustArea;
 
-using TorlaLin.BitmapPictures.TopDownView.VerticalDepthDistanceOverlayPictures;
-using TorlaLin.BitmapPictures.TopDownView.HorizontalDistanceDistanceOverlayPictures;
-using TorlaLin.BitmapPictures.TopDownView.DiggingSideView.FlaneAngles;
-using TorlaLin.BitmapPictures.TopDownView.TopDown.AdjustAble;
 
 using TorlaLin.Controls;
-using TorlaLin.DrawingClasses.GraphicClasses.BucketAdjustment;
-using TorlaLin.BitmapPictures.GraphicClasses;
 using ZalriVia.Data.LocalStorage;
 using ZalriVia.Data.RemoteStorage;
 

@@ -7,6 +7,7 @@ using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.Digging;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.BucketSettings.EnterBucket;
+using ZalriVia.MainMenu.Settings.BucketSettings.NewBucket;
 
 namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 {

@@ -12,6 +12,8 @@ using TorlaLin.Forms.Settings.BucketSettings.NewBucket;
 using TorlaLin.Forms.Troubleshooting.FirstBucketTestWizard;
 using TorlaLin.Forms.Digging;
 using TorlaLin.Forms.Settings.BucketSettings.NewBucketDetails;
+using ZalriVia.GraphicClasses;
+using ZalriVia.MainMenu.Settings.BucketSettings.NewBucket;
 
 namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 {

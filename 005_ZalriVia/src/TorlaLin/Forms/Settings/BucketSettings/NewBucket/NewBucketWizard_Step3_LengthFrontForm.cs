@@ -8,6 +8,7 @@ using TorlaLin.Enums;
 using TorlaLin.Forms.Sensor.NewSensorWizard;
 using ZalriVia;
 using ZalriVia.Presentation.Components;
+using ZalriVia.MainMenu.Settings.BucketSettings.NewBucket;
 
 namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 {
@@ -40,7 +41,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 
 		private NewBucketWizard_Step3_LengthFrontForm.enumClassCreatedBy ClassCreatedBy;
 
-		private TorlaLin.DrawingClasses.GraphicClasses.Calculator calculator;
+		private ZalriVia.GraphicClasses.Calculator calculator;
 
 		private TorlaLin.Controls.PictureBoxButton BackButton;
 

@@ -12,6 +12,8 @@ using TorlaLin.Forms.Settings.BucketSettings.NewBucketDetails;
 using TorlaLin.Forms.Settings.MachineSettings.NewMachine;
 using TorlaLin.Forms.Sensor.NewSensorWizard;
 using ZalriVia;
+using ZalriVia.GraphicClasses;
+using ZalriVia.MainMenu.Settings.BucketSettings.NewBucket;
 
 namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 {

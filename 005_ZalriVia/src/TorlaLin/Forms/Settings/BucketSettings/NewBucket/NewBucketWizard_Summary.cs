@@ -12,6 +12,7 @@ using TorlaLin.Forms.Sensor.NewSensorWizard;
 using TorlaLin.Forms.Settings.BucketSettings.NewBucketDetails;
 using TorlaLin.Forms.Settings.BucketSettings.NewBucket.TiltForms;
 using ZalriVia.Data.LocalStorage;
+using ZalriVia.MainMenu.Settings.BucketSettings.NewBucket;
 
 namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 {

@@ -10,21 +10,12 @@ using System.Deployment;
 
 using TorlaLin.Enums;
 using TorlaLin.DrawingClasses.GraphicClasses;
-using TorlaLin.DrawingClasses.UsefulMethods;
-using TorlaLin.DrawingClasses.License;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
-using TorlaLin.Areas.Areas;
-using TorlaLin.Excavator;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings;
-using TorlaLin.Forms.Settings.CalibrateExcavatorSettings;
 
-using TorlaLin.Forms.Areas.Areas;
-using TorlaLin.Forms.Areas.Limits;
-using TorlaLin.Forms.Areas.Points;
-using TorlaLin.Forms.Areas.ExportAndImport;
 using TorlaLin.Forms.Digging;
 
 using ZalriVia.Presentation.Components;
@@ -34,8 +25,6 @@ using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 using Microsoft.DirectX.DirectInput;
 
-using DXF_Exchange;
-using TorlaLin.DXF_Exchange;
 
 #endregion
 

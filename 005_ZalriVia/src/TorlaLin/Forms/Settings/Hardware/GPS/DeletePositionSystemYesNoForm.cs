@@ -3,7 +3,6 @@ using ZalriVia.Business.Entities;
 
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
-using TorlaLin.Forms.Digging.Line;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings;

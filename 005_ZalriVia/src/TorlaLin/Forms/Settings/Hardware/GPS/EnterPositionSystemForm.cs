@@ -2,13 +2,10 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 
-using TorlaLin.MainModules;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings;
 using TorlaLin.Forms.Calculators;
-using TorlaLin.DrawingClasses.GraphicMethods;
 using TorlaLin.DrawingClasses.GraphicClasses;
-using TorlaLin.Classes;
 using TorlaLin.Enums;
 using TorlaLin.Forms.Settings.Hardware.NavigationSetup;
 using TorlaLin.Forms.Digging.Projects;

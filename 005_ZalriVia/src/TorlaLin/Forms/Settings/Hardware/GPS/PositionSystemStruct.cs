@@ -1,7 +1,9 @@
 using ZalriVia.Enums;
 using ZalriVia.GnssPositioning;
-using ZalriVia.Structs;
 using TorlaLin.Structs;
+using ZalriVia;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 
 namespace TorlaLin.Forms.Settings.Hardware.GPS
 {
@@ -31,7 +33,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
         public string sHelmert;
         public CorrectionSignalSource CorrectionSignalSource;
         public string sXYZ;
-        public TorlaLin.Enums.Frequency frequency;
+        public ZalriVia.Frequency frequency;
         public BaszenlaLorSettingsStruct baseSettings;
         public int iElevationMask;
         public TypeOfPositionSystem typeOfPositionSystem;

@@ -5,13 +5,8 @@ using System.Windows.Forms;
 using System.Threading;
 
 using ZalriVia;
-using GeneralStructuresDll;
 
-using ZalriVia.UseFulClasses;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.Settings.Hardware.DeleteYesNo;
-using TorlaLin.Forms.Settings.Hardware.ShowAndTell;
-using ZalriVia.SensorService.Portable;
 using ZalriVia.GnssPositioning;
 
 namespace TorlaLin.Forms.Settings.Hardware.GPS

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
-using ZalriVia.Business.Entities.MachineComponents.Sensors;
 
 
 

@@ -4,12 +4,10 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
-using ZalriVia.Business.Entities.MachineComponents.Sensors;
 using TorlaLin.Mathematics.LocalTransformations;
-using TorlaLin.Preferences;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
-using TorlaLin.FormForGraphics;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations;
 
 
 

@@ -1,10 +1,8 @@
 using ZalriVia;
 using ZalriVia.Enums;
-using ZalriVia.GPSPosition;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
-using TorlaLin.Forms.Digging.Localisation;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
 using System;

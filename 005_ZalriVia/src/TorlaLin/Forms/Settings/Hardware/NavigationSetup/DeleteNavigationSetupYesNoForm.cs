@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using ZalriVia;
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.Submenu;
 using TorlaLin.Forms;
 using TorlaLin.Forms.Settings.Hardware.NavigationSetup;
 

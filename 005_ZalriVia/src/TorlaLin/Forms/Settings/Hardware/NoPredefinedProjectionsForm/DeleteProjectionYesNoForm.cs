@@ -1,5 +1,4 @@
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.GraphicMethods;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Controls;
 using System;

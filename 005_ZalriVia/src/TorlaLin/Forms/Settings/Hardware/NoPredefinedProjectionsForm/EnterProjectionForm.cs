@@ -1,11 +1,9 @@
-using ZalriVia.BusinessEntities;
 using System;
 using System.ComponentModel;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Controls;
 using static TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm.NewProjection.ProjectionValuesForm;
-using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.GraphicMethods;
 
 namespace TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm
 {

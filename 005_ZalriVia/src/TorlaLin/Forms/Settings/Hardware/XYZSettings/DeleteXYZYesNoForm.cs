@@ -7,7 +7,6 @@ using ZalriVia;
 
 using TorlaLin.HelpClasses;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Business.Loggers;
 using ZalriVia.Common.Logging;
 
 namespace TorlaLin.Forms.Settings.Hardware.XYZSettings

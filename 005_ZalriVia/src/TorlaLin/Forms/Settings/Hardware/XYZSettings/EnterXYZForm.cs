@@ -12,8 +12,6 @@ using TorlaLin.Mathematics.LocalTransformations;
 
 using TorlaLin.Forms.Settings.Hardware.XYZSettings.NewXYZ;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Mathematics.CoordinateSystemTransformations;
-using TorlaLin.Business.Loggers;
 using ZalriVia.Common.Logging;
 
 namespace TorlaLin.Forms.Settings.Hardware.XYZSettings

@@ -1,7 +1,6 @@
 using System;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.XYZSettings.NewXYZ;
-using TorlaLin.Mathematics.LocalTransformations.XYZTransformation;
 
 namespace TorlaLin.Forms.Settings.Hardware.XYZSettings
 {

@@ -7,6 +7,7 @@ using TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard;
 using TorlaLin.Forms.Verification.Verify_Wizard;
 using System;
 using System.Windows.Forms;
+using ZalriVia.GraphicClasses;
 
 namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 {
@@ -14,8 +15,6 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 
     using ZalriVia.Presentation.Components;
     using TorlaLin.Controls;
-    using TorlaLin.DataClasses;
-    using TorlaLin.DrawingClasses.GraphicClasses.GeneralClasses;
     using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
     using TorlaLin.Forms.Digging;
     using TorlaLin.Forms.MainMenu;

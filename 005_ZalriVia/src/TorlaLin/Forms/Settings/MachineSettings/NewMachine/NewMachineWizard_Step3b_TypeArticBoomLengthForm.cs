@@ -11,6 +11,7 @@ using TorlaLin.Forms.Settings.MachineSettings.EnterMachine;
 using TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails;
 using TorlaLin.Forms.Troubleshooting.ArticBoom_BB_ABB_TestWizard;
 using TorlaLin.Forms.Verification.Verify_Wizard;
+using ZalriVia.GraphicClasses;
 
 namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 {

@@ -3,13 +3,9 @@ using System;
 using System.Windows.Forms;
 using ZalriVia;
 using ZalriVia.Common.Utilities;
-using ZalriVia.Data.Interfaces.ILocalStorage.NewInterfaceImplementing;
 using ZalriVia.Data.LocalStorage;
-using ZalriVia.Geodesy.AppUtilities;
 using ZalriVia.Presentation.Components;
 using ZalriVia.SensorModule;
-using ZalriVia.SensorModule.AppUtilities;
-using ZalriVia.SensorService.Portable;
 using TorlaLin.Controls;
 using TorlaLin.Enums;
 using TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails;
@@ -26,6 +22,7 @@ using TorlaLin.Forms.Digging;
 using TorlaLin.Forms.Verification.Verify_Wizard;
 using ZalriVia.Business.Entities;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using ZalriVia.GraphicClasses;
 #endregion
 
 

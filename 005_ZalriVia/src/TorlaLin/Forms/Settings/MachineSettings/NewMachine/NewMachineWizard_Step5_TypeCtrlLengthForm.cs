@@ -50,7 +50,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 			/// </summary>
 			enum enumClassCreatedBy {Constructor1a_Default_NoArticArm,Constructor1b_Default_ArticArm, Constructor2_AccessedFromNewMachineWizard_Summary, Constructor22_AccessedFromNewMachineWizard_Summary_via_DiggingWarningsForm, Constructor3_AccessedFromEnterMachineForm,Constructor4a_AccessedFromDiggingWarningsFormWizard_NoArticArm,Constructor4b_AccessedFromDiggingWarningsFormWizard_ArticArm, Constructor5_AccessedFromDiggingWarningsForm_SingleValueMissing, Constructor6_AccessedFromTroubleShootWizard}
 			NewMachineWizard_Step5_TypeCtrlLengthForm.enumClassCreatedBy ClassCreatedBy;
-			TorlaLin.DrawingClasses.GraphicClasses.Calculator calculator;
+			ZalriVia.GraphicClasses.Calculator calculator;
 			TorlaLin.Controls.PictureBoxButton BackButton;
 			TorlaLin.Controls.PictureBoxButton NextButton;
 			/// <summary>

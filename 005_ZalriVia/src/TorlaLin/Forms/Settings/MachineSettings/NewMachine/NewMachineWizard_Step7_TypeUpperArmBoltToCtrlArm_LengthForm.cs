@@ -51,7 +51,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 		private string sCurrentExcavatorName;
 		private enumClassCreatedBy ClassCreatedBy;
 
-		private TorlaLin.DrawingClasses.GraphicClasses.Calculator calculator;
+		private ZalriVia.GraphicClasses.Calculator calculator;
 
 		private TorlaLin.Controls.PictureBoxButton BackButton;
 		private TorlaLin.Controls.PictureBoxButton NextButton;

@@ -9,16 +9,12 @@ using ZalriVia.Presentation.Components;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
-using TorlaLin.Forms.Calculators.TopCategory;
 using TorlaLin.Forms.Digging;
-using TorlaLin.Forms.InternalCommunication;
-using TorlaLin.Forms.InternalErrorMessages;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.MachineSettings.EnterMachine;
 using TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails;
-using TorlaLin.Forms.Settings.MachineSettings.NewMachineWizard;
-using TorlaLin.Forms.Tasks;
 using TorlaLin.Forms.Troubleshooting.FirstBucketTestWizard;
+using ZalriVia.GraphicClasses;
 
 namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 {

@@ -10,7 +10,7 @@ using TorlaLin.Forms.Digging;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.MachineSettings.EnterMachine;
 using TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails;
-using TorlaLin.Forms.Settings.MachineSettings.NewMachineWizard;
+using ZalriVia.GraphicClasses;
 
 namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 {

@@ -11,7 +11,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using static ZalriVia.Presentation.Components.ImageFileRetriever;
-using TorlaLin.DrawingClasses.GraphicClasses.ButtonAndHotspotClasses;
+using ZalriVia.GraphicClasses;
 
 
 namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine

@@ -1,6 +1,5 @@
 using ZalriVia;
 using ZalriVia.Data.LocalStorage;
-using ZalriVia.Data.LocalStorage.Interfaces;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;

@@ -32,7 +32,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
         /// <summary>
         /// Set only by the bucket constructor. It stays null otherwise.
         /// </summary>
-        private TorlaLin.Forms.Settings.BucketSettings.NewBucket.NewBucketWizard_TemporaryStore newBucketWizardTempStore;
+        private ZalriVia.MainMenu.Settings.BucketSettings.NewBucket.NewBucketWizard_TemporaryStore newBucketWizardTempStore;
 
         private System.ComponentModel.IContainer components = null;
 
@@ -54,7 +54,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
         /// <summary>
         /// Sets bFromBucket so the bucket lengths are listed instead of the machine lengths.
         /// </summary>
-        public VauleMustBeWrongForm(ZalriViaForm PreviousFormIncoming, TorlaLin.Forms.MainMenu.MainMenuForm mainMenuFormIncoming, TorlaLin.Forms.Settings.BucketSettings.NewBucket.NewBucketWizard_TemporaryStore newBuckWizTempStoreIncoming)
+        public VauleMustBeWrongForm(ZalriViaForm PreviousFormIncoming, TorlaLin.Forms.MainMenu.MainMenuForm mainMenuFormIncoming, ZalriVia.MainMenu.Settings.BucketSettings.NewBucket.NewBucketWizard_TemporaryStore newBuckWizTempStoreIncoming)
         {
             #region standard code
             this.mainMenuForm = mainMenuFormIncoming;    // A link to the mainMenuForm is required to be in this code.

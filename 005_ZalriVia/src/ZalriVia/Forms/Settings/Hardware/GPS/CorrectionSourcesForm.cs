@@ -12,7 +12,6 @@ using TorlaLin.Structs;
 using ZalriVia.GnssPositioning;
 using ZalriVia.Geodesy;
 using ZalriVia.Geodesy.Rtcm3;
-using ZalriVia.Structs;
 
 namespace ZalriVia.Forms.Settings.Hardware.GPS
 {

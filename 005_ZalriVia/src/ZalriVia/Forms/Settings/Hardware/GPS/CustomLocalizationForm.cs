@@ -3,7 +3,6 @@ using ZalriVia.Presentation.Components;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms;
-using TorlaLin.Forms.Display;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Text;
 using System;

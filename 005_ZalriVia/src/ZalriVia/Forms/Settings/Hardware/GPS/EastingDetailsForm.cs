@@ -2,12 +2,11 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Enums;
 using TorlaLin.Forms;
-using TorlaLin.Forms.Digging.Menu;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Mathematics.LocalTransformations.XYZTransformation;
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using ZalriVia.GraphicClasses;
 
 namespace ZalriVia.Forms.Settings.Hardware.GPS
 {

@@ -1,3 +1,4 @@
+using ZalriVia.GraphicClasses;
 namespace ZalriVia.Forms.Settings.Hardware.GPS
 {
     #region Using Directives
@@ -8,7 +9,6 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS
     using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
     using TorlaLin.Forms;
     using TorlaLin.Forms.MainMenu;
-    using TorlaLin.Mathematics.LocalTransformations.XYZTransformation;
     using System;
     using System.ComponentModel;
     using System.Drawing;

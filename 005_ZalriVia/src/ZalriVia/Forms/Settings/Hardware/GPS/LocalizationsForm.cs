@@ -1,5 +1,4 @@
 using ZalriVia.Common.Logging;
-using ZalriVia.Data.Extensions;
 using ZalriVia.Forms.MainMenu;
 using ZalriVia.Geodesy;
 using ZalriVia.MachineSensors;

@@ -1,13 +1,10 @@
 using ZalriVia.Common.Logging;
 using ZalriVia.Geodesy;
 using ZalriVia.Presentation.Components;
-using TorlaLin.Classes;
-using TorlaLin.Classes.MethodClasses.GenericMethods.CreatingObjectsMethods;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.ProcedureClasses;
 using System;
 using System.Net;
 using System.Threading;

@@ -1,15 +1,12 @@
 using ZalriVia.Geodesy;
 using ZalriVia.GnssPositioning;
 using ZalriVia.Presentation.Components;
-using TorlaLin.Classes;
-using TorlaLin.Classes.MethodClasses.GenericMethods.CreatingObjectsMethods;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware;
 using TorlaLin.Forms.Settings.Hardware.GPS;
-using TorlaLin.ProcedureClasses;
 using TorlaLin.Structs;
 using System;
 using System.Threading;

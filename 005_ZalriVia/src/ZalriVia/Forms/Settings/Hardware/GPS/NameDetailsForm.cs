@@ -1,6 +1,5 @@
 using ZalriVia.Geodesy;
 using ZalriVia.Presentation.Components;
-using TorlaLin.Classes.MethodClasses.GenericMethods.CreatingObjectsMethods;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Enums;
@@ -8,8 +7,6 @@ using TorlaLin.Forms;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.GPS;
-using TorlaLin.Mathematics.LocalTransformations.XYZTransformation;
-using TorlaLin.ProcedureClasses;
 using System;
 
 namespace ZalriVia.Forms.Settings.Hardware.GPS

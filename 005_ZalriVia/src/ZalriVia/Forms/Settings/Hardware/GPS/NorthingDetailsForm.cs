@@ -1,14 +1,12 @@
 using ZalriVia.Presentation.Components;
-using TorlaLin.Classes.MethodClasses.GenericMethods.CreatingObjectsMethods;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.GPS;
-using TorlaLin.Mathematics.LocalTransformations.XYZTransformation;
-using TorlaLin.ProcedureClasses;
 using System;
 using System.Drawing;
+using ZalriVia.GraphicClasses;
 
 namespace ZalriVia.Forms.Settings.Hardware.GPS
 {

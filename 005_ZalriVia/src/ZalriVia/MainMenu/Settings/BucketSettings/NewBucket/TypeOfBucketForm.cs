@@ -4,20 +4,21 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using ZalriVia;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucket
 {
-	internal class TypeOfBucketForm : ZalriVia.GraphicClasses.ZalriViaForm
+	internal class TypeOfBucketForm : TorlaLin.Forms.ZalriViaForm
 	{
-		private ZalriVia.GraphicClasses.OneColumnListBox BucketSensorPlacementListBox;		
-		private ZalriVia.GraphicClasses.PictureBoxButton BackButton;
-		private ZalriVia.GraphicClasses.PictureBoxButton NextButton;
-		private ZalriVia.GraphicClasses.PictureBoxButton DetailsButton;
+		private TorlaLin.DrawingClasses.GraphicClasses.OneColumnListBox BucketSensorPlacementListBox;		
+		private TorlaLin.Controls.PictureBoxButton BackButton;
+		private TorlaLin.Controls.PictureBoxButton NextButton;
+		private TorlaLin.Controls.PictureBoxButton DetailsButton;
 		private NewBucketWizard_TemporaryStore newBucketWizard_TemporaryStore;
 		private int iAvailableBucketsListBoxSelectedIndex = 0;
 		private string sExcavatorOwningBucket;
 		private string sBucketName;
-		private ZalriVia.GraphicClasses.ZalriViaForm NextForm;		
+		private TorlaLin.Forms.ZalriViaForm NextForm;		
 		private int iSelectedIndexEnterBucketForm = 0;
 		
 		/// <summary>

@@ -1,6 +1,8 @@
 using System;
-using ZalriVia.MainMenu.Survey;
 using System.Threading; 
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriViaGNSS;
+using TorlaLin.Structs;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {

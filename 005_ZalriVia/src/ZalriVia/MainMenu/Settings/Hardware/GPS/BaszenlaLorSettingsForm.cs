@@ -8,9 +8,10 @@ using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
-using ZalriVia.NFC;
-using ZalriViaIOMethodsCE;
-using ZalriVia.BroadCastMessageForm;
+using ZalriViaIOMethods;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {
@@ -19,7 +20,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 	/// a sub-form for the selected row. In wizard mode the Back button saves instead of only
 	/// leaving.
 	/// </summary>
-	internal class BaszenlaLorSettingsForm : ZalriVia.GraphicClasses.ZalriViaForm
+	internal class BaszenlaLorSettingsForm : TorlaLin.Forms.ZalriViaForm
 	{
 		private System.ComponentModel.IContainer components;
 		private PictureBoxButton BackButton;

@@ -4,8 +4,9 @@ using System.Windows.Forms;
 using Microsoft.WindowsMobile.DirectX;
 using Microsoft.WindowsMobile.DirectX.Direct3D;
 using ZalriVia.GraphicClasses;
-using ZalriVia.MainMenu.Settings.Hardware.GPS.LocalisationForms;
-using ZalriVia.NFC;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {
@@ -13,7 +14,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 	/// Read-only summary of the coordinate localisation: country, projection, grid, geoid, Helmert
 	/// and XYZ shift. Each row opens its own editor form.
 	/// </summary>
-	internal class BelgiumLocalisationForm : ZalriVia.GraphicClasses.ZalriViaForm
+	internal class BelgiumLocalisationForm : TorlaLin.Forms.ZalriViaForm
 	{
 		private System.ComponentModel.IContainer components;
 		private PictureBoxButton BackButton;

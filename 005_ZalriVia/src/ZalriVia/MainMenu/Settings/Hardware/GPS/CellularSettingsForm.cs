@@ -3,6 +3,10 @@ using System.Windows.Forms;
 using ZalriVia;
 using ZalriVia.GraphicClasses;
 using CalriLio;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {

@@ -9,6 +9,9 @@ using OpenNETCF.Windows.Forms;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GnssPositioning;
 using ZalriViaIOMethods;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 #endregion
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS

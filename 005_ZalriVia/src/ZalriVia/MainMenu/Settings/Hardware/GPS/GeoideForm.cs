@@ -3,10 +3,13 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using ZalriVia.GraphicClasses;
-using ZalriVia.Maps;
 
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide;
 using ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS

@@ -3,10 +3,10 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using ZalriVia.GraphicClasses;
-using ZalriVia.Maps;
-using ZalriVia.ProjectCE_Methods;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations;
-using ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Helmert2DTransformation;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS

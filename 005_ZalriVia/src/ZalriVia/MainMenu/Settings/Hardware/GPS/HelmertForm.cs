@@ -2,14 +2,15 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using CyrerexClientCE;
 
-using IxraVoCE;
+using IxraVo;
 using ZalriVia.GraphicClasses;
-using ZalriVia.GraphicClasses.Settings_and_Other_forms;
 using ZalriVia.MainMenu;
-using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Helmert;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {
 

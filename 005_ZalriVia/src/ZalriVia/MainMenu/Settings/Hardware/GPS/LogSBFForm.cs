@@ -4,8 +4,10 @@ using System.Threading;
 using System.Drawing;
 using ZalriVia;
 using ZalriVia.GraphicClasses;
-using ZalriVia.MainMenu.Settings.ProgramSettings.Graphics;
 using ZalriVia.GnssPositioning;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {

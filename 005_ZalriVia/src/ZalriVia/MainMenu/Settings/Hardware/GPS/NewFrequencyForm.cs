@@ -7,9 +7,11 @@ using System.Windows.Forms;
 using System.Drawing;
 using OpenNETCF.Windows.Forms;
 using ZalriVia.GnssPositioning;
-using ZalriVia.LanguageTextStrings;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 #endregion
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS

@@ -1,10 +1,13 @@
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS {
 	#region Using directives
 
 	using ZalriVia.GraphicClasses;
 	using ZalriVia.GraphicClasses.NewGraphicClasses;
 	using ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Projections;
-	using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Projection;
 	using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 	using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 

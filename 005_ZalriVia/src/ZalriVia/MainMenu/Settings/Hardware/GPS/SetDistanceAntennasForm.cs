@@ -3,6 +3,8 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Xml.Serialization;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {
@@ -12,8 +14,8 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 	/// </summary>
 	internal class SetDistanceAntennasForm : ZalriViaForm
 	{
-		ZalriVia.GraphicClasses.PictureBoxButton BackButton;
-		ZalriVia.GraphicClasses.PictureBoxButton SaveButton;
+		TorlaLin.Controls.PictureBoxButton BackButton;
+		TorlaLin.Controls.PictureBoxButton SaveButton;
 
 		private ZalriVia.GraphicClasses.Calculator calculator;
         private string nameOfMachine;

@@ -4,6 +4,9 @@ using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Reflection;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {

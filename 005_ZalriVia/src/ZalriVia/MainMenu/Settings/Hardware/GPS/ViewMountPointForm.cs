@@ -4,6 +4,10 @@ using System.Windows.Forms;
 using OpenNETCF.Windows.Forms;
 using ZalriVia.GraphicClasses;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS

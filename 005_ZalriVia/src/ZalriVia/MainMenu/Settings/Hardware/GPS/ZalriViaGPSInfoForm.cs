@@ -5,7 +5,11 @@ using System.Windows.Forms;
 using ZalriVia.GnssPositioning;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.VariousForms;
-using ZalriVia.LanguageTextStrings;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware.GPS;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {

@@ -4,6 +4,8 @@ using System.Windows;
 using System.Windows.Forms;
 using System.Drawing;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 /// <summary>
 /// Handles the "are you sure you want to delete?" form, shown as part of settings/machine settings/
@@ -18,8 +20,8 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.DeleteMachine
     internal class DeleteMachineYesNoForm : ZalriViaForm
     {
 
-        private ZalriVia.GraphicClasses.PictureBoxButton YesButton; //Button used to proceed with deletion
-        private ZalriVia.GraphicClasses.PictureBoxButton NoButton; //Button pressed to go back to Machine Settings
+        private TorlaLin.Controls.PictureBoxButton YesButton; //Button used to proceed with deletion
+        private TorlaLin.Controls.PictureBoxButton NoButton; //Button pressed to go back to Machine Settings
 
         /// <summary>
         /// Full stored name of the machine to delete. It is compared against the current machine

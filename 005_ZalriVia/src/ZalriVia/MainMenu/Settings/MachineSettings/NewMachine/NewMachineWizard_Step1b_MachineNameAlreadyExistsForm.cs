@@ -6,8 +6,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
-using ZalriVia.MainMenu.Settings.MachineSettings.NewMachine.Step1_MachineNames;
-using ClassDefinitionsCE.NewMachineNames;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.MachineSettings.NewMachine;
 
 #endregion
 

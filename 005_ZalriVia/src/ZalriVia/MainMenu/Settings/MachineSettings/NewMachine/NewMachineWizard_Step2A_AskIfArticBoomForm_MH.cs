@@ -3,17 +3,19 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;
 
-using ZalriViaIOMethodsCE;
+using ZalriViaIOMethods;
 
 using ZalriVia;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 
-using IxraVoCE;
+using IxraVo;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.MachineSettings.NewMachine;
 
 
 namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
 {
-     internal partial class NewMachineWizard_Step2A_AskIfArticBoomForm : ZalriVia.GraphicClasses.ZalriViaForm
+     internal partial class NewMachineWizard_Step2A_AskIfArticBoomForm : TorlaLin.Forms.ZalriViaForm
     {
 
 
@@ -50,10 +52,10 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
         /// In dozer modes this button is labelled with the machine body text and the other with the
         /// blade text, so the names no longer match what the user sees.
         /// </summary>
-        ZalriVia.GraphicClasses.PictureBoxButton ArticBoomButton;
-        ZalriVia.GraphicClasses.PictureBoxButton StandardBoomButton;
-        ZalriVia.GraphicClasses.PictureBoxButton BackButton;
-        ZalriVia.GraphicClasses.PictureBoxButton DetailsButton;
+        TorlaLin.Controls.PictureBoxButton ArticBoomButton;
+        TorlaLin.Controls.PictureBoxButton StandardBoomButton;
+        TorlaLin.Controls.PictureBoxButton BackButton;
+        TorlaLin.Controls.PictureBoxButton DetailsButton;
 
 
         /// <summary>
@@ -63,7 +65,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
         string sDiggingWindowToEnter = "";
 
        
-        ZalriVia.GraphicClasses.ZalriViaForm NextForm;
+        TorlaLin.Forms.ZalriViaForm NextForm;
          
 
         /// <summary>

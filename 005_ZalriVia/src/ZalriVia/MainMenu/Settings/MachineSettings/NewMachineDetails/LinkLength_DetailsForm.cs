@@ -7,6 +7,9 @@ using ZalriVia.GraphicClasses;
 
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 using CalriLio;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
 {
@@ -354,7 +357,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
 
             //Draw the label
             Graphics_ZalriViaForm.DrawString(sMessage, TextFont, TextBrush, mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40);
-            Graphics_ZalriViaForm.DrawString(ClassDefinitionsCE.ZalriVia_ConvertClass.ToString(iNumberToDisplay + 1) + "/" + iPicturesToDisplayTotal, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580, 30);
+            Graphics_ZalriViaForm.DrawString(ClassDefinitions.ZalriVia_ConvertClass.ToString(iNumberToDisplay + 1) + "/" + iPicturesToDisplayTotal, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580, 30);
 
             //draw the picture
             mainMenuForm.gmc.graphBitmapMet.DrawDetailWindowPicture(MessageBitmap, Graphics_ZalriViaForm);

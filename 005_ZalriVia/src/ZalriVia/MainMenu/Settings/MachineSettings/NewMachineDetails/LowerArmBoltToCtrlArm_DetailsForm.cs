@@ -7,8 +7,10 @@ using OpenNETCF.WindowsCE;
 using ZalriVia.GraphicClasses;
 
 using ZalriVia;
-using ZalriVia_Convert;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
 {

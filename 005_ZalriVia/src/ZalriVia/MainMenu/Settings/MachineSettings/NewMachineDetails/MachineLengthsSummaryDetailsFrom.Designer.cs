@@ -8,10 +8,11 @@ using OpenNETCF.Drawing.Imaging;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 using ZalriVia;
-using ZalriVia.GeneralClasses;
 using ZalriVia.Sensor.SerialPortIO;
 using CalriLio;
-using ZalriVia.Technical;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
 {

@@ -8,8 +8,6 @@ using System.Xml.Serialization;
 using System.IO.Ports;
 using OpenNETCF.IO.Serial;
 
-using AGAIIG;
-using AGAIIG.Serialization;
 
 using System.Data.SqlClient;
 
@@ -17,8 +15,10 @@ using CalriLio;
 
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
-using ZalriVia.GraphicClasses.Assembly_Display_Classes;
 
 namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
 {

@@ -1,11 +1,11 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using ZalriVia.LanguageTextStrings;
-using ZalriVia.AllSystemPaths;
 using ZalriVia.GraphicClasses;
-using ZalriVia.MenuClasses.SelectProfileMenu;
-using ZalriVia.FakeMenuClasses;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings;
 
 namespace ZalriVia.MainMenu.Settings.ProgramSettings.Language
 {

@@ -6,6 +6,9 @@ using ZalriVia.GraphicClasses.NewGraphicClasses;
 using Microsoft.Win32;
 using System.Runtime.InteropServices;
 using System.IO;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings.ProgramSettings.ScreenCalibration
 {

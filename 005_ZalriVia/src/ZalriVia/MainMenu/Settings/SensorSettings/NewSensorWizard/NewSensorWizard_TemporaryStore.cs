@@ -1,5 +1,6 @@
 using System;
 using ZalriVia.Sensor.SerialPortIO;
+using TorlaLin.Sensor;
 
 namespace ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard
 {

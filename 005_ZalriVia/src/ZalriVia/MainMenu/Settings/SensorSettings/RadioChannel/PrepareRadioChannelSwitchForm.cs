@@ -1,3 +1,7 @@
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 namespace ZalriVia.MainMenu.Settings.SensorSettings.RadioChannel
 {
     using System;

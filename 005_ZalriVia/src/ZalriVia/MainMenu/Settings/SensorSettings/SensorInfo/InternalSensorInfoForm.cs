@@ -2,6 +2,10 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings.SensorSettings.SensorInfo
 {

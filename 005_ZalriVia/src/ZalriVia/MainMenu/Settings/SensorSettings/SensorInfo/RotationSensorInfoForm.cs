@@ -2,8 +2,10 @@ using System;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
 using System.Drawing;
-using ZalriVia.MainMenu.Settings.Hardware.SensorSettings.ExternalSensors.RoationSensors;
 using System.Threading;
+using TorlaLin;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings.SensorSettings.SensorInfo
 {
@@ -109,7 +111,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.SensorInfo
         {
             // The angle is shown only while the connection status is NotError; otherwise a dash
             // replaces any stale value.
-            if (rotationSensor.ConnectionStatus == ZalriViaIOMethodsCE.ServicePortClasses.SensorConnectionStatus.NotError)
+            if (rotationSensor.ConnectionStatus == ZalriViaIOMethods.ServicePortClasses.SensorConnectionStatus.NotError)
             {
                 listBox.ChangeItemSecondColumn(
                     AngleStart,

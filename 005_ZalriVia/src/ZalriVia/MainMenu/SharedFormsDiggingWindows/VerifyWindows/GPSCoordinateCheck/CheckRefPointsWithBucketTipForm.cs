@@ -1,16 +1,16 @@
 using ZalriVia.DrawingClasses;
-using ZalriVia.Graphics;
 using ZalriVia.GraphicClasses;
-using ZalriVia.GraphicClasses.AboutTextsFortheForms;
-using ZalriVia.GraphicClasses.FormBackgroundAndControl;
-using ZalriVia.GraphicClasses.FormsTexts;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 using ZalriVia.MainMenu.Settings.Hardware.GPS;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using TorlaLin;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Structs;
 
-using NET.ZalriVia.Language;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.GPSCoordinateCheck
 {

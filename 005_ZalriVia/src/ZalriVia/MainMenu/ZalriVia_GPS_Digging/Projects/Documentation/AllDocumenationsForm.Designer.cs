@@ -5,7 +5,7 @@ using ZalriVia.GraphicClasses;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
 {
-    internal partial class AllDocumenationsForm : ZalriVia.GraphicClasses.ZalriViaForm
+    internal partial class AllDocumenationsForm : TorlaLin.Forms.ZalriViaForm
     {
         /// <summary>
         /// Required designer variable.

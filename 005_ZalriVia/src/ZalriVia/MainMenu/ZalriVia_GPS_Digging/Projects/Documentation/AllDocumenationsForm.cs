@@ -2,18 +2,17 @@ using System;
 using System.Windows.Forms;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation;
-using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.DocumenationInfo;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
-using ZalriVia.MainMenu.Settings.DataSettings;
 using ZalriVia.GraphicClasses;
-using ZalriVia.MainMenu.Settings.ImportAndExport;
-using ZalriVia.GPSPositioning;
 using CalriLio;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
 {
-    internal partial class AllDocumenationsForm : ZalriVia.GraphicClasses.ZalriViaForm
+    internal partial class AllDocumenationsForm : TorlaLin.Forms.ZalriViaForm
     {
         #region Private Variables
         private PictureBoxButton BackButton;

@@ -9,6 +9,11 @@ using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects;
 using ZalriViaIOMethods;
 using CalriLio;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.HelpClasses;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
 {

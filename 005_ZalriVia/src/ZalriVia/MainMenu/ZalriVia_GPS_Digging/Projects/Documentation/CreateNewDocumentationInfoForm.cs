@@ -3,7 +3,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
-using ObsaLin.Controls;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
 {

@@ -1,3 +1,4 @@
+using TorlaLin.Forms.MainMenu;
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
 {
     using ZalriVia.MainMenu.Settings.Hardware.GPS;

@@ -3,6 +3,8 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Xml.Serialization;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
@@ -13,8 +15,8 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
     /// </summary>
     class DeleteGeoideYesNoForm : ZalriViaForm
 	{
-		ZalriVia.GraphicClasses.PictureBoxButton YesButton;
-		ZalriVia.GraphicClasses.PictureBoxButton NoButton;
+		TorlaLin.Controls.PictureBoxButton YesButton;
+		TorlaLin.Controls.PictureBoxButton NoButton;
         string sGeoide;
 		/// <summary> 
 		/// Required designer variable.

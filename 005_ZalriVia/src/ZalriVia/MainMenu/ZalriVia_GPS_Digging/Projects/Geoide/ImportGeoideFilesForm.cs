@@ -5,6 +5,8 @@ using ZalriVia.GraphicClasses;
 using System.IO;
 
 using System.Windows.Forms;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
 {
@@ -12,9 +14,9 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
     {
         string sUSBpath = "";
 
-        ZalriVia.GraphicClasses.PictureBoxButton BackButton;
-        ZalriVia.GraphicClasses.PictureBoxButton SelectButton;
-        ZalriVia.GraphicClasses.OneColumnListBox listBox;
+        TorlaLin.Controls.PictureBoxButton BackButton;
+        TorlaLin.Controls.PictureBoxButton SelectButton;
+        TorlaLin.DrawingClasses.GraphicClasses.OneColumnListBox listBox;
 
         string[] ProjectFilesOnUSBWithFileEnding;
 

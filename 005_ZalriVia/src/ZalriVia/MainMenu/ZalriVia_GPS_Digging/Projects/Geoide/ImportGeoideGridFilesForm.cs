@@ -11,6 +11,10 @@ using OpenNETCF.Windows.Forms;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GnssPositioning;
 using ZalriVia.MainMenu.Settings.Hardware.GPS;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 #endregion
 

@@ -2,7 +2,8 @@ using System;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.VariousForms;
 using System.Windows.Forms;
-using ZalriVia.MainMenu.Settings.Warnings_and_Information;
+using TorlaLin.Controls;
+using TorlaLin.Forms.MainMenu;
 
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects

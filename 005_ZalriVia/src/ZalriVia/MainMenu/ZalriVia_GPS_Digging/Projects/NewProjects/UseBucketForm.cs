@@ -2,13 +2,15 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ZalriVia.DrawingClasses;
-using IxraVoCE;
+using IxraVo;
 using ZalriVia.GraphicClasses.VariousForms;
-using IxraVoCE.Vector;
+using IxraVo.Vector;
 
 
 using CalriLio;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.HelpClasses;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
 {

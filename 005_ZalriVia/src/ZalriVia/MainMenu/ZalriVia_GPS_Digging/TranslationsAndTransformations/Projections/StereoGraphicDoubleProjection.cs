@@ -1,3 +1,5 @@
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Mathematics.Projections;
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Projections
 {
     using System;

@@ -16,8 +16,9 @@ using TorlaLin.Forms.Sensor.NewSensorWizard;
 using TorlaLin.Forms.Troubleshooting;
 using TorlaLin.Forms.Troubleshooting.SecondBucketTestWizard;
 using TorlaLin.Forms.Verification.Verify_Wizard;
-using TorlaLin.Forms.Verification.Verify_Wizard.SensorVerification;
 using TorlaLin.Sensor;
+using ZalriVia.GraphicClasses;
+using ZalriVia.MainMenu.Settings.BucketSettings.NewBucket;
 
 namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket.TiltForms
 {

@@ -17,6 +17,8 @@ using TorlaLin.Forms.Sensor.NewSensorWizard;
 using TorlaLin.Forms.Troubleshooting.SecondBucketTestWizard;
 using TorlaLin.Forms.Verification.Verify_Wizard;
 using ZalriVia.Presentation.Components;
+using ZalriVia.GraphicClasses;
+using ZalriVia.MainMenu.Settings.BucketSettings.NewBucket;
 
 namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket.TiltForms
 {

@@ -9,6 +9,7 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.Settings.Hardware;
 using TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem;
+using ZalriVia.GraphicClasses.VariousForms;
 namespace TorlaLin.Forms.Settings.Hardware.GPS.EnterPositionSystemForms
 {
 	/// <summary>

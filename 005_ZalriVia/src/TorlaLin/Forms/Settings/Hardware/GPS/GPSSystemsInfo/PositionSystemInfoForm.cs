@@ -11,9 +11,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.GPSSystemsInfo
     using ZalriVia.Business.Kinematics;
     using ZalriVia.Geodesy;
     using ZalriVia.Presentation.Components;
-    using ZalriVia.Presentation.Winforms;
     using ZalriVia.Business.Entities;
-    using ZalriVia.Business.Entities.Devices;
     using TorlaLin.Enums;
     using TorlaLin.Controls;
     using TorlaLin.DrawingClasses.GraphicClasses;

@@ -7,7 +7,6 @@ using System.Threading;
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.GPS;
-using TorlaLin.Forms.Settings.Hardware.GPS.GPSSetting;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using ZalriVia;
 using ZalriVia.Common.Utilities;

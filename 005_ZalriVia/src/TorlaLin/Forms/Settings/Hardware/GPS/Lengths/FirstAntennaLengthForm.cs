@@ -37,7 +37,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.Lengths
 			
 		enumClassCreatedBy ClassCreatedBy;
 
-        TorlaLin.DrawingClasses.GraphicClasses.Calculator calculator;
+        ZalriVia.GraphicClasses.Calculator calculator;
 
         Bitmap MessageBitmap;
 

@@ -25,7 +25,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.Lengths
 
         enumClassCreatedBy ClassCreatedBy;
 
-        TorlaLin.DrawingClasses.GraphicClasses.Calculator calculator;
+        ZalriVia.GraphicClasses.Calculator calculator;
         Bitmap MessageBitmap;
         int iSelectedIndexToSend;
         string sNameOfSelectedMachine;

@@ -6,6 +6,7 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using ZalriVia.Presentation.Components;
+using ZalriVia.GraphicClasses;
 
 namespace TorlaLin.Forms.Settings.Hardware.GPS.Lengths
 {

@@ -5,13 +5,12 @@ using System.Windows.Forms;
 using TorlaLin.Forms.Digging;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.GPS;
-using TorlaLin.ParametricClasses;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.GPS_Classes;
-using TorlaLin.SoftwareDesignClasses;
 using TorlaLin.Forms.Settings.Hardware.GPS.EnterPositionSystemForms;
+using ZalriVia.GraphicClasses.VariousForms;
 
 namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 {

@@ -8,6 +8,7 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using ZalriVia.Enums;
 using TorlaLin.GPS_Classes;
 using TorlaLin.Text;
+using ZalriVia.GraphicClasses.VariousForms;
 
 
 namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using ZalriVia;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Text;
+using ZalriVia.GraphicClasses.VariousForms;
 
 
 namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem

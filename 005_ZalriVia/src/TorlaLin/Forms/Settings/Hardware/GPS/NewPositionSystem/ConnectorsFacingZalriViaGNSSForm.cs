@@ -8,6 +8,7 @@ using ZalriVia.Enums;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.GPS_Classes;
 using TorlaLin.Text;
+using ZalriVia.GraphicClasses.VariousForms;
 
 namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 {

@@ -7,6 +7,7 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using ZalriVia;
 using TorlaLin.GPS_Classes;
 using TorlaLin.Text;
+using ZalriVia.GraphicClasses.VariousForms;
 
 
 

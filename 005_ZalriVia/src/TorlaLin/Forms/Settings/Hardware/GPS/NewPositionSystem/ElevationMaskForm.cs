@@ -10,6 +10,8 @@ using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Enums;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
+using ZalriVia.GraphicClasses;
+using ZalriVia.GraphicClasses.VariousForms;
 
 namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 {

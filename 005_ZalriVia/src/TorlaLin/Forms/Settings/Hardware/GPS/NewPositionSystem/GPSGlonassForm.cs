@@ -8,6 +8,7 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.MainMenu;
+using ZalriVia.GraphicClasses.VariousForms;
 
 namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 {

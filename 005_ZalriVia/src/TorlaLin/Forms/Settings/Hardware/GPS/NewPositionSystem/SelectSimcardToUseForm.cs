@@ -11,6 +11,7 @@ using TorlaLin.Enums;
 
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.NavigationSetup.NewNavigationSetup;
+using ZalriVia.GraphicClasses.VariousForms;
 
 namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 {

@@ -9,6 +9,7 @@ using TorlaLin.Forms.Digging;
 using TorlaLin.Forms.MainMenu;
 
 using ZalriVia.Data.LocalStorage;
+using ZalriVia.GraphicClasses.VariousForms;
 
 namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 {

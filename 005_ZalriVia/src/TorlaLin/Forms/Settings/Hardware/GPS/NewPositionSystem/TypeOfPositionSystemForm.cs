@@ -4,11 +4,10 @@ using System.Windows.Forms;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.Machines.New;
 using TorlaLin.Forms.Settings.Hardware.GPS;
-using Button = TorlaLin.Controls.Button;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using ZalriVia;
+using ZalriVia.GraphicClasses.VariousForms;
 
 namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 {

@@ -5,6 +5,8 @@ using System.IO;
 using System.Windows.Forms;
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide;
 
 namespace TorlaLin.Forms.Settings.Hardware.GeoideSettings.NewGeoide
 {

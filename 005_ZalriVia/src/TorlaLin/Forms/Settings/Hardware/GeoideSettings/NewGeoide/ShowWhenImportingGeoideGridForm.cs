@@ -5,6 +5,7 @@ using System.IO;
 
 using TorlaLin.Mathematics.Projections;
 using TorlaLin.Forms.MainMenu;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
 
 namespace TorlaLin.Forms.Settings.Hardware.GeoideSettings.NewGeoide
 {

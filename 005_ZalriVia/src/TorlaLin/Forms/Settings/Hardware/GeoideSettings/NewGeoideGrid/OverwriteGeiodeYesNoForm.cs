@@ -3,6 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 
 using TorlaLin.Forms.MainMenu;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide;
 
 namespace TorlaLin.Forms.Settings.Hardware.GeoideSettings.NewGeoideGrid
 {

@@ -1,13 +1,9 @@
 using ZalriVia;
-using TorlaLin.Mathematics.LocalTransformations.HelmertTransformation;
-using TorlaLin.Mathematics.LocalTransformations.Helmert2DTransformation;
 using ZalriVia.Business.Entities;
 
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
-using TorlaLin.DrawingClasses.GraphicMaterial;
 using TorlaLin.Enums;
-using TorlaLin.Forms.Digging.Line;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware;

@@ -5,11 +5,9 @@ using System.ComponentModel;
 using TorlaLin.Forms.Calculators;
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
-using ZalriVia.Business.Entities.MachineComponents.Sensors;
 using TorlaLin.Mathematics.LocalTransformations;
-using TorlaLin.Preferences;
 using TorlaLin.DrawingClasses.GraphicClasses;
-using TorlaLin.FormForGraphics;
+using ZalriVia.GraphicClasses;
 
 
 

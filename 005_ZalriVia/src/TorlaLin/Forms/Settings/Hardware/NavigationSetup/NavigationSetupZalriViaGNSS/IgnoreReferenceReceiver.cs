@@ -2,7 +2,6 @@ using ZalriVia;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Enums;
-using TorlaLin.Forms.Digging.DiggingWarnings;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Structs;
 using System;

@@ -1,11 +1,8 @@
 using System;
 using ZalriVia;
 using TorlaLin.DrawingClasses.GraphicClasses;
-using ZalriVia.Structs;
 using ZalriVia.Enums;
-using ZalriVia.Forms.Settings.Hardware.NavigationSetup.NavigationSetup_ZalriViaGNSS;
 
-using ZalriVia.Forms.Settings.Hardware.GPS.EnterPositionSystemForms.ZalriViaGnss;
 
 namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriViaGNSS
 {

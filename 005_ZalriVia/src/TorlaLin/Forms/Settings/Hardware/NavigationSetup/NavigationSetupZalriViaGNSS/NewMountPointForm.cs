@@ -2,9 +2,7 @@ using System;
 using ZalriVia;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using ZalriVia.Enums;
-using ZalriVia.Structs;
 
-using ZalriVia.Forms.Settings.Hardware.NavigationSetup.NavigationSetup_ZalriViaGNSS;
 
 namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriViaGNSS
 {

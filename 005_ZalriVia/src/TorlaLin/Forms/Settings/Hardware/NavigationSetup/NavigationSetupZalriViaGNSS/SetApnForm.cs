@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZalriVia;
 using ZalriVia.Enums;
-using ZalriVia.Structs;
 using ZalriVia.GnssPositioning;
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;

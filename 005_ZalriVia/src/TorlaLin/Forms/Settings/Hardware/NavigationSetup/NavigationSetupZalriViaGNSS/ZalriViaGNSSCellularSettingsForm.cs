@@ -1,12 +1,10 @@
 using ZalriVia;
 using ZalriVia.Enums;
 using ZalriVia.GnssPositioning;
-using ZalriVia.Structs;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Enums;
-using TorlaLin.Forms.Digging.DiggingWarnings;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.NavigationSetup.NewNavigationSetup;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using ZalriVia;
 using TorlaLin.Forms.Settings.Hardware.HelmertSettings;
-using TorlaLin.Forms.Submenu;
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Calculators;
@@ -68,7 +67,7 @@ namespace TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm.NewProjec
             public double dAngleFromRectifiedSkewGrid;
 
             public TYpeOfProjection typeOfProjection;
-            public TorlaLin.Mathematics.Ellipsoid ellipsoid;
+            public ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid ellipsoid;
         }
         [System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
         public enum ValueToSet

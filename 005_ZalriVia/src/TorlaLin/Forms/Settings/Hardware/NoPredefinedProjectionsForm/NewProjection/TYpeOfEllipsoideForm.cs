@@ -9,7 +9,6 @@ using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.HelmertSettings;
 using TorlaLin.Forms.Settings.Hardware.HelmertSettings.NewHelmert;
-using TorlaLin.Forms.Submenu;
 using TorlaLin.DrawingClasses.GraphicClasses;
 
 namespace TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm.NewProjection

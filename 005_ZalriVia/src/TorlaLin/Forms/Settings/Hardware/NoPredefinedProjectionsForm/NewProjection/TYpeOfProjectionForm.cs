@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using ZalriVia;
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.Submenu;
 using TorlaLin.DrawingClasses.GraphicClasses;
 
 namespace TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm.NewProjection

@@ -1,11 +1,10 @@
-using ZalriVia.BusinessEntities;
 using System;
 using System.ComponentModel;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
-using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.GraphicMethods;
 using System.Reflection;
+using ZalriVia.GraphicClasses;
 
 namespace TorlaLin.Forms.Settings.Hardware.VerticalAdjustmentSettings.NewHorizontalAdjustment
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Mathematics.LocalTransformations.XYZTransformation;
 
 namespace TorlaLin.Forms.Settings.Hardware.XYZSettings.NewXYZ
 {
@@ -11,7 +10,7 @@ namespace TorlaLin.Forms.Settings.Hardware.XYZSettings.NewXYZ
 
         private TorlaLin.Controls.PictureBoxButton BackButton;
         private TorlaLin.Controls.PictureBoxButton NextButton;
-        private TorlaLin.DrawingClasses.GraphicClasses.Calculator calculator;
+        private ZalriVia.GraphicClasses.Calculator calculator;
 
         #endregion components and objects to be used
 

@@ -16,7 +16,7 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS.NewPositionSystem
 	/// Lets the operator pick which way the wired pitch/roll sensor's arrow faces. Saving applies
 	/// the choice to the live sensor logic and marks the sensor as not calibrated.
 	/// </summary>
-	public class PitchRollOrientationSettingsForm : TorlaLin.Forms.PositionSystemSetupForm
+	public class PitchRollOrientationSettingsForm : ZalriVia.GraphicClasses.VariousForms.PositionSystemSetupForm
 	{
 		private TorlaLin.Controls.PictureBoxButton BackButton;
 
@@ -26,7 +26,7 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS.NewPositionSystem
 
 		private System.ComponentModel.IContainer components;
 
-		public PitchRollOrientationSettingsForm(MainMenuForm mainMenuFormIncoming, TorlaLin.Forms.PositionSystemSetupForm.WindowComeFrom windowComeFromIncoming, int iSummaryEnterSelectedIndexIncoming)
+		public PitchRollOrientationSettingsForm(MainMenuForm mainMenuFormIncoming, ZalriVia.GraphicClasses.VariousForms.PositionSystemSetupForm.WindowComeFrom windowComeFromIncoming, int iSummaryEnterSelectedIndexIncoming)
 		{
 			InitializeComponent();
 			windowComeFrom = windowComeFromIncoming;

@@ -2,6 +2,7 @@ using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
 using System;
 using System.Text;
 using System.Threading;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms
 {

@@ -1,7 +1,8 @@
 using System;
-using ClassDefinitionsCE;
+using ClassDefinitions;
 using ZalriVia.GnssPositioning;
-using HardwareMethods;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Structs;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 {

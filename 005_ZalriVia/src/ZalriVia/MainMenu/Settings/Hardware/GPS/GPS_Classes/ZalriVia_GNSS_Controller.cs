@@ -3,16 +3,14 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.Reflection;
 using System.Xml.Schema;
-using ZalriVia.Resources;
 using ZalriVia.GnssPositioning;
 using ZalriVia;
 using ZalriVia.GnssPositioning.Ntrip;
 using System.Windows.Forms;
-using ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods;
 using System.Data.SqlClient;
 using System.Threading;
-using RasConnection;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes {
     internal class ZalriVia_GNSS_Controller {

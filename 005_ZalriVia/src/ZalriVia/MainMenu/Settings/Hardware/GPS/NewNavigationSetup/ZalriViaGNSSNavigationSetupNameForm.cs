@@ -11,6 +11,10 @@ using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 
 
 using ZalriVia.GnssPositioning;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 #endregion
 
 

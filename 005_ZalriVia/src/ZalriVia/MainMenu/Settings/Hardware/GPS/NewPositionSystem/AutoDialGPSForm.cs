@@ -1,4 +1,3 @@
-using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.Step2_Button;
 
 using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 
@@ -10,6 +9,8 @@ using System;
 
 using System.Threading;
 using System.Drawing;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware.GPS;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 {
@@ -18,13 +19,13 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 	/// ZalriVia_GNSS brand keep the flag in the position system struct; other brands use the
 	/// separately stored bAutoDialGPS value.
 	/// </summary>
-	internal class AutoDialGPSForm : ZalriVia.GraphicClasses.ZalriViaForm
+	internal class AutoDialGPSForm : TorlaLin.Forms.ZalriViaForm
 	{
 		private System.ComponentModel.IContainer components;
 
 		#region ZalriViaWindowSpecialVariablesNecessaryToUse
-		private ZalriVia.GraphicClasses.PictureBoxButton BackButton;
-		private ZalriVia.GraphicClasses.YesNoTabelClass yesNoLabelClass;
+		private TorlaLin.Controls.PictureBoxButton BackButton;
+		private TorlaLin.DrawingClasses.GraphicClasses.YesNoTabelClass yesNoLabelClass;
 		private PositionSystemStruct posStruct;
 		private bool autoDialBeforeEntering;
 		private WindowComeFromLocal local;

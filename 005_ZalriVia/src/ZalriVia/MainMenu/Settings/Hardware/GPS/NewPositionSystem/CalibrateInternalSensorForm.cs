@@ -5,16 +5,17 @@ using ZalriVia.GnssPositioning;
 using ZalriVia.GraphicClasses;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 using CalriLio;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 {
-    internal class CalibrateInternalSensorForm : ZalriVia.GraphicClasses.ZalriViaForm
+    internal class CalibrateInternalSensorForm : TorlaLin.Forms.ZalriViaForm
     {
         /// <summary>
         /// Hidden once the sequence is Finished, so after sampling the only way out is OK, which
         /// stores the result.
         /// </summary>
-        private ZalriVia.GraphicClasses.PictureBoxButton BackButton;
+        private TorlaLin.Controls.PictureBoxButton BackButton;
         private enum WhereInSequence
         {
             TellFirstPart,
@@ -28,7 +29,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// the bar reads 50 / 200 = 0.25.
         /// </summary>
         static int calibrationLimit = 200;        
-        private ZalriVia.GraphicClasses.PictureBoxButton CalibrateButton;
+        private TorlaLin.Controls.PictureBoxButton CalibrateButton;
         /// <summary>
         /// Starts at TellFirstPart (the enum's default) and moves only forward: button presses
         /// start each position, and the sensor handler ends it.

@@ -3,15 +3,16 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 
-using CyrerexClientCE;
 
 
-using NewNetDXFCE;
-using IxraVoCE;
+using IxraVo;
 using ZalriVia.GraphicClasses;
-using ZalriVia.GraphicClasses.Settings_and_Other_forms;
 using ZalriVia.MainMenu.Settings.Hardware.GPS;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 {

@@ -6,6 +6,9 @@ using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 using ZalriVia.GraphicClasses.VariousForms;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware.GPS;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 {
@@ -51,8 +54,8 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
         #endregion
 
-        private ZalriVia.GraphicClasses.PictureBoxButton BackButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton NextButton;
+        private TorlaLin.Controls.PictureBoxButton BackButton;
+        private TorlaLin.Controls.PictureBoxButton NextButton;
         private OneColumnListBox listbox;
         private Parity[] ParityArray;
         private PositionSystemStruct posStruct;

@@ -1,9 +1,12 @@
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware.GPS;
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 {
     using ZalriVia.GraphicClasses;
     using ZalriVia.GraphicClasses.NewGraphicClasses;
     using ZalriVia.GraphicClasses.VariousForms;
-    using ZalriVia.LanguageTextStrings;
     using ZalriVia.MainMenu.SharedFormsDiggingWindows;
     using System;
     using System.ComponentModel;

@@ -7,6 +7,10 @@ using ZalriVia.GraphicClasses.NewGraphicClasses;
 using CalriLio;
 using ZalriVia.GraphicClasses.VariousForms;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware.GPS;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 {

@@ -3,6 +3,9 @@ using System.Windows.Forms;
 using System.Drawing;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.VariousForms;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 {

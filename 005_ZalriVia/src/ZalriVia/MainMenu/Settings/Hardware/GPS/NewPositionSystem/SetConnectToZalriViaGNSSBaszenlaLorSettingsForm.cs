@@ -6,9 +6,12 @@ using System.Windows.Forms;
 using ZalriVia.GnssPositioning;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
-using ZalriVia.LanguageTextStrings;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms;
 using CalriLio;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 {

@@ -3,6 +3,10 @@ using System.Windows.Forms;
 using System.Drawing;
 using ZalriVia.GraphicClasses;
 using ZalriVia.MainMenu.Settings.SensorSettings;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings
 {

@@ -1,10 +1,11 @@
 using System.Windows.Forms;
 using System;
 using System.Drawing;
-using ZalriVia.LanguageTextStrings;
 using ZalriVia.GraphicClasses;
-using ZalriVia.GnssPositioning.GPSPositioing;
-using ZalriVia.GnssPositioning.RTCM;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings
 {

@@ -3,6 +3,9 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using ZalriVia.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Backup_Import;
 
 namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Backup
 {

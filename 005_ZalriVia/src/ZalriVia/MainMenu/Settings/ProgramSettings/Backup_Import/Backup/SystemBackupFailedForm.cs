@@ -7,9 +7,9 @@ using ClassDefinitions;
 
 using ZalriVia.GraphicClasses;
 using ZalriVia.MainMenu;
-using ImportLocalisationFromXMLForm;
-using ClassDefinitions.SerializableClasses;
-using ZalriVia.MainMenu.Settings.ProgramSettings.Reset;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 #endregion Using Directives
 
 namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Backup

@@ -1,10 +1,10 @@
 using ZalriVia.MainMenu.Settings.ProgramSettings;
 
-using ZalriVia.md3Lib;
 
 
 
 using ZalriVia.GraphicClasses;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Backup
 {
@@ -12,13 +12,13 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Backup
 	/// Confirmation screen shown after a completed system backup; OK returns to the program
 	/// settings.
 	/// </summary>
-	internal class SystemBackupSuccessfulForm : ZalriVia.GraphicClasses.ZalriViaForm
+	internal class SystemBackupSuccessfulForm : TorlaLin.Forms.ZalriViaForm
 	{
 		private System.ComponentModel.IContainer components;
 
 		#region ZalriViaWindowSpecialVariablesNecessaryToUse
 
-		private ZalriVia.GraphicClasses.PictureBoxButton OKButton;
+		private TorlaLin.Controls.PictureBoxButton OKButton;
 		#endregion
 
 		internal SystemBackupSuccessfulForm (MainMenuForm mainMenuFormIncoming)

@@ -7,21 +7,16 @@ using System.Xml.Serialization;
 using System.Data.SqlClient;
 
 using IxraVo;
-using TalraZo.DirectXDotnetCE;
 using BribeNia;
 using ZalriVia.GraphicClasses;
-using ZalriVia.MainMenu.Settings.MachineSettings.EnterMachine;
-using ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Export;
 using ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Import;
 using ZalriViaIOMethods;
-using HW_Key;
-using Cyrerex.ZalriVia.Withdrawal;
 using Microsoft.WindowsCE.Forms;
 using Microsoft.WindowsMobile.DirectX.Direct3D;
 using ClassDefinitions;
-using ZalriViaCloud.DataBaseClasses.BackupFile;
-using ZalriViaCloud.DataBaseClasses.BackupFile.PositionSystem;
 using ZalriVia.DatabaseOperationsZalriViaCloud;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Import
 {
@@ -32,8 +27,8 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Import
     /// </summary>
     internal class AreYouSureImportExcavatorForm : ZalriViaForm
     {
-        private ZalriVia.GraphicClasses.PictureBoxButton YesButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton NoButton;
+        private TorlaLin.Controls.PictureBoxButton YesButton;
+        private TorlaLin.Controls.PictureBoxButton NoButton;
         string machineName;
         FileInfoClass fileInfo;
         private System.ComponentModel.IContainer components;

@@ -9,6 +9,9 @@ using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 using CalriLio;
 using ZalriVia.MainMenu;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 #endregion
 
 namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.ImportExcavator

@@ -2,9 +2,12 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ZalriViaStringAndValueMethods;
 using ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.ImportExcavator;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.ImportExcavator
 {

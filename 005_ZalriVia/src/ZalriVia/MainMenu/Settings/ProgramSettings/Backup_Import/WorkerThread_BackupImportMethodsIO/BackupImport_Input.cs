@@ -1,3 +1,5 @@
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Backup_Import;
 namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.WorkerThread_BackupImportMethodsIO
 {
     /// <summary>

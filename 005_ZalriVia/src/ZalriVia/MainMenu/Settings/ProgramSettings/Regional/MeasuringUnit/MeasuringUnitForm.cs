@@ -1,5 +1,5 @@
-using ZalriVia.MainMenu.SetPositions;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Forms.MainMenu;
 
 
 
@@ -9,14 +9,14 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Regional.MeasuringUnit
 	/// Lets the operator pick metres, decimal feet or US survey feet. The list index (0, 1, 2) maps
 	/// one-to-one onto the stored unit.
 	/// </summary>
-	internal class MeasuringUnitForm : ZalriVia.GraphicClasses.ZalriViaForm
+	internal class MeasuringUnitForm : TorlaLin.Forms.ZalriViaForm
 	{
 		private System.ComponentModel.IContainer components;
 
 		#region ZalriViaWindowSpecialVariablesNecessaryToUse
-		private ZalriVia.GraphicClasses.PictureBoxButton BackButton;
-		private ZalriVia.GraphicClasses.PictureBoxButton SelectButton;
-		private ZalriVia.GraphicClasses.OneColumnListBox ExcavatorColorListBox;
+		private TorlaLin.Controls.PictureBoxButton BackButton;
+		private TorlaLin.Controls.PictureBoxButton SelectButton;
+		private TorlaLin.DrawingClasses.GraphicClasses.OneColumnListBox ExcavatorColorListBox;
 		#endregion
 
 		internal MeasuringUnitForm (MainMenuForm mainMenuFormIncoming)

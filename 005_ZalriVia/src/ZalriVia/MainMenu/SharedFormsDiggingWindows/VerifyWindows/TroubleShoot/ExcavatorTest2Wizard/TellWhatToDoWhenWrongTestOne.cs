@@ -2,12 +2,10 @@ using System;
 using System.Windows.Forms;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot.ExcavatorTest2Wizard;
 using ZalriVia.GraphicClasses;
-using ZalriVia.LocalMemory;
 using System.Drawing;
-using ObsaLin.NOKControls;
-using ObsaLin.Controls;
-using ZalriVia.SingleGNSS.Base;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot.ExcavatorTest2Wizard
 {
@@ -15,7 +13,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
     /// Tells the operator what to do after a failed first measurement test; Back returns to the
     /// test form and OK records the result and opens the main troubleshoot form.
     /// </summary>
-    class TellWhatToDoWhenWrongTestOne : ZalriVia.GraphicClasses.ZalriViaForm
+    class TellWhatToDoWhenWrongTestOne : TorlaLin.Forms.ZalriViaForm
     {
         private System.ComponentModel.IContainer components;
 

@@ -1,14 +1,12 @@
 using System;
-using HardwareMethods.GroundandGround;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
 using System.Drawing;
-using ZalriVia.MainMenu.SharedFormsDiggingWindows.ChangeDisplayWindows;
-using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.VerifyGenerelForms;
-using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleMethods;
 using System.IO;
 using ZalriViaIOMethods;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot.ExcavatorTest2Wizard;
+using TorlaLin.Controls;
+using TorlaLin.Forms.MainMenu;
 
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot.ExcavatorTest2Wizard
@@ -18,7 +16,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
     /// and routes to the next step. Which step comes next depends on whether the stored second-loop
     /// flag is set.
     /// </summary>
-    internal class Test1SuccesfulForm : ZalriVia.GraphicClasses.ZalriViaForm
+    internal class Test1SuccesfulForm : TorlaLin.Forms.ZalriViaForm
     {
         #region Fields
         private System.ComponentModel.IContainer components = null;

@@ -1,14 +1,12 @@
 using System;
-using HardwareMethods.GroundandGround;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
 using System.Drawing;
-using ZalriVia.MainMenu.SharedFormsDiggingWindows.ChangeDisplayWindows;
-using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.VerifyGenerelForms;
-using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleMethods;
 using System.IO;
 using ZalriViaIOMethods;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot.SensorDirectionWizard;
+using TorlaLin.Controls;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot.SensorDirectionWizard
 {
@@ -16,7 +14,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
     /// Last page of the sensor direction wizard. On creation it stores that the sensor direction
     /// check passed, then offers Back to the wizard or OK to the troubleshooting menu.
     /// </summary>
-    internal class SensorDirectionSuccesfulForm : ZalriVia.GraphicClasses.ZalriViaForm
+    internal class SensorDirectionSuccesfulForm : TorlaLin.Forms.ZalriViaForm
     {
         #region Fields
         private System.ComponentModel.IContainer components = null;

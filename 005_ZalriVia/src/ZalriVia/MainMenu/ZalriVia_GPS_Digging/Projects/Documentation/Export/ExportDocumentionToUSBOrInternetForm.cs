@@ -1,3 +1,8 @@
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.HelpClasses;
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export
 {
     #region USING DIRECTIVES
@@ -6,7 +11,6 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export
 
     using ZalriVia.GraphicClasses;
     using ZalriVia.GraphicClasses.NewGraphicClasses;
-    using ZalriVia.LanguageTextStrings;
     using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects;
     using ZalriVia.MainMenu.Settings;
 

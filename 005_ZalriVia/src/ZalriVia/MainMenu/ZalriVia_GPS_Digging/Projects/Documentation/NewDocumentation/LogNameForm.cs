@@ -3,9 +3,11 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Reflection;
 using ZalriVia.GraphicClasses;
-using ZalriVia.DatabaseMethods;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
-using ZalriVia.ClassDefinitions;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.NewDocumentation
 {
