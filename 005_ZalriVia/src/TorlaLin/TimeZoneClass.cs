@@ -10,6 +10,7 @@ using Microsoft.Win32;
 using TorlaLin.Structs;
 using TorlaLin.Forms.Settings;
 using ZalriVia.MainMenu.Settings.Hardware.ProgramSettings.Regional.SystemTime;
+using ZalriVia;
 
 namespace TorlaLin
 {

@@ -68,7 +68,7 @@ namespace ZalriVia
                     File.Copy(ConfigurationManager.AppSettings["SoftwareReinstall"], ConfigurationManager.AppSettings["CopySoftwareReinstall"], true);
                     File.Copy(ConfigurationManager.AppSettings["SoftwareReinstallConfig"], ConfigurationManager.AppSettings["CopySoftwareReinstallConfig"], true);
                     string sUSBDriveName = string.Empty;
-                    if (StartupPaths.IsUSBDriveAttached(out sUSBDriveName))
+                    if (StartupPaths.IsUSBDriveAttached(ref sUSBDriveName))
                     {
                         ReInstallLatestSoftware();
                     }
@@ -105,11 +105,11 @@ namespace ZalriVia
 
                 if (UsefulStringMethods.Contains(stackTrace, "ZalriVia.GnssPositioning"))
                 {
-                    new TorlaLin.Forms.Digging.Projects.GeneralErrorForm(mainMenuForm, TorlaLin.Enums.ErrorState.ZalriViaGNSSShutDownWhileOperating) { Visible = true }.Activate();
+                    new TorlaLin.Forms.Digging.Projects.GeneralErrorForm(mainMenuForm, ZalriVia.ErrorState.ZalriViaGNSSShutDownWhileOperating) { Visible = true }.Activate();
                 }
                 else
                 {
-                    new TorlaLin.Forms.Digging.Projects.GeneralErrorForm(mainMenuForm, TorlaLin.Enums.ErrorState.ZalriViaBug) { Visible = true }.Activate();
+                    new TorlaLin.Forms.Digging.Projects.GeneralErrorForm(mainMenuForm, ZalriVia.ErrorState.ZalriViaBug) { Visible = true }.Activate();
                 }
                 mainMenuForm.GnssController?.Dispose();
                 mainMenuForm.serialPortSupervisor.WiredSensorLogic?.Dispose();

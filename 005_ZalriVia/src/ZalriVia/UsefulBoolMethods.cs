@@ -446,7 +446,7 @@ namespace ZalriVia
         public static bool ShowDigLengthButton(bool bShowLengthWished, ZalriVia.PartOfBucketTipToUse partIncoming)
         {
             // Left-and-right tip use always hides the button, whatever the user wished.
-            if (partIncoming == TorlaLin.Enums.PartOfBucketTipToUse.LeftAndRight)
+            if (partIncoming == ZalriVia.PartOfBucketTipToUse.LeftAndRight)
                     return false;
             else
                 return bShowLengthWished;
@@ -881,13 +881,13 @@ namespace ZalriVia
         /// </summary>
         public static bool HasPosition(ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality fixQuality)
         {
-            if (fixQuality == TorlaLin.GPS_Classes.FixQuality.RTK)
+            if (fixQuality == ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.RTK)
                 return true;
-            if (fixQuality == TorlaLin.GPS_Classes.FixQuality.DGPS)
+            if (fixQuality == ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.DGPS)
                 return true;
-            if (fixQuality == TorlaLin.GPS_Classes.FixQuality.RTKFIXED)
+            if (fixQuality == ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.RTKFIXED)
                 return true;
-            if (fixQuality == TorlaLin.GPS_Classes.FixQuality.RTKFLOAT)
+            if (fixQuality == ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.RTKFLOAT)
                 return true;
             return false;
         }
@@ -983,7 +983,7 @@ namespace ZalriVia
         /// </summary>
         public static bool ShowSelectPointButton(ZalriVia.DiggingModes_ZalriViaGPS digModeZalriViaGPS, int numberOfBackGroundMaps)
         {
-            if (digModeZalriViaGPS == TorlaLin.Enums.DiggingModes_ZalriViaGPS.Land_XML_StringLines)
+            if (digModeZalriViaGPS == ZalriVia.DiggingModes_ZalriViaGPS.Land_XML_StringLines)
             {
                 if (numberOfBackGroundMaps > 0)
                     return true;
@@ -993,20 +993,20 @@ namespace ZalriVia
             else if (numberOfBackGroundMaps > 0)
                 return true;
 
-            else if (digModeZalriViaGPS == TorlaLin.Enums.DiggingModes_ZalriViaGPS.LandXML_LineAndPoints)
+            else if (digModeZalriViaGPS == ZalriVia.DiggingModes_ZalriViaGPS.LandXML_LineAndPoints)
                 return true;
 
-            else if (digModeZalriViaGPS == TorlaLin.Enums.DiggingModes_ZalriViaGPS.TypedInLineAndPoints)
+            else if (digModeZalriViaGPS == ZalriVia.DiggingModes_ZalriViaGPS.TypedInLineAndPoints)
                 return true;
             else
                 return false;
         }
         public static bool ShowCreateLineTButton(ZalriVia.DiggingModes_ZalriViaGPS digModeZalriViaGPS, int numberOfBackGroundMaps)
         {
-            if (digModeZalriViaGPS == TorlaLin.Enums.DiggingModes_ZalriViaGPS.LandXML_LineAndPoints)
+            if (digModeZalriViaGPS == ZalriVia.DiggingModes_ZalriViaGPS.LandXML_LineAndPoints)
                 return true;
 
-            else if (digModeZalriViaGPS == TorlaLin.Enums.DiggingModes_ZalriViaGPS.TypedInLineAndPoints)
+            else if (digModeZalriViaGPS == ZalriVia.DiggingModes_ZalriViaGPS.TypedInLineAndPoints)
                 return true;
             else
                 return false;
@@ -1254,9 +1254,9 @@ namespace ZalriVia
         public static bool IsGreaterThanFiveHertz(ZalriVia.Frequency frequency)
         {
 
-            if (frequency == TorlaLin.Enums.Frequency.TwentyHertz)
+            if (frequency == ZalriVia.Frequency.TwentyHertz)
                 return true;
-            if (frequency == TorlaLin.Enums.Frequency.TenHertz)
+            if (frequency == ZalriVia.Frequency.TenHertz)
                 return true;
             return false;
         }

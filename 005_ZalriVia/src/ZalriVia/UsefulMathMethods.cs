@@ -3224,7 +3224,7 @@ namespace ZalriVia
                 for (int i = 0; i < vLocalCopies.Length -3; i++)
                 {
                     MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasses.ZalriViaTriangle zalriViaTriangle =
-                        new ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasses.ZalriViaTriangle();
+                        new TorlaLin.HelpClasses.ZalriViaTriangle();
                     zalriViaTriangle.Number_First_Point = i;
                     zalriViaTriangle.Number_Second_Point = i+1;
                     zalriViaTriangle.Number_Third_Point = i+2;

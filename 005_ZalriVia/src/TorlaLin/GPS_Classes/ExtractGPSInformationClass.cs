@@ -1683,7 +1683,7 @@ namespace TorlaLin.GPS_Classes {
                     // For a single-receiver system the MP result alone decides the outcome when MP
                     // comes first. The NP half is still parsed, so its fields and heading are
                     // overwritten, but its result is ignored.
-                    if (gpsInfoClass.positionSystemStruct.typeOfPositionSystem == TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS) {
+                    if (gpsInfoClass.positionSystemStruct.typeOfPositionSystem == ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS) {
 
                         return ParseResult_MP;
 
@@ -2075,7 +2075,7 @@ namespace TorlaLin.GPS_Classes {
                 case ZalriVia.Enums.NMEAFormat.HDT_and_GGA:
                     // On a two-antenna system an invalid heading overrides a good HDOP. On a
                     // one-antenna system only HDOP counts.
-                    if (HeadingStatus != HeadingStatusEnum.OK && gpsInfoClass.positionSystemStruct.typeOfPositionSystem == TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS) {
+                    if (HeadingStatus != HeadingStatusEnum.OK && gpsInfoClass.positionSystemStruct.typeOfPositionSystem == ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS) {
                         bInsufficientAccuracy = true;
                         return;
                     } else {
@@ -2112,7 +2112,7 @@ namespace TorlaLin.GPS_Classes {
                     }
 
                 case ZalriVia.Enums.NMEAFormat.PTPSR_And_GGA:
-                    if (HeadingStatus != HeadingStatusEnum.OK && gpsInfoClass.positionSystemStruct.typeOfPositionSystem == TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS) {
+                    if (HeadingStatus != HeadingStatusEnum.OK && gpsInfoClass.positionSystemStruct.typeOfPositionSystem == ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS) {
                         bInsufficientAccuracy = true;
                         return;
                     } else {
@@ -2130,7 +2130,7 @@ namespace TorlaLin.GPS_Classes {
                     // checked, and NaN counts as acceptable. Otherwise, antenna 1's northing
                     // quality is compared to the position limit. HRP_and_GGA never sets that
                     // northing value, so the previous or default value applies.
-                    if (bDualAntennaNMEAstringWithHeading && gpsInfoClass.positionSystemStruct.typeOfPositionSystem == TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS) {
+                    if (bDualAntennaNMEAstringWithHeading && gpsInfoClass.positionSystemStruct.typeOfPositionSystem == ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS) {
                         if (Single.IsNaN(fQualityOrientation) || fQualityOrientation < gpsInfoClass.positionSystemStruct.fMaxAcceptable_HeadingQualSec) {
                             bInsufficientAccuracy = false;
                             return;
@@ -2138,7 +2138,7 @@ namespace TorlaLin.GPS_Classes {
                             bInsufficientAccuracy = true;
                             return;
                         }
-                    } else if (HeadingStatus != HeadingStatusEnum.OK && gpsInfoClass.positionSystemStruct.typeOfPositionSystem == TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS) {
+                    } else if (HeadingStatus != HeadingStatusEnum.OK && gpsInfoClass.positionSystemStruct.typeOfPositionSystem == ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS) {
                         bInsufficientAccuracy = true;
                         return;
                     } else {

@@ -2488,10 +2488,10 @@ namespace TorlaLin.GPS_Classes
             var unit = LengthUnit.Meter;
             switch (mainMenuForm.ex.MeasuringUnit)
             {
-                case TorlaLin.Enums.MeasuringUnit.Decimalfeet:
+                case ZalriVia.MeasuringUnit.Decimalfeet:
                     unit = LengthUnit.InternationalFoot;
                     break;
-                case TorlaLin.Enums.MeasuringUnit.USSurveyFeet:
+                case ZalriVia.MeasuringUnit.USSurveyFeet:
                     unit = LengthUnit.USFoot;
                     break;
             }
@@ -2526,7 +2526,7 @@ namespace TorlaLin.GPS_Classes
             // If no localization is set, every position becomes the topocentric origin.
             TopocentricPoint topocentricPoint = localization?.ConvertForward(geographicPoint) ?? TopocentricPoint.Origin;
 
-            if (mainMenuForm.ex.MeasuringUnit != TorlaLin.Enums.MeasuringUnit.Meter)
+            if (mainMenuForm.ex.MeasuringUnit != ZalriVia.MeasuringUnit.Meter)
             {
                 topocentricPoint = ConvertLengthUnit(topocentricPoint);
             }

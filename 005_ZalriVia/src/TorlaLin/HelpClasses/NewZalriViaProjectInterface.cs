@@ -16,6 +16,9 @@ using TorlaLin.Structs;
 using ZalriVia;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.VariousForms;
+using TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem;
+using ZalriVia.MainMenu;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects;
 
 
 namespace TorlaLin.HelpClasses

@@ -23,7 +23,7 @@ namespace TorlaLin.HelpClasses
         {
             // The light direction is normalized once at construction. Later changes to
             // CameraVariablesClass.vLightDirection are not seen by the angle methods.
-            vLightDirectionNormalized = new Vector3(ZalriVia.DrawingClasses.CameraVariablesClass.vLightDirection.X, ZalriVia.DrawingClasses.CameraVariablesClass.vLightDirection.Y, ZalriVia.DrawingClasses.CameraVariablesClass.vLightDirection.Z);
+            vLightDirectionNormalized = new Vector3(ZalriVia.CameraVariablesClass.vLightDirection.X, ZalriVia.CameraVariablesClass.vLightDirection.Y, ZalriVia.CameraVariablesClass.vLightDirection.Z);
             vLightDirectionNormalized.Normalize();
         }
 
@@ -555,7 +555,7 @@ namespace TorlaLin.HelpClasses
 
         private int ReturnColorValue(int iValueIncoming, ZalriViaTriangle triangleIncoming)
         {
-            Vector3 vLightDirection = ZalriVia.DrawingClasses.CameraVariablesClass.vLightDirection;
+            Vector3 vLightDirection = ZalriVia.CameraVariablesClass.vLightDirection;
             vLightDirection.Normalize();
             // The normal is turned to point upward so that winding does not change the sign of the
             // dot product. The Abs afterwards also removes any remaining negative sign.
@@ -572,7 +572,7 @@ namespace TorlaLin.HelpClasses
 
         private int ReturnColorValue(int iValueIncoming, ZalriVia.DrawingClasses.HelpFullClasses.ExcavatorTriangle triangleIncoming)
         {
-            Vector3 vLightDirection = ZalriVia.DrawingClasses.CameraVariablesClass.vLightDirection;
+            Vector3 vLightDirection = ZalriVia.CameraVariablesClass.vLightDirection;
             vLightDirection.Normalize();
             if (triangleIncoming.vNormal.Y < 0)
             {

@@ -12,6 +12,7 @@ using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Structs;
 using Microsoft.DirectX;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasses;
 
 namespace TorlaLin.HelpClasses
 {

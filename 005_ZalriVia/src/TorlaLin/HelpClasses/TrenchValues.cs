@@ -413,7 +413,7 @@ namespace TorlaLin.HelpClasses
 
                 case PossibleForms.Use_BucketForm_1:
                 case PossibleForms.Use_BucketForm_2:
-                    zalriViaGPSSetupFormToOpen = new TorlaLin.Forms.Digging.Projects.UseBucketForm(zalriViaProjectValues);
+                    zalriViaGPSSetupFormToOpen = new ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.UseBucketForm(zalriViaProjectValues);
                     break;
                 case PossibleForms.DiggingHeightForm_1:
                 case PossibleForms.DiggingHeightForm_2:
@@ -429,7 +429,7 @@ namespace TorlaLin.HelpClasses
                     break;
 
                 case PossibleForms.Summary:
-                    zalriViaGPSSetupFormToOpen = new TorlaLin.Forms.Digging.Projects.SummaryForm(zalriViaProjectValues);
+                    zalriViaGPSSetupFormToOpen = new TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem.SummaryForm(zalriViaProjectValues);
                     break;
 
                 case PossibleForms.EnterCoordinateForm_1_X:
@@ -893,7 +893,7 @@ namespace TorlaLin.HelpClasses
                 case PossibleForms.TrenchHeightTrenchBottom:
                 case PossibleForms.EnterTrenchHeightTrenchBottom:
                 case PossibleForms.EnterTrenchAddLengthEachEnd:
-                    new TorlaLin.Forms.Calculators.PlussMinusCalculatorForm(mainMenuForm, zalriViaFormIncoming, calculatorIncoming, true, PlussMinusCalculatorForm.TypeOfValue.DitchWidth) { Visible = true }.Activate();
+                    new ZalriVia.MainMenu.PlussMinusCalculatorForm(mainMenuForm, zalriViaFormIncoming, calculatorIncoming, true, PlussMinusCalculatorForm.TypeOfValue.DitchWidth) { Visible = true }.Activate();
                     break;
 
                 case PossibleForms.TrenchSideGrade:
@@ -906,7 +906,7 @@ namespace TorlaLin.HelpClasses
                     break;
                 case PossibleForms.TrenchGrade:
                 case PossibleForms.EnterTrenchGrade:
-                    new TorlaLin.Forms.Calculators.ConvertToPercentCalculator(mainMenuForm, zalriViaFormIncoming, calculatorIncoming, false, ConvertToPercentCalculator.TypeOfValue.SlopeZ) { Visible = true }.Activate();                   
+                    new ZalriVia.MainMenu.ConvertToPercentCalculator(mainMenuForm, zalriViaFormIncoming, calculatorIncoming, false, ConvertToPercentCalculator.TypeOfValue.SlopeZ) { Visible = true }.Activate();                   
                     break;                                                   
             }
 

@@ -15,6 +15,9 @@ using TorlaLin.Text;
 using TorlaLin.Forms.MainMenu;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.VariousForms;
+using TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem;
+using ZalriVia.MainMenu;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects;
 
 namespace TorlaLin.HelpClasses
 {

@@ -112,12 +112,12 @@ namespace TorlaLin.Mathematics
             switch (sTrenchStructIncoming.typeOfVectorSetup)
             {
 
-                case TorlaLin.Enums.TypeOfVectorSetup.TwoPoints:
+                case ZalriVia.TypeOfVectorSetup.TwoPoints:
                     //Setting direction and grade correct when two points is created
                     sTrenchStructIncoming.Direction = (57.29578F) * GetDirectionFromCoordinates(sTrenchStructIncoming.FirstPoint, sTrenchStructIncoming.SecondCoordinate);
                     sTrenchStructIncoming.Grade = (100F) * GetGradeFromCoordinates(sTrenchStructIncoming.FirstPoint, sTrenchStructIncoming.SecondCoordinate);
                     break;
-                case TorlaLin.Enums.TypeOfVectorSetup.Point_Direction_AndGrade:
+                case ZalriVia.TypeOfVectorSetup.Point_Direction_AndGrade:
 
                     break;
 
@@ -140,12 +140,12 @@ namespace TorlaLin.Mathematics
             switch (profileStructIncoming.typeOfVectorSetup)
             {
 
-                case TorlaLin.Enums.TypeOfVectorSetup.TwoPoints:
+                case ZalriVia.TypeOfVectorSetup.TwoPoints:
                     //Setting direction and grade correct when two points is created
                     profileStructIncoming.Direction = 57.29578F * GetDirectionFromCoordinates(profileStructIncoming.FirstPoint, profileStructIncoming.SecondCoordinate);
                     profileStructIncoming.Grade = 100F * GetGradeFromCoordinates(profileStructIncoming.FirstPoint, profileStructIncoming.SecondCoordinate);
                     break;
-                case TorlaLin.Enums.TypeOfVectorSetup.Point_Direction_AndGrade:
+                case ZalriVia.TypeOfVectorSetup.Point_Direction_AndGrade:
 
                     break;
 
@@ -456,10 +456,10 @@ namespace TorlaLin.Mathematics
             // Unknown units fall through to the default and are treated as metres.
             switch (measuringUnit)
             {
-                case TorlaLin.Enums.MeasuringUnit.Decimalfeet:
+                case ZalriVia.MeasuringUnit.Decimalfeet:
                     return dValueIncoming * dInternationalFeetInMeter;
 
-                case TorlaLin.Enums.MeasuringUnit.USSurveyFeet:
+                case ZalriVia.MeasuringUnit.USSurveyFeet:
                     return dValueIncoming * dUSSurveyFeetInMeter;
 
                 // Meters
@@ -477,10 +477,10 @@ namespace TorlaLin.Mathematics
         {
             switch (measuringUnit)
             {
-                case TorlaLin.Enums.MeasuringUnit.Decimalfeet:
+                case ZalriVia.MeasuringUnit.Decimalfeet:
                     return dMeterIncoming / dInternationalFeetInMeter;
 
-                case TorlaLin.Enums.MeasuringUnit.USSurveyFeet:
+                case ZalriVia.MeasuringUnit.USSurveyFeet:
                     return dMeterIncoming / dUSSurveyFeetInMeter;
 
                 // Meters

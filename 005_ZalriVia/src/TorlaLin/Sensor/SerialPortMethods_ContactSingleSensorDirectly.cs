@@ -4,6 +4,7 @@ using System.Linq;
 using System.Collections;
 using System.IO.Ports; //Needed to use the SerialPort class.
 using System.Threading; //Needed to delay sometimes.
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Sensor
 {

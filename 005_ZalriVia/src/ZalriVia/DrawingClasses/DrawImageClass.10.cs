@@ -410,7 +410,7 @@ namespace ZalriVia.DrawingClasses
 
 			// The scale starts a screen-adjusted 15 pixels in from the left edge of the box, so
 			// the left end tick clears the frame.
-			pVariationCalibrationStartLine.X = pVariationCalibrationLocation.X + TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(15, false);
+			pVariationCalibrationStartLine.X = pVariationCalibrationLocation.X + ZalriVia.SizeAndLocationClass.AdjustToScreenSize(15, false);
 			// The scale line runs along the vertical middle of the scale box, rounded to a whole
 			// pixel.
 			pVariationCalibrationStartLine.Y = pVariationCalibrationLocation.Y + (int)System.Math.Round((double)VariationCalibrationSize.Height / 2, 0);
@@ -418,7 +418,7 @@ namespace ZalriVia.DrawingClasses
 			// The scale is the box width minus a screen-adjusted 40, leaving a 15 margin on the
 			// left and the rest on the right. A box narrower than the adjusted 40 gives a negative
 			// length, and the scale is then drawn leftward from its start.
-			iVarianCalibrationLineLength = VariationCalibrationSize.Width - TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(40, false);
+			iVarianCalibrationLineLength = VariationCalibrationSize.Width - ZalriVia.SizeAndLocationClass.AdjustToScreenSize(40, false);
 
 			// Marker centre on the scale: start X plus the line length scaled by
 			// fVarianCalibrationValue / fLengthVariationCalibrationScale. With a line length of
@@ -440,9 +440,9 @@ namespace ZalriVia.DrawingClasses
 
 			// To draw target
 
-			TargetBitmapRectangle.Width = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(30, false);
+			TargetBitmapRectangle.Width = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(30, false);
 			// The marker is square, with both sides taken from the same adjusted 30.
-			TargetBitmapRectangle.Height = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(30, false);
+			TargetBitmapRectangle.Height = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(30, false);
 			// Shift left and up by half the marker size so the marker bitmap is centred on
 			// iTargetWidth and on the scale line, not hung from its top-left corner. With a
 			// 30-pixel marker the offset is 15 pixels; the half size is rounded with Math.Round's

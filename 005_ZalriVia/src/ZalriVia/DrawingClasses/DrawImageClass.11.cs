@@ -17,7 +17,7 @@ namespace ZalriVia.DrawingClasses
             if (bBigBucketView)
             {
                 
-                textBucketViewLocation = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new Point(300, 200), false);
+                textBucketViewLocation = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new Point(300, 200), false);
 
                 // Backup the original values here.
                 iOriginalBucketViewHeight      = updateExcavator.iBucketViewHeight;
@@ -33,7 +33,7 @@ namespace ZalriVia.DrawingClasses
                 // Set the recalculation ratio here too.
                 fRecalc = mainMenuForm.ComputerScreenResolution.Width /
                           (OriginalBucketViewSize.Width +
-                          TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(100, false));   // Note: the 100 is there to make it a bit easier to see all of the image, so it’s smaller than the maximum ratio.
+                          ZalriVia.SizeAndLocationClass.AdjustToScreenSize(100, false));   // Note: the 100 is there to make it a bit easier to see all of the image, so it’s smaller than the maximum ratio.
 
                 // The height and width at the end of this branch are derived from this scaled
                 // value, so it must be updated before them.
@@ -50,7 +50,7 @@ namespace ZalriVia.DrawingClasses
                 // Obtain the new rotation point for the digging bucket.
                 updateExcavator.pBucketViewBucketRotationPoint = new Point((int)Math.Round((mainMenuForm.ComputerScreenResolution.Width / (double)2)),
                         (int)Math.Round(mainMenuForm.ComputerScreenResolution.Height / (double)3 +
-                        TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(40, false)));
+                        ZalriVia.SizeAndLocationClass.AdjustToScreenSize(40, false)));
 
                 // The font is recreated rather than resized, because Font is immutable.
                 backToolFont = new Font(backToolFont.Name, backToolFont.Size * fRecalc, backToolFont.Style);

@@ -25,7 +25,7 @@ namespace ZalriVia.DrawingClasses
                     switch (topLevelDiggingModeEnum)
                     {
                         #region PlaneDigging
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
 
                             pBucketTipPoint = updateExcavator.GetBucketTipPoint();
                             // The digging level sits below the tip by the height difference
@@ -87,9 +87,9 @@ namespace ZalriVia.DrawingClasses
                         #endregion
 
                         #region SingleGradeDigging
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                             // fGradeTotalGain comes back as pixels of Y change per pixel of X. It
                             // has to be fetched before the end points below are computed.
                             updateExcavator.GetGradeDrawingParameters(ref fGradeTotalGain);
@@ -182,7 +182,7 @@ namespace ZalriVia.DrawingClasses
                         #endregion
 
                         #region TrenchDigging
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             // Trench mode repeats the grade drawing, but its gain comes from the
                             // trench parameters.
                             updateExcavator.GetTrenchDrawingParameters(ref fGradeTotalGain);
@@ -258,7 +258,7 @@ namespace ZalriVia.DrawingClasses
                         #endregion
 
                         #region ProfileDigging
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
 
                             pBucketTipPoint = updateExcavator.GetBucketTipPoint();
                             // All five values are returned by ref in metres, or as a rise per
@@ -353,7 +353,7 @@ namespace ZalriVia.DrawingClasses
                                 switch (updateExcavator.partOfProfileEnum)
                                 {
                                     #region FlatStartSurface / UphillSurface
-                                    case TorlaLin.Enums.PartOfProfile.FlatStartSurface:
+                                    case ZalriVia.DrawingClasses.PartOfProfile.FlatStartSurface:
 
                                         iLevelUnderBucketTipHeight = pBucketTipPoint.Y + (int)Math.Round(fBucketHeightComparedToDiggingHeight * fMeterEqualsPixels, 0);
 
@@ -510,7 +510,7 @@ namespace ZalriVia.DrawingClasses
                                     #endregion
 
                                     #region SteepSurface / DownhillSurface
-                                    case TorlaLin.Enums.PartOfProfile.SteepSurface:
+                                    case ZalriVia.DrawingClasses.PartOfProfile.SteepSurface:
 
                                         iLevelUnderBucketTipHeight = pBucketTipPoint.Y + (int)Math.Round(fBucketHeightComparedToDiggingHeight * fMeterEqualsPixels, 0);
 
@@ -650,7 +650,7 @@ namespace ZalriVia.DrawingClasses
                                     #endregion
 
                                     #region FlatEndsurface
-                                    case TorlaLin.Enums.PartOfProfile.FlatEndsurface:
+                                    case ZalriVia.DrawingClasses.PartOfProfile.FlatEndsurface:
 
                                         iLevelUnderBucketTipHeight = pBucketTipPoint.Y + (int)Math.Round(fBucketHeightComparedToDiggingHeight * fMeterEqualsPixels, 0);
                                         if (updateExcavator.AS.fCompassAngle <= Math.PI / 2 || updateExcavator.AS.fCompassAngle >= 3 * Math.PI / 2)
@@ -842,11 +842,11 @@ namespace ZalriVia.DrawingClasses
                             // the steep and end parts.
                             switch (updateExcavator.partOfProfileEnum)
                             {
-                                case TorlaLin.Enums.PartOfProfile.FlatStartSurface:
+                                case ZalriVia.DrawingClasses.PartOfProfile.FlatStartSurface:
                                     DrawPercentGround(fProfileSteepnes);
                                     break;
-                                case TorlaLin.Enums.PartOfProfile.SteepSurface:
-                                case TorlaLin.Enums.PartOfProfile.FlatEndsurface:
+                                case ZalriVia.DrawingClasses.PartOfProfile.SteepSurface:
+                                case ZalriVia.DrawingClasses.PartOfProfile.FlatEndsurface:
                                     DrawPercentGround(0);  //Because DrawPointTargetLine-method then can draw with a zero-degree tilt.
                                     break;
                             }
@@ -855,8 +855,8 @@ namespace ZalriVia.DrawingClasses
 
                         #region Canal or wall
                         //Canal or wall
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
 
                             pBucketTipPoint = updateExcavator.GetBucketTipPoint();
                             // The six canal values come back by ref in metres, or as a rise per
@@ -954,7 +954,7 @@ namespace ZalriVia.DrawingClasses
                                 switch (updateExcavator.partOfCanalEnum)
                                 {
                                     #region FirstFlatSurface / UphillSurface  
-                                    case TorlaLin.Enums.PartOfCanal.FirstFlatSurface:
+                                    case ZalriVia.DrawingClasses.PartOfCanal.FirstFlatSurface:
 
                                         iLevelUnderBucketTipHeight = pBucketTipPoint.Y + (int)Math.Round(fBucketHeightComparedToDiggingHeight * fMeterEqualsPixels, 0);
 
@@ -1120,7 +1120,7 @@ namespace ZalriVia.DrawingClasses
                                     #endregion
 
                                     #region FirstSteepSurface / DownhillSurface
-                                    case TorlaLin.Enums.PartOfCanal.FirstSteepSurface:
+                                    case ZalriVia.DrawingClasses.PartOfCanal.FirstSteepSurface:
 
                                         iLevelUnderBucketTipHeight = pBucketTipPoint.Y + (int)Math.Round(fBucketHeightComparedToDiggingHeight * fMeterEqualsPixels, 0);
 
@@ -1285,7 +1285,7 @@ namespace ZalriVia.DrawingClasses
                                     #endregion
 
                                     #region BottomSurface
-                                    case TorlaLin.Enums.PartOfCanal.BottomSurface:
+                                    case ZalriVia.DrawingClasses.PartOfCanal.BottomSurface:
 
                                         iLevelUnderBucketTipHeight = pBucketTipPoint.Y + (int)Math.Round(fBucketHeightComparedToDiggingHeight * fMeterEqualsPixels, 0);
 
@@ -1484,7 +1484,7 @@ namespace ZalriVia.DrawingClasses
                                     #endregion
 
                                     #region SecondSteepSurface / UphillSurface
-                                    case TorlaLin.Enums.PartOfCanal.SecondSteepSurface:
+                                    case ZalriVia.DrawingClasses.PartOfCanal.SecondSteepSurface:
 
                                         iLevelUnderBucketTipHeight = pBucketTipPoint.Y + (int)Math.Round(fBucketHeightComparedToDiggingHeight * fMeterEqualsPixels, 0);
 
@@ -1660,7 +1660,7 @@ namespace ZalriVia.DrawingClasses
                                     #endregion
 
                                     #region SecondFlatSurface / DownhillSurface
-                                    case TorlaLin.Enums.PartOfCanal.SecondFlatSurface:
+                                    case ZalriVia.DrawingClasses.PartOfCanal.SecondFlatSurface:
 
                                         iLevelUnderBucketTipHeight = pBucketTipPoint.Y + (int)Math.Round(fBucketHeightComparedToDiggingHeight * fMeterEqualsPixels, 0);
 
@@ -1887,15 +1887,15 @@ namespace ZalriVia.DrawingClasses
                             // because the two banks slope in opposite directions.
                             switch (updateExcavator.partOfCanalEnum)
                             {
-                                case TorlaLin.Enums.PartOfCanal.FirstFlatSurface:
-                                case TorlaLin.Enums.PartOfCanal.SecondFlatSurface:
-                                case TorlaLin.Enums.PartOfCanal.BottomSurface:
+                                case ZalriVia.DrawingClasses.PartOfCanal.FirstFlatSurface:
+                                case ZalriVia.DrawingClasses.PartOfCanal.SecondFlatSurface:
+                                case ZalriVia.DrawingClasses.PartOfCanal.BottomSurface:
                                     DrawPercentGround(0); //Because DrawPointTargetLine-method then can draw with a zero-degree tilt.
                                     break;
-                                case TorlaLin.Enums.PartOfCanal.FirstSteepSurface:
+                                case ZalriVia.DrawingClasses.PartOfCanal.FirstSteepSurface:
                                     DrawPercentGround(fCanalSteepnes);
                                     break;
-                                case TorlaLin.Enums.PartOfCanal.SecondSteepSurface:
+                                case ZalriVia.DrawingClasses.PartOfCanal.SecondSteepSurface:
                                     DrawPercentGround(-fCanalSteepnes);
                                     break;
                             }
@@ -1903,7 +1903,7 @@ namespace ZalriVia.DrawingClasses
                         #endregion
 
                         #region TrenchWithOffset
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
 
                             // The offset trench returns a ready-made point array. An empty array
                             // means there is nothing to draw, and the slope readout is still

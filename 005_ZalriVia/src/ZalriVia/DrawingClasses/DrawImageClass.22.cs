@@ -190,7 +190,7 @@ namespace ZalriVia.DrawingClasses {
                         // With both left and right tip in use, the height box is always drawn,
                         // whatever the user's display toggles.
                         if ((bShowDiggingHeight && gpsScreenStruct.bShowBucketHeight) ||
-                            updateExcavator.partOfBucketTipToUse == TorlaLin.Enums.PartOfBucketTipToUse
+                            updateExcavator.partOfBucketTipToUse == ZalriVia.PartOfBucketTipToUse
                                 .LeftAndRight) {
                             DrawDiggingHeight();
                         }
@@ -215,7 +215,7 @@ namespace ZalriVia.DrawingClasses {
 
                         // Same rule as the height box. Using both tips forces the length box on.
                         if ((bShowDiggingLength && gpsScreenStruct.bShowBucketLength) ||
-                            updateExcavator.partOfBucketTipToUse == TorlaLin.Enums.PartOfBucketTipToUse
+                            updateExcavator.partOfBucketTipToUse == ZalriVia.PartOfBucketTipToUse
                                 .LeftAndRight) {
                             DrawDiggingLength();
                         }
@@ -237,7 +237,7 @@ namespace ZalriVia.DrawingClasses {
                         else if (!mainMenuForm.gpsInformation.CircleCentreFound) {
                             DrawTurnZaltetro(false);
                         }
-                        else if (bShowBucketView && gpsScreenStruct.bShowBucketView || updateExcavator.partOfBucketTipToUse == TorlaLin.Enums.PartOfBucketTipToUse.LeftAndRight) {
+                        else if (bShowBucketView && gpsScreenStruct.bShowBucketView || updateExcavator.partOfBucketTipToUse == ZalriVia.PartOfBucketTipToUse.LeftAndRight) {
                             DrawBucketView();
                         }
 
@@ -314,7 +314,7 @@ namespace ZalriVia.DrawingClasses {
                         }
 
                         if ((bShowDiggingHeight == true && gpsScreenStruct.bShowBucketHeight) ||
-                            updateExcavator.partOfBucketTipToUse == TorlaLin.Enums.PartOfBucketTipToUse
+                            updateExcavator.partOfBucketTipToUse == ZalriVia.PartOfBucketTipToUse
                                 .LeftAndRight) {
                             DrawDiggingHeight();
                         }
@@ -334,7 +334,7 @@ namespace ZalriVia.DrawingClasses {
                         }
 
                         if (bShowDiggingLength && gpsScreenStruct.bShowBucketLength ||
-                            updateExcavator.partOfBucketTipToUse == TorlaLin.Enums.PartOfBucketTipToUse
+                            updateExcavator.partOfBucketTipToUse == ZalriVia.PartOfBucketTipToUse
                                 .LeftAndRight) {
                             DrawDiggingLength();
                         }
@@ -355,7 +355,7 @@ namespace ZalriVia.DrawingClasses {
                                 DrawTurnZaltetro(false);
                             }
                             else if (!isWaypointActive) {
-                                if (updateExcavator.partOfBucketTipToUse == TorlaLin.Enums.PartOfBucketTipToUse.LeftAndRight || bShowBucketView && gpsScreenStruct.bShowBucketView)
+                                if (updateExcavator.partOfBucketTipToUse == ZalriVia.PartOfBucketTipToUse.LeftAndRight || bShowBucketView && gpsScreenStruct.bShowBucketView)
                                     DrawBucketView();
                             }
                             //The waypoint is active, draw the rectangle
@@ -551,7 +551,7 @@ namespace ZalriVia.DrawingClasses {
                         }
 
                         if ((bShowDiggingHeight && gpsScreenStruct.bShowBucketHeight) ||
-                            updateExcavator.partOfBucketTipToUse == TorlaLin.Enums.PartOfBucketTipToUse
+                            updateExcavator.partOfBucketTipToUse == ZalriVia.PartOfBucketTipToUse
                                 .LeftAndRight) {
                             DrawDiggingHeight();
                         }
@@ -569,7 +569,7 @@ namespace ZalriVia.DrawingClasses {
                         }
 
                         if (bShowDiggingLength && gpsScreenStruct.bShowBucketLength ||
-                            updateExcavator.partOfBucketTipToUse == TorlaLin.Enums.PartOfBucketTipToUse
+                            updateExcavator.partOfBucketTipToUse == ZalriVia.PartOfBucketTipToUse
                                 .LeftAndRight) {
                             DrawDiggingLength();
                         }
@@ -590,7 +590,7 @@ namespace ZalriVia.DrawingClasses {
                             else if (!isWaypointActive) {
                                 // The bucket view is left out while a waypoint is active, because
                                 // the waypoint box uses the same rectangle.
-                                if (updateExcavator.partOfBucketTipToUse == TorlaLin.Enums.PartOfBucketTipToUse.LeftAndRight || bShowBucketView && gpsScreenStruct.bShowBucketView)
+                                if (updateExcavator.partOfBucketTipToUse == ZalriVia.PartOfBucketTipToUse.LeftAndRight || bShowBucketView && gpsScreenStruct.bShowBucketView)
                                     DrawBucketView();
                             }
                             //The waypoint is active, draw the rectangle
@@ -732,7 +732,7 @@ namespace ZalriVia.DrawingClasses {
 
                         // In the green high-contrast scheme the cleared image gets the green
                         // background on top of the plain clear.
-                        if (mainMenuForm.colorToSHow == TorlaLin.Forms.MainMenu.ColorToShow.BlackWhiteContrast_Green) {
+                        if (mainMenuForm.colorToSHow == ZalriVia.ColorToShow.BlackWhiteContrast_Green) {
                             mainMenuForm.gmc.graphBitmapMet.ClearGraphicsGreenColor(DrawImageGraphics, mainMenuForm.HighContrast);
                         }
 
@@ -829,7 +829,7 @@ namespace ZalriVia.DrawingClasses {
                         // Cleared first, as with the project status page.
                         DrawImageGraphics.Clear(colBucketViewBackGroundColor);
 
-                        if (mainMenuForm.colorToSHow == TorlaLin.Forms.MainMenu.ColorToShow.BlackWhiteContrast_Green) {
+                        if (mainMenuForm.colorToSHow == ZalriVia.ColorToShow.BlackWhiteContrast_Green) {
                             mainMenuForm.gmc.graphBitmapMet.ClearGraphicsGreenColor(DrawImageGraphics, mainMenuForm.HighContrast);
                         }
 
@@ -1085,8 +1085,8 @@ namespace ZalriVia.DrawingClasses {
 
                             // The fixed rectangle is scaled to the current screen size, location
                             // only, so the icon keeps its position across resolutions.
-                            gpsWarnRectangle = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new Rectangle(502, 5, 128, 128),
-                                TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustMentType.Location);
+                            gpsWarnRectangle = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new Rectangle(502, 5, 128, 128),
+                                ZalriVia.SizeAndLocationClass.AdjustMentType.Location);
                         }
 
                         // The background fill depends on the fix quality. Standalone uses the
@@ -1094,14 +1094,14 @@ namespace ZalriVia.DrawingClasses {
                         // Other qualities get no fill, only the icon and frame.
                         switch (mainMenuForm.gpsInformation.GetFixQuality)
                         {
-                            case TorlaLin.GPS_Classes.FixQuality.Invalid:
-                            case TorlaLin.GPS_Classes.FixQuality.DGPS:
-                            case TorlaLin.GPS_Classes.FixQuality.RealTimeKineMatic:
-                            case TorlaLin.GPS_Classes.FixQuality.Float_RTK:
+                            case ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.Invalid:
+                            case ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.DGPS:
+                            case ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.RealTimeKineMatic:
+                            case ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.Float_RTK:
                                 DrawImageGraphics.FillRectangle(solidBrushDrawImageClass.BelowTargetExcavatorBrush,
                                     gpsWarnRectangle);
                                 break;
-                            case TorlaLin.GPS_Classes.FixQuality.Standalone:
+                            case ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.Standalone:
                                 DrawImageGraphics.FillRectangle(solidBrushDrawImageClass.ExcavatorBrush,
                                     gpsWarnRectangle);
                                 break;

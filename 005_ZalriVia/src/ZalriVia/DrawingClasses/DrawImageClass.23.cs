@@ -73,7 +73,7 @@ namespace ZalriVia.DrawingClasses
 			sCurrentDocumentation = mainMenuForm.zalriViaProjectSettingsIO.ReadCurrentDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject);
 			// Starts from a default struct so that no field from an earlier fill is carried into
 			// this record.
-			docStructWhenAuto = default(TorlaLin.Structs.DocumentationStruct);
+			docStructWhenAuto = default(ZalriVia.DocumentationStruct);
 			// Auto-logged points always get the fixed code "Auto" and empty calculation code,
 			// remark and category. They do not use the project's documentation settings.
 			docStructWhenAuto.sCode = "Auto";
@@ -102,7 +102,7 @@ namespace ZalriVia.DrawingClasses
 			sCurrentDocumentation = mainMenuForm.zalriViaProjectSettingsIO.ReadCurrentDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject);
 			// Reset first, for the same reason as the auto record: every field is rewritten from
 			// the current project settings.
-			docStructWhenNormal = default(TorlaLin.Structs.DocumentationStruct);
+			docStructWhenNormal = default(ZalriVia.DocumentationStruct);
 			// Code, calculation code, remark, type and line number are all looked up by the
 			// documentation name read just above. If that name changes, every one of these values
 			// follows it.
@@ -170,36 +170,36 @@ namespace ZalriVia.DrawingClasses
 			// UI culture for decimal and group separators.
 			System.Globalization.CultureInfo culture = ((mainMenuForm.allTextStrings.SelectedLanguage == AvailableLanguages.English) ? System.Globalization.CultureInfo.InvariantCulture : System.Threading.Thread.CurrentThread.CurrentUICulture);
 			int iLineNumber = 0;
-			DrawStatusLine(mainMenuForm.allTextStrings.Project_Project, gpsGetInfo.sCurrentProject, ref iLineNumber, TorlaLin.Enums.StatusLineCondition.OK);
-			DrawStatusLine(mainMenuForm.allTextStrings.Documentation_Documentation, gpsGetInfo.sCurrentDocumentation, ref iLineNumber, TorlaLin.Enums.StatusLineCondition.OK);
+			DrawStatusLine(mainMenuForm.allTextStrings.Project_Project, gpsGetInfo.sCurrentProject, ref iLineNumber, ZalriVia.StatusLineCondition.OK);
+			DrawStatusLine(mainMenuForm.allTextStrings.Documentation_Documentation, gpsGetInfo.sCurrentDocumentation, ref iLineNumber, ZalriVia.StatusLineCondition.OK);
 			// East shows the Y component and North shows the X component, so X is northing in this
 			// coordinate system. Each row calls GetRealBucketCoordinate again with the same
 			// arguments.
-			DrawStatusLine(mainMenuForm.allTextStrings.Project_East + " " + mainMenuForm.allTextStrings.Sensor_Bucket, string.Format(new Geodesy.LengthFormatInfo(culture), "{0:N2}", updateExcavator.GetRealBucketCoordinate(mainMenuForm.gpsInformation.GPS_Position_Vector3, 5).Y), ref iLineNumber, TorlaLin.Enums.StatusLineCondition.OK);
-			DrawStatusLine(mainMenuForm.allTextStrings.Project_North + " " + mainMenuForm.allTextStrings.Sensor_Bucket, string.Format(new Geodesy.LengthFormatInfo(culture), "{0:N2}", updateExcavator.GetRealBucketCoordinate(mainMenuForm.gpsInformation.GPS_Position_Vector3, 5).X), ref iLineNumber, TorlaLin.Enums.StatusLineCondition.OK);
-			DrawStatusLine(mainMenuForm.allTextStrings.Digging_HeightAboveSeaLevel + " " + mainMenuForm.allTextStrings.Sensor_Bucket, string.Format(new Geodesy.LengthFormatInfo(culture), "{0:N2}", updateExcavator.GetRealBucketCoordinate(mainMenuForm.gpsInformation.GPS_Position_Vector3, 5).Z), ref iLineNumber, TorlaLin.Enums.StatusLineCondition.OK);
+			DrawStatusLine(mainMenuForm.allTextStrings.Project_East + " " + mainMenuForm.allTextStrings.Sensor_Bucket, string.Format(new Geodesy.LengthFormatInfo(culture), "{0:N2}", updateExcavator.GetRealBucketCoordinate(mainMenuForm.gpsInformation.GPS_Position_Vector3, 5).Y), ref iLineNumber, ZalriVia.StatusLineCondition.OK);
+			DrawStatusLine(mainMenuForm.allTextStrings.Project_North + " " + mainMenuForm.allTextStrings.Sensor_Bucket, string.Format(new Geodesy.LengthFormatInfo(culture), "{0:N2}", updateExcavator.GetRealBucketCoordinate(mainMenuForm.gpsInformation.GPS_Position_Vector3, 5).X), ref iLineNumber, ZalriVia.StatusLineCondition.OK);
+			DrawStatusLine(mainMenuForm.allTextStrings.Digging_HeightAboveSeaLevel + " " + mainMenuForm.allTextStrings.Sensor_Bucket, string.Format(new Geodesy.LengthFormatInfo(culture), "{0:N2}", updateExcavator.GetRealBucketCoordinate(mainMenuForm.gpsInformation.GPS_Position_Vector3, 5).Z), ref iLineNumber, ZalriVia.StatusLineCondition.OK);
 			// Heading comes from the compass angle and is formatted with the angle formatter, not
 			// the length formatter.
-			DrawStatusLine(mainMenuForm.allTextStrings.GPS_Heading, string.Format(new Geodesy.AngleFormatInfo(culture), "{0:N2}", updateExcavator.AS.fCompassAngle), ref iLineNumber, TorlaLin.Enums.StatusLineCondition.OK);
+			DrawStatusLine(mainMenuForm.allTextStrings.GPS_Heading, string.Format(new Geodesy.AngleFormatInfo(culture), "{0:N2}", updateExcavator.AS.fCompassAngle), ref iLineNumber, ZalriVia.StatusLineCondition.OK);
 			// The adjustment is shown with its sign flipped. A stored value of 0.25 is displayed
 			// as -0.25.
-			DrawStatusLine(mainMenuForm.allTextStrings.Project_HeightAdjusted, string.Format(new Geodesy.LengthFormatInfo(culture), "{0:N2}", -gpsGetInfo.dProjectHeightAdjustment), ref iLineNumber, TorlaLin.Enums.StatusLineCondition.OK);
+			DrawStatusLine(mainMenuForm.allTextStrings.Project_HeightAdjusted, string.Format(new Geodesy.LengthFormatInfo(culture), "{0:N2}", -gpsGetInfo.dProjectHeightAdjustment), ref iLineNumber, ZalriVia.StatusLineCondition.OK);
 			// This row appears only when projection is not done in the receiver. When it is
 			// skipped, the Adjustment row moves up one place, because the line counter advances
 			// only for rows that are drawn.
 			if (!bProjectionToBeDoneInGps)
 			{
-				DrawStatusLine(mainMenuForm.allTextStrings.Localization, mainMenuForm.localization.Name, ref iLineNumber, TorlaLin.Enums.StatusLineCondition.OK);
+				DrawStatusLine(mainMenuForm.allTextStrings.Localization, mainMenuForm.localization.Name, ref iLineNumber, ZalriVia.StatusLineCondition.OK);
 			}
 			// "sNone" is the marker for no adjustment and is shown as the translated word for
 			// none. Any other value is shown as it stands.
 			if (mainMenuForm.gpsInformation.positionSystemStruct.sXYZ == "sNone")
 			{
-				DrawStatusLine(mainMenuForm.allTextStrings.Adjustment, mainMenuForm.allTextStrings.Project_None, ref iLineNumber, TorlaLin.Enums.StatusLineCondition.OK);
+				DrawStatusLine(mainMenuForm.allTextStrings.Adjustment, mainMenuForm.allTextStrings.Project_None, ref iLineNumber, ZalriVia.StatusLineCondition.OK);
 			}
 			else
 			{
-				DrawStatusLine(mainMenuForm.allTextStrings.Adjustment, mainMenuForm.gpsInformation.positionSystemStruct.sXYZ, ref iLineNumber, TorlaLin.Enums.StatusLineCondition.OK);
+				DrawStatusLine(mainMenuForm.allTextStrings.Adjustment, mainMenuForm.gpsInformation.positionSystemStruct.sXYZ, ref iLineNumber, ZalriVia.StatusLineCondition.OK);
 			}
 		}
 
@@ -213,17 +213,17 @@ namespace ZalriVia.DrawingClasses
 		{
 			switch (statusLineCondition)
 			{
-			case TorlaLin.Enums.StatusLineCondition.OK:
-				DrawImageGraphics.DrawString(sFirstLine, font_s22_SA, solidBrushDrawImageClass.DiggingHeightBrush, fFirstColumLocation, TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(40 + 30 * iLineNumber, false));
-				DrawImageGraphics.DrawString(sSecondLine, font_s22_SA, solidBrushDrawImageClass.DiggingHeightBrush, fSecondColumLocation, TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(40 + 30 * iLineNumber, false));
+			case ZalriVia.StatusLineCondition.OK:
+				DrawImageGraphics.DrawString(sFirstLine, font_s22_SA, solidBrushDrawImageClass.DiggingHeightBrush, fFirstColumLocation, ZalriVia.SizeAndLocationClass.AdjustToScreenSize(40 + 30 * iLineNumber, false));
+				DrawImageGraphics.DrawString(sSecondLine, font_s22_SA, solidBrushDrawImageClass.DiggingHeightBrush, fSecondColumLocation, ZalriVia.SizeAndLocationClass.AdjustToScreenSize(40 + 30 * iLineNumber, false));
 				break;
-			case TorlaLin.Enums.StatusLineCondition.Questionable:
-				DrawImageGraphics.DrawString(sFirstLine, font_s22_SA, solidBrushDrawImageClass.ExcavatorBrush, fFirstColumLocation, TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(40 + 30 * iLineNumber, false));
-				DrawImageGraphics.DrawString(sSecondLine, font_s22_SA, solidBrushDrawImageClass.ExcavatorBrush, fSecondColumLocation, TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(40 + 30 * iLineNumber, false));
+			case ZalriVia.StatusLineCondition.Questionable:
+				DrawImageGraphics.DrawString(sFirstLine, font_s22_SA, solidBrushDrawImageClass.ExcavatorBrush, fFirstColumLocation, ZalriVia.SizeAndLocationClass.AdjustToScreenSize(40 + 30 * iLineNumber, false));
+				DrawImageGraphics.DrawString(sSecondLine, font_s22_SA, solidBrushDrawImageClass.ExcavatorBrush, fSecondColumLocation, ZalriVia.SizeAndLocationClass.AdjustToScreenSize(40 + 30 * iLineNumber, false));
 				break;
-			case TorlaLin.Enums.StatusLineCondition.NotOK:
-				DrawImageGraphics.DrawString(sFirstLine, font_s22_SA, solidBrushDrawImageClass.BelowTargetExcavatorBrush, fFirstColumLocation, TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(40 + 30 * iLineNumber, false));
-				DrawImageGraphics.DrawString(sSecondLine, font_s22_SA, solidBrushDrawImageClass.BelowTargetExcavatorBrush, fSecondColumLocation, TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(40 + 30 * iLineNumber, false));
+			case ZalriVia.StatusLineCondition.NotOK:
+				DrawImageGraphics.DrawString(sFirstLine, font_s22_SA, solidBrushDrawImageClass.BelowTargetExcavatorBrush, fFirstColumLocation, ZalriVia.SizeAndLocationClass.AdjustToScreenSize(40 + 30 * iLineNumber, false));
+				DrawImageGraphics.DrawString(sSecondLine, font_s22_SA, solidBrushDrawImageClass.BelowTargetExcavatorBrush, fSecondColumLocation, ZalriVia.SizeAndLocationClass.AdjustToScreenSize(40 + 30 * iLineNumber, false));
 				break;
 			}
 			// The increment is outside the switch, so the caller's counter always advances by

@@ -240,7 +240,7 @@ namespace ZalriVia.DrawingClasses
             fMeterEqualsPixels = mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage(mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage((float)mainMenuForm.ex.DigSet_ReturnIntValue(mainMenuForm.ex.ReturnPath_SharedDiggingSettings(7, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement)));
             // Scale is adapted to the current screen size after unit conversion, so
             // fMeterEqualsPixels holds pixels per metre for this display, not the raw setting.
-            fMeterEqualsPixels = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(fMeterEqualsPixels, false);
+            fMeterEqualsPixels = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(fMeterEqualsPixels, false);
             switch (mainMenuForm.SelectedMode)
             {
                 case GNSSMode.Excavator2D:

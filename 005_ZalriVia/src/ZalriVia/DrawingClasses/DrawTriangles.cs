@@ -1425,11 +1425,11 @@ namespace ZalriVia.DrawingClasses
             // always drawn.
             switch (getInfo.digModesZalriViaGPS)
             {
-                case TorlaLin.Enums.DiggingModes_ZalriViaGPS.Grade3DAndLineAndWork: 
-                case TorlaLin.Enums.DiggingModes_ZalriViaGPS.GradeAndLineAndWork: 
-                case TorlaLin.Enums.DiggingModes_ZalriViaGPS.GradeAndWork: 
-                case TorlaLin.Enums.DiggingModes_ZalriViaGPS.MapViewAndGrade3D:
-                case TorlaLin.Enums.DiggingModes_ZalriViaGPS.MapViewAndGrade2D:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Grade3DAndLineAndWork: 
+                case ZalriVia.DiggingModes_ZalriViaGPS.GradeAndLineAndWork: 
+                case ZalriVia.DiggingModes_ZalriViaGPS.GradeAndWork: 
+                case ZalriVia.DiggingModes_ZalriViaGPS.MapViewAndGrade3D:
+                case ZalriVia.DiggingModes_ZalriViaGPS.MapViewAndGrade2D:
                     {
                         if (getInfo.drawGrades)
                         {
@@ -1691,11 +1691,11 @@ namespace ZalriVia.DrawingClasses
             // surface, and the other modes put the surface over the objects.
             switch (getInfo.digModesZalriViaGPS)
             {
-                case TorlaLin.Enums.DiggingModes_ZalriViaGPS.Grade3DAndLineAndWork: 
-                case TorlaLin.Enums.DiggingModes_ZalriViaGPS.GradeAndLineAndWork: 
-                case TorlaLin.Enums.DiggingModes_ZalriViaGPS.GradeAndWork:
-                case TorlaLin.Enums.DiggingModes_ZalriViaGPS.MapViewAndGrade3D:
-                case TorlaLin.Enums.DiggingModes_ZalriViaGPS.MapViewAndGrade2D:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Grade3DAndLineAndWork: 
+                case ZalriVia.DiggingModes_ZalriViaGPS.GradeAndLineAndWork: 
+                case ZalriVia.DiggingModes_ZalriViaGPS.GradeAndWork:
+                case ZalriVia.DiggingModes_ZalriViaGPS.MapViewAndGrade3D:
+                case ZalriVia.DiggingModes_ZalriViaGPS.MapViewAndGrade2D:
                     {
                         if (getInfo.drawGrades)
                         {
@@ -1870,13 +1870,13 @@ namespace ZalriVia.DrawingClasses
                         // triangle unmarked.
                         switch (heightOfBucket)
                         {
-                            case TorlaLin.Enums.HeightOfBucket.BelowTarget:
+                            case ZalriVia.HeightOfBucket.BelowTarget:
                                 graphicsIncoming.FillPolygon(BelowTargetExcavatorBrush, drawTriangleArray);
                                 break;
-                            case TorlaLin.Enums.HeightOfBucket.OnTarget:
+                            case ZalriVia.HeightOfBucket.OnTarget:
                                 graphicsIncoming.FillPolygon(OnTargetExcavatorBrush, drawTriangleArray);
                                 break;
-                            case TorlaLin.Enums.HeightOfBucket.OverTarget:
+                            case ZalriVia.HeightOfBucket.OverTarget:
                                 graphicsIncoming.FillPolygon(ExcavatorBrush, drawTriangleArray);
                                 break;
                             // Unknown heights fall through silently, so a new HeightOfBucket value

@@ -43,7 +43,7 @@ namespace ZalriVia.DrawingClasses
                 #endregion
                 default:
                     {
-                        if (typeOfBucket == TorlaLin.Enums.TypeOfBucketEnum.drill)
+                        if (typeOfBucket == ZalriVia.TypeOfBucketEnum.drill)
                         {
                             pBucketViewOriginalBucketDrawingPoints = new Point[4];
                         }
@@ -164,7 +164,7 @@ namespace ZalriVia.DrawingClasses
                 #endregion
                 default:
                     {
-                        if (typeOfBucket != TorlaLin.Enums.TypeOfBucketEnum.drill)
+                        if (typeOfBucket != ZalriVia.TypeOfBucketEnum.drill)
                         {
 
                             // This outline starts at the bottom-left corner, rises to the top

@@ -214,10 +214,10 @@ namespace ZalriVia.DrawingClasses
             // All per-line arrays are sized once from the string line count. Line i in each array
             // refers to the same string line. If the line set changes, these arrays must be
             // rebuilt.
-            this.profileCalcStructArray = new TorlaLin.Structs.StringLineCalcStruct[this.mainMenuForm.xmlMapInfo.stringLinesToCalculateFrom.Length];
-            profileForDrawingCalcStructArray = new TorlaLin.Structs.StringLineCalcStruct[this.mainMenuForm.xmlMapInfo.stringLinesToCalculateFrom.Length];
+            this.profileCalcStructArray = new ZalriVia.StringLineCalcStruct[this.mainMenuForm.xmlMapInfo.stringLinesToCalculateFrom.Length];
+            profileForDrawingCalcStructArray = new ZalriVia.StringLineCalcStruct[this.mainMenuForm.xmlMapInfo.stringLinesToCalculateFrom.Length];
 
-            this.cutLineCalcStructArray = new TorlaLin.Structs.StringLineCalcStruct[this.mainMenuForm.xmlMapInfo.stringLinesToCalculateFrom.Length];
+            this.cutLineCalcStructArray = new ZalriVia.StringLineCalcStruct[this.mainMenuForm.xmlMapInfo.stringLinesToCalculateFrom.Length];
 
             this.useFulStringLineCalc = new UsefulStringLineCalculation(this.mainMenuForm.xmlMapInfo.stringLinesToCalculateFrom);
             this.iCenterLine = this.useFulStringLineCalc.SetCenterLine(this.mainMenuForm.xmlMapInfo.stringLinesToCalculateFrom);

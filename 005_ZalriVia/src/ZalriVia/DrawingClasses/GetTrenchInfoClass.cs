@@ -162,12 +162,12 @@ namespace ZalriVia.DrawingClasses
             float fLength_of_T = 0;
             switch (trenchStruct.typeOfVectorSetup)
             {
-                case (TorlaLin.Enums.TypeOfVectorSetup.TwoPoints):
+                case (ZalriVia.TypeOfVectorSetup.TwoPoints):
                     {
                         fLength_of_T = (float)(dVector3.Subtract(trenchStruct.FirstPoint, trenchStruct.SecondCoordinate).Length());
                     }
                     break;
-                case TorlaLin.Enums.TypeOfVectorSetup.Point_Direction_AndGrade:
+                case ZalriVia.TypeOfVectorSetup.Point_Direction_AndGrade:
                     {
                         fLength_of_T = 100;
                     }
@@ -459,7 +459,7 @@ namespace ZalriVia.DrawingClasses
         {
             switch (trenchStruct.typeOfVectorSetup)
             {
-                case TorlaLin.Enums.TypeOfVectorSetup.TwoPoints:
+                case ZalriVia.TypeOfVectorSetup.TwoPoints:
                     {
                         // The grade is the rise divided by the horizontal distance, not the 3D
                         // distance. If both points share the same X and Y, this divides by zero.
@@ -475,7 +475,7 @@ namespace ZalriVia.DrawingClasses
                         fGradeZ = trenchStruct.Grade * (float)Math.Cos(trenchStruct.Direction);
                     }
                     break;
-                case TorlaLin.Enums.TypeOfVectorSetup.Point_Direction_AndGrade:
+                case ZalriVia.TypeOfVectorSetup.Point_Direction_AndGrade:
                     {
                         trenchStruct.Grade = trenchStruct.Grade / 100;
                         trenchStruct.Direction = trenchStruct.Direction * (float)(Math.PI / 180.0);
@@ -574,10 +574,10 @@ namespace ZalriVia.DrawingClasses
             vBucketCoordinate.Y = (float)dBucketCoordinateIncoming.Y;
 
 
-            TorlaLin.Mathematics.Matrix mBoomParallelCoordinateIncoming = new TorlaLin.Mathematics.Matrix(new double[] { dBoomParallelCoordinateIncoming.Z, dBoomParallelCoordinateIncoming.X, dBoomParallelCoordinateIncoming.Y });
+            ZalriVia.Sensor.MathLibrary.Matrix mBoomParallelCoordinateIncoming = new ZalriVia.Sensor.MathLibrary.Matrix(new double[] { dBoomParallelCoordinateIncoming.Z, dBoomParallelCoordinateIncoming.X, dBoomParallelCoordinateIncoming.Y });
             mBoomParallelCoordinateIncoming.Transpose();
 
-            TorlaLin.Mathematics.Matrix mBucketCoordinateIncoming = new TorlaLin.Mathematics.Matrix(new double[] { dBucketCoordinate.Z, dBucketCoordinate.X, dBucketCoordinate.Y });
+            ZalriVia.Sensor.MathLibrary.Matrix mBucketCoordinateIncoming = new ZalriVia.Sensor.MathLibrary.Matrix(new double[] { dBucketCoordinate.Z, dBucketCoordinate.X, dBucketCoordinate.Y });
             mBucketCoordinateIncoming.Transpose();
 
             forwardDirection = dVector3.GetHorizontalDirectionNorthIsZEastX(dBoomParallelCoordinateIncoming, dBucketCoordinate);
@@ -588,19 +588,19 @@ namespace ZalriVia.DrawingClasses
                 // Demo and 2D modes have no real sphere centre, so a point 0.2 below the
                 // boom-parallel coordinate on the Z component is used instead. The real mode takes
                 // the X, Y and Z order from gpsInformation, unlike the other matrices here.
-                mCentreOfSphere = new TorlaLin.Mathematics.Matrix(new double[] { dBoomParallelCoordinateIncoming.Z - 0.2, dBoomParallelCoordinateIncoming.X, dBoomParallelCoordinateIncoming.Y });
+                mCentreOfSphere = new ZalriVia.Sensor.MathLibrary.Matrix(new double[] { dBoomParallelCoordinateIncoming.Z - 0.2, dBoomParallelCoordinateIncoming.X, dBoomParallelCoordinateIncoming.Y });
                 mCentreOfSphere.Transpose();
             }
             else
             {
-                mCentreOfSphere = new TorlaLin.Mathematics.Matrix(new double[] { mainMenuForm.gpsInformation.CentreOfSphere.X, mainMenuForm.gpsInformation.CentreOfSphere.Y, mainMenuForm.gpsInformation.CentreOfSphere.Z });
+                mCentreOfSphere = new ZalriVia.Sensor.MathLibrary.Matrix(new double[] { mainMenuForm.gpsInformation.CentreOfSphere.X, mainMenuForm.gpsInformation.CentreOfSphere.Y, mainMenuForm.gpsInformation.CentreOfSphere.Z });
                 mCentreOfSphere.Transpose();
             }
 
-            TorlaLin.Mathematics.Matrix mLeftBucketTipIncoming = new TorlaLin.Mathematics.Matrix(new double[] { dLeftBucketTipIncoming.Z, dLeftBucketTipIncoming.X, dLeftBucketTipIncoming.Y });
+            ZalriVia.Sensor.MathLibrary.Matrix mLeftBucketTipIncoming = new ZalriVia.Sensor.MathLibrary.Matrix(new double[] { dLeftBucketTipIncoming.Z, dLeftBucketTipIncoming.X, dLeftBucketTipIncoming.Y });
             mLeftBucketTipIncoming.Transpose();
 
-            TorlaLin.Mathematics.Matrix mRightBucketTipIncoming = new TorlaLin.Mathematics.Matrix(new double[] { dRightBucketTipIncoming.Z, dRightBucketTipIncoming.X, dRightBucketTipIncoming.Y });
+            ZalriVia.Sensor.MathLibrary.Matrix mRightBucketTipIncoming = new ZalriVia.Sensor.MathLibrary.Matrix(new double[] { dRightBucketTipIncoming.Z, dRightBucketTipIncoming.X, dRightBucketTipIncoming.Y });
             mRightBucketTipIncoming.Transpose();
 
             bCutLineAndHeightSuccesfullyCalculated = tinFileCalculations.LinesOfVerticalIntersection(mCentreOfSphere, fWidth_of_T, fExtraLengthIncoming, mBoomParallelCoordinateIncoming, mBucketCoordinateIncoming, dSurfacePoins, drawTriangles.xmlMapInfo.surfaceArray[drawTriangles.iSurfaceToUse].iSurfaceFaces, drawTriangles.xmlMapInfo.surfaceArray[drawTriangles.iSurfaceToUse].iSurfaceFacesNeighbours, out fLineSegments, out fLineSegments_Left, out fLineSegments_Right, out fLineSegments_ExtraLength, out fGradeTotalGain, out fGradeTotalGainBucketView, out fDepth, out iRowNumberOf_iFaces_of_P5_BT, out LVI_Exception, mLeftBucketTipIncoming, mRightBucketTipIncoming);

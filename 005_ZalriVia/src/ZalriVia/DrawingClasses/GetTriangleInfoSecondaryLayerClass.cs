@@ -199,16 +199,16 @@ namespace ZalriVia.DrawingClasses
                 this.vBucketCoordinate.X = (float)dBucketCoordinateIncoming.X;
                 this.vBucketCoordinate.Y = (float)dBucketCoordinateIncoming.Y;
 
-                TorlaLin.Mathematics.Matrix mBoomParallelCoordinateIncoming = new TorlaLin.Mathematics.Matrix(new double[] { dBoomParallelCoordinateIncoming.Z, dBoomParallelCoordinateIncoming.X, dBoomParallelCoordinateIncoming.Y }, 1);
+                ZalriVia.Sensor.MathLibrary.Matrix mBoomParallelCoordinateIncoming = new ZalriVia.Sensor.MathLibrary.Matrix(new double[] { dBoomParallelCoordinateIncoming.Z, dBoomParallelCoordinateIncoming.X, dBoomParallelCoordinateIncoming.Y }, 1);
                 mBoomParallelCoordinateIncoming.Transpose();
 
-                TorlaLin.Mathematics.Matrix mBucketCoordinateDp = new TorlaLin.Mathematics.Matrix(new double[] { dBucketCoordinate.Z, dBucketCoordinate.X, dBucketCoordinate.Y }, 1);
+                ZalriVia.Sensor.MathLibrary.Matrix mBucketCoordinateDp = new ZalriVia.Sensor.MathLibrary.Matrix(new double[] { dBucketCoordinate.Z, dBucketCoordinate.X, dBucketCoordinate.Y }, 1);
                 mBucketCoordinateDp.Transpose();
 
-                TorlaLin.Mathematics.Matrix mLeftBucketCoordinateDp = new TorlaLin.Mathematics.Matrix(new double[] { dLeftBucketTipIncoming.Z, dLeftBucketTipIncoming.X, dLeftBucketTipIncoming.Y }, 1);
+                ZalriVia.Sensor.MathLibrary.Matrix mLeftBucketCoordinateDp = new ZalriVia.Sensor.MathLibrary.Matrix(new double[] { dLeftBucketTipIncoming.Z, dLeftBucketTipIncoming.X, dLeftBucketTipIncoming.Y }, 1);
                 mLeftBucketCoordinateDp.Transpose();
 
-                TorlaLin.Mathematics.Matrix mRightBucketCoordinateDp = new TorlaLin.Mathematics.Matrix(new double[] { dRightBucketTipIncoming.Z, dRightBucketTipIncoming.X, dRightBucketTipIncoming.Y }, 1);
+                ZalriVia.Sensor.MathLibrary.Matrix mRightBucketCoordinateDp = new ZalriVia.Sensor.MathLibrary.Matrix(new double[] { dRightBucketTipIncoming.Z, dRightBucketTipIncoming.X, dRightBucketTipIncoming.Y }, 1);
                 mRightBucketCoordinateDp.Transpose();
 
                 // Angles of the forward direction (boom point to bucket) and sideways direction
@@ -222,12 +222,12 @@ namespace ZalriVia.DrawingClasses
                 // X, Y, Z order.
                 if (UsefulBoolMethods.DemoOr2DMode(mainMenuForm.SelectedMode))
                 {
-                    mCentreOfSphere = new TorlaLin.Mathematics.Matrix(new double[] { dBoomParallelCoordinateIncoming.Z - 0.2, dBoomParallelCoordinateIncoming.X, dBoomParallelCoordinateIncoming.Y }, 1);
+                    mCentreOfSphere = new ZalriVia.Sensor.MathLibrary.Matrix(new double[] { dBoomParallelCoordinateIncoming.Z - 0.2, dBoomParallelCoordinateIncoming.X, dBoomParallelCoordinateIncoming.Y }, 1);
                     mCentreOfSphere.Transpose();
                 }
                 else
                 {
-                    mCentreOfSphere = new TorlaLin.Mathematics.Matrix(new double[] { mainMenuForm.gpsInformation.CentreOfSphere.X, mainMenuForm.gpsInformation.CentreOfSphere.Y, mainMenuForm.gpsInformation.CentreOfSphere.Z }, 1);
+                    mCentreOfSphere = new ZalriVia.Sensor.MathLibrary.Matrix(new double[] { mainMenuForm.gpsInformation.CentreOfSphere.X, mainMenuForm.gpsInformation.CentreOfSphere.Y, mainMenuForm.gpsInformation.CentreOfSphere.Z }, 1);
                     mCentreOfSphere.Transpose();
                 }
                 // Also fills every cut-line array, the grades, the depth, the face index under the

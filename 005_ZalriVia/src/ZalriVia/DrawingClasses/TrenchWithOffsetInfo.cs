@@ -55,7 +55,7 @@ namespace ZalriVia.DrawingClasses
             ScreenBitmap = new Bitmap(mainMenuForm.ComputerScreenResolution.Width, mainMenuForm.ComputerScreenResolution.Height);
             graphics = Graphics.FromImage(ScreenBitmap);
 
-            trenchStruct = new TorlaLin.Structs.TrenchStruct();
+            trenchStruct = new ZalriVia.TrenchStruct();
 
             // Setting 15 is the wall height measured up from the trench bottom. It becomes the
             // vertical size of each wall in the mesh.

@@ -29,7 +29,7 @@ namespace ZalriVia.DrawingClasses
             // the bucket tip used below reflects that hit.
             AdjustLaserPos(lastLaserHitIncoming);
             float fFloatThatHasNoUse = 0.0f;
-            TorlaLin.Enums.HeightOfBucket blHeightOfBucket = TorlaLin.Enums.HeightOfBucket.OverTarget;
+            ZalriVia.HeightOfBucket blHeightOfBucket = ZalriVia.HeightOfBucket.OverTarget;
             // This call runs only to refresh the machine pose and vPartOfBucketTipInUse. The
             // height and bucket-state results passed by ref are discarded.
             EquateExcavator(ref fFloatThatHasNoUse, ref blHeightOfBucket, true);
@@ -48,7 +48,7 @@ namespace ZalriVia.DrawingClasses
             // job.
             switch (topLevelDigginModeEnum)
             {
-                case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                     //STORE PLANE DIGGING INFO!
                     fReferenceHeightOverBeltRotPoint = fLaserHeightForProfileAndSuch;
                     // The dig depth is the stored reference height minus the depth to reference.
@@ -65,7 +65,7 @@ namespace ZalriVia.DrawingClasses
 
                     break;
 
-                case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                     // The grade plane is height = D + X*fGradeX + Z*fGradeZ, so D is the laser
                     // height minus the slope part at the bucket tip. For example, a height of 2.0
                     // at X=4, Z=0 with fGradeX=0.05 gives D = 2.0 - 0.2 = 1.8.
@@ -81,7 +81,7 @@ namespace ZalriVia.DrawingClasses
                     // reference has been taken.
                     mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_SingleGradeDigging(13, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, 0.0f.ToString());
                     break;
-                case TorlaLin.Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                     fGradeConstantD = fLaserHeightForProfileAndSuch - vPartOfBucketTipInUse.X * fGradeX - vPartOfBucketTipInUse.Z * fGradeZ;
                     fReferenceHeightOverBeltRotPoint = fGradeConstantD;
                     fDiggingDepth = fReferenceHeightOverBeltRotPoint - fDiggingDepthToReferenceHeight;
@@ -95,7 +95,7 @@ namespace ZalriVia.DrawingClasses
                     mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_BucketDefinedDigging(10, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, 0.0f.ToString());
 
                     break;
-                case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                     fGradeConstantD = fLaserHeightForProfileAndSuch - vPartOfBucketTipInUse.X * fGradeX - vPartOfBucketTipInUse.Z * fGradeZ;
                     fReferenceHeightOverBeltRotPoint = fGradeConstantD;
                     fDiggingDepth = fReferenceHeightOverBeltRotPoint - fDiggingDepthToReferenceHeight;
@@ -109,7 +109,7 @@ namespace ZalriVia.DrawingClasses
                     mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_DualGradeDigging(14, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, 0.0f.ToString());
 
                     break;
-                case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                     fGradeConstantD = fLaserHeightForProfileAndSuch - vPartOfBucketTipInUse.X * fGradeX - vPartOfBucketTipInUse.Z * fGradeZ;
                     fReferenceHeightOverBeltRotPoint = fGradeConstantD;
                     fDiggingDepth = fReferenceHeightOverBeltRotPoint - fDiggingDepthToReferenceHeight;
@@ -119,7 +119,7 @@ namespace ZalriVia.DrawingClasses
                     mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_TrenchDigging(4, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, fDiggingDepth.ToString());
 
                     break;
-                case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                     vReferencePoint = vPosLaser;
                     // The profile start sits at the bucket tip in X and Z, at the laser height
                     // minus the depth to reference. With the reference on this side, that point is
@@ -146,8 +146,8 @@ namespace ZalriVia.DrawingClasses
                     mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_ProfileDigging(4, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, fDiggingDepth.ToString());
                     vReferencePoint = vProfileStartDiggingPoint;
                     break;
-                case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
-                case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                     vReferencePoint = vPosLaser;
                     vCanalStartDiggingPoint = new Vector3(vPartOfBucketTipInUse.X, fLaserHeightForProfileAndSuch - fDiggingDepthToReferenceHeight, vPartOfBucketTipInUse.Z);
                     if (!bReferenceOnThisSide)
@@ -164,7 +164,7 @@ namespace ZalriVia.DrawingClasses
                     mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_CanalDigging(4, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, fDiggingDepth.ToString());
                     vReferencePoint = vProfileStartDiggingPoint;
                     break;
-                case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
 
                     vReferencePoint = vPosLaser;
                     vCanalStartDiggingPoint = new Vector3(vPartOfBucketTipInUse.X, fLaserHeightForProfileAndSuch - fDiggingDepthToReferenceHeight, vPartOfBucketTipInUse.Z);
@@ -234,7 +234,7 @@ namespace ZalriVia.DrawingClasses
             GetOriginalExcavatorArrays getOriginalExcavatorArrays = new GetOriginalExcavatorArrays(currentExcavatorTypeEnum, mainMenuForm);
             switch (currentExcavatorTypeEnum)
             {
-                case TorlaLin.Enums.CurrentExcavatorType.NormalExcavator:
+                case ZalriVia.CurrentExcavatorType.NormalExcavator:
                     pBeltRotationPoint = getOriginalExcavatorArrays.BeltRotationPoint;
                     pOriginalBeltRotationPoint = getOriginalExcavatorArrays.BeltRotationPoint;
                     pBucketTipPointWhenFocusBucket = getOriginalExcavatorArrays.BucketRotationPointWhenFocusBucket;
@@ -272,7 +272,7 @@ namespace ZalriVia.DrawingClasses
                     pBucketTipPoint                 = new Point();
                     break;
 
-                case TorlaLin.Enums.CurrentExcavatorType.ExcavatorWithArticBoom:
+                case ZalriVia.CurrentExcavatorType.ExcavatorWithArticBoom:
                     pBeltRotationPoint              = getOriginalExcavatorArrays.BeltRotationPoint;
                     pOriginalBeltRotationPoint      = getOriginalExcavatorArrays.BeltRotationPoint;
                     pBucketTipPointWhenFocusBucket  = getOriginalExcavatorArrays.BucketRotationPointWhenFocusBucket;
@@ -316,7 +316,7 @@ namespace ZalriVia.DrawingClasses
                     pBucketTipPoint                 = new Point();
                     break;
 
-                case TorlaLin.Enums.CurrentExcavatorType.ExcavatorWithArticBoomAndArm:
+                case ZalriVia.CurrentExcavatorType.ExcavatorWithArticBoomAndArm:
                     pBeltRotationPoint              = getOriginalExcavatorArrays.BeltRotationPoint;
                     pOriginalBeltRotationPoint      = getOriginalExcavatorArrays.BeltRotationPoint;
                     pBucketTipPointWhenFocusBucket  = getOriginalExcavatorArrays.BucketRotationPointWhenFocusBucket;
@@ -333,7 +333,7 @@ namespace ZalriVia.DrawingClasses
                     pBucketTipPoint         = new Point();
                     break;
 
-                case TorlaLin.Enums.CurrentExcavatorType.ExcavatorWithArticArm:
+                case ZalriVia.CurrentExcavatorType.ExcavatorWithArticArm:
                     pBeltRotationPoint              = getOriginalExcavatorArrays.BeltRotationPoint;
                     pOriginalBeltRotationPoint      = getOriginalExcavatorArrays.BeltRotationPoint;
                     pBucketTipPointWhenFocusBucket  = getOriginalExcavatorArrays.BucketRotationPointWhenFocusBucket;
@@ -402,20 +402,20 @@ namespace ZalriVia.DrawingClasses
             switch (currentExcavatorTypeEnum)
             {
                 // Only the articulated-boom type has a top-view articulated boom outline.
-                case TorlaLin.Enums.CurrentExcavatorType.ExcavatorWithArticBoom:
+                case ZalriVia.CurrentExcavatorType.ExcavatorWithArticBoom:
                     fLengthTopViewArticBoomPointsToStartPoint   = new float[pTopViewOriginalArticBoomDrawingPoints.Length];
                     fTopViewArticBoomCurrentAngles              = new float[pTopViewOriginalArticBoomDrawingPoints.Length];
                     fTopViewArticBoomOriginalAngles             = new float[pTopViewOriginalArticBoomDrawingPoints.Length];
                     pRotatedTopViewArticBoomPoints              = new Point[pTopViewOriginalArticBoomDrawingPoints.Length];
                     break;
 
-                case TorlaLin.Enums.CurrentExcavatorType.ExcavatorWithArticBoomAndArm:
+                case ZalriVia.CurrentExcavatorType.ExcavatorWithArticBoomAndArm:
                     break;
 
-                case TorlaLin.Enums.CurrentExcavatorType.ExcavatorWithArticArm:
+                case ZalriVia.CurrentExcavatorType.ExcavatorWithArticArm:
                     break;
 
-                case TorlaLin.Enums.CurrentExcavatorType.NormalExcavator:
+                case ZalriVia.CurrentExcavatorType.NormalExcavator:
                     break;
                     
                 default:
@@ -459,12 +459,12 @@ namespace ZalriVia.DrawingClasses
             {
                 default:
                     break;
-                case TorlaLin.Enums.CurrentExcavatorType.ExcavatorWithArticBoom:
+                case ZalriVia.CurrentExcavatorType.ExcavatorWithArticBoom:
                     fArticBoomCurrentAngles = new float[fArticBoomOriginalAngles.Length];
                     pRotatedArticBoomPoints = new Point[fArticBoomOriginalAngles.Length];
 
                     break;
-                case TorlaLin.Enums.CurrentExcavatorType.ExcavatorWithArticBoomAndArm:
+                case ZalriVia.CurrentExcavatorType.ExcavatorWithArticBoomAndArm:
                     fArticBoomCurrentAngles = new float[fArticBoomOriginalAngles.Length];
                     pRotatedArticBoomPoints = new Point[fArticBoomOriginalAngles.Length];
                     
@@ -472,7 +472,7 @@ namespace ZalriVia.DrawingClasses
                     pRotatedArticArmPoints  = new Point[fArticArmOriginalAngles.Length];
                     break;
 
-                case TorlaLin.Enums.CurrentExcavatorType.ExcavatorWithArticArm:
+                case ZalriVia.CurrentExcavatorType.ExcavatorWithArticArm:
 
                     fArticArmCurrentAngles = new float[fArticArmOriginalAngles.Length];
                     pRotatedArticArmPoints = new Point[fArticArmOriginalAngles.Length];

@@ -81,8 +81,8 @@ namespace ZalriVia.DrawingClasses
             UpdateExcavatorArrays.UpDateRotationPointAfterArmArticArm(this.AS.fBucketTiltAngleComparedToGround, this.iBucketViewHeight,this.pBucketViewBucketRotationPoint, ref this.pBucketTipBucketView);
             switch (partOfBucketTipToUse)
             {
-                case TorlaLin.Enums.PartOfBucketTipToUse.Left:
-                case TorlaLin.Enums.PartOfBucketTipToUse.LeftAndRight:
+                case ZalriVia.PartOfBucketTipToUse.Left:
+                case ZalriVia.PartOfBucketTipToUse.LeftAndRight:
                     // The shift is the rotated half-width point minus the rotation point, so only
                     // the offset is added. Example: rotation point (100,50) and rotated half-width
                     // point (120,50) give +20 on X.
@@ -90,7 +90,7 @@ namespace ZalriVia.DrawingClasses
                     this.pBucketTipBucketView.X = this.pBucketTipBucketView.X + this.pLeftOrRightBucketTipBucketView.X - this.pBucketViewBucketRotationPoint.X;
                     this.pBucketTipBucketView.Y = this.pBucketTipBucketView.Y + this.pLeftOrRightBucketTipBucketView.Y - this.pBucketViewBucketRotationPoint.Y;
                     break;
-                case TorlaLin.Enums.PartOfBucketTipToUse.Right:
+                case ZalriVia.PartOfBucketTipToUse.Right:
                     UpdateExcavatorArrays.UpDateRotationPointAfterBoomArticBoom(this.AS.fBucketTiltAngleComparedToGround, this.iHalfOfBucketViewWidth,this.pBucketViewBucketRotationPoint, ref this.pLeftOrRightBucketTipBucketView);
                     // Right applies the same offset with the opposite sign, so the tip lands on
                     // the other side of the centre line. With the numbers above, X moves by -20.
@@ -98,7 +98,7 @@ namespace ZalriVia.DrawingClasses
                     this.pBucketTipBucketView.Y = this.pBucketTipBucketView.Y - this.pLeftOrRightBucketTipBucketView.Y + this.pBucketViewBucketRotationPoint.Y;
                     break;
                 // Middle keeps the centre line tip unchanged.
-                case TorlaLin.Enums.PartOfBucketTipToUse.Middle:
+                case ZalriVia.PartOfBucketTipToUse.Middle:
                     break;
                 default:
                     break;
@@ -117,18 +117,18 @@ namespace ZalriVia.DrawingClasses
             // well.
             switch (partOfBucketTipToUSeIncoming)
             {
-                case TorlaLin.Enums.PartOfBucketTipToUse.Left:
-                case TorlaLin.Enums.PartOfBucketTipToUse.LeftAndRight:
+                case ZalriVia.PartOfBucketTipToUse.Left:
+                case ZalriVia.PartOfBucketTipToUse.LeftAndRight:
                     UpdateExcavatorArrays.UpDateRotationPointAfterBoomArticBoom(this.AS.fBucketTiltAngleComparedToGround, this.iHalfOfBucketViewWidth, this.pBucketViewBucketRotationPoint, ref this.pLeftOrRightBucketTipBucketView);
                     this.pBucketTipBucketView.X = this.pBucketTipBucketView.X + this.pLeftOrRightBucketTipBucketView.X - this.pBucketViewBucketRotationPoint.X;
                     this.pBucketTipBucketView.Y = this.pBucketTipBucketView.Y + this.pLeftOrRightBucketTipBucketView.Y - this.pBucketViewBucketRotationPoint.Y;
                     break;
-                case TorlaLin.Enums.PartOfBucketTipToUse.Right:
+                case ZalriVia.PartOfBucketTipToUse.Right:
                     UpdateExcavatorArrays.UpDateRotationPointAfterBoomArticBoom(this.AS.fBucketTiltAngleComparedToGround, this.iHalfOfBucketViewWidth, this.pBucketViewBucketRotationPoint, ref this.pLeftOrRightBucketTipBucketView);
                     this.pBucketTipBucketView.X = this.pBucketTipBucketView.X - this.pLeftOrRightBucketTipBucketView.X + this.pBucketViewBucketRotationPoint.X;
                     this.pBucketTipBucketView.Y = this.pBucketTipBucketView.Y - this.pLeftOrRightBucketTipBucketView.Y + this.pBucketViewBucketRotationPoint.Y;
                     break;
-                case TorlaLin.Enums.PartOfBucketTipToUse.Middle:
+                case ZalriVia.PartOfBucketTipToUse.Middle:
                     break;
                 default:
                     break;
@@ -152,9 +152,9 @@ namespace ZalriVia.DrawingClasses
             {
                 // These types have an artic boom segment between the boom and the arm. The arm
                 // starts at the artic boom end.
-                case TorlaLin.Enums.CurrentExcavatorType.WThreeOneExcavator:
-                case TorlaLin.Enums.CurrentExcavatorType.WThreeTwoExcavator:
-                case TorlaLin.Enums.CurrentExcavatorType.WFourOneExcavator:
+                case ZalriVia.CurrentExcavatorType.WThreeOneExcavator:
+                case ZalriVia.CurrentExcavatorType.WThreeTwoExcavator:
+                case ZalriVia.CurrentExcavatorType.WFourOneExcavator:
                     // Every step uses 90 degrees plus the compass angle as the heading, so all
                     // segments point the same way in the top view.
                     UpdateExcavatorArrays.UpDateRotationPointsTopView(this.fOriginalAngleTopViewBoomRotationPointToBeltRotationPoint, this.fNintyDegreesRadians + this.AS.fCompassAngle, this.fLengthTopViewBoomRotationPointToBeltRotationPoint, this.pTopViewBeltRotationPoint, ref this.pTopViewBoomRotationPoint);
@@ -171,7 +171,7 @@ namespace ZalriVia.DrawingClasses
                     break;
                 // The normal type has no artic boom, so the arm rotation point is placed straight
                 // at the end of the boom.
-                case TorlaLin.Enums.CurrentExcavatorType.NormalExcavator:
+                case ZalriVia.CurrentExcavatorType.NormalExcavator:
                     UpdateExcavatorArrays.UpDateRotationPointsTopView(this.fOriginalAngleTopViewBoomRotationPointToBeltRotationPoint, this.fNintyDegreesRadians + this.AS.fCompassAngle, this.fLengthTopViewBoomRotationPointToBeltRotationPoint, this.pTopViewBeltRotationPoint, ref this.pTopViewBoomRotationPoint);
                     this.iTopViewBoomLengthPixelWhenRotated = (int)Math.Round(this.iTopViewBoomLengthPixel * Math.Cos(this.AS.fBoomAngle));
                     UpdateExcavatorArrays.UpDateRotationPointAfterBoomArticBoom(this.fNintyDegreesRadians + this.AS.fCompassAngle, this.iTopViewBoomLengthPixelWhenRotated, this.pTopViewBoomRotationPoint, ref this.pTopViewArmRotationPoint);
@@ -200,9 +200,9 @@ namespace ZalriVia.DrawingClasses
             // the two methods in step when either one changes.
             switch (currentExcavatorTypeEnum)
             {
-                case TorlaLin.Enums.CurrentExcavatorType.WThreeOneExcavator:
-                case TorlaLin.Enums.CurrentExcavatorType.WThreeTwoExcavator:
-                case TorlaLin.Enums.CurrentExcavatorType.WFourOneExcavator:
+                case ZalriVia.CurrentExcavatorType.WThreeOneExcavator:
+                case ZalriVia.CurrentExcavatorType.WThreeTwoExcavator:
+                case ZalriVia.CurrentExcavatorType.WFourOneExcavator:
                     UpdateExcavatorArrays.UpDateRotationPointsTopView(this.fOriginalAngleTopViewBoomRotationPointToBeltRotationPoint, this.fNintyDegreesRadians + this.fZaltetroTurnCompassAngle, this.fLengthTopViewBoomRotationPointToBeltRotationPoint, this.pZaltetroTopViewBeltRotationPoint, ref this.pTopViewBoomRotationPoint);
                     this.iTopViewBoomLengthPixelWhenRotated = (int)Math.Round(this.iTopViewBoomLengthPixel * Math.Cos(this.AS.fBoomAngle));
                     UpdateExcavatorArrays.UpDateRotationPointAfterBoomArticBoom(this.fNintyDegreesRadians + this.fZaltetroTurnCompassAngle, this.iTopViewBoomLengthPixelWhenRotated, this.pTopViewBoomRotationPoint, ref this.pTopViewArticBoomRotationPoint);
@@ -211,7 +211,7 @@ namespace ZalriVia.DrawingClasses
                     this.iTopViewArmLengthPixelPixelWhenRotated = (int)Math.Round(this.iTopViewArmLengthPixel * Math.Sin(this.AS.fArmAngle));
                     UpdateExcavatorArrays.UpDateRotationPointAfterBoomArticBoom(this.fNintyDegreesRadians + this.fZaltetroTurnCompassAngle, this.iTopViewArmLengthPixelPixelWhenRotated, this.pTopViewArmRotationPoint, ref this.pTopViewBucketRotationPoint);
                     break;
-                case TorlaLin.Enums.CurrentExcavatorType.NormalExcavator:
+                case ZalriVia.CurrentExcavatorType.NormalExcavator:
                     UpdateExcavatorArrays.UpDateRotationPointsTopView(this.fOriginalAngleTopViewBoomRotationPointToBeltRotationPoint, this.fNintyDegreesRadians + this.fZaltetroTurnCompassAngle, this.fLengthTopViewBoomRotationPointToBeltRotationPoint, this.pZaltetroTopViewBeltRotationPoint, ref this.pTopViewBoomRotationPoint);
                     this.iTopViewBoomLengthPixelWhenRotated = (int)Math.Round(this.iTopViewBoomLengthPixel * Math.Cos(this.AS.fBoomAngle));
                     UpdateExcavatorArrays.UpDateRotationPointAfterBoomArticBoom(this.fNintyDegreesRadians + this.fZaltetroTurnCompassAngle, this.iTopViewBoomLengthPixelWhenRotated, this.pTopViewBoomRotationPoint, ref this.pTopViewArmRotationPoint);

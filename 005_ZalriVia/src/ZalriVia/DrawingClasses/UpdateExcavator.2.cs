@@ -57,7 +57,7 @@ namespace ZalriVia.DrawingClasses
         // calls below.
         GetOriginalExcavatorArrays getExcavatorArrays = new GetOriginalExcavatorArrays(this.currentExcavatorTypeEnum, this.mainMenuForm);
         this.fMeterEqualsPixelsTopView = getExcavatorArrays.MeterEqualsPixelsTopView;
-        this.fMeterEqualsPixels = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(this.mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage(this.mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage((float) this.mainMenuForm.ex.DigSet_ReturnIntValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(7, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement))), false);
+        this.fMeterEqualsPixels = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(this.mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage(this.mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage((float) this.mainMenuForm.ex.DigSet_ReturnIntValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(7, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement))), false);
         getExcavatorArrays.GetBeltValues(out this.fBeltOriginalAngles, out this.fLengthOriginalBeltPointsToStartPoint);
         getExcavatorArrays.GetMachineGroundValues(out this.fMachineGroundOriginalAngles, out this.fLengthOriginalMachineGroundPointsToStartPoint);
         getExcavatorArrays.GetBodyValues(out this.fBodyOriginalAngles, out this.fLengthOriginalBodyPointsToStartPoint);
@@ -88,7 +88,7 @@ namespace ZalriVia.DrawingClasses
         }
         else
         {
-          this.pBucketViewBucketRotationPoint = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new Point(100, 20), true);
+          this.pBucketViewBucketRotationPoint = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new Point(100, 20), true);
         }
         // The original bucket-view scale is kept because MeterEqualsPixelsBucketView can be
         // changed through the public property.
@@ -252,7 +252,7 @@ namespace ZalriVia.DrawingClasses
               {
                 switch (this.mainMenuForm.gpsInformation.typeOfPositionSystem)
                 {
-                  case TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS:
+                  case ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS:
                     this.vAntenna1ToSwingCenter_GPS_DirectionCalculation = this.vAnt1SwingCenter_ConstantStartPoint_GPS;
                     this.vAntenna1ToSwingCenter_GPS_DirectionCalculation.Y = 0.0f;
                     this.vAntenna1ToSwingCenter_GPS_DirectionCalculation.TransformCoordinate(Microsoft.DirectX.Matrix.RotationYawPitchRoll(0.0f, -this.AS.fPitchAngle, -this.AS.fRollAngle));
@@ -266,7 +266,7 @@ namespace ZalriVia.DrawingClasses
                     }
                     this.AS.fCompassAngle = this.mainMenuForm.gpsInformation.Direction;
                     break;
-                  case TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS:
+                  case ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS:
                     // With two antennas the GPS direction already is the machine heading, so no
                     // offset correction is applied.
                     this.AS.fCompassAngle = this.mainMenuForm.gpsInformation.Direction;
@@ -359,7 +359,7 @@ namespace ZalriVia.DrawingClasses
               {
                 switch (this.mainMenuForm.gpsInformation.typeOfPositionSystem)
                 {
-                  case TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS:
+                  case ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS:
                     this.vAntenna1ToSwingCenter_GPS_DirectionCalculation = this.vAnt1SwingCenter_ConstantStartPoint_GPS;
                     this.vAntenna1ToSwingCenter_GPS_DirectionCalculation.Y = 0.0f;
                     this.vAntenna1ToSwingCenter_GPS_DirectionCalculation.TransformCoordinate(Microsoft.DirectX.Matrix.RotationYawPitchRoll(0, -this.AS.fPitchAngle, -this.AS.fRollAngle));
@@ -370,7 +370,7 @@ namespace ZalriVia.DrawingClasses
                     }
                     this.AS.fCompassAngle = this.mainMenuForm.gpsInformation.Direction;
                     break;
-                  case TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS:
+                  case ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS:
                     this.AS.fCompassAngle = this.mainMenuForm.gpsInformation.Direction;
                     break;
                 }

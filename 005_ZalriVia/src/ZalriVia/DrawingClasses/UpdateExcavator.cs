@@ -578,7 +578,7 @@ namespace ZalriVia.DrawingClasses
           , MainMenuForm mainMenuFormIncoming, GPS_GetInfoClass gpsGetInfoClassIncoming)
 		{
             mainMenuForm = mainMenuFormIncoming;
-            ReferenceMode = TorlaLin.Enums.enumReferenceMode.RefBucket;
+            ReferenceMode = ZalriVia.enumReferenceMode.RefBucket;
             gpsGetInfo = gpsGetInfoClassIncoming;
             // The subtraction value is read for the project that is current at construction time.
             // If the project changes later, this value is not refreshed.

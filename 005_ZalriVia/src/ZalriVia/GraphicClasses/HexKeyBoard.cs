@@ -142,7 +142,7 @@ namespace ZalriVia.GraphicClasses
             this.TextPictureBox.Size = this.TextBitmap.Size;
             this.TextPictureBox.Location = new Point(this.Location.X + this.mainMenuForm.graphicParameters.KeyBoardTextBoxDistanceFromSide, this.Location.Y + this.mainMenuForm.graphicParameters.KeyBoardTextBoxDistanceFromTop);
             this.TextPictureBox.MouseUp += new MouseEventHandler(this.TextPictureBox_MouseUp);
-            this.TextFont = SizeAndLocationClass.AdjustToScreenSize(ZalriVia.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_22f);
+            this.TextFont = SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_22f);
             this.TextBrush = new SolidBrush(this.mainMenuForm.graphicParameters.KeyBoardTextBoxForeColor);
             this.TextBackGroundColor = this.mainMenuForm.graphicParameters.KeyBoardTextBoxBackColor;
             this.ChosenTextBrush = new SolidBrush(ColorDP.ZalriViaWhite);
@@ -184,7 +184,7 @@ namespace ZalriVia.GraphicClasses
                 this.Location.Y + this.mainMenuForm.graphicParameters.KeyBoardTextBoxDistanceFromTop + this.mainMenuForm.graphicParameters.KeyBoardTextBoxHeight + this.mainMenuForm.graphicParameters.KeyBoardButtonDistanceYFromKeyBoardTextBox,
                 this.mainMenuForm.graphicParameters.KeyBoardButtonWidth,
                 this.mainMenuForm.graphicParameters.KeyBoardButtonHeight);
-            this.AButton = new PictureBoxButton(this.mainMenuForm, aRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, this.mainMenuForm.allTextStrings.Letter_A, SizeAndLocationClass.AdjustToScreenSize(ZalriVia.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f), this.mainMenuForm.graphicParameters.KeyBoardButtonForeColor, 1);
+            this.AButton = new PictureBoxButton(this.mainMenuForm, aRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, this.mainMenuForm.allTextStrings.Letter_A, SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f), this.mainMenuForm.graphicParameters.KeyBoardButtonForeColor, 1);
 
             this.callingWindowsForm.Controls.Add(this.AButton);
             this.AButton.Anchor = this.mainMenuForm.graphicParameters.KeyBoardButtonAnchorStylesGet;
@@ -204,7 +204,7 @@ namespace ZalriVia.GraphicClasses
                     this.AButton.Location.Y,
                     this.mainMenuForm.graphicParameters.KeyBoardButtonWidth,
                     this.mainMenuForm.graphicParameters.KeyBoardButtonHeight);
-                this.BButton = new PictureBoxButton(this.mainMenuForm, bRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, this.mainMenuForm.allTextStrings.Letter_B, SizeAndLocationClass.AdjustToScreenSize(ZalriVia.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f), this.mainMenuForm.graphicParameters.KeyBoardButtonForeColor, 1);
+                this.BButton = new PictureBoxButton(this.mainMenuForm, bRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, this.mainMenuForm.allTextStrings.Letter_B, SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f), this.mainMenuForm.graphicParameters.KeyBoardButtonForeColor, 1);
 
                 this.callingWindowsForm.Controls.Add(this.BButton);
                 this.BButton.Anchor = this.mainMenuForm.graphicParameters.KeyBoardButtonAnchorStylesGet;
@@ -223,7 +223,7 @@ namespace ZalriVia.GraphicClasses
                     this.AButton.Location.Y + this.mainMenuForm.graphicParameters.KeyBoardButtonHeight + this.mainMenuForm.graphicParameters.KeyBoardButtonVerticalDistanceBeetweenButtons,
                     this.mainMenuForm.graphicParameters.KeyBoardButtonWidth,
                     this.mainMenuForm.graphicParameters.KeyBoardButtonHeight);
-                this.CButton = new PictureBoxButton(this.mainMenuForm, cRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, this.mainMenuForm.allTextStrings.Letter_C, SizeAndLocationClass.AdjustToScreenSize(ZalriVia.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f), this.mainMenuForm.graphicParameters.KeyBoardButtonForeColor, 1);
+                this.CButton = new PictureBoxButton(this.mainMenuForm, cRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, this.mainMenuForm.allTextStrings.Letter_C, SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f), this.mainMenuForm.graphicParameters.KeyBoardButtonForeColor, 1);
 
                 this.callingWindowsForm.Controls.Add(this.CButton);
                 this.CButton.Anchor = this.mainMenuForm.graphicParameters.KeyBoardButtonAnchorStylesGet;
@@ -241,7 +241,7 @@ namespace ZalriVia.GraphicClasses
                         CButton.Location.Y,
                         this.mainMenuForm.graphicParameters.KeyBoardButtonWidth,
                         this.mainMenuForm.graphicParameters.KeyBoardButtonHeight);
-                    this.DButton = new PictureBoxButton(this.mainMenuForm, dRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, this.mainMenuForm.allTextStrings.Letter_D, SizeAndLocationClass.AdjustToScreenSize(ZalriVia.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f), this.mainMenuForm.graphicParameters.KeyBoardButtonForeColor, 1);
+                    this.DButton = new PictureBoxButton(this.mainMenuForm, dRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, this.mainMenuForm.allTextStrings.Letter_D, SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f), this.mainMenuForm.graphicParameters.KeyBoardButtonForeColor, 1);
 
                     this.callingWindowsForm.Controls.Add(this.DButton);
                     this.DButton.Anchor = this.mainMenuForm.graphicParameters.KeyBoardButtonAnchorStylesGet;
@@ -260,7 +260,7 @@ namespace ZalriVia.GraphicClasses
                     this.CButton.Location.Y + this.mainMenuForm.graphicParameters.KeyBoardButtonVerticalDistanceBeetweenButtons + this.mainMenuForm.graphicParameters.KeyBoardButtonHeight,
                     this.mainMenuForm.graphicParameters.KeyBoardButtonWidth,
                     this.mainMenuForm.graphicParameters.KeyBoardButtonHeight);
-                this.EButton = new PictureBoxButton(this.mainMenuForm, eRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, this.mainMenuForm.allTextStrings.Letter_E, SizeAndLocationClass.AdjustToScreenSize(ZalriVia.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f), this.mainMenuForm.graphicParameters.KeyBoardButtonForeColor, 1);
+                this.EButton = new PictureBoxButton(this.mainMenuForm, eRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, this.mainMenuForm.allTextStrings.Letter_E, SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f), this.mainMenuForm.graphicParameters.KeyBoardButtonForeColor, 1);
 
                 this.callingWindowsForm.Controls.Add(this.EButton);
                 this.EButton.Anchor = this.mainMenuForm.graphicParameters.KeyBoardButtonAnchorStylesGet;
@@ -278,7 +278,7 @@ namespace ZalriVia.GraphicClasses
                         this.EButton.Location.Y,
                         this.mainMenuForm.graphicParameters.KeyBoardButtonWidth,
                         this.mainMenuForm.graphicParameters.KeyBoardButtonHeight);
-                    this.FButton = new PictureBoxButton(this.mainMenuForm, fRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, this.mainMenuForm.allTextStrings.Letter_F, SizeAndLocationClass.AdjustToScreenSize(ZalriVia.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f), this.mainMenuForm.graphicParameters.KeyBoardButtonForeColor, 1);
+                    this.FButton = new PictureBoxButton(this.mainMenuForm, fRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, this.mainMenuForm.allTextStrings.Letter_F, SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f), this.mainMenuForm.graphicParameters.KeyBoardButtonForeColor, 1);
 
                     this.callingWindowsForm.Controls.Add(this.FButton);
                     this.FButton.Anchor = this.mainMenuForm.graphicParameters.KeyBoardButtonAnchorStylesGet;
@@ -310,7 +310,7 @@ namespace ZalriVia.GraphicClasses
                         this.AButton.Location.Y,
                         this.mainMenuForm.graphicParameters.KeyBoardButtonWidth,
                         this.mainMenuForm.graphicParameters.KeyBoardButtonHeight);
-                    this.OneButton = new PictureBoxButton(this.mainMenuForm, gRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, this.mainMenuForm.allTextStrings.Digit_One, SizeAndLocationClass.AdjustToScreenSize(ZalriVia.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                    this.OneButton = new PictureBoxButton(this.mainMenuForm, gRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, this.mainMenuForm.allTextStrings.Digit_One, SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                         this.mainMenuForm.graphicParameters.KeyBoardButtonForeColor, 1);
 
                     this.callingWindowsForm.Controls.Add(this.OneButton);
@@ -329,7 +329,7 @@ namespace ZalriVia.GraphicClasses
                             this.AButton.Location.Y,
                             this.mainMenuForm.graphicParameters.KeyBoardButtonWidth,
                             this.mainMenuForm.graphicParameters.KeyBoardButtonHeight);
-                        this.TwoButton = new PictureBoxButton(this.mainMenuForm, hRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, this.mainMenuForm.allTextStrings.Digit_Two, SizeAndLocationClass.AdjustToScreenSize(ZalriVia.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f), this.mainMenuForm.graphicParameters.KeyBoardButtonForeColor, 1);
+                        this.TwoButton = new PictureBoxButton(this.mainMenuForm, hRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, this.mainMenuForm.allTextStrings.Digit_Two, SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f), this.mainMenuForm.graphicParameters.KeyBoardButtonForeColor, 1);
 
                         this.callingWindowsForm.Controls.Add(this.TwoButton);
                         this.TwoButton.Anchor = this.mainMenuForm.graphicParameters.KeyBoardButtonAnchorStylesGet;
@@ -347,7 +347,7 @@ namespace ZalriVia.GraphicClasses
                                 this.AButton.Location.Y,
                                 this.mainMenuForm.graphicParameters.KeyBoardButtonWidth,
                                 this.mainMenuForm.graphicParameters.KeyBoardButtonHeight);
-                            this.ThreeButton = new PictureBoxButton(this.mainMenuForm, iRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, this.mainMenuForm.allTextStrings.Digit_Three, SizeAndLocationClass.AdjustToScreenSize(ZalriVia.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f), this.mainMenuForm.graphicParameters.KeyBoardButtonForeColor, 1);
+                            this.ThreeButton = new PictureBoxButton(this.mainMenuForm, iRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, this.mainMenuForm.allTextStrings.Digit_Three, SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f), this.mainMenuForm.graphicParameters.KeyBoardButtonForeColor, 1);
 
                             this.callingWindowsForm.Controls.Add(this.ThreeButton);
                             this.ThreeButton.Anchor = this.mainMenuForm.graphicParameters.KeyBoardButtonAnchorStylesGet;
@@ -365,7 +365,7 @@ namespace ZalriVia.GraphicClasses
                                     this.CButton.Location.Y,
                                     this.mainMenuForm.graphicParameters.KeyBoardButtonWidth,
                                     this.mainMenuForm.graphicParameters.KeyBoardButtonHeight);
-                                this.FourButton = new PictureBoxButton(this.mainMenuForm, jRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, this.mainMenuForm.allTextStrings.Digit_Four, SizeAndLocationClass.AdjustToScreenSize(ZalriVia.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                this.FourButton = new PictureBoxButton(this.mainMenuForm, jRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, this.mainMenuForm.allTextStrings.Digit_Four, SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                     this.mainMenuForm.graphicParameters.KeyBoardButtonForeColor, 1);
 
                                 this.callingWindowsForm.Controls.Add(this.FourButton);
@@ -386,7 +386,7 @@ namespace ZalriVia.GraphicClasses
                                                 this.CButton.Location.Y,
                                                 this.mainMenuForm.graphicParameters.KeyBoardButtonWidth,
                                     this.mainMenuForm.graphicParameters.KeyBoardButtonHeight);
-                                    this.FiveButton = new PictureBoxButton(this.mainMenuForm, kRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, this.mainMenuForm.allTextStrings.Digit_Five, SizeAndLocationClass.AdjustToScreenSize(ZalriVia.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                    this.FiveButton = new PictureBoxButton(this.mainMenuForm, kRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, this.mainMenuForm.allTextStrings.Digit_Five, SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                         this.mainMenuForm.graphicParameters.KeyBoardButtonForeColor, 1);
 
                                     this.callingWindowsForm.Controls.Add(this.FiveButton);
@@ -405,7 +405,7 @@ namespace ZalriVia.GraphicClasses
                                                 this.CButton.Location.Y,
                                                 this.mainMenuForm.graphicParameters.KeyBoardButtonWidth,
                                     this.mainMenuForm.graphicParameters.KeyBoardButtonHeight);
-                                        this.SixButton = new PictureBoxButton(this.mainMenuForm, lRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, this.mainMenuForm.allTextStrings.Digit_Six, SizeAndLocationClass.AdjustToScreenSize(ZalriVia.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f), this.mainMenuForm.graphicParameters.KeyBoardButtonForeColor, 1);
+                                        this.SixButton = new PictureBoxButton(this.mainMenuForm, lRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, this.mainMenuForm.allTextStrings.Digit_Six, SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f), this.mainMenuForm.graphicParameters.KeyBoardButtonForeColor, 1);
 
                                         this.callingWindowsForm.Controls.Add(this.SixButton);
                                         this.SixButton.Anchor = this.mainMenuForm.graphicParameters.KeyBoardButtonAnchorStylesGet;
@@ -425,7 +425,7 @@ namespace ZalriVia.GraphicClasses
                                                 this.EButton.Location.Y,
                                                 this.mainMenuForm.graphicParameters.KeyBoardButtonWidth,
                                     this.mainMenuForm.graphicParameters.KeyBoardButtonHeight);
-                                            this.SevenButton = new PictureBoxButton(this.mainMenuForm, mRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, this.mainMenuForm.allTextStrings.Digit_Seven, SizeAndLocationClass.AdjustToScreenSize(ZalriVia.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                            this.SevenButton = new PictureBoxButton(this.mainMenuForm, mRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, this.mainMenuForm.allTextStrings.Digit_Seven, SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                 this.mainMenuForm.graphicParameters.KeyBoardButtonForeColor, 1);
 
                                             this.callingWindowsForm.Controls.Add(this.SevenButton);
@@ -445,7 +445,7 @@ namespace ZalriVia.GraphicClasses
                                                     this.EButton.Location.Y,
                                                     this.mainMenuForm.graphicParameters.KeyBoardButtonWidth,
                                     this.mainMenuForm.graphicParameters.KeyBoardButtonHeight);
-                                                this.EightButton = new PictureBoxButton(this.mainMenuForm, nRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, this.mainMenuForm.allTextStrings.Digit_Eight, SizeAndLocationClass.AdjustToScreenSize(ZalriVia.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                this.EightButton = new PictureBoxButton(this.mainMenuForm, nRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, this.mainMenuForm.allTextStrings.Digit_Eight, SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                     this.mainMenuForm.graphicParameters.KeyBoardButtonForeColor, 1);
 
                                                 this.callingWindowsForm.Controls.Add(this.EightButton);
@@ -464,7 +464,7 @@ namespace ZalriVia.GraphicClasses
                                                         this.EButton.Location.Y,
                                                         this.mainMenuForm.graphicParameters.KeyBoardButtonWidth,
                                     this.mainMenuForm.graphicParameters.KeyBoardButtonHeight);
-                                                    this.NineButton = new PictureBoxButton(this.mainMenuForm, oRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, this.mainMenuForm.allTextStrings.Digit_Nine, SizeAndLocationClass.AdjustToScreenSize(ZalriVia.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                    this.NineButton = new PictureBoxButton(this.mainMenuForm, oRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, this.mainMenuForm.allTextStrings.Digit_Nine, SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                 this.mainMenuForm.graphicParameters.KeyBoardButtonForeColor, 1);
 
                                                     this.callingWindowsForm.Controls.Add(this.NineButton);
@@ -483,7 +483,7 @@ namespace ZalriVia.GraphicClasses
                                                             this.SevenButton.Location.Y + this.mainMenuForm.graphicParameters.KeyBoardButtonHeight + this.mainMenuForm.graphicParameters.KeyBoardButtonVerticalDistanceBeetweenButtons,
                                                             this.mainMenuForm.graphicParameters.KeyBoardButtonWidth,
                                                             this.mainMenuForm.graphicParameters.KeyBoardButtonHeight);
-                                                        this.ZeroButton = new PictureBoxButton(this.mainMenuForm, pRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, this.mainMenuForm.allTextStrings.Digit_Zero, SizeAndLocationClass.AdjustToScreenSize(ZalriVia.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f), this.mainMenuForm.graphicParameters.KeyBoardButtonForeColor, 1);
+                                                        this.ZeroButton = new PictureBoxButton(this.mainMenuForm, pRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, this.mainMenuForm.allTextStrings.Digit_Zero, SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f), this.mainMenuForm.graphicParameters.KeyBoardButtonForeColor, 1);
 
                                                         this.callingWindowsForm.Controls.Add(this.ZeroButton);
                                                         this.ZeroButton.Anchor = this.mainMenuForm.graphicParameters.KeyBoardButtonAnchorStylesGet;
@@ -504,7 +504,7 @@ namespace ZalriVia.GraphicClasses
                                                                 ZeroButton.Location.Y,
                                                                 (this.mainMenuForm.graphicParameters.KeyBoardButtonWidth * 2) + this.mainMenuForm.graphicParameters.KeyBoardButtonHorizontalDistanceBeetweenButtons,
                                                                 this.mainMenuForm.graphicParameters.KeyBoardButtonHeight);
-                                                            this.BackSpaceButton = new PictureBoxButton(this.mainMenuForm, qRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, "Del", SizeAndLocationClass.AdjustToScreenSize(ZalriVia.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                            this.BackSpaceButton = new PictureBoxButton(this.mainMenuForm, qRectIncoming, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColor, this.mainMenuForm.graphicParameters.KeyBoardButtonBackColorSelected, "Del", SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                         this.mainMenuForm.graphicParameters.KeyBoardButtonForeColor, 1);
 
                                             this.callingWindowsForm.Controls.Add(this.BackSpaceButton);

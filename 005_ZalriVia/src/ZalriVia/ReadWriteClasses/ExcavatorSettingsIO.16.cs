@@ -890,7 +890,7 @@ namespace ZalriVia.ReadWriteClasses
             // written earlier only takes effect while SETTINGS_bNightModeEnabled is true.
             if (MainMenuForm.SETTINGS_bNightModeEnabled == false)
             {
-                return TorlaLin.Enums.ColorToShow.Regular;
+                return ZalriVia.ColorToShow.Regular;
             }
             string sFileOfExcavatorToOperateOn = "";
             //This call will populate the above variable and the field relevant to the title of the dropdowned. 
@@ -910,17 +910,17 @@ namespace ZalriVia.ReadWriteClasses
                     catch (System.Exception oException)
                     {
                         oException.ToString();
-                        return TorlaLin.Enums.ColorToShow.Regular;
+                        return ZalriVia.ColorToShow.Regular;
                     }
                 }
                 else
                 {
-                    return TorlaLin.Enums.ColorToShow.Regular;
+                    return ZalriVia.ColorToShow.Regular;
                 }
             }
             else
             {
-                return TorlaLin.Enums.ColorToShow.Regular;
+                return ZalriVia.ColorToShow.Regular;
             }
         }
         #endregion Additions of Settings such as Diagging Window Color ----- 10x

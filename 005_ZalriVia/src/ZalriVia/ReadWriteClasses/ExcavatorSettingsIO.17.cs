@@ -77,16 +77,16 @@ namespace ZalriVia.ReadWriteClasses
                             // skipped.
                             if (GetAllPositionSystemNames().Length != 0)
                             {
-                                TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem positionSystemType = ReadPositionSystemStruct(
+                                ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem positionSystemType = ReadPositionSystemStruct(
                                     CurrentPositionSystem, mainMenuForm).typeOfPositionSystem;
                                 // Single_GPS needs only the main antenna offsets and Double_GPS
                                 // needs both. Any other type adds no antenna keys.
                                 switch (positionSystemType)
                                 {
-                                    case TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS:
+                                    case ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS:
                                         CheckAntenna1Lengths(sVALUE_DPS_CurrentExcavator, ref sErrorMessages);
                                         break;
-                                    case TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS:
+                                    case ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS:
                                         CheckAntenna1Lengths(sVALUE_DPS_CurrentExcavator, ref sErrorMessages);
                                         CheckAntenna2Lengths(sVALUE_DPS_CurrentExcavator, ref sErrorMessages);
                                         break;
@@ -582,9 +582,9 @@ namespace ZalriVia.ReadWriteClasses
             // the bucket type is tilt.
             if (ReadTiltSensorIncluded() == true)
             {
-                if (ReadTypeOfBucket(ReadCurrentBucket()) == TorlaLin.Enums.TypeOfBucketEnum.tilt)
+                if (ReadTypeOfBucket(ReadCurrentBucket()) == ZalriVia.TypeOfBucketEnum.tilt)
                 {
-                    if (ReadPlacementTiltSensor(ReadCurrentBucket()) == TorlaLin.Enums.PlacementTiltSensor.NotSet)
+                    if (ReadPlacementTiltSensor(ReadCurrentBucket()) == ZalriVia.PlacementTiltSensor.NotSet)
                     {
                         string[] sNewErrorMessages = new string[sErrorMessages.Length + 1];
                         for (int sCurrentMessage = 0; sCurrentMessage < sErrorMessages.Length; sCurrentMessage++)
@@ -645,7 +645,7 @@ namespace ZalriVia.ReadWriteClasses
                         // Direction is reported only when a placement is set. A missing placement
                         // was already reported as sSetPlacementTiltSensor, and the direction
                         // cannot be set until it is.
-                        if (ReadPlacementTiltSensor(ReadCurrentBucket()) != TorlaLin.Enums.PlacementTiltSensor.NotSet)
+                        if (ReadPlacementTiltSensor(ReadCurrentBucket()) != ZalriVia.PlacementTiltSensor.NotSet)
                         {
                             string[] sNewErrorMessages = new string[sErrorMessages.Length + 1];
                             for (int sCurrentMessage = 0; sCurrentMessage < sErrorMessages.Length; sCurrentMessage++)
@@ -660,8 +660,8 @@ namespace ZalriVia.ReadWriteClasses
                 }
             }
             // Hvis bøtta er av typen tilt eller standard.
-            if (ReadTypeOfBucket(ReadCurrentBucket()) == TorlaLin.Enums.TypeOfBucketEnum.tilt
-                || ReadTypeOfBucket(ReadCurrentBucket()) == TorlaLin.Enums.TypeOfBucketEnum.standard)
+            if (ReadTypeOfBucket(ReadCurrentBucket()) == ZalriVia.TypeOfBucketEnum.tilt
+                || ReadTypeOfBucket(ReadCurrentBucket()) == ZalriVia.TypeOfBucketEnum.standard)
             {
                 // Kun Excavator-type gravemaskiner for å utvide kompatibiliteten av sensorer.
                 bool IsExcavator = UsefulBoolMethods.IsExcavator(Read_Mode(sExcavatorNameIncoming));
@@ -686,9 +686,9 @@ namespace ZalriVia.ReadWriteClasses
             // lengths.
             if (ReadTiltSensorIncluded() == true)
             {
-                if (ReadTypeOfBucket(ReadCurrentBucket()) == TorlaLin.Enums.TypeOfBucketEnum.drill)
+                if (ReadTypeOfBucket(ReadCurrentBucket()) == ZalriVia.TypeOfBucketEnum.drill)
                 {
-                    if (ReadPlacementTiltSensor(ReadCurrentBucket()) == TorlaLin.Enums.PlacementTiltSensor.NotSet)
+                    if (ReadPlacementTiltSensor(ReadCurrentBucket()) == ZalriVia.PlacementTiltSensor.NotSet)
                     {
                         string[] sNewErrorMessages = new string[sErrorMessages.Length + 1];
                         for (int sCurrentMessage = 0; sCurrentMessage < sErrorMessages.Length; sCurrentMessage++)
@@ -725,7 +725,7 @@ namespace ZalriVia.ReadWriteClasses
                     {
                         // As for tilt buckets, direction is reported only once a placement exists,
                         // which avoids asking for a direction that cannot be set yet.
-                        if (ReadPlacementTiltSensor(ReadCurrentBucket()) != TorlaLin.Enums.PlacementTiltSensor.NotSet)
+                        if (ReadPlacementTiltSensor(ReadCurrentBucket()) != ZalriVia.PlacementTiltSensor.NotSet)
                         {
                             string[] sNewErrorMessages = new string[sErrorMessages.Length + 1];
                             for (int sCurrentMessage = 0; sCurrentMessage < sErrorMessages.Length; sCurrentMessage++)

@@ -1052,7 +1052,7 @@ namespace ZalriVia.ReadWriteClasses
 
             try
             {
-                TorlaLin.Forms.MinoNix.sZaltetroSettingsStruct zaltetroStruct = new TorlaLin.Forms.MinoNix.sZaltetroSettingsStruct();
+                ZalriVia.MainMenu.Settings.Mode.sZaltetroSettingsStruct zaltetroStruct = new ZalriVia.MainMenu.Settings.Mode.sZaltetroSettingsStruct();
 
                 string datapath = @"\ZalriVia\sIpAdressZaltetro";
                 this.ReadSingleSetting(datapath, "ZalriVia_Settings.dat", ref obj, ref bOperationSuccessful);
@@ -1082,7 +1082,7 @@ namespace ZalriVia.ReadWriteClasses
                 e.ToString();
                 // On an exception, the returned struct holds the default values of its type, not
                 // "0".
-                return new TorlaLin.Forms.MinoNix.sZaltetroSettingsStruct();
+                return new ZalriVia.MainMenu.Settings.Mode.sZaltetroSettingsStruct();
             }
         }
 

@@ -240,13 +240,13 @@ namespace ZalriVia.ReadWriteClasses
 			{
 				ReadSingleSetting(sHelmertNameIncoming + "sTypeOfHelmert", "ZalriVia_Settings.dat", ref typeOfHelmert, ref ExcavatorSettingsIO.bOperationSuccessful);
 				if (bOperationSuccessful)
-					return (TorlaLin.Mathematics.LocalTransformations.TypeOfHelmert)typeOfHelmert;
+					return (ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.TypeOfHelmert)typeOfHelmert;
 				else
-					return TorlaLin.Mathematics.LocalTransformations.TypeOfHelmert.SevenParameters;
+					return ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.TypeOfHelmert.SevenParameters;
 			}
 			catch
 			{
-				return TorlaLin.Mathematics.LocalTransformations.TypeOfHelmert.SevenParameters;
+				return ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.TypeOfHelmert.SevenParameters;
 			}
 		}
 

@@ -191,8 +191,8 @@ namespace ZalriVia.ReadWriteClasses
                     // The ellipsoid and projection type are cast straight from the stored objects,
                     // so they must have been saved as those exact types by
                     // StoreProjectionSevenPoint.
-                    projectionParametersIncoming.ellipsoid = (TorlaLin.Mathematics.Ellipsoid)collectionOfTypes[5];
-                    projectionParametersIncoming.typeOfProjection = (TorlaLin.Enums.TYpeOfProjection)collectionOfTypes[6];
+                    projectionParametersIncoming.ellipsoid = (ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid)collectionOfTypes[5];
+                    projectionParametersIncoming.typeOfProjection = (ZalriVia.TYpeOfProjection)collectionOfTypes[6];
                 }
                 catch (Exception e)
                 {
@@ -352,7 +352,7 @@ namespace ZalriVia.ReadWriteClasses
                 {
                     infoToStoreCoordinate.dCoordinates[i] = new dVector3(north[i], east[i], height[i]);
                 }
-                infoToStoreCoordinate.rodOrExcavtor = (TorlaLin.Forms.Verification.GPSCoordinateCheck.RodOrExcavator)collectionOfTypes[3];
+                infoToStoreCoordinate.rodOrExcavtor = (ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests.RodOrExcavator)collectionOfTypes[3];
                 return infoToStoreCoordinate;
             }
             // On a failed read only the name is set on the returned object.

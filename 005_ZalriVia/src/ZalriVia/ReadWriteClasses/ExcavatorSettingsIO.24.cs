@@ -118,8 +118,8 @@ namespace ZalriVia.ReadWriteClasses
 		public ZalriVia.JoystickStruct ReadJoyStick(string sJoyStickNameIncoming)
 		{
 			object o = new object();
-			TorlaLin.Structs.JoystickStruct sJoystickTemp;
-			sJoystickTemp = new TorlaLin.Structs.JoystickStruct();
+			ZalriVia.JoystickStruct sJoystickTemp;
+			sJoystickTemp = new ZalriVia.JoystickStruct();
 			sJoystickTemp.sName = sJoyStickNameIncoming;
 
 			ReadSingleSetting("sJoyStickID" + sJoyStickNameIncoming, "ZalriVia_Settings.dat", ref o, ref bOperationSuccessful);

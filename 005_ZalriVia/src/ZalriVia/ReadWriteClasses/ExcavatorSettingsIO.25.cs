@@ -760,11 +760,11 @@ namespace ZalriVia.ReadWriteClasses
                 // The axis is stored as a byte, and the (byte) unbox requires exactly that type.
                 // The byte is then cast back to the enum.
                 if (bOperationSuccessful)
-                    return (TorlaLin.Enums.AxisEnum) (byte) readValue;
+                    return (ZalriVia.AxisEnum) (byte) readValue;
             }
 
             // With nothing stored, the pitch axis defaults to X.
-            return TorlaLin.Enums.AxisEnum.X;
+            return ZalriVia.AxisEnum.X;
         }
 
         public void StorePitchAxispublicSensor(string machineName, string roverSerialNumber, ZalriVia.AxisEnum axis)
@@ -875,11 +875,11 @@ namespace ZalriVia.ReadWriteClasses
                 ReadSingleSetting("sReadRollAxispublicSensor" + roverSerialNumber, existingFileName, ref readValue,
                     ref bOperationSuccessful);
                 if (bOperationSuccessful)
-                    return (TorlaLin.Enums.AxisEnum) (byte) readValue;
+                    return (ZalriVia.AxisEnum) (byte) readValue;
             }
 
             // With nothing stored, the roll axis also defaults to X, the same default as pitch.
-            return TorlaLin.Enums.AxisEnum.X;
+            return ZalriVia.AxisEnum.X;
         }
 
         public void StoreRollAxisPublicSensor(string machineName, string roverSerialNumber, ZalriVia.AxisEnum axis)

@@ -934,7 +934,7 @@ namespace ZalriVia.ReadWriteClasses
                 {
                     try
                     {
-                        TorlaLin.Enums.TypeOfBucketEnum sTypeOfBucket = (TorlaLin.Enums.TypeOfBucketEnum)objTemp;
+                        ZalriVia.TypeOfBucketEnum sTypeOfBucket = (ZalriVia.TypeOfBucketEnum)objTemp;
 
                         // A stored type is only used when a tilt sensor is included. Without one,
                         // the result is Regular whatever was stored.
@@ -944,24 +944,24 @@ namespace ZalriVia.ReadWriteClasses
                         }
                         else
                         {
-                            return TorlaLin.Enums.TypeOfBucketEnum.Regular;
+                            return ZalriVia.TypeOfBucketEnum.Regular;
                         }
                     }
                     catch (Exception GenEx)
                     {
                         GenEx.ToString();
 
-                        return TorlaLin.Enums.TypeOfBucketEnum.Regular;
+                        return ZalriVia.TypeOfBucketEnum.Regular;
                     }
                 }
                 else
                 {
-                    return TorlaLin.Enums.TypeOfBucketEnum.Regular;
+                    return ZalriVia.TypeOfBucketEnum.Regular;
                 }
             }
             else
             {
-                return TorlaLin.Enums.TypeOfBucketEnum.Regular;
+                return ZalriVia.TypeOfBucketEnum.Regular;
             }
         }
 
@@ -1010,23 +1010,23 @@ namespace ZalriVia.ReadWriteClasses
                 {
                     try
                     {
-                        return (TorlaLin.Enums.PlacementTiltSensor)objTemp;
+                        return (ZalriVia.PlacementTiltSensor)objTemp;
                     }
                     catch (Exception GenEx)
                     {
                         GenEx.ToString();
 
-                        return TorlaLin.Enums.PlacementTiltSensor.NotSet;
+                        return ZalriVia.PlacementTiltSensor.NotSet;
                     }
                 }
                 else
                 {
-                    return TorlaLin.Enums.PlacementTiltSensor.NotSet;
+                    return ZalriVia.PlacementTiltSensor.NotSet;
                 }
             }
             else
             {
-                return TorlaLin.Enums.PlacementTiltSensor.NotSet;
+                return ZalriVia.PlacementTiltSensor.NotSet;
             }
         }
 

@@ -19,7 +19,7 @@ namespace ZalriVia.ReadWriteClasses
         {
             object oPitchRollFilterInOBJECTform = new object();
             string sExcavatorSettingsFileName = "";
-            TorlaLin.Enums.PitchRollFilter fPitchRollFilter;
+            ZalriVia.PitchRollFilter fPitchRollFilter;
 
             // bOperationSuccessful and iExcavatorIDnumber are class members, not locals. Every
             // read and write in this class overwrites them, so a caller that checks them
@@ -46,24 +46,24 @@ namespace ZalriVia.ReadWriteClasses
                             // is exactly this enum type. A stored int, a string or null throws,
                             // and the catch turns that into the minimum filter.
                             fPitchRollFilter =
-                                (TorlaLin.Enums.PitchRollFilter) oPitchRollFilterInOBJECTform;
+                                (ZalriVia.PitchRollFilter) oPitchRollFilterInOBJECTform;
 
                         }
                         catch (Exception errU)
                         {
                             errU.ToString();
-                            fPitchRollFilter = TorlaLin.Enums.PitchRollFilter.minimum;
+                            fPitchRollFilter = ZalriVia.PitchRollFilter.minimum;
                         }
                     }
                     else
                     {
-                        return TorlaLin.Enums.PitchRollFilter.minimum;
+                        return ZalriVia.PitchRollFilter.minimum;
                     }
 
                 }
                 else
                 {
-                    return TorlaLin.Enums.PitchRollFilter.minimum;
+                    return ZalriVia.PitchRollFilter.minimum;
                 }
 
 
@@ -71,7 +71,7 @@ namespace ZalriVia.ReadWriteClasses
             }
             else
             {
-                return TorlaLin.Enums.PitchRollFilter.minimum;
+                return ZalriVia.PitchRollFilter.minimum;
             }
 
             return fPitchRollFilter;
@@ -231,7 +231,7 @@ namespace ZalriVia.ReadWriteClasses
         {
             object oSensorFilterToUseInOBJECTform = new object();
             string sExcavatorSettingsFileName = "";
-            TorlaLin.Sensor.RegularAngleSensorFilter fSensorFilterToUse;
+            ZalriVia.Sensor.SerialPortIO.RegularAngleSensorFilter fSensorFilterToUse;
 
             bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sExcavatorSettingsFileName,
                 ref iExcavatorIDnumber);
@@ -253,29 +253,29 @@ namespace ZalriVia.ReadWriteClasses
                     {
                         try
                         {
-                            fSensorFilterToUse = (TorlaLin.Sensor.RegularAngleSensorFilter)oSensorFilterToUseInOBJECTform;
+                            fSensorFilterToUse = (ZalriVia.Sensor.SerialPortIO.RegularAngleSensorFilter)oSensorFilterToUseInOBJECTform;
                         }
                         catch (Exception errU)
                         {
                             errU.ToString();
-                            fSensorFilterToUse = TorlaLin.Sensor.RegularAngleSensorFilter.WestermanWithImpact;
+                            fSensorFilterToUse = ZalriVia.Sensor.SerialPortIO.RegularAngleSensorFilter.WestermanWithImpact;
                         }
                     }
                     else
                     {
-                        return TorlaLin.Sensor.RegularAngleSensorFilter.WestermanWithImpact;
+                        return ZalriVia.Sensor.SerialPortIO.RegularAngleSensorFilter.WestermanWithImpact;
                     }
 
 
                 }
                 else
                 {
-                    return TorlaLin.Sensor.RegularAngleSensorFilter.WestermanWithImpact;
+                    return ZalriVia.Sensor.SerialPortIO.RegularAngleSensorFilter.WestermanWithImpact;
                 }
             }
             else
             {
-                return TorlaLin.Sensor.RegularAngleSensorFilter.WestermanWithImpact;
+                return ZalriVia.Sensor.SerialPortIO.RegularAngleSensorFilter.WestermanWithImpact;
             }
 
 
@@ -1037,7 +1037,7 @@ namespace ZalriVia.ReadWriteClasses
 
             if (bRF_mismatch)
             {
-                return TorlaLin.Sensor.enumRadioChannelNumber.ERROR_RF_Mismatch_Btw_Sensors;
+                return ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.ERROR_RF_Mismatch_Btw_Sensors;
             }
             else
             {
@@ -1051,80 +1051,80 @@ namespace ZalriVia.ReadWriteClasses
                     {
                         case 1:
 
-                            return TorlaLin.Sensor.enumRadioChannelNumber.CH1_0x1A;
+                            return ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH1_0x1A;
 
                         case 2:
 
-                            return TorlaLin.Sensor.enumRadioChannelNumber.CH2_0x19;
+                            return ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH2_0x19;
 
                         case 3:
 
-                            return TorlaLin.Sensor.enumRadioChannelNumber.CH3_0x18;
+                            return ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH3_0x18;
 
                         case 4:
 
-                            return TorlaLin.Sensor.enumRadioChannelNumber.CH4_0x17;
+                            return ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH4_0x17;
 
                         case 5:
 
-                            return TorlaLin.Sensor.enumRadioChannelNumber.CH5_0x16;
+                            return ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH5_0x16;
 
                         case 6:
 
-                            return TorlaLin.Sensor.enumRadioChannelNumber.CH6_0x15;
+                            return ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH6_0x15;
 
                         case 7:
 
-                            return TorlaLin.Sensor.enumRadioChannelNumber.CH7_0x14;
+                            return ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH7_0x14;
 
                         case 8:
 
-                            return TorlaLin.Sensor.enumRadioChannelNumber.CH8_0x13;
+                            return ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH8_0x13;
 
                         case 9:
 
-                            return TorlaLin.Sensor.enumRadioChannelNumber.CH9_0x12;
+                            return ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH9_0x12;
 
                         case 10:
 
-                            return TorlaLin.Sensor.enumRadioChannelNumber.CH10_0x11;
+                            return ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH10_0x11;
 
                         case 11:
 
-                            return TorlaLin.Sensor.enumRadioChannelNumber.CH11_0x10;
+                            return ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH11_0x10;
 
                         case 12:
 
-                            return TorlaLin.Sensor.enumRadioChannelNumber.CH12_0x0F;
+                            return ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH12_0x0F;
 
                         case 13:
 
-                            return TorlaLin.Sensor.enumRadioChannelNumber.CH13_0x0E;
+                            return ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH13_0x0E;
 
                         case 14:
 
-                            return TorlaLin.Sensor.enumRadioChannelNumber.CH14_0x0D;
+                            return ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH14_0x0D;
 
                         case 15:
 
-                            return TorlaLin.Sensor.enumRadioChannelNumber.CH15_0x0C;
+                            return ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH15_0x0C;
 
                         case 16:
 
-                            return TorlaLin.Sensor.enumRadioChannelNumber.CH16_0x0B;
+                            return ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH16_0x0B;
 
                         // Channel numbers above 16 fall back to channel 1 rather than reporting an
                         // error.
                         default:
 
-                            return TorlaLin.Sensor.enumRadioChannelNumber.CH1_0x1A;
+                            return ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH1_0x1A;
 
                     }
                 }
                 else
                 {
                     // No installed sensor reported a channel, so channel 1 is assumed.
-                    return TorlaLin.Sensor.enumRadioChannelNumber.CH1_0x1A;
+                    return ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH1_0x1A;
                 }
             }
         }
@@ -1169,7 +1169,7 @@ namespace ZalriVia.ReadWriteClasses
 
 
             object oPrevRFchannelInOBJECTform = new object();
-            TorlaLin.Sensor.enumRadioChannelNumber enumPrevRFchannel;
+            ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber enumPrevRFchannel;
 
             // The value is unboxed as enumRadioChannelNumber, so it has to have been written by
             // StorePreviouslyUsedRFchannel with that type.
@@ -1180,7 +1180,7 @@ namespace ZalriVia.ReadWriteClasses
 
                 try
                 {
-                    enumPrevRFchannel = (TorlaLin.Sensor.enumRadioChannelNumber) oPrevRFchannelInOBJECTform;
+                    enumPrevRFchannel = (ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber) oPrevRFchannelInOBJECTform;
 
                 }
                 catch (Exception errU)
@@ -1188,12 +1188,12 @@ namespace ZalriVia.ReadWriteClasses
                     errU.ToString();
                     // NONE_EXIT, unlike the CH1 fallback in ReadCurrentRFchannel, lets callers
                     // tell "no previous channel" apart from channel 1.
-                    enumPrevRFchannel = TorlaLin.Sensor.enumRadioChannelNumber.NONE_EXIT;
+                    enumPrevRFchannel = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.NONE_EXIT;
                 }
             }
             else
             {
-                return TorlaLin.Sensor.enumRadioChannelNumber.NONE_EXIT;
+                return ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.NONE_EXIT;
             }
 
             return enumPrevRFchannel;

@@ -1010,10 +1010,10 @@ namespace ZalriVia.ReadWriteClasses
                         settingsHash = new Hashtable();
                         settingsHash.Add("CurrentExcavator", sTemporaryExcavatorNameString);
 
-                        settingsHash.Add("DiggingMeasuringUnit.txt", TorlaLin.Enums.MeasuringUnit.Meters);
+                        settingsHash.Add("DiggingMeasuringUnit.txt", ZalriVia.MeasuringUnit.Meters);
                         // MeasuringUnit1 is set here only on the first-start path. MeasuringUnit
                         // is read back from the table just below on both paths.
-                        MeasuringUnit1 = TorlaLin.Enums.MeasuringUnit.Meters;
+                        MeasuringUnit1 = ZalriVia.MeasuringUnit.Meters;
 
                         settingsHash.Add("DiggingLanguage.txt", AvailableLanguages.English);
                         settingsHash.Add("DiggingUnhandledExceptions.txt", new string[]{});

@@ -8,6 +8,7 @@ using TorlaLin.Enums;
 using System.IO;
 using ZalriVia.Common.Utilities;
 using ZalriVia.Common.Logging;
+using ZalriVia.MainMenu;
 
 namespace ZalriVia.ReadWriteClasses
 {

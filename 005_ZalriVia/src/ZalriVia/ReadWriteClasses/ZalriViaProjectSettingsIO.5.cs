@@ -10,6 +10,7 @@ using TorlaLin.Structs;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 using System.Drawing;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasses;
 
 namespace ZalriVia.ReadWriteClasses
 {

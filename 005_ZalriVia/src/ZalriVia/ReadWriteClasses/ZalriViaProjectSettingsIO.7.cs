@@ -322,10 +322,10 @@ namespace ZalriVia.ReadWriteClasses
             try
             {
                 string sLayerName = ReadCurrentLayer(sProjectNameIncoming);
-                TorlaLin.Enums.DiggingModes_ZalriViaGPS diggingModes_ZalriViaGPS = ReadDiggingModeZalriViaGPS(sProjectNameIncoming);
+                ZalriVia.DiggingModes_ZalriViaGPS diggingModes_ZalriViaGPS = ReadDiggingModeZalriViaGPS(sProjectNameIncoming);
                 switch (diggingModes_ZalriViaGPS)
                 {
-                    case TorlaLin.Enums.DiggingModes_ZalriViaGPS.LandXML_Triangles:
+                    case ZalriVia.DiggingModes_ZalriViaGPS.LandXML_Triangles:
                         {
                             int i = 0;
                             for (i = 0; i < mainMenuFormIncoming.xmlMapInfo.surfaceArray.Length; i++)
@@ -338,7 +338,7 @@ namespace ZalriVia.ReadWriteClasses
                             // An unknown layer name falls back to the first surface.
                             return 0;
                         }
-                    case TorlaLin.Enums.DiggingModes_ZalriViaGPS.Land_XML_StringLines:
+                    case ZalriVia.DiggingModes_ZalriViaGPS.Land_XML_StringLines:
                         {
                             for (int i = 0; i < mainMenuFormIncoming.xmlMapInfo.stringLineLayerArray.Length; i++)
                             {
@@ -476,7 +476,7 @@ namespace ZalriVia.ReadWriteClasses
                     }
 
                     TorlaLin.Documentation.Kof.Kof_Creator.CreateNewFile(documentationFileNameToExport, sUSBPath + sDocumentationNameToCreateOnUsb, 
-                        TorlaLin.Documentation.Kof.TypeOfKof.Documentation, sExcavatorName, sProjectNameIncoming, mainMenuFormIncoming);
+                        ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Kof.TypeOfKof.Documentation, sExcavatorName, sProjectNameIncoming, mainMenuFormIncoming);
                     TorlaLin.Documentation.Kof.Kof_Writer writerKOF = new TorlaLin.Documentation.Kof.Kof_Writer(sUSBPath + sDocumentationNameToCreateOnUsb + documentationFileNameToExport, mainMenuFormIncoming);
                     string sLine = "";
                     string[] sArray = new string[0];

@@ -2,6 +2,7 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Messages;
 namespace ZalriVia.Zaltetro_Calveza
 {
     using ZalriVia;

@@ -60,7 +60,7 @@ namespace TorlaLin.Forms.Calculators
             sourceVector = new dVector3(ZalriVia_ConvertClass.ToDouble(CalculatorText_X), ZalriVia_ConvertClass.ToDouble(CalculatorText_Y), ZalriVia_ConvertClass.ToDouble(CalculatorText_Z)); 
             // The result goes into the calculator field of the calling form, and the empty-string
             // prefix turns the returned value into text.
-            calculator.Text = "" + TorlaLin.Mathematics.ConvertDeegres_Minutstec.deg_deg_min_sec(sourceVector.X, sourceVector.Y, sourceVector.Z);
+            calculator.Text = "" + ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.ConvertDeegres_Minutstec.deg_deg_min_sec(sourceVector.X, sourceVector.Y, sourceVector.Z);
 
             // The calling form is shown, activated and enabled again before this form closes, so
             // the operator returns to it. The back button repeats the same three steps without

@@ -275,11 +275,11 @@ namespace TorlaLin.Forms.Calculators
 
         private void SetCoordinatePictureBoxPos()
         {
-            TextPictureBox_Minute.Location = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new Point(mainMenuForm.graphicParameters.Minute_Constratins.X, mainMenuForm.graphicParameters.Minute_Constratins.Y), true);
-            TextPictureBox_Hour.Location = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new Point(mainMenuForm.graphicParameters.Hour_Constratins.X, mainMenuForm.graphicParameters.Hour_Constratins.Y), true);
-            TextPictureBox_Day.Location = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new Point(mainMenuForm.graphicParameters.Day_Constratins.X, mainMenuForm.graphicParameters.Day_Constratins.Y), true);
-            TextPictureBox_Year.Location = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new Point(mainMenuForm.graphicParameters.Year_Constratins.X, mainMenuForm.graphicParameters.Year_Constratins.Y), true);
-            TextPictureBox_Month.Location = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new Point(mainMenuForm.graphicParameters.Month_Constratins.X, mainMenuForm.graphicParameters.Month_Constratins.Y), true);
+            TextPictureBox_Minute.Location = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new Point(mainMenuForm.graphicParameters.Minute_Constratins.X, mainMenuForm.graphicParameters.Minute_Constratins.Y), true);
+            TextPictureBox_Hour.Location = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new Point(mainMenuForm.graphicParameters.Hour_Constratins.X, mainMenuForm.graphicParameters.Hour_Constratins.Y), true);
+            TextPictureBox_Day.Location = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new Point(mainMenuForm.graphicParameters.Day_Constratins.X, mainMenuForm.graphicParameters.Day_Constratins.Y), true);
+            TextPictureBox_Year.Location = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new Point(mainMenuForm.graphicParameters.Year_Constratins.X, mainMenuForm.graphicParameters.Year_Constratins.Y), true);
+            TextPictureBox_Month.Location = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new Point(mainMenuForm.graphicParameters.Month_Constratins.X, mainMenuForm.graphicParameters.Month_Constratins.Y), true);
         }
 
         /// <summary>
@@ -288,7 +288,7 @@ namespace TorlaLin.Forms.Calculators
         /// </summary>
         public void SetSettingsTextBoxes()
         {
-            TextFont = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_24f);
+            TextFont = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_24f);
             TextBrush = new SolidBrush(mainMenuForm.graphicParameters.CalculatorTextBoxForeColor);
             TextBackGroundColor = mainMenuForm.graphicParameters.CalculatorTextBoxBackColor;
             // This grey draws the "0" placeholder in an empty box and the under-layer of entered

@@ -24,6 +24,7 @@ using ZalriVia.MachineSensors;
 using ZalriVia.SensorModule;
 using System.Windows;
 using ZalriVia.MainMenu;
+using TorlaLin.Forms.Digging;
 
 namespace TorlaLin.Forms.Calculators
 {
@@ -78,7 +79,7 @@ namespace TorlaLin.Forms.Calculators
             this.sHeading = mainMenuForm.allTextStrings.GPS_WayPoint;
             this.SetSettingsCalculatorButtons();
             this.SetSettingsTextBoxes();
-            this.textPanelModeEnum = TorlaLin.Forms.Calculators.CoordinateCalculatorForm.TextPanelMode.InFocus;
+            this.textPanelModeEnum = ZalriVia.MainMenu.CoordinateCalculatorForm.TextPanelMode.InFocus;
             this.DrawTextBoxes();
         }
 

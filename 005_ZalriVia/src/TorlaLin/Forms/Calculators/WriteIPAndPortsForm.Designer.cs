@@ -7,6 +7,7 @@ using TorlaLin.Forms;
 using TorlaLin.Forms.MinoNix;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using ZalriVia.MainMenu.Settings.Mode;
 
 namespace TorlaLin.Forms.Calculators
 {
@@ -103,7 +104,7 @@ namespace TorlaLin.Forms.Calculators
             {
                 SetRightTextWhenNone();
             }
-            TorlaLin.Forms.MinoNix.sZaltetroSettingsStruct mste = mainMenuForm.ex.ReadZaltetroStruct();
+            ZalriVia.MainMenu.Settings.Mode.sZaltetroSettingsStruct mste = mainMenuForm.ex.ReadZaltetroStruct();
 
             switch (typeOfSetting)
             {

@@ -11,6 +11,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ZalriVia;
+using ZalriVia.MainMenu.Digging;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.NewDocumentation;
 
 namespace TorlaLin.Forms.Digging
 {
@@ -587,21 +590,21 @@ namespace TorlaLin.Forms.Digging
             // Shared digging setting 19 holds the sound mode as an enum name. Any unrecognised
             // text, including an empty value, turns the sound off.
             string strTemp = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_SharedDiggingSettings(19, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
-            if (strTemp == TorlaLin.Enums.SoundSetting.SoundWhenBelowTarget.ToString())
+            if (strTemp == ZalriVia.SoundSetting.SoundWhenBelowTarget.ToString())
             {
-                soundSettingEnum = TorlaLin.Enums.SoundSetting.SoundWhenBelowTarget;
+                soundSettingEnum = ZalriVia.SoundSetting.SoundWhenBelowTarget;
             }
-            else if (TorlaLin.Enums.SoundSetting.SoundBothBelowAndOn.ToString() == strTemp)
+            else if (ZalriVia.SoundSetting.SoundBothBelowAndOn.ToString() == strTemp)
             {
-                soundSettingEnum = TorlaLin.Enums.SoundSetting.SoundBothBelowAndOn;
+                soundSettingEnum = ZalriVia.SoundSetting.SoundBothBelowAndOn;
             }
-            else if (strTemp == TorlaLin.Enums.SoundSetting.SoundWhenOnTarget.ToString())
+            else if (strTemp == ZalriVia.SoundSetting.SoundWhenOnTarget.ToString())
             {
-                soundSettingEnum = TorlaLin.Enums.SoundSetting.SoundWhenOnTarget;
+                soundSettingEnum = ZalriVia.SoundSetting.SoundWhenOnTarget;
             }
             else
             {
-                soundSettingEnum = TorlaLin.Enums.SoundSetting.NoSound;
+                soundSettingEnum = ZalriVia.SoundSetting.NoSound;
             }
         }
 
@@ -772,7 +775,7 @@ namespace TorlaLin.Forms.Digging
                     {
                         // Both-mode tells the two states apart by rate: below target beeps at the
                         // slow code 1 (100 ms) and on target at the fast code 3 (50 ms).
-                        case TorlaLin.Enums.SoundSetting.SoundBothBelowAndOn:
+                        case ZalriVia.SoundSetting.SoundBothBelowAndOn:
                             {
                                 if (drawImageClass.ReturnHeightOfBucket == HeightOfBucket.BelowTarget)
                                 {
@@ -798,7 +801,7 @@ namespace TorlaLin.Forms.Digging
                                 }
                                 break;
                             }
-                        case TorlaLin.Enums.SoundSetting.SoundWhenBelowTarget:
+                        case ZalriVia.SoundSetting.SoundWhenBelowTarget:
                             {
                                 if (drawImageClass.ReturnHeightOfBucket == HeightOfBucket.BelowTarget)
                                 {
@@ -816,7 +819,7 @@ namespace TorlaLin.Forms.Digging
                                 }
                                 break;
                             }
-                        case TorlaLin.Enums.SoundSetting.SoundWhenOnTarget:
+                        case ZalriVia.SoundSetting.SoundWhenOnTarget:
                             {
                                 if (drawImageClass.ReturnHeightOfBucket == HeightOfBucket.OnTarget)
                                 {
@@ -834,7 +837,7 @@ namespace TorlaLin.Forms.Digging
                                 }
                                 break;
                             }
-                        case TorlaLin.Enums.SoundSetting.NoSound:
+                        case ZalriVia.SoundSetting.NoSound:
                             {
                                 serialPort.RtsEnable = false;
                                 break;

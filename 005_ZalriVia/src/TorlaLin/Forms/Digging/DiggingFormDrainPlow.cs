@@ -21,6 +21,10 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using ZalriVia;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.NewDocumentation;
 
 namespace TorlaLin.Forms.Digging
 {

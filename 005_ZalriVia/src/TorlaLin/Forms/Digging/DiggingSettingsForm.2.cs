@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using TorlaLin.Enums;
 using TorlaLin.Forms.Digging.SetDiggingParametersWizard;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard;
 
 
 namespace TorlaLin.Forms.Digging

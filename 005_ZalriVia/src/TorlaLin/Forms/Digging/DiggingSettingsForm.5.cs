@@ -37,31 +37,31 @@ namespace TorlaLin.Forms.Digging
                             // Level".
                             switch (topLevelDiggingModeEnum)
                             {
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                                     sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeLevel;
                                     break;
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                                     sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeSingleGrade;
                                     break;
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                                case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                                     sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeBucketDefined;
                                     break;
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                                     sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeDualGrade;
                                     break;
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                                     sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeTrench;
                                     break;
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                                case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                     sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeTrenchWithOffset;
                                     break;
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                                     sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeProfile;
                                     break;
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                                     sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeCanal;
                                     break;
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                     sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeWall;
                                     break;
                             }
@@ -86,31 +86,31 @@ namespace TorlaLin.Forms.Digging
                         // a mode is added or renamed.
                         switch (topLevelDiggingModeEnum)
                         {
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                                 sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeLevel;
                                 break;
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                                 sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeSingleGrade;
                                 break;
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                            case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                                 sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeBucketDefined;
                                 break;
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                                 sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeDualGrade;
                                 break;
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                                 sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeTrench;
                                 break;
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                            case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                 sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeTrenchWithOffset;
                                 break;
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                                 sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeProfile;
                                 break;
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                                 sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeCanal;
                                 break;
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                 sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeWall;
                                 break;
                         }
@@ -139,31 +139,31 @@ namespace TorlaLin.Forms.Digging
                             // sDiggingMode.
                             switch (topLevelDiggingModeEnum)
                             {
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                                     sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeLevel;
                                     break;
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                                     sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeSingleGrade;
                                     break;
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                                case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                                     sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeBucketDefined;
                                     break;
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                                     sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeDualGrade;
                                     break;
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                                     sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeTrench;
                                     break;
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                                case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                     sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeTrenchWithOffset;
                                     break;
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                                     sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeProfile;
                                     break;
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                                     sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeCanal;
                                     break;
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                     sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeWall;
                                     break;
                             }
@@ -184,31 +184,31 @@ namespace TorlaLin.Forms.Digging
                         // Same heading mapping as the other three copies.
                         switch (topLevelDiggingModeEnum)
                         {
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                                 sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeLevel;
                                 break;
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                                 sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeSingleGrade;
                                 break;
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                            case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                                 sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeBucketDefined;
                                 break;
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                                 sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeDualGrade;
                                 break;
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                                 sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeTrench;
                                 break;
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                            case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                 sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeTrenchWithOffset;
                                 break;
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                                 sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeProfile;
                                 break;
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                                 sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeCanal;
                                 break;
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                 sDiggingMode = mainMenuForm.allTextStrings.Digging_JustMode + " " + mainMenuForm.allTextStrings.Digging_ModeWall;
                                 break;
                         }

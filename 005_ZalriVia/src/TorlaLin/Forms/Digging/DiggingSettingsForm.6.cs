@@ -57,7 +57,7 @@ namespace TorlaLin.Forms.Digging
                                 // This check alone keeps Bucketdefined from getting a
                                 // reference-mode label when coming from DiggingSettings. The mode
                                 // switch below reads no stored string for it either.
-                                if (topLevelDiggingModeEnum != TorlaLin.Enums.Possible_Projects_OneDTwoD.Bucketdefined)
+                                if (topLevelDiggingModeEnum != ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined)
                                 {
                                     this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_ReferenceMode);
                                 }
@@ -68,7 +68,7 @@ namespace TorlaLin.Forms.Digging
                                 string sDiggingMode = "";
                                 switch (topLevelDiggingModeEnum)
                                 {
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                                         // C# evaluates arguments left to right. So
                                         // ReturnPath_LevelDigging runs first and writes its out
                                         // values straight into the shared fields
@@ -81,41 +81,41 @@ namespace TorlaLin.Forms.Digging
                                         sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_LevelDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                         break;
 
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                                         sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_SingleGradeDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                         break;
 
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                                         // Bucketdefined reads no path at all; the string is set
                                         // here rather than looked up, so the shared out fields are
                                         // left unchanged for it.
                                         sDiggingMode = "";
                                         break;
 
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                                         sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_DualGradeDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                         break;
 
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                                         sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_TrenchDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                         break;
 
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                         // Trench with offset is read through its own path method,
                                         // ReturnPath_TrenchOffsetDigging, even where its indices
                                         // match those of trench.
                                         sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                         break;
 
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                                         sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_ProfileDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                         break;
 
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                                         sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_CanalDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                         break;
 
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                         sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_WallDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                         break;
                                 }
@@ -141,7 +141,7 @@ namespace TorlaLin.Forms.Digging
                             // no rows after the reference-mode row.
                             switch (topLevelDiggingModeEnum)
                             {
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                                     // The height label comes from the refMode field, while the
                                     // reference-mode row above comes from the stored setting
                                     // string. The two are read from different sources and are not
@@ -178,7 +178,7 @@ namespace TorlaLin.Forms.Digging
                                     // when a compass is included.
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                                     switch (refMode)
                                     {
                                         case ReferenceMode.laser:
@@ -224,7 +224,7 @@ namespace TorlaLin.Forms.Digging
                                 // Bucketdefined has no reference-height rows in either branch and
                                 // no refMode label. It always lists the digging height from index
                                 // 0, the grade from 7 and, with a compass, the direction from 8.
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                                case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                                     this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
                                     // Index 0 is read here even though reference heights are in
                                     // use, because Bucketdefined has no reference-height rows to
@@ -248,7 +248,7 @@ namespace TorlaLin.Forms.Digging
 
                                 // Dual grade reads reference height 12, ground reference height
                                 // 13, grade 7, second grade 10 and compass direction 8.
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                                     switch (refMode)
                                     {
                                         case ReferenceMode.laser:
@@ -283,7 +283,7 @@ namespace TorlaLin.Forms.Digging
 
                                 // Trench reads reference height 13, ground reference height 14,
                                 // grade 7, width 10, wall grade 11 and compass direction 9.
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                                     switch (refMode)
                                     {
                                         case ReferenceMode.laser:
@@ -323,7 +323,7 @@ namespace TorlaLin.Forms.Digging
                                 // Trench with offset shares trench's indices (13, 14, 7, 10, 11
                                 // and 9). In this block only, it also adds the floor height from
                                 // 15 and the sideways offset from 16.
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                                case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                     switch (refMode)
                                     {
                                         case ReferenceMode.laser:
@@ -369,7 +369,7 @@ namespace TorlaLin.Forms.Digging
 
                                 // Profile reads reference height 12, ground reference height 13,
                                 // grade 7, floor height 10 and compass direction 8.
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                                     switch (refMode)
                                     {
                                         case ReferenceMode.laser:
@@ -406,7 +406,7 @@ namespace TorlaLin.Forms.Digging
                                 // grade 7, floor length 11, floor height 10 and compass direction
                                 // 8. The floor length is listed before the floor height although
                                 // its index is higher.
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                                     switch (refMode)
                                     {
                                         case ReferenceMode.laser:
@@ -440,7 +440,7 @@ namespace TorlaLin.Forms.Digging
                                 // Wall uses the same indices as canal: 13 and 14 for the heights,
                                 // 7 for the grade, 11 for the floor length, 10 for the floor
                                 // height and 8 for the compass direction.
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                     switch (refMode)
                                     {
                                         case ReferenceMode.laser:
@@ -503,38 +503,38 @@ namespace TorlaLin.Forms.Digging
                             // read and sDiggingMode keeps its initial value.
                             switch (topLevelDiggingModeEnum)
                             {
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                                     // Index 2 holds the reference-mode string here too. The same
                                     // left-to-right argument order makes the freshly written
                                     // ex.bLengthMeasurement the one passed in.
                                     sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_LevelDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                                     sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_SingleGradeDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                                     sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_DualGradeDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                                     sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_TrenchDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                                case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                     sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                                     sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_ProfileDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                                     sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_CanalDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                     sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_WallDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                     break;
                             }
@@ -556,7 +556,7 @@ namespace TorlaLin.Forms.Digging
                         // except that trench with offset stops after its compass direction.
                         switch (topLevelDiggingModeEnum)
                         {
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                                 // As in the DiggingSettings block, a refMode other than laser or
                                 // Bucket adds no label, while the value below is still added.
                                 switch (refMode)
@@ -575,7 +575,7 @@ namespace TorlaLin.Forms.Digging
                                 this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_LevelDigging(10, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString()) + this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
                                 break;
 
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                                 switch (refMode)
                                 {
                                     case ReferenceMode.laser:
@@ -604,7 +604,7 @@ namespace TorlaLin.Forms.Digging
                             // Bucketdefined lists the same rows as in the DiggingSettings block.
                             // On wizard screens, though, the reference-mode label was already
                             // added for it when a laser sensor is in the system.
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                            case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
                                 this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_BucketDefinedDigging(0, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString()) + this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_GradeZValue);
@@ -618,7 +618,7 @@ namespace TorlaLin.Forms.Digging
                                 }
                                 break;
 
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                                 switch (refMode)
                                 {
                                     case ReferenceMode.laser:
@@ -647,7 +647,7 @@ namespace TorlaLin.Forms.Digging
 
                                 break;
 
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                                 switch (refMode)
                                 {
                                     case ReferenceMode.laser:
@@ -680,7 +680,7 @@ namespace TorlaLin.Forms.Digging
 
                             // Trench with offset lists the same rows as trench here. Indices 15
                             // and 16 are not shown on wizard screens.
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                            case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                 switch (refMode)
                                 {
                                     case ReferenceMode.laser:
@@ -711,7 +711,7 @@ namespace TorlaLin.Forms.Digging
 
                                 break;
 
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                                 switch (refMode)
                                 {
                                     case ReferenceMode.laser:
@@ -740,7 +740,7 @@ namespace TorlaLin.Forms.Digging
 
                                 break;
 
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                                 switch (refMode)
                                 {
                                     case ReferenceMode.laser:
@@ -771,7 +771,7 @@ namespace TorlaLin.Forms.Digging
 
                                 break;
 
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                 switch (refMode)
                                 {
                                     case ReferenceMode.laser:
@@ -826,7 +826,7 @@ namespace TorlaLin.Forms.Digging
                             {
                                 // Bucketdefined is kept out of the reference-mode label here as
                                 // well, matching the branch with reference heights.
-                                if (topLevelDiggingModeEnum != TorlaLin.Enums.Possible_Projects_OneDTwoD.Bucketdefined)
+                                if (topLevelDiggingModeEnum != ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined)
                                 {
                                     this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_ReferenceMode);
                                 }
@@ -834,39 +834,39 @@ namespace TorlaLin.Forms.Digging
                                 string sDiggingMode = "";
                                 switch (topLevelDiggingModeEnum)
                                 {
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                                         sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_LevelDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                         break;
 
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                                         sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_SingleGradeDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                         break;
 
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                                         sDiggingMode = "";
                                         break;
 
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                                         sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_DualGradeDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                         break;
 
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                                         sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_TrenchDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                         break;
 
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                         sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                         break;
 
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                                         sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_ProfileDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                         break;
 
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                                         sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_CanalDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                         break;
 
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                         sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_WallDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                         break;
                                 }
@@ -887,14 +887,14 @@ namespace TorlaLin.Forms.Digging
                             // height from index 0 and lists no ground reference height.
                             switch (topLevelDiggingModeEnum)
                             {
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                                     // Level digging without reference heights lists just one row:
                                     // the digging height from index 0.
                                     this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
                                     this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_LevelDigging(0, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString()) + this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                                     // Single grade reads digging height 0, grade 7 and compass
                                     // direction 8.
                                     this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
@@ -912,7 +912,7 @@ namespace TorlaLin.Forms.Digging
                                     }
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                                case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                                     this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
                                     this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_BucketDefinedDigging(0, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString()) + this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
                                     this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_GradeZValue);
@@ -926,7 +926,7 @@ namespace TorlaLin.Forms.Digging
                                     }
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                                     // Dual grade reads digging height 0, grade 7, second grade 10
                                     // and compass direction 8.
                                     this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
@@ -945,7 +945,7 @@ namespace TorlaLin.Forms.Digging
 
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                                     // Trench reads digging height 0, grade 7, width 10, wall grade
                                     // 11 (degree suffix, no conversion) and compass direction 9.
                                     this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
@@ -966,7 +966,7 @@ namespace TorlaLin.Forms.Digging
 
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                                case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                     // Trench with offset reads digging height 0, grade 7, width
                                     // 10, wall grade 11 and compass direction 9. It then reads the
                                     // floor height from 15 and the sideways offset from 16.
@@ -995,7 +995,7 @@ namespace TorlaLin.Forms.Digging
                                     this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(16, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString(), 3));
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                                     // Profile reads digging height 0, grade 7, floor height 10 and
                                     // compass direction 8.
                                     this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
@@ -1014,7 +1014,7 @@ namespace TorlaLin.Forms.Digging
 
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                                     // Canal reads digging height 0, grade 7, floor length 11,
                                     // floor height 10 and compass direction 8.
                                     this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
@@ -1035,7 +1035,7 @@ namespace TorlaLin.Forms.Digging
 
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                     // Wall reads the same indices as canal: 0, 7, 11, 10 and 8.
                                     this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
                                     this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_WallDigging(0, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString()) + this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
@@ -1085,35 +1085,35 @@ namespace TorlaLin.Forms.Digging
                             // that mode.
                             switch (topLevelDiggingModeEnum)
                             {
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                                     sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_LevelDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                                     sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_SingleGradeDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                                     sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_DualGradeDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                                     sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_TrenchDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                                case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                     sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                                     sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_ProfileDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                                     sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_CanalDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                     sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_WallDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                     break;
                             }
@@ -1133,12 +1133,12 @@ namespace TorlaLin.Forms.Digging
                         // direction.
                         switch (topLevelDiggingModeEnum)
                         {
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
                                 this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_LevelDigging(0, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString()) + this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
                                 break;
 
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
                                 this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_SingleGradeDigging(0, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString()) + this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_GradeZValue);
@@ -1152,7 +1152,7 @@ namespace TorlaLin.Forms.Digging
                                 }
                                 break;
 
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                            case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
                                 this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_BucketDefinedDigging(0, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString()) + this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_GradeZValue);
@@ -1166,7 +1166,7 @@ namespace TorlaLin.Forms.Digging
                                 }
                                 break;
 
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
                                 this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_DualGradeDigging(0, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString()) + this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_GradeZValue);
@@ -1183,7 +1183,7 @@ namespace TorlaLin.Forms.Digging
 
                                 break;
 
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
                                 this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_TrenchDigging(0, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString()) + this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_GradeZValue);
@@ -1204,7 +1204,7 @@ namespace TorlaLin.Forms.Digging
 
                             // Trench with offset gets no floor height or sideways offset rows on
                             // wizard screens.
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                            case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
                                 this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(0, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString()) + this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_GradeZValue);
@@ -1223,7 +1223,7 @@ namespace TorlaLin.Forms.Digging
 
                                 break;
 
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
                                 this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_ProfileDigging(0, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString()) + this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_GradeZValue);
@@ -1240,7 +1240,7 @@ namespace TorlaLin.Forms.Digging
 
                                 break;
 
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
                                 this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_CanalDigging(0, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString()) + this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_GradeZValue);
@@ -1259,7 +1259,7 @@ namespace TorlaLin.Forms.Digging
 
                                 break;
 
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
                                 this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_WallDigging(0, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString()) + this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_GradeZValue);

@@ -33,6 +33,8 @@ using TorlaLin.Forms.Digging.DiggingSettings.HeightAlarm;
 using TorlaLin.Forms.Digging;
 using TorlaLin.Forms.Settings.MachineSettings;
 using ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.NewNavigationSetup;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 #endregion
 
 namespace TorlaLin.Forms.Digging

@@ -7,6 +7,7 @@ using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.Digging.SetDiggingParametersWizard;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.HelpClasses;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard;
 
 namespace TorlaLin.Forms.Digging
 {

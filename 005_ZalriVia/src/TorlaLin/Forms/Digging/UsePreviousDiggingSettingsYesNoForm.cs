@@ -257,23 +257,23 @@ namespace TorlaLin.Forms.Digging
                 // depending on which digging mode it is and wether the excavator is GPS will the box adapt and change its size and name
 
                 // size of max possible picture box when GPS mode is used - legacy code that was used before one exclusive 'picture' is created
-                pictureRectangle.Width = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(560, true);
-                pictureRectangle.Height = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(150, false);
+                pictureRectangle.Width = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(560, true);
+                pictureRectangle.Height = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(150, false);
 
                 // the height will be set when the pressent mode is known - see clause further down
 
                 // size of the 'picture-frame'
-                pictureRectangle.X = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(50, false);
-                pictureRectangle.Y = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(100, false);
+                pictureRectangle.X = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(50, false);
+                pictureRectangle.Y = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(100, false);
                                     
                 // adjust the locations of the columns 
                 pFirstColumnLocation = new System.Drawing.Point(pictureRectangle.X  + 5, pictureRectangle.Y + 5);
                 // The second column is 300 scaled horizontal units right of the frame edge, while
                 // the first column has a fixed 5 pixel inset. Both share the same top.
-                pSecondColumnLocation = new System.Drawing.Point(pictureRectangle.X + TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(300, true), pFirstColumnLocation.Y);
+                pSecondColumnLocation = new System.Drawing.Point(pictureRectangle.X + ZalriVia.SizeAndLocationClass.AdjustToScreenSize(300, true), pFirstColumnLocation.Y);
                 // The column distance is scaled with the vertical flag, unlike the horizontal
                 // column offset.
-                fDistanceBeetweenColumns = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(40f, false);
+                fDistanceBeetweenColumns = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(40f, false);
                                     
                 // This brush is released in DisposeAndClose.
                 TextBrush = new System.Drawing.SolidBrush(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.ColorDP.ZalriViaWhite);
@@ -286,109 +286,109 @@ namespace TorlaLin.Forms.Digging
                 {
                     //get settings for each digging mode if not first time ever
 
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                         // C# evaluates arguments left to right. ReturnPath_LevelDigging therefore
                         // writes bLengthMeasurement through its out parameter before the second
                         // argument reads that same field. The same holds for every case below.
                         bFirstTimeEver = mainMenuForm.ex.DigSet_ReturnBoolValue(mainMenuForm.ex.ReturnPath_LevelDigging(5, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
 
                         // size of max possible picture box when GPS mode is used
-                        pictureRectangle.Width = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(560, true);
-                        pictureRectangle.Height = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(170, false);
+                        pictureRectangle.Width = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(560, true);
+                        pictureRectangle.Height = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(170, false);
 
                         // size of the 'picture-frame'
-                        pictureRectangle.X = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(50, false);
-                        pictureRectangle.Y = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(100, false);
+                        pictureRectangle.X = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(50, false);
+                        pictureRectangle.Y = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(100, false);
                         break;
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                         bFirstTimeEver = mainMenuForm.ex.DigSet_ReturnBoolValue(mainMenuForm.ex.ReturnPath_SingleGradeDigging(5, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
 
                         // size of max possible picture box when GPS mode is used
-                        pictureRectangle.Width = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(560, true);
-                        pictureRectangle.Height = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(260, false);
+                        pictureRectangle.Width = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(560, true);
+                        pictureRectangle.Height = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(260, false);
 
                         // size of the 'picture-frame'
-                        pictureRectangle.X = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(50, false);
-                        pictureRectangle.Y = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(100, false);
+                        pictureRectangle.X = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(50, false);
+                        pictureRectangle.Y = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(100, false);
                         break;
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                    case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                         bFirstTimeEver = mainMenuForm.ex.DigSet_ReturnBoolValue(mainMenuForm.ex.ReturnPath_BucketDefinedDigging(5, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
 
                         // size of max possible picture box when GPS mode is used
-                        pictureRectangle.Width = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(560, true);
-                        pictureRectangle.Height = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(260, false);
+                        pictureRectangle.Width = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(560, true);
+                        pictureRectangle.Height = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(260, false);
 
                         // size of the 'picture-frame'
-                        pictureRectangle.X = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(50, false);
-                        pictureRectangle.Y = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(100, false);
+                        pictureRectangle.X = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(50, false);
+                        pictureRectangle.Y = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(100, false);
                         break;
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                         bFirstTimeEver = mainMenuForm.ex.DigSet_ReturnBoolValue(mainMenuForm.ex.ReturnPath_DualGradeDigging(5, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
 
                         // size of max possible picture box when GPS mode is used
-                        pictureRectangle.Width = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(560, true);
-                        pictureRectangle.Height = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(260, false);
+                        pictureRectangle.Width = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(560, true);
+                        pictureRectangle.Height = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(260, false);
 
                         // size of the 'picture-frame'
-                        pictureRectangle.X = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(50, false);
-                        pictureRectangle.Y = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(100, false);
+                        pictureRectangle.X = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(50, false);
+                        pictureRectangle.Y = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(100, false);
                         break;
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                         bFirstTimeEver = mainMenuForm.ex.DigSet_ReturnBoolValue(mainMenuForm.ex.ReturnPath_TrenchDigging(5, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
 
                         // size of max possible picture box when GPS mode is used
-                        pictureRectangle.Width = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(560, true);
-                        pictureRectangle.Height = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(300, false);
+                        pictureRectangle.Width = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(560, true);
+                        pictureRectangle.Height = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(300, false);
 
                         // size of the 'picture-frame'
-                        pictureRectangle.X = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(50, false);
-                        pictureRectangle.Y = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(100, false);
+                        pictureRectangle.X = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(50, false);
+                        pictureRectangle.Y = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(100, false);
 
                         break;
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                    case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                         bFirstTimeEver = mainMenuForm.ex.DigSet_ReturnBoolValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(5, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
 
                         // size of max possible picture box when GPS mode is used
-                        pictureRectangle.Width = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(560, true);
-                        pictureRectangle.Height = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(300, false);
+                        pictureRectangle.Width = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(560, true);
+                        pictureRectangle.Height = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(300, false);
 
                         // size of the 'picture-frame'
-                        pictureRectangle.X = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(50, false);
-                        pictureRectangle.Y = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(100, false);
+                        pictureRectangle.X = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(50, false);
+                        pictureRectangle.Y = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(100, false);
                         break;
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                         bFirstTimeEver = mainMenuForm.ex.DigSet_ReturnBoolValue(mainMenuForm.ex.ReturnPath_ProfileDigging(5, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
 
                         // size of max possible picture box when GPS mode is used
-                        pictureRectangle.Width = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(560, true);
-                        pictureRectangle.Height = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(260, false);
+                        pictureRectangle.Width = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(560, true);
+                        pictureRectangle.Height = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(260, false);
 
                         // size of the 'picture-frame'
-                        pictureRectangle.X = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(50, false);
-                        pictureRectangle.Y = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(100, false);
+                        pictureRectangle.X = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(50, false);
+                        pictureRectangle.Y = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(100, false);
                         break;
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                         bFirstTimeEver = mainMenuForm.ex.DigSet_ReturnBoolValue(mainMenuForm.ex.ReturnPath_CanalDigging(5, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
 
                         // size of max possible picture box when GPS mode is used
-                        pictureRectangle.Width = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(560, true);
-                        pictureRectangle.Height = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(260, false);
+                        pictureRectangle.Width = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(560, true);
+                        pictureRectangle.Height = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(260, false);
 
                         // size of the 'picture-frame'
-                        pictureRectangle.X = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(50, false);
-                        pictureRectangle.Y = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(100, false);
+                        pictureRectangle.X = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(50, false);
+                        pictureRectangle.Y = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(100, false);
 
                         break;
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                         bFirstTimeEver = mainMenuForm.ex.DigSet_ReturnBoolValue(mainMenuForm.ex.ReturnPath_WallDigging(5, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
 
                         // size of max possible picture box when GPS mode is used
-                        pictureRectangle.Width = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(560, true);
-                        pictureRectangle.Height = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(260, false);
+                        pictureRectangle.Width = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(560, true);
+                        pictureRectangle.Height = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(260, false);
 
                         // size of the 'picture-frame'
-                        pictureRectangle.X = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(50, false);
-                        pictureRectangle.Y = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(100, false);
+                        pictureRectangle.X = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(50, false);
+                        pictureRectangle.Y = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(100, false);
                         break;
                 }
 

@@ -247,7 +247,7 @@ namespace TorlaLin.Forms.Digging
                 // opens no screen, but this form still closes.
                 switch (topLevelDiggingModeEnum)
                 {
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
 
                         if (mainMenuForm.ex.DigSet_ReturnBoolValue(mainMenuForm.ex.ReturnPath_LevelDigging((int)TorlaLin.Enums.Path_Levels._Is_digging_enabled_, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement))
                         {
@@ -264,7 +264,7 @@ namespace TorlaLin.Forms.Digging
                         }
                         break;
 
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                         if (mainMenuForm.ex.DigSet_ReturnBoolValue(mainMenuForm.ex.ReturnPath_SingleGradeDigging((int)TorlaLin.Enums.Path_Levels._Is_digging_enabled_, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement))
                         {
                             new UsePreviousDiggingSettingsYesNoForm(mainMenuForm) { Visible = true }.Activate();
@@ -279,7 +279,7 @@ namespace TorlaLin.Forms.Digging
                         }
                         break;
 
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
 
                         if (mainMenuForm.ex.DigSet_ReturnBoolValue(mainMenuForm.ex.ReturnPath_DualGradeDigging((int)TorlaLin.Enums.Path_Levels._Is_digging_enabled_, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement))
                         {
@@ -295,7 +295,7 @@ namespace TorlaLin.Forms.Digging
                         }
                         break;
 
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                         if (mainMenuForm.ex.DigSet_ReturnBoolValue(mainMenuForm.ex.ReturnPath_TrenchDigging((int)TorlaLin.Enums.Path_Levels._Is_digging_enabled_, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement))
                         {
                             new UsePreviousDiggingSettingsYesNoForm(mainMenuForm) { Visible = true }.Activate();
@@ -310,7 +310,7 @@ namespace TorlaLin.Forms.Digging
                         }
                         break;
 
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                         if (mainMenuForm.ex.DigSet_ReturnBoolValue(mainMenuForm.ex.ReturnPath_ProfileDigging((int)TorlaLin.Enums.Path_Levels._Is_digging_enabled_, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement))
                         {
                             new UsePreviousDiggingSettingsYesNoForm(mainMenuForm) { Visible = true }.Activate();
@@ -325,7 +325,7 @@ namespace TorlaLin.Forms.Digging
                         }
                         break;
 
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                         if (mainMenuForm.ex.DigSet_ReturnBoolValue(mainMenuForm.ex.ReturnPath_CanalDigging((int)TorlaLin.Enums.Path_Levels._Is_digging_enabled_, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement))
                         {
                             new UsePreviousDiggingSettingsYesNoForm(mainMenuForm) { Visible = true }.Activate();
@@ -340,7 +340,7 @@ namespace TorlaLin.Forms.Digging
                         }
                         break;
 
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                         if (mainMenuForm.ex.DigSet_ReturnBoolValue(mainMenuForm.ex.ReturnPath_WallDigging((int)TorlaLin.Enums.Path_Levels._Is_digging_enabled_, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement))
                         {
                             new UsePreviousDiggingSettingsYesNoForm(mainMenuForm) { Visible = true }.Activate();
@@ -355,7 +355,7 @@ namespace TorlaLin.Forms.Digging
                         }
                         break;
 
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                    case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                         if (mainMenuForm.ex.DigSet_ReturnBoolValue(mainMenuForm.ex.ReturnPath_BucketDefinedDigging((int)TorlaLin.Enums.Path_Levels._Is_digging_enabled_, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement))
                         {
                             new UsePreviousDiggingSettingsYesNoForm(mainMenuForm) { Visible = true }.Activate();

@@ -9,6 +9,8 @@ using TorlaLin.Forms.Verification;
 using System;
 using System.ComponentModel;
 using ZalriVia.Presentation.Components;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
 
 namespace TorlaLin.Forms.GNSS
 {

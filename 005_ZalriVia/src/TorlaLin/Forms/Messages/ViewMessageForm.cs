@@ -11,6 +11,7 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.MainMenu;
 using Graphics = System.Drawing.Graphics;
+using ZalriVia.MainMenu.Messages;
 
 namespace TorlaLin.Forms.Messages;
 

@@ -15,6 +15,7 @@ using ZalriVia.GNSS;
 using static ZalriVia.UseFulDisposeMethods;
 using ZalriVia.Business.Entities;
 using ZalriVia.Data.RemoteStorage;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 
 namespace TorlaLin.Forms.MinoNix
 {

@@ -16,6 +16,7 @@ using static ZalriVia.UseFulDisposeMethods;
 using ZalriVia.Common.Logging;
 using ZalriVia.Common.ConfigurationManagement;
 using ZalriVia.Presentation.Components;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
 
 namespace TorlaLin.Forms.MinoNix
 {

@@ -12,6 +12,7 @@ using System.Windows.Forms;
 using static TorlaLin.Forms.Calculators.WriteIPAndPortsForm;
 using static TorlaLin.Text.AllTextStrings_NotNeedingTranslation;
 using ZalriVia;
+using ZalriVia.MainMenu.Settings.Mode;
 
 namespace TorlaLin.Forms.MinoNix
 {

@@ -29,6 +29,8 @@ using TorlaLin.Forms.Sensor.NewSensorWizard;
 using TorlaLin.Forms.Sensor.SensorInfo;
 using TorlaLin.Forms.Settings.Hardware;
 using TorlaLin.Sensor;
+using ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings;
+using ZalriVia.MainMenu.Settings.SensorSettings.SensorInfo;
 
 namespace TorlaLin.Forms.Sensor
 {

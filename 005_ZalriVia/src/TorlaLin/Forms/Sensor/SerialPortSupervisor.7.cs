@@ -39,7 +39,7 @@ namespace TorlaLin.Forms.Sensor {
 
             pitchRollFilter = mainMenuForm.ex.ReadPitchRollFilter(mainMenuForm.ex.GetCurrentExcavatorName);
             switch (pitchRollFilter) {
-                case TorlaLin.Enums.PitchRollFilter.maximum:
+                case ZalriVia.PitchRollFilter.maximum:
                     // The three choices use 10, 20 and 30 samples for averaging pitch and roll
                     // during a full swing of the machine. A larger filter constant gives more
                     // weight to each new accelerometer reading. With any other enum value, the
@@ -47,11 +47,11 @@ namespace TorlaLin.Forms.Sensor {
                     iNrOfTimesToAveragePitchRollWhileTurningRound = 6 * 2 - 2; //360 degrees rotation around excavator
                     fFilterConstant_PitchRoll = fValueToSubtractFilterRegularSensor;
                     break;
-                case TorlaLin.Enums.PitchRollFilter.medium:
+                case ZalriVia.PitchRollFilter.medium:
                     iNrOfTimesToAveragePitchRollWhileTurningRound = 20; //360 degrees rotation around excavator
                     fFilterConstant_PitchRoll = 4f / 64;
                     break;
-                case TorlaLin.Enums.PitchRollFilter.minimum:
+                case ZalriVia.PitchRollFilter.minimum:
                     iNrOfTimesToAveragePitchRollWhileTurningRound = 30; //360 degrees rotation around excavator
                     fFilterConstant_PitchRoll = 2f / 80;
                     break;
@@ -144,25 +144,25 @@ namespace TorlaLin.Forms.Sensor {
                                 // orientation the gyro X and Y are swapped, while the
                                 // accelerometer X and Y are not.
                                 switch (WiredSensorLogic.PitchRollOrientation) {
-                                    case ZalriVia.Enums.DirectionsFacing.forward:
+                                    case ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.DirectionsFacing.forward:
                                         gyroSampleX = (float)gyroSample.Y;
                                         gyroSampleY = (float)gyroSample.X;
                                         accelerometerSampleX = (float)accelerometerSample.X;
                                         accelerometerSampleY = (float)accelerometerSample.Y;
                                         break;
-                                    case ZalriVia.Enums.DirectionsFacing.backward:
+                                    case ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.DirectionsFacing.backward:
                                         gyroSampleX = -(float)gyroSample.Y;
                                         gyroSampleY = -(float)gyroSample.X;
                                         accelerometerSampleX = -(float)accelerometerSample.X;
                                         accelerometerSampleY = -(float)accelerometerSample.Y;
                                         break;
-                                    case ZalriVia.Enums.DirectionsFacing.right:
+                                    case ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.DirectionsFacing.right:
                                         gyroSampleX = (float)gyroSample.X;
                                         gyroSampleY = -(float)gyroSample.Y;
                                         accelerometerSampleX = -(float)accelerometerSample.Y;
                                         accelerometerSampleY = (float)accelerometerSample.X;
                                         break;
-                                    case ZalriVia.Enums.DirectionsFacing.left:
+                                    case ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.DirectionsFacing.left:
                                         gyroSampleX = -(float)gyroSample.X;
                                         gyroSampleY = (float)gyroSample.Y;
                                         accelerometerSampleX = (float)accelerometerSample.Y;
@@ -284,25 +284,25 @@ namespace TorlaLin.Forms.Sensor {
                         float accelerometerSampleX = 0.0f;
                         float accelerometerSampleY = 0.0f;
                         switch (WiredSensorLogic.PitchRollOrientation) {
-                            case ZalriVia.Enums.DirectionsFacing.forward:
+                            case ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.DirectionsFacing.forward:
                                 gyroSampleX = (float)gyroSample.Y;
                                 gyroSampleY = (float)gyroSample.X;
                                 accelerometerSampleX = (float)accelerometerSample.X;
                                 accelerometerSampleY = (float)accelerometerSample.Y;
                                 break;
-                            case ZalriVia.Enums.DirectionsFacing.backward:
+                            case ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.DirectionsFacing.backward:
                                 gyroSampleX = -(float)gyroSample.Y;
                                 gyroSampleY = -(float)gyroSample.X;
                                 accelerometerSampleX = -(float)accelerometerSample.X;
                                 accelerometerSampleY = -(float)accelerometerSample.Y;
                                 break;
-                            case ZalriVia.Enums.DirectionsFacing.right:
+                            case ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.DirectionsFacing.right:
                                 gyroSampleX = (float)gyroSample.X;
                                 gyroSampleY = -(float)gyroSample.Y;
                                 accelerometerSampleX = -(float)accelerometerSample.Y;
                                 accelerometerSampleY = (float)accelerometerSample.X;
                                 break;
-                            case ZalriVia.Enums.DirectionsFacing.left:
+                            case ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.DirectionsFacing.left:
                                 gyroSampleX = -(float)gyroSample.X;
                                 gyroSampleY = (float)gyroSample.Y;
                                 accelerometerSampleX = (float)accelerometerSample.Y;

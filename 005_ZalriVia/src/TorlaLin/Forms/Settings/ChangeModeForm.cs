@@ -17,6 +17,7 @@ using TorlaLin.Enums;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Sensor;
 using TorlaLin.Text;
+using ZalriVia.MainMenu;
 
 namespace TorlaLin.Forms.Settings
 {

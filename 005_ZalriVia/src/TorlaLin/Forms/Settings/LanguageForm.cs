@@ -8,6 +8,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.Settings.ProgramSettings.Language;
 
 namespace TorlaLin.Forms.Settings
 {

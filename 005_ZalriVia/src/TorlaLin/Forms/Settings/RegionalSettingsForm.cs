@@ -5,6 +5,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.Settings.ProgramSettings.Regional.MeasuringUnit;
 
 namespace TorlaLin.Forms.Settings
 {

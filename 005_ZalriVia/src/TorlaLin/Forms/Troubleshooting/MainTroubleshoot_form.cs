@@ -14,6 +14,7 @@ using TorlaLin.Forms.Troubleshooting.SecondExcavatorTestWizard;
 using TorlaLin.Forms.Troubleshooting.SensorDirectionWizard;
 using TorlaLin.Forms.Verification;
 using ZalriVia;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot.ExcavatorTest2Wizard;
 
 namespace TorlaLin.Forms.Troubleshooting
 {

@@ -44,6 +44,11 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using static ZalriVia.DrawingClasses.DrawImageClass;
 using ZalriVia.GraphicClasses;
+using RentaDex.TimeDP;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.NewDocumentation;
 
 namespace ZalriVia.Forms.Digging
 {

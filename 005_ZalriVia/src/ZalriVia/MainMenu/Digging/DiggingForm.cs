@@ -13,6 +13,10 @@ using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 using IxraVo;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging;
+using TorlaLin.Forms.Digging.DiggingSettings.ExtendableARm;
+using TorlaLin.Forms.Sensor;
+using TorlaLin.Forms.Settings.BucketSettings;
 
 namespace ZalriVia.MainMenu.Digging 
 {
@@ -509,7 +513,7 @@ namespace ZalriVia.MainMenu.Digging
                 {
                     switch (soundSettingEnum)
                     {
-                        case ZalriVia.MainMenu.Digging.SoundSetting.SoundBothBelowAndOn:
+                        case ZalriVia.SoundSetting.SoundBothBelowAndOn:
                             {
                                 if (drawImageClass.ReturnHeightOfBucket == HeightOfBucket.BelowTarget)
                                 {
@@ -537,7 +541,7 @@ namespace ZalriVia.MainMenu.Digging
                                 }
                                 break;
                             }
-                        case ZalriVia.MainMenu.Digging.SoundSetting.SoundWhenBelowTarget:
+                        case ZalriVia.SoundSetting.SoundWhenBelowTarget:
                             {
                                 if (drawImageClass.ReturnHeightOfBucket == HeightOfBucket.BelowTarget)
                                 {
@@ -555,7 +559,7 @@ namespace ZalriVia.MainMenu.Digging
                                 }
                                 break;
                             }
-                        case ZalriVia.MainMenu.Digging.SoundSetting.SoundWhenOnTarget:
+                        case ZalriVia.SoundSetting.SoundWhenOnTarget:
                             {
 
                                 if (drawImageClass.ReturnHeightOfBucket == HeightOfBucket.OnTarget)
@@ -576,7 +580,7 @@ namespace ZalriVia.MainMenu.Digging
                             }
                         // NoSound also clears RTS on every tick, so a beep left over from another
                         // setting stops.
-                        case ZalriVia.MainMenu.Digging.SoundSetting.NoSound:
+                        case ZalriVia.SoundSetting.NoSound:
                             serialPort.RtsEnable = false;
                             break;
                     }
@@ -912,7 +916,7 @@ namespace ZalriVia.MainMenu.Digging
                     else
                     {
                         //If compass is off no ChangingPointButton will exist, this is a bit scary since its not possible to switch off compass...
-                        ChangingPointButton = new ZalriVia.GraphicClasses.PictureBoxButton();
+                        ChangingPointButton = new TorlaLin.Controls.PictureBoxButton();
 
                         switch (ReferenceMode)
                         {
@@ -935,7 +939,7 @@ namespace ZalriVia.MainMenu.Digging
                 case Possible_Projects_OneDTwoD.WallDigging:
                 case Possible_Projects_OneDTwoD.TrenchWithOffset:
                     //If no compass active the reference length button will appear in the third spot (for less calculations)
-                    ChangingPointButton = new ZalriVia.GraphicClasses.PictureBoxButton();
+                    ChangingPointButton = new TorlaLin.Controls.PictureBoxButton();
 
                     switch (ReferenceMode)
                     {

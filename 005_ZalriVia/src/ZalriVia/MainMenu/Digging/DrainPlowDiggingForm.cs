@@ -27,6 +27,11 @@ using System.Threading;
 using System.Windows.Forms;
 using TorlaLin.Controls;
 using ZalriVia.Business.Kinematics;
+using TorlaLin.Forms.Digging;
+using TorlaLin.Forms.Digging.Projects;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Sensor;
+using TorlaLin.Forms.Settings.BucketSettings;
 
 namespace ZalriVia.MainMenu.Digging
 {

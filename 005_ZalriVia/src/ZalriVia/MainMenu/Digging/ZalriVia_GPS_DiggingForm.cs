@@ -1,5 +1,14 @@
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms;
+using TorlaLin.Forms.Digging;
+using TorlaLin.Forms.Digging.DiggingSettings;
+using TorlaLin.Forms.Digging.Documentation;
+using TorlaLin.Forms.Digging.Projects;
+using TorlaLin.Forms.GNSS.StoreCoordinates;
+using TorlaLin.Forms.Sensor;
+using TorlaLin.Forms.Settings.BucketSettings;
+using ZalriVia.Business.Kinematics;
 namespace ZalriVia.MainMenu.Digging {
     using System;
     using System.Drawing;

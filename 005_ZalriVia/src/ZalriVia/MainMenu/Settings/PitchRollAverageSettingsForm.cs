@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses;
 
 namespace ZalriVia.MainMenu.Settings
 {
@@ -127,7 +128,7 @@ namespace ZalriVia.MainMenu.Settings
             if (this.PictureBox_ZalriViaForm != null) { this.PictureBox_ZalriViaForm.Dispose(); }
             if (this.listbox != null) { this.listbox.Dispose(); }
 
-            ZalriVia.GraphicClasses.UseFulDisposeMethods.CloseAndDispose(this);
+            ZalriVia.UseFulDisposeMethods.CloseAndDispose(this);
         }
 
 

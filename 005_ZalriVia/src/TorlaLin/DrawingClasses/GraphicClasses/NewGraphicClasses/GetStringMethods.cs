@@ -289,23 +289,23 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
         {
             switch (avail)
             {
-                case TorlaLin.Mathematics.Ellipsoid.Bessel:
+                case ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.Bessel:
                     return AllTextStrings_NotNeedingTranslation.Bessel;
-                case TorlaLin.Mathematics.Ellipsoid.GRS1980:
+                case ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.GRS1980:
                     return AllTextStrings_NotNeedingTranslation.GRS1980;
-                case TorlaLin.Mathematics.Ellipsoid.Airy1830:
+                case ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.Airy1830:
                     return AllTextStrings_NotNeedingTranslation.Airy1830;
-                case TorlaLin.Mathematics.Ellipsoid.Krassowsky:
+                case ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.Krassowsky:
                     return AllTextStrings_NotNeedingTranslation.Krassowsky;
-                case TorlaLin.Mathematics.Ellipsoid.Mod_Bessel:
+                case ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.Mod_Bessel:
                     return AllTextStrings_NotNeedingTranslation.Mod_Bessel;
-                case TorlaLin.Mathematics.Ellipsoid.WGS84:
+                case ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.WGS84:
                     return AllTextStrings_NotNeedingTranslation.WGS84;
-                case TorlaLin.Mathematics.Ellipsoid.International_1924:
+                case ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.International_1924:
                     return AllTextStrings_NotNeedingTranslation.International_1924;
-                case TorlaLin.Mathematics.Ellipsoid.Clarke1866:
+                case ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.Clarke1866:
                     return AllTextStrings_NotNeedingTranslation.Clarke1866;
-                case TorlaLin.Mathematics.Ellipsoid.TemporarySiteAustralia:
+                case ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.TemporarySiteAustralia:
                     return "Site Australia";
                 default:
                     return mainMenuFormIncoming.mainMenuForm.allTextStrings.Projection_UniversalTransverseMercator;

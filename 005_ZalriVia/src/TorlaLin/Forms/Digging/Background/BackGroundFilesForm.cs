@@ -11,6 +11,7 @@ using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.HelpClasses;
 using TorlaLin.Structs;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.WayPoint;
 
 namespace TorlaLin.Forms.Digging.Background
 {

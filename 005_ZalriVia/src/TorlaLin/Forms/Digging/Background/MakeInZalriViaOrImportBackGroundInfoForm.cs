@@ -165,7 +165,7 @@ namespace TorlaLin.Forms.Digging.Background
 					BackupImportMethods.SearchForBackGroundMapsToImportToZalriVia(ref flag, ref length, ref strArrays);
 					if (!flag)
 					{
-						(new GeneralErrorForm(this, TorlaLin.Enums.ErrorState.NoUSBAttached)
+						(new GeneralErrorForm(this, ZalriVia.ErrorState.NoUSBAttached)
 						{
 							Visible = true
 						}).Activate();
@@ -182,7 +182,7 @@ namespace TorlaLin.Forms.Digging.Background
 					}
 					else
 					{
-						(new GeneralErrorForm(this, TorlaLin.Enums.ErrorState.NoFilesFound)
+						(new GeneralErrorForm(this, ZalriVia.ErrorState.NoFilesFound)
 						{
 							Visible = true
 						}).Activate();
@@ -205,7 +205,7 @@ namespace TorlaLin.Forms.Digging.Background
 						// connected by then, the no-internet error is shown.
 						if (!ZalriVia.GNSS.GNSSController.IsInternetConnected())
 						{
-							(new GeneralErrorForm(this, TorlaLin.Enums.ErrorState.NoInternetConnection)
+							(new GeneralErrorForm(this, ZalriVia.ErrorState.NoInternetConnection)
 							{
 								Visible = true
 							}).Activate();
@@ -261,7 +261,7 @@ namespace TorlaLin.Forms.Digging.Background
 								LoginToDatabaseForm loginToDatabaseForm = new LoginToDatabaseForm(this.mainMenuForm, this);
 								if (loginToDatabaseForm.ShowDialog() != DialogResult.OK)
 								{
-									(new GeneralErrorForm(this, TorlaLin.Enums.ErrorState.USerNameOrPasswordNotValid)
+									(new GeneralErrorForm(this, ZalriVia.ErrorState.USerNameOrPasswordNotValid)
 									{
 										Visible = true
 									}).Activate();
@@ -284,7 +284,7 @@ namespace TorlaLin.Forms.Digging.Background
 						}
 						else
 						{
-							(new GeneralErrorForm(this, TorlaLin.Enums.ErrorState.NoConnectionToDPOffice)
+							(new GeneralErrorForm(this, ZalriVia.ErrorState.NoConnectionToDPOffice)
 							{
 								Visible = true
 							}).Activate();

@@ -185,7 +185,7 @@ namespace TorlaLin.Forms.Digging.Background
             getBucketAngle = this.mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, this.mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_LeftBottom(this, 2, 1), this.mainMenuForm.gmc.graphBitmapMet.DrawImageSizeAndPlace(ZalriVia.Presentation.Components.ImageFileRetriever.Digging_Bucket_167x128(), new Rectangle(0, 0, 128, 128), 0, 0), mainMenuForm.allTextStrings.Sensor_Bucket);
             getBucketAngle.Pressed += new EventHandler(getBucketAngle_Pressed);
             // Taking the bucket position is offered only on Double_GPS machines.
-            if (mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem == TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS)
+            if (mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem == ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS)
             {
                 getBucketAngle.Visible = true;
             }

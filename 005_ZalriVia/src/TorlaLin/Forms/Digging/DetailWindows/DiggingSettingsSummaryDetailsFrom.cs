@@ -116,7 +116,7 @@ namespace TorlaLin.Forms.Digging.DetailWindows
                 switch (topLevelDigging)
                 {
                     // Plane digging has no heading page, so the compass does not change its total.
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
 
                         if (bLaserIncluded)
                         { iPicturesToDisplayTotal = 3; }
@@ -124,7 +124,7 @@ namespace TorlaLin.Forms.Digging.DetailWindows
                         { iPicturesToDisplayTotal = 2; }
                         break;
 
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
 
                         if (bLaserIncluded)
                         {
@@ -142,7 +142,7 @@ namespace TorlaLin.Forms.Digging.DetailWindows
                         }
                         break;
                         
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
 
                         if (bLaserIncluded)
                         {
@@ -160,7 +160,7 @@ namespace TorlaLin.Forms.Digging.DetailWindows
                         }
                         break;
 
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
 
                         if (bLaserIncluded)
                         {
@@ -181,7 +181,7 @@ namespace TorlaLin.Forms.Digging.DetailWindows
                         // width, wall grade and direction.
                         break;
 
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
 
                         if (bLaserIncluded)
                         {
@@ -200,8 +200,8 @@ namespace TorlaLin.Forms.Digging.DetailWindows
                         break;
                     // Canal and wall digging share these totals because both DrawText branches
                     // have cases 0..6, with the heading page as case 6.
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
 
                         if (bLaserIncluded)
                         {
@@ -418,7 +418,7 @@ namespace TorlaLin.Forms.Digging.DetailWindows
             // (tolerance) and index 1 shows case 2 (depth).
             switch (topLevelDigging)
             {
-                case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                 switch (iNumberToDisplay)
                 {
                     case 0:
@@ -466,7 +466,7 @@ namespace TorlaLin.Forms.Digging.DetailWindows
                     
                     break;
 
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                 switch (iNumberToDisplay)
                 {
                     case 0:
@@ -526,7 +526,7 @@ namespace TorlaLin.Forms.Digging.DetailWindows
                 }
                 break;
 
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                 switch (iNumberToDisplay)
                 {
                     case 0:
@@ -593,7 +593,7 @@ namespace TorlaLin.Forms.Digging.DetailWindows
                 }
                 break;
 
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                 switch (iNumberToDisplay)
                 {
                     case 0:
@@ -676,7 +676,7 @@ namespace TorlaLin.Forms.Digging.DetailWindows
                     
                     break;
                     
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                 switch (iNumberToDisplay)
                 {
                     case 0:
@@ -743,7 +743,7 @@ namespace TorlaLin.Forms.Digging.DetailWindows
                 }
 
                     break;
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                 switch (iNumberToDisplay)
                 {
                     case 0:
@@ -817,7 +817,7 @@ namespace TorlaLin.Forms.Digging.DetailWindows
                 }
 
                     break;
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                 switch (iNumberToDisplay)
                 {
                     case 0:

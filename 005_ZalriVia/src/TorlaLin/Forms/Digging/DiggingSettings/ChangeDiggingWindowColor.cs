@@ -6,6 +6,7 @@ using TorlaLin.Controls;
 using System.Drawing.Imaging;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.Digging;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
 
 namespace TorlaLin.Forms.Digging.DiggingSettings
 {

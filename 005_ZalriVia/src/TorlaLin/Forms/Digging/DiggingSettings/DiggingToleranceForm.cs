@@ -11,6 +11,7 @@ using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms;
 using ZalriVia.Presentation.Components;
 using ZalriVia.GraphicClasses;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
 
 
 

@@ -12,6 +12,7 @@ using TorlaLin.Enums;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.Digging.DiggingSettings;
 using TorlaLin.Forms.Digging.DiggingSettings.HeightAlarm;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
 
 namespace TorlaLin.Forms.Digging.DiggingSettings
 {

@@ -7,6 +7,7 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.MainMenu;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
 
 namespace TorlaLin.Forms.Digging.DiggingSettings
 {

@@ -14,6 +14,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.Settings;
 using ZalriVia.Business.Kinematics;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
 
 
 

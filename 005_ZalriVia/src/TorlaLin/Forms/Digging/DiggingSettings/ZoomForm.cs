@@ -8,6 +8,7 @@ using ZalriVia.Presentation.Components;
 using TorlaLin.Forms.Digging;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 
 namespace TorlaLin.Forms.Digging.DiggingSettings
 {

@@ -9,6 +9,7 @@ using TorlaLin.HelpClasses;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.NewDocumentation;
 
 namespace TorlaLin.Forms.Digging.Documentation
 {

@@ -11,6 +11,7 @@ using ZalriVia.Business.Entities;
 using ZalriVia.Forms;
 using ZalriVia.Forms.Digging;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation;
 
 namespace TorlaLin.Forms.Digging.Documentation
 {

@@ -14,6 +14,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware;
 using TorlaLin.HelpClasses;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation;
 
 namespace TorlaLin.Forms.Digging.Documentation
 {

@@ -12,6 +12,7 @@ using System;
 using System.Windows.Forms;
 using System.IO;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation;
 
 namespace TorlaLin.Forms.Digging.Documentation
 {

@@ -66,8 +66,8 @@ namespace TorlaLin.Forms.Digging.Documentation
 
         private void OKButton_Pressed(object sender, EventArgs e)
         {
-            TorlaLin.Forms.Settings.Hardware.AllDocumenationsForm AllDocumenationsForm =
-                new TorlaLin.Forms.Settings.Hardware.AllDocumenationsForm(mainMenuForm);
+            ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.AllDocumenationsForm AllDocumenationsForm =
+                new ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.AllDocumenationsForm(mainMenuForm);
             AllDocumenationsForm.Visible = true;
             AllDocumenationsForm.Activate();
 

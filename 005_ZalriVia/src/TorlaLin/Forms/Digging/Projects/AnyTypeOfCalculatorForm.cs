@@ -10,6 +10,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.HelpClasses;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.VariousForms;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

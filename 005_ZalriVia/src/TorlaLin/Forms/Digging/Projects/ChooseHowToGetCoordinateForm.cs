@@ -7,6 +7,7 @@ using TorlaLin.Enums;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.HelpClasses;
 using ZalriVia.GraphicClasses.VariousForms;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

@@ -15,6 +15,7 @@ using TorlaLin.Forms.Settings.Hardware;
 using TorlaLin.HelpClasses;
 using TorlaLin.Text;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

@@ -73,7 +73,7 @@ namespace TorlaLin.Forms.Digging.Projects
 
         public override void AddControlsAndCreateObjects()
         {
-            this.drawImageClass = new DrawImageClass(new Size(mainMenuForm.ComputerScreenResolution.Width, mainMenuForm.ComputerScreenResolution.Height), mainMenuForm, TorlaLin.Enums.enumReferenceMode.RefBucket);
+            this.drawImageClass = new DrawImageClass(new Size(mainMenuForm.ComputerScreenResolution.Width, mainMenuForm.ComputerScreenResolution.Height), mainMenuForm, ZalriVia.enumReferenceMode.RefBucket);
 
             this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
             this.mainMenuForm.gmc.drawStringMet.DrawFormTracking(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm), this.Graphics_ZalriViaForm, this.mainMenuForm);
@@ -132,7 +132,7 @@ namespace TorlaLin.Forms.Digging.Projects
         private void getBucketAngle_Pressed(object sender, System.EventArgs e)
         {
             float fSlope_degree = 0;
-            TorlaLin.Enums.HeightOfBucket heightOfBucket = TorlaLin.Enums.HeightOfBucket.BelowTarget;
+            ZalriVia.HeightOfBucket heightOfBucket = ZalriVia.HeightOfBucket.BelowTarget;
 
             this.drawImageClass.updateExcavator.EquateExcavator(ref fSlope_degree, ref heightOfBucket, true);
             dVector3 currentVector = this.drawImageClass.updateExcavator.GetRealBucketCoordinate(this.mainMenuForm.gpsInformation.GPS_Position_Vector3, 5);

@@ -54,10 +54,10 @@ namespace TorlaLin.Forms.Digging.Projects
                 // planClass and its Comment must be non-null. A NullReferenceException here is not
                 // caught by the handler below.
                 labelDPSubject.Text = this.planClass.Comment.Subject;
-                labelDPSubject.Font = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_26f);
-                labelDPSubject.Location = new Point(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(10), TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(40));
+                labelDPSubject.Font = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_26f);
+                labelDPSubject.Location = new Point(ZalriVia.SizeAndLocationClass.AdjustToScreenSize(10), ZalriVia.SizeAndLocationClass.AdjustToScreenSize(40));
                 // Spans the form width minus a 10 px margin on each side, scaled to the screen.
-                labelDPSubject.Size = new Size(Width - TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(20), TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(40));
+                labelDPSubject.Size = new Size(Width - ZalriVia.SizeAndLocationClass.AdjustToScreenSize(20), ZalriVia.SizeAndLocationClass.AdjustToScreenSize(40));
                 labelDPSubject.ScrollBars = ScrollBars.None;
                 labelDPSubject.ReadOnly = true;
                 labelDPSubject.BringToFront();
@@ -67,15 +67,15 @@ namespace TorlaLin.Forms.Digging.Projects
 
                 labelDPBody = new TorlaLin.Controls.LabelDPText(this);
                 labelDPBody.Text = this.planClass.Comment.Body;
-                labelDPBody.Font = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_24f);
+                labelDPBody.Font = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_24f);
                 // Placed 5 scaled pixels below the subject box.
-                labelDPBody.Location = new Point(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(10), labelDPSubject.Location.Y + labelDPSubject.Height + TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(5));
+                labelDPBody.Location = new Point(ZalriVia.SizeAndLocationClass.AdjustToScreenSize(10), labelDPSubject.Location.Y + labelDPSubject.Height + ZalriVia.SizeAndLocationClass.AdjustToScreenSize(5));
                 // The height stops above the Next button. With NextButton at Y=380 and no scaling,
                 // the height is 380-120=260.
-                labelDPBody.Size = new Size(Width - TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(20), NextButton.Location.Y - TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(120));
+                labelDPBody.Size = new Size(Width - ZalriVia.SizeAndLocationClass.AdjustToScreenSize(20), NextButton.Location.Y - ZalriVia.SizeAndLocationClass.AdjustToScreenSize(120));
                 // Chosen after the text, font and size are set, since whether scroll bars are
                 // needed depends on all three.
-                labelDPBody.ScrollBars = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.GetVerticalScrollBarsIfNeeded(labelDPBody);
+                labelDPBody.ScrollBars = ZalriVia.SizeAndLocationClass.GetVerticalScrollBarsIfNeeded(labelDPBody);
                 labelDPBody.ReadOnly = true;
                 labelDPBody.BringToFront();
                 labelDPBody.SelectionStart = 0;

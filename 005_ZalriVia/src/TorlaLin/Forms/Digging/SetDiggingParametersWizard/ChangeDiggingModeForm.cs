@@ -8,6 +8,7 @@ using TorlaLin.Enums;
 using ZalriVia;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard;
 namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 {
     /// <summary>

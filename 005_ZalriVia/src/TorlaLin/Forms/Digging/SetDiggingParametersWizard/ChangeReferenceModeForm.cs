@@ -10,6 +10,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZalriVia;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard;
 
 namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 {

@@ -124,7 +124,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                 case PreviousForm.DiggingSettings:
                     switch (topLevelDiggingModeEnum)
                     {
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             // The first argument's out parameters fill bLengthMeasurement before
                             // the second argument reads it, because C# evaluates arguments left to
                             // right. Keep the ReturnPath call as the first argument in every such
@@ -132,30 +132,30 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             // writes as the old offset for the same mode.
                             sCalculatorText = UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_LevelDigging(10, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString());
                             break;
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             sCalculatorText = UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_SingleGradeDigging(12, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString());
                             break;
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                        case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                             // Bucketdefined has no stored height to show, and the save path has no
                             // case for it either.
                             sCalculatorText = "";
                             break;
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             sCalculatorText = UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_DualGradeDigging(13, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString());
                             break;
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             sCalculatorText = UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_TrenchDigging(14, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString());
                             break;
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             sCalculatorText = UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(14, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString());
                             break;
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             sCalculatorText = UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_ProfileDigging(13, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString());
                             break;
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             sCalculatorText = UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_CanalDigging(14, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString());
                             break;
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             sCalculatorText = UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_WallDigging(14, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString());
                             break;
                     }
@@ -183,23 +183,23 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
             {
                 switch (topLevelDiggingModeEnum)
                 {
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                         mainMenuForm.gmc.graphBitmapMet.DrawPlussMinusCalculatorPicture(ImageFileRetriever.HorizontalPlane_ContourHeight_PointOnly_540x395(), Graphics_ZalriViaForm);
                         break;
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                    case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                         mainMenuForm.gmc.graphBitmapMet.DrawPlussMinusCalculatorPicture(ImageFileRetriever.SingleGrade_ContourHeight_PointOnly_540x395(), Graphics_ZalriViaForm);
                         break;
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                         mainMenuForm.gmc.graphBitmapMet.DrawPlussMinusCalculatorPicture(ImageFileRetriever.Profile_ContourHeight_PointOnly_540x395(), Graphics_ZalriViaForm);
                         break;
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                    case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                         mainMenuForm.gmc.graphBitmapMet.DrawPlussMinusCalculatorPicture(ImageFileRetriever.Trench_ContourHeight_540x395_PointOnly(), Graphics_ZalriViaForm);
                         break;
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                         mainMenuForm.gmc.graphBitmapMet.DrawPlussMinusCalculatorPicture(ImageFileRetriever.Canal_ContourHeight_PointOnly_540x395(), Graphics_ZalriViaForm);
                         break;
                 }
@@ -208,23 +208,23 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
             {
                 switch (topLevelDiggingModeEnum)
                 {
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                         mainMenuForm.gmc.graphBitmapMet.DrawPlussMinusCalculatorPicture(ImageFileRetriever.HorizontalPlane_ContourHeight_PointOnly_540x395(), Graphics_ZalriViaForm);
                         break;
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                    case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                         mainMenuForm.gmc.graphBitmapMet.DrawPlussMinusCalculatorPicture(ImageFileRetriever.SingleGrade_ContourHeight_PointOnly_540x395(), Graphics_ZalriViaForm);
                         break;
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                         mainMenuForm.gmc.graphBitmapMet.DrawPlussMinusCalculatorPicture(ImageFileRetriever.Profile_ContourHeight_PointOnly_540x395(), Graphics_ZalriViaForm);
                         break;
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                    case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                         mainMenuForm.gmc.graphBitmapMet.DrawPlussMinusCalculatorPicture(ImageFileRetriever.Trench_ContourHeight_540x395_PointOnly(), Graphics_ZalriViaForm);
                         break;
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                         mainMenuForm.gmc.graphBitmapMet.DrawPlussMinusCalculatorPicture(ImageFileRetriever.Canal_ContourHeight_PointOnly_540x395(), Graphics_ZalriViaForm);
                         break;
                 }
@@ -265,7 +265,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     {
                         // For a plane this screen ends the wizard. Everything collected in the
                         // temporary object is written out here, together with the entered height.
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             mainMenuForm.ex.DigSet_StoreBoolValue(mainMenuForm.ex.ReturnPath_LevelDigging(8, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), setParametersTemporarilyClass.UseHeights, setParametersTemporarilyClass.UseHeights);
                             mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_LevelDigging(9, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, setParametersTemporarilyClass.ReferenceHeightWhenJustHeights);
                             mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_LevelDigging(10, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, calculator.Text);
@@ -282,14 +282,14 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             digSettingsFormPlane.Activate();
                             DisposeAndClose();
                             break;
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.Bucketdefined:
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             // Wizard, non-plane modes: nothing is written to the settings here.
                             // The value goes only into the shared temporary object, and that same
                             // instance is handed on to SetGradeZForm.
@@ -307,7 +307,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                 case PreviousForm.DiggingSettingsWizard:
                     switch (topLevelDiggingModeEnum)
                     {
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             mainMenuForm.ex.DigSet_StoreBoolValue(mainMenuForm.ex.ReturnPath_LevelDigging(8, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), setParametersTemporarilyClass.UseHeights, setParametersTemporarilyClass.UseHeights);
                             mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_LevelDigging(9, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, setParametersTemporarilyClass.ReferenceHeightWhenJustHeights);
                             mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_LevelDigging(10, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, calculator.Text);
@@ -322,14 +322,14 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             digSettingsFormPlane.Activate();
                             DisposeAndClose();
                             break;
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.Bucketdefined:
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             setParametersTemporarilyClass.DiggingHeightWhenJustHeights = calculator.Text;
 
                             SetGradeZForm setGradeZForm = new SetGradeZForm(mainMenuForm, topLevelDiggingModeEnum, setParametersTemporarilyClass, previousFormEnum);
@@ -354,7 +354,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     // values untouched. The text is parsed with the current culture.
                     switch (topLevelDiggingModeEnum)
                     {
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             // The old offset must be read before it is overwritten further down in
                             // this case. If the store of calculator.Text were moved above this
                             // read, the difference would always be zero and the depth would never
@@ -372,7 +372,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 
                             mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_LevelDigging(10, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, calculator.Text);
                             break;
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             fOldDiggingControlPointOnReferenceHeight = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_TrenchDigging(14, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                             fDiggingDepth = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_TrenchDigging(4, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                             fDiggingDepth = fDiggingDepth + Convert.ToSingle(calculator.Text) - fOldDiggingControlPointOnReferenceHeight;
@@ -380,7 +380,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 
                             mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_TrenchDigging(14, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, calculator.Text);
                             break;
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             fOldDiggingControlPointOnReferenceHeight = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(14, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                             fDiggingDepth = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(4, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                             fDiggingDepth = fDiggingDepth + Convert.ToSingle(calculator.Text) - fOldDiggingControlPointOnReferenceHeight;
@@ -388,7 +388,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 
                             mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(14, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, calculator.Text);
                             break;
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             fOldDiggingControlPointOnReferenceHeight = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_SingleGradeDigging(12, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                             fDiggingDepth = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_SingleGradeDigging(4, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                             fDiggingDepth = fDiggingDepth + Convert.ToSingle(calculator.Text) - fOldDiggingControlPointOnReferenceHeight;
@@ -396,7 +396,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 
                             mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_SingleGradeDigging(12, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, calculator.Text);
                             break;
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             fOldDiggingControlPointOnReferenceHeight = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_DualGradeDigging(13, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                             fDiggingDepth = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_DualGradeDigging(4, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                             fDiggingDepth = fDiggingDepth + Convert.ToSingle(calculator.Text) - fOldDiggingControlPointOnReferenceHeight;
@@ -404,7 +404,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 
                             mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_DualGradeDigging(13, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, calculator.Text);
                             break;
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             fOldDiggingControlPointOnReferenceHeight = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_ProfileDigging(13, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                             fDiggingDepth = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_ProfileDigging(4, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                             fDiggingDepth = fDiggingDepth + Convert.ToSingle(calculator.Text) - fOldDiggingControlPointOnReferenceHeight;
@@ -412,7 +412,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 
                             mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_ProfileDigging(13, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, calculator.Text);
                             break;
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             fOldDiggingControlPointOnReferenceHeight = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_CanalDigging(14, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                             fDiggingDepth = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_CanalDigging(4, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                             fDiggingDepth = fDiggingDepth + Convert.ToSingle(calculator.Text) - fOldDiggingControlPointOnReferenceHeight;
@@ -420,7 +420,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 
                             mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_CanalDigging(14, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, calculator.Text);
                             break;
-                        case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             fOldDiggingControlPointOnReferenceHeight = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_WallDigging(14, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                             fDiggingDepth = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_WallDigging(4, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                             fDiggingDepth = fDiggingDepth + Convert.ToSingle(calculator.Text) - fOldDiggingControlPointOnReferenceHeight;

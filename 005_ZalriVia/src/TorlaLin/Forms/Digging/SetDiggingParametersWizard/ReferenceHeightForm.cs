@@ -96,8 +96,8 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
             // Add Plus/Minus-calculator for Plusshøyde
             calculator = mainMenuForm.gmc.calculatorMet.GetMeterPlussMinusCalculator(this);
             calculator.Text = "";
-            calculator.PlussButtonPressed += new TorlaLin.DrawingClasses.GraphicClasses.Calculator.PlussButtonPressedEventHandler(calculator_PlussButtonPressed);
-            calculator.MinusButtonPressed += new TorlaLin.DrawingClasses.GraphicClasses.Calculator.MinusButtonPressedEventHandler(calculator_MinusButtonPressed);
+            calculator.PlussButtonPressed += new ZalriVia.GraphicClasses.Calculator.PlussButtonPressedEventHandler(calculator_PlussButtonPressed);
+            calculator.MinusButtonPressed += new ZalriVia.GraphicClasses.Calculator.MinusButtonPressedEventHandler(calculator_MinusButtonPressed);
 
             // Draws once at start-up so the picture matches the initial bPluss before any button
             // is pressed.
@@ -173,11 +173,11 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 
             if (this.calculator != null)
             {
-                this.calculator.PlussButtonPressed -= new TorlaLin.DrawingClasses.GraphicClasses.Calculator.PlussButtonPressedEventHandler(calculator_PlussButtonPressed);
+                this.calculator.PlussButtonPressed -= new ZalriVia.GraphicClasses.Calculator.PlussButtonPressedEventHandler(calculator_PlussButtonPressed);
             }
             if (this.calculator != null)
             {
-                this.calculator.MinusButtonPressed -= new TorlaLin.DrawingClasses.GraphicClasses.Calculator.MinusButtonPressedEventHandler(calculator_MinusButtonPressed);
+                this.calculator.MinusButtonPressed -= new ZalriVia.GraphicClasses.Calculator.MinusButtonPressedEventHandler(calculator_MinusButtonPressed);
             }
             // Dispose PictureBox_ZalriViaForm
             if (this.PictureBox_ZalriViaForm != null)

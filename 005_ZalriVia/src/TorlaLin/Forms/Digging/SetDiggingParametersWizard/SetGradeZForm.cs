@@ -7,6 +7,8 @@ using TorlaLin.Forms.Calculators;
 using TorlaLin.Forms.Settings;
 using ZalriVia.GraphicClasses;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows;
+using ZalriVia.MainMenu;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard;
 
 namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 {
@@ -452,7 +454,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
             // summaries show at most the mode name.
             switch (previousFormEnum)
             {
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.MainMenuFormWizard:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.MainMenuFormWizard:
                     #region digging settings
                     switch (this.topLevelDiggingModeEnum)
                     {
@@ -715,8 +717,8 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     break;
                 // This block repeats the MainMenuFormWizard counters number for number. A change
                 // to a wizard's length has to be made in both blocks.
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.DiggingSettingsWizard:
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.newDiggingsSettingsWizard:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.DiggingSettingsWizard:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.newDiggingsSettingsWizard:
                     #region digging settings
                     switch (this.topLevelDiggingModeEnum)
                     {
@@ -954,7 +956,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     break;
                 // From the settings list every mode except PlaneDigging gets its mode name and no
                 // counter. This is the only route on which Bucketdefined is labelled.
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.DiggingSettings:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.DiggingSettings:
                     #region digging settings
                     switch (this.topLevelDiggingModeEnum)
                     {
@@ -1005,7 +1007,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     break;
                 // From this summary PlaneDigging and Bucketdefined get no label. The other seven
                 // show only the mode name.
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.WizardDiggingSettingsSummary:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.WizardDiggingSettingsSummary:
                     #region digging settings
                     switch (this.topLevelDiggingModeEnum)
                     {
@@ -1049,7 +1051,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     }
                     #endregion
                     break;
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.MainMenuWizardSummary:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.MainMenuWizardSummary:
                     #region digging settings
                     switch (this.topLevelDiggingModeEnum)
                     {
@@ -1094,7 +1096,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     }
                     #endregion
                     break;
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.newDiggingsSettingsWizardSummary:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.newDiggingsSettingsWizardSummary:
                     #region digging settings
                     switch (this.topLevelDiggingModeEnum)
                     {
@@ -1176,7 +1178,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 
             switch (previousFormEnum)
             {
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.DiggingSettings:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.DiggingSettings:
                     #region Back Button
                     BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
                     BackButton.Pressed += new EventHandler(BackButton_Pressed);
@@ -1187,7 +1189,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     NextButton.Pressed += new EventHandler(NextButton_Pressed);
                     #endregion
                     break;
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.WizardDiggingSettingsSummary:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.WizardDiggingSettingsSummary:
                     #region Back Button
                     BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
                     BackButton.Pressed += new EventHandler(BackButton_Pressed);
@@ -1198,7 +1200,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     NextButton.Pressed += new EventHandler(NextButton_Pressed);
                     #endregion
                     break;
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.MainMenuWizardSummary:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.MainMenuWizardSummary:
                     #region Back Button
                     BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
                     BackButton.Pressed += new EventHandler(BackButton_Pressed);
@@ -1209,7 +1211,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     NextButton.Pressed += new EventHandler(NextButton_Pressed);
                     #endregion
                     break;
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.newDiggingsSettingsWizardSummary:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.newDiggingsSettingsWizardSummary:
                     #region Back Button
                     BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
                     BackButton.Pressed += new EventHandler(BackButton_Pressed);
@@ -1220,7 +1222,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     NextButton.Pressed += new EventHandler(NextButton_Pressed);
                     #endregion
                     break;
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.MainMenuFormWizard:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.MainMenuFormWizard:
                     #region Back Button
                     BackButton = mainMenuForm.gmc.buttonMet.GetWizardBackButton(mainMenuForm, this);
                     BackButton.Pressed += new EventHandler(BackButton_Pressed);
@@ -1231,7 +1233,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     NextButton.Pressed += new EventHandler(NextButton_Pressed);
                     #endregion
                     break;
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.DiggingSettingsWizard:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.DiggingSettingsWizard:
                     #region Back Button
                     BackButton = mainMenuForm.gmc.buttonMet.GetWizardBackButton(mainMenuForm, this);
                     BackButton.Pressed += new EventHandler(BackButton_Pressed);
@@ -1242,7 +1244,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     NextButton.Pressed += new EventHandler(NextButton_Pressed);
                     #endregion
                     break;
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.newDiggingsSettingsWizard:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.newDiggingsSettingsWizard:
                     #region Back Button
                     BackButton = mainMenuForm.gmc.buttonMet.GetWizardBackButton(mainMenuForm, this);
                     BackButton.Pressed += new EventHandler(BackButton_Pressed);
@@ -1291,7 +1293,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
         private void DetailsButton_Pressed(object sender, EventArgs e)
         {
             this.Enabled = false;
-            TorlaLin.Forms.Digging.DetailWindows.SlopeDetails slopeDetails = new TorlaLin.Forms.Digging.DetailWindows.SlopeDetails(mainMenuForm, this.topLevelDiggingModeEnum, this) { Visible = true };
+            ZalriVia.MainMenu.SharedFormsDiggingWindows.DetailWindows.SlopeDetails slopeDetails = new ZalriVia.MainMenu.SharedFormsDiggingWindows.DetailWindows.SlopeDetails(mainMenuForm, this.topLevelDiggingModeEnum, this) { Visible = true };
             slopeDetails.Activate();
         }
         /// <summary>
@@ -1307,7 +1309,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
             this.Enabled = false;
             switch (previousFormEnum)
             {
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.DiggingSettings:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.DiggingSettings:
                     {
                         // The row index is 0 when this form was built through the constructor that
                         // takes a SetParametersTemporarilyClass.
@@ -1317,7 +1319,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                         DisposeAndClose();
                         break;
                     }
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.WizardDiggingSettingsSummary:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.WizardDiggingSettingsSummary:
                     {
                         DiggingSettingsForm diggingSettingsForm = new DiggingSettingsForm(mainMenuForm, iFirstSelectedIndexDiggSett, previousFormEnum, topLevelDiggingModeEnum);
                         diggingSettingsForm.Visible = true;
@@ -1325,7 +1327,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                         DisposeAndClose();
                         break;
                     }
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.MainMenuWizardSummary:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.MainMenuWizardSummary:
                     {
                         DiggingSettingsForm diggingSettingsForm = new DiggingSettingsForm(mainMenuForm, iFirstSelectedIndexDiggSett, previousFormEnum, topLevelDiggingModeEnum);
                         diggingSettingsForm.Visible = true;
@@ -1333,7 +1335,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                         DisposeAndClose();
                         break;
                     }
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.newDiggingsSettingsWizardSummary:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.newDiggingsSettingsWizardSummary:
                     {
                         DiggingSettingsForm diggingSettingsForm = new DiggingSettingsForm(mainMenuForm, iFirstSelectedIndexDiggSett, previousFormEnum, topLevelDiggingModeEnum);
                         diggingSettingsForm.Visible = true;
@@ -1341,7 +1343,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                         DisposeAndClose();
                         break;
                     }
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.MainMenuFormWizard:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.MainMenuFormWizard:
                     {
                         // UseHeights chooses between the two height forms. Whichever is opened
                         // receives the same holder, so the values it shows are the ones gathered
@@ -1364,7 +1366,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                         DisposeAndClose();
                         break;
                     }
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.DiggingSettingsWizard:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.DiggingSettingsWizard:
                     {
                         if (setParametersTemporarilyClass.UseHeights)
                         {
@@ -1381,7 +1383,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                         DisposeAndClose();
                         break;
                     }
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.newDiggingsSettingsWizard:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.newDiggingsSettingsWizard:
                     {
                         if (setParametersTemporarilyClass.UseHeights)
                         {
@@ -1498,9 +1500,9 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
             {
                 switch (previousFormEnum)
                 {
-                    case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.MainMenuFormWizard:
-                    case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.DiggingSettingsWizard:
-                    case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.newDiggingsSettingsWizard:
+                    case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.MainMenuFormWizard:
+                    case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.DiggingSettingsWizard:
+                    case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.newDiggingsSettingsWizard:
                         switch (topLevelDiggingModeEnum)
                         {
                             case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
@@ -1559,12 +1561,12 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                             diggingSettingsForm1.Visible = true;
                                             diggingSettingsForm1.Activate();
                                             break;
-                                        case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.MainMenuFormWizard:
+                                        case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.MainMenuFormWizard:
                                             DiggingSettingsForm diggingSettingsForm2 = new DiggingSettingsForm(mainMenuForm, iFirstSelectedIndexDiggSett, previousFormEnum, topLevelDiggingModeEnum);
                                             diggingSettingsForm2.Visible = true;
                                             diggingSettingsForm2.Activate();
                                             break;
-                                        case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.newDiggingsSettingsWizard:
+                                        case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.newDiggingsSettingsWizard:
                                             DiggingSettingsForm diggingSettingsForm3 = new DiggingSettingsForm(mainMenuForm, iFirstSelectedIndexDiggSett, previousFormEnum, topLevelDiggingModeEnum);
                                             diggingSettingsForm3.Visible = true;
                                             diggingSettingsForm3.Activate();
@@ -1609,12 +1611,12 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                             diggingSettingsForm1.Visible = true;
                                             diggingSettingsForm1.Activate();
                                             break;
-                                        case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.MainMenuFormWizard:
+                                        case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.MainMenuFormWizard:
                                             DiggingSettingsForm diggingSettingsForm2 = new DiggingSettingsForm(mainMenuForm, iFirstSelectedIndexDiggSett, previousFormEnum, topLevelDiggingModeEnum);
                                             diggingSettingsForm2.Visible = true;
                                             diggingSettingsForm2.Activate();
                                             break;
-                                        case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.newDiggingsSettingsWizard:
+                                        case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.newDiggingsSettingsWizard:
                                             DiggingSettingsForm diggingSettingsForm3 = new DiggingSettingsForm(mainMenuForm, iFirstSelectedIndexDiggSett, previousFormEnum, topLevelDiggingModeEnum);
                                             diggingSettingsForm3.Visible = true;
                                             diggingSettingsForm3.Activate();
@@ -1674,10 +1676,10 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                 break;
                         }
                         break;
-                    case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.DiggingSettings:
-                    case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.WizardDiggingSettingsSummary:
-                    case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.MainMenuWizardSummary:
-                    case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.newDiggingsSettingsWizardSummary:
+                    case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.DiggingSettings:
+                    case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.WizardDiggingSettingsSummary:
+                    case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.MainMenuWizardSummary:
+                    case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.newDiggingsSettingsWizardSummary:
                         // Every save from the settings list or a summary first clears the shared
                         // UseGPSAndLaserCombined flag. This includes PlaneDigging, which stores no
                         // GradeZ below.

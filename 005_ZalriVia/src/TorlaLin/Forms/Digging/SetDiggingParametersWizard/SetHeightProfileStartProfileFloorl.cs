@@ -12,6 +12,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Enums;
 using ZalriVia.GraphicClasses;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows;
+using ZalriVia.MainMenu;
 
 namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 {

@@ -14,6 +14,7 @@ using ZalriVia.Presentation.Components;
 using ZalriVia;
 using ZalriVia.GraphicClasses;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows;
+using ZalriVia.MainMenu;
 
 
 namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard

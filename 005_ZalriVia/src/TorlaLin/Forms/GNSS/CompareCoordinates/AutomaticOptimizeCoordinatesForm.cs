@@ -367,7 +367,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
             for (int i = 0; i < vErrorArray.Length; i++)
             {
                 var fScale_IncomingGear = 0f;
-                TorlaLin.Enums.HeightOfBucket eType_of_valve_control_using_Incoming = TorlaLin.Enums.HeightOfBucket.BelowTarget;
+                ZalriVia.HeightOfBucket eType_of_valve_control_using_Incoming = ZalriVia.HeightOfBucket.BelowTarget;
                 dVector3 vActualCoordinates_GPS;
                 vActualCoordinates_GPS = new dVector3();
                 

@@ -47,6 +47,7 @@ using ZalriVia.GnssPositioning;
 
 
 using TorlaLin.Forms.GNSS.CompareCoordinates;
+using ZalriVia;
 
 namespace TorlaLin.Forms.GNSS.CompareCoordinates
 {
@@ -159,9 +160,9 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
 				new ZalriVia.DrawingClasses.UpdateExcavator (
 					mainMenuForm.ex.GetCurrentExcavatorType (mainMenuForm), 
 					ZalriVia.DrawingClasses.FocusSetting.FocusBucketTip, 
-					TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging, 
+					ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging, 
 					mainMenuForm, 
-					TorlaLin.Enums.enumReferenceMode.RefBucket);
+					ZalriVia.enumReferenceMode.RefBucket);
 
 			this.updateExcavator.bSkipSurfaceCheck	=	true;
 			this.exPosStruct	=	this.mainMenuForm.ex.ReadExcavatorPositionStruct (ExcavatorInfo.sName);
@@ -316,7 +317,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
             // and nothing is written.
             if (!ZalriVia.Common.Utilities.FileUtilities.StartupPaths.IsUSBDriveAttached(ref s))
             {
-                TorlaLin.Forms.Digging.Projects.GeneralErrorForm error3 = new TorlaLin.Forms.Digging.Projects.GeneralErrorForm(this, TorlaLin.Enums.ErrorState.NoUSBAttached);
+                TorlaLin.Forms.Digging.Projects.GeneralErrorForm error3 = new TorlaLin.Forms.Digging.Projects.GeneralErrorForm(this, ZalriVia.ErrorState.NoUSBAttached);
                 error3.Visible = true;
                 error3.Activate();
                 return;
@@ -478,7 +479,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
                         ref iYConstant, 
                         mainMenuForm, 
                         this.Graphics_ZalriViaForm, 
-                        TorlaLin.Enums.StatusLineCondition.OK);
+                        ZalriVia.StatusLineCondition.OK);
                     this.mainMenuForm.gmc.drawStringMet.DrawStatusLine(
                         this.sGreekCapitalDelta + this.mainMenuForm.gmc.getStringsMethods.GetYAxisProperly(),
                         ZalriVia.UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(
@@ -488,7 +489,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
                         ref iYConstant, 
                         mainMenuForm, 
                         this.Graphics_ZalriViaForm, 
-                        TorlaLin.Enums.StatusLineCondition.OK);
+                        ZalriVia.StatusLineCondition.OK);
                 }
                 else
                 {
@@ -501,7 +502,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
                         ref iYConstant, 
                         mainMenuForm, 
                         this.Graphics_ZalriViaForm, 
-                        TorlaLin.Enums.StatusLineCondition.OK);
+                        ZalriVia.StatusLineCondition.OK);
                     this.mainMenuForm.gmc.drawStringMet.DrawStatusLine(
                         this.sGreekCapitalDelta + this.mainMenuForm.gmc.getStringsMethods.GetYAxisProperly(),
                         ZalriVia.UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(
@@ -511,7 +512,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
                         ref iYConstant, 
                         mainMenuForm, 
                         this.Graphics_ZalriViaForm, 
-                        TorlaLin.Enums.StatusLineCondition.OK);
+                        ZalriVia.StatusLineCondition.OK);
                 }
 				
 
@@ -525,7 +526,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
 					ref iYConstant,
 					mainMenuForm,
 					this.Graphics_ZalriViaForm,
-					TorlaLin.Enums.StatusLineCondition.OK);
+					ZalriVia.StatusLineCondition.OK);
 				
 
 				// Ground error is the horizontal length of the position error. For example dX 0.03
@@ -540,7 +541,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
 					ref iYConstant,
 					mainMenuForm,
 					this.Graphics_ZalriViaForm,
-					TorlaLin.Enums.StatusLineCondition.OK);
+					ZalriVia.StatusLineCondition.OK);
 
 				this.mainMenuForm.gmc.drawStringMet.DrawStatusLine (
 					this.sGreekCapitalDelta + this.mainMenuForm.allTextStrings.GPS_Reach,
@@ -551,7 +552,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
 					3),
 					ref iYConstant,
 					mainMenuForm,
-					this.Graphics_ZalriViaForm, TorlaLin.Enums.StatusLineCondition.OK);
+					this.Graphics_ZalriViaForm, ZalriVia.StatusLineCondition.OK);
 				this.mainMenuForm.gmc.drawStringMet.DrawStatusLine (
 					this.sGreekCapitalDelta + this.mainMenuForm.allTextStrings.Sensor_Sideways,
 					ZalriVia.UsefulStringMethods.ReturnStringWithRightAmountOfDesimals (
@@ -562,7 +563,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
 					ref iYConstant,
 					mainMenuForm,
 					Graphics_ZalriViaForm,
-					TorlaLin.Enums.StatusLineCondition.OK);
+					ZalriVia.StatusLineCondition.OK);
 				}
 
 			this.PictureBox_ZalriViaForm.Image	=
@@ -632,7 +633,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
 		}
 		private void SetHeadingBoomIfToAntenna()
 		{
-			if (mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem == TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS)
+			if (mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem == ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS)
 			{
 				float diffY = -this.updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X;
 				float diffX = -this.updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.Y;
@@ -688,7 +689,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
 
 				switch (mainMenuForm.gpsInformation.typeOfPositionSystem)
 				{
-					case TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS:
+					case ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS:
 
 						// Vector3 is a struct, so this copy can be changed without touching the
 						// constant in updateExcavator. Y is dropped so only the horizontal
@@ -705,7 +706,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
 							(float)(System.Math.Atan (vAntenna_to_ExcavatorCOR.X / vAntenna_to_ExcavatorCOR.Z));
 
 						break;
-					case TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS:
+					case ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS:
 
 						// Order matters: the body vector is reset first, then rotated and used to
 						// write fHeading_Boom, and only then read on the next line.
@@ -741,7 +742,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
 		/// </summary>
 		private void SetHeadingBoomIfToAntenna(TorlaLin.Structs.ExcavatorPositionStruct[] AnglesToCheck, int iIncoming)
 		{
-			if (mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem == TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS)
+			if (mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem == ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS)
 			{
 				this.vBody_Ant1Ant2.TransformCoordinate(Matrix.RotationYawPitchRoll(0, AnglesToCheck[iIncoming].angleStruct.fPitchAngle, -AnglesToCheck[iIncoming].angleStruct.fRollAngle));
 

@@ -12,6 +12,7 @@ using ZalriVia;
 using ZalriVia.Business.Kinematics;
 using ZalriVia.Business.Entities;
 using TorlaLin.Forms.Digging.Projects;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
 
 namespace TorlaLin.Forms.GNSS.CompareCoordinates
 {

@@ -20,6 +20,7 @@ using ZalriVia.Data.RemoteStorage;
 using ZalriVia.Presentation.Components;
 using TorlaLin.Forms.Sensor;
 using ZalriVia;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
 
 namespace TorlaLin.Forms.GNSS.StoreCoordinates
 {

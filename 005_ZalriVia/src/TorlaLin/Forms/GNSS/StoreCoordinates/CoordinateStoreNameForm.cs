@@ -13,6 +13,7 @@ using System.Drawing.Imaging;
 using TorlaLin.Forms.Verification.GPSCoordinateCheck;
 using TorlaLin.Forms.Verification;
 using TorlaLin.Forms.GNSS;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests;
 
 
 namespace TorlaLin.Forms.GNSS.StoreCoordinates

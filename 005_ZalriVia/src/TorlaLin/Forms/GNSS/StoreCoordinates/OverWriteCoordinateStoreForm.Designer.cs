@@ -8,6 +8,7 @@ using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
 using ZalriVia.Presentation.Components;
 using TorlaLin.Forms.Verification.GPSCoordinateCheck;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests;
 
 namespace TorlaLin.Forms.GNSS.StoreCoordinates
 {

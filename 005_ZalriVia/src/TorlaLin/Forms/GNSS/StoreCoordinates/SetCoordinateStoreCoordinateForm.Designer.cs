@@ -17,6 +17,7 @@ using ZalriVia.Business.Kinematics;
 using ZalriVia.Presentation.Components;
 using ZalriVia;
 using ZalriVia.MainMenu;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests;
 
 
 namespace TorlaLin.Forms.GNSS.StoreCoordinates

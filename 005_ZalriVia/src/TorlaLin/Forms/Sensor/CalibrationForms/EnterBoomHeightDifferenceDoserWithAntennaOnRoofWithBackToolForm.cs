@@ -9,6 +9,7 @@ using ZalriVia;
 using ZalriVia.Common.Logging;
 using ZalriVia.Presentation.Components;
 using TorlaLin.DrawingClasses.GraphicClasses;
+using ZalriVia.GraphicClasses;
 
 namespace TorlaLin.Forms.Sensor.CalibrationForms
 {

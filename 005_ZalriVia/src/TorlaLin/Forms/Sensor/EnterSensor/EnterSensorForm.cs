@@ -1312,7 +1312,7 @@ namespace TorlaLin.Forms.Sensor.EnterSensor
                             // arrow-facing row. This form is closed after the orientation settings
                             // form is opened.
                             ZalriVia.Forms.Settings.Hardware.GPS.NewPositionSystem.PitchRollOrientationSettingsForm pitchRollOrientationSettingsForm =
-                            new ZalriVia.Forms.Settings.Hardware.GPS.NewPositionSystem.PitchRollOrientationSettingsForm(mainMenuForm, ZalriVia.Forms.Settings.Hardware.GPS.NewPositionSystem.PositionSystemSetupForm.WindowComeFrom.Enter, 0);
+                            new ZalriVia.Forms.Settings.Hardware.GPS.NewPositionSystem.PitchRollOrientationSettingsForm(mainMenuForm, ZalriVia.GraphicClasses.VariousForms.PositionSystemSetupForm.WindowComeFrom.Enter, 0);
                             pitchRollOrientationSettingsForm.Visible = true;
                             pitchRollOrientationSettingsForm.Activate();
 

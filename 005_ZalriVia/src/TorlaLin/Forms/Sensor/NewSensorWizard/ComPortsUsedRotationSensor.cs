@@ -182,7 +182,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
                         // Disposed only after AddNewRotationSensor has received it. Moving this
                         // earlier would hand over a disposed object.
                         this.rotationSensor.Dispose();
-                        new TorlaLin.Forms.Sensor.NewSensorWizard.SensorSettingsForm(this.mainMenuForm) { Visible = true }.Activate();
+                        new TorlaLin.Forms.Sensor.SensorSettingsForm(this.mainMenuForm) { Visible = true }.Activate();
                         this.DisposeAndClose();
                         break;
                 }

@@ -10,6 +10,7 @@ using TorlaLin.Controls;
 using TorlaLin.Forms.Sensor.CalibrationForms;
 
 using TorlaLin.Forms.Settings.BucketSettings.NewBucket;
+using ZalriVia.MainMenu.Settings.BucketSettings.NewBucket;
 
 
 namespace TorlaLin.Forms.Sensor.NewSensorWizard

@@ -3,6 +3,7 @@ using System;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Microsoft.DirectX.Direct3D;
+using ZalriVia.MainMenu.Settings.SensorSettings;
 
 namespace TorlaLin.Forms.Sensor.NewSensorWizard
 {

@@ -52,10 +52,10 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard {
                             // TypeOfBucketEnum. Every value declared at or before tilt gets the
                             // standard tilt picture, so reordering the enum changes which buckets
                             // land here.
-                            if (this.typeOfBucketEnum <= TorlaLin.Enums.TypeOfBucketEnum.tilt) {
+                            if (this.typeOfBucketEnum <= ZalriVia.TypeOfBucketEnum.tilt) {
                                 this.MessageBitmap = ImageFileRetriever.Calibrate_TiltBucketSensor_444x300();
                                 break;
-                            } else if (this.typeOfBucketEnum == TorlaLin.Enums.TypeOfBucketEnum.drill) {
+                            } else if (this.typeOfBucketEnum == ZalriVia.TypeOfBucketEnum.drill) {
                                 this.MessageBitmap = ImageFileRetriever.DrillVertical_CabView_399x499();
                                 break;
                             } else {
@@ -64,10 +64,10 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard {
                                 break;
                             }
                         case TorlaLin.Sensor.enumTypeOfSensor.TiltBucketSensor_CalibrateTiltRotationAxisDirection:
-                            if (this.typeOfBucketEnum <= TorlaLin.Enums.TypeOfBucketEnum.tilt) {
+                            if (this.typeOfBucketEnum <= ZalriVia.TypeOfBucketEnum.tilt) {
                                 this.MessageBitmap = ImageFileRetriever.Calibrate_Rototilt_SideView_TiltAxisHorizontal_500x400();
                                 break;
-                            } else if (this.typeOfBucketEnum == TorlaLin.Enums.TypeOfBucketEnum.drill) {
+                            } else if (this.typeOfBucketEnum == ZalriVia.TypeOfBucketEnum.drill) {
                                 this.MessageBitmap = ImageFileRetriever.DrillVertical_461x400();
                                 break;
                             } else {
@@ -89,10 +89,10 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard {
                             // Uses the same ordering rule as the tilt sensor cases. A type above
                             // tilt that is not drill falls to the break and keeps the previous
                             // picture.
-                            if (this.typeOfBucketEnum <= TorlaLin.Enums.TypeOfBucketEnum.tilt) {
+                            if (this.typeOfBucketEnum <= ZalriVia.TypeOfBucketEnum.tilt) {
                                 this.MessageBitmap = UsefulBitmapMethods.GetRegularBucketCalibration(this.mainMenuForm);
                                 break;
-                            } else if (this.typeOfBucketEnum == TorlaLin.Enums.TypeOfBucketEnum.drill) {
+                            } else if (this.typeOfBucketEnum == ZalriVia.TypeOfBucketEnum.drill) {
                                 this.MessageBitmap = ImageFileRetriever.BucketBolt_DrillTowerTip_Vertical_ZoomIn_468x400();
                             }
                             break;

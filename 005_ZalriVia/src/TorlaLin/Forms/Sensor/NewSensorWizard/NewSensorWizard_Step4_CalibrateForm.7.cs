@@ -10,8 +10,8 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard {
 			// dredger modes get their own wording. Drills use the straight-down drill text. Any
 			// other type gets an empty string.
 			switch (typeOfBucketEnum) {
-				case TorlaLin.Enums.TypeOfBucketEnum.straight:
-				case TorlaLin.Enums.TypeOfBucketEnum.semistraight:
+				case ZalriVia.TypeOfBucketEnum.straight:
+				case ZalriVia.TypeOfBucketEnum.semistraight:
 
 					// Both dozer antenna layouts show the same blade-straight-down text.
 					if (ZalriVia.UsefulBoolMethods.IsDoserWithAntennasOnBlade(mainMenuForm.SelectedMode)) {
@@ -24,7 +24,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard {
 						sCaliInstrucionsIncoming = mainMenuForm.allTextStrings.BucketWizard_TellToCalibrateText;
 					}
 					break;
-				case TorlaLin.Enums.TypeOfBucketEnum.drill:
+				case ZalriVia.TypeOfBucketEnum.drill:
 					sCaliInstrucionsIncoming = mainMenuForm.allTextStrings.Drill_SetDrillStraightDown;
 					break;
 				default:
@@ -41,11 +41,11 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard {
 			// direction, and drills to set the drill pitch straight. Other bucket types get an
 			// empty string.
 			switch (typeOfBucketEnum) {
-				case TorlaLin.Enums.TypeOfBucketEnum.straight:
-				case TorlaLin.Enums.TypeOfBucketEnum.semistraight:
+				case ZalriVia.TypeOfBucketEnum.straight:
+				case ZalriVia.TypeOfBucketEnum.semistraight:
 					sCaliInstrucionsIncoming = mainMenuForm.allTextStrings.Bucket_TellToCalibrateTiltRotationAxisDirection;
 					break;
-				case TorlaLin.Enums.TypeOfBucketEnum.drill:
+				case ZalriVia.TypeOfBucketEnum.drill:
 					sCaliInstrucionsIncoming = mainMenuForm.allTextStrings.Drill_SetDrillStraightPitch;
 					break;
 				default:
@@ -364,7 +364,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard {
 				// Drill bucket calibration and sensors mounted directly on the bucket never show
 				// the details button, whatever was set up above.
 				if ( 
-						(typeOfBucketEnum == TorlaLin.Enums.TypeOfBucketEnum.drill && (selectedTypeOfSensor == TorlaLin.Sensor.enumTypeOfSensor.BucketSensor_BucketCalibration)) || (
+						(typeOfBucketEnum == ZalriVia.TypeOfBucketEnum.drill && (selectedTypeOfSensor == TorlaLin.Sensor.enumTypeOfSensor.BucketSensor_BucketCalibration)) || (
 						(selectedTypeOfSensor == TorlaLin.Sensor.enumTypeOfSensor.BucketSensor_WhenDirectlyOnBucket)
 				   )) 
 				{

@@ -8,6 +8,7 @@ using TorlaLin.Sensor;
 using System.ComponentModel;
 using System.Windows.Forms;
 using ZalriVia.MainMenu.Settings.SensorSettings;
+using ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings;
 
 namespace TorlaLin.Forms.Sensor.VariationCalibration
 {

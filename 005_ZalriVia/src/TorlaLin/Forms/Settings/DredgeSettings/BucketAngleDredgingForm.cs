@@ -9,6 +9,7 @@ using System.Drawing.Drawing2D;
 using TorlaLin.Forms.MainMenu;
 using ZalriVia;
 using ZalriVia.GraphicClasses;
+using ZalriVia.MainMenu.Settings.Mode;
 
 namespace TorlaLin.Forms.Settings.DredgeSettings
 {

@@ -10,6 +10,7 @@ using TorlaLin.Forms.Settings.BucketSettings;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.Settings.Mode;
 
 namespace TorlaLin.Forms.Settings.DredgeSettings
 {

@@ -1,4 +1,5 @@
 using TorlaLin.Forms.MainMenu;
+using ZalriVia.MainMenu.Settings.ProgramSettings;
 namespace TorlaLin.Forms.Settings.Hardware
 {
     using System;

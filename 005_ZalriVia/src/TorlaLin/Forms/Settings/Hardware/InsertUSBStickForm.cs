@@ -8,6 +8,7 @@ using TorlaLin.Forms.Settings.ProgramUpdate;
 using System;
 using System.Windows.Forms;
 using ZalriVia.MainMenu.Settings.ProgramSettings;
+using ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Backup;
 
 namespace TorlaLin.Forms.Settings.Hardware
 {

@@ -14,6 +14,7 @@ using TorlaLin.Forms.Settings.Hardware.VerticalAdjustmentSettings;
 using TorlaLin.Forms.Settings.Hardware.XYZSettings;
 using System;
 using System.ComponentModel;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
 
 namespace TorlaLin.Forms.Settings.Hardware
 {

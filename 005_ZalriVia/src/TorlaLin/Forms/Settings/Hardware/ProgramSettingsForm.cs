@@ -22,6 +22,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.Settings.ProgramSettings;
 
 namespace TorlaLin.Forms.Settings.Hardware
 {

@@ -17,6 +17,7 @@ using TorlaLin.Forms.Digging.Projects;
 using ZalriVia.Forms.Settings.Hardware.GPS;
 
 using ZalriVia.Common.Logging;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation;
 
 namespace TorlaLin.Forms.Settings.Hardware
 {

@@ -16,6 +16,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.GPS.EnterPositionSystemForms;
 using TorlaLin.Forms.Digging.Projects;
 using ZalriVia.Common.Logging;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
 
 namespace TorlaLin.Forms.Settings.Hardware
 {

@@ -1,3 +1,4 @@
+using ZalriVia.MainMenu.Settings.MachineSettings.DeleteMachine;
 namespace TorlaLin.Forms.Settings.MachineSettings
 {
   using System;

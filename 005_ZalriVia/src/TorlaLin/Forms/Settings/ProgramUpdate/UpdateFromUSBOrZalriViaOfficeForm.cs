@@ -44,7 +44,7 @@ namespace TorlaLin.Forms.Settings.ProgramUpdate {
             Graphics g = base.Graphics_ZalriViaForm;
             Font font = SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f);
             Brush brush = new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor);
-            RectangleF r = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 80f, (float)mainMenuForm.graphicParameters.PrepareUpdateLabelWidth, (float)mainMenuForm.graphicParameters.PrepareUpdateLabelHeight));
+            RectangleF r = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 80f, (float)mainMenuForm.graphicParameters.PrepareUpdateLabelWidth, (float)mainMenuForm.graphicParameters.PrepareUpdateLabelHeight));
             // Any "?" in the translated text is stripped so the question ends with exactly one "?"
             // after the office name, e.g. "Replace with new version?" becomes "Replace with new
             // version " + office name + "?".

@@ -10,6 +10,7 @@ using TorlaLin.Mathematics;
 using TorlaLin.Controls;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot;
 using ZalriVia.Sensor.MathLibrary;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard
 {

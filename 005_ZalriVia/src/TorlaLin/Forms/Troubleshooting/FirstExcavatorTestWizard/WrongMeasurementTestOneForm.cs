@@ -7,6 +7,7 @@ using TorlaLin.Forms.MainMenu;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using TorlaLin.Forms.Troubleshooting.ArticBoom_BB_ABB_TestWizard;
 
 namespace TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard
 {

@@ -10,6 +10,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using TorlaLin.Sensor;
 using TorlaLin.Forms.Sensor.NewSensorWizard;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot.ExcavatorTest2Wizard;
 
 namespace TorlaLin.Forms.Troubleshooting.SecondExcavatorTestWizard
 {

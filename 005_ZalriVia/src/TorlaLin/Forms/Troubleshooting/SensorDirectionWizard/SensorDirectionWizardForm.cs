@@ -1,3 +1,4 @@
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot.SensorDirectionWizard;
 namespace TorlaLin.Forms.Troubleshooting.SensorDirectionWizard
 {
     using ZalriVia;

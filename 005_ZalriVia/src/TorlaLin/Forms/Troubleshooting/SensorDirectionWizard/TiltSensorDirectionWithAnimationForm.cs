@@ -308,9 +308,9 @@ namespace TorlaLin.Forms.Troubleshooting.SensorDirectionWizard
         /// </summary>
         private void LabelSettings()
         {
-            Graphics_ZalriViaForm.DrawString(mainMenuForm.allTextStrings.TroubleShoot_CheckBucketSensorDirection, TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_20f),
+            Graphics_ZalriViaForm.DrawString(mainMenuForm.allTextStrings.TroubleShoot_CheckBucketSensorDirection, ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_20f),
                  new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(10, 40, mainMenuForm.graphicParameters.SensorDirectionLabelWidth, mainMenuForm.graphicParameters.SensorDirectionLabelHeight)));
+                ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(10, 40, mainMenuForm.graphicParameters.SensorDirectionLabelWidth, mainMenuForm.graphicParameters.SensorDirectionLabelHeight)));
         }
 
 

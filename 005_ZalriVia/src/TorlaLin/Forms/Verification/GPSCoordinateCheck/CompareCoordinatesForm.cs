@@ -134,8 +134,8 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
             coordCheck_TempStore = coordCheck_TempStoreIncoming;
             updateExcavator = new ZalriVia.DrawingClasses.UpdateExcavator(mainMenuForm.ex.GetCurrentExcavatorType(mainMenuForm),
                                                                     ZalriVia.DrawingClasses.FocusSetting.FocusBucketTip,
-                                                                    TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging, mainMenuForm,
-                                                                    TorlaLin.Enums.enumReferenceMode.RefBucket);
+                                                                    ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging, mainMenuForm,
+                                                                    ZalriVia.enumReferenceMode.RefBucket);
             fLengthGPSrod           = coordCheck_TempStore.LengthGPSrod;
             iNumberOfRefPoints      = coordCheck_TempStore.NrOfReferencePoints;
             bPreviousMeasurementsUsed = coordCheck_TempStore.UsePreviousReferencePoints;
@@ -161,7 +161,7 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
             // estimated-radius variant. Dual antenna always starts on the known radius.
             switch (mainMenuForm.gpsInformation.typeOfPositionSystem)
             {
-                case TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS:
+                case ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS:
                     if (coordCheck_TempStore.EstimateRadius == true)
                     {
                         bRadiusEstimated        = true;
@@ -174,7 +174,7 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
                     }
                     windowState = enumWindowState.SingleAntenna_Page1_CoordinateError;
                     break;
-                case TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS:
+                case ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS:
                     bRadiusEstimated        = false;
                     bResultsBasedOnEstimatedRadius = false;
                     windowState = enumWindowState.DualAntenna_Page1_CoordinateError;
@@ -241,7 +241,7 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
 
                     // Single antenna needs two slew-centre variants: one from the stored data and
                     // one from a log replay in the other radius mode.
-                    if (mainMenuForm.gpsInformation.typeOfPositionSystem == TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS)
+                    if (mainMenuForm.gpsInformation.typeOfPositionSystem == ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS)
                     {
                         if (coordCheck_TempStore.EstimateRadius == true)
                         {
@@ -291,7 +291,7 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
                     switch (mainMenuForm.gpsInformation.typeOfPositionSystem)
                     {
                         // -----------------------------------------------------------
-                        case TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS:
+                        case ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS:
                             vaErrorXYZ_SCwithCurrentRadius = new ZalriVia.Business.Kinematics.dVector3 [iNumberOfRefPoints];
                             fHeadingError_SCwithCurrentRadius = new float[iNumberOfRefPoints];
                             fHorReachError_SCwithCurrentRadius = new float[iNumberOfRefPoints];
@@ -366,7 +366,7 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
                             }
                             break;
                         // -----------------------------------------------------------
-                        case TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS:
+                        case ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS:
                             ZalriVia.Business.Kinematics.dVector3 vTmpSlewCenter_BucketTip = new ZalriVia.Business.Kinematics.dVector3();
                             // Reach error = horizontal distance centre→bucket minus horizontal
                             // distance centre→reference. Example: bucket offset (3, 4) gives 5,
@@ -408,7 +408,7 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
                 // Checks whether the circle centres recorded with the individual measurements
                 // drifted apart during measuring. It only runs for a single antenna and only
                 // before any single-antenna re-estimate.
-                if (mainMenuForm.gpsInformation.typeOfPositionSystem == TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS && !bReEstimateHeadingErrorSingleAntenna)
+                if (mainMenuForm.gpsInformation.typeOfPositionSystem == ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS && !bReEstimateHeadingErrorSingleAntenna)
                 {
                     double dMAX_SCmovementXY, dMAX_SCmovementXYZ; ZalriVia.Business.Kinematics.dVector3 dvNorm2ErrorSC = new ZalriVia.Business.Kinematics.dVector3(), dvMaxNorm2Error = new ZalriVia.Business.Kinematics.dVector3();
                     if (bDEBUG_SCmovement)
@@ -455,7 +455,7 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
                     }
                 }
 
-                if (mainMenuForm.gpsInformation.typeOfPositionSystem == TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS && bReEstimateHeadingErrorSingleAntenna == true)
+                if (mainMenuForm.gpsInformation.typeOfPositionSystem == ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS && bReEstimateHeadingErrorSingleAntenna == true)
                 {
                     if (bDEBUG == true)
                     {
@@ -503,7 +503,7 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
                     CalculateHeadingAndReachError(vaNewEstimateOfBucketPos, vaRefPoint, SC_EstimRadiusTmp, 
                                                   ref fHeadingError_NewEstimates, ref fHorReachError_NewEstimates);
                 }
-                else if (mainMenuForm.gpsInformation.typeOfPositionSystem == TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS)
+                else if (mainMenuForm.gpsInformation.typeOfPositionSystem == ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS)
                 {
                     // Body-frame vector from antenna 1 to antenna 2, with X sideways, Y height and
                     // Z lengthwise. Only the lengthwise term uses the stepped Ant2 value, so each
@@ -632,7 +632,7 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
                 TextBackGroundColor = mainMenuForm.graphicParameters.CalculatorTextBoxBackColor;
 
                 // Ant2 offsets are only read for dual antenna; in single-antenna mode they stay 0.
-                if (mainMenuForm.gpsInformation.typeOfPositionSystem == TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS)
+                if (mainMenuForm.gpsInformation.typeOfPositionSystem == ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS)
                 {
                     fAnt2_BodyOff_Lengthw_CurrentValue = mainMenuForm.ex.ReadPitchAuxAntenna(mainMenuForm.ex.GetCurrentExcavatorName);
                     fAnt2_BodyOff_Lengthw_NewValue = fAnt2_BodyOff_Lengthw_CurrentValue;
@@ -832,135 +832,135 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
                         {
                             // Write 'First Row':
                             Graphics_ZalriViaForm.DrawString("P1: " + sGreekCapitalDelta + " headingº",
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol1_Start, fRow1, fCol1_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol1_Start, fRow1, fCol1_Width, 40f)));
                             dTemp = fHeadingError_NewEstimates[0] * Convert.ToSingle(180 / Math.PI);        // converts 'radians' into 'degree'
                             // Formatted with ReturnStringWithRightAmountOfDesimals instead of
                             // RoundDouble, so values below dEpsilon are not forced to 0 here.
                             Graphics_ZalriViaForm.DrawString(UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(dTemp.ToString(), 3),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol2_Start, fRow1, fCol2_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol2_Start, fRow1, fCol2_Width, 40f)));
                             Graphics_ZalriViaForm.DrawString(           sGreekCapitalDelta + " horizontal:",
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol3_Start, fRow1, fCol3_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol3_Start, fRow1, fCol3_Width, 40f)));
                             dTemp = Math.Sqrt(Math.Pow(vaErrorXYZ_NewEstimates[0].X, 2) + Math.Pow(vaErrorXYZ_NewEstimates[0].Y, 2));
                             Graphics_ZalriViaForm.DrawString(UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(dTemp.ToString(), 3),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol4_Start, fRow1, fCol4_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol4_Start, fRow1, fCol4_Width, 40f)));
                         }
                         if (iNumberOfRefPoints > 1)
                         {
                             // Write 'Second Row':
                             Graphics_ZalriViaForm.DrawString("P2: " + sGreekCapitalDelta + " headingº",
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol1_Start, fRow2, fCol1_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol1_Start, fRow2, fCol1_Width, 40f)));
                             dTemp = fHeadingError_NewEstimates[1] * Convert.ToSingle(180 / Math.PI);        // converts 'radians' into 'degree'
                             Graphics_ZalriViaForm.DrawString(UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(dTemp.ToString(), 3),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol2_Start, fRow2, fCol2_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol2_Start, fRow2, fCol2_Width, 40f)));
                             Graphics_ZalriViaForm.DrawString(           sGreekCapitalDelta + " horizontal:",
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol3_Start, fRow2, fCol3_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol3_Start, fRow2, fCol3_Width, 40f)));
                             dTemp = Math.Sqrt(Math.Pow(vaErrorXYZ_NewEstimates[1].X, 2) + Math.Pow(vaErrorXYZ_NewEstimates[1].Y, 2));
                             Graphics_ZalriViaForm.DrawString(UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(dTemp.ToString(), 3),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol4_Start, fRow2, fCol4_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol4_Start, fRow2, fCol4_Width, 40f)));
                         }
                         if (iNumberOfRefPoints > 2)
                         {
                             // Write 'Third Row':
                             Graphics_ZalriViaForm.DrawString("P3: " + sGreekCapitalDelta + " headingº",
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol1_Start, fRow3, fCol1_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol1_Start, fRow3, fCol1_Width, 40f)));
                             dTemp = fHeadingError_NewEstimates[2] * Convert.ToSingle(180 / Math.PI);        // converts 'radians' into 'degree'
                             Graphics_ZalriViaForm.DrawString(UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(dTemp.ToString(), 3),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol2_Start, fRow3, fCol2_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol2_Start, fRow3, fCol2_Width, 40f)));
                             Graphics_ZalriViaForm.DrawString(           sGreekCapitalDelta + " horizontal:",
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol3_Start, fRow3, fCol3_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol3_Start, fRow3, fCol3_Width, 40f)));
                             dTemp = Math.Sqrt(Math.Pow(vaErrorXYZ_NewEstimates[2].X, 2) + Math.Pow(vaErrorXYZ_NewEstimates[2].Y, 2));
                             Graphics_ZalriViaForm.DrawString(UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(dTemp.ToString(), 3),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol4_Start, fRow3, fCol4_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol4_Start, fRow3, fCol4_Width, 40f)));
                         }
                         if (iNumberOfRefPoints > 3)
                         {
                             // Write 'Fourth Row':
                             Graphics_ZalriViaForm.DrawString("P4: " + sGreekCapitalDelta + " headingº",
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol1_Start, fRow4, fCol1_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol1_Start, fRow4, fCol1_Width, 40f)));
                             dTemp = fHeadingError_NewEstimates[3] * Convert.ToSingle(180 / Math.PI);        // converts 'radians' into 'degree'
                             Graphics_ZalriViaForm.DrawString(UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(dTemp.ToString(), 3),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol2_Start, fRow4, fCol2_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol2_Start, fRow4, fCol2_Width, 40f)));
                             Graphics_ZalriViaForm.DrawString(           sGreekCapitalDelta + " horizontal:",
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol3_Start, fRow4, fCol3_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol3_Start, fRow4, fCol3_Width, 40f)));
                             dTemp = Math.Sqrt(Math.Pow(vaErrorXYZ_NewEstimates[3].X, 2) + Math.Pow(vaErrorXYZ_NewEstimates[3].Y, 2));
                             Graphics_ZalriViaForm.DrawString(UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(dTemp.ToString(), 3),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol4_Start, fRow4, fCol4_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol4_Start, fRow4, fCol4_Width, 40f)));
                         }
                         if (iNumberOfRefPoints > 4)
                         {
                             // Write 'Fifth Row':
                             Graphics_ZalriViaForm.DrawString("P5: " + sGreekCapitalDelta + " headingº",
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol1_Start, fRow5, fCol1_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol1_Start, fRow5, fCol1_Width, 40f)));
                             dTemp = fHeadingError_NewEstimates[4] * Convert.ToSingle(180 / Math.PI);        // converts 'radians' into 'degree'
                             Graphics_ZalriViaForm.DrawString(UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(dTemp.ToString(), 3),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol2_Start, fRow5, fCol2_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol2_Start, fRow5, fCol2_Width, 40f)));
                             Graphics_ZalriViaForm.DrawString(           sGreekCapitalDelta + " horizontal:",
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol3_Start, fRow5, fCol3_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol3_Start, fRow5, fCol3_Width, 40f)));
                             dTemp = Math.Sqrt(Math.Pow(vaErrorXYZ_NewEstimates[4].X, 2) + Math.Pow(vaErrorXYZ_NewEstimates[4].Y, 2));
                             Graphics_ZalriViaForm.DrawString(UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(dTemp.ToString(), 3),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol4_Start, fRow5, fCol4_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol4_Start, fRow5, fCol4_Width, 40f)));
                         }
 
                         // Write ' Pitch-Offset & Roll-Offset' row 1/2:
                         Graphics_ZalriViaForm.DrawString("Roll offset Ant1:",
-                                                         TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                         ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                          new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                         TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(250, 280, 360, 30)));
+                                                         ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(250, 280, 360, 30)));
 
                         // Write ' Pitch-Offset & Roll-Offset' row 2/2:
                         Graphics_ZalriViaForm.DrawString("Pitch offset Ant1:",
-                                                         TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                         ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                          new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                         TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(250, 310, 360, 30)));
+                                                         ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(250, 310, 360, 30)));
 
                         // Write 'SC estim radius' additional row 1/:
                         if (bDEBUG_ListBox == true)
                             Console.WriteLine("\nListBoxS(): Calling DrawString() for  fEstimatedRadius = " + fEstimatedRadius.ToString());
                         // Shows −1 when no radius was estimated.
                         Graphics_ZalriViaForm.DrawString("= Estim slew center radius:     " + UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(fEstimatedRadius.ToString(), 3),
-                                                         TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                         ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                          new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                         TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(230, 340, 360, 30)));
+                                                         ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(230, 340, 360, 30)));
 
                         sAnt1_RollOffset_NewValue = UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(fAnt1_BodyOff_Sidew_NewValue.ToString(), 3);
                         iCounterAnt1++;
@@ -975,7 +975,7 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
                         }
                         Graphics_Ant1_RollOffset.Clear(TextBackGroundColor);
                         Graphics_Ant1_RollOffset.DrawString(sAnt1_RollOffset_NewValue,
-                                                            TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                            ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                             TextBrush, 1, 1);
                         PB_Ant1_RollOffset.Image = Bitmap_Ant1_RollOffset;
                         PB_Ant1_RollOffset.Location = new Point(520, 280);
@@ -1018,118 +1018,118 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
                         {
                             // Write 'First Row':
                             Graphics_ZalriViaForm.DrawString("P1: " + sGreekCapitalDelta + " headingº",
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol1_Start, fRow1, fCol1_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol1_Start, fRow1, fCol1_Width, 40f)));
                             dTemp = fHeadingError_NewEstimates[0] * Convert.ToSingle(180 / Math.PI);        // converts 'radians' into 'degree'
                             Graphics_ZalriViaForm.DrawString(UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(dTemp.ToString(), 3),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol2_Start, fRow1, fCol2_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol2_Start, fRow1, fCol2_Width, 40f)));
                             Graphics_ZalriViaForm.DrawString(           sGreekCapitalDelta + " horizontal:",
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol3_Start, fRow1, fCol3_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol3_Start, fRow1, fCol3_Width, 40f)));
                             dTemp = Math.Sqrt(Math.Pow(vaErrorXYZ_NewEstimates[0].X, 2) + Math.Pow(vaErrorXYZ_NewEstimates[0].Y, 2));
                             Graphics_ZalriViaForm.DrawString(UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(dTemp.ToString(), 3),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol4_Start, fRow1, fCol4_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol4_Start, fRow1, fCol4_Width, 40f)));
                         }
                         if (iNumberOfRefPoints > 1)
                         {
                             // Write 'Second Row':
                             Graphics_ZalriViaForm.DrawString("P2: " + sGreekCapitalDelta + " headingº",
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol1_Start, fRow2, fCol1_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol1_Start, fRow2, fCol1_Width, 40f)));
                             dTemp = fHeadingError_NewEstimates[1] * Convert.ToSingle(180 / Math.PI);        // converts 'radians' into 'degree'
                             Graphics_ZalriViaForm.DrawString(UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(dTemp.ToString(), 3),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol2_Start, fRow2, fCol2_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol2_Start, fRow2, fCol2_Width, 40f)));
                             Graphics_ZalriViaForm.DrawString(           sGreekCapitalDelta + " horizontal:",
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol3_Start, fRow2, fCol3_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol3_Start, fRow2, fCol3_Width, 40f)));
                             dTemp = Math.Sqrt(Math.Pow(vaErrorXYZ_NewEstimates[1].X, 2) + Math.Pow(vaErrorXYZ_NewEstimates[1].Y, 2));
                             Graphics_ZalriViaForm.DrawString(UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(dTemp.ToString(), 3),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol4_Start, fRow2, fCol4_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol4_Start, fRow2, fCol4_Width, 40f)));
                         }
                         if (iNumberOfRefPoints > 2)
                         {
                             // Write 'Third Row':
                             Graphics_ZalriViaForm.DrawString("P3: " + sGreekCapitalDelta + " headingº",
-                                                            TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                            ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol1_Start, fRow3, fCol1_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol1_Start, fRow3, fCol1_Width, 40f)));
                             dTemp = fHeadingError_NewEstimates[2] * Convert.ToSingle(180 / Math.PI);        // converts 'radians' into 'degree'
                             Graphics_ZalriViaForm.DrawString(UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(dTemp.ToString(), 3),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol2_Start, fRow3, fCol2_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol2_Start, fRow3, fCol2_Width, 40f)));
                             Graphics_ZalriViaForm.DrawString(           sGreekCapitalDelta + " horizontal:",
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol3_Start, fRow3, fCol3_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol3_Start, fRow3, fCol3_Width, 40f)));
                             dTemp = Math.Sqrt(Math.Pow(vaErrorXYZ_NewEstimates[2].X, 2) + Math.Pow(vaErrorXYZ_NewEstimates[2].Y, 2));
                             Graphics_ZalriViaForm.DrawString(UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(dTemp.ToString(), 3),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol4_Start, fRow3, fCol4_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol4_Start, fRow3, fCol4_Width, 40f)));
                         }
                         if (iNumberOfRefPoints > 3)
                         {
                             // Write 'Fourth Row':
                             Graphics_ZalriViaForm.DrawString("P4: " + sGreekCapitalDelta + " headingº",
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol1_Start, fRow4, fCol1_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol1_Start, fRow4, fCol1_Width, 40f)));
                             dTemp = fHeadingError_NewEstimates[3] * Convert.ToSingle(180 / Math.PI);        // converts 'radians' into 'degree'
                             Graphics_ZalriViaForm.DrawString(UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(dTemp.ToString(), 3),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol2_Start, fRow4, fCol2_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol2_Start, fRow4, fCol2_Width, 40f)));
                             Graphics_ZalriViaForm.DrawString(           sGreekCapitalDelta + " horizontal:",
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol3_Start, fRow4, fCol3_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol3_Start, fRow4, fCol3_Width, 40f)));
                             dTemp = Math.Sqrt(Math.Pow(vaErrorXYZ_NewEstimates[3].X, 2) + Math.Pow(vaErrorXYZ_NewEstimates[3].Y, 2));
                             Graphics_ZalriViaForm.DrawString(UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(dTemp.ToString(), 3),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol4_Start, fRow4, fCol4_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol4_Start, fRow4, fCol4_Width, 40f)));
                         }
                         if (iNumberOfRefPoints > 4)
                         {
                             // Write 'Fifth Row':
                             Graphics_ZalriViaForm.DrawString("P5: " + sGreekCapitalDelta + " headingº",
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol1_Start, fRow5, fCol1_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol1_Start, fRow5, fCol1_Width, 40f)));
                             dTemp = fHeadingError_NewEstimates[4] * Convert.ToSingle(180 / Math.PI);        // converts 'radians' into 'degree'
                             Graphics_ZalriViaForm.DrawString(UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(dTemp.ToString(), 3),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol2_Start, fRow5, fCol2_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol2_Start, fRow5, fCol2_Width, 40f)));
                             Graphics_ZalriViaForm.DrawString(           sGreekCapitalDelta + " horizontal:",
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol3_Start, fRow5, fCol3_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol3_Start, fRow5, fCol3_Width, 40f)));
                             dTemp = Math.Sqrt(Math.Pow(vaErrorXYZ_NewEstimates[4].X, 2) + Math.Pow(vaErrorXYZ_NewEstimates[4].Y, 2));
                             Graphics_ZalriViaForm.DrawString(UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(dTemp.ToString(), 3),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol4_Start, fRow5, fCol4_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol4_Start, fRow5, fCol4_Width, 40f)));
                         }
 
                         // Write 'boom offset':
                         Graphics_ZalriViaForm.DrawString("Boom offset:",
-                                                         TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_20f),
+                                                         ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_20f),
                                                          new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                         TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(280, 280, 360, 40)));
+                                                         ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(280, 280, 360, 40)));
                         sBoomOffset = UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(fBoomOffset_NewValue.ToString(), 3);
                         iCounterBoomOffset++;
                         if (iCounterBoomOffset <= 1)
@@ -1139,7 +1139,7 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
                         }
                         Graphics_BoomOffset.Clear(TextBackGroundColor);
                         Graphics_BoomOffset.DrawString(sBoomOffset, 
-                                                       TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_20f),
+                                                       ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_20f),
                                                        TextBrush, 1, 1);
                         PB_BoomOffset.Image = Bitmap_BoomOffset;
                         PB_BoomOffset.Location = new Point(520, 280);
@@ -1293,131 +1293,131 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
                         {
                             // Write 'First Row':
                             Graphics_ZalriViaForm.DrawString("P1: " + sGreekCapitalDelta + " headingº",
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol1_Start, fRow1, fCol1_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol1_Start, fRow1, fCol1_Width, 40f)));
                             dTemp = fHeadingError[0] * Convert.ToSingle(180 / Math.PI);        // converts 'radians' into 'degree'
                             // Rounded so that angles under 0.001° show as 0.
                             RoundDouble(ref dTemp, dEpsilon);
                             Graphics_ZalriViaForm.DrawString(dTemp.ToString(),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol2_Start, fRow1, fCol2_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol2_Start, fRow1, fCol2_Width, 40f)));
                             Graphics_ZalriViaForm.DrawString("Ideal PitchOffset Ant2:",
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol3_Start, fRow1, fCol3_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol3_Start, fRow1, fCol3_Width, 40f)));
                             // Ideal Ant2 lengthwise offset computed on the first pass. It does not
                             // change with Plus or Minus.
                             fTemp = IdealAntenna2OffZ[0];
                             RoundFloat(ref fTemp, dEpsilon);
                             Graphics_ZalriViaForm.DrawString(fTemp.ToString(),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol4_Start, fRow1, fCol4_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol4_Start, fRow1, fCol4_Width, 40f)));
                         }
                         if (iNumberOfRefPoints > 1)
                         {
                             // Write 'Second Row':
                             Graphics_ZalriViaForm.DrawString("P2: " + sGreekCapitalDelta + " headingº",
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol1_Start, fRow2, fCol1_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol1_Start, fRow2, fCol1_Width, 40f)));
                             dTemp = fHeadingError[1] * Convert.ToSingle(180 / Math.PI);        // converts 'radians' into 'degree'
                             RoundDouble(ref dTemp, dEpsilon);
                             Graphics_ZalriViaForm.DrawString(dTemp.ToString(),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol2_Start, fRow2, fCol2_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol2_Start, fRow2, fCol2_Width, 40f)));
                             Graphics_ZalriViaForm.DrawString("Ideal PitchOffset Ant2:",
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol3_Start, fRow2, fCol3_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol3_Start, fRow2, fCol3_Width, 40f)));
                             fTemp = IdealAntenna2OffZ[1];
                             RoundFloat(ref fTemp, dEpsilon);
                             Graphics_ZalriViaForm.DrawString(fTemp.ToString(),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol4_Start, fRow2, fCol4_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol4_Start, fRow2, fCol4_Width, 40f)));
                         }
                         if (iNumberOfRefPoints > 2)
                         {
                             // Write 'Third Row':
                             Graphics_ZalriViaForm.DrawString("P3: " + sGreekCapitalDelta + " headingº",
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol1_Start, fRow3, fCol1_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol1_Start, fRow3, fCol1_Width, 40f)));
                             dTemp = fHeadingError[2] * Convert.ToSingle(180 / Math.PI);        // converts 'radians' into 'degree'
                             RoundDouble(ref dTemp, dEpsilon);
                             Graphics_ZalriViaForm.DrawString(dTemp.ToString(),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol2_Start, fRow3, fCol2_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol2_Start, fRow3, fCol2_Width, 40f)));
                             Graphics_ZalriViaForm.DrawString("Ideal PitchOffset Ant2:",
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol3_Start, fRow3, fCol3_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol3_Start, fRow3, fCol3_Width, 40f)));
                             fTemp = IdealAntenna2OffZ[2];
                             RoundFloat(ref fTemp, dEpsilon);
                             Graphics_ZalriViaForm.DrawString(fTemp.ToString(),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol4_Start, fRow3, fCol4_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol4_Start, fRow3, fCol4_Width, 40f)));
                         }
                         if (iNumberOfRefPoints > 3)
                         {
                             // Write 'Fourth Row':
                             Graphics_ZalriViaForm.DrawString("P4: " + sGreekCapitalDelta + " headingº",
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol1_Start, fRow4, fCol1_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol1_Start, fRow4, fCol1_Width, 40f)));
                             dTemp = fHeadingError[3] * Convert.ToSingle(180 / Math.PI);        // converts 'radians' into 'degree'
                             RoundDouble(ref dTemp, dEpsilon);
                             Graphics_ZalriViaForm.DrawString(dTemp.ToString(),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol2_Start, fRow4, fCol2_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol2_Start, fRow4, fCol2_Width, 40f)));
                             Graphics_ZalriViaForm.DrawString("Ideal PitchOffset Ant2:",
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol3_Start, fRow4, fCol3_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol3_Start, fRow4, fCol3_Width, 40f)));
                             fTemp = IdealAntenna2OffZ[3];
                             RoundFloat(ref fTemp, dEpsilon);
                             Graphics_ZalriViaForm.DrawString(fTemp.ToString(),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol4_Start, fRow4, fCol4_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol4_Start, fRow4, fCol4_Width, 40f)));
                         }
                         if (iNumberOfRefPoints > 4)
                         {
                             // Write 'Fifth Row':
                             Graphics_ZalriViaForm.DrawString("P5: " + sGreekCapitalDelta + " headingº",
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol1_Start, fRow5, fCol1_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol1_Start, fRow5, fCol1_Width, 40f)));
                             dTemp = fHeadingError[4] * Convert.ToSingle(180 / Math.PI);        // converts 'radians' into 'degree'
                             RoundDouble(ref dTemp, dEpsilon);
                             Graphics_ZalriViaForm.DrawString(dTemp.ToString(),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol2_Start, fRow5, fCol2_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol2_Start, fRow5, fCol2_Width, 40f)));
                             Graphics_ZalriViaForm.DrawString("Ideal PitchOffset Ant2:",
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol3_Start, fRow5, fCol3_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol3_Start, fRow5, fCol3_Width, 40f)));
                             fTemp = IdealAntenna2OffZ[4];
                             RoundFloat(ref fTemp, dEpsilon);
                             Graphics_ZalriViaForm.DrawString(fTemp.ToString(),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                              new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol4_Start, fRow5, fCol4_Width, 40f)));
+                                                             ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(fCol4_Start, fRow5, fCol4_Width, 40f)));
                         }
 
                         // Write 'Pitch-Offset' row 1/1:
                         Graphics_ZalriViaForm.DrawString("Pitch offset Ant2:",
-                                                         TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_20f),
+                                                         ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_20f),
                                                          new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                                         TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(280, 280, 360, 40)));
+                                                         ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(280, 280, 360, 40)));
 
                         // Shows the stepped Ant2 lengthwise value; the heading rows above show its
                         // effect.
@@ -1430,7 +1430,7 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
                         }
                         Graphics_Ant2_PitchOffset.Clear(TextBackGroundColor);
                         Graphics_Ant2_PitchOffset.DrawString(sAntenna2_PitchOffset,
-                                                            TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_20f),
+                                                            ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_20f),
                                                             TextBrush, 1, 1);
                         PB_Ant2_PitchOffset.Image = Bitmap_Ant2_PitchOffset;
                         PB_Ant2_PitchOffset.Location = new Point(520, 280);
@@ -1529,10 +1529,10 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
                     // The page number is placed relative to the right screen edge: screen width
                     // minus the scaled side distance plus the label width.
                     Graphics_ZalriViaForm.DrawString("1/5",
-                                                     TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                     ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                      new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                      mainMenuForm.ComputerScreenResolution.Width -
-                                                     TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false),
+                                                     ZalriVia.SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false),
                                                      mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                     // The title depends on bResultsBasedOnEstimatedRadius, so it is redrawn after
                     // every Recalculate toggle.
@@ -1562,28 +1562,28 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
 
                 case enumWindowState.SingleAntenna_Page2_AntOffsets:
                     Graphics_ZalriViaForm.DrawString("2/5",
-                                                     TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                     ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                      new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                      mainMenuForm.ComputerScreenResolution.Width -
-                                                     TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false),
+                                                     ZalriVia.SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false),
                                                      mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                     break;
 
                 case enumWindowState.SingleAntenna_Page3_BoomOffset:
                     Graphics_ZalriViaForm.DrawString("3/5",
-                                                     TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                     ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                      new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                      mainMenuForm.ComputerScreenResolution.Width -
-                                                     TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false),
+                                                     ZalriVia.SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false),
                                                      mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                     break;
 
                 case enumWindowState.SingleAntenna_Page4_NewEstimates:
                     Graphics_ZalriViaForm.DrawString("4/5",
-                                                     TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                     ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                      new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                      mainMenuForm.ComputerScreenResolution.Width -
-                                                     TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false),
+                                                     ZalriVia.SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false),
                                                      mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                     Graphics_ZalriViaForm.DrawString(mainMenuForm.allTextStrings.GPS_NewEstimatesBasedOn,
                                                      TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_24f,
@@ -1597,28 +1597,28 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
 
                 case enumWindowState.DualAntenna_Page1_CoordinateError:
                     Graphics_ZalriViaForm.DrawString("1/4",
-                                                     TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                     ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                      new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                      mainMenuForm.ComputerScreenResolution.Width -
-                                                     TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false),
+                                                     ZalriVia.SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false),
                                                      mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                     break;
 
                 case enumWindowState.DualAntenna_Page2_HeadingError:
                     Graphics_ZalriViaForm.DrawString("2/4",
-                                                     TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                     ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                      new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                      mainMenuForm.ComputerScreenResolution.Width -
-                                                     TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false),
+                                                     ZalriVia.SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false),
                                                      mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                     break;
 
                 case enumWindowState.DualAntenna_Page3_Estimated:
                     Graphics_ZalriViaForm.DrawString("3/4",
-                                                     TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                                                     ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                                      new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                      mainMenuForm.ComputerScreenResolution.Width -
-                                                     TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false),
+                                                     ZalriVia.SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false),
                                                      mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                     break;
             }
@@ -1885,7 +1885,7 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
         {
             switch(mainMenuForm.gpsInformation.typeOfPositionSystem)
             {
-                case TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS:
+                case ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS:
                     switch (windowState)
                     {
                         case enumWindowState.SingleAntenna_Page2_AntOffsets:
@@ -1910,7 +1910,7 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
                     ButtonSettings();
                     break;
                 // -----------------------------------
-                case TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS:
+                case ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS:
                     // In dual-antenna mode this always steps the Ant2 lengthwise offset, whatever
                     // page is open. The buttons are only shown on the heading-error page.
                     fAnt2_BodyOff_Lengthw_NewValue -= 0.003f;
@@ -1933,7 +1933,7 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
         {
             switch(mainMenuForm.gpsInformation.typeOfPositionSystem)
             {
-                case TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS:
+                case ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS:
                     switch (windowState)
                     {
                         case enumWindowState.SingleAntenna_Page2_AntOffsets:
@@ -1954,7 +1954,7 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
                     ButtonSettings();
                     break;
                 // -----------------------------------
-                case TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS:
+                case ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS:
                     fAnt2_BodyOff_Lengthw_NewValue += 0.003f;
                     if (fAnt2_BodyOff_Lengthw_NewValue != fAnt2_BodyOff_Lengthw_CurrentValue)
                         bChangesHaveBeenMade = true;
@@ -1977,7 +1977,7 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
             switch (mainMenuForm.gpsInformation.typeOfPositionSystem)
             {
                 // ------------------------------------------------------
-                case TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS:
+                case ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS:
                     iNextButtonCounter ++;
                     if (iNextButtonCounter == 1)
                     {
@@ -2030,7 +2030,7 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
                     break;
 
                 // ------------------------------------------------------
-                case TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS:
+                case ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS:
                     iNextButtonCounter++;
                     if (iNextButtonCounter == 1)
                     {
@@ -2074,7 +2074,7 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
             switch (mainMenuForm.gpsInformation.typeOfPositionSystem)
             {
                 // ------------------------------------------------------
-                case TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS:
+                case ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS:
                     iNextButtonCounter--;
                     if (iNextButtonCounter == 0)
                     {
@@ -2125,7 +2125,7 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
                     break;
 
                 // ------------------------------------------------------
-                case TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS:
+                case ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS:
                     iNextButtonCounter--;
                     if (iNextButtonCounter == 0)
                     {
@@ -2202,7 +2202,7 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
             {
                 switch (mainMenuForm.gpsInformation.typeOfPositionSystem)
                 {
-                    case TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS:
+                    case ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS:
                         // Convert.ToString(float) formats with the current culture, so the decimal
                         // separator written follows the machine's regional settings. Sideways goes
                         // to the Antenna1 X length and lengthwise to the Antenna1 Z length.
@@ -2232,7 +2232,7 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
                         }
                         break;
 
-                    case TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS:
+                    case ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS:
                         bCommandSuccessful = mainMenuForm.ex.WritePitchLengthAuxAntenna(mainMenuForm.ex.GetCurrentExcavatorName, Convert.ToString(fAnt2_BodyOff_Lengthw_NewValue));
                         if (bDEBUG)
                         {
@@ -2322,7 +2322,7 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
                 float[] fHeading_Ant1SlewCenter = new float[ZalriViaMeasurements.GetLength(0)];
 
                 float fTempBoomLength = 0f;
-                TorlaLin.Enums.HeightOfBucket tempHeightBucket = TorlaLin.Enums.HeightOfBucket.BelowTarget;
+                ZalriVia.HeightOfBucket tempHeightBucket = ZalriVia.HeightOfBucket.BelowTarget;
 
                 updateExcavator.bSkipSurfaceCheck = true;       // if true, bucket shall not be dug into the ground.
                 if (bDEBUG)

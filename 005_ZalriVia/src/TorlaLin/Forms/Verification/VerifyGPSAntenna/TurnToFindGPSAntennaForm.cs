@@ -15,6 +15,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
 
 namespace TorlaLin.Forms.Verification.VerifyGPSAntenna
 {

@@ -201,7 +201,7 @@ namespace TorlaLin.Forms.Verification.Verify_Wizard
             currentExcavatorTypeEnum = mainMenuForm.ex.GetCurrentExcavatorType(mainMenuForm);
             ZalriVia.DrawingClasses.FocusSetting focusSetting = ZalriVia.DrawingClasses.FocusSetting.FocusExcavatorRotationPoint;
             Possible_Projects_OneDTwoD possibleProject_2D_3D = Possible_Projects_OneDTwoD.PlaneDigging;
-            updateExcavator = new ZalriVia.DrawingClasses.UpdateExcavator(currentExcavatorTypeEnum, focusSetting, possibleProject_2D_3D, mainMenuForm, TorlaLin.Enums.enumReferenceMode.RefBucket);
+            updateExcavator = new ZalriVia.DrawingClasses.UpdateExcavator(currentExcavatorTypeEnum, focusSetting, possibleProject_2D_3D, mainMenuForm, ZalriVia.enumReferenceMode.RefBucket);
             updateExcavator.bIgnoreCompass = true;
             updateExcavator.bIgnorePitchAndRoll = true;
             ButtonSettings();

@@ -11,6 +11,7 @@ using TorlaLin.Forms.Settings.BucketSettings.NewBucket;
 using TorlaLin.Forms.Settings.MachineSettings.NewMachine;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Sensor;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.Verify_Wizard;
 
 namespace TorlaLin.Forms.Verification.Verify_Wizard
 {

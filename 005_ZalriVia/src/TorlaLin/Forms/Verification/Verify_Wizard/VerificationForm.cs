@@ -11,6 +11,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.Verify_Wizard;
 
 namespace TorlaLin.Forms.Verification.Verify_Wizard
 {

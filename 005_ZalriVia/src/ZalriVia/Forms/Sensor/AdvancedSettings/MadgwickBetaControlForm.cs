@@ -8,6 +8,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using ZalriVia.MachineSensors.Models;
 using System.Threading;
+using ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings;
 
 namespace ZalriVia.Forms.Sensor.AdvancedSettings
 {

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings;
 
 namespace ZalriVia.Forms.Sensor.AdvancedSettings
 {

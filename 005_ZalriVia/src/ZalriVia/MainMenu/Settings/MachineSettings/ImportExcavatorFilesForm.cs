@@ -2,6 +2,7 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.MachineSettings.EnterMachine;
 namespace ZalriVia.MainMenu.Settings.MachineSettings
 {
     using System;

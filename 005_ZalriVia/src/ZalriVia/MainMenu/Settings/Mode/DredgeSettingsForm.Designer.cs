@@ -1,4 +1,6 @@
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms.Settings.DredgeSettings;
 namespace ZalriVia.MainMenu.Settings.Mode
 {
     using System;

@@ -48,7 +48,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings
                 mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
                 ButtonSettings();
                 LabelSettings();
-                listBox = new ZalriVia.GraphicClasses.TwoColumnListBox(this,mainMenuForm);
+                listBox = new TorlaLin.DrawingClasses.GraphicClasses.TwoColumnListBox(this,mainMenuForm);
                 listBox.AddItem (mainMenuForm.allTextStrings.Navigation_LogPossibility);
                 listBox.AddItemSecondColum(mainMenuForm.gmc.getStringsMethods.GetYesNo(mainMenuForm.ShowLogButtonInDiggingWindow)); 
                 listBox.AddItem("Run log");
@@ -213,7 +213,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings
                 this.mainMenuForm.RunLog = this.temporaryRunLog;
             }
 			//Go to hardware settings.
-			ZalriVia.MainMenu.Settings.Hardware.HardwareSettingsForm hardareSettingsForm = new ZalriVia.MainMenu.Settings.Hardware.HardwareSettingsForm(mainMenuForm);
+			TorlaLin.Forms.Settings.Hardware.HardwareSettingsForm hardareSettingsForm = new TorlaLin.Forms.Settings.Hardware.HardwareSettingsForm(mainMenuForm);
 			hardareSettingsForm.Visible = true;
 			hardareSettingsForm.Activate();
 

@@ -15,6 +15,7 @@ using ZalriVia.Sensor.SerialPortIO;
 using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Sensor;
 
 
 namespace ZalriVia.MainMenu.Settings.SensorSettings

@@ -9,6 +9,7 @@ using ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings;
 using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Sensor;
 
 namespace ZalriVia.MainMenu.Settings.SensorSettings
 {

@@ -7,6 +7,7 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Sensor.VariationCalibration;
 
 namespace ZalriVia.MainMenu.Settings.SensorSettings
 {

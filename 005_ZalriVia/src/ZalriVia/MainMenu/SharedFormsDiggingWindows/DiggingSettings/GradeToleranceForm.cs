@@ -10,6 +10,7 @@ using ZalriVia.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.MachineSettings.NewMachine;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
 {

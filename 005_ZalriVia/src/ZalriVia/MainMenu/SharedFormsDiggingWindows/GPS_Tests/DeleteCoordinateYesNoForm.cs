@@ -3,6 +3,7 @@ using ZalriVia.GraphicClasses;
 using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.GNSS;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
 {

@@ -5,6 +5,7 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Verification.GPSCoordinateCheck;
+using TorlaLin.Forms.GNSS.StoreCoordinates;
 
 
 

@@ -15,6 +15,8 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Verification.GPSCoordinateCheck;
 using TorlaLin.Structs;
 using ZalriVia.Business.Kinematics;
+using TorlaLin.Forms.Digging.Projects;
+using TorlaLin.Forms.GNSS;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
 {

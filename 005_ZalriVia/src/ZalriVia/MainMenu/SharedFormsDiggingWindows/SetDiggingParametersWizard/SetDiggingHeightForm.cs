@@ -7,6 +7,9 @@ using ZalriVia.GraphicClasses.NewGraphicClasses;
 using TorlaLin;
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms;
+using TorlaLin.Forms.Digging;
+using TorlaLin.Forms.Digging.SetDiggingParametersWizard;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
 {
@@ -825,7 +828,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
         private void DetailsButton_Pressed(object sender, EventArgs e)
         {
             this.Enabled = false;
-            ZalriVia.MainMenu.SharedFormsDiggingWindows.DetailWindows.DiggingHeightDetails diggingHeightDetails = 
+            TorlaLin.Forms.Digging.DetailWindows.DiggingHeightDetails diggingHeightDetails = 
                 new DetailWindows.DiggingHeightDetails(this.mainMenuForm, this.topLevelDiggingModeEnum, this);
             diggingHeightDetails.Visible = true;
             diggingHeightDetails.Activate();

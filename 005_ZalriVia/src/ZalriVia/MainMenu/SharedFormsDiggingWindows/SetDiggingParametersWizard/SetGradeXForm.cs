@@ -9,6 +9,8 @@ using TorlaLin;
 using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging;
+using TorlaLin.Forms.Digging.SetDiggingParametersWizard;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
 {

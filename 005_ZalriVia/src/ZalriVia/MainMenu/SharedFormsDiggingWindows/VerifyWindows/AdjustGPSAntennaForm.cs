@@ -3,6 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Verification.VerifyGPSAntenna;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
 {

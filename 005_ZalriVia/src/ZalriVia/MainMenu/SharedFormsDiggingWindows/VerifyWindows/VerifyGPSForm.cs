@@ -19,6 +19,10 @@ using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Structs;
 using ZalriVia.Business.Kinematics;
+using TorlaLin.Forms.Digging;
+using TorlaLin.Forms.GNSS;
+using TorlaLin.Forms.GNSS.StoreCoordinates;
+using TorlaLin.Forms.Verification.VerifyGPSAntenna;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
 {

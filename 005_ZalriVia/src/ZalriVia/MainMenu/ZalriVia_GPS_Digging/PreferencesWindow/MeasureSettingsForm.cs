@@ -10,6 +10,8 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging.DiggingSettings;
+using TorlaLin.Forms.Digging.DiggingSettings.ExtendableARm;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
 {
@@ -123,7 +125,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                     // Set so that XYZForm knows it was opened from this screen.
                     this.mainMenuForm.bFromMeasureSettings = true;
 
-                    new ZalriVia.MainMenu.Settings.Hardware.GPS.XYZForm(this.mainMenuForm) { Visible = true }.Activate();
+                    new TorlaLin.Forms.Settings.Hardware.XYZSettings.XYZForm(this.mainMenuForm) { Visible = true }.Activate();
                     break;
                 default:
                     break;

@@ -2,6 +2,8 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin;
+using TorlaLin.Forms.Digging.DiggingSettings;
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
 {
     using ZalriVia.GraphicClasses;

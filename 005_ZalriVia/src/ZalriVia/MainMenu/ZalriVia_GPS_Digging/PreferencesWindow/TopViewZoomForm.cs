@@ -11,6 +11,7 @@ using CalriLio;
 using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Sensor;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
 {

@@ -9,6 +9,7 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging.Projects;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects
 {

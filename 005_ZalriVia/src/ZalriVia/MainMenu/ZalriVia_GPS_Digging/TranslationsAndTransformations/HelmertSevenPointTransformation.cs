@@ -2,6 +2,7 @@ using System;
 
 using IxraVo;
 using IxraVo.Vector;
+using ZalriVia.Business.Kinematics;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations
 {

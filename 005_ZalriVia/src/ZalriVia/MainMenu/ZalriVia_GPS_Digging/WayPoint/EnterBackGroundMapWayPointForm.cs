@@ -15,6 +15,7 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Structs;
+using TorlaLin.Forms.Digging.Background;
 
 
 

@@ -1,3 +1,4 @@
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
 namespace TorlaLin.Forms.Digging.DiggingSettings.ExtendableARm
 {
     using ZalriVia;

@@ -104,7 +104,7 @@ namespace TorlaLin.Forms.Settings.Backup_Import.Import
         {
             Graphics_ZalriViaForm.DrawString(
                 this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
-                TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(
+                ZalriVia.SizeAndLocationClass.AdjustToScreenSize(
                 TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_10f),
                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                 Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
@@ -112,10 +112,10 @@ namespace TorlaLin.Forms.Settings.Backup_Import.Import
 
             Graphics_ZalriViaForm.DrawString(
                 mainMenuForm.allTextStrings.ProgramSettings_ImportYesNoText,
-                TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(
+                ZalriVia.SizeAndLocationClass.AdjustToScreenSize(
                     TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                     new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor), 
-                    TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(
+                    ZalriVia.SizeAndLocationClass.AdjustToScreenSize(
                         new RectangleF(
                             mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 
                             80,
@@ -124,10 +124,10 @@ namespace TorlaLin.Forms.Settings.Backup_Import.Import
 
             Graphics_ZalriViaForm.DrawString(
                 mainMenuForm.allTextStrings.ProgramSettings_WarningCurrentSettingsWillBeOverwrittenText,
-                TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(
+                ZalriVia.SizeAndLocationClass.AdjustToScreenSize(
                     TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                     new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor), 
-                    TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(
+                    ZalriVia.SizeAndLocationClass.AdjustToScreenSize(
                         new RectangleF(
                             mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
                             350,

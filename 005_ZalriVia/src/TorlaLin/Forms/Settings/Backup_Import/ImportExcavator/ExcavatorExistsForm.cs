@@ -103,7 +103,7 @@ namespace TorlaLin.Forms.Settings.Backup_Import.ImportExcavator
                 // 120 before AdjustToScreenSize scales it.
                 Graphics_ZalriViaForm.DrawString(
                 this.mainMenuForm.allTextStrings.Machine_TooManyMachines,
-                TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(
+                ZalriVia.SizeAndLocationClass.AdjustToScreenSize(
                     TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_20f),
                     new System.Drawing.SolidBrush(this.mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
                     SizeAndLocationClass.AdjustToScreenSize(
@@ -120,7 +120,7 @@ namespace TorlaLin.Forms.Settings.Backup_Import.ImportExcavator
             {
                 Graphics_ZalriViaForm.DrawString(
                     this.mainMenuForm.allTextStrings.ImportExcavator_ExcavatorExists,
-                    TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(
+                    ZalriVia.SizeAndLocationClass.AdjustToScreenSize(
                         TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_20f),
                         new System.Drawing.SolidBrush(this.mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
                         SizeAndLocationClass.AdjustToScreenSize(

@@ -13,6 +13,8 @@ using TorlaLin.Forms.Settings.BucketSettings.CalibrateBucketBottom;
 using TorlaLin.Forms.Settings.BucketSettings.NewBucket;
 using TorlaLin.Forms.Settings.BucketSettings.NewBucket.TiltForms;
 using TorlaLin.Forms.Settings.BucketSettings.NewBucketDetails;
+using ZalriVia.MainMenu;
+using ZalriVia.MainMenu.Settings.BucketSettings.NewBucket;
 
 namespace TorlaLin.Forms.Settings.BucketSettings.EnterBucket
 {

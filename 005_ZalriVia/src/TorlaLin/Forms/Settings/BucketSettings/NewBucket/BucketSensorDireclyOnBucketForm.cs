@@ -16,6 +16,7 @@ using TorlaLin.Forms.Troubleshooting.FirstBucketTestWizard;
 using TorlaLin.Forms.Troubleshooting.SecondBucketTestWizard;
 using TorlaLin.Forms.Troubleshooting.SecondExcavatorTestWizard;
 using TorlaLin.Forms.Verification.Verify_Wizard;
+using ZalriVia.MainMenu.Settings.MachineSettings.NewMachine;
 
 namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 {

@@ -215,7 +215,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 				switch (this.ClassCreatedBy)
 				{
 				case NewBucketWizard_Step3_LengthFrontForm.enumClassCreatedBy.Constructor1_Default:
-					this.calculator = new TorlaLin.DrawingClasses.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm)
+					this.calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm)
 					{
 						Text = this.newBucketWizard_TemporaryStore.LengthFront
 					};
@@ -223,7 +223,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 					this.NavigationButtonSettings();
 					break;
 				case NewBucketWizard_Step3_LengthFrontForm.enumClassCreatedBy.Constructor2_AccessedFromNewBucketWizard_SummaryLengths:
-					this.calculator = new TorlaLin.DrawingClasses.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm)
+					this.calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm)
 					{
 						Text = this.newBucketWizard_TemporaryStore.LengthFront
 					};
@@ -231,7 +231,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 					this.NavigationButtonSettings();
 					break;
 				case NewBucketWizard_Step3_LengthFrontForm.enumClassCreatedBy.Constructor22_AccessedFromNewBucketWizard_SummaryLengths_via_DiggingWarningsForm:
-					this.calculator = new TorlaLin.DrawingClasses.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm)
+					this.calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm)
 					{
 						Text = this.newBucketWizard_TemporaryStore.LengthFront
 					};
@@ -241,7 +241,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 				case NewBucketWizard_Step3_LengthFrontForm.enumClassCreatedBy.Constructor3_AccessedFromEnterBucketForm:
 				case NewBucketWizard_Step3_LengthFrontForm.enumClassCreatedBy.Constructor6_AccessedFromTroubleShootWizard:
 				case NewBucketWizard_Step3_LengthFrontForm.enumClassCreatedBy.AdjustableBucketSettingsForm:
-					this.calculator = new TorlaLin.DrawingClasses.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
+					this.calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
 					// A stored front length of zero or below shows as an empty field rather than
 					// as a number.
 					if (mainMenuForm.ex.ReadBuFrontLength(this.sBucketName) > 0f)
@@ -256,7 +256,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 					this.NavigationButtonSettings();
 					break;
 				case NewBucketWizard_Step3_LengthFrontForm.enumClassCreatedBy.Constructor4_AccessedFromDiggingWarningsForm_EntireBucketMissing:
-					this.calculator = new TorlaLin.DrawingClasses.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm)
+					this.calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm)
 					{
 						Text = this.newBucketWizard_TemporaryStore.LengthFront
 					};
@@ -266,7 +266,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 				// This path starts with an empty field, since the value is the one reported
 				// missing.
 				case NewBucketWizard_Step3_LengthFrontForm.enumClassCreatedBy.Constructor5_AccessedFromDiggingWarningsForm_SingleValueMissing:
-					this.calculator = new TorlaLin.DrawingClasses.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
+					this.calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
 					mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 					this.NavigationButtonSettings();
 					break;

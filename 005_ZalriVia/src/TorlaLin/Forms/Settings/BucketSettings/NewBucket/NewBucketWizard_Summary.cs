@@ -13,6 +13,7 @@ using TorlaLin.Forms.Settings.BucketSettings.NewBucketDetails;
 using TorlaLin.Forms.Settings.BucketSettings.NewBucket.TiltForms;
 using ZalriVia.Data.LocalStorage;
 using ZalriVia.MainMenu.Settings.BucketSettings.NewBucket;
+using ZalriVia.MainMenu;
 
 namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 {

@@ -49,7 +49,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucketDetails
 
         private void SetFontsPensAndBrushes()
         {
-            TextFont = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass
+            TextFont = ZalriVia.SizeAndLocationClass
                             .AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_22f);
 
             TextBrush = new SolidBrush(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.ColorDP.ZalriViaWhite);
@@ -397,11 +397,11 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucketDetails
 
             // Draw the helper screens to display
             Graphics_ZalriViaForm.DrawString(ZalriVia.ZalriVia_ConvertClass.ToString(iNumberToDisplay + 1) + "/" + iPicturesToDisplayTotal.ToString(),
-                                             TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass
+                                             ZalriVia.SizeAndLocationClass
                                                 .AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                                              new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
-                                                            TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(580F, true),
-                                                            TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(30F)
+                                                            ZalriVia.SizeAndLocationClass.AdjustToScreenSize(580F, true),
+                                                            ZalriVia.SizeAndLocationClass.AdjustToScreenSize(30F)
                                                             );
 
 

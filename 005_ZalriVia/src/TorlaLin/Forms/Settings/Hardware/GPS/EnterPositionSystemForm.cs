@@ -28,6 +28,7 @@ using ZalriVia.Common.Utilities.Files;
 using ZalriVia.Common.Utilities.FileUtilities;
 using ZalriVia.Common.ConfigurationManagement;
 using ZalriVia.Data.LocalStorage;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
 
 namespace TorlaLin.Forms.Settings.Hardware.GPS
 {

@@ -84,7 +84,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
 
             cellSettings = new CellularSettingsStruct();
             sXYZ = "";
-            frequency = TorlaLin.Enums.Frequency.Ten_Hertz;
+            frequency = ZalriVia.Frequency.Ten_Hertz;
 
             baseSettings = new BaszenlaLorSettingsStruct();
 

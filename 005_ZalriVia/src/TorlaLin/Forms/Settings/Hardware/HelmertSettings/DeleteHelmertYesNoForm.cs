@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
 
 
 

@@ -8,6 +8,7 @@ using TorlaLin.Mathematics.LocalTransformations;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
 
 
 

@@ -8,6 +8,7 @@ using TorlaLin.Forms.MainMenu;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.HorizontalAdjustment;
 
 namespace TorlaLin.Forms.Settings.Hardware.HorizontalAdjustmentSettings
 {

@@ -9,6 +9,7 @@ using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms;
 using TorlaLin.Forms.Settings.Hardware.NavigationSetup;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
 
 namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup
 {

@@ -1,6 +1,7 @@
 using System;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.XYZSettings.NewXYZ;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
 
 namespace TorlaLin.Forms.Settings.Hardware.XYZSettings
 {
@@ -200,7 +201,7 @@ namespace TorlaLin.Forms.Settings.Hardware.XYZSettings
                 // Only the measure-settings path refreshes the transformation before opening its
                 // screen.
                 mainMenuForm.gpsInformation.UpdateTransformationAndHeightAdjustedAndValueToSubtract();
-                TorlaLin.Forms.Digging.MeasureSettingsForm measureSettingsForm = new TorlaLin.Forms.Digging.MeasureSettingsForm(mainMenuForm);
+                ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow.MeasureSettingsForm measureSettingsForm = new ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow.MeasureSettingsForm(mainMenuForm);
                 measureSettingsForm.Visible = true;
                 measureSettingsForm.Activate();
             }

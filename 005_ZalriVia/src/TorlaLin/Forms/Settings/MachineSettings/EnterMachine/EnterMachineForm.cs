@@ -19,6 +19,9 @@ using System.ComponentModel;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
+using ZalriVia.MainMenu.Settings.MachineSettings;
+using ZalriVia.MainMenu.Settings.MachineSettings.NewMachine;
 
 namespace TorlaLin.Forms.Settings.MachineSettings.EnterMachine;
 

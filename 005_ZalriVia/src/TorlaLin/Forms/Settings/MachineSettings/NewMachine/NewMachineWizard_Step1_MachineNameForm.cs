@@ -9,6 +9,7 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.Settings.MachineSettings.EnterMachine;
+using ZalriVia.MainMenu.Settings.MachineSettings.NewMachine;
 
 namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 {

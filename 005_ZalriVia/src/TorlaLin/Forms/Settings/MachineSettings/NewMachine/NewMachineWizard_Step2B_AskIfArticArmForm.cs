@@ -252,7 +252,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                     // screen's right side. Example: on a 1024-wide screen, if the adjusted
                     // side-plus-width comes to 110, X = 914. Y uses the top distance without
                     // screen adjustment.
-                    WizardWindowNumberLabel.Location = new Point(this.mainMenuForm.ComputerScreenResolution.Width - TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + this.mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false), this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
+                    WizardWindowNumberLabel.Location = new Point(this.mainMenuForm.ComputerScreenResolution.Width - ZalriVia.SizeAndLocationClass.AdjustToScreenSize(this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + this.mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false), this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                     // Copies the form's colour so the label has no visible box.
                     WizardWindowNumberLabel.BackColor = BackColor;                        
                     // An articulated boom adds one step to the wizard, so the total becomes 12

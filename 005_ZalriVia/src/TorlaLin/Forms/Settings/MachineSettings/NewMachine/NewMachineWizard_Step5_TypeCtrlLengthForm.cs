@@ -347,7 +347,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                     // through float on the way, so only float precision is kept.
                     dMaxValueBeforeWarning =mainMenuForm.ex.Return_Right_MeasUnit ((float)dMaxValueBeforeWarning );
 				    dMinValueBeforeWarning =mainMenuForm.ex.Return_Right_MeasUnit ((float)dMinValueBeforeWarning );
-					calculator = new TorlaLin.DrawingClasses.GraphicClasses.Calculator(
+					calculator = new ZalriVia.GraphicClasses.Calculator(
 						this, 
 						false, 
 						false,
@@ -363,7 +363,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                 case enumClassCreatedBy.Constructor1b_Default_ArticArm:	
                     dMaxValueBeforeWarning =mainMenuForm.ex.Return_Right_MeasUnit ((float)dMaxValueBeforeWarning );
 				    dMinValueBeforeWarning =mainMenuForm.ex.Return_Right_MeasUnit ((float)dMinValueBeforeWarning );
-					calculator = new TorlaLin.DrawingClasses.GraphicClasses.Calculator(
+					calculator = new ZalriVia.GraphicClasses.Calculator(
 						this, 
 						false, 
 						false,
@@ -379,7 +379,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                 case enumClassCreatedBy.Constructor2_AccessedFromNewMachineWizard_Summary:	
                     dMaxValueBeforeWarning =mainMenuForm.ex.Return_Right_MeasUnit ((float)dMaxValueBeforeWarning );
 				    dMinValueBeforeWarning =mainMenuForm.ex.Return_Right_MeasUnit ((float)dMinValueBeforeWarning );
-					calculator = new TorlaLin.DrawingClasses.GraphicClasses.Calculator(
+					calculator = new ZalriVia.GraphicClasses.Calculator(
 						this, 
 						false, 
 						false,	
@@ -395,7 +395,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                 case enumClassCreatedBy.Constructor22_AccessedFromNewMachineWizard_Summary_via_DiggingWarningsForm:
                     dMaxValueBeforeWarning =mainMenuForm.ex.Return_Right_MeasUnit ((float)dMaxValueBeforeWarning );
 				    dMinValueBeforeWarning =mainMenuForm.ex.Return_Right_MeasUnit ((float)dMinValueBeforeWarning );
-					calculator = new TorlaLin.DrawingClasses.GraphicClasses.Calculator(
+					calculator = new ZalriVia.GraphicClasses.Calculator(
 						this, 
 						false, 
 						false,	
@@ -411,7 +411,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                 case enumClassCreatedBy.Constructor3_AccessedFromEnterMachineForm:
                     dMaxValueBeforeWarning =mainMenuForm.ex.Return_Right_MeasUnit ((float)dMaxValueBeforeWarning );
 				    dMinValueBeforeWarning =mainMenuForm.ex.Return_Right_MeasUnit ((float)dMinValueBeforeWarning );
-					calculator = new TorlaLin.DrawingClasses.GraphicClasses.Calculator(
+					calculator = new ZalriVia.GraphicClasses.Calculator(
 						this, 
 						false, 
 						false,
@@ -434,7 +434,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                 case enumClassCreatedBy.Constructor4a_AccessedFromDiggingWarningsFormWizard_NoArticArm:
                     dMaxValueBeforeWarning =mainMenuForm.ex.Return_Right_MeasUnit ((float)dMaxValueBeforeWarning );
 				    dMinValueBeforeWarning =mainMenuForm.ex.Return_Right_MeasUnit ((float)dMinValueBeforeWarning );
-					calculator = new TorlaLin.DrawingClasses.GraphicClasses.Calculator(
+					calculator = new ZalriVia.GraphicClasses.Calculator(
 						this, 
 						false, 
 						false,
@@ -450,7 +450,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                 case enumClassCreatedBy.Constructor4b_AccessedFromDiggingWarningsFormWizard_ArticArm:
                     dMaxValueBeforeWarning =mainMenuForm.ex.Return_Right_MeasUnit ((float)dMaxValueBeforeWarning );
 				    dMinValueBeforeWarning =mainMenuForm.ex.Return_Right_MeasUnit ((float)dMinValueBeforeWarning );
-					calculator = new TorlaLin.DrawingClasses.GraphicClasses.Calculator(
+					calculator = new ZalriVia.GraphicClasses.Calculator(
 						this, 
 						false, 
 						false,
@@ -466,7 +466,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                 case enumClassCreatedBy.Constructor5_AccessedFromDiggingWarningsForm_SingleValueMissing:
                     dMaxValueBeforeWarning =mainMenuForm.ex.Return_Right_MeasUnit ((float)dMaxValueBeforeWarning );
 				    dMinValueBeforeWarning =mainMenuForm.ex.Return_Right_MeasUnit ((float)dMinValueBeforeWarning );
-					calculator = new TorlaLin.DrawingClasses.GraphicClasses.Calculator(
+					calculator = new ZalriVia.GraphicClasses.Calculator(
 						this, 
 						false, 
 						false,
@@ -483,7 +483,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                 case enumClassCreatedBy.Constructor6_AccessedFromTroubleShootWizard:
                     dMaxValueBeforeWarning =mainMenuForm.ex.Return_Right_MeasUnit ((float)dMaxValueBeforeWarning );
 				    dMinValueBeforeWarning =mainMenuForm.ex.Return_Right_MeasUnit ((float)dMinValueBeforeWarning );
-					calculator = new TorlaLin.DrawingClasses.GraphicClasses.Calculator(
+					calculator = new ZalriVia.GraphicClasses.Calculator(
 						this, 
 						false, 
 						false,
@@ -1013,7 +1013,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 		/// </summary>
 		private void GoForwardFromStart()
 		{
-			calculator = new TorlaLin.DrawingClasses.GraphicClasses.Calculator(
+			calculator = new ZalriVia.GraphicClasses.Calculator(
 				this, 
 				false, 
 				false,

@@ -33,6 +33,7 @@ using System.Xml.Serialization;
 using System.Xml.Schema;
 using System.Security;
 using ZalriVia.Presentation.Components;
+using ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails;
 
 
 namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine

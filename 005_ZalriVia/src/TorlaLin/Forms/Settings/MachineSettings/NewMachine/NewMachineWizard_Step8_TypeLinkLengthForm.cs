@@ -15,6 +15,7 @@ using TorlaLin.Forms.Settings.MachineSettings.EnterMachine;
 using TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails;
 using TorlaLin.Forms.Troubleshooting.FirstBucketTestWizard;
 using ZalriVia.GraphicClasses;
+using ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails;
 
 namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 {

@@ -12,6 +12,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.Settings.MachineSettings.NewMachine;
+using ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails;
 
 namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 {

@@ -244,7 +244,7 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS
             if (mainMenuForm.bFromMeasureSettings)
             {
                 mainMenuForm.gpsInformation.UpdateTransformationAndHeightAdjustedAndValueToSubtract();
-                form = new TorlaLin.Forms.Digging.MeasureSettingsForm(this.mainMenuForm);
+                form = new ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow.MeasureSettingsForm(this.mainMenuForm);
             }
             else
             {

@@ -5,6 +5,8 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using ZalriVia;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms;
+using TorlaLin.Forms.Settings.BucketSettings.NewBucket;
 
 namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucket
 {
@@ -241,7 +243,7 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucket
 			
 			// The no-buckets text is given to the list box, presumably for when it has no items.
 			// Here regular is always added, so the list is never empty.
-			BucketSensorPlacementListBox = new ZalriVia.GraphicClasses.OneColumnListBox(this, mainMenuForm.allTextStrings.Bucket_TypeOfBucketList, mainMenuForm.allTextStrings.Bucket_NoBucketsText, mainMenuForm);	
+			BucketSensorPlacementListBox = new TorlaLin.DrawingClasses.GraphicClasses.OneColumnListBox(this, mainMenuForm.allTextStrings.Bucket_TypeOfBucketList, mainMenuForm.allTextStrings.Bucket_NoBucketsText, mainMenuForm);	
 			BucketSensorPlacementListBox.AddItem((mainMenuForm.allTextStrings.Bucket_BucketTypeRegular));
 			// The list order is fixed: regular is always index 0. Tilt is index 1 on excavators
 			// and wheel loaders. Drill is index 2 only on excavators. A doser with the antenna on

@@ -3,6 +3,8 @@ using System.Threading;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriViaGNSS;
 using TorlaLin.Structs;
+using TorlaLin.Forms.Digging.Projects;
+using TorlaLin.Forms.Settings.Hardware.GPS;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {

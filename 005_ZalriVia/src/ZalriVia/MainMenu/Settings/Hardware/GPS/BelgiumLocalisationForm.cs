@@ -7,6 +7,9 @@ using ZalriVia.GraphicClasses;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging.Projects;
+using TorlaLin.Forms.Settings.Hardware.GPS.EnterPositionSystemForms;
+using TorlaLin.Forms.Settings.Hardware.XYZSettings;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {
@@ -163,7 +166,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 			bool bForward = true;
 			// Placeholder for an index outside 0 to 5. In that case an empty form is shown and
 			// this one closes.
-			ZalriVia.GraphicClasses.ZalriViaForm formZalriVia = new GraphicClasses.ZalriViaForm();
+			TorlaLin.Forms.ZalriViaForm formZalriVia = new GraphicClasses.ZalriViaForm();
 			switch(listBox.SelectedIndex)
 			{
 				case 0:

@@ -174,7 +174,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                     }.Activate();
                     break;
                 case 3:
-                    new ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.ChooseMountPointForm(mainMenuForm,
+                    new TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriViaGNSS.ChooseMountPointForm(mainMenuForm,
                         sNavigationSetupName, listBox.SelectedIndex, false, cellSettings, bFromDiggingWarning)
                     {
                         Visible = true

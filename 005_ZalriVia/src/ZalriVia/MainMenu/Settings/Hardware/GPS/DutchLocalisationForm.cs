@@ -13,6 +13,9 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging.Projects;
+using TorlaLin.Forms.Settings.Hardware.GPS.EnterPositionSystemForms;
+using TorlaLin.Forms.Settings.Hardware.XYZSettings;
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {
 	/// <summary>

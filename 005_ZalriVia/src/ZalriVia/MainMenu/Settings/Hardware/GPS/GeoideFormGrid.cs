@@ -9,6 +9,8 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging.Projects;
+using TorlaLin.Forms.Settings.Hardware;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {

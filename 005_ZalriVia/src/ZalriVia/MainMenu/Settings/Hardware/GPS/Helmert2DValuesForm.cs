@@ -7,6 +7,7 @@ using ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations;
 using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware.HelmertSettings;
 
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS

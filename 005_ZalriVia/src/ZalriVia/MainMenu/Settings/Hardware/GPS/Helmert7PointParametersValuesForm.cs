@@ -8,6 +8,8 @@ using ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations;
 using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware.HelmertSettings;
+using TorlaLin.Forms.Settings.Hardware.HelmertSettings.NewHelmert;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {

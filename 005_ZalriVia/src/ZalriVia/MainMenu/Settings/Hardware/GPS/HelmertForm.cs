@@ -11,6 +11,9 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware;
+using TorlaLin.Forms.Settings.Hardware.HelmertSettings;
+using TorlaLin.Forms.Settings.Hardware.HelmertSettings.NewHelmert;
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {
 

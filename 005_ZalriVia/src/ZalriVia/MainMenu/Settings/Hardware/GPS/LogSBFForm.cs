@@ -8,6 +8,7 @@ using ZalriVia.GnssPositioning;
 using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware.GPS.GPSSystemsInfo;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {

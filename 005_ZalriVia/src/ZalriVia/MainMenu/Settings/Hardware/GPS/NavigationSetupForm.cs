@@ -19,6 +19,9 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware.GPS;
+using TorlaLin.Forms.Settings.Hardware.NavigationSetup;
+using TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriViaGNSS;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {

@@ -12,6 +12,7 @@ using ZalriVia.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging.Projects;
 #endregion
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS

@@ -2,6 +2,10 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging;
+using TorlaLin.Forms.Settings.Hardware;
+using TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm;
+using TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm.NewProjection;
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS {
 	#region Using directives
 

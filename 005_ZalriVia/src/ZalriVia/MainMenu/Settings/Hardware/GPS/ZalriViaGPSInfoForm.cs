@@ -10,6 +10,7 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.GPS;
+using TorlaLin.Forms.Settings.Hardware.GPS.GPSSystemsInfo;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {

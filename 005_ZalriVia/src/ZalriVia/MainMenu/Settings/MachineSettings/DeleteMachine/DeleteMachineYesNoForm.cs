@@ -6,6 +6,7 @@ using System.Drawing;
 using ZalriVia.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.MachineSettings;
 
 /// <summary>
 /// Handles the "are you sure you want to delete?" form, shown as part of settings/machine settings/
@@ -153,7 +154,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.DeleteMachine
 
 
             // Closing must be the last step, after every control has been released.
-            ZalriVia.GraphicClasses.UseFulDisposeMethods.CloseAndDispose(this);
+            ZalriVia.UseFulDisposeMethods.CloseAndDispose(this);
         }
 
 

@@ -11,6 +11,7 @@ using ZalriVia.GraphicClasses.NewGraphicClasses;
 using IxraVo;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.MachineSettings.NewMachine;
+using TorlaLin.Forms.Settings.BucketSettings.NewBucket;
 
 
 namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
@@ -1394,12 +1395,12 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
                     // GetCurrentExcavatorName, because this path has neither a temporary store nor
                     // sCurrentExcavatorName.
                     mainMenuForm.ex.WriteArticBoomBool(mainMenuForm.ex.GetCurrentExcavatorName, false);
-                    ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingWarningsForm diggingWarningsForm;
+                    TorlaLin.Forms.Digging.DiggingWarningsForm diggingWarningsForm;
                         
 
                     // The warnings are checked again after the write, so the reopened form
                     // reflects the new answer.
-                    diggingWarningsForm = new ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingWarningsForm(mainMenuForm, mainMenuForm.ex.CheckExcavatorSettingsOKBeforeDigging(mainMenuForm),
+                    diggingWarningsForm = new TorlaLin.Forms.Digging.DiggingWarningsForm(mainMenuForm, mainMenuForm.ex.CheckExcavatorSettingsOKBeforeDigging(mainMenuForm),
                         this.sDiggingWindowToEnter);
                     
 
@@ -1486,9 +1487,9 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
                     // Back on the single-value path writes false for the articulated boom to the
                     // current machine, the same as choosing a standard boom.
                     mainMenuForm.ex.WriteArticBoomBool(mainMenuForm.ex.GetCurrentExcavatorName, false);
-                    ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingWarningsForm diggingWarningsForm;
+                    TorlaLin.Forms.Digging.DiggingWarningsForm diggingWarningsForm;
 
-                    diggingWarningsForm = new ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingWarningsForm(mainMenuForm, mainMenuForm.ex.CheckExcavatorSettingsOKBeforeDigging(mainMenuForm),
+                    diggingWarningsForm = new TorlaLin.Forms.Digging.DiggingWarningsForm(mainMenuForm, mainMenuForm.ex.CheckExcavatorSettingsOKBeforeDigging(mainMenuForm),
                     this.sDiggingWindowToEnter);
                     
                     try //Because the user might press instruct or impact
@@ -1513,9 +1514,9 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
         void DetailsButton_Pressed(object sender, EventArgs e)
         {
             this.Enabled = false;
-            ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails.AskIfArticBoom_DetailsForm askIfArticBoom_DetailsForm;
+            TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails.AskIfArticBoom_DetailsForm askIfArticBoom_DetailsForm;
 
-            askIfArticBoom_DetailsForm = new ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails.AskIfArticBoom_DetailsForm(
+            askIfArticBoom_DetailsForm = new TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails.AskIfArticBoom_DetailsForm(
                 mainMenuForm, this, "");
             
             

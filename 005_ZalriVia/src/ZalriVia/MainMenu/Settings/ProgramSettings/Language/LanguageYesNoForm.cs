@@ -6,6 +6,8 @@ using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Text;
 
 namespace ZalriVia.MainMenu.Settings.ProgramSettings.Language
 {

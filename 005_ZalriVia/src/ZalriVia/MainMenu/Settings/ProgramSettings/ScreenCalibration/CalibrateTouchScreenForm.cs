@@ -9,6 +9,7 @@ using System.IO;
 using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware;
 
 namespace ZalriVia.MainMenu.Settings.ProgramSettings.ScreenCalibration
 {

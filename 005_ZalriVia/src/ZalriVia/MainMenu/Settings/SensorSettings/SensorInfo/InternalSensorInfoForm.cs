@@ -6,6 +6,7 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Sensor;
 
 namespace ZalriVia.MainMenu.Settings.SensorSettings.SensorInfo
 {

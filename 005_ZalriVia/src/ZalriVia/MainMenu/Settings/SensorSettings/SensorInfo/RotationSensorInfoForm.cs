@@ -6,6 +6,8 @@ using System.Threading;
 using TorlaLin;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms.Sensor;
 
 namespace ZalriVia.MainMenu.Settings.SensorSettings.SensorInfo
 {

@@ -10,6 +10,8 @@ using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Structs;
+using TorlaLin.Forms.Verification.GPSCoordinateCheck;
+using TorlaLin.Forms.Verification.VerifyGPSAntenna;
 
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.GPSCoordinateCheck

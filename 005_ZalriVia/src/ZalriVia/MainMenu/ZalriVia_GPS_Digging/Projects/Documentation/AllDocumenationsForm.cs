@@ -9,6 +9,8 @@ using CalriLio;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging.Documentation;
+using TorlaLin.Forms.Settings.Hardware;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
 {

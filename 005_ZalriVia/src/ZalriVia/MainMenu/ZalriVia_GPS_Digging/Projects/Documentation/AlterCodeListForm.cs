@@ -14,6 +14,8 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.HelpClasses;
+using TorlaLin.Forms.Digging.Documentation;
+using TorlaLin.Forms.Digging.Projects;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
 {

@@ -230,7 +230,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
         {
             if (!closePressed)
             {
-                GraphicClasses.VariousForms.WriteInfoForm writeInfoForm = new ZalriVia.GraphicClasses.VariousForms.WriteInfoForm(mainMenuForm, label.Text, true);
+                GraphicClasses.VariousForms.WriteInfoForm writeInfoForm = new TorlaLin.Forms.WriteInfoForm(mainMenuForm, label.Text, true);
                 writeInfoForm.Enabled = true;
                 DialogResult dialogResult = writeInfoForm.ShowDialog();
 

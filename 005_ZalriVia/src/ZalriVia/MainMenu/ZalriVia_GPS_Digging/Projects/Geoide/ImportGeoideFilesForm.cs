@@ -7,6 +7,8 @@ using System.IO;
 using System.Windows.Forms;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms.Settings.Hardware.GeoideSettings.NewGeoideGrid;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
 {

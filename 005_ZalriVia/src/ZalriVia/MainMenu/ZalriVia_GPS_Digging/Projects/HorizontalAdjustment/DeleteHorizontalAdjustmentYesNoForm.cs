@@ -6,6 +6,7 @@ using ZalriVia.MainMenu.Settings.Hardware.GPS;
 using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware.HorizontalAdjustmentSettings;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.HorizontalAdjustment
 {

@@ -11,6 +11,7 @@ using CalriLio;
 using ZalriVia.GraphicClasses;
 using TorlaLin.Controls;
 using TorlaLin.HelpClasses;
+using TorlaLin.Forms.Sensor;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
 {

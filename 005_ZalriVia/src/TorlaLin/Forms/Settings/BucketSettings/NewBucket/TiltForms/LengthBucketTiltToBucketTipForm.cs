@@ -565,11 +565,11 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket.TiltForms
                     // on these routes, so every value is read from storage by bucket name.
                     case enumClassCreatedBy.AdjustableBucketSettingsForm:
                         ///Prepare for testing if length between bucket tilt axis and bucket bolt is alright
-                        TorlaLin.Enums.TypeOfBucketEnum typeOfBucket = mainMenuForm.ex.ReadTypeOfBucket(this.sBucketName);
+                        ZalriVia.TypeOfBucketEnum typeOfBucket = mainMenuForm.ex.ReadTypeOfBucket(this.sBucketName);
                         // Read from storage so the check uses the bucket's saved lengths.
                         float fLengthFront = mainMenuForm.ex.ReadBuFrontLength(this.sBucketName);
                         float fLengthBucketTiltToBucketBolt = mainMenuForm.ex.ReadLengthBucketTiltToBucketBolt(this.sBucketName);
-                        if (typeOfBucket == TorlaLin.Enums.TypeOfBucketEnum.tilt)
+                        if (typeOfBucket == ZalriVia.TypeOfBucketEnum.tilt)
                         {
                             // Same triangle check for a stored bucket, but with "<=", so a front
                             // exactly equal to bolt plus tip is accepted on these routes. Front

@@ -1,3 +1,4 @@
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
 namespace TorlaLin.Forms.Settings.Hardware.GPS.GPSSystemsInfo
 {
     using TorlaLin.Forms.MainMenu;

@@ -119,7 +119,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.Lengths
                  
                 // The calculator must exist before ButtonSettings runs, because the save button
                 // rectangle is placed from calculator.Location.
-                calculator = new TorlaLin.DrawingClasses.GraphicClasses.Calculator(this, false, false, 1,
+                calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1,
                                                                                                 mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements,
                                                                                                 mainMenuForm);
 

@@ -9,6 +9,7 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.GPS_Classes;
 using TorlaLin.Text;
 using ZalriVia.GraphicClasses.VariousForms;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 
 namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 {

@@ -8,6 +8,7 @@ using ZalriVia;
 using TorlaLin.GPS_Classes;
 using TorlaLin.Text;
 using ZalriVia.GraphicClasses.VariousForms;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 
 
 

@@ -12,6 +12,7 @@ using TorlaLin.Enums;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.NavigationSetup.NewNavigationSetup;
 using ZalriVia.GraphicClasses.VariousForms;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 
 namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 {

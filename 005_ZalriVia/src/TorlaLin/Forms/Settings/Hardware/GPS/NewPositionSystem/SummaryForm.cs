@@ -10,6 +10,7 @@ using TorlaLin.Forms.MainMenu;
 
 using ZalriVia.Data.LocalStorage;
 using ZalriVia.GraphicClasses.VariousForms;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 
 namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 {

@@ -8,6 +8,7 @@ using TorlaLin.Forms.Settings.Hardware.GPS;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using ZalriVia;
 using ZalriVia.GraphicClasses.VariousForms;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 
 namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 {

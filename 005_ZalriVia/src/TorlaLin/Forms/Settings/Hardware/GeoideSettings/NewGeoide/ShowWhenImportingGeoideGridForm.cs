@@ -270,7 +270,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GeoideSettings.NewGeoide
                 // redrawn at the restart to erase the old dots.
                 sTextToWrite += ".";
 
-                if (sTextToWrite.Length > TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(50, true))
+                if (sTextToWrite.Length > ZalriVia.SizeAndLocationClass.AdjustToScreenSize(50, true))
                 {
                     sTextToWrite = mainMenuForm.allTextStrings.Project_ReadingFile;
                     mainMenuForm.gmc.graphBitmapMet.DrawBackGroundPicture(Graphics_ZalriViaForm);

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using TorlaLin.Forms.MainMenu;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
 namespace TorlaLin.Forms.Settings.Hardware.GeoideSettings.NewGeoideGrid
 {
 	/// <summary>
@@ -184,7 +185,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GeoideSettings.NewGeoideGrid
 				// When the growing dot string passes a screen-scaled length (50 before
 				// AdjustToScreenSize), the background is redrawn to wipe the old text and the dots
 				// restart.
-				if (this.sTextToWrite.Length > TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(50, true))
+				if (this.sTextToWrite.Length > ZalriVia.SizeAndLocationClass.AdjustToScreenSize(50, true))
 				{
 					this.mainMenuForm.gmc.graphBitmapMet.DrawBackGroundPicture(Graphics_ZalriViaForm);
 					this.sTextToWrite = this.mainMenuForm.allTextStrings.Project_ReadingFile;

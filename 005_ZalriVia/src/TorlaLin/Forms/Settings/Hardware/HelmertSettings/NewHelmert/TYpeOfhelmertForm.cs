@@ -14,6 +14,7 @@ using System.Drawing.Drawing2D;
 using System.Drawing;
 using System.Windows.Forms;
 using TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm.NewProjection;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
 
 namespace TorlaLin.Forms.Settings.Hardware.HelmertSettings.NewHelmert
 {

@@ -64,7 +64,7 @@ namespace TorlaLin.Forms.Settings.Hardware.HorizontalAdjustmentSettings.NewHoriz
                 if (flag)
                 {
                     // A duplicate shows an error over this form and does not move on.
-                    new GeneralErrorForm(this, TorlaLin.Enums.ErrorState.ProjectNameAlreadyExists)
+                    new GeneralErrorForm(this, ZalriVia.ErrorState.ProjectNameAlreadyExists)
                     {
                         Visible = true
                     }.Activate();

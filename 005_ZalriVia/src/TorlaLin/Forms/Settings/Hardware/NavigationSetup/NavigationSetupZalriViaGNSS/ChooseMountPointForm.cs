@@ -12,6 +12,8 @@ using TorlaLin.Structs;
 using TorlaLin.Text;
 using System;
 using System.ComponentModel;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 
 namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriViaGNSS
 {

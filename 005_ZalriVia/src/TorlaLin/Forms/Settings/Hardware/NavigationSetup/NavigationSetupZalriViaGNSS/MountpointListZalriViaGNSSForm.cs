@@ -2,6 +2,8 @@ using System;
 using ZalriVia;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using ZalriVia.Enums;
+using ZalriVia.MainMenu.Settings;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 
 
 namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriViaGNSS

@@ -13,6 +13,8 @@ using TorlaLin.Text;
 using System;
 using System.Threading;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.NewNavigationSetup;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 
 namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NewNavigationSetup
 {

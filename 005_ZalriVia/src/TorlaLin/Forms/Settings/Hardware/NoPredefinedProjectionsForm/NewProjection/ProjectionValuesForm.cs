@@ -41,7 +41,7 @@ namespace TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm.NewProjec
                 dLatitudeOrigin = 0;
                 dLongitudeOrigin = 0;
                 typeOfProjection = TYpeOfProjection.TransverseMercator;
-                ellipsoid = TorlaLin.Mathematics.Ellipsoid.GRS1980;
+                ellipsoid = ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.GRS1980;
                 dFirstStandardParallell = 0;
                 dSecondStandardParallell = 0;
                 dAzimuthAtCentre = 0;
@@ -167,13 +167,13 @@ namespace TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm.NewProjec
                     // TYpeOfProjection values not listed draw no prompt.
                     switch (projectionParam.typeOfProjection)
                     {
-                        case TorlaLin.Enums.TYpeOfProjection.doubleStereographic:
+                        case ZalriVia.TYpeOfProjection.doubleStereographic:
                             mainMenuForm.gmc.drawStringMet.DrawToDoCalculatorText(mainMenuForm.allTextStrings.Projection_EastOrigin, Graphics_ZalriViaForm);
                             break;
-                        case TorlaLin.Enums.TYpeOfProjection.TransverseMercator:
+                        case ZalriVia.TYpeOfProjection.TransverseMercator:
                             mainMenuForm.gmc.drawStringMet.DrawToDoCalculatorText(mainMenuForm.allTextStrings.Projection_CentralMeridian, Graphics_ZalriViaForm);
                             break;
-                        case TorlaLin.Enums.TYpeOfProjection.UniversalTransverseMercator:
+                        case ZalriVia.TYpeOfProjection.UniversalTransverseMercator:
                             mainMenuForm.gmc.drawStringMet.DrawToDoCalculatorText(mainMenuForm.allTextStrings.Projection_CentralMeridian, Graphics_ZalriViaForm);
                             break;
                     }

@@ -125,28 +125,28 @@ namespace TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm.NewProjec
             switch (listBox.SelectedIndex)
             {
                 case 0:
-                    projectionParams.ellipsoid = TorlaLin.Mathematics.Ellipsoid.GRS1980;
+                    projectionParams.ellipsoid = ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.GRS1980;
                     break;
                 case 1:
-                    projectionParams.ellipsoid = TorlaLin.Mathematics.Ellipsoid.WGS84;
+                    projectionParams.ellipsoid = ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.WGS84;
                     break;
                 case 2:
-                    projectionParams.ellipsoid = TorlaLin.Mathematics.Ellipsoid.Bessel;
+                    projectionParams.ellipsoid = ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.Bessel;
                     break;
                 case 3:
-                    projectionParams.ellipsoid = TorlaLin.Mathematics.Ellipsoid.Mod_Bessel;
+                    projectionParams.ellipsoid = ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.Mod_Bessel;
                     break;
                 case 4:
-                    projectionParams.ellipsoid = TorlaLin.Mathematics.Ellipsoid.Krassowsky;
+                    projectionParams.ellipsoid = ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.Krassowsky;
                     break;
                 case 5:
-                    projectionParams.ellipsoid = TorlaLin.Mathematics.Ellipsoid.International_1924;
+                    projectionParams.ellipsoid = ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.International_1924;
                     break;
                 case 6:
-                    projectionParams.ellipsoid = TorlaLin.Mathematics.Ellipsoid.Airy1830;
+                    projectionParams.ellipsoid = ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.Airy1830;
                     break;
                 case 7:
-                    projectionParams.ellipsoid = TorlaLin.Mathematics.Ellipsoid.TemporarySiteAustralia;
+                    projectionParams.ellipsoid = ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.TemporarySiteAustralia;
                     break;
             }
             // Four routes. Wizard Helmert writes the ellipsoid and goes to the Helmert type.

@@ -91,13 +91,13 @@ namespace TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm.NewProjec
             switch (listBox.SelectedIndex)
             {
                 case 0:
-                    projectionParams.typeOfProjection = TorlaLin.Enums.TYpeOfProjection.TransverseMercator;
+                    projectionParams.typeOfProjection = ZalriVia.TYpeOfProjection.TransverseMercator;
                     break;
                 case 1:
-                    projectionParams.typeOfProjection = TorlaLin.Enums.TYpeOfProjection.UniversalTransverseMercator;
+                    projectionParams.typeOfProjection = ZalriVia.TYpeOfProjection.UniversalTransverseMercator;
                     break;
                 case 2:
-                    projectionParams.typeOfProjection = TorlaLin.Enums.TYpeOfProjection.doubleStereographic;
+                    projectionParams.typeOfProjection = ZalriVia.TYpeOfProjection.doubleStereographic;
                     break;
 
             }

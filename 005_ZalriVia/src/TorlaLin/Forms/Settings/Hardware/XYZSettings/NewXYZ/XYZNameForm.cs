@@ -71,7 +71,7 @@ namespace TorlaLin.Forms.Settings.Hardware.XYZSettings.NewXYZ
                 if (bHasBeenFoundAmongList)
                 {
                     // The project-name error state is reused for a duplicate shift name.
-                    TorlaLin.Forms.Digging.Projects.GeneralErrorForm generalErrorForm = new TorlaLin.Forms.Digging.Projects.GeneralErrorForm(this, TorlaLin.Enums.ErrorState.ProjectNameAlreadyExists);
+                    TorlaLin.Forms.Digging.Projects.GeneralErrorForm generalErrorForm = new TorlaLin.Forms.Digging.Projects.GeneralErrorForm(this, ZalriVia.ErrorState.ProjectNameAlreadyExists);
                     generalErrorForm.Visible = true;
                     generalErrorForm.Activate();
                 }

@@ -10,6 +10,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem;
 using TorlaLin.Forms.Sensor.EnterSensor;
 using TorlaLin.Sensor;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 namespace ZalriVia.Forms.Settings.Hardware.GPS.NewPositionSystem
 {
 	/// <summary>
@@ -43,14 +44,14 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS.NewPositionSystem
 			// stay null and the event hookup below throws.
 			switch (windowComeFrom)
 			{
-			case TorlaLin.Forms.PositionSystemSetupForm.WindowComeFrom.RegularWizard:
-			case TorlaLin.Forms.PositionSystemSetupForm.WindowComeFrom.DiggingWarningWizard:
+			case ZalriVia.GraphicClasses.VariousForms.PositionSystemSetupForm.WindowComeFrom.RegularWizard:
+			case ZalriVia.GraphicClasses.VariousForms.PositionSystemSetupForm.WindowComeFrom.DiggingWarningWizard:
 				BackButton = mainMenuForm.gmc.buttonMet.GetWizardBackButton(mainMenuForm, this);
 				NextButton = mainMenuForm.gmc.buttonMet.GetWizardNextButtonCalculator(mainMenuForm, this);
 				break;
-			case TorlaLin.Forms.PositionSystemSetupForm.WindowComeFrom.Summary:
-			case TorlaLin.Forms.PositionSystemSetupForm.WindowComeFrom.Enter:
-			case TorlaLin.Forms.PositionSystemSetupForm.WindowComeFrom.DiggingWarningSummary:
+			case ZalriVia.GraphicClasses.VariousForms.PositionSystemSetupForm.WindowComeFrom.Summary:
+			case ZalriVia.GraphicClasses.VariousForms.PositionSystemSetupForm.WindowComeFrom.Enter:
+			case ZalriVia.GraphicClasses.VariousForms.PositionSystemSetupForm.WindowComeFrom.DiggingWarningSummary:
 				NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.ButtonSettingsMethods.SaveButtonTypes.Calculator);
 				BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
 				break;
@@ -110,8 +111,8 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS.NewPositionSystem
 		{
 			switch (windowComeFrom)
 			{
-			case TorlaLin.Forms.PositionSystemSetupForm.WindowComeFrom.DiggingWarningWizard:
-			case TorlaLin.Forms.PositionSystemSetupForm.WindowComeFrom.DiggingWarningSummary:
+			case ZalriVia.GraphicClasses.VariousForms.PositionSystemSetupForm.WindowComeFrom.DiggingWarningWizard:
+			case ZalriVia.GraphicClasses.VariousForms.PositionSystemSetupForm.WindowComeFrom.DiggingWarningSummary:
 				NextForm = new DiggingWarningsForm(mainMenuForm, mainMenuForm.ex.CheckExcavatorSettingsOKBeforeDigging(mainMenuForm), string.Empty);
 				break;
 			default:

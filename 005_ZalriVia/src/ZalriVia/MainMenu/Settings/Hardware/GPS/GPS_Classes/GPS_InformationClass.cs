@@ -482,7 +482,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
                 positionSystemStruct.gps_Or_Glonass = GPS_Or_Glonass.GPS;
             }
 
-            mainMenuForm.serialPortSupervisor.NewSensorData += new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
+            mainMenuForm.serialPortSupervisor.NewSensorData += new TorlaLin.Forms.Sensor.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
 
 			dKnownRadius = Math.Sqrt(Math.Pow(mainMenuForm.ex.ReadRollLengthMainAntenna(mainMenuForm.ex.GetCurrentExcavatorName), 2) + Math.Pow(mainMenuForm.ex.ReadPitchMainAntenna(mainMenuForm.ex.GetCurrentExcavatorName), 2));
 
@@ -809,7 +809,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 
 			if (mainMenuForm != null)
 			{
-				mainMenuForm.serialPortSupervisor.NewSensorData -= new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
+				mainMenuForm.serialPortSupervisor.NewSensorData -= new TorlaLin.Forms.Sensor.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
 			}
 		}
 
@@ -1581,7 +1581,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 
 			// Positions and heading are not updated while the GPS info view is open, even when
 			// parsing succeeds.
-			if ((parseResultNMEA == ZalriVia.MainMenu.Settings.Hardware.GPS.ExtractGPSInformationClass.ParseResultNMEA.OK && !mainMenuForm.bInGPSInfo)
+			if ((parseResultNMEA == TorlaLin.GPS_Classes.ExtractGPSInformationClass.ParseResultNMEA.OK && !mainMenuForm.bInGPSInfo)
 				|| (parseResultNMEA == ExtractGPSInformationClass.ParseResultNMEA.OK_ButSomeEmptyElements && !mainMenuForm.bInGPSInfo))
 			{
                 iToLongCounter = 0;
@@ -1641,7 +1641,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 					calcCentreOfCircle.vPreviousCentreOfSpehere.Y = gpsPosition.Y + dKnownRadius * (float)Math.Cos((Math.PI / 2) - fDirection);
 				}
 			}
-			else if (parseResultNMEA == ZalriVia.MainMenu.Settings.Hardware.GPS.ExtractGPSInformationClass.ParseResultNMEA.UnhandeledException || parseResultNMEA == ZalriVia.MainMenu.Settings.Hardware.GPS.ExtractGPSInformationClass.ParseResultNMEA.wrongstringLength)
+			else if (parseResultNMEA == TorlaLin.GPS_Classes.ExtractGPSInformationClass.ParseResultNMEA.UnhandeledException || parseResultNMEA == TorlaLin.GPS_Classes.ExtractGPSInformationClass.ParseResultNMEA.wrongstringLength)
 			{
 				try
 				{

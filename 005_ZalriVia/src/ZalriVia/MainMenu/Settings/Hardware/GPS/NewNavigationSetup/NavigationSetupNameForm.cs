@@ -2,6 +2,9 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging;
+using TorlaLin.Forms.Digging.Projects;
+using TorlaLin.Forms.Settings.Hardware.NavigationSetup.NewNavigationSetup;
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewNavigationSetup {
 	#region Using directives
 

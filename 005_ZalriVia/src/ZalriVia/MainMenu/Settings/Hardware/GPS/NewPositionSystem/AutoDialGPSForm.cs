@@ -11,6 +11,7 @@ using System.Threading;
 using System.Drawing;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.GPS;
+using TorlaLin.Forms.Digging;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 {
@@ -56,7 +57,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
 		private void ShowYesNoListBoxSettings ()
 		{
-			this.yesNoLabelClass = new ZalriVia.GraphicClasses.YesNoTabelClass(this, "", this.mainMenuForm.allTextStrings.Digging_On, this.mainMenuForm.allTextStrings.Digging_Off, this.mainMenuForm);
+			this.yesNoLabelClass = new TorlaLin.DrawingClasses.GraphicClasses.YesNoTabelClass(this, "", this.mainMenuForm.allTextStrings.Digging_On, this.mainMenuForm.allTextStrings.Digging_Off, this.mainMenuForm);
 		
 			if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS)
 				this.yesNoLabelClass.AddItem(this.mainMenuForm.allTextStrings.GPS_AutoDial, mainMenuForm.gpsInformation.positionSystemStruct.AutoDial);

@@ -6,6 +6,7 @@ using ZalriVia.GraphicClasses;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 using CalriLio;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 {
@@ -413,7 +414,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             if (BackButton != null) { BackButton.Dispose(); }
             if (CalibrateButton != null) { CalibrateButton.Dispose(); }            
 
-            ZalriVia.GraphicClasses.UseFulDisposeMethods.CloseAndDispose(this);
+            ZalriVia.UseFulDisposeMethods.CloseAndDispose(this);
         }
 
         protected override void Dispose(bool disposing)

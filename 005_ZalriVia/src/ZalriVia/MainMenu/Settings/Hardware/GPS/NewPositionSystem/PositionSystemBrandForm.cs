@@ -2,6 +2,9 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.GPS;
+using TorlaLin.Forms;
+using TorlaLin.Forms.Digging;
+using TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem;
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 {
     using ZalriVia.GraphicClasses;

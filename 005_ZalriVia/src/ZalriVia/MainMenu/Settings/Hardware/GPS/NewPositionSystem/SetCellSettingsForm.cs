@@ -10,6 +10,9 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriViaGNSS;
+using TorlaLin.Forms.Settings.Hardware.NavigationSetup.NewNavigationSetup;
+using TorlaLin.Structs;
 
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem

@@ -7,6 +7,8 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Sensor;
+using TorlaLin.Forms.Sensor.VariationCalibration;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings
 {

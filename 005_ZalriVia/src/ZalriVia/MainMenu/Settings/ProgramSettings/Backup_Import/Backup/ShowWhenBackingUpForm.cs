@@ -6,6 +6,7 @@ using ZalriVia.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Backup_Import;
+using TorlaLin.Forms.Settings.Hardware;
 
 namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Backup
 {

@@ -10,6 +10,7 @@ using ZalriVia.MainMenu;
 using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware;
 #endregion Using Directives
 
 namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Backup

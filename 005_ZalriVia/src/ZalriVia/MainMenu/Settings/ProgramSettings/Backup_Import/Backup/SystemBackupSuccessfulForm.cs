@@ -89,7 +89,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Backup
 
 		private void OKButton_Pressed (object sender, System.EventArgs e)
 		{
-			ZalriVia.MainMenu.Settings.ProgramSettings.ProgramSettingsForm programSettingsForm = new ZalriVia.MainMenu.Settings.ProgramSettings.ProgramSettingsForm(this.mainMenuForm);
+			TorlaLin.Forms.Settings.Hardware.ProgramSettingsForm programSettingsForm = new TorlaLin.Forms.Settings.Hardware.ProgramSettingsForm(this.mainMenuForm);
 			programSettingsForm.Visible = true;
 			programSettingsForm.Activate();
 

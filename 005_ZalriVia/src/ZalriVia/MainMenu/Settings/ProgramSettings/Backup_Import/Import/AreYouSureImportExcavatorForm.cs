@@ -17,6 +17,8 @@ using ClassDefinitions;
 using ZalriVia.DatabaseOperationsZalriViaCloud;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging.Projects;
+using TorlaLin.Forms.Settings.MachineSettings.EnterMachine;
 
 namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Import
 {

@@ -1,5 +1,6 @@
 using ZalriVia.GraphicClasses;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms;
 
 
 
@@ -115,7 +116,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Regional.MeasuringUnit
 
 			// The confirmation form gets the regional settings form as the window to return to;
 			// this form is not closed here.
-			ZalriVia.GraphicClasses.ZalriViaForm backForm = new ZalriVia.MainMenu.Settings.RegionalSettings.RegionalSettingsForm(this.mainMenuForm);
+			TorlaLin.Forms.ZalriViaForm backForm = new ZalriVia.MainMenu.Settings.RegionalSettings.RegionalSettingsForm(this.mainMenuForm);
 
 			TellThingsHaveBeenChosenForm tellThingsHaveBeenChosen = new TellThingsHaveBeenChosenForm (this, backForm, this.mainMenuForm, this.ExcavatorColorListBox.ItemName (this.ExcavatorColorListBox.SelectedIndex), this.mainMenuForm.allTextStrings.Navigation_Choose);
 			tellThingsHaveBeenChosen.Visible = true;
@@ -133,7 +134,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Regional.MeasuringUnit
 
 		private void ExcavatorColorListBoxSettings()
 		{
-			this.ExcavatorColorListBox = new ZalriVia.GraphicClasses.OneColumnListBox (this, this.mainMenuForm.allTextStrings.ProgramSettings_MeasuringUnit, this.mainMenuForm.allTextStrings.Bucket_NoBucketsText, this.mainMenuForm);
+			this.ExcavatorColorListBox = new TorlaLin.DrawingClasses.GraphicClasses.OneColumnListBox (this, this.mainMenuForm.allTextStrings.ProgramSettings_MeasuringUnit, this.mainMenuForm.allTextStrings.Bucket_NoBucketsText, this.mainMenuForm);
 
 			this.ExcavatorColorListBox.AddItem (this.mainMenuForm.allTextStrings.Navigation_Metre);
 			this.ExcavatorColorListBox.AddItem (this.mainMenuForm.allTextStrings.Navigation_Feet);

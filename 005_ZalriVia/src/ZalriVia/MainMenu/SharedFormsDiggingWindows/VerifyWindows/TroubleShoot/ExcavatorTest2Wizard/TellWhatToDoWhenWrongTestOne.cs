@@ -6,6 +6,8 @@ using System.Drawing;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Troubleshooting;
+using TorlaLin.Forms.Troubleshooting.SecondExcavatorTestWizard;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot.ExcavatorTest2Wizard
 {

@@ -7,6 +7,7 @@ using ZalriViaIOMethods;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot.ExcavatorTest2Wizard;
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Troubleshooting;
 
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot.ExcavatorTest2Wizard

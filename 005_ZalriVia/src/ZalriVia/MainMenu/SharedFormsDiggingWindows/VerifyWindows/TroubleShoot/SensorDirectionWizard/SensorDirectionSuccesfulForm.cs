@@ -7,6 +7,8 @@ using ZalriViaIOMethods;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot.SensorDirectionWizard;
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Troubleshooting;
+using TorlaLin.Forms.Troubleshooting.SensorDirectionWizard;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot.SensorDirectionWizard
 {

@@ -6,6 +6,8 @@ using ZalriVia.GraphicClasses;
 using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging.Documentation;
+using TorlaLin.Forms.Digging.Projects;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export
 {

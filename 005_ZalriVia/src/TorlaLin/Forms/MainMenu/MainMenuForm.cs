@@ -1,0 +1,312 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO.Ports;
+using System.Threading;
+using System.Windows.Forms;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using TorlaLin.Enums;
+using TorlaLin.Forms.Digging;
+using TorlaLin.Forms.Digging.Harvester;
+using TorlaLin.Forms.Sensor;
+using TorlaLin.Forms.Settings;
+using TorlaLin.GPS_Classes;
+using TorlaLin.HelpClasses;
+using TorlaLin.Sensor;
+using TorlaLin.Structs;
+using TorlaLin.Text;
+using ZalriVia;
+using ZalriVia.Business.Kinematics;
+using ZalriVia.Forms.Digging;
+using ZalriVia.GNSS;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
+using ZalriVia.ReadWriteClasses;
+
+namespace TorlaLin.Forms.MainMenu
+{
+    /// <summary>
+    /// The main window. It holds what every screen of the program shares (the settings readers,
+    /// the texts of the chosen language, the drawing helpers, the sensor supervisor and the GNSS
+    /// classes) and offers the menu the screens return to: digging, settings, language and mode.
+    /// A screen opened from here hides this window and shows it again when it closes.
+    /// </summary>
+    public partial class MainMenuForm : ZalriViaForm
+    {
+        // Shared by all screens.
+        public ExcavatorSettingsIO ex;
+        public GraphicParameters graphicParameters;
+        public AllTextStrings allTextStrings;
+        public GMC gmc;
+        public ZalriViaProjectSettingsIO zalriViaProjectSettingsIO;
+        public SerialPortSupervisor serialPortSupervisor;
+        public GNSSInitializationParameters gpsInformation;
+        public GNSSController GnssController;
+        internal ZalriVia_GNSS_Controller zalriViaGNSSController;
+        public GPS_simulatorClass gps_simulator;
+        public SyncWithOfficeFromMachineControl syncWithOffice;
+        public LogRunningClass LogRunningClass;
+        public XML_Map_Info xmlMapInfo;
+        public XML_Map_Info xmlMapInfoSecondaryProject;
+        public ZalriViaBackGroundMapStruct[] zalriViaBackGroundMapStruct = new ZalriViaBackGroundMapStruct[0];
+        public List<shortDocumentationStruct> DocumentationStructForDisplaying = new List<shortDocumentationStruct>();
+        internal ProjectInformationStruct projectInformationStruct;
+        public ExcavatorSettingsIO s_UpdateProcedurePlanned;
+
+        // Mode, colours and screen.
+        public GNSSMode SelectedMode;
+        public GNSSMode gpsOrRegularModeEnum;
+        internal ColorToShow colorToSHow;
+        public Rectangle ComputerScreenResolution;
+        public float ScreenAdjustMentFactor = 1f;
+        public static float WidthAdjustmentfactor = 1f;
+        public static Point MiddleOfScreen;
+        public Point MiddleOfDownwardScreen;
+        public int iPixelsToAddToSetToSenter;
+        public Bitmap UnDisturbed_BackGroundBitmap;
+        public Bitmap TargetBitmap;
+        public bool HighContrast;
+        public bool SETTINGS_bNightModeEnabled;
+        public bool SETTINGS_bEnableOneTouchRefButtons;
+        public bool SETTINGS_bGPSAndZaltetroActivated;
+        public bool SETTINGS_DEBUG_UseRegularCoordinates;
+        public bool bWideScreen;
+
+        // Program, office and versions.
+        public string VersionNumber = Application.ProductVersion;
+        public string ThisVersion = Application.ProductVersion;
+        public string CoordinatorId = string.Empty;
+        public string ComputerType = Environment.MachineName;
+        public string LogToRun = string.Empty;
+        public string sWarningString = string.Empty;
+        public string sLeftJoystick = string.Empty;
+        public string sTempSerialNumber = string.Empty;
+        public string sLastProjectBackGroundMap = string.Empty;
+        public string localizerFormCaller = string.Empty;
+        public int localizerFormCallerIndex;
+        public Mutex SetMutex;
+        public bool HasZalriViaOfficeServerConnectionFailed;
+        public bool ZalriViaOfficeUserOK;
+        public bool UserHasSelectedNotToConnectToZalriViaOffice;
+        public bool UseCodeList;
+        public bool AllowedToDeleteLastPoint;
+        public bool CyrerexClient;
+        public int NumberOfBenchmarksDPOffice;
+        public bool bCodeForChanging;
+        public bool ShowLogButtonInDiggingWindow;
+        public bool RunLog;
+        public bool LogSensorData;
+        public bool bLogSensorDataInSoftwareSettings;
+        public bool bLogSensorDataPacketLoss;
+        public bool bBelrobexTestingOnly;
+        public bool bExpand;
+        public bool bDEBUG_UseKeyBoardForAngles;
+
+        // Sensors.
+        public bool bGiveOppurtunityForBucketSensorDirectlyOnBucket;
+        public bool bNewSensorData_ActionsFinished;
+        public bool WiredSensorsConnected;
+        public bool bBecauseOfChangeWheelLoader;
+        public bool bShowWarning;
+        public bool bDisconnectSensors;
+        public bool bCoordinatorConnectionConfirmed;
+        public bool bVerifyingRadioConnectionFormOpen;
+        public bool IsFirmWareUpdateavailable;
+        public bool IsUpdatingFirmware;
+        public bool GNSSPitchAndRollCalibrationAsked;
+        public int iSelectedIndexThatCountsBucket;
+        public int NumberSearchingForSensor;
+        public double fPercentagePackageThorugh;
+        public TypeOfRadioChannelSwitch TypeOfRadioChannelSwitch;
+        public CoordinatorStatus coordStatus;
+        public BjornsSensorStartupStatusEnum bjornsSensorStartupStatus;
+        public BjornsSensorStatusWhenNotStartup bjornsSensorWhenNotStartup;
+
+        // GNSS and projects.
+        public dVector3 ValueToSubtractFromEverything;
+        public double dStepLengthClothoidCalc;
+        public float gridConvergence;
+        public bool bZalriViaGNNSInitialiesed;
+        public bool bInGPSInfo;
+        public bool bLocalisationFormEnteredFromEnterGPS;
+        public bool bFromMeasureSettings;
+        public bool bChangesMadeToBackGroundMap;
+        public bool bUSENMEALOGASGPS;
+        public readonly ManualResetEvent gnssRoverInitializedEvent = new ManualResetEvent(false);
+        public readonly ManualResetEvent localizerEvent = new ManualResetEvent(false);
+
+        // Harvester link to the John Deere computer.
+        public SerialPort serialportJohnDeere;
+        public static readonly object lockGGAJohnDeere = new object();
+        public string ggaToSendToJohnDeere = string.Empty;
+        public string lastSentToJohnDeere = string.Empty;
+        public bool LogAllHarvesterData;
+
+        private readonly bool bPromptUserToSelectLanguage;
+        private Button DiggingButton;
+        private Button SettingsButton;
+        private Button LanguageButton;
+        private Button ModeButton;
+        private Label ModeLabel;
+
+        public MainMenuForm(AvailableLanguages selectedLanguage, GraphicParameters graphicParametersIncoming, bool bPromptUserToSelectLanguageIncoming, ExcavatorSettingsIO excavatorSettingsIO)
+        {
+            mainMenuForm = this;
+            ex = excavatorSettingsIO;
+            graphicParameters = graphicParametersIncoming;
+            bPromptUserToSelectLanguage = bPromptUserToSelectLanguageIncoming;
+            allTextStrings = new AllTextStrings(selectedLanguage, this);
+            ComputerScreenResolution = Screen.PrimaryScreen.Bounds;
+            MiddleOfScreen = new Point(ComputerScreenResolution.Width / 2, ComputerScreenResolution.Height / 2);
+            MiddleOfDownwardScreen = new Point(ComputerScreenResolution.Width / 2, ComputerScreenResolution.Height * 3 / 4);
+            zalriViaProjectSettingsIO = new ZalriViaProjectSettingsIO();
+            gmc = new GMC(this, allTextStrings);
+            SelectedMode = ex.Read_Mode(ex.GetCurrentExcavatorName);
+            gpsOrRegularModeEnum = SelectedMode;
+            Text = Application.ProductName;
+            FormBorderStyle = FormBorderStyle.None;
+            StartPosition = FormStartPosition.Manual;
+            Bounds = ComputerScreenResolution;
+            BackColor = Color.Black;
+            AddControlsAndCreateObjects();
+            Shown += MainMenuForm_Shown;
+        }
+
+        private void MainMenuForm_Shown(object sender, EventArgs e)
+        {
+            // The first start asks for the language before anything else.
+            if (bPromptUserToSelectLanguage)
+            {
+                OpenScreen(new LanguageForm(this));
+            }
+        }
+
+        public override void AddControlsAndCreateObjects()
+        {
+            DiggingButton = MenuButton(0, DiggingButton_Click);
+            SettingsButton = MenuButton(1, SettingsButton_Click);
+            LanguageButton = MenuButton(2, LanguageButton_Click);
+            ModeButton = MenuButton(3, ModeButton_Click);
+            ModeLabel = new Label { AutoSize = true, ForeColor = Color.White, Location = new Point(20, 20) };
+            Controls.Add(ModeLabel);
+            SetButtons();
+        }
+
+        private Button MenuButton(int row, EventHandler click)
+        {
+            var button = new Button
+            {
+                Size = new Size(ComputerScreenResolution.Width / 3, ComputerScreenResolution.Height / 8),
+                ForeColor = Color.White,
+                BackColor = Color.DimGray,
+                FlatStyle = FlatStyle.Flat,
+                Font = new Font(FontFamily.GenericSansSerif, 16f)
+            };
+            button.Location = new Point((ComputerScreenResolution.Width - button.Width) / 2, ComputerScreenResolution.Height / 6 + row * (button.Height + 20));
+            button.Click += click;
+            Controls.Add(button);
+            return button;
+        }
+
+        /// <summary>
+        /// Writes the menu's texts in the language of allTextStrings.
+        /// </summary>
+        public void SetButtons()
+        {
+            DiggingButton.Text = allTextStrings.Navigation_StartDigging;
+            SettingsButton.Text = allTextStrings.Navigation_Settings;
+            LanguageButton.Text = allTextStrings.Navigation_Language;
+            ModeButton.Text = allTextStrings.Navigation_Mode;
+            ModeLabel.Text = allTextStrings.Navigation_Mode + ": " + SelectedMode;
+        }
+
+        /// <summary>
+        /// Lays the menu out again after a change of language or mode, and shows it.
+        /// </summary>
+        public void Refresh_MainMenuForm_Layout()
+        {
+            gmc = new GMC(this, allTextStrings);
+            SetButtons();
+            Visible = true;
+            Enabled = true;
+        }
+
+        /// <summary>
+        /// Starts the menu anew in another language with other graphic parameters.
+        /// </summary>
+        public void Reset_MainMenuForm(AvailableLanguages selectedLanguage, GraphicParameters graphicParametersIncoming)
+        {
+            graphicParameters = graphicParametersIncoming;
+            allTextStrings = new AllTextStrings(selectedLanguage, this);
+            Refresh_MainMenuForm_Layout();
+        }
+
+        private void OpenScreen(Form screen)
+        {
+            Enabled = false;
+            screen.Visible = true;
+            screen.Activate();
+            Visible = false;
+        }
+
+        private void DiggingButton_Click(object sender, EventArgs e) => StartRightDiggingFrom(false);
+
+        private void SettingsButton_Click(object sender, EventArgs e) => OpenScreen(new SettingsForm(this));
+
+        private void LanguageButton_Click(object sender, EventArgs e) => OpenScreen(new LanguageForm(this));
+
+        private void ModeButton_Click(object sender, EventArgs e) => OpenScreen(new ChangeModeForm(this, 0, false));
+
+        /// <summary>
+        /// Opens the digging screen of the selected mode.
+        /// </summary>
+        public void StartRightDiggingFrom(bool isWaypointActive)
+        {
+            if (SelectedMode == GNSSMode.Harvester || SelectedMode == GNSSMode.DemoHarvester)
+            {
+                OpenScreen(new HarvesterForm(this));
+            }
+            else if (UsefulBoolMethods.IsGPSMode(SelectedMode))
+            {
+                StartGPSDiggingForm(isWaypointActive);
+            }
+            else
+            {
+                EnterDiggingForm(isWaypointActive);
+            }
+        }
+
+        public void StartGPSDiggingForm(bool isWaypointActive) => OpenScreen(new DiggingForm3D(this, isWaypointActive));
+
+        public void EnterDiggingForm(bool bStartSensors)
+        {
+            OpenScreen(new DiggingForm2D(this));
+        }
+
+        /// <summary>
+        /// A length in metres in the user's measuring unit, two decimals.
+        /// </summary>
+        public string ConvertLengthToString(double dMeters) => ex.Return_Right_MeasUnit(dMeters).ToString("0.00");
+
+        public string ConvertLengthToString(float fMeters) => ConvertLengthToString((double)fMeters);
+
+        /// <summary>
+        /// An angle or grade value with one decimal; the caller adds the unit.
+        /// </summary>
+        public string ConvertAngleToString(float fValue) => fValue.ToString("0.0");
+
+        public long GetCoordinatorIDlong()
+        {
+            long.TryParse(CoordinatorId, out long id);
+            return id;
+        }
+
+        public string GetCoordinatorID() => CoordinatorId;
+
+        public void DisposeSerialPortSupervisor_AndCloseForm()
+        {
+            serialPortSupervisor?.Dispose();
+            Close();
+        }
+    }
+}
