@@ -7,10 +7,9 @@ namespace TorlaLin.Text
     /// SelectedLanguage that ends in an English return, so any language without a case, or whose
     /// case breaks, gets the English text. No getter ever returns null.
     /// </summary>
-    public class AllTextStrings
+    public partial class AllTextStrings
     {
         // Shortcut for selected language
-        public AvailableLanguages SelectedLanguage { get; }
 
         /// <summary>
         /// Espanol and French are not listed, so they reach the fallback and show "Canal".

@@ -8,15 +8,8 @@ namespace TorlaLin.Text
     /// the English text. A language missing from a switch, or added to AvailableLanguages later,
     /// gets the English label rather than an error or an empty string.
     /// </summary>
-    public class AllTextStrings
+    public partial class AllTextStrings
     {
-        /// <summary>
-        /// Get-only, so it can be set only by a constructor or initializer of this class. The
-        /// labels follow whatever value it holds, and there is no way here to switch language on an
-        /// existing instance. Read the labels from a new instance after the operator changes
-        /// language.
-        /// </summary>
-        public AvailableLanguages SelectedLanguage { get; }
 
         public string Digging_Right
         {

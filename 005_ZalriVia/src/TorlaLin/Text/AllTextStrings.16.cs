@@ -8,15 +8,9 @@ namespace TorlaLin.Text
 	/// returns a literal, so a language value with no matching case falls through to the English
 	/// string after the switch; nothing here ever throws or returns null.
 	/// </summary>
-	public class AllTextStrings
+	public partial class AllTextStrings
 	{
 
-		/// <summary>
-		/// Get-only with no setter or constructor shown in this class, so every property reads
-		/// whatever value this was given when the instance was created. A default instance reads
-		/// the enum's default member.
-		/// </summary>
-		public AvailableLanguages SelectedLanguage { get; }
 
 
 		public string Digging_TellToSetFirstDefineBucketPoint

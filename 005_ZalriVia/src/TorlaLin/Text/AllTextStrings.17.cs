@@ -7,14 +7,8 @@ namespace TorlaLin.Text
     /// it is accessed, so callers get the current language each time and nothing is cached here. A
     /// language without its own arm in a property shows the English text for that label.
     /// </summary>
-    public class AllTextStrings
+    public partial class AllTextStrings
     {
-        /// <summary>
-        /// Get-only auto-property, so it can only be assigned during construction. One instance
-        /// therefore serves a single language for its whole lifetime, and switching language means
-        /// using a different instance.
-        /// </summary>
-        public AvailableLanguages SelectedLanguage { get; }
         /// <summary>
         /// Arms are constant patterns on the enum, so their order does not matter, except that the
         /// discard arm must come last. Placed earlier, it would subsume the arms below it and the

@@ -9,15 +9,8 @@ namespace TorlaLin.Text
 	/// empty label. Adding a language to AvailableLanguages needs no change here; it gets English
 	/// until cases are added property by property.
 	/// </summary>
-	public class AllTextStrings
+	public partial class AllTextStrings
 	{
-        /// <summary>
-        /// Read on every property access, never cached, so the text returned depends on the value
-        /// at the time of the call. With only a getter, it can be set only inside this class, and
-        /// the class shows no constructor that sets it, so the fallback English is what callers get
-        /// unless another part of the class assigns it.
-        /// </summary>
-        public AvailableLanguages SelectedLanguage { get; }
 
         /// <summary>
         /// Dutch, Norwegian, Suomi and Swedish get their own text here; every other language,

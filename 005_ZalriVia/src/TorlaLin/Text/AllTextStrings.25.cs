@@ -9,14 +9,8 @@ namespace TorlaLin.Text
 	/// empty string or an exception. To add a translation, add an arm; to add a language, nothing
 	/// here has to change.
 	/// </summary>
-	public class AllTextStrings
+	public partial class AllTextStrings
 	{
-		/// <summary>
-		/// This is a get-only auto-property, so it can only be assigned while the object is being
-		/// constructed. To switch language, create a new AllTextStrings rather than changing this
-		/// one.
-		/// </summary>
-		public AvailableLanguages SelectedLanguage { get; }
 
 		/// <summary>
 		/// The Helmert_ texts label the parameters of the local site transformation. Scale uses the

@@ -7,13 +7,8 @@ namespace TorlaLin.Text
     /// Gives each setup-screen text in the language held by SelectedLanguage. Every getter switches
     /// on that value and returns a literal, so each property always returns a non-null string.
     /// </summary>
-    public class AllTextStrings
+    public partial class AllTextStrings
     {
-        /// <summary>
-        /// Each getter reads this on every access and nothing is cached, so a caller gets the text
-        /// for the language current at the time of the read.
-        /// </summary>
-        public AvailableLanguages SelectedLanguage { get; }
 
         public string Machine_NewMachine
         {

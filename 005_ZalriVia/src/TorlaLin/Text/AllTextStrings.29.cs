@@ -8,14 +8,8 @@ namespace TorlaLin.Text
     /// text rather than an empty string or an exception, so adding a new AvailableLanguages value
     /// needs no change here to stay usable.
     /// </summary>
-    public class AllTextStrings
+    public partial class AllTextStrings
     {
-        /// <summary>
-        /// Get-only, so the language is fixed for the lifetime of an instance, and every property
-        /// read on one instance answers in the same language. Showing the labels in another
-        /// language means building a new instance.
-        /// </summary>
-        public AvailableLanguages SelectedLanguage { get; }
 
         public System.String Navigation_Active
         {

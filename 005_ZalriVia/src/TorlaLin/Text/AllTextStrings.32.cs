@@ -9,16 +9,8 @@ namespace TorlaLin.Text
     /// falls to the English default. So adding a language to AvailableLanguages never breaks a
     /// lookup; it just shows English until a case is added to each property.
     /// </summary>
-    public class AllTextStrings
+    public partial class AllTextStrings
     {
-        /// <summary>
-        /// Get-only auto-property, so it can be assigned only during construction. Every getter
-        /// reads it on each call rather than caching a string, so a caller always gets text for the
-        /// value held at that moment. Because the default branch catches everything unmatched, any
-        /// enum value, including one outside the declared members, yields English rather than an
-        /// exception.
-        /// </summary>
-        public AvailableLanguages SelectedLanguage { get; }
 
         /// <summary>
         /// Label for the affirmative choice in prompts such as ProgramSettings_ImportYesNoText and

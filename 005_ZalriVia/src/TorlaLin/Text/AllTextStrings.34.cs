@@ -8,13 +8,8 @@ namespace TorlaLin.Text
 	/// its own, so a property never returns null and adding a language value to AvailableLanguages
 	/// needs no change here to keep working.
 	/// </summary>
-	public class AllTextStrings
+	public partial class AllTextStrings
 	{
-		/// <summary>
-		/// Read-only after construction, so every text this object returns follows the same
-		/// language; a change of language means a new instance rather than setting this property.
-		/// </summary>
-		public AvailableLanguages SelectedLanguage { get; }
 		#region ProgramSettings Text
 
 		public string ProgramSettings_SystemBackupInformationText

@@ -6,14 +6,8 @@ namespace TorlaLin.Text;
 /// Gives the on-screen wording in the language chosen in the current settings. Each property is
 /// independent, and the English default arm is the reference text for adding a new language.
 /// </summary>
-public class AllTextStrings
+public partial class AllTextStrings
 {
-	/// <summary>
-	/// Every text property reads this on each access and caches nothing, so a language change in
-	/// the current settings shows up the next time a label is read, without restarting or
-	/// rebuilding this object.
-	/// </summary>
-	public AvailableLanguages SelectedLanguage => CurrentSettingsInterface.CurrentSetting.SelectedLanguage;
 
 	/// <summary>
 	/// Each property follows the same pattern: one arm per translated language, and a discard arm

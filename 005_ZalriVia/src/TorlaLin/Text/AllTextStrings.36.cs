@@ -7,14 +7,8 @@ namespace TorlaLin.Text
     /// Each property maps SelectedLanguage to one fixed string. Nothing is cached or loaded, so the
     /// language is checked again on every read.
     /// </summary>
-    public class AllTextStrings
+    public partial class AllTextStrings
     {
-        /// <summary>
-        /// A get-only auto property, so it can be set only in a constructor or initializer. Every
-        /// text property follows it, and an instance never changes language.
-        /// </summary>
-        public AvailableLanguages SelectedLanguage { get; }
-        public string Name { get; }
         /// <summary>
         /// Label for the layer now in use. Korean has a case here, which several other properties
         /// lack.

@@ -7,14 +7,8 @@ namespace TorlaLin.Text
     /// switch on SelectedLanguage, and any language without a case gets the English text from the
     /// default branch.
     /// </summary>
-    public class AllTextStrings
+    public partial class AllTextStrings
     {
-        /// <summary>
-        /// Get-only, so the language is fixed for the life of an instance. Every getter reads it
-        /// again on each access and nothing is cached, so a new language needs a new
-        /// AllTextStrings.
-        /// </summary>
-        public AvailableLanguages SelectedLanguage { get; }
 
         /// <summary>
         /// Every switch in this class follows the same rule. Its default branch returns exactly the

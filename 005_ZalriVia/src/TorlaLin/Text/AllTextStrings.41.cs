@@ -9,14 +9,8 @@ namespace TorlaLin.Text
     /// AvailableLanguages therefore shows English everywhere until a case is added to each property
     /// here.
     /// </summary>
-    public class AllTextStrings
+    public partial class AllTextStrings
     {
-        /// <summary>
-        /// Get-only, and nothing in this class assigns it, so the wording chosen by every property
-        /// depends on the value it holds when read. An AvailableLanguages value with no case in a
-        /// property gets the English fallback for that property.
-        /// </summary>
-        public AvailableLanguages SelectedLanguage { get; }
 
         /// <summary>
         /// Longer sentence form of the damping prompt. The matching short list label is

@@ -7,13 +7,8 @@ namespace TorlaLin.Text
     /// every access, so it returns the text for the language at the time of the call, not a cached
     /// string.
     /// </summary>
-    public class AllTextStrings
+    public partial class AllTextStrings
     {
-        /// <summary>
-        /// Has no setter. The language is fixed for the lifetime of one instance, so changing
-        /// language means creating a new instance.
-        /// </summary>
-        public AvailableLanguages SelectedLanguage { get; }
 
         /// <summary>
         /// Pattern for every property below: one arm per language, with the discard arm returning

@@ -5,14 +5,9 @@ namespace TorlaLin.Text
     /// SelectedLanguage and returns English from its default branch, so any language without its
     /// own case gets English, never null or an empty string.
     /// </summary>
-    public class AllTextStrings
+    public partial class AllTextStrings
     {
 
-        /// <summary>
-        /// Get-only, so callers can read the language but not change it through this property.
-        /// Every text property switches on it, so each read returns text in this language.
-        /// </summary>
-        public ZalriVia.AvailableLanguages SelectedLanguage { get; }
 
         /// <summary>
         /// Prompt shown when no sensor is installed. The word in quotes in each translation should

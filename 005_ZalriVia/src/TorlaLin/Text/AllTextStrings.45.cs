@@ -8,13 +8,8 @@ namespace TorlaLin.Text
     /// without its own case, and any enum value outside the named members, shows English rather
     /// than an empty label or an exception.
     /// </summary>
-    public class AllTextStrings
+    public partial class AllTextStrings
     {
-        /// <summary>
-        /// This is read-only here, so one instance gives texts in a single language. It is read on
-        /// every property access and nothing is cached, so a new language needs a new instance.
-        /// </summary>
-        public AvailableLanguages SelectedLanguage { get; }
 
         /// <summary>
         /// The text shown while the sensor connection is being restored after a sensor could not be

@@ -8,14 +8,8 @@ namespace TorlaLin.Text
 	/// than null or an empty string. When editing an English text, change the English case and the
 	/// default together so the two stay identical.
 	/// </summary>
-	public class AllTextStrings
+	public partial class AllTextStrings
 	{
-		/// <summary>
-		/// Read from the settings on every property access, with no caching. A language change
-		/// takes effect on the next read, but text already placed on screen keeps the old language
-		/// until it is read again.
-		/// </summary>
-		public AvailableLanguages SelectedLanguage => Settings.Default.SelectedLanguage;
 
 		/// <summary>
 		/// Shown when a replacement sensor would reuse the existing calibration values. The warning

@@ -8,14 +8,8 @@ namespace TorlaLin.Text
     /// without its own case, or any enum value without a case (including an integer cast to the
     /// enum), still gets English text and never null or an exception.
     /// </summary>
-    public class AllTextStrings
+    public partial class AllTextStrings
     {
-        /// <summary>
-        /// This is a get-only auto property, so it can only be assigned during construction. One
-        /// instance therefore answers in one language for its whole life, and switching language
-        /// means creating a new instance rather than changing this one.
-        /// </summary>
-        public ZalriVia.AvailableLanguages SelectedLanguage { get; }
 
         /// <summary>
         /// Confirmation prompt shown before changing the sensor setup from pitch &amp; roll to

@@ -8,13 +8,8 @@ namespace TorlaLin.Text
     /// fallback after the switch. When adding a language, add a case to every property, or that
     /// language will get the English text on the steps where it is missing.
     /// </summary>
-    public class AllTextStrings
+    public partial class AllTextStrings
     {
-        /// <summary>
-        /// Get-only with no initializer or constructor shown, so it keeps the enum's default value
-        /// unless set elsewhere. Every text property below reads it on each access.
-        /// </summary>
-        public AvailableLanguages SelectedLanguage { get; }
         /// <summary>
         /// Title of the arm calibration, used as the heading for the arm steps that follow.
         /// </summary>

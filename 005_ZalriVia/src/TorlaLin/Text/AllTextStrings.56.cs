@@ -9,13 +9,8 @@ namespace TorlaLin.Text
     /// Every property switches on that language, and any language without a case of its own gets
     /// the English text from the default branch.
     /// </summary>
-    public class AllTextStrings
+    public partial class AllTextStrings
     {
-        /// <summary>
-        /// This is get-only, so it can only be set from inside the class. Every property below
-        /// reads it on each get, so a caller gets texts in one fixed language per instance.
-        /// </summary>
-        public AvailableLanguages SelectedLanguage { get; }
 
         #region Troubleshooting
 

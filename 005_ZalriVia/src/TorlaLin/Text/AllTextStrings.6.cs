@@ -7,14 +7,8 @@ namespace TorlaLin.Text
     /// it is read, so all instances give the same text, and a language change shows on the next
     /// read with no reload.
     /// </summary>
-    public class AllTextStrings
+    public partial class AllTextStrings
     {
-        /// <summary>
-        /// Goes through the profile chain on every access, and each string property reads it once
-        /// per call. A caller that caches a returned string keeps the old language after the
-        /// operator switches.
-        /// </summary>
-        public AvailableLanguages SelectedLanguage { get { return UserApplication.ApplicationProfile.ApplicationProfileData.GetCurrentApplicationProfileData().Language; } }
         #region Common strings
         /// <summary>
         /// Every property below follows one pattern: a case per translated language, and a default

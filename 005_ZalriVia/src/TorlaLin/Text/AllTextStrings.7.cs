@@ -7,15 +7,8 @@ namespace TorlaLin.Text
     /// label means adding one property with a case for each language that has a translation.
     /// Languages left out fall to the default branch, which always returns the English text.
     /// </summary>
-    public class AllTextStrings
+    public partial class AllTextStrings
     {
-        /// <summary>
-        /// This is read on every property access and nothing is cached. A label always reflects the
-        /// language held at the moment it is read, so controls keep whatever text they were given
-        /// until they read it again. It has no setter, so it can only be assigned during
-        /// construction.
-        /// </summary>
-        public AvailableLanguages SelectedLanguage { get; }
 
         /// <summary>
         /// This is the bucket height label on the digging screen. Every language has a case here,
