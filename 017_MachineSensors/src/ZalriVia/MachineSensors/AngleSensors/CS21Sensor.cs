@@ -53,7 +53,7 @@ namespace ZalriVia.MachineSensors.AngleSensors
         /// <value>
         /// The sensor type.
         /// </value>
-        public override SensorType? SensorType => SensorType.cs21;
+        public override SensorType? SensorType => global::ZalriVia.MachineSensors.AngleSensors.SensorType.cs21;
 
         /// <summary>
         /// Sets the sensor system data format.
@@ -83,7 +83,7 @@ namespace ZalriVia.MachineSensors.AngleSensors
 
                     // Filtered counts as applied once IsRecalibrating is seen, and rawData once
                     // IsAngleStreaming is seen. Any other format is never verified here.
-                    if ((format == DataFormat.Filtered && IsRecalibrating) || (format == DataFormat.rawData && IsAngleStreaming))
+                    if ((format == global::ZalriVia.MachineSensors.AngleSensors.DataFormat.Filtered && IsRecalibrating) || (format == global::ZalriVia.MachineSensors.AngleSensors.DataFormat.rawData && IsAngleStreaming))
                     {
                         formatVerified = true;
                     }

@@ -1,10 +1,11 @@
 using System;
+using ZalriVia.MachineSensors.Models;
 namespace ZalriVia.MachineSensors.AngleSensors
 {
     /// <summary>
     /// Event args container, for use with the <see cref="SensorMessageReceptionController.CalculatedAnglesMessageReceived"/> event.
     /// </summary>
-    public sealed class CalculatedAnglesMessageReceivedEventArgs : EventArgs
+    public sealed class CalculatedAnglesMessageReceivedEventArgs : EventArgs, ICalculatedAnglesMessageReceivedEventArgs
     {
         /// <summary>
         /// Gets the <see cref="CalculatedAnglesMessage"/> associated with the event.

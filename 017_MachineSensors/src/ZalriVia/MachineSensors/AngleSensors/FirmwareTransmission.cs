@@ -100,7 +100,7 @@ namespace ZalriVia.MachineSensors.AngleSensors
         {
             this.transmissionTimer.Stop();
 
-            using (var stream = File.Open(this.FilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (var stream = System.IO.File.Open(this.FilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 this.firmware = new byte[stream.Length];
                 await stream.ReadAsync(this.firmware, 0, (int)stream.Length).ConfigureAwait(false);
@@ -462,7 +462,7 @@ namespace ZalriVia.MachineSensors.AngleSensors
                     // Requests for other sensor units and other message types are ignored.
                     if (e.Message.Position == this.SensorUnit.SensorSystemPosition && e.Message.Id == SensorMessageType.FirmwarePacketRequest)
                     {
-                        var rMessage = e.Message as SmbpFirmwarePacketRequest;
+                        var rMessage = e.Message as FirmwarePacketRequestMessage;
 
                         if (rMessage != null)
                         {

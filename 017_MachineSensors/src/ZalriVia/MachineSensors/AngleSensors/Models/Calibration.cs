@@ -7,7 +7,6 @@ using System.Threading;
 using UnityFx.Async.Extensions;
 using UnityFx.Async.Promises;
 using System.Threading.Tasks;
-using ZalriVia.MachineSensors.SensorManager;
 using Microsoft.Extensions.Logging;
 
 namespace ZalriVia.MachineSensors.AngleSensors.Models
