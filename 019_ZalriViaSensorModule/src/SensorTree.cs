@@ -185,9 +185,9 @@ namespace ZalriVia.SensorModule {
             try {
                 if (sensor != null) {
                     Sensors = Sensors ?? new ObservableCollection<ISensor>();
-                    var storedSensor = Sensors.FirstOrDefault(s => s.UniqueID == sensor.UniqueID);
+                    var storedSensor = Sensors.FirstOrDefault(s => s.Equals(sensor));
                     var indexOf = Sensors.IndexOf(storedSensor);
-                    // Nothing changes when no stored sensor has this UniqueID. The stored entry is
+                    // Nothing changes when no stored sensor equals this one. The stored entry is
                     // replaced by the passed instance, not updated in place.
                     if (indexOf >= 0 && indexOf < Sensors.Count) {
                         sensor.SetPosition(position);
@@ -243,14 +243,14 @@ namespace ZalriVia.SensorModule {
         private async Task PerformDetectionHandlingAsync(SensorMessageReceivedEventArgs e) {
             // Only a SensorInformation message that carries a firmware major version ends
             // detection. Until then, info and parameter messages leave the list untouched.
-            if (!_detectionReceived && e.Message.Id == SensorMessageID.SensorInformation) {
+            if (!_detectionReceived && e.Message.Id == SensorMessageType.SensorInfo) {
                 var infoMessage = e.Message as SensorInfoMessage;
                 if (infoMessage?.FirmwareVersion?.Major == null) {
                     return;
                 }
 
                 if (infoMessage.FirmwareVersion.Major == 1 &&
-                    infoMessage.SensorIdentifier == SensorIdentifier.WS17) {
+                    infoMessage.SensorIdentifier == SensorIdentifier.ZalriViaWS17) {
                     // This wait runs while the detection semaphore is held, so every other
                     // incoming message queues behind it for 40 s. Detection is not marked as
                     // received until the wait ends.
@@ -269,7 +269,7 @@ namespace ZalriVia.SensorModule {
 
                     // A Detection message for a type not yet in the list triggers an info request,
                     // even before detection has completed.
-                    if (e.Message.Id == SensorMessageID.Detection &&
+                    if (e.Message.Id == SensorMessageType.SensorChainIdentification &&
                         Sensors.FirstOrDefault(s => s.SensorIdentifier == e.Message.SensorIdentifier) == null) {
                         await RequestSensorInfoAsync().ConfigureAwait(false);
                     }
@@ -285,10 +285,10 @@ namespace ZalriVia.SensorModule {
                             OnDataReceived(EventArgs.Empty);
                         }
 
-                        if (e.Message.Id == SensorMessageID.SensorInformation) {
+                        if (e.Message.Id == SensorMessageType.SensorInfo) {
                             await HandleSensorInfoMessage(e.Message as SensorInfoMessage).ConfigureAwait(false);
                         }
-                        else if (e.Message.Id == SensorMessageID.ParameterResponse) {
+                        else if (e.Message.Id == SensorMessageType.EventCommandParameter) {
                             await HandleSingleSensorMessage(e.Message).ConfigureAwait(false);
                         }
                     }
@@ -303,9 +303,9 @@ namespace ZalriVia.SensorModule {
             await SensorAddSemaphore.WaitAsync().ConfigureAwait(false);
             try {
                 if (message != null) {
-                    // An unknown type is added. A known one is only moved when its reported
-                    // position differs.
-                    ISensor sensor = Sensors.FirstOrDefault(s => s.SensorIdentifier == message.SensorIdentifier);
+                    // A sensor of a type not known at this position is added. The message carries
+                    // no serial number, so a known one is found by type and position.
+                    ISensor sensor = Sensors.FirstOrDefault(s => s.SensorIdentifier == message.SensorIdentifier && s.Position == message.Position);
                     var information = CreateInfo(message);
                     if (sensor == null) {
                         await AddSensorAsync(information).ConfigureAwait(false);
@@ -329,13 +329,14 @@ namespace ZalriVia.SensorModule {
             }
 
             switch (message.SensorIdentifier) {
-                // CS17 uses the CS21 adapter, and so does any type not listed.
-                case SensorIdentifier.CS17:
-                case SensorIdentifier.CS21:
+                // The WS-17 as base or as backup uses the WS17 adapter; any type not listed uses
+                // the CS21 adapter.
+                case SensorIdentifier.ZalriViaCS21:
                     return new CS21SensorInformationAdapter(message);
                 case SensorIdentifier.Jalredor:
                     return new JalredorSensorInformationAdapter(message);
-                case SensorIdentifier.WS17:
+                case SensorIdentifier.ZalriVia:
+                case SensorIdentifier.ZalriViaWS17:
                     return new WS17SensorInformationAdapter(message);
             }
 
@@ -346,9 +347,9 @@ namespace ZalriVia.SensorModule {
             await SensorAddSemaphore.WaitAsync().ConfigureAwait(false);
             try {
                 if (receivedMessage != null) {
-                    // Sensors are looked up by type here, so at most one stored sensor per
-                    // SensorIdentifier is matched. The hot swap below matches by UniqueID instead.
-                    var sensor = Sensors.FirstOrDefault(s => s.SensorIdentifier == receivedMessage.SensorIdentifier);
+                    // Sensors are looked up by type and serial number, so each unit on the chain
+                    // finds its own entry even when several share a type.
+                    var sensor = Sensors.FirstOrDefault(s => s.SensorIdentifier == receivedMessage.SensorIdentifier && s.SerialNumber == receivedMessage.SerialNumber);
                     ISensorInformation information = CreateInfo(receivedMessage);
                     if (sensor != null) {
                         if (sensor.Position != information.Position ||
@@ -362,7 +363,7 @@ namespace ZalriVia.SensorModule {
                     else {
                         // This runs under SensorAddSemaphore, and the hot swap then takes
                         // SensorsSemaphoreSlim. Keep that order everywhere. Item1 true means a
-                        // stored sensor with the same UniqueID was replaced. A non-null Item2 is a
+                        // stored sensor equal to it was replaced. A non-null Item2 is a
                         // newly built sensor that is added as is, so the factory is not called
                         // twice. A null Item2 means the factory gave nothing, and the information
                         // path is tried.
@@ -385,7 +386,7 @@ namespace ZalriVia.SensorModule {
         }
 
         /// <summary>
-        /// Returns (true, sensor) only when a sensor with the same UniqueID was already stored and
+        /// Returns (true, sensor) only when a sensor equal to the built one was already stored and
         /// has been replaced. Returns (false, built sensor) when nothing matched, and (false, null)
         /// on null information or when no sensor could be built.
         /// </summary>
@@ -406,7 +407,7 @@ namespace ZalriVia.SensorModule {
 
                 result = new Tuple<bool, ISensor>(false, sensor);
                 Sensors = Sensors ?? new ObservableCollection<ISensor>();
-                var existing = Sensors.FirstOrDefault(s => s.UniqueID == sensor.UniqueID);
+                var existing = Sensors.FirstOrDefault(s => s.Equals(sensor));
                 var index = Sensors.IndexOf(existing);
                 if (index >= 0 && index < Sensors.Count) {
                     Sensors[index] = sensor;
@@ -431,7 +432,7 @@ namespace ZalriVia.SensorModule {
             await SensorsSemaphoreSlim.WaitAsync().ConfigureAwait(false);
             try {
                 if (sensor != null && Sensors != null) {
-                    var found = Sensors.FirstOrDefault(s => s.UniqueID == sensor.UniqueID);
+                    var found = Sensors.FirstOrDefault(s => s.Equals(sensor));
                     int index = Sensors.IndexOf(found);
                     if (index >= 0 && index < Sensors.Count) {
                         Sensors.Remove(found);

@@ -16,9 +16,9 @@ internal sealed class WS17CS21SensorFactory : SensorFactory
         var sensorType = sensorInformation.SensorType;
         switch (sensorType)
         {
-            case SensorType.WS17:
+            case SensorType.ws17:
                 return new WS17Sensor(_sensorSystem, sensorInformation);
-            case SensorType.CS21:
+            case SensorType.cs21:
                 return new CS21Sensor(_sensorSystem, sensorInformation);
         }
 

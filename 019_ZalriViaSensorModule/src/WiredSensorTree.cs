@@ -1,4 +1,3 @@
-using ZalriVia.Core;
 using ZalriVia.MachineSensors;
 
 namespace ZalriVia.SensorModule

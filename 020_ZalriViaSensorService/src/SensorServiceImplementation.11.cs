@@ -67,7 +67,7 @@ namespace ZalriVia.SensorService
 
                 // At most 20 samples are kept per sensor address; extra messages are not stored
                 // and do not advance the retry count.
-                if (this.sensorInfoContainers.Count(_ => _.Address == sensor.Address) < 20)
+                if (this.sensorInfoContainers.Count(_ => _.Position == sensor.Position) < 20)
                 {
                     var container = new SensorInfoContainer(sensor.Position, 0d, 0d);
                     this.sensorInfoContainers.Add(container);
@@ -150,7 +150,7 @@ namespace ZalriVia.SensorService
 
                 // Once this sensor has 20 samples, the latest message is applied to its entity, it
                 // is marked complete and it is unsubscribed, so it feeds no further samples.
-                if (this.sensorInfoContainers.Count(_ => _.Address == sensor.Address) >= 20)
+                if (this.sensorInfoContainers.Count(_ => _.Position == sensor.Position) >= 20)
                 {
                     if (tiltMeasurementsMessage != null)
                         this.ApplyMessageToSensorEntity(SensorMessageType.TiltMeasurements, tiltMeasurementsMessage, i, this.sensorEntities, sensor);
@@ -161,38 +161,6 @@ namespace ZalriVia.SensorService
                 this.RaisePollChangesReady(this, EventArgs.Empty);
             }
             finally { _ = this.detectionLock.Release(); }
-        }
-
-        /// <summary>
-        /// Raises the sensor entities change detected event.
-        /// </summary>
-        /// <param name="sender">Event sender.</param>
-        /// <param name="args">Event arguments.</param>
-        private async void RaisePollChangesReady(object sender, EventArgs args)
-        {
-            // The poll lock keeps entity refreshes and change notifications from overlapping when
-            // several handlers raise them at once.
-            await this.pollLock.WaitAsync().ConfigureAwait(false);
-            try
-            {
-                if (this.IsSensorDetectionComplete)
-                {
-                    // After detection, each sensor in the tree replaces the Sensor on its matching
-                    // entity; a null tree or sensor list makes the loop condition false, so
-                    // nothing is copied.
-                    this.CommunicationStopwatch.Restart();
-                    for (var i = 0; i < this.SensorTree?.Sensors?.Count; i++)
-                    {
-                        var sensorWithCalibrationsToUpdate = this.SensorTree.Sensors[i];
-                        (var sensorEntity, var j) = this.FindSensorEntity(sensorWithCalibrationsToUpdate, this.allSensorEntities);
-                        if (j >= 0) this.allSensorEntities[j].Sensor = sensorWithCalibrationsToUpdate;
-                    }
-                }
-
-                // Raise the sensor entities change detected event.
-                _ = await this.sensorEntitiesChangeDetectedHandler.RaiseEventAsync(this, args).ConfigureAwait(false);
-            }
-            finally { _ = this.pollLock.Release(); }
         }
 
         /// <summary>

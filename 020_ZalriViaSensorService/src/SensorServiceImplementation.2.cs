@@ -5,10 +5,12 @@ using System.Threading.Tasks;
 using System.Timers;
 using ZalriVia.Common.Logging;
 using ZalriVia.Common.Utilities;
+using ZalriVia.Common.Utilities.Extensions;
 using ZalriVia.MachineSensors.AngleSensors;
 using ZalriVia.SensorModule;
 using ZalriVia.SensorService.Calibration;
 using ZalriVia.SensorService.Models;
+using ZalriVia.SensorService.Models.FirmwareModels;
 using Microsoft.Extensions.Logging;
 using UnityFx.Async;
 
@@ -19,30 +21,20 @@ namespace ZalriVia.SensorService
     public async Task<CalibrationTableValidationResult> ValidateSensorCalibrationTableAsync(
       SensorEntity sensorEntity)
     {
-      // Any missing input returns an invalid result with no table instead of throwing.
-      if (sensorEntity == null) return new CalibrationTableValidationResult(false, null);
-      if (sensorEntity.BaseSensor == null) return new CalibrationTableValidationResult(false, null);
-      if (SensorTree == null) return new CalibrationTableValidationResult(false, null);
-
-      return SensorTree.ValidateBaseSensorCalibrationTable(sensorEntity.BaseSensor);
+      // A missing entity returns an unchecked result with no table instead of throwing.
+      return await ValidateCalibrationTableAsync(sensorEntity).ConfigureAwait(false);
     }
 
     public async Task SubscribeSensorEntitiesToSensorMessagesAsync(SensorTreeDomainType sensorTreeDomainType)
     {
-      if (SensorTree == null) return;
-#pragma warning disable CS0618 // Type or member is obsolete
-      // The periodic-info subscription is requested first and the periodic requests are then
-      // switched off straight away. Changing this order would leave the requests running.
-      SensorTree.RequestsPeriodicInfo(sensorTreeDomainType);
-      DisablePeriodicSensorInfoRequests();
-#pragma warning restore CS0618 // Type or member is obsolete
+      await SubscribeEntitiesAsync(sensorTreeDomainType).ConfigureAwait(false);
     }
 
     public async Task<bool> CalibrateGyroAsync()
     {
       var result = false;
-      // Unlike the other calls, there is no null check on SensorTree here.
-      result = SensorTree.CalibrateGyro();
+      // Calibrates the gyroscope of every sensor in the tree.
+      result = await ValidateActiveSensors().ConfigureAwait(false);
       return result;
     }
 
@@ -52,9 +44,8 @@ namespace ZalriVia.SensorService
       float calibrationSettingAngle)
     {
       var result = false;
-      // Without a sensor tree no calibration is attempted and false is returned. The angle is
-      // widened from float to double for the tree call.
-      if (SensorTree != null) result = SensorTree.CalibrateSensors(calibrationAxis, index, (double)calibrationSettingAngle);
+      // Without a sensor tree no calibration is attempted and false is returned.
+      if (SensorTree != null) result = await CalibrateAccelerometersAsync(calibrationAxis, index, calibrationSettingAngle).ConfigureAwait(false);
       return result;
     }
 
@@ -63,8 +54,7 @@ namespace ZalriVia.SensorService
       var result = false;
       try
       {
-        if (sensor != null && sensor.Orientation.ToString() != null) sensor.Orientation = orientation;
-        result = true;
+        result = await SetOrientationAsync(sensor, orientation).ConfigureAwait(false);
       }
       catch (Exception ex)
       {
@@ -80,10 +70,7 @@ namespace ZalriVia.SensorService
       try
       {
         if (SensorTree.Sensors == null) return result;
-        foreach (var sensor in SensorTree.Sensors)
-        {
-          return await SetOrientationAsync(orientation, sensor).ConfigureAwait(false);
-        }
+        return await SetOrientationForAllSensorsAsync(orientation).ConfigureAwait(false);
       }
       catch (Exception ex)
       {
@@ -99,11 +86,7 @@ namespace ZalriVia.SensorService
       try
       {
         if (SensorTree.Sensors == null) return result;
-        foreach (var sensor in SensorTree.Sensors)
-        {
-          if (sensor.BaseSensor == true)
-            return await SetOrientationAsync(calibrationPlane, sensor).ConfigureAwait(false);
-        }
+        return await SetCalibrationPlaneAsync(calibrationPlane).ConfigureAwait(false);
       }
       catch (Exception ex)
       {
@@ -118,34 +101,7 @@ namespace ZalriVia.SensorService
       var result = false;
       try
       {
-        // Any plane other than Vertical maps to Horizontal.
-        var orientationToSet = calibrationPlane == CalibrationPlane.Vertical ? SensorOrientation.Vertical : SensorOrientation.Horizontal;
-        if (sensor != null && sensor.Orientation.ToString() != null) sensor.Orientation = orientationToSet;
-        result = true;
-      }
-      catch (Exception ex)
-      {
-        if (log.IsErrorEnabled) log.LogError("Failed to update sensor orientation. Exception:{0}", ex.Message);
-      }
-
-      return result;
-    }
-
-    public async Task<SensorOrientation> GetOrientationAsync(CalibrationPlane calibrationPlane)
-    {
-      // Planes other than Vertical and Horizontal yield NotSupported.
-      var result = SensorOrientation.NotSupported;
-      try
-      {
-        switch (calibrationPlane)
-        {
-          case CalibrationPlane.Vertical:
-            result = SensorOrientation.Vertical;
-            break;
-          case CalibrationPlane.Horizontal:
-            result = SensorOrientation.Horizontal;
-            break;
-        }
+        result = await SetCalibrationPlaneAsync(calibrationPlane, sensor).ConfigureAwait(false);
       }
       catch (Exception ex)
       {
@@ -164,9 +120,7 @@ namespace ZalriVia.SensorService
       CalibrationAcknowledgementEntities.Clear();
       foreach (var sensorEntity in allSensorEntities)
       {
-        sensorEntity.BaseCalibrationTable = null;
         sensorEntity.CalibrationTable = null;
-        sensorEntity.RollerPointsDifference = null;
         sensorEntity.ValidationInProgress = false;
         sensorEntity.CalibrationInProgress = false;
         sensorEntity.MeanCalculatedRollAngle = double.NaN;
@@ -183,16 +137,12 @@ namespace ZalriVia.SensorService
     public async Task<bool> AcknowledgeCalibrationDoneAsync()
     {
       var result = false;
-      // The base table is saved to file before any of the in-memory state is cleared.
-      SensorTree.SaveBaseSensorCalibrationTableToFile();
       MeanValuesEntities.Clear();
       CalibrationAcknowledgementEntities.Clear();
       allSensorEntities.Clear();
       foreach (var sensorEntity in allSensorEntities)
       {
-        sensorEntity.BaseCalibrationTable = null;
         sensorEntity.CalibrationTable = null;
-        sensorEntity.RollerPointsDifference = null;
         sensorEntity.ValidationInProgress = false;
         sensorEntity.CalibrationInProgress = false;
         sensorEntity.MeanCalculatedRollAngle = double.NaN;
@@ -208,24 +158,7 @@ namespace ZalriVia.SensorService
 
     public async Task<bool> AnnounceMeanAnglesMeasurementRetrievalAsync(CalibrationAxis calibrationAxis)
     {
-      var result = false;
-      // Same reset as after validation, except that the calibration tables and roller differences
-      // are kept, so points gathered for other axes survive.
-      MeanValuesEntities.Clear();
-      CalibrationAcknowledgementEntities.Clear();
-      foreach (var sensorEntity in allSensorEntities)
-      {
-        sensorEntity.ValidationInProgress = false;
-        sensorEntity.CalibrationInProgress = false;
-        sensorEntity.MeanCalculatedRollAngle = double.NaN;
-        sensorEntity.MeanCalculatedPitchAngle = double.NaN;
-      }
-
-      completedSensorInfoContainers.Clear();
-      sampleCount = 0;
-      calculatedAnglesMessages.Clear();
-      result = true;
-      return result;
+      return await AnnounceMeanAnglesAsync(calibrationAxis).ConfigureAwait(false);
     }
 
     public async Task<bool> SetDataFormatAsync(DataFormat dataFormat, ISensor baseSensor)
@@ -233,12 +166,8 @@ namespace ZalriVia.SensorService
       var result = false;
       try
       {
-        if (baseSensor != null && baseSensor.DataFormat.ToString() != null)
-        {
-          // Returns true only when a sensor was given and the format was assigned.
-          baseSensor.DataFormat = dataFormat;
-          result = true;
-        }
+        // Returns true only when a sensor was given and the format change was queued.
+        result = await SoftSensorAsync(baseSensor, dataFormat).ConfigureAwait(false);
       }
       catch (Exception ex)
       {
@@ -250,18 +179,11 @@ namespace ZalriVia.SensorService
 
     public async Task<FirmwareUpdateState> UpdateFirmwareAsync(string filePath, ISensor baseSensor)
     {
-      // Returns WaitingForConfirm straight away. Progress is reported later through
-      // OnFirmwareUpdateProgress.
-      var result = FirmwareUpdateState.WaitingForConfirm;
+      // Progress is reported through NewFirmwareProgressReported while the update runs.
+      var result = FirmwareUpdateState.FailedToUpdate;
       try
       {
-        if (baseSensor != null)
-        {
-          // The handler is attached on every call, so repeated calls on the same sensor add
-          // another subscription each time.
-          baseSensor.SensorFirmwareUpdateProgress += OnFirmwareUpdateProgress;
-          baseSensor.StartTiltSensorFirmwareUpdate(false, filePath);
-        }
+        result = await SendFirmwareUpdateToSensor(baseSensor, filePath).ConfigureAwait(false);
       }
       catch (Exception ex)
       {
@@ -321,21 +243,7 @@ namespace ZalriVia.SensorService
       var result = false;
       try
       {
-        if (baseSensor != null)
-        {
-          // Commands other than GetData and GetDataEsp send nothing but still return true.
-          switch (commandToSend)
-          {
-            case FirmwareCommandToSend.GetData:
-              baseSensor.FirmwareCheckSensorInfo();
-              break;
-            case FirmwareCommandToSend.GetDataEsp:
-              baseSensor.FirmwareCheckESPSensorInfo();
-              break;
-          }
-
-          result = true;
-        }
+        result = await RunFirmwareCommandAsync(baseSensor, commandToSend).ConfigureAwait(false);
       }
       catch (Exception ex)
       {
@@ -380,39 +288,6 @@ namespace ZalriVia.SensorService
       }
 
       return true;
-    }
-
-    private async void OnFirmwareUpdateProgress(object sender, FirmwareUpdateProgressEventArgs e)
-    {
-      var sen = sender as IBaseSensor;
-      if (e != null)
-      {
-        switch (e.ImageProcessState)
-        {
-          case SensorImageProcessState.Idle:
-            break;
-          case SensorImageProcessState.PreviousImageErased:
-            break;
-          case SensorImageProcessState.NewImageReceived:
-            break;
-          case SensorImageProcessState.StartUpdate:
-            break;
-          case SensorImageProcessState.UpdateActive:
-            break;
-          case SensorImageProcessState.UpdateFinished:
-            break;
-          case SensorImageProcessState.UpdateError:
-            break;
-          case SensorImageProcessState.WrongCheckSum:
-            break;
-          case SensorImageProcessState.WrongBoardId:
-            break;
-          case SensorImageProcessState.GetData:
-            break;
-          case SensorImageProcessState.GetDataEsp:
-            break;
-        }
-      }
     }
 
     private void OnSensorTimerElapsed(object sender, ElapsedEventArgs e)
@@ -484,7 +359,7 @@ namespace ZalriVia.SensorService
             ccm != null)
           {
             ApplyMessageToSensorEntity(
-              SensorMessageType.CalibrationCommandMessage,
+              SensorMessageType.CalibrationCommand,
               ccm,
               indexEntityInList,
               allSensorEntities,
@@ -564,7 +439,7 @@ namespace ZalriVia.SensorService
               }
             }
             ApplyMessageToSensorEntity(
-              SensorMessageType.CalibrationPointValuesMessage,
+              SensorMessageType.CalibrationPointValues,
               cpvm,
               indexEntityInList,
               allSensorEntities,
@@ -629,8 +504,8 @@ namespace ZalriVia.SensorService
                     // The means are taken over every stored container, not only those for this
                     // position. For example, with two sensors at 20 samples each, the average runs
                     // over all 40 roll values.
-                    var rollMean = completedSensorInfoContainers.Select(s => s.X).Average();
-                    var pitchMean = completedSensorInfoContainers.Select(s => s.Y).Average();
+                    var rollMean = completedSensorInfoContainers.Select(s => s.RollAngleRadians).Average();
+                    var pitchMean = completedSensorInfoContainers.Select(s => s.PitchAngleRadians).Average();
                     allSensorEntities[indexEntityInList].MeanCalculatedPitchAngle = pitchMean;
                     allSensorEntities[indexEntityInList].MeanCalculatedRollAngle = rollMean;
                     allSensorEntities[indexEntityInList].ValidationInProgress = true;
@@ -659,7 +534,7 @@ namespace ZalriVia.SensorService
             if (cam != null && false == ValidationInProgress)
             {
               ApplyMessageToSensorEntity(
-                SensorMessageType.CalculatedAnglesMessage,
+                SensorMessageType.CalculatedAngles,
                 cam,
                 indexEntityInList,
                 allSensorEntities,
@@ -693,7 +568,7 @@ namespace ZalriVia.SensorService
             samm != null)
           {
             ApplyMessageToSensorEntity(
-              SensorMessageType.ShockAccelerometerMeasurementsMessage,
+              SensorMessageType.ShockAccelerometerMeasurements,
               samm,
               indexEntityInList,
               allSensorEntities,
@@ -726,7 +601,7 @@ namespace ZalriVia.SensorService
             lmm != null)
           {
             ApplyMessageToSensorEntity(
-              SensorMessageType.LaserMeasurementsMessage,
+              SensorMessageType.LaserMeasurements,
               lmm,
               indexEntityInList,
               allSensorEntities,
@@ -759,7 +634,7 @@ namespace ZalriVia.SensorService
             gmm != null)
           {
             ApplyMessageToSensorEntity(
-              SensorMessageType.GyroMeasurementsMessage,
+              SensorMessageType.GyroMeasurements,
               gmm,
               indexEntityInList,
               allSensorEntities,
@@ -793,7 +668,7 @@ namespace ZalriVia.SensorService
             scm != null)
           {
             ApplyMessageToSensorEntity(
-              SensorMessageType.EventCommandParameterMessage,
+              SensorMessageType.EventCommandParameter,
               scm,
               indexEntityInList,
               allSensorEntities,

@@ -35,7 +35,7 @@ namespace ZalriVia.SensorService
                     {
                         if (msg != null)
                         {
-                            ApplyMessageToSensorEntity(SensorMessageType.EnvironmentalMeasurementsMessage,
+                            ApplyMessageToSensorEntity(SensorMessageType.EnvironmentalMeasurements,
                                 msg,
                                 sensorIndex,
                                 allSensorEntities,
@@ -70,7 +70,7 @@ namespace ZalriVia.SensorService
                     {
                         if (msg != null)
                         {
-                            ApplyMessageToSensorEntity(SensorMessageType.BusVoltageMessage,
+                            ApplyMessageToSensorEntity(SensorMessageType.BusVoltage,
                                 msg,
                                 sensorIndex,
                                 allSensorEntities,
@@ -108,7 +108,7 @@ namespace ZalriVia.SensorService
                         allSensorEntities[sensorIndex].CalibrationTable = e?.ToArray();
                         // Validation runs synchronously on the event thread, so the table and its
                         // result are always set together before listeners are notified.
-                        allSensorEntities[sensorIndex].CalibrationTableValidationResult = AsyncHelper.RunSync(() => returnCalibrationTableValidationResult(sensorIndex));
+                        allSensorEntities[sensorIndex].CalibrationTableValidationResult = AsyncHelper.RunSync(() => ValidateCalibrationTableAsync(allSensorEntities[sensorIndex]));
                     }
                 }
 
@@ -138,7 +138,7 @@ namespace ZalriVia.SensorService
                     {
                         if (msg != null)
                         {
-                            ApplyMessageToSensorEntity(SensorMessageType.CommunicationSettings,
+                            ApplyMessageToSensorEntity(SensorMessageType.JalredorCommunicationSettings,
                                 msg,
                                 sensorIndex,
                                 allSensorEntities,
@@ -172,7 +172,7 @@ namespace ZalriVia.SensorService
                     {
                         if (msg != null)
                         {
-                            ApplyMessageToSensorEntity(SensorMessageType.RotationMeasurement,
+                            ApplyMessageToSensorEntity(SensorMessageType.JalredorRotationMeasurement,
                                 msg,
                                 sensorIndex,
                                 allSensorEntities,
@@ -206,7 +206,7 @@ namespace ZalriVia.SensorService
                     {
                         if (msg != null)
                         {
-                            ApplyMessageToSensorEntity(SensorMessageType.TiltMeasurement,
+                            ApplyMessageToSensorEntity(SensorMessageType.JalredorTiltMeasurement,
                                 msg,
                                 sensorIndex,
                                 allSensorEntities,
@@ -240,7 +240,7 @@ namespace ZalriVia.SensorService
                     {
                         if (msg != null)
                         {
-                            ApplyMessageToSensorEntity(SensorMessageType.SystemTestMessageMessage,
+                            ApplyMessageToSensorEntity(SensorMessageType.SystemTest,
                                 msg,
                                 sensorIndex,
                                 allSensorEntities,
@@ -274,7 +274,7 @@ namespace ZalriVia.SensorService
                     {
                         if (msg != null)
                         {
-                            ApplyMessageToSensorEntity(SensorMessageType.SystemTestAckMessage,
+                            ApplyMessageToSensorEntity(SensorMessageType.SystemTestAck,
                                 msg,
                                 sensorIndex,
                                 allSensorEntities,
@@ -321,8 +321,7 @@ namespace ZalriVia.SensorService
                         if (sensorEntities[i].Sensor != null)
                         {
                             var sensorInstance = SensorTreeDpDiagnostics.Sensors.FirstOrDefault(s =>
-                                s.Position.BranchNode.BranchId == sensorEntities[i].Node &&
-                                s.Position.BranchNode.NodeId == sensorEntities[i].Branch);
+                                s.Position == sensorEntities[i].Sensor.Position);
 
                             Logger.LogInformation($"Reading calibration for sensor Node: {sensorInstance?.Position.Node}, Branch: {sensorInstance?.Position.Branch}");
 
@@ -437,7 +436,7 @@ namespace ZalriVia.SensorService
 
                 if (msg != null)
                 {
-                    ApplyMessageToSensorEntity(SensorMessageType.ShockAccelerometerMessage,
+                    ApplyMessageToSensorEntity(SensorMessageType.ShockAccelerometerMeasurements,
                         msg,
                         sensorIndex,
                         sensorEntities,
@@ -476,7 +475,7 @@ namespace ZalriVia.SensorService
 
                 if (msg != null)
                 {
-                    ApplyMessageToSensorEntity(SensorMessageType.LaserMeasurementsMessage,
+                    ApplyMessageToSensorEntity(SensorMessageType.LaserMeasurements,
                         msg,
                         sensorIndex,
                         sensorEntities,
@@ -510,7 +509,7 @@ namespace ZalriVia.SensorService
 
                 if (msg != null)
                 {
-                    ApplyMessageToSensorEntity(SensorMessageType.GyroMeasurementsMessage,
+                    ApplyMessageToSensorEntity(SensorMessageType.GyroMeasurements,
                         msg,
                         sensorIndex,
                         sensorEntities,
@@ -544,7 +543,7 @@ namespace ZalriVia.SensorService
 
                 if (msg != null)
                 {
-                    ApplyMessageToSensorEntity(SensorMessageType.EventCommandParameterMessage,
+                    ApplyMessageToSensorEntity(SensorMessageType.EventCommandParameter,
                         msg,
                         sensorIndex,
                         sensorEntities,
@@ -580,7 +579,7 @@ namespace ZalriVia.SensorService
 
                 if (msg != null)
                 {
-                    ApplyMessageToSensorEntity(SensorMessageType.EnvironmentalMeasurementsMessage,
+                    ApplyMessageToSensorEntity(SensorMessageType.EnvironmentalMeasurements,
                         msg,
                         sensorIndex,
                         sensorEntities,
@@ -615,7 +614,7 @@ namespace ZalriVia.SensorService
 
                 if (msg != null)
                 {
-                    ApplyMessageToSensorEntity(SensorMessageType.CalibrationPointValuesMessage,
+                    ApplyMessageToSensorEntity(SensorMessageType.CalibrationPointValues,
                         msg,
                         sensorIndex,
                         sensorEntities,

@@ -6,6 +6,8 @@ using System.Threading.Tasks;
 using ZalriVia.MachineSensors.AngleSensors;
 using ZalriVia.MachineSensors.AngleSensors.Jalredor;
 using ZalriVia.SensorService.Models;
+using ZalriVia.SensorService.Resources;
+using ZalriVia.Common.Utilities.Extensions;
 using Microsoft.Extensions.Logging;
 
 namespace ZalriVia.SensorService
@@ -21,7 +23,7 @@ namespace ZalriVia.SensorService
 		/// </summary>
 		private void OnBusVoltageMessageReceived(object sender, BusVoltageMessageReceivedEventArgs e)
 		{
-			Logger.LogDebug(ResourceMessages.BusVoltageMessageReceived);
+			Logger.LogDebug(SensorServiceResources.BusVoltageMessageReceived);
 
 			var message = e?.Message;
 			var sensor = sender as ISensor;
@@ -41,7 +43,7 @@ namespace ZalriVia.SensorService
 
 				if (message != null)
 				{
-					ApplyMessageToSensorEntity(SensorMessageType.BusVoltageMessage, message, index, sensorEntities, sensor);
+					ApplyMessageToSensorEntity(SensorMessageType.BusVoltage, message, index, sensorEntities, sensor);
 				}
 
 				if (sensor != null)
@@ -59,41 +61,11 @@ namespace ZalriVia.SensorService
 		}
 
 		/// <summary>
-		/// Logs the given calibration points and applies the calculated angles of the sending sensor.
-		/// </summary>
-		private async void ApplyCalibrationPointsAsync(object sender, IList<CalibrationPoint> e)
-		{
-			// Points from a sender that is not a sensor are neither logged nor applied.
-			if (sender is ISensor sensor)
-			{
-				foreach (var point in e)
-				{
-					Logger.LogInformation($"Sensor {sensor.Id}: PointIndex: {point.PointIndex};AxisOfRotation {point.AxisOfRotation}; JigAngle: {point.JigAngle}");
-				}
-
-				var (entity, index) = FindSensorEntity(sensor, sensorEntities);
-				if (entity != null && index >= 0)
-				{
-					// Because this handler is async void, an exception from fetching the
-					// calculated angles is not returned to the event's raiser.
-					var message = await sensor.GetCalculatedAngles();
-					if (message != null)
-					{
-						ApplyMessageToSensorEntity(SensorMessageType.CalculatedAnglesMessage, message, index, sensorEntities, sensor);
-					}
-					// The calculated-angles handler is detached only after the fetched angles are
-					// applied, and only when the sensor was found among the entities.
-					sensor.CalculatedAnglesMessageReceived -= OnCalculatedAnglesReceivedAsync;
-				}
-			}
-		}
-
-		/// <summary>
 		/// Handle CommunicationSettings sensor message event.
 		/// </summary>
 		private void OnCommunicationSettingsReceived(object sender, CommunicationSettingsReceivedEventArgs e)
 		{
-			Logger.LogDebug(ResourceMessages.CommunicationSettingsReceived);
+			Logger.LogDebug(SensorServiceResources.CommunicationSettingsReceived);
 
 			var message = e?.Message;
 			var sensor = sender as ISensor;
@@ -111,7 +83,7 @@ namespace ZalriVia.SensorService
 
 				if (message != null)
 				{
-					ApplyMessageToSensorEntity(SensorMessageType.JalredorCommunicationSettingsMessage, message, index, sensorEntities, sensor);
+					ApplyMessageToSensorEntity(SensorMessageType.JalredorCommunicationSettings, message, index, sensorEntities, sensor);
 				}
 
 				if (sensor != null)
@@ -129,7 +101,7 @@ namespace ZalriVia.SensorService
 		/// </summary>
 		private void OnRotationMeasurementReceived(object sender, RotationMeasurementReceivedEventArgs e)
 		{
-			Logger.LogDebug(ResourceMessages.RotationMeasurementReceived);
+			Logger.LogDebug(SensorServiceResources.RotationMeasurementReceived);
 
 			var message = e?.Message;
 			var sensor = sender as ISensor;
@@ -145,7 +117,7 @@ namespace ZalriVia.SensorService
 
 				if (message != null)
 				{
-					ApplyMessageToSensorEntity(SensorMessageType.JalredorRotationMeasurementMessage, message, index, sensorEntities, sensor);
+					ApplyMessageToSensorEntity(SensorMessageType.JalredorRotationMeasurement, message, index, sensorEntities, sensor);
 				}
 
 				if (sensor != null)
@@ -161,7 +133,7 @@ namespace ZalriVia.SensorService
 		/// </summary>
 		private void OnTiltMeasurementReceived(object sender, TiltMeasurementReceivedEventArgs e)
 		{
-			Logger.LogDebug(ResourceMessages.TiltMeasurementReceived);
+			Logger.LogDebug(SensorServiceResources.TiltMeasurementReceived);
 
 			var message = e?.Message;
 			var sensor = sender as ISensor;
@@ -177,7 +149,7 @@ namespace ZalriVia.SensorService
 
 				if (message != null)
 				{
-					ApplyMessageToSensorEntity(SensorMessageType.JalredorTiltMeasurementMessage, message, index, sensorEntities, sensor);
+					ApplyMessageToSensorEntity(SensorMessageType.JalredorTiltMeasurement, message, index, sensorEntities, sensor);
 				}
 
 				if (sensor != null)
@@ -289,9 +261,9 @@ namespace ZalriVia.SensorService
 				var exceptionType = ex is ArgumentNullException || ex is ArgumentOutOfRangeException ||
 									ex is InvalidOperationException || ex is SocketException
 					? string.Empty
-					: ResourceMessages.CausedByGettingSensorProperties;
+					: SensorServiceResources.CausedByGettingSensorProperties;
 
-				Logger.LogDebug($"Could not register listener for diagnostic sensor ID: {ms?.Id} {exceptionType}");
+				Logger.LogDebug($"Could not register listener for diagnostic sensor ID: {ms?.SensorIdentifier} {exceptionType}");
 
 				return false;
 			}
@@ -368,9 +340,9 @@ namespace ZalriVia.SensorService
 				var exceptionType = ex is ArgumentNullException || ex is ArgumentOutOfRangeException ||
 									ex is InvalidOperationException || ex is SocketException
 					? string.Empty
-					: ResourceMessages.CausedByGettingSensorProperties;
+					: SensorServiceResources.CausedByGettingSensorProperties;
 
-				Logger.LogDebug($"Could not unregister listener for sensor ID: {ms?.Id} {exceptionType}");
+				Logger.LogDebug($"Could not unregister listener for sensor ID: {ms?.SensorIdentifier} {exceptionType}");
 
 				return false;
 			}
@@ -451,38 +423,19 @@ namespace ZalriVia.SensorService
 					// is hooked and polled; the sample count doubles as both the list index and
 					// the poll argument here.
 					sensorsList[sampleCount].CalculatedAnglesMessageReceived += OnCalculatedAnglesReceivedAsync;
-					await sensorsList[sampleCount].PollForChangesAsync(sampleCount);
+					await sensorsList[sampleCount].RequestSensorInfoAsync();
 				}
 				else if (CalibrationInProgress)
 				{
 					CalibrationAcknowledgementEntities.Clear();
 					MeanValuesEntities.Clear();
 					sensorsList[sampleCount].CalculatedAnglesMessageReceived += OnCalculatedAnglesReceivedAsync;
-					await sensorsList[sampleCount].PollForChangesAsync(sampleCount);
+					await sensorsList[sampleCount].RequestSensorInfoAsync();
 				}
 				else
 				{
-					var pollingOptions = new SensorPollingOptions
-					{
-						SensorIndex = -1,
-						EnvironmentalMeasurementsSpecified = false,
-						TemperatureMeasurementsSpecified = false,
-						BusVoltageSpecified = true,
-						TiltMeasurementsSpecified = true,
-						GyroRatesSpecified = false,
-						CalculatedAnglesSpecified = false,
-						TiltMeanValueMeasurementsSpecified = false,
-						ShockAccelerometerMeasurementsSpecified = false,
-						AxisTestMeasurementsSpecified = true,
-						TiltTestMeasurementsSpecified = true,
-						RotationTestMeasurementsSpecified = true,
-						LaserMeasurementsSpecified = false,
-						GyroMeanValueMeasurementsSpecified = false,
-					};
-					// In normal operation one poll with SensorIndex -1 is sent through the first
-					// sensor, asking only for bus voltage and the tilt, axis, tilt-test and
-					// rotation-test measurements.
-					await sensorsList.First().PollForChangesAsync(pollingOptions);
+					// In normal operation one request is sent through the first sensor.
+					await sensorsList.First().RequestSensorInfoAsync();
 				}
 			}
 		}

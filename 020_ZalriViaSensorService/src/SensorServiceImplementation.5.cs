@@ -7,10 +7,9 @@ using ZalriVia.SensorModule;
 using System.Collections.Generic;
 using Microsoft.Extensions.Logging;
 using System.Linq;
-using ZalriVia.SensorModule.AngleSensors;
-using ZalriVia.SensorModule.AngleSensors.SensorMappings;
 using ZalriVia.MachineSensors.AngleSensors.Jalredor;
 using ZalriVia.MachineSensors;
+using ZalriVia.Common.Utilities.Extensions;
 
 
 namespace ZalriVia.SensorService
@@ -84,35 +83,6 @@ namespace ZalriVia.SensorService
             }
         }
 
-        /// <summary>   Handles a change of the detected sensors collection. </summary>
-        /// 
-        /// <param name="e"></param>
-        /// 
-        /// <returns>   An asynchronous result. </returns>
-        private async Task OnSensorsChangedAsync(NotifyCollectionChangedEventArgs e)
-        {
-            // Shares calibrationLock with the calibration work, so a collection change waits until
-            // a calibration step has released the lock.
-            await calibrationLock.WaitAsync().ConfigureAwait(false);
-
-            try
-            {
-            }
-            catch (Exception Ex)
-            {
-                // The exception is logged only at debug level and is not rethrown.
-                if (log.IsDebugEnabled)
-                {
-                    log.LogDebug($"Sensorer detekterades inte. Undantag: {Ex.Message}");
-                }
-            }
-            finally
-            {
-                // Released in finally so that an exception cannot keep the lock held.
-                calibrationLock.Release();
-            }
-        }
-
         /// <summary>   Finds the sensor entity of a sensor. </summary>
         ///
         /// <param name="sensor">               The sensor. </param>
@@ -123,7 +93,7 @@ namespace ZalriVia.SensorService
         {
             // The match is on branch and node only. An empty list, or a position with no record,
             // gives a null entity.
-            var sensInfCont = SensorsInfoContainer.FirstOrDefault(s => s.Position.Branch == sensor.Position.Branch && s.Position.Node == sensor.Position.Node);
+            var sensInfCont = SensorsInfoContainer.FirstOrDefault(s => s.Sensor.Position.Branch == sensor.Position.Branch && s.Sensor.Position.Node == sensor.Position.Node);
 
             // IndexOf on a null entity returns the index of the first null element in the list if
             // there is one, otherwise -1.
@@ -292,7 +262,7 @@ namespace ZalriVia.SensorService
                             // rotation measurements are alternative angle forms. Storing one
                             // clears the others so that readers do not mix forms from different
                             // messages.
-                            case SensorMessageType.TiltMeasurementMessage:
+                            case SensorMessageType.TiltMeasurements:
                             // The as-cast stores null when the message object is not of the
                             // expected type, which also clears the previous value.
                             currentSensorsInfoContainer[indexContainer].TiltMeasurementsMessage = sensorMessage as TiltMeasurementsMessage;
@@ -304,19 +274,19 @@ namespace ZalriVia.SensorService
 
                             break;
 
-                            case SensorMessageType.GyroMeasurementMessage:
+                            case SensorMessageType.GyroMeasurements:
                             currentSensorsInfoContainer[indexContainer].GyroMeasurementsMessage = sensorMessage as GyroMeasurementsMessage;
                             break;
 
-                            case SensorMessageType.EnvironmentalMeasurementMessage:
+                            case SensorMessageType.EnvironmentalMeasurements:
                             currentSensorsInfoContainer[indexContainer].EnvironmentalMeasurementsMessage = sensorMessage as EnvironmentalMeasurementsMessage;
                             break;
 
-                            case SensorMessageType.ShockAccelerometerMeasurementMessage:
+                            case SensorMessageType.ShockAccelerometerMeasurements:
                             currentSensorsInfoContainer[indexContainer].ShockAccelerometerMeasurementsMessage = sensorMessage as ShockAccelerometerMeasurementsMessage;
                             break;
 
-                            case SensorMessageType.LaserMeasurementMessage:
+                            case SensorMessageType.LaserMeasurements:
                             currentSensorsInfoContainer[indexContainer].LaserMeasurementsMessage = sensorMessage as LaserMeasurementsMessage;
                             break;
 
@@ -328,81 +298,59 @@ namespace ZalriVia.SensorService
                             currentSensorsInfoContainer[indexContainer].CalibrationCommandMessage = sensorMessage as CalibrationCommandMessage;
                             break;
 
-                            case SensorMessageType.CalibrationPointValue:
+                            case SensorMessageType.CalibrationPointValues:
                             currentSensorsInfoContainer[indexContainer].CalibrationPointValuesMessage = sensorMessage as CalibrationPointValuesMessage;
                             break;
 
-                            case SensorMessageType.EventCommandParameterMessage:
+                            case SensorMessageType.EventCommandParameter:
                             currentSensorsInfoContainer[indexContainer].EventCommandParameterMessage = sensorMessage as EventCommandParameterMessage;
                             break;
 
                             // Calculated angles replace the raw tilt and the Jalredor rotation. The
                             // Jalredor tilt is left as it is.
-                            case SensorMessageType.CalculatedAnglesMessage:
+                            case SensorMessageType.CalculatedAngles:
                             currentSensorsInfoContainer[indexContainer].CalculatedAnglesMessage = sensorMessage as CalculatedAnglesMessage;
                             currentSensorsInfoContainer[indexContainer].SetJalredorRotationMeasurement(null);
                             currentSensorsInfoContainer[indexContainer].TiltMeasurementsMessage = null;
                             break;
 
                             // The Jalredor tilt replaces raw tilt and calculated angles.
-                            case SensorMessageType.TiltCalculatedMessage:
+                            case SensorMessageType.JalredorTiltMeasurement:
                             currentSensorsInfoContainer[indexContainer].SetJalredorTiltMeasurement(sensorMessage as TiltMeasurement);
                             currentSensorsInfoContainer[indexContainer].TiltMeasurementsMessage = null;
                             currentSensorsInfoContainer[indexContainer].CalculatedAnglesMessage = null;
                             break;
 
                             // The Jalredor rotation replaces raw tilt and calculated angles.
-                            case SensorMessageType.RotationCalculatedMessage:
+                            case SensorMessageType.JalredorRotationMeasurement:
                             currentSensorsInfoContainer[indexContainer].SetJalredorRotationMeasurement(sensorMessage as RotationMeasurement);
                             currentSensorsInfoContainer[indexContainer].CalculatedAnglesMessage = null;
                             currentSensorsInfoContainer[indexContainer].TiltMeasurementsMessage = null;
                             break;
 
-                            case SensorMessageType.CommunicationSettings:
+                            case SensorMessageType.JalredorCommunicationSettings:
                             currentSensorsInfoContainer[indexContainer].SetJalredorCommunicationSettings(sensorMessage as CommunicationSettings);
                             break;
 
 
 
-                            case SensorMessageType.SystemTestRequest:
+                            case SensorMessageType.SystemTest:
                             currentSensorsInfoContainer[indexContainer].SetSystemTestMessage(sensorMessage as SystemTestMessage);
                             break;
 
-                            case SensorMessageType.SystemTestAcknowledge:
+                            case SensorMessageType.SystemTestAck:
                             currentSensorsInfoContainer[indexContainer].SetSystemTestAckMessage(sensorMessage as SystemTestAckMessage);
                             break;
 
-                            // These message types carry nothing to store, but they still fall
-                            // through to the Sensor assignment below.
-                            case SensorMessageType.NoMessage:
-                            break;
 
-                            case SensorMessageType.ActiveDegradedStateMessage:
-                            break;
 
-                            case SensorMessageType.FaultClearMessage:
-                            break;
 
-                            case SensorMessageType.SingleCalibrationMessage:
-                            break;
 
-                            case SensorMessageType.BrokenMessage:
-                            break;
 
-                            case SensorMessageType.BusError:
-                            break;
 
-                            case SensorMessageType.CalibrationComplete:
-                            break;
 
-                            case SensorMessageType.ComponentFailedMessage:
-                            break;
 
-                            case SensorMessageType.IdentifierMessage:
-                            break;
 
-                            case SensorMessageType.SystemTestResponce:
-                            break;
                     }
 
                     // Runs for every message type, including the ones that store nothing, so the

@@ -92,7 +92,7 @@ namespace ZalriVia.SensorService
 			}
 		}
 
-		private async void OnTiltMessageReceivedAsync(object sender, TiltMessageReceivedEventArgs args)
+		private async void OnTiltMessageReceived(object sender, TiltMessageReceivedEventArgs args)
 		{
 			try
 			{
@@ -116,7 +116,7 @@ namespace ZalriVia.SensorService
 						{
 							// The lookup is in allSensorEntities, not sensorEntities, so the index
 							// refers to that list.
-							ApplyMessageToSensorEntity(SensorMessageType.MeasurementMessageType, message, indx, allSensorEntities, sensor);
+							ApplyMessageToSensorEntity(SensorMessageType.TiltMeasurements, message, indx, allSensorEntities, sensor);
 						}
 					}
 				}

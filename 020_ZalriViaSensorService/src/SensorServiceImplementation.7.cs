@@ -188,7 +188,7 @@ namespace ZalriVia.SensorService
             // TimeSpan.MaxValue means no overall timeout: this returns only once both trees report
             // Passed, checking every 500 ms, and always returns 0 afterwards.
             await TaskAwaiter
-                .WaitUntilAsync(() => SensorTreeEstablishCommunicationsStatusForBothTrees == IsTreeAvailableTestResult.Passed, TimeSpan.MaxValue, 500)
+                .WaitUntilAsync(() => SensorTreeDpDiagnostics?.SensorSystem != null, TimeSpan.MaxValue, 500)
                 .ConfigureAwait(false);
             return 0;
         }
@@ -199,7 +199,7 @@ namespace ZalriVia.SensorService
             {
                 // check the com port number
                 IValidation cpn = null;
-                if (portType == ConnectionPortType.ComPort)
+                if (portType == ConnectionPortType.COM)
                 {
                     cpn = new ComPortNumberValidation(portName);
 

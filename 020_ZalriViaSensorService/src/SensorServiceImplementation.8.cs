@@ -7,18 +7,13 @@ using System.Timers;
 using AutoMapper;
 using ZalriVia.Common.Utilities.Extensions;
 using ZalriVia.MachineSensors.AngleSensors;
-using ZalriVia.MachineSensors.Logging;
 using ZalriVia.SensorModule;
-using ZalriVia.SensorModule.Messages;
-using ZalriVia.SensorModule.Messages.Extensions;
 using ZalriVia.SensorService.Models;
-using ZalriVia.SensorService.Portable;
-using ZalriVia.SensorService.Portable.Extensions;
-using ZalriVia.SensorService.Portable.Properties;
+using ZalriVia.SensorService.Models.FirmwareModels;
+using ZalriVia.SensorService.Resources;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Logging.Abstractions;
 using ZalriVia.Common.Utilities;
-using ZalriVia.MachineSensors.AngleSensors.Messages;
 using UnityFx.Async;
 using UnityFx.Async.Extensions;
 
@@ -32,7 +27,7 @@ namespace ZalriVia.SensorService
             {
                 await sensorTreeLock.WaitAsync().ConfigureAwait( false );
 
-                Logger.LogDebug( Strings.SensorCalibrationPointsTestStart );
+                Logger.LogDebug( SensorServiceResources.SensorCalibrationPointsTestStart );
                 CommunicationStopwatch.Restart();
                 var sensor = sender as ISensor;
 
@@ -95,14 +90,14 @@ namespace ZalriVia.SensorService
                     SetFirmwareUpdateInProgress( true );
                     DisablePeriodicSensorInfoRequests();
                     bool wasSuccessful = await sen.UpdateFirmwareAsync( pathToFile ) .ConfigureAwait( false );
-                    return wasSuccessful ? FirmwareUpdateState.Updated : FirmwareUpdateState.FailedToUpdate;
+                    return wasSuccessful ? FirmwareUpdateState.Success : FirmwareUpdateState.FailedToUpdate;
                 }
             }
             catch ( Exception ex )
             {
                 if ( log.IsErrorEnabled )
                 {
-                    log.LogError( Strings.SensorServiceImplementation_UpdateFirmwareFailure + ex.Message );
+                    log.LogError( SensorServiceResources.SensorServiceImplementation_UpdateFirmwareFailure + ex.Message );
                 }
             }
             finally
@@ -157,7 +152,7 @@ namespace ZalriVia.SensorService
                 {
                     if ( log.IsDebugEnabled )
                     {
-                        log.LogDebug( Strings.SensorServiceImplementation_ValidationFailure + ex.Message );
+                        log.LogDebug( SensorServiceResources.SensorServiceImplementation_ValidationFailure + ex.Message );
                     }
 
                     return false;
@@ -166,9 +161,9 @@ namespace ZalriVia.SensorService
             return true;
         }
 
-        async Task StartSensorDetectionAsync( int? connectTimeout = null )
+        async Task ProcessSensorPortAsync( int? connectTimeout = null )
         {
-            SetSensorTree( new SensorModule.SensorTree() );
+            SetSensorTree( new SensorModule.SensorTree { PortName = sensorPortName } );
             // Periodic info requests are disabled before communication starts, so a fresh tree
             // sends no info requests while sensors connect.
             SensorTree.DisablePeriodicInfoRequests();
@@ -198,12 +193,7 @@ namespace ZalriVia.SensorService
                     // Exceptions thrown inside this task do not reach the catch below.
                     Task.Run( async ( ) =>
                             {
-                                var sensorFormatCommand = SelectedFormatCommand.Make( sen, selectedDataFormat );
-                                // The set-format exchange is sent and its response awaited before
-                                // the selected-format command is sent, so the two commands reach
-                                // the sensor in this order.
-                                await FirmwareCommandResponse.MakeSetFormatCommandExchange( sen, selectedDataFormat ).SendFirmwareCommandToSensorAndWaitForSensorResponse( ).ConfigureAwait( false );
-                                await sensorFormatCommand.SendFirmwareCommandToSensor( false ).ConfigureAwait( false );
+                                await sen.SetDataFormatAsync( selectedDataFormat ).ConfigureAwait( false );
                             } );
 
                     return true;
@@ -213,7 +203,7 @@ namespace ZalriVia.SensorService
             {
                 if ( log.IsErrorEnabled )
                 {
-                    log.LogError( Strings.SensorServiceImplementation_SetSoftSensorFormatFailed + ex.Message );
+                    log.LogError( SensorServiceResources.SensorServiceImplementation_SetSoftSensorFormatFailed + ex.Message );
                 }
             }
             return false;

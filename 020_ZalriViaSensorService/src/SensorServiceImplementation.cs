@@ -747,7 +747,7 @@ namespace ZalriVia.SensorService
             SetHasDpDiagnosticsRunCompleted(false);
 
             //Create new tree
-            SetSensorTreeDpDiagnostics(SensorTreeFactory.CreateDpDiagnosticsSensorTree());
+            SetSensorTreeDpDiagnostics(new SensorModule.SensorTree());
 
             // 250 ms is the polling step for the waits on polling shutdown, on firmware updates
             // and on communication.
@@ -791,10 +791,86 @@ namespace ZalriVia.SensorService
         /// <returns></returns>
         public async Task<bool> StartCommunicationWithSensorsAsync(int? portNumber, ConnectionPortType portType = ConnectionPortType.COM)
         {
-            return await TryStartCommunicationWithSensorsAsync(portNumber, SensorTreeDomainType.DpCoreSensors);
+            return await TryStartCommunicationWithSensorsAsync(portNumber, SensorTreeDomainType.Common);
+        }
+
+        /// <summary>
+        /// Starts the communication with the sensors on the serial port of this name, such as
+        /// "COM1" or a device path.
+        /// </summary>
+        public async Task<bool> StartCommunicationWithSensorsAsync(string portName)
+        {
+            sensorPortName = portName;
+            return await TryStartCommunicationWithSensorsAsync(null, SensorTreeDomainType.Common);
+        }
+
+        /// <summary>
+        /// Connects the tree of the given domain: the diagnostics tree through the sensor
+        /// detection, any other through the port of the common tree.
+        /// </summary>
+        private async Task<bool> TryStartCommunicationWithSensorsAsync(int? portNumber, SensorTreeDomainType sensorTreeDomainType)
+        {
+            if (sensorTreeDomainType == SensorTreeDomainType.DpDiagnostics)
+            {
+                await ConnectSensorsAsync(PollingTimeoutMilliseconds, portNumber).ConfigureAwait(false);
+                return SensorTreeDpDiagnostics != null;
+            }
+
+            return await ConnectToPortAsync(portNumber, ConnectionPortType.COM).ConfigureAwait(false);
         }
 
         #endregion
+
+        /// <summary>
+        /// The port name the common tree opens; null leaves the tree to name it from the port
+        /// number.
+        /// </summary>
+        private string sensorPortName;
+
+        /// <summary>
+        /// Whether the common tree's polling timers run.
+        /// </summary>
+        private bool PollingInitialized => sensorPollTimer?.Enabled == true;
+
+        /// <summary>
+        /// Whether a diagnostics run still holds its tree and has not completed.
+        /// </summary>
+        private bool CommunicationInProgress => SensorTreeDpDiagnostics != null && !HasDpDiagnosticsRunCompleted;
+
+        /// <summary>
+        /// Stops the common tree's timers and its sensors' event handling.
+        /// </summary>
+        private async Task ShutDownPollingAndCommonEventHandlingAsync()
+        {
+            sensorPollTimer.Enabled = false;
+            dataProcessingTimer.Enabled = false;
+            communicationTimer.Enabled = false;
+            StopListeningToSensors(SensorTreeDomainType.Common);
+        }
+
+        /// <summary>
+        /// Passes an internal state change (new data, mean values, calibration acknowledgements)
+        /// on to the listeners of SensorEntitiesChangeDetected.
+        /// </summary>
+        private void OnRefreshRequested(object sender, EventArgs e)
+        {
+            sensorEntitiesChangeDetectedHandler?.Invoke(this, e);
+        }
+
+        /// <summary>
+        /// A change of the diagnostics sensors sets their data format.
+        /// </summary>
+        private async void OnSensorStateChangedAsync(object sender, EventArgs e)
+        {
+            try
+            {
+                await ApplyDataFormatAsync(SensorTreeDpDiagnostics?.Sensors).ConfigureAwait(false);
+            }
+            catch (Exception ex)
+            {
+                Logger?.LogDebug("Setting the data format of the diagnostics sensors failed: " + ex.Message);
+            }
+        }
 
     }
 }

@@ -8,9 +8,9 @@ namespace ZalriVia.SensorModule.Factory
         {
             switch (sensorIdentifier)
             {
-                case SensorIdentifier.Cs21:
-                case SensorIdentifier.BackupCS21:
-                case SensorIdentifier.Cs21_2_3:
+                case SensorIdentifier.ZalriViaCS21:
+                case SensorIdentifier.ZalriViaWS17:
+                case SensorIdentifier.ZalriVia:
                     return new WS17CS21SensorFactory(sensorSystem);
 
                 case SensorIdentifier.Jalredor:

@@ -1,4 +1,4 @@
-namespace ZalriVia.SensorModule.Validation
+namespace ZalriVia.MachineSensors.Validation
 {
     /// <summary>
     ///  Validation class for Com port number

@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Timers;
+using ZalriVia.SensorService.Models.FirmwareModels;
 
 #endregion
 
@@ -91,6 +92,12 @@ namespace ZalriVia.SensorService.Models
         /// <returns>This method returns а <see cref="Task{TResult}"/> with a result indicating whether
         /// the operation has succeeded.</returns>
         Task<Boolean> StartCommunicationWithSensorsAsync(int? portNumber, ConnectionPortType portType);
+
+        /// <summary>
+        /// Starts the new communication with sensors on the serial port of this name.
+        /// </summary>
+        /// <param name="portName">The port name, such as "COM1" or a device path.</param>
+        Task<Boolean> StartCommunicationWithSensorsAsync(String portName);
 
         /// <summary>
         /// If the SensorManager has established communication over the serial port interface, then

@@ -1,6 +1,7 @@
 using ZalriVia.MachineSensors.AngleSensors;
 using ZalriVia.MachineSensors.AngleSensors.Adapter;
 using ZalriVia.MachineSensors.AngleSensors.Jalredor;
+using ZalriVia.SensorService.Models.FirmwareModels;
 
 namespace ZalriVia.SensorService.Models
 {

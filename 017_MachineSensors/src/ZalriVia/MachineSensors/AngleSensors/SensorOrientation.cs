@@ -23,7 +23,22 @@ namespace ZalriVia.MachineSensors.AngleSensors
 		/// <summary>
 		/// Unknown position.
 		/// </summary>
-		Unknown
+		Unknown,
+
+		/// <summary>
+		/// Configuration #1 as the main program names it: the case lies left side up.
+		/// </summary>
+		LeftFacingUp = NUE,
+
+		/// <summary>
+		/// Configuration #2, used to calibrate in the YZ plane.
+		/// </summary>
+		YZPlane = NED,
+
+		/// <summary>
+		/// Configuration #3, used to calibrate in the other planes.
+		/// </summary>
+		XZPlane = WND
 	}
 
 } // namespace ZalriVia.MachineSensors.AngleSensors
