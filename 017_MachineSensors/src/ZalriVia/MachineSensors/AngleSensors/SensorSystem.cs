@@ -38,6 +38,10 @@ namespace ZalriVia.MachineSensors.AngleSensors
         private readonly ConcurrentDictionary<SensorSystemPosition, Version> firmwareVersions = new ConcurrentDictionary<SensorSystemPosition, Version>();
         private readonly CancellationTokenSource stop = new CancellationTokenSource();
         private readonly SerialPort serialPort;
+        /// <summary>
+        /// The port opened as a device file, when the serial driver refuses it; null otherwise.
+        /// </summary>
+        private readonly Stream deviceStream;
         private Thread readerThread;
         private LogWriter logWriter;
         private Stopwatch loggingWatch;
@@ -46,8 +50,9 @@ namespace ZalriVia.MachineSensors.AngleSensors
         private bool disposed;
 
         /// <summary>
-        /// Opens the port the tree names and starts reading from it. Throws IOException when the
-        /// port cannot be opened.
+        /// Opens the port the tree names and starts reading from it. A port name that is a device
+        /// path which the serial driver refuses (a pseudo-terminal under Mono) is opened as a file.
+        /// Throws IOException when the port cannot be opened.
         /// </summary>
         public SensorSystem(ISensorTree sensorTree) : this(sensorTree?.PortName)
         {
@@ -58,7 +63,12 @@ namespace ZalriVia.MachineSensors.AngleSensors
             serialPort = new SerialPort(portName, DefaultBitrate, Parity.None, 8, StopBits.One) { ReadTimeout = 100 };
             if (PortOpener.OpenPort(serialPort) != SerialPortOpenStatus.Success)
             {
-                throw new IOException($"Cannot open sensor port {portName}");
+                if (string.IsNullOrEmpty(portName) || !File.Exists(portName))
+                {
+                    throw new IOException($"Cannot open sensor port {portName}");
+                }
+
+                deviceStream = new FileStream(portName, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
             }
 
             readerThread = new Thread(ReadPort) { IsBackground = true, Name = "SensorSystem " + portName };
@@ -235,7 +245,7 @@ namespace ZalriVia.MachineSensors.AngleSensors
             {
                 try
                 {
-                    int count = serialPort.Read(buffer, 0, buffer.Length);
+                    int count = deviceStream != null ? deviceStream.Read(buffer, 0, buffer.Length) : serialPort.Read(buffer, 0, buffer.Length);
                     if (count > 0)
                     {
                         var bytes = new byte[count];
@@ -264,14 +274,22 @@ namespace ZalriVia.MachineSensors.AngleSensors
         public Task CommandAsync(SensorUnit sensorUnit, SensorMessageType pgn, params byte[] parameters)
         {
             var frame = EncodeFrame(sensorUnit, pgn, parameters);
-            if (serialPort == null || !serialPort.IsOpen)
+            if (disposed || (deviceStream == null && (serialPort == null || !serialPort.IsOpen)))
             {
                 return Task.CompletedTask;
             }
 
             lock (writeLock)
             {
-                serialPort.Write(frame, 0, frame.Length);
+                if (deviceStream != null)
+                {
+                    deviceStream.Write(frame, 0, frame.Length);
+                    deviceStream.Flush();
+                }
+                else
+                {
+                    serialPort.Write(frame, 0, frame.Length);
+                }
             }
 
             return Task.CompletedTask;
@@ -428,6 +446,7 @@ namespace ZalriVia.MachineSensors.AngleSensors
                 try
                 {
                     serialPort?.Close();
+                    deviceStream?.Dispose();
                 }
                 catch (IOException)
                 {
