@@ -258,6 +258,11 @@ namespace ZalriVia.SensorService
 
                 if (SensorTree?.Sensors != null)
                 {
+                    // The current axis, point and angle are recorded before the commands go out,
+                    // so a sensor's answer is stored under this point.
+                    SetCurrentCalibrationAxis(axis);
+                    SetCurrentCalibrationPointIndex(calibrationPointIndex);
+                    SetCurrentCalibrationSettingAngle(settingAngle);
                     SetCalibrationInProgress(true);
                     SensorTree?.EnablePeriodicInfoRequests();
 
@@ -265,12 +270,6 @@ namespace ZalriVia.SensorService
                     // one sensor leaves the later sensors uncalibrated and returns false.
                     for (int i = 0; i < SensorTree.Sensors.Count; i++)
                         await SensorTree.Sensors[i].CalibrateAccelerometerAsync(axis, calibrationPointIndex, settingAngle).ConfigureAwait(false);
-
-                    // The current axis, point and angle are recorded only after every sensor
-                    // accepted the calibration command.
-                    SetCurrentCalibrationAxis(axis);
-                    SetCurrentCalibrationPointIndex(calibrationPointIndex);
-                    SetCurrentCalibrationSettingAngle(settingAngle);
 
                     await SensorTree.RequestSensorInfoAsync().ConfigureAwait(false);
                 }
