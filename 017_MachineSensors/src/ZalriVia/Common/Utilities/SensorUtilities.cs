@@ -24,26 +24,31 @@ namespace ZalriVia.Common.Utilities.Extensions
     public static class EventHandlerExtensions
     {
         /// <summary>
-        /// Calls every handler of the event, one after another, off the caller's thread, and
-        /// completes when the last has returned. A handler's exception ends the raise and reaches
-        /// the awaiting caller. The result tells whether there was any handler.
+        /// Calls every handler of the event, one after another on the caller's thread, so the
+        /// events of one source reach their handlers in order and never at once; the task is
+        /// complete when the last handler has returned. A handler's exception ends the raise and
+        /// reaches the awaiting caller. The result tells whether there was any handler.
         /// </summary>
-        public static async Task<bool> RaiseEventAsync<T>(this EventHandler<T> handler, object sender, T e)
+        public static Task<bool> RaiseEventAsync<T>(this EventHandler<T> handler, object sender, T e)
         {
             if (handler == null)
             {
-                return false;
+                return Task.FromResult(false);
             }
 
-            await Task.Run(() =>
+            try
             {
                 foreach (EventHandler<T> single in handler.GetInvocationList())
                 {
                     single(sender, e);
                 }
-            }).ConfigureAwait(false);
+            }
+            catch (Exception ex)
+            {
+                return Task.FromException<bool>(ex);
+            }
 
-            return true;
+            return Task.FromResult(true);
         }
     }
 

@@ -25,11 +25,17 @@ namespace ZalriVia.MachineSensors.AngleSensors.Extensions
         }
 
         /// <summary>
-        /// The identifier a sensor's commands carry, from its type; null when the type is not
-        /// known.
+        /// The identifier a sensor's commands carry: the one it reported when it was found, else
+        /// the one of its type; null when neither is known.
         /// </summary>
         public static SensorIdentifier? GetSensorIdentifier(this ISensor sensor)
         {
+            var reported = (sensor as ZalriViaSensor)?.SensorInformation?.SensorIdentifier;
+            if (reported.HasValue && reported.Value != SensorIdentifier.Unknown)
+            {
+                return reported;
+            }
+
             switch (sensor?.SensorType)
             {
                 case SensorType.ws17:
