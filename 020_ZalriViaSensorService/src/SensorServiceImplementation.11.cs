@@ -26,7 +26,7 @@ namespace ZalriVia.SensorService
             await this.detectionLock.WaitAsync().ConfigureAwait(false);
             try
             {
-                this.Logger.LogDebug($"{nameof(OnTiltMessageReceived)}");
+                this.Logger?.LogDebug($"{nameof(OnTiltMessageReceived)}");
 
                 // Messages that arrive before sensor detection completes are dropped without
                 // raising a change event.
@@ -135,13 +135,13 @@ namespace ZalriVia.SensorService
                     // entity.
                     if (this.sensorEntities.Count > 1 && this.sensorSystemPositions.Count() >=
                     this.retryAttemptCount * this.SampleResultsFactor)
-                        this.Logger.LogDebug("position in one of the BCM channel(s) consistent");
+                        this.Logger?.LogDebug("position in one of the BCM channel(s) consistent");
                     if (this.rawAngleSamples.Count() >= this.retryAttemptCount * this.SampleResultsFactor)
-                        this.Logger.LogDebug("X-Axis length values consistent");
+                        this.Logger?.LogDebug("X-Axis length values consistent");
                     if (this.filteredAngleSamples.Count() >= this.retryAttemptCount * this.SampleResultsFactor)
-                        this.Logger.LogDebug("Y-Axis length values consistent");
+                        this.Logger?.LogDebug("Y-Axis length values consistent");
                     if (this.meanAngleSamples.Count() >= this.retryAttemptCount * this.SampleResultsFactor)
-                        this.Logger.LogDebug("Z-Axis length values consistent");
+                        this.Logger?.LogDebug("Z-Axis length values consistent");
 
                     // The data format is switched to AUTO after the consistency checks, whether or
                     // not they passed, and the result is not inspected.

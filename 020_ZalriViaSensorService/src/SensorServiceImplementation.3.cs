@@ -301,7 +301,7 @@ namespace ZalriVia.SensorService
         /// </summary>
         private void OnPollingTimerElapsed(object sender, ElapsedEventArgs e)
         {
-            Logger.LogDebug(StringResources.GetString(-2029397004));
+            Logger?.LogDebug(StringResources.GetString(-2029397004));
 
             if (IsSensorDetectionComplete)
             {
@@ -323,7 +323,7 @@ namespace ZalriVia.SensorService
                             var sensorInstance = SensorTreeDpDiagnostics.Sensors.FirstOrDefault(s =>
                                 s.Position == sensorEntities[i].Sensor.Position);
 
-                            Logger.LogInformation($"Reading calibration for sensor Node: {sensorInstance?.Position.Node}, Branch: {sensorInstance?.Position.Branch}");
+                            Logger?.LogInformation($"Reading calibration for sensor Node: {sensorInstance?.Position.Node}, Branch: {sensorInstance?.Position.Branch}");
 
                             // A sensor with no match in the tree is skipped by the
                             // null-conditional, and no read is started for it.
@@ -366,7 +366,7 @@ namespace ZalriVia.SensorService
         /// </summary>
         private void OnDetectionTimerElapsed(object sender, ElapsedEventArgs e)
         {
-            Logger.LogDebug(SensorServiceResources.WaitForSensorDetectionCompleteEvent);
+            Logger?.LogDebug(SensorServiceResources.WaitForSensorDetectionCompleteEvent);
 
             if (IsPollingTimedOut2())
             {
@@ -399,13 +399,13 @@ namespace ZalriVia.SensorService
                 // handlers are unsubscribed so this phase ends exactly once.
                 dpDiagnosticsCalibrationTimer.Enabled = true;
 
-                Logger.LogInformation("Elapsed time from Sensor Detection to Sensor Measurement Validation Complete {ElapsedTime}", elapsedTicks);
+                Logger?.LogInformation("Elapsed time from Sensor Detection to Sensor Measurement Validation Complete {ElapsedTime}", elapsedTicks);
 
                 detectionTimer.Elapsed -= OnDetectionTimerElapsed;
                 SensorTreeDpDiagnostics.Sensors.CollectionChanged -= OnSensorsCollectionChangedAsync;
                 Console.WriteLine();
 
-                Logger.LogInformation("External System Sensor Diagnostic Tree State Management guard flag enabled");
+                Logger?.LogInformation("External System Sensor Diagnostic Tree State Management guard flag enabled");
                 Console.WriteLine();
             }
         }
@@ -417,7 +417,7 @@ namespace ZalriVia.SensorService
         /// </summary>
         private void OnShockAccelerometerReceived(object sender, ShockAccelerometerMeasurementsReceivedEventArgs e)
         {
-            Logger.LogDebug(SensorServiceResources.MircroElectricalMachanicalSensorUpdateReceived);
+            Logger?.LogDebug(SensorServiceResources.MircroElectricalMachanicalSensorUpdateReceived);
 
             var msg = e?.Message;
             var sensor = sender as ISensor;
@@ -459,7 +459,7 @@ namespace ZalriVia.SensorService
         /// </summary>
         private void OnLaserMeasurementsReceived2(object sender, LaserMeasurementsMessageReceivedEventArgs e)
         {
-            Logger.LogDebug(SensorServiceResources.LaserTemperatureSensorUpdateReceived);
+            Logger?.LogDebug(SensorServiceResources.LaserTemperatureSensorUpdateReceived);
 
             var msg = e?.Message;
             var sensor = sender as ISensor;
@@ -493,7 +493,7 @@ namespace ZalriVia.SensorService
         /// </summary>
         private void OnGyroMessageReceived2(object sender, GyroMessageReceivedEventArgs e)
         {
-            Logger.LogDebug(SensorServiceResources.GyroSensorUpdateReceived);
+            Logger?.LogDebug(SensorServiceResources.GyroSensorUpdateReceived);
 
             var msg = e?.Message;
             var sensor = sender as ISensor;
@@ -527,7 +527,7 @@ namespace ZalriVia.SensorService
         /// </summary>
         private void OnEventCommandParameterReceived2(object sender, EventCommandParameterMessageReceivedEventArgs e)
         {
-            Logger.LogDebug(SensorServiceResources.GyroSensorUpdateReceived);
+            Logger?.LogDebug(SensorServiceResources.GyroSensorUpdateReceived);
 
             var msg = e?.Message;
             var sensor = sender as ISensor;
@@ -563,7 +563,7 @@ namespace ZalriVia.SensorService
         /// </summary>
         private void OnEnvironmentalMeasurementsReceived(object sender, EnvironmentalMeasurementsReceivedEventArgs e)
         {
-            Logger.LogDebug(SensorServiceResources.GyroSensorUpdateReceived);
+            Logger?.LogDebug(SensorServiceResources.GyroSensorUpdateReceived);
 
             var msg = e?.Message;
             var sensor = sender as ISensor;
@@ -598,7 +598,7 @@ namespace ZalriVia.SensorService
         /// </summary>
         private void OnCalibrationPointValuesReceived2(object sender, CalibrationPointValuesReceivedEventArgs e)
         {
-            Logger.LogDebug(SensorServiceResources.GyroSensorUpdateReceived);
+            Logger?.LogDebug(SensorServiceResources.GyroSensorUpdateReceived);
 
             var msg = e?.Message;
             var sensor = sender as ISensor;
@@ -631,7 +631,7 @@ namespace ZalriVia.SensorService
         /// </summary>
         private void OnCalibrationCommandReceived2(object sender, CalibrationCommandReceivedEventArgs e)
         {
-            Logger.LogDebug(SensorServiceResources.GyroSensorUpdateReceived);
+            Logger?.LogDebug(SensorServiceResources.GyroSensorUpdateReceived);
 
             var msg = e?.Message;
             var sensor = sender as ISensor;

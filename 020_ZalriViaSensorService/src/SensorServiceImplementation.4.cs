@@ -23,7 +23,7 @@ namespace ZalriVia.SensorService
 		/// </summary>
 		private void OnBusVoltageMessageReceived(object sender, BusVoltageMessageReceivedEventArgs e)
 		{
-			Logger.LogDebug(SensorServiceResources.BusVoltageMessageReceived);
+			Logger?.LogDebug(SensorServiceResources.BusVoltageMessageReceived);
 
 			var message = e?.Message;
 			var sensor = sender as ISensor;
@@ -65,7 +65,7 @@ namespace ZalriVia.SensorService
 		/// </summary>
 		private void OnCommunicationSettingsReceived(object sender, CommunicationSettingsReceivedEventArgs e)
 		{
-			Logger.LogDebug(SensorServiceResources.CommunicationSettingsReceived);
+			Logger?.LogDebug(SensorServiceResources.CommunicationSettingsReceived);
 
 			var message = e?.Message;
 			var sensor = sender as ISensor;
@@ -101,7 +101,7 @@ namespace ZalriVia.SensorService
 		/// </summary>
 		private void OnRotationMeasurementReceived(object sender, RotationMeasurementReceivedEventArgs e)
 		{
-			Logger.LogDebug(SensorServiceResources.RotationMeasurementReceived);
+			Logger?.LogDebug(SensorServiceResources.RotationMeasurementReceived);
 
 			var message = e?.Message;
 			var sensor = sender as ISensor;
@@ -133,7 +133,7 @@ namespace ZalriVia.SensorService
 		/// </summary>
 		private void OnTiltMeasurementReceived(object sender, TiltMeasurementReceivedEventArgs e)
 		{
-			Logger.LogDebug(SensorServiceResources.TiltMeasurementReceived);
+			Logger?.LogDebug(SensorServiceResources.TiltMeasurementReceived);
 
 			var message = e?.Message;
 			var sensor = sender as ISensor;
@@ -263,7 +263,7 @@ namespace ZalriVia.SensorService
 					? string.Empty
 					: SensorServiceResources.CausedByGettingSensorProperties;
 
-				Logger.LogDebug($"Could not register listener for diagnostic sensor ID: {ms?.SensorIdentifier} {exceptionType}");
+				Logger?.LogDebug($"Could not register listener for diagnostic sensor ID: {ms?.SensorIdentifier} {exceptionType}");
 
 				return false;
 			}
@@ -342,7 +342,7 @@ namespace ZalriVia.SensorService
 					? string.Empty
 					: SensorServiceResources.CausedByGettingSensorProperties;
 
-				Logger.LogDebug($"Could not unregister listener for sensor ID: {ms?.SensorIdentifier} {exceptionType}");
+				Logger?.LogDebug($"Could not unregister listener for sensor ID: {ms?.SensorIdentifier} {exceptionType}");
 
 				return false;
 			}

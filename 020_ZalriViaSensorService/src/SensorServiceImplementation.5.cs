@@ -28,7 +28,7 @@ namespace ZalriVia.SensorService
             {
                 ISensor sensor = entity.Sensor;
 
-                Logger.LogInformation("\n * * * Sensor: N:{Node}, B:{Branch}", sensor?.Position.Node, sensor?.Position.Branch);
+                Logger?.LogInformation("\n * * * Sensor: N:{Node}, B:{Branch}", sensor?.Position.Node, sensor?.Position.Branch);
 
                 Console.WriteLine($"   Sensor active: {sensor?.IsSensorActive}");
                 Console.WriteLine($"   Firmware: {sensor?.FirmwareVersion}");
@@ -71,7 +71,7 @@ namespace ZalriVia.SensorService
                     if (entity.CalibrationTableValidationResult?.StatusCode == CalibrationTableStatusValidationCode.FailedToRetrieveData ||
                         entity.CalibrationTableValidationResult == null)
                     {
-                        Logger.LogWarning("OBS: KALIBRERING INTE GENOMFÖRD ;)");
+                        Logger?.LogWarning("OBS: KALIBRERING INTE GENOMFÖRD ;)");
                     }
                 }
 
@@ -79,7 +79,7 @@ namespace ZalriVia.SensorService
             }
             else
             {
-                Logger.LogError("SystemTest-fel: Inga sensorer funna!");
+                Logger?.LogError("SystemTest-fel: Inga sensorer funna!");
             }
         }
 

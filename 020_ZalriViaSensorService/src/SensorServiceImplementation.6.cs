@@ -34,7 +34,7 @@ namespace ZalriVia.SensorService
 						// dereference it.
 						var sensor = args.NewItems[i] as ISensor;
 
-						Logger.LogInformation(string.Format(StringResources.GetString(-2029398212), CommunicationStopwatch.ElapsedMilliseconds));
+						Logger?.LogInformation(string.Format(StringResources.GetString(-2029398212), CommunicationStopwatch.ElapsedMilliseconds));
 
 						var details = string.Format(StringResources.GetString(-2029399823), sensor.Position.Branch, sensor.Position.Node, sensor.FirmwareVersion, sensor.SerialNumber);
 						Console.WriteLine();
@@ -53,14 +53,14 @@ namespace ZalriVia.SensorService
 								// the entity's existing state and its place in the list are kept.
 								sensorEntities[indx].Sensor = sensor;
 								TryAttachSensorSubset(sensor);
-								Logger.LogInformation(string.Format(StringResources.GetString(-2029399848), sensor?.Position.Node, sensor?.Position.Branch));
+								Logger?.LogInformation(string.Format(StringResources.GetString(-2029399848), sensor?.Position.Node, sensor?.Position.Branch));
 							}
 						}
 						else
 						{
 							sensorEntities.Add(new SensorEntity { Sensor = sensor });
 							TryAttachSensorSubset(sensor);
-							Logger.LogInformation(string.Format(StringResources.GetString(-2029399926), sensor?.Position.Node, sensor?.Position.Branch));
+							Logger?.LogInformation(string.Format(StringResources.GetString(-2029399926), sensor?.Position.Node, sensor?.Position.Branch));
 						}
 
 						Console.WriteLine();
@@ -71,7 +71,7 @@ namespace ZalriVia.SensorService
 				case NotifyCollectionChangedAction.Remove:
 					foreach (ISensor sensor in args.OldItems)
 					{
-						Logger.LogInformation(string.Format(StringResources.GetString(-2029399937), sensor?.Position.Node, sensor?.Position.Branch));
+						Logger?.LogInformation(string.Format(StringResources.GetString(-2029399937), sensor?.Position.Node, sensor?.Position.Branch));
 
 						var (entity, indx) = FindSensorEntity(sensor, sensorEntities);
 
@@ -215,7 +215,7 @@ namespace ZalriVia.SensorService
 				catch (Exception)
 				{
 					var message = StringResources.GetString(-2029399745);
-					Logger.LogWarning(message);
+					Logger?.LogWarning(message);
 					log?.LogWarning(message);
 					Console.WriteLine();
 				}
@@ -231,7 +231,7 @@ namespace ZalriVia.SensorService
 				}
 				else
 				{
-					Logger.LogError(StringResources.GetString(-2029399375));
+					Logger?.LogError(StringResources.GetString(-2029399375));
 				}
 
 				// The run is marked complete even when entities is null.

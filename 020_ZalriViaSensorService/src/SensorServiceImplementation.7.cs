@@ -64,7 +64,7 @@ namespace ZalriVia.SensorService
             {
                 await dpDiagnosticsLock.WaitAsync().ConfigureAwait(false);
 
-                Logger.LogDebug(StringResources.GetString(-2029398722));
+                Logger?.LogDebug(StringResources.GetString(-2029398722));
 
                 var sensor = sender as ISensor;
                 // A negative index or null entity means the sender is not a tracked sensor; the
@@ -167,8 +167,8 @@ namespace ZalriVia.SensorService
             // Any port number that fails ComPortNumberValidation is replaced by 3; a null port
             // that passes validation is passed on unchanged.
             int? port = cpn.IsValid() == false ? 3 : comPortNumber;
-            var msg=StringResources.GetString(-2029399405);Logger.LogInformation(msg,port);
-            msg=StringResources.GetString(-2029399425);Logger.LogInformation(msg, pollingTimeoutMilliseconds);
+            var msg=StringResources.GetString(-2029399405);Logger?.LogInformation(msg,port);
+            msg=StringResources.GetString(-2029399425);Logger?.LogInformation(msg, pollingTimeoutMilliseconds);
 
             Console.WriteLine();
 
@@ -295,7 +295,7 @@ namespace ZalriVia.SensorService
             await angleLock.WaitAsync().ConfigureAwait(false);
             try
             {
-                Logger.LogDebug(StringResources.GetString(-2029398397));
+                Logger?.LogDebug(StringResources.GetString(-2029398397));
 
                 // A change in the sensor collection reopens detection, and both stopwatches
                 // restart so that the timeout counts from this change.

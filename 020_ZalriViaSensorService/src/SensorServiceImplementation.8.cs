@@ -27,7 +27,7 @@ namespace ZalriVia.SensorService
             {
                 await sensorTreeLock.WaitAsync().ConfigureAwait( false );
 
-                Logger.LogDebug( SensorServiceResources.SensorCalibrationPointsTestStart );
+                Logger?.LogDebug( SensorServiceResources.SensorCalibrationPointsTestStart );
                 CommunicationStopwatch.Restart();
                 var sensor = sender as ISensor;
 

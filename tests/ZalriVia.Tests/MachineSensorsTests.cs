@@ -1,0 +1,240 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Xunit;
+using ZalriVia.MachineSensors.AngleSensors;
+using ZalriVia.MachineSensors.AngleSensors.Adapter;
+
+namespace ZalriVia.Tests
+{
+    /// <summary>
+    /// The sensor bus stand-in: a socat pseudo-terminal pair and the device script
+    /// (stubs/AngleSensorDevice) on one end. <see cref="HostPort"/> is the end the program opens.
+    /// The script stops by itself after <paramref name="seconds"/>; Dispose ends both processes.
+    /// </summary>
+    internal sealed class SensorBusStandIn : IDisposable
+    {
+        private readonly Process socat;
+        private readonly Process device;
+
+        public SensorBusStandIn(string name, int seconds = 120, int sensors = 5)
+        {
+            HostPort = Path.Combine(Path.GetTempPath(), $"ttySensorHost_{name}_{Process.GetCurrentProcess().Id}");
+            var devicePort = Path.Combine(Path.GetTempPath(), $"ttySensorDevice_{name}_{Process.GetCurrentProcess().Id}");
+            socat = Process.Start(new ProcessStartInfo("socat", $"pty,raw,echo=0,link={HostPort} pty,raw,echo=0,link={devicePort}") { UseShellExecute = false });
+            var watch = Stopwatch.StartNew();
+            while (!(File.Exists(HostPort) && File.Exists(devicePort)) && watch.ElapsedMilliseconds < 5000)
+            {
+                Thread.Sleep(50);
+            }
+
+            device = Process.Start(new ProcessStartInfo("python3", $"\"{Script}\" {devicePort} --seconds {seconds} --sensors {sensors}") { UseShellExecute = false });
+            Thread.Sleep(300);
+        }
+
+        public string HostPort { get; }
+
+        private static string Script
+        {
+            get
+            {
+                var directory = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+                while (directory != null && !File.Exists(Path.Combine(directory.FullName, "stubs", "AngleSensorDevice", "angle_sensor_device.py")))
+                {
+                    directory = directory.Parent;
+                }
+
+                return Path.Combine(directory.FullName, "stubs", "AngleSensorDevice", "angle_sensor_device.py");
+            }
+        }
+
+        /// <summary>Polls until the condition holds or the timeout passes; tells which.</summary>
+        public static bool WaitFor(Func<bool> condition, int timeoutMilliseconds)
+        {
+            var watch = Stopwatch.StartNew();
+            while (watch.ElapsedMilliseconds < timeoutMilliseconds)
+            {
+                if (condition())
+                {
+                    return true;
+                }
+
+                Thread.Sleep(100);
+            }
+
+            return condition();
+        }
+
+        public void Dispose()
+        {
+            foreach (var process in new[] { device, socat })
+            {
+                try
+                {
+                    if (!process.HasExited)
+                    {
+                        process.Kill();
+                        process.WaitForExit(2000);
+                    }
+                }
+                catch (InvalidOperationException)
+                {
+                }
+            }
+        }
+    }
+
+    internal sealed class TestSensorInformation : ISensorInformation
+    {
+        public SensorSystemPosition Position { get; set; }
+        public SensorIdentifier SensorIdentifier { get; set; }
+        public SensorMessageType Id { get; set; }
+        public Version FirmwareVersion { get; set; }
+        public string SerialNumber { get; set; }
+        public SensorType? SensorType { get; set; }
+    }
+
+    // The sensor parts log through the shared NLog set-up, which the logging tests of this
+    // collection check.
+    [Collection(ZalriViaFolderCollection.Name)]
+    public class MachineSensorsTests
+    {
+        // A calibration command from the sensor at node 1, branch 0 (WS-17 backup, identifier
+        // 31525): point 2 at 90° about Y. Header 01 | 0D FF 00 | 25 7B, parameters 00 02 FC 3F 01,
+        // CRC-16 6A 07, COBS-stuffed (the zeros become counts) and closed by 00. The bytes come from
+        // the device stand-in's own CRC and COBS code, not from the code under test.
+        private static readonly byte[] CalibrationCommandFrame =
+        {
+            0x04, 0x01, 0x0D, 0xFF, 0x03, 0x25, 0x7B, 0x07, 0x02, 0xFC, 0x3F, 0x01, 0x6A, 0x07, 0x00
+        };
+
+        private static (List<ISensorMessage> messages, int errors) Replay(params byte[][] frames)
+        {
+            var file = Path.GetTempFileName();
+            File.WriteAllBytes(file, frames.SelectMany(f => f).ToArray());
+            var messages = new ConcurrentQueue<ISensorMessage>();
+            int errors = 0;
+            using (var system = SensorSystem.ReplayFile(file))
+            {
+                system.SensorMessageReceived += (s, e) => messages.Enqueue(e.Message);
+                system.SensorDataErrorReceived += (s, e) => Interlocked.Increment(ref errors);
+                SensorBusStandIn.WaitFor(() => messages.Count + errors >= frames.Length, 5000);
+            }
+
+            File.Delete(file);
+            return (messages.ToList(), errors);
+        }
+
+        [Fact]
+        public void EncodesACommandAndDecodesTheSensorsFrameIntoItsMessage()
+        {
+            var unit = new SensorUnit { SensorSystemPosition = new SensorSystemPosition(1, 0), SensorIdentifier = SensorIdentifier.ZalriViaWS17 };
+            var encoded = SensorSystem.EncodeFrame(unit, SensorMessageType.CalibrationCommand, new byte[] { 0x00, 0x02, 0xFC, 0x3F, 0x01 });
+            Assert.Equal(CalibrationCommandFrame, encoded);
+
+            var (messages, errors) = Replay(CalibrationCommandFrame);
+
+            Assert.Equal(0, errors);
+            var command = Assert.IsType<CalibrationCommandMessage>(Assert.Single(messages));
+            Assert.Equal(new SensorSystemPosition(1, 0), command.Position);
+            Assert.Equal(SensorIdentifier.ZalriViaWS17, command.SensorIdentifier);
+            Assert.Equal(2, command.PointIndex);
+            Assert.Equal(90d, command.JigAngle, 6);
+            Assert.Equal(CalibrationAxis.Y, command.AxisOfRotation);
+        }
+
+        public static IEnumerable<object[]> BrokenFrames()
+        {
+            var badCrc = (byte[])CalibrationCommandFrame.Clone();
+            badCrc[12] ^= 0x01;
+            yield return new object[] { "bad CRC", badCrc, false };
+            // A calculated-angles frame with only the pitch: the CRC is right but the roll is
+            // missing.
+            yield return new object[] { "cut short", SensorSystem.EncodeFrame(new SensorUnit { SensorSystemPosition = SensorSystemPosition.Base, SensorIdentifier = SensorIdentifier.ZalriVia }, SensorMessageType.CalculatedAngles, new byte[] { 0x10, 0x00 }), false };
+            yield return new object[] { "only a header", new byte[] { 0x02, 0x01, 0x01, 0x00 }, false };
+            yield return new object[] { "unknown type", SensorSystem.EncodeFrame(new SensorUnit { SensorSystemPosition = SensorSystemPosition.Base, SensorIdentifier = SensorIdentifier.ZalriVia }, (SensorMessageType)0xFF42, new byte[] { 0x01 }), true };
+        }
+
+        [Theory]
+        [MemberData(nameof(BrokenFrames))]
+        public void AFrameThatFailsTheCheckIsReportedAndAnUnknownTypeStillArrives(string name, byte[] frame, bool arrives)
+        {
+            var (messages, errors) = Replay(frame);
+
+            if (arrives)
+            {
+                var unknown = Assert.IsType<UnknownMessage>(Assert.Single(messages));
+                Assert.Equal(SensorMessageType.Unknown, unknown.Id);
+                Assert.Equal(0xFF42, unknown.MessageType);
+                Assert.Equal(0, errors);
+            }
+            else
+            {
+                Assert.True(errors == 1, name);
+                Assert.Empty(messages);
+            }
+        }
+
+        [Fact]
+        public void GyroScaleFollowsTheFirmwareVersion()
+        {
+            var data = new byte[] { 0x00, 0x02, 0xFF, 0x00, 0x25, 0x03, 0xE8, 0x03, 0x00, 0x00, 0x00, 0x00 };
+            Assert.Equal(3.8, new GyroMeasurementsMessage(data, new Version(1, 0)).X, 6);
+            Assert.Equal(7.6, new GyroMeasurementsMessage(data, new Version(2, 1)).X, 6);
+        }
+
+        [Fact]
+        public async Task ReadsTheCalibrationTableASensorHolds()
+        {
+            using (var bus = new SensorBusStandIn("calibration", 60, 2))
+            using (var system = new SensorSystem(bus.HostPort))
+            {
+                var info = new TestSensorInformation { Position = new SensorSystemPosition(1, 0), SensorIdentifier = SensorIdentifier.ZalriViaWS17, FirmwareVersion = new Version(2, 1), SerialNumber = "1002", SensorType = SensorType.ws17 };
+                using (var sensor = new WS17Sensor(system, info))
+                {
+                    var read = sensor.Calibration.ReadAsync();
+                    var finished = await Task.WhenAny(read, Task.Delay(30000));
+
+                    Assert.Same(read, finished);
+                    var points = read.Result;
+                    Assert.Equal(Enumerable.Range(0, 16), points.Select(p => p.Index));
+                    Assert.Equal(1d, points[2].X, 3);
+                    Assert.Equal(90d, points[2].Angle, 2);
+                    Assert.Equal(CalibrationAxis.Y, points[2].CalibrationAxis);
+                    Assert.Equal(CalibrationAxis.X, points[12].CalibrationAxis);
+                    Assert.Equal(1d, points[12].Z, 3);
+                }
+            }
+        }
+
+        [Fact]
+        public async Task SendsAFirmwareImageInBlocksAndReportsProgress()
+        {
+            using (var bus = new SensorBusStandIn("firmware", 60, 2))
+            using (var system = new SensorSystem(bus.HostPort))
+            {
+                var info = new TestSensorInformation { Position = new SensorSystemPosition(1, 0), SensorIdentifier = SensorIdentifier.ZalriViaWS17, FirmwareVersion = new Version(2, 1), SerialNumber = "1002", SensorType = SensorType.ws17 };
+                using (var sensor = new WS17Sensor(system, info))
+                {
+                    var image = Path.GetTempFileName();
+                    File.WriteAllBytes(image, Enumerable.Range(0, 8000).Select(i => (byte)(i * 7 + 3)).ToArray());
+                    var progress = new ConcurrentQueue<int>();
+                    sensor.NewFirmwareProgressReported += (s, e) => progress.Enqueue(e.CurrentProgressPercentage);
+
+                    var update = sensor.UpdateFirmwareAsync(image);
+                    var finished = await Task.WhenAny(update, Task.Delay(45000));
+
+                    Assert.Same(update, finished);
+                    Assert.True(update.Result);
+                    Assert.Contains(progress, p => p > 0 && p < 100);
+                    File.Delete(image);
+                }
+            }
+        }
+    }
+}
