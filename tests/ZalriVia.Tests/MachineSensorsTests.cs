@@ -26,14 +26,23 @@ namespace ZalriVia.Tests
         {
             HostPort = Path.Combine(Path.GetTempPath(), $"ttySensorHost_{name}_{Process.GetCurrentProcess().Id}");
             var devicePort = Path.Combine(Path.GetTempPath(), $"ttySensorDevice_{name}_{Process.GetCurrentProcess().Id}");
-            socat = Process.Start(new ProcessStartInfo("socat", $"pty,raw,echo=0,link={HostPort} pty,raw,echo=0,link={devicePort}") { UseShellExecute = false });
+            socat = Process.Start(new ProcessStartInfo("socat", $"-T 30 pty,raw,echo=0,link={HostPort} pty,raw,echo=0,link={devicePort}") { UseShellExecute = false });
             var watch = Stopwatch.StartNew();
             while (!(File.Exists(HostPort) && File.Exists(devicePort)) && watch.ElapsedMilliseconds < 5000)
             {
                 Thread.Sleep(50);
             }
 
-            device = Process.Start(new ProcessStartInfo("python3", $"\"{Script}\" {devicePort} --seconds {seconds} --sensors {sensors}") { UseShellExecute = false });
+            try
+            {
+                device = Process.Start(new ProcessStartInfo("python3", $"\"{Script}\" {devicePort} --seconds {seconds} --sensors {sensors}") { UseShellExecute = false });
+            }
+            catch
+            {
+                socat.Kill();
+                throw;
+            }
+
             Thread.Sleep(300);
         }
 
@@ -72,7 +81,7 @@ namespace ZalriVia.Tests
 
         public void Dispose()
         {
-            foreach (var process in new[] { device, socat })
+            foreach (var process in new[] { device, socat }.Where(p => p != null))
             {
                 try
                 {
