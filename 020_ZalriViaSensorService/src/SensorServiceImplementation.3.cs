@@ -35,7 +35,7 @@ namespace ZalriVia.SensorService
                     {
                         if (msg != null)
                         {
-                            ApplyMessageToSensorEntity(SensorMessageType.EnvironmentalMeasurementsMessage,
+                            ApplyMessageToSensorEntity(SensorMessageType.EnvironmentalMeasurements,
                                 msg,
                                 sensorIndex,
                                 allSensorEntities,
@@ -70,7 +70,7 @@ namespace ZalriVia.SensorService
                     {
                         if (msg != null)
                         {
-                            ApplyMessageToSensorEntity(SensorMessageType.BusVoltageMessage,
+                            ApplyMessageToSensorEntity(SensorMessageType.BusVoltage,
                                 msg,
                                 sensorIndex,
                                 allSensorEntities,
@@ -108,7 +108,7 @@ namespace ZalriVia.SensorService
                         allSensorEntities[sensorIndex].CalibrationTable = e?.ToArray();
                         // Validation runs synchronously on the event thread, so the table and its
                         // result are always set together before listeners are notified.
-                        allSensorEntities[sensorIndex].CalibrationTableValidationResult = AsyncHelper.RunSync(() => returnCalibrationTableValidationResult(sensorIndex));
+                        allSensorEntities[sensorIndex].CalibrationTableValidationResult = AsyncHelper.RunSync(() => ValidateCalibrationTableAsync(allSensorEntities[sensorIndex]));
                     }
                 }
 
@@ -138,7 +138,7 @@ namespace ZalriVia.SensorService
                     {
                         if (msg != null)
                         {
-                            ApplyMessageToSensorEntity(SensorMessageType.CommunicationSettings,
+                            ApplyMessageToSensorEntity(SensorMessageType.JalredorCommunicationSettings,
                                 msg,
                                 sensorIndex,
                                 allSensorEntities,
@@ -172,7 +172,7 @@ namespace ZalriVia.SensorService
                     {
                         if (msg != null)
                         {
-                            ApplyMessageToSensorEntity(SensorMessageType.RotationMeasurement,
+                            ApplyMessageToSensorEntity(SensorMessageType.JalredorRotationMeasurement,
                                 msg,
                                 sensorIndex,
                                 allSensorEntities,
@@ -206,7 +206,7 @@ namespace ZalriVia.SensorService
                     {
                         if (msg != null)
                         {
-                            ApplyMessageToSensorEntity(SensorMessageType.TiltMeasurement,
+                            ApplyMessageToSensorEntity(SensorMessageType.JalredorTiltMeasurement,
                                 msg,
                                 sensorIndex,
                                 allSensorEntities,
@@ -240,7 +240,7 @@ namespace ZalriVia.SensorService
                     {
                         if (msg != null)
                         {
-                            ApplyMessageToSensorEntity(SensorMessageType.SystemTestMessageMessage,
+                            ApplyMessageToSensorEntity(SensorMessageType.SystemTest,
                                 msg,
                                 sensorIndex,
                                 allSensorEntities,
@@ -274,7 +274,7 @@ namespace ZalriVia.SensorService
                     {
                         if (msg != null)
                         {
-                            ApplyMessageToSensorEntity(SensorMessageType.SystemTestAckMessage,
+                            ApplyMessageToSensorEntity(SensorMessageType.SystemTestAck,
                                 msg,
                                 sensorIndex,
                                 allSensorEntities,
@@ -301,7 +301,7 @@ namespace ZalriVia.SensorService
         /// </summary>
         private void OnPollingTimerElapsed(object sender, ElapsedEventArgs e)
         {
-            Logger.LogDebug(StringResources.GetString(-2029397004));
+            Logger?.LogDebug(StringResources.GetString(-2029397004));
 
             if (IsSensorDetectionComplete)
             {
@@ -321,10 +321,9 @@ namespace ZalriVia.SensorService
                         if (sensorEntities[i].Sensor != null)
                         {
                             var sensorInstance = SensorTreeDpDiagnostics.Sensors.FirstOrDefault(s =>
-                                s.Position.BranchNode.BranchId == sensorEntities[i].Node &&
-                                s.Position.BranchNode.NodeId == sensorEntities[i].Branch);
+                                s.Position == sensorEntities[i].Sensor.Position);
 
-                            Logger.LogInformation($"Reading calibration for sensor Node: {sensorInstance?.Position.Node}, Branch: {sensorInstance?.Position.Branch}");
+                            Logger?.LogInformation($"Reading calibration for sensor Node: {sensorInstance?.Position.Node}, Branch: {sensorInstance?.Position.Branch}");
 
                             // A sensor with no match in the tree is skipped by the
                             // null-conditional, and no read is started for it.
@@ -367,7 +366,7 @@ namespace ZalriVia.SensorService
         /// </summary>
         private void OnDetectionTimerElapsed(object sender, ElapsedEventArgs e)
         {
-            Logger.LogDebug(SensorServiceResources.WaitForSensorDetectionCompleteEvent);
+            Logger?.LogDebug(SensorServiceResources.WaitForSensorDetectionCompleteEvent);
 
             if (IsPollingTimedOut2())
             {
@@ -400,13 +399,13 @@ namespace ZalriVia.SensorService
                 // handlers are unsubscribed so this phase ends exactly once.
                 dpDiagnosticsCalibrationTimer.Enabled = true;
 
-                Logger.LogInformation("Elapsed time from Sensor Detection to Sensor Measurement Validation Complete {ElapsedTime}", elapsedTicks);
+                Logger?.LogInformation("Elapsed time from Sensor Detection to Sensor Measurement Validation Complete {ElapsedTime}", elapsedTicks);
 
                 detectionTimer.Elapsed -= OnDetectionTimerElapsed;
                 SensorTreeDpDiagnostics.Sensors.CollectionChanged -= OnSensorsCollectionChangedAsync;
                 Console.WriteLine();
 
-                Logger.LogInformation("External System Sensor Diagnostic Tree State Management guard flag enabled");
+                Logger?.LogInformation("External System Sensor Diagnostic Tree State Management guard flag enabled");
                 Console.WriteLine();
             }
         }
@@ -418,7 +417,7 @@ namespace ZalriVia.SensorService
         /// </summary>
         private void OnShockAccelerometerReceived(object sender, ShockAccelerometerMeasurementsReceivedEventArgs e)
         {
-            Logger.LogDebug(SensorServiceResources.MircroElectricalMachanicalSensorUpdateReceived);
+            Logger?.LogDebug(SensorServiceResources.MircroElectricalMachanicalSensorUpdateReceived);
 
             var msg = e?.Message;
             var sensor = sender as ISensor;
@@ -437,7 +436,7 @@ namespace ZalriVia.SensorService
 
                 if (msg != null)
                 {
-                    ApplyMessageToSensorEntity(SensorMessageType.ShockAccelerometerMessage,
+                    ApplyMessageToSensorEntity(SensorMessageType.ShockAccelerometerMeasurements,
                         msg,
                         sensorIndex,
                         sensorEntities,
@@ -460,7 +459,7 @@ namespace ZalriVia.SensorService
         /// </summary>
         private void OnLaserMeasurementsReceived2(object sender, LaserMeasurementsMessageReceivedEventArgs e)
         {
-            Logger.LogDebug(SensorServiceResources.LaserTemperatureSensorUpdateReceived);
+            Logger?.LogDebug(SensorServiceResources.LaserTemperatureSensorUpdateReceived);
 
             var msg = e?.Message;
             var sensor = sender as ISensor;
@@ -476,7 +475,7 @@ namespace ZalriVia.SensorService
 
                 if (msg != null)
                 {
-                    ApplyMessageToSensorEntity(SensorMessageType.LaserMeasurementsMessage,
+                    ApplyMessageToSensorEntity(SensorMessageType.LaserMeasurements,
                         msg,
                         sensorIndex,
                         sensorEntities,
@@ -494,7 +493,7 @@ namespace ZalriVia.SensorService
         /// </summary>
         private void OnGyroMessageReceived2(object sender, GyroMessageReceivedEventArgs e)
         {
-            Logger.LogDebug(SensorServiceResources.GyroSensorUpdateReceived);
+            Logger?.LogDebug(SensorServiceResources.GyroSensorUpdateReceived);
 
             var msg = e?.Message;
             var sensor = sender as ISensor;
@@ -510,7 +509,7 @@ namespace ZalriVia.SensorService
 
                 if (msg != null)
                 {
-                    ApplyMessageToSensorEntity(SensorMessageType.GyroMeasurementsMessage,
+                    ApplyMessageToSensorEntity(SensorMessageType.GyroMeasurements,
                         msg,
                         sensorIndex,
                         sensorEntities,
@@ -528,7 +527,7 @@ namespace ZalriVia.SensorService
         /// </summary>
         private void OnEventCommandParameterReceived2(object sender, EventCommandParameterMessageReceivedEventArgs e)
         {
-            Logger.LogDebug(SensorServiceResources.GyroSensorUpdateReceived);
+            Logger?.LogDebug(SensorServiceResources.GyroSensorUpdateReceived);
 
             var msg = e?.Message;
             var sensor = sender as ISensor;
@@ -544,7 +543,7 @@ namespace ZalriVia.SensorService
 
                 if (msg != null)
                 {
-                    ApplyMessageToSensorEntity(SensorMessageType.EventCommandParameterMessage,
+                    ApplyMessageToSensorEntity(SensorMessageType.EventCommandParameter,
                         msg,
                         sensorIndex,
                         sensorEntities,
@@ -564,7 +563,7 @@ namespace ZalriVia.SensorService
         /// </summary>
         private void OnEnvironmentalMeasurementsReceived(object sender, EnvironmentalMeasurementsReceivedEventArgs e)
         {
-            Logger.LogDebug(SensorServiceResources.GyroSensorUpdateReceived);
+            Logger?.LogDebug(SensorServiceResources.GyroSensorUpdateReceived);
 
             var msg = e?.Message;
             var sensor = sender as ISensor;
@@ -580,7 +579,7 @@ namespace ZalriVia.SensorService
 
                 if (msg != null)
                 {
-                    ApplyMessageToSensorEntity(SensorMessageType.EnvironmentalMeasurementsMessage,
+                    ApplyMessageToSensorEntity(SensorMessageType.EnvironmentalMeasurements,
                         msg,
                         sensorIndex,
                         sensorEntities,
@@ -599,7 +598,7 @@ namespace ZalriVia.SensorService
         /// </summary>
         private void OnCalibrationPointValuesReceived2(object sender, CalibrationPointValuesReceivedEventArgs e)
         {
-            Logger.LogDebug(SensorServiceResources.GyroSensorUpdateReceived);
+            Logger?.LogDebug(SensorServiceResources.GyroSensorUpdateReceived);
 
             var msg = e?.Message;
             var sensor = sender as ISensor;
@@ -615,7 +614,7 @@ namespace ZalriVia.SensorService
 
                 if (msg != null)
                 {
-                    ApplyMessageToSensorEntity(SensorMessageType.CalibrationPointValuesMessage,
+                    ApplyMessageToSensorEntity(SensorMessageType.CalibrationPointValues,
                         msg,
                         sensorIndex,
                         sensorEntities,
@@ -632,7 +631,7 @@ namespace ZalriVia.SensorService
         /// </summary>
         private void OnCalibrationCommandReceived2(object sender, CalibrationCommandReceivedEventArgs e)
         {
-            Logger.LogDebug(SensorServiceResources.GyroSensorUpdateReceived);
+            Logger?.LogDebug(SensorServiceResources.GyroSensorUpdateReceived);
 
             var msg = e?.Message;
             var sensor = sender as ISensor;

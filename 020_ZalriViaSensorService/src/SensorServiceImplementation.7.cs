@@ -64,7 +64,7 @@ namespace ZalriVia.SensorService
             {
                 await dpDiagnosticsLock.WaitAsync().ConfigureAwait(false);
 
-                Logger.LogDebug(StringResources.GetString(-2029398722));
+                Logger?.LogDebug(StringResources.GetString(-2029398722));
 
                 var sensor = sender as ISensor;
                 // A negative index or null entity means the sender is not a tracked sensor; the
@@ -167,8 +167,8 @@ namespace ZalriVia.SensorService
             // Any port number that fails ComPortNumberValidation is replaced by 3; a null port
             // that passes validation is passed on unchanged.
             int? port = cpn.IsValid() == false ? 3 : comPortNumber;
-            var msg=StringResources.GetString(-2029399405);Logger.LogInformation(msg,port);
-            msg=StringResources.GetString(-2029399425);Logger.LogInformation(msg, pollingTimeoutMilliseconds);
+            var msg=StringResources.GetString(-2029399405);Logger?.LogInformation(msg,port);
+            msg=StringResources.GetString(-2029399425);Logger?.LogInformation(msg, pollingTimeoutMilliseconds);
 
             Console.WriteLine();
 
@@ -188,7 +188,7 @@ namespace ZalriVia.SensorService
             // TimeSpan.MaxValue means no overall timeout: this returns only once both trees report
             // Passed, checking every 500 ms, and always returns 0 afterwards.
             await TaskAwaiter
-                .WaitUntilAsync(() => SensorTreeEstablishCommunicationsStatusForBothTrees == IsTreeAvailableTestResult.Passed, TimeSpan.MaxValue, 500)
+                .WaitUntilAsync(() => SensorTreeDpDiagnostics?.SensorSystem != null, TimeSpan.MaxValue, 500)
                 .ConfigureAwait(false);
             return 0;
         }
@@ -199,7 +199,7 @@ namespace ZalriVia.SensorService
             {
                 // check the com port number
                 IValidation cpn = null;
-                if (portType == ConnectionPortType.ComPort)
+                if (portType == ConnectionPortType.COM)
                 {
                     cpn = new ComPortNumberValidation(portName);
 
@@ -258,6 +258,11 @@ namespace ZalriVia.SensorService
 
                 if (SensorTree?.Sensors != null)
                 {
+                    // The current axis, point and angle are recorded before the commands go out,
+                    // so a sensor's answer is stored under this point.
+                    SetCurrentCalibrationAxis(axis);
+                    SetCurrentCalibrationPointIndex(calibrationPointIndex);
+                    SetCurrentCalibrationSettingAngle(settingAngle);
                     SetCalibrationInProgress(true);
                     SensorTree?.EnablePeriodicInfoRequests();
 
@@ -265,12 +270,6 @@ namespace ZalriVia.SensorService
                     // one sensor leaves the later sensors uncalibrated and returns false.
                     for (int i = 0; i < SensorTree.Sensors.Count; i++)
                         await SensorTree.Sensors[i].CalibrateAccelerometerAsync(axis, calibrationPointIndex, settingAngle).ConfigureAwait(false);
-
-                    // The current axis, point and angle are recorded only after every sensor
-                    // accepted the calibration command.
-                    SetCurrentCalibrationAxis(axis);
-                    SetCurrentCalibrationPointIndex(calibrationPointIndex);
-                    SetCurrentCalibrationSettingAngle(settingAngle);
 
                     await SensorTree.RequestSensorInfoAsync().ConfigureAwait(false);
                 }
@@ -296,7 +295,7 @@ namespace ZalriVia.SensorService
             await angleLock.WaitAsync().ConfigureAwait(false);
             try
             {
-                Logger.LogDebug(StringResources.GetString(-2029398397));
+                Logger?.LogDebug(StringResources.GetString(-2029398397));
 
                 // A change in the sensor collection reopens detection, and both stopwatches
                 // restart so that the timeout counts from this change.
