@@ -23,46 +23,46 @@ namespace ZalriVia
         /// <summary>
         /// Gets type of sensor from given string.
         /// </summary>
-        public static Sensor.enumTypeOfSensor GetTypeOfSensor(string sensorNameFromAllTextStrings, MainMenuForm mainMenuForm)
+        public static TorlaLin.Sensor.enumTypeOfSensor GetTypeOfSensor(string sensorNameFromAllTextStrings, MainMenuForm mainMenuForm)
         {
             // Matching is on the localised display strings, so the result depends on the language
             // loaded into allTextStrings. An unknown string falls back to the boom sensor.
             if (sensorNameFromAllTextStrings == mainMenuForm.allTextStrings.Sensor_PitchRollCompass)
             {
-                return Sensor.enumTypeOfSensor.PitchRollCompassSensor;
+                return TorlaLin.Sensor.enumTypeOfSensor.PitchRollCompassSensor;
             }
             else if (sensorNameFromAllTextStrings == mainMenuForm.allTextStrings.Sensor_PitchRoll)
             {
-                return Sensor.enumTypeOfSensor.PitchRollSensor;
+                return TorlaLin.Sensor.enumTypeOfSensor.PitchRollSensor;
             }
             else if (sensorNameFromAllTextStrings == mainMenuForm.allTextStrings.Sensor_Boom)
             {
-                return Sensor.enumTypeOfSensor.BoomSensor;
+                return TorlaLin.Sensor.enumTypeOfSensor.BoomSensor;
             }
             else if (sensorNameFromAllTextStrings == mainMenuForm.allTextStrings.Sensor_Arm)
             {
-                return Sensor.enumTypeOfSensor.ArmSensor;
+                return TorlaLin.Sensor.enumTypeOfSensor.ArmSensor;
             }
             else if (sensorNameFromAllTextStrings == mainMenuForm.allTextStrings.Sensor_ArmLaser)
             {
-                return Sensor.enumTypeOfSensor.ArmLaserSensor;
+                return TorlaLin.Sensor.enumTypeOfSensor.ArmLaserSensor;
             }
             else if (sensorNameFromAllTextStrings == mainMenuForm.allTextStrings.Sensor_Bucket)
             {
-                return Sensor.enumTypeOfSensor.BucketSensor;
+                return TorlaLin.Sensor.enumTypeOfSensor.BucketSensor;
             }
             else if (sensorNameFromAllTextStrings == mainMenuForm.allTextStrings.Sensor_TiltBucket)
             {
-                return Sensor.enumTypeOfSensor.TiltBucketSensor;
+                return TorlaLin.Sensor.enumTypeOfSensor.TiltBucketSensor;
             }
             else if (sensorNameFromAllTextStrings == mainMenuForm.allTextStrings.Sensor_ArticBoom)
             {
-                return Sensor.enumTypeOfSensor.ArticBoomSensor;
+                return TorlaLin.Sensor.enumTypeOfSensor.ArticBoomSensor;
             }
             else
             {
                 //Default value.
-                return Sensor.enumTypeOfSensor.BoomSensor;
+                return TorlaLin.Sensor.enumTypeOfSensor.BoomSensor;
             }
         }
 

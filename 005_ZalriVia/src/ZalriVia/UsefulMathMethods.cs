@@ -3223,7 +3223,7 @@ namespace ZalriVia
             {
                 for (int i = 0; i < vLocalCopies.Length -3; i++)
                 {
-                    MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasses.ZalriViaTriangle zalriViaTriangle =
+                    TorlaLin.HelpClasses.ZalriViaTriangle zalriViaTriangle =
                         new TorlaLin.HelpClasses.ZalriViaTriangle();
                     zalriViaTriangle.Number_First_Point = i;
                     zalriViaTriangle.Number_Second_Point = i+1;
@@ -3285,8 +3285,8 @@ namespace ZalriVia
                 }
                 //Start/end of triangle
                 int number = UsefulMathMethods.GetSmallestItem(averageLength);
-                MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasses.ZalriViaTriangle zalriViaTriangle =
-                    new MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasses.ZalriViaTriangle();
+                TorlaLin.HelpClasses.ZalriViaTriangle zalriViaTriangle =
+                    new TorlaLin.HelpClasses.ZalriViaTriangle();
                 zalriViaTriangle.Number_First_Point = number;
                 zalriViaTriangle.Number_Second_Point = number - 1;
                 zalriViaTriangle.Number_Third_Point = number - 2;

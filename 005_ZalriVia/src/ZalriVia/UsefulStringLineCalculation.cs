@@ -122,7 +122,7 @@ namespace ZalriVia
                 // A second point one dStepLengthClothoidCalc further along gives the local
                 // tangent. The tangent is turned ninety degrees below to make the normal that the
                 // bucket distance is measured against.
-                MathLibrary.GetXYCoordinateFromStationNumber(clothoidLineIncoming, dTempProfileNumberToUse + MainMenu.MainMenuForm.dStepLengthClothoidCalc, ref dVectorCalculationPoint);
+                MathLibrary.GetXYCoordinateFromStationNumber(clothoidLineIncoming, dTempProfileNumberToUse + TorlaLin.Forms.MainMenu.MainMenuForm.dStepLengthClothoidCalc, ref dVectorCalculationPoint);
 
                 dVectorCalculationPoint = MathLibrary.GetUnitVector(dVector3StartingPoint.X, dVector3StartingPoint.Y, dVectorCalculationPoint);
                 vTempDirection = dVectorCalculationPoint.GetVector3();

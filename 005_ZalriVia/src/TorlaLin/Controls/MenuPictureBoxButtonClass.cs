@@ -10,7 +10,7 @@ namespace TorlaLin.Controls {
 
 		#region Constructor7
 		// CONSTRUCTOR 7 - ONLY TEXT, RADIO BUTUON ==============================================================================================================================
-		public MenuPictureBoxButton(MainMenuForm mainMenuFormIncoming, Rectangle imgRectangleIncoming, Color backColor, Color backColorWhenPressed, string sTextStringIncoming, Font TextFontIncoming, Color TextColorIncoming, int iButtonTypeIncoming, DrawingClasses.GraphicClasses.Calculator calculatorIncoming) {
+		public MenuPictureBoxButton(MainMenuForm mainMenuFormIncoming, Rectangle imgRectangleIncoming, Color backColor, Color backColorWhenPressed, string sTextStringIncoming, Font TextFontIncoming, Color TextColorIncoming, int iButtonTypeIncoming, ZalriVia.GraphicClasses.Calculator calculatorIncoming) {
 			// OBS - OBS - OBS - Uses statment above in the .cs file
 			mainMenuForm = mainMenuFormIncoming;
 

@@ -480,7 +480,7 @@ namespace TorlaLin.HelpClasses
                 case PossibleForms.Summary:
                     if (mainMenuForm.zalriViaProjectSettingsIO.DoesProjectAlreadyExist(zalriViaProjectValues.sProjectName))
                     {
-                        new GeneralErrorForm(zalriViaFormIncoming, Enums.ErrorState.ProjectNameAlreadyExists) { Visible = true }.Activate();
+                        new GeneralErrorForm(zalriViaFormIncoming, ZalriVia.ErrorState.ProjectNameAlreadyExists) { Visible = true }.Activate();
                         return false;
                     }
 

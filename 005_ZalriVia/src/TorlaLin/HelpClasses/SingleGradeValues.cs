@@ -823,7 +823,7 @@ namespace TorlaLin.HelpClasses
 
                     // The grade is stored in percent, so it is divided by 100 to give a ratio. For
                     // example, 2.5 percent becomes 0.025.
-                    this.mainMenuForm.gmc.graphBitmapMet.DrawGrade(gIncoming, this.singleGradeStruct.Grade / 100, DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(this.mainMenuForm.graphicParameters.PlussMinus_Calculator_Picture_Constraints, DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustMentType.Width));
+                    this.mainMenuForm.gmc.graphBitmapMet.DrawGrade(gIncoming, this.singleGradeStruct.Grade / 100, ZalriVia.SizeAndLocationClass.AdjustToScreenSize(this.mainMenuForm.graphicParameters.PlussMinus_Calculator_Picture_Constraints, ZalriVia.SizeAndLocationClass.AdjustMentType.Width));
 
                     break;
 
@@ -831,8 +831,8 @@ namespace TorlaLin.HelpClasses
                 case PossibleForms.EnterSingleGradeDirection:
                     // The heading picture uses the same grade ratio as the grade picture, together
                     // with the heading.
-                    this.mainMenuForm.gmc.graphBitmapMet.DrawDirection(gIncoming, singleGradeStruct.Grade / 100, singleGradeStruct.Direction, DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.graphicParameters.PlussMinus_Calculator_Picture_Constraints, DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustMentType.Width));
-                    this.mainMenuForm.gmc.graphBitmapMet.DrawXYAxis(gIncoming, DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(this.mainMenuForm.graphicParameters.PlussMinus_Calculator_Picture_Constraints, DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustMentType.Width));
+                    this.mainMenuForm.gmc.graphBitmapMet.DrawDirection(gIncoming, singleGradeStruct.Grade / 100, singleGradeStruct.Direction, ZalriVia.SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.graphicParameters.PlussMinus_Calculator_Picture_Constraints, ZalriVia.SizeAndLocationClass.AdjustMentType.Width));
+                    this.mainMenuForm.gmc.graphBitmapMet.DrawXYAxis(gIncoming, ZalriVia.SizeAndLocationClass.AdjustToScreenSize(this.mainMenuForm.graphicParameters.PlussMinus_Calculator_Picture_Constraints, ZalriVia.SizeAndLocationClass.AdjustMentType.Width));
                     break;
 
                 case PossibleForms.ChooseTypeOfWork:

@@ -17,7 +17,7 @@ namespace TorlaLin.HelpClasses
         public enum ToReturnTo
         { EnterProject, ProjectsForm, MainMenuForm, ProjectsFormSetupMenu, DiggingForm };
 
-        public Enums.DiggingModes_ZalriViaGPS diggingModes_ZalriViaGPS;
+        public ZalriVia.DiggingModes_ZalriViaGPS diggingModes_ZalriViaGPS;
         public string sProjectName;
 
         private TrenchValues trenchValues;
@@ -97,7 +97,7 @@ namespace TorlaLin.HelpClasses
         /// Sets the mode and builds its handler. It must be called before the dispatch methods when
         /// the first constructor is used.
         /// </summary>
-        public void ZalriViaProjectChoosen(Enums.DiggingModes_ZalriViaGPS diggingModes_ZalriViaGPSIncoming)
+        public void ZalriViaProjectChoosen(ZalriVia.DiggingModes_ZalriViaGPS diggingModes_ZalriViaGPSIncoming)
         {
             this.diggingModes_ZalriViaGPS = diggingModes_ZalriViaGPSIncoming;
             SetUpRightProjectFile(diggingModes_ZalriViaGPS);
@@ -109,17 +109,17 @@ namespace TorlaLin.HelpClasses
         {
             switch (diggingModes_ZalriViaGPS)
             {
-                case Enums.DiggingModes_ZalriViaGPS.Trench:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Trench:
                     return trenchValues.GetRightText();
-                case Enums.DiggingModes_ZalriViaGPS.Wall:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Wall:
                     return wallValues.GetRightText();
-                case Enums.DiggingModes_ZalriViaGPS.Profile:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Profile:
                     return profileValues.GetRightText();
-                case Enums.DiggingModes_ZalriViaGPS.SingleGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.SingleGrade:
                     return singleGradeValues.GetRightText();
-                case Enums.DiggingModes_ZalriViaGPS.DualGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.DualGrade:
                     return dualGradeValues.GetRightText();
-                case Enums.DiggingModes_ZalriViaGPS.Plane:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Plane:
                     return planeValues.GetRightText();
                 default:
                     return "";
@@ -133,17 +133,17 @@ namespace TorlaLin.HelpClasses
         {
             switch (diggingModes_ZalriViaGPS)
             {
-                case Enums.DiggingModes_ZalriViaGPS.Trench:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Trench:
                     return trenchValues.GetCalcVisible();
-                case Enums.DiggingModes_ZalriViaGPS.Wall:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Wall:
                     return wallValues.GetCalcVisible();
-                case Enums.DiggingModes_ZalriViaGPS.Profile:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Profile:
                     return profileValues.GetCalcVisible();
-                case Enums.DiggingModes_ZalriViaGPS.SingleGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.SingleGrade:
                     return singleGradeValues.GetCalcVisible();
-                case Enums.DiggingModes_ZalriViaGPS.DualGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.DualGrade:
                     return dualGradeValues.GetCalcVisible();
-                case Enums.DiggingModes_ZalriViaGPS.Plane:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Plane:
                     // Plane does not consult planeValues for calculator visibility.
                     return true;
                 default:
@@ -158,27 +158,27 @@ namespace TorlaLin.HelpClasses
         {
             switch (diggingModes_ZalriViaGPS)
             {
-                case Enums.DiggingModes_ZalriViaGPS.Trench:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Trench:
                     trenchValues.DrawRightPicture(gIncoming, bPluss, proval);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Wall:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Wall:
                     wallValues.DrawRightPicture(gIncoming, bPluss, proval);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Profile:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Profile:
                     profileValues.DrawRightPicture(gIncoming, bPluss, proval);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.DualGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.DualGrade:
                     dualGradeValues.DrawRightPicture(gIncoming, bPluss, proval);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.SingleGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.SingleGrade:
                     singleGradeValues.DrawRightPicture(gIncoming, bPluss, proval);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Plane:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Plane:
                     planeValues.DrawRightPicture(gIncoming, bPluss, proval);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.LandXML_Triangles:
+                case ZalriVia.DiggingModes_ZalriViaGPS.LandXML_Triangles:
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Land_XML_StringLines:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Land_XML_StringLines:
                     break;
                 default:
                     break;
@@ -192,17 +192,17 @@ namespace TorlaLin.HelpClasses
         {
             switch (diggingModes_ZalriViaGPS)
             {
-                case Enums.DiggingModes_ZalriViaGPS.Trench:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Trench:
                     return trenchValues.UpdateValuesCalculator();
-                case Enums.DiggingModes_ZalriViaGPS.Wall:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Wall:
                     return wallValues.UpdateValuesCalculator();
-                case Enums.DiggingModes_ZalriViaGPS.Profile:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Profile:
                     return profileValues.UpdateValuesCalculator();
-                case Enums.DiggingModes_ZalriViaGPS.DualGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.DualGrade:
                     return dualGradeValues.UpdateValuesCalculator();
-                case Enums.DiggingModes_ZalriViaGPS.SingleGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.SingleGrade:
                     return singleGradeValues.UpdateValuesCalculator();
-                case Enums.DiggingModes_ZalriViaGPS.Plane:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Plane:
                     return planeValues.UpdateValuesCalculator();
                 default:
                     return true;
@@ -213,22 +213,22 @@ namespace TorlaLin.HelpClasses
         {
             switch (diggingModes_ZalriViaGPS)
             {
-                case Enums.DiggingModes_ZalriViaGPS.Trench:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Trench:
                     trenchValues.GetRightSummaryListBox(out summaryListBoxToReturn, zalriViaFormIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Wall:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Wall:
                     wallValues.GetRightSummaryListBox(out summaryListBoxToReturn, zalriViaFormIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Profile:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Profile:
                     profileValues.GetRightSummaryListBox(out summaryListBoxToReturn, zalriViaFormIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.DualGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.DualGrade:
                     dualGradeValues.GetRightSummaryListBox(out summaryListBoxToReturn, zalriViaFormIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.SingleGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.SingleGrade:
                     singleGradeValues.GetRightSummaryListBox(out summaryListBoxToReturn, zalriViaFormIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Plane:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Plane:
                     planeValues.GetRightSummaryListBox(out summaryListBoxToReturn, zalriViaFormIncoming);
                     break;
                 default:
@@ -242,22 +242,22 @@ namespace TorlaLin.HelpClasses
         {
             switch (diggingModes_ZalriViaGPS)
             {
-                case Enums.DiggingModes_ZalriViaGPS.Trench:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Trench:
                     trenchValues.GetRightEnterZalriViaSettingListBox(out summaryListBoxToReturn, zalriViaFormIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Wall:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Wall:
                     wallValues.GetRightEnterZalriViaSettingListBox(out summaryListBoxToReturn, zalriViaFormIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Profile:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Profile:
                     profileValues.GetRightEnterZalriViaSettingListBox(out summaryListBoxToReturn, zalriViaFormIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.DualGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.DualGrade:
                     dualGradeValues.GetRightEnterZalriViaSettingListBox(out summaryListBoxToReturn, zalriViaFormIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.SingleGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.SingleGrade:
                     singleGradeValues.GetRightEnterZalriViaSettingListBox(out summaryListBoxToReturn, zalriViaFormIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Plane:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Plane:
                     planeValues.GetRightEnterZalriViaSettingListBox(out summaryListBoxToReturn, zalriViaFormIncoming);
                     break;
                 default:
@@ -276,38 +276,38 @@ namespace TorlaLin.HelpClasses
         {
             switch (diggingModes_ZalriViaGPS)
             {
-                case Enums.DiggingModes_ZalriViaGPS.Trench:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Trench:
                     return trenchValues.GetRightTracking();
-                case Enums.DiggingModes_ZalriViaGPS.Wall:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Wall:
                     return wallValues.GetRightTracking();
-                case Enums.DiggingModes_ZalriViaGPS.Profile:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Profile:
                     return profileValues.GetRightTracking();
-                case Enums.DiggingModes_ZalriViaGPS.DualGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.DualGrade:
                     return dualGradeValues.GetRightTracking();
-                case Enums.DiggingModes_ZalriViaGPS.SingleGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.SingleGrade:
                     return singleGradeValues.GetRightTracking();
-                case Enums.DiggingModes_ZalriViaGPS.Plane:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Plane:
                     return planeValues.GetRightTracking();
                 default:
                     return "";
             }
         }
 
-        public override DrawingClasses.GraphicClasses.Calculator GetRightCalculator(Forms.ZalriViaForm zalriViaFormIncoming)
+        public override ZalriVia.GraphicClasses.Calculator GetRightCalculator(Forms.ZalriViaForm zalriViaFormIncoming)
         {
             switch (diggingModes_ZalriViaGPS)
             {
-                case Enums.DiggingModes_ZalriViaGPS.Trench:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Trench:
                     return trenchValues.GetRightCalculator(zalriViaFormIncoming);
-                case Enums.DiggingModes_ZalriViaGPS.Wall:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Wall:
                     return wallValues.GetRightCalculator(zalriViaFormIncoming);
-                case Enums.DiggingModes_ZalriViaGPS.Profile:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Profile:
                     return profileValues.GetRightCalculator(zalriViaFormIncoming);
-                case Enums.DiggingModes_ZalriViaGPS.DualGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.DualGrade:
                     return dualGradeValues.GetRightCalculator(zalriViaFormIncoming);
-                case Enums.DiggingModes_ZalriViaGPS.SingleGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.SingleGrade:
                     return singleGradeValues.GetRightCalculator(zalriViaFormIncoming);
-                case Enums.DiggingModes_ZalriViaGPS.Plane:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Plane:
                     return planeValues.GetRightCalculator(zalriViaFormIncoming);
                 default:
                     // Modes without a handler fall back to the plain meter calculator from the
@@ -320,7 +320,7 @@ namespace TorlaLin.HelpClasses
         /// Shows the error form for the given state and hides the calling form. The error form gets
         /// a reference to the caller, so it can bring it back.
         /// </summary>
-        public void GoToValueNotOKForm(Enums.ErrorState calcValStateIncoming, Forms.ZalriViaForm zalriViaFormIncoming)
+        public void GoToValueNotOKForm(ZalriVia.ErrorState calcValStateIncoming, Forms.ZalriViaForm zalriViaFormIncoming)
         {
             Forms.Digging.Projects.GeneralErrorForm genErrFrm = new Forms.Digging.Projects.GeneralErrorForm(zalriViaFormIncoming, calcValStateIncoming);
             genErrFrm.Visible = true;
@@ -335,37 +335,37 @@ namespace TorlaLin.HelpClasses
         /// bFromEnterProjectForm. Calling it again for the same mode replaces the earlier handler.
         /// Handlers for other modes are left as they were.
         /// </summary>
-        private void SetUpRightProjectFile(Enums.DiggingModes_ZalriViaGPS diggingModesZalriViaGPSIncoming)
+        private void SetUpRightProjectFile(ZalriVia.DiggingModes_ZalriViaGPS diggingModesZalriViaGPSIncoming)
         {
             // The switch reads the diggingModes_ZalriViaGPS field, not the parameter. The
             // parameter has no effect here, so the field must be set before this is called. Both
             // callers assign the field first.
             switch (diggingModes_ZalriViaGPS)
             {
-                case Enums.DiggingModes_ZalriViaGPS.Trench:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Trench:
                     trenchValues = new TrenchValues(this, bFromEnterProjectForm);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Wall:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Wall:
                     wallValues = new WallValues(this, bFromEnterProjectForm);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Profile:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Profile:
                     profileValues = new ProfileValues(this, bFromEnterProjectForm);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.DualGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.DualGrade:
                     dualGradeValues = new DualGradeValues(this, bFromEnterProjectForm);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.SingleGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.SingleGrade:
                     singleGradeValues = new SingleGradeValues(this, bFromEnterProjectForm);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Plane:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Plane:
                     planeValues = new PlaneValues(this, bFromEnterProjectForm);
                     break;
                 // All three LandXML modes share one LandXMLValues handler. Only GoToRightForm
                 // forwards to it. For these modes the other dispatch methods fall through to their
                 // default or no-op branches.
-                case Enums.DiggingModes_ZalriViaGPS.LandXML_Triangles:
-                case Enums.DiggingModes_ZalriViaGPS.Land_XML_StringLines:
-                case Enums.DiggingModes_ZalriViaGPS.LandXML_LineAndPoints:
+                case ZalriVia.DiggingModes_ZalriViaGPS.LandXML_Triangles:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Land_XML_StringLines:
+                case ZalriVia.DiggingModes_ZalriViaGPS.LandXML_LineAndPoints:
                     landXMLValues = new LandXMLValues(this, bFromEnterProjectForm);
                     break;
                 default:
@@ -377,24 +377,24 @@ namespace TorlaLin.HelpClasses
         /// Validates text from the calculator for the current mode. Modes without a handler case,
         /// including LandXML, always return OK.
         /// </summary>
-        public override Enums.ErrorState IsValueOk(string sCalculatorText)
+        public override ZalriVia.ErrorState IsValueOk(string sCalculatorText)
         {
             switch (diggingModes_ZalriViaGPS)
             {
-                case Enums.DiggingModes_ZalriViaGPS.Trench:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Trench:
                     return trenchValues.IsValueOk(sCalculatorText);
-                case Enums.DiggingModes_ZalriViaGPS.Wall:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Wall:
                     return wallValues.IsValueOk(sCalculatorText);
-                case Enums.DiggingModes_ZalriViaGPS.Profile:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Profile:
                     return profileValues.IsValueOk(sCalculatorText);
-                case Enums.DiggingModes_ZalriViaGPS.DualGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.DualGrade:
                     return dualGradeValues.IsValueOk(sCalculatorText);
-                case Enums.DiggingModes_ZalriViaGPS.SingleGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.SingleGrade:
                     return singleGradeValues.IsValueOk(sCalculatorText);
-                case Enums.DiggingModes_ZalriViaGPS.Plane:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Plane:
                     return planeValues.IsValueOk(sCalculatorText);
                 default:
-                    return Enums.ErrorState.OK;
+                    return ZalriVia.ErrorState.OK;
 
             }
         }
@@ -402,22 +402,22 @@ namespace TorlaLin.HelpClasses
         /// Three-value check used for point entry. Plane and the LandXML modes are not routed here
         /// and always get OK.
         /// </summary>
-        public Enums.ErrorState IsValueOk(string sCalculatorText_X, string sCalculatorText_Y, string sCalculatorText_Z)
+        public ZalriVia.ErrorState IsValueOk(string sCalculatorText_X, string sCalculatorText_Y, string sCalculatorText_Z)
         {
             switch (diggingModes_ZalriViaGPS)
             {
-                case Enums.DiggingModes_ZalriViaGPS.Trench:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Trench:
                     return trenchValues.IsValueOk(sCalculatorText_X, sCalculatorText_Y, sCalculatorText_Z);
-                case Enums.DiggingModes_ZalriViaGPS.Wall:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Wall:
                     return wallValues.IsValueOk(sCalculatorText_X, sCalculatorText_Y, sCalculatorText_Z);
-                case Enums.DiggingModes_ZalriViaGPS.Profile:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Profile:
                     return profileValues.IsValueOk(sCalculatorText_X, sCalculatorText_Y, sCalculatorText_Z);
-                case Enums.DiggingModes_ZalriViaGPS.DualGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.DualGrade:
                     return dualGradeValues.IsValueOk(sCalculatorText_X, sCalculatorText_Y, sCalculatorText_Z);
-                case Enums.DiggingModes_ZalriViaGPS.SingleGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.SingleGrade:
                     return singleGradeValues.IsValueOk(sCalculatorText_X, sCalculatorText_Y, sCalculatorText_Z);
                 default:
-                    return Enums.ErrorState.OK;
+                    return ZalriVia.ErrorState.OK;
 
             }
         }
@@ -430,31 +430,31 @@ namespace TorlaLin.HelpClasses
         {
             switch (diggingModes_ZalriViaGPS)
             {
-                case Enums.DiggingModes_ZalriViaGPS.Trench:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Trench:
                     trenchValues.GoToRightForm(zalriViaGPSSetupFormIncoming, bGoForward, bSendTellThingsChosen, sChosen);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Wall:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Wall:
                     wallValues.GoToRightForm(zalriViaGPSSetupFormIncoming, bGoForward, bSendTellThingsChosen, sChosen);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Profile:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Profile:
                     profileValues.GoToRightForm(zalriViaGPSSetupFormIncoming, bGoForward, bSendTellThingsChosen, sChosen);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.DualGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.DualGrade:
                     dualGradeValues.GoToRightForm(zalriViaGPSSetupFormIncoming, bGoForward, bSendTellThingsChosen, sChosen);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.SingleGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.SingleGrade:
                     singleGradeValues.GoToRightForm(zalriViaGPSSetupFormIncoming, bGoForward, bSendTellThingsChosen, sChosen);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Plane:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Plane:
                     planeValues.GoToRightForm(zalriViaGPSSetupFormIncoming, bGoForward, bSendTellThingsChosen, sChosen);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.LandXML_Triangles:
+                case ZalriVia.DiggingModes_ZalriViaGPS.LandXML_Triangles:
                     landXMLValues.GoToRightForm(zalriViaGPSSetupFormIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Land_XML_StringLines:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Land_XML_StringLines:
                     landXMLValues.GoToRightForm(zalriViaGPSSetupFormIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.LandXML_LineAndPoints:
+                case ZalriVia.DiggingModes_ZalriViaGPS.LandXML_LineAndPoints:
                     landXMLValues.GoToRightForm(zalriViaGPSSetupFormIncoming);
                     break;
                 default:
@@ -465,35 +465,35 @@ namespace TorlaLin.HelpClasses
         /// Index-based navigation from the project setup form. The LandXML modes ignore the
         /// selected index.
         /// </summary>
-        public override void GoToRightForm(int iSelectedIndexIncming, Forms.ProjectSetupForm zalriViaGPSSetupFormIncoming)
+        public override void GoToRightForm(int iSelectedIndexIncming, ZalriVia.GraphicClasses.VariousForms.ProjectSetupForm zalriViaGPSSetupFormIncoming)
         {
             switch (diggingModes_ZalriViaGPS)
             {
-                case Enums.DiggingModes_ZalriViaGPS.Trench:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Trench:
                     trenchValues.GoToRightForm(iSelectedIndexIncming, zalriViaGPSSetupFormIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Wall:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Wall:
                     wallValues.GoToRightForm(iSelectedIndexIncming, zalriViaGPSSetupFormIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Profile:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Profile:
                     profileValues.GoToRightForm(iSelectedIndexIncming, zalriViaGPSSetupFormIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.DualGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.DualGrade:
                     dualGradeValues.GoToRightForm(iSelectedIndexIncming, zalriViaGPSSetupFormIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.SingleGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.SingleGrade:
                     singleGradeValues.GoToRightForm(iSelectedIndexIncming, zalriViaGPSSetupFormIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Plane:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Plane:
                     planeValues.GoToRightForm(iSelectedIndexIncming, zalriViaGPSSetupFormIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.LandXML_Triangles:
+                case ZalriVia.DiggingModes_ZalriViaGPS.LandXML_Triangles:
                     landXMLValues.GoToRightForm(zalriViaGPSSetupFormIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Land_XML_StringLines:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Land_XML_StringLines:
                     landXMLValues.GoToRightForm(zalriViaGPSSetupFormIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.LandXML_LineAndPoints:
+                case ZalriVia.DiggingModes_ZalriViaGPS.LandXML_LineAndPoints:
                     landXMLValues.GoToRightForm(zalriViaGPSSetupFormIncoming);
                     break;
                 default:
@@ -509,17 +509,17 @@ namespace TorlaLin.HelpClasses
         {
             switch (diggingModes_ZalriViaGPS)
             {
-                case Enums.DiggingModes_ZalriViaGPS.Trench:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Trench:
                     return trenchValues.StoreValuesToDisk(zalriViaFormIncoming);
-                case Enums.DiggingModes_ZalriViaGPS.Wall:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Wall:
                     return wallValues.StoreValuesToDisk(zalriViaFormIncoming);
-                case Enums.DiggingModes_ZalriViaGPS.Profile:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Profile:
                     return profileValues.StoreValuesToDisk(zalriViaFormIncoming);
-                case Enums.DiggingModes_ZalriViaGPS.DualGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.DualGrade:
                     return dualGradeValues.StoreValuesToDisk(zalriViaFormIncoming);
-                case Enums.DiggingModes_ZalriViaGPS.SingleGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.SingleGrade:
                     return singleGradeValues.StoreValuesToDisk(zalriViaFormIncoming);
-                case Enums.DiggingModes_ZalriViaGPS.Plane:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Plane:
                     return planeValues.StoreValuesToDisk(zalriViaFormIncoming);
                 default:
                     return false;
@@ -533,27 +533,27 @@ namespace TorlaLin.HelpClasses
         {
             switch (diggingModes_ZalriViaGPS)
             {
-                case Enums.DiggingModes_ZalriViaGPS.Trench:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Trench:
                     trenchValues.TemporarySetRightValue(ValueIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Wall:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Wall:
                     wallValues.TemporarySetRightValue(ValueIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Profile:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Profile:
                     profileValues.TemporarySetRightValue(ValueIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.DualGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.DualGrade:
                     dualGradeValues.TemporarySetRightValue(ValueIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.SingleGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.SingleGrade:
                     singleGradeValues.TemporarySetRightValue(ValueIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Plane:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Plane:
                     planeValues.TemporarySetRightValue(ValueIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.LandXML_Triangles:
+                case ZalriVia.DiggingModes_ZalriViaGPS.LandXML_Triangles:
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Land_XML_StringLines:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Land_XML_StringLines:
                     break;
                 default:
                     break;
@@ -563,31 +563,31 @@ namespace TorlaLin.HelpClasses
         /// Same routing as the number overload, for the way a point is chosen. Nothing is stored
         /// for LandXML.
         /// </summary>
-        public override void TemporarySetRightValue(Enums.WayToChoosePoint ValueIncoming)
+        public override void TemporarySetRightValue(ZalriVia.WayToChoosePoint ValueIncoming)
         {
             switch (diggingModes_ZalriViaGPS)
             {
-                case Enums.DiggingModes_ZalriViaGPS.Trench:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Trench:
                     trenchValues.TemporarySetRightValue(ValueIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Wall:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Wall:
                     wallValues.TemporarySetRightValue(ValueIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Profile:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Profile:
                     profileValues.TemporarySetRightValue(ValueIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.DualGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.DualGrade:
                     dualGradeValues.TemporarySetRightValue(ValueIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.SingleGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.SingleGrade:
                     singleGradeValues.TemporarySetRightValue(ValueIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Plane:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Plane:
                     planeValues.TemporarySetRightValue(ValueIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.LandXML_Triangles:
+                case ZalriVia.DiggingModes_ZalriViaGPS.LandXML_Triangles:
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Land_XML_StringLines:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Land_XML_StringLines:
                     break;
                 default:
                     break;
@@ -596,31 +596,31 @@ namespace TorlaLin.HelpClasses
         /// <summary>
         /// Same routing for the vector setup type. Nothing is stored for LandXML.
         /// </summary>
-        public override void TemporarySetRightValue(Enums.TypeOfVectorSetup ValueIncoming)
+        public override void TemporarySetRightValue(ZalriVia.TypeOfVectorSetup ValueIncoming)
         {
             switch (diggingModes_ZalriViaGPS)
             {
-                case Enums.DiggingModes_ZalriViaGPS.Trench:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Trench:
                     trenchValues.TemporarySetRightValue(ValueIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Wall:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Wall:
                     wallValues.TemporarySetRightValue(ValueIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Profile:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Profile:
                     profileValues.TemporarySetRightValue(ValueIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.DualGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.DualGrade:
                     dualGradeValues.TemporarySetRightValue(ValueIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.SingleGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.SingleGrade:
                     singleGradeValues.TemporarySetRightValue(ValueIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Plane:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Plane:
                     planeValues.TemporarySetRightValue(ValueIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.LandXML_Triangles:
+                case ZalriVia.DiggingModes_ZalriViaGPS.LandXML_Triangles:
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Land_XML_StringLines:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Land_XML_StringLines:
                     break;
                 default:
                     break;
@@ -629,31 +629,31 @@ namespace TorlaLin.HelpClasses
         /// <summary>
         /// Hands the calculator to the current handler. LandXML and unhandled modes do nothing.
         /// </summary>
-        public override void GoToRightCalculator(Forms.ZalriViaForm zalriViaFormIncoming, DrawingClasses.GraphicClasses.Calculator calculatorIncoming)
+        public override void GoToRightCalculator(Forms.ZalriViaForm zalriViaFormIncoming, ZalriVia.GraphicClasses.Calculator calculatorIncoming)
         {
             switch (diggingModes_ZalriViaGPS)
             {
-                case Enums.DiggingModes_ZalriViaGPS.Trench:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Trench:
                     trenchValues.GoToRightCalculator(zalriViaFormIncoming, calculatorIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Wall:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Wall:
                     wallValues.GoToRightCalculator(zalriViaFormIncoming, calculatorIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Profile:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Profile:
                     profileValues.GoToRightCalculator(zalriViaFormIncoming, calculatorIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.DualGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.DualGrade:
                     dualGradeValues.GoToRightCalculator(zalriViaFormIncoming, calculatorIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.SingleGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.SingleGrade:
                     singleGradeValues.GoToRightCalculator(zalriViaFormIncoming, calculatorIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Plane:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Plane:
                     planeValues.GoToRightCalculator(zalriViaFormIncoming, calculatorIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.LandXML_Triangles:
+                case ZalriVia.DiggingModes_ZalriViaGPS.LandXML_Triangles:
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Land_XML_StringLines:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Land_XML_StringLines:
                     break;
                 default:
                     break;
@@ -666,27 +666,27 @@ namespace TorlaLin.HelpClasses
         {
             switch (diggingModes_ZalriViaGPS)
             {
-                case Enums.DiggingModes_ZalriViaGPS.Trench:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Trench:
                     trenchValues.TemporarySetRightValue(ValueIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Wall:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Wall:
                     wallValues.TemporarySetRightValue(ValueIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Profile:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Profile:
                     profileValues.TemporarySetRightValue(ValueIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.DualGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.DualGrade:
                     dualGradeValues.TemporarySetRightValue(ValueIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.SingleGrade:
+                case ZalriVia.DiggingModes_ZalriViaGPS.SingleGrade:
                     singleGradeValues.TemporarySetRightValue(ValueIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Plane:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Plane:
                     planeValues.TemporarySetRightValue(ValueIncoming);
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.LandXML_Triangles:
+                case ZalriVia.DiggingModes_ZalriViaGPS.LandXML_Triangles:
                     break;
-                case Enums.DiggingModes_ZalriViaGPS.Land_XML_StringLines:
+                case ZalriVia.DiggingModes_ZalriViaGPS.Land_XML_StringLines:
                     break;
                 
                 default:

@@ -451,7 +451,7 @@ namespace TorlaLin.Mathematics
         /// <param name="dValueIncoming"></param>
         /// <param name="measuringUnit"></param>
         /// <returns></returns>
-        public static double GetMeterFromAllMeasuringUnits(double dValueIncoming, Enums.MeasuringUnit measuringUnit)
+        public static double GetMeterFromAllMeasuringUnits(double dValueIncoming, ZalriVia.MeasuringUnit measuringUnit)
         {
             // Unknown units fall through to the default and are treated as metres.
             switch (measuringUnit)
@@ -2625,23 +2625,23 @@ namespace TorlaLin.Mathematics
         /// <param name="yValue"></param>
         /// <param name="zValue"></param>
         /// <returns></returns>
-        public static Enums.AxisEnum GetBiggestAxis(float xValue, float yValue, float zValue)
+        public static ZalriVia.AxisEnum GetBiggestAxis(float xValue, float yValue, float zValue)
         {
             if (xValue > yValue && xValue > zValue)
             {
-                return Enums.AxisEnum.X;
+                return ZalriVia.AxisEnum.X;
             }
             else if (yValue > xValue && yValue > zValue)
             {
-                return Enums.AxisEnum.Y;
+                return ZalriVia.AxisEnum.Y;
             }
             else
             {
-                return Enums.AxisEnum.Z;
+                return ZalriVia.AxisEnum.Z;
             }
         }
 
-        public static Enums.AxisEnum GetBiggestVariation(List<float> accX, List<float> accY, List<float> accZ, Enums.AxisEnum ignoreThisAxis)
+        public static ZalriVia.AxisEnum GetBiggestVariation(List<float> accX, List<float> accY, List<float> accZ, ZalriVia.AxisEnum ignoreThisAxis)
         {
             // The ignored axis is zeroed so that it cannot win. On ties, GetBiggestAxis falls to
             // Z.
@@ -2716,9 +2716,9 @@ namespace TorlaLin.Mathematics
         {
             switch (pitchAxis)
             {
-                case Enums.AxisEnum.Y:
+                case ZalriVia.AxisEnum.Y:
                     return MathLibrary.IsNormalDirection(accY);
-                case Enums.AxisEnum.Z:
+                case ZalriVia.AxisEnum.Z:
                     return MathLibrary.IsNormalDirection(accZ);
                 default:
                     return MathLibrary.IsNormalDirection(accX);

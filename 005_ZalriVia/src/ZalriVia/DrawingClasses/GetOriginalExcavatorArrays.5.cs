@@ -39,10 +39,10 @@ namespace ZalriVia.DrawingClasses
             // outline's length.
             switch (mainMenuForm.SelectedMode)
             {
-                case Enums.GNSSMode.WheelLoader:
-                case Enums.GNSSMode.DemoWheelLoader:
-                case Enums.GNSSMode.DoserWithAntennasOnRoofWithBackTool:
-                case Enums.GNSSMode.DoserWithAntennasOnRoofWithBackToolDemo:
+                case TorlaLin.Enums.GNSSMode.WheelLoader:
+                case TorlaLin.Enums.GNSSMode.DemoWheelLoader:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackTool:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackToolDemo:
                     pOriginalBoomDrawingPoints = new Point[6];
 
                     // The outline's height is tied to its length at a ratio of 0.75. This keeps
@@ -75,8 +75,8 @@ namespace ZalriVia.DrawingClasses
 
                 // The dredger outline is the same six-point shape with the same factors as the
                 // wheel loader branch. A change to one branch does not carry over to the other.
-                case Enums.GNSSMode.Dredger:
-                case Enums.GNSSMode.DemoDredger:
+                case TorlaLin.Enums.GNSSMode.Dredger:
+                case TorlaLin.Enums.GNSSMode.DemoDredger:
                     pOriginalBoomDrawingPoints = new Point[6];
 
                     fBoomHeightAdjusted = fBoomLength * 0.75f;
@@ -95,12 +95,12 @@ namespace ZalriVia.DrawingClasses
                     pOriginalBoomDrawingPoints[5] = new Point((int)Math.Round(-1.087149f * fBoomLength * fMeterEqualsPixels), (int)Math.Round(-0.05096012f * fBoomHeightAdjusted * fMeterEqualsPixels));
                     break;
 
-                case Enums.GNSSMode.DemoDoser:
-                case Enums.GNSSMode.Doser:
-                case Enums.GNSSMode.DoserWithAntennasOnBackTool:
-                case Enums.GNSSMode.DoserWithAntennasOnBackToolDemo:
-                case Enums.GNSSMode.DoserWithAntennasOnRoof:
-                case Enums.GNSSMode.DoserWithAntennasOnRoofDemo:
+                case TorlaLin.Enums.GNSSMode.DemoDoser:
+                case TorlaLin.Enums.GNSSMode.Doser:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackTool:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackToolDemo:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoof:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofDemo:
                     // The dozer modes draw no boom. A zero-length outline makes the loop below a
                     // no-op, and fBoomHeightAdjusted keeps whatever value it held before.
                     pOriginalBoomDrawingPoints = new Point[0];

@@ -149,7 +149,7 @@ namespace ZalriVia.DrawingClasses
         /// Builds every machine point from the sensor angles for the current frame. The surface and
         /// height-alarm checks then read these results.
         /// </summary>
-        private void DredgerCalculations(ref float fBucketHeightComparedToDiggingDepthOutGoing, ref Enums.HeightOfBucket heightOfBucketEnum, bool bGetNewAngles)
+        private void DredgerCalculations(ref float fBucketHeightComparedToDiggingDepthOutGoing, ref ZalriVia.HeightOfBucket heightOfBucketEnum, bool bGetNewAngles)
         {
             if (bGetNewAngles)
             {
@@ -160,25 +160,25 @@ namespace ZalriVia.DrawingClasses
             switch (mainMenuForm.SelectedMode)
             {
                 // In 2D modes the boom bolt is a fixed origin and machine attitude is ignored.
-                case Enums.GNSSMode.Excavator2D:
-                case Enums.GNSSMode.BackHoe2D:
+                case TorlaLin.Enums.GNSSMode.Excavator2D:
+                case TorlaLin.Enums.GNSSMode.BackHoe2D:
                     vPosBoomBolt = vPosBoomBolt_ConstantStartPoint; //THIS IS CONSTANT		
                     break;
-                case Enums.GNSSMode.Excavator3D:
-                case Enums.GNSSMode.Belrobex:
-                case Enums.GNSSMode.DemoExcavator3D:
-                case Enums.GNSSMode.WheelLoader:
-                case Enums.GNSSMode.DemoWheelLoader:
-                case Enums.GNSSMode.DemoDoser:
-                case Enums.GNSSMode.Doser:
-                case Enums.GNSSMode.Dredger:
-                case Enums.GNSSMode.DemoDredger:
-                case Enums.GNSSMode.DoserWithAntennasOnBackTool:
-                case Enums.GNSSMode.DoserWithAntennasOnBackToolDemo:
-                case Enums.GNSSMode.DoserWithAntennasOnRoof:
-                case Enums.GNSSMode.DoserWithAntennasOnRoofDemo:
-                case Enums.GNSSMode.DoserWithAntennasOnRoofWithBackTool:
-                case Enums.GNSSMode.DoserWithAntennasOnRoofWithBackToolDemo:
+                case TorlaLin.Enums.GNSSMode.Excavator3D:
+                case TorlaLin.Enums.GNSSMode.Belrobex:
+                case TorlaLin.Enums.GNSSMode.DemoExcavator3D:
+                case TorlaLin.Enums.GNSSMode.WheelLoader:
+                case TorlaLin.Enums.GNSSMode.DemoWheelLoader:
+                case TorlaLin.Enums.GNSSMode.DemoDoser:
+                case TorlaLin.Enums.GNSSMode.Doser:
+                case TorlaLin.Enums.GNSSMode.Dredger:
+                case TorlaLin.Enums.GNSSMode.DemoDredger:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackTool:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackToolDemo:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoof:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofDemo:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackTool:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackToolDemo:
                     vPosBoomBolt = vAnt1SwingCenter_ConstantStartPoint_GPS; //THIS IS CONSTANT		
                     // Pitch is applied before heading and roll, because the rotations do not
                     // commute.
@@ -241,7 +241,7 @@ namespace ZalriVia.DrawingClasses
 
             // Belrobex mode never runs the surface comparison, so the ref outputs keep the values
             // the caller passed in.
-            if (mainMenuForm.SelectedMode != Enums.GNSSMode.Belrobex && bSkipSurfaceCheck == false)
+            if (mainMenuForm.SelectedMode != TorlaLin.Enums.GNSSMode.Belrobex && bSkipSurfaceCheck == false)
             {
                 CheckBucketComparedToSurface(ref fBucketHeightComparedToDiggingDepthOutGoing, ref heightOfBucketEnum);
             }

@@ -13,30 +13,30 @@ namespace ZalriVia.DrawingClasses
     public partial class UpdateExcavator
     {
         // Method for getting the height of bucket tip to diggingDepth
-        public void CheckBucketComparedToSurface(ref float fBucketHeightComparedToDiggingDepthOutGoing, ref Enums.HeightOfBucket heightOfBucketEnum)
+        public void CheckBucketComparedToSurface(ref float fBucketHeightComparedToDiggingDepthOutGoing, ref ZalriVia.HeightOfBucket heightOfBucketEnum)
         {
             switch(mainMenuForm.SelectedMode)
             {
-                case Enums.GNSSMode.Excavator2D:
-                case Enums.GNSSMode.BackHoe2D:
+                case TorlaLin.Enums.GNSSMode.Excavator2D:
+                case TorlaLin.Enums.GNSSMode.BackHoe2D:
 
                     switch (topLevelDigginModeEnum)
                     {
 
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             // A flat plane at fDiggingDepth, where positive means the tip is above
                             // the target.
                             fBucketTipComparedToDiggingDepth = vPartOfBucketTipInUse.Y - fDiggingDepth;
                             fBucketHeightComparedToDiggingDepthOutGoing = fBucketTipComparedToDiggingDepth;
                             heightOfBucketEnum = setHeightOfBucket(fBucketTipComparedToDiggingDepth);
 
-                            if (partOfBucketTipToUse == Enums.PartOfBucketTipToUse.LeftAndRight)
+                            if (partOfBucketTipToUse == ZalriVia.PartOfBucketTipToUse.LeftAndRight)
                                 heightFromRightBuTipBoth = vRightBucketWhenBoth.Y - fDiggingDepth;
                             break;
 
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
-                        case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                             // The plane is Y = fGradeX·X + fGradeZ·Z + fGradeConstantD, lowered by
                             // fDiggingDepthToReferenceHeight. For example, with grades of 0.02 and
                             // 0, D = 1.0, a depth of 1.5 and a tip at X = 10 and Y = −0.2, the
@@ -44,7 +44,7 @@ namespace ZalriVia.DrawingClasses
                             fBucketTipComparedToDiggingDepth = vPartOfBucketTipInUse.Y - (fGradeX * vPartOfBucketTipInUse.X + fGradeZ * vPartOfBucketTipInUse.Z + fGradeConstantD - fDiggingDepthToReferenceHeight);
                             fBucketHeightComparedToDiggingDepthOutGoing = fBucketTipComparedToDiggingDepth;
                             heightOfBucketEnum = setHeightOfBucket(fBucketTipComparedToDiggingDepth);
-                            if (partOfBucketTipToUse == Enums.PartOfBucketTipToUse.LeftAndRight)
+                            if (partOfBucketTipToUse == ZalriVia.PartOfBucketTipToUse.LeftAndRight)
                             {
                                 heightFromRightBuTipBoth = vRightBucketWhenBoth.Y - (fGradeX * vRightBucketWhenBoth.X + fGradeZ * vRightBucketWhenBoth.Z + fGradeConstantD - fDiggingDepthToReferenceHeight);
 
@@ -52,7 +52,7 @@ namespace ZalriVia.DrawingClasses
                             }
                             break;
 
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             fBucketTipComparedToDiggingDepth = vPartOfBucketTipInUse.Y - (fGradeX * vPartOfBucketTipInUse.X + fGradeZ * vPartOfBucketTipInUse.Z + fGradeConstantD - fDiggingDepthToReferenceHeight);
                             fBucketHeightComparedToDiggingDepthOutGoing = fBucketTipComparedToDiggingDepth;
 
@@ -69,7 +69,7 @@ namespace ZalriVia.DrawingClasses
                                 // 0.8 to the side of the boom bolt before it counts as cutting
                                 // into a wall.
                                 if (vPosLeftBucketTip.X - vPosBoomBolt_ConstantStartPoint.X < -fTrenchWidth / 2f - fBucketTipComparedToDiggingDepth / fTrenchWallSteepConstant || vPosRightBucketTip.X - vPosBoomBolt_ConstantStartPoint.X > fTrenchWidth / 2f + fBucketTipComparedToDiggingDepth / fTrenchWallSteepConstant)
-                                    heightOfBucketEnum = Enums.HeightOfBucket.BelowTarget;
+                                    heightOfBucketEnum = ZalriVia.HeightOfBucket.BelowTarget;
                                 else
                                     heightOfBucketEnum = setHeightOfBucket(fBucketTipComparedToDiggingDepth);
                             }
@@ -79,15 +79,15 @@ namespace ZalriVia.DrawingClasses
                                 // tip is checked against the negative wall and the left tip
                                 // against the positive wall.
                                 if (vPosRightBucketTip.X - vPosBoomBolt_ConstantStartPoint.X < -fTrenchWidth / 2f - fBucketTipComparedToDiggingDepth / fTrenchWallSteepConstant || vPosLeftBucketTip.X - vPosBoomBolt_ConstantStartPoint.X > fTrenchWidth / 2f + fBucketTipComparedToDiggingDepth / fTrenchWallSteepConstant)
-                                    heightOfBucketEnum = Enums.HeightOfBucket.BelowTarget;
+                                    heightOfBucketEnum = ZalriVia.HeightOfBucket.BelowTarget;
                                 else
                                     heightOfBucketEnum = setHeightOfBucket(fBucketTipComparedToDiggingDepth);
                             }
-                            if (partOfBucketTipToUse == Enums.PartOfBucketTipToUse.LeftAndRight)
+                            if (partOfBucketTipToUse == ZalriVia.PartOfBucketTipToUse.LeftAndRight)
                                 heightFromRightBuTipBoth = vRightBucketWhenBoth.Y - (fGradeX * vRightBucketWhenBoth.X + fGradeZ * vRightBucketWhenBoth.Z + fGradeConstantD - fDiggingDepthToReferenceHeight);
                             break;
 
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             // A profile has three bands along Z: a flat surface beyond the floor
                             // point, a slope of fGradeZ from the start point, and a flat surface
                             // at start height before it. The farthest band must be tested first.
@@ -113,7 +113,7 @@ namespace ZalriVia.DrawingClasses
                             fBucketHeightComparedToDiggingDepthOutGoing = fBucketTipComparedToDiggingDepth;
                             heightOfBucketEnum = setHeightOfBucket(fBucketTipComparedToDiggingDepth);
 
-                            if (partOfBucketTipToUse == Enums.PartOfBucketTipToUse.LeftAndRight)
+                            if (partOfBucketTipToUse == ZalriVia.PartOfBucketTipToUse.LeftAndRight)
                             {
                                 if (vRightBucketWhenBoth.Z >= fZDistanceToProfileFloorFromProfileStart + vProfileStartDiggingPoint.Z)
                                 {
@@ -133,8 +133,8 @@ namespace ZalriVia.DrawingClasses
                             }
                             break;
 
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             // The canal runs along Z in five bands, checked from the far end
                             // inward: second flat, second slope, floor, first slope, first flat.
                             // The order matters, because each test only bounds Z from below. For
@@ -197,7 +197,7 @@ namespace ZalriVia.DrawingClasses
                             }
                             break;
 
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             // Transform bucketCoordinate to fit GPS distance measurements
 
                             fExtraLengthZalriViaGPS = (pBucketTipPoint.X) / fMeterEqualsPixels;
@@ -229,31 +229,31 @@ namespace ZalriVia.DrawingClasses
 
                     break;
 
-                case Enums.GNSSMode.Belrobex:
+                case TorlaLin.Enums.GNSSMode.Belrobex:
                     // In this mode the height difference comes ready from belrobexClass. No local
                     // surface is computed here.
                     fBucketTipComparedToDiggingDepth = belrobexClass.fDeltaZ;
                     fBucketHeightComparedToDiggingDepthOutGoing = fBucketTipComparedToDiggingDepth;
                     heightOfBucketEnum = setHeightOfBucket(fBucketTipComparedToDiggingDepth);
 
-                    if (partOfBucketTipToUse == Enums.PartOfBucketTipToUse.LeftAndRight)
+                    if (partOfBucketTipToUse == ZalriVia.PartOfBucketTipToUse.LeftAndRight)
                         heightFromRightBuTipBoth = belrobexClass.fDeltaZ + (vRightBucketWhenBoth.Y - vPartOfBucketTipInUse.Y) + belrobexClass.fGradeSideWays * Math.Abs(vPosRightBucketTip_ConstantStartPoint.X);
                     break;
 
-                case Enums.GNSSMode.Excavator3D:
-                case Enums.GNSSMode.DemoExcavator3D:
-                case Enums.GNSSMode.WheelLoader:
-                case Enums.GNSSMode.DemoWheelLoader:
-                case Enums.GNSSMode.DemoDoser:
-                case Enums.GNSSMode.Doser:
-                case Enums.GNSSMode.Dredger:
-                case Enums.GNSSMode.DemoDredger:
-                case Enums.GNSSMode.DoserWithAntennasOnBackTool:
-                case Enums.GNSSMode.DoserWithAntennasOnBackToolDemo:
-                case Enums.GNSSMode.DoserWithAntennasOnRoof:
-                case Enums.GNSSMode.DoserWithAntennasOnRoofDemo:
-                case Enums.GNSSMode.DoserWithAntennasOnRoofWithBackTool:
-                case Enums.GNSSMode.DoserWithAntennasOnRoofWithBackToolDemo:
+                case TorlaLin.Enums.GNSSMode.Excavator3D:
+                case TorlaLin.Enums.GNSSMode.DemoExcavator3D:
+                case TorlaLin.Enums.GNSSMode.WheelLoader:
+                case TorlaLin.Enums.GNSSMode.DemoWheelLoader:
+                case TorlaLin.Enums.GNSSMode.DemoDoser:
+                case TorlaLin.Enums.GNSSMode.Doser:
+                case TorlaLin.Enums.GNSSMode.Dredger:
+                case TorlaLin.Enums.GNSSMode.DemoDredger:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackTool:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackToolDemo:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoof:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofDemo:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackTool:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackToolDemo:
                     fExtraLengthZalriViaGPS = (pBucketTipPoint.X) / fMeterEqualsPixels;
                     fBackWardsLengthZalriViaGPS = (mainMenuForm.ComputerScreenResolution.Width - pBucketTipPoint.X) / fMeterEqualsPixels;
                     // This must run before the lines below, because they read bucketPositionGPS,
@@ -310,26 +310,26 @@ namespace ZalriVia.DrawingClasses
         /// positive. For example, with a tolerance of 0.03, a height of −0.03 is on target and
         /// −0.031 is below it.
         /// </summary>
-        private Enums.HeightOfBucket setHeightOfBucket(float fBucketHeightToGround)
+        private ZalriVia.HeightOfBucket setHeightOfBucket(float fBucketHeightToGround)
         {
             if (System.Math.Abs(fBucketHeightToGround) <= fDiggingTolerance)
             {
-                return Enums.HeightOfBucket.OnTarget;
+                return ZalriVia.HeightOfBucket.OnTarget;
             }
             else if (fBucketHeightToGround < 0)
             {
-                return Enums.HeightOfBucket.BelowTarget;
+                return ZalriVia.HeightOfBucket.BelowTarget;
             }
             else
-                return Enums.HeightOfBucket.OverTarget;
+                return ZalriVia.HeightOfBucket.OverTarget;
         }
 
         // requires correct bucket settings
         public void GetInfoBothBuTips()
         {
-            if (partOfBucketTipToUse == Enums.PartOfBucketTipToUse.LeftAndRight)
+            if (partOfBucketTipToUse == ZalriVia.PartOfBucketTipToUse.LeftAndRight)
             {
-                if (mainMenuForm.SelectedMode == Enums.GNSSMode.Excavator2D || mainMenuForm.SelectedMode == Enums.GNSSMode.BackHoe2D)
+                if (mainMenuForm.SelectedMode == TorlaLin.Enums.GNSSMode.Excavator2D || mainMenuForm.SelectedMode == TorlaLin.Enums.GNSSMode.BackHoe2D)
                 {
                     bRightBuInside = trenchWithOffsetInfo.GetHeightOtherBuTip(dVector3.DistanceFromXZ(vPosLeftBucketTip, vPosRightBucketTip), vPosRightBucketTip.Y - vPosLeftBucketTip.Y, ref heightFromRightBuTipBoth, vPosRightBucketTip);
                 }

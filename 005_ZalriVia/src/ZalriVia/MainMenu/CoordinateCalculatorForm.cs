@@ -273,8 +273,8 @@ namespace ZalriVia.MainMenu
             this.TextBrush = new SolidBrush(mainMenuForm.graphicParameters.CalculatorTextBoxForeColor);
             this.TextBackGroundColor = mainMenuForm.graphicParameters.CalculatorTextBoxBackColor;
             this.TextDisplayedNotWrittenBrush = new SolidBrush(System.Drawing.Color.FromArgb(162, 162, 162));
-            this.ChosenTextBrush = new SolidBrush(GraphicClasses.NewGraphicClasses.ColorDP.ZalriViaWhite);
-            this.ChosenBackGroundBrush = new SolidBrush(GraphicClasses.NewGraphicClasses.ColorDP.ZalriViaGreen);
+            this.ChosenTextBrush = new SolidBrush(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.ColorDP.ZalriViaWhite);
+            this.ChosenBackGroundBrush = new SolidBrush(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.ColorDP.ZalriViaGreen);
             #endregion
 
             // Each call creates its own Graphics, Bitmap and PictureBox through out parameters.

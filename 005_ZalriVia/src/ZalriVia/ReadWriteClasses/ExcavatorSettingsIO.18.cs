@@ -125,7 +125,7 @@ namespace ZalriVia.ReadWriteClasses
             if (DoesSensorAlreadyExistInSystem(sArmSensorString))
             {
                 //have to check if angle is not mounted on main arm for a PC/DOS
-                if (mainMenuForm.SelectedMode != Enums.GNSSMode.WheelLoader && mainMenuForm.SelectedMode != Enums.GNSSMode.DemoWheelLoader && mainMenuForm.SelectedMode != Enums.GNSSMode.DemoDoser && mainMenuForm.SelectedMode != Enums.GNSSMode.Doser && mainMenuForm.SelectedMode != Enums.GNSSMode.DemoDredger && mainMenuForm.SelectedMode != Enums.GNSSMode.Dredger && mainMenuForm.SelectedMode != Enums.GNSSMode.DoserWithAntennasOnBackTool && mainMenuForm.SelectedMode != Enums.GNSSMode.DoserWithAntennasOnBackToolDemo && mainMenuForm.SelectedMode != Enums.GNSSMode.DoserWithAntennasOnRoofDemo && mainMenuForm.SelectedMode != Enums.GNSSMode.DoserWithAntennasOnRoof && mainMenuForm.SelectedMode != Enums.GNSSMode.DoserWithAntennasOnRoofWithBackTool && mainMenuForm.SelectedMode != Enums.GNSSMode.DoserWithAntennasOnRoofWithBackToolDemo)
+                if (mainMenuForm.SelectedMode != TorlaLin.Enums.GNSSMode.WheelLoader && mainMenuForm.SelectedMode != TorlaLin.Enums.GNSSMode.DemoWheelLoader && mainMenuForm.SelectedMode != TorlaLin.Enums.GNSSMode.DemoDoser && mainMenuForm.SelectedMode != TorlaLin.Enums.GNSSMode.Doser && mainMenuForm.SelectedMode != TorlaLin.Enums.GNSSMode.DemoDredger && mainMenuForm.SelectedMode != TorlaLin.Enums.GNSSMode.Dredger && mainMenuForm.SelectedMode != TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackTool && mainMenuForm.SelectedMode != TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackToolDemo && mainMenuForm.SelectedMode != TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofDemo && mainMenuForm.SelectedMode != TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoof && mainMenuForm.SelectedMode != TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackTool && mainMenuForm.SelectedMode != TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackToolDemo)
                 {
                     //if the arm sensor is not yet calibrated
                     if (!ReadStandardAngleSensorCalibrated(sExcavatorNameIncoming, ArmSensorString) && !ReadStandardAngleSensorCalibrated(sExcavatorNameIncoming, ArmLaserSensorString))
@@ -148,8 +148,8 @@ namespace ZalriVia.ReadWriteClasses
             else if (DoesSensorAlreadyExistInSystem(sArmLaserSensorString))
             {
                 //only applicable for PC systems 2D and 2DWallPlacement
-                if (mainMenuForm.SelectedMode != Enums.GNSSMode.WheelLoader && mainMenuForm.SelectedMode != Enums.GNSSMode.DemoWheelLoader && mainMenuForm.SelectedMode != Enums.GNSSMode.DemoDoser && mainMenuForm.SelectedMode != Enums.GNSSMode.Doser && mainMenuForm.SelectedMode != Enums.GNSSMode.DemoDredger && mainMenuForm.SelectedMode != Enums.GNSSMode.Dredger && mainMenuForm.SelectedMode != Enums.GNSSMode.DoserWithAntennasOnBackToolDemo && mainMenuForm.SelectedMode != Enums.GNSSMode.DoserWithAntennasOnBackTool &&
-                    mainMenuForm.SelectedMode != Enums.GNSSMode.DoserWithAntennasOnRoof && mainMenuForm.SelectedMode != Enums.GNSSMode.DoserWithAntennasOnRoofDemo && mainMenuForm.SelectedMode != Enums.GNSSMode.DoserWithAntennasOnRoofWithBackTool && mainMenuForm.SelectedMode != Enums.GNSSMode.DoserWithAntennasOnRoofWithBackToolDemo)
+                if (mainMenuForm.SelectedMode != TorlaLin.Enums.GNSSMode.WheelLoader && mainMenuForm.SelectedMode != TorlaLin.Enums.GNSSMode.DemoWheelLoader && mainMenuForm.SelectedMode != TorlaLin.Enums.GNSSMode.DemoDoser && mainMenuForm.SelectedMode != TorlaLin.Enums.GNSSMode.Doser && mainMenuForm.SelectedMode != TorlaLin.Enums.GNSSMode.DemoDredger && mainMenuForm.SelectedMode != TorlaLin.Enums.GNSSMode.Dredger && mainMenuForm.SelectedMode != TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackToolDemo && mainMenuForm.SelectedMode != TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackTool &&
+                    mainMenuForm.SelectedMode != TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoof && mainMenuForm.SelectedMode != TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofDemo && mainMenuForm.SelectedMode != TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackTool && mainMenuForm.SelectedMode != TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackToolDemo)
                 {
                     //now if it is a harvester we only have to check that arm laer sensor is calibrated but on top of this we have claird the lengthz
                     //not for harvesters
@@ -528,7 +528,7 @@ namespace ZalriVia.ReadWriteClasses
 
                         //the compass has to be calibrated for the excavator 
                         //currently being checked with this method
-                        if (mainMenuForm.SelectedMode == Enums.GNSSMode.Excavator2D)
+                        if (mainMenuForm.SelectedMode == TorlaLin.Enums.GNSSMode.Excavator2D)
                         {
                             // Compass calibration is only demanded in Excavator2D mode; every
                             // other mode treats it as done.
@@ -971,7 +971,7 @@ namespace ZalriVia.ReadWriteClasses
         /// <summary>
         /// Get Digging mode from main shared digging setting path
         /// </summary>
-        public Enums.Possible_Projects_OneDTwoD GetDiggingMode
+        public ZalriVia.Possible_Projects_OneDTwoD GetDiggingMode
         {
             get
             {
@@ -981,45 +981,45 @@ namespace ZalriVia.ReadWriteClasses
                 //start with plane digging
                 //if it is plane digging
                 if (sMainDigSetting == DiggingModeLevelDigging)
-                    return Enums.Possible_Projects_OneDTwoD.PlaneDigging;
+                    return ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging;
                 //if it is single grade digging
                 else if (sMainDigSetting == DiggingModeSingleGradeDigging)
-                    return Enums.Possible_Projects_OneDTwoD.SingleGradeDigging;
+                    return ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging;
                 //if it is dual grade digging
                 else if (sMainDigSetting == DiggingModeDualGradeDigging)
-                    return Enums.Possible_Projects_OneDTwoD.DualGradeDigging;
+                    return ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging;
                 //if it is trench digging
                 else if (sMainDigSetting == DiggingModeTrenchDigging)
-                    return Enums.Possible_Projects_OneDTwoD.TrenchDigging;
+                    return ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging;
                 //if it is profile digging
                 else if (sMainDigSetting == DiggingModeProfileDigging)
-                    return Enums.Possible_Projects_OneDTwoD.ProfileDigging;
+                    return ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging;
                 //if it is canal digging
                 else if (sMainDigSetting == DiggingModeCanalDigging)
-                    return Enums.Possible_Projects_OneDTwoD.CanalDigging;
+                    return ZalriVia.Possible_Projects_OneDTwoD.CanalDigging;
                 else if (sMainDigSetting == DiggingModeTrenchWithOffset)
-                    return Enums.Possible_Projects_OneDTwoD.TrenchWithOffset;
+                    return ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset;
                 //if it is wall digging
                 else if (sMainDigSetting == DiggingModeWallDigging)
-                    return Enums.Possible_Projects_OneDTwoD.WallDigging;
+                    return ZalriVia.Possible_Projects_OneDTwoD.WallDigging;
                 //if it is bucket defined digging
                 else if (sMainDigSetting == DiggingModeBucketDefinedDigging)
-                    return Enums.Possible_Projects_OneDTwoD.Bucketdefined;
+                    return ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined;
                 else
-                    return Enums.Possible_Projects_OneDTwoD.PlaneDigging;
+                    return ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging;
             }
         }
         /// <summary>
         /// Return the type of excavator
         /// </summary>
         /// <returns></returns>
-        public Enums.CurrentExcavatorType GetCurrentExcavatorType(MainMenuForm mainMenuForm)
+        public ZalriVia.CurrentExcavatorType GetCurrentExcavatorType(MainMenuForm mainMenuForm)
         {
             // The excavator type depends only on the artic boom setting of the current excavator.
             if (ReadArticBoomBool(ReadCurrentExcavator(), mainMenuForm))
-                return Enums.CurrentExcavatorType.ExcavatorWithArticBoom;
+                return ZalriVia.CurrentExcavatorType.ExcavatorWithArticBoom;
             else
-                return Enums.CurrentExcavatorType.NormalExcavator;
+                return ZalriVia.CurrentExcavatorType.NormalExcavator;
         }
 
         /// <summary>
@@ -1076,9 +1076,9 @@ namespace ZalriVia.ReadWriteClasses
         /// Set the modeFromMainmenu
         /// </summary>
         /// <returns></returns>
-        public bool WriteMode(string sExcavatorNameIncoming, Enums.GNSSMode GPS_Or_regularMode_Incoming)
+        public bool WriteMode(string sExcavatorNameIncoming, TorlaLin.Enums.GNSSMode GPS_Or_regularMode_Incoming)
         {
-            Enums.GNSSMode GNSSMode = GPS_Or_regularMode_Incoming;
+            TorlaLin.Enums.GNSSMode GNSSMode = GPS_Or_regularMode_Incoming;
             // The mode is copied into a local so the ref overload can adjust it without the caller
             // seeing the change.
             return WriteMode(sExcavatorNameIncoming, ref GNSSMode);
@@ -1089,11 +1089,11 @@ namespace ZalriVia.ReadWriteClasses
         /// Set the modeFromMainmenu
         /// </summary>
         /// <returns></returns>
-        public bool WriteMode(string sExcavatorNameIncoming, ref Enums.GNSSMode GPS_Or_regularMode_Incoming)
+        public bool WriteMode(string sExcavatorNameIncoming, ref TorlaLin.Enums.GNSSMode GPS_Or_regularMode_Incoming)
         {
             bool bOpSucReadingStoredMode = false;
             // If a mode is already stored, the incoming mode is merged with it before saving.
-            Enums.GNSSMode GpsMode = Read_Mode(sExcavatorNameIncoming, ref bOpSucReadingStoredMode);
+            TorlaLin.Enums.GNSSMode GpsMode = Read_Mode(sExcavatorNameIncoming, ref bOpSucReadingStoredMode);
 
             if (bOpSucReadingStoredMode)
                 GPS_Or_regularMode_Incoming = UsefulEnumConverter.SetCorrectMode(GpsMode, GPS_Or_regularMode_Incoming);
@@ -1115,7 +1115,7 @@ namespace ZalriVia.ReadWriteClasses
         /// Read the modeFromMainmenu
         /// </summary>
         /// <returns></returns>
-        public Enums.GNSSMode Read_Mode(string sExcavatorNameIncoming)
+        public TorlaLin.Enums.GNSSMode Read_Mode(string sExcavatorNameIncoming)
         {
             bool bOperationSuccessfulFilesExist = false;
             return Read_Mode(sExcavatorNameIncoming, ref bOperationSuccessfulFilesExist);
@@ -1126,7 +1126,7 @@ namespace ZalriVia.ReadWriteClasses
         /// Read the modeFromMainmenu
         /// </summary>
         /// <returns></returns>
-        public Enums.GNSSMode Read_Mode(string sExcavatorNameIncoming, ref bool operationSuccesful)
+        public TorlaLin.Enums.GNSSMode Read_Mode(string sExcavatorNameIncoming, ref bool operationSuccesful)
         {
             object objMode = new object();
             string sFileName = "";
@@ -1147,24 +1147,24 @@ namespace ZalriVia.ReadWriteClasses
                         operationSuccesful = true;
                         // A cast failure returns the default mode with the flag already set to
                         // true.
-                        return (Enums.GNSSMode)objMode;
+                        return (TorlaLin.Enums.GNSSMode)objMode;
                     }
                     catch (Exception exc)
                     {
                         exc.ToString();
-                        return Enums.GNSSMode.Excavator2D;
+                        return TorlaLin.Enums.GNSSMode.Excavator2D;
                     }
                 }
                 else
                 {
                     // Any failure gives Excavator2D, so callers cannot tell a missing value from a
                     // stored Excavator2D without the flag.
-                    return Enums.GNSSMode.Excavator2D;
+                    return TorlaLin.Enums.GNSSMode.Excavator2D;
                 }
             }
             else
             {
-                return Enums.GNSSMode.Excavator2D;
+                return TorlaLin.Enums.GNSSMode.Excavator2D;
             }
         }
 

@@ -15,14 +15,14 @@ namespace ZalriVia.ReadWriteClasses
         /// <summary>
         /// Reads the settings of a position system
         /// </summary>
-        public Forms.Settings.Hardware.GPS.PositionSystemStruct ReadPositionSystemStruct(string sPositionSystemNameIncoming, MainMenuForm mainMenuForm)
+        public TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct ReadPositionSystemStruct(string sPositionSystemNameIncoming, MainMenuForm mainMenuForm)
         {
 
             // The same holder object is reused for every single-setting read below, so each read
             // must set it again before it is cast.
             object objectForSettingsReading=new Object();
 
-            Forms.Settings.Hardware.GPS.PositionSystemStruct positionSystemStruct = new Forms.Settings.Hardware.GPS.PositionSystemStruct(false);
+            TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct positionSystemStruct = new TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct(false);
             object[] objectStandardKeys = this.GetPositionSystemkeys(sPositionSystemNameIncoming);
             object[] rObj = new object[objectStandardKeys.Length];
             // The eight standard keys are read in one batch. The casts below depend on their
@@ -39,14 +39,14 @@ namespace ZalriVia.ReadWriteClasses
                     // A stored value of the wrong type throws an InvalidCastException here. The
                     // outer catch then turns that into an empty struct for the whole position
                     // system.
-                    positionSystemStruct.GNSSBrand = (Forms.Settings.Hardware.GPS.GNSSBrand)rObj[0];
+                    positionSystemStruct.GNSSBrand = (TorlaLin.Forms.Settings.Hardware.GPS.GNSSBrand)rObj[0];
                     positionSystemStruct.Name = (string)rObj[1];
                     positionSystemStruct.NmeaFormat = (NMEAFormat)rObj[2];
                     positionSystemStruct.serialPortSettings.iBaudRate = ((int)rObj[3]);
                     positionSystemStruct.serialPortSettings.iDataBits = ((int)rObj[4]);
                     positionSystemStruct.serialPortSettings.parity = ((System.IO.Ports.Parity)rObj[5]);
                     positionSystemStruct.serialPortSettings.stopBits = ((System.IO.Ports.StopBits)rObj[6]);
-                    positionSystemStruct.typeOfPositionSystem = (Forms.Settings.Hardware.GPS.TypeOfPositionSystem)rObj[7];
+                    positionSystemStruct.typeOfPositionSystem = (ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem)rObj[7];
 
                     // Each optional setting below has its own try block. A missing or malformed
                     // value then falls back to its default without discarding the values already
@@ -109,9 +109,9 @@ namespace ZalriVia.ReadWriteClasses
                         // key.
                         switch(positionSystemStruct.GNSSBrand)
                         {
-                            case Forms.Settings.Hardware.GPS.GNSSBrand.Trimble:
-                            case Forms.Settings.Hardware.GPS.GNSSBrand.CSLogic:
-                            case Forms.Settings.Hardware.GPS.GNSSBrand.Vexxis:
+                            case TorlaLin.Forms.Settings.Hardware.GPS.GNSSBrand.Trimble:
+                            case TorlaLin.Forms.Settings.Hardware.GPS.GNSSBrand.CSLogic:
+                            case TorlaLin.Forms.Settings.Hardware.GPS.GNSSBrand.Vexxis:
                                 positionSystemStruct.CorrectionSignalSource = ReadCposOrBase(ReadCurrentNavigationSetup());
                                 break;
                             default:
@@ -410,12 +410,12 @@ namespace ZalriVia.ReadWriteClasses
                     Console.WriteLine(e.StackTrace);
                     e.ToString();
                     if (DebuggingToggler.bDEBUG_ExOnly == true) { Console.WriteLine("\nPositionSystemSettingsIO: Exception."); Console.WriteLine(e.ToString()); }
-                    return new Forms.Settings.Hardware.GPS.PositionSystemStruct(false);
+                    return new TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct(false);
                 }
             }
             else
             {
-                return new Forms.Settings.Hardware.GPS.PositionSystemStruct(false);
+                return new TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct(false);
             }
         }
 
@@ -750,12 +750,12 @@ namespace ZalriVia.ReadWriteClasses
         /// Reads the fallback GNSS system
         /// </summary>
         /// <returns>safe fallback GNSS pos system</returns>
-        public Forms.Settings.Hardware.GPS.PositionSystemStruct ReadBelrobexStruct()
+        public TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct ReadBelrobexStruct()
         {
             // Reads the fallback position system that is stored under the fixed name
             // "123_ebeddgeggeg_xyzas". If it is missing or malformed, it is rebuilt from
             // hard-coded values and saved.
-            Forms.Settings.Hardware.GPS.PositionSystemStruct returnedStruct = new Forms.Settings.Hardware.GPS.PositionSystemStruct(false);
+            TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct returnedStruct = new TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct(false);
             // The key list comes from the same helper used for ordinary position systems, so rObj
             // follows the same index order as in ReadPositionSystemStruct.
             Object[] keys = this.GetPositionSystemkeys("123_ebeddgeggeg_xyzas");
@@ -766,7 +766,7 @@ namespace ZalriVia.ReadWriteClasses
             {	// Read GNSS settings
                 try
                 {
-                    returnedStruct.GNSSBrand = (Forms.Settings.Hardware.GPS.GNSSBrand)rObj[0];
+                    returnedStruct.GNSSBrand = (TorlaLin.Forms.Settings.Hardware.GPS.GNSSBrand)rObj[0];
                     // The name is set from the constant, not from rObj[1], so it always matches
                     // the fixed key name.
                     returnedStruct.Name = "123_ebeddgeggeg_xyzas";
@@ -775,7 +775,7 @@ namespace ZalriVia.ReadWriteClasses
                     returnedStruct.serialPortSettings.iDataBits = ((int)rObj[4]);
                     returnedStruct.serialPortSettings.parity = ((System.IO.Ports.Parity)rObj[5]);
                     returnedStruct.serialPortSettings.stopBits = ((System.IO.Ports.StopBits)rObj[6]);
-                    returnedStruct.typeOfPositionSystem = (Forms.Settings.Hardware.GPS.TypeOfPositionSystem)(rObj[7]);
+                    returnedStruct.typeOfPositionSystem = (ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem)(rObj[7]);
                     // Only the eight batch settings are filled here. Correction, quality limits,
                     // antenna and the other optional values keep the defaults of
                     // PositionSystemStruct(false).
@@ -791,7 +791,7 @@ namespace ZalriVia.ReadWriteClasses
                     }
                     catch
                     {
-                        return new Forms.Settings.Hardware.GPS.PositionSystemStruct(false);
+                        return new TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct(false);
                     }
                 }
             }
@@ -806,7 +806,7 @@ namespace ZalriVia.ReadWriteClasses
                 }
                 catch
                 {
-                    return new Forms.Settings.Hardware.GPS.PositionSystemStruct(false);
+                    return new TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct(false);
                 }
             }
         }
@@ -816,11 +816,11 @@ namespace ZalriVia.ReadWriteClasses
         /// </summary>
         /// <param name="posStruct"></param>
         /// <returns>safe fallback GNSS pos system</returns>
-        private Forms.Settings.Hardware.GPS.PositionSystemStruct ReturnStandardBelrobexSettings(ref Forms.Settings.Hardware.GPS.PositionSystemStruct posStruct)
+        private TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct ReturnStandardBelrobexSettings(ref TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct posStruct)
         {
             // The ref parameter and the return value are the same struct, so the caller's copy is
             // updated as well.
-            posStruct.GNSSBrand = Forms.Settings.Hardware.GPS.GNSSBrand.Other;
+            posStruct.GNSSBrand = TorlaLin.Forms.Settings.Hardware.GPS.GNSSBrand.Other;
             posStruct.Name = "123_ebeddgeggeg_xyzas";
             posStruct.NmeaFormat = NMEAFormat.LLQ;
             posStruct.serialPortSettings.sComPortName = "COM1";

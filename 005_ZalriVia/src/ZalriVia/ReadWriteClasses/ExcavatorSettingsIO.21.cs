@@ -565,7 +565,7 @@ namespace ZalriVia.ReadWriteClasses
         /// Both MeasuringUnit1 and MeasuringUnit2 forward to the MeasuringUnit member, so all three
         /// read and write one value.
         /// </summary>
-        public Enums.MeasuringUnit MeasuringUnit1
+        public ZalriVia.MeasuringUnit MeasuringUnit1
         {
             get
             {
@@ -576,7 +576,7 @@ namespace ZalriVia.ReadWriteClasses
                 MeasuringUnit2 = value;
             }
         }
-        public Enums.MeasuringUnit MeasuringUnit2
+        public ZalriVia.MeasuringUnit MeasuringUnit2
         {
             get
             {

@@ -781,7 +781,7 @@ namespace ZalriVia.ReadWriteClasses
         /// Logo direction is one value per machine, not per rover serial number, unlike the axis
         /// settings.
         /// </summary>
-        public Enums.DirectionsFacing ReadLogoFacingpublicSensor(string machineName)
+        public ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.DirectionsFacing ReadLogoFacingpublicSensor(string machineName)
         {
             object readValue = new object();
             string existingFileName = string.Empty;
@@ -792,14 +792,14 @@ namespace ZalriVia.ReadWriteClasses
                 ReadSingleSetting("sReadLogoFacingpublicSensor", existingFileName, ref readValue,
                     ref bOperationSuccessful);
                 if (bOperationSuccessful)
-                    return (Enums.DirectionsFacing) (byte) readValue;
+                    return (ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.DirectionsFacing) (byte) readValue;
             }
 
             // With nothing stored, the logo is taken as facing forward.
-            return Enums.DirectionsFacing.forward;
+            return ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.DirectionsFacing.forward;
         }
 
-        public void StoreLogoFacingpublicSensor(string machineName, Enums.DirectionsFacing axis)
+        public void StoreLogoFacingpublicSensor(string machineName, ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.DirectionsFacing axis)
         {
             string existingFileName = string.Empty;
             bOperationSuccessful =
@@ -808,7 +808,7 @@ namespace ZalriVia.ReadWriteClasses
                 StoreSingleSetting("sReadLogoFacingpublicSensor", (byte) axis, existingFileName, ref bOperationSuccessful);
         }
 
-        public Enums.DirectionsFacing ReadConnectorsFacingpublicSensor(string machineName)
+        public ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.DirectionsFacing ReadConnectorsFacingpublicSensor(string machineName)
         {
             object readValue = new object();
             string existingFileName = string.Empty;
@@ -819,14 +819,14 @@ namespace ZalriVia.ReadWriteClasses
                 string name = "sReadConnectorsFacingpublicSensor";
                 ReadSingleSetting(name, existingFileName, ref readValue, ref bOperationSuccessful);
                 if (bOperationSuccessful)
-                    return (Enums.DirectionsFacing) (byte) readValue;
+                    return (ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.DirectionsFacing) (byte) readValue;
             }
 
             // With nothing stored, the connectors are taken as facing up.
-            return Enums.DirectionsFacing.up;
+            return ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.DirectionsFacing.up;
         }
 
-        public void StoreConnectorsFacingpublicSensor(string machineName, Enums.DirectionsFacing axis)
+        public void StoreConnectorsFacingpublicSensor(string machineName, ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.DirectionsFacing axis)
         {
             string existingFileName = string.Empty;
             bOperationSuccessful =
@@ -836,7 +836,7 @@ namespace ZalriVia.ReadWriteClasses
                     ref bOperationSuccessful);
         }
 
-        public Enums.DirectionsFacing ReadWiredSensorArrowDirection(string machineName)
+        public ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.DirectionsFacing ReadWiredSensorArrowDirection(string machineName)
         {
             object readValue = new object();
             string existingFileName = string.Empty;
@@ -847,14 +847,14 @@ namespace ZalriVia.ReadWriteClasses
                 string name = "WS17ArrowDirection";
                 ReadSingleSetting(name, existingFileName, ref readValue, ref bOperationSuccessful);
                 if (bOperationSuccessful)
-                    return (Enums.DirectionsFacing) (byte) readValue;
+                    return (ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.DirectionsFacing) (byte) readValue;
             }
 
             // With nothing stored, the wired sensor's arrow is taken as pointing forward.
-            return Enums.DirectionsFacing.forward;
+            return ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.DirectionsFacing.forward;
         }
 
-        public void StoreWiredSensorArrowDirection(string machineName, Enums.DirectionsFacing axis)
+        public void StoreWiredSensorArrowDirection(string machineName, ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.DirectionsFacing axis)
         {
             string existingFileName = string.Empty;
             bOperationSuccessful =

@@ -81,27 +81,27 @@ namespace ZalriVia.ReadWriteClasses
             }
         }
 
-        public string ReadWiredSensorPositionType(Sensor.enumTypeOfSensor type)
+        public string ReadWiredSensorPositionType(TorlaLin.Sensor.enumTypeOfSensor type)
         {
             string sFileName = "";
             switch (type)
             {
-                case Sensor.enumTypeOfSensor.PitchRollSensor:
+                case TorlaLin.Sensor.enumTypeOfSensor.PitchRollSensor:
                     sFileName = "PitchRollPosition";
                     break;
-                case Sensor.enumTypeOfSensor.BoomSensor:
+                case TorlaLin.Sensor.enumTypeOfSensor.BoomSensor:
                     sFileName = "BoomPosition";
                     break;
-                case Sensor.enumTypeOfSensor.ArmSensor:
+                case TorlaLin.Sensor.enumTypeOfSensor.ArmSensor:
                     sFileName = "ArmPosition";
                     break;
-                case Sensor.enumTypeOfSensor.BucketSensor:
+                case TorlaLin.Sensor.enumTypeOfSensor.BucketSensor:
                     sFileName = "BucketPosition";
                     break;
-                case Sensor.enumTypeOfSensor.TiltBucketSensor:
+                case TorlaLin.Sensor.enumTypeOfSensor.TiltBucketSensor:
                     sFileName = "TiltBucketPosition";
                     break;
-                case Sensor.enumTypeOfSensor.ArticBoomSensor:
+                case TorlaLin.Sensor.enumTypeOfSensor.ArticBoomSensor:
                     sFileName = "ArticBoomPosition";
                     break;
                 default:
@@ -120,27 +120,27 @@ namespace ZalriVia.ReadWriteClasses
             }
         }
 
-        public void StoreWiredSensorPositionType(Sensor.enumTypeOfSensor type, string position)
+        public void StoreWiredSensorPositionType(TorlaLin.Sensor.enumTypeOfSensor type, string position)
         {
             string sFileName = "";
             switch (type)
             {
-                case Sensor.enumTypeOfSensor.PitchRollSensor:
+                case TorlaLin.Sensor.enumTypeOfSensor.PitchRollSensor:
                     sFileName = "PitchRollPosition";
                     break;
-                case Sensor.enumTypeOfSensor.BoomSensor:
+                case TorlaLin.Sensor.enumTypeOfSensor.BoomSensor:
                     sFileName = "BoomPosition";
                     break;
-                case Sensor.enumTypeOfSensor.ArmSensor:
+                case TorlaLin.Sensor.enumTypeOfSensor.ArmSensor:
                     sFileName = "ArmPosition";
                     break;
-                case Sensor.enumTypeOfSensor.BucketSensor:
+                case TorlaLin.Sensor.enumTypeOfSensor.BucketSensor:
                     sFileName = "BucketPosition";
                     break;
-                case Sensor.enumTypeOfSensor.TiltBucketSensor:
+                case TorlaLin.Sensor.enumTypeOfSensor.TiltBucketSensor:
                     sFileName = "TiltBucketPosition";
                     break;
-                case Sensor.enumTypeOfSensor.ArticBoomSensor:
+                case TorlaLin.Sensor.enumTypeOfSensor.ArticBoomSensor:
                     sFileName = "ArticBoomPosition";
                     break;
                 default:

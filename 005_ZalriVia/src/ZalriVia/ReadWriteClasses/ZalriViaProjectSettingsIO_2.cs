@@ -220,7 +220,7 @@ namespace ZalriVia.ReadWriteClasses
                 // The horizontal array is sized from the bearing count while the loop runs over
                 // the X count; both come from the same write loop, so they match for data written
                 // by WriteClothoidLine.
-                clothoidLine.clothoidParams = new HelpClasses.ClothoidParams[pointdBearing.Length];
+                clothoidLine.clothoidParams = new ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasses.ClothoidParams[pointdBearing.Length];
                 for (int k = 0; k < pointX.Length; k++)
                 {
                     clothoidLine.clothoidParams[k].dBearing = pointdBearing[k];
@@ -243,7 +243,7 @@ namespace ZalriVia.ReadWriteClasses
                 // The vertical arrays are written from verticalParams independently of
                 // clothoidParams, so their length can differ from the horizontal count, including
                 // zero.
-                clothoidLine.verticalParams = new HelpClasses.VerticalParams[pointdDistance.Length];
+                clothoidLine.verticalParams = new ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasses.VerticalParams[pointdDistance.Length];
 
                 for (int i = 0; i < pointdDistance.Length; i++)
                 {

@@ -75,7 +75,7 @@ namespace TorlaLin.Forms.Calculators
 		//  Other
 		private readonly ZalriViaForm callingForm;
 
-		private readonly DrawingClasses.GraphicClasses.Calculator calculatorToWriteTo;
+		private readonly ZalriVia.GraphicClasses.Calculator calculatorToWriteTo;
 
 		/// <summary>
 		/// False while the text holds centimetres and true once it has been divided into metres.
@@ -108,7 +108,7 @@ namespace TorlaLin.Forms.Calculators
 		/// saved text.
 		/// </summary>
 		public ConvertCentimeterToMeterCalculatorForm(MainMenuForm mainMenuFormIncoming, ZalriViaForm zalriViaFormIncoming,
-			DrawingClasses.GraphicClasses.Calculator calculatorIncoming)
+			ZalriVia.GraphicClasses.Calculator calculatorIncoming)
 		{
 			InitializeComponent();
 
@@ -143,7 +143,7 @@ namespace TorlaLin.Forms.Calculators
 
 			TextPictureBox.MouseUp += TextPictureBox_MouseUp;
 
-			TextFont = DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(
+			TextFont = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(
 				DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_40f);
 
 			TextBrush = new SolidBrush(mainMenuForm.graphicParameters.CalculatorTextBoxForeColor);
@@ -154,7 +154,7 @@ namespace TorlaLin.Forms.Calculators
 			ChosenBackGroundBrush = new SolidBrush(ColorDP.ZalriViaGreen);
 
 			Graphics_ZalriViaForm.DrawString(mainMenuForm.allTextStrings.Navigation_Calculator,
-				DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(
+				ZalriVia.SizeAndLocationClass.AdjustToScreenSize(
 					DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_30f),
 				new SolidBrush(TextBackGroundColor), mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40f);
 

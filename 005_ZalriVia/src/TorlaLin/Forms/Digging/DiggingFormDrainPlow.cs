@@ -154,7 +154,7 @@ namespace TorlaLin.Forms.Digging
 		private TorlaLin.Controls.PictureBoxButton LeftButton;
 		private TorlaLin.Controls.PictureBoxButton RightButton;
 		private bool bCalulatorShown;
-		private DrawingClasses.GraphicClasses.Calculator calulator;
+		private ZalriVia.GraphicClasses.Calculator calulator;
 		/// <summary>
 		/// The view to return to when a temporary mode ends. Only one such mode can be active at a
 		/// time.

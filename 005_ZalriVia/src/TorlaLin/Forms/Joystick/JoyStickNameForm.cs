@@ -116,13 +116,13 @@ namespace TorlaLin.Forms.Joystick
             // existing one.
             if(UsefulBoolMethods.ArrayContains(sAllJoysticks, keyboard.Text))
             {
-            new Digging.Projects.GeneralErrorForm(this, Enums.ErrorState.DocNameAlreadyExists) { Visible = true }.Activate();
+            new Digging.Projects.GeneralErrorForm(this, ZalriVia.ErrorState.DocNameAlreadyExists) { Visible = true }.Activate();
                 return;
             }
 
             // Only the id and name are set here. The hand is set below or by
             // JoyStickLeftRightForm.
-            Structs.JoystickStruct joy = new Structs.JoystickStruct();
+            ZalriVia.JoystickStruct joy = new ZalriVia.JoystickStruct();
             joy.sId = sIdNumber;
             joy.sName = keyboard.Text;
             // With exactly one joystick stored, the new one takes the opposite hand and is saved

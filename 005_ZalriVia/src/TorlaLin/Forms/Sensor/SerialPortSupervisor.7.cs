@@ -239,9 +239,9 @@ namespace TorlaLin.Forms.Sensor {
                                 double gyroSampleX = 0;
                                 // With any other tilt placement the gyro term stays 0, and the
                                 // filter is then driven by the accelerometer alone.
-                                if (tiltsensorPlacement == Enums.PlacementTiltSensor.Forward) {
+                                if (tiltsensorPlacement == ZalriVia.PlacementTiltSensor.Forward) {
                                     gyroSampleX = gyroSample.X;
-                                } else if (tiltsensorPlacement == Enums.PlacementTiltSensor.Sideways) {
+                                } else if (tiltsensorPlacement == ZalriVia.PlacementTiltSensor.Sideways) {
                                     gyroSampleX = -gyroSample.Y;
                                 }
                                 if (gyroDequeued == false || accelerometerDequeued == false) {
@@ -409,9 +409,9 @@ namespace TorlaLin.Forms.Sensor {
                         bool accelerometerDequeued = WiredSensorLogic.TiltDataProducer.AccelerometerDataQueue.TryDequeue(out DataSample accelerometerSample);
 
                         double gyroSampleX = 0;
-                        if (tiltsensorPlacement == Enums.PlacementTiltSensor.Forward) {
+                        if (tiltsensorPlacement == ZalriVia.PlacementTiltSensor.Forward) {
                             gyroSampleX = gyroSample.X;
-                        } else if (tiltsensorPlacement == Enums.PlacementTiltSensor.Sideways) {
+                        } else if (tiltsensorPlacement == ZalriVia.PlacementTiltSensor.Sideways) {
                             gyroSampleX = -gyroSample.Y;
                         }
                         if (gyroDequeued == false || accelerometerDequeued == false) {

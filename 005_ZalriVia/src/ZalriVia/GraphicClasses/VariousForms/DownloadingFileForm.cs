@@ -160,7 +160,7 @@ namespace ZalriVia.GraphicClasses.VariousForms
                 files = DatabaseOperationsZalriViaCloud.AdministratorOperations.GetZalriViaSoftwareUpdateFiles(zalriViaSoftwareID
                     ,mainMenuForm.GetCoordinatorID()
                     ,myObj
-                    ,GraphicClasses.NewGraphicClasses.UsefulBoolMethods.IsRegularWindows());
+                    ,ZalriVia.UsefulBoolMethods.IsRegularWindows());
                 myObj.OnOperationFinished(new ZalriViaIOMethods.ProgressbarHelper.OperationFinishedEventArgs(ZalriViaIOMethods.ProgressbarHelper.OperationFinishedEventArgs.ResultEnum.OperationSuccess)); //// Hide the progressbar and refresh the gui
             }
             catch (SqlException e)

@@ -207,12 +207,12 @@ namespace ZalriVia.Sensor.ExceptionForm
 
                 //If we lose communication
                 mainMenuForm.serialPortSupervisor.SensorsNotRespondingException +=
-                    new SerialPortIO.SerialPortSupervisor.SensorsNotRespondingExceptionEventHandler
+                    new TorlaLin.Forms.Sensor.SerialPortSupervisor.SensorsNotRespondingExceptionEventHandler
                         (serialPortSupervisor_SensorsNotRespondingException);
 
                 //Handles the exception form.
                 mainMenuForm.serialPortSupervisor.SerialPortReadTimeOutException +=
-                    new SerialPortIO.SerialPortSupervisor.SerialPortReadTimeOutExceptionEventHandler
+                    new TorlaLin.Forms.Sensor.SerialPortSupervisor.SerialPortReadTimeOutExceptionEventHandler
                         (serialPortSupervisor_SerialPortReadTimeOutException);
 
                 //Starts a timer
@@ -410,11 +410,11 @@ namespace ZalriVia.Sensor.ExceptionForm
                 // Unsubscribing from the supervisor events stops a later timeout from calling
                 // DisposeAndClose on a form that is already closed.
                 mainMenuForm.serialPortSupervisor.SerialPortReadTimeOutException -=
-                   new SerialPortIO.SerialPortSupervisor.SerialPortReadTimeOutExceptionEventHandler
+                   new TorlaLin.Forms.Sensor.SerialPortSupervisor.SerialPortReadTimeOutExceptionEventHandler
                        (serialPortSupervisor_SerialPortReadTimeOutException);
 
                 mainMenuForm.serialPortSupervisor.SensorsNotRespondingException -= new
-                    SerialPortIO.SerialPortSupervisor.SensorsNotRespondingExceptionEventHandler
+                    TorlaLin.Forms.Sensor.SerialPortSupervisor.SensorsNotRespondingExceptionEventHandler
                         (serialPortSupervisor_SensorsNotRespondingException);
             }
 

@@ -30,11 +30,11 @@ namespace TorlaLin.Forms.Digging.Background
 
 		private string[] saProjectFilesOnUSB;
 
-		private Projects.ToGoToWhenBackPushed toGoWhenBackPushed;
+		private ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.ToGoToWhenBackPushed toGoWhenBackPushed;
 
 		private HelpClasses.ZalriViaProjectsValues.ToReturnTo toReturnTo;
 
-		public OverwriteBackGroundMapYesNoForm(TorlaLin.Forms.MainMenu.MainMenuForm mainMenuFormIncoming, ImportZalriViaBackGroundMapFilesForm zalriViaFormIncoming, string sProjectNameIncoming, string sFileNameIncoming, string[] saProjectFilesOnUSBIncoming, Projects.ToGoToWhenBackPushed toGoWhenBackPushedIncoming, HelpClasses.ZalriViaProjectsValues.ToReturnTo toReturnToIncoming)
+		public OverwriteBackGroundMapYesNoForm(TorlaLin.Forms.MainMenu.MainMenuForm mainMenuFormIncoming, ImportZalriViaBackGroundMapFilesForm zalriViaFormIncoming, string sProjectNameIncoming, string sFileNameIncoming, string[] saProjectFilesOnUSBIncoming, ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.ToGoToWhenBackPushed toGoWhenBackPushedIncoming, HelpClasses.ZalriViaProjectsValues.ToReturnTo toReturnToIncoming)
 		{
 			this.InitializeComponent();
 			this.mainMenuForm = mainMenuFormIncoming;

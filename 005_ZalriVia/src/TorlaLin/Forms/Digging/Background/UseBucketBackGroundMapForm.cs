@@ -65,7 +65,7 @@ namespace TorlaLin.Forms.Digging.Background
 			sProjectName = sProjectNameIncoming;
 
 			toReturnTo = toReturnToIncoming;//zalrivia
-			drawImageClass = new DrawImageClass(new System.Drawing.Size(mainMenuForm.ComputerScreenResolution.Width, mainMenuForm.ComputerScreenResolution.Height), mainMenuForm, Enums.enumReferenceMode.RefBucket);//zalrivia
+			drawImageClass = new DrawImageClass(new System.Drawing.Size(mainMenuForm.ComputerScreenResolution.Width, mainMenuForm.ComputerScreenResolution.Height), mainMenuForm, ZalriVia.enumReferenceMode.RefBucket);//zalrivia
 
 			typeOfCall = typeOfCallIncoming;
 

@@ -93,7 +93,7 @@ namespace TorlaLin.Forms.Digging.Documentation
 
             else
             {
-                GeneralErrorForm errorForm = new GeneralErrorForm(this, Enums.ErrorState.NotValid);
+                GeneralErrorForm errorForm = new GeneralErrorForm(this, ZalriVia.ErrorState.NotValid);
                 errorForm.Visible = true;
                 errorForm.Activate();
             }

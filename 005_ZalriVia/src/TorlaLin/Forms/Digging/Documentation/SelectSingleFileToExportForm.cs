@@ -137,7 +137,7 @@ namespace TorlaLin.Forms.Digging.Documentation
             // stays open.
             if (!bUsbGood)
             {
-                GeneralErrorForm errorForm = new GeneralErrorForm(this, Enums.ErrorState.NoUSBAttached);
+                GeneralErrorForm errorForm = new GeneralErrorForm(this, ZalriVia.ErrorState.NoUSBAttached);
                 errorForm.Visible = true;
                 errorForm.Activate();
             }

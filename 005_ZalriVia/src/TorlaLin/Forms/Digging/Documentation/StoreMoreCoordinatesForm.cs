@@ -87,8 +87,8 @@ namespace TorlaLin.Forms.Digging.Documentation
                         // Reset to 0 every frame and passed by ref through every line drawn in
                         // that frame.
                         int iLeft = 0;
-                        Point ControlLocation = DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new Point(20, 40), false);
-                        Size TheDistanceBetweenLabels = new Size(0, DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(30));
+                        Point ControlLocation = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new Point(20, 40), false);
+                        Size TheDistanceBetweenLabels = new Size(0, ZalriVia.SizeAndLocationClass.AdjustToScreenSize(30));
                         mainMenuForm.gmc.drawStringMet.DrawLineRightOfControl(
                             ControlLocation,
                             TheDistanceBetweenLabels,

@@ -73,7 +73,7 @@ namespace TorlaLin.Forms.Digging.Harvester
             ButtonSettings();
             // The status frame is scaled from a 560 x 355 layout at 40,40 to the current screen
             // width.
-            statusRectangle = DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new Rectangle(40, 40, 560, 355), DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustMentType.Width);
+            statusRectangle = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new Rectangle(40, 40, 560, 355), ZalriVia.SizeAndLocationClass.AdjustMentType.Width);
             SetUpSerialPortNewArmSensor(mainMenuForm.ex.ReadHarvesterComPortSettingsADC(currentHarvester));
 
             // Subscribed last, so the first redraw already finds statusRectangle and the

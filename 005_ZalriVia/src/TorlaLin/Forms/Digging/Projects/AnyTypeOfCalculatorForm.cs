@@ -92,7 +92,7 @@ namespace TorlaLin.Forms.Digging.Projects
 
             // The heading button is shown only when the caller allows it and the machine uses dual
             // GPS. Otherwise it is created but hidden.
-            if (getDirectionFromExcavatorPossible && mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem == Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS)
+            if (getDirectionFromExcavatorPossible && mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem == ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS)
             {
                 getBucketAngle.Visible = true;
             }

@@ -52,17 +52,17 @@ namespace TorlaLin.Forms.Digging.Projects
         {
 
 			// Any row index the switch does not list keeps Bucket.
-			WayToChoosePoint wayToChoosePoint=Enums.WayToChoosePoint.Bucket;
+			WayToChoosePoint wayToChoosePoint=ZalriVia.WayToChoosePoint.Bucket;
             switch (listBox.SelectedIndex)
             {
                 case 0:
-					wayToChoosePoint=Enums.WayToChoosePoint.Type;
+					wayToChoosePoint=ZalriVia.WayToChoosePoint.Type;
                     break;
                 case 1:
-					wayToChoosePoint = Enums.WayToChoosePoint.Bucket;
+					wayToChoosePoint = ZalriVia.WayToChoosePoint.Bucket;
                     break;
                 case 2:
-					wayToChoosePoint = Enums.WayToChoosePoint.File;
+					wayToChoosePoint = ZalriVia.WayToChoosePoint.File;
                     break;                
             }
             zalriViaProjectsValues.TemporarySetRightValue(wayToChoosePoint);

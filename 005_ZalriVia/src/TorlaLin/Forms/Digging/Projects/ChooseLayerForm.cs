@@ -52,7 +52,7 @@ namespace TorlaLin.Forms.Digging.Projects
 			HelpClasses.XML_Map_Info xmlMapInfo = this.mainMenuForm.xmlMapInfo;
 			// The header and the list contents both follow this mode check: triangle projects list
 			// surface names, all other modes list string line layer names.
-			if (this.mainMenuForm.zalriViaProjectSettingsIO.ReadDiggingModeZalriViaGPS(this.sProjectName) == Enums.DiggingModes_ZalriViaGPS.LandXML_Triangles)
+			if (this.mainMenuForm.zalriViaProjectSettingsIO.ReadDiggingModeZalriViaGPS(this.sProjectName) == ZalriVia.DiggingModes_ZalriViaGPS.LandXML_Triangles)
 			{
 				this.listBox = new OneColumnListBox(this, this.mainMenuForm.allTextStrings.Project_Surface, this.mainMenuForm.allTextStrings.Project_NoLayers, this.mainMenuForm);
 			}
@@ -62,7 +62,7 @@ namespace TorlaLin.Forms.Digging.Projects
 			}
 			string text = this.mainMenuForm.zalriViaProjectSettingsIO.ReadCurrentLayer(this.sProjectName);
 			bool flag = false;
-			if (this.mainMenuForm.zalriViaProjectSettingsIO.ReadDiggingModeZalriViaGPS(this.sProjectName) == Enums.DiggingModes_ZalriViaGPS.LandXML_Triangles)
+			if (this.mainMenuForm.zalriViaProjectSettingsIO.ReadDiggingModeZalriViaGPS(this.sProjectName) == ZalriVia.DiggingModes_ZalriViaGPS.LandXML_Triangles)
 			{
 				for (int i = 0; i < xmlMapInfo.surfaceArray.Length; i++)
 				{
@@ -116,7 +116,7 @@ namespace TorlaLin.Forms.Digging.Projects
 			ChooseLayerForm parentForm = new ChooseLayerForm(this.mainMenuForm, this.toGoToWhenBackPushed, this.sProjectName, this.toReturnTo);
 			// String lines are only reset in Land_XML_StringLines mode. The mode is read for
 			// CurrentProject here, not for sProjectName.
-			if (this.mainMenuForm.zalriViaProjectSettingsIO.ReadDiggingModeZalriViaGPS(this.mainMenuForm.zalriViaProjectSettingsIO.CurrentProject) == Enums.DiggingModes_ZalriViaGPS.Land_XML_StringLines)
+			if (this.mainMenuForm.zalriViaProjectSettingsIO.ReadDiggingModeZalriViaGPS(this.mainMenuForm.zalriViaProjectSettingsIO.CurrentProject) == ZalriVia.DiggingModes_ZalriViaGPS.Land_XML_StringLines)
 			{
 				this.mainMenuForm.SetStringLinesToCalcFromWithRightLayer();
 			}

@@ -85,7 +85,7 @@ namespace TorlaLin.Forms.Digging.Projects
 			{
 				this.mainMenuForm.zalriViaProjectSettingsIO.WriteUseSecondaryLayerProject(this.sProjectName, false);
 			}
-			else if (this.mainMenuForm.zalriViaProjectSettingsIO.ReadDiggingModeZalriViaGPS(this.listBox.ItemName(this.listBox.SelectedIndex)) == Enums.DiggingModes_ZalriViaGPS.LandXML_Triangles)
+			else if (this.mainMenuForm.zalriViaProjectSettingsIO.ReadDiggingModeZalriViaGPS(this.listBox.ItemName(this.listBox.SelectedIndex)) == ZalriVia.DiggingModes_ZalriViaGPS.LandXML_Triangles)
 			{
 				this.mainMenuForm.zalriViaProjectSettingsIO.WriteUseSecondaryLayerProject(this.sProjectName, true);
 				this.mainMenuForm.zalriViaProjectSettingsIO.WriteUseSecondaryLayerProjectName(this.sProjectName, this.listBox.ItemName(this.listBox.SelectedIndex));
@@ -95,7 +95,7 @@ namespace TorlaLin.Forms.Digging.Projects
 			}
 			else
 			{
-				new GeneralErrorForm(this, Enums.ErrorState.NotATriangleFile)
+				new GeneralErrorForm(this, ZalriVia.ErrorState.NotATriangleFile)
 				{
 					Visible = true
 				}.Activate();

@@ -67,25 +67,25 @@ namespace TorlaLin.Forms.Digging.Projects
 			switch (this.listBox.SelectedIndex)
 			{
 			case 0:
-				this.zalriViaProjectsValues.ZalriViaProjectChoosen(Enums.DiggingModes_ZalriViaGPS.Plane);
+				this.zalriViaProjectsValues.ZalriViaProjectChoosen(ZalriVia.DiggingModes_ZalriViaGPS.Plane);
 				this.zalriViaProjectsValues.GoToRightForm(this, true, true, this.listBox.ItemName(this.listBox.SelectedIndex));
 				break;
 			case 1:
-				this.zalriViaProjectsValues.ZalriViaProjectChoosen(Enums.DiggingModes_ZalriViaGPS.SingleGrade);
+				this.zalriViaProjectsValues.ZalriViaProjectChoosen(ZalriVia.DiggingModes_ZalriViaGPS.SingleGrade);
 				this.zalriViaProjectsValues.GoToRightForm(this, true, true, this.listBox.ItemName(this.listBox.SelectedIndex));
 				break;
 			case 2:
-				this.zalriViaProjectsValues.ZalriViaProjectChoosen(Enums.DiggingModes_ZalriViaGPS.DualGrade);
+				this.zalriViaProjectsValues.ZalriViaProjectChoosen(ZalriVia.DiggingModes_ZalriViaGPS.DualGrade);
 				this.zalriViaProjectsValues.GoToRightForm(this, true, true, this.listBox.ItemName(this.listBox.SelectedIndex));
 				break;
 			case 3:
-				this.zalriViaProjectsValues.ZalriViaProjectChoosen(Enums.DiggingModes_ZalriViaGPS.Trench);
+				this.zalriViaProjectsValues.ZalriViaProjectChoosen(ZalriVia.DiggingModes_ZalriViaGPS.Trench);
 				this.zalriViaProjectsValues.GoToRightForm(this, true, true, this.listBox.ItemName(this.listBox.SelectedIndex));
 				break;
 			// Baugrube and multiple-points projects skip GoToRightForm. They go straight to naming
 			// the project, and this form closes itself.
 			case 4:
-				this.zalriViaProjectsValues.ZalriViaProjectChoosen(Enums.DiggingModes_ZalriViaGPS.Baugrube);
+				this.zalriViaProjectsValues.ZalriViaProjectChoosen(ZalriVia.DiggingModes_ZalriViaGPS.Baugrube);
 				new ProjectNameForm(this.zalriViaProjectsValues)
 				{
 					Visible = true
@@ -93,7 +93,7 @@ namespace TorlaLin.Forms.Digging.Projects
 				this.DisposeAndClose();
 				break;
 			case 5:
-				this.zalriViaProjectsValues.ZalriViaProjectChoosen(Enums.DiggingModes_ZalriViaGPS.TypedInLineAndPoints);
+				this.zalriViaProjectsValues.ZalriViaProjectChoosen(ZalriVia.DiggingModes_ZalriViaGPS.TypedInLineAndPoints);
 				new ProjectNameForm(this.zalriViaProjectsValues)
 				{
 					Visible = true
@@ -101,11 +101,11 @@ namespace TorlaLin.Forms.Digging.Projects
 				this.DisposeAndClose();
 				break;
 			case 6:
-				this.zalriViaProjectsValues.ZalriViaProjectChoosen(Enums.DiggingModes_ZalriViaGPS.Profile);
+				this.zalriViaProjectsValues.ZalriViaProjectChoosen(ZalriVia.DiggingModes_ZalriViaGPS.Profile);
 				this.zalriViaProjectsValues.GoToRightForm(this, true, true, this.listBox.ItemName(this.listBox.SelectedIndex));
 				break;
 			case 7:
-				this.zalriViaProjectsValues.ZalriViaProjectChoosen(Enums.DiggingModes_ZalriViaGPS.Wall);
+				this.zalriViaProjectsValues.ZalriViaProjectChoosen(ZalriVia.DiggingModes_ZalriViaGPS.Wall);
 				this.zalriViaProjectsValues.GoToRightForm(this, true, true, this.listBox.ItemName(this.listBox.SelectedIndex));
 				break;
 			}

@@ -14,7 +14,7 @@ namespace TorlaLin.Forms.Digging.Projects
     /// true and the manual constructor sets it to false; that flag picks the Back and Next/Save
     /// buttons.
     /// </summary>
-    public class CoordinateForm : Calculators.CoordinateCalculatorForm
+    public class CoordinateForm : ZalriVia.MainMenu.CoordinateCalculatorForm
     {
         PictureBoxButton BackButton;
         PictureBoxButton NextButton;

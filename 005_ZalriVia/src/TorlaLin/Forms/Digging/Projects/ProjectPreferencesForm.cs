@@ -127,7 +127,7 @@ namespace TorlaLin.Forms.Digging.Projects
                     // name or password.
                     if (dlg.ShowDialog() != DialogResult.OK)
                     {
-                        new GeneralErrorForm(this, Enums.ErrorState.USerNameOrPasswordNotValid) { Visible = true }.Activate();
+                        new GeneralErrorForm(this, ZalriVia.ErrorState.USerNameOrPasswordNotValid) { Visible = true }.Activate();
                     }
                     else
                     {

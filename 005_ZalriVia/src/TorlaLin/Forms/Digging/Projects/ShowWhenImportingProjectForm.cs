@@ -154,7 +154,7 @@ namespace TorlaLin.Forms.Digging.Projects
                             
                             // Redrawing the background before shortening the text clears the
                             // longer string drawn on earlier ticks.
-                            if (sTextToWrite.Length > DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(50, true))
+                            if (sTextToWrite.Length > ZalriVia.SizeAndLocationClass.AdjustToScreenSize(50, true))
                             {
                                 //because otherwise text to write is out of bounds
                                 mainMenuForm.gmc.graphBitmapMet.DrawBackGroundPicture(Graphics_ZalriViaForm);
@@ -170,7 +170,7 @@ namespace TorlaLin.Forms.Digging.Projects
                             // always redraws and restarts the text.
                             if (previousStatus == ReadStatus.Storing)
                             {
-                                if (sTextToWrite.Length > DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(40, true))
+                                if (sTextToWrite.Length > ZalriVia.SizeAndLocationClass.AdjustToScreenSize(40, true))
                                 {
                                     mainMenuForm.gmc.graphBitmapMet.DrawBackGroundPicture(Graphics_ZalriViaForm);
                                     sTextToWrite = mainMenuForm.allTextStrings.Project_StoringFile;

@@ -405,7 +405,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
         private void DetailsButton_Pressed(object sender, EventArgs e)
         {
             this.Enabled = false;
-            Forms.Digging.DetailWindows.ReferenceMode_DetailsForm detailsform = new Forms.Digging.DetailWindows.ReferenceMode_DetailsForm(mainMenuForm, this, "", ReferenceModesListBox.SelectedIndex);
+            ZalriVia.MainMenu.SharedFormsDiggingWindows.DetailWindows.ReferenceMode_DetailsForm detailsform = new ZalriVia.MainMenu.SharedFormsDiggingWindows.DetailWindows.ReferenceMode_DetailsForm(mainMenuForm, this, "", ReferenceModesListBox.SelectedIndex);
             detailsform.Activate();
             detailsform.Visible = true;
         }

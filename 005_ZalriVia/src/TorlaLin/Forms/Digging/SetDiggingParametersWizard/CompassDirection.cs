@@ -29,7 +29,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
         /// previous step on Back and to TrenchOffsetHeightForm on OK.
         /// </summary>
         SetParametersTemporarilyClass setParametersTemporarilyClass;
-        Enums.Possible_Projects_OneDTwoD topLevelDiggingModeEnum;
+        ZalriVia.Possible_Projects_OneDTwoD topLevelDiggingModeEnum;
         /// <summary>
         /// The list position handed back to DiggingSettingsForm. Only the second constructor sets
         /// it, and it is 0 otherwise.
@@ -55,7 +55,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
         /// them to the previous step. iFirstSelectedIndexDiggSett is not set here and stays 0.
         /// </summary>
         public CompassDirection(MainMenu.MainMenuForm mainMenuFormIncoming,
-                                Enums.Possible_Projects_OneDTwoD topLevelDiggingModeEnumIncoming,
+                                ZalriVia.Possible_Projects_OneDTwoD topLevelDiggingModeEnumIncoming,
                                 SetParametersTemporarilyClass setParametersTemporarilyClassIncoming,
                                 PreviousForm previousFormEnumIncoming)
         {
@@ -94,7 +94,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
         /// created, so nothing from earlier wizard steps travels with this form.
         /// </summary>
         public CompassDirection(MainMenu.MainMenuForm mainMenuFormIncoming,
-                                Enums.Possible_Projects_OneDTwoD topLevelDiggingModeEnumIncoming,
+                                ZalriVia.Possible_Projects_OneDTwoD topLevelDiggingModeEnumIncoming,
                                 int iFirstSelectedIndexDiggSettIncoming,
                                 PreviousForm previousFormIncoming)
         {
@@ -108,7 +108,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
             this.previousFormEnum = previousFormIncoming;
             switch (this.topLevelDiggingModeEnum)
             {
-                case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                     // Slot 7 of each mode's path holds GradeZValue, as the OK handler shows. A
                     // stored value below zero marks a downward slope: -1.5 gives true, while 0 and
                     // anything positive give false. Modes other than these three leave the flag
@@ -118,7 +118,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                         this.bDownWardSlope = true;
                     }
                     break;
-                case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                     // Dual grade reads its grade from slot 7 of its own path, with the same sign
                     // rule as single grade.
                     if (this.mainMenuForm.ex.DigSet_ReturnFloatValue(this.mainMenuForm.ex.ReturnPath_DualGradeDigging(7, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement) < 0)
@@ -126,7 +126,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                         this.bDownWardSlope = true;
                     }
                     break;
-                case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                     // Bucket-defined digging keeps its grade in slot 7 of its own path, not the
                     // single-grade one, even though both modes share the single-slope text and
                     // picture.
@@ -260,9 +260,9 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     switch (this.topLevelDiggingModeEnum)
                     {
                         // PlaneDigging draws nothing at all here, neither name nor counter.
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             // The mode name sits at this form's Location plus fixed offsets.
                             // Unlike the counter, these offsets are not passed through
                             // AdjustToScreenSize.
@@ -295,7 +295,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                                                       this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             // Dual grade has one step more than single grade, for the cross grade,
                             // so it shows 6/7 with a laser and 5/6 without.
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
@@ -320,7 +320,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                                                       this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             // Trench digging is the longest sequence here: 7/8 with a laser and
                             // 6/7 without.
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
@@ -345,7 +345,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                                                        this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                    SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                    new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
@@ -368,7 +368,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                                                        this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             // Profile digging shows 6/7 with a laser and 5/6 without, one step
                             // fewer than canal and wall.
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
@@ -393,7 +393,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                                                       this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                    SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                    new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
@@ -416,7 +416,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                                                        this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                 SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
@@ -439,7 +439,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                                                    this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                        case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                             this.Graphics_ZalriViaForm.DrawString("",
                                                                    SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                    new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
@@ -470,9 +470,9 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                 case PreviousForm.newDiggingsSettingsWizard:
                     switch (this.topLevelDiggingModeEnum)
                     {
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
@@ -495,7 +495,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                                                    this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
@@ -518,7 +518,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                                                    this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
@@ -541,7 +541,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                                                    this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
@@ -564,7 +564,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                                                    this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
@@ -587,7 +587,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                                                       this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                    SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                    new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
@@ -610,7 +610,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                                                        this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                    SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                    new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
@@ -633,7 +633,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                                                        this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                        case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                             this.Graphics_ZalriViaForm.DrawString("",
                                                                    SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                    new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
@@ -662,58 +662,58 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                 case PreviousForm.newDiggingsSettingsWizardSummary:
                     switch (this.topLevelDiggingModeEnum)
                     {
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                    SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                    new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                    this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                    this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                        case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                             this.Graphics_ZalriViaForm.DrawString("",
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
@@ -727,58 +727,58 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                 case PreviousForm.DiggingSettings:
                     switch (this.topLevelDiggingModeEnum)
                     {
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                  SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                  new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                  this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                  this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                    SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                    new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                    this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                    this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                        case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
@@ -790,58 +790,58 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                 case PreviousForm.WizardDiggingSettingsSummary:
                     switch (this.topLevelDiggingModeEnum)
                     {
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                  SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                  new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                  this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                  this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                    SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                    new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                    this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                    this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                    SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                    new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                    this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                    this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                        case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                             this.Graphics_ZalriViaForm.DrawString("",
                                                                    SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                    new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
@@ -853,58 +853,58 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                 case PreviousForm.MainMenuWizardSummary:
                     switch (this.topLevelDiggingModeEnum)
                     {
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                  SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                  new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                  this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                  this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                    SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                    new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                    this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                    this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                        case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                             this.Graphics_ZalriViaForm.DrawString("",
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
@@ -921,29 +921,29 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                 // Single grade and bucket-defined digging share the single-slope instruction.
                 // Profile, canal and wall share the profile instruction, and both trench modes
                 // share the trench instruction.
-                case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
-                case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                     this.sTellToDoLabel = this.mainMenuForm.allTextStrings.Digging_TellToSetExcavatorInRightSingleSlopeDirection;
                     break;
-                case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                     this.sTellToDoLabel = this.mainMenuForm.allTextStrings.Digging_TellToSetExcavatorInRightDirection;
                     break;
-                case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                     this.sTellToDoLabel = this.mainMenuForm.allTextStrings.Digging_TellToSetExcavatorInRightProfileDirection;
                     break;
-                case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                     this.sTellToDoLabel = this.mainMenuForm.allTextStrings.Digging_TellToSetExcavatorInRightProfileDirection;
                     break;
-                case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                     this.sTellToDoLabel = this.mainMenuForm.allTextStrings.Digging_TellToSetExcavatorInRightProfileDirection;
                     break;
-                case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
-                case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                     this.sTellToDoLabel = this.mainMenuForm.allTextStrings.Digging_TellToSetExcavatorInRightTrenchDirection;
                     break;
                 // PlaneDigging sets no instruction, so sTellToDoLabel keeps its previous value,
                 // which is null on the first build.
-                case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                     break;
             }
             // The instruction is laid out in a rectangle at 10,30 before scaling, sized by the
@@ -1075,14 +1075,14 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
             imagAttr.SetColorKey(ColorDP.ZalriViaGrey, ColorDP.ZalriViaGrey);
             switch (this.topLevelDiggingModeEnum)
             {
-                case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
-                case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                     // Trench and trench-with-offset share the trench direction picture.
                     this.DrawPictureWithCorrectSizeMethod(ZalriVia.Presentation.Components.ImageFileRetriever.TrenchDirection_640x277());
                     break;
-                case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
-                case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
-                case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                     if (this.bDownWardSlope)
                     {
                         this.DrawPictureWithCorrectSizeMethod(ZalriVia.Presentation.Components.ImageFileRetriever.RefHeading_SingleGrade_640x230());
@@ -1092,9 +1092,9 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                         this.DrawPictureWithCorrectSizeMethod(ZalriVia.Presentation.Components.ImageFileRetriever.RefHeading_SingleGrade_640x230());
                     }
                     break;
-                case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
-                case Enums.Possible_Projects_OneDTwoD.CanalDigging:
-                case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                     // Profile, canal and wall share one reference-heading picture, just as they
                     // share one instruction text.
                     this.DrawPictureWithCorrectSizeMethod(ZalriVia.Presentation.Components.ImageFileRetriever.RefHeading_CanalAndProfile_640x233());
@@ -1120,33 +1120,33 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     {
                         // No earlier form is opened for PlaneDigging, yet this form still closes
                         // at the end of the handler.
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
-                        case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                             // Single grade and bucket-defined digging both come here from the
                             // vertical grade step.
                             SetGradeZForm SetGradeZForm = new SetGradeZForm(this.mainMenuForm, this.topLevelDiggingModeEnum, this.setParametersTemporarilyClass, this.previousFormEnum);
                             SetGradeZForm.Visible = true;
                             SetGradeZForm.Activate();
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             // Dual grade comes here from the cross grade step, which follows its
                             // vertical grade step.
                             SetGradeXForm SetGradeXForm = new SetGradeXForm(this.mainMenuForm, this.topLevelDiggingModeEnum, this.setParametersTemporarilyClass, this.previousFormEnum);
                             SetGradeXForm.Visible = true;
                             SetGradeXForm.Activate();
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             // Both trench modes come here from the side grade step.
                             SetTrenchSideGrade SetTrenchSideGrade = new SetTrenchSideGrade(this.mainMenuForm, this.topLevelDiggingModeEnum, this.setParametersTemporarilyClass, this.previousFormEnum);
                             SetTrenchSideGrade.Visible = true;
                             SetTrenchSideGrade.Activate();
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             // Profile, canal and wall digging share the profile height step.
                             SetHeightProfileStartProfileFloorl SetHeightProfileStartProfileFloorl = new SetHeightProfileStartProfileFloorl(this.mainMenuForm, this.topLevelDiggingModeEnum, this.setParametersTemporarilyClass, this.previousFormEnum);
                             SetHeightProfileStartProfileFloorl.Visible = true;
@@ -1189,7 +1189,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                 case PreviousForm.newDiggingsSettingsWizard:
                     switch (this.topLevelDiggingModeEnum)
                     {
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             // Shared slot 0 receives the DiggingMode chosen in the wizard, so
                             // confirming records the mode alongside the mode-specific values
                             // written next.
@@ -1226,7 +1226,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_SingleGradeDigging(5, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(13, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                        case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                             // Bucket-defined digging writes no UseHeights and no just-heights
                             // slots. Whatever was stored there earlier stays.
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(0, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DiggingMode);
@@ -1239,7 +1239,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_BucketDefinedDigging(5, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(13, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(0, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DiggingMode);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_DualGradeDigging(7, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.GradeZValue);
                             // Slot 10 holds the cross grade only in the dual grade path. In the
@@ -1260,7 +1260,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             // and the value are the same.
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_DualGradeDigging(2, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.ReferenceMode);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(0, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DiggingMode);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_TrenchDigging(7, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.GradeZValue);
                             // Trench digging stores its width and side grade at slots 10 and 11,
@@ -1281,14 +1281,14 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_TrenchDigging(5, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(13, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             // TrenchWithOffset persists nothing in this branch. The heading goes
                             // only into the temporary parameter object, and that same object is
                             // handed to TrenchOffsetHeightForm below. The heading therefore
                             // reaches storage only if that later step writes it.
                             this.setParametersTemporarilyClass.CompassDirectionValue = fCompassAtStart.ToString();
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(0, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DiggingMode);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_ProfileDigging(7, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.GradeZValue);
                             // Profile, canal and wall all keep the distance from profile start to
@@ -1309,7 +1309,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_ProfileDigging(6, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), true, true);
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_ProfileDigging(5, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(0, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DiggingMode);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_CanalDigging(7, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.GradeZValue);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_CanalDigging(10, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DistanceProfileStartToProfileFloor);
@@ -1328,7 +1328,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_CanalDigging(6, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), true, true);
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_CanalDigging(5, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(0, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DiggingMode);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_WallDigging(7, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.GradeZValue);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_WallDigging(10, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DistanceProfileStartToProfileFloor);
@@ -1348,14 +1348,14 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             break;
                         // PlaneDigging stores nothing, not even the heading, but it still
                         // continues to DiggingSettingsForm below.
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             break;
                     }
                     // Only TrenchWithOffset continues the wizard from here, to
                     // TrenchOffsetHeightForm with the temporary parameters. Every other mode,
                     // including PlaneDigging, which stored nothing above, goes to
                     // DiggingSettingsForm, which receives no temporary parameters.
-                    if (this.topLevelDiggingModeEnum == Enums.Possible_Projects_OneDTwoD.TrenchWithOffset)
+                    if (this.topLevelDiggingModeEnum == ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset)
                     {
                         TrenchOffsetHeightForm DiggingSettingsForm1 = new TrenchOffsetHeightForm(this.mainMenuForm, this.topLevelDiggingModeEnum, this.setParametersTemporarilyClass, this.previousFormEnum);
                         DiggingSettingsForm1.Visible = true;
@@ -1376,7 +1376,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                 case PreviousForm.DiggingSettingsWizard:
                     switch (this.topLevelDiggingModeEnum)
                     {
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(0, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DiggingMode);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_SingleGradeDigging(7, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.GradeZValue);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_SingleGradeDigging(2, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.ReferenceMode);
@@ -1390,7 +1390,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_SingleGradeDigging(5, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(13, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                        case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(0, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DiggingMode);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_BucketDefinedDigging(7, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.GradeZValue);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_BucketDefinedDigging(2, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.ReferenceMode);
@@ -1400,7 +1400,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_BucketDefinedDigging(5, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(13, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(0, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DiggingMode);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_DualGradeDigging(2, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.ReferenceMode);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_DualGradeDigging(7, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.GradeZValue);
@@ -1415,7 +1415,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_DualGradeDigging(5, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(13, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(0, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DiggingMode);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_TrenchDigging(7, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.GradeZValue);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_TrenchDigging(2, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.ReferenceMode);
@@ -1431,12 +1431,12 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_TrenchDigging(5, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(13, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             // As in the branch above, TrenchWithOffset keeps the heading only in
                             // the temporary parameters that travel on to TrenchOffsetHeightForm.
                             this.setParametersTemporarilyClass.CompassDirectionValue = fCompassAtStart.ToString();
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(0, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DiggingMode);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_ProfileDigging(7, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.GradeZValue);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_ProfileDigging(10, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DistanceProfileStartToProfileFloor);
@@ -1452,7 +1452,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_ProfileDigging(6, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), true, true);
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_ProfileDigging(5, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(0, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DiggingMode);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_CanalDigging(7, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.GradeZValue);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_CanalDigging(10, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DistanceProfileStartToProfileFloor);
@@ -1469,7 +1469,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_CanalDigging(6, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), true, true);
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_CanalDigging(5, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(0, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DiggingMode);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_WallDigging(7, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.GradeZValue);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_WallDigging(10, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DistanceProfileStartToProfileFloor);
@@ -1485,12 +1485,12 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_WallDigging(6, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), true, true);
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_WallDigging(5, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             break;
                     }
                     // Same hand-off rule as the first wizard branch: TrenchWithOffset continues to
                     // its offset height step, and every other mode returns to the settings list.
-                    if (this.topLevelDiggingModeEnum == Enums.Possible_Projects_OneDTwoD.TrenchWithOffset)
+                    if (this.topLevelDiggingModeEnum == ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset)
                     {
                         TrenchOffsetHeightForm DiggingSettingsForm1 = new TrenchOffsetHeightForm(this.mainMenuForm, this.topLevelDiggingModeEnum, this.setParametersTemporarilyClass, this.previousFormEnum);
                         DiggingSettingsForm1.Visible = true;
@@ -1512,36 +1512,36 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                 case PreviousForm.newDiggingsSettingsWizardSummary:
                     switch (this.topLevelDiggingModeEnum)
                     {
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             // Single grade heading, slot 8 of its path. Every other value of the
                             // mode stays as stored.
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_SingleGradeDigging(8, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, fCompassAtStart.ToString());
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                        case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_BucketDefinedDigging(8, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, fCompassAtStart.ToString());
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_DualGradeDigging(8, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, fCompassAtStart.ToString());
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_TrenchDigging(9, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, fCompassAtStart.ToString());
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             // Unlike the two wizard branches, TrenchWithOffset is written straight
                             // to storage here, at slot 9 of its own path, because no further
                             // wizard step follows on this path.
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(9, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, fCompassAtStart.ToString());
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_ProfileDigging(8, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, fCompassAtStart.ToString());
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_CanalDigging(8, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, fCompassAtStart.ToString());
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_WallDigging(8, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, fCompassAtStart.ToString());
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             break;
                     }
                     // Shared slot 13 is set to false on this path for every mode, PlaneDigging

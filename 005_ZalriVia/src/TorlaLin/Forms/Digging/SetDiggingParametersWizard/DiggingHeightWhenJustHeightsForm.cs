@@ -162,8 +162,8 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     break;
             }
             calculator.Text = sCalculatorText;
-            calculator.PlussButtonPressed += new DrawingClasses.GraphicClasses.Calculator.PlussButtonPressedEventHandler(calculator_PlussButtonPressed);
-            calculator.MinusButtonPressed += new DrawingClasses.GraphicClasses.Calculator.MinusButtonPressedEventHandler(calculator_MinusButtonPressed);
+            calculator.PlussButtonPressed += new ZalriVia.GraphicClasses.Calculator.PlussButtonPressedEventHandler(calculator_PlussButtonPressed);
+            calculator.MinusButtonPressed += new ZalriVia.GraphicClasses.Calculator.MinusButtonPressedEventHandler(calculator_MinusButtonPressed);
 
             DrawPicture();
         }
@@ -490,11 +490,11 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
             }
             if (calculator != null)
             {
-                calculator.PlussButtonPressed -= new DrawingClasses.GraphicClasses.Calculator.PlussButtonPressedEventHandler(calculator_PlussButtonPressed);
+                calculator.PlussButtonPressed -= new ZalriVia.GraphicClasses.Calculator.PlussButtonPressedEventHandler(calculator_PlussButtonPressed);
             }
             if (calculator != null)
             {
-                calculator.MinusButtonPressed -= new DrawingClasses.GraphicClasses.Calculator.MinusButtonPressedEventHandler(calculator_MinusButtonPressed);
+                calculator.MinusButtonPressed -= new ZalriVia.GraphicClasses.Calculator.MinusButtonPressedEventHandler(calculator_MinusButtonPressed);
             }
 
             if (PictureBox_ZalriViaForm != null)

@@ -21,7 +21,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
         /// setParametersTemporarilyClass. The settings list and the three summaries write it
         /// straight into the stored settings and return to the list.
         /// </summary>
-        private Enums.Possible_Projects_OneDTwoD topLevelDiggingModeEnum;
+        private ZalriVia.Possible_Projects_OneDTwoD topLevelDiggingModeEnum;
         private Controls.PictureBoxButton CalculatorButton;
         private Calculator calculator;
         private Bitmap MessageBitmap;
@@ -213,35 +213,35 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     // The catch below handles only OutOfMemoryException.
                     switch (topLevelDiggingModeEnum)
                     {
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             calculator = new Calculator(this, 3, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaDiggingSettingsPercent, mainMenuForm);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             calculator = new Calculator(this, 3, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaDiggingSettingsPercent, mainMenuForm);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             calculator = new Calculator(this, 3, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaDiggingSettingsPercent, mainMenuForm);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             calculator = new Calculator(this, 3, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaDiggingSettingsPercent, mainMenuForm);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             calculator = new Calculator(this, 3, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaDiggingSettingsPercent, mainMenuForm);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             // Canal and Wall pass 4 where every other mode passes 3. The same two
                             // modes are the ones DrawPicture draws with DrawCalculatorPicture
                             // instead of the plus/minus picture. Both lists are keyed on the mode,
                             // so a new mode needs a case in each.
                             calculator = new Calculator(this, 4, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaDiggingSettingsPercent, mainMenuForm);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             calculator = new Calculator(this, 4, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaDiggingSettingsPercent, mainMenuForm);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                        case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                             calculator = new Calculator(this, 3, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaDiggingSettingsPercent, mainMenuForm);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             calculator = new Calculator(this, 3, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaDiggingSettingsPercent, mainMenuForm);
                             break;
                     }
@@ -270,9 +270,9 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             // construction.
                             switch (topLevelDiggingModeEnum)
                             {
-                                case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                                     break;
-                                case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                                     // C# evaluates arguments left to right, so
                                     // ReturnPath_SingleGradeDigging writes ex.bLengthMeasurement
                                     // through its out parameter before the second argument reads
@@ -286,25 +286,25 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                     // the machine's regional settings.
                                     calculator.Text = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_SingleGradeDigging((int)Enums.SingleGradeDiggingEnum.GradeZ, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString();
                                     break;
-                                case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                                     calculator.Text = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_DualGradeDigging((int)Enums.DualGradeDiggingEnum.GradeZ, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString();
                                     break;
-                                case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                                     calculator.Text = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_TrenchDigging((int)Enums.TrenchDiggingEnum.GradeZ, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString();
                                     break;
-                                case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                                     calculator.Text = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_ProfileDigging((int)Enums.ProfileDiggingEnum.GradeZ, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString();
                                     break;
-                                case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                                     calculator.Text = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_CanalDigging((int)Enums.CanalDiggingEnum.GradeZ, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString();
                                     break;
-                                case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                     calculator.Text = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_WallDigging((int)Enums.WallDiggingEnum.GradeZ, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString();
                                     break;
-                                case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                                case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                                     calculator.Text = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_BucketDefinedDigging((int)Enums.BucketDefinedEnum.GradeZ, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString();
                                     break;
-                                case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                                case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                     calculator.Text = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging((int)Enums.TrenchOffsetDiggingEnum.GradeZ, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString();
                                     break;
                             }
@@ -360,31 +360,31 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
         {
             switch (topLevelDiggingModeEnum)
             {
-                case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.ReferencePlane_PitchMinus_Illustration_280x250();
                     break;
-                case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.ReferencePlane_PitchMinus_Illustration_280x250();
                     break;
-                case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.ReferencePlane_PitchMinus_Illustration_280x250();
                     break;
-                case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.ReferencePlane_PitchMinus_Illustration_280x250();
                     break;
-                case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.Profile_NegAngle_Illustration_340x250();
                     break;
-                case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.Profile_PosAngle_Illustration_340x250();
                     break;
-                case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.Profile_NegAngle_Illustration_340x250();
                     break;
-                case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.ReferencePlane_PitchMinus_Illustration_280x250();
                     break;
-                case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.ReferencePlane_PitchMinus_Illustration_280x250();
                     break;
                 default:
@@ -408,31 +408,31 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
         {
             switch (topLevelDiggingModeEnum)
             {
-                case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.ReferencePlane_PitchPluss_Illustration_280x250();
                     break;
-                case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.ReferencePlane_PitchPluss_Illustration_280x250();
                     break;
-                case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.ReferencePlane_PitchPluss_Illustration_280x250();
                     break;
-                case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.ReferencePlane_PitchPluss_Illustration_280x250();
                     break;
-                case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.Profile_PosAngle_Illustration_340x250();
                     break;
-                case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.Profile_NegAngle_Illustration_340x250();
                     break;
-                case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.Profile_PosAngle_Illustration_340x250();
                     break;
-                case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.ReferencePlane_PitchPluss_Illustration_280x250();
                     break;
-                case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.ReferencePlane_PitchPluss_Illustration_280x250();
                     break;
                 default:
@@ -461,9 +461,9 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                         // On the wizard routes PlaneDigging draws nothing, and Bucketdefined has
                         // no case at all, so neither the mode name nor a counter appears for those
                         // two modes.
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             // The mode label's position is the form's Location plus offsets that
                             // are not scaled, while its font size does go through
                             // AdjustToScreenSize.
@@ -510,7 +510,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                 }
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -530,7 +530,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                     this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -569,7 +569,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                 }
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -607,7 +607,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                 }
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -642,7 +642,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                 }
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -677,7 +677,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                 }
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -722,9 +722,9 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     #region digging settings
                     switch (this.topLevelDiggingModeEnum)
                     {
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -759,7 +759,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                 }
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -776,7 +776,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                     this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -811,7 +811,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                 }
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -846,7 +846,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                 }
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -881,7 +881,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                 }
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -916,7 +916,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                 }
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -960,44 +960,44 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     #region digging settings
                     switch (this.topLevelDiggingModeEnum)
                     {
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                        case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -1011,39 +1011,39 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     #region digging settings
                     switch (this.topLevelDiggingModeEnum)
                     {
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -1057,38 +1057,38 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     {
                         // From this summary PlaneDigging falls through and gets the same mode
                         // label as Single Grade. Bucketdefined has no case and gets none.
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -1102,38 +1102,38 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     {
                         // Same as the summary above: PlaneDigging shares the Single Grade label
                         // and Bucketdefined gets none.
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -1415,7 +1415,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
             bool calculatorIsReadyForCalculations = false;
             switch (topLevelDiggingModeEnum)
             {
-                case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                     // PlaneDigging is the only mode that rejects zero. ValueCanNotBeZeroForm opens
                     // on top, this form stays disabled, and calculatorIsReadyForCalculations stays
                     // false, so nothing is stored and this form is not closed.
@@ -1432,7 +1432,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                         calculatorIsReadyForCalculations = true;
                     }
                     break;
-                case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                     // All other modes accept zero as a slope. When the calculator reports zero,
                     // its text is replaced by the plain string "0", and that is what gets stored
                     // or handed on.
@@ -1442,49 +1442,49 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                         calculator.Text = "0";
                     }
                     break;
-                case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                     calculatorIsReadyForCalculations = true;
                     if (calculator.EnteredNumberIsZero)
                     {
                         calculator.Text = "0";
                     }
                     break;
-                case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                     calculatorIsReadyForCalculations = true;
                     if (calculator.EnteredNumberIsZero)
                     {
                         calculator.Text = "0";
                     }
                     break;
-                case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                     calculatorIsReadyForCalculations = true;
                     if (calculator.EnteredNumberIsZero)
                     {
                         calculator.Text = "0";
                     }
                     break;
-                case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                     calculatorIsReadyForCalculations = true;
                     if (calculator.EnteredNumberIsZero)
                     {
                         calculator.Text = "0";
                     }
                     break;
-                case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                     calculatorIsReadyForCalculations = true;
                     if (calculator.EnteredNumberIsZero)
                     {
                         calculator.Text = "0";
                     }
                     break;
-                case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                     calculatorIsReadyForCalculations = true;
                     if (calculator.EnteredNumberIsZero)
                     {
                         calculator.Text = "0";
                     }
                     break;
-                case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                     calculatorIsReadyForCalculations = true;
                     if (calculator.EnteredNumberIsZero)
                     {
@@ -1505,9 +1505,9 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.newDiggingsSettingsWizard:
                         switch (topLevelDiggingModeEnum)
                         {
-                            case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                                 break;
-                            case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                                 setParametersTemporarilyClass.GradeZValue = calculator.Text;
                                 // The compass is read again here instead of using bCompassInSystem
                                 // from start-up. The step counter drawn earlier and the route
@@ -1576,7 +1576,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                     }
                                 }
                                 break;
-                            case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                            case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                                 // Bucket-defined follows the same two routes as Single Grade. It
                                 // goes to CompassDirection when a compass is fitted, and otherwise
                                 // stores the settings and returns to the list. Yet LabelSettings
@@ -1626,7 +1626,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                     }
                                 }
                                 break;
-                            case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                                 // Dual Grade needs a second slope. GradeZ only goes into
                                 // setParametersTemporarilyClass, and SetGradeXForm follows with
                                 // nothing stored yet. The compass is not consulted here, which
@@ -1638,8 +1638,8 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                     setGradeXForm.Activate();
                                 }
                                 break;
-                            case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
-                            case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                            case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                 // Trench and Trench with offset share the next step. GradeZ
                                 // travels on in setParametersTemporarilyClass only and reaches
                                 // storage when a later step writes it.
@@ -1650,7 +1650,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                     setTrenchWidth.Activate();
                                 }
                                 break;
-                            case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                                 // Profile goes on to the profile start-height step. As with the
                                 // other multi-step modes, GradeZ is only carried forward here.
                                 setParametersTemporarilyClass.GradeZValue = calculator.Text;
@@ -1660,8 +1660,8 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                     setHeightProfileStartProfileFloorl.Activate();
                                 }
                                 break;
-                            case Enums.Possible_Projects_OneDTwoD.CanalDigging:
-                            case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                 // Canal and Wall share the next step, the same two modes that use
                                 // a separate calculator setup and picture method elsewhere in this
                                 // form.
@@ -1686,34 +1686,34 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                         mainMenuForm.ex.DigSet_StoreBoolValue(mainMenuForm.ex.ReturnPath_SharedDiggingSettings((int)Enums.SharedDiggingSettingsEnum.UseGPSAndLaserCombined, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), false, false);
                         switch (topLevelDiggingModeEnum)
                         {
-                            case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                                 break;
-                            case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                                 // On these routes calculator.Text is written straight into the
                                 // mode's GradeZ, not through setParametersTemporarilyClass. Only
                                 // this one setting changes; the other stored values of the mode
                                 // are left as they were.
                                 mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_SingleGradeDigging((int)Enums.SingleGradeDiggingEnum.GradeZ, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, calculator.Text);
                                 break;
-                            case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                            case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                                 mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_BucketDefinedDigging((int)Enums.BucketDefinedEnum.GradeZ, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, calculator.Text);
                                 break;
-                            case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                                 mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_DualGradeDigging((int)Enums.DualGradeDiggingEnum.GradeZ, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, calculator.Text);
                                 break;
-                            case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                                 mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_TrenchDigging((int)Enums.TrenchDiggingEnum.GradeZ, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, calculator.Text);
                                 break;
-                            case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                            case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                 mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging((int)Enums.TrenchOffsetDiggingEnum.GradeZ, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, calculator.Text);
                                 break;
-                            case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                                 mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_ProfileDigging((int)Enums.ProfileDiggingEnum.GradeZ, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, calculator.Text);
                                 break;
-                            case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                                 mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_CanalDigging((int)Enums.CanalDiggingEnum.GradeZ, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, calculator.Text);
                                 break;
-                            case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                 mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_WallDigging((int)Enums.WallDiggingEnum.GradeZ, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, calculator.Text);
                                 break;
                             default:
@@ -1753,17 +1753,17 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
             LabelSettings();
             switch (topLevelDiggingModeEnum)
             {
-                case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
-                case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
-                case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
-                case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
-                case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
-                case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
-                case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
+                case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                     mainMenuForm.gmc.graphBitmapMet.DrawPlussMinusCalculatorPicture(MessageBitmap, Graphics_ZalriViaForm);
                     break;
-                case Enums.Possible_Projects_OneDTwoD.CanalDigging:
-                case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                     mainMenuForm.gmc.graphBitmapMet.DrawCalculatorPicture(MessageBitmap, Graphics_ZalriViaForm);
                     break;
             }

@@ -14,10 +14,10 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
     /// </summary>
     public class SetLengthCanalFloor : ZalriViaForm
     {
-        private Enums.Possible_Projects_OneDTwoD topLevelDiggingModeEnum;
+        private ZalriVia.Possible_Projects_OneDTwoD topLevelDiggingModeEnum;
         private Bitmap MessageBitmap;
         private int iFirstSelectedIndexDiggSett;
-        private DrawingClasses.GraphicClasses.Calculator calculator;
+        private ZalriVia.GraphicClasses.Calculator calculator;
         private Controls.PictureBoxButton BackButton;
         private Controls.PictureBoxButton NextButton;
         private bool bLaserSensorInSystem;
@@ -34,7 +34,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
         /// so this step adds to the values collected before. iFirstSelectedIndexDiggSett stays 0.
         /// </summary>
         public SetLengthCanalFloor(Forms.MainMenu.MainMenuForm mainMenuFormIncoming,
-                                   Enums.Possible_Projects_OneDTwoD topLevelDiggingModeEnumIncoming,
+                                   ZalriVia.Possible_Projects_OneDTwoD topLevelDiggingModeEnumIncoming,
                                    SetParametersTemporarilyClass setParametersTemporarilyClassIncoming,
                                    PreviousForm previousFormEnumIncoming)
         {
@@ -62,7 +62,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
         /// DiggingSettingsForm.
         /// </summary>
         public SetLengthCanalFloor(Forms.MainMenu.MainMenuForm mainMenuFormIncoming,
-                                   Enums.Possible_Projects_OneDTwoD topLevelDiggingModeEnumIncoming,
+                                   ZalriVia.Possible_Projects_OneDTwoD topLevelDiggingModeEnumIncoming,
                                    int iFirstSelectedIndexDiggSettIncoming,
                                    PreviousForm previousFormIncoming)
         {
@@ -164,7 +164,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                 bCompassInSystem = mainMenuForm.ex.ReadCompassIncluded();
 
                 // Calculator
-                calculator = new DrawingClasses.GraphicClasses.Calculator((ZalriViaForm)this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaDiggingSettingsLengths, mainMenuForm);
+                calculator = new ZalriVia.GraphicClasses.Calculator((ZalriViaForm)this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaDiggingSettingsLengths, mainMenuForm);
 
                 // Dependent on where this form has been called from
                 switch (previousFormEnum)
@@ -189,7 +189,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                         switch (topLevelDiggingModeEnum)
                         {
                             // Case CanalDigging
-                            case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                                 // C# evaluates arguments left to right, so ReturnPath_CanalDigging
                                 // writes bLengthMeasurement through its out parameter before the
                                 // second argument reads that field. Reading the field in an
@@ -201,7 +201,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                 break;
 
                             // Case WallDigging
-                            case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                 // Same as the canal case: the out write to bLengthMeasurement
                                 // happens before the field is read as the second argument, and
                                 // index 11 must match the one used when saving.
@@ -240,7 +240,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
             // 1. Label oben links (Modus)
             switch (topLevelDiggingModeEnum)
             {
-                case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                     switch (previousFormEnum)
                     {
                         // MechineSettings MechineParameters
@@ -316,7 +316,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     break;
 
                 // 27.05.2016: Case WallDigging (neu)
-                case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                     switch (previousFormEnum)
                     {
                         // MechineSettings MechineParameters
@@ -393,7 +393,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
             // 2. Label in der Mitte (Anweisung)
             switch (topLevelDiggingModeEnum)
             {
-                case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                     {
                         // Canal instruction text. The rectangle at 10,40 with the configured width
                         // and height is scaled as a whole, and DrawString wraps the text inside
@@ -403,7 +403,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                         break;
                     }
 
-                case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                     {
                         // Wall digging uses its own instruction string with the same rectangle and
                         // font.
@@ -473,7 +473,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
             Visible = false;
 
             // 03.10.2016: Neu plussmindsCalculator
-            new Calculators.PlussMinusCalculatorForm(mainMenuForm, this, calculator, true, Calculators.PlussMinusCalculatorForm.TypeOfValue.LengthCanalFloor) { Visible = true }.Activate();
+            new ZalriVia.MainMenu.PlussMinusCalculatorForm(mainMenuForm, this, calculator, true, ZalriVia.MainMenu.PlussMinusCalculatorForm.TypeOfValue.LengthCanalFloor) { Visible = true }.Activate();
         }
 
         private void BackButton_Pressed(object sender, EventArgs e)
@@ -525,23 +525,23 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     case PreviousForm.newDiggingsSettingsWizard:
                         switch (topLevelDiggingModeEnum)
                         {
-                            case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                                 break;
 
-                            case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                                 break;
 
-                            case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                                 break;
 
-                            case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                                 break;
 
-                            case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                                 break;
 
-                            case Enums.Possible_Projects_OneDTwoD.CanalDigging:
-                            case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                 // The entered text is kept in WidthCanalFloor, and
                                 // AddControlsAndCreateObjects reads the same property back on the
                                 // wizard path. Going back and forward again therefore shows the
@@ -562,7 +562,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                         switch (topLevelDiggingModeEnum)
                         {
                             // Case CanalDigging
-                            case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                                 // Writes setting 11, the slot AddControlsAndCreateObjects reads to
                                 // fill the calculator. The out parameter sets bLengthMeasurement
                                 // before the next argument reads it. The calculator text is passed
@@ -571,19 +571,19 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                 break;
 
                             // Case WallDigging
-                            case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                 mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_WallDigging(11, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, calculator.Text);
                                 break;
 
-                            case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                                 break;
-                            case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                                 break;
-                            case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                                 break;
-                            case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                                 break;
-                            case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                                 break;
                         }
 
@@ -632,7 +632,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     switch (topLevelDiggingModeEnum)
                     {
                         // Case CanalDigging
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             // info: Canal picture
 
                             if (mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_CanalDigging(7, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement) < 0)
@@ -653,7 +653,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             break;
 
                         // Case WallDigging
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             // info: Wall picture
 
                             if (mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_WallDigging(7, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement) < 0)
@@ -684,7 +684,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     switch (topLevelDiggingModeEnum)
                     {
                         // info: 'Case CanalDigging
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             // info: Canal picture
 
                             // Resolve string format issues in the data that has been read
@@ -724,7 +724,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             break;
 
                         // info: 'Case WallDigging
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             // info: Wall picture
 
                             // Resolve string format issues in the data that has been read

@@ -305,7 +305,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
                 //pitch antenna2
                 TextPictureBox_PitchAntenna2.MouseUp += TextPictureBox_PitchAntenna2_MouseUp;
                 // Antenna 2's box is still created and drawn on single GPS, only hidden.
-                if (mainMenuForm.gpsInformation.typeOfPositionSystem != Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS)
+                if (mainMenuForm.gpsInformation.typeOfPositionSystem != ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS)
                 {
                     TextPictureBox_PitchAntenna2.Visible = false;
                 }
@@ -326,7 +326,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
                 TextPictureBox_PitchAntenna2.MouseUp += TextPictureBox_PitchAntenna2_MouseUp;
                 //roll antenna2
                 TextPictureBox_RollAntenna2.MouseUp += TextPictureBox_RollAntenna2_MouseUp;
-                if (mainMenuForm.gpsInformation.typeOfPositionSystem != Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS)
+                if (mainMenuForm.gpsInformation.typeOfPositionSystem != ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS)
                 {
                     TextPictureBox_PitchAntenna2.Visible = false;
                     TextPictureBox_RollAntenna2.Visible = false;
@@ -445,7 +445,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
         /// </summary>
         private void SetHeadingBoomIfToAntenna(ExcavatorPositionStruct[] AnglesToCheck,int iIncoming)
         {
-            if (mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem== Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS)
+            if (mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem== ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS)
             {
                 // TransformCoordinate rotates vBody_Ant1Ant2 in place. SetAntennaBodyes must
                 // therefore rebuild it before every call, or pitch and roll would be applied on
@@ -824,7 +824,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
                 //Step
                 mainMenuForm.gmc.drawStringMet.DrawHeadingOpimizeGPSForm(mainMenuForm.allTextStrings.GPS_StepLength, Graphics_ZalriViaForm, SizeAndLocationClass.AdjustToScreenSize(new Point(100, 370)));
                 // Antenna 2's heading is drawn only on double GPS, matching the box's visibility.
-                if (mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem == Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS)
+                if (mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem == ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS)
                 {
 
                     mainMenuForm.gmc.drawStringMet.DrawHeadingOpimizeGPSForm(mainMenuForm.allTextStrings.GPS_Antenna + " 2 " + mainMenuForm.allTextStrings.Machine_LengthBoomOff_ZGPS, Graphics_ZalriViaForm, SizeAndLocationClass.AdjustToScreenSize(new Point(300, 370)));
@@ -834,7 +834,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
             {                
                 //Step
                 mainMenuForm.gmc.drawStringMet.DrawHeadingOpimizeGPSForm(mainMenuForm.allTextStrings.GPS_StepLength, Graphics_ZalriViaForm, SizeAndLocationClass.AdjustToScreenSize(new Point(100, 230)));
-                if (mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem == Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS)
+                if (mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem == ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS)
                 {
 
                     mainMenuForm.gmc.drawStringMet.DrawHeadingOpimizeGPSForm(mainMenuForm.allTextStrings.GPS_Antenna + " 2 " + mainMenuForm.allTextStrings.Machine_LengthBoomOff_ZGPS, Graphics_ZalriViaForm, SizeAndLocationClass.AdjustToScreenSize(new Point(100, 300)));
@@ -971,7 +971,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
                 HeightOfBucket LineType = HeightOfBucket.BelowTarget;
                 switch (mainMenuForm.gpsInformation.typeOfPositionSystem)
                 {
-                    case Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS:
+                    case ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS:
                         #region Single_GPS
 
                         // Vector3 is a value type, so zeroing Y and rotating this copy leave
@@ -990,7 +990,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
                         #endregion
                         #endregion
                         break;
-                    case Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS:
+                    case ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS:
                         #region Double_GPS
                         // SetAntennaBodyes runs again for every point, because the next call
                         // rotates vBody_Ant1Ant2 in place with that point's angles.

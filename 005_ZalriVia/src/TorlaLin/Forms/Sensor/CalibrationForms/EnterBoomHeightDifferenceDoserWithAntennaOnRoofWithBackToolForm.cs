@@ -22,7 +22,7 @@ namespace TorlaLin.Forms.Sensor.CalibrationForms
         private Controls.PictureBoxButton BackButton;
         private Controls.PictureBoxButton NextButton;
         private NewSensorWizard_Step4_CalibrateForm.enumClassCreatedBySensorCalibrationWindow windowComeFrom;
-        private DrawingClasses.GraphicClasses.Calculator calculator;
+        private ZalriVia.GraphicClasses.Calculator calculator;
         private System.Drawing.Bitmap plussBitmap;
         private System.Drawing.Bitmap minusBitmap;
         private System.ComponentModel.IContainer components;

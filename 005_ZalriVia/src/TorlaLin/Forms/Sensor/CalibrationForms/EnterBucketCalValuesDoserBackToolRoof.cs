@@ -23,7 +23,7 @@ namespace TorlaLin.Forms.Sensor.CalibrationForms
         /// illustration.
         /// </summary>
         private int placeInSequenceCounter;
-        private Settings.BucketSettings.NewBucket.NewBucketWizard_TemporaryStore newBucket;
+        private ZalriVia.MainMenu.Settings.BucketSettings.NewBucket.NewBucketWizard_TemporaryStore newBucket;
         private Controls.PictureBoxButton BackButton;
         private Controls.PictureBoxButton NextButton;
         private NewSensorWizard_Step4_CalibrateForm.enumClassCreatedBySensorCalibrationWindow windowComeFrom;
@@ -31,7 +31,7 @@ namespace TorlaLin.Forms.Sensor.CalibrationForms
         /// Holds the height entered at step 0. At step 0 itself the incoming value is not used.
         /// </summary>
         private float heightValue;
-        private DrawingClasses.GraphicClasses.Calculator calculator;
+        private ZalriVia.GraphicClasses.Calculator calculator;
         private bool fromNewBucket;
         private System.ComponentModel.IContainer components;
         #endregion Private global variables
@@ -45,7 +45,7 @@ namespace TorlaLin.Forms.Sensor.CalibrationForms
         /// <param name="windowComeFrom">
         /// Where this request comes from
         /// </param>
-        public EnterBucketCalValuesDoserBackToolRoof(MainMenu.MainMenuForm mainMenuFormIncoming, NewSensorWizard_Step4_CalibrateForm.enumClassCreatedBySensorCalibrationWindow windowComeFrom, float heightValue, int placeInSequence, Settings.BucketSettings.NewBucket.NewBucketWizard_TemporaryStore newBucket, bool fromNewBucket)
+        public EnterBucketCalValuesDoserBackToolRoof(MainMenu.MainMenuForm mainMenuFormIncoming, NewSensorWizard_Step4_CalibrateForm.enumClassCreatedBySensorCalibrationWindow windowComeFrom, float heightValue, int placeInSequence, ZalriVia.MainMenu.Settings.BucketSettings.NewBucket.NewBucketWizard_TemporaryStore newBucket, bool fromNewBucket)
             : base()
         {
             mainMenuForm = mainMenuFormIncoming;

@@ -231,7 +231,7 @@ namespace TorlaLin.Forms.Sensor.ImportSensorChain
             }
 
 
-            Graphics_ZalriViaForm.DrawString(sTextToDisplay, DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_20f), new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor), DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(20, 150, 620, 40)));
+            Graphics_ZalriViaForm.DrawString(sTextToDisplay, ZalriVia.SizeAndLocationClass.AdjustToScreenSize(DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_20f), new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor), ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(20, 150, 620, 40)));
 
             PictureBox_ZalriViaForm.Refresh();
 
@@ -250,7 +250,7 @@ namespace TorlaLin.Forms.Sensor.ImportSensorChain
 
             // Despite the field name, this button carries the three-sensor text and is wired to
             // Import3sensorsButton_Pressed. Pressing it imports without pitch/roll/compass.
-            Import4sensorsButton = new PictureBoxButton(mainMenuForm, rectangle1, mainMenuForm.graphicParameters.MenuButtonBackColor, mainMenuForm.graphicParameters.MenuButtonBackColorSelected, "Import 3 sensors and calibrate", DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_22f, 20, 15, Color.Black, "Import sensor chain S1 - S2 - S4 - S5", DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_10f), 20, 50, Color.DarkGray, 3);
+            Import4sensorsButton = new PictureBoxButton(mainMenuForm, rectangle1, mainMenuForm.graphicParameters.MenuButtonBackColor, mainMenuForm.graphicParameters.MenuButtonBackColorSelected, "Import 3 sensors and calibrate", DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_22f, 20, 15, Color.Black, "Import sensor chain S1 - S2 - S4 - S5", ZalriVia.SizeAndLocationClass.AdjustToScreenSize(DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_10f), 20, 50, Color.DarkGray, 3);
             Controls.Add(Import4sensorsButton);
             Import4sensorsButton.Anchor = mainMenuForm.graphicParameters.MenuButtonAnchorStylesGet;
             Import4sensorsButton.Enabled = true;

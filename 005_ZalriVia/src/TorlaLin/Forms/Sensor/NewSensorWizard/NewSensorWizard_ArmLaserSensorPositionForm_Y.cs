@@ -25,7 +25,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
         private PictureBoxButton CalculatorButton;
         private Bitmap MessageBitmap;
 
-        private DrawingClasses.GraphicClasses.Calculator calculator;
+        private ZalriVia.GraphicClasses.Calculator calculator;
 
         private NewSensorWizard_TemporaryStore newSensorWizard_TemporaryStore;
 
@@ -95,7 +95,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
             {
                 // The form opens with the plus picture to match bPositvie, which starts as true.
                 MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.ArmLaser_Ctrl_X_Pluss_ZoomIn_512x400();
-                calculator = new DrawingClasses.GraphicClasses.Calculator(this as ZalriViaForm, true, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
+                calculator = new ZalriVia.GraphicClasses.Calculator(this as ZalriViaForm, true, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
                 
                 // The stored second distance is read only when its stored flag is set; otherwise
                 // the calculator starts empty.
@@ -194,7 +194,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
         private void LabelSettings()
         {
             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm),
-                DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_10f),
+                ZalriVia.SizeAndLocationClass.AdjustToScreenSize(DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_10f),
                 new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                 (Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),
                 (Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
@@ -207,18 +207,18 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
                 case enumClassCreatedBy.FromDigWarnFormWizard:
                     // The counter is right-aligned. For example, if the scaled side distance plus
                     // label width comes to 80 on a 1024-wide screen, the text starts at x = 944.
-                    Graphics_ZalriViaForm.DrawString("2/4", DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                    Graphics_ZalriViaForm.DrawString("2/4", ZalriVia.SizeAndLocationClass.AdjustToScreenSize(DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                         new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
-                        (mainMenuForm.ComputerScreenResolution.Width - DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(
+                        (mainMenuForm.ComputerScreenResolution.Width - ZalriVia.SizeAndLocationClass.AdjustToScreenSize(
                             mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide +
                             mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false)),
                         (mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop));
                     break;
 
                 case enumClassCreatedBy.Constructor2_ReplaceExistingSensorForm:
-                    Graphics_ZalriViaForm.DrawString("3/5", DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
+                    Graphics_ZalriViaForm.DrawString("3/5", ZalriVia.SizeAndLocationClass.AdjustToScreenSize(DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                         new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
-                        (mainMenuForm.ComputerScreenResolution.Width - DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(
+                        (mainMenuForm.ComputerScreenResolution.Width - ZalriVia.SizeAndLocationClass.AdjustToScreenSize(
                             mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide +
                             mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false)),
                         (mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop));
@@ -227,9 +227,9 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
 
             //row2
             Graphics_ZalriViaForm.DrawString(mainMenuForm.allTextStrings.Sensor_ArmLaserSensorPostito__SecondLength,
-                 DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_20f),
+                 ZalriVia.SizeAndLocationClass.AdjustToScreenSize(DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_20f),
                  new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                 DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
+                 ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
                      (mainMenuForm.graphicParameters.FormTrackingLabelHeight + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop + mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromFormTrackingLabel), mainMenuForm.graphicParameters.NextToCalculatorLabelWidth, mainMenuForm.graphicParameters.NextToCalculatorLabelHeight)));
               
         }

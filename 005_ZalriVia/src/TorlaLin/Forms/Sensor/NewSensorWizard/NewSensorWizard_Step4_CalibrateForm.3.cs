@@ -483,7 +483,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
                          // the digging-warning variant below closes it in that situation.
                          switch (newBucketWizard_TemporaryStore.BucketType)
                          {
-                              case Enums.TypeOfBucketEnum.tilt:
+                              case ZalriVia.TypeOfBucketEnum.tilt:
 
                                    // Tilt-axis calibration is the last tilt step and goes straight
                                    // to the summary. Bucket calibration of a tilt bucket goes on
@@ -501,7 +501,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
                                    DisposeAndClose();
                                    break;
 
-                              case Enums.TypeOfBucketEnum.drill:
+                              case ZalriVia.TypeOfBucketEnum.drill:
 
                                    if (selectedTypeOfSensor == enumTypeOfSensor.TiltBucketSensor_CalibrateTiltRotationAxisDirection)
                                    {
@@ -524,7 +524,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
                                    DisposeAndClose();
                                    break;
 
-                              case Enums.TypeOfBucketEnum.Regular:
+                              case ZalriVia.TypeOfBucketEnum.Regular:
 
                                    newBucketWizard_TemporaryStore.BucketCalibration_Successful = true;
                                    
@@ -571,7 +571,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
                          
                          switch (newBucketWizard_TemporaryStore.BucketType)
                          {
-                              case Enums.TypeOfBucketEnum.tilt:
+                              case ZalriVia.TypeOfBucketEnum.tilt:
 
                                    if (selectedTypeOfSensor == enumTypeOfSensor.TiltBucketSensor_CalibrateTiltRotationAxisDirection)
                                    {
@@ -586,7 +586,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
                                    DisposeAndClose();
                                    break;
 
-                              case Enums.TypeOfBucketEnum.drill:
+                              case ZalriVia.TypeOfBucketEnum.drill:
 
                                    if (selectedTypeOfSensor == enumTypeOfSensor.TiltBucketSensor_CalibrateTiltRotationAxisDirection)
                                    {
@@ -605,7 +605,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
                                    DisposeAndClose();
                                    break;
 
-                              case Enums.TypeOfBucketEnum.Regular:
+                              case ZalriVia.TypeOfBucketEnum.Regular:
                                    
                                    newBucketWizard_TemporaryStore.BucketCalibration_Successful = true;
 

@@ -197,7 +197,7 @@ namespace TorlaLin.Forms.Settings.Backup_Import
 
         private void BackupButton_Pressed(object sender, EventArgs e)
         {
-           new Backup.PrepareSystemBackupForm(mainMenuForm) { Visible = true }.Activate();
+           new ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Backup.PrepareSystemBackupForm(mainMenuForm) { Visible = true }.Activate();
             DisposeAndClose();
         }
 
@@ -228,7 +228,7 @@ namespace TorlaLin.Forms.Settings.Backup_Import
                 {
                     if (iExcavatorsFound > 0)
                     {
-                        new ImportExcavator.ExcavatorImportForm(mainMenuForm, sExcavatorsToImport, sBucketsToImport, sSensorsToImport) { Visible = true }.Activate();
+                        new ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.ImportExcavator.ExcavatorImportForm(mainMenuForm, sExcavatorsToImport, sBucketsToImport, sSensorsToImport) { Visible = true }.Activate();
                         // This form closes only when the import form opens, and stays open behind
                         // the error screens.
                         DisposeAndClose();

@@ -659,8 +659,8 @@ namespace TorlaLin.Forms.Settings.BucketSettings
                         {
                             // Registration runs only when sensor six changes type. Selecting a
                             // second tilt bucket after a first one does not register it again.
-                            bool dirtySensorSix = !(mainMenuForm.serialPortSupervisor.SensorSixIs == Sensor.enumTypeOfSensor.TiltBucketSensor);
-                            mainMenuForm.serialPortSupervisor.SensorSixIs = Sensor.enumTypeOfSensor.TiltBucketSensor;
+                            bool dirtySensorSix = !(mainMenuForm.serialPortSupervisor.SensorSixIs == TorlaLin.Sensor.enumTypeOfSensor.TiltBucketSensor);
+                            mainMenuForm.serialPortSupervisor.SensorSixIs = TorlaLin.Sensor.enumTypeOfSensor.TiltBucketSensor;
                             if (dirtySensorSix)
                             {
                                 // Registers entity to ensure sensor registered with wired sensor logic

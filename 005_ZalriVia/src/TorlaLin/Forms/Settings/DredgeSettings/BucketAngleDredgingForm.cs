@@ -125,7 +125,7 @@ namespace TorlaLin.Forms.Settings.DredgeSettings
             mainMenuForm = mainMenuFormIncoming;
 
             updateExcavator = new ZalriVia.DrawingClasses.UpdateExcavator(mainMenuForm.ex.GetCurrentExcavatorType(mainMenuForm),
-                ZalriVia.DrawingClasses.FocusSetting.FocusBucketTip, Enums.Possible_Projects_OneDTwoD.PlaneDigging, mainMenuForm, Enums.enumReferenceMode.RefBucket);
+                ZalriVia.DrawingClasses.FocusSetting.FocusBucketTip, ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging, mainMenuForm, ZalriVia.enumReferenceMode.RefBucket);
             // Set once, before any EquateExcavator call made from this form.
             updateExcavator.bSkipSurfaceCheck = true;
             this.iFirstSelectedIndexDiggSett = iFirstSelectedIndexDiggSettIncoming;
@@ -496,7 +496,7 @@ namespace TorlaLin.Forms.Settings.DredgeSettings
             // Both ref values are needed for the EquateExcavator call; this form does not read
             // them afterwards.
             Single fReferenceAboveTargetInMetres = new float();
-            Enums.HeightOfBucket enumHeightOfBucket = Enums.HeightOfBucket.BelowTarget;
+            ZalriVia.HeightOfBucket enumHeightOfBucket = ZalriVia.HeightOfBucket.BelowTarget;
             updateExcavator.EquateExcavator(ref fReferenceAboveTargetInMetres, ref enumHeightOfBucket, true);
             calculator.Text = (Math.Round(updateExcavator.AS.fBucketAngle * (180 / Math.PI), 2)).ToString().ReturnStringWithRightAmountOfDesimals(2);
         }

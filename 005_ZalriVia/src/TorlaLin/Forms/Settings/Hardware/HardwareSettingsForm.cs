@@ -315,7 +315,7 @@ namespace TorlaLin.Forms.Settings.Hardware
         {
             this.Enabled = false;
             AdminForm adminForm = new AdminForm(mainMenuForm);
-            WritePasswordForm writePasswordForm = new WritePasswordForm(mainMenuForm, this, adminForm, Forms.Settings.Hardware.WritePasswordForm.PasswordToUse.PasswordOne);
+            WritePasswordForm writePasswordForm = new WritePasswordForm(mainMenuForm, this, adminForm, TorlaLin.Forms.WritePasswordForm.PasswordToUse.PasswordOne);
             writePasswordForm.Visible = true;
             writePasswordForm.Activate();
         }

@@ -411,7 +411,7 @@ namespace TorlaLin.Forms.Settings.ProgramUpdate
             // On every error path the update assistant is closed first, then the matching screen
             // is opened, and only then is this form disposed.
             Backup.BackupImportMethods.CloseZalriViaProgramUpdateAssistant(this.backupImportSupervisor.GetTCPPortNumber);
-            Hardware.InsertUSBStickForm insertUSBStick = new Hardware.InsertUSBStickForm(this.mainMenuForm, Hardware.enumInsertUSBStickFormCreatedBy.NewZalriViaVersionFoundForm);
+            Hardware.InsertUSBStickForm insertUSBStick = new Hardware.InsertUSBStickForm(this.mainMenuForm, ZalriVia.MainMenu.Settings.ProgramSettings.enumInsertUSBStickFormCreatedBy.NewZalriViaVersionFoundForm);
             insertUSBStick.Visible = true;
             insertUSBStick.Activate();
             DisposeAndClose(); //examine before changing!

@@ -208,7 +208,7 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
 		private void BackButton_Pressed(object sender, EventArgs e)
 		{
 			// The calculator value is not read on Back, so any length typed here is not kept.
-			GNSS.StoreCoordinates.ExcavatorOrRodForm excavatorOrRodForm = new GNSS.StoreCoordinates.ExcavatorOrRodForm(mainMenuForm, infoToStoreCoordinate, fromDigWarn);
+			ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests.ExcavatorOrRodForm excavatorOrRodForm = new ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests.ExcavatorOrRodForm(mainMenuForm, infoToStoreCoordinate, fromDigWarn);
 			excavatorOrRodForm.Visible = true;
 			excavatorOrRodForm.Activate();
 			DisposeAndClose();

@@ -19,7 +19,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
     *              verify compass calibration and plots results on screen.
     * 
     **************************************************/
-    internal class CompassCalibrationAndPerformanceTestForm : GraphicClasses.ZalriViaForm
+    internal class CompassCalibrationAndPerformanceTestForm : TorlaLin.Forms.ZalriViaForm
     {
         #region Folder and file locations
         private const string sNLLSQdata_FolderPath = "\\Hard Disk2\\NLLSQ";
@@ -1835,7 +1835,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
             // other path returns to the pitch/roll/compass sensor entry form.
             if (ClassCreatedBy == enumClassCreatedBy.Constructor2_via_DiggingWarningsForm_CalibAll)
             {
-                MainMenu.SharedFormsDiggingWindows.DiggingWarningsForm diggingWarningsForm = new MainMenu.SharedFormsDiggingWindows.DiggingWarningsForm
+                TorlaLin.Forms.Digging.DiggingWarningsForm diggingWarningsForm = new TorlaLin.Forms.Digging.DiggingWarningsForm
                     (mainMenuForm,
                     mainMenuForm.ex.CheckExcavatorSettingsOKBeforeDigging(mainMenuForm),
                     "");
@@ -1854,7 +1854,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
             else
             {
 
-                EnterSensor.EnterSensorForm enterSensorForm = new EnterSensor.EnterSensorForm(mainMenuForm, enumTypeOfSensor.PitchRollCompassSensor);
+                TorlaLin.Forms.Sensor.EnterSensor.EnterSensorForm enterSensorForm = new TorlaLin.Forms.Sensor.EnterSensor.EnterSensorForm(mainMenuForm, enumTypeOfSensor.PitchRollCompassSensor);
                 enterSensorForm.Visible = true;
                 enterSensorForm.Activate();
 

@@ -155,7 +155,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
             // being replaced.
             this.Enabled = false;
 
-            new SensorSettings.SensorSettingsForm(mainMenuForm) { Visible = true }.Activate();
+            new TorlaLin.Forms.Sensor.SensorSettingsForm(mainMenuForm) { Visible = true }.Activate();
             DisposeAndClose();
         }
 

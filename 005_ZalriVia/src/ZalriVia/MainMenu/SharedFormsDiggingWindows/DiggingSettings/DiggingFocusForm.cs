@@ -131,7 +131,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
 
             // The form built here is handed to the confirmation form to open after the message.
             // This form does not close itself here.
-            ZalriViaForm dataFormToLoadWhenChanged = new DiggingSettings.TwoDGraphicSettingsForm(this.mainMenuForm, iFirstSelectedIndexDiggSett);
+            ZalriViaForm dataFormToLoadWhenChanged = new ZalriVia.MainMenu.SharedFormsDiggingWindows.TwoDGraphicSettingsForm(this.mainMenuForm, iFirstSelectedIndexDiggSett);
             new TellThingsHaveBeenChosenForm(this, dataFormToLoadWhenChanged, mainMenuForm, FocusChoicesListBox.ItemName(FocusChoicesListBox.SelectedIndex), mainMenuForm.allTextStrings.Navigation_Choose) { Visible = true }.Activate();
             
         }
@@ -139,7 +139,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
         {
             this.Enabled = false;
             // Disabling first stops a repeated press from opening a second settings form.
-            new DiggingSettings.TwoDGraphicSettingsForm(this.mainMenuForm, iFirstSelectedIndexDiggSett) { Visible = true }.Activate();
+            new ZalriVia.MainMenu.SharedFormsDiggingWindows.TwoDGraphicSettingsForm(this.mainMenuForm, iFirstSelectedIndexDiggSett) { Visible = true }.Activate();
             DisposeAndClose();
         }
         private void FocusChoicesListBoxSettings()

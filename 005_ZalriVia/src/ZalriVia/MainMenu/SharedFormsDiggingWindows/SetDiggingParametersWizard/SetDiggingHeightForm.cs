@@ -829,7 +829,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
         {
             this.Enabled = false;
             TorlaLin.Forms.Digging.DetailWindows.DiggingHeightDetails diggingHeightDetails = 
-                new DetailWindows.DiggingHeightDetails(this.mainMenuForm, this.topLevelDiggingModeEnum, this);
+                new TorlaLin.Forms.Digging.DetailWindows.DiggingHeightDetails(this.mainMenuForm, this.topLevelDiggingModeEnum, this);
             diggingHeightDetails.Visible = true;
             diggingHeightDetails.Activate();
         }       

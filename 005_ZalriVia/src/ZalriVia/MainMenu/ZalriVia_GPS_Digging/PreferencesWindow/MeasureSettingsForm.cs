@@ -88,7 +88,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
             switch (listBox.SelectedIndex)
             {
                 case 0:
-                    new MainMenu.SharedFormsDiggingWindows.DiggingSettings.ChangePartOfBucketForm(mainMenuForm, listBox.SelectedIndex) { Visible = true }.Activate();
+                    new TorlaLin.Forms.Digging.DiggingSettings.ChangePartOfBucketForm(mainMenuForm, listBox.SelectedIndex) { Visible = true }.Activate();
                     DisposeAndClose();
                     break;
                 case 1:

@@ -19,7 +19,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings.HeightAlarm
         private PictureBoxButton SelectButton;
         private PictureBoxButton BackButton;
         private OneColumnListBox SettingsListBox;
-        private Enums.Possible_Projects_OneDTwoD topLevelDiggingModeEnum;
+        private ZalriVia.Possible_Projects_OneDTwoD topLevelDiggingModeEnum;
         private IContainer components;
 
         /// <summary>

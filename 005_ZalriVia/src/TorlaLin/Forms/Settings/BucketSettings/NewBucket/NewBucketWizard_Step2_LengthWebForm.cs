@@ -520,11 +520,11 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
                 case enumClassCreatedBy.Constructor4_AccessedFromDiggingWarningsForm_EntireBucketMissing:
                     switch (newBucketWizard_TemporaryStore.BucketType)
                     {
-                        case Enums.TypeOfBucketEnum.Regular:
+                        case ZalriVia.TypeOfBucketEnum.Regular:
                             if (mainMenuForm.ex.ReadTiltSensorIncluded()) sIterationNumber = "4/8";
                             else sIterationNumber = "3/7";
                             break;
-                        case Enums.TypeOfBucketEnum.tilt:
+                        case ZalriVia.TypeOfBucketEnum.tilt:
                             sIterationNumber = "4/10";
                             break;
                     }

@@ -337,7 +337,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
                         openTheseWindow = new NewPositionSystem.ElevationMaskForm(this.mainMenuForm, PositionSystemSetupForm.WindowComeFrom.Enter, listBoxbjorn.SelectedIndex);
                         break;
                     case 3:
-                        openTheseWindow = new NavigationSetup.NavigationSetupZalriViaGNSS.ApnSettingsForm(this.mainMenuForm, 0);
+                        openTheseWindow = new ZalriVia.MainMenu.Settings.Hardware.GPS.ApnSettingsForm(this.mainMenuForm, 0);
                         break;
                     case 4:
                         openTheseWindow = new NewPositionSystem.NMEAFrequencyForm(this.mainMenuForm, listBoxbjorn.SelectedIndex);
@@ -353,7 +353,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
                         openTheseWindow = new NewPositionSystem.ChooseCellNetForm(this.mainMenuForm, listBoxbjorn.SelectedIndex, this.networks);
                         break;
                     case 7:
-                        openTheseWindow = new NewPositionSystem.AutoDialGPSForm(this.mainMenuForm, NewPositionSystem.AutoDialGPSForm.WindowComeFromLocal.enter);
+                        openTheseWindow = new ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.AutoDialGPSForm(this.mainMenuForm, ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.AutoDialGPSForm.WindowComeFromLocal.enter);
                         break;
                     case 8:
                         openTheseWindow = new NewPositionSystem.TypeOfPositionSystemForm(this.mainMenuForm, PositionSystemSetupForm.WindowComeFrom.Enter, listBoxbjorn.SelectedIndex, mainMenuForm.gpsInformation.positionSystemStruct);
@@ -429,7 +429,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
                         switch (this.mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand)
                         {
                             case GNSSBrand.Alrinor:
-                                openTheseWindow = new NewPositionSystem.AutoDialGPSForm(this.mainMenuForm, NewPositionSystem.AutoDialGPSForm.WindowComeFromLocal.enter);
+                                openTheseWindow = new ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.AutoDialGPSForm(this.mainMenuForm, ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.AutoDialGPSForm.WindowComeFromLocal.enter);
                                 break;
                             case GNSSBrand.Veltebex:
                             case GNSSBrand.Veltebex_v1:

@@ -146,24 +146,24 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
                             }
                             // The PIN form is told it came from this screen and receives this
                             // form.
-                            new Forms.Settings.Hardware.NavigationSetup.NewNavigationSetup.SimPinCodeForm(mainMenuForm, Forms.Settings.Hardware.NavigationSetup.NewNavigationSetup.SimPinCodeForm.WindowComeFrom.PosSystemsForm, Forms.Settings.Hardware.NavigationSetup.NewNavigationSetup.SimPinCodeForm.WhereInSequence.FirstPart, "", this) { Visible = true }.Activate();
+                            new ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.SimPinCodeForm(mainMenuForm, ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.SimPinCodeForm.WindowComeFrom.PosSystemsForm, ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.SimPinCodeForm.WhereInSequence.FirstPart, "", this) { Visible = true }.Activate();
                             DisposeAndClose();
                             break;
 
                         // SIM and version errors only open an error screen. Hardware, driver and
                         // not-found errors are also written to the exception log.
                         case GnssRoverInitializeError.SimMissing:
-                            GoToGenError(Enums.ErrorState.SimMissing);
+                            GoToGenError(ZalriVia.ErrorState.SimMissing);
                             break;
                         case GnssRoverInitializeError.SimInitializeContactCommFailure:
                         case GnssRoverInitializeError.SimPinAuthentication:
-                            GoToGenError(Enums.ErrorState.SimError);
+                            GoToGenError(ZalriVia.ErrorState.SimError);
                             break;
                         case GnssRoverInitializeError.SimLocked:
-                            GoToGenError(Enums.ErrorState.SimHolderNotLocked);
+                            GoToGenError(ZalriVia.ErrorState.SimHolderNotLocked);
                             break;
                         case GnssRoverInitializeError.AccomodationVersionTooOld:
-                            GoToGenError(Enums.ErrorState.UpgradeSoftwareToAccodomateRover);
+                            GoToGenError(ZalriVia.ErrorState.UpgradeSoftwareToAccodomateRover);
                             break;
                         case GnssRoverInitializeError.RoverComponentFailed:
                             // Failures are mapped by the failing component. A component not listed
@@ -173,7 +173,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
                                 case GnssRoverComponent.GnssEngine:
                                 case GnssRoverComponent.BaszenlaLor:
                                 case GnssRoverComponent.Radio:
-                                    GoToGenError(Enums.ErrorState.GPSHardwareFailure);
+                                    GoToGenError(ZalriVia.ErrorState.GPSHardwareFailure);
                                     // The error screen opens before the log is written, so a
                                     // failing log write happens after the screen is already shown.
                                     ZalriVia.UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.GnssController.InitializationResult.ToString(),
@@ -181,13 +181,13 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
                                                                                      mainMenuForm.CoordinatorId);
                                     break;
                                 case GnssRoverComponent.SimCard:
-                                    GoToGenError(Enums.ErrorState.GPSRadioProblem);
+                                    GoToGenError(ZalriVia.ErrorState.GPSRadioProblem);
                                     ZalriVia.UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.GnssController.InitializationResult.ToString(),
                                                                                      mainMenuForm.VersionNumber,
                                                                                    mainMenuForm.CoordinatorId);
                                     break;
                                 case GnssRoverComponent.Cellular:
-                                    GoToGenError(Enums.ErrorState.GPSCellularProblem);
+                                    GoToGenError(ZalriVia.ErrorState.GPSCellularProblem);
                                     ZalriVia.UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.GnssController.InitializationResult.ToString(),
                                                                                      mainMenuForm.VersionNumber,
                                                                                      mainMenuForm.CoordinatorId);
@@ -196,19 +196,19 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
                             break;
 
                         case GnssRoverInitializeError.RadioInitializeFailed:
-                            GoToGenError(Enums.ErrorState.GPSHardwareFailure);
+                            GoToGenError(ZalriVia.ErrorState.GPSHardwareFailure);
                             ZalriVia.UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.GnssController.InitializationResult.ToString(),
                                                                              mainMenuForm.VersionNumber,
                                                                              mainMenuForm.CoordinatorId);
                             break;
                         case GnssRoverInitializeError.RoverComponentNotFound:
-                            GoToGenError(Enums.ErrorState.RoverNotFound);
+                            GoToGenError(ZalriVia.ErrorState.RoverNotFound);
                             ZalriVia.UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.GnssController.InitializationResult.ToString(),
                                                                              mainMenuForm.VersionNumber,
                                                                              mainMenuForm.CoordinatorId);
                             break;
                         case GnssRoverInitializeError.DriverMissing:
-                            GoToGenError(Enums.ErrorState.DriversMissing);
+                            GoToGenError(ZalriVia.ErrorState.DriversMissing);
                             ZalriVia.UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.GnssController.InitializationResult.ToString(),
                                                                              mainMenuForm.VersionNumber,
                                                                              mainMenuForm.CoordinatorId);
@@ -317,7 +317,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
         private void NewButton_Pressed(object sender, EventArgs e)
         {
             // The new-system wizard starts at step 0 with a fresh struct.
-            new NewPositionSystem.PositionSystemBrandForm(mainMenuForm, PositionSystemSetupForm.WindowComeFrom.RegularWizard, 0, new PositionSystemStruct(false)) { Visible = true }.Activate();
+            new ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.PositionSystemBrandForm(mainMenuForm, PositionSystemSetupForm.WindowComeFrom.RegularWizard, 0, new PositionSystemStruct(false)) { Visible = true }.Activate();
             DisposeAndClose();
         }
 
@@ -338,7 +338,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
                                 {
                                     // Control falls to the break after this block, so the form is
                                     // still closed after the PIN form opens.
-                                    new Forms.Settings.Hardware.NavigationSetup.NewNavigationSetup.SimPinCodeForm(mainMenuForm, Forms.Settings.Hardware.NavigationSetup.NewNavigationSetup.SimPinCodeForm.WindowComeFrom.PosSystemsForm, Forms.Settings.Hardware.NavigationSetup.NewNavigationSetup.SimPinCodeForm.WhereInSequence.FirstPart, "", this) { Visible = true }.Activate();
+                                    new ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.SimPinCodeForm(mainMenuForm, ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.SimPinCodeForm.WindowComeFrom.PosSystemsForm, ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.SimPinCodeForm.WhereInSequence.FirstPart, "", this) { Visible = true }.Activate();
                                     DisposeAndClose();
                                 }
                                 else
@@ -349,33 +349,33 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
                             }
                             break;
                         case GnssRoverInitializeError.SimLocked:
-                            GoToGenError(Enums.ErrorState.SimHolderNotLocked);
+                            GoToGenError(ZalriVia.ErrorState.SimHolderNotLocked);
                             break;
                         case GnssRoverInitializeError.SimInitializeContactCommFailure:
                         case GnssRoverInitializeError.SimPinAuthentication:
-                            GoToGenError(Enums.ErrorState.SimError);
+                            GoToGenError(ZalriVia.ErrorState.SimError);
                             break;
                         case GnssRoverInitializeError.SimMissing:
-                            GoToGenError(Enums.ErrorState.SimMissing);
+                            GoToGenError(ZalriVia.ErrorState.SimMissing);
                             break;
                         case GnssRoverInitializeError.AccomodationVersionTooOld:
-                            GoToGenError(Enums.ErrorState.UpgradeSoftwareToAccodomateRover);
+                            GoToGenError(ZalriVia.ErrorState.UpgradeSoftwareToAccodomateRover);
                             break;
                         case GnssRoverInitializeError.RadioInitializeFailed:
                         case GnssRoverInitializeError.RoverComponentFailed:
-                            GoToGenError(Enums.ErrorState.GPSHardwareFailure);
+                            GoToGenError(ZalriVia.ErrorState.GPSHardwareFailure);
                             ZalriVia.UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.GnssController.InitializationResult.ToString(),
                                                                              mainMenuForm.VersionNumber,
                                                                              mainMenuForm.CoordinatorId);
                             break;
                         case GnssRoverInitializeError.RoverComponentNotFound:
-                            GoToGenError(Enums.ErrorState.RoverNotFound);
+                            GoToGenError(ZalriVia.ErrorState.RoverNotFound);
                             ZalriVia.UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.GnssController.InitializationResult.ToString(),
                                                                              mainMenuForm.VersionNumber,
                                                                              mainMenuForm.CoordinatorId);
                             break;
                         case GnssRoverInitializeError.DriverMissing:
-                            GoToGenError(Enums.ErrorState.DriversMissing);
+                            GoToGenError(ZalriVia.ErrorState.DriversMissing);
                             ZalriVia.UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.GnssController.InitializationResult.ToString(),
                                                                              mainMenuForm.VersionNumber,
                                                                              mainMenuForm.CoordinatorId);
@@ -397,7 +397,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
         /// The form is hidden rather than disposed, and the error form receives it, so it remains
         /// in memory.
         /// </summary>
-        private void GoToGenError(Enums.ErrorState errStateIncoming)
+        private void GoToGenError(ZalriVia.ErrorState errStateIncoming)
         {
             Visible = false;
             new Digging.Projects.GeneralErrorForm(this, errStateIncoming) { Visible = true }.Activate();

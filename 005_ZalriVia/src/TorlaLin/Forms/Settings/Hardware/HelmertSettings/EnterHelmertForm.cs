@@ -160,31 +160,31 @@ namespace TorlaLin.Forms.Settings.Hardware.HelmertSettings
                 case TypeOfHelmert.SevenParameters:
                     {
                         // Northing is the starting value, used for any index not matched below.
-                        NewHelmert.Helmert7PointParametersValuesForm.ValueToSet valueToSet = NewHelmert.Helmert7PointParametersValuesForm.ValueToSet.Northing;
+                        ZalriVia.MainMenu.Settings.Hardware.GPS.Helmert7PointParametersValuesForm.ValueToSet valueToSet = ZalriVia.MainMenu.Settings.Hardware.GPS.Helmert7PointParametersValuesForm.ValueToSet.Northing;
 
                         switch (listBox.SelectedIndex)
                         {
 
                             case 0:
-                                valueToSet = NewHelmert.Helmert7PointParametersValuesForm.ValueToSet.Northing;
+                                valueToSet = ZalriVia.MainMenu.Settings.Hardware.GPS.Helmert7PointParametersValuesForm.ValueToSet.Northing;
                                 break;
                             case 1:
-                                valueToSet = NewHelmert.Helmert7PointParametersValuesForm.ValueToSet.Easting;
+                                valueToSet = ZalriVia.MainMenu.Settings.Hardware.GPS.Helmert7PointParametersValuesForm.ValueToSet.Easting;
                                 break;
                             case 2:
-                                valueToSet = NewHelmert.Helmert7PointParametersValuesForm.ValueToSet.Height;
+                                valueToSet = ZalriVia.MainMenu.Settings.Hardware.GPS.Helmert7PointParametersValuesForm.ValueToSet.Height;
                                 break;
                             case 3:
-                                valueToSet = NewHelmert.Helmert7PointParametersValuesForm.ValueToSet.RotNorth;
+                                valueToSet = ZalriVia.MainMenu.Settings.Hardware.GPS.Helmert7PointParametersValuesForm.ValueToSet.RotNorth;
                                 break;
                             case 4:
-                                valueToSet = NewHelmert.Helmert7PointParametersValuesForm.ValueToSet.RotEast;
+                                valueToSet = ZalriVia.MainMenu.Settings.Hardware.GPS.Helmert7PointParametersValuesForm.ValueToSet.RotEast;
                                 break;
                             case 5:
-                                valueToSet = NewHelmert.Helmert7PointParametersValuesForm.ValueToSet.RotHeight;
+                                valueToSet = ZalriVia.MainMenu.Settings.Hardware.GPS.Helmert7PointParametersValuesForm.ValueToSet.RotHeight;
                                 break;
                             case 6:
-                                valueToSet = NewHelmert.Helmert7PointParametersValuesForm.ValueToSet.ScaleFactor;
+                                valueToSet = ZalriVia.MainMenu.Settings.Hardware.GPS.Helmert7PointParametersValuesForm.ValueToSet.ScaleFactor;
                                 break;
                             case 7:
                                 // The ellipsoid row opens the ellipsoid chooser instead of a value
@@ -197,29 +197,29 @@ namespace TorlaLin.Forms.Settings.Hardware.HelmertSettings
                         // The parameters are read from storage again, so the editor starts from
                         // the saved values, not from the rounded text in the list. false opens the
                         // editor as a single-value edit, not as the wizard.
-                        new NewHelmert.Helmert7PointParametersValuesForm(mainMenuForm, mainMenuForm.ex.ReadHelmertSevenPointHelmert(sHelmertName), false, valueToSet, sHelmertName) { Visible = true }.Activate();
+                        new ZalriVia.MainMenu.Settings.Hardware.GPS.Helmert7PointParametersValuesForm(mainMenuForm, mainMenuForm.ex.ReadHelmertSevenPointHelmert(sHelmertName), false, valueToSet, sHelmertName) { Visible = true }.Activate();
                         DisposeAndClose();
                         break;
                     }
                 case TypeOfHelmert.TwoParameters:
                     {
-                        NewHelmert.Helmert2DValuesForm.ValueToSet  valueToSet = NewHelmert.Helmert2DValuesForm.ValueToSet.Northing;
+                        ZalriVia.MainMenu.Settings.Hardware.GPS.Helmert2DValuesForm.ValueToSet  valueToSet = ZalriVia.MainMenu.Settings.Hardware.GPS.Helmert2DValuesForm.ValueToSet.Northing;
 
                         switch (listBox.SelectedIndex)
                         {
 
                             case 0:
-                                valueToSet = NewHelmert.Helmert2DValuesForm.ValueToSet.Northing;
+                                valueToSet = ZalriVia.MainMenu.Settings.Hardware.GPS.Helmert2DValuesForm.ValueToSet.Northing;
                                 break;
                             case 1:
-                                valueToSet = NewHelmert.Helmert2DValuesForm.ValueToSet.Easting;
+                                valueToSet = ZalriVia.MainMenu.Settings.Hardware.GPS.Helmert2DValuesForm.ValueToSet.Easting;
                                 break;
                             case 2:
                                 // Index 2 is the single rotation row of the 2D layout.
-                                valueToSet = NewHelmert.Helmert2DValuesForm.ValueToSet.RotHeight;
+                                valueToSet = ZalriVia.MainMenu.Settings.Hardware.GPS.Helmert2DValuesForm.ValueToSet.RotHeight;
                                 break;
                             case 3:
-                                valueToSet = NewHelmert.Helmert2DValuesForm.ValueToSet.ScaleFactor;
+                                valueToSet = ZalriVia.MainMenu.Settings.Hardware.GPS.Helmert2DValuesForm.ValueToSet.ScaleFactor;
                                 break;
                             case 4:
                                 // Index 4 is the ellipsoid row in the five-row layout.
@@ -227,7 +227,7 @@ namespace TorlaLin.Forms.Settings.Hardware.HelmertSettings
                                 DisposeAndClose();
                                 return;
                         }
-                        new NewHelmert.Helmert2DValuesForm(mainMenuForm, mainMenuForm.ex.ReadHelmert2D(sHelmertName), false, valueToSet, sHelmertName) { Visible = true }.Activate();
+                        new ZalriVia.MainMenu.Settings.Hardware.GPS.Helmert2DValuesForm(mainMenuForm, mainMenuForm.ex.ReadHelmert2D(sHelmertName), false, valueToSet, sHelmertName) { Visible = true }.Activate();
                         DisposeAndClose();
                         break;
                     }

@@ -70,14 +70,14 @@ namespace TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm
             // position system. The list form is opened only after the deletion call returns.
             mainMenuForm.ex.DeleteProjection(sProjection, ref mainMenuForm.gpsInformation.positionSystemStruct, mainMenuForm);
 
-            new GPS.EnterPositionSystemForms.PredefinedProjectionForm(mainMenuForm, 0, false) { Visible = true }.Activate();
+            new ZalriVia.MainMenu.Settings.Hardware.GPS.PredefinedProjectionForm(mainMenuForm, 0, false) { Visible = true }.Activate();
             DisposeAndClose();
         }
 
         private void NoButton_Pressed(object sender, EventArgs e)
         {
             // Same target as Yes, but nothing is deleted.
-            new GPS.EnterPositionSystemForms.PredefinedProjectionForm(mainMenuForm, 0, false) { Visible = true }.Activate();
+            new ZalriVia.MainMenu.Settings.Hardware.GPS.PredefinedProjectionForm(mainMenuForm, 0, false) { Visible = true }.Activate();
             DisposeAndClose();
         }
 

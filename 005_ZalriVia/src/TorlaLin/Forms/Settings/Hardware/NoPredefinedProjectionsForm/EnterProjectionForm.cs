@@ -122,11 +122,11 @@ namespace TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm
             // in both cases.
             switch (proParams.typeOfProjection) 
             {
-                case Enums.TYpeOfProjection.Gauss_Krueger:
-                case Enums.TYpeOfProjection.GK_3DegreeGerman:
+                case ZalriVia.TYpeOfProjection.Gauss_Krueger:
+                case ZalriVia.TYpeOfProjection.GK_3DegreeGerman:
                     listBox.AddItem(mainMenuForm.allTextStrings.Projection_CentralMeridian);
                     break;
-                case Enums.TYpeOfProjection.doubleStereographic:
+                case ZalriVia.TYpeOfProjection.doubleStereographic:
                     listBox.AddItem(mainMenuForm.allTextStrings.Projection_EastOrigin);
                     break;
             }
@@ -146,7 +146,7 @@ namespace TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm
 
         private void BackButton_Pressed(object sender, EventArgs e)
         {
-            new GPS.EnterPositionSystemForms.PredefinedProjectionForm(mainMenuForm, 0, false) { Visible = true }.Activate();
+            new ZalriVia.MainMenu.Settings.Hardware.GPS.PredefinedProjectionForm(mainMenuForm, 0, false) { Visible = true }.Activate();
             DisposeAndClose();
         }
 

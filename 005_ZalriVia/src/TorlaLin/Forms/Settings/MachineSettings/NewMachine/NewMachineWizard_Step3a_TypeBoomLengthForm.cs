@@ -349,7 +349,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                     #region case Constructor2_AccessedFromNewMachineWizard_Summary:
                     case enumClassCreatedBy.Constructor2_AccessedFromNewMachineWizard_Summary:
                         //create calculator
-                        calculator = new DrawingClasses.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
+                        calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
 
                         //fill max-value
                         calculator.Text = newMachineWizard_TemporaryStore.BoomLength;
@@ -435,7 +435,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                     #region case Constructor4_AccessedFromDiggingWarningsForm_EntireMachineMissing:
                     case enumClassCreatedBy.Constructor4_AccessedFromDiggingWarningsForm_EntireMachineMissing:
                         //create calculator
-                        calculator = new DrawingClasses.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
+                        calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
 
                         //fill max-value
                         calculator.Text = newMachineWizard_TemporaryStore.BoomLength;

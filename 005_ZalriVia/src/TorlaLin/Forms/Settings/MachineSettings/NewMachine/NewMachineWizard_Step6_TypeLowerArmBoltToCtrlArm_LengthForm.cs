@@ -47,7 +47,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
     public class NewMachineWizard_Step6_TypeLowerArmBoltToCtrlArm_LengthForm : ZalriViaForm
     {
         Controls.PictureBoxButton CalculatorButton;
-       DrawingClasses.GraphicClasses.Calculator calculator;
+       ZalriVia.GraphicClasses.Calculator calculator;
         ZalriViaForm NextForm;
         /// <summary>
         /// Warning limits start in the base unit and are converted to the current measuring unit in
@@ -193,7 +193,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                 switch (ClassCreatedBy)
                 {
                     case enumClassCreatedBy.Constructor1_Default:
-                        calculator = new DrawingClasses.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
+                        calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
                         // Prefilling from the temporary store keeps the typed value when the
                         // operator goes back and forth through the wizard.
                         calculator.Text = newMachineWizard_TemporaryStore.LengthLowerArmBoltToCtrlArm;
@@ -205,7 +205,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                         break;
 
                     case enumClassCreatedBy.Constructor2_AccessedFromNewMachineWizard_Summary:
-                        calculator = new DrawingClasses.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
+                        calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
                         calculator.Text = newMachineWizard_TemporaryStore.LengthLowerArmBoltToCtrlArm;
 
                         mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -215,7 +215,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                         break;
 
                     case enumClassCreatedBy.Constructor22_AccessedFromNewMachineWizard_Summary_via_DiggingWarningsForm:
-                        calculator = new DrawingClasses.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
+                        calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
                         calculator.Text = newMachineWizard_TemporaryStore.LengthLowerArmBoltToCtrlArm;
 
                         mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -226,7 +226,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 
                     case enumClassCreatedBy.Constructor3_AccessedFromEnterMachineForm:
                     case enumClassCreatedBy.Constructor6_AccesedFromTroubleShootWizard:
-                        calculator = new DrawingClasses.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
+                        calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
 
                         // A saved length is shown only when it is greater than zero. Zero or a
                         // negative value leaves the calculator at its initial text.
@@ -239,7 +239,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                         break;
 
                     case enumClassCreatedBy.Constructor4_AccessedFromDiggingWarningsForm_EntireMachineMissing:
-                        calculator = new DrawingClasses.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
+                        calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
                         calculator.Text = newMachineWizard_TemporaryStore.LengthLowerArmBoltToCtrlArm;
 
                         mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -254,7 +254,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                         // No prefill follows because this path opens when the value is missing.
                         sCurrentExcavatorName = mainMenuForm.ex.GetCurrentExcavatorName;
 
-                        calculator = new DrawingClasses.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
+                        calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
 
                         mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
                         NavigationButtonSettings();
@@ -684,7 +684,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
         {
             // The calculator is created only so GoForward can read calculator.Text. Nothing sets
             // its text, so on this path the stored length becomes the calculator's initial text.
-            calculator = new DrawingClasses.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
+            calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
             // bGoingBack is set by BackButton_Pressed on the following step. A skipped step
             // reached while going back keeps moving backwards instead of bouncing forward again.
             if (newMachineWizard_TemporaryStore.bGoingBack) GoBack();

@@ -12,10 +12,10 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
     /// Shows the APN, APN user name and APN password for the current position system, lets each be
     /// edited, and can fill all three from the SIM card's service provider.
     /// </summary>
-    internal class ApnSettingsForm : GraphicClasses.ZalriViaForm
+    internal class ApnSettingsForm : TorlaLin.Forms.ZalriViaForm
     {
-        GraphicClasses.PictureBoxButton BackButton, DetailsButton, RefreshButton;
-        GraphicClasses.TwoColumnListBox listBox;
+        TorlaLin.Controls.PictureBoxButton BackButton, DetailsButton, RefreshButton;
+        TorlaLin.DrawingClasses.GraphicClasses.TwoColumnListBox listBox;
         private int iSelectedIndexToReturn; 
         private SetApnForm setApn;
         private bool bForceRestart;
@@ -39,7 +39,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             DetailsButton = mainMenuForm.gmc.buttonMet.GetRegularViewButton(mainMenuForm,this); 
             DetailsButton.Pressed += new EventHandler(SaveButton_Pressed); 
 
-            listBox = new GraphicClasses.TwoColumnListBox(this, mainMenuForm);
+            listBox = new TorlaLin.DrawingClasses.GraphicClasses.TwoColumnListBox(this, mainMenuForm);
             listBox.AddItem(mainMenuForm.allTextStrings.Cellular_APN);
             // Rows 0, 1 and 2 are APN, user name and password; RefreshButton_Pressed and
             // SaveButton_Pressed rely on this order.

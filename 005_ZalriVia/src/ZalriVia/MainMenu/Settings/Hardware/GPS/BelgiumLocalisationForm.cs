@@ -166,7 +166,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 			bool bForward = true;
 			// Placeholder for an index outside 0 to 5. In that case an empty form is shown and
 			// this one closes.
-			TorlaLin.Forms.ZalriViaForm formZalriVia = new GraphicClasses.ZalriViaForm();
+			TorlaLin.Forms.ZalriViaForm formZalriVia = new TorlaLin.Forms.ZalriViaForm();
 			switch(listBox.SelectedIndex)
 			{
 				case 0:

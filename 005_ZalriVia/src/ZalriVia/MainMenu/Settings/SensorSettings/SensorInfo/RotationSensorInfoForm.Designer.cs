@@ -5,8 +5,8 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.SensorInfo
         private const int AngleStart = 4;
 
         private System.Windows.Forms.Timer windowsFormsTimer;
-        private GraphicClasses.PictureBoxButton BackButton;
-        private GraphicClasses.TwoColumnListBox listBox;
+        private TorlaLin.Controls.PictureBoxButton BackButton;
+        private TorlaLin.DrawingClasses.GraphicClasses.TwoColumnListBox listBox;
         private Hardware.SensorSettings.ExternalSensors.RoationSensors.RotationSensorClass rotationSensor;
         private string sensorName;
 

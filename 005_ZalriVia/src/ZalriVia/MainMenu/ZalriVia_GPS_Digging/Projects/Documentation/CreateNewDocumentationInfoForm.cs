@@ -60,7 +60,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
         string lastCategory = String.Empty;
         string lastCode = String.Empty;
 
-        internal CreateNewDocumentationInfoForm(MainMenuForm mainMenuFormIncoming, ToGoToWhenBackPushed toGoToWhenBackPushedIncoming, string sProjectNameIncoming, string sDocumentationNameIncoming, ZalriVia_GPS_Digging.Projects.NewProjects.ZalriViaProjectsValues.ToReturnTo toReturnToIncoming, ZalriVia_DiggingForm dummyGPSDigIncoming)
+        internal CreateNewDocumentationInfoForm(MainMenuForm mainMenuFormIncoming, ToGoToWhenBackPushed toGoToWhenBackPushedIncoming, string sProjectNameIncoming, string sDocumentationNameIncoming, TorlaLin.HelpClasses.ZalriViaProjectsValues.ToReturnTo toReturnToIncoming, ZalriVia_DiggingForm dummyGPSDigIncoming)
         {
             InitializeComponent();
             this.dummyGPSDig = dummyGPSDigIncoming;
@@ -82,7 +82,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
         /// Edit overload: changeThisItem fills the fields, and on save it is removed before the new
         /// entry is added.
         /// </summary>
-        internal CreateNewDocumentationInfoForm(MainMenuForm mainMenuFormIncoming, ToGoToWhenBackPushed toGoToWhenBackPushedIncoming, string sProjectNameIncoming, string sDocumentationNameIncoming, ZalriVia_GPS_Digging.Projects.NewProjects.ZalriViaProjectsValues.ToReturnTo toReturnToIncoming, ZalriVia_DiggingForm dummyGPSDigIncoming, ClassDefinitions.CodeListClass.SingleCodeList changeThisItem)
+        internal CreateNewDocumentationInfoForm(MainMenuForm mainMenuFormIncoming, ToGoToWhenBackPushed toGoToWhenBackPushedIncoming, string sProjectNameIncoming, string sDocumentationNameIncoming, TorlaLin.HelpClasses.ZalriViaProjectsValues.ToReturnTo toReturnToIncoming, ZalriVia_DiggingForm dummyGPSDigIncoming, ClassDefinitions.CodeListClass.SingleCodeList changeThisItem)
         {
             InitializeComponent();
             this.dummyGPSDig = dummyGPSDigIncoming;
@@ -230,7 +230,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
         {
             if (!closePressed)
             {
-                GraphicClasses.VariousForms.WriteInfoForm writeInfoForm = new TorlaLin.Forms.WriteInfoForm(mainMenuForm, label.Text, true);
+                TorlaLin.Forms.WriteInfoForm writeInfoForm = new TorlaLin.Forms.WriteInfoForm(mainMenuForm, label.Text, true);
                 writeInfoForm.Enabled = true;
                 DialogResult dialogResult = writeInfoForm.ShowDialog();
 
@@ -352,7 +352,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
 
         #region Private Declarations
         
-        private ZalriVia_GPS_Digging.Projects.NewProjects.ZalriViaProjectsValues.ToReturnTo toReturnTo;
+        private TorlaLin.HelpClasses.ZalriViaProjectsValues.ToReturnTo toReturnTo;
 
         private ZalriVia_DiggingForm dummyGPSDig;
         private ToGoToWhenBackPushed toGoToWhenBackPushed;

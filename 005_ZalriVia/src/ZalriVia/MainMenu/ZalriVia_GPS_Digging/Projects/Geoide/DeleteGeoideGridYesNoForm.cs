@@ -9,10 +9,10 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
     /// Confirmation screen for deleting a geoid grid; both answers return to the grid list for the
     /// same grid type.
     /// </summary>
-    internal class DeleteGeoideGridYesNoForm : GraphicClasses.ZalriViaForm
+    internal class DeleteGeoideGridYesNoForm : TorlaLin.Forms.ZalriViaForm
     {
-        private GraphicClasses.PictureBoxButton YesButton;
-        private GraphicClasses.PictureBoxButton NoButton;
+        private TorlaLin.Controls.PictureBoxButton YesButton;
+        private TorlaLin.Controls.PictureBoxButton NoButton;
         private string sGeoide;
         private GeoideFormGrid.TypeGrid typeGrid;
         private System.ComponentModel.IContainer components;

@@ -449,7 +449,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket.TiltForms
                 case enumClassCreatedBy.Constructor4_AccessedFromDiggingWarningsForm_EntireBucketMissing:
                     // The step counter is drawn only inside the new bucket wizard with a tilt
                     // bucket. In every other case an empty string is drawn at the same place.
-                    if (newBucketWizard_TemporaryStore.BucketType == Enums.TypeOfBucketEnum.tilt)
+                    if (newBucketWizard_TemporaryStore.BucketType == ZalriVia.TypeOfBucketEnum.tilt)
                     {
                         temp = "8/10";
                     }
@@ -726,11 +726,11 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket.TiltForms
             {
                 if (ClassCreatedBy == enumClassCreatedBy.Constructor3_AccessedFromEnterBucketForm)
                 {
-                    Enums.TypeOfBucketEnum typeOfBucket = mainMenuForm.ex.ReadTypeOfBucket(sBucketName);
+                    ZalriVia.TypeOfBucketEnum typeOfBucket = mainMenuForm.ex.ReadTypeOfBucket(sBucketName);
                     float fLengthBucketTiltToBucketTip = mainMenuForm.ex.ReadLengthBucketTiltToBucketTip(sBucketName);
                     float fLengthFront = mainMenuForm.ex.ReadBuFrontLength(sBucketName);
 
-                    if (typeOfBucket == Enums.TypeOfBucketEnum.tilt)
+                    if (typeOfBucket == ZalriVia.TypeOfBucketEnum.tilt)
                     {
                         // The float is converted to double through its text, so 0.1f becomes 0.1
                         // rather than the widened 0.100000001490116.

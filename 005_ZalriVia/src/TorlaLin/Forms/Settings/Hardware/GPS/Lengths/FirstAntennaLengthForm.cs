@@ -94,11 +94,11 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.Lengths
 
                 // The calculator must exist before ButtonSettings and DrawPicture run, because
                 // ButtonSettings reads calculator.Location and DrawPicture reads calculator.Text.
-                calculator = new DrawingClasses.GraphicClasses.Calculator(this, true, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
+                calculator = new ZalriVia.GraphicClasses.Calculator(this, true, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
                 
                 // The handler is attached before the start value is written below, so any
                 // TextChanged raised by that write already redraws the picture.
-                calculator.TextChanged += new DrawingClasses.GraphicClasses.Calculator.TextChangedEventHandler(calculator_TextChanged);
+                calculator.TextChanged += new ZalriVia.GraphicClasses.Calculator.TextChangedEventHandler(calculator_TextChanged);
 
                 mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -142,7 +142,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.Lengths
                         // The auxiliary antenna's placeholder "-" is shown with the panel not in
                         // focus. Because the text contains "-", DrawPicture picks the
                         // negative-side picture for it.
-                        calculator.textPanelModeEnum = DrawingClasses.GraphicClasses.Calculator.TextPanelMode.NotInFocus;
+                        calculator.textPanelModeEnum = ZalriVia.GraphicClasses.Calculator.TextPanelMode.NotInFocus;
                         calculator.Text = "-";
                     }
                 }

@@ -81,7 +81,7 @@ namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriV
                 // Only the ZalriVia receiver path fills corrArray. The other path parses the
                 // stored mountpoint list into names and descriptions only.
                 var err = mainMenuForm.GnssController.GetMountPoints(out sMountPoints, out sMountPointDescriptions, out corrArray, this.cellSettings);
-                if (err != Enums.ErrorState.OK)
+                if (err != ZalriVia.ErrorState.OK)
                 {
                     // On failure the error form is shown and this form is hidden. The rest of
                     // setup still runs, and the form is hidden again at the end.

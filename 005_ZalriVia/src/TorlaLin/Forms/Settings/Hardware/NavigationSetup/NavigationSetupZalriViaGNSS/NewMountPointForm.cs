@@ -27,7 +27,7 @@ namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriV
         /// Must be 0, 1 or 2. Other values create neither buttons nor a keyboard.
         /// </summary>
         private int iWhereToStart;
-        Structs.NTRIPCasterStruct mountPointStruct;
+        ZalriVia.NTRIPCasterStruct mountPointStruct;
 
         private bool bSummaryReached;
 
@@ -36,7 +36,7 @@ namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriV
         /// domain name, 2 for the port. Each step opens a new instance of this form and passes
         /// mountPointStruct on with the values entered so far.
         /// </summary>
-        public NewMountPointForm(MainMenu.MainMenuForm mainMenuFormIncoming, string sSelectNameIncong, int iSelectedIndexIncoming, CorrectionSignalSource correctionSignalSourceIncoming, bool bWizardIncoming, CellularSettingsStruct baszenlaLorSettingsIncoming, bool bFromDiggingWarningsFormIncoming, int iWhereToStartIncoming, Structs.NTRIPCasterStruct mountPointStructIncoming, bool bSummaryReachedIncoming)
+        public NewMountPointForm(MainMenu.MainMenuForm mainMenuFormIncoming, string sSelectNameIncong, int iSelectedIndexIncoming, CorrectionSignalSource correctionSignalSourceIncoming, bool bWizardIncoming, CellularSettingsStruct baszenlaLorSettingsIncoming, bool bFromDiggingWarningsFormIncoming, int iWhereToStartIncoming, ZalriVia.NTRIPCasterStruct mountPointStructIncoming, bool bSummaryReachedIncoming)
         {
 
             InitializeComponent();
@@ -157,7 +157,7 @@ namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriV
                     }
                     else
                     {
-                        Digging.Projects.GeneralErrorForm form = new Digging.Projects.GeneralErrorForm((ZalriViaForm)this, Enums.ErrorState.NotValid);
+                        Digging.Projects.GeneralErrorForm form = new Digging.Projects.GeneralErrorForm((ZalriViaForm)this, ZalriVia.ErrorState.NotValid);
                         form.Visible = true;
                         form.Activate();
                     }

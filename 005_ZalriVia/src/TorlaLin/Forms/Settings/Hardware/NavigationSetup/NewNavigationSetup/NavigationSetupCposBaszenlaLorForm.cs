@@ -59,7 +59,7 @@ namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NewNavigationSetup
                 // This form is passed to the confirmation form along with the next form instead of
                 // being closed here.
                 case 0:
-                    new TellThingsHaveBeenChosenForm(this, new NavigationSetupZalriViaGNSS.SetConnectToZalriViaGNSSBaszenlaLorSettingsForm(this.mainMenuForm, this.sNameOfSystem, 0, true, default(BaszenlaLorSettingsStruct), this.bFromDiggingWarning, false), this.mainMenuForm, this.listbox.ItemName(this.listbox.SelectedIndex), this.mainMenuForm.allTextStrings.Navigation_Choose)
+                    new TellThingsHaveBeenChosenForm(this, new ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.SetConnectToZalriViaGNSSBaszenlaLorSettingsForm(this.mainMenuForm, this.sNameOfSystem, 0, true, default(BaszenlaLorSettingsStruct), this.bFromDiggingWarning, false), this.mainMenuForm, this.listbox.ItemName(this.listbox.SelectedIndex), this.mainMenuForm.allTextStrings.Navigation_Choose)
                     {
                         Visible = true
                     }.Activate();
@@ -110,7 +110,7 @@ namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NewNavigationSetup
                     {
                         // The cell settings form opens whether or not the connection succeeded.
                         // This form is handed to it and then closed below.
-                        NavigationSetupZalriViaGNSS.SetCellZalriViaGNSSSettingsForm setCellZalriViaGNSSSettingsForm = new NavigationSetupZalriViaGNSS.SetCellZalriViaGNSSSettingsForm(this.mainMenuForm, this.sNameOfSystem, 0, true, CorrectionSignalSource.CPOS, default(ZalriVia.Structs.CellularSettingsStruct), this.bFromDiggingWarning, this, true);
+                        ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.SetCellZalriViaGNSSSettingsForm setCellZalriViaGNSSSettingsForm = new ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.SetCellZalriViaGNSSSettingsForm(this.mainMenuForm, this.sNameOfSystem, 0, true, CorrectionSignalSource.CPOS, default(ZalriVia.Structs.CellularSettingsStruct), this.bFromDiggingWarning, this, true);
                         try
                         {
                             setCellZalriViaGNSSSettingsForm.Visible = true;

@@ -86,7 +86,7 @@ namespace TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm.NewProjec
                 {
                     // The error form opens with this form as its owner. This form is not closed,
                     // so the name can be changed.
-                    new Forms.Digging.Projects.GeneralErrorForm(this, Enums.ErrorState.ProjectNameAlreadyExists) { Visible = true }.Activate();
+                    new Forms.Digging.Projects.GeneralErrorForm(this, ZalriVia.ErrorState.ProjectNameAlreadyExists) { Visible = true }.Activate();
                 }
 
                 #endregion //NEW NAME IS TAKEN ALREADY -> SHOW ERROR MESSAGE
@@ -109,7 +109,7 @@ namespace TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm.NewProjec
         private void BackButton_Pressed(object sender, EventArgs e)
         {
             // Leaves the wizard for the projection list without storing anything.
-            new GPS.EnterPositionSystemForms.PredefinedProjectionForm(mainMenuForm, 0, false) { Visible = true }.Activate();
+            new ZalriVia.MainMenu.Settings.Hardware.GPS.PredefinedProjectionForm(mainMenuForm, 0, false) { Visible = true }.Activate();
             DisposeAndClose();
         }
 

@@ -86,7 +86,7 @@ namespace TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm.NewProjec
         private Controls.PictureBoxButton NextButton;
         private Controls.PictureBoxButton CalculatorButton;
         string sHelmertName;
-        DrawingClasses.GraphicClasses.Calculator calculator;
+        ZalriVia.GraphicClasses.Calculator calculator;
         ValueToSet valueToSet;
         bool bWizard;
         ProjectionParameters projectionParam;

@@ -152,8 +152,8 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewNavigationSetup
                 else
                 {
 
-                        NewPositionSystem.NavigationSetupCposBaszenlaLorForm navigationSetupCposBaszenlaLorForm =
-                            new NewPositionSystem.NavigationSetupCposBaszenlaLorForm(
+                        TorlaLin.Forms.Settings.Hardware.NavigationSetup.NewNavigationSetup.NavigationSetupCposBaszenlaLorForm navigationSetupCposBaszenlaLorForm =
+                            new TorlaLin.Forms.Settings.Hardware.NavigationSetup.NewNavigationSetup.NavigationSetupCposBaszenlaLorForm(
                                 mainMenuForm,
 
                                 keyBoard.Text,

@@ -491,7 +491,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                     mainMenuForm.ex.WriteBaseSettings(sName, baszenlaLorSettings);
 
                     //Navigation form
-                    new EnterPositionSystemForms.NavigationSetupForm(mainMenuForm, bFromDiggingWarningsForm, true,
+                    new ZalriVia.MainMenu.Settings.Hardware.GPS.NavigationSetupForm(mainMenuForm, bFromDiggingWarningsForm, true,
                         false)
                     {
                         Visible = true
@@ -575,7 +575,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                 iSummaryEnterSelectedIndex--;
                 if (iSummaryEnterSelectedIndex < 0)
                 {
-                    new EnterPositionSystemForms.NavigationSetupForm(mainMenuForm, bFromDiggingWarningsForm,
+                    new ZalriVia.MainMenu.Settings.Hardware.GPS.NavigationSetupForm(mainMenuForm, bFromDiggingWarningsForm,
                         false, false)
                     {
                         Visible = true

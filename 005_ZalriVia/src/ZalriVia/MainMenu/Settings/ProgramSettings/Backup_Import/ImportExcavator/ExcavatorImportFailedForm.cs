@@ -125,7 +125,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.ImportExcavat
 		#region EventHandlers
 		private void OKButton_Pressed(object sender, EventArgs e)
 		{
-			new MainMenu.Settings.ProgramSettings.Backup_Import.BackupImportForm(mainMenuForm) { Visible = true }.Activate();			
+			new TorlaLin.Forms.Settings.Backup_Import.BackupImportForm(mainMenuForm) { Visible = true }.Activate();			
 			DisposeAndClose();
 		}
 		#endregion

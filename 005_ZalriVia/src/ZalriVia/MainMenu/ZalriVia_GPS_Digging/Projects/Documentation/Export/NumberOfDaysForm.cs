@@ -52,7 +52,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export
 
         #region Contructor
 
-        internal NumberOfDaysForm(MainMenuForm mainMenuFormIncoming, string sProjectNameIncoming, ExportDocSettings exportDocSettingsIncoming, ZalriVia_GPS_Digging.Projects.NewProjects.ZalriViaProjectsValues.ToReturnTo toReturnToIncoming)
+        internal NumberOfDaysForm(MainMenuForm mainMenuFormIncoming, string sProjectNameIncoming, ExportDocSettings exportDocSettingsIncoming, TorlaLin.HelpClasses.ZalriViaProjectsValues.ToReturnTo toReturnToIncoming)
         {
             InitializeComponent();
             toReturnTo = toReturnToIncoming;
@@ -169,7 +169,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export
         #endregion
 
         #region Private Declarations
-        private ZalriVia_GPS_Digging.Projects.NewProjects.ZalriViaProjectsValues.ToReturnTo toReturnTo;
+        private TorlaLin.HelpClasses.ZalriViaProjectsValues.ToReturnTo toReturnTo;
      
         private PictureBoxButton BackButton;
         private PictureBoxButton NextButton;
