@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using ZalriVia.Business.Kinematics;
 using ZalriVia.MachineSensors.Models;
+using ZalriVia.MachineSensors.AngleSensors;
 
 namespace ZalriVia.Sensor
 {

@@ -16,6 +16,7 @@ using TorlaLin.Forms.Sensor;
 using ZalriVia.MachineSensors;
 using ZalriVia.MachineSensors.Models;
 using TorlaLin.Sensor;
+using ZalriVia.MachineSensors.AngleSensors;
 
 #endregion
 

@@ -15,6 +15,7 @@ using TorlaLin.Forms.Sensor;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using System.Drawing;
+using ZalriVia.MachineSensors.AngleSensors;
 
 namespace ZalriVia.Forms.Sensor
 {

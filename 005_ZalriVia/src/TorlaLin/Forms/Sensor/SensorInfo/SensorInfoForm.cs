@@ -944,7 +944,7 @@ namespace TorlaLin.Forms.Sensor.SensorInfo
 
                     // Firmware is found by matching the serial against the wired sensor tree. If
                     // no sensor matches, the row stays empty. The loop stops at the first match.
-                    foreach (ZalriVia.MachineSensors.Models.ISensor sensor in mainMenuForm.serialPortSupervisor.WiredSensorLogic.SensorTree.Sensors)
+                    foreach (ZalriVia.MachineSensors.AngleSensors.ISensor sensor in mainMenuForm.serialPortSupervisor.WiredSensorLogic.SensorTree.Sensors)
                     {
                         if (sensor.SerialNumber == sSerial)
                         {

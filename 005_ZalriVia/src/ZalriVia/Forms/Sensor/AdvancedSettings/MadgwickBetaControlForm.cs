@@ -9,6 +9,7 @@ using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using ZalriVia.MachineSensors.Models;
 using System.Threading;
 using ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings;
+using ZalriVia.MachineSensors.AngleSensors;
 
 namespace ZalriVia.Forms.Sensor.AdvancedSettings
 {
