@@ -106,11 +106,7 @@ namespace TorlaLin.Controls
        /// Public, so code outside the class can read and set the pressed state directly.
        /// </summary>
        public bool bButtonPressed;
-       /// <summary>
-       /// Each member's ordinal equals its pixel count. None is 0, One_Pixel is 1, and so on up to
-       /// Four_Pixels at 4. Reordering the members changes that mapping.
-       /// </summary>
-       enum enumPixelThicknessOfBorderLines {None,One_Pixel,Two_Pixels, Three_Pixels ,Four_Pixels,};
+
        private enumPixelThicknessOfBorderLines PixelThicknessOfBorderLines;
        private System.Drawing.SolidBrush TextBrush;
        private System.Drawing.SolidBrush SecondTextBrush;

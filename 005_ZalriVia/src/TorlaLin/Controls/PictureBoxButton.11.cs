@@ -7,18 +7,17 @@ using ZalriVia.Common.ConfigurationManagement;
 
 namespace TorlaLin.Controls
 {
-    public class PictureBoxButton : PictureBox
+    public partial class PictureBoxButton : PictureBox
     {
-        public Rectangle rectImage { set; get; }
+
         private bool bButtonPressed;
         private int iButtonType_Constructor7;
         private bool useTimeLimit = false;
         private bool skipTimeLimit = false;
         private bool ignoreNext = false;
         private bool bKeepBottonDown;
-        private int iPixelsToMoveButtonWhenPressed;
 
-        public HighPerformanceTimer timeWhenDown;
+
         private double timeLimitDown;
         public double TimeLimitDown
         {

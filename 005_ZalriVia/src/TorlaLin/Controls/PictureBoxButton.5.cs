@@ -88,16 +88,10 @@ namespace TorlaLin.Controls
 
         private MainMenuForm mainMenuForm;
 
-        private int iXImagePosition;
-        private int iYImagePosition;
-        private int iImageWidthReduction;
-        private int iImageHeightReduction;
-        
-        public Rectangle rectImage
-        {
-            get { return _rectImage; }
-            set { _rectImage = value; }
-        }
+
+
+
+
 
         #endregion
 

@@ -26,107 +26,88 @@ namespace TorlaLin.Controls
         private int iImageWidthReduction =60;
         private int iImageHeightReduction = 60;
 
-        SolidBrush sb;
         Graphics MeasureString;
 
-        Pen LevelOneTopTargetArrowPen;
-        Pen LevelTwoTopTargetArrowPen;
-        Pen LevelThreeTopTargetArrowPen;
-        Pen LevelFourTopTargetArrowPen;
-        Pen LevelFiveTopTargetArrowPen;
-        Pen LevelSixTopTargetArrowPen;
-        Pen LevelSevenTopTargetArrowPen;
-        Pen LevelEightTopTargetArrowPen;
-
-        Pen LevelOneBottomTargetArrowPen;
-        Pen LevelTwoBottomTargetArrowPen;
-        Pen LevelThreeBottomTargetArrowPen;
-        Pen LevelFourBottomTargetArrowPen;
-        Pen LevelFiveBottomTargetArrowPen;
-        Pen LevelSixBottomTargetArrowPen;
-        Pen LevelSevenBottomTargetArrowPen;
-        Pen LevelEightBottomTargetArrowPen;
-
-        Pen LevelOneLeftTargetArrowPen;
-        Pen LevelTwoLeftTargetArrowPen;
-        Pen LevelThreeLeftTargetArrowPen;
-        Pen LevelFourLeftTargetArrowPen;
-        Pen LevelFiveLeftTargetArrowPen;
-        Pen LevelSixLeftTargetArrowPen;
-        Pen LevelSevenLeftTargetArrowPen;
-        Pen LevelEightLeftTargetArrowPen;
-
-        Pen LevelOneRightTargetArrowPen;
-        Pen LevelTwoRightTargetArrowPen;
-        Pen LevelThreeRightTargetArrowPen;
-        Pen LevelFourRightTargetArrowPen;
-        Pen LevelFiveRightTargetArrowPen;
-        Pen LevelSixRightTargetArrowPen;
-        Pen LevelSevenRightTargetArrowPen;
-        Pen LevelEightRightTargetArrowPen;
 
 
 
-        Pen LevelOneTopPushedPen;
-        Pen LevelTwoTopPushedPen;
-        Pen LevelThreeTopPushedPen;
-        Pen LevelFourTopPushedPen;
-        Pen LevelFiveTopPushedPen;
-        Pen LevelSixTopPushedPen;
-        Pen LevelSevenTopPushedPen;
-        Pen LevelEightTopPushedPen;
 
-        Pen LevelOneBottomPushedPen;
-        Pen LevelTwoBottomPushedPen;
-        Pen LevelThreeBottomPushedPen;
-        Pen LevelFourBottomPushedPen;
-        Pen LevelFiveBottomPushedPen;
-        Pen LevelSixBottomPushedPen;
-        Pen LevelSevenBottomPushedPen;
-        Pen LevelEightBottomPushedPen;
 
-        Pen LevelOneLeftPushedPen;
-        Pen LevelTwoLeftPushedPen;
-        Pen LevelThreeLeftPushedPen;
-        Pen LevelFourLeftPushedPen;
-        Pen LevelFiveLeftPushedPen;
-        Pen LevelSixLeftPushedPen;
-        Pen LevelSevenLeftPushedPen;
-        Pen LevelEightLeftPushedPen;
-        
-        Pen LevelOneRightPushedPen;
-        Pen LevelTwoRightPushedPen;
-        Pen LevelThreeRightPushedPen;
-        Pen LevelFourRightPushedPen;
-        Pen LevelFiveRightPushedPen;
-        Pen LevelSixRightPushedPen;
-        Pen LevelSevenRightPushedPen;
-        Pen LevelEightRightPushedPen;
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
 
 
         Bitmap image;
-        bool bButtonPressed;
+
 
         /// <summary>
         /// Started on press so the hold time can be compared with timeLimitDown; it is public so
         /// other code can read or reset it.
         /// </summary>
         public HighPerformanceTimer timeWhenDown = new HighPerformanceTimer();
-        /// <summary>
-        /// Hold time limit used together with useTimeLimit, in the units HighPerformanceTimer
-        /// reports.
-        /// </summary>
-        double timeLimitDown = 1;
 
-        /// <summary>
-        /// This constructor always sets four-pixel borders, whatever the caller passes.
-        /// </summary>
-        enumPixelThicknessOfBorderLines PixelThicknessOfBorderLines;
+
 
         SolidBrush TextBrush;
         SolidBrush SecondTextBrush;
-        Color colButtonBackColor;
-        Color colButtonBackColorWhenPressed;
+
+
         Color TextColor;
         Color SecondTextColor;
 
@@ -171,31 +152,19 @@ namespace TorlaLin.Controls
 
 
         /// <summary>
-        /// Records which constructor built the button, so later drawing can tell which fields were
-        /// filled in.
-        /// </summary>
-        enumClassCreatedBy ClassCreatedBy;
-
-        /// <summary>
         /// Each of these holds a button type for one constructor only and stays zero for buttons
         /// built another way.
         /// </summary>
         int iButtonType_Constructor4;
-        int iButtonType_Constructor5;
+
         int iButtonType_Constructor6;
-        int iButtonType_Constructor7;
+
         int iButtonType_Constructor8;
 
 
         Calculator calculator;
         Graphics ColorBitmapGraphics;
 
-
-
-
-
-
-        MainMenuForm mainMenuForm;
 
 
         /// <summary>
@@ -351,15 +320,9 @@ namespace TorlaLin.Controls
         bool bBackColorWhenPressedSet;
         Bitmap BackGroundBitmap;
         bool bSubTextAndNoImage;
-        /// <summary>
-        /// useTimeLimit starts off, so the hold time limit only applies once a caller turns it on.
-        /// </summary>
-        bool useTimeLimit = false;
-        bool skipTimeLimit = false;
-        bool ignoreNext = false;
-        /// <summary>
-        /// Keeps the button shown as pressed after release while this is set.
-        /// </summary>
-        bool bKeepBottonDown;
+
+
+
+
     }
 }

@@ -35,7 +35,7 @@ namespace TorlaLin.GPS_Classes
     //     Samt global x-, y- og z-position.
     //     Desuden skal nedenst&aring;ende klasse h&aring;ndtere alle GPS/GLONASS relaterede problemer mod computeren.
     // </summary>
-    public class GNSSInitializationParameters
+    public partial class GNSSInitializationParameters
     {
         /// ///////////////////////////////////////////////////////////////////////////////////////////////////////////////
         #region Subclasses

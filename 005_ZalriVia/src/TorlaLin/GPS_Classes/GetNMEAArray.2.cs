@@ -4,7 +4,7 @@ namespace TorlaLin.GPS_Classes
     /// Each method returns a fresh array of canned sentences. An element may hold several sentences
     /// joined by a newline, so callers must split elements rather than assume one sentence each.
     /// </summary>
-    public class GetNMEAArray
+    public partial class GetNMEAArray
     {
         #region Methods
         private string[] HRP_and_GGA_Sample1()

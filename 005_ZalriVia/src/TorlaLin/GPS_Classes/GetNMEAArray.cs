@@ -12,7 +12,7 @@ namespace TorlaLin.GPS_Classes
         /// whatever value the last GetArray(bool) call left.
         /// </summary>
         private bool bSkipFirstPartWhenExcavatorIsNotMoving;
-        private bool bOnlyFirstPartWhenExcavatorIsNotMoving;
+
 
         /// <summary>
         /// The only way the client can get the arrays, uses an index

@@ -342,57 +342,53 @@ namespace TorlaLin.Sensor
         static extern int QueryPerformanceFrequency(ref double Frequency);
 
         #region DEBUG boolean
-        /// <summary>
-        /// Diagnostic switches. As static bools they are false until SetDEBUGbooleans runs, and
-        /// after it only the ones it sets true are on.
-        /// </summary>
-        static bool bDEBUG_SW_Settings;
-        static bool bDEBUG_ImpChainFromCoord;
-        static bool bDEBUG_DisableSensors;
-        static bool bDEBUG_SingleSensorDataRequested;
-        static bool bDEBUG_ContactKnownSensor;
-        static bool bDEBUG_eepCoord;
-        static bool bDEBUG_SNstoredAt;
-        static bool bDEBUG_wTemp;
-        static bool bDEBUG_rTempAndComp;
-        static bool bDEBUG_TemperatureReading;
-        static bool bDEBUG_CheckFIRMW;
-        static bool bDEBUG_CheckBattery;
-        static bool bDEBUG_StoreBatteryV;
-        static bool bDEBUG_RBV;
-        static bool bDEBUG_AccCoeff;
-        static bool bDEBUG_TryToOpen;
-        static bool bDEBUG_WriteSN_TwoLast;
-        static bool bDEBUG_CheckDirect;
-        static bool bDEBUG_DASD_ExitConfirmed;
-        static bool bDEBUG_SSC;
-        static bool bDEBUG_ReEst;
-        static bool bDEBUG_rSN;
-        static bool bDEBUG_rPREV;
-        static bool bDEBUG_rNEXT;
-        static bool bDEBUG_CSSDFC;
-        static bool bDEBUG_ReadAcc;
-        static bool bDEBUG_DS;
-        static bool bDEBUG_ANS;
-        static bool bDEBUG_WFC;
-        static bool bDEBUG_SN;
-        static bool bDEBUG_DR;
-        static bool bDEBUG_AIP_EEPROM;
-        static bool bDEBUG_RecFail;
-        static bool bDEBUG_Sleep;
-        static bool bDEBUG_CSM;
-        static bool bDEBUG_IC;
-        static bool bDEBUG_DASD;
-        static bool bDEBUG_ARDASD;
-        static bool bDEBUG_OCSP;
-        static bool bDEBUG_CIS;
-        static bool bDEBUG_INRS;
-        static bool bDEBUG_ILNRS;
-        static bool bDEBUG_RestEEP;
-        static bool bDEBUG_SC;
-        static bool bDEBUG_RC;
-        static bool bDEBUG_RESET;
-        static bool bDEBUG_ExOnly;
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
         /// <summary>
         /// This must run before any code that reads the switches. Until then, every switch has its
         /// default value of false.

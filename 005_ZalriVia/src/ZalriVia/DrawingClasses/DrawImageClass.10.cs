@@ -3,74 +3,49 @@ using System.Drawing;
 
 namespace ZalriVia.DrawingClasses
 {
-	public class DrawImageClass
+	public partial class DrawImageClass
 	{
 
-		//
-		// This class contains all modules in ZalriVia related to the graphics showed on the external screen/monitor
-		//
-
 		#region Variables related to the external screen/monitor.
-		// Declaration of variable to be used
 
-		private PensDrawImageClass							pensDrawImageClass;
-		private BitmapsGraphicsImageAttDrawImageClass		bitmapsGraphicsImageAttDrawImageClass;
-		
-		public SolidBrushDrawImageClass						solidBrushDrawImageClass;
 
-		private Graphics									DrawImageGraphics;
+
+
 
 		private int											iVarianCalibrationLineLength;
-		public float										fVarianCalibrationValue;
 
-		private Point										pVariationCalibrationStartLine;
+
 
 		private float										fGradeXConstant;
 		private float										fGradeZConstant;
 
-		private int											iTargetWidth;
 
-		private Size										VariationCalibrationSize;
 
-		private Graphics									SideviewGraphics;
-		private Graphics									TopViewGraphics;
 
-		private Bitmap										TopViewBitmap;
-		private Bitmap										TargetBitmap;
 
-		private Rectangle									TargetBitmapRectangle;
 
-		private Point[]										FirstGradeArray;
-		private Point[]										SecondGradeArray;
-		private Point[]										ThirdGradeArray;
-		private Point[]										FourthGradeArray;
-		private Point[]										FifthGradeArray;
-		private Point[]										SixthGradeArray;
-		private Point[]										SeventhGradeArray;
 
-		private Point[]										CanalArrayLevelOne;
-		private Point[]										CanalArrayLevelTwo;
-		private Point[]										CanalArrayLevelThree;
-		private Point[]										CanalArrayLevelFour;
-		private Point[]										CanalArrayLevelFive;
-		private Point[]										CanalArrayEndLevel;
-		private Point[]										CanalArrayEndLevelOne;
-		private Point[]										CanalArrayEndLevelTwo;
-		private Point[]										CanalArrayEndLevelThree;
-		private Point[]										CanalArrayEndLevelFour;
-		private Point[]										CanalArrayEndLevelFive;
 
-		private Point										pVariationCalibrationLocation;
 
-		// Variables to be used as calculation by calling functions within this class
 
-		Rectangle											recWhereToDrawTopView;
-		
-		//
-		// End declaration of variable to be used
-		//
 
-		public float						fLengthVariationCalibrationScale;
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
 		#endregion
 		#region Functions related to the external screen/monitor.
 		/*++

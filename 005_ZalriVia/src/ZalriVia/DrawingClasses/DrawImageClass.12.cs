@@ -17,36 +17,24 @@ namespace ZalriVia.DrawingClasses
     /// BucketViewGraphics). All of them, plus the fonts, pens and brushes, must be set before the
     /// BucketView methods run.
     /// </summary>
-    public class DrawImageClass
+    public partial class DrawImageClass
     {
-        private PensDrawImageClass pensDrawImageClass;
-        public SolidBrushDrawImageClass solidBrushDrawImageClass;
 
-        private Graphics DrawImageGraphics;
 
-        private Font font_s16_SA;
-        public GPS_GetInfoClass gpsGetInfo;
 
-        private Rectangle TargetArrowRectangle;
 
-        public UpdateExcavator updateExcavator;
 
-        private Graphics SideviewGraphics;
 
-        private Graphics BucketViewGraphics;
-        private Bitmap BucketViewBitmap;
-        private Rectangle drawGroundRectangle;
 
-        private MainMenuForm mainMenuForm;
 
-        public bool bBigBucketView;
 
-        /// <summary>
-        /// Reused buffer for the three triangle points, so no array is allocated on each draw.
-        /// </summary>
-        private Point[] PosRectangle;
-        private string sGroundGain;
-        private bool bDrawGroundGain;
+
+
+
+
+
+
+
 
         #region BucketView
 

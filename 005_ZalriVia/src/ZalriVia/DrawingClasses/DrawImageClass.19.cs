@@ -8,35 +8,35 @@ namespace ZalriVia.DrawingClasses
 {
     public partial class DrawImageClass
     {
-        private PensDrawImageClass pensDrawImageClass;
-        private BitmapsGraphicsImageAttDrawImageClass bitmapsGraphicsImageAttDrawImageClass;
-        public SolidBrushDrawImageClass solidBrushDrawImageClass;
-        private Graphics DrawImageGraphics;
-        private Font font_s16_SA;
-        public GPS_GetInfoClass gpsGetInfo;
+
+
+
+
+
+
         private TypeOfScreen typeOfScreenEnum;
-        private Rectangle SideViewBitmapRectangle;
-        public float fBucketHeightComparedToDiggingHeight;
-        private float fLengthTopAreaTargetArrow;
-        private float fMeterEqualsPixelsTargetArrowSides;
+
+
+
+
         private float fTargetArrowMEqualsPixels;
-        private int iTargetArrowHeightMiddle;
-        private int iTargetWidth;
-        private int iTargetGoalDistanceFromSide;
-        private int iTargetTextDistanceFromSide;
-        private int iTargetHeight;
+
+
+
+
+
         private float fDiggingTolerance;
         private float fHalfOfDiggingTolerance;
-        public HeightOfBucket heightOfBucketEnum;
+
         private Mode modeEnum;
-        private Rectangle TargetArrowRectangle;
-        public UpdateExcavator updateExcavator;
-        private Graphics SideviewGraphics;
-        public Bitmap ScreenBitmap;
-        private Bitmap TargetBitmap;
-        private Rectangle TargetBitmapRectangle;
-        private string sHalfOfDiggingTolerance;
-        private MainMenuForm mainMenuForm;
+
+
+
+
+
+
+
+
         private void DrawTargetArrow()
         {
             // The width and height are enlarged by 1 so the fill covers the right and bottom edge

@@ -12,7 +12,7 @@ namespace ZalriVia.DrawingClasses {
   using System.Drawing;
   using System.Drawing.Imaging;
 
-  public class DrawImageClass {
+  public partial class DrawImageClass {
     #region Methods
     /// <summary>
     /// Builds one frame of the screen image. The order of the steps matters. Surface values are

@@ -3,13 +3,11 @@ using System.Drawing;
 
 namespace ZalriVia.DrawingClasses
 {
-	public class DrawImageClass
+	public partial class DrawImageClass
 	{
-		private PensDrawImageClass pensDrawImageClass;
 
-		private BitmapsGraphicsImageAttDrawImageClass bitmapsGraphicsImageAttDrawImageClass;
 
-		public SolidBrushDrawImageClass solidBrushDrawImageClass;
+
 
 		private Business.Kinematics.dVector3 dBucketCoordinate;
 
@@ -21,35 +19,20 @@ namespace ZalriVia.DrawingClasses
 
 		private ZalriVia.DocumentationStruct docStructWhenNormal;
 
-		private Graphics DrawImageGraphics;
 
-		private Font font_s30_SA;
 
-		private Font font_s22_SA;
 
-		private bool bProjectionToBeDoneInGps;
 
-		private Rectangle StorePointRectangle;
 
-		public GPS_GetInfoClass gpsGetInfo;
 
-		public UpdateExcavator updateExcavator;
 
-		private Bitmap WarningBitmap;
 
 		private TorlaLin.Forms.MainMenu.MainMenuForm mainMenuForm;
 
 		private string sCurrentDocumentation;
 
-		private float fSecondColumLocation;
 
-		private float fFirstColumLocation;
 
-		/// <summary>
-		/// Snapshot of the sphere centre, taken only when SetGPSPositionStoredTwoAntennas is
-		/// called.
-		/// </summary>
-		private Business.Kinematics.dVector3 vGPSPositionStoredTwoAntennas;
 
 		public void SetGPSPositionStoredTwoAntennas()
 		{

@@ -5,19 +5,18 @@ using System.Drawing.Drawing2D;
 
 namespace ZalriVia.DrawingClasses
 {
-    public class DrawImageClass
+    public partial class DrawImageClass
     {
-        float fGradeDirection;
-        float fGradeZConstant;
-        private Bitmap TopViewBitmap;
 
-        private Point[] FirstGradeArray;
-        private Point[] SecondGradeArray;
-        private Point[] ThirdGradeArray;
-        private Point[] FourthGradeArray;
-        private Point[] FifthGradeArray;
-        private Point[] SixthGradeArray;
-        private Point[] SeventhGradeArray;
+
+
+
+
+
+
+
+
+
 
         /// <summary>
         /// Rebuilds all seven band arrays from fGradeDirection, fGradeZConstant and the size of

@@ -37,14 +37,9 @@ namespace ZalriVia.DrawingClasses
         /// The last coordinate stored, kept for comparing distances against the next one.
         /// </summary>
         private dVector3 dLastCoordinateStored;
-        private dVector3 dBucketCoordinate;
 
-        /// <summary>
-        /// Separate documentation records for automatic and normal logging, so one mode does not
-        /// overwrite the other's data.
-        /// </summary>
-        ZalriVia.DocumentationStruct docStructWhenAuto;
-        ZalriVia.DocumentationStruct docStructWhenNormal;
+
+
 
         /// <summary>
         /// Distance threshold for redrawing in GPS mode; being const, it is fixed at compile time
@@ -109,7 +104,6 @@ namespace ZalriVia.DrawingClasses
         int iShowPointStored;
         public bool bShowPointStored;
 
-        TypeOfScreen typeOfScreenEnum;
 
         #region VARIABLES
 
@@ -147,8 +141,8 @@ namespace ZalriVia.DrawingClasses
 
         // grade XML values from parameter file
         float fGradeDirection = 0;
-        float fGradeXConstant = 0;
-        float fGradeZConstant = 0;
+
+
         float fGradeTotalGain = 0;
         float fGradeTotalGainBucketView = 0;
         int iHalfTrenchWidthInPixels = 0;
@@ -207,10 +201,6 @@ namespace ZalriVia.DrawingClasses
         float fLengthTopAreaTargetArrow, fMeterEqualsPixelsTargetArrowSides;
 
         /// <summary>
-        /// Scale factor from metres to pixels for the target arrow.
-        /// </summary>
-        float fTargetArrowMEqualsPixels;
-        /// <summary>
         /// Scale factor from metres to pixels in the side view.
         /// </summary>
         public float fMeterEqualsPixels;
@@ -246,19 +236,10 @@ namespace ZalriVia.DrawingClasses
 
         #endregion BASIC_ATT
         #endregion PARSED_VALUES
-
         #endregion ROUND_XML_ATT
-
         #region ROUND_ATTRIBUTES
-        /// <summary>
-        /// Values that change when referenced so they are changeable.
-        /// </summary>
-        float fDiggingTolerance;
-        /// <summary>
-        /// Held next to fDiggingTolerance and expected to be half of it, e.g. a tolerance of 0.04
-        /// gives 0.02; it must be updated whenever the tolerance changes.
-        /// </summary>
-        float fHalfOfDiggingTolerance;
+
+
 
         #region MEASURE_MODE
 
@@ -301,7 +282,6 @@ namespace ZalriVia.DrawingClasses
 
         System.Drawing.Point pBucketTipPointTopView;
 
-        int iVarianCalibrationLineLength;
         public float fVarianCalibrationValue = 0;
 
         System.Drawing.Point pVariationCalibrationStartLine;
@@ -382,7 +362,7 @@ namespace ZalriVia.DrawingClasses
         ChangeColor changeColorEnum;
 
         ZalriVia.Possible_Projects_OneDTwoD topLevelDiggingModeEnum;
-        Mode modeEnum;
+
         #endregion ENUMERATORS
 
         private OtherAngleView otherAngleView;
@@ -653,7 +633,6 @@ namespace ZalriVia.DrawingClasses
         Microsoft.DirectX.Vector3[] vOriginalArrowPoints;
         Microsoft.DirectX.Vector3[] vArrowPoints;
 
-        TorlaLin.Forms.MainMenu.MainMenuForm mainMenuForm;
         public bool bFinishedWithEverything = false;
 
         public bool bSelectPoint;
@@ -766,7 +745,6 @@ namespace ZalriVia.DrawingClasses
         /// </summary>
         float fLimitToStoreGround = 0.1f;
 
-        string sCurrentDocumentation = "";
         /// <summary>
         /// coordinate number of current docn.
         /// </summary>

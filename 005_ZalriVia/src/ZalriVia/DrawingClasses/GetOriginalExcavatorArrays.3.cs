@@ -11,7 +11,7 @@ namespace ZalriVia.DrawingClasses
     /// rotating. The point arrays and their rotated and current-angle buffers are replaced on each
     /// call, and the buffers always have the same length as the point arrays.
     /// </summary>
-    public class GetOriginalExcavatorArrays
+    public partial class GetOriginalExcavatorArrays
     {
         private Point pPosY;
         private float fLengthPosY;

@@ -10,46 +10,22 @@ namespace ZalriVia.DrawingClasses
     /// The position of the excavator, the position of the belt rotation point, physical information about the excavator such as:
     /// length, width and height up to the boom attachment point are using to calculate the small vectors/lines between the machines body spots.
     /// </summary>
-    public class GetOriginalExcavatorArrays
+    public partial class GetOriginalExcavatorArrays
     {
-        /// <summary>
-        /// Reference vector for the angle math; each start angle is measured from this vector, so
-        /// it must be set, with fLengthPosY as its length, before GetBodyValues runs.
-        /// </summary>
-        Point pPosY;
-        float fLengthPosY;
-        /// <summary>
-        /// Pixels per metre; every outline coordinate below is a length in metres times this
-        /// factor, then rounded to whole pixels.
-        /// </summary>
-        float fMeterEqualsPixels;
 
-        /// <summary>
-        /// Outline in pixels. A point's own X and Y are used directly as its offset for the
-        /// distance and angle, so the outline origin is the rotation centre.
-        /// </summary>
-        Point[] pOriginalBodyDrawingPoints;
-        Point[] pRotatedBodyPoints;
 
-        /// <summary>
-        /// Sized to match the outline each time GetBodyValues builds one. Nothing in this method
-        /// writes values into it.
-        /// </summary>
-        float[] fBodyCurrentAngles;
 
-        Point pBeltRotationPoint;
 
-        float fBoomLength;
-        float fBoomOff_YLength;
-        float fBoomOff_ZLength;
 
-        MainMenuForm mainMenuForm;
 
-        int iExcavatorModelNumber;
 
-        // Specified Dimensions for Dredging 
-        float fLengthDoser;         // [m]    
-        float fHeightDoser;         // [m]
+
+
+
+
+
+         // [m]    
+         // [m]
 
         /// <summary>
         /// Calculate the vector-vectors between the belt rotation point and the excavators body spots.

@@ -13,12 +13,8 @@ namespace ZalriVia.DrawingClasses
 
         #region Variances
 
-        ///---- Boom and arm gradient points ----////
 
-        Point pPosY;
-        float fLengthPosY;
 
-        float fMeterEqualsPixels;
         float fMeterEqualsPixelsTopView;
 
 
@@ -33,7 +29,7 @@ namespace ZalriVia.DrawingClasses
         float fArmLengthPixel;
         int iArmLengthPixel;
         float fBucketLengthPixel;
-        int iBucketLengthPixel;
+
 
         float fArticArmWidthMeter;
 
@@ -68,29 +64,24 @@ namespace ZalriVia.DrawingClasses
         Point[] pRotatedBodyPoints;
         float[] fBodyCurrentAngles;
 
-        Point[] pOriginalSlewWheelDrawingPoints;
-        Point[] pRotatedSlewWheelPoints;
-        float[] fSlewWheelCurrentAngles;
 
-        Point pBeltRotationPoint;
-        Point[][] pOriginalBeltDrawingPoints;
+
+
+
         Point[][] pRotatedBeltPoints;
         float[][] fBeltCurrentAngles;
 
-        Point[] pOriginalMachineGroundDrawingPoints;
-        Point[] pRotatedMachineGroundPoints;
-        float[] fMachineGroundCurrentAngles;
+
+
 
         // this is used when changing bucketview so two blue dots dont move
         Point pBucketRotationPointWhenFocusBucket;
 
         CurrentExcavatorType currentExcavatorType;
 
-        //These are for gps calculations
-        float fBoomLength = 0;
         float fBoomOff_XLength = 0;
-        float fBoomOff_YLength = 0;
-        float fBoomOff_ZLength = 0;
+
+
         float fArmLength = 0;
         float fArticArmLength = 0;
         float fArticBoomLength = 0;
@@ -104,8 +95,8 @@ namespace ZalriVia.DrawingClasses
         float fArmWidthAdjusted = 0;
         float fArmWidthAdjustedTopView = 0;
         float fArticBoomHeightAdjusted = 0;
-        MainMenuForm mainMenuForm;
-        int iExcavatorModelNumber;
+
+
 
         //BackHoe wheels
 
@@ -131,10 +122,8 @@ namespace ZalriVia.DrawingClasses
 
         TypeOfBucketEnum typeOfBucket;
 
-        //adjust the wanted names here for the points
-        float fLengthDoser;
         float fHeightDoser;
-        int iLowestPointWheelLoader;
+
 
         public float fFontChangeBucketView = 0;
 

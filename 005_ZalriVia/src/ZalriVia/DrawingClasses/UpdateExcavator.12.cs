@@ -9,15 +9,12 @@ namespace ZalriVia.DrawingClasses
     /// the bucket tip in the side bucket view. Angles follow the rule in the field notes: 0 to 2PI,
     /// measured against pPosY.
     /// </summary>
-    public class UpdateExcavator
+    public partial class UpdateExcavator
     {
+
         #region All declaring
-        public AngleStruct AS;
-        /// <summary>
-        /// Used only by the demo mode methods in place of AS.fCompassAngle. It grows by PI/12 per
-        /// update and is reset to 0 once it passes 30 PI.
-        /// </summary>
-        private float fZaltetroTurnCompassAngle; // NOTE the Zaltetro should ALWAYS go from 0 - 2PI, NOT from PI to -PI
+
+ // NOTE the Zaltetro should ALWAYS go from 0 - 2PI, NOT from PI to -PI
         public ZalriVia.PartOfBucketTipToUse partOfBucketTipToUse;
         private ZalriVia.CurrentExcavatorType currentExcavatorTypeEnum;
         //NOTE Common for Normal + Articboom type!!!!!!!!!!!!!!!!!!!!!!!!!!!
@@ -51,9 +48,8 @@ namespace ZalriVia.DrawingClasses
         private Point pTopViewBucketRotationPoint;
         private Point[] pTopViewOriginalArmDrawingPoints;
 
-        public Point pBucketViewBucketRotationPoint;
-        public int iBucketViewHeight;
-        public int iHalfOfBucketViewWidth;
+
+
 
         private Point pBucketTipBucketView;
         private Point pLeftOrRightBucketTipBucketView;
@@ -71,7 +67,7 @@ namespace ZalriVia.DrawingClasses
         private int iTopViewBoomLengthPixelWhenRotated;
         private int iTopViewArticBoomLengthPixelWhenRotated;
         private float fNintyDegreesRadians;
-        private Point pZaltetroTopViewBeltRotationPoint;
+
         #endregion
 
         #region Methods for drawing ======================================================================================

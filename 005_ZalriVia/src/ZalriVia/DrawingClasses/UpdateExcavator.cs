@@ -105,7 +105,7 @@ namespace ZalriVia.DrawingClasses
         }
 
         public float fHeightReferenceProject;
-        public PartOfBucketTipToUse partOfBucketTipToUse;
+
         private float fOffsetBucketBottomBucketFront;
         private bool bDrillActive;
         public bool DredgeActive
@@ -124,17 +124,7 @@ namespace ZalriVia.DrawingClasses
         private float fCanalSteepnesBucketView;
 		private float fConstraintTiltComparedToSurface; //The distance the tilt rotation point is travelling because of the restriction in travelling in this direction
         public TiltAngleComparedToSurfaceAngleEnum tiltAngleComparedToSurfaceAngle;
-        /// <summary>
-        /// This is the result of comparing the input tilt angle with the surface angle. Blank means
-        /// no comparison result is set.
-        /// </summary>
-        public enum TiltAngleComparedToSurfaceAngleEnum
-        {
-            TooHighInput,
-            TooLowInput,
-            InputOK,
-            Blank
-        }
+
 
         public float fPartOfBucketFrontOverTiltAxis;
         public float fPartOfBucketFrontBelowTiltAxis;
@@ -261,7 +251,6 @@ namespace ZalriVia.DrawingClasses
 		private Vector3 vPosRightBucketTip;
 		public Vector3 vPosLaser;
 
-		private CurrentExcavatorType currentExcavatorTypeEnum;
 		
 		Vector3 vPosTiltRotationPoint;
 		Vector3 vPosTiltRotationPoint_ConstantStartPoint;
@@ -358,7 +347,7 @@ namespace ZalriVia.DrawingClasses
 		float[] fFirstTopViewBeltOriginalAngles;
 		float[] fFirstTopViewBeltCurrentAngles;
 		float[] fLengthOriginalFirstTopViewBeltPointsToStartPoint;
-		Point pTopViewBeltRotationPoint;
+
 		/// <summary>
 		/// This fixed pixel point is used as the belt rotation point in the top view for that
 		/// machine variant.
@@ -376,12 +365,10 @@ namespace ZalriVia.DrawingClasses
 		float[] fTopViewSlewWheelCurrentAngles;
 		float[] fLengthOriginalTopViewSlewWheelPointsToStartPoint;
 		Point[] pRotatedTopViewSlewWheelPoints;
-		
-		//BodyPoints
-		float[] fTopViewBodyOriginalAngles;
-		float[] fTopViewBodyCurrentAngles;
-		float[] fLengthOriginalTopViewBodyPointsToStartPoint;
-		Point[] pRotatedTopViewBodyPoints;
+
+
+
+
 		
 		//BoomPlate
 		float[] fTopViewBoomPlateOriginalAngles;
@@ -391,37 +378,35 @@ namespace ZalriVia.DrawingClasses
 		
 		//BoomPoints
 		float[] fTopViewBoomOriginalAngles;
-		float[] fTopViewBoomCurrentAngles;
-		float[] fLengthTopViewBoomPointsToStartPoint;
-		
-		Point[] pRotatedTopViewBoomPoints;
-        Point pTopViewBoomRotationPoint;
-		Point[] pTopViewOriginalBoomDrawingPoints;
+
+
+
+
+
 
         //Artic Boom Points
         float[] fTopViewArticBoomOriginalAngles;
-        float[] fTopViewArticBoomCurrentAngles;
-        float[] fLengthTopViewArticBoomPointsToStartPoint;
 
-        Point[] pRotatedTopViewArticBoomPoints;
-        Point pTopViewArticBoomRotationPoint;
-        Point[] pTopViewOriginalArticBoomDrawingPoints;
+
+
+
+
      
 
         //ArmPoints
         float[] fTopViewArmOriginalAngles;
-        float[] fTopViewArmCurrentAngles;
-        float[] fLengthTopViewArmPointsToStartPoint;
-        Point[] pRotatedTopViewArmPoints;
-        Point pTopViewArmRotationPoint;
-        Point[] pTopViewOriginalArmDrawingPoints;
+
+
+
+
+
 
         //BucketPoints
         float[] fTopViewBucketOriginalAngles;
         float[] fTopViewBucketCurrentAngles;
         float[] fLengthTopViewBucketPointsToStartPoint;
         Point[] pRotatedTopViewBucketPoints;
-        Point pTopViewBucketRotationPoint;
+
         Point[] pTopViewOriginalBucketDrawingPoints;
         #endregion
         #region BucketViewPoints
@@ -438,32 +423,29 @@ namespace ZalriVia.DrawingClasses
         private float fBucketViewHeight;
         public int iBucketViewHeight;
         public int iHalfOfBucketViewWidth;
-        Point pBucketTipBucketView;
-        Point pLeftOrRightBucketTipBucketView;
+
+
         #endregion
         Point pRecalculateDrillRotationPoint;
-        Point pPosY;
-        float fLengthPosY;
 
-        int iTopViewBoomSidePixelToAdd;
-        int iTopViewArticBoomSidePixelToAdd;
 
-        int iTopViewBoomLengthPixel;
-        int iTopViewArticBoomLengthPixel;
+
+
+
+
         Point pOriginalTopViewBoomRotationPoint;
         Point pOriginalTopViewArticBoomRotationPoint;
 
-        float fOriginalAngleTopViewBoomRotationPointToBeltRotationPoint;
         float fOriginalAngleTopViewArticBoomRotationPointToBeltRotationPoint;
-        float fLengthTopViewBoomRotationPointToBeltRotationPoint;
+
         float fLengthTopViewArticBoomRotationPointToBeltRotationPoint;
 
         int iTopViewBucketSidePixelToAdd;
 
         int iTopViewBucketLengthPixel;
-        int iTopViewArmSidePixelToAdd;
-        int iTopViewArmLengthPixel;
-        int iTopViewArmLengthPixelPixelWhenRotated;
+
+
+
         Point pOriginalTopViewBucketRotationPoint;
         Point pOriginalTopViewArmRotationPoint;
         float fOriginalAngleTopViewBucketRotationPointToBeltRotationPoint;
@@ -471,16 +453,13 @@ namespace ZalriVia.DrawingClasses
         float fLengthTopViewBucketRotationPointToBeltRotationPoint;
         float fLengthTopViewArmRotationPointToBeltRotationPoint;
 
-        int iTopViewBoomLengthPixelWhenRotated;
-        int iTopViewArticBoomLengthPixelWhenRotated;
+
 
         float fMeterEqualsPixelsTopView;
         public float fMeterEqualsPixels;
         
         int iTrenchWidthPixelsTopSide;
-        
-        //Webb calculations
-        float fNintyDegreesRadians;
+
         Vector3 vPreviousRefPoint;
         float fLengthCtrl;
         float fLengthWeb;

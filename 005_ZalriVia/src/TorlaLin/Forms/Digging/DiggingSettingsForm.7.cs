@@ -13,10 +13,11 @@ namespace TorlaLin.Forms.Digging
     /// Designer-only form: it holds the component container and the base layout, and it adds no
     /// controls of its own.
     /// </summary>
-    public class DiggingSettingsForm : ZalriViaForm
+    public partial class DiggingSettingsForm : ZalriViaForm
     {
+
         #region Fields
-        private System.ComponentModel.IContainer components;
+
         #endregion
         #region Dispose and close
         protected override void Dispose(bool disposing)

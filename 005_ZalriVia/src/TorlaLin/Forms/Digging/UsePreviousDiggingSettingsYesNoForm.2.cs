@@ -1713,14 +1713,5 @@ namespace TorlaLin.Forms.Digging {
 		/// </summary>
 		private UsePreviousDiggingSettingsYesNoForm.ReferenceMode refMode = UsePreviousDiggingSettingsYesNoForm.ReferenceMode.Laser;
 
-		/// <summary>
-		/// Picks the reference-height label in the length-measurement rows. Each switch on it lists
-		/// both members and has no default, so a new member needs a case in every one of them, or
-		/// the two columns drift apart.
-		/// </summary>
-		private enum ReferenceMode {
-			Laser,
-			Bucket
-		}
 	}
 }

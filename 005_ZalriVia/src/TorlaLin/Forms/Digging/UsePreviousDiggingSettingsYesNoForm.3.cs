@@ -13,11 +13,7 @@ namespace TorlaLin.Forms.Digging
 {
     public partial class UsePreviousDiggingSettingsYesNoForm : ZalriViaForm
     {
-        /// <summary>
-        /// The enum is cast to int and passed as the reference mode, so Laser is 0 and Bucket is 1.
-        /// Reordering the members changes the value the next forms receive.
-        /// </summary>
-        enum ReferenceMode { Laser, Bucket };
+
 
         /// <summary>
         /// Draws the machine mode label, then a heading that depends on where the dialog was opened

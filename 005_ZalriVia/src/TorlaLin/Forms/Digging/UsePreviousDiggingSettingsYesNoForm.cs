@@ -29,7 +29,6 @@ namespace TorlaLin.Forms.Digging
 
         TorlaLin.DrawingClasses.GraphicClasses.TwoColumnListBox listBox;
 
-        private ReferenceMode refMode;
 
         /// <summary>
         /// Sensor_Compass, Sensor and GPS are the reference modes refMode can hold.

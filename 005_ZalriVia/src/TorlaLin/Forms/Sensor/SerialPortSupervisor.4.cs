@@ -59,16 +59,7 @@ namespace TorlaLin.Forms.Sensor
           CoordinatorNowConnected(this, sSN_CoordinatorDecimalStyle);
       }// if (this.InvokeRequired == true)
     }
-    
 
-    // SerialPortSupervisor EVENTS...
-    // =============================================================================================
-    /// <summary>
-    /// The NewSensorData event is raised by the sensor's manager, the OnNewSensorData method is invoked
-    /// when NewSensorData event was raised on the sensors manager so the SerialPortSupervisor class
-    /// can raise NewSensorData event to its clients.
-    /// </summary>
-    public delegate void NewSensorDataEventHandler(object sender, EventArgs e);
 
     public event NewSensorDataEventHandler NewSensorData;
     
@@ -82,12 +73,6 @@ namespace TorlaLin.Forms.Sensor
         NewSensorData(this,e);
     }
 
-    // =============================================================================================
-    /// <summary>
-    /// The SafeToDispose event is raised by the SerialPortSupervisor, the OnSafeToDispose method is invoked
-    /// when the worker thread in the SerialPortSupervisor ends, raising this event.
-    /// </summary>
-    public delegate void SafeToDisposeEventHandler(object sender, EventArgs e);
     public event SafeToDisposeEventHandler SafeToDispose;
 		/// <summary>
 		/// Raised when the worker thread ends. Handlers should not assume they run on the UI
@@ -121,8 +106,7 @@ namespace TorlaLin.Forms.Sensor
         ChangeRFChannelComplete(this, bRFchangeSuccessful);
       }
     } // private void OnChangeRFChannelComplete(bool bRFchangeSuccessful)
-    // -----------------------------------------------------------
-    public delegate void ChangeRFChannelProgressEventHandler(Object sender, int iSensorNumber, bool bRFchangeSuccessful);
+
     public event ChangeRFChannelProgressEventHandler ChangeRFChannelProgress;
 		private void OnChangeRFChannelProgress(int iSensorNumber, bool bRFchangeSuccessful)
 		{
@@ -174,11 +158,8 @@ namespace TorlaLin.Forms.Sensor
       }
     }// private void OnKillDiagnosingForm()
 
-    // -----------------------------------------------------------
-    public delegate void VerifyingRadioConnectionEventHandler(Object sender, EventArgs e);
     public event VerifyingRadioConnectionEventHandler VerifyingRadioConnection;
-    // -----------------------------------------------------------
-    public delegate void ResultOfAddingSensorEventHandler(Object sender, bool bResultOfAddingSensor);
+
     public event ResultOfAddingSensorEventHandler ResultOfAddingSensor;
     private void OnResultOfAddingSensor(bool bSensorSuccessfullyAdded)
     {
@@ -197,8 +178,7 @@ namespace TorlaLin.Forms.Sensor
         ResultOfImportingSensorChainEvent(this, bSensorChainSuccessfullyImported);
       }
     }
-    // -----------------------------------------------------------
-    public delegate void CloseVerifyingRadioFormEventHandler(Object sender,EventArgs e);
+
     public event CloseVerifyingRadioFormEventHandler CloseVerifyingRadioForm;
     private void OnCloseVerifyingRadioForm(EventArgs e)
     {
@@ -207,8 +187,7 @@ namespace TorlaLin.Forms.Sensor
         CloseVerifyingRadioForm(this, e);
       }
     } // private void OnCloseVerifyingRadioForm(EventArgs e)
-    // -----------------------------------------------------------
-    public delegate void WorkerThreadReadProgressExceptionEventHandler(Object sender, Exception e);
+
     private event WorkerThreadReadProgressExceptionEventHandler WorkerThreadReadProgressException;
 		private void OnWorkerThreadReadProgressException(EventArgs eventArgs, Exception e)
 		{
@@ -218,8 +197,6 @@ namespace TorlaLin.Forms.Sensor
 			}
 		}
 
-    // -----------------------------------------------------------
-    public delegate void SensorsNotRespondingExceptionEventHandler(Object sender, EventArgs e);
     public event SensorsNotRespondingExceptionEventHandler SensorsNotRespondingException;
     private void OnSensorsNotRespondingException(EventArgs e)
     {
@@ -228,8 +205,7 @@ namespace TorlaLin.Forms.Sensor
         SensorsNotRespondingException(this, e);
       }
     }
-    // -----------------------------------------------------------
-    public delegate void SerialPortReadTimeOutExceptionEventHandler(Object sender, Exception e);
+
     public event SerialPortReadTimeOutExceptionEventHandler SerialPortReadTimeOutException;
 		private void OnSerialPortReadTimeOutException(EventArgs eventArgs, Exception e)
 		{
@@ -239,8 +215,6 @@ namespace TorlaLin.Forms.Sensor
 			}
 		}
 
-    // -----------------------------------------------------------
-    public delegate void LowBatteryWarningEventHandler(Object sender);
     public event LowBatteryWarningEventHandler LowBatteryWarning;
     private void OnLowBatteryWarning(EventArgs eventArgs)
     {
@@ -250,8 +224,6 @@ namespace TorlaLin.Forms.Sensor
       }
     }// private void OnLowBatteryWarning()
 
-    // -----------------------------------------------------------
-    public delegate void NewCoordinatorWarningEventHandler(Object sender);
     public event NewCoordinatorWarningEventHandler NewCoordinatorWarning;
     private void OnNewCoordinatorWarning(EventArgs eventArgs)
     {

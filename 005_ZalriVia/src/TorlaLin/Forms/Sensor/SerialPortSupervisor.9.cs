@@ -87,19 +87,19 @@ namespace TorlaLin.Forms.Sensor
         public delegate void VerifyingRadioConnectionEventHandler(object sender, enumReasonForReconfiguringOrVerifyingSensorChain reason);
         public delegate void CloseVerifyingRadioFormEventHandler(object sender, System.EventArgs e);
         public delegate void ChangeRFChannelProgressEventHandler(object sender, Int32 iSensorNumber, bool bRFchangeSuccessful);
-        public delegate void ChangeRFChannelCompleteEventHandler(object sender, bool bRFchangeSuccessful);
+
         private delegate void WorkerThreadReadProgressExceptionEventHandler(System.EventArgs eventArgs, System.Exception e);
         public delegate void SensorsNotRespondingExceptionEventHandler(object sender, System.EventArgs e);
-        public delegate void KillCoordinatorWarningFormEventHandler(object sender);
+
         public delegate void NewCoordinatorWarningEventHandler(System.EventArgs eventArgs);
-        public delegate void CoordinatorNowConnectedEventHandler(object sender, String sSN_CoordinatorDecimalStyle);
-        public delegate void RadioErrorEventHandler(object sender);
-        public delegate void IdentifyNonRespondingSensorsCompleteEventHandler(object sender);
-        public delegate void KillDiagnosingFormEventHandler(object sender);
-        public delegate void NewSensorCheckedEventHandler(object sender, enumTypeOfSensor sensor, bool bSensorIsDead);
+
+
+
+
+
         public delegate void SensorCommunicationStatusHandler(object sender, enumSensorCommunicationStatus status);
         public delegate void ResultOfAddingSensorEventHandler(object sender, bool bSensorSuccessfullyAdded);
-        public delegate void ResultOfImportingSensorChainEventHandler(object sender, bool bSensorChainSuccessfullyImported);
+
         public delegate void SafeToDisposeEventHandler(object sender, System.EventArgs e);
 
         //-------------------------------------------

@@ -6,17 +6,12 @@ using System.Drawing;
 namespace TorlaLin.Forms.Sensor.NewSensorWizard {
     public partial class NewSensorWizard_Step4_CalibrateForm : ZalriViaForm {
 
-        private bool bDEBUG;
 
-        private Bitmap MessageBitmap;
 
-        private ZalriVia.TypeOfBucketEnum typeOfBucketEnum;
 
-        private TorlaLin.Sensor.enumTypeOfSensor selectedTypeOfSensor;
 
         private NewSensorWizard_Step4_CalibrateForm.enumIllustrationDisplayedIs IllustrationDisplayedIs;
 
-        private bool bSensorDataLoggingComplete;
 
         /// <summary>
         /// Chooses the calibration picture for the current sensor, machine mode, bucket type and

@@ -485,11 +485,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
         /// assigned.
         /// </summary>
         enum enumTypeOfButtonPressed { CalibrateButton_Pressed, BackButton_Pressed }
-        /* Used in function ToDoWhenCalibrationFinished() to determine if CalibrateButton_Pressed or
-         * BackButton_Pressed was pressed.
-         */
-        ///<summary>Local enum in class NewSensorWizard_Step4_CalibrateForm.</summary>
-        private enum enumIllustrationDisplayedIs { Illustration1, Illustration2, Illustration3, Illustration4, Illustration5, EMPTY_CASE_FOR_SWITCH_LOOP_EXIT }
+
 
         /// <summary>
         /// Inclusive range of GNSSMode numeric values that skip Illustration2 and Illustration4.
@@ -830,22 +826,5 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
 
         }
 
-        [Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-        public enum enumClassCreatedBySensorCalibrationWindow
-        {
-            Constructor1a_newSensorWizard_Step3a_CalibrateYesNoForm,
-            Constructor1b_newSensorWizard_Step3b_CalibrationValueExistsForm,
-            Constructor2_EnterSensorForm,
-            Constructor3_DiggingWarningsForm_SensorNotAdded,
-            Constructor4_DirectlyAccessedFrom_DiggingWarningsForm,
-            Constructor51_NewBucketWizard_Step4_WidthForm,
-            Constructor52_NewBucketWizard_Summary,
-            Constructor522_NewBucketWizard_Summary_via_DiggingWarning,
-            Constructor53_EnterBucketForm,
-            Constructor54_NewBucketWizard_Step4_WidthForm_via_DiggingWarning,
-            Constructor6_PrepareCompassVerificationForm,
-            Constructor7_TroubleShootWizard,
-            AdjustableBucketSettingsForm
-        }
     }
 }

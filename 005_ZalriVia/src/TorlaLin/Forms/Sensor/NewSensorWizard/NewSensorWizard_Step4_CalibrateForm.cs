@@ -127,7 +127,6 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
             PITCHROLL_COMPASS_SENSOR
         };
 
-        private enumIllustrationDisplayedIs IllustrationDisplayedIs;
 
         /// <summary>
         /// Upper bound on the number of samples kept per angle buffer during one calibration run.
@@ -154,11 +153,6 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
         float fDEBUG_SensorAngle;
         int iDEBUG_Counter1;
 
-        enum enumTypeOfButtonPressed
-        {
-            CALIBRATE,
-            DETAILS
-        };
 
         private enumTypeOfButtonPressed TypeOfButtonPressed;
 
