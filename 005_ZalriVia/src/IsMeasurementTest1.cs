@@ -11,6 +11,7 @@ using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Troubleshooting.SecondExcavatorTestWizard;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 #endregion
 

@@ -3,6 +3,8 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Reflection;
 using ZalriVia.GraphicClasses;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia
 {

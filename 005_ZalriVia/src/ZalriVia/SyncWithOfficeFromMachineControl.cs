@@ -26,6 +26,7 @@ using System.Windows.Forms;
 using static TorlaLin.Forms.MessageBoxDP;
 using RentaDex.TimeDP;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 
 namespace ZalriVia {
 	public class SyncWithOfficeFromMachineControl {

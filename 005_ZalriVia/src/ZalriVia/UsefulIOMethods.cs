@@ -1,3 +1,4 @@
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 namespace ZalriVia
 {
     using System;

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using ZalriVia;
 
 namespace TorlaLin.Controls {
     public class ComboBoxDP : System.Windows.Forms.ComboBox

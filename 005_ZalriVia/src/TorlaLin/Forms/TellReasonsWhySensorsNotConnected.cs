@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using ZalriVia;
 namespace TorlaLin.Forms
 {
     /// <summary>

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using ZalriVia;
 
 namespace TorlaLin.Forms
 {

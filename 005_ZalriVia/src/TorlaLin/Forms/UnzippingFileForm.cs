@@ -6,6 +6,7 @@ using System.Threading;
 
 using ZalriVia.Common.Utilities.FileUtilities;
 using ZalriVia.Data.Components;
+using ForStartupAndZalriViaProgramUpdate;
 
 namespace TorlaLin.Forms
 {

@@ -1,4 +1,5 @@
 using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations;
 namespace TorlaLin.GPS_Classes {
 
     using System;

@@ -13,6 +13,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Text;
 using ZalriVia.GraphicClasses;
 using ZalriVia.MainMenu;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 
 namespace TorlaLin.HelpClasses
 {

@@ -14,6 +14,7 @@ using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.Digging.Projects;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.VariousForms;
+using ZalriVia.MainMenu;
 
 namespace TorlaLin.HelpClasses
 {

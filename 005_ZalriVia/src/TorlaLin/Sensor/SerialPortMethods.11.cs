@@ -4,6 +4,7 @@ using System.Threading;
 using System.IO.Ports;
 using System.Media;
 using System.Drawing.Printing;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Sensor
 {

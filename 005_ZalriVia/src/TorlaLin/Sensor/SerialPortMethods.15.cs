@@ -2,6 +2,7 @@ using System;
 using System.IO.Ports;
 using System.Windows.Forms;
 using System.Threading;
+using ZalriVia.Sensor.SerialPortIO;
 
 
 namespace TorlaLin.Sensor

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Threading;
 using ZalriVia.Business.Entities;
 using ZalriVia.Business.Kinematics;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Sensor
 {

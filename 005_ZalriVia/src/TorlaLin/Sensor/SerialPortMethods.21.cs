@@ -1,6 +1,7 @@
 using System;
 using System.Threading;
 using System.IO.Ports;
+using ZalriVia.Sensor.SerialPortIO;
 namespace TorlaLin.Sensor
 {	// Has to be static
     public static partial class SerialPortMethods

@@ -12,6 +12,7 @@ using System.Management;
 
 using ZalriVia.Common.Utilities;
 using ZalriVia.Geodesy;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Sensor
 {

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Threading;
 using System.IO.Ports;
+using ZalriVia.Sensor.SerialPortIO;
 
 
 namespace TorlaLin.Sensor

@@ -13,6 +13,7 @@ using System;
 using System.IO.Ports;
 using System.Management;
 using System.Threading;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Sensor
 {

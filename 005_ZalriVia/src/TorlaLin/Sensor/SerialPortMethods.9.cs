@@ -5,6 +5,7 @@ using System.IO.Ports;
 using System.Management;
 using System.Windows.Forms;
 using System.IO;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Sensor
 {

@@ -4,6 +4,7 @@ using ZalriVia.Geodesy;
 using System;
 using System.Threading;
 using System.Windows.Forms;
+using ZalriVia.Sensor.SerialPortIO;
 
 #endregion
 

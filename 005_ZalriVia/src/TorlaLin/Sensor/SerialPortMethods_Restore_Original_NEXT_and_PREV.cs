@@ -1,4 +1,5 @@
 using System;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Sensor
 

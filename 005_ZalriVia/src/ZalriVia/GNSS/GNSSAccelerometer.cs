@@ -5,6 +5,7 @@ using ZalriVia.GnssPositioning;
 using TorlaLin.Enums;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Structs;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 
 namespace ZalriVia.GNSS
 {

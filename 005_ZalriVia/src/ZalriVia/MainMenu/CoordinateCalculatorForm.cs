@@ -6,6 +6,8 @@ using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 using System.Drawing;
 using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using TorlaLin.Text;
 
 namespace ZalriVia.MainMenu
 {

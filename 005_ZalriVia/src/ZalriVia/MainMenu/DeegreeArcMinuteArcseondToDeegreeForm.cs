@@ -7,6 +7,7 @@ using System.Drawing;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.VariousForms;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu
 {

@@ -8,6 +8,7 @@ using ZalriVia.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu
 {

@@ -3,6 +3,7 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Messages;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 namespace ZalriVia.Zaltetro_Calveza
 {
     using ZalriVia;

@@ -1,6 +1,7 @@
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using System.Drawing;
 using System.Windows.Forms;
+using ZalriVia;
 
 namespace TorlaLin.DrawingClasses.GraphicClasses
 {

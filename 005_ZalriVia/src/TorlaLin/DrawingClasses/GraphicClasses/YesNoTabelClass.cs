@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Drawing.Imaging;
 using ZalriVia.Common.Utilities;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using ZalriVia;
 
 namespace TorlaLin.DrawingClasses.GraphicClasses;
 /// <summary>

@@ -8,6 +8,7 @@ using TorlaLin.Forms.MinoNix;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using ZalriVia.MainMenu.Settings.Mode;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Calculators
 {

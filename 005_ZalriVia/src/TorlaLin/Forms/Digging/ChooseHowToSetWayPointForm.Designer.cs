@@ -1,3 +1,4 @@
+using ZalriVia.MainMenu;
 namespace TorlaLin.Forms.Digging
 {
     using System;

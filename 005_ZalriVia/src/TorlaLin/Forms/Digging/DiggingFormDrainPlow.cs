@@ -25,6 +25,7 @@ using ZalriVia.MainMenu.Settings.Hardware.GPS;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.NewDocumentation;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 
 namespace TorlaLin.Forms.Digging
 {

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using TorlaLin.Enums;
 using TorlaLin.Forms.Digging.SetDiggingParametersWizard;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard;
+using ZalriVia;
 
 
 namespace TorlaLin.Forms.Digging

@@ -2,6 +2,7 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Enums;
 using TorlaLin.Forms.Digging.DetailWindows;
 using System;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 
 namespace TorlaLin.Forms.Digging
 {

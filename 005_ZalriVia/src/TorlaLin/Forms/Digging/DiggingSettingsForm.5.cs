@@ -2,6 +2,7 @@ using ZalriVia.Common.Logging;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using System;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 
 namespace TorlaLin.Forms.Digging
 {

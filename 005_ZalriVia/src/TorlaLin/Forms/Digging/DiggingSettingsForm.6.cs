@@ -1,3 +1,4 @@
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 namespace TorlaLin.Forms.Digging
 {
     #region Using_Directives

@@ -35,6 +35,7 @@ using TorlaLin.Forms.Settings.MachineSettings;
 using ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewNavigationSetup;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
+using ZalriVia.GraphicClasses.VariousForms;
 #endregion
 
 namespace TorlaLin.Forms.Digging

@@ -8,6 +8,9 @@ using TorlaLin.Forms.Digging.SetDiggingParametersWizard;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.HelpClasses;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard;
+using ZalriVia;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 
 namespace TorlaLin.Forms.Digging
 {

@@ -22,6 +22,7 @@ using ZalriVia.Geodesy.Rtcm3;
 using ZalriVia.GnssPositioning;
 using ZalriVia.MachineSensors;
 using ZalriVia.SensorModule;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
 
 
 namespace TorlaLin.Forms.Digging

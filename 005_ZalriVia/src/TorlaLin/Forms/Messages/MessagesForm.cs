@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.MainMenu;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Messages
 {

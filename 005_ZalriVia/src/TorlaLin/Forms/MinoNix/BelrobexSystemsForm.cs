@@ -16,6 +16,7 @@ using static ZalriVia.UseFulDisposeMethods;
 using ZalriVia.Business.Entities;
 using ZalriVia.Data.RemoteStorage;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
+using ZalriVia.GraphicClasses.VariousForms;
 
 namespace TorlaLin.Forms.MinoNix
 {

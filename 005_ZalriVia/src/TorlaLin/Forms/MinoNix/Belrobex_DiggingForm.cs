@@ -12,6 +12,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using static TorlaLin.Forms.Sensor.SerialPortSupervisor;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
+using ZalriVia;
 
 namespace TorlaLin.Forms.MinoNix
 {

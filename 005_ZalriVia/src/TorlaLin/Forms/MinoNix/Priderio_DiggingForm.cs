@@ -17,6 +17,7 @@ using ZalriVia.Common.Logging;
 using ZalriVia.Common.ConfigurationManagement;
 using ZalriVia.Presentation.Components;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
+using ZalriVia;
 
 namespace TorlaLin.Forms.MinoNix
 {

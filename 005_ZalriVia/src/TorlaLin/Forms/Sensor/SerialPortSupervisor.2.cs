@@ -6,6 +6,8 @@ using System;
 using System.Drawing.Imaging;
 using System.Threading;
 using System.Windows.Forms;
+using ZalriVia;
+using ZalriVia.Sensor.SerialPortIO;
 namespace TorlaLin.Forms.Sensor {
 	public partial class SerialPortSupervisor : ZalriViaForm {
 		/// <summary>

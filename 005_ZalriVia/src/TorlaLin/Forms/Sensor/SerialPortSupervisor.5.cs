@@ -11,6 +11,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using ZalriVia.Sensor.SerialPortIO;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Sensor
 {

@@ -6,6 +6,7 @@ using System;
 using System.Drawing;
 using System.IO.Ports;
 using System.Windows.Forms;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Forms.Sensor
 {

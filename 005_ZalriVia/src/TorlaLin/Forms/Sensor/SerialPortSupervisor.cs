@@ -1,5 +1,6 @@
 using TorlaLin.Sensor;
 using System;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Forms.Sensor
 {

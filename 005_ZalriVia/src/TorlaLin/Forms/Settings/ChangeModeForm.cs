@@ -18,6 +18,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Sensor;
 using TorlaLin.Text;
 using ZalriVia.MainMenu;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Settings
 {

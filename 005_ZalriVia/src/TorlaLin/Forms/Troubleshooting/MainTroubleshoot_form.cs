@@ -15,6 +15,7 @@ using TorlaLin.Forms.Troubleshooting.SensorDirectionWizard;
 using TorlaLin.Forms.Verification;
 using ZalriVia;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot.ExcavatorTest2Wizard;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot;
 
 namespace TorlaLin.Forms.Troubleshooting
 {

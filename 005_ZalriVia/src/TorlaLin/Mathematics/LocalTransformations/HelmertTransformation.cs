@@ -1,5 +1,6 @@
 using System;
 using ZalriVia.Business.Kinematics;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations;
 
 namespace TorlaLin.Mathematics.LocalTransformations
 {

@@ -15,6 +15,7 @@ using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Structs;
 using ZalriVia.Business.Kinematics;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.GraphicClasses.NewGraphicClasses
 {

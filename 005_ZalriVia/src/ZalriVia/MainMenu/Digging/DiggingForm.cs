@@ -17,6 +17,7 @@ using TorlaLin.Forms.Digging;
 using TorlaLin.Forms.Digging.DiggingSettings.ExtendableARm;
 using TorlaLin.Forms.Sensor;
 using TorlaLin.Forms.Settings.BucketSettings;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.Digging 
 {

@@ -32,6 +32,9 @@ using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Sensor;
 using TorlaLin.Forms.Settings.BucketSettings;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using TorlaLin.HelpClasses;
+using TorlaLin.Text;
 
 namespace ZalriVia.MainMenu.Digging
 {

@@ -9,6 +9,9 @@ using TorlaLin.Forms.GNSS.StoreCoordinates;
 using TorlaLin.Forms.Sensor;
 using TorlaLin.Forms.Settings.BucketSettings;
 using ZalriVia.Business.Kinematics;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using TorlaLin.HelpClasses;
+using TorlaLin.Text;
 namespace ZalriVia.MainMenu.Digging {
     using System;
     using System.Drawing;

@@ -6,6 +6,7 @@ using ZalriVia.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.Settings
 {

@@ -3,6 +3,7 @@ using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using System.Drawing;
 using ZalriVia.GraphicClasses;
+using ZalriVia;
 
 
 namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses {

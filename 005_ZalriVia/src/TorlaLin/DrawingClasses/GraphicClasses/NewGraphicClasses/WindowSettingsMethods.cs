@@ -6,6 +6,7 @@ using ZalriVia.Presentation.Components;
 using System.Drawing.Imaging;
 using ZalriVia.Business.Entities;
 using TorlaLin.Forms.MainMenu;
+using ZalriVia;
 
 namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
 {

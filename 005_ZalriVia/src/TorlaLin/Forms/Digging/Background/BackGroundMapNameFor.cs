@@ -13,6 +13,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.HelpClasses;
 using TorlaLin.Structs;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.BackGroundMap;
 
 namespace TorlaLin.Forms.Digging.Background
 {

@@ -12,6 +12,7 @@ using TorlaLin.HelpClasses;
 using TorlaLin.Structs;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.BackGroundMap;
+using ZalriVia.MainMenu;
 
 namespace TorlaLin.Forms.Digging.Background
 {

@@ -7,6 +7,7 @@ using TorlaLin.Controls;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using ZalriVia.Presentation.Components;
 namespace TorlaLin.Forms.Digging.DetailWindows
 {
     /// <summary>

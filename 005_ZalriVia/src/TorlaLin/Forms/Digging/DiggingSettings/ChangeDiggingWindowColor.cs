@@ -7,6 +7,7 @@ using System.Drawing.Imaging;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.Digging;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Digging.DiggingSettings
 {

@@ -12,6 +12,7 @@ using TorlaLin.Forms;
 using ZalriVia.Presentation.Components;
 using ZalriVia.GraphicClasses;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
+using ZalriVia;
 
 
 

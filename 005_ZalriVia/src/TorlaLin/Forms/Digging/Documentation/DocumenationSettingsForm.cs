@@ -8,6 +8,7 @@ using TorlaLin.HelpClasses;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 
 namespace TorlaLin.Forms.Digging.Documentation
 {

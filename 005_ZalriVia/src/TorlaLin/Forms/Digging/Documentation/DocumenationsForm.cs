@@ -10,6 +10,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.NewDocumentation;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 
 namespace TorlaLin.Forms.Digging.Documentation
 {

@@ -25,6 +25,8 @@ using TorlaLin.Forms.Settings.Hardware.GPS;
 using TorlaLin.GPS_Classes;
 using TorlaLin.Enums;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations;
 
 namespace TorlaLin.Forms.Digging.Harvester
 {

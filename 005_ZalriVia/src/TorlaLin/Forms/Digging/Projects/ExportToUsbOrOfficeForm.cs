@@ -16,6 +16,7 @@ using TorlaLin.HelpClasses;
 using TorlaLin.Text;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

@@ -13,6 +13,7 @@ using ZalriVia.DrawingClasses;
 using ZalriVia.Business.Kinematics;
 using ZalriVia.Presentation.Components;
 using ZalriVia.MainMenu;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

@@ -9,6 +9,7 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

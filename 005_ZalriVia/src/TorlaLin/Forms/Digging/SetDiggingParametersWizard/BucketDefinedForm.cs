@@ -7,6 +7,7 @@ using TorlaLin.Enums;
 using TorlaLin.Forms.Sensor;
 using TorlaLin.Forms.Verification.Verify_Wizard;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 {

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 {

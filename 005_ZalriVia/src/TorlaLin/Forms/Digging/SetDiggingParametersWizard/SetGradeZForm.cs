@@ -9,6 +9,7 @@ using ZalriVia.GraphicClasses;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 using ZalriVia.MainMenu;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 {

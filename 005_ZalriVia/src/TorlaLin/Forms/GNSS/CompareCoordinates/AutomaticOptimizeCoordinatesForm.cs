@@ -12,6 +12,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.GPS;
 using TorlaLin.Structs;
 using ZalriVia;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
 
 namespace TorlaLin.Forms.GNSS.CompareCoordinates
 {

@@ -43,6 +43,7 @@ using TorlaLin.Forms.Verification.GPSCoordinateCheck;
 
 
 using ZalriVia.GnssPositioning;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests;
 
 
 namespace TorlaLin.Forms.GNSS.CompareCoordinates

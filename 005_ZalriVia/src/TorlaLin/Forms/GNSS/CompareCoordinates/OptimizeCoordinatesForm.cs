@@ -19,6 +19,7 @@ using TorlaLin.Enums;
 using TorlaLin;
 using TorlaLin.Forms.Settings.Hardware.GPS;
 using TorlaLin.Controls;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
 
 namespace TorlaLin.Forms.GNSS.CompareCoordinates
 {

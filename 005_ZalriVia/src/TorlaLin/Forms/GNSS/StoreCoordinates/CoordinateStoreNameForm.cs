@@ -14,6 +14,7 @@ using TorlaLin.Forms.Verification.GPSCoordinateCheck;
 using TorlaLin.Forms.Verification;
 using TorlaLin.Forms.GNSS;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests;
+using ZalriVia;
 
 
 namespace TorlaLin.Forms.GNSS.StoreCoordinates

@@ -16,6 +16,7 @@ using TorlaLin.Forms.Verification;
 using TorlaLin.Enums;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.GPS_Classes;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
 
 namespace TorlaLin.Forms.GNSS.StoreCoordinates
 {

@@ -11,6 +11,7 @@ using ZalriVia.Presentation.Components;
 using ZalriVia.Common.Logging;
 
 using TorlaLin.DrawingClasses.GraphicClasses;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Sensor.DetailWindows
 {

@@ -7,6 +7,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using ZalriVia.Presentation.Components;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Sensor.DetailWindows
 {

@@ -9,6 +9,7 @@ using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Sensor;
 using ZalriVia.GraphicClasses;
+using ZalriVia;
 
 #endregion
 

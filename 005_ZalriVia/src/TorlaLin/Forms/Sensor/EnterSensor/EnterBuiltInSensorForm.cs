@@ -6,6 +6,8 @@ using ZalriVia.GnssPositioning;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.Sensor.BuiltInSensor;
+using ZalriVia;
+using ZalriVia.GraphicClasses.VariousForms;
 
 namespace TorlaLin.Forms.Sensor.EnterSensor
 {

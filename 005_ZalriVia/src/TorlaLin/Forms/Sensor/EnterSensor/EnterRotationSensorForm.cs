@@ -7,6 +7,7 @@ using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Sensor.ExternalSensors.RoationSensors;
 using TorlaLin.Forms.Sensor.NewSensorWizard;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Sensor.EnterSensor
 {

@@ -8,6 +8,7 @@ using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.Digging;
 using TorlaLin.Sensor;
 using ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Sensor.NewSensorWizard
 {

@@ -7,6 +7,7 @@ using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Sensor;
 using ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Sensor.NewSensorWizard
 {

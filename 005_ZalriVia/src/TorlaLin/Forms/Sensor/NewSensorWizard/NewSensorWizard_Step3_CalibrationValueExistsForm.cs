@@ -8,6 +8,7 @@ using TorlaLin.Forms.Digging;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Sensor;
 using ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Sensor.NewSensorWizard
 {	

@@ -3,6 +3,7 @@ using System.Drawing;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Enums;
 using TorlaLin.Sensor;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Sensor.NewSensorWizard
 {

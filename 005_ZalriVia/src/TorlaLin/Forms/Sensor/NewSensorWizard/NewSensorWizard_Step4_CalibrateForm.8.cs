@@ -20,6 +20,7 @@ using TorlaLin.Forms.Settings.BucketSettings.NewBucket;
 using TorlaLin.Forms.Sensor.DetailWindows;
 using System.Reflection;
 using enumTypeOfSensor = TorlaLin.Sensor.enumTypeOfSensor;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Sensor.NewSensorWizard
 {

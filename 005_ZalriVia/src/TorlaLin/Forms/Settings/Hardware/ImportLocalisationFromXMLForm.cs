@@ -14,6 +14,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Settings.Hardware
 {

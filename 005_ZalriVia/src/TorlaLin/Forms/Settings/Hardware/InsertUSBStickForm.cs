@@ -9,6 +9,7 @@ using System;
 using System.Windows.Forms;
 using ZalriVia.MainMenu.Settings.ProgramSettings;
 using ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Backup;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Settings.Hardware
 {

@@ -19,6 +19,7 @@ using TorlaLin.Forms.Settings.Backup_Import;
 using TorlaLin.Forms.Settings.Backup_Import.Import;
 
 using TorlaLin.Backup;
+using ZalriVia.MainMenu.Settings.ProgramSettings;
 
 namespace TorlaLin.Forms.Settings.ProgramUpdate
 {

@@ -7,6 +7,7 @@ using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Sensor;
 using TorlaLin.Forms.Troubleshooting.ArticBoom_BB_ABB_TestWizard;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Troubleshooting.ArticBoom_AB_BB_TestWizard
 {

@@ -5,6 +5,7 @@ using System.Drawing;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Controls;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Troubleshooting.ArticBoom_BB_ABB_TestWizard
 {

@@ -12,6 +12,7 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.Verify_Wizard;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Verification.Verify_Wizard
 {

@@ -1,6 +1,7 @@
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.Settings.DredgeSettings;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 namespace ZalriVia.MainMenu.Settings.Mode
 {
     using System;

@@ -9,6 +9,8 @@ using ZalriVia.GraphicClasses;
 using ZalriVia.Sensor.MathLibrary;
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using TorlaLin.Sensor;
 
 namespace ZalriVia.MainMenu.Settings.SensorSettings
 {

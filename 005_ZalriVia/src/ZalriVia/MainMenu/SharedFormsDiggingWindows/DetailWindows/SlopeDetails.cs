@@ -1,6 +1,7 @@
 using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DetailWindows
 {
     using System.Windows.Forms;

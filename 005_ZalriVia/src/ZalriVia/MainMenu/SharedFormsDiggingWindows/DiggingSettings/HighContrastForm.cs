@@ -7,6 +7,7 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings

@@ -17,6 +17,7 @@ using TorlaLin.Structs;
 using ZalriVia.Business.Kinematics;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.GNSS;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
 {

@@ -10,6 +10,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms;
 using TorlaLin.Forms.Digging;
 using TorlaLin.Forms.Digging.SetDiggingParametersWizard;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
 {

@@ -11,6 +11,7 @@ using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Digging;
 using TorlaLin.Forms.Digging.SetDiggingParametersWizard;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
 {

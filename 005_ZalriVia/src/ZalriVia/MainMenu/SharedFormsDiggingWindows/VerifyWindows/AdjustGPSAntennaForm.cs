@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Verification.VerifyGPSAntenna;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
 {

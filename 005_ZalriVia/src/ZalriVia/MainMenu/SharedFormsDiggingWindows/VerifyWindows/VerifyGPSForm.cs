@@ -23,6 +23,7 @@ using TorlaLin.Forms.Digging;
 using TorlaLin.Forms.GNSS;
 using TorlaLin.Forms.GNSS.StoreCoordinates;
 using TorlaLin.Forms.Verification.VerifyGPSAntenna;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
 {

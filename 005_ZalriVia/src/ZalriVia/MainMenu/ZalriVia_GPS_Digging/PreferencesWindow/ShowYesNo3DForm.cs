@@ -2,6 +2,7 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
 {
 		using System;

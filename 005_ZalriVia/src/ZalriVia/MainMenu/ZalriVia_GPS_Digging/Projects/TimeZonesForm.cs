@@ -10,6 +10,7 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Digging.Projects;
+using TorlaLin;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects
 {

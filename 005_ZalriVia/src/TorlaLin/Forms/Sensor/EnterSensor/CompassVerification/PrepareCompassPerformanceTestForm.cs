@@ -11,6 +11,7 @@ using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 
 using TorlaLin.Forms.Sensor.NewSensorWizard;
+using ZalriVia.MainMenu.Settings.SensorSettings;
 
 
 

@@ -12,6 +12,7 @@ using TorlaLin.Forms.Digging;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Sensor.EnterSensor;
+using ZalriVia;
 
 #endregion
 

@@ -6,6 +6,7 @@ using ZalriVia.Common.Utilities.FileUtilities;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.MainMenu;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Settings.Backup_Import.Import
 {

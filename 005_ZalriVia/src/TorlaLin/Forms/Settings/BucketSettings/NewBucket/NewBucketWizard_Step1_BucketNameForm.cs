@@ -8,6 +8,7 @@ using TorlaLin.Forms.Digging;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.BucketSettings.EnterBucket;
 using ZalriVia.MainMenu.Settings.BucketSettings.NewBucket;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 {

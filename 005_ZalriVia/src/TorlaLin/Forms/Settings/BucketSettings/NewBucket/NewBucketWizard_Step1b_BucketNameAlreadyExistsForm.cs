@@ -6,6 +6,7 @@ using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.Settings.BucketSettings.EnterBucket;
 using TorlaLin.Forms.MainMenu;
 using ZalriVia.MainMenu.Settings.BucketSettings.NewBucket;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 {

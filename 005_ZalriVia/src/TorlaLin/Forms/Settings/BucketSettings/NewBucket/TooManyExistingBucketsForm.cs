@@ -6,6 +6,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 {

@@ -29,6 +29,7 @@ using ZalriVia.Common.Utilities.FileUtilities;
 using ZalriVia.Common.ConfigurationManagement;
 using ZalriVia.Data.LocalStorage;
 using ZalriVia.MainMenu.Settings.Hardware.GPS;
+using ZalriVia.GraphicClasses.VariousForms;
 
 namespace TorlaLin.Forms.Settings.Hardware.GPS
 {

@@ -8,6 +8,7 @@ using ZalriVia;
 
 using TorlaLin.Forms.MainMenu;
 using ZalriVia.GnssPositioning;
+using ZalriVia.GraphicClasses.VariousForms;
 
 namespace TorlaLin.Forms.Settings.Hardware.GPS
 {

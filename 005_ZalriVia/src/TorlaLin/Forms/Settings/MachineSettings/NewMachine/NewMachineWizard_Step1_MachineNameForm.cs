@@ -10,6 +10,7 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.Settings.MachineSettings.EnterMachine;
 using ZalriVia.MainMenu.Settings.MachineSettings.NewMachine;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 {

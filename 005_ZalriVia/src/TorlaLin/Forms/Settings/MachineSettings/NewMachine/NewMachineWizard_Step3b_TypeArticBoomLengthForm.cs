@@ -12,6 +12,7 @@ using TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails;
 using TorlaLin.Forms.Troubleshooting.ArticBoom_BB_ABB_TestWizard;
 using TorlaLin.Forms.Verification.Verify_Wizard;
 using ZalriVia.GraphicClasses;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 {

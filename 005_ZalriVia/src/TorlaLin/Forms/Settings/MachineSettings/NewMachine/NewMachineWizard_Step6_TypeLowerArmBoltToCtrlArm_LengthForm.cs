@@ -34,6 +34,7 @@ using System.Xml.Schema;
 using System.Security;
 using ZalriVia.Presentation.Components;
 using ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails;
+using ZalriVia;
 
 
 namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine

@@ -10,6 +10,7 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Enums;
 using TorlaLin.Forms.MainMenu;
+using ZalriVia;
 namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 {
     /// <summary>

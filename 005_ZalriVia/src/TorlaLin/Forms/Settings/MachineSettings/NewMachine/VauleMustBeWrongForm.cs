@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using ZalriVia;
 namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 {
     /// <summary>

@@ -7,6 +7,7 @@ using ZalriVia;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms;
 using TorlaLin.Forms.Settings.BucketSettings.NewBucket;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucket
 {

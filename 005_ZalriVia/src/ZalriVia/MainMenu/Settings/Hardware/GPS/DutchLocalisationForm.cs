@@ -16,6 +16,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.Settings.Hardware.GPS.EnterPositionSystemForms;
 using TorlaLin.Forms.Settings.Hardware.XYZSettings;
+using TorlaLin.Text;
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {
 	/// <summary>

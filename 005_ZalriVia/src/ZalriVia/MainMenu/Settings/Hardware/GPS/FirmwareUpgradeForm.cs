@@ -12,6 +12,7 @@ using ZalriViaIOMethods;
 using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using BribeNia;
 #endregion
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS

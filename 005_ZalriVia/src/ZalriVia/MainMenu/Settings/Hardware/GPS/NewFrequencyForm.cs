@@ -13,6 +13,7 @@ using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Digging.Projects;
+using TorlaLin.Text;
 #endregion
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS

@@ -6,6 +6,7 @@ using TorlaLin.Forms.Digging;
 using TorlaLin.Forms.Settings.Hardware;
 using TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm;
 using TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm.NewProjection;
+using TorlaLin.Mathematics.Projections;
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS {
 	#region Using directives
 

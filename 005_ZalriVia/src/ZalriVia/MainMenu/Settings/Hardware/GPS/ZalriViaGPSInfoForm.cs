@@ -11,6 +11,7 @@ using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.GPS;
 using TorlaLin.Forms.Settings.Hardware.GPS.GPSSystemsInfo;
+using TorlaLin.Text;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {

@@ -7,6 +7,7 @@ using ZalriVia.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.MachineSettings;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 /// <summary>
 /// Handles the "are you sure you want to delete?" form, shown as part of settings/machine settings/

@@ -10,6 +10,7 @@ using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.MachineSettings.NewMachine;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 #endregion
 

@@ -12,6 +12,7 @@ using IxraVo;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.MachineSettings.NewMachine;
 using TorlaLin.Forms.Settings.BucketSettings.NewBucket;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 
 namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine

@@ -8,6 +8,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Text;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.Settings.ProgramSettings.Language
 {

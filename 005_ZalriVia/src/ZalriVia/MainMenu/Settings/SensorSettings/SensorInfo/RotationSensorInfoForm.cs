@@ -8,6 +8,7 @@ using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.Sensor;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.Settings.SensorSettings.SensorInfo
 {

@@ -12,6 +12,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Structs;
 using TorlaLin.Forms.Verification.GPSCoordinateCheck;
 using TorlaLin.Forms.Verification.VerifyGPSAntenna;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.GPSCoordinateCheck

@@ -11,6 +11,7 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Digging.Documentation;
 using TorlaLin.Forms.Settings.Hardware;
+using TorlaLin.HelpClasses;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
 {

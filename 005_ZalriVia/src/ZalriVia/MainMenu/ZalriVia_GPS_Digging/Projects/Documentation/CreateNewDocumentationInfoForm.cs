@@ -6,6 +6,7 @@ using ZalriVia.GraphicClasses;
 using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
 {

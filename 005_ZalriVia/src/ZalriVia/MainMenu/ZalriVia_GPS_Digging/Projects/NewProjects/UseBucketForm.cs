@@ -12,6 +12,7 @@ using ZalriVia.GraphicClasses;
 using TorlaLin.Controls;
 using TorlaLin.HelpClasses;
 using TorlaLin.Forms.Sensor;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
 {

@@ -6,6 +6,8 @@ using TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem;
 using System;
 using System.ComponentModel;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
+using ZalriVia.GraphicClasses.VariousForms;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
 
 namespace TorlaLin.Forms.Settings.Hardware.GPS.EnterPositionSystemForms
 {

@@ -11,6 +11,7 @@ using TorlaLin.Forms.MainMenu;
 using ZalriVia.Data.LocalStorage;
 using ZalriVia.GraphicClasses.VariousForms;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
 
 namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 {

@@ -9,6 +9,7 @@ using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using ZalriVia;
 using ZalriVia.GraphicClasses.VariousForms;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
 
 namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 {

@@ -11,6 +11,7 @@ using System.Data.SqlClient;
 using System.Threading;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Sensor;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes {
     internal class ZalriVia_GNSS_Controller {

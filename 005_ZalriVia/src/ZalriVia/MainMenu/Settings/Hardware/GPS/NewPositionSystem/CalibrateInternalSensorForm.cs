@@ -7,6 +7,7 @@ using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 using CalriLio;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Digging;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 {

@@ -12,6 +12,7 @@ using TorlaLin.Forms.Settings.Hardware.GPS;
 using TorlaLin.Forms;
 using TorlaLin.Forms.Settings.Hardware.GPS.EnterPositionSystemForms;
 using TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem;
+using TorlaLin.GPS_Classes;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 {

@@ -5,6 +5,7 @@ using TorlaLin.Forms.Settings.Hardware.GPS;
 using TorlaLin.Forms;
 using TorlaLin.Forms.Digging;
 using TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem;
+using TorlaLin.Text;
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 {
     using ZalriVia.GraphicClasses;

@@ -12,6 +12,7 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Text;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 {

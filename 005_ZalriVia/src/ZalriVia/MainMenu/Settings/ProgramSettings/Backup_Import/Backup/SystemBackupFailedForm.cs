@@ -11,6 +11,7 @@ using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 #endregion Using Directives
 
 namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Backup

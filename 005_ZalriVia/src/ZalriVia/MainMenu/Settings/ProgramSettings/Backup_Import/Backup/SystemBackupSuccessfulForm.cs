@@ -5,6 +5,7 @@ using ZalriVia.MainMenu.Settings.ProgramSettings;
 
 using ZalriVia.GraphicClasses;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Backup
 {

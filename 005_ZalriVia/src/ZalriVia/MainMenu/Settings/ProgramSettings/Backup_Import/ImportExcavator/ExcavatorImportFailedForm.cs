@@ -12,6 +12,7 @@ using ZalriVia.MainMenu;
 using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 #endregion
 
 namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.ImportExcavator

@@ -1,6 +1,7 @@
 using ZalriVia.GraphicClasses;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 
 

@@ -8,6 +8,7 @@ using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot.Exc
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Troubleshooting;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot.ExcavatorTest2Wizard

@@ -9,6 +9,7 @@ using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Troubleshooting;
 using TorlaLin.Forms.Troubleshooting.SensorDirectionWizard;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot.SensorDirectionWizard
 {

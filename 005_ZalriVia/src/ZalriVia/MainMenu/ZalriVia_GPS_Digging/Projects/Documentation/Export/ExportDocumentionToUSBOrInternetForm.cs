@@ -5,6 +5,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.HelpClasses;
 using TorlaLin.Forms.Digging.Documentation;
 using TorlaLin.Forms.Digging.Projects;
+using TorlaLin.Text;
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export
 {
     #region USING DIRECTIVES
