@@ -16,10 +16,9 @@ namespace ZalriVia
         private double Frequency;
         private double ClassStartedTime;
         
-        [DllImport("coredll.dll")]
-        internal static extern int QueryPerformanceCounter(ref double Counter);
-        [DllImport("coredll.dll")]
-        internal static extern int QueryPerformanceFrequency(ref double Frequency); 
+        // The Windows CE counter (coredll.dll) on the desktop: the framework's high-resolution timestamp.
+        internal static int QueryPerformanceCounter(ref double Counter) { Counter = System.Diagnostics.Stopwatch.GetTimestamp(); return 1; }
+        internal static int QueryPerformanceFrequency(ref double Frequency) { Frequency = System.Diagnostics.Stopwatch.Frequency; return 1; }
         
         internal TimerClass()
         {

@@ -2,6 +2,7 @@ using System;
 using CalriLio;
 using ClassDefinitions;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Enums;
 
 namespace ZalriVia
 {
@@ -41,8 +42,8 @@ namespace ZalriVia
 		internal System.String GPS_FixQuality;
 		internal System.String sTypeOfNmea;
 
-		private MainMenuForm.HeadingStatusEnum headingQuality;
-		internal MainMenuForm.HeadingStatusEnum HeadingQuality
+		private HeadingStatusEnum headingQuality;
+		internal HeadingStatusEnum HeadingQuality
 		{
 			get
 			{

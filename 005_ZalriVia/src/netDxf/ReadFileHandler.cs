@@ -13,6 +13,7 @@ using ZalriVia.Business.Entities;
 using ZalriVia.Business.Kinematics;
 using Microsoft.DirectX.Direct3D;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasses;
+using Microsoft.DirectX;
 
 
 

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO.Ports;
+using System.Linq;
+using System.Net.NetworkInformation;
 using System.Threading;
 using System.Windows.Forms;
 using TorlaLin.DrawingClasses.GraphicClasses;
@@ -16,6 +18,7 @@ using TorlaLin.HelpClasses;
 using TorlaLin.Sensor;
 using TorlaLin.Structs;
 using TorlaLin.Text;
+using ClassDefinitions;
 using ZalriVia;
 using ZalriVia.Business.Kinematics;
 using ZalriVia.Forms.Digging;
@@ -142,6 +145,31 @@ namespace TorlaLin.Forms.MainMenu
         public string lastSentToJohnDeere = string.Empty;
         public bool LogAllHarvesterData;
 
+        // Office account and site (ClassDefinitions, part 003).
+        public UserClass UserClass;
+        public SiteClass SiteFromDPOffice;
+
+        // Images the drawing classes share with this window.
+        public Bitmap TopViewBitmap;
+        public Bitmap WarningBitmap;
+        public Bitmap bitmapLaser_LOW1;
+        public Bitmap bitmapLaser_LOW2;
+        public Bitmap bitmapLaser_HIGH1;
+        public Bitmap bitmapLaser_HIGH2;
+        public Bitmap bitmapLaser_SpotOn1;
+        public Bitmap bitmapLaser_SpotOn2;
+        public Bitmap bitmapLaser_NoHit;
+
+        /// <summary>
+        /// Started with the window: the time since the program started (for the log of missing NMEA).
+        /// </summary>
+        internal readonly TimerClass lastCheckedMove = new TimerClass();
+
+        /// <summary>
+        /// The language of the texts now shown.
+        /// </summary>
+        public AvailableLanguages LanguageOfAvailable => allTextStrings.SelectedLanguage;
+
         private readonly bool bPromptUserToSelectLanguage;
         private Button DiggingButton;
         private Button SettingsButton;
@@ -159,10 +187,21 @@ namespace TorlaLin.Forms.MainMenu
             ComputerScreenResolution = Screen.PrimaryScreen.Bounds;
             MiddleOfScreen = new Point(ComputerScreenResolution.Width / 2, ComputerScreenResolution.Height / 2);
             MiddleOfDownwardScreen = new Point(ComputerScreenResolution.Width / 2, ComputerScreenResolution.Height * 3 / 4);
-            zalriViaProjectSettingsIO = new ZalriViaProjectSettingsIO();
             gmc = new GMC(this, allTextStrings);
             SelectedMode = ex.Read_Mode(ex.GetCurrentExcavatorName);
             gpsOrRegularModeEnum = SelectedMode;
+            TopViewBitmap = new Bitmap(ComputerScreenResolution.Width, ComputerScreenResolution.Height);
+            WarningBitmap = new Bitmap(ComputerScreenResolution.Width, ComputerScreenResolution.Height);
+            // The projects of the GPS modes are read only in a GPS mode (ChangeModeForm sets them up
+            // on a change of mode).
+            if (UsefulBoolMethods.IsGPSMode(SelectedMode))
+            {
+                InitialiseGPSSettingsIO();
+                if (ex.GetAllPositionSystemNames().Length != 0)
+                {
+                    InitialiseGPSInformation();
+                }
+            }
             Text = Application.ProductName;
             FormBorderStyle = FormBorderStyle.None;
             StartPosition = FormStartPosition.Manual;
@@ -302,6 +341,49 @@ namespace TorlaLin.Forms.MainMenu
         }
 
         public string GetCoordinatorID() => CoordinatorId;
+
+        public void InitialiseGPSSettingsIO()
+        {
+            zalriViaProjectSettingsIO = new ZalriViaProjectSettingsIO();
+        }
+
+        /// <summary>
+        /// The GNSS classes of the current position system.
+        /// </summary>
+        public void InitialiseGPSInformation()
+        {
+            gpsInformation = new GNSSInitializationParameters(this, ex.ReadPositionSystemStruct(ex.ReadCurrentPositioningSystem(), this));
+        }
+
+        /// <summary>
+        /// A 2D mode without GNSS: the project settings and GNSS classes are let go.
+        /// </summary>
+        public void SetGPSClassesToNull()
+        {
+            zalriViaProjectSettingsIO = null;
+            gpsInformation = null;
+        }
+
+        public bool HasBuiltInAccelrometerGyro() => UsefulBoolMethods.HasBuiltInAccelrometerGyro(this);
+
+        public bool IsSelvatroWithRightFirmware() => UsefulBoolMethods.IsSelvatroWithRightFirmware(this);
+
+        /// <summary>
+        /// The hardware address of the first network adapter that has one, as hex pairs (AA-BB-...).
+        /// </summary>
+        public string MacAddressToDisplayToUser()
+        {
+            var address = NetworkInterface.GetAllNetworkInterfaces()
+                .Where(nic => nic.NetworkInterfaceType != NetworkInterfaceType.Loopback)
+                .Select(nic => nic.GetPhysicalAddress().GetAddressBytes())
+                .FirstOrDefault(bytes => bytes.Length > 0);
+            return address == null ? string.Empty : string.Join("-", address.Select(b => b.ToString("X2")));
+        }
+
+        /// <summary>
+        /// A program configuration (enumPROGRAM_CONFIGURATION name) as shown to the user.
+        /// </summary>
+        public static string ProgramConfigurationToDisplay(string sProgramConfiguration) => (sProgramConfiguration ?? string.Empty).Replace('_', ' ');
 
         public void DisposeSerialPortSupervisor_AndCloseForm()
         {

@@ -16,6 +16,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Structs;
 using ZalriVia.Business.Kinematics;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using TorlaLin.Enums;
 
 namespace ZalriVia.GraphicClasses.NewGraphicClasses
 {
@@ -63,13 +64,13 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
                 {
                     switch (mainMenuForm.gpsInformation.extractGPSInfoCOM1.HeadingStatus)
                     {
-                        case MainMenuForm.HeadingStatusEnum.OK:
+                        case HeadingStatusEnum.OK:
 
                             mainMenuForm.gmc.drawStringMet.DrawStatusLine(mainMenuForm.allTextStrings.GPS_Heading, mainMenuForm.allTextStrings.Navigation_OK, ref iPlace, mainMenuForm, graphics, UsefulGPSMethods.GetStatusLineConditionHeading(mainMenuForm.gpsInformation.extractGPSInfoCOM1.HeadingStatus));
                            
                             break;
 
-                        case MainMenuForm.HeadingStatusEnum.Invalid:
+                        case HeadingStatusEnum.Invalid:
 
                             mainMenuForm.gmc.drawStringMet.DrawStatusLine(mainMenuForm.allTextStrings.GPS_Heading, mainMenuForm.allTextStrings.License_NotValid, ref iPlace, mainMenuForm, graphics, UsefulGPSMethods.GetStatusLineConditionHeading(mainMenuForm.gpsInformation.extractGPSInfoCOM1.HeadingStatus));
                             
@@ -1742,12 +1743,12 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
         /// line number into polylines. A point whose predecessor was a line point is added too, so
         /// a line's last point is included.
         /// </summary>
-        internal void DrawDocumentation(Graphics graphics, List<MainMenuForm.shortDocumentationStruct> list, CameraVariablesClass camClass, UpdateExcavator updateExcavator)
+        internal void DrawDocumentation(Graphics graphics, List<shortDocumentationStruct> list, CameraVariablesClass camClass, UpdateExcavator updateExcavator)
         {
 
             bool inALine = false;
             int lineNumber = 0;
-            List<MainMenuForm.shortDocumentationStruct> lineList = new List<MainMenuForm.shortDocumentationStruct>();
+            List<shortDocumentationStruct> lineList = new List<shortDocumentationStruct>();
             for (int j = 0; j < list.Count; j++)
             {
                 DrawDocumentedCoordinate(graphics, list[j], camClass,updateExcavator);
@@ -1801,12 +1802,12 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
         
 
 
-        internal void DrawDocumentationMapView(Graphics graphics, List<MainMenuForm.shortDocumentationStruct> list, CameraVariablesClass camClass, UpdateExcavator updateExcavator)
+        internal void DrawDocumentationMapView(Graphics graphics, List<shortDocumentationStruct> list, CameraVariablesClass camClass, UpdateExcavator updateExcavator)
         {
 
             bool inALine = false;
             int lineNumber = 0;
-            List<MainMenuForm.shortDocumentationStruct> lineList = new List<MainMenuForm.shortDocumentationStruct>();
+            List<shortDocumentationStruct> lineList = new List<shortDocumentationStruct>();
             for (int j = 0; j < list.Count; j++)
             {
                 DrawDocumentedCoordinateMapView(graphics, list[j], camClass,updateExcavator);
@@ -1852,7 +1853,7 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
         /// <summary>
         /// Each segment takes its colour from the bucket height at its first point.
         /// </summary>
-        private void DrawDocumentationLineMapView(List<MainMenuForm.shortDocumentationStruct> lineList, CameraVariablesClass camClass, UpdateExcavator updateExcavator,Graphics graphics)
+        private void DrawDocumentationLineMapView(List<shortDocumentationStruct> lineList, CameraVariablesClass camClass, UpdateExcavator updateExcavator,Graphics graphics)
         {
             Point[] pointArray = new Point[lineList.Count];
             Map_Functions_Class.ConvertToPointsOnScreen(lineList, ref pointArray, camClass);
@@ -1868,12 +1869,12 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
         }
 
 
-        private void DrawDocumentationLine(List<MainMenuForm.shortDocumentationStruct> lineList, CameraVariablesClass camClass, UpdateExcavator updateExcavator,Graphics graphics)
+        private void DrawDocumentationLine(List<shortDocumentationStruct> lineList, CameraVariablesClass camClass, UpdateExcavator updateExcavator,Graphics graphics)
         {
             Point[] pointArray=new Point[lineList.Count];
             for (int i = 0; i < lineList.Count; i++)
             {
-                MainMenuForm.shortDocumentationStruct shortDocumentationStruct = lineList[i];
+                shortDocumentationStruct shortDocumentationStruct = lineList[i];
                 // Every point is projected without a check for being in front of the camera.
                 // Off-screen segments are then skipped through LineOnScreen.
                 Three_D_Functions_Class.ConvertToPointsOnScreen(shortDocumentationStruct.Position, ref pointArray[i], drawGroundHelpVector, Matrix.Identity, camClass.MyViewPort, camClass.ProjectionMatrix, camClass.ViewMatrix);
@@ -1898,7 +1899,7 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
           /// </summary>
           private Color helpColor;
         
-        private void DrawDocumentedCoordinate(Graphics graphics, MainMenuForm.shortDocumentationStruct shortDocumentationStruct, CameraVariablesClass camClass, UpdateExcavator updateExcavator)
+        private void DrawDocumentedCoordinate(Graphics graphics, shortDocumentationStruct shortDocumentationStruct, CameraVariablesClass camClass, UpdateExcavator updateExcavator)
         {
             
             // helpPoint is a shared field written by reference, so it must not be used
@@ -1916,7 +1917,7 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
           
         }
 
-        private void DrawDocumentedCoordinateMapView(Graphics graphics, MainMenuForm.shortDocumentationStruct shortDocumentationStruct, CameraVariablesClass camClass, UpdateExcavator updateExcavator)
+        private void DrawDocumentedCoordinateMapView(Graphics graphics, shortDocumentationStruct shortDocumentationStruct, CameraVariablesClass camClass, UpdateExcavator updateExcavator)
         {
 
           

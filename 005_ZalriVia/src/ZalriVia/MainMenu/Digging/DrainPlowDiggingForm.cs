@@ -35,6 +35,7 @@ using TorlaLin.Forms.Settings.BucketSettings;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.HelpClasses;
 using TorlaLin.Text;
+using TorlaLin.Enums;
 
 namespace ZalriVia.MainMenu.Digging
 {
@@ -713,9 +714,9 @@ namespace ZalriVia.MainMenu.Digging
 
             // An immediate redraw is made only for these sensor states. In other states the result
             // of the tap appears with the next sensor frame.
-            if(this.mainMenuForm.bjornsSensorWhenNotStartup == MainMenuForm.BjornsSensorStatusWhenNotStartup.NotRunning 
-                || this.mainMenuForm.bjornsSensorStartupStatus == MainMenuForm.BjornsSensorStartupStatusEnum.StartupVerificationRunning
-                || this.mainMenuForm.bjornsSensorStartupStatus == MainMenuForm.BjornsSensorStartupStatusEnum.NoStartupVerification)
+            if(this.mainMenuForm.bjornsSensorWhenNotStartup == BjornsSensorStatusWhenNotStartup.NotRunning 
+                || this.mainMenuForm.bjornsSensorStartupStatus == BjornsSensorStartupStatusEnum.StartupVerificationRunning
+                || this.mainMenuForm.bjornsSensorStartupStatus == BjornsSensorStartupStatusEnum.NoStartupVerification)
             {
                 DrawToScreen();
             }
@@ -1828,7 +1829,7 @@ namespace ZalriVia.MainMenu.Digging
                 dVector3 v3Position = drawImageClass.updateExcavator.GetRealBucketCoordinate(mainMenuForm.gpsInformation.GPS_Position_Vector3, 3);
                 float docsHeightComparedToDiggingDepth = drawImageClass.fBucketHeightComparedToDiggingHeight;
 
-                MainMenuForm.shortDocumentationStruct documentationStructLocal = new MainMenuForm.shortDocumentationStruct();
+                shortDocumentationStruct documentationStructLocal = new shortDocumentationStruct();
                 documentationStructLocal.Line = true;
 
                 documentationStructLocal.LineNumber = mainMenuForm.zalriViaProjectSettingsIO.ReadLineNumberDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, mainMenuForm.zalriViaProjectSettingsIO.ReadCurrentDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject));

@@ -12,6 +12,7 @@ using ZalriVia.Business.Kinematics;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.HelpClasses;
 using TorlaLin.Text;
+using TorlaLin.Enums;
 namespace ZalriVia.MainMenu.Digging {
     using System;
     using System.Drawing;
@@ -722,7 +723,7 @@ namespace ZalriVia.MainMenu.Digging {
 			}
 			// While the sensor feed is off or the startup check is running, no sensor event will
 			// redraw, so the screen is redrawn here.
-			if (mainMenuForm.bjornsSensorWhenNotStartup == MainMenuForm.BjornsSensorStatusWhenNotStartup.NotRunning ||mainMenuForm.bjornsSensorStartupStatus == MainMenuForm.BjornsSensorStartupStatusEnum.StartupVerificationRunning||mainMenuForm.bjornsSensorStartupStatus == MainMenuForm.BjornsSensorStartupStatusEnum.WaitingToAskForSetup) {
+			if (mainMenuForm.bjornsSensorWhenNotStartup == BjornsSensorStatusWhenNotStartup.NotRunning ||mainMenuForm.bjornsSensorStartupStatus == BjornsSensorStartupStatusEnum.StartupVerificationRunning||mainMenuForm.bjornsSensorStartupStatus == BjornsSensorStartupStatusEnum.WaitingToAskForSetup) {
 				DrawToScreen();
 			}
 			Enabled = true;
@@ -1329,7 +1330,7 @@ namespace ZalriVia.MainMenu.Digging {
 			dVector3 bucketPos = drawImageClass.updateExcavator.GetRealBucketCoordinate(mainMenuForm.gpsInformation.GPS_Position_Vector3, 3);
 			float BucketHeight = drawImageClass.fBucketHeightComparedToDiggingHeight;
 
-			MainMenuForm.shortDocumentationStruct temp1 = new MainMenuForm.shortDocumentationStruct();
+			shortDocumentationStruct temp1 = new shortDocumentationStruct();
 
 			temp1.Line = mainMenuForm.zalriViaProjectSettingsIO.ReadTypeOfDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, mainMenuForm.zalriViaProjectSettingsIO.ReadCurrentDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject)) == ClassDefinitions.CodeListClass.TypeOfDocumentation.Line;
 			temp1.LineNumber = mainMenuForm.zalriViaProjectSettingsIO.ReadLineNumberDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, mainMenuForm.zalriViaProjectSettingsIO.ReadCurrentDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject));
