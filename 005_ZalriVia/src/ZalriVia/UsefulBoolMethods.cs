@@ -324,6 +324,23 @@ namespace ZalriVia
         /// False whenever the mode is not a GPS mode or no GPS information exists, whatever brand
         /// is stored.
         /// </summary>
+        /// <summary>
+        /// A ZalriVia GNSS position system whose rover is connected now.
+        /// </summary>
+        public static bool IsZalriViaGNSSAttached(TorlaLin.Forms.MainMenu.MainMenuForm mainMenuForm)
+        {
+            return IsZalriViaGNSS(mainMenuForm) && mainMenuForm.GnssController != null && mainMenuForm.GnssController.IsConnectedToZalriViaRover;
+        }
+
+        /// <summary>
+        /// The demo modes and the 1D/2D modes, which need no access code.
+        /// </summary>
+        internal static bool IsDemoOr2D(GPS_Or_RegularMode gpsOrRegularMode)
+        {
+            return gpsOrRegularMode == GPS_Or_RegularMode.OneDTwo_Excavator || gpsOrRegularMode == GPS_Or_RegularMode.OneDTwoD_BackHoe
+                || gpsOrRegularMode.ToString().Contains("Demo");
+        }
+
         public static bool IsZalriViaGNSS(TorlaLin.Forms.MainMenu.MainMenuForm mainMenuForm)
         {
             bool zalriViaGNSS = false;

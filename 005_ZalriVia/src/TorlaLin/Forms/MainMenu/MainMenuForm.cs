@@ -189,6 +189,11 @@ namespace TorlaLin.Forms.MainMenu
             MiddleOfDownwardScreen = new Point(ComputerScreenResolution.Width / 2, ComputerScreenResolution.Height * 3 / 4);
             gmc = new GMC(this, allTextStrings);
             SelectedMode = ex.Read_Mode(ex.GetCurrentExcavatorName);
+            // A mode runs only with its access code (LicenseManager); without one the demo runs.
+            if (!LicenseManager.IsModeLicensed(ex.ReadLicenseCode(), SelectedMode))
+            {
+                SelectedMode = GNSSMode.DemoExcavator3D;
+            }
             gpsOrRegularModeEnum = SelectedMode;
             TopViewBitmap = new Bitmap(ComputerScreenResolution.Width, ComputerScreenResolution.Height);
             WarningBitmap = new Bitmap(ComputerScreenResolution.Width, ComputerScreenResolution.Height);
