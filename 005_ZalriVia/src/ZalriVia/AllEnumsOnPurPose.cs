@@ -4,7 +4,7 @@ namespace ZalriVia
 {
     //-------------------------------------
     [Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    internal enum PitchRollFilter
+    public enum PitchRollFilter
     {
         /// <summary>
         /// Values do not run in order of strength: medium is 2, after minimum.
@@ -15,7 +15,7 @@ namespace ZalriVia
     }
     //-------------------------------------
     [Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    internal enum PlacementTiltSensor
+    public enum PlacementTiltSensor
     {        
         Forward=0,
         Sideways=1,
@@ -26,7 +26,7 @@ namespace ZalriVia
     }
     //---------------------------------
     [Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    internal enum PartOfBucketTipToUse
+    public enum PartOfBucketTipToUse
     {
         Middle=0,
         Left=1,
@@ -64,7 +64,7 @@ namespace ZalriVia
     }
     //---------------------------------------
     [Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    internal enum MeasuringUnit
+    public enum MeasuringUnit
     {
         Meters=0,
         /// <summary>
@@ -75,7 +75,7 @@ namespace ZalriVia
     }
     //---------------------------------------
     [Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    internal enum LaserReferenceType
+    public enum LaserReferenceType
     {
         /// <summary>
         /// Numbering starts at 1, so SemiAutomatic is 2 and default(LaserReferenceType), which is
@@ -86,7 +86,7 @@ namespace ZalriVia
     }
     //-------------------------------------
     [Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    internal enum Frequency
+    public enum Frequency
     {
         /// <summary>
         /// Values are positions 0 to 4, not rates: Twenty_Hertz casts to 4, not 20.
@@ -98,7 +98,7 @@ namespace ZalriVia
         Twenty_Hertz
     }
     [Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    internal enum HeightOfBucket
+    public enum HeightOfBucket
     {
         OnTarget,
         BelowTarget,
@@ -106,7 +106,7 @@ namespace ZalriVia
     }
     //----------------------------------------
     [Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    internal enum ErrorState
+    public enum ErrorState
     {
         /// <summary>
         /// OK is 0, so a default ErrorState reads as OK. Later members are numbered implicitly, so

@@ -3,7 +3,7 @@ namespace ZalriVia
     /// <summary>
     /// Address of an NTRIP caster: display name, IP or host name, and port number.
     /// </summary>
-    internal struct NTRIPCasterStruct
+    public struct NTRIPCasterStruct
     {
         internal string sName;
         internal string sIpOrWebAddress;

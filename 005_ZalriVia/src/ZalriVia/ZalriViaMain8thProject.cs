@@ -9,20 +9,20 @@ using ZalriVia.MainMenu;
 
 namespace ZalriVia
 {
-    [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    enum Possible_Projects_OneDTwoD { PlaneDigging, SingleGradeDigging, DualGradeDigging, TrenchDigging, ProfileDigging, CanalDigging, WallDigging, Bucketdefined, TrenchWithOffset }
+[global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
+    public     enum Possible_Projects_OneDTwoD { PlaneDigging, SingleGradeDigging, DualGradeDigging, TrenchDigging, ProfileDigging, CanalDigging, WallDigging, Bucketdefined, TrenchWithOffset }
     /// <summary>
     /// Identifies a joystick by display name and id, with bLeft marking which hand side it is on.
     /// </summary>
-    internal struct JoystickStruct
+    public struct JoystickStruct
     {
         internal string sName;
         internal string sId;
         internal bool bLeft;
     }
+[global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
 
-    [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    enum RadioProtocol { Simplex, Trimtalk, PDLGmsk, Satel3AS, PDL4FSK, SatelEasy, TrimtalkP, PdlFst };
+    public     enum RadioProtocol { Simplex, Trimtalk, PDLGmsk, Satel3AS, PDL4FSK, SatelEasy, TrimtalkP, PdlFst };
 
     [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
     enum SoundSetting { NoSound, SoundWhenOnTarget, SoundWhenBelowTarget, SoundBothBelowAndOn };
@@ -31,7 +31,7 @@ namespace ZalriVia
     /// Result of locating a point against a profile centre line, holding both the polyline and
     /// clothoid segment indices that bracket it.
     /// </summary>
-    internal struct ProfileNumberDistanceAndCoordinate
+    public struct ProfileNumberDistanceAndCoordinate
     {
         internal Microsoft.WindowsMobile.DirectX.Vector3 Coordinate;
         internal Microsoft.WindowsMobile.DirectX.Vector3 vNormalCoordinate;
@@ -46,21 +46,21 @@ namespace ZalriVia
         internal Microsoft.WindowsMobile.DirectX.Vector3 vCenterLineDirectionVector;
         internal Microsoft.WindowsMobile.DirectX.Vector3 vStartPointCenterLineDirectionVector;
     }
+[global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
     //Internal enums
 
-    [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    enum TypeOfVectorSetup { TwoPoints, Point_Direction_AndGrade };
-    [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    enum TYpeOfProjection { TransverseMercator, UniversalTransverseMercator, doubleStereographic, Dutch, Belgium, LambertConical, HotineObliqueMercatorSwitzerland, LambertConicalOneCenterLine, LambertConicalOneCenterLineWestOrientated, HotineObliqueMercatorVariantA, HotineObliqueMercatorVariantB };
+    public     enum TypeOfVectorSetup { TwoPoints, Point_Direction_AndGrade };
+[global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
+    public     enum TYpeOfProjection { TransverseMercator, UniversalTransverseMercator, doubleStereographic, Dutch, Belgium, LambertConical, HotineObliqueMercatorSwitzerland, LambertConicalOneCenterLine, LambertConicalOneCenterLineWestOrientated, HotineObliqueMercatorVariantA, HotineObliqueMercatorVariantB };
+[global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
 
-    [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    enum StatusLineCondition { OK, NotOK, Questionable };
+    public     enum StatusLineCondition { OK, NotOK, Questionable };
 
     /// <summary>
     /// Setup for profile digging: the same line definition as a single grade, plus wall grade,
     /// depth to bottom and an extension added at each end.
     /// </summary>
-    internal struct ProfileStruct
+    public struct ProfileStruct
     {
         internal WayToChoosePoint wayToChooseFirstPoint;
         internal WayToChoosePoint wayTooChooseSecondPoint;
@@ -78,7 +78,7 @@ namespace ZalriVia
         internal float fMetersToAddEachEnd;
     }
 
-    internal struct SingleGradeStruct
+    public struct SingleGradeStruct
     {
         internal WayToChoosePoint wayToChooseFirstPoint;
         internal WayToChoosePoint wayTooChooseSecondPoint;
@@ -89,7 +89,7 @@ namespace ZalriVia
         internal float Direction;
     }
 
-    internal struct PlaneStruct
+    public struct PlaneStruct
     {
         internal IxraVo.Vector.dVector3 FirstCoordinate;
         internal WayToChoosePoint wayToChooseFirstPoint;
@@ -99,7 +99,7 @@ namespace ZalriVia
     /// Trench setup adds a bottom width to the profile fields; the wall grade applies to both
     /// trench sides.
     /// </summary>
-    internal struct TrenchStruct
+    public struct TrenchStruct
     {
         internal WayToChoosePoint wayToChooseFirstPoint;
         internal WayToChoosePoint wayTooChooseSecondPoint;
@@ -114,7 +114,7 @@ namespace ZalriVia
         internal float fMetersToAddEachEnd;
     }
 
-    internal struct StringLineCalcStruct
+    public struct StringLineCalcStruct
     {
         internal bool bInsideProfileNumber;
         internal Microsoft.WindowsMobile.DirectX.Vector3 deltaValueCoordinate;
@@ -129,7 +129,7 @@ namespace ZalriVia
     /// Field order matches the Win32 SYSTEMTIME layout of eight 16-bit values, so reordering breaks
     /// interop.
     /// </summary>
-    internal struct SYSTEMTIME
+    public struct SYSTEMTIME
     {
         internal short year;
         internal short month;
@@ -171,36 +171,36 @@ namespace ZalriVia
         /// </summary>
         internal const double DistanceToAllowProjectSetup = 10000d;
     }
+[global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
 
-    [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    enum WayToChoosePoint { File, Bucket, Type };
+    public     enum WayToChoosePoint { File, Bucket, Type };
+[global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
 
-    [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    enum TypeOfBucketEnum { Regular, tilt, rotortilt, drill };
+    public     enum TypeOfBucketEnum { Regular, tilt, rotortilt, drill };
+[global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
 
-    [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    enum SourceOfProjectFile { MadeInZalriVia, USBPen, ZalriViaOffice, Cyrerex };
+    public     enum SourceOfProjectFile { MadeInZalriVia, USBPen, ZalriViaOffice, Cyrerex };
+[global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
 
-    [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    enum enumReferenceMode { RefLaser, RefBucket };
+    public     enum enumReferenceMode { RefLaser, RefBucket };
 
 }
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects
 {
-    [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    enum ToGoToWhenBackPushed { ProjectsForm, DiggingWindow };
+[global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
+    public     enum ToGoToWhenBackPushed { ProjectsForm, DiggingWindow };
 }
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.BackGroundMap
 {
-    [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    enum TypeOfCallBackGroundMap { NewBackGroundMap, AddCoordinateExisting, ChangeCoordinateExisting };
+[global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
+    public     enum TypeOfCallBackGroundMap { NewBackGroundMap, AddCoordinateExisting, ChangeCoordinateExisting };
 }
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export
 {
-    internal struct ExportDocSettings
+    public struct ExportDocSettings
     {
         internal WayToChooseExportDoc wayToChooseExportDoc;
         internal int iNumberOfDays;
@@ -241,21 +241,21 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Kof
         internal const string LineStartSelvaTro = " 09 93";
         internal const string LineEndsSelvaTro = " 09 96";
     }
+[global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
 
-    [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    enum TypeOfKof { Documentation };
+    public     enum TypeOfKof { Documentation };
 }
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasses
 {
-    [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    enum AngleRepresantion { Radians };
+[global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
+    public     enum AngleRepresantion { Radians };
 
     /// <summary>
     /// One horizontal alignment element at a given profile number; dEndRadius and dClothoidParam
     /// are used only when lineType is Clothoid.
     /// </summary>
-    internal struct ClothoidParams
+    public struct ClothoidParams
     {
         internal double X;
         internal double Y;
@@ -267,11 +267,11 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasse
         internal double dLength;
         internal LineType lineType;
     }
+[global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
 
-    [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    enum LineType { StraightLine, CircleCurve, Clothoid };
+    public     enum LineType { StraightLine, CircleCurve, Clothoid };
 
-    internal struct TempProfileAllignment
+    public struct TempProfileAllignment
     {
         internal double dProfileNumber;
         internal double dHeight;
@@ -284,7 +284,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasse
     /// Vertical alignment point, a PVI with slope and vertical curve radius, keyed by profile
     /// number.
     /// </summary>
-    internal struct VerticalParams
+    public struct VerticalParams
     {
         internal double dProfileNumber;
         internal double dElevation;
@@ -398,11 +398,11 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasse
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations
 {
-    [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    enum Ellipsoid { GRS1980, WGS84, Mod_Bessel, Bessel, Krassowsky, International_1924, Airy1830, Everest1830, TemporarySiteAustralia, Clarke1866 };
+[global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
+    public     enum Ellipsoid { GRS1980, WGS84, Mod_Bessel, Bessel, Krassowsky, International_1924, Airy1830, Everest1830, TemporarySiteAustralia, Clarke1866 };
+[global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
 
-    [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    enum TypeOfHelmert { TwoD, SevenParameters };
+    public     enum TypeOfHelmert { TwoD, SevenParameters };
 }
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
@@ -421,22 +421,22 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
     [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
     enum NMEA_Type { LLQ, PJK, PJK_and_HDT, GGA_Local, ORP, HRP_and_GGA, HRP_and_LLQ, NP_and_MP, GGA, HDT_and_GGA, PTPSR_And_GGA };
+[global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
 
-    [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    enum TypeOfPositionSystem { Single_GPS, Double_GPS };
+    public     enum TypeOfPositionSystem { Single_GPS, Double_GPS };
 }
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 {
-    [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    enum EnumORPsolutionTypeFlag { ComputedPosNotAvailable_0, DiffCodePos_1, DiffPhasePos_2, NondiffPos_3, PredDiffCodePos_253, PredDiffPhasePos_254, PredNondiffPos_255, UNKNOWN };
+[global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
+    public     enum EnumORPsolutionTypeFlag { ComputedPosNotAvailable_0, DiffCodePos_1, DiffPhasePos_2, NondiffPos_3, PredDiffCodePos_253, PredDiffPhasePos_254, PredNondiffPos_255, UNKNOWN };
+[global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
 
     /// <summary>
     /// Explicit values follow the GGA fix quality field, so casting a parsed number gives the right
     /// member; 3 is not defined.
     /// </summary>
-    [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    enum FixQuality { Invalid = 0, Standalone = 1, RealTimeKineMatic = 4, Float_RTK = 5, DGPS = 2 };
+    public     enum FixQuality { Invalid = 0, Standalone = 1, RealTimeKineMatic = 4, Float_RTK = 5, DGPS = 2 };
 }
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
@@ -444,7 +444,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
     /// <summary>
     /// Byte values start at 1, so a zero byte matches no member.
     /// </summary>
-    enum DirectionsFacing : byte { forward = 1, backward = 2, right = 3, left = 4, up = 5, down = 6 };
+    public enum DirectionsFacing : byte { forward = 1, backward = 2, right = 3, left = 4, up = 5, down = 6 };
 }
 
 namespace ZalriVia.MainMenu.Settings.Hardware.ProgramSettings.Regional.SystemTime
@@ -526,7 +526,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.ProgramSettings.Regional.SystemTim
 
 namespace ZalriVia.MainMenu.Settings.Mode
 {
-    internal struct sZaltetroSettingsStruct
+    public struct sZaltetroSettingsStruct
     {
         internal string sIpAdress;
         internal string sPort;
@@ -535,17 +535,17 @@ namespace ZalriVia.MainMenu.Settings.Mode
 
 namespace ZalriVia.MainMenu.Settings.ProgramSettings
 {
-    [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    enum enumInsertUSBStickFormCreatedBy { NewZalriViaVersionFoundForm, OlderZalriViaVersionFoundForm, PrepareProgramUpdateForm, PrepareSystemBackupForm, AreYouSureImportForm };
+[global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
+    public     enum enumInsertUSBStickFormCreatedBy { NewZalriViaVersionFoundForm, OlderZalriViaVersionFoundForm, PrepareProgramUpdateForm, PrepareSystemBackupForm, AreYouSureImportForm };
 }
 
 namespace ZalriVia.MainMenu.Settings.SensorSettings
 {
-    [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    enum PointInSequence { FilterConstantCalibration, KickInValueCalibration, KickInValueCalibrationWithMovement };
+[global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
+    public     enum PointInSequence { FilterConstantCalibration, KickInValueCalibration, KickInValueCalibrationWithMovement };
+[global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
 
-    [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    enum enumTypeOfPlot { Compass_XY_Raw, Compass_XY_Calibrated, NONE_DO_NOT_PLOT };
+    public     enum enumTypeOfPlot { Compass_XY_Raw, Compass_XY_Calibrated, NONE_DO_NOT_PLOT };
 }
 
 namespace ZalriVia.MainMenu.Settings.SensorSettings.EnterSensor
@@ -559,8 +559,8 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.EnterSensor
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows
 {
-    [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    enum PreviousForm { MainMenuFormWizard, DiggingSettingsWizard, DiggingSettings, WizardDiggingSettingsSummary, MainMenuWizardSummary, newDiggingsSettingsWizard, newDiggingsSettingsWizardSummary, ZalriViaGPSWizard };
+[global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
+    public     enum PreviousForm { MainMenuFormWizard, DiggingSettingsWizard, DiggingSettings, WizardDiggingSettingsSummary, MainMenuWizardSummary, newDiggingsSettingsWizard, newDiggingsSettingsWizardSummary, ZalriViaGPSWizard };
 
     [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
     enum enumCurrentDiggingMode { DiggingForm, TrenchDiggingForm, GradeDiggingForm };
@@ -568,23 +568,23 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
 {
-    [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    enum RodOrExcavator { Rod, Excavator, Type };
+[global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
+    public     enum RodOrExcavator { Rod, Excavator, Type };
 }
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
 {
-    [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    enum FromYesNoForm_Or_Menu { YesNoForm, Menu };
+[global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
+    public     enum FromYesNoForm_Or_Menu { YesNoForm, Menu };
+[global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
 
-    [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    enum PointInSequenceVerifyWizard { PlaceBucketOnGroundAndMark, LiftBucketTwoMeters, ExtendBucketFully, MoveExtendedBucketTilTwoMeters, TakeBucketFullyIn, MoveInTakenBucketTilTwoMeters, MeasureAfter_LiftingTwoMeters, MeasureAfter_ExtendingBucket, MeasureAfter_TakingBucketIn };
+    public     enum PointInSequenceVerifyWizard { PlaceBucketOnGroundAndMark, LiftBucketTwoMeters, ExtendBucketFully, MoveExtendedBucketTilTwoMeters, TakeBucketFullyIn, MoveInTakenBucketTilTwoMeters, MeasureAfter_LiftingTwoMeters, MeasureAfter_ExtendingBucket, MeasureAfter_TakingBucketIn };
 }
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
 {
-    [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    enum PointInSequenceTroubleShootWizard { FirstPart, SecondPart, ThirdPart };
+[global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
+    public     enum PointInSequenceTroubleShootWizard { FirstPart, SecondPart, ThirdPart };
 }
 
 namespace ZalriVia.Zaltetro_Calveza
@@ -598,22 +598,22 @@ namespace ZalriVia.Zaltetro_Calveza
 
 namespace ZalriVia.Sensor.SerialPortIO
 {
-    [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    enum RegularAngleSensorFilter { Normal, Westerman, WestermanWithImpact };
+[global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
+    public     enum RegularAngleSensorFilter { Normal, Westerman, WestermanWithImpact };
+[global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
 
     /// <summary>
     /// EXIT_LOOP comes after Six, so the members from None to Six keep their values 0 to 6.
     /// </summary>
-    [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    enum enumAddressOfLastSensorInChain { None, One, Two, Three, Four, Five, Six, EXIT_LOOP };
+    public     enum enumAddressOfLastSensorInChain { None, One, Two, Three, Four, Five, Six, EXIT_LOOP };
+[global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
 
-    [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    enum enumRF_Switch_Failed_UserDecidedTo { TryAgain, Abort, NONE_EXIT };
+    public     enum enumRF_Switch_Failed_UserDecidedTo { TryAgain, Abort, NONE_EXIT };
+[global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
 
     /// <summary>
     /// Member order sets the numeric value: channel 1 is 1, through channel 16 at 16, and 0 means a
     /// radio mismatch between sensors.
     /// </summary>
-    [global::System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    enum enumRadioChannelNumber { ERROR_RF_Mismatch_Btw_Sensors, CH1_0x1A, CH2_0x19, CH3_0x18, CH4_0x17, CH5_0x16, CH6_0x15, CH7_0x14, CH8_0x13, CH9_0x12, CH10_0x11, CH11_0x10, CH12_0x0F, CH13_0x0E, CH14_0x0D, CH15_0x0C, CH16_0x0B, NONE_EXIT };
+    public     enum enumRadioChannelNumber { ERROR_RF_Mismatch_Btw_Sensors, CH1_0x1A, CH2_0x19, CH3_0x18, CH4_0x17, CH5_0x16, CH6_0x15, CH7_0x14, CH8_0x13, CH9_0x12, CH10_0x11, CH11_0x10, CH12_0x0F, CH13_0x0E, CH14_0x0D, CH15_0x0C, CH16_0x0B, NONE_EXIT };
 }

@@ -10,7 +10,7 @@ namespace ZalriVia
 	/// Holds one documented point: bucket position, time, machine and bucket, GNSS quality and the
 	/// coordinate-system settings in use when it was stored.
 	/// </summary>
-	internal struct DocumentationStruct
+	public struct DocumentationStruct
 	{
 		/// <summary>
 		/// Value-type struct: copies made on assignment are independent, so setting a property on a
@@ -215,7 +215,7 @@ namespace ZalriVia
 	/// Settings for receiving corrections over the network: caster address, port, mountpoint and
 	/// its login.
 	/// </summary>
-	internal struct CellularSettingsStruct
+	public struct CellularSettingsStruct
 	{
 		internal System.String IpAdress;
 		internal System.String Mountpoint_UserName;
@@ -249,7 +249,7 @@ namespace ZalriVia
 	/// <summary>
 	/// Settings for the base-station radio link: channel, spacing, protocol and message forwarding.
 	/// </summary>
-	internal struct BaszenlaLorSettingsStruct
+	public struct BaszenlaLorSettingsStruct
 	{
 		internal System.String sChannelFrequency;
 		internal ChannelSpacing enumChannelSpacing;
@@ -276,7 +276,7 @@ namespace ZalriVia
 	/// <summary>
 	/// PlanID reads and writes the field projectID; the two names refer to the same value.
 	/// </summary>
-	internal struct ProjectInformationStruct
+	public struct ProjectInformationStruct
 	{
 		internal System.Int64 PlanID
 		{

@@ -1,7 +1,7 @@
 namespace ZalriVia
 {
     [System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    internal enum AxisEnum : byte
+    public enum AxisEnum : byte
     {
         /// <summary>
         /// Numbering starts at 1, so default(AxisEnum), which is 0, matches no named axis.
@@ -25,7 +25,7 @@ namespace ZalriVia
     };
 
     [System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    internal enum CellularConnectionStatus
+    public enum CellularConnectionStatus
     {
         /// <summary>
         /// This is value 0, so an unassigned field of this type reads as FailedNoContact.
@@ -52,7 +52,7 @@ namespace ZalriVia
     }
 
     [System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    internal enum ChannelSpacing
+    public enum ChannelSpacing
     {
         TwentyFivekHz,
         TwelwePointFivekHz,
@@ -61,7 +61,7 @@ namespace ZalriVia
     }
 
     [System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    internal enum ColorToShow
+    public enum ColorToShow
     {
         Regular,
         Dark,
@@ -69,7 +69,7 @@ namespace ZalriVia
     };
 
     [System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    internal enum CorrectionSignal
+    public enum CorrectionSignal
     {
         CMR,
         CMRpluss,
@@ -78,7 +78,7 @@ namespace ZalriVia
     }
 
     [System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    internal enum CurrentExcavatorType
+    public enum CurrentExcavatorType
     {
         ExcavatorWithArticBoomAndArm = 0,
         ExcavatorWithArticBoom = 1,
@@ -87,7 +87,7 @@ namespace ZalriVia
     }
     
     [System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-    internal enum DiggingModes_ZalriViaGPS 
+    public enum DiggingModes_ZalriViaGPS 
     { 
         /// <summary>
         /// Only Trench has an explicit value; the rest follow declaration order (Unknown is 10,

@@ -14,7 +14,7 @@ namespace ZalriVia.GraphicClasses
 	/// form. WinCE uses "." as the decimal separator and Win32NT uses ",". Digits are capped before
 	/// and after the separator according to the calculator kind.
 	/// </summary>
-	internal class Calculator
+	public class Calculator
 	{
 		MainMenuForm mainMenuForm;
 		ZalriViaForm callingWindowsForm;

@@ -12,7 +12,7 @@ using TorlaLin.Text;
 namespace ZalriVia.MainMenu
 {
     #region Class ToDo_CoordinateCalculatorForm
-    class CoordinateCalculatorForm : ProjectSetupForm
+    public class CoordinateCalculatorForm : ProjectSetupForm
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -650,7 +650,7 @@ namespace ZalriVia.MainMenu
         }
 
         [System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-        internal enum CoordinateCalcFormMode
+        public enum CoordinateCalcFormMode
         {
             RegCoordinate,
             OnlyXY,
@@ -660,7 +660,7 @@ namespace ZalriVia.MainMenu
         }
 
         [System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-        internal enum TextBoxFocus
+        public enum TextBoxFocus
         {
             XTextBox,
             YTextBox,

@@ -16,7 +16,7 @@ namespace ZalriVia.MainMenu
     /// seconds, going by the headings drawn in DrawTextBoxes. Each field keeps its own text and its
     /// own TextPanelMode. textBoxFocues names the field that the key pad writes to.
     /// </summary>
-    class DeegreeArcMinuteArcseondToDeegreeForm : ProjectSetupForm
+    public class DeegreeArcMinuteArcseondToDeegreeForm : ProjectSetupForm
     {
         internal string sHeading;
 

@@ -20,7 +20,7 @@ using TorlaLin.Enums;
 
 namespace ZalriVia.GraphicClasses.NewGraphicClasses
 {
-    class GraphicAndBitmapMethods
+    public class GraphicAndBitmapMethods
     {
         private MainMenuForm mainMenuForm;
 

@@ -19,7 +19,7 @@ namespace ZalriVia.GraphicClasses.VariousForms
     /// Shared base for the position-system wizard screens; holds where the wizard was entered from
     /// and which form comes next.
     /// </summary>
-    internal class PositionSystemSetupForm : ZalriViaForm
+    public class PositionSystemSetupForm : ZalriViaForm
     {
         #region Private Fields
 
@@ -76,7 +76,7 @@ namespace ZalriVia.GraphicClasses.VariousForms
         #region Internal Enums
 
         [System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-        internal enum WindowComeFrom
+        public enum WindowComeFrom
         {
             /// <summary>
             /// RegularWizard and DiggingWarningWizard step through the wizard; the other three

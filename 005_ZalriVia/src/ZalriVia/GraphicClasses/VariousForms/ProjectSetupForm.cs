@@ -24,7 +24,7 @@ namespace ZalriVia.GraphicClasses.VariousForms
 	/// Base for the project wizard screens. It holds the shared ZalriViaProjectsValues, which each
 	/// derived step sets from its constructor argument before it builds its controls.
 	/// </summary>
-	internal class ProjectSetupForm : TorlaLin.Forms.ZalriViaForm
+	public class ProjectSetupForm : TorlaLin.Forms.ZalriViaForm
 	{
 
 

@@ -3,7 +3,7 @@ using TorlaLin.Mathematics;
 
 namespace ZalriVia.Sensor.MathLibrary
 {
-	internal class Matrix : ICloneable
+	public class Matrix : ICloneable
 	{
 		private double[,] A;
 		private int rowCount

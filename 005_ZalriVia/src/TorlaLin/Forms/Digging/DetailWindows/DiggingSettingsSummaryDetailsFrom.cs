@@ -44,7 +44,7 @@ namespace TorlaLin.Forms.Digging.DetailWindows
         /// <summary>
         /// Chooses between the laser and the bucket-tip variants of the reference and depth pages.
         /// </summary>
-        enum enumReferenceMode { RefLaser, RefBucket};
+        public enum enumReferenceMode { RefLaser, RefBucket};
 
         enumReferenceMode ReferenceMode;
         #endregion

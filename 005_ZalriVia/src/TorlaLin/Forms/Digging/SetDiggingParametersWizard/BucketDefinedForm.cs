@@ -32,7 +32,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
         /// <summary>
         /// Order of the wizard steps. Next moves forward through them and Back moves back.
         /// </summary>
-        private enum PointInSequence
+        public enum PointInSequence
         {
             PlaceBucketFirstPoint,
             PlaceBucketSecondPoint

@@ -591,7 +591,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
         /// RefLaser must stay first, at value 0. The constructors and the default field value rely
         /// on laser being the fallback.
         /// </summary>
-        private enum enumReferenceMode
+        public enum enumReferenceMode
         {
             RefLaser,
             RefBucket

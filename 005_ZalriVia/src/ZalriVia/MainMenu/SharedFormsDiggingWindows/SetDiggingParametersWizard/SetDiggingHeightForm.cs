@@ -21,7 +21,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
     /// and Next do. topLevelDiggingModeEnum selects the settings path, the texts and the
     /// illustrations.
     /// </summary>
-    class SetDiggingHeightForm : TorlaLin.Forms.ZalriViaForm
+    public class SetDiggingHeightForm : TorlaLin.Forms.ZalriViaForm
     {
         #region Dispose
         private System.ComponentModel.IContainer components = null;
@@ -83,7 +83,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
         /// RefLaser is the first member, so it is the value ReferenceMode holds until a lookup
         /// assigns it.
         /// </summary>
-        private enum enumReferenceMode { RefLaser, RefBucket }
+        public enum enumReferenceMode { RefLaser, RefBucket }
         private enumReferenceMode ReferenceMode;
         private Point pPictureLocation;
         private Size PictureSize;

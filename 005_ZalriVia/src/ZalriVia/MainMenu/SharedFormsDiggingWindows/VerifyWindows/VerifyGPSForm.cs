@@ -31,7 +31,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
     /// Menu for checking GPS accuracy by radius, by known coordinates or by office benchmarks.
     /// fromDigWarn is passed on so each sub-screen can return to the same place.
     /// </summary>
-    class VerifyGPSForm : ZalriViaForm
+    public class VerifyGPSForm : ZalriViaForm
     {
         private System.ComponentModel.IContainer components = null;
         PictureBoxButton BackButton, LogRefPointsButton, BenchmarksButton, CheckRadiusButton;

@@ -6,7 +6,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations
     /// Values derived from the semi-major axis a and the flattening f. For WGS84, f =
     /// 1/298.257223563, which gives e_squared ≈ 0.00669438 and b ≈ 6356752.314.
     /// </summary>
-    internal struct EllipsoidParameters
+    public struct EllipsoidParameters
     {
         internal double a;
         internal double f;

@@ -26,7 +26,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings.HeightAlarm
         private ZalriViaForm NextForm;
 
 
-            private enum PreviousForm
+            public enum PreviousForm
             {
                 TellWhatToDoForm,
                 HeightAlarmForm,

@@ -5,7 +5,7 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucket
     /// steps can read back earlier entries. Lengths and names are kept as the raw entered text,
     /// while angles are kept as floats.
     /// </summary>
-    internal class NewBucketWizard_TemporaryStore
+    public class NewBucketWizard_TemporaryStore
     {
         private string sNameOfExcavatorOwningBucket = "";
         private string sBucketName = "";

@@ -19,7 +19,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 	/// <summary>
 	/// Lists the available grid files and lets the user choose, import or delete one.
 	/// </summary>
-	internal class GeoideFormGrid : ZalriViaForm
+	public class GeoideFormGrid : ZalriViaForm
 	{
         #region FormctorsAndFields
 
@@ -41,7 +41,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         /// British grid instead.
         /// </summary>
         [System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-        internal enum TypeGrid { X, Y, Z, XY, GreatBritain};
+        public enum TypeGrid { X, Y, Z, XY, GreatBritain};
         /// <summary>
         /// Picks which grid list is read and which grid store the Use button writes to.
         /// </summary>

@@ -1,6 +1,6 @@
 namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
 {
-     internal partial class NewMachineWizard_Step2A_AskIfArticBoomForm
+     public partial class NewMachineWizard_Step2A_AskIfArticBoomForm
     {
         /// <summary>
         /// Required designer variable.

@@ -17,7 +17,7 @@ using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
 {
-     internal partial class NewMachineWizard_Step2A_AskIfArticBoomForm : TorlaLin.Forms.ZalriViaForm
+     public partial class NewMachineWizard_Step2A_AskIfArticBoomForm : TorlaLin.Forms.ZalriViaForm
     {
 
 

@@ -9,7 +9,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard
     /// we are done, then we have the possibility to quit the new sensor wizard without writing incorrect (or half written)
     /// values to the DB
     /// </summary>
-    class NewSensorWizard_TemporaryStore
+    public class NewSensorWizard_TemporaryStore
     {
         /// <summary>
         /// The serial number

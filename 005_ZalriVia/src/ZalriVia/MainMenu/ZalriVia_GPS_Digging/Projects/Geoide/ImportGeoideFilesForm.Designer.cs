@@ -1,6 +1,6 @@
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
 {
-    partial class ImportGeoideFilesForm
+    public partial class ImportGeoideFilesForm
     {
 /// <summary>
 /// Required designer variable.

@@ -12,7 +12,7 @@ using TorlaLin.Forms.Settings.Hardware.GeoideSettings.NewGeoideGrid;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
 {
-    partial class ImportGeoideFilesForm : ZalriViaForm
+    public partial class ImportGeoideFilesForm : ZalriViaForm
     {
         string sUSBpath = "";
 

@@ -25,7 +25,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
     /// Lists geoid grid files found on the USB stick and imports the selected one, asking before it
     /// replaces a geoid that is already installed.
     /// </summary>
-    internal class ImportGeoideGridFilesForm : ZalriViaForm
+    public class ImportGeoideGridFilesForm : ZalriViaForm
     {
         #region Define variables
 

@@ -5,7 +5,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.Geoid
     /// <summary>
     /// One grid node: latitude, longitude and a value, which is a height or a shift component.
     /// </summary>
-    internal struct dGeoideHeightGridStruct
+    public struct dGeoideHeightGridStruct
     {
         internal double dLatitude;
         internal double dLongitude;

@@ -4,7 +4,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.WorkerThread_
     /// Result holder returned by the backup and import work; the acknowledge flag is fixed at
     /// construction and has no setter.
     /// </summary>
-    class BackupImport_Output
+    public class BackupImport_Output
     {
         /// <summary>
         /// Both strings start empty, never null, so callers can compare them without a null check.

@@ -8,7 +8,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.WorkerThread_
     /// Carries the outcome flags of a backup or import job from the worker thread; every flag is
     /// read-only once built, so a new instance is made for each result.
     /// </summary>
-    class WorkerThreadException_BackupImport : EventArgs
+    public class WorkerThreadException_BackupImport : EventArgs
     {
         private Boolean bBackupException;
         private Boolean bImportException;
