@@ -79,7 +79,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
         /// <summary>
         ///   Fires from constructor!
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             // Drawing runs inside the constructor, so running out of memory here would abort
             // creating the form.
@@ -281,7 +281,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
         /// The picture box and the buttons are disposed both before and after the handlers are
         /// detached. The second pass depends on Dispose accepting repeated calls.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (PictureBox_ZalriViaForm != null)
                 PictureBox_ZalriViaForm.Dispose();

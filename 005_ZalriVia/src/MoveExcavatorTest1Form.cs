@@ -110,7 +110,7 @@ namespace
         /// Order matters here: unsubscribe from sensor data first, then wait for a running handler
         /// to finish, and only then dispose updateExcavator, which the handler uses.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (mainMenuForm != null)
             {
@@ -170,7 +170,7 @@ namespace
         /// The excavator model is built before the controls and pictures, and the sensor
         /// subscription is made last. That way no sensor update can reach a half-built form.
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
             string CurrentExcavatorNameString =

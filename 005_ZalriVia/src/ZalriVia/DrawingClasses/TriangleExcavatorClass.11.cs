@@ -8,6 +8,7 @@ using ZalriVia.DrawingClasses.HelpFullClasses;
 using TorlaLin.Enums;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Mathematics;
+using Matrix = Microsoft.DirectX.Matrix;
 
 namespace ZalriVia.DrawingClasses
 {

@@ -73,7 +73,7 @@ namespace ZalriVia.GraphicClasses
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
             
@@ -120,7 +120,7 @@ namespace ZalriVia.GraphicClasses
             OnTimerTick();
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             mainMenuForm.serialPortSupervisor.StopSensorCalibration();
 

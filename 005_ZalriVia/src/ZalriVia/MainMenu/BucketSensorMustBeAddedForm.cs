@@ -103,7 +103,7 @@ namespace ZalriVia.MainMenu
 		/// whole setup is retried by recursion. There is no retry limit, so memory that stays short
 		/// keeps repeating the attempt.
 		/// </summary>
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
 			try
 			{
@@ -131,7 +131,7 @@ namespace ZalriVia.MainMenu
 		/// The picture box and OK button are disposed twice. The second calls repeat the same
 		/// objects, and the handler is detached after the first dispose.
 		/// </summary>
-		internal override void DisposeAndClose()
+		public override void DisposeAndClose()
 		{
 			if (PictureBox_ZalriViaForm!=null)
 			{

@@ -1099,7 +1099,7 @@ namespace ZalriVia.MainMenu
         /// and the constructor, and then closes the form. The null checks cover fields that were
         /// never assigned, for example if construction stopped early.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             ////////////////////////////////////
             // Disposes unused objects

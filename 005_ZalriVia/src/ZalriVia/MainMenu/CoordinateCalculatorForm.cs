@@ -1006,7 +1006,7 @@ namespace ZalriVia.MainMenu
         /// <summary>
         /// Releases the form's drawing resources and then its main picture box.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             this.ToDispose();
             if (this.PictureBox_ZalriViaForm != null) { this.PictureBox_ZalriViaForm.Dispose(); }

@@ -1387,7 +1387,7 @@ namespace ZalriVia.MainMenu
         /// <summary>
         /// Releases this form's own resources first, then the form's picture box.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             ToDispose();
 

@@ -940,7 +940,7 @@ namespace ZalriVia.MainMenu
         /// through UseFulDisposeMethods. Each step checks for null, so it works when setup was only
         /// partly completed.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (TextGraphics != null)
             {

@@ -50,7 +50,7 @@ namespace ZalriVia.MainMenu
         }
         /****************************************PUBLIC FUNCTIONS******************************************************/
         /******************************did not work with inheritence************************************************/
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
             this.sTextToWrite = this.mainMenuForm.allTextStrings.Project_ReadingFile;
@@ -116,7 +116,7 @@ namespace ZalriVia.MainMenu
         }
 
         //from mainMenu that just closed
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (this.timer != null)
             {

@@ -78,7 +78,7 @@ namespace ZalriVia.MainMenu
         /// Builds the buttons, takes a copy of the base bitmap as a fixed background, then draws
         /// the first page.
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -120,7 +120,7 @@ namespace ZalriVia.MainMenu
         /// Both the initial and later release blocks run; handlers are removed after the buttons
         /// are already disposed.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (UpButton != null)
             {

@@ -523,7 +523,7 @@ namespace ZalriVia.MainMenu.Messages
             this.AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -552,7 +552,7 @@ namespace ZalriVia.MainMenu.Messages
             }
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (this.PictureBox_ZalriViaForm != null)
             {

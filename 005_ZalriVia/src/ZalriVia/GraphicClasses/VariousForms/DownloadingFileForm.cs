@@ -104,7 +104,7 @@ namespace ZalriVia.GraphicClasses.VariousForms
             //
         }
         ////
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             //// Initializations
 
@@ -230,7 +230,7 @@ namespace ZalriVia.GraphicClasses.VariousForms
 
 
         //
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             //// Try to make it until the timer event is not activated
             while (!draw)

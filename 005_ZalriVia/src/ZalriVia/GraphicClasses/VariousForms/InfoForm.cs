@@ -58,7 +58,7 @@ namespace ZalriVia.GraphicClasses.VariousForms
         #endregion
 
         #region public methods
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
             DrawWindow();
@@ -122,7 +122,7 @@ namespace ZalriVia.GraphicClasses.VariousForms
             DisposeAndClose();
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (PictureBox_ZalriViaForm != null)
             {

@@ -46,7 +46,7 @@ namespace ZalriVia.GraphicClasses.VariousForms
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -93,7 +93,7 @@ namespace ZalriVia.GraphicClasses.VariousForms
             this.DisposeAndClose();
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             this.OkButton.Pressed -= new EventHandler(OkButton_Pressed);
             this.listBox.Dispose();

@@ -121,7 +121,7 @@ namespace ZalriVia.MainMenu.Digging
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -688,7 +688,7 @@ namespace ZalriVia.MainMenu.Digging
         /// <summary>
         /// Eliminates certain variables when the window closes (i.e. the buttons), and calls the base DisposeAndClose().
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             // The colour choice is reset so the next window opens in the regular colour scheme.
             mainMenuForm.colorToSHow = ColorToShow.Regular;

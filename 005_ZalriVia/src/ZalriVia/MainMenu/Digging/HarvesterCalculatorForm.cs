@@ -66,7 +66,7 @@ namespace ZalriVia.MainMenu.Digging
 		/// Runs from the constructor after the type of value is stored, because both switches below
 		/// read typeOfValue to choose the calculator and the instruction text.
 		/// </summary>
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
 			// Regular settings depending on the calculator use
 			mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -161,7 +161,7 @@ namespace ZalriVia.MainMenu.Digging
 		/// Handlers are detached before the buttons are disposed so no Pressed event reaches this
 		/// form while it is being torn down.
 		/// </summary>
-		internal override void DisposeAndClose()
+		public override void DisposeAndClose()
 		{
 			//// Remove eventhandlers from program buttons
 			if (backButton != null) backButton.Pressed -= new EventHandler(backButton_Pressed);

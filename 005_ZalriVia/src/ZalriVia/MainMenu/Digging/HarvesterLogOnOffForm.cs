@@ -80,7 +80,7 @@ namespace ZalriVia.MainMenu.Digging
         /// <summary>
         /// Adds the dropdown boxes and other controls
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             #region setting the standard settings
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -140,7 +140,7 @@ namespace ZalriVia.MainMenu.Digging
         /// Unhooks the press handlers before disposing the buttons, then closes the form itself
         /// last.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (backButton != null)
             {

@@ -49,7 +49,7 @@ namespace ZalriVia.MainMenu.Digging
         /// <summary>
         /// Add buttons and Bitmap to this form.
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             // The button and text are set up before the timer starts, so the first tick never
             // shows a half-built form.
@@ -83,7 +83,7 @@ namespace ZalriVia.MainMenu.Digging
         /// <summary>
         /// Dispose and close.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (PictureBox_ZalriViaForm != null)
             {

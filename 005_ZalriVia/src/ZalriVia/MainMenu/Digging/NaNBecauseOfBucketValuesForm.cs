@@ -43,7 +43,7 @@ namespace ZalriVia.MainMenu.Digging
         /// setup is tried again. The retry is recursive and has no limit, so it repeats for as long
         /// as the exception keeps happening.
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -66,7 +66,7 @@ namespace ZalriVia.MainMenu.Digging
                 AddControlsAndCreateObjects();
             }
         }
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (this.PictureBox_ZalriViaForm != null)
             {

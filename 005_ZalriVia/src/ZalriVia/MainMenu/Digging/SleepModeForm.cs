@@ -23,7 +23,7 @@ namespace ZalriVia.MainMenu.Digging
         /// <summary>
         /// Sets up the window, then adds the back button, then draws the labels.
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -49,7 +49,7 @@ namespace ZalriVia.MainMenu.Digging
                 AddControlsAndCreateObjects();
             }
         }
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             // The image and button are disposed before the handler is detached. The field stays
             // non-null after disposal, so the later checks still pass.

@@ -80,7 +80,7 @@ namespace ZalriVia.MainMenu.Settings
         /// <summary>
         /// Standard method used to add controls and create objects in the SettingsForm
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -118,7 +118,7 @@ namespace ZalriVia.MainMenu.Settings
         /// Disposes and closes the ZalriViaForm. The main reason for doing this is to add controlling or confirmation messagebox
         /// whenever the user presses regular close buttons in ZalriVia.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (PictureBox_ZalriViaForm != null)
             {

@@ -110,7 +110,7 @@ namespace ZalriVia.MainMenu.Settings
         /// <summary>
         /// Run when this form is closed. Releases memory
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             // The back button can be disposed twice. A second Dispose on a control does nothing,
             // so this does no harm.
@@ -141,7 +141,7 @@ namespace ZalriVia.MainMenu.Settings
         /// Create all GUI controls, such as buttons, labels etc. Noticeably, PictureBoxButton class is used to facilitate
         /// buttons with picture and text label. Is called from the constructor.
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {

@@ -75,7 +75,7 @@ namespace ZalriVia.MainMenu.Settings
         /// <summary>
         /// Disposes the buttons and the list box and closes the form.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null)
             {
@@ -129,7 +129,7 @@ namespace ZalriVia.MainMenu.Settings
         /// if we are done with functions, call dispose(), the method that 
         /// otherwise would handle delete for us.  
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {

@@ -34,7 +34,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows
 
 
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (SelectButton != null) { SelectButton.Dispose(); }           
             if (BackButton != null) { BackButton.Dispose(); }         
@@ -53,7 +53,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows
         }
 
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
                {

@@ -63,7 +63,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows
 
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (SelectButton != null) { SelectButton.Dispose(); }           
             if (BackButton != null) { BackButton.Dispose(); }         
@@ -82,7 +82,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows
         }
 
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
                {

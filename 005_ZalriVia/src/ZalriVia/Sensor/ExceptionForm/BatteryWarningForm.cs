@@ -105,7 +105,7 @@ namespace ZalriVia.Sensor.ExceptionForm
         /// <summary>
         /// As the name says
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             // Sensor flags are only ever set to true and never reset. After an out-of-memory
             // retry, a second pass gives the same set of included sensors.
@@ -403,7 +403,7 @@ namespace ZalriVia.Sensor.ExceptionForm
         /// <summary>
         /// As the name says
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             //Removes the events
             if (mainMenuForm != null)

@@ -24,7 +24,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
         /// every later code path can tell where the wizard was entered from. Keep one member per
         /// constructor when adding new entry points.
         /// </summary>
-        enum enumClassCreatedBySensorCalibrationWindow
+        public enum enumClassCreatedBySensorCalibrationWindow
         {
             /// <summary>
             /// Every member tagged Constructor names the constructor that sets it. The numbers

@@ -1,4 +1,5 @@
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot.SensorDirectionWizard;
+using Matrix = Microsoft.DirectX.Matrix;
 namespace TorlaLin.Forms.Troubleshooting.SensorDirectionWizard
 {
     using ZalriVia;

@@ -46,7 +46,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings
         #region Methods
 
         #region Override Methods
-        internal override void AddControlsAndCreateObjects() {
+        public override void AddControlsAndCreateObjects() {
             try {
                 mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
                 this.LabelSettings();
@@ -70,7 +70,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings
                 this.AddControlsAndCreateObjects();
             }
         }
-        internal override void DisposeAndClose() {
+        public override void DisposeAndClose() {
             if (PictureBox_ZalriViaForm != null) { PictureBox_ZalriViaForm.Dispose(); }
             if (this.SelectButton != null) { this.SelectButton.Dispose(); }
             if (this.BackButton != null) { this.BackButton.Dispose(); }

@@ -48,7 +48,7 @@ namespace ZalriVia.MainMenu.Settings.Mode
 
         #region Internal methods
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (this.SelectButton != null)
             {
@@ -103,7 +103,7 @@ namespace ZalriVia.MainMenu.Settings.Mode
             UseFulDisposeMethods.CloseAndDispose(this);
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {

@@ -42,7 +42,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings
 		/// <summary>
 		/// Method that decides which controls that should be put onto screen
 		/// </summary>
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
             try
             {
@@ -81,7 +81,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings
 		/// <summary>
 		/// Method that disposes the object and close it.
 		/// </summary>
-		internal override void DisposeAndClose()
+		public override void DisposeAndClose()
 		{
 
 			//Disposing all components for all On Screen buttons and the Matrix behind

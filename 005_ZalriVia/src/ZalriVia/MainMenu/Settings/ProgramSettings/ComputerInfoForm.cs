@@ -84,7 +84,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings
 
         #region AddControlsAndCreateObjects()
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -206,7 +206,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings
         /// Event handlers are unhooked before the controls and form are disposed, so a late press
         /// cannot reach a disposed form.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (PictureBox_ZalriViaForm != null) PictureBox_ZalriViaForm.Dispose(); //Yes, needed to clear away garbage
             if (BackButton != null) BackButton.Dispose();

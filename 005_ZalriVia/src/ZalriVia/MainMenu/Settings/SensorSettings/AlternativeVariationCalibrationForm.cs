@@ -90,7 +90,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -162,7 +162,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
             mainMenuForm.bNewSensorData_ActionsFinished = true;
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (mainMenuForm != null)
             {

@@ -75,7 +75,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
 
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -140,7 +140,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
             this.mainMenuForm.bNewSensorData_ActionsFinished = true;
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             // The handler is detached first so that no new draw can start while the wait below
             // runs.

@@ -45,7 +45,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
         #endregion
 
         #region Methods
-        internal override void AddControlsAndCreateObjects() {
+        public override void AddControlsAndCreateObjects() {
             this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
             this.drawImageClass = new DrawImageClass(new Size(this.mainMenuForm.ComputerScreenResolution.Width, this.mainMenuForm.ComputerScreenResolution.Height), this.mainMenuForm, enumReferenceMode.RefBucket);
             this.ButtonSettings();
@@ -165,7 +165,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
             this.DisposeAndClose();
         }
 
-        internal override void DisposeAndClose() {
+        public override void DisposeAndClose() {
             if (this.mainMenuForm != null) { this.mainMenuForm.serialPortSupervisor.NewSensorData -= this.serialPortSupervisor_NewSensorData; }
             // Waits for a redraw still in progress before drawImageClass is disposed below.
             while (!this.bFinishedDrawing) { }

@@ -310,7 +310,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
          * 
          ********************************************/
         #region AddControlsAndCallObjects
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -361,7 +361,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
         /// <summary>
         /// Called every time the objects on the form need updating. Mainly used for language swap.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (this.PictureBox_ZalriViaForm != null)
             {

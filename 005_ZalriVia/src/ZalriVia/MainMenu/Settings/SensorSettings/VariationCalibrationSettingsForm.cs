@@ -43,7 +43,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
         /// <summary>
         /// Clears image, calls serial methods etc.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (SelectButton != null) SelectButton.Dispose();
             if (BackButton != null) BackButton.Dispose();
@@ -64,7 +64,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
         /// <summary>
         /// Adds stuff
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {

@@ -68,7 +68,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DetailWindows
         /// <summary>
         /// here you add all buttons, event handlers etc to the window...
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -124,7 +124,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DetailWindows
         /// closes and disposes this object.
         /// also must dispose all used bitmaps, brushes and so on.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             // Every resource is checked for null, so closing works even if setup stopped partway.
             if (UpButton != null) { UpButton.Dispose(); }

@@ -110,7 +110,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DetailWindows
         /// <summary>
         /// Adds the controls and create objects.
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -163,7 +163,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DetailWindows
             this.DownButton.Visible = false;
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (this.UpButton != null)
             {

@@ -39,7 +39,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
         /// The handlers are removed and the controls disposed before the form itself is closed.
         /// Each step checks for null, so this also runs when creation stopped partway through.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null)
             {BackButton.Dispose();}
@@ -67,7 +67,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
             UseFulDisposeMethods.CloseAndDispose(this);
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {

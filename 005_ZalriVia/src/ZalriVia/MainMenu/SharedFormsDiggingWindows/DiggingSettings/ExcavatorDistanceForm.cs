@@ -73,7 +73,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
 		}
         #endregion
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
 		{
 			if (BackButton != null) { BackButton.Dispose(); }
             if (SelectButton != null) { SelectButton.Dispose(); }
@@ -99,7 +99,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
 		}
 
 		#region Instance methods
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
 			try
 			{

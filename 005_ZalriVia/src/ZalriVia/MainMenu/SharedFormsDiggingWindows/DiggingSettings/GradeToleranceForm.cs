@@ -88,7 +88,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
         // the form is closed
         //----------------------------------------------------------------------
       
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (MessageBitmap != null)
             {
@@ -170,7 +170,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
         //--------------------------------------
         //the initialization method
         //----------------------------------------------------------------------
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -293,7 +293,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
             }
         }
 
-        internal override void StoreValuesToBeStored()
+        public override void StoreValuesToBeStored()
         {
             // Stores the keypad text as typed, not the parsed number.
             mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_LevelDigging((int)SettingsIndexes.DigSet_DistanceFromTheoreticalHeight, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, calculator.Text);

@@ -67,7 +67,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
             AddControlsAndCreateObjects();
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null) { BackButton.Dispose(); }    
             if (PictureBox_ZalriViaForm != null) { PictureBox_ZalriViaForm.Dispose(); }
@@ -80,7 +80,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
         }
 
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {

@@ -93,7 +93,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
         // This form has explicitly managed resources that need to be released before 
         // the form is closed
         //----------------------------------------------------------------------
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null)
             {
@@ -142,7 +142,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
         //--------------------------------------
         //the initialization method
         //----------------------------------------------------------------------
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             // The three builders run in this order so the back button exists before the list is
             // drawn on the same form.

@@ -48,7 +48,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
         /// <summary>
         /// Metod Disposes pictures from memory and removes event hadlers from buttons
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             // To be able to remove eventhandlers, objects must be disposed first
             if (this.BackButton != null)
@@ -104,7 +104,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
 
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {

@@ -48,7 +48,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
             this.AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this); 
             
@@ -77,7 +77,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
             this.DisposeAndClose();
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             UseFulDisposeMethods.Dispose( this.YesButton );
             UseFulDisposeMethods.Dispose(this.NoButton);

@@ -40,7 +40,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
         }
 
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {            
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
             mainMenuForm.gmc.drawStringMet.DrawFormTracking(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm ), Graphics_ZalriViaForm, mainMenuForm); 
@@ -118,7 +118,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
 
      
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null) { BackButton.Pressed -= new System.EventHandler(this.BackButton_Pressed); }
             if (NextButton != null) { NextButton.Pressed -= new System.EventHandler(this.NextButton_Pressed); }

@@ -129,7 +129,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
            
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
 
             this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings( this ); 
@@ -486,7 +486,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
         /// The timer is unhooked and stopped first, so no tick runs against controls that are being
         /// disposed.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             this.windowsFormsTimer.Tick -= new EventHandler(windowsFormsTimer_Tick);
             this.windowsFormsTimer.Enabled = false;

@@ -180,7 +180,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
         /// <remarks>
         /// Documented by Dev05, 2008-09-16
         /// </remarks>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             // The laser check is stored here because BackButton_Pressed uses it to pick the
             // previous form.
@@ -212,7 +212,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
         /// <remarks>
         /// Documented by Dev05, 2008-09-16
         /// </remarks>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null)
             {

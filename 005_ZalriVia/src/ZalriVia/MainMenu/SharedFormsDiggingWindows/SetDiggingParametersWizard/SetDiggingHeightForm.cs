@@ -158,7 +158,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
         #endregion
 
         #region AddControlsAndCreateObjects()
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             #region try
             try
@@ -505,7 +505,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
         /// Next button. The navigation handlers call this only after the next form has been created
         /// and shown.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             #region Dispose
             if (this.calculator != null)

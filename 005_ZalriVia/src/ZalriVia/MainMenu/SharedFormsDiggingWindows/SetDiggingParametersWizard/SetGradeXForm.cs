@@ -74,7 +74,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
         /// Closes the form and frees its buttons, calculator, picture box and bitmap, then unhooks
         /// their Pressed and +/- handlers before the form itself is disposed.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
 
             #region Event Handlers (Delegate registers)
@@ -166,7 +166,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
             UseFulDisposeMethods.CloseAndDispose(this);
         }
         #endregion
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {

@@ -81,7 +81,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
 
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             // The laser flag is read once here and is not refreshed while the form is open.
             bLaserSensorInSystem = mainMenuForm.ex.ReadLaserIncluded();
@@ -239,7 +239,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
         /// form that is being torn down. Each field is checked for null so closing still works if
         /// setup stopped partway.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null)
             {

@@ -97,7 +97,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
         /// Loads the stored roll and pitch for the current excavator and draws them. On
         /// OutOfMemoryException it forces a collection and calls itself again, with no retry limit.
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -266,7 +266,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
         /// Disposes the back button and the form picture box before the shared close helper; the
         /// repeated checks make the second round run on objects already disposed.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null)
             {

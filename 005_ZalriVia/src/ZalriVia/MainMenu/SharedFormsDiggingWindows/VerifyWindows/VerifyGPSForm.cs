@@ -82,7 +82,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
         /// On out-of-memory, frees whatever buttons exist, collects, then rebuilds all buttons from
         /// the start.
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -214,7 +214,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
         /// Handlers are detached before each button is disposed so no press reaches a disposed
         /// form.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null) { BackButton.Pressed -= BackButton_Pressed; BackButton.Dispose(); }
             if (LogRefPointsButton != null) { LogRefPointsButton.Pressed -= LogRefPointsButton_Pressed; LogRefPointsButton.Dispose(); }
@@ -257,7 +257,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
             }
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
             mainMenuForm.gmc.drawStringMet.DrawFormTracking(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), Graphics_ZalriViaForm, mainMenuForm);
@@ -303,7 +303,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
         /// Blocks until any drawing in progress clears bFinishedDrawing back to true, so nothing is
         /// disposed mid-draw.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             while (!bFinishedDrawing) { }
             if (BackButton != null) { BackButton.Pressed -= BackButton_Pressed; }

@@ -63,7 +63,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
 						base.Dispose(disposing);
 				}
 
-				internal override void DisposeAndClose()
+				public override void DisposeAndClose()
 				{
 						#region Picturebox Controls
 						if (BackButton != null)
@@ -99,7 +99,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
 				#endregion Destructors - Dispose
 
 				#region Methods
-				internal override void AddControlsAndCreateObjects()
+				public override void AddControlsAndCreateObjects()
 				{
 						try
 						{

@@ -65,7 +65,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
         /// The order of the AddItem calls fixes the row indexes that SelectButton_Pressed switches
         /// on, so rows may only be reordered together with the switch cases.
         /// </summary>
-        override internal void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
 
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -147,7 +147,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
         /// Unhooks the handlers, then disposes the controls, then closes the form; the close comes
         /// last so nothing is used after disposal.
         /// </summary>
-        override internal void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (this.BackButton != null)
             {

@@ -104,7 +104,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
 
         #region Methods
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
             mainMenuForm.gmc.drawStringMet.DrawFormTracking(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), Graphics_ZalriViaForm,mainMenuForm);
@@ -176,7 +176,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
             DisposeAndClose();
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             // Set before the wait so a redraw finishing now does not resubscribe the handler.
             bDoNotReconnect = true;

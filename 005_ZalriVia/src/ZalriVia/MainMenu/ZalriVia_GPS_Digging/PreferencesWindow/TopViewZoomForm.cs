@@ -39,7 +39,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
 
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
             mainMenuForm.gmc.drawStringMet.DrawFormTracking(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), this.Graphics_ZalriViaForm, mainMenuForm);
@@ -104,7 +104,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
         /// The order matters: stop re-subscription, wait for any draw to finish, detach every
         /// handler, then dispose.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             bDoNotReconnect = true;
             // Busy-waits for a draw that is still in progress.

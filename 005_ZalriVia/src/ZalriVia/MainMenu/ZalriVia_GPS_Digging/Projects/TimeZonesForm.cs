@@ -68,7 +68,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects
         }
         #endregion Constructor
         #region Add controls
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
             //Picturebox
@@ -115,7 +115,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects
         }
         #endregion Event handlers
         #region Dispose and close
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null) { BackButton.Pressed -= new EventHandler(BackButton_Pressed); }
             if (UseButton != null) { UseButton.Pressed -= new EventHandler(EditButton_Pressed); }

@@ -68,7 +68,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.WayPoint
 
 
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -157,7 +157,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.WayPoint
         }
 
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (this.BackButton != null)
             {

@@ -140,7 +140,7 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucket
 
 
 
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
 			// Order matters: the standard window settings come first so that Location and size are
 			// final before buttons, the label and the list are placed from them.
@@ -452,7 +452,7 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucket
 		
 		
 		// Deactivate anything that isn't being used anymore
-		internal override void DisposeAndClose()
+		public override void DisposeAndClose()
 		{
 			// Controls are disposed and their Pressed handlers removed before the form itself is
 			// closed. Every step is null-guarded, because a failed setup can leave buttons unset.

@@ -27,7 +27,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
             mainMenuForm.gmc.drawStringMet.DrawFormTracking(mainMenuForm.gmc.getStringsMethods.
@@ -177,7 +177,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             }     
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null)
             {

@@ -79,7 +79,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             bFromDiggingWarningsForm = bFromDiggingWarningsFormIncoming;
 			AddControlsAndCreateObjects();
 		}
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{			
 			mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 			mainMenuForm.gmc.drawStringMet.DrawFormTracking(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), Graphics_ZalriViaForm, mainMenuForm);
@@ -216,7 +216,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
 		// NEW DISPOSE AND CLOSE
 		//
-		internal override void DisposeAndClose()
+		public override void DisposeAndClose()
 		{
 			// Handlers are detached before the buttons are disposed, so a late press cannot reach
 			// a half-disposed form.

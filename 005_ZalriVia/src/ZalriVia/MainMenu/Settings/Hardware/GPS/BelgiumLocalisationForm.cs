@@ -65,7 +65,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 			iSelectedIndex = iSelectedIndexIncoming;
 			AddControlsAndCreateObjects();
 		}
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{					
 			mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 			mainMenuForm.gmc.drawStringMet.DrawFormTracking(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), Graphics_ZalriViaForm, mainMenuForm);
@@ -219,7 +219,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
 		// NEW DISPOSE AND CLOSE
 		//
-		internal override void DisposeAndClose()
+		public override void DisposeAndClose()
 		{
 			if (BackButton != null) { BackButton.Pressed -= new EventHandler(BackButton_Pressed); }
 			if (DetailsButton != null) { DetailsButton.Pressed -= new EventHandler(DetailsButton_Pressed); }

@@ -74,7 +74,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
             this.mainMenuForm.gmc.drawStringMet.DrawFormTracking(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm), Graphics_ZalriViaForm, this.mainMenuForm);
@@ -224,7 +224,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         /// <summary>
         /// Handlers are detached before the buttons are disposed.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null) BackButton.Pressed -= new EventHandler(BackButton_Pressed);
             if (DetailsButton != null) DetailsButton.Pressed -= new EventHandler(DetailsButton_Pressed);

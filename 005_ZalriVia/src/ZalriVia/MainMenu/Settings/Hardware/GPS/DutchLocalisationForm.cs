@@ -52,7 +52,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 			AddControlsAndCreateObjects();
 		}
 
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
 			mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 			mainMenuForm.gmc.drawStringMet.DrawFormTracking(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm),Graphics_ZalriViaForm,mainMenuForm);
@@ -240,7 +240,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 		/// Handlers are detached before the buttons are disposed, and the form itself is closed
 		/// last.
 		/// </summary>
-		internal override void DisposeAndClose()
+		public override void DisposeAndClose()
 		{
 			if (BackButton!=null)
 			{

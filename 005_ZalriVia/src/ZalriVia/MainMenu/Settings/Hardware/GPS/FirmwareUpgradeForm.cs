@@ -86,7 +86,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
         #region Update screen
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -275,7 +275,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
         #region Dispose
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
 
             if (PictureBox_ZalriViaForm != null) { PictureBox_ZalriViaForm.Dispose(); }

@@ -51,7 +51,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 		/// <summary>
 		/// Lists the geoid files with a leading "none" row and preselects the current geoid.
 		/// </summary>
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -307,7 +307,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         /// <summary>
         /// Unhooks the button handlers, disposes the controls, and closes the form.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
          
 

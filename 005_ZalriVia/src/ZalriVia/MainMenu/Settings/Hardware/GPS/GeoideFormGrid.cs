@@ -65,7 +65,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 		/// Fills the list with the grid files for this grid type, or for the UK grid when the
 		/// country is UK, and preselects the current one.
 		/// </summary>
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -360,7 +360,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         /// <summary>
         /// Unhooks the button handlers and disposes the controls before closing.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
          
 

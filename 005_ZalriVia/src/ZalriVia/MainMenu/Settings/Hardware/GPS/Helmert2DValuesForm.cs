@@ -78,7 +78,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         /// Builds the Back and Next buttons, the calculator suited to the value being set, and the
         /// prompt text for that value.
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -333,7 +333,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         /// <summary>
         /// Unhooks the button handlers before disposing the controls, then closes the form.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
 
             // A new handler built from the same method compares equal to the one added before, so

@@ -51,7 +51,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             this.AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -272,7 +272,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         /// Event handlers are detached before disposal so a disposed button cannot call back into
         /// this form.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if ( this.BackButton != null )
             {

@@ -52,7 +52,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
            
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -298,7 +298,7 @@ mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm),
         }
 
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null)
             {

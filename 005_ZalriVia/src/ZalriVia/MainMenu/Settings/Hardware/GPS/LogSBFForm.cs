@@ -45,7 +45,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -117,7 +117,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             DisposeAndClose();
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {        
             if (BackButton != null)
             {

@@ -112,7 +112,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         }
 
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
 
             //Utseende
@@ -536,7 +536,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         /// Buttons are disposed both before and after their handlers are detached, so Dispose on
         /// PictureBoxButton must tolerate being called twice.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
 
             if (BackButton != null) { BackButton.Dispose();}

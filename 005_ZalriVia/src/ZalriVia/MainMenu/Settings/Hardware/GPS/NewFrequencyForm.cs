@@ -109,7 +109,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
         #region Update screen
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             // On the fromVeltebexSetup path the rover's radio limits are never read, and saving skips
             // the min/max check.
@@ -309,7 +309,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         /// Handlers are detached before the buttons are disposed, so a late press cannot reach a
         /// disposed form.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             //
             //BackButton

@@ -54,7 +54,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS {
 		/// Buttons must exist before InitalizeOneGPSListBox runs, because setting SelectedIndex
 		/// there raises listBox_SelectedIndexChanged, which toggles DeleteButton and DetailsButton.
 		/// </summary>
-		internal override void AddControlsAndCreateObjects() {
+		public override void AddControlsAndCreateObjects() {
 			this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 			this.mainMenuForm.gmc.drawStringMet.DrawFormTracking(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm), this.Graphics_ZalriViaForm, this.mainMenuForm);
 			this.BackButton = this.mainMenuForm.gmc.buttonMet.GetRegularBackButton(this.mainMenuForm, this);
@@ -251,7 +251,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS {
 
 		#region Disposing
 
-		internal override void DisposeAndClose() {
+		public override void DisposeAndClose() {
 			if (this.BackButton != null) {
 				this.BackButton.Pressed -= new System.EventHandler(this.BackButton_Pressed);
 			}

@@ -45,7 +45,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 		/// <summary>
 		/// Method that decides which controls that should be put onto screen
 		/// </summary>
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
 			//Showing the matrix in the background
 			mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -140,7 +140,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 		/// <summary>
 		/// Method that disposes the object and close it.
 		/// </summary>
-		internal override void DisposeAndClose()
+		public override void DisposeAndClose()
 		{
 			//First all the events are removed so the obejct does not risk keeping objects alive
 

@@ -37,7 +37,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 		}
 		#endregion constructor
 
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
 			//set standard properties
 			mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -255,7 +255,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 			}
 		}
 
-		internal override void DisposeAndClose()
+		public override void DisposeAndClose()
 		{
 			// The tick handler is detached first, so a pending tick cannot draw onto a disposed
 			// picture box.

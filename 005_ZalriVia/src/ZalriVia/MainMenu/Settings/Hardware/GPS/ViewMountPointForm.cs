@@ -103,7 +103,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
         #region ADD CONTROLS AND OBJECTS
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             //  ZALRIVIAFORM PROPERTIES//////////////////////////
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -191,7 +191,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         #endregion 
         #endregion
         #region DetailSndClose
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             #region SHORT BUT ADDED TO BE CLEAR
             if (BackButton != null)

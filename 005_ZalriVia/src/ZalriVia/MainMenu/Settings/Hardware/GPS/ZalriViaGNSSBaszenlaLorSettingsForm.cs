@@ -112,7 +112,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         }
 
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
 
             //Utseende
@@ -341,7 +341,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         #region DisposeAndClose...
 
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
 
             if (BackButton != null) { BackButton.Pressed -= new EventHandler(BackButton_Pressed); }

@@ -74,7 +74,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         #endregion
 
         #region AddControlsAndCreateObjects
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             // ReSharper disable once PossibleNullReferenceException
             this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -343,7 +343,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         /// <summary>
         /// Disposes and closes this instance.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             // Set first, so that a refresh that is already running does not attach the tick
             // handler again.

@@ -65,7 +65,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.DeleteMachine
         /// Create all GUI controls, such as buttons, labels etc. Noticeably, PictureBoxButton class is used to facilitate
         /// buttons with picture and text label. Is called from the constructor
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -106,7 +106,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.DeleteMachine
 
 
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (this.PictureBox_ZalriViaForm != null)
             {

@@ -138,7 +138,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
 		/// Every constructor calls this last, so mainMenuForm and ClassCreatedBy are already set
 		/// when it reads them.
 		/// </summary>
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
 			try
 			{
@@ -165,7 +165,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
 		}
 
 
-		internal override void DisposeAndClose()
+		public override void DisposeAndClose()
 		{
 			if (PictureBox_ZalriViaForm != null)
 				PictureBox_ZalriViaForm.Dispose();

@@ -635,7 +635,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
         }//End of  internal NewMachineWizard_Step2A_AskIfArticBoomForm(MainMenuForm mainMenuFormIncoming,
          //        bool bDummyBoolUsedToSeparateConstructors, string sDiggingWindowToEnterIncoming)              
 
-        internal override  void AddControlsAndCreateObjects()
+        public override  void AddControlsAndCreateObjects()
         {
             try
             {
@@ -755,7 +755,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
         /// after the next form is shown. Each field may therefore be null, and may already have
         /// been disposed by an earlier call.
         /// </summary>
-        internal override void  DisposeAndClose()
+        public override void  DisposeAndClose()
         {
             if (this.PictureBox_ZalriViaForm != null)
             {

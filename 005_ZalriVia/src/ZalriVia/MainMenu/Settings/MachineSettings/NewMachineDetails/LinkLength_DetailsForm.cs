@@ -153,7 +153,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
         /// start values for anything that needs to be set before first time the programm is running..
         /// Need all this in a method instead of the constructor so that we can call the method in one of the catch clauses.
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -215,7 +215,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
             DownButton.BringToFront();
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             //Dispose of all controls.
             if (UpButton != null)

@@ -85,7 +85,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
             TextBrush = new SolidBrush(ColorDP.ZalriViaWhite);
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -129,7 +129,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
             
             DownButton.BringToFront();
         }
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (UpButton != null) { UpButton.Dispose(); }
             if (DownButton != null) { DownButton.Dispose(); }

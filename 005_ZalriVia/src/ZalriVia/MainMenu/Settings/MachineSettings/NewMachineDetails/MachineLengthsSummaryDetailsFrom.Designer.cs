@@ -122,7 +122,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
         /// if we are done with functions, call dispose(), the method that 
         /// otherwise would handle delete for us.  
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -217,7 +217,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
         /// <summary>
         /// Disposes the buttons, bitmaps and brushes and closes the form.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (UpButton != null)
             {

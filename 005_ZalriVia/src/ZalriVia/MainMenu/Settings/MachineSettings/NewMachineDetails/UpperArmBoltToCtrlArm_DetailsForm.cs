@@ -71,7 +71,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
             TextFont = FontClass.Font_Regular_22f.AdjustToScreenSize();
             TextBrush = new SolidBrush(ColorDP.ZalriViaWhite);
         }
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -116,7 +116,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
             DownButton.Pressed += new EventHandler(DownButton_Pressed);
             DownButton.BringToFront();
         }
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (UpButton != null) { UpButton.Dispose(); }
             if (DownButton != null) { DownButton.Dispose(); }
@@ -250,7 +250,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
             TextFont = FontClass.Font_Regular_22f.AdjustToScreenSize();
             TextBrush = new SolidBrush(ColorDP.ZalriViaWhite);
         }
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -289,7 +289,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
             DownButton.Pressed += new EventHandler(DownButton_Pressed);
             DownButton.BringToFront();
         }
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (UpButton != null) { UpButton.Dispose(); }
             if (DownButton != null) { DownButton.Dispose(); }

@@ -73,7 +73,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Language
 
 
         // *************************************************************************
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         // *************************************************************************
         {
             // Window settings are applied before the buttons and labels are added, so that the
@@ -115,7 +115,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Language
 
         
         // *************************************************************************
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         // *************************************************************************
         {
             if (PictureBox_ZalriViaForm != null)

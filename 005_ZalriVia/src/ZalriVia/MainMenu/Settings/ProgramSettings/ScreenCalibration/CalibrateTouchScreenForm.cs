@@ -74,7 +74,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.ScreenCalibration
         /// A retry after out-of-memory disposes the buttons without null checks, so a failure
         /// before they are created throws NullReferenceException inside the catch block.
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -98,7 +98,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.ScreenCalibration
                 AddControlsAndCreateObjects();
             }
         }
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             //Dispose created objects 
             #region Buttons

@@ -122,7 +122,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.RadioChannel
         /// and Previous_RadioChannel to build its rows. Buttons and labels are set before the list
         /// box is built.
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -186,7 +186,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.RadioChannel
         /// Disposes the controls, detaches every handler and closes the form. Callers show the next
         /// form before calling this, so the display is never left without a form.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             // clean up and dispose of objects ---------------------------------
             if (this.PictureBox_ZalriViaForm != null) this.PictureBox_ZalriViaForm.Dispose();

@@ -29,7 +29,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.RadioChannel
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -56,7 +56,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.RadioChannel
             }
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (PictureBox_ZalriViaForm != null) PictureBox_ZalriViaForm.Dispose();
             if (OKButton != null) OKButton.Dispose();

@@ -130,7 +130,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.RadioChannel
         }
 
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
 
             try
@@ -219,7 +219,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.RadioChannel
 
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             windowsFormsTimer.Enabled = false;
 

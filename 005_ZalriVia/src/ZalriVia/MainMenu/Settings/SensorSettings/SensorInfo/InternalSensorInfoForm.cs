@@ -107,7 +107,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.SensorInfo
 
 
         #region Standard methods
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -119,7 +119,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.SensorInfo
         }
 
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             // The timer is stopped and unhooked first, so no further tick can draw into controls
             // that are about to be disposed.

@@ -23,7 +23,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.SensorInfo
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -70,7 +70,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.SensorInfo
         }
 
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             // The sensor is released first so the form stops depending on it before the screen
             // objects are torn down.

@@ -119,7 +119,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.GPSCoordinat
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -175,7 +175,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.GPSCoordinat
         /// Unhooks the Back handler before disposing, so a late press cannot navigate from a closed
         /// form.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (LogButton != null) LogButton.Dispose();
             if (BackButton != null)

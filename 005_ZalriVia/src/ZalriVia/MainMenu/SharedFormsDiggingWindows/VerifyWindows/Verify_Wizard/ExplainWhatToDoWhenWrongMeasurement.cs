@@ -47,7 +47,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.Verify_Wizar
 		/// On OutOfMemoryException this forces a garbage collection and calls itself again without
 		/// limit.
 		/// </summary>
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
 			try
 			{
@@ -91,7 +91,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.Verify_Wizar
 
 
         }
-    internal override void DisposeAndClose()
+    public override void DisposeAndClose()
         {
             if (PictureBox_ZalriViaForm != null)
             {

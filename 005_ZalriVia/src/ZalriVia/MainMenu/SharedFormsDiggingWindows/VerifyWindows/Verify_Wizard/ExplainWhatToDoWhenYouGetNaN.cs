@@ -65,7 +65,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.Verify_Wizar
         }
 
         #region GraphicVoids
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             // Only out-of-memory is caught here. Any other exception travels out of the
             // constructor to the code creating the form.
@@ -115,7 +115,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.Verify_Wizar
                                                                mainMenuForm.graphicParameters.EntireScreenLabelHeight)));
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (PictureBox_ZalriViaForm != null)
             {

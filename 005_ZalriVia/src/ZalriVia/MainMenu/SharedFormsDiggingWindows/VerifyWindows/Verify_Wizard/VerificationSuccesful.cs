@@ -85,7 +85,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.Verify_Wizar
         /// picture box, forces a collection and calls itself again. There is no retry limit, so
         /// running out of memory every time keeps it retrying.
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -181,7 +181,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.Verify_Wizar
         /// The same disposal steps appear twice. The Pressed handler is detached only after the
         /// button is disposed, and the form is closed last.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (PictureBox_ZalriViaForm != null)
             {

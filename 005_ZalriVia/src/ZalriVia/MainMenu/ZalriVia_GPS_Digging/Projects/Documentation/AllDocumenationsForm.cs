@@ -43,7 +43,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
         #endregion
 
         #region AddControlsAndCreateObjects
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
 
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -214,7 +214,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
         /// Handlers are detached before the buttons are disposed. Null checks cover a close that
         /// happens before the controls were created.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             //Remove Event Handlers
             if (BackButton != null) { BackButton.Pressed -= new EventHandler(this.BackButton_Pressed); }

@@ -94,7 +94,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             // The code list is read once here; Delete changes this copy and writes it back, so the
             // list shown and the stored list stay the same.
@@ -267,7 +267,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
         /// Unhooks every Pressed handler before disposing the buttons so that a late press cannot
         /// call into this closed form. Each field is checked for null in case setup did not finish.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (NewButton != null)
             {

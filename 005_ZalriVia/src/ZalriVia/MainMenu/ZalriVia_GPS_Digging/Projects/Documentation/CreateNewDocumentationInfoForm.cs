@@ -121,7 +121,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
         /// </summary>
         private int focusCounter = 2;
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             // Last category and code are read from CurrentProject, but on save they are written
             // under sProjectName; these differ if the two names differ.
@@ -315,7 +315,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
         /// Only the category box among the text boxes is disposed here. The others and the labels
         /// are closed together with the form.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (SaveButton != null)
             {

@@ -26,7 +26,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
             this.AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             base.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
             // The name is drawn before the tracking text and the buttons, so the question shows
@@ -59,7 +59,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
         /// Handlers are removed before disposal so a press during teardown cannot act on a closed
         /// form.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (this.YesButton != null)
             {

@@ -36,7 +36,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
 		/// <summary>
 		/// Method that decides which controls that should be put onto screen
 		/// </summary>
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
 
 			//Showing the matrix in the background
@@ -79,7 +79,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
 		/// <summary>
 		/// Method that disposes the object and close it.
 		/// </summary>
-		internal override void DisposeAndClose()
+		public override void DisposeAndClose()
 		{
 
 			//First all the events are removed so the obejct does not risk keeping objects alive

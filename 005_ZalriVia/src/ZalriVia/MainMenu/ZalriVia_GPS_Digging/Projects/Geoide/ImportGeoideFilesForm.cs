@@ -37,7 +37,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
         }
 
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
             mainMenuForm.gmc.drawStringMet.DrawFormTracking
@@ -78,7 +78,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
             }
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null)
             {

@@ -89,7 +89,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
         }
         #region Update screen
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -146,7 +146,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
 
         #region Dispose
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
      
             if (BackButton != null)

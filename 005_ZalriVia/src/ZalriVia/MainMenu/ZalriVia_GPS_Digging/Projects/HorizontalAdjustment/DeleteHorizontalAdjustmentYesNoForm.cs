@@ -35,7 +35,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.HorizontalAdjustment
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             // Settings for window and this object
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -76,7 +76,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.HorizontalAdjustment
             DisposeAndClose();
         }
         
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             // Handlers are detached before the buttons are disposed.
             if (YesButton != null)

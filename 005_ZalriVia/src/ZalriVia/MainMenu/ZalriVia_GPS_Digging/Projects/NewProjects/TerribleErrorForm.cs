@@ -72,7 +72,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
         /// <summary>
         /// text drawing stuff
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -105,7 +105,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
 
         #region disposal of variart GPSDig form objects
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             //delegate unregistration
 

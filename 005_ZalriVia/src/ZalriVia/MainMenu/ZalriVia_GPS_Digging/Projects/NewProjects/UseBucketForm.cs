@@ -101,7 +101,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
 			AddControlsAndCreateObjects();
 		}
 
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
 			// 
 			// Window
@@ -260,7 +260,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
 		/// Close order matters: stop resubscription, wait for any frame in progress, detach events,
 		/// and only then dispose the bitmaps and excavator the handler uses.
 		/// </summary>
-		internal override void DisposeAndClose()
+		public override void DisposeAndClose()
 		{
 			bTimeTCLose = true;
 			// Busy-waits until the current sensor frame has finished drawing.

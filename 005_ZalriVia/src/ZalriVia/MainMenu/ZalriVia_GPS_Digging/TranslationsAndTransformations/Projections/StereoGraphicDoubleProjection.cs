@@ -80,7 +80,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.
         /// configured unit. Intermediate results are held in fields, so one instance must not be
         /// used by two callers at once.
         /// </summary>
-        internal override void GetXY_CoordinatesFromLongLat(double dLongitude_Incoming_USEONLYONCE, double dLatitude, ref double dEasting, ref double dNorthing)
+        public override void GetXY_CoordinatesFromLongLat(double dLongitude_Incoming_USEONLYONCE, double dLatitude, ref double dEasting, ref double dNorthing)
         {
             // The difference from the origin longitude is scaled by n. For example, with n =
             // 1.0004, a point 0.01 rad east maps to 0.010004 rad east.
@@ -104,7 +104,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.
             dNorthing = mainMenuForm.ex.Return_Right_MeasUnit(dNorthing);
         }
 
-        internal override void GetLatLongFromXY(double dNorthing, double dEasting, out double dLongitudeIncoming, out double dLatitudeIncoming)
+        public override void GetLatLongFromXY(double dNorthing, double dEasting, out double dLongitudeIncoming, out double dLatitudeIncoming)
         {
             // Grid inputs arrive in the configured unit and are converted to metres first.
             dNorthing = mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage(dNorthing);

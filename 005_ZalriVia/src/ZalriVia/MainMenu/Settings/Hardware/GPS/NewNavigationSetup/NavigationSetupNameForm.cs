@@ -65,7 +65,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewNavigationSetup {
 			this.AddControlsAndCreateObjects();
 		}
 
-		internal override void AddControlsAndCreateObjects() {
+		public override void AddControlsAndCreateObjects() {
 			this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 			this.mainMenuForm.gmc.drawStringMet.DrawFormTracking(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm), this.Graphics_ZalriViaForm, this.mainMenuForm);
 			this.BackButton = this.mainMenuForm.gmc.buttonMet.GetRegularBackButton(this.mainMenuForm, this);
@@ -124,7 +124,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewNavigationSetup {
 
 		#region Disposing
 
-		internal override void DisposeAndClose() {
+		public override void DisposeAndClose() {
 			if (this.BackButton != null) {
 				this.BackButton.Pressed -= new System.EventHandler(this.BackButton_Pressed);
 			}

@@ -84,7 +84,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewNavigationSetup
 
         #region Update the screen
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
 
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -201,7 +201,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewNavigationSetup
 
         #region Dispose
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             //
             //BackButton

@@ -46,7 +46,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
 		#region ZalriViaWindowSpecialMethods
 
-		internal override void AddControlsAndCreateObjects ()
+		public override void AddControlsAndCreateObjects ()
 		{
 			this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings (this);
 			this.mainMenuForm.gmc.drawStringMet.DrawFormTracking (this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine (this.mainMenuForm), this.Graphics_ZalriViaForm, this.mainMenuForm);
@@ -117,7 +117,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 		}
 		#endregion
 
-		internal override void DisposeAndClose ()
+		public override void DisposeAndClose ()
 		{
 			if(this.BackButton != null) this.BackButton.Pressed -= new System.EventHandler (this.BackButton_Pressed);
 			if(this.PictureBox_ZalriViaForm != null) this.PictureBox_ZalriViaForm.Dispose ();

@@ -81,7 +81,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// The first instructions are drawn here, before any sensor data arrives. Everything else
         /// on screen is redrawn from the sensor handler.
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
             mainMenuForm.gmc.drawStringMet.DrawFormTracking(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), this.Graphics_ZalriViaForm, mainMenuForm);
@@ -400,7 +400,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// The handler is detached first, so no new redraw can start. The wait loop then lets any
         /// Invoke already in progress finish before the controls it draws on are disposed.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             mainMenuForm.zalriViaGNSSController.rover.MemsDataReceived -= rover_MemsDataReceived;
 

@@ -118,7 +118,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         }
 
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
 
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -349,7 +349,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// Handlers are detached before the buttons are disposed, so a late Pressed event cannot
         /// reach a closing form.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null)
             {

@@ -60,7 +60,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// <summary>
         /// Adding the controls to the form
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             // set standard window settings
             this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -272,7 +272,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// Handlers are removed before the buttons are disposed so that a disposed button holds no
         /// reference back to this form.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (this.BackButton != null)
             {

@@ -125,7 +125,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// <summary>
         /// Adds the controls and create objects.
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             // ReSharper disable once PossibleNullReferenceException
             this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -284,7 +284,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// <summary>
         /// Disposes and closes this instance.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (this.BackButton != null)
             {

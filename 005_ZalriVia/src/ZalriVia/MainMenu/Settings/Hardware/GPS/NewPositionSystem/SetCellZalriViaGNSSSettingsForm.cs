@@ -86,7 +86,7 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 		}
 
 	#region AddControlsAndCreateObjects
-	internal override void AddControlsAndCreateObjects()
+	public override void AddControlsAndCreateObjects()
 		{
 		mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -380,7 +380,7 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 	/// This lets it run when controls were never created, which happens when the constructor
 	/// redirected early.
 	/// </summary>
-	internal override void DisposeAndClose()
+	public override void DisposeAndClose()
 		{
 		if (BackButton != null)
 			{

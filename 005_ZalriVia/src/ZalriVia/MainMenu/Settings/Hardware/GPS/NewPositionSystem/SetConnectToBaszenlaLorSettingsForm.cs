@@ -125,7 +125,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         #endregion
 
         #region AddControlsAndCreateObjects
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             //Setter window settings
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -626,7 +626,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// <summary>
         /// The NewButton handler is neither removed nor disposed here, unlike the other buttons.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             //Button events
             if (BackButton != null) BackButton.Pressed -= new EventHandler(BackButton_Pressed);

@@ -64,7 +64,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -522,7 +522,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// Handlers are detached before the buttons are disposed, so a disposed button cannot call
         /// back into a closed form.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null)
                 BackButton.Pressed -= new EventHandler(BackButton_Pressed);

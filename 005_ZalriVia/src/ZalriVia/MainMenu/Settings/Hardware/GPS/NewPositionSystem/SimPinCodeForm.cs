@@ -71,7 +71,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             // Window settings are applied before anything is drawn onto the form graphics.
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -342,7 +342,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// Handlers are detached before the controls are disposed, so that a late press cannot
         /// reach a closed form.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null)
             {

@@ -70,7 +70,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         }
         #endregion
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -127,7 +127,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         }
 
         #region DisposeAndClose
-        internal override void DisposeAndClose() {
+        public override void DisposeAndClose() {
 
             if (BackButton != null) { BackButton.Pressed -= new EventHandler(BackButton_Pressed); }
 

@@ -96,7 +96,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings
         /// On OutOfMemoryException this disposes what it can, forces a collection and calls itself
         /// again, with no limit on retries, so a failure that keeps coming back keeps recursing.
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -133,7 +133,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings
         /// <summary>
         /// DisposeAndClose() is separate from Dispose() so we can control the disposing order.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             // The picture box and Back button are disposed before the form itself is closed;
             // SelectButton is not disposed here.

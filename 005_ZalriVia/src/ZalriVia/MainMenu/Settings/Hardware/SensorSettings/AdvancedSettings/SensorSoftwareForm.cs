@@ -81,7 +81,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings
         /// <summary>
         /// Sets screen 
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -120,7 +120,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings
         /// <summary>
         /// Disposes of all resources explicitly and hides window
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             //Disposing of resources
             if (this.PictureBox_ZalriViaForm != null)

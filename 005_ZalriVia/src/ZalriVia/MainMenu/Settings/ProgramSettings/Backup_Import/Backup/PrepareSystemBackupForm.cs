@@ -57,7 +57,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Backup
         /// <summary>
         /// AddControlsAndCreateObjects() should be separated from the constructor because sometimes we need to call it outside the constructor after a memory reset is done.
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             // On OutOfMemoryException this disposes the picture box and both buttons, forces a
             // collection and calls itself again, with no limit on retries.
@@ -117,7 +117,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Backup
         /// <summary>
         /// DisposeAndClose() is separate from Dispose() so we can control the disposing order.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             // Controls are disposed first, the handlers are then detached, and the same controls
             // are disposed again; the null checks pass both times because Dispose does not clear

@@ -44,7 +44,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Backup
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             //DrawStandardZalriViaWindow
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -183,7 +183,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Backup
         
         #region Dispose Method
         //Dispose starts here
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             // Busy-waits until no tick is mid-draw, so the bitmaps are not disposed while being
             // drawn. If the flag were left false this loop would never exit.

@@ -67,7 +67,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Backup
         #endregion Constructor 1 - InitializeComponent, MainMenuFormReferenceosing
 
         #region AddControlsAndCreateObjects
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -101,7 +101,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Backup
         #endregion AddControlsAndCreateObjects
 
         #region DisposeAndClose
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             // Each control is null-checked before Dispose. The handler is removed before
             // CloseAndDispose, so a late OK press is not raised on a closed form.

@@ -33,7 +33,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Backup
 
 		#region ZalriViaWindowSpecialMethodsNecessaryToUse
 
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
 			try
 			{
@@ -63,7 +63,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Backup
 			}
 		}
 
-		internal override void DisposeAndClose ()
+		public override void DisposeAndClose ()
 		{
 			if(this.PictureBox_ZalriViaForm != null) this.PictureBox_ZalriViaForm.Dispose ();
 			if(this.OKButton != null) this.OKButton.Dispose ();

@@ -48,7 +48,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Import
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -78,7 +78,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Import
             }
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (PictureBox_ZalriViaForm != null)
             {

@@ -39,7 +39,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.ImportExcavat
 			AddControlsAndCreateObjects();
 		}
 
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
 			try
 			{
@@ -64,7 +64,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.ImportExcavat
 				AddControlsAndCreateObjects();
 			}
 		}
-		internal override void DisposeAndClose()
+		public override void DisposeAndClose()
 		{
 			if (PictureBox_ZalriViaForm != null)
 				PictureBox_ZalriViaForm.Dispose();

@@ -58,7 +58,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.ImportExcavat
 		}
 		#endregion
 
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
 			try
 			{
@@ -94,7 +94,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.ImportExcavat
 			}
 		}
 
-		internal override void DisposeAndClose()
+		public override void DisposeAndClose()
 		{
 			if (BackButton != null)
 			{

@@ -31,7 +31,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Regional.MeasuringUnit
 		}
 
 		#region ZalriViaWindowSpecialMethodsNecessaryToUse
-		internal override void DisposeAndClose ()
+		public override void DisposeAndClose ()
 		{
 			if(this.BackButton != null) this.BackButton.Dispose ();
 			if(this.SelectButton != null) this.SelectButton.Dispose ();
@@ -55,7 +55,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Regional.MeasuringUnit
 		/// If memory runs out, it collects garbage and calls itself again with no retry limit, so
 		/// repeated failures keep recursing.
 		/// </summary>
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
 			try
 			{

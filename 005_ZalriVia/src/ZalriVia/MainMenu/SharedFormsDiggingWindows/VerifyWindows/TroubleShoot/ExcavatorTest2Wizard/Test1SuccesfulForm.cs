@@ -54,7 +54,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
 
         #region CreateUnitsPieces
         //##########################  Create UnitsPieces  ###################################################################################################
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -166,7 +166,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
         }
         #endregion
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             //##########################  Dispose and Close  ###################################################################################################
             #region Dispose classes that I'm in control of here

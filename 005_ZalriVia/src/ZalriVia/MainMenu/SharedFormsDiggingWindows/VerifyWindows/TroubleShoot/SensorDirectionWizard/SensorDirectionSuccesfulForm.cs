@@ -52,7 +52,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
 
         #region CreateUnitsPieces
         //##########################  Create UnitsPieces  ###################################################################################################
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             // On OutOfMemoryException the catch disposes the picture box, collects garbage and
             // calls this method again with no retry limit.
@@ -160,7 +160,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
         /// Controls are disposed, their Pressed handlers are detached, and then they are disposed
         /// again before the form is closed.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             //##########################  Dispose and Close  ###################################################################################################
             #region Dispose classes that I'm in control of here

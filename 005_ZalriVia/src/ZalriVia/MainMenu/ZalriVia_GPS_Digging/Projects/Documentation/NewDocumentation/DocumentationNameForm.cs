@@ -122,7 +122,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.NewDocum
     #endregion
 
     #region Controls and buttons handling
-    internal override void AddControlsAndCreateObjects()
+    public override void AddControlsAndCreateObjects()
     {
       this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -176,7 +176,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.NewDocum
     /// Handlers are detached before the buttons are disposed, and all nulls are checked because the
     /// forced path can close before the controls exist.
     /// </summary>
-    internal override void DisposeAndClose()
+    public override void DisposeAndClose()
     {
       if (this.BackButton != null)
         this.BackButton.Pressed -= new EventHandler(this.BackButton_Pressed);
