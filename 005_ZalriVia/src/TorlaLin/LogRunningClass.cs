@@ -1,5 +1,6 @@
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Structs;
+using ZalriVia;
 
 namespace TorlaLin
 {

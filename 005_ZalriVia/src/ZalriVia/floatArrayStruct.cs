@@ -6,7 +6,7 @@ namespace ZalriVia
     /// Fixed-size ring buffer of floats. iLastNumberChanged is the next slot to write, so the
     /// newest value sits just before it. Copies share the array but keep their own indexes.
     /// </summary>
-    struct floatArrayStruct
+    public struct floatArrayStruct
     {
         float[] fAllValues;
         internal int iLastNumberChanged;

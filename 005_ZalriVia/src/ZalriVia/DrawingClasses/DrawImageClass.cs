@@ -77,7 +77,7 @@ namespace ZalriVia.DrawingClasses
         /// <summary>
         /// Background map grid for tereading over during HMI shows.
         /// </summary>
-        public TorlaLin.Structs.floatArrayStruct fLaserHits;
+        public ZalriVia.floatArrayStruct fLaserHits;
 
         private bool showLineBucketView = false;
 

@@ -448,7 +448,7 @@ namespace ZalriVia.ReadWriteClasses
 		/// leaves o as the previous read's value, or the initial plain object, which the cast
 		/// rejects.
 		/// </summary>
-		public void ReadSystemState(string name, out TorlaLin.Structs.floatArrayStruct[] sensorAccelrometerValues, out TorlaLin.Structs.floatArrayStruct[] compassValues, out string[] lastTwentyNMEAs, MainMenuForm mainMenuForm)
+		public void ReadSystemState(string name, out ZalriVia.floatArrayStruct[] sensorAccelrometerValues, out ZalriVia.floatArrayStruct[] compassValues, out string[] lastTwentyNMEAs, MainMenuForm mainMenuForm)
 		{
 			List<float[]> list = new List<float[]>();
 			object o = new object();
@@ -478,11 +478,11 @@ namespace ZalriVia.ReadWriteClasses
 			list.Add((float[])o);
 			// The struct array is sized from the list, so adding or removing a sensor key only
 			// needs a matching store and read pair.
-			sensorAccelrometerValues = new TorlaLin.Structs.floatArrayStruct[list.Count];
+			sensorAccelrometerValues = new ZalriVia.floatArrayStruct[list.Count];
 			float[][] flt1 = list.ToArray();
 			for (int i = 0; i < list.Count; i++)
 			{
-				sensorAccelrometerValues[i] = new TorlaLin.Structs.floatArrayStruct();
+				sensorAccelrometerValues[i] = new ZalriVia.floatArrayStruct();
 				sensorAccelrometerValues[i].AllValues = flt1[i];
 			}
 			// Outside GPS mode the NMEA output is an empty array, never null.
@@ -500,11 +500,11 @@ namespace ZalriVia.ReadWriteClasses
 			list2.Add((float[])o);
 			ReadSingleSetting("sLog" + name + "floatArrayZCompass", "ZalriVia_Settings.dat", ref o, ref bOperationSuccessful);
 			list2.Add((float[])o);
-			compassValues = new TorlaLin.Structs.floatArrayStruct[list2.Count];
+			compassValues = new ZalriVia.floatArrayStruct[list2.Count];
 			float[][] flt2 = list2.ToArray();
 			for (int i = 0; i < list2.Count; i++)
 			{
-				compassValues[i] = new TorlaLin.Structs.floatArrayStruct();
+				compassValues[i] = new ZalriVia.floatArrayStruct();
 				compassValues[i].AllValues = flt2[i];
 			}
 

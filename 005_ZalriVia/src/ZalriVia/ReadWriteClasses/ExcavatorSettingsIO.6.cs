@@ -1063,8 +1063,8 @@ namespace ZalriVia.ReadWriteClasses
                 // stored contents when the four are written back together.
                 float[] fSensorArray = ReadTiltSensorCalibrationValues();
 
-                fSensorArray[0] = TorlaLin.Forms.Sensor.SerialPortSupervisor.fSensorSensitivity * (float)Math.Sin(fTiltOffsetIncoming);
-                fSensorArray[1] = TorlaLin.Forms.Sensor.SerialPortSupervisor.fSensorSensitivity * (float)Math.Sin(fTiltOffsetIncoming);
+                fSensorArray[0] = ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.fSensorSensitivity * (float)Math.Sin(fTiltOffsetIncoming);
+                fSensorArray[1] = ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.fSensorSensitivity * (float)Math.Sin(fTiltOffsetIncoming);
 
                 // Any exception from reading, indexing or writing is turned into a false return
                 // instead of propagating.
@@ -1095,13 +1095,13 @@ namespace ZalriVia.ReadWriteClasses
                     // With a forward placement the second calibration value is used.
                     case PlacementTiltSensor.Forward:
                         {
-                            return (float)Math.Asin(fSensorArray[1] / TorlaLin.Forms.Sensor.SerialPortSupervisor.fSensorSensitivity);
+                            return (float)Math.Asin(fSensorArray[1] / ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.fSensorSensitivity);
                         }
 
                     // With a sideways placement the first calibration value is used.
                     case PlacementTiltSensor.Sideways:
                         {
-                            return (float)Math.Asin(fSensorArray[0] / TorlaLin.Forms.Sensor.SerialPortSupervisor.fSensorSensitivity);
+                            return (float)Math.Asin(fSensorArray[0] / ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.fSensorSensitivity);
                         }
 
                     // With no placement set, the second value is used only when the standard tilt
@@ -1111,7 +1111,7 @@ namespace ZalriVia.ReadWriteClasses
                         {
                             if (ReadStandardAngleSensorCalibrated(GetCurrentExcavatorName, TiltBucketSensorString))
                             {
-                                return (float)Math.Asin(fSensorArray[1] / TorlaLin.Forms.Sensor.SerialPortSupervisor.fSensorSensitivity);
+                                return (float)Math.Asin(fSensorArray[1] / ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.fSensorSensitivity);
                             }
                             else
                             {

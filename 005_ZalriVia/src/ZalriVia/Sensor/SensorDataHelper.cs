@@ -1,6 +1,7 @@
 using System.Threading;
 using TorlaLin.Sensor;
 using TorlaLin.Forms.Sensor;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace ZalriVia.Sensor
 {

@@ -23,6 +23,7 @@ using TorlaLin.Sensor;
 using Microsoft.Extensions.Configuration;
 using WinXPForm = System.Windows.Forms.Form;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace ZalriVia.Sensor
 {

@@ -193,7 +193,7 @@ namespace TorlaLin.Forms.Digging
 
             if (this.mainMenuForm != null)
             {
-                this.mainMenuForm.serialPortSupervisor.NewSensorData -= new global::TorlaLin.Forms.Sensor.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
+                this.mainMenuForm.serialPortSupervisor.NewSensorData -= new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
             }
             if (this.MenuButton != null)
             {
@@ -546,7 +546,7 @@ namespace TorlaLin.Forms.Digging
 
                 // The sensor and mouse handlers are attached last, after every object they use
                 // exists.
-                this.mainMenuForm.serialPortSupervisor.NewSensorData += new global::TorlaLin.Forms.Sensor.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
+                this.mainMenuForm.serialPortSupervisor.NewSensorData += new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
                 this.PictureBox_ZalriViaForm.MouseDown += new MouseEventHandler(this.PictureBox_ZalriViaForm_MouseDown);
                 this.PictureBox_ZalriViaForm.MouseUp += new MouseEventHandler(this.PictureBox_ZalriViaForm_MouseUp);
             }
@@ -1227,7 +1227,7 @@ namespace TorlaLin.Forms.Digging
             // about to be disposed.
             if (this.mainMenuForm != null)
             {
-                this.mainMenuForm.serialPortSupervisor.NewSensorData -= new global::TorlaLin.Forms.Sensor.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
+                this.mainMenuForm.serialPortSupervisor.NewSensorData -= new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
             }
             mainMenuForm.colorToSHow = ColorToShow.Regular;
 
@@ -1255,7 +1255,7 @@ namespace TorlaLin.Forms.Digging
 
             if (mainMenuForm != null)
             {
-                this.mainMenuForm.serialPortSupervisor.NewSensorData -= new global::TorlaLin.Forms.Sensor.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
+                this.mainMenuForm.serialPortSupervisor.NewSensorData -= new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
             }
 
             new PreferenceForm(mainMenuForm)
@@ -1300,7 +1300,7 @@ namespace TorlaLin.Forms.Digging
 
             if (mainMenuForm != null)
             {
-                this.mainMenuForm.serialPortSupervisor.NewSensorData -= new global::TorlaLin.Forms.Sensor.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
+                this.mainMenuForm.serialPortSupervisor.NewSensorData -= new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
             }
 
             new DiggingSettingsForm(mainMenuForm, 0, mainMenuForm.ex.GetDiggingMode)
@@ -1421,7 +1421,7 @@ namespace TorlaLin.Forms.Digging
 
             if (mainMenuForm != null)
             {
-                this.mainMenuForm.serialPortSupervisor.NewSensorData -= new global::TorlaLin.Forms.Sensor.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
+                this.mainMenuForm.serialPortSupervisor.NewSensorData -= new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
             }
 
             MainVerificationWindow mainVerificationWindow = new MainVerificationWindow(mainMenuForm);
@@ -1566,7 +1566,7 @@ namespace TorlaLin.Forms.Digging
 
             if (mainMenuForm != null)
             {
-                this.mainMenuForm.serialPortSupervisor.NewSensorData -= new global::TorlaLin.Forms.Sensor.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
+                this.mainMenuForm.serialPortSupervisor.NewSensorData -= new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
             }
 
             mainMenuForm.Visible = true;

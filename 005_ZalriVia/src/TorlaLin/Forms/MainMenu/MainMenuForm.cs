@@ -25,6 +25,7 @@ using ZalriVia.Forms.Digging;
 using ZalriVia.GNSS;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
 using ZalriVia.ReadWriteClasses;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Forms.MainMenu
 {

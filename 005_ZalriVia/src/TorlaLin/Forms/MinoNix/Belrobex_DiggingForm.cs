@@ -10,7 +10,6 @@ using TorlaLin.Forms.MainMenu;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using static TorlaLin.Forms.Sensor.SerialPortSupervisor;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
 using ZalriVia;
 

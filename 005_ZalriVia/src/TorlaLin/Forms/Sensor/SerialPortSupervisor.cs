@@ -1,19 +1,10 @@
 using TorlaLin.Sensor;
 using System;
-using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Forms.Sensor
 {
     public partial class SerialPortSupervisor : ZalriViaForm
     {
-        /// <summary>
-        /// The wired sensor chain (sensor service), set when the chain is started in a wired
-        /// configuration; null for the radio chain.
-        /// </summary>
-        public ZalriVia.Sensor.SensorTreeWrapper WiredSensorLogic;
-
-        public bool IsWiredSensorConfiguration { get; set; }
-
         /// <summary>
         /// Sets up the tilt-sensor chain: records which sensors are installed, which address ends
         /// the chain, and, for non-wired setups, each sensor's firmware version and stored

@@ -208,12 +208,12 @@ namespace ZalriVia.Sensor.ExceptionForm
 
                 //If we lose communication
                 mainMenuForm.serialPortSupervisor.SensorsNotRespondingException +=
-                    new TorlaLin.Forms.Sensor.SerialPortSupervisor.SensorsNotRespondingExceptionEventHandler
+                    new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.SensorsNotRespondingExceptionEventHandler
                         (serialPortSupervisor_SensorsNotRespondingException);
 
                 //Handles the exception form.
                 mainMenuForm.serialPortSupervisor.SerialPortReadTimeOutException +=
-                    new TorlaLin.Forms.Sensor.SerialPortSupervisor.SerialPortReadTimeOutExceptionEventHandler
+                    new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.SerialPortReadTimeOutExceptionEventHandler
                         (serialPortSupervisor_SerialPortReadTimeOutException);
 
                 //Starts a timer
@@ -411,11 +411,11 @@ namespace ZalriVia.Sensor.ExceptionForm
                 // Unsubscribing from the supervisor events stops a later timeout from calling
                 // DisposeAndClose on a form that is already closed.
                 mainMenuForm.serialPortSupervisor.SerialPortReadTimeOutException -=
-                   new TorlaLin.Forms.Sensor.SerialPortSupervisor.SerialPortReadTimeOutExceptionEventHandler
+                   new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.SerialPortReadTimeOutExceptionEventHandler
                        (serialPortSupervisor_SerialPortReadTimeOutException);
 
                 mainMenuForm.serialPortSupervisor.SensorsNotRespondingException -= new
-                    TorlaLin.Forms.Sensor.SerialPortSupervisor.SensorsNotRespondingExceptionEventHandler
+                    ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.SensorsNotRespondingExceptionEventHandler
                         (serialPortSupervisor_SensorsNotRespondingException);
             }
 

@@ -4,24 +4,23 @@ using System.Windows.Forms;
 using System;
 using System.Drawing.Imaging;
 using ZalriVia.Sensor;
-using ZalriVia.Sensor.InterpolationLookupTable;
 using ZalriVia.Sensor.SerialPortIO;
 using RasCon = OpenNETCF.Net.Connection;
-using ZalriVia.MyHScroll;
 
 using System.IO.Ports;
 
 using OpenNETCF.IO.Serial;
 
-using ZalriVia.Sensor.HardwareSpecs;
 using System.Net.Sockets;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Sensor;
 
 #endregion
 namespace ZalriVia.Sensor.SerialPortIO
 {
 	#region Class: SerialPortSupervisor
-	internal partial class SerialPortSupervisor  : ZalriViaForm
+	public partial class SerialPortSupervisor  : ZalriViaForm
 	#endregion
     {
 

@@ -4,19 +4,9 @@ using System.Windows.Forms;
 using System.Threading;
 using Microsoft.WindowsMobile.DirectX;
 using Microsoft.WindowsMobile.DirectX.Direct3D;
-using ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethodsIO.DemandAllSensorData;
-using ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods;
-using ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethodsIO;
-using ZalriVia.FileOperations;
-using ZalriVia.SensorStructures;
-using ZalriVia.SensorStructures.AngleSensorStructures;
-using ZalriVia.Sensor.SerialPortIO.InitializeSensorStructures;
-using ZalriVia.Sensor.SerialPortIO.SensorInformationContainer;
-using ZalriVia.Sensor.SerialPortIO.RebootCoordinatorStructures;
-using ZalriVia.Sensor.SerialPortIO.AddressChangeSensorStructures;
 using ZalriVia.GraphicClasses;
-using ZalriVia.SensorCalibration.NewCalibration.Structures.InterpolationTable;
-using ZalriVia.Configuration.Structures.SensorDiagnosticsStructures.UnknownAngleSensorStructure;
+using TorlaLin.Forms;
+using TorlaLin.Sensor;
 
 
 namespace ZalriVia.Sensor.SerialPortIO
@@ -25,7 +15,7 @@ namespace ZalriVia.Sensor.SerialPortIO
     /// Summary description for SerialPortSupervisor.
     /// </summary>
     /// 
-    internal partial class SerialPortSupervisor : ZalriViaForm
+    public partial class SerialPortSupervisor : ZalriViaForm
     {
 
         #region METHODS

@@ -1,14 +1,16 @@
 using System;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
-using HardwareMethods;
 using System.IO.Ports;
 using ZalriVia.Sensor;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Sensor;
 
 
 namespace ZalriVia.Sensor.SerialPortIO
 {
-    internal partial class SerialPortSupervisor : ZalriViaForm
+    public partial class SerialPortSupervisor : ZalriViaForm
     {
         /// <summary>
         /// Entry point for radio data events, which can arrive on a worker thread. Only the UI

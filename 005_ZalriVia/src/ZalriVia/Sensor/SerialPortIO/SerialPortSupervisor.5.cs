@@ -4,22 +4,16 @@ using Microsoft.Win32;
 using OpenNETCF.Media; //sound
 using System.Data.SqlClient;
 
-using ClassDefinitionsCE;
-using ZalriVia.PositioningSystem.Math;//HATuple
 
 
-using CyrerexClientCE;
 using ZalriVia.GraphicClasses;//ZalriViaForm
-using ZalriVia.Sensor.Compass;//enumVariousBooleanSetings_Internal
-using ZalriVia.Menu;//enumOkGroup_WithReStart
-using ZalriVia.Excavator.ExcavatorAndBucket;//enumTypeOfSensor
-using ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods;//SerialPortMethods
-using ZalriVia.Client.InformationReceivedAtInitialization;//SensorInitializedCalibrationReferenceLengthInformationFromPC
-using ZalriVia.ExcavatorPositionUsingGPS;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Sensor;
 
 namespace ZalriVia.Sensor.SerialPortIO
 {
-    internal partial class SerialPortSupervisor : ZalriViaForm
+    public partial class SerialPortSupervisor : ZalriViaForm
     {
 
         #region START OF INTERNAL  INTERFACE AREA

@@ -1,11 +1,12 @@
 using System;
 using System.Threading;
 using ZalriVia.GraphicClasses;
-using ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods;
+using TorlaLin.Forms;
+using TorlaLin.Sensor;
 
 namespace ZalriVia.Sensor.SerialPortIO
 {
-    internal partial class SerialPortSupervisor : ZalriViaForm
+    public partial class SerialPortSupervisor : ZalriViaForm
     {
 
         #region *** VIEW SENSOR INFO ***

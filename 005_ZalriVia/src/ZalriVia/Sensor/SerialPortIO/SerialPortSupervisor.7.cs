@@ -1,17 +1,15 @@
 using System;
 using System.Windows.Forms;
-using ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethodsIO.DemandAllSensorData;
 using ZalriVia.GraphicClasses;
-using HardwareMethods;
 using Microsoft.WindowsMobile.DirectX;
 using ClassDefinitions;
-using ImportLocalisationFromXMLForm;
-using ZalriVia.HardWareIOMethods.Bluetooth.Sensor;
+using TorlaLin.Forms;
+using TorlaLin.Sensor;
 
 namespace ZalriVia.Sensor.SerialPortIO
 {
     // Class to supervise the different serial port sensor reads
-    partial class SerialPortSupervisor : ZalriViaForm
+    public partial class SerialPortSupervisor : ZalriViaForm
     {
         #region Properties
 

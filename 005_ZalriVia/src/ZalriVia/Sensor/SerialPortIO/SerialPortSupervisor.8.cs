@@ -2,8 +2,8 @@ using System;
 using System.IO.Ports;
 using System.Runtime;
 using ZalriVia.GraphicClasses;
-using ZalriVia.SensorCommunication.CANbus;
-using ZalriVia.Configuration;
+using TorlaLin.Forms;
+using TorlaLin.Sensor;
 
 namespace ZalriVia.Sensor.SerialPortIO
 {
@@ -13,7 +13,7 @@ namespace ZalriVia.Sensor.SerialPortIO
     // time for one roundtrip transmition to the IO Board.
     // It handles everything relating to the following sensors:
     // Pitch, roll, compass, boom, arm and glassholder.
-    internal partial class SerialPortSupervisor : ZalriViaForm
+    public partial class SerialPortSupervisor : ZalriViaForm
     {
 
         /// <summary>

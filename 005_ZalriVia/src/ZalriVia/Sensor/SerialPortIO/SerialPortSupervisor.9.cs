@@ -1,14 +1,14 @@
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Sensor;
 namespace ZalriVia.Sensor.SerialPortIO
 {
     using ZalriVia.GraphicClasses;
     using System;
     using System.Windows.Forms;
     using ZalriVia.Sensor;
-    using ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods;
-    using ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethodsIO;
-    using ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethodsIO.DemandAllSensorData;
 
-    internal partial class SerialPortSupervisor : ZalriViaForm
+    public partial class SerialPortSupervisor : ZalriViaForm
     {
         private static bool bDEBUG_DisableSensors = false;
         private static bool bDEBUG_START = false;

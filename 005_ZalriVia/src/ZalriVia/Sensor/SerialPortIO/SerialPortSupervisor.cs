@@ -5,16 +5,23 @@ using System.Resources;
 
 using ZalriVia.GraphicClasses;
 using ZalriVia.Sensor.SerialPortIO;
-using ZalriVia.Sensor.SerialPortIO.WorkerThread_FindAddressOfLastSensor;
-using ZalriVia.Sensor.SerialPortIO.WorkerThread_ImportIniFiles;
-using ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethodsIO;
-using ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethodsIO.DemandAllSensorData;
 using Microsoft.WindowsMobile.DirectX;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Sensor;
 
 namespace ZalriVia.Sensor.SerialPortIO
 {
-	internal partial class SerialPortSupervisor : ZalriViaForm
+	public partial class SerialPortSupervisor : ZalriViaForm
 	{
+        /// <summary>
+        /// The wired sensor chain (sensor service), set when the chain is started in a wired
+        /// configuration; null for the radio chain.
+        /// </summary>
+        public ZalriVia.Sensor.SensorTreeWrapper WiredSensorLogic;
+
+        public bool IsWiredSensorConfiguration { get; set; }
+
         #region Siliga
 
         private const int iMinSamplesRequiredToTriggerLowBatteryWarning = 50;
@@ -476,7 +483,7 @@ namespace ZalriVia.Sensor.SerialPortIO
         private int iLowBattery_Counter = 0;
         private int packetLossCounter = 0;
 
-        private ZalriVia.GraphicClasses.enumBatteryPowerStatus BatteryStatusToReturnFromSensorPowerStatus;
+        private TorlaLin.DrawingClasses.GraphicClasses.enumBatteryPowerStatus BatteryStatusToReturnFromSensorPowerStatus;
 
         private SensorCommunicationStatusHandler sensorCommunicationStatusHandler;
 

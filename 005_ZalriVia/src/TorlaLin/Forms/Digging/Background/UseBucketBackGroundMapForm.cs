@@ -14,6 +14,7 @@ using TorlaLin.Controls;
 using TorlaLin.Forms.Sensor;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.BackGroundMap;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Forms.Digging.Background
 {

@@ -13,6 +13,7 @@ using TorlaLin.Forms.Sensor;
 using System.IO.Ports;
 using System.Media;
 using ZalriVia.GraphicClasses;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Forms.Digging.Harvester
 {

@@ -8,6 +8,7 @@ using TorlaLin.Forms.Sensor;
 using TorlaLin.Forms.Verification.Verify_Wizard;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 using ZalriVia;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 {

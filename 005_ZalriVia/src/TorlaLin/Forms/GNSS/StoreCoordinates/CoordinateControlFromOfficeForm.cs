@@ -21,6 +21,7 @@ using ZalriVia.Presentation.Components;
 using TorlaLin.Forms.Sensor;
 using ZalriVia;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Forms.GNSS.StoreCoordinates
 {

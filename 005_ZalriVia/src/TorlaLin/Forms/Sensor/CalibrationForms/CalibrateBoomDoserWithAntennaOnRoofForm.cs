@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using TorlaLin.Mathematics;
 using TorlaLin.Sensor;
 using System.Drawing;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Forms.Sensor.CalibrationForms
 {

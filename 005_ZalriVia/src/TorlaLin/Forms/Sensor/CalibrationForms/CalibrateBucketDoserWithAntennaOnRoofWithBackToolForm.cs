@@ -14,6 +14,7 @@ using TorlaLin.Forms.Settings.BucketSettings.NewBucket;
 using TorlaLin.Mathematics;
 using TorlaLin.Sensor;
 using ZalriVia.MainMenu.Settings.BucketSettings.NewBucket;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Forms.Sensor.CalibrationForms
 {

@@ -13,6 +13,7 @@ using TorlaLin.Forms.Digging;
 using TorlaLin.Forms.Sensor.EnterSensor;
 using ZalriVia.Presentation.Components;
 using ZalriVia;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Forms.Sensor.NewSensorWizard
 {

@@ -10,6 +10,7 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Sensor;
 using ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard;
 using ZalriVia;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Forms.Sensor.NewSensorWizard
 {

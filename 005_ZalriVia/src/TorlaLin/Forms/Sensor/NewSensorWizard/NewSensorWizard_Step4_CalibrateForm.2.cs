@@ -11,6 +11,7 @@ using TorlaLin.Forms.Sensor.CalibrationForms;
 
 using TorlaLin.Forms.Settings.BucketSettings.NewBucket;
 using ZalriVia.MainMenu.Settings.BucketSettings.NewBucket;
+using ZalriVia.Sensor.SerialPortIO;
 
 
 namespace TorlaLin.Forms.Sensor.NewSensorWizard

@@ -91,7 +91,7 @@ namespace TorlaLin.Forms.Troubleshooting.ArticBoom_AB_BB_TestWizard
         /// </summary>
         public override void DisposeAndClose()
         {
-            if (mainMenuForm != null) { mainMenuForm.serialPortSupervisor.NewSensorData -= new Forms.Sensor.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData); }
+            if (mainMenuForm != null) { mainMenuForm.serialPortSupervisor.NewSensorData -= new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData); }
             // Spins until bFinished is true again, and returns at once when no sensor update is
             // running.
             do { } while (!bFinished);
@@ -100,7 +100,7 @@ namespace TorlaLin.Forms.Troubleshooting.ArticBoom_AB_BB_TestWizard
             if (NextButton != null) { NextButton.Dispose(); }
             if (updateExcavator != null) { updateExcavator.Dispose(); }
 
-            if (mainMenuForm != null) { mainMenuForm.serialPortSupervisor.NewSensorData -= new Forms.Sensor.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData); }
+            if (mainMenuForm != null) { mainMenuForm.serialPortSupervisor.NewSensorData -= new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData); }
             if (DetailsButton != null) { DetailsButton.Pressed -= DetailsButton_Pressed; }
             if (BackButton != null) { BackButton.Pressed -= BackButton_Pressed; }
             if (BackButton != null) { BackButton.Pressed -= BackButton_Pressed; }
@@ -249,7 +249,7 @@ namespace TorlaLin.Forms.Troubleshooting.ArticBoom_AB_BB_TestWizard
                     break;
             }
 
-            mainMenuForm.serialPortSupervisor.NewSensorData += new Forms.Sensor.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
+            mainMenuForm.serialPortSupervisor.NewSensorData += new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
         }
 
         /// <summary>

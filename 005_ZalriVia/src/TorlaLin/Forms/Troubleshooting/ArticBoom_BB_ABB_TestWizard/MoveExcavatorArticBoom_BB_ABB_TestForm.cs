@@ -14,6 +14,7 @@ using TorlaLin.Forms.Troubleshooting.DetailWindows;
 using ZalriVia;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot;
 using ZalriVia.Sensor.MathLibrary;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Forms.Troubleshooting.ArticBoom_BB_ABB_TestWizard
 {

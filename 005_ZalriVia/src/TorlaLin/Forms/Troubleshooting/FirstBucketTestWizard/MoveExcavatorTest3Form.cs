@@ -13,6 +13,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot;
 using ZalriVia.Sensor.MathLibrary;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Forms.Troubleshooting.FirstBucketTestWizard
 {

@@ -74,7 +74,7 @@ namespace TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard
             {
                 // Unhooking before the wait means no new callback can begin after the wait ends
                 // and reach updateExcavator once it is disposed.
-                mainMenuForm.serialPortSupervisor.NewSensorData -= new TorlaLin.Forms.Sensor.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
+                mainMenuForm.serialPortSupervisor.NewSensorData -= new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
             }
             // Holds here while a callback that already started is still using updateExcavator.
             while (!bFinished)
@@ -96,7 +96,7 @@ namespace TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard
 
             if (mainMenuForm != null)
             {
-                mainMenuForm.serialPortSupervisor.NewSensorData -= new TorlaLin.Forms.Sensor.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
+                mainMenuForm.serialPortSupervisor.NewSensorData -= new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
             }
             if (BackButton != null)
             {
@@ -166,7 +166,7 @@ namespace TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard
 
             // Subscribed last because the handler uses updateExcavator as soon as the first update
             // arrives.
-            mainMenuForm.serialPortSupervisor.NewSensorData += new TorlaLin.Forms.Sensor.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
+            mainMenuForm.serialPortSupervisor.NewSensorData += new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
         }
         private void LabelSettings()
         {

@@ -16,6 +16,7 @@ using TorlaLin.Forms.Sensor;
 using TorlaLin.Mathematics;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot;
 using ZalriVia.Sensor.MathLibrary;
+using ZalriVia.Sensor.SerialPortIO;
 namespace TorlaLin.Forms.Troubleshooting.SecondBucketTestWizard
 {
     public partial class MoveExcavatorBucketTestTwoForm : ZalriViaForm

@@ -1,5 +1,6 @@
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot.SensorDirectionWizard;
 using Matrix = Microsoft.DirectX.Matrix;
+using ZalriVia.Sensor.SerialPortIO;
 namespace TorlaLin.Forms.Troubleshooting.SensorDirectionWizard
 {
     using ZalriVia;

@@ -69,7 +69,7 @@ namespace TorlaLin.Forms.Troubleshooting.SensorDirectionWizard
             {
                 // Unsubscribed before anything is disposed, so no new sample starts a redraw on a
                 // form being torn down.
-                this.mainMenuForm.serialPortSupervisor.NewSensorData -= new TorlaLin.Forms.Sensor.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
+                this.mainMenuForm.serialPortSupervisor.NewSensorData -= new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
             }
 
             // do nothing until all drawing is complete
@@ -226,7 +226,7 @@ namespace TorlaLin.Forms.Troubleshooting.SensorDirectionWizard
             ButtonSettings();
             LabelSettings();
 
-            this.mainMenuForm.serialPortSupervisor.NewSensorData += new TorlaLin.Forms.Sensor.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
+            this.mainMenuForm.serialPortSupervisor.NewSensorData += new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
 
         }
 

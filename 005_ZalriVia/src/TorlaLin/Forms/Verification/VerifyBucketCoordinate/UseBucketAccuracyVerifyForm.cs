@@ -9,6 +9,7 @@ using TorlaLin.Forms.Sensor;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using ZalriVia.Presentation.Components;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Forms.Verification.VerifyBucketCoordinate
 {

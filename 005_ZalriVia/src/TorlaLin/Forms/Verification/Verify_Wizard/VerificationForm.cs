@@ -102,7 +102,7 @@ namespace TorlaLin.Forms.Verification.Verify_Wizard
 
             // The subscription keeps this form alive and running, so DisposeAndClose must remove
             // it on every exit path.
-            this.mainMenuForm.serialPortSupervisor.NewSensorData += new Sensor.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
+            this.mainMenuForm.serialPortSupervisor.NewSensorData += new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
         }
 
         private void ButtonSettings()
@@ -291,7 +291,7 @@ namespace TorlaLin.Forms.Verification.Verify_Wizard
                 {
                     // Unsubscribed before the explanation window opens, so no more sensor updates
                     // reach this form while it closes.
-                    mainMenuForm.serialPortSupervisor.NewSensorData -= new Sensor.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
+                    mainMenuForm.serialPortSupervisor.NewSensorData -= new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
                 }
 
                 // With the bucket sensor mounted directly on the bucket, a positioning guide is
@@ -318,7 +318,7 @@ namespace TorlaLin.Forms.Verification.Verify_Wizard
         {
             if (mainMenuForm != null)
             {
-                mainMenuForm.serialPortSupervisor.NewSensorData -= new Sensor.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
+                mainMenuForm.serialPortSupervisor.NewSensorData -= new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
             }
 
             // The wait falls through on the sensor-error path, because the handler sets
@@ -333,7 +333,7 @@ namespace TorlaLin.Forms.Verification.Verify_Wizard
             {                
                 // Removing a handler that is no longer attached is a no-op for .NET events, so
                 // repeating the removal is harmless.
-                mainMenuForm.serialPortSupervisor.NewSensorData -= new Sensor.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
+                mainMenuForm.serialPortSupervisor.NewSensorData -= new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
             }
 
             if (DetailsButton != null)

@@ -13,6 +13,7 @@ using TorlaLin.Controls;
 using TorlaLin.HelpClasses;
 using TorlaLin.Forms.Sensor;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
 {

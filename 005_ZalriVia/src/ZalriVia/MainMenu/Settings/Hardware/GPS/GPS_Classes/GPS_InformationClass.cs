@@ -482,7 +482,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
                 positionSystemStruct.gps_Or_Glonass = GPS_Or_Glonass.GPS;
             }
 
-            mainMenuForm.serialPortSupervisor.NewSensorData += new TorlaLin.Forms.Sensor.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
+            mainMenuForm.serialPortSupervisor.NewSensorData += new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
 
 			dKnownRadius = Math.Sqrt(Math.Pow(mainMenuForm.ex.ReadRollLengthMainAntenna(mainMenuForm.ex.GetCurrentExcavatorName), 2) + Math.Pow(mainMenuForm.ex.ReadPitchMainAntenna(mainMenuForm.ex.GetCurrentExcavatorName), 2));
 
@@ -809,7 +809,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 
 			if (mainMenuForm != null)
 			{
-				mainMenuForm.serialPortSupervisor.NewSensorData -= new TorlaLin.Forms.Sensor.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
+				mainMenuForm.serialPortSupervisor.NewSensorData -= new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
 			}
 		}
 
