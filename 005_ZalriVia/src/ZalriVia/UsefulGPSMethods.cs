@@ -1,5 +1,4 @@
 using System;
-using OpenNETCF.IO.Ports;
 
 using TorlaLin.Enums;
 using TorlaLin.Structs;

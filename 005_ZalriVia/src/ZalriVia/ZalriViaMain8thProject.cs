@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Microsoft.WindowsCE.Forms;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 

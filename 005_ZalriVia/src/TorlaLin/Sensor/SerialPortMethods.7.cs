@@ -8,7 +8,6 @@ using ZalriVia.GnssPositioning;
 using ZalriVia.MachineSensors;
 using Microsoft.DirectX.DirectInput;
 using Newtonsoft.Json;
-using OpenNETCF.Desktop.Communication;
 using System;
 using System.IO.Ports;
 using System.Management;

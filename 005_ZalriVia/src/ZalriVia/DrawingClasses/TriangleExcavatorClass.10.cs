@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using OpenNETCF.Windows.Forms;
 using Microsoft.DirectX;
 using System.Drawing;
 using ZalriVia.Business.Kinematics;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Reflection;
 
-using Microsoft.WindowsCE.Forms;
 
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;

@@ -9,7 +9,6 @@ using TorlaLin.Mathematics;
 using TorlaLin.Forms.MainMenu;
 
 
-using OpenNETCF.Win32;
 using TorlaLin.Forms;
 
 using ZalriVia.GnssPositioning;

@@ -88,7 +88,7 @@ namespace TorlaLin.Forms.MainMenu
         public string sLastProjectBackGroundMap = string.Empty;
         public string localizerFormCaller = string.Empty;
         public int localizerFormCallerIndex;
-        public Mutex SetMutex;
+        public OpenNETCF.Threading.NamedMutex SetMutex;
         public bool HasZalriViaOfficeServerConnectionFailed;
         public bool ZalriViaOfficeUserOK;
         public bool UserHasSelectedNotToConnectToZalriViaOffice;

@@ -5,11 +5,9 @@ using System;
 using System.Drawing.Imaging;
 using ZalriVia.Sensor;
 using ZalriVia.Sensor.SerialPortIO;
-using RasCon = OpenNETCF.Net.Connection;
 
 using System.IO.Ports;
 
-using OpenNETCF.IO.Serial;
 
 using System.Net.Sockets;
 using ZalriVia.GraphicClasses;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using OpenNETCF.Media; //sound
 using System.Data.SqlClient;
 
 

@@ -1,4 +1,3 @@
-using OpenNETCF.WindowsCE;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -13,7 +13,6 @@ using TorlaLin.Enums;
 using TorlaLin.Forms.Verification;
 using TorlaLin.Forms.Verification.GPSCoordinateCheck;
 using TorlaLin.Forms.GNSS;
-using OpenNETCF.Drawing.Imaging;
 using System.Drawing.Imaging;
 using System.Data.SqlClient;
 using ZalriVia.Data.RemoteStorage;

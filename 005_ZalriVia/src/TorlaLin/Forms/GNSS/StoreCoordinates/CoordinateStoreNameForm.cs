@@ -8,7 +8,6 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Enums;
-using OpenNETCF.Drawing.Imaging;
 using System.Drawing.Imaging;
 using TorlaLin.Forms.Verification.GPSCoordinateCheck;
 using TorlaLin.Forms.Verification;

@@ -3,9 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using OpenNETCF.Windows.Forms;
-using OpenNETCF.WindowsCE;
-using OpenNETCF.GDIPlus;
 
 using ZalriVia.GraphicClasses;
 using ZalriVia.DrawingClasses;

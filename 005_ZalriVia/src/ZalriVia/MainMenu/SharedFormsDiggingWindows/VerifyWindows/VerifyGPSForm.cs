@@ -10,7 +10,6 @@ using ZalriVia.DrawingClasses;
 
 using IxraVo.Vector;
 using Microsoft.Win32;
-using OpenNETCF.Net.NetworkInformation;
 using System.Net.NetworkInformation;
 
 using ForStartupAndZalriViaProgramUpdate;

@@ -4,8 +4,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using Microsoft.WindowsCE.Forms;
-using OpenNETCF.Windows.Forms;
 using ClassDefinitions;
 using ZalriVia.GraphicClasses;
 using IxraVo;

@@ -5,7 +5,6 @@ using System.Text;
 
 using System.Windows.Forms;
 using System.Drawing;
-using OpenNETCF.Windows.Forms;
 using ZalriVia.GnssPositioning;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using OpenNETCF.Windows.Forms;
 using ZalriVia.GraphicClasses;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 using TorlaLin.Controls;

@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using OpenNETCF.Windows.Forms;
-using OpenNETCF.WindowsCE;
 using ZalriVia.GraphicClasses;
 
 using ZalriVia;

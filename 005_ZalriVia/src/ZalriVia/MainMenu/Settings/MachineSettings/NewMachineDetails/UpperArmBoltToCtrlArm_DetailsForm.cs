@@ -6,7 +6,6 @@ using Microsoft.WindowsMobile.DirectX;
 using Microsoft.WindowsMobile.DirectX.Direct3D;
 using System.Xml.Serialization;
 using System.IO.Ports;
-using OpenNETCF.IO.Serial;
 
 
 using System.Data.SqlClient;

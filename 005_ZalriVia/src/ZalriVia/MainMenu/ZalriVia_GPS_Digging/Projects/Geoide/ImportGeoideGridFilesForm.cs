@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
 
-using OpenNETCF.Windows.Forms;
 
 using ZalriVia.GraphicClasses;
 using ZalriVia.GnssPositioning;

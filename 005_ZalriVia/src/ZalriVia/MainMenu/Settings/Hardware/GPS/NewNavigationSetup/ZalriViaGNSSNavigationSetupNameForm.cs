@@ -4,7 +4,6 @@ using System;
 
 using System.Windows.Forms;
 using System.Drawing;
-using OpenNETCF.Windows.Forms;
 using ZalriVia.GraphicClasses;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 

@@ -11,7 +11,6 @@ using BribeNia;
 using ZalriVia.GraphicClasses;
 using ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Import;
 using ZalriViaIOMethods;
-using Microsoft.WindowsCE.Forms;
 using Microsoft.WindowsMobile.DirectX.Direct3D;
 using ClassDefinitions;
 using ZalriVia.DatabaseOperationsZalriViaCloud;
