@@ -893,7 +893,7 @@ namespace ZalriVia {
 							var files = new List<string>();
 							var pathsRelative = new List<string>();
 							var allFilesPathOnUSB =
-								Directory.GetFiles(FileUtilities.StartupPaths.ZalriViaFolder);
+								Directory.GetFiles(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder);
 							// Error log files are left out, matched in any case. Relative paths
 							// are built by removing the ZalriVia folder prefix from each file
 							// path.
@@ -903,7 +903,7 @@ namespace ZalriVia {
 									files.Add(allFilesPathOnUSB[i]);
 									pathsRelative.Add(
 										allFilesPathOnUSB[i].Replace(
-											FileUtilities.StartupPaths.ZalriViaFolder,
+											ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder,
 											""));
 								}
 							}
@@ -1064,7 +1064,7 @@ namespace ZalriVia {
 
 		private void CheckIfDebugLogExists() {
 			//Logs that haven't been sent will be sent here
-			if (File.Exists(FileUtilities.StartupPaths.FilePath())) {
+			if (File.Exists(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.FilePath())) {
 				try {
 					var coordinatorSerialToInt = 0;
 					try {
@@ -1076,8 +1076,8 @@ namespace ZalriVia {
 					}
 
 					AdministratorOperations.AddDebugLog(coordinatorSerialToInt,
-						FileUtilities.StartupPaths.FileName,
-						File.ReadAllBytes(FileUtilities.StartupPaths.FilePath()));
+						ZalriVia.Common.Utilities.FileUtilities.StartupPaths.FileName,
+						File.ReadAllBytes(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.FilePath()));
 				}
 				catch (SqlException exception) {
 					exception.ToString();
@@ -1085,8 +1085,8 @@ namespace ZalriVia {
 			}
 
 			// The debug log is deleted whether or not the upload succeeded.
-			if (File.Exists(FileUtilities.StartupPaths.FilePath())) {
-				File.Delete(FileUtilities.StartupPaths.FilePath());
+			if (File.Exists(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.FilePath())) {
+				File.Delete(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.FilePath());
 			}
 		}
 
@@ -1120,7 +1120,7 @@ namespace ZalriVia {
 		/// </summary>
 		public void UploadSBFToServer(object obj) {
 			var info = (string[])obj;
-			info[0] = FileUtilities.StartupPaths.ZalriViaFolder + info[0];
+			info[0] = ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + info[0];
 			if (UsefulBoolMethods.IsInternetConnectedAndZalriViaOfficeUsable(false, false)) {
 				SiteOperations.UpLoadSBF(SetUserClassToValidUserIfNeeded(),
 					mainMenuForm.GetCoordinatorIDlong(), info[0], File.ReadAllBytes(info[0]),
@@ -1128,7 +1128,7 @@ namespace ZalriVia {
 			}
 
 			var s = string.Empty;
-			if (FileUtilities.StartupPaths.IsUSBDriveAttached(ref s)) {
+			if (ZalriVia.Common.Utilities.FileUtilities.StartupPaths.IsUSBDriveAttached(ref s)) {
 				var defaultLogFiles = s + "\\" + mainMenuForm.GetCoordinatorIDlong() + info[0];
 				if (File.Exists(info[0])) {
 					// File.Copy throws if the target already exists, and on this pool thread

@@ -89,7 +89,7 @@ namespace ZalriVia
 
         public static string GetTemporaryStorePathDPOffice(string projectName, string fileExtension)
         {
-            return (FileUtilities.StartupPaths.ZalriViaFolder + "FilesFromInternet" + @"\" + projectName + fileExtension);
+            return (ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + "FilesFromInternet" + @"\" + projectName + fileExtension);
         }
 
         /// <summary>
@@ -234,7 +234,7 @@ namespace ZalriVia
         /// </summary>
         public static void ImportZalriViaOfficeFile(PlanClass[] projects, int selectedProject, ZalriViaForm zalriViaForm, ZalriViaProjectsValues zalriViaProjectValues, bool toExchange, bool fromBackGroundMap)
         {
-            string tempPath = FileUtilities.StartupPaths.ZalriViaFolder + "FilesFromInternet";
+            string tempPath = ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + "FilesFromInternet";
             // The temporary download folder is created if missing and then emptied. This ensures
             // the file list passed to the import forms holds only this download.
             if (!Directory.Exists(tempPath))
@@ -273,16 +273,16 @@ namespace ZalriVia
                         ZalriViaProjectsValues zalriViaProjectValuesLocal = new ZalriViaProjectsValues(fileNameWithoutExtension, zalriViaForm.mainMenuForm, ZalriViaProjectsValues.ToReturnTo.DiggingForm, ToGoToWhenBackPushed.DiggingWindow);
                         zalriViaProjectValuesLocal.UseAsBackGroundMap = true;
                         zalriViaProjectValuesLocal.NameBackGroundMap = Path.GetFileNameWithoutExtension(stringToUse);
-                        new ShowWhenImportingProjectForm(zalriViaForm.mainMenuForm, stringToUse, zalriViaProjectValuesLocal, Directory.GetFiles(FileUtilities.StartupPaths.ZalriViaFolder + "FilesFromInternet"), SourceOfProjectFile.ZalriViaOffice, projects[selectedProject].ID, projects[selectedProject].TimeUploaded, zalriViaForm.mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, false) { Visible = true }.Activate();
+                        new ShowWhenImportingProjectForm(zalriViaForm.mainMenuForm, stringToUse, zalriViaProjectValuesLocal, Directory.GetFiles(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + "FilesFromInternet"), SourceOfProjectFile.ZalriViaOffice, projects[selectedProject].ID, projects[selectedProject].TimeUploaded, zalriViaForm.mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, false) { Visible = true }.Activate();
                     }
                     else
                     {
-                        new ShowWhenImportingBackGroundMapForm(zalriViaForm.mainMenuForm, stringToUse, Directory.GetFiles(FileUtilities.StartupPaths.ZalriViaFolder + "FilesFromInternet"), ToGoToWhenBackPushed.DiggingWindow, ZalriViaProjectsValues.ToReturnTo.DiggingForm, zalriViaForm.mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, false) { Visible = true }.Activate();
+                        new ShowWhenImportingBackGroundMapForm(zalriViaForm.mainMenuForm, stringToUse, Directory.GetFiles(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + "FilesFromInternet"), ToGoToWhenBackPushed.DiggingWindow, ZalriViaProjectsValues.ToReturnTo.DiggingForm, zalriViaForm.mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, false) { Visible = true }.Activate();
                     }
                 }
                 else
                 {
-                    ImportZalriViaFiles(GetTemporaryStorePathDPOffice(projects[selectedProject].Name, projects[selectedProject].FileExtension), Path.GetFileNameWithoutExtension(GetTemporaryStorePathDPOffice(projects[selectedProject].Name, projects[selectedProject].FileExtension)), zalriViaForm.mainMenuForm, zalriViaProjectValues, zalriViaForm, Directory.GetFiles(FileUtilities.StartupPaths.ZalriViaFolder + "FilesFromInternet"), SourceOfProjectFile.ZalriViaOffice, projects[selectedProject].ID, projects[selectedProject].TimeUploaded, toExchange);
+                    ImportZalriViaFiles(GetTemporaryStorePathDPOffice(projects[selectedProject].Name, projects[selectedProject].FileExtension), Path.GetFileNameWithoutExtension(GetTemporaryStorePathDPOffice(projects[selectedProject].Name, projects[selectedProject].FileExtension)), zalriViaForm.mainMenuForm, zalriViaProjectValues, zalriViaForm, Directory.GetFiles(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + "FilesFromInternet"), SourceOfProjectFile.ZalriViaOffice, projects[selectedProject].ID, projects[selectedProject].TimeUploaded, toExchange);
                 }
             }
             catch (SqlException sqlException)
@@ -381,7 +381,7 @@ namespace ZalriVia
             {
                 throw new InvalidEnumArgumentException("Unexpected operating system detected.");
             }
-            return File.Exists(FileUtilities.StartupPaths.ZalriViaFolder + @"\ZalriVia\" + "ErrorLogToBeSentToServer.txt");
+            return File.Exists(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + @"\ZalriVia\" + "ErrorLogToBeSentToServer.txt");
         }
 
         public static string[] GetAllInfoFromErrorLogToServerOnStartup()
@@ -390,7 +390,7 @@ namespace ZalriVia
             {
                 throw new InvalidEnumArgumentException("Unexpected operating system detected.");
             }
-            return GetAllTextFromFile(FileUtilities.StartupPaths.ZalriViaFolder + @"\ZalriVia\" + "ErrorLogToBeSentToServer.txt");
+            return GetAllTextFromFile(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + @"\ZalriVia\" + "ErrorLogToBeSentToServer.txt");
         }
 
         /// <summary>
@@ -405,7 +405,7 @@ namespace ZalriVia
                 {
                     throw new InvalidEnumArgumentException("Unexpected operating system detected.");
                 }
-                string sFilePath = FileUtilities.StartupPaths.ZalriViaFolder + @"\ZalriVia\" + "ErrorLogToBeSentToServer.txt";
+                string sFilePath = ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + @"\ZalriVia\" + "ErrorLogToBeSentToServer.txt";
                 if (File.Exists(sFilePath))
                 {
                     File.Delete(sFilePath);
@@ -428,7 +428,7 @@ namespace ZalriVia
             {
                 throw new InvalidEnumArgumentException("Unexpected operating system detected.");
             }
-            string path = FileUtilities.StartupPaths.ZalriViaFolder + @"\ZalriVia\";
+            string path = ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + @"\ZalriVia\";
             if (!Directory.Exists(path))
             {
                 Directory.CreateDirectory(path);
@@ -456,7 +456,7 @@ namespace ZalriVia
 
         public static void WriteDebugLogToDisk(string message)
         {
-            String path = FileUtilities.StartupPaths.FilePath();
+            String path = ZalriVia.Common.Utilities.FileUtilities.StartupPaths.FilePath();
             if (!Directory.Exists(Path.GetDirectoryName(path)))
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(path));
@@ -568,7 +568,7 @@ namespace ZalriVia
                             // The backup and isolation folders are compared by exact string
                             // equality and skipped. This keeps a backup from copying itself or
                             // those folders into the new backup.
-                            if (!str3.Equals(FileUtilities.StartupPaths.BackupFolder) && !str3.Equals(FileUtilities.StartupPaths.IsolationFolder))
+                            if (!str3.Equals(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.BackupFolder) && !str3.Equals(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.IsolationFolder))
                             {
                                 string str4 = Path.GetFileName(str3);
                                 string str5 = Path.Combine(destFolder, str4);
@@ -593,7 +593,7 @@ namespace ZalriVia
         /// </summary>
         public static void MoveAndReplaceFile(string sFileNameToCopy, string sRestOfPath)
         {
-            string str = FileUtilities.StartupPaths.ZalriViaFolder;
+            string str = ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder;
             if (Environment.OSVersion.Platform != PlatformID.Win32NT)
             {
                 throw new InvalidEnumArgumentException("Unexpected operating system detected.");
@@ -683,7 +683,7 @@ namespace ZalriVia
             }
 
             string sUSBpath = string.Empty;
-            bool isConnected = FileUtilities.StartupPaths.IsUSBDriveAttached(ref sUSBpath);
+            bool isConnected = ZalriVia.Common.Utilities.FileUtilities.StartupPaths.IsUSBDriveAttached(ref sUSBpath);
             string backupFolder = String.Empty;
 
             // The USB copy keeps subfolders (skipSubFolders false), while the local copy taken
@@ -696,9 +696,9 @@ namespace ZalriVia
             }
 
             // Take Internet backup:
-            sNameOfUsbDrive = FileUtilities.StartupPaths.ZalriViaFolder;
+            sNameOfUsbDrive = ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder;
             // First delete all previous backups:
-            DeleteAllPreviousLocalBackups(FileUtilities.StartupPaths.ZalriViaFolder);
+            DeleteAllPreviousLocalBackups(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder);
             // The local backup must be created after the previous ones are deleted. Otherwise
             // Directory.GetFiles below could read stale files from an older backup folder with the
             // same name.
@@ -814,14 +814,14 @@ namespace ZalriVia
         /// </summary>
         public static void TakeSettingsDatBackup()
         {
-            string directoryName = Path.GetDirectoryName(FileUtilities.StartupPaths.ZalriViaSettingsDatBackup);
+            string directoryName = Path.GetDirectoryName(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaSettingsDatBackup);
             if (!Directory.Exists(directoryName))
             {
                 Directory.CreateDirectory(directoryName);
             }
-            if (File.Exists(FileUtilities.StartupPaths.ZalriViaSettingsDat))
+            if (File.Exists(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaSettingsDat))
             {
-                File.Copy(FileUtilities.StartupPaths.ZalriViaSettingsDat, FileUtilities.StartupPaths.ZalriViaSettingsDatBackup, true);
+                File.Copy(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaSettingsDat, ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaSettingsDatBackup, true);
             }
         }
 
@@ -939,10 +939,10 @@ namespace ZalriVia
         /// </summary>
         public static void CopyInZalriViaDatBackup()
         {
-            if (File.Exists(FileUtilities.StartupPaths.ZalriViaSettingsDatBackup))
+            if (File.Exists(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaSettingsDatBackup))
             {
-                File.Copy(FileUtilities.StartupPaths.ZalriViaSettingsDatBackup, FileUtilities.StartupPaths.ZalriViaSettingsDat, true);
-                using (File.CreateText(FileUtilities.StartupPaths.ZalriViaSettingsDatBackupTried)) { }
+                File.Copy(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaSettingsDatBackup, ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaSettingsDat, true);
+                using (File.CreateText(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaSettingsDatBackupTried)) { }
             }
         }
     }

@@ -50,7 +50,7 @@ namespace TorlaLin.Backup
                     false);
                 oBackupImportInput.backupImportSupervisor.GetWorkerThreadException_BackupImport(currentThread, oWorkerThreadException);
 
-                if (FileUtilities.StartupPaths.IsUSBDriveAttached(ref sUSBpath))
+                if (ZalriVia.Common.Utilities.FileUtilities.StartupPaths.IsUSBDriveAttached(ref sUSBpath))
                 {
                     bool bResult = false;
                     string sFullBackUpPath = string.Empty;
@@ -133,7 +133,7 @@ namespace TorlaLin.Backup
                     false);
                 oBackupImportInput.backupImportSupervisor.GetWorkerThreadException_BackupImport(currentThread, oExtraWorkerThreadException);
 
-                if (FileUtilities.StartupPaths.IsUSBDriveAttached(ref sUSBpath))
+                if (ZalriVia.Common.Utilities.FileUtilities.StartupPaths.IsUSBDriveAttached(ref sUSBpath))
                 {
                     if (File.Exists(sUSBpath + 
                         "\\ZalriVia_Backup\\" + 
@@ -307,7 +307,7 @@ namespace TorlaLin.Backup
                     false);
                 oBackupImportInput.backupImportSupervisor.GetWorkerThreadException_BackupImport(currentThread, oWorkerThreadException);
 
-                if (FileUtilities.StartupPaths.IsUSBDriveAttached(ref sUSBpath))
+                if (ZalriVia.Common.Utilities.FileUtilities.StartupPaths.IsUSBDriveAttached(ref sUSBpath))
                 {
                     // check if wanted files are on USB stick
                     if (File.Exists(sUSBpath +
@@ -448,7 +448,7 @@ namespace TorlaLin.Backup
                 sFolderPath = new string[] { };
                 ArrayList oAllExcavatorFolderPathList = new ArrayList(sFolderPath);
                 ArrayList oAllExcavatorFileNamesList = new ArrayList();
-                if (FileUtilities.StartupPaths.IsUSBDriveAttached(ref sUSBpath))
+                if (ZalriVia.Common.Utilities.FileUtilities.StartupPaths.IsUSBDriveAttached(ref sUSBpath))
                 {
                     string[] mappenavens = Directory.GetDirectories(sUSBpath);
 
@@ -492,7 +492,7 @@ namespace TorlaLin.Backup
                             if (bNewerZalriViaVersion)
                             {
                                 string sMigratedZalriViaSettingsFullPath = Path.Combine(
-                                            FileUtilities.StartupPaths.MigrationFolder,
+                                            ZalriVia.Common.Utilities.FileUtilities.StartupPaths.MigrationFolder,
                                             "ZalriVia_Settings.dat");
 
                                 using (FileStream fss = new FileStream(sMigratedZalriViaSettingsFullPath, FileMode.Open))
@@ -601,7 +601,7 @@ namespace TorlaLin.Backup
                 bUSBisAttached = true;
                 iNumberOfProjectFilesFound = 0;
                 saProjectFilesOnUSB = new string[] { };
-                if (FileUtilities.StartupPaths.IsUSBDriveAttached(ref sUSBpath))
+                if (ZalriVia.Common.Utilities.FileUtilities.StartupPaths.IsUSBDriveAttached(ref sUSBpath))
                 {
                     if (Directory.Exists(sUSBpath))
                     {
@@ -639,7 +639,7 @@ namespace TorlaLin.Backup
                 bUSBisAttached = true;
                 iNumberOfProjectFilesFound = 0;
                 saProjectFilesOnUSB = new string[] { };
-                if (FileUtilities.StartupPaths.IsUSBDriveAttached(ref sUSBpath))
+                if (ZalriVia.Common.Utilities.FileUtilities.StartupPaths.IsUSBDriveAttached(ref sUSBpath))
                 {
                     if (Directory.Exists(sUSBpath))
                     {
@@ -677,7 +677,7 @@ namespace TorlaLin.Backup
                 bUSBisAttached = true;
                 iNumberOfBackGroundMapFilesFound = 0;
                 saBackGroundMapFilesOnUSB = new string[] { };
-                if (FileUtilities.StartupPaths.IsUSBDriveAttached(ref sUSBpath))
+                if (ZalriVia.Common.Utilities.FileUtilities.StartupPaths.IsUSBDriveAttached(ref sUSBpath))
                 {
                     if (Directory.Exists(sUSBpath))
                     {
@@ -710,7 +710,7 @@ namespace TorlaLin.Backup
                 IsUSBDriveAttached = true;
                 numberOfGeoidFilesFound = 0;
                 geoidFilesOnUSB = new string[] { };
-                if (FileUtilities.StartupPaths.IsUSBDriveAttached(ref USBpath))
+                if (ZalriVia.Common.Utilities.FileUtilities.StartupPaths.IsUSBDriveAttached(ref USBpath))
                 {
                     if (Directory.Exists(USBpath))
                     {
@@ -989,7 +989,7 @@ namespace TorlaLin.Backup
                 {
                     throw new InvalidEnumArgumentException("Unexpected operating system detected.");
                 }
-                string sPathToZalriViaExe = FileUtilities.StartupPaths.ZalriViaFolder + "\\Startup\\ZalriVia.exe";
+                string sPathToZalriViaExe = ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + "\\Startup\\ZalriVia.exe";
                 string sProgramVersion = Assembly.LoadFrom(sPathToZalriViaExe).GetName().Version.ToString();
                 sProgramVersion = RemoveCommaOrDotInString(sProgramVersion);
 
@@ -1046,7 +1046,7 @@ namespace TorlaLin.Backup
                 bUSBisAttached = true;
                 iNumberOfProjectFilesFound = 0;
                 saProjectFilesOnUSB = new string[] { };
-                if (FileUtilities.StartupPaths.IsUSBDriveAttached(ref sUSBpath))
+                if (ZalriVia.Common.Utilities.FileUtilities.StartupPaths.IsUSBDriveAttached(ref sUSBpath))
                 {
                     if (Directory.Exists(sUSBpath))
                     {

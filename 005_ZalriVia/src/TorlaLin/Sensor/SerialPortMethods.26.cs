@@ -363,7 +363,7 @@ namespace TorlaLin.Sensor
         #endregion DECLARE CONSTANTS/VARIABLES WHICH ARE SHARED ACROSS THIS CONSTRUCT
 
         // BootupCondStatus
-        public delegate void CoordinatorStatusDelegate(RawDataSensors.CoordinatorStatus coordinatorStatus);
+        public delegate void CoordinatorStatusDelegate(TorlaLin.Sensor.CoordinatorStatus coordinatorStatus);
 
         public static bool serialPortInitializing = false;
 

@@ -15,7 +15,7 @@ namespace TorlaLin.Sensor
 		/// bMethodSuccessful ends false after an abort or a caught exception.
 		/// </summary>
 		private static void ChangeRadioChannel(
-			LaserControlDAL.enumRadioChannelNumber NewRadioChannelIncoming,
+			ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber NewRadioChannelIncoming,
 			bool bRetryOnGoing,
 			ref DemandAllSensorData_Input demandAllSensorData_Input,
 			ref WorkerThreadReadProgress workerThreadReadProgress_SensorOne,
@@ -41,7 +41,7 @@ namespace TorlaLin.Sensor
 				}
 
 				//First exit "Radio Channel Fail Prompt Message..."
-				workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo = LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT;
+				workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo = ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT;
 
 				// Starts as success. Only an abort choice or a caught exception turns it false, so
 				// a run where every sensor is skipped still reports success.
@@ -57,12 +57,12 @@ namespace TorlaLin.Sensor
 
 				// NONE_EXIT here means "not read yet". Each sensor block overwrites its own value
 				// before using it, and the switch default always falls back to CH1_0x1A.
-				LaserControlDAL.enumRadioChannelNumber OldRadioChannel_Sensor1 = LaserControlDAL.enumRadioChannelNumber.NONE_EXIT;
-				LaserControlDAL.enumRadioChannelNumber OldRadioChannel_Sensor2 = LaserControlDAL.enumRadioChannelNumber.NONE_EXIT;
-				LaserControlDAL.enumRadioChannelNumber OldRadioChannel_Sensor3 = LaserControlDAL.enumRadioChannelNumber.NONE_EXIT;
-				LaserControlDAL.enumRadioChannelNumber OldRadioChannel_Sensor4 = LaserControlDAL.enumRadioChannelNumber.NONE_EXIT;
-				LaserControlDAL.enumRadioChannelNumber OldRadioChannel_Sensor5 = LaserControlDAL.enumRadioChannelNumber.NONE_EXIT;
-				LaserControlDAL.enumRadioChannelNumber OldRadioChannel_Sensor6 = LaserControlDAL.enumRadioChannelNumber.NONE_EXIT;
+				ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber OldRadioChannel_Sensor1 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.NONE_EXIT;
+				ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber OldRadioChannel_Sensor2 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.NONE_EXIT;
+				ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber OldRadioChannel_Sensor3 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.NONE_EXIT;
+				ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber OldRadioChannel_Sensor4 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.NONE_EXIT;
+				ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber OldRadioChannel_Sensor5 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.NONE_EXIT;
+				ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber OldRadioChannel_Sensor6 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.NONE_EXIT;
 
 
 				//each array has two values: X = [0] represents RF and Y = [1] represents sensor panID
@@ -118,82 +118,82 @@ namespace TorlaLin.Sensor
 
 				switch (NewRadioChannelIncoming)
 				{
-					case LaserControlDAL.enumRadioChannelNumber.CH16_0x0B:
+					case ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH16_0x0B:
 						NEW_RF = 0x0B;
 						NewRF_raw = 16;
 						break;
 
-					case LaserControlDAL.enumRadioChannelNumber.CH15_0x0C:
+					case ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH15_0x0C:
 						NEW_RF = 0x0C;
 						NewRF_raw = 15;
 						break;
 
-					case LaserControlDAL.enumRadioChannelNumber.CH14_0x0D:
+					case ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH14_0x0D:
 						NEW_RF = 0x0D;
 						NewRF_raw = 14;
 						break;
 
-					case LaserControlDAL.enumRadioChannelNumber.CH13_0x0E:
+					case ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH13_0x0E:
 						NEW_RF = 0x0E;
 						NewRF_raw = 13;
 						break;
 
-					case LaserControlDAL.enumRadioChannelNumber.CH12_0x0F:
+					case ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH12_0x0F:
 						NEW_RF = 0x0F;
 						NewRF_raw = 12;
 						break;
 
-					case LaserControlDAL.enumRadioChannelNumber.CH11_0x10:
+					case ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH11_0x10:
 						NEW_RF = 0x10;
 						NewRF_raw = 11;
 						break;
 
-					case LaserControlDAL.enumRadioChannelNumber.CH10_0x11:
+					case ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH10_0x11:
 						NEW_RF = 0x11;
 						NewRF_raw = 10;
 						break;
 
-					case LaserControlDAL.enumRadioChannelNumber.CH9_0x12:
+					case ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH9_0x12:
 						NEW_RF = 0x12;
 						NewRF_raw = 9;
 						break;
 
-					case LaserControlDAL.enumRadioChannelNumber.CH8_0x13:
+					case ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH8_0x13:
 						NEW_RF = 0x13;
 						NewRF_raw = 8;
 						break;
 
-					case LaserControlDAL.enumRadioChannelNumber.CH7_0x14:
+					case ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH7_0x14:
 						NEW_RF = 0x14;
 						NewRF_raw = 7;
 						break;
 
-					case LaserControlDAL.enumRadioChannelNumber.CH6_0x15:
+					case ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH6_0x15:
 						NEW_RF = 0x15;
 						NewRF_raw = 6;
 						break;
 
-					case LaserControlDAL.enumRadioChannelNumber.CH5_0x16:
+					case ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH5_0x16:
 						NEW_RF = 0x16;
 						NewRF_raw = 5;
 						break;
 
-					case LaserControlDAL.enumRadioChannelNumber.CH4_0x17:
+					case ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH4_0x17:
 						NEW_RF = 0x17;
 						NewRF_raw = 4;
 						break;
 
-					case LaserControlDAL.enumRadioChannelNumber.CH3_0x18:
+					case ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH3_0x18:
 						NEW_RF = 0x18;
 						NewRF_raw = 3;
 						break;
 
-					case LaserControlDAL.enumRadioChannelNumber.CH2_0x19:
+					case ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH2_0x19:
 						NEW_RF = 0x19;
 						NewRF_raw = 2;
 						break;
 
-					case LaserControlDAL.enumRadioChannelNumber.CH1_0x1A:
+					case ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH1_0x1A:
 						NEW_RF = 0x1A;
 						NewRF_raw = 1;
 						break;
@@ -214,7 +214,7 @@ namespace TorlaLin.Sensor
 
 				// Holds the operator's answer after a failure. It is read only after the wait loop
 				// ends with the worker thread still allowed to run.
-				LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo queryResult;
+				ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo queryResult;
 
 
 				//sensor six
@@ -229,87 +229,87 @@ namespace TorlaLin.Sensor
 					{
 						case 1:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x1A;
-							OldRadioChannel_Sensor6 = LaserControlDAL.enumRadioChannelNumber.CH1_0x1A;
+							OldRadioChannel_Sensor6 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH1_0x1A;
 							break;
 
 						case 2:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x19;
-							OldRadioChannel_Sensor6 = LaserControlDAL.enumRadioChannelNumber.CH2_0x19;
+							OldRadioChannel_Sensor6 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH2_0x19;
 							break;
 
 						case 3:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x18;
-							OldRadioChannel_Sensor6 = LaserControlDAL.enumRadioChannelNumber.CH3_0x18;
+							OldRadioChannel_Sensor6 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH3_0x18;
 							break;
 
 						case 4:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x17;
-							OldRadioChannel_Sensor6 = LaserControlDAL.enumRadioChannelNumber.CH4_0x17;
+							OldRadioChannel_Sensor6 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH4_0x17;
 							break;
 
 						case 5:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x16;
-							OldRadioChannel_Sensor6 = LaserControlDAL.enumRadioChannelNumber.CH5_0x16;
+							OldRadioChannel_Sensor6 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH5_0x16;
 							break;
 
 						case 6:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x15;
-							OldRadioChannel_Sensor6 = LaserControlDAL.enumRadioChannelNumber.CH6_0x15;
+							OldRadioChannel_Sensor6 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH6_0x15;
 							break;
 
 						case 7:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x14;
-							OldRadioChannel_Sensor6 = LaserControlDAL.enumRadioChannelNumber.CH7_0x14;
+							OldRadioChannel_Sensor6 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH7_0x14;
 							break;
 
 						case 8:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x13;
-							OldRadioChannel_Sensor6 = LaserControlDAL.enumRadioChannelNumber.CH8_0x13;
+							OldRadioChannel_Sensor6 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH8_0x13;
 							break;
 
 						case 9:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x12;
-							OldRadioChannel_Sensor6 = LaserControlDAL.enumRadioChannelNumber.CH9_0x12;
+							OldRadioChannel_Sensor6 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH9_0x12;
 							break;
 
 						case 10:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x11;
-							OldRadioChannel_Sensor6 = LaserControlDAL.enumRadioChannelNumber.CH10_0x11;
+							OldRadioChannel_Sensor6 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH10_0x11;
 							break;
 
 						case 11:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x10;
-							OldRadioChannel_Sensor6 = LaserControlDAL.enumRadioChannelNumber.CH11_0x10;
+							OldRadioChannel_Sensor6 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH11_0x10;
 							break;
 
 						case 12:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x0F;
-							OldRadioChannel_Sensor6 = LaserControlDAL.enumRadioChannelNumber.CH12_0x0F;
+							OldRadioChannel_Sensor6 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH12_0x0F;
 							break;
 
 						case 13:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x0E;
-							OldRadioChannel_Sensor6 = LaserControlDAL.enumRadioChannelNumber.CH13_0x0E;
+							OldRadioChannel_Sensor6 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH13_0x0E;
 							break;
 
 						case 14:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x0D;
-							OldRadioChannel_Sensor6 = LaserControlDAL.enumRadioChannelNumber.CH14_0x0D;
+							OldRadioChannel_Sensor6 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH14_0x0D;
 							break;
 
 						case 15:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x0C;
-							OldRadioChannel_Sensor6 = LaserControlDAL.enumRadioChannelNumber.CH15_0x0C;
+							OldRadioChannel_Sensor6 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH15_0x0C;
 							break;
 
 						case 16:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x0B;
-							OldRadioChannel_Sensor6 = LaserControlDAL.enumRadioChannelNumber.CH16_0x0B;
+							OldRadioChannel_Sensor6 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH16_0x0B;
 							break;
 
 						default:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x1A;
-							OldRadioChannel_Sensor6 = LaserControlDAL.enumRadioChannelNumber.CH1_0x1A;
+							OldRadioChannel_Sensor6 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH1_0x1A;
 
 							if (bDEBUG_RC)
 							{
@@ -431,7 +431,7 @@ namespace TorlaLin.Sensor
 								// Blocks this worker thread until the operator picks retry or
 								// abort, or until the worker is told to stop. The decision was
 								// reset to NONE_EXIT at entry, and another thread must change it.
-								while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
+								while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
 								{
 									if (bDEBUG_RC)
 									{
@@ -461,7 +461,7 @@ namespace TorlaLin.Sensor
 										// NONE_EXIT here can only mean the operator chose retry,
 										// because the wait loop exits on NONE_EXIT only when the
 										// worker has stopped. That case was excluded above.
-										case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
+										case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
 
 											if (bDEBUG_RC)
 											{
@@ -495,7 +495,7 @@ namespace TorlaLin.Sensor
 
 										// Abort only marks failure. Execution still goes on to the
 										// lower sensors, so they are still switched.
-										case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.Abort:
+										case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.Abort:
 											//end the process
 											if (bDEBUG_RC)
 											{
@@ -519,7 +519,7 @@ namespace TorlaLin.Sensor
 
 							//prompt user
 							demandAllSensorData_Input.serialPortSupervisor.Fire_ChangeRFChannelProgress(sender, 6, false);
-							while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
+							while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
 							{
 								if (bDEBUG_RC)
 								{
@@ -540,7 +540,7 @@ namespace TorlaLin.Sensor
 								switch (queryResult)
 								{
 
-									case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
+									case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
 
 
 										if (bDEBUG_RC)
@@ -564,7 +564,7 @@ namespace TorlaLin.Sensor
 
 										return;
 
-									case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.Abort:
+									case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.Abort:
 										//end the process
 										if (bDEBUG_RC)
 										{
@@ -591,7 +591,7 @@ namespace TorlaLin.Sensor
 
 						//prompt user
 						demandAllSensorData_Input.serialPortSupervisor.Fire_ChangeRFChannelProgress(sender, 6, false);
-						while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
+						while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
 						{
 							if (bDEBUG_RC)
 							{
@@ -613,7 +613,7 @@ namespace TorlaLin.Sensor
 							switch (queryResult)
 							{
 
-								case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
+								case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
 
 
 									if (bDEBUG_RC)
@@ -637,7 +637,7 @@ namespace TorlaLin.Sensor
 
 									return;
 
-								case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.Abort:
+								case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.Abort:
 									//end the process
 									if (bDEBUG_RC)
 									{
@@ -668,87 +668,87 @@ namespace TorlaLin.Sensor
 						{
 							case 1:
 								OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x1A;
-								OldRadioChannel_Sensor5 = LaserControlDAL.enumRadioChannelNumber.CH1_0x1A;
+								OldRadioChannel_Sensor5 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH1_0x1A;
 								break;
 
 							case 2:
 								OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x19;
-								OldRadioChannel_Sensor5 = LaserControlDAL.enumRadioChannelNumber.CH2_0x19;
+								OldRadioChannel_Sensor5 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH2_0x19;
 								break;
 
 							case 3:
 								OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x18;
-								OldRadioChannel_Sensor5 = LaserControlDAL.enumRadioChannelNumber.CH3_0x18;
+								OldRadioChannel_Sensor5 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH3_0x18;
 								break;
 
 							case 4:
 								OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x17;
-								OldRadioChannel_Sensor5 = LaserControlDAL.enumRadioChannelNumber.CH4_0x17;
+								OldRadioChannel_Sensor5 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH4_0x17;
 								break;
 
 							case 5:
 								OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x16;
-								OldRadioChannel_Sensor5 = LaserControlDAL.enumRadioChannelNumber.CH5_0x16;
+								OldRadioChannel_Sensor5 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH5_0x16;
 								break;
 
 							case 6:
 								OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x15;
-								OldRadioChannel_Sensor5 = LaserControlDAL.enumRadioChannelNumber.CH6_0x15;
+								OldRadioChannel_Sensor5 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH6_0x15;
 								break;
 
 							case 7:
 								OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x14;
-								OldRadioChannel_Sensor5 = LaserControlDAL.enumRadioChannelNumber.CH7_0x14;
+								OldRadioChannel_Sensor5 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH7_0x14;
 								break;
 
 							case 8:
 								OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x13;
-								OldRadioChannel_Sensor5 = LaserControlDAL.enumRadioChannelNumber.CH8_0x13;
+								OldRadioChannel_Sensor5 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH8_0x13;
 								break;
 
 							case 9:
 								OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x12;
-								OldRadioChannel_Sensor5 = LaserControlDAL.enumRadioChannelNumber.CH9_0x12;
+								OldRadioChannel_Sensor5 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH9_0x12;
 								break;
 
 							case 10:
 								OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x11;
-								OldRadioChannel_Sensor5 = LaserControlDAL.enumRadioChannelNumber.CH10_0x11;
+								OldRadioChannel_Sensor5 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH10_0x11;
 								break;
 
 							case 11:
 								OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x10;
-								OldRadioChannel_Sensor5 = LaserControlDAL.enumRadioChannelNumber.CH11_0x10;
+								OldRadioChannel_Sensor5 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH11_0x10;
 								break;
 
 							case 12:
 								OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x0F;
-								OldRadioChannel_Sensor5 = LaserControlDAL.enumRadioChannelNumber.CH12_0x0F;
+								OldRadioChannel_Sensor5 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH12_0x0F;
 								break;
 
 							case 13:
 								OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x0E;
-								OldRadioChannel_Sensor5 = LaserControlDAL.enumRadioChannelNumber.CH13_0x0E;
+								OldRadioChannel_Sensor5 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH13_0x0E;
 								break;
 
 							case 14:
 								OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x0D;
-								OldRadioChannel_Sensor5 = LaserControlDAL.enumRadioChannelNumber.CH14_0x0D;
+								OldRadioChannel_Sensor5 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH14_0x0D;
 								break;
 
 							case 15:
 								OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x0C;
-								OldRadioChannel_Sensor5 = LaserControlDAL.enumRadioChannelNumber.CH15_0x0C;
+								OldRadioChannel_Sensor5 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH15_0x0C;
 								break;
 
 							case 16:
 								OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x0B;
-								OldRadioChannel_Sensor5 = LaserControlDAL.enumRadioChannelNumber.CH16_0x0B;
+								OldRadioChannel_Sensor5 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH16_0x0B;
 								break;
 
 							default:
 								OldRFandPanIndiciesToEEPROMByte_RF_Sensor6 = 0x1A;
-								OldRadioChannel_Sensor5 = LaserControlDAL.enumRadioChannelNumber.CH1_0x1A;
+								OldRadioChannel_Sensor5 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH1_0x1A;
 
 								if (bDEBUG_RC)
 								{
@@ -860,7 +860,7 @@ namespace TorlaLin.Sensor
 
 								//prompt user
 								demandAllSensorData_Input.serialPortSupervisor.Fire_ChangeRFChannelProgress(sender, 5, false);
-								while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
+								while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
 								{
 									if (bDEBUG_RC)
 									{
@@ -881,7 +881,7 @@ namespace TorlaLin.Sensor
 									switch (queryResult)
 									{
 
-										case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
+										case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
 
 
 											if (bDEBUG_RC)
@@ -908,7 +908,7 @@ namespace TorlaLin.Sensor
 											return;
 
 
-										case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.Abort:
+										case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.Abort:
 											//end the process
 											if (bDEBUG_RC)
 											{
@@ -932,7 +932,7 @@ namespace TorlaLin.Sensor
 
 							//prompt user
 							demandAllSensorData_Input.serialPortSupervisor.Fire_ChangeRFChannelProgress(sender, 5, false);
-							while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
+							while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
 							{
 								if (bDEBUG_RC)
 								{
@@ -954,7 +954,7 @@ namespace TorlaLin.Sensor
 								switch (queryResult)
 								{
 
-									case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
+									case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
 
 
 										if (bDEBUG_RC)
@@ -979,7 +979,7 @@ namespace TorlaLin.Sensor
 										return;
 
 
-									case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.Abort:
+									case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.Abort:
 										//end the process
 										if (bDEBUG_RC)
 										{
@@ -1006,7 +1006,7 @@ namespace TorlaLin.Sensor
 
 						//prompt user
 						demandAllSensorData_Input.serialPortSupervisor.Fire_ChangeRFChannelProgress(sender, 5, false);
-						while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
+						while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
 						{
 							if (bDEBUG_RC)
 							{
@@ -1028,7 +1028,7 @@ namespace TorlaLin.Sensor
 							switch (queryResult)
 							{
 
-								case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
+								case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
 
 
 									if (bDEBUG_RC)
@@ -1053,7 +1053,7 @@ namespace TorlaLin.Sensor
 									return;
 
 
-								case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.Abort:
+								case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.Abort:
 									//end the process
 									if (bDEBUG_RC)
 									{
@@ -1079,87 +1079,87 @@ namespace TorlaLin.Sensor
 					{
 						case 1:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor4 = 0x1A;
-							OldRadioChannel_Sensor4 = LaserControlDAL.enumRadioChannelNumber.CH1_0x1A;
+							OldRadioChannel_Sensor4 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH1_0x1A;
 							break;
 
 						case 2:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor4 = 0x19;
-							OldRadioChannel_Sensor4 = LaserControlDAL.enumRadioChannelNumber.CH2_0x19;
+							OldRadioChannel_Sensor4 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH2_0x19;
 							break;
 
 						case 3:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor4 = 0x18;
-							OldRadioChannel_Sensor4 = LaserControlDAL.enumRadioChannelNumber.CH3_0x18;
+							OldRadioChannel_Sensor4 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH3_0x18;
 							break;
 
 						case 4:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor4 = 0x17;
-							OldRadioChannel_Sensor4 = LaserControlDAL.enumRadioChannelNumber.CH4_0x17;
+							OldRadioChannel_Sensor4 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH4_0x17;
 							break;
 
 						case 5:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor4 = 0x16;
-							OldRadioChannel_Sensor4 = LaserControlDAL.enumRadioChannelNumber.CH5_0x16;
+							OldRadioChannel_Sensor4 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH5_0x16;
 							break;
 
 						case 6:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor4 = 0x15;
-							OldRadioChannel_Sensor4 = LaserControlDAL.enumRadioChannelNumber.CH6_0x15;
+							OldRadioChannel_Sensor4 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH6_0x15;
 							break;
 
 						case 7:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor4 = 0x14;
-							OldRadioChannel_Sensor4 = LaserControlDAL.enumRadioChannelNumber.CH7_0x14;
+							OldRadioChannel_Sensor4 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH7_0x14;
 							break;
 
 						case 8:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor4 = 0x13;
-							OldRadioChannel_Sensor4 = LaserControlDAL.enumRadioChannelNumber.CH8_0x13;
+							OldRadioChannel_Sensor4 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH8_0x13;
 							break;
 
 						case 9:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor4 = 0x12;
-							OldRadioChannel_Sensor4 = LaserControlDAL.enumRadioChannelNumber.CH9_0x12;
+							OldRadioChannel_Sensor4 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH9_0x12;
 							break;
 
 						case 10:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor4 = 0x11;
-							OldRadioChannel_Sensor4 = LaserControlDAL.enumRadioChannelNumber.CH10_0x11;
+							OldRadioChannel_Sensor4 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH10_0x11;
 							break;
 
 						case 11:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor4 = 0x10;
-							OldRadioChannel_Sensor4 = LaserControlDAL.enumRadioChannelNumber.CH11_0x10;
+							OldRadioChannel_Sensor4 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH11_0x10;
 							break;
 
 						case 12:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor4 = 0x0F;
-							OldRadioChannel_Sensor4 = LaserControlDAL.enumRadioChannelNumber.CH12_0x0F;
+							OldRadioChannel_Sensor4 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH12_0x0F;
 							break;
 
 						case 13:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor4 = 0x0E;
-							OldRadioChannel_Sensor4 = LaserControlDAL.enumRadioChannelNumber.CH13_0x0E;
+							OldRadioChannel_Sensor4 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH13_0x0E;
 							break;
 
 						case 14:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor4 = 0x0D;
-							OldRadioChannel_Sensor4 = LaserControlDAL.enumRadioChannelNumber.CH14_0x0D;
+							OldRadioChannel_Sensor4 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH14_0x0D;
 							break;
 
 						case 15:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor4 = 0x0C;
-							OldRadioChannel_Sensor4 = LaserControlDAL.enumRadioChannelNumber.CH15_0x0C;
+							OldRadioChannel_Sensor4 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH15_0x0C;
 							break;
 
 						case 16:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor4 = 0x0B;
-							OldRadioChannel_Sensor4 = LaserControlDAL.enumRadioChannelNumber.CH16_0x0B;
+							OldRadioChannel_Sensor4 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH16_0x0B;
 							break;
 
 						default:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor4 = 0x1A;
-							OldRadioChannel_Sensor4 = LaserControlDAL.enumRadioChannelNumber.CH1_0x1A;
+							OldRadioChannel_Sensor4 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH1_0x1A;
 
 							if (bDEBUG_RC)
 							{
@@ -1270,7 +1270,7 @@ namespace TorlaLin.Sensor
 
 								//prompt user
 								demandAllSensorData_Input.serialPortSupervisor.Fire_ChangeRFChannelProgress(sender, 4, false);
-								while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
+								while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
 								{
 									if (bDEBUG_RC)
 									{
@@ -1292,7 +1292,7 @@ namespace TorlaLin.Sensor
 									switch (queryResult)
 									{
 
-										case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
+										case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
 
 
 											if (bDEBUG_RC)
@@ -1319,7 +1319,7 @@ namespace TorlaLin.Sensor
 											return;
 
 
-										case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.Abort:
+										case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.Abort:
 											//end the process
 											if (bDEBUG_RC)
 											{
@@ -1343,7 +1343,7 @@ namespace TorlaLin.Sensor
 
 							//prompt user
 							demandAllSensorData_Input.serialPortSupervisor.Fire_ChangeRFChannelProgress(sender, 4, false);
-							while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
+							while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
 							{
 								if (bDEBUG_RC)
 								{
@@ -1365,7 +1365,7 @@ namespace TorlaLin.Sensor
 								switch (queryResult)
 								{
 
-									case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
+									case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
 
 
 										if (bDEBUG_RC)
@@ -1390,7 +1390,7 @@ namespace TorlaLin.Sensor
 										return;
 
 
-									case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.Abort:
+									case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.Abort:
 										//end the process
 										if (bDEBUG_RC)
 										{
@@ -1417,7 +1417,7 @@ namespace TorlaLin.Sensor
 
 						//prompt user
 						demandAllSensorData_Input.serialPortSupervisor.Fire_ChangeRFChannelProgress(sender, 4, false);
-						while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
+						while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
 						{
 							if (bDEBUG_RC)
 							{
@@ -1439,7 +1439,7 @@ namespace TorlaLin.Sensor
 							switch (queryResult)
 							{
 
-								case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
+								case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
 
 
 									if (bDEBUG_RC)
@@ -1464,7 +1464,7 @@ namespace TorlaLin.Sensor
 									return;
 
 
-								case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.Abort:
+								case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.Abort:
 									//end the process
 									if (bDEBUG_RC)
 									{
@@ -1490,87 +1490,87 @@ namespace TorlaLin.Sensor
 					{
 						case 1:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor3 = 0x1A;
-							OldRadioChannel_Sensor3 = LaserControlDAL.enumRadioChannelNumber.CH1_0x1A;
+							OldRadioChannel_Sensor3 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH1_0x1A;
 							break;
 
 						case 2:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor3 = 0x19;
-							OldRadioChannel_Sensor3 = LaserControlDAL.enumRadioChannelNumber.CH2_0x19;
+							OldRadioChannel_Sensor3 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH2_0x19;
 							break;
 
 						case 3:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor3 = 0x18;
-							OldRadioChannel_Sensor3 = LaserControlDAL.enumRadioChannelNumber.CH3_0x18;
+							OldRadioChannel_Sensor3 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH3_0x18;
 							break;
 
 						case 4:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor3 = 0x17;
-							OldRadioChannel_Sensor3 = LaserControlDAL.enumRadioChannelNumber.CH4_0x17;
+							OldRadioChannel_Sensor3 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH4_0x17;
 							break;
 
 						case 5:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor3 = 0x16;
-							OldRadioChannel_Sensor3 = LaserControlDAL.enumRadioChannelNumber.CH5_0x16;
+							OldRadioChannel_Sensor3 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH5_0x16;
 							break;
 
 						case 6:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor3 = 0x15;
-							OldRadioChannel_Sensor3 = LaserControlDAL.enumRadioChannelNumber.CH6_0x15;
+							OldRadioChannel_Sensor3 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH6_0x15;
 							break;
 
 						case 7:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor3 = 0x14;
-							OldRadioChannel_Sensor3 = LaserControlDAL.enumRadioChannelNumber.CH7_0x14;
+							OldRadioChannel_Sensor3 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH7_0x14;
 							break;
 
 						case 8:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor3 = 0x13;
-							OldRadioChannel_Sensor3 = LaserControlDAL.enumRadioChannelNumber.CH8_0x13;
+							OldRadioChannel_Sensor3 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH8_0x13;
 							break;
 
 						case 9:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor3 = 0x12;
-							OldRadioChannel_Sensor3 = LaserControlDAL.enumRadioChannelNumber.CH9_0x12;
+							OldRadioChannel_Sensor3 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH9_0x12;
 							break;
 
 						case 10:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor3 = 0x11;
-							OldRadioChannel_Sensor3 = LaserControlDAL.enumRadioChannelNumber.CH10_0x11;
+							OldRadioChannel_Sensor3 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH10_0x11;
 							break;
 
 						case 11:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor3 = 0x10;
-							OldRadioChannel_Sensor3 = LaserControlDAL.enumRadioChannelNumber.CH11_0x10;
+							OldRadioChannel_Sensor3 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH11_0x10;
 							break;
 
 						case 12:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor3 = 0x0F;
-							OldRadioChannel_Sensor3 = LaserControlDAL.enumRadioChannelNumber.CH12_0x0F;
+							OldRadioChannel_Sensor3 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH12_0x0F;
 							break;
 
 						case 13:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor3 = 0x0E;
-							OldRadioChannel_Sensor3 = LaserControlDAL.enumRadioChannelNumber.CH13_0x0E;
+							OldRadioChannel_Sensor3 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH13_0x0E;
 							break;
 
 						case 14:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor3 = 0x0D;
-							OldRadioChannel_Sensor3 = LaserControlDAL.enumRadioChannelNumber.CH14_0x0D;
+							OldRadioChannel_Sensor3 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH14_0x0D;
 							break;
 
 						case 15:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor3 = 0x0C;
-							OldRadioChannel_Sensor3 = LaserControlDAL.enumRadioChannelNumber.CH15_0x0C;
+							OldRadioChannel_Sensor3 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH15_0x0C;
 							break;
 
 						case 16:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor3 = 0x0B;
-							OldRadioChannel_Sensor3 = LaserControlDAL.enumRadioChannelNumber.CH16_0x0B;
+							OldRadioChannel_Sensor3 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH16_0x0B;
 							break;
 
 						default:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor3 = 0x1A;
-							OldRadioChannel_Sensor3 = LaserControlDAL.enumRadioChannelNumber.CH1_0x1A;
+							OldRadioChannel_Sensor3 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH1_0x1A;
 
 							if (bDEBUG_RC)
 							{
@@ -1682,7 +1682,7 @@ namespace TorlaLin.Sensor
 
 								//prompt user
 								demandAllSensorData_Input.serialPortSupervisor.Fire_ChangeRFChannelProgress(sender, 3, false);
-								while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
+								while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
 								{
 									if (bDEBUG_RC)
 									{
@@ -1704,7 +1704,7 @@ namespace TorlaLin.Sensor
 									switch (queryResult)
 									{
 
-										case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
+										case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
 
 
 											if (bDEBUG_RC)
@@ -1731,7 +1731,7 @@ namespace TorlaLin.Sensor
 											return;
 
 
-										case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.Abort:
+										case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.Abort:
 											//end the process
 											if (bDEBUG_RC)
 											{
@@ -1755,7 +1755,7 @@ namespace TorlaLin.Sensor
 
 							//prompt user
 							demandAllSensorData_Input.serialPortSupervisor.Fire_ChangeRFChannelProgress(sender, 3, false);
-							while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
+							while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
 							{
 								if (bDEBUG_RC)
 								{
@@ -1776,7 +1776,7 @@ namespace TorlaLin.Sensor
 								switch (queryResult)
 								{
 
-									case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
+									case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
 
 
 										if (bDEBUG_RC)
@@ -1801,7 +1801,7 @@ namespace TorlaLin.Sensor
 										return;
 
 
-									case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.Abort:
+									case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.Abort:
 										//end the process
 										if (bDEBUG_RC)
 										{
@@ -1827,7 +1827,7 @@ namespace TorlaLin.Sensor
 
 						//prompt user
 						demandAllSensorData_Input.serialPortSupervisor.Fire_ChangeRFChannelProgress(sender, 3, false);
-						while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
+						while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
 						{
 							if (bDEBUG_RC)
 							{
@@ -1849,7 +1849,7 @@ namespace TorlaLin.Sensor
 							switch (queryResult)
 							{
 
-								case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
+								case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
 
 
 									if (bDEBUG_RC)
@@ -1874,7 +1874,7 @@ namespace TorlaLin.Sensor
 									return;
 
 
-								case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.Abort:
+								case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.Abort:
 									//end the process
 									if (bDEBUG_RC)
 									{
@@ -1899,87 +1899,87 @@ namespace TorlaLin.Sensor
 					{
 						case 1:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor2 = 0x1A;
-							OldRadioChannel_Sensor2 = LaserControlDAL.enumRadioChannelNumber.CH1_0x1A;
+							OldRadioChannel_Sensor2 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH1_0x1A;
 							break;
 
 						case 2:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor2 = 0x19;
-							OldRadioChannel_Sensor2 = LaserControlDAL.enumRadioChannelNumber.CH2_0x19;
+							OldRadioChannel_Sensor2 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH2_0x19;
 							break;
 
 						case 3:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor2 = 0x18;
-							OldRadioChannel_Sensor2 = LaserControlDAL.enumRadioChannelNumber.CH3_0x18;
+							OldRadioChannel_Sensor2 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH3_0x18;
 							break;
 
 						case 4:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor2 = 0x17;
-							OldRadioChannel_Sensor2 = LaserControlDAL.enumRadioChannelNumber.CH4_0x17;
+							OldRadioChannel_Sensor2 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH4_0x17;
 							break;
 
 						case 5:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor2 = 0x16;
-							OldRadioChannel_Sensor2 = LaserControlDAL.enumRadioChannelNumber.CH5_0x16;
+							OldRadioChannel_Sensor2 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH5_0x16;
 							break;
 
 						case 6:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor2 = 0x15;
-							OldRadioChannel_Sensor2 = LaserControlDAL.enumRadioChannelNumber.CH6_0x15;
+							OldRadioChannel_Sensor2 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH6_0x15;
 							break;
 
 						case 7:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor2 = 0x14;
-							OldRadioChannel_Sensor2 = LaserControlDAL.enumRadioChannelNumber.CH7_0x14;
+							OldRadioChannel_Sensor2 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH7_0x14;
 							break;
 
 						case 8:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor2 = 0x13;
-							OldRadioChannel_Sensor2 = LaserControlDAL.enumRadioChannelNumber.CH8_0x13;
+							OldRadioChannel_Sensor2 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH8_0x13;
 							break;
 
 						case 9:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor2 = 0x12;
-							OldRadioChannel_Sensor2 = LaserControlDAL.enumRadioChannelNumber.CH9_0x12;
+							OldRadioChannel_Sensor2 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH9_0x12;
 							break;
 
 						case 10:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor2 = 0x11;
-							OldRadioChannel_Sensor2 = LaserControlDAL.enumRadioChannelNumber.CH10_0x11;
+							OldRadioChannel_Sensor2 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH10_0x11;
 							break;
 
 						case 11:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor2 = 0x10;
-							OldRadioChannel_Sensor2 = LaserControlDAL.enumRadioChannelNumber.CH11_0x10;
+							OldRadioChannel_Sensor2 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH11_0x10;
 							break;
 
 						case 12:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor2 = 0x0F;
-							OldRadioChannel_Sensor2 = LaserControlDAL.enumRadioChannelNumber.CH12_0x0F;
+							OldRadioChannel_Sensor2 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH12_0x0F;
 							break;
 
 						case 13:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor2 = 0x0E;
-							OldRadioChannel_Sensor2 = LaserControlDAL.enumRadioChannelNumber.CH13_0x0E;
+							OldRadioChannel_Sensor2 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH13_0x0E;
 							break;
 
 						case 14:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor2 = 0x0D;
-							OldRadioChannel_Sensor2 = LaserControlDAL.enumRadioChannelNumber.CH14_0x0D;
+							OldRadioChannel_Sensor2 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH14_0x0D;
 							break;
 
 						case 15:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor2 = 0x0C;
-							OldRadioChannel_Sensor2 = LaserControlDAL.enumRadioChannelNumber.CH15_0x0C;
+							OldRadioChannel_Sensor2 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH15_0x0C;
 							break;
 
 						case 16:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor2 = 0x0B;
-							OldRadioChannel_Sensor2 = LaserControlDAL.enumRadioChannelNumber.CH16_0x0B;
+							OldRadioChannel_Sensor2 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH16_0x0B;
 							break;
 
 						default:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor2 = 0x1A;
-							OldRadioChannel_Sensor2 = LaserControlDAL.enumRadioChannelNumber.CH1_0x1A;
+							OldRadioChannel_Sensor2 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH1_0x1A;
 
 							if (bDEBUG_RC)
 							{
@@ -2092,7 +2092,7 @@ namespace TorlaLin.Sensor
 
 								//prompt user
 								demandAllSensorData_Input.serialPortSupervisor.Fire_ChangeRFChannelProgress(sender, 2, false);
-								while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
+								while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
 								{
 									if (bDEBUG_RC)
 									{
@@ -2114,7 +2114,7 @@ namespace TorlaLin.Sensor
 									switch (queryResult)
 									{
 
-										case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
+										case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
 
 
 											if (bDEBUG_RC)
@@ -2141,7 +2141,7 @@ namespace TorlaLin.Sensor
 											return;
 
 
-										case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.Abort:
+										case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.Abort:
 											//end the process
 											if (bDEBUG_RC)
 											{
@@ -2165,7 +2165,7 @@ namespace TorlaLin.Sensor
 
 							//prompt user
 							demandAllSensorData_Input.serialPortSupervisor.Fire_ChangeRFChannelProgress(sender, 2, false);
-							while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
+							while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
 							{
 								if (bDEBUG_RC)
 								{
@@ -2187,7 +2187,7 @@ namespace TorlaLin.Sensor
 								switch (queryResult)
 								{
 
-									case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
+									case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
 
 
 										if (bDEBUG_RC)
@@ -2212,7 +2212,7 @@ namespace TorlaLin.Sensor
 										return;
 
 
-									case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.Abort:
+									case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.Abort:
 										//end the process
 										if (bDEBUG_RC)
 										{
@@ -2239,7 +2239,7 @@ namespace TorlaLin.Sensor
 
 						//prompt user
 						demandAllSensorData_Input.serialPortSupervisor.Fire_ChangeRFChannelProgress(sender, 2, false);
-						while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
+						while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
 						{
 							if (bDEBUG_RC)
 							{
@@ -2260,7 +2260,7 @@ namespace TorlaLin.Sensor
 							switch (queryResult)
 							{
 
-								case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
+								case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
 
 
 									if (bDEBUG_RC)
@@ -2285,7 +2285,7 @@ namespace TorlaLin.Sensor
 									return;
 
 
-								case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.Abort:
+								case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.Abort:
 									//end the process
 									if (bDEBUG_RC)
 									{
@@ -2310,87 +2310,87 @@ namespace TorlaLin.Sensor
 					{
 						case 1:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor1 = 0x1A;
-							OldRadioChannel_Sensor1 = LaserControlDAL.enumRadioChannelNumber.CH1_0x1A;
+							OldRadioChannel_Sensor1 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH1_0x1A;
 							break;
 
 						case 2:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor1 = 0x19;
-							OldRadioChannel_Sensor1 = LaserControlDAL.enumRadioChannelNumber.CH2_0x19;
+							OldRadioChannel_Sensor1 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH2_0x19;
 							break;
 
 						case 3:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor1 = 0x18;
-							OldRadioChannel_Sensor1 = LaserControlDAL.enumRadioChannelNumber.CH3_0x18;
+							OldRadioChannel_Sensor1 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH3_0x18;
 							break;
 
 						case 4:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor1 = 0x17;
-							OldRadioChannel_Sensor1 = LaserControlDAL.enumRadioChannelNumber.CH4_0x17;
+							OldRadioChannel_Sensor1 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH4_0x17;
 							break;
 
 						case 5:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor1 = 0x16;
-							OldRadioChannel_Sensor1 = LaserControlDAL.enumRadioChannelNumber.CH5_0x16;
+							OldRadioChannel_Sensor1 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH5_0x16;
 							break;
 
 						case 6:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor1 = 0x15;
-							OldRadioChannel_Sensor1 = LaserControlDAL.enumRadioChannelNumber.CH6_0x15;
+							OldRadioChannel_Sensor1 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH6_0x15;
 							break;
 
 						case 7:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor1 = 0x14;
-							OldRadioChannel_Sensor1 = LaserControlDAL.enumRadioChannelNumber.CH7_0x14;
+							OldRadioChannel_Sensor1 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH7_0x14;
 							break;
 
 						case 8:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor1 = 0x13;
-							OldRadioChannel_Sensor1 = LaserControlDAL.enumRadioChannelNumber.CH8_0x13;
+							OldRadioChannel_Sensor1 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH8_0x13;
 							break;
 
 						case 9:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor1 = 0x12;
-							OldRadioChannel_Sensor1 = LaserControlDAL.enumRadioChannelNumber.CH9_0x12;
+							OldRadioChannel_Sensor1 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH9_0x12;
 							break;
 
 						case 10:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor1 = 0x11;
-							OldRadioChannel_Sensor1 = LaserControlDAL.enumRadioChannelNumber.CH10_0x11;
+							OldRadioChannel_Sensor1 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH10_0x11;
 							break;
 
 						case 11:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor1 = 0x10;
-							OldRadioChannel_Sensor1 = LaserControlDAL.enumRadioChannelNumber.CH11_0x10;
+							OldRadioChannel_Sensor1 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH11_0x10;
 							break;
 
 						case 12:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor1 = 0x0F;
-							OldRadioChannel_Sensor1 = LaserControlDAL.enumRadioChannelNumber.CH12_0x0F;
+							OldRadioChannel_Sensor1 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH12_0x0F;
 							break;
 
 						case 13:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor1 = 0x0E;
-							OldRadioChannel_Sensor1 = LaserControlDAL.enumRadioChannelNumber.CH13_0x0E;
+							OldRadioChannel_Sensor1 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH13_0x0E;
 							break;
 
 						case 14:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor1 = 0x0D;
-							OldRadioChannel_Sensor1 = LaserControlDAL.enumRadioChannelNumber.CH14_0x0D;
+							OldRadioChannel_Sensor1 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH14_0x0D;
 							break;
 
 						case 15:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor1 = 0x0C;
-							OldRadioChannel_Sensor1 = LaserControlDAL.enumRadioChannelNumber.CH15_0x0C;
+							OldRadioChannel_Sensor1 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH15_0x0C;
 							break;
 
 						case 16:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor1 = 0x0B;
-							OldRadioChannel_Sensor1 = LaserControlDAL.enumRadioChannelNumber.CH16_0x0B;
+							OldRadioChannel_Sensor1 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH16_0x0B;
 							break;
 
 						default:
 							OldRFandPanIndiciesToEEPROMByte_RF_Sensor1 = 0x1A;
-							OldRadioChannel_Sensor1 = LaserControlDAL.enumRadioChannelNumber.CH1_0x1A;
+							OldRadioChannel_Sensor1 = ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH1_0x1A;
 
 							if (bDEBUG_RC)
 							{
@@ -2503,7 +2503,7 @@ namespace TorlaLin.Sensor
 
 								//prompt user
 								demandAllSensorData_Input.serialPortSupervisor.Fire_ChangeRFChannelProgress(sender, 1, false);
-								while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
+								while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
 								{
 									if (bDEBUG_RC)
 									{
@@ -2525,7 +2525,7 @@ namespace TorlaLin.Sensor
 									switch (queryResult)
 									{
 
-										case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
+										case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
 
 
 											if (bDEBUG_RC)
@@ -2552,7 +2552,7 @@ namespace TorlaLin.Sensor
 											return;
 
 
-										case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.Abort:
+										case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.Abort:
 											//end the process
 											if (bDEBUG_RC)
 											{
@@ -2576,7 +2576,7 @@ namespace TorlaLin.Sensor
 
 							//prompt user
 							demandAllSensorData_Input.serialPortSupervisor.Fire_ChangeRFChannelProgress(sender, 1, false);
-							while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
+							while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
 							{
 								if (bDEBUG_RC)
 								{
@@ -2598,7 +2598,7 @@ namespace TorlaLin.Sensor
 								switch (queryResult)
 								{
 
-									case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
+									case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
 
 
 										if (bDEBUG_RC)
@@ -2623,7 +2623,7 @@ namespace TorlaLin.Sensor
 										return;
 
 
-									case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.Abort:
+									case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.Abort:
 										//end the process
 										if (bDEBUG_RC)
 										{
@@ -2650,7 +2650,7 @@ namespace TorlaLin.Sensor
 
 						//prompt user
 						demandAllSensorData_Input.serialPortSupervisor.Fire_ChangeRFChannelProgress(sender, 1, false);
-						while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
+						while (workerThreadReadProgress_SensorOne.ContinueWorkerThreadExecution == true && workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT)
 						{
 							if (bDEBUG_RC)
 							{
@@ -2671,7 +2671,7 @@ namespace TorlaLin.Sensor
 							switch (queryResult)
 							{
 
-								case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
+								case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.NONE_EXIT:
 
 
 									if (bDEBUG_RC)
@@ -2696,7 +2696,7 @@ namespace TorlaLin.Sensor
 									return;
 
 
-								case LaserControlDAL.enumRF_Switch_Failed_UserDecidedTo.Abort:
+								case ZalriVia.Sensor.SerialPortIO.enumRF_Switch_Failed_UserDecidedTo.Abort:
 									//end the process
 									if (bDEBUG_RC)
 									{

@@ -866,28 +866,28 @@ namespace ZalriVia.GraphicClasses
 											case 0:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + "0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + "0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											case 1:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + "0.0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + "0.0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											case 2:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + "0.00" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + "0.00" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											default:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + "0.000" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + "0.000" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
@@ -903,28 +903,28 @@ namespace ZalriVia.GraphicClasses
 											case 0:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + "0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + "0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											case 1:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + "0,0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + "0,0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											case 2:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + "0,00" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + "0,00" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											default:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + "0,000" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + "0,000" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
@@ -950,28 +950,28 @@ namespace ZalriVia.GraphicClasses
 													case 0:
 													{
 														TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-														TextGraphics.DrawString(sText + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+														TextGraphics.DrawString(sText + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
 													case 1:
 													{
 														TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-														TextGraphics.DrawString(sText + "0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+														TextGraphics.DrawString(sText + "0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
 													case 2:
 													{
 														TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-														TextGraphics.DrawString(sText + "00" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+														TextGraphics.DrawString(sText + "00" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
 													default:
 													{
 														TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-														TextGraphics.DrawString(sText + "000" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+														TextGraphics.DrawString(sText + "000" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
@@ -986,21 +986,21 @@ namespace ZalriVia.GraphicClasses
 													case 1:
 													{
 														TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-														TextGraphics.DrawString(sText + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+														TextGraphics.DrawString(sText + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
 													case 2:
 													{
 														TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-														TextGraphics.DrawString(sText + "0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+														TextGraphics.DrawString(sText + "0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
 													default:
 													{
 														TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-														TextGraphics.DrawString(sText + "00" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+														TextGraphics.DrawString(sText + "00" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
@@ -1016,14 +1016,14 @@ namespace ZalriVia.GraphicClasses
 													case 2:
 													{
 														TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-														TextGraphics.DrawString(sText + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+														TextGraphics.DrawString(sText + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
 													default:
 													{
 														TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-														TextGraphics.DrawString(sText + "0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+														TextGraphics.DrawString(sText + "0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
@@ -1033,7 +1033,7 @@ namespace ZalriVia.GraphicClasses
 											default:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
@@ -1054,28 +1054,28 @@ namespace ZalriVia.GraphicClasses
 											case 0:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											case 1:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + ".0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + ".0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											case 2:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + ".00" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + ".00" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											default:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + ".000" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + ".000" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
@@ -1091,28 +1091,28 @@ namespace ZalriVia.GraphicClasses
 											case 0:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											case 1:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + ",0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + ",0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											case 2:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + ",00" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + ",00" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											default:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + ",000" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + ",000" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
@@ -2005,28 +2005,28 @@ namespace ZalriVia.GraphicClasses
 											case 0:
 											{
 												TextGraphics.Clear(TextBackGroundColor);
-												TextGraphics.DrawString(sText + "0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,1,1);
+												TextGraphics.DrawString(sText + "0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											case 1:
 											{
 												TextGraphics.Clear(TextBackGroundColor);
-												TextGraphics.DrawString(sText + "0.0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,TextDisplayedNotWrittenBrush,1,1);
+												TextGraphics.DrawString(sText + "0.0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,TextDisplayedNotWrittenBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											case 2:
 											{
 												TextGraphics.Clear(TextBackGroundColor);
-												TextGraphics.DrawString(sText + "0.00" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,TextDisplayedNotWrittenBrush,1,1);
+												TextGraphics.DrawString(sText + "0.00" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,TextDisplayedNotWrittenBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											default:
 											{
 												TextGraphics.Clear(TextBackGroundColor);
-												TextGraphics.DrawString(sText + "0.000" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,1,1);
+												TextGraphics.DrawString(sText + "0.000" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
@@ -2041,28 +2041,28 @@ namespace ZalriVia.GraphicClasses
 											case 0:
 											{
 												TextGraphics.Clear(TextBackGroundColor);
-												TextGraphics.DrawString(sText + "0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,1,1);
+												TextGraphics.DrawString(sText + "0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											case 1:
 											{
 												TextGraphics.Clear(TextBackGroundColor);
-												TextGraphics.DrawString(sText + "0,0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,TextDisplayedNotWrittenBrush,1,1);
+												TextGraphics.DrawString(sText + "0,0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,TextDisplayedNotWrittenBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											case 2:
 											{
 												TextGraphics.Clear(TextBackGroundColor);
-												TextGraphics.DrawString(sText + "0,00" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,TextDisplayedNotWrittenBrush,1,1);
+												TextGraphics.DrawString(sText + "0,00" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,TextDisplayedNotWrittenBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											default:
 											{
 												TextGraphics.Clear(TextBackGroundColor);
-												TextGraphics.DrawString(sText + "0,000" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,1,1);
+												TextGraphics.DrawString(sText + "0,000" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
@@ -2088,7 +2088,7 @@ namespace ZalriVia.GraphicClasses
 													{
 														TextGraphics.Clear(TextBackGroundColor);
 														TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);	
-														TextGraphics.DrawString(LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont ,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+														TextGraphics.DrawString(TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont ,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
@@ -2096,7 +2096,7 @@ namespace ZalriVia.GraphicClasses
 													{
 														TextGraphics.Clear(TextBackGroundColor);
 														TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);	
-														TextGraphics.DrawString("0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+														TextGraphics.DrawString("0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
@@ -2104,7 +2104,7 @@ namespace ZalriVia.GraphicClasses
 													{
 														TextGraphics.Clear(TextBackGroundColor);
 														TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);	
-														TextGraphics.DrawString("00" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+														TextGraphics.DrawString("00" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
@@ -2112,7 +2112,7 @@ namespace ZalriVia.GraphicClasses
 													{
 														TextGraphics.Clear(TextBackGroundColor);
 														TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);	
-														TextGraphics.DrawString("000" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+														TextGraphics.DrawString("000" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
@@ -2128,7 +2128,7 @@ namespace ZalriVia.GraphicClasses
 													{
 														TextGraphics.Clear(TextBackGroundColor);
 														TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);	
-														TextGraphics.DrawString(LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+														TextGraphics.DrawString(TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
@@ -2136,7 +2136,7 @@ namespace ZalriVia.GraphicClasses
 													{
 														TextGraphics.Clear(TextBackGroundColor);
 														TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);	
-														TextGraphics.DrawString("0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+														TextGraphics.DrawString("0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
@@ -2144,7 +2144,7 @@ namespace ZalriVia.GraphicClasses
 													{
 														TextGraphics.Clear(TextBackGroundColor);
 														TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);	
-														TextGraphics.DrawString("00" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+														TextGraphics.DrawString("00" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}	
@@ -2161,7 +2161,7 @@ namespace ZalriVia.GraphicClasses
 													{
 														TextGraphics.Clear(TextBackGroundColor);
 														TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);	
-														TextGraphics.DrawString(LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+														TextGraphics.DrawString(TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
@@ -2169,7 +2169,7 @@ namespace ZalriVia.GraphicClasses
 													{
 														TextGraphics.Clear(TextBackGroundColor);
 														TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);	
-														TextGraphics.DrawString("0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+														TextGraphics.DrawString("0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
@@ -2180,7 +2180,7 @@ namespace ZalriVia.GraphicClasses
 											{
 												TextGraphics.Clear(TextBackGroundColor);
 												TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);	
-												TextGraphics.DrawString(LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+												TextGraphics.DrawString(TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
@@ -2201,7 +2201,7 @@ namespace ZalriVia.GraphicClasses
 											{
 												TextGraphics.Clear(TextBackGroundColor);
 												TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);
-												TextGraphics.DrawString(LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+												TextGraphics.DrawString(TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
@@ -2209,7 +2209,7 @@ namespace ZalriVia.GraphicClasses
 											{
 												TextGraphics.Clear(TextBackGroundColor);
 												TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);
-												TextGraphics.DrawString(".0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+												TextGraphics.DrawString(".0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
@@ -2217,7 +2217,7 @@ namespace ZalriVia.GraphicClasses
 											{
 												TextGraphics.Clear(TextBackGroundColor);
 												TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);
-												TextGraphics.DrawString(".00" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+												TextGraphics.DrawString(".00" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
@@ -2225,7 +2225,7 @@ namespace ZalriVia.GraphicClasses
 											{
 												TextGraphics.Clear(TextBackGroundColor);
 												TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);
-												TextGraphics.DrawString(".000" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+												TextGraphics.DrawString(".000" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
@@ -2241,7 +2241,7 @@ namespace ZalriVia.GraphicClasses
 											{
 												TextGraphics.Clear(TextBackGroundColor);
 												TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);
-												TextGraphics.DrawString(LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+												TextGraphics.DrawString(TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
@@ -2249,7 +2249,7 @@ namespace ZalriVia.GraphicClasses
 											{
 												TextGraphics.Clear(TextBackGroundColor);
 												TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);
-												TextGraphics.DrawString(",0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+												TextGraphics.DrawString(",0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
@@ -2257,7 +2257,7 @@ namespace ZalriVia.GraphicClasses
 											{
 												TextGraphics.Clear(TextBackGroundColor);
 												TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);
-												TextGraphics.DrawString(",00" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+												TextGraphics.DrawString(",00" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
@@ -2265,7 +2265,7 @@ namespace ZalriVia.GraphicClasses
 											{
 												TextGraphics.Clear(TextBackGroundColor);
 												TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);
-												TextGraphics.DrawString(",000" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+												TextGraphics.DrawString(",000" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}

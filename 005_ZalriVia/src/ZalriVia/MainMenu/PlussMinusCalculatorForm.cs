@@ -319,7 +319,7 @@ namespace ZalriVia.MainMenu
             BackButton.Pressed += BackButton_Pressed;
 
             NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm,
-                this,ButtonSettingsMethods.SaveButtonTypes.Calculator);
+                this,ZalriVia.GraphicClasses.Calculator);
             NextButton.Pressed += NextButton_Pressed;
 
             //Units

@@ -144,7 +144,7 @@ namespace TorlaLin.Forms.Calculators
 			// subscribing
 			TextPictureBox.MouseUp += new MouseEventHandler(TextPictureBox_MouseUp);
 
-			TextFont = NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(NewGraphicClasses.FontClass.Font_Regular_40f);
+			TextFont = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_40f);
 
 			TextBrush = new SolidBrush(mainMenuForm.graphicParameters.CalculatorTextBoxForeColor);
 			TextBackGroundColor = mainMenuForm.graphicParameters.CalculatorTextBoxBackColor;
@@ -165,7 +165,7 @@ namespace TorlaLin.Forms.Calculators
 			// Text Tells what you are going to calculate
 			Graphics_ZalriViaForm.DrawString(
 				mainMenuForm.allTextStrings.Navigation_Calculator,
-				NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(NewGraphicClasses.FontClass.Font_Regular_30f),
+				ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_30f),
 				new SolidBrush(TextBackGroundColor),
 				mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
 				40);
@@ -286,7 +286,7 @@ namespace TorlaLin.Forms.Calculators
 
 			#region Next Button
 
-			NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
+			NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
 
 			NextButton.Pressed += new EventHandler(NextButton_Pressed);
 

@@ -58,8 +58,8 @@ namespace TorlaLin.Forms.GNSS
                     this.mainMenuForm.allTextStrings.Project_NoCoordinateControls,
                     this.mainMenuForm);
             string[] coordinateControlledRodsarray = this.mainMenuForm.ex.GetAllCoordinateCheckNames();
-            GPSCoordinateCheck.RodOrExcavator[] rod =
-                new GPSCoordinateCheck.RodOrExcavator[
+            ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests.RodOrExcavator[] rod =
+                new ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests.RodOrExcavator[
                     coordinateControlledRodsarray.Length];
             // The kinds are read first into an array that lines up with the names, so index i
             // names the same set in both arrays.
@@ -71,7 +71,7 @@ namespace TorlaLin.Forms.GNSS
             for (int i = 0; i < coordinateControlledRodsarray.Length; i++)
             {
                 listBox.AddItem(coordinateControlledRodsarray[i]);
-                if (rod[i] == GPSCoordinateCheck.RodOrExcavator.Excavator)
+                if (rod[i] == ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests.RodOrExcavator.Excavator)
                 {
                     listBox.AddItemSecondColum(this.mainMenuForm.allTextStrings.Machine_Excavator);
                     // These counts feed the Compare visibility check below.

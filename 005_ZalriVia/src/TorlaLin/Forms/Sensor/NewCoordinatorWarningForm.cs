@@ -127,9 +127,9 @@ namespace TorlaLin.Forms.Sensor
             // Anropa DrawString istället för label, problem med flicker vid label-uppdatering
             this.Graphics_ZalriViaForm.DrawString
                 (mainMenuForm.allTextStrings.NewCoordinatorWarning_Heading, 
-                NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(NewGraphicClasses.FontClass.Font_Regular_20f), 
+                ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_20f), 
                 new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(
+                ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(
                     mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
                     40,
                     mainMenuForm.graphicParameters.EntireScreenLabelWidth,
@@ -138,9 +138,9 @@ namespace TorlaLin.Forms.Sensor
             // Anropa DrawString istället för label, problem med flicker vid label-uppdatering
             this.Graphics_ZalriViaForm.DrawString
                 (mainMenuForm.allTextStrings.NewCoordinatorWarning_AskWhatToDo,
-                NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(NewGraphicClasses.FontClass.Font_Regular_16f), 
+                ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f), 
                 new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(
+                ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(
                     mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
                     80,
                     mainMenuForm.graphicParameters.EntireScreenLabelWidth,
@@ -149,9 +149,9 @@ namespace TorlaLin.Forms.Sensor
             // Anropa DrawString istället för label, problem med flicker vid label-uppdatering
             this.Graphics_ZalriViaForm.DrawString
                 (mainMenuForm.allTextStrings.NewCoordinatorWarning_InfoNote,
-                 NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(NewGraphicClasses.FontClass.Font_Regular_16f),
+                 ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                  new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                 NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(
+                 ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(
                     mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
                      280,
                      mainMenuForm.graphicParameters.EntireScreenLabelWidth,
@@ -177,7 +177,7 @@ namespace TorlaLin.Forms.Sensor
                     this.mainMenuForm.graphicParameters.SelectButtonBackColor, 
                     this.mainMenuForm.graphicParameters.SelectButtonBackColorSelected, 
                     "Bruk ny", 
-                    NewGraphicClasses.FontClass.Font_Regular_22f, 
+                    TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_22f, 
                     this.mainMenuForm.graphicParameters.SelectButtonForeColor);
 
                 this.Controls.Add(UseNewButton);

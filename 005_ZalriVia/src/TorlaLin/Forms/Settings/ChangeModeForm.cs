@@ -107,7 +107,7 @@ namespace TorlaLin.Forms.Settings
             // The current machine's mode is drawn as text at the configured offsets from the
             // form's location.
             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), 
-                NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(NewGraphicClasses.FontClass.Font_Regular_10f),
+                ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_10f),
                        new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                       Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                       Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);

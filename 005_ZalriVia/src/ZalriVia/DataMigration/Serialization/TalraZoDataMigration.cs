@@ -40,7 +40,7 @@ namespace ZalriVia.DataMigration.Serialization
         // Imports the newly created configurations back to the ZalriVia Documents folder
         public void Import(string destination)
         {
-            foreach (var file in Directory.GetFileSystemEntries(FileUtilities.StartupPaths.MigrationFolder))
+            foreach (var file in Directory.GetFileSystemEntries(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.MigrationFolder))
             {
                 try
                 {

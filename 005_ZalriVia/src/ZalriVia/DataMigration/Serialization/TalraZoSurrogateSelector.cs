@@ -89,13 +89,13 @@ namespace ZalriVia.DataMigration.Serialization
                 }
             }
 
-            if (!Directory.Exists(FileUtilities.StartupPaths.MigrationFolder))
+            if (!Directory.Exists(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.MigrationFolder))
             {
-                Directory.CreateDirectory(FileUtilities.StartupPaths.MigrationFolder);
+                Directory.CreateDirectory(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.MigrationFolder);
             }
 
 
-            using (var fs = new FileStream(Path.Combine(new string[] { FileUtilities.StartupPaths.MigrationFolder + "\\" + _fileName }), FileMode.Create))
+            using (var fs = new FileStream(Path.Combine(new string[] { ZalriVia.Common.Utilities.FileUtilities.StartupPaths.MigrationFolder + "\\" + _fileName }), FileMode.Create))
             {
                 var bf = new BinaryFormatter();
 

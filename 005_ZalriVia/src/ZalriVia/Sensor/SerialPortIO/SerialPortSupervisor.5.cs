@@ -753,7 +753,7 @@ namespace ZalriVia.Sensor.SerialPortIO
         /// Passes the user's choice about a newly seen coordinator to the worker thread, which
         /// waits on it.
         /// </summary>
-        internal void NewCoordinator_UserDecides(WorkerThread_SerialPortMethodsIO.DemandAllSensorData.enumNewCoordinator_UserDecidedTo UserDecidedTo)
+        internal void NewCoordinator_UserDecides(TorlaLin.Sensor.enumNewCoordinator_UserDecidedTo UserDecidedTo)
         {
             workerThreadReadProgress_SensorOne.NewCoordinator_UserDecidedTo = UserDecidedTo;
         }

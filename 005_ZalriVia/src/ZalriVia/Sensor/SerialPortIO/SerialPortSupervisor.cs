@@ -89,14 +89,14 @@ namespace ZalriVia.Sensor.SerialPortIO
         #endregion
         #region Infotainment
 
-        internal WorkerThread_SerialPortMethodsIO.DemandAllSensorData.WorkerThreadReadProgress workerThreadReadProgress_SensorOne = null;
-        internal WorkerThread_SerialPortMethodsIO.DemandAllSensorData.WorkerThreadReadProgress workerThreadReadProgress_SensorTwo = null;
-        internal WorkerThread_SerialPortMethodsIO.DemandAllSensorData.WorkerThreadReadProgress workerThreadReadProgress_SensorThree = null;
-        internal WorkerThread_SerialPortMethodsIO.DemandAllSensorData.WorkerThreadReadProgress workerThreadReadProgress_SensorFour = null;
-        internal WorkerThread_SerialPortMethodsIO.DemandAllSensorData.WorkerThreadReadProgress workerThreadReadProgress_SensorFive = null;
-        internal WorkerThread_SerialPortMethodsIO.DemandAllSensorData.WorkerThreadReadProgress workerThreadReadProgress_SensorSix = null;
+        internal TorlaLin.Sensor.WorkerThreadReadProgress workerThreadReadProgress_SensorOne = null;
+        internal TorlaLin.Sensor.WorkerThreadReadProgress workerThreadReadProgress_SensorTwo = null;
+        internal TorlaLin.Sensor.WorkerThreadReadProgress workerThreadReadProgress_SensorThree = null;
+        internal TorlaLin.Sensor.WorkerThreadReadProgress workerThreadReadProgress_SensorFour = null;
+        internal TorlaLin.Sensor.WorkerThreadReadProgress workerThreadReadProgress_SensorFive = null;
+        internal TorlaLin.Sensor.WorkerThreadReadProgress workerThreadReadProgress_SensorSix = null;
 
-        private WorkerThread_SerialPortMethodsIO.WorkerThreadException workerThreadException = null;
+        private TorlaLin.Sensor.WorkerThreadException workerThreadException = null;
 
         #endregion
         #region CurrentExcavatorType

@@ -43,7 +43,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
 			// Every check is read up front, so checks[i] always describes sCheckStrings[i] and the
 			// two arrays must stay index-aligned.
 			string[] sCheckStrings = mainMenuForm.ex.GetAllCoordinateCheckNames();
-			GPSCoordinateCheck.InfoToStoreCoordinate[] checks = new GPSCoordinateCheck.InfoToStoreCoordinate[sCheckStrings.Length];
+			TorlaLin.Forms.Verification.GPSCoordinateCheck.InfoToStoreCoordinate[] checks = new TorlaLin.Forms.Verification.GPSCoordinateCheck.InfoToStoreCoordinate[sCheckStrings.Length];
 			for (int i = 0; i < checks.Length; i++)
 			{
 				checks[i] = mainMenuForm.ex.ReadCoordinateCheck(sCheckStrings[i]);
@@ -53,7 +53,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
 			{
 				// Sets recorded with the excavator are left out, since a set is compared against a
 				// reference taken some other way.
-				if (checks[i].rodOrExcavtor != GPSCoordinateCheck.RodOrExcavator.Excavator)
+				if (checks[i].rodOrExcavtor != ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests.RodOrExcavator.Excavator)
 				{
 					listBox.AddItem(sCheckStrings[i]);
 				}

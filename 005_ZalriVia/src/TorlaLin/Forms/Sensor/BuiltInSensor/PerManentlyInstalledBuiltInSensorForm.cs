@@ -134,7 +134,7 @@ namespace TorlaLin.Forms.Sensor.BuiltInSensor {
 					case WindowComeFrom.Enter:
 					case WindowComeFrom.DiggingWarningSummary:
 				SaveButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this,
-					ButtonSettingsMethods.SaveButtonTypes.Calculator);
+					ZalriVia.GraphicClasses.Calculator);
 				BackButtonButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
 					break;
 			}

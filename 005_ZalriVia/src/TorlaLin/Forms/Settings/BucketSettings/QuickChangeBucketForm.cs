@@ -203,8 +203,8 @@ namespace TorlaLin.Forms.Settings.BucketSettings
     {
       this.Graphics_ZalriViaForm.DrawString(
         this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
-        NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(
-          NewGraphicClasses.FontClass.Font_Regular_10f),
+        ZalriVia.SizeAndLocationClass.AdjustToScreenSize(
+          TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_10f),
         new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
         this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
         this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);

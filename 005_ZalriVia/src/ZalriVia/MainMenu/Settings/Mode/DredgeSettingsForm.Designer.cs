@@ -221,7 +221,7 @@ namespace ZalriVia.MainMenu.Settings.Mode
 
             this.SettingsListBox.AddItemSecondColum(
                     Useful.UsefulStringMethods.ReturnStringWithTwoDecimals(
-                            Useful.ZalriVia_ConvertClass.ToString(180.0f * fAreaNeededForBucket / (float)System.Math.PI)));
+                            ZalriVia.ZalriVia_ConvertClass.ToString(180.0f * fAreaNeededForBucket / (float)System.Math.PI)));
         }
 
         #endregion Internal methods

@@ -691,7 +691,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
                     this.NextButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(
                         this.mainMenuForm
                         , this
-                        , ButtonSettingsMethods.SaveButtonTypes.Calculator);
+                        , ZalriVia.GraphicClasses.Calculator);
                     this.NextButton.Pressed += new EventHandler(NextButton_Pressed);
                     #endregion
                     break;

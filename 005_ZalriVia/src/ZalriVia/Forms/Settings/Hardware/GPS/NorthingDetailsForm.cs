@@ -104,7 +104,7 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS
             //FormTracking
             Graphics_ZalriViaForm.DrawString(
                 mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm),
-                NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(NewGraphicClasses.FontClass.Font_Regular_10f),
+                ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_10f),
                 new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                 Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                 Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);

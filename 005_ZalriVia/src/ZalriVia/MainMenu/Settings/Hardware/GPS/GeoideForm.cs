@@ -207,7 +207,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             string[] arrayWithImportableFileNames = new string[0];
             string sDestinationPath = "";
 
-            WorkerThread_BackupImportMethods.BackupImportMethods.
+            TorlaLin.Backup.BackupImportMethods.
                      SearchForGeoidsToImportToZalriVia(mainMenuForm, ref bUSBwasFound,
                      ref iNrOfImportableFiles, ref arrayWithImportableFileNames, ref sDestinationPath);
 

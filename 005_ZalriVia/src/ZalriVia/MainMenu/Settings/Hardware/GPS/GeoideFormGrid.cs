@@ -285,7 +285,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             string sDestinationPath = "";
 
             // The search fills all four ref arguments, and only those are read below.
-            WorkerThread_BackupImportMethods.BackupImportMethods.
+            TorlaLin.Backup.BackupImportMethods.
                      SearchForGeoidsToImportToZalriVia(mainMenuForm, ref bUSBwasFound,
                      ref iNrOfImportableFiles, ref arrayWithImportableFileNames, ref sDestinationPath);
 

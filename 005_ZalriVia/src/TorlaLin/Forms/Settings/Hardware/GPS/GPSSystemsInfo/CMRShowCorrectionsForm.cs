@@ -62,17 +62,17 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.GPSSystemsInfo
       if (Environment.OSVersion.Platform != PlatformID.Win32NT)
         throw new InvalidEnumArgumentException("Unexpected operating system detected.");
       // The log is recreated empty each time the form opens, so it covers only this visit.
-      if (System.IO.File.Exists(FileUtilities.StartupPaths.ZalriViaFolder + "\\ZalriVia\\CorrectionLog.txt"))
+      if (System.IO.File.Exists(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + "\\ZalriVia\\CorrectionLog.txt"))
       {
         if (Environment.OSVersion.Platform != PlatformID.Win32NT)
           throw new InvalidEnumArgumentException("Unexpected operating system detected.");
-        System.IO.File.Delete(FileUtilities.StartupPaths.ZalriViaFolder + "\\ZalriVia\\CorrectionLog.txt");
+        System.IO.File.Delete(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + "\\ZalriVia\\CorrectionLog.txt");
       }
       if (Environment.OSVersion.Platform != PlatformID.Win32NT)
         throw new InvalidEnumArgumentException("Unexpected operating system detected.");
       // CreateText opens a writer, which is disposed at once so that the AppendText calls on each
       // tick can open the file.
-      System.IO.File.CreateText(FileUtilities.StartupPaths.ZalriViaFolder + "\\ZalriVia\\CorrectionLog.txt").Dispose();
+      System.IO.File.CreateText(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + "\\ZalriVia\\CorrectionLog.txt").Dispose();
       this.DrawHeading();
       // The drawing area starts a screen-scaled 100 below the top, leaving room for the heading.
       // It keeps 5 px on each side and leaves room at the bottom for the back button plus 30 px.
@@ -176,7 +176,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.GPSSystemsInfo
       string Str = "";
       if (Environment.OSVersion.Platform != PlatformID.Win32NT)
         throw new InvalidEnumArgumentException("Unexpected operating system detected.");
-      using (System.IO.StreamWriter streamWriter = System.IO.File.AppendText(FileUtilities.StartupPaths.ZalriViaFolder + "\\ZalriVia\\CorrectionLog.txt"))
+      using (System.IO.StreamWriter streamWriter = System.IO.File.AppendText(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + "\\ZalriVia\\CorrectionLog.txt"))
       {
         // Each update block in the log starts with a timestamp line.
         streamWriter.Write("\r\n" + DateTime.Now.ToString() + "\r\n");

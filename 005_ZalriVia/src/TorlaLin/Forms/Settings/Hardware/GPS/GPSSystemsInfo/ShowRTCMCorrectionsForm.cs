@@ -88,14 +88,14 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.GPSSystemsInfo
             if (Environment.OSVersion.Platform != PlatformID.Win32NT) { throw new InvalidEnumArgumentException("Unexpected operating system detected."); }
             // Delete, then create, leaves an empty CorrectionLog.txt, so each visit logs and
             // uploads only this session.
-            if (System.IO.File.Exists(FileUtilities.StartupPaths.ZalriViaFolder + "\\ZalriVia\\CorrectionLog.txt"))
+            if (System.IO.File.Exists(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + "\\ZalriVia\\CorrectionLog.txt"))
             {
                 if (Environment.OSVersion.Platform != PlatformID.Win32NT) { throw new InvalidEnumArgumentException("Unexpected operating system detected."); }
-                System.IO.File.Delete(FileUtilities.StartupPaths.ZalriViaFolder + "\\ZalriVia\\CorrectionLog.txt");
+                System.IO.File.Delete(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + "\\ZalriVia\\CorrectionLog.txt");
             }
 
             if (Environment.OSVersion.Platform != PlatformID.Win32NT) { throw new InvalidEnumArgumentException("Unexpected operating system detected."); }
-            using (System.IO.StreamWriter sw = System.IO.File.CreateText(FileUtilities.StartupPaths.ZalriViaFolder + "\\ZalriVia\\CorrectionLog.txt")) { }
+            using (System.IO.StreamWriter sw = System.IO.File.CreateText(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + "\\ZalriVia\\CorrectionLog.txt")) { }
             DrawHeading();
 
             recToDrawIn = new RectangleF(5,
@@ -237,7 +237,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.GPSSystemsInfo
 
                 string stringToUse = "";
                 if (Environment.OSVersion.Platform != PlatformID.Win32NT) { throw new InvalidEnumArgumentException("Unexpected operating system detected."); }
-                using (StreamWriter sw = File.AppendText(FileUtilities.StartupPaths.ZalriViaFolder + "\\ZalriVia\\CorrectionLog.txt"))
+                using (StreamWriter sw = File.AppendText(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + "\\ZalriVia\\CorrectionLog.txt"))
                 {
 					// Each redraw appends a timestamped snapshot of the whole table, not just the
 					// new messages, so the file grows by one block per second that had new data.
@@ -322,7 +322,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.GPSSystemsInfo
             if (GNSSController.IsInternetConnected() == true)
             {
                 if (Environment.OSVersion.Platform != PlatformID.Win32NT) { throw new InvalidEnumArgumentException("Unexpected operating system detected."); }
-                string filename = FileUtilities.StartupPaths.ZalriViaFolder + "\\ZalriVia\\CorrectionLog.txt";
+                string filename = ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + "\\ZalriVia\\CorrectionLog.txt";
                 
                 if (System.IO.File.Exists(filename) == true)
                 {

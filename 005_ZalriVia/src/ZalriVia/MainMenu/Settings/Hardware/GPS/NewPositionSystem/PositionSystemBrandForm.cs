@@ -154,7 +154,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             {
                 // The name and the brand are added with the same call so that both arrays stay the
                 // same length and aligned.
-                this.sGPSBrandArrayNames = UsefulArrayMethods.ExpandArray(this.sGPSBrandArrayNames, LanguageTextStrings.AllTextStrings_NotNeedingTranslation.ZalriVia_GNSS);
+                this.sGPSBrandArrayNames = UsefulArrayMethods.ExpandArray(this.sGPSBrandArrayNames, TorlaLin.Text.AllTextStrings_NotNeedingTranslation.ZalriVia_GNSS);
                 this.GPSBrandArray = UsefulArrayMethods.ExpandArray(this.GPSBrandArray, GPSBrand.ZalriVia_GNSS);
             }
 
