@@ -391,6 +391,14 @@ namespace TorlaLin.Forms.MainMenu
         /// </summary>
         public static string ProgramConfigurationToDisplay(string sProgramConfiguration) => (sProgramConfiguration ?? string.Empty).Replace('_', ' ');
 
+        /// <summary>
+        /// Opens the centimetre calculator for a form's calculator; the form stays disabled while it is open.
+        /// </summary>
+        public void StartCentimterCalculator(ZalriViaForm callingForm, ZalriVia.GraphicClasses.Calculator calculator)
+        {
+            new TorlaLin.Forms.Calculators.ConvertCentimeterToMeterCalculatorForm(this, callingForm, calculator) { Visible = true }.Activate();
+        }
+
         public void DisposeSerialPortSupervisor_AndCloseForm()
         {
             serialPortSupervisor?.Dispose();
