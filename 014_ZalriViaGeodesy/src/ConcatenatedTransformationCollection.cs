@@ -48,7 +48,7 @@ namespace ZalriVia.Geodesy
         /// Saves the transformation to the given XML node.
         /// </summary>
         /// <param name="writer">The XML node where the parameters must be saved.</param>
-        internal override void __n2e8e942d894f243f599c33d0(XmlWriter writer)
+        internal override void WriteXml(XmlWriter writer)
         {
             lock (ConversionLock)
             {

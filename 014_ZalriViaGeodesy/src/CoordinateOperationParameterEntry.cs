@@ -37,7 +37,7 @@ namespace ZalriVia.Geodesy
         /// </summary>
         /// <param name="parameter">The parameter.</param>
         /// <param name="value">The parameter value.</param>
-        [Pure]
+        [System.Diagnostics.Contracts.Pure]
         public CoordinateOperationParameterEntry(CoordinateOperationParameter parameter, double value)
         {
             this.parameter = parameter;
@@ -56,7 +56,7 @@ namespace ZalriVia.Geodesy
         /// </summary>
         /// <param name="parameter">The parameter.</param>
         /// <param name="nonNumericalValue">The parameter value.</param>
-        [Pure]
+        [System.Diagnostics.Contracts.Pure]
         public CoordinateOperationParameterEntry(CoordinateOperationParameter parameter, [NotNull] object nonNumericalValue)
         {
             this.parameter = parameter;
@@ -79,7 +79,7 @@ namespace ZalriVia.Geodesy
         /// <param name="kind">The parameter kind.</param>
         /// <param name="symbol">The parameter symbol.</param>
         /// <param name="name">The parameter name.</param>
-        [Pure]
+        [System.Diagnostics.Contracts.Pure]
         public CoordinateOperationParameterEntry(CoordinateOperationParameter parameter, double value, ParameterKind kind, [NotNull] string symbol, [NotNull] string name = "")
         {
             this.parameter = parameter;
@@ -102,7 +102,7 @@ namespace ZalriVia.Geodesy
         /// <param name="kind">The parameter kind.</param>
         /// <param name="symbol">The parameter symbol.</param>
         /// <param name="name">The parameter name.</param>
-        [Pure]
+        [System.Diagnostics.Contracts.Pure]
         public CoordinateOperationParameterEntry(CoordinateOperationParameter parameter, [NotNull] object nonNumericalValue, ParameterKind kind, [NotNull] string symbol, [NotNull] string name = "")
         {
             this.parameter = parameter;

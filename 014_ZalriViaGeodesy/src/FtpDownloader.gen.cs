@@ -5,6 +5,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using ZalriVia.Geodesy;
 using ZalriVia.Geodesy.Download;
+using DownloadProgressChangedEventArgs = ZalriVia.Geodesy.Download.DownloadProgressChangedEventArgs;
 
 internal sealed partial class FileDownloader
 {

@@ -1,4 +1,6 @@
 using System;
+using NotNullAttribute = JetBrains.Annotations.NotNullAttribute;
+using CanBeNullAttribute = JetBrains.Annotations.CanBeNullAttribute;
 using System.Globalization;
 
 namespace ZalriVia.Geodesy

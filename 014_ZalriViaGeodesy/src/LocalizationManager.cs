@@ -13,9 +13,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Serialization;
-using ZalriVia.Geodesy.Localization;
-using ZalriVia.Geodesy.Networking;
-using ZalriVia.Geodesy.Properties;
 
 namespace ZalriVia.Geodesy
 {

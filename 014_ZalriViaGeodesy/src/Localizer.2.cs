@@ -900,11 +900,11 @@ namespace ZalriVia.Geodesy
 
             // Operations whose Method is Invalid are not written.
             if (_geographicTransformation != null &&
-                _geographicTransformation.Method != CoordinateOperationMethod.Invalid)
+                _geographicTransformation.Method != CoordinateOperationMethod.Unknown)
             {
                 writer.WriteStartElement("GeographicTransformation");
 #pragma warning disable CS0618 // Type or member is obsolete
-                ((CoordinateOperationBase)_geographicTransformation)._writeXml(writer);
+                ((CoordinateOperationBase)_geographicTransformation).WriteXml(writer);
 #pragma warning restore CS0618 // Type or member is obsolete
 
                 // end geo trans
@@ -915,7 +915,7 @@ namespace ZalriVia.Geodesy
             {
                 writer.WriteStartElement("MapProjection");
 #pragma warning disable CS0618 // Type or member is obsolete
-                ((CoordinateOperationBase)_mapProjection)._writeXml(writer);
+                ((CoordinateOperationBase)_mapProjection).WriteXml(writer);
 
                 // end map projection
                 writer.WriteEndElement();
@@ -923,11 +923,11 @@ namespace ZalriVia.Geodesy
             }
 
             if (_topocentricTransformation != null &&
-                _topocentricTransformation.Method != CoordinateOperationMethod.Invalid)
+                _topocentricTransformation.Method != CoordinateOperationMethod.Unknown)
             {
                 writer.WriteStartElement("TopocentricTransformation");
 #pragma warning disable CS0618 // Type or member is obsolete
-                ((CoordinateOperationBase)_topocentricTransformation)._writeXml(writer);
+                ((CoordinateOperationBase)_topocentricTransformation).WriteXml(writer);
 #pragma warning restore CS0618 // Type or member is obsolete
 
                 // end topo trans

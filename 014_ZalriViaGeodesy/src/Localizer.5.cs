@@ -7,7 +7,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using ZalriVia.Geodesy.GeographicTransformations;
 using ZalriVia.Geodesy.MapProjections;
-using ZalriVia.Geodesy.MapProjections.Converters;
 using ZalriVia.Geodesy.Wkt;
 
 namespace ZalriVia.Geodesy

@@ -4,8 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.IO;
 using System.Xml.Serialization;
-using ZalriVia.Geodesy.Coding;
-using ZalriVia.Geodesy.Geography;
 using ZalriVia.Geodesy.GeographicTransformations;
 using ZalriVia.Geodesy.GridInterpolations;
 using ZalriVia.Geodesy.MapProjections;

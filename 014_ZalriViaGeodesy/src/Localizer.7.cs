@@ -1,8 +1,6 @@
 using ZalriVia.Geodesy.GeographicTransformations;
 using ZalriVia.Geodesy.GridInterpolations;
 using ZalriVia.Geodesy.MapProjections;
-using ZalriVia.Geodesy.MathConstructs;
-using ZalriVia.Geodesy.Qa;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -282,7 +282,7 @@ namespace ZalriVia.Geodesy
             {
                 localizer.Name = Resources.LocalCoordinateSystem;
 
-                if (parameters.GeographicTransformationMethod != CoordinateOperationMethod.Undefined)
+                if (parameters.GeographicTransformationMethod != CoordinateOperationMethod.Unknown)
                 {
                     // A transformation method without a file path is rejected before anything is
                     // loaded.

@@ -17,7 +17,6 @@ namespace ZalriVia.Geodesy
     using TopocentricTransformations;
 
     /// <content>Creates <see cref="Localizer"/> instances from Carlson localization and site calibration data.</content>
-    [XmlRoot("Localization")]
     public sealed partial class Localizer : IDisposable, ILocalizer, IXmlSerializable
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -82,14 +81,6 @@ namespace ZalriVia.Geodesy
         /// <summary>Occurs when the geographic interpolator has been updated.</summary>
         public event EventHandler<InterpolatorUpdatedEventArgs<GeographicPoint>> GeographicInterpolatorUpdated;
 
-        /// <summary>Occurs when the grid convergence has been updated.</summary>
-        public event EventHandler<GridConvergenceUpdatedEventArgs> GridConvergenceUpdated;
-
-        /// <summary>Occurs when the topocentric grid update has completed.</summary>
-        public event EventHandler<GridUpdateCompletedEventArgs<TopocentricPoint>> TopocentricGridUpdateCompleted;
-
-        /// <summary>Occurs when the topocentric grid update has started.</summary>
-        public event EventHandler<GridUpdateStartedEventArgs> TopocentricGridUpdateStarted;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="Localizer"/> class.

@@ -1,4 +1,3 @@
-using ZalriVia.Resources;
 using System;
 using System.Diagnostics;
 using System.Globalization;

@@ -1,6 +1,5 @@
 using ZalriVia.Geodesy.MapProjections;
 using ZalriVia.Geodesy.TopocentricTransformations;
-using ZalriVia.Resources;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -155,17 +154,17 @@ namespace ZalriVia.Geodesy
 		/// Writes the operation description in GML format to the output stream.
 		/// </summary>
 		/// <param name="writer">The output stream.</param>
-		internal override void WriteToGml(XmlWriter writer)
+		internal override void WriteXml(XmlWriter writer)
 		{
 			writer.WriteAttributeString(XmlElements.Name, this.Name);
 			writer.WriteAttributeString(Gml32.Method, ((ushort)this.Method).ToString("X4", System.Globalization.CultureInfo.InvariantCulture));
 			// The source and target projections are written as nested GML elements, so each cast
 			// requires the projection to derive from CoordinateOperationBase.
 			writer.WriteStartElement(Gml32.SourceCrs);
-			((CoordinateOperationBase)this.SourceMapProjection).WriteToGml(writer);
+			((CoordinateOperationBase)this.SourceMapProjection).WriteXml(writer);
 			writer.WriteEndElement();
 			writer.WriteStartElement(Gml32.TargetCrs);
-			((CoordinateOperationBase)this.TargetMapProjection).WriteToGml(writer);
+			((CoordinateOperationBase)this.TargetMapProjection).WriteXml(writer);
 			writer.WriteEndElement();
 		}
 	}

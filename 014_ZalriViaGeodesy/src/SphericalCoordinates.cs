@@ -134,7 +134,7 @@ namespace ZalriVia.Geodesy
         {
             // The output is always in decimal degrees and meters, whatever units the constructor
             // was given.
-            const AngleUnit angleUnit = AngleUnit.DecimalDegrees;
+            const AngleUnit angleUnit = AngleUnit.Degree;
             const LengthUnit lengthUnit = LengthUnit.Meter;
 
             // As in the other formatters, the provider is cast to CultureInfo, so a provider of

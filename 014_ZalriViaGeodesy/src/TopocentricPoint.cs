@@ -30,6 +30,13 @@ namespace ZalriVia.Geodesy
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private readonly double northing;
 
+        /// <summary>
+        /// The 0, 0, 0 meter point with default axes, as a null source gives; the epoch stays NaN.
+        /// </summary>
+        public TopocentricPoint() : this((TopocentricPoint)null)
+        {
+        }
+
         public TopocentricPoint(TopocentricPoint topocentricPoint)
         {
             // A null source gives the 0, 0, 0 meter point with default axes, and the epoch stays

@@ -260,7 +260,7 @@ namespace ZalriVia.Geodesy.DC
                 // Latitude and longitude are read as degrees-minutes-seconds values. Heights and
                 // grid values share the header's distance unit, so the difference is taken in one
                 // unit.
-                var gpsCoordinates = new GeographicPoint(GpsPositions[gpsPositionIndex].Latitude, GpsPositions[gpsPositionIndex].Longitude, GpsPositions[gpsPositionIndex].EllipsoidalHeight, AngleUnit.DegreesMinutesSeconds, Header.UnitOfDistance);
+                var gpsCoordinates = new GeographicPoint(GpsPositions[gpsPositionIndex].Latitude, GpsPositions[gpsPositionIndex].Longitude, GpsPositions[gpsPositionIndex].EllipsoidalHeight, AngleUnit.DegreeMinuteSecond, Header.UnitOfDistance);
                 var gridCoordinates = new TopocentricPoint(GridPositions[gridPositionIndex].Easting, GridPositions[gridPositionIndex].Northing, GridPositions[gridPositionIndex].Elevation, Header.UnitOfDistance);
                 var error = localization.ConvertForward(gpsCoordinates) - gridCoordinates;
 

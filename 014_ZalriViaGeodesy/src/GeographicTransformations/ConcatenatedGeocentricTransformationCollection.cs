@@ -6,6 +6,7 @@ using System.Globalization;
 using System.Linq;
 using System.Xml;
 using JetBrains.Annotations;
+using NotNullAttribute = JetBrains.Annotations.NotNullAttribute;
 using ZalriVia.Geodesy.Conversions;
 
 namespace ZalriVia.Geodesy.GeographicTransformations

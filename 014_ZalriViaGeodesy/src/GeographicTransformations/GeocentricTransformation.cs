@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using ZalriVia.Geodesy.GeocentricTransformations;
 using JetBrains.Annotations;
+using NotNullAttribute = JetBrains.Annotations.NotNullAttribute;
 using ZalriVia.Geodesy.Conversions;
 
 namespace ZalriVia.Geodesy.GeographicTransformations

@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 
-using ZalriVia.Geodesy.Utilities.Tracing;
 
 namespace ZalriVia.Geodesy.GeographicTransformations
 {

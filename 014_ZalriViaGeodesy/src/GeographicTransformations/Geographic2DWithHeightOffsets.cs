@@ -1,4 +1,3 @@
-using ZalriVia.Geodesy.Utilities.Tracing;
 
 namespace ZalriVia.Geodesy.GeographicTransformations
 {

@@ -1,5 +1,4 @@
 using System;
-using ZalriVia.Geodesy.Utilities.Tracing;
 
 namespace ZalriVia.Geodesy.GeographicTransformations
 {

@@ -1,4 +1,3 @@
-using ZalriVia.Geodesy.Internal;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -1,4 +1,3 @@
-using ZalriVia.Geodesy.EpochTransformations;
 using System;
 using System.Diagnostics;
 

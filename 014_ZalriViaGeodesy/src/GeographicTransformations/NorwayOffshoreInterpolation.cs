@@ -1,4 +1,3 @@
-using ZalriVia.Geodesy.EpochTransformations;
 using ZalriVia.Geodesy.GridInterpolations.Interpolators;
 using System;
 using System.Diagnostics;

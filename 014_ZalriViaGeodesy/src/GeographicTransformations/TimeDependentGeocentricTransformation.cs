@@ -2,8 +2,6 @@ using System;
 using System.Diagnostics;
 using ZalriVia.Geodesy.Conversions;
 using ZalriVia.Geodesy.GeocentricTransformations;
-using ZalriVia.Geodesy.Globalization;
-using ZalriVia.Geodesy.SpatialReferenceSystems;
 
 namespace ZalriVia.Geodesy.GeographicTransformations
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using ZalriVia.Geodesy.Globalization;
 
 namespace ZalriVia.Geodesy.GeographicTransformations
 {

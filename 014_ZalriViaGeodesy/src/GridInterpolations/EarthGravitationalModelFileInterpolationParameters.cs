@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
-using AltitudeChange.Diagnostics;
 
 namespace ZalriVia.Geodesy.GridInterpolations {
 	/// <summary>

@@ -1,5 +1,3 @@
-using AltitudeChange.Diagnostics;
-using ZalriVia.Geodesy.Diagnostics;
 using ZalriVia.Geodesy.GeographicTransformations;
 using System;
 using System.Collections.Generic;

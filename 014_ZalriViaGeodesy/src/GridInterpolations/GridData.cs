@@ -45,6 +45,10 @@ namespace ZalriVia.Geodesy.GridInterpolations
             return left && right && top && bottom;
         }
 
+        /// <summary>
+        /// The grids are compared by reference, the origin and resolution by value.
+        /// </summary>
+        public bool Equals(GridData<T> other) => Grids == other.Grids && EqualityComparer<T>.Default.Equals(Origin, other.Origin) && EqualityComparer<T>.Default.Equals(Resolution, other.Resolution);
         public override bool Equals(object obj) => obj is GridData<T> other && Equals(other);
         public override int GetHashCode() => Grids.GetHashCode() ^ Origin.GetHashCode() ^ Resolution.GetHashCode();
     }

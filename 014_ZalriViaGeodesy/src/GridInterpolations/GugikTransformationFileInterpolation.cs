@@ -295,7 +295,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
         /// <inheritdoc />
         protected override GeographicPoint Convert(GeographicPoint point, CoordinateOperationDirection direction)
         {
-            if (direction == CoordinateOperationDirection.ForwardTransformation)
+            if (direction == CoordinateOperationDirection.Forward)
             {
                 return ConvertCore(point, direction);
             }

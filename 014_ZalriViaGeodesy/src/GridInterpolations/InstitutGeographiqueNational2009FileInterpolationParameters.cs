@@ -27,7 +27,7 @@ namespace ZalriVia.Geodesy.GridInterpolations {
             // cast integer, throws before any field is set.
             switch(direction) {
                 case CoordinateOperationDirection.Forward:
-                case CoordinateOperationDirection.Inverse:
+                case CoordinateOperationDirection.Reverse:
                     break;
                 default:
                     throw new ArgumentOutOfRangeException(nameof(direction));

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using ZalriVia.Geodesy.GeographicTransformations;
-using ZalriVia.Geodesy.GeographicTransformations.Reverse;
 namespace ZalriVia.Geodesy.GridInterpolations {
 	/// <summary>
 	/// NADCON5 三维网格文件插值

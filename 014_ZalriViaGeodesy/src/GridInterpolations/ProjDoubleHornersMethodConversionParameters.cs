@@ -28,7 +28,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
 			// Only values from Forward through Reversed are accepted, so the check depends on the
 			// enum keeping those two as its ends; out-of-range values throw before any field is
 			// set.
-			if (direction < CoordinateOperationDirection.Forward || direction > CoordinateOperationDirection.Reversed)
+			if (direction < CoordinateOperationDirection.Forward || direction > CoordinateOperationDirection.Reverse)
 				throw new ArgumentOutOfRangeException(nameof(direction));
 
 			this.file = fileName;

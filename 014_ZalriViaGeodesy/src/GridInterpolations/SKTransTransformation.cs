@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using ZalriVia.Geodesy.GeographicTransformations;
 using ZalriVia.Geodesy.MapProjections;
 using JetBrains.Annotations;
+using NotNullAttribute = JetBrains.Annotations.NotNullAttribute;
 
 namespace ZalriVia.Geodesy.GridInterpolations
 {

@@ -1,7 +1,6 @@
 namespace ZalriVia.Geodesy.GridInterpolations {
 
   using GeographicTransformations;
-  using Globalization;
   using System;
   using System.Collections.Generic;
   using System.Diagnostics;

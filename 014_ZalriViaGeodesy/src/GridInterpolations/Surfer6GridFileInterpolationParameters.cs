@@ -1,5 +1,4 @@
 namespace ZalriVia.Geodesy.GridInterpolations {
-  using ZalriVia.Geodesy.Globalization;
   using System;
   using System.Diagnostics;
   using System.Globalization;
@@ -26,10 +25,10 @@ namespace ZalriVia.Geodesy.GridInterpolations {
     /// <param name="interpolationMethod">The interpolation method.</param>
     /// <param name="direction">The coordinate operation direction.</param>
     /// <param name="spatialReferenceId">The designated spatial reference identifier.</param>
-    [CoordinateOperationParameter(position: 0, parameter: CoordinateOperationParameter.GeoidModelFile)]
-    [CoordinateOperationParameter(position: 1, parameter: CoordinateOperationParameter.InterpolationMethod)]
-    [CoordinateOperationParameter(position: 2, parameter: CoordinateOperationParameter.OperationDirection)]
-    [CoordinateOperationParameter(position: 3, parameter: CoordinateOperationParameter.SpatialReferenceId)]
+    [CoordinateOperationParameter(order: 0, parameter: CoordinateOperationParameter.GeoidModelFile)]
+    [CoordinateOperationParameter(order: 1, parameter: CoordinateOperationParameter.InterpolationMethod)]
+    [CoordinateOperationParameter(order: 2, parameter: CoordinateOperationParameter.OperationDirection)]
+    [CoordinateOperationParameter(order: 3, parameter: CoordinateOperationParameter.SpatialReferenceId)]
     [CoordinateOperationMethod(CoordinateOperationMethod.Surfer6GridBinaryFileInterpolation)]
     [CoordinateOperationMethod(CoordinateOperationMethod.Surfer6GridAsciiFileInterpolation)]
     public Surfer6GridFileInterpolationParameters(String fileName, GridInterpolationMethod interpolationMethod, CoordinateOperationDirection direction = CoordinateOperationDirection.Forward, String spatialReferenceId = "") {

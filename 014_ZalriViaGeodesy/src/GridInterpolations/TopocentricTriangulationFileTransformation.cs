@@ -9,6 +9,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using ZalriVia.Geodesy.TopocentricTransformations;
 using JetBrains.Annotations;
+using NotNullAttribute = JetBrains.Annotations.NotNullAttribute;
 
 namespace ZalriVia.Geodesy.GridInterpolations
 {

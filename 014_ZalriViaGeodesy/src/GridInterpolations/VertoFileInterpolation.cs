@@ -4,10 +4,8 @@ using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.IO;
-using ZalriVia.Geodesy.Diagnostics;
 using ZalriVia.Geodesy.GeographicTransformations;
 using ZalriVia.Geodesy.GridInterpolations.Interpolators;
-using ZalriVia.Geodesy.Helpers;
 
 namespace ZalriVia.Geodesy.GridInterpolations
 {

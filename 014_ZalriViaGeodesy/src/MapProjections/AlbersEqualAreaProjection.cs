@@ -1,5 +1,4 @@
 using System;
-using ZalriVia.Geodesy.Internal;
 
 namespace ZalriVia.Geodesy.MapProjections
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 
-using ZalriVia.Geodesy.Resources;
 
 namespace ZalriVia.Geodesy.MapProjections
 {

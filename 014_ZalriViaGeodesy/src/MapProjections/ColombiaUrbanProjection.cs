@@ -1,4 +1,3 @@
-using ZalriVia.Geodesy.CoordinateTransformations;
 
 namespace ZalriVia.Geodesy.MapProjections
 {

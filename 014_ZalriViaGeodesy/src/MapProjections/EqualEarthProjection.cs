@@ -1,5 +1,4 @@
 using System;
-using ZalriVia.Geodesy.CoordinateTransformations;
 
 namespace ZalriVia.Geodesy.MapProjections
 {

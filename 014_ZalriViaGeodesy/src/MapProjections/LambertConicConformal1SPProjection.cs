@@ -5,6 +5,8 @@ using System.Diagnostics.CodeAnalysis;
 
 using JetBrains.Annotations;
 
+using NotNullAttribute = JetBrains.Annotations.NotNullAttribute;
+
 namespace ZalriVia.Geodesy.MapProjections
 {
 	/// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.Globalization;
-using ZalriVia.Geodesy.Resources;
 
 namespace ZalriVia.Geodesy.MapProjections
 {

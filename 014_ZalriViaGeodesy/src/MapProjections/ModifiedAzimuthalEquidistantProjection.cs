@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using ZalriVia.Geodesy.Resources;
 
 namespace ZalriVia.Geodesy.MapProjections
 {

@@ -52,7 +52,7 @@ namespace ZalriVia.Geodesy.PolynomialTransformations
             }
         }
 
-        protected override (double toX, double toY) ConvertDirect(double abscissa, double ordinate)
+        protected override (double abscissa, double ordinate) ConvertDirect(double abscissa, double ordinate)
         {
             var counter = 0;
             double y;

@@ -9,7 +9,6 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
     /// <summary>
     /// A coordinate operation (method 9662). Represents the inclined plane change of a height (or depth) reference surface between well known points
     /// </summary>
-    [CoordinateOperationMethod(CoordinateOperationMethod.InclinedPlane)]
     public readonly struct InclinedPlaneParameters
         : ICoordinateOperationParameters, IFormattable, IEquatable<InclinedPlaneParameters>
     {
@@ -52,6 +51,7 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
         /// <param name="inclinationInNorthing">The inclination in northing</param>
         /// <param name="spatialReferenceId">The deriving spatial reference identifier</param>
         [SuppressMessage("Design", "CC0091:Use static method", Justification = "Because of nullability of <paramref name=\"spatialReferenceId\"/>")]
+        [CoordinateOperationMethod(CoordinateOperationMethod.InclinedPlane)]
         public InclinedPlaneParameters(TopocentricPoint origin, Length verticalOffset, ScaleFactor inclinationInEasting, ScaleFactor inclinationInNorthing, string spatialReferenceId = "")
         {
             this.origin = origin;

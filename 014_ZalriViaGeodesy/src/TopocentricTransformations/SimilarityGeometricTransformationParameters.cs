@@ -9,7 +9,6 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
     /// <summary>
     /// A coordinate operation (method 9666). Is identical to the Helmert transformation except that the scale factors on the three axes must be identical.
     /// </summary>
-    [CoordinateOperationMethod(CoordinateOperationMethod.SimilarityGeometricTransformation)]
     public readonly struct SimilarityGeometricTransformationParameters
         : ICoordinateOperationParameters, IFormattable, IEquatable<SimilarityGeometricTransformationParameters>
     {
@@ -46,6 +45,7 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
         /// <param name="rotationAngleOfSourceCoordinateReferenceSystemAxes">The rotation angle of source coordinate reference system axes</param>
         /// <param name="spatialReferenceId">The deriving spatial reference identifier</param>
         [SuppressMessage("Design", "CC0091:Use static method", Justification = "Because of nullability of <paramref name=\"spatialReferenceId\"/>")]
+        [CoordinateOperationMethod(CoordinateOperationMethod.SimilarityGeometricTransformation)]
         public SimilarityGeometricTransformationParameters(TopocentricPoint offset, double scaleDifference, double rotationAngleOfSourceCoordinateReferenceSystemAxes, string spatialReferenceId = "")
         {
             this.offset = offset;
