@@ -34,6 +34,13 @@ namespace ZalriVia.Geodesy
         /// <param name="lengthUnit">The length unit used for length values.</param>
         /// <param name="fraction">The value indicates whether using fraction or decimal for length values.</param>
         /// <param name="culture">The culture information used for. Specific <c>null</c> to use current culture information.</param>
+        /// <summary>
+        /// Lengths are shown in meters, as decimals.
+        /// </summary>
+        public AngleAndLengthFormatInfo(AngleUnit angleUnit, CultureInfo culture) : this(angleUnit, LengthUnit.Meter, false, culture)
+        {
+        }
+
         public AngleAndLengthFormatInfo(AngleUnit angleUnit, LengthUnit lengthUnit, bool fraction, CultureInfo culture)
         {
             // All angle formatters are built from the same unit and culture; the setters below

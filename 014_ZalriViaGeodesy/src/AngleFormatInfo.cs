@@ -34,6 +34,20 @@ namespace ZalriVia.Geodesy
         /// <param name="unit">Единица измерения представления углов</param>
         /// <param name="axis">Ось представления углов</param>
         /// <param name="culture">Параметры локализации формата</param>
+        /// <summary>
+        /// A formatter for angles that belong to no geographic axis.
+        /// </summary>
+        public AngleFormatInfo(AngleUnit unit, CultureInfo culture) : this(unit, GeographicAxis.Unknown, culture)
+        {
+        }
+
+        /// <summary>
+        /// A formatter for angles in degrees that belong to no geographic axis.
+        /// </summary>
+        public AngleFormatInfo(CultureInfo culture) : this(AngleUnit.Degree, GeographicAxis.Unknown, culture)
+        {
+        }
+
         public AngleFormatInfo(AngleUnit unit, GeographicAxis axis, CultureInfo culture)
         {
             Unit = unit;

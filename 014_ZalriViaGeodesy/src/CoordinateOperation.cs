@@ -390,7 +390,7 @@ namespace ZalriVia.Geodesy
                     }
                 }
                 writer.WriteStartElement("Parameter");
-                writer.WriteAttributeString("Name", CoordinateOperationParameterInformation.beu()[parameterEntry.Parameter]);
+                writer.WriteAttributeString("Name", CoordinateOperationParameterInformation.Names[parameterEntry.Parameter]);
                 writer.WriteAttributeString("Code", ((ushort)((int)parameterEntry.Parameter)).ToString("D4", CultureInfo.InvariantCulture));
                 // A NaN numeric Value marks a non-numerical parameter, whose NonNumericalValue
                 // text is written instead. Numbers use the invariant culture.

@@ -401,7 +401,7 @@ namespace ZalriVia.Geodesy {
 			if (second == null) {
 				throw new ArgumentNullException("second");
 			}
-			Loxodrome result = Loxodrome.das(this, first, second);
+			Loxodrome result = Loxodrome.GetLoxodrome(this, first, second);
 			return result;
 		}
 
@@ -417,7 +417,7 @@ namespace ZalriVia.Geodesy {
 			if (second == null) {
 				throw new ArgumentNullException("second");
 			}
-			Orthodrome result = Orthodrome.dus(this, first, second);
+			Orthodrome result = Orthodrome.Calculate0(this, first, second);
 			return result;
 		}
 
@@ -436,7 +436,7 @@ namespace ZalriVia.Geodesy {
 			if (second == null) {
 				throw new ArgumentNullException("second");
 			}
-			Geodesic result = Geodesic.bqj(this, first, second);
+			Geodesic result = Geodesic.GetGeodesic(this, first, second);
 			return result;
 		}
 
@@ -460,7 +460,7 @@ namespace ZalriVia.Geodesy {
 			if (!Double.IsNaN(offset.Elevation)) {
 				throw new NotSupportedException();
 			}
-			GeographicPoint result = Geodesic.bql(this, source, offset);
+			GeographicPoint result = Geodesic.GetDestination(this, source, offset);
 			return result;
 		}
 

@@ -95,7 +95,7 @@ namespace ZalriVia.Geodesy
 
                     // Known members get a fixed display name. Any other member falls back to the
                     // name carried by the token itself.
-                    switch (entry.edd())
+                    switch (entry.GetReferenceEllipsoid())
                     {
                         case ReferenceEllipsoid.Wgs84: ellipsoidName = bb.arx(); break;
                         case ReferenceEllipsoid.Wgs72: ellipsoidName = bb.arw(); break;
@@ -158,11 +158,11 @@ namespace ZalriVia.Geodesy
                     // example, 20926348 with a factor of 0.3048 gives 6378350.87. The identifier
                     // is a prefix followed by the numeric value of the enum, formatted with the
                     // invariant culture so it does not depend on locale.
-                    EllipsoidParameters definition = new EllipsoidParameters((Length)(entry.SemiMajorAxis * entry.LengthUnit.ConversionFactor), entry.InverseFlattening, ellipsoidName, d.gk(-88287147) + ((int)entry.edd()).ToString(d.gk(-88285651), CultureInfo.InvariantCulture));
+                    EllipsoidParameters definition = new EllipsoidParameters((Length)(entry.SemiMajorAxis * entry.LengthUnit.ConversionFactor), entry.InverseFlattening, ellipsoidName, d.gk(-88287147) + ((int)entry.GetReferenceEllipsoid()).ToString(d.gk(-88285651), CultureInfo.InvariantCulture));
                     // Dictionary.Add throws ArgumentException if two tokens map to the same
                     // ReferenceEllipsoid. The getter therefore requires each member to appear at
                     // most once.
-                    entries.Add(entry.edd(), definition);
+                    entries.Add(entry.GetReferenceEllipsoid(), definition);
                 }
 
                 return entries;

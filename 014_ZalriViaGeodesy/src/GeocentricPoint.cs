@@ -80,6 +80,14 @@ namespace ZalriVia.Geodesy
         }
 
         /// <summary>
+        /// Coordinates given in <paramref name="unit"/>; they are kept in meters. Epoch stays NaN.
+        /// </summary>
+        public GeocentricPoint(double x, double y, double z, LengthUnit unit)
+            : this(new Length(x, unit), new Length(y, unit), new Length(z, unit))
+        {
+        }
+
+        /// <summary>
         /// Epoch is not set here, so it stays NaN from its initializer.
         /// </summary>
         internal GeocentricPoint()

@@ -217,7 +217,7 @@ namespace ZalriVia.Geodesy
 		{
 			// The provider is cast to CultureInfo, so any other IFormatProvider throws
 			// InvalidCastException; angles print in degrees and length in metres.
-			var formatInfo = new AngleAndLengthFormatInfo(AngleUnit.Degree, LengthUnit.Metre, false, (CultureInfo)formatProvider);
+			var formatInfo = new AngleAndLengthFormatInfo(AngleUnit.Degree, LengthUnit.Meter, false, (CultureInfo)formatProvider);
 			// The geodesic itself is the only argument, wrapped in a format item built around the
 			// caller's format string, so formatting is resolved by the format info object.
 			return string.Format((IFormatProvider)formatInfo, d.gk(-88285958) + format + d.gk(-88285968), this);

@@ -500,11 +500,22 @@ namespace ZalriVia.Geodesy
 
 		BU9V4 = 8714,
 
+		GeocentricTranslationFile = 8727,
+
 		/// <summary>
-		/// This is the last member and has no trailing comma. Any member added after it needs a
-		/// comma here.
+		/// Identifiers of the coordinate reference systems an operation refers to, and the kinds of
+		/// a scale parameter. The registry gives them no code, so they are numbered from 30001;
+		/// CoordinateOperationBase writes codes truncated to 16 bits, which these fit.
 		/// </summary>
-		GeocentricTranslationFile = 8727
+		HorizontalCrsSpatialReferenceId = 30001,
+		VerticalCrsSpatialReferenceId = 30002,
+		SourceCrsSpatialReferenceId = 30003,
+		TargetCrsSpatialReferenceId = 30004,
+		PoleOfRotationSpatialReferenceId = 30005,
+		GeocentricTranslationsSpatialReferenceId = 30006,
+		Normal = 30007,
+		Inverse = 30008,
+		Standard = 30009
 
 		#endregion
 	}

@@ -80,7 +80,7 @@ namespace ZalriVia.Geodesy
 								case EllipsoidParameter.SpatialReferenceId: return parameterDescription.Name;
 								case EllipsoidParameter.SemiMajorAxis:
 								case EllipsoidParameter.InverseFlattening:
-									return EllipsoidParameterInformation.MnemonicAndName[parameterDescription.Parameter]
+									return EllipsoidParameterInformation.GetNames()[parameterDescription.Parameter]
 										+ " (" + parameterDescription.Symbol + ")";
 								// Any new ellipsoid parameter must get a case here, otherwise the
 								// NameAndSymbol pattern throws for it.
@@ -110,7 +110,7 @@ namespace ZalriVia.Geodesy
 					// A known kind keeps the entry's own symbol; with an unknown kind, only the
 					// identifier parameters keep it, and all other parameters take their
 					// description from the parameter alone.
-					if(operationParameter.Kind != ParameterKind.Unknown)
+					if(operationParameter.Kind != ParameterKind.Undefined)
 						{ parameterInformation = new CoordinateOperationParameterInformation(operationParameter.Parameter, operationParameter.Kind, operationParameter.Symbol); }
 					else
 						{

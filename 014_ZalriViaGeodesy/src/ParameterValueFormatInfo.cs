@@ -120,7 +120,7 @@ namespace ZalriVia.Geodesy
 			switch(arg)
 			{
 				case EllipsoidParameterEntry parameter:
-					switch(EllipsoidParameterInformation.Kind[parameter.Parameter])
+					switch(EllipsoidParameterInformation.GetKinds()[parameter.Parameter])
 					{
 						case ParameterKind.Length:
 							result = String.Format(new LengthFormatInfo(LengthUnit, culture), "{0:" + LengthFormat + "}", parameter.Value); break;
@@ -138,7 +138,7 @@ namespace ZalriVia.Geodesy
 					CoordinateOperationParameterInformation parameterInformation;
 					// The same rule as in ParameterFormatInfo decides which parameters keep the
 					// entry's own kind and symbol.
-					if(parameter.Kind != ParameterKind.Unknown) { parameterInformation = new CoordinateOperationParameterInformation(parameter.Parameter, parameter.Kind, parameter.Symbol); }
+					if(parameter.Kind != ParameterKind.Undefined) { parameterInformation = new CoordinateOperationParameterInformation(parameter.Parameter, parameter.Kind, parameter.Symbol); }
 					else
 						{
 							switch(parameter.Parameter)

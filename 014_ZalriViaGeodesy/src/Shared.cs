@@ -317,6 +317,20 @@ namespace ZalriVia.Geodesy
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     private System.Globalization.CultureInfo culture;
 
+    /// <summary>
+    /// Lengths in meters, as decimals.
+    /// </summary>
+    public LengthFormatInfo(System.Globalization.CultureInfo culture) : this(LengthUnit.Meter, false, culture)
+    {
+    }
+
+    /// <summary>
+    /// Lengths as decimals.
+    /// </summary>
+    public LengthFormatInfo(LengthUnit unit, System.Globalization.CultureInfo culture) : this(unit, false, culture)
+    {
+    }
+
     public LengthFormatInfo(LengthUnit unit, bool fraction, System.Globalization.CultureInfo culture)
     {
       this.Unit = unit;

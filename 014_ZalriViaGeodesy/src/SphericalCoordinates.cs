@@ -139,7 +139,7 @@ namespace ZalriVia.Geodesy
 
             // As in the other formatters, the provider is cast to CultureInfo, so a provider of
             // any other kind throws InvalidCastException.
-            var info = new AngleAndLengthFormatInfo(angleUnit, lengthUnit, decimalSeparators: false, culture: (CultureInfo)formatProvider);
+            var info = new AngleAndLengthFormatInfo(angleUnit, lengthUnit, fraction: false, culture: (CultureInfo)formatProvider);
             // The whole instance is passed as the argument, so it is the custom formatter that
             // lays out the three values.
             string strCoord = string.Format(info, string.Concat("{0:", format, "}"), this);

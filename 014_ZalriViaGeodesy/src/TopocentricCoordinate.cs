@@ -37,9 +37,9 @@ namespace ZalriVia.Geodesy
             get
             {
                 var self = this;
-                // Value is the stored number times the factor of its unit. RawValue is the number
+                // Value is the stored number converted from its unit to meters. RawValue is the number
                 // exactly as stored, with no conversion.
-                return self.RawValue() * Length.unitsToFactors[self.Unit];
+                return Length.ToMeter(self.RawValue(), self.Unit);
             }
         }
 
@@ -84,9 +84,14 @@ namespace ZalriVia.Geodesy
             get
             {
                 ref readonly TopocentricCoordinate self = ref this;
-                return LengthFormatInfo.unitsToSymbols[self.Unit];
+                return LengthFormatInfo.UnitAbbreviations[self.Unit];
             }
         }
+
+        /// <summary>
+        /// The coordinate as a <see cref="Length"/>, that is in meters.
+        /// </summary>
+        internal Length ToLength() => new Length(RawValue(), Unit);
 
         internal double RawValue()
         {

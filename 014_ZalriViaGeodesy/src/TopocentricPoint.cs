@@ -73,6 +73,26 @@ namespace ZalriVia.Geodesy
             _abbreviations = new List<string>(new[] { Messages.E, Messages.N, Messages.H });
         }
 
+		/// <summary>
+		/// A point with default axes whose values are given, and kept, in <paramref name="unit"/>.
+		/// </summary>
+		public TopocentricPoint(double easting, double northing, double height, LengthUnit unit)
+		{
+			this.easting = easting;
+			this.northing = northing;
+			this.height = height;
+			this.unit = unit;
+			_axes = new List<TopocentricAxis>(new[] { TopocentricAxis.Easting, TopocentricAxis.Northing, TopocentricAxis.Height });
+			_abbreviations = new List<string>(new[] { Messages.E, Messages.N, Messages.H });
+		}
+
+		/// <summary>
+		/// A 2D point in meters: the height stays NaN.
+		/// </summary>
+		public TopocentricPoint(Length easting, Length northing) : this(easting, northing, (Length)double.NaN)
+		{
+		}
+
 		public TopocentricPoint(double easting, double northing, double height, TopocentricSystemParameters parameters)
 		{
 			this.easting = easting;
