@@ -14,10 +14,10 @@ namespace ZalriVia.Geodesy.Wkt
         /// <param name="nodeContext">
         /// The node context.
         /// </param>
-        internal AngleUnitToken(WktNodeContext nodeContext)
+        internal AngleUnitToken(WktElement nodeContext)
             : base(nodeContext)
         {
-            switch (nodeContext.Keyword)
+            switch (nodeContext.Keyword())
             {
                 case "ANGLEUNIT":
                 case "UNIT":
@@ -29,7 +29,7 @@ namespace ZalriVia.Geodesy.Wkt
         }
 
         /// <inheritdoc />
-        public override ICollection<IdentifierToken> Identifiers => WktNodeParser.GetIdentifiers(this.GetNodeContext(), 2);
+        public override ICollection<IdentifierToken> Identifiers => WktParser.ParseIdentifiers(this.GetNode(), 2);
 
         /// <inheritdoc />
         public double ConversionFactor
@@ -41,15 +41,15 @@ namespace ZalriVia.Geodesy.Wkt
                 double result = os_initialization_value;
 
                 bool isParsed;
-                WktNodeContext context = this.GetNodeContext();
+                WktElement context = this.GetNode();
                 bool parseResult;
 
                 // The factor is the second node parameter. Parsing uses the invariant culture so a
                 // period is always the decimal point.
-                if (context.Parameters.Length > 1)
+                if (context.Arguments().Length > 1)
                 {
-                    context = this.GetNodeContext();
-                    parseResult = double.TryParse(context.Parameters[1], NumberStyles.Float, CultureInfo.InvariantCulture, out result);
+                    context = this.GetNode();
+                    parseResult = double.TryParse(context.Arguments()[1], NumberStyles.Float, CultureInfo.InvariantCulture, out result);
                 }
                 else
                 {

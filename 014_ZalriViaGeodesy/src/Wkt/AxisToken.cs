@@ -14,11 +14,11 @@ namespace ZalriVia.Geodesy.Wkt
         /// <param name="nodeContext">
         /// The node context.
         /// </param>
-        internal AxisToken(WktNodeContext nodeContext)
+        internal AxisToken(WktElement nodeContext)
             : base(nodeContext)
         {
             // Matches the keyword case-sensitively, so only "AXIS" in upper case is accepted.
-            if (!string.Equals(nodeContext.Keyword, "AXIS", StringComparison.Ordinal))
+            if (!string.Equals(nodeContext.Keyword(), "AXIS", StringComparison.Ordinal))
             {
                 throw new TokenNotFoundException("AXIS");
             }
@@ -38,7 +38,7 @@ namespace ZalriVia.Geodesy.Wkt
 
                 // With fewer than two parameters there is no direction, so Unspecified is
                 // returned.
-                if (this.GetNodeContext().Parameters.Length < 2)
+                if (this.GetNode().Arguments().Length < 2)
                 {
                     os_statement_value = AxisDirection.Unspecified;
                 }
@@ -46,7 +46,7 @@ namespace ZalriVia.Geodesy.Wkt
                 {
                     // The direction is the second parameter. It is compared after upper-casing, so
                     // any case matches.
-                    switch (this.GetNodeContext().Parameters[1].ToUpperInvariant())
+                    switch (this.GetNode().Arguments()[1].ToUpperInvariant())
                     {
                         case "NORTH":
                             direction = AxisDirection.North;
@@ -214,6 +214,6 @@ namespace ZalriVia.Geodesy.Wkt
         }
 
         /// <inheritdoc />
-        public OrderToken Order => !(this.GetNodeContext().Parameters.Length > 2) ? null : new OrderToken(WktNodeParser.Parse(this.GetNodeContext().Parameters[2]));
+        public OrderToken Order => !(this.GetNode().Arguments().Length > 2) ? null : new OrderToken(WktNodeParser.Parse(this.GetNode().Arguments()[2]));
     }
 }

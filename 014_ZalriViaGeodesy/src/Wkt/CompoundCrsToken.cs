@@ -14,10 +14,10 @@ namespace ZalriVia.Geodesy.Wkt
         /// <param name="nodeContext">
         /// The node context.
         /// </param>
-        internal CompoundCrsToken(WktNodeContext nodeContext)
+        internal CompoundCrsToken(WktElement nodeContext)
             : base(nodeContext)
         {
-            if (!string.Equals(nodeContext.Keyword, "COMPOUNDCRS", StringComparison.Ordinal))
+            if (!string.Equals(nodeContext.Keyword(), "COMPOUNDCRS", StringComparison.Ordinal))
             {
                 throw new TokenNotFoundException("COMPOUNDCRS");
             }
@@ -37,9 +37,9 @@ namespace ZalriVia.Geodesy.Wkt
 
                 // Starts at index 1, which skips the first parameter, read by Name. Each of the
                 // following parameters is parsed as its own node.
-                for (int index = 1; index < this.GetNodeContext().Parameters.Length; index++)
+                for (int index = 1; index < this.GetNode().Arguments().Length; index++)
                 {
-                    WktNodeContext context = WktNodeParser.Parse(this.GetNodeContext().Parameters[index]);
+                    WktElement context = WktNodeParser.Parse(this.GetNode().Arguments()[index]);
 
                     // Only PROJCRS and VERTCRS children are returned. Any other keyword is skipped
                     // without an error, so the result can be empty.

@@ -11,12 +11,12 @@ namespace ZalriVia.Geodesy.Wkt
   /// </summary>
   public sealed class ConversionToken : TokenBase
   {
-    internal ConversionToken(WktNode node)
+    internal ConversionToken(WktElement node)
       : base(node)
     {
       // The constructor rejects any node whose keyword is not the conversion keyword, so every
       // getter may assume the shape.
-      if (node.GetKeyword() != StringResources.Get(-88321591))
+      if (node.Keyword() != StringResources.Get(-88321591))
       {
         throw new TokenNotFoundException(StringResources.Get(-88321591));
       }
@@ -35,18 +35,18 @@ namespace ZalriVia.Geodesy.Wkt
     {
       get
       {
-        if (GetNode().GetArguments().Length < 2)
+        if (GetNode().Arguments().Length < 2)
         {
           return null;
         }
         // Starts at 1 to skip the name; the first child with either method keyword wins and later
         // ones are ignored.
-        for (int i = 1; i < GetNode().GetArguments().Length; i += 1)
+        for (int i = 1; i < GetNode().Arguments().Length; i += 1)
         {
           var node = GetNode();
-          var child = WktParser.ParseNode(node.GetArguments()[i]);
+          var child = WktParser.ParseElement(node.Arguments()[i]);
           MethodToken method;
-          var keyword = child.GetKeyword();
+          var keyword = child.Keyword();
           if (keyword == StringResources.Get(-88321576) || keyword == StringResources.Get(-88321561))
           {
             method = new MethodToken(child);
@@ -73,15 +73,15 @@ namespace ZalriVia.Geodesy.Wkt
       get
       {
         var parameters = new List<ParameterToken>();
-        if (GetNode().GetArguments().Length <= 2)
+        if (GetNode().Arguments().Length <= 2)
         {
           return parameters;
         }
-        for (int i = 2; i < GetNode().GetArguments().Length; i += 1)
+        for (int i = 2; i < GetNode().Arguments().Length; i += 1)
         {
           var node = GetNode();
-          var child = WktParser.ParseNode(node.GetArguments()[i]);
-          if (child.GetKeyword() == StringResources.Get(-88321542))
+          var child = WktParser.ParseElement(node.Arguments()[i]);
+          if (child.Keyword() == StringResources.Get(-88321542))
           {
             parameters.Add(new ParameterToken(child));
           }

@@ -10,10 +10,10 @@ namespace ZalriVia.Geodesy.Wkt
   /// </summary>
   public sealed class CoordinateSystemToken : TokenBase
   {
-    internal CoordinateSystemToken(WktNode node)
+    internal CoordinateSystemToken(WktElement node)
       : base(node)
     {
-      if (node.GetKeyword() != StringResources.Get(-88321654))
+      if (node.Keyword() != StringResources.Get(-88321654))
       {
         throw new TokenNotFoundException(StringResources.Get(-88320179));
       }
@@ -28,14 +28,14 @@ namespace ZalriVia.Geodesy.Wkt
     {
       // Upper-cased so the type check ignores case; no arguments gives an empty string, which
       // fails that check.
-      return GetNode().GetArguments().Length != 0 ? GetNode().GetArguments()[0].ToUpperInvariant() : string.Empty;
+      return GetNode().Arguments().Length != 0 ? GetNode().Arguments()[0].ToUpperInvariant() : string.Empty;
     }
 
     internal byte GetDimension()
     {
       byte dimension;
       // Yields 0 when the dimension is absent, not an integer, or outside 0 to 255.
-      var parsed = GetNode().GetArguments().Length > 1 && byte.TryParse(GetNode().GetArguments()[1], System.Globalization.NumberStyles.Integer, (System.IFormatProvider)System.Globalization.CultureInfo.InvariantCulture, out dimension);
+      var parsed = GetNode().Arguments().Length > 1 && byte.TryParse(GetNode().Arguments()[1], System.Globalization.NumberStyles.Integer, (System.IFormatProvider)System.Globalization.CultureInfo.InvariantCulture, out dimension);
       if (parsed)
       {
         return dimension;

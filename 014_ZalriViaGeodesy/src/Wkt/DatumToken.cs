@@ -6,10 +6,10 @@ namespace ZalriVia.Geodesy.Wkt
 
   public sealed class DatumToken : TokenBase
   {
-    internal DatumToken(WktNode node)
+    internal DatumToken(WktElement node)
       : base(node)
     {
-      if (node.GetKeyword() != StringResources.Get(-88321647))
+      if (node.Keyword() != StringResources.Get(-88321647))
       {
         throw new TokenNotFoundException(StringResources.Get(-88321647));
       }
@@ -30,7 +30,7 @@ namespace ZalriVia.Geodesy.Wkt
       {
         // Argument 1 is taken as the ellipsoid; a node with another keyword makes the
         // EllipsoidToken constructor throw.
-        return GetNode().GetArguments().Length <= 1 ? null : new EllipsoidToken(WktParser.ParseNode(GetNode().GetArguments()[1]));
+        return GetNode().Arguments().Length <= 1 ? null : new EllipsoidToken(WktParser.ParseElement(GetNode().Arguments()[1]));
       }
     }
 
@@ -40,8 +40,8 @@ namespace ZalriVia.Geodesy.Wkt
       {
         // The third argument is optional and may be another node, so null is returned unless its
         // keyword matches.
-        var present = GetNode().GetArguments().Length > 2 && (WktParser.ParseNode(GetNode().GetArguments()[2]).GetKeyword() == StringResources.Get(-88321627));
-        return present ? new ToWgs84Token(WktParser.ParseNode(GetNode().GetArguments()[2])) : null;
+        var present = GetNode().Arguments().Length > 2 && (WktParser.ParseElement(GetNode().Arguments()[2]).Keyword() == StringResources.Get(-88321627));
+        return present ? new ToWgs84Token(WktParser.ParseElement(GetNode().Arguments()[2])) : null;
       }
     }
   }

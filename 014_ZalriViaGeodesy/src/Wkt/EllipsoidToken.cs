@@ -6,10 +6,10 @@ namespace ZalriVia.Geodesy.Wkt
 
   public sealed class EllipsoidToken : TokenBase
   {
-    internal EllipsoidToken(WktNode node)
+    internal EllipsoidToken(WktElement node)
       : base(node)
     {
-      var keyword = node.GetKeyword();
+      var keyword = node.Keyword();
       // Either of two keywords is accepted for the ellipsoid node.
       if (keyword != StringResources.Get(-88321609) && keyword != StringResources.Get(-88321465))
       {
@@ -32,7 +32,7 @@ namespace ZalriVia.Geodesy.Wkt
       {
         // Identifier nodes are searched from argument 3 on, after name, semi-major axis and
         // inverse flattening.
-        return WktParser.GetIdentifiers(GetNode(), 3);
+        return WktParser.ParseIdentifiers(GetNode(), 3);
       }
     }
 
@@ -41,10 +41,10 @@ namespace ZalriVia.Geodesy.Wkt
       get
       {
         double value;
-        var missing = GetNode().GetArguments().Length < 2;
+        var missing = GetNode().Arguments().Length < 2;
         // NaN, not an exception, marks a missing or unparsable value; parsing is
         // culture-invariant, so "6378137.0" reads the same everywhere.
-        return missing ? double.NaN : (double.TryParse(GetNode().GetArguments()[1], System.Globalization.NumberStyles.Float, (System.IFormatProvider)System.Globalization.CultureInfo.InvariantCulture, out value) ? value : double.NaN);
+        return missing ? double.NaN : (double.TryParse(GetNode().Arguments()[1], System.Globalization.NumberStyles.Float, (System.IFormatProvider)System.Globalization.CultureInfo.InvariantCulture, out value) ? value : double.NaN);
       }
     }
 
@@ -53,8 +53,8 @@ namespace ZalriVia.Geodesy.Wkt
       get
       {
         double value;
-        var missing = GetNode().GetArguments().Length < 3;
-        return missing ? double.NaN : (double.TryParse(GetNode().GetArguments()[2], System.Globalization.NumberStyles.Float, (System.IFormatProvider)System.Globalization.CultureInfo.InvariantCulture, out value) ? value : double.NaN);
+        var missing = GetNode().Arguments().Length < 3;
+        return missing ? double.NaN : (double.TryParse(GetNode().Arguments()[2], System.Globalization.NumberStyles.Float, (System.IFormatProvider)System.Globalization.CultureInfo.InvariantCulture, out value) ? value : double.NaN);
       }
     }
 
@@ -64,7 +64,7 @@ namespace ZalriVia.Geodesy.Wkt
       {
         // Argument 3 is taken as the unit; a node with another keyword makes the constructor
         // throw.
-        return GetNode().GetArguments().Length <= 3 ? null : new LengthUnitToken(WktParser.ParseNode(GetNode().GetArguments()[3]));
+        return GetNode().Arguments().Length <= 3 ? null : new LengthUnitToken(WktParser.ParseElement(GetNode().Arguments()[3]));
       }
     }
 

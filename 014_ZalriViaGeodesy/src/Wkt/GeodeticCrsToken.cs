@@ -7,10 +7,10 @@ namespace ZalriVia.Geodesy.Wkt
 
   public sealed class GeodeticCrsToken : TokenBase, IToken, ICrsToken
   {
-    internal GeodeticCrsToken(WktNode node)
+    internal GeodeticCrsToken(WktElement node)
       : base(node)
     {
-      var keyword = node.GetKeyword();
+      var keyword = node.Keyword();
       // Either of two keywords is accepted for the geodetic system node.
       if (keyword != StringResources.Get(-88321448) && keyword != StringResources.Get(-88321429))
       {
@@ -31,7 +31,7 @@ namespace ZalriVia.Geodesy.Wkt
     {
       get
       {
-        return GetNode().GetArguments().Length <= 1 ? null : new DatumToken(WktParser.ParseNode(GetNode().GetArguments()[1]));
+        return GetNode().Arguments().Length <= 1 ? null : new DatumToken(WktParser.ParseElement(GetNode().Arguments()[1]));
       }
     }
 
@@ -39,7 +39,7 @@ namespace ZalriVia.Geodesy.Wkt
     {
       get
       {
-        return GetNode().GetArguments().Length <= 2 ? null : new PrimeMeridianToken(WktParser.ParseNode(GetNode().GetArguments()[2]));
+        return GetNode().Arguments().Length <= 2 ? null : new PrimeMeridianToken(WktParser.ParseElement(GetNode().Arguments()[2]));
       }
     }
 
@@ -47,7 +47,7 @@ namespace ZalriVia.Geodesy.Wkt
     {
       get
       {
-        return GetNode().GetArguments().Length <= 3 ? null : new AngleUnitToken(WktParser.ParseNode(GetNode().GetArguments()[3]));
+        return GetNode().Arguments().Length <= 3 ? null : new AngleUnitToken(WktParser.ParseElement(GetNode().Arguments()[3]));
       }
     }
 
@@ -59,17 +59,17 @@ namespace ZalriVia.Geodesy.Wkt
       get
       {
         var axes = new List<AxisToken>();
-        if (GetNode().GetArguments().Length <= 2)
+        if (GetNode().Arguments().Length <= 2)
         {
           return axes;
         }
         // Scanning starts at argument 2 and stops at the first non-axis node after at least one
         // axis, so axes must be consecutive.
-        for (int i = 2; i < GetNode().GetArguments().Length; i += 1)
+        for (int i = 2; i < GetNode().Arguments().Length; i += 1)
         {
           var node = GetNode();
-          var child = WktParser.ParseNode(node.GetArguments()[i]);
-          if (child.GetKeyword() == StringResources.Get(-88320179))
+          var child = WktParser.ParseElement(node.Arguments()[i]);
+          if (child.Keyword() == StringResources.Get(-88320179))
           {
             axes.Add(new AxisToken(child));
           }

@@ -8,10 +8,10 @@ namespace ZalriVia.Geodesy.Wkt
   /// </summary>
   public sealed class IdentifierToken : TokenBase
   {
-    internal IdentifierToken(WktNode node)
+    internal IdentifierToken(WktElement node)
       : base(node)
     {
-      if (node.GetKeyword() != StringResources.Get(-88308843))
+      if (node.Keyword() != StringResources.Get(-88308843))
       {
         throw new TokenNotFoundException(StringResources.Get(-88308843));
       }
@@ -30,7 +30,7 @@ namespace ZalriVia.Geodesy.Wkt
       get
       {
         // Quotes and spaces are stripped so a quoted code compares equal to a bare one.
-        return GetNode().GetArguments().Length < 2 ? string.Empty : GetNode().GetArguments()[1].Trim(new char[] { '"', ' ' });
+        return GetNode().Arguments().Length < 2 ? string.Empty : GetNode().Arguments()[1].Trim(new char[] { '"', ' ' });
       }
     }
 

@@ -9,10 +9,10 @@ namespace ZalriVia.Geodesy.Wkt
   /// </summary>
   public sealed class LengthUnitToken : TokenBase, IToken, IUnitToken
   {
-    internal LengthUnitToken(WktNode node)
+    internal LengthUnitToken(WktElement node)
       : base(node)
     {
-      var keyword = node.GetKeyword();
+      var keyword = node.Keyword();
       if (keyword != StringResources.Get(-88321525) && keyword != StringResources.Get(-88320328))
       {
         throw new TokenNotFoundException(StringResources.Get(-88321525));
@@ -24,7 +24,7 @@ namespace ZalriVia.Geodesy.Wkt
       get
       {
         // Identifier nodes are searched from argument 2, after the name and conversion factor.
-        return WktParser.GetIdentifiers(GetNode(), 2);
+        return WktParser.ParseIdentifiers(GetNode(), 2);
       }
     }
 
@@ -34,7 +34,7 @@ namespace ZalriVia.Geodesy.Wkt
       {
         double result;
         // NaN when the factor is missing or not a number, so callers must check before scaling.
-        var parsed = GetNode().GetArguments().Length > 1 && double.TryParse(GetNode().GetArguments()[1], System.Globalization.NumberStyles.Float, (System.IFormatProvider)System.Globalization.CultureInfo.InvariantCulture, out result);
+        var parsed = GetNode().Arguments().Length > 1 && double.TryParse(GetNode().Arguments()[1], System.Globalization.NumberStyles.Float, (System.IFormatProvider)System.Globalization.CultureInfo.InvariantCulture, out result);
         if (parsed)
         {
           return result;

@@ -9,10 +9,10 @@ namespace ZalriVia.Geodesy.Wkt
   /// </summary>
   public sealed class MethodToken : TokenBase
   {
-    internal MethodToken(WktNode node)
+    internal MethodToken(WktElement node)
       : base(node)
     {
-      var keyword = node.GetKeyword();
+      var keyword = node.Keyword();
       if (keyword != StringResources.Get(-88321561) && keyword != StringResources.Get(-88321576))
       {
         throw new TokenNotFoundException(StringResources.Get(-88321561));
@@ -24,7 +24,7 @@ namespace ZalriVia.Geodesy.Wkt
       get
       {
         // A node without arguments has no name to match and maps to Unknown.
-        if (GetNode().GetArguments().Length < 1)
+        if (GetNode().Arguments().Length < 1)
         {
           return CoordinateOperationMethod.Unknown;
         }
@@ -49,7 +49,7 @@ namespace ZalriVia.Geodesy.Wkt
 
         // Normalises the name before matching: quotes and spaces trimmed, upper-cased, underscores
         // turned into spaces, so "Transverse_Mercator" and "transverse mercator" compare alike.
-        var name = GetNode().GetArguments()[0].Trim(new char[] { '"', ' ' }).ToUpperInvariant().Replace('_', ' ');
+        var name = GetNode().Arguments()[0].Trim(new char[] { '"', ' ' }).ToUpperInvariant().Replace('_', ' ');
 
         // Each method is matched against several known spellings of its name; tests run in order
         // and the first match returns.
@@ -178,7 +178,7 @@ namespace ZalriVia.Geodesy.Wkt
       get
       {
         // Identifier nodes are searched from argument 1, right after the method name.
-        return WktParser.GetIdentifiers(GetNode(), 1);
+        return WktParser.ParseIdentifiers(GetNode(), 1);
       }
     }
 

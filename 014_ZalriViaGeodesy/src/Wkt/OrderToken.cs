@@ -6,10 +6,10 @@ namespace ZalriVia.Geodesy.Wkt
 
   public sealed class OrderToken : TokenBase
   {
-    internal OrderToken(WktNode node)
+    internal OrderToken(WktElement node)
       : base(node)
     {
-      if (node.GetKeyword() != StringResources.Get(-88322185))
+      if (node.Keyword() != StringResources.Get(-88322185))
       {
         throw new TokenNotFoundException(StringResources.Get(-88322185));
       }
@@ -22,7 +22,7 @@ namespace ZalriVia.Geodesy.Wkt
         byte result;
         // Yields 0 when the order is missing, not an integer, or outside 0 to 255, so 0 means
         // absent.
-        var parsed = GetNode().GetArguments().Length != 0 && byte.TryParse(GetNode().GetArguments()[0], System.Globalization.NumberStyles.Integer, (System.IFormatProvider)System.Globalization.CultureInfo.InvariantCulture, out result);
+        var parsed = GetNode().Arguments().Length != 0 && byte.TryParse(GetNode().Arguments()[0], System.Globalization.NumberStyles.Integer, (System.IFormatProvider)System.Globalization.CultureInfo.InvariantCulture, out result);
         if (parsed)
         {
           return result;

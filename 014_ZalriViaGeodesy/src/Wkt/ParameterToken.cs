@@ -14,9 +14,9 @@ namespace ZalriVia.Geodesy.Wkt
         /// Only a PARAMETER vector is accepted. Any other element name throws, so callers must
         /// check the name first if they are scanning mixed arguments.
         /// </summary>
-        internal ParameterToken(VectorToken y) : base(y)
+        internal ParameterToken(WktElement y) : base(y)
         {
-            if (y.Name != WktConsts.Parameter)
+            if (y.Keyword() != WktConsts.Parameter)
             {
                 throw new TokenNotFoundException(WktConsts.Parameter);
             }
@@ -33,7 +33,7 @@ namespace ZalriVia.Geodesy.Wkt
                 // The value is the second argument, parsed with the invariant culture. "0.9996"
                 // reads as 0.9996 even on a machine that uses a comma as the decimal separator. A
                 // missing or unparseable value gives NaN rather than an exception.
-                return this.Token.Args.Length > 1 && double.TryParse(this.Token.Args[1],
+                return this.GetNode().Arguments().Length > 1 && double.TryParse(this.GetNode().Arguments()[1],
                             NumberStyles.Float,
                             CultureInfo.InvariantCulture, out value)
                     ? value
@@ -50,21 +50,21 @@ namespace ZalriVia.Geodesy.Wkt
             {
                 // The unit, when present, is the third argument. With fewer than three arguments
                 // there is no unit, and the result is null.
-                if (this.Token.Args.Length < 3)
+                if (this.GetNode().Arguments().Length < 3)
                 {
                     return null;
                 }
 
-                var unitToken = this.Token.CreateChildToken(this.Token.Args[2]);
+                var unitToken = WktParser.ParseElement(this.GetNode().Arguments()[2]);
 
                 // Only angle, length and scale units are recognised. Any other element in the
                 // third position, including a generic UNIT, yields null. Each branch parses the
                 // argument again to build the unit token.
-                switch(unitToken.Name)
+                switch(unitToken.Keyword())
                 {
-                    case WktConsts.AngleUnit: return new AngleUnitToken(this.Token.CreateChildToken(this.Token.Args[2]));
-                    case WktConsts.LengthUnit: return new LengthUnitToken(this.Token.CreateChildToken(this.Token.Args[2]));
-                    case WktConsts.ScaleUnit: return new ScaleUnitToken(this.Token.CreateChildToken(this.Token.Args[2]));
+                    case WktConsts.AngleUnit: return new AngleUnitToken(WktParser.ParseElement(this.GetNode().Arguments()[2]));
+                    case WktConsts.LengthUnit: return new LengthUnitToken(WktParser.ParseElement(this.GetNode().Arguments()[2]));
+                    case WktConsts.ScaleUnit: return new ScaleUnitToken(WktParser.ParseElement(this.GetNode().Arguments()[2]));
                     default: return null;
                 }
             }
@@ -78,7 +78,7 @@ namespace ZalriVia.Geodesy.Wkt
             get
             {
                 // A parameter with no arguments has no name to match, so it maps to Unknown.
-                if (this.Token.Args.Length < 1)
+                if (this.GetNode().Arguments().Length < 1)
                 {
                     return CoordinateOperationParameter.Unknown;
                 }
@@ -87,7 +87,7 @@ namespace ZalriVia.Geodesy.Wkt
                 // trimmed, it is upper-cased invariantly, and underscores become spaces.
                 // "\"Latitude_of_origin\"" becomes "LATITUDE OF ORIGIN". Interior spaces and
                 // hyphens are kept as they are.
-                switch (this.Token.Args[0].Trim('\"', ' ').ToUpperInvariant().Replace('_', ' '))
+                switch (this.GetNode().Arguments()[0].Trim('\"', ' ').ToUpperInvariant().Replace('_', ' '))
                 {
                     // Several spellings map to one parameter, including British and American forms
                     // and short aliases. A new alias must be written in the normalised form: upper

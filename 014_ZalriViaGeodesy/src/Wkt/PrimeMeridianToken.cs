@@ -12,9 +12,9 @@ namespace ZalriVia.Geodesy.Wkt
         /// <summary>
         /// Only a PRIMEM vector is accepted; any other element name throws.
         /// </summary>
-        internal PrimeMeridianToken(VectorToken y) : base(y)
+        internal PrimeMeridianToken(WktElement y) : base(y)
         {
-            if (y.Name != WktConsts.PrimeMeridian)
+            if (y.Keyword() != WktConsts.PrimeMeridian)
             {
                 throw new TokenNotFoundException(WktConsts.PrimeMeridian);
             }
@@ -32,7 +32,7 @@ namespace ZalriVia.Geodesy.Wkt
                 // The offset is the second argument, parsed with the invariant culture. It is NaN
                 // when absent or unparseable, so callers must test for NaN rather than assume
                 // zero.
-                return (this.Token.Args.Length > 1 && double.TryParse(this.Token.Args[1],
+                return (this.GetNode().Arguments().Length > 1 && double.TryParse(this.GetNode().Arguments()[1],
                             NumberStyles.Float,
                             CultureInfo.InvariantCulture, out ret))
                     ? ret

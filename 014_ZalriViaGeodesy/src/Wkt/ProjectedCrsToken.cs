@@ -11,12 +11,12 @@ namespace ZalriVia.Geodesy.Wkt
     /// </summary>
     public sealed class ProjectedCrsToken : TokenBase, IToken, ICrsToken
     {
-        internal ProjectedCrsToken(VectorToken y) : base(y)
+        internal ProjectedCrsToken(WktElement y) : base(y)
         {
             // Two element names are accepted. Only the PROJCS form checks that the coordinate
             // system dimension equals the number of AXIS elements, and a mismatch throws
             // NotSupportedException.
-            switch (y.Name)
+            switch (y.Keyword())
             {
                 case WktConsts.ProjCrs: break;
                 case WktConsts.Projection:
@@ -44,10 +44,10 @@ namespace ZalriVia.Geodesy.Wkt
         {
             get
             {
-                var baseGeodeticCrsToken = this.Token.CreateChildToken(this.Token.Args[1]);
-                return baseGeodeticCrsToken.Name == WktConsts.BaseGeodCrs
+                var baseGeodeticCrsToken = WktParser.ParseElement(this.GetNode().Arguments()[1]);
+                return baseGeodeticCrsToken.Keyword() == WktConsts.BaseGeodCrs
                     ? null
-                    : this.Token.Args.Length > 1
+                    : this.GetNode().Arguments().Length > 1
                         ? new GeodeticCrsToken(baseGeodeticCrsToken) : null;
             }
         }
@@ -56,10 +56,10 @@ namespace ZalriVia.Geodesy.Wkt
         /// Gets the conversion
         /// </summary>
         public ConversionToken Conversion =>
-            this.Token.Args.Length <= 2
+            this.GetNode().Arguments().Length <= 2
                 ? null
-                : this.Token.CreateChildToken(this.Token.Args[2]) is var vectorToken
-                  && vectorToken.Name == WktConsts.Conversion
+                : WktParser.ParseElement(this.GetNode().Arguments()[2]) is var vectorToken
+                  && vectorToken.Keyword() == WktConsts.Conversion
                     ? new ConversionToken(vectorToken)
                     : null;
 
@@ -67,10 +67,10 @@ namespace ZalriVia.Geodesy.Wkt
         /// Gets the coordinate system for this <see cref="ProjectedCrsToken"/> 
         /// </summary>
         public CoordinateSystemToken CoordinateSystem =>
-            this.Token.Args.Length <= 3
+            this.GetNode().Arguments().Length <= 3
                 ? null
-                : this.Token.CreateChildToken(this.Token.Args[3]) is var vectorToken
-                  && vectorToken.Name == WktConsts.Cs
+                : WktParser.ParseElement(this.GetNode().Arguments()[3]) is var vectorToken
+                  && vectorToken.Keyword() == WktConsts.Cs
                     ? new CoordinateSystemToken(vectorToken)
                     : null;
 
@@ -83,10 +83,10 @@ namespace ZalriVia.Geodesy.Wkt
             {
                 // The search starts at the third argument and the first METHOD element found is
                 // returned. Elements after it are not examined.
-                for (var i = 2; i < this.Token.Args.Length; i++)
+                for (var i = 2; i < this.GetNode().Arguments().Length; i++)
                 {
-                    var argVectorToken = this.Token.CreateChildToken(this.Token.Args[i]);
-                    var methodToken = argVectorToken.Name == WktConsts.Method
+                    var argVectorToken = WktParser.ParseElement(this.GetNode().Arguments()[i]);
+                    var methodToken = argVectorToken.Keyword() == WktConsts.Method
                         ? new MethodToken(argVectorToken) : null;
                     if (methodToken != null)
                     {
@@ -106,7 +106,7 @@ namespace ZalriVia.Geodesy.Wkt
             get
             {
                 var ret = new List<ParameterToken>();
-                if (this.Token.Args.Length <= 2)
+                if (this.GetNode().Arguments().Length <= 2)
                 {
                     return ret;
                 }
@@ -114,10 +114,10 @@ namespace ZalriVia.Geodesy.Wkt
                 // Parameters are collected as one contiguous run. Non-parameter elements before
                 // the first PARAMETER are skipped. The first non-parameter after the run ends the
                 // search, so any PARAMETER elements further on are not returned.
-                for (var i = 2; i < this.Token.Args.Length; i++)
+                for (var i = 2; i < this.GetNode().Arguments().Length; i++)
                 {
-                    var vectorToken = this.Token.CreateChildToken(this.Token.Args[i]);
-                    if (vectorToken.Name == WktConsts.Parameter)
+                    var vectorToken = WktParser.ParseElement(this.GetNode().Arguments()[i]);
+                    if (vectorToken.Keyword() == WktConsts.Parameter)
                     {
                         ret.Add(new ParameterToken(vectorToken));
                     }
@@ -138,17 +138,17 @@ namespace ZalriVia.Geodesy.Wkt
         {
             get
             {
-                if (this.Token.Args.Length <= 2)
+                if (this.GetNode().Arguments().Length <= 2)
                 {
                     return null;
                 }
 
                 // The first LENGTHUNIT or UNIT element from the third argument onward is taken. A
                 // generic UNIT is read as a length unit here.
-                for (var i = 2; i < this.Token.Args.Length; i++)
+                for (var i = 2; i < this.GetNode().Arguments().Length; i++)
                 {
-                    var vectorToken = this.Token.CreateChildToken(this.Token.Args[i]);
-                    switch (vectorToken.Name)
+                    var vectorToken = WktParser.ParseElement(this.GetNode().Arguments()[i]);
+                    switch (vectorToken.Keyword())
                     {
                         case WktConsts.LengthUnit:
                         case WktConsts.Unit:
@@ -168,17 +168,17 @@ namespace ZalriVia.Geodesy.Wkt
             get
             {
                 var ret = new List<AxisToken>();
-                if (this.Token.Args.Length <= 2)
+                if (this.GetNode().Arguments().Length <= 2)
                 {
                     return ret;
                 }
 
                 // Axes follow the same contiguous-run rule as parameters. The first non-AXIS
                 // element after the run stops the collection.
-                for (var i = 2; i < this.Token.Args.Length; i++)
+                for (var i = 2; i < this.GetNode().Arguments().Length; i++)
                 {
-                    var vectorToken = this.Token.CreateChildToken(this.Token.Args[i]);
-                    if (vectorToken.Name == WktConsts.Axis)
+                    var vectorToken = WktParser.ParseElement(this.GetNode().Arguments()[i]);
+                    if (vectorToken.Keyword() == WktConsts.Axis)
                     {
                         ret.Add(new AxisToken(vectorToken));
                     }
@@ -196,6 +196,6 @@ namespace ZalriVia.Geodesy.Wkt
         /// Gets the identifiers that identify this <see cref="ProjectedCrsToken"/>
         /// </summary>
         public override ICollection<IdentifierToken> Identifiers =>
-            this.Token.GetIdentifiers(5);
+            WktParser.ParseIdentifiers(this.GetNode(), 5);
     }
 }

@@ -9,11 +9,11 @@ namespace ZalriVia.Geodesy.Wkt
     /// </summary>
     public sealed class ScaleUnitToken : TokenBase, IUnitToken
     {
-        internal ScaleUnitToken(VectorToken y) : base(y)
+        internal ScaleUnitToken(WktElement y) : base(y)
         {
             // A generic UNIT is accepted as well as SCALEUNIT. This lets the same token serve both
             // element forms.
-            switch (y.Name)
+            switch (y.Keyword())
             {
                 case WktConsts.ScaleUnit:
                 case WktConsts.Unit: break;
@@ -31,7 +31,7 @@ namespace ZalriVia.Geodesy.Wkt
                 double ret;
                 // The conversion factor is the second argument, parsed with the invariant culture.
                 // A missing or unparseable factor gives NaN.
-                return (this.Token.Args.Length > 1 && double.TryParse(this.Token.Args[1],
+                return (this.GetNode().Arguments().Length > 1 && double.TryParse(this.GetNode().Arguments()[1],
                             NumberStyles.Float,
                             CultureInfo.InvariantCulture, out ret))
                     ? ret
@@ -43,6 +43,6 @@ namespace ZalriVia.Geodesy.Wkt
         /// Gets the identifiers that identify this unit
         /// </summary>
         public override ICollection<IdentifierToken> Identifiers =>
-            this.Token.GetIdentifiers(2);
+            WktParser.ParseIdentifiers(this.GetNode(), 2);
     }
 }

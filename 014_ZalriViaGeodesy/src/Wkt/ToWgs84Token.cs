@@ -7,10 +7,10 @@ namespace ZalriVia.Geodesy.Wkt
     /// </summary>
     public sealed class ToWgs84Token : TokenBase
     {
-        internal ToWgs84Token(VectorToken y) : base(y)
+        internal ToWgs84Token(WktElement y) : base(y)
         {
             // Only a TOWGS84 vector is accepted; any other element name throws.
-            if (y.Name != WktConsts.ToWgs84)
+            if (y.Keyword() != WktConsts.ToWgs84)
             {
                 throw new TokenNotFoundException(WktConsts.ToWgs84);
             }
@@ -26,26 +26,26 @@ namespace ZalriVia.Geodesy.Wkt
                 // All seven leading arguments must be present and parse as invariant-culture
                 // numbers. If any one fails, none of the values are used and the default value is
                 // returned.
-                if (this.Token.Args.Length > 6
-                    && double.TryParse(this.Token.Args[0], System.Globalization.NumberStyles.Float,
+                if (this.GetNode().Arguments().Length > 6
+                    && double.TryParse(this.GetNode().Arguments()[0], System.Globalization.NumberStyles.Float,
                                     System.Globalization.CultureInfo.InvariantCulture,
                                     out var arg0)
-                    && double.TryParse(this.Token.Args[1], System.Globalization.NumberStyles.Float,
+                    && double.TryParse(this.GetNode().Arguments()[1], System.Globalization.NumberStyles.Float,
                                     System.Globalization.CultureInfo.InvariantCulture,
                                     out var arg1)
-                    && double.TryParse(this.Token.Args[2], System.Globalization.NumberStyles.Float,
+                    && double.TryParse(this.GetNode().Arguments()[2], System.Globalization.NumberStyles.Float,
                                     System.Globalization.CultureInfo.InvariantCulture,
                                     out var arg2)
-                    && double.TryParse(this.Token.Args[3], System.Globalization.NumberStyles.Float,
+                    && double.TryParse(this.GetNode().Arguments()[3], System.Globalization.NumberStyles.Float,
                                     System.Globalization.CultureInfo.InvariantCulture,
                                     out var arg3)
-                    && double.TryParse(this.Token.Args[4], System.Globalization.NumberStyles.Float,
+                    && double.TryParse(this.GetNode().Arguments()[4], System.Globalization.NumberStyles.Float,
                                     System.Globalization.CultureInfo.InvariantCulture,
                                     out var arg4)
-                    && double.TryParse(this.Token.Args[5], System.Globalization.NumberStyles.Float,
+                    && double.TryParse(this.GetNode().Arguments()[5], System.Globalization.NumberStyles.Float,
                                     System.Globalization.CultureInfo.InvariantCulture,
                                     out var arg5)
-                    && double.TryParse(this.Token.Args[6], System.Globalization.NumberStyles.Float,
+                    && double.TryParse(this.GetNode().Arguments()[6], System.Globalization.NumberStyles.Float,
                                     System.Globalization.CultureInfo.InvariantCulture,
                                     out var arg6))
                 {
