@@ -110,6 +110,29 @@ namespace ZalriVia.Geodesy
         /// </summary>
         public double Ordinate => Latitude;
 
+        /// <summary>
+        /// Latitude 0 counts as north.
+        /// </summary>
+        public bool IsNorthernHemisphere => Latitude >= 0d;
+
+        /// <summary>
+        /// Longitude 0 counts as east.
+        /// </summary>
+        public bool IsEasternHemisphere => Longitude >= 0d;
+
+        public bool IsNorthPole => Math.Abs(Latitude - Math.PI / 2d) < 1e-12;
+
+        public bool IsSouthPole => Math.Abs(Latitude + Math.PI / 2d) < 1e-12;
+
+        /// <summary>
+        /// The same point with its longitude brought into [-pi, pi).
+        /// </summary>
+        public GeographicPoint Shorten()
+        {
+            var longitude = Longitude - 2d * Math.PI * Math.Floor((Longitude + Math.PI) / (2d * Math.PI));
+            return new GeographicPoint(Latitude, longitude, Altitude, Epoch, LongitudeFirst, AltitudeIsDepth);
+        }
+
         public static bool operator ==(GeographicPoint left, GeographicPoint right)
         {
             // The casts to object keep the null checks from calling this operator again.

@@ -65,16 +65,16 @@ namespace ZalriVia.Geodesy.GeocentricTransformations
                 // brw() values. The Molodensky-Badekas variants follow the same rule.
                 case CoordinateOperationMethod.MolodenskyBadekasPositionVectorTransformation:
                 case CoordinateOperationMethod.PositionVectorTransformation:
-                    rotationX = parameters.brw().X;
-                    rotationY = parameters.brw().Y;
-                    rotationZ = parameters.brw().Z;
+                    rotationX = parameters.Rotation.X;
+                    rotationY = parameters.Rotation.Y;
+                    rotationZ = parameters.Rotation.Z;
                     break;
 
                 case CoordinateOperationMethod.CoordinateFrameRotation:
                 case CoordinateOperationMethod.MolodenskyBadekasCoordinateFrameRotation:
-                    rotationX = -parameters.brw().X;
-                    rotationY = -parameters.brw().Y;
-                    rotationZ = -parameters.brw().Z;
+                    rotationX = -parameters.Rotation.X;
+                    rotationY = -parameters.Rotation.Y;
+                    rotationZ = -parameters.Rotation.Z;
                     break;
             }
 
@@ -86,27 +86,27 @@ namespace ZalriVia.Geodesy.GeocentricTransformations
                 // This is a pure shift: (100, 200, 300) with bru() = (1, 2, 3) gives (101, 202,
                 // 303).
                 case CoordinateOperationMethod.GeocentricTranslations:
-                    x1 = point.X + parameters.bru().X;
-                    y1 = point.Y + parameters.bru().Y;
-                    z1 = point.Z + parameters.bru().Z;
+                    x1 = point.X + parameters.Translation.X;
+                    y1 = point.Y + parameters.Translation.Y;
+                    z1 = point.Z + parameters.Translation.Z;
                     break;
 
                 // Linear form with rows (1, −rZ, rY), (rZ, 1, −rX) and (−rY, rX, 1). The result is
                 // multiplied by brv() and then shifted by bru().
                 case CoordinateOperationMethod.CoordinateFrameRotation:
                 case CoordinateOperationMethod.PositionVectorTransformation:
-                    x1 = parameters.bru().X + parameters.brv() * (point.X - rotationZ * point.Y + rotationY * point.Z);
-                    y1 = parameters.bru().Y + parameters.brv() * (rotationZ * point.X + point.Y - rotationX * point.Z);
-                    z1 = parameters.bru().Z + parameters.brv() * (-rotationY * point.X + rotationX * point.Y + point.Z);
+                    x1 = parameters.Translation.X + parameters.ScaleDifference * (point.X - rotationZ * point.Y + rotationY * point.Z);
+                    y1 = parameters.Translation.Y + parameters.ScaleDifference * (rotationZ * point.X + point.Y - rotationX * point.Z);
+                    z1 = parameters.Translation.Z + parameters.ScaleDifference * (-rotationY * point.X + rotationX * point.Y + point.Z);
                     break;
 
                 // Same linear form, applied to the offset of the point from brx() and then moved
                 // back by brx(). With brx() at the origin this reduces to the case above.
                 case CoordinateOperationMethod.MolodenskyBadekasCoordinateFrameRotation:
                 case CoordinateOperationMethod.MolodenskyBadekasPositionVectorTransformation:
-                    x1 = parameters.brx().X + parameters.bru().X + parameters.brv() * (point.X - parameters.brx().X - rotationZ * (point.Y - parameters.brx().Y) + rotationY * (point.Z - parameters.brx().Z));
-                    y1 = parameters.brx().Y + parameters.bru().Y + parameters.brv() * (rotationZ * (point.X - parameters.brx().X) + (point.Y - parameters.brx().Y) - rotationX * (point.Z - parameters.brx().Z));
-                    z1 = parameters.brx().Z + parameters.bru().Z + parameters.brv() * (-rotationY * (point.X - parameters.brx().X) + rotationX * (point.Y - parameters.brx().Y) + (point.Z - parameters.brx().Z));
+                    x1 = parameters.PivotPoint.X + parameters.Translation.X + parameters.ScaleDifference * (point.X - parameters.PivotPoint.X - rotationZ * (point.Y - parameters.PivotPoint.Y) + rotationY * (point.Z - parameters.PivotPoint.Z));
+                    y1 = parameters.PivotPoint.Y + parameters.Translation.Y + parameters.ScaleDifference * (rotationZ * (point.X - parameters.PivotPoint.X) + (point.Y - parameters.PivotPoint.Y) - rotationX * (point.Z - parameters.PivotPoint.Z));
+                    z1 = parameters.PivotPoint.Z + parameters.Translation.Z + parameters.ScaleDifference * (-rotationY * (point.X - parameters.PivotPoint.X) + rotationX * (point.Y - parameters.PivotPoint.Y) + (point.Z - parameters.PivotPoint.Z));
                     break;
             }
 
@@ -133,16 +133,16 @@ namespace ZalriVia.Geodesy.GeocentricTransformations
             {
                 case CoordinateOperationMethod.MolodenskyBadekasPositionVectorTransformation:
                 case CoordinateOperationMethod.PositionVectorTransformation:
-                    rotationX = -parameters.brw().X;
-                    rotationY = -parameters.brw().Y;
-                    rotationZ = -parameters.brw().Z;
+                    rotationX = -parameters.Rotation.X;
+                    rotationY = -parameters.Rotation.Y;
+                    rotationZ = -parameters.Rotation.Z;
                     break;
 
                 case CoordinateOperationMethod.CoordinateFrameRotation:
                 case CoordinateOperationMethod.MolodenskyBadekasCoordinateFrameRotation:
-                    rotationX = parameters.brw().X;
-                    rotationY = parameters.brw().Y;
-                    rotationZ = parameters.brw().Z;
+                    rotationX = parameters.Rotation.X;
+                    rotationY = parameters.Rotation.Y;
+                    rotationZ = parameters.Rotation.Z;
                     break;
             }
 
@@ -153,28 +153,28 @@ namespace ZalriVia.Geodesy.GeocentricTransformations
             {
                 case CoordinateOperationMethod.GeocentricTranslations:
                     // Exact inverse of the forward shift.
-                    x1 = point.X - parameters.bru().X;
-                    y1 = point.Y - parameters.bru().Y;
-                    z1 = point.Z - parameters.bru().Z;
+                    x1 = point.X - parameters.Translation.X;
+                    y1 = point.Y - parameters.Translation.Y;
+                    z1 = point.Z - parameters.Translation.Z;
                     break;
 
                 case CoordinateOperationMethod.CoordinateFrameRotation:
                 case CoordinateOperationMethod.PositionVectorTransformation:
                     // The shift is removed first, then the rotation, then the scale. If brv() is
                     // zero, every result is infinite or NaN.
-                    x1 = (point.X - parameters.bru().X - rotationZ * (point.Y - parameters.bru().Y) + rotationY * (point.Z - parameters.bru().Z)) / parameters.brv();
-                    y1 = (rotationZ * (point.X - parameters.bru().X) + (point.Y - parameters.bru().Y) - rotationX * (point.Z - parameters.bru().Z)) / parameters.brv();
-                    z1 = (-rotationY * (point.X - parameters.bru().X) + rotationX * (point.Y - parameters.bru().Y) + (point.Z - parameters.bru().Z)) / parameters.brv();
+                    x1 = (point.X - parameters.Translation.X - rotationZ * (point.Y - parameters.Translation.Y) + rotationY * (point.Z - parameters.Translation.Z)) / parameters.ScaleDifference;
+                    y1 = (rotationZ * (point.X - parameters.Translation.X) + (point.Y - parameters.Translation.Y) - rotationX * (point.Z - parameters.Translation.Z)) / parameters.ScaleDifference;
+                    z1 = (-rotationY * (point.X - parameters.Translation.X) + rotationX * (point.Y - parameters.Translation.Y) + (point.Z - parameters.Translation.Z)) / parameters.ScaleDifference;
                     break;
 
                 case CoordinateOperationMethod.MolodenskyBadekasCoordinateFrameRotation:
                 case CoordinateOperationMethod.MolodenskyBadekasPositionVectorTransformation:
                     // 2 − brv() matches 1 / brv() to first order. For example, brv() = 1.000001
                     // gives 0.999999, while 1 / brv() is about 0.999999000001.
-                    double scale = 2 - parameters.brv();
-                    x1 = parameters.brx().X - parameters.bru().X + scale * (point.X - parameters.brx().X - rotationZ * (point.Y - parameters.brx().Y) + rotationY * (point.Z - parameters.brx().Z));
-                    y1 = parameters.brx().Y - parameters.bru().Y + scale * (rotationZ * (point.X - parameters.brx().X) + (point.Y - parameters.brx().Y) - rotationX * (point.Z - parameters.brx().Z));
-                    z1 = parameters.brx().Z - parameters.bru().Z + scale * (-rotationY * (point.X - parameters.brx().X) + rotationX * (point.Y - parameters.brx().Y) + (point.Z - parameters.brx().Z));
+                    double scale = 2 - parameters.ScaleDifference;
+                    x1 = parameters.PivotPoint.X - parameters.Translation.X + scale * (point.X - parameters.PivotPoint.X - rotationZ * (point.Y - parameters.PivotPoint.Y) + rotationY * (point.Z - parameters.PivotPoint.Z));
+                    y1 = parameters.PivotPoint.Y - parameters.Translation.Y + scale * (rotationZ * (point.X - parameters.PivotPoint.X) + (point.Y - parameters.PivotPoint.Y) - rotationX * (point.Z - parameters.PivotPoint.Z));
+                    z1 = parameters.PivotPoint.Z - parameters.Translation.Z + scale * (-rotationY * (point.X - parameters.PivotPoint.X) + rotationX * (point.Y - parameters.PivotPoint.Y) + (point.Z - parameters.PivotPoint.Z));
                     break;
             }
 

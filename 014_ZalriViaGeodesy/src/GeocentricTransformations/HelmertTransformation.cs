@@ -45,15 +45,15 @@ namespace ZalriVia.Geodesy.GeocentricTransformations
             {
                 new double[1]
                 {
-                    parameters.bru().X
+                    parameters.Translation.X
                 },
                 new double[1]
                 {
-                    parameters.bru().Y
+                    parameters.Translation.Y
                 },
                 new double[1]
                 {
-                    parameters.bru().Z
+                    parameters.Translation.Z
                 }
             });
             // Math.Cos and Math.Sin take radians, so the brw() components are read as radians.
@@ -62,14 +62,14 @@ namespace ZalriVia.Geodesy.GeocentricTransformations
             {
                 new double[3]
                 {
-                    Math.Cos(parameters.brw().Z),
-                    Math.Sin(parameters.brw().Z),
+                    Math.Cos(parameters.Rotation.Z),
+                    Math.Sin(parameters.Rotation.Z),
                     0.0
                 },
                 new double[3]
                 {
-                    -Math.Sin(parameters.brw().Z),
-                    Math.Cos(parameters.brw().Z),
+                    -Math.Sin(parameters.Rotation.Z),
+                    Math.Cos(parameters.Rotation.Z),
                     0.0
                 },
                 new double[3]
@@ -85,9 +85,9 @@ namespace ZalriVia.Geodesy.GeocentricTransformations
             {
                 new double[3]
                 {
-                    Math.Cos(parameters.brw().Y),
+                    Math.Cos(parameters.Rotation.Y),
                     0.0,
-                    -Math.Sin(parameters.brw().Y)
+                    -Math.Sin(parameters.Rotation.Y)
                 },
                 new double[3]
                 {
@@ -97,9 +97,9 @@ namespace ZalriVia.Geodesy.GeocentricTransformations
                 },
                 new double[3]
                 {
-                    Math.Sin(parameters.brw().Y),
+                    Math.Sin(parameters.Rotation.Y),
                     0.0,
-                    Math.Cos(parameters.brw().Y)
+                    Math.Cos(parameters.Rotation.Y)
                 }
             });
             // Turns about the X axis by brw().X.
@@ -109,14 +109,14 @@ namespace ZalriVia.Geodesy.GeocentricTransformations
                 new double[3]
                 {
                     0.0,
-                    Math.Cos(parameters.brw().X),
-                    Math.Sin(parameters.brw().X)
+                    Math.Cos(parameters.Rotation.X),
+                    Math.Sin(parameters.Rotation.X)
                 },
                 new double[3]
                 {
                     0.0,
-                    -Math.Sin(parameters.brw().X),
-                    Math.Cos(parameters.brw().X)
+                    -Math.Sin(parameters.Rotation.X),
+                    Math.Cos(parameters.Rotation.X)
                 }
             });
             // The order of the arguments to Matrix.auy fixes the combined result: Z first, then Y,
@@ -132,10 +132,10 @@ namespace ZalriVia.Geodesy.GeocentricTransformations
 
             // brv() is applied after the method-specific step, so both methods are scaled the same
             // way.
-            this.forwardTranformationMatrix = Matrix.auy(parameters.brv(), this.forwardTranformationMatrix);
+            this.forwardTranformationMatrix = Matrix.auy(parameters.ScaleDifference, this.forwardTranformationMatrix);
             // The reverse matrix comes from the final scaled forward matrix and brv() squared. It
             // must therefore be built after the scaling above.
-            this.reverseTransformationMatrix = Matrix.auv(Matrix.ava(this.forwardTranformationMatrix), Math.Pow(parameters.brv(), 2.0));
+            this.reverseTransformationMatrix = Matrix.auv(Matrix.ava(this.forwardTranformationMatrix), Math.Pow(parameters.ScaleDifference, 2.0));
         }
 
         /// <summary>

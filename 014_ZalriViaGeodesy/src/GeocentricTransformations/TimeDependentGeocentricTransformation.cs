@@ -52,13 +52,13 @@ namespace ZalriVia.Geodesy.GeocentricTransformations
             // then applies.
             double elapsed = point.Epoch - parameters.bud();
 
-            double translationX = initialParameters.bru().X + rateParameters.bru().X * elapsed;
-            double translationY = initialParameters.bru().Y + rateParameters.bru().Y * elapsed;
-            double translationZ = initialParameters.bru().Z + rateParameters.bru().Z * elapsed;
-            double rotationX = initialParameters.brw().X + rateParameters.brw().X * elapsed;
-            double rotationY = initialParameters.brw().Y + rateParameters.brw().Y * elapsed;
-            double rotationZ = initialParameters.brw().Z + rateParameters.brw().Z * elapsed;
-            double scale = initialParameters.brv() + (rateParameters.brv() - 1.0) * elapsed;
+            double translationX = initialParameters.Translation.X + rateParameters.Translation.X * elapsed;
+            double translationY = initialParameters.Translation.Y + rateParameters.Translation.Y * elapsed;
+            double translationZ = initialParameters.Translation.Z + rateParameters.Translation.Z * elapsed;
+            double rotationX = initialParameters.Rotation.X + rateParameters.Rotation.X * elapsed;
+            double rotationY = initialParameters.Rotation.Y + rateParameters.Rotation.Y * elapsed;
+            double rotationZ = initialParameters.Rotation.Z + rateParameters.Rotation.Z * elapsed;
+            double scale = initialParameters.ScaleDifference + (rateParameters.ScaleDifference - 1.0) * elapsed;
 
             // The formula below follows the position vector sign convention. For coordinate frame
             // rotation the same angles apply with their signs reversed, so they are negated here.
@@ -95,13 +95,13 @@ namespace ZalriVia.Geodesy.GeocentricTransformations
             GeocentricTransformationParameters rateParameters = parameters.buc();
             double elapsed = point.Epoch - parameters.bud();
 
-            double translationX = initialParameters.bru().X + rateParameters.bru().X * elapsed;
-            double translationY = initialParameters.bru().Y + rateParameters.bru().Y * elapsed;
-            double translationZ = initialParameters.bru().Z + rateParameters.bru().Z * elapsed;
-            double rotationX = initialParameters.brw().X + rateParameters.brw().X * elapsed;
-            double rotationY = initialParameters.brw().Y + rateParameters.brw().Y * elapsed;
-            double rotationZ = initialParameters.brw().Z + rateParameters.brw().Z * elapsed;
-            double scaleDifference = initialParameters.brv() + rateParameters.brv() * elapsed;
+            double translationX = initialParameters.Translation.X + rateParameters.Translation.X * elapsed;
+            double translationY = initialParameters.Translation.Y + rateParameters.Translation.Y * elapsed;
+            double translationZ = initialParameters.Translation.Z + rateParameters.Translation.Z * elapsed;
+            double rotationX = initialParameters.Rotation.X + rateParameters.Rotation.X * elapsed;
+            double rotationY = initialParameters.Rotation.Y + rateParameters.Rotation.Y * elapsed;
+            double rotationZ = initialParameters.Rotation.Z + rateParameters.Rotation.Z * elapsed;
+            double scaleDifference = initialParameters.ScaleDifference + rateParameters.ScaleDifference * elapsed;
 
             // The sign rule is the opposite of the forward one here. The inverse is built by
             // undoing the translation, applying the transposed small-angle matrix and then
