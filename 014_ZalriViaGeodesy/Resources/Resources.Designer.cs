@@ -14,6 +14,24 @@ namespace ZalriVia.Geodesy
 
         internal static CultureInfo Culture { get; set; }
 
+        internal static string UniversalPolarStereographicPrefix => ResourceManager.GetString(nameof(UniversalPolarStereographicPrefix), Culture);
+
+        internal static string UniversalTransverseMercatorPrefix => ResourceManager.GetString(nameof(UniversalTransverseMercatorPrefix), Culture);
+
+        internal static string InvalidArgumentValue => ResourceManager.GetString(nameof(InvalidArgumentValue), Culture);
+
+        internal static string ResolutionShouldBeBetween6and10 => ResourceManager.GetString(nameof(ResolutionShouldBeBetween6and10), Culture);
+
+        internal static string DecimalFormatExpected => ResourceManager.GetString(nameof(DecimalFormatExpected), Culture);
+
+        internal static string KibibitPerSecond => ResourceManager.GetString(nameof(KibibitPerSecond), Culture);
+
+        internal static string KilobitPerSecond => ResourceManager.GetString(nameof(KilobitPerSecond), Culture);
+
+        internal static string Kibibyte => ResourceManager.GetString(nameof(Kibibyte), Culture);
+
+        internal static string Kilobyte => ResourceManager.GetString(nameof(Kilobyte), Culture);
+
         internal static string ArgumentIsNull => ResourceManager.GetString(nameof(ArgumentIsNull), Culture);
 
         internal static string ArgumentUsesWrong => ResourceManager.GetString(nameof(ArgumentUsesWrong), Culture);

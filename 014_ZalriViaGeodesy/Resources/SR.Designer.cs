@@ -14,6 +14,8 @@ namespace ZalriVia.Geodesy
 
         internal static CultureInfo Culture { get; set; }
 
+        internal static string Format(string name) => ResourceManager.GetString(name, Culture);
+
         internal static string ArgumentException_InvalidProjectionAlgorithm => ResourceManager.GetString(nameof(ArgumentException_InvalidProjectionAlgorithm), Culture);
 
         internal static string FileNameNullOrWhiteSpace => ResourceManager.GetString(nameof(FileNameNullOrWhiteSpace), Culture);

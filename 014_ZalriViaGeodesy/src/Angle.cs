@@ -18,6 +18,14 @@ namespace ZalriVia.Geodesy
         private readonly double value;
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="Angle"/> in radians.
+        /// </summary>
+        /// <param name="radians">The angle value in radians.</param>
+        public Angle(double radians) : this(radians, AngleUnit.Radian)
+        {
+        }
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="Angle"/>.
         /// </summary>
         /// <param name="value">The angle value.</param>

@@ -82,7 +82,7 @@ namespace ZalriVia.Geodesy
                 // empty string rather than an exception.
                 if (name.Length == 0)
                 {
-                    return Localizer.MethodNames().ContainsKey(Method) ? Localizer.MethodNames()[Method] : string.Empty;
+                    return Localizer.GetCoordinateOperationMethodMapping().ContainsKey(Method) ? Localizer.GetCoordinateOperationMethodMapping()[Method] : string.Empty;
                 }
 
                 return name;
@@ -167,7 +167,7 @@ namespace ZalriVia.Geodesy
                 // Unlike the method-name lookup, there is no ContainsKey check here. An ellipsoid
                 // without a localized entry fails in the indexer instead of yielding an empty
                 // string.
-                return Localizer.EllipsoidNames()[instance.Ellipsoid];
+                return Localizer.CoordinateOperationEllipsoids()[instance.Ellipsoid];
             }
         }
 
@@ -286,7 +286,7 @@ namespace ZalriVia.Geodesy
                 // string.
                 if (name.Length == 0)
                 {
-                    return Localizer.MethodNames().ContainsKey(Method) ? Localizer.MethodNames()[Method] : string.Empty;
+                    return Localizer.GetCoordinateOperationMethodMapping().ContainsKey(Method) ? Localizer.GetCoordinateOperationMethodMapping()[Method] : string.Empty;
                 }
 
                 return name;

@@ -38,6 +38,13 @@ namespace ZalriVia.Geodesy
             }
         }
 
+        /// <summary>Adds an entry of a parameter with a value that is not a number, as a collection initializer gives it.</summary>
+        public void Add(CoordinateOperationParameter parameter, object nonNumericalValue) => Add(new CoordinateOperationParameterEntry(parameter, nonNumericalValue));
+
+        /// <summary>Gets the first entry of the specified parameter.</summary>
+        /// <exception cref="InvalidOperationException">The collection holds no entry of <paramref name="parameter"/>.</exception>
+        public CoordinateOperationParameterEntry this[CoordinateOperationParameter parameter] => source.First(e => e.Parameter == parameter);
+
         /// <summary>
         /// This is a linear scan that returns the first entry for the parameter, so later
         /// duplicates are never found. An absent parameter throws KeyNotFoundException instead of
@@ -181,7 +188,7 @@ namespace ZalriVia.Geodesy
                         string methodName;
                         // The value must be a boxed GridInterpolationMethod, or the cast throws. A
                         // method with no localized name appends nothing.
-                        if (Localizer.InterpolationMethodNames().TryGetValue((GridInterpolationMethod)entry.NonNumericalValue, out methodName))
+                        if (Localizer.GridInterpolationMethods().TryGetValue((GridInterpolationMethod)entry.NonNumericalValue, out methodName))
                         {
                             result += methodName;
                         }

@@ -10,6 +10,21 @@ namespace ZalriVia.Geodesy
     public sealed class ConcatenatedTransformationCollection<T> : ConcatenatedTransformationBaseCollection<T,T> where T : IPoint
     {
         /// <summary>
+        /// Initializes a new, empty instance of the <see cref="ConcatenatedTransformationCollection{T}"/> class.
+        /// </summary>
+        public ConcatenatedTransformationCollection() : this(new NoCoordinateOperationParameters())
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new, empty instance of the <see cref="ConcatenatedTransformationCollection{T}"/> class.
+        /// </summary>
+        /// <param name="parameters">The spatial reference identifier of the chain.</param>
+        public ConcatenatedTransformationCollection(NoCoordinateOperationParameters parameters) : base(parameters, CoordinateOperationMethod.ConcatenatedTransformation)
+        {
+        }
+
+        /// <summary>
         /// Performs forward coordinate conversion.
         /// </summary>
         /// <param name="point">The point used for calculation.</param>
@@ -64,7 +79,7 @@ namespace ZalriVia.Geodesy
                     // step is cast to CoordinateOperationBase, so a step of any other type throws
                     // an invalid cast.
                     writer.WriteAttributeString(d.gk(-88285660), (i++).ToString(CultureInfo.InvariantCulture));
-                    ((CoordinateOperationBase)operation).__n2e8e942d894f243f599c33d0(writer);
+                    ((CoordinateOperationBase)operation).WriteXml(writer);
                     writer.WriteEndElement();
                 }
             }

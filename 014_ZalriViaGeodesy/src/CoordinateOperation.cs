@@ -72,14 +72,14 @@ namespace ZalriVia.Geodesy
                 // Localized names take precedence. Without one, the Name of the first matching
                 // CoordinateOperationMethodAttribute on the implementing type is used. If neither
                 // exists, the result is an empty string.
-                var flag = Localizer.cxn().ContainsKey(Method);
+                var flag = Localizer.GetCoordinateOperationMethodMapping().ContainsKey(Method);
                 if (flag)
                 {
-                    name = Localizer.cxn()[Method];
+                    name = Localizer.GetCoordinateOperationMethodMapping()[Method];
                 }
                 else
                 {
-                    var type = bcm(Method);
+                    var type = GetCoordinateOperationType(Method);
                     foreach (var item in type.GetCustomAttributes<CoordinateOperationMethodAttribute>())
                     {
                         var flag2 = item.Method == Method;
@@ -121,7 +121,7 @@ namespace ZalriVia.Geodesy
 
         public virtual bool GetIsReversible()
         {
-            var type = bcm(Method);
+            var type = GetCoordinateOperationType(Method);
             // This reads the Reverse flag of the first CoordinateOperationAttribute on the
             // implementing type. It is false when the type has no such attribute.
             return type.GetCustomAttributes<CoordinateOperationAttribute>().Select((CoordinateOperationAttribute a) => a.Reverse).FirstOrDefault();
@@ -132,9 +132,26 @@ namespace ZalriVia.Geodesy
             return "My.Computer.FileSystem.FileRW_DP150" + Parameters?.ToString() + "";
         }
 
+        /// <summary>
+        /// Finds the class that implements <paramref name="method"/>: the one carrying its
+        /// <see cref="CoordinateOperationMethodAttribute"/>. Unknown maps to the neutral operation.
+        /// </summary>
+        /// <exception cref="ArgumentException">No class of the part implements the method.</exception>
+        internal static Type GetCoordinateOperationType(CoordinateOperationMethod method)
+        {
+            if (method == CoordinateOperationMethod.Unknown)
+            {
+                return typeof(NoCoordinateOperation<IPoint>);
+            }
+
+            return typeof(CoordinateOperationBase).Assembly.GetTypes()
+                .FirstOrDefault(t => t.GetCustomAttributes<CoordinateOperationMethodAttribute>().Any(a => a.Method == method))
+                ?? throw new ArgumentException(bb.aqd(), nameof(method));
+        }
+
         internal static T CreateOperation<T>(CoordinateOperationMethod method, object[] values, EllipsoidParameters sourceEllipsoid, EllipsoidParameters targetEllipsoid)
         {
-            var type = bcm(method);
+            var type = GetCoordinateOperationType(method);
             var constructors = type.GetConstructors();
             // The type mapped to "no operation" is never constructed. The caller gets default(T),
             // which is null when T is a reference type.
@@ -432,13 +449,108 @@ namespace ZalriVia.Geodesy
             }
         }
 
+        /// <summary>
+        /// Reads back one operation that <see cref="WriteXml(XmlWriter)"/> wrote: the element the
+        /// reader stands on, with its method code, parameters and ellipsoids. The reader ends on the
+        /// element's end tag (on the element itself when it is empty).
+        /// </summary>
+        /// <exception cref="FormatException">The element has no method code, or a parameter value cannot be read.</exception>
+        /// <exception cref="ArgumentException">The method is not supported.</exception>
+        internal static T ReadXml<T>(XmlReader reader)
+        {
+            reader.MoveToContent();
+            if (!ushort.TryParse(reader.GetAttribute("Code"), NumberStyles.Integer, CultureInfo.InvariantCulture, out var code))
+            {
+                throw new FormatException(Resources.ExceptionIncorrectFileFormat);
+            }
+
+            var method = (CoordinateOperationMethod)code;
+            var comment = reader.GetAttribute("Comment") ?? string.Empty;
+            var values = new Dictionary<CoordinateOperationParameter, string>();
+            EllipsoidParameters source = default, target = default;
+            if (!reader.IsEmptyElement)
+            {
+                var depth = reader.Depth;
+                while (reader.Read() && !(reader.NodeType == XmlNodeType.EndElement && reader.Depth == depth))
+                {
+                    if (reader.NodeType != XmlNodeType.Element || reader.Depth != depth + 1)
+                    {
+                        continue;
+                    }
+
+                    switch (reader.Name)
+                    {
+                        case "Parameter":
+                            if (!ushort.TryParse(reader.GetAttribute("Code"), NumberStyles.Integer, CultureInfo.InvariantCulture, out var parameter))
+                            {
+                                throw new FormatException(Resources.ExceptionIncorrectFileFormat);
+                            }
+
+                            values[(CoordinateOperationParameter)parameter] = reader.ReadElementContentAsString();
+                            break;
+                        case "Source":
+                        case "Base":
+                            source = ReadEllipsoid(reader);
+                            break;
+                        case "Target":
+                            target = ReadEllipsoid(reader);
+                            break;
+                    }
+                }
+            }
+
+            // The values go to the factory in the order of the method's parameter list; a
+            // direction left out of the file is Forward.
+            var arguments = new List<object>();
+            foreach (var information in Localizer.GetCoordinateOperationParameters(method))
+            {
+                values.TryGetValue(information.Parameter, out var text);
+                switch (information.Parameter)
+                {
+                    case CoordinateOperationParameter.OperationDirection:
+                        arguments.Add(text == null ? CoordinateOperationDirection.Forward : (CoordinateOperationDirection)Enum.Parse(typeof(CoordinateOperationDirection), text));
+                        break;
+                    case CoordinateOperationParameter.InterpolationMethod:
+                        arguments.Add(text == null ? GridInterpolationMethod.Unknown : (GridInterpolationMethod)Enum.Parse(typeof(GridInterpolationMethod), text));
+                        break;
+                    default:
+                        arguments.Add(information.Kind == ParameterKind.Text ? (object)(text ?? string.Empty) : double.Parse(text ?? "NaN", NumberStyles.Float, CultureInfo.InvariantCulture));
+                        break;
+                }
+            }
+
+            var operation = CreateOperation<T>(method, arguments.ToArray(), source, target.Equals(default(EllipsoidParameters)) ? source : target);
+            if (operation is CoordinateOperationBase operationBase)
+            {
+                operationBase.Comment = comment;
+            }
+
+            return operation;
+        }
+
+        /// <summary>
+        /// Reads an ellipsoid element: by its EPSG code, otherwise by its semi-major axis and inverse flattening.
+        /// </summary>
+        private static EllipsoidParameters ReadEllipsoid(XmlReader reader)
+        {
+            var name = reader.GetAttribute("Name") ?? string.Empty;
+            if (ushort.TryParse(reader.GetAttribute("Code"), NumberStyles.Integer, CultureInfo.InvariantCulture, out var code))
+            {
+                return EllipsoidParameters.ReferenceEllipsoids[(ReferenceEllipsoid)code];
+            }
+
+            var semiMajorAxis = double.Parse(reader.GetAttribute("SemiMajorAxis") ?? "NaN", NumberStyles.Float, CultureInfo.InvariantCulture);
+            var inverseFlattening = double.Parse(reader.GetAttribute("InverseFlattening") ?? "NaN", NumberStyles.Float, CultureInfo.InvariantCulture);
+            return new EllipsoidParameters(semiMajorAxis, inverseFlattening, name);
+        }
+
         private static IEnumerable<string> GetUnloadedLocalizationFiles()
         {
             var list = new List<string>();
             // This matches method and parameter localization files whose culture suffix has the
             // xx-xx shape.
-            list.AddRange(Directory.GetFiles(LocalizationManager.csz(), "Localization.Coordinate operation methods.??-??.xml"));
-            list.AddRange(Directory.GetFiles(LocalizationManager.csz(), "Localization.Coordinate operation parameters.??-??.xml"));
+            list.AddRange(Directory.GetFiles(LocalizationManager.GetResourcesPath(), "Localization.Coordinate operation methods.??-??.xml"));
+            list.AddRange(Directory.GetFiles(LocalizationManager.GetResourcesPath(), "Localization.Coordinate operation parameters.??-??.xml"));
             // Paths already recorded as loaded are removed, so each file is returned until it is
             // marked loaded.
             foreach (var item in from f in loadedLocalizationFiles

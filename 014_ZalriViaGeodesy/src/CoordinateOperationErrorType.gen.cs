@@ -1,3 +1,4 @@
+using ZalriVia.Geodesy;
 using System.CodeDom.Compiler;
 using System.Diagnostics;
 using System.Globalization;

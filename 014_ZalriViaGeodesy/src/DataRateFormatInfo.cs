@@ -134,11 +134,11 @@ namespace ZalriVia.Geodesy
                 {
                     case DataSizeFormat.SizeBaseTen:
                         converted = original * Math.Pow(10, -3);
-                        scale = Localizer.KilobitPerSecond;
+                        scale = Resources.KilobitPerSecond;
                         break;
                     case DataSizeFormat.SizeBaseTwo:
                         converted = original / 1024;
-                        scale = Localizer.KibibitPerSecond;
+                        scale = Resources.KibibitPerSecond;
                         break;
                 }
 

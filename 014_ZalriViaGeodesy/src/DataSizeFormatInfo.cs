@@ -119,17 +119,17 @@ namespace ZalriVia.Geodesy
             // Format in kilobytes
             if (original > Math.Pow(10, 3))
             {
-                // Kilo units come from Localizer, unlike the larger fixed symbols, so their text
+                // Kilo units come from the resources, unlike the larger fixed symbols, so their text
                 // may vary by language.
                 switch (_format)
                 {
                     case DataSizeFormat.SizeBaseTen:
                         converted = original * Math.Pow(10, -3);
-                        scale = Localizer.Kilobyte;
+                        scale = Resources.Kilobyte;
                         break;
                     case DataSizeFormat.SizeBaseTwo:
                         converted = original / 1024;
-                        scale = Localizer.Kibibyte;
+                        scale = Resources.Kibibyte;
                         break;
                 }
 

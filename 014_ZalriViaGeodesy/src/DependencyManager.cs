@@ -158,7 +158,7 @@ public static partial class DependencyManager
             }
         }
 
-        var presetPath = LocalizationManager.GetPresetsPaths(countryCode);
+        var presetPath = LocalizationManager.GetPresetsFileNames(countryCode);
         foreach (var filePath in presetPath)
         {
             // With no resolver, loading never fetches external DTDs or entities.
@@ -571,7 +571,7 @@ public static partial class DependencyManager
             // the folder search. Their integrity is never checked.
             if (dependency.Method is CoordinateOperationMethod.GermanCombinedQuasigeoidFileInterpolation)
             {
-                var fileName = GermanCombinedQuasigeoidFileInterpolation.GetFilePath(dependency.FileName);
+                var fileName = GermanCombinedQuasigeoidFileInterpolation.ResolveGridFileName(dependency.FileName);
                 dependencies.Add(new (dependency.Method, dependency.Parameter.Parameter, dependency.FileName, File.Exists(fileName), LocalizationDependencyIntegrity.Unknown, dependency.Comment));
                 continue;
             }
@@ -594,7 +594,7 @@ public static partial class DependencyManager
                     {
                         // A missing digest list or a bad signature marks the file Failed, even
                         // though it exists.
-                        var md5Path = LocalizationManager.PresetFilePath + "_md5.xml";
+                        var md5Path = LocalizationManager.LocalizationPresetFilePath() + "_md5.xml";
                         if (!File.Exists(md5Path))
                         {
                             dependencies.Add(new (dependency.Method, dependency.Parameter.Parameter, dependency.FileName, true, LocalizationDependencyIntegrity.Failed, dependency.Comment));

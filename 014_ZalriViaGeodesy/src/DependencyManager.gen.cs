@@ -1,3 +1,4 @@
+using ZalriVia.Geodesy;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

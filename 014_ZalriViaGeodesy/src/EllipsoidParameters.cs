@@ -43,7 +43,7 @@ namespace ZalriVia.Geodesy
         public EllipsoidParameters(
             Length semiMajorAxis,
             double inverseFlattening,
-            string name,
+            string name = "",
             string spatialReferenceId = "")
         {
             // Zero inverse flattening is normalized to positive infinity, meaning a flattening of
@@ -75,6 +75,12 @@ namespace ZalriVia.Geodesy
         }
 
         /// <summary>
+        /// The parameters of a standard <see cref="ReferenceEllipsoid"/>, taken from <see cref="ReferenceEllipsoids"/>.
+        /// </summary>
+        /// <exception cref="KeyNotFoundException">The ellipsoid is not in <see cref="ReferenceEllipsoids"/>.</exception>
+        public static implicit operator EllipsoidParameters(ReferenceEllipsoid ellipsoid) => ReferenceEllipsoids[ellipsoid];
+
+        /// <summary>
         /// Gets all supported standard <see cref="ReferenceEllipsoid"/> values and their metadata.
         /// </summary>
         public static IDictionary<ReferenceEllipsoid, EllipsoidParameters> ReferenceEllipsoids
@@ -86,7 +92,7 @@ namespace ZalriVia.Geodesy
                 string ellipsoidName;
                 Dictionary<ReferenceEllipsoid, EllipsoidParameters> entries = new Dictionary<ReferenceEllipsoid, EllipsoidParameters>();
                 // Only EllipsoidToken items are used, and any other token type is skipped.
-                foreach (IToken token in cg.azg(ai.lf()))
+                foreach (IToken token in WktParser.Parse(ai.lf()))
                 {
                     if (!(token is EllipsoidToken entry))
                     {

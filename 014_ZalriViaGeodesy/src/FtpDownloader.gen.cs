@@ -230,7 +230,7 @@ internal sealed partial class FileDownloader
         // TotalMilliseconds is truncated to int, so spans above about 24.8 days overflow the cast.
         webRequest.ReadWriteTimeout     = ( int ) GetReadWriteTimeout().TotalMilliseconds;
         webRequest.KeepAlive            = false;
-        webRequest.UserAgent            = DependencyManager.bhh();
+        webRequest.UserAgent            = DependencyManager.GetUserAgent();
 
         // On resume, an existing file asks the server only for bytes past its current length; a
         // missing file downloads from the start.
@@ -245,7 +245,7 @@ internal sealed partial class FileDownloader
         // Marked active before the request starts so Restart refuses a second concurrent run.
         SetIsActive( true );
         cancelled = false;
-        var state = new bm( fileName, webRequest, resume, userToken );
+        var state = new WebRequestState( fileName, webRequest, resume, userToken );
         var asyncResult = webRequest.BeginGetResponse( OnResponse, state );
 
         // Executes once only; OnTimeout aborts the request if no response arrives within the
@@ -284,8 +284,8 @@ internal sealed partial class FileDownloader
         if( notTimedOut )
             return;
 
-        var downloadState = ( bm ) state;
-        downloadState?.auq()
+        var downloadState = ( WebRequestState ) state;
+        downloadState?.Request()
            .Abort();
     }
 
@@ -304,12 +304,12 @@ internal sealed partial class FileDownloader
         var stopwatch = new System.Diagnostics.Stopwatch();
         Exception error = null;
 
-        var request = ( bm ) result.AsyncState;
+        var request = ( WebRequestState ) result.AsyncState;
         bytesPerSecond = 0;
 
         // With no open connection the request is treated as failed and completion is raised on
         // another task with a bare WebException.
-        var noConnection = request.auq()
+        var noConnection = request.Request()
                      .ServicePoint.CurrentConnections
                == 0;
 
@@ -317,13 +317,13 @@ internal sealed partial class FileDownloader
         {
             stopwatch.Reset();
             SetIsActive( false );
-            Task.Run( () => OnDownloadCompleted( new DownloadCompletedEventArgs( Path.GetFileName( fileName ), new WebException(), false, request.aus() ) ) );
+            Task.Run( () => OnDownloadCompleted( new DownloadCompletedEventArgs( Path.GetFileName( fileName ), new WebException(), false, request.State() ) ) );
             return;
         }
 
         try
         {
-            response = ( HttpWebResponse ) request.auq()
+            response = ( HttpWebResponse ) request.Request()
                                                  .EndGetResponse( result );
 
             responseReceived?.Invoke( null, new EventArgs() );
@@ -338,17 +338,17 @@ internal sealed partial class FileDownloader
                     break;
 
                 default:
-                    OnDownloadCompleted( new DownloadCompletedEventArgs( Path.GetFileName( fileName ), new HttpException( response.StatusCode ), false, request.aus() ) );
+                    OnDownloadCompleted( new DownloadCompletedEventArgs( Path.GetFileName( fileName ), new HttpException( response.StatusCode ), false, request.State() ) );
                     return;
             }
 
-            var resuming = request.aur();
+            var resuming = request.Flag();
             if( resuming )
             {
                 // Resumed runs append to the existing file and keep totalBytes from the earlier
                 // full run, because a 206 ContentLength covers only the remaining range.
                 fileStream = new FileStream
-                    (  request.aup()
+                    (  request.Name()
                       , FileMode.OpenOrCreate
                       , FileAccess.Write
                     );
@@ -356,7 +356,7 @@ internal sealed partial class FileDownloader
             else
             {
                 fileStream = new FileStream
-                    (  request.aup()
+                    (  request.Name()
                       , FileMode.Create
                       , FileAccess.Write
                     );
@@ -410,7 +410,7 @@ internal sealed partial class FileDownloader
                                                                         , ( int ) totalBytes
                                                                         , TimeSpan.FromSeconds( elapsedSeconds )
                                                                         , bytesPerSecond
-                                                                        , request.aus()
+                                                                        , request.State()
                                                                         ) );
                             }
 
@@ -429,7 +429,7 @@ internal sealed partial class FileDownloader
                                                                         , ( int ) totalBytes
                                                                         , TimeSpan.FromSeconds( elapsedSeconds )
                                                                         , bytesPerSecond
-                                                                        , request.aus()
+                                                                        , request.State()
                                                                         ) );
                             }
 
@@ -446,7 +446,7 @@ internal sealed partial class FileDownloader
                                                                     , ( int ) totalBytes
                                                                     , TimeSpan.FromSeconds( elapsedSeconds )
                                                                     , bytesPerSecond
-                                                                    , request.aus()
+                                                                    , request.State()
                                                                     ) );
 
                             break;
@@ -480,7 +480,7 @@ internal sealed partial class FileDownloader
                                                         , total
                                                         , TimeSpan.FromSeconds( Convert.ToInt32( elapsed.TotalSeconds ) )
                                                         , bytesPerSecond
-                                                        , request.aus()
+                                                        , request.State()
                                                         ) );
             }
         }
@@ -498,9 +498,9 @@ internal sealed partial class FileDownloader
             stopwatch.Reset();
             SetIsActive( false );
             var completed = !cancelled;
-            if( completed ) nb();
+            if( completed ) resume = false;
 
-            OnDownloadCompleted( new DownloadCompletedEventArgs( Path.GetFileName( fileName ), error, cancelled, request.aus() ) );
+            OnDownloadCompleted( new DownloadCompletedEventArgs( Path.GetFileName( fileName ), error, cancelled, request.State() ) );
         }
     }
 

@@ -27,6 +27,13 @@ namespace ZalriVia.Geodesy
         }
 
         /// <summary>
+        /// The rotations about the X, Y and Z axes, given in <paramref name="unit"/>.
+        /// </summary>
+        public GeocentricRotation(double x, double y, double z, AngleUnit unit) : this(new Angle(x, unit), new Angle(y, unit), new Angle(z, unit))
+        {
+        }
+
+        /// <summary>
         /// Zero about every axis.
         /// </summary>
         internal GeocentricRotation()

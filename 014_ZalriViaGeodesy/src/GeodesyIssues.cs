@@ -368,9 +368,9 @@ namespace ZalriVia.Geodesy
 		{
 			foreach (double[][] grid in data.Grids)
 			{
-				if (grid.Length != GridInterpolations.GridInterpolationBase<GeographicPoint>.cau()[this.method])
+				if (grid.Length != GridInterpolations.GridInterpolationBase<GeographicPoint>.GetInterpolationOrders()[this.method])
 					throw new ArgumentOutOfRangeException(d.gk(-88291848));
-				if (((IEnumerable<double[]>) grid).Any<double[]>((Func<double[], bool>) (x => x.Length != GridInterpolations.GridInterpolationBase<GeographicPoint>.cau()[this.method])))
+				if (((IEnumerable<double[]>) grid).Any<double[]>((Func<double[], bool>) (x => x.Length != GridInterpolations.GridInterpolationBase<GeographicPoint>.GetInterpolationOrders()[this.method])))
 					throw new ArgumentOutOfRangeException(d.gk(-88291955));
 			}
 			// A tile with the same origin and resolution replaces the existing one in its slot, so
@@ -469,39 +469,39 @@ namespace ZalriVia.Geodesy
 			this.DeltaNorth = double.NaN;
 			this.DeltaCentralMeridian = double.NaN;
 			this.DeltaScale = double.NaN;
-			az record = new az(reader);
+			Ntv2Record record = new Ntv2Record(reader);
 			// Only when the first record carries the expected key is its value read as the entry
 			// count. Otherwise every field keeps its sentinel.
-			if (record.of() == d.gk(-88293286))
+			if (record.Key() == d.gk(-88293286))
 			{
-				this.EntryCount = BitConverter.ToInt32(record.og(), 0);
+				this.EntryCount = BitConverter.ToInt32(record.Value(), 0);
 				// Starts at 1 because the count includes the record just read. Records with
 				// unrecognised keys are consumed and ignored, so they still count toward the
 				// total.
 				for (int index = 1; index < this.GetEntryCount(); ++index)
 				{
-					record = new az(reader);
-					string key = record.of();
+					record = new Ntv2Record(reader);
+					string key = record.Key();
 					if (key == d.gk(-88293269))
-						this.GridLength = BitConverter.ToInt32(record.og(), 0);
+						this.GridLength = BitConverter.ToInt32(record.Value(), 0);
 					else if (key == d.gk(-88293252))
-						this.GridWidth = BitConverter.ToInt32(record.og(), 0);
+						this.GridWidth = BitConverter.ToInt32(record.Value(), 0);
 					else if (key == d.gk(-88293363))
-						this.Label = Encoding.ASCII.GetString(record.og(), 0, record.og().Length).Replace(d.gk(-88293131), string.Empty).Trim();
+						this.Label = Encoding.ASCII.GetString(record.Value(), 0, record.Value().Length).Replace(d.gk(-88293131), string.Empty).Trim();
 					else if (key == d.gk(-88293346))
-						this.GridFileLocation = Encoding.ASCII.GetString(record.og(), 0, record.og().Length).Replace(d.gk(-88293131), string.Empty).Trim();
+						this.GridFileLocation = Encoding.ASCII.GetString(record.Value(), 0, record.Value().Length).Replace(d.gk(-88293131), string.Empty).Trim();
 					else if (key == d.gk(-88293329))
-						this.Grid1File = Encoding.ASCII.GetString(record.og(), 0, record.og().Length).Replace(d.gk(-88293131), string.Empty).Trim();
+						this.Grid1File = Encoding.ASCII.GetString(record.Value(), 0, record.Value().Length).Replace(d.gk(-88293131), string.Empty).Trim();
 					else if (key == d.gk(-88293344))
-						this.Grid2File = Encoding.ASCII.GetString(record.og(), 0, record.og().Length).Replace(d.gk(-88293131), string.Empty).Trim();
+						this.Grid2File = Encoding.ASCII.GetString(record.Value(), 0, record.Value().Length).Replace(d.gk(-88293131), string.Empty).Trim();
 					else if (key == d.gk(-88293327))
-						this.DeltaEast = BitConverter.ToDouble(record.og(), 0);
+						this.DeltaEast = BitConverter.ToDouble(record.Value(), 0);
 					else if (key == d.gk(-88293182))
-						this.DeltaNorth = BitConverter.ToDouble(record.og(), 0);
+						this.DeltaNorth = BitConverter.ToDouble(record.Value(), 0);
 					else if (key == d.gk(-88293165))
-						this.DeltaCentralMeridian = BitConverter.ToDouble(record.og(), 0);
+						this.DeltaCentralMeridian = BitConverter.ToDouble(record.Value(), 0);
 					else if (key == d.gk(-88293148))
-						this.DeltaScale = BitConverter.ToDouble(record.og(), 0);
+						this.DeltaScale = BitConverter.ToDouble(record.Value(), 0);
 				}
 			}
 		}
@@ -519,36 +519,36 @@ namespace ZalriVia.Geodesy
 			this.DeltaNorth = double.NaN;
 			this.DeltaCentralMeridian = double.NaN;
 			this.DeltaScale = double.NaN;
-			az record = new az(reader);
-			if (record.of() == d.gk(-88293286))
+			Ntv2Record record = new Ntv2Record(reader);
+			if (record.Key() == d.gk(-88293286))
 			{
 				// Text values are parsed with the invariant culture, so a decimal point is
 				// expected whatever the machine locale is. Malformed numbers throw.
-				this.EntryCount = int.Parse(Encoding.ASCII.GetString(record.og()), NumberStyles.Integer, (IFormatProvider) CultureInfo.InvariantCulture);
+				this.EntryCount = int.Parse(Encoding.ASCII.GetString(record.Value()), NumberStyles.Integer, (IFormatProvider) CultureInfo.InvariantCulture);
 				for (int index = 1; index < this.GetEntryCount(); ++index)
 				{
-					record = new az(reader);
-					string key = record.of();
+					record = new Ntv2Record(reader);
+					string key = record.Key();
 					if (key == d.gk(-88293269))
-						this.GridLength = int.Parse(Encoding.ASCII.GetString(record.og()), NumberStyles.Integer, (IFormatProvider) CultureInfo.InvariantCulture);
+						this.GridLength = int.Parse(Encoding.ASCII.GetString(record.Value()), NumberStyles.Integer, (IFormatProvider) CultureInfo.InvariantCulture);
 					else if (key == d.gk(-88293252))
-						this.GridWidth = int.Parse(Encoding.ASCII.GetString(record.og()), NumberStyles.Integer, (IFormatProvider) CultureInfo.InvariantCulture);
+						this.GridWidth = int.Parse(Encoding.ASCII.GetString(record.Value()), NumberStyles.Integer, (IFormatProvider) CultureInfo.InvariantCulture);
 					else if (key == d.gk(-88293363))
-						this.Label = Encoding.ASCII.GetString(record.og());
+						this.Label = Encoding.ASCII.GetString(record.Value());
 					else if (key == d.gk(-88293346))
-						this.GridFileLocation = Encoding.ASCII.GetString(record.og());
+						this.GridFileLocation = Encoding.ASCII.GetString(record.Value());
 					else if (key == d.gk(-88293329))
-						this.Grid1File = Encoding.ASCII.GetString(record.og());
+						this.Grid1File = Encoding.ASCII.GetString(record.Value());
 					else if (key == d.gk(-88293344))
-						this.Grid2File = Encoding.ASCII.GetString(record.og());
+						this.Grid2File = Encoding.ASCII.GetString(record.Value());
 					else if (key == d.gk(-88293327))
-						this.DeltaEast = double.Parse(Encoding.ASCII.GetString(record.og()), NumberStyles.Float, (IFormatProvider) CultureInfo.InvariantCulture);
+						this.DeltaEast = double.Parse(Encoding.ASCII.GetString(record.Value()), NumberStyles.Float, (IFormatProvider) CultureInfo.InvariantCulture);
 					else if (key == d.gk(-88293182))
-						this.DeltaNorth = double.Parse(Encoding.ASCII.GetString(record.og()), NumberStyles.Float, (IFormatProvider) CultureInfo.InvariantCulture);
+						this.DeltaNorth = double.Parse(Encoding.ASCII.GetString(record.Value()), NumberStyles.Float, (IFormatProvider) CultureInfo.InvariantCulture);
 					else if (key == d.gk(-88293165))
-						this.DeltaCentralMeridian = double.Parse(Encoding.ASCII.GetString(record.og()), NumberStyles.Float, (IFormatProvider) CultureInfo.InvariantCulture);
+						this.DeltaCentralMeridian = double.Parse(Encoding.ASCII.GetString(record.Value()), NumberStyles.Float, (IFormatProvider) CultureInfo.InvariantCulture);
 					else if (key == d.gk(-88293148))
-						this.DeltaScale = double.Parse(Encoding.ASCII.GetString(record.og()), NumberStyles.Float, (IFormatProvider) CultureInfo.InvariantCulture);
+						this.DeltaScale = double.Parse(Encoding.ASCII.GetString(record.Value()), NumberStyles.Float, (IFormatProvider) CultureInfo.InvariantCulture);
 				}
 			}
 		}

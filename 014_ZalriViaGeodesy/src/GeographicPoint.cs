@@ -133,6 +133,18 @@ namespace ZalriVia.Geodesy
             return new GeographicPoint(Latitude, longitude, Altitude, Epoch, LongitudeFirst, AltitudeIsDepth);
         }
 
+        /// <summary>
+        /// Adds latitude, longitude and altitude of <paramref name="addend"/>; epoch and axis flags come from <paramref name="augend"/>.
+        /// </summary>
+        public static GeographicPoint operator +(GeographicPoint augend, GeographicPoint addend) =>
+            new GeographicPoint(augend.Latitude + addend.Latitude, augend.Longitude + addend.Longitude, augend.Altitude + addend.Altitude, augend.Epoch, augend.LongitudeFirst, augend.AltitudeIsDepth);
+
+        /// <summary>
+        /// Subtracts latitude, longitude and altitude of <paramref name="subtrahend"/>; epoch and axis flags come from <paramref name="minuend"/>.
+        /// </summary>
+        public static GeographicPoint operator -(GeographicPoint minuend, GeographicPoint subtrahend) =>
+            new GeographicPoint(minuend.Latitude - subtrahend.Latitude, minuend.Longitude - subtrahend.Longitude, minuend.Altitude - subtrahend.Altitude, minuend.Epoch, minuend.LongitudeFirst, minuend.AltitudeIsDepth);
+
         public static bool operator ==(GeographicPoint left, GeographicPoint right)
         {
             // The casts to object keep the null checks from calling this operator again.

@@ -23,7 +23,7 @@ namespace ZalriVia.Geodesy
         /// <summary>
         /// The name is looked up on each read, so it follows the current localization.
         /// </summary>
-        public string Name => Localizer.LocalizedGridInterpolationMethodNames[Method];
+        public string Name => Localizer.GridInterpolationMethods()[Method];
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private readonly GridInterpolationMethod method;

@@ -25,6 +25,32 @@ namespace ZalriVia.Geodesy
         internal static string Get(int id) => string.Empty;
     }
 
+    internal static partial class ErrorMessages
+    {
+        internal static string aie() => string.Empty;
+        internal static string ans() => string.Empty;
+    }
+
+    internal static class Physics
+    {
+        internal static class GeoidTypes
+        {
+            internal static readonly string cff = string.Empty;
+            internal static readonly string cid = string.Empty;
+            internal static readonly string cja = string.Empty;
+            internal static readonly string cjn = string.Empty;
+            internal static readonly string dxc = string.Empty;
+            internal static readonly string dxd = string.Empty;
+            internal static readonly string dxe = string.Empty;
+            internal static readonly string dxf = string.Empty;
+        }
+    }
+
+    internal static class ai
+    {
+        internal static string lf() => string.Empty;
+    }
+
     internal static class bb
     {
         internal static string aap() => string.Empty;

@@ -21,7 +21,7 @@ namespace ZalriVia.Geodesy
             {
                 // The country code is not checked here; an empty code on the preset still matches
                 // any preset without a country.
-                throw new ArgumentException(Localizer.SpatialReferenceIdCannotBeEmpty, nameof(preset));
+                throw new ArgumentException(Resources.ExceptionCannotBeNullOrWhitespace, nameof(preset));
             }
 
             // The copy to a list gives Search indexed access; it returns the position of the match
@@ -29,7 +29,7 @@ namespace ZalriVia.Geodesy
             var path = Search(presets.ToList(), preset.SpatialReferenceId, preset.CountryCode);
             if (path.found == -1)
             {
-                throw new ArgumentException(Localizer.CannotLocateLocalizationPreset, nameof(preset));
+                throw new ArgumentException(Resources.ExceptionPresetNotFound, nameof(preset));
             }
 
             // Deconstruction re-packs the IList path into the ICollection-typed tuple the method
@@ -49,7 +49,7 @@ namespace ZalriVia.Geodesy
         {
             if (string.IsNullOrWhiteSpace(spatialReferenceId))
             {
-                throw new ArgumentException(Localizer.SpatialReferenceIdCannotBeEmpty, nameof(spatialReferenceId));
+                throw new ArgumentException(Resources.ExceptionCannotBeNullOrWhitespace, nameof(spatialReferenceId));
             }
 
             // An empty country code is allowed and matches only presets whose own country code is
@@ -62,7 +62,7 @@ namespace ZalriVia.Geodesy
             var path = Search(presets.ToList(), spatialReferenceId, countryCode);
             if (path.found == -1)
             {
-                throw new ArgumentException(Localizer.CannotLocateLocalizationPreset, nameof(spatialReferenceId));
+                throw new ArgumentException(Resources.ExceptionPresetNotFound, nameof(spatialReferenceId));
             }
 
             var (path1, path2) = path;

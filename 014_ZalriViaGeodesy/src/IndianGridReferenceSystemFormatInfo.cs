@@ -43,7 +43,7 @@ namespace ZalriVia.Geodesy
             switch (format.ToUpperInvariant()[0])
             {
                 default:
-                    throw new ArgumentOutOfRangeException(nameof(format), Localizer.DecimalFormatExpected);
+                    throw new ArgumentOutOfRangeException(nameof(format), Resources.DecimalFormatExpected);
                 case 'D':
                     format = format.Remove(0, 1);
 
@@ -62,7 +62,7 @@ namespace ZalriVia.Geodesy
                     // An odd count is rounded down, so "D7" prints 3 + 3 digits, the same as "D6".
                     if (ndigits < 6 || ndigits > 10)
                     {
-                        throw new ArgumentOutOfRangeException(nameof(format), Localizer.ResolutionShouldBeBetween6and10);
+                        throw new ArgumentOutOfRangeException(nameof(format), Resources.ResolutionShouldBeBetween6and10);
                     }
 
                     if (!(arg is TopocentricPoint point))

@@ -40,7 +40,7 @@ namespace ZalriVia.Geodesy
             switch (format.ToUpperInvariant()[0])
             {
                 default:
-                    throw new ArgumentOutOfRangeException(nameof(format), Localizer.DecimalFormatExpected);
+                    throw new ArgumentOutOfRangeException(nameof(format), Resources.DecimalFormatExpected);
                 case 'D':
                     format = format.Remove(0, 1);
 
@@ -56,7 +56,7 @@ namespace ZalriVia.Geodesy
 
                     if (ndigits < 6 || ndigits > 10)
                     {
-                        throw new ArgumentOutOfRangeException(nameof(format), Localizer.ResolutionShouldBeBetween6and10);
+                        throw new ArgumentOutOfRangeException(nameof(format), Resources.ResolutionShouldBeBetween6and10);
                     }
 
                     if (!(arg is TopocentricPoint point))

@@ -11,6 +11,11 @@ namespace ZalriVia.Geodesy
     internal static class Constants
     {
         /// <summary>
+        /// The format item of one parameter, given to the parameter format infos.
+        /// </summary>
+        internal const string ParameterFormat = "{0}";
+
+        /// <summary>
         /// The public half of the key pair that signs license keys. The key that signed the
         /// product's own license keys is not here: this one was made for this build and its private
         /// half was discarded, so no license key verifies against it and the check refuses every key.

@@ -68,7 +68,7 @@ namespace ZalriVia.Geodesy
                 var parameters = new CoordinateOperationParameterCollection();
 
                 // The geoid file name is listed, but the geoid method is not among the parameters.
-                parameters.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.GeoidModel, _geoidFileName));
+                parameters.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.GeoidModelFile, _geoidFileName));
                 parameters.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.LatitudeOfNaturalOrigin, Origin.Latitude));
                 parameters.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.LongitudeOfNaturalOrigin, Origin.Longitude));
                 parameters.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.ScaleFactorAtNaturalOrigin, _scaleFactor));

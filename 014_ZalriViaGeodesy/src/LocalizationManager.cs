@@ -533,7 +533,7 @@ namespace ZalriVia.Geodesy
 		/// <seealso cref="GetLocation()" />
 		public static async Task<ICollection<string>> GetLocationAsync()
 		{
-			var address = await NetworkInterface.GetIPAddressAsync().ConfigureAwait(false);
+			var address = await GetIPTask.GetPublicAddressAsync().ConfigureAwait(false);
 			// IPAddress.None signals that no address was found. In that case an empty collection
 			// is returned without contacting the location service.
 			if (address.Equals(System.Net.IPAddress.None))

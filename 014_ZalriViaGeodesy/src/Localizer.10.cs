@@ -88,7 +88,7 @@ namespace ZalriVia.Geodesy
                 throw new ArgumentException(Strings.LocalizationDefinitionIsMissingSystemName, nameof(reader));
             }
 
-            var mapProjection = GeneratedGetMapProjection(xpadLocalizationNode, ellipsoidParameters);
+            var mapProjection = ConvertProjection(xpadLocalizationNode, ellipsoidParameters);
 
             if (mapProjection == null)
             {
@@ -414,7 +414,7 @@ namespace ZalriVia.Geodesy
                 return new Localizer();
             }
 
-            var mapProjection = GeneratedGetMapProjection(coordinateSystemNode, ellipsoidParameters);
+            var mapProjection = ConvertProjection(coordinateSystemNode, ellipsoidParameters);
 
             if (mapProjection == null)
             {
@@ -440,9 +440,9 @@ namespace ZalriVia.Geodesy
 
             // If no transformation has been set, which is the case when height is zero, the parsed
             // datum shift is used on its own. Otherwise it is chained after the vertical offset.
-            if (localizer.cvq.Method == CoordinateOperationMethod.Unknown)
+            if (localizer.GeographicTransformation.Method == CoordinateOperationMethod.Unknown)
             {
-                localizer.cvq = geographicTransformation;
+                localizer.GeographicTransformation = geographicTransformation;
             }
             else
             {

@@ -42,17 +42,17 @@ namespace ZalriVia.Geodesy
         /// <summary>
         /// Holds the localization's differential correction sources.
         /// </summary>
-        private DifferentialCorrectionSourceCollection _sources;
+        private DifferentialCorrectionSourceCollection _sources = new DifferentialCorrectionSourceCollection();
 
         /// <summary>
         /// Holds the localization's dependency information.
         /// </summary>
-        private ICollection<LocalizationDependency> _dependencies;
+        private ICollection<LocalizationDependency> _dependencies = new List<LocalizationDependency>();
 
         /// <summary>
         /// Holds the localization's geographic coordinate operation.
         /// </summary>
-        private ICoordinateOperation<GeographicPoint, GeographicPoint> _geographicTransformation;
+        private ICoordinateOperation<GeographicPoint, GeographicPoint> _geographicTransformation = new NoCoordinateOperation<GeographicPoint>();
 
         /// <summary>
         /// Holds the threshold used to decide if grid convergence should be re-calculated.
@@ -62,12 +62,12 @@ namespace ZalriVia.Geodesy
         /// <summary>
         /// Holds the localization's map projection.
         /// </summary>
-        private IMapProjection _mapProjection;
+        private IMapProjection _mapProjection = new PseudoPlateCarreeProjection();
 
         /// <summary>
         /// Holds the localization's name.
         /// </summary>
-        private string _name;
+        private string _name = string.Empty;
 
         /// <summary>
         /// Holds the localization's source spatial reference ID.
@@ -82,17 +82,17 @@ namespace ZalriVia.Geodesy
         /// <summary>
         /// Holds the localization's country code.
         /// </summary>
-        private string _countryCode;
+        private string _countryCode = string.Empty;
 
         /// <summary>
         /// Holds the localization's topocentric coordinate operation.
         /// </summary>
-        private ICoordinateOperation<TopocentricPoint, TopocentricPoint> _topocentricTransformation;
+        private ICoordinateOperation<TopocentricPoint, TopocentricPoint> _topocentricTransformation = new NoCoordinateOperation<TopocentricPoint>();
 
         /// <summary>
         /// Holds the localization's post-conversion adjustments.
         /// </summary>
-        private TopocentricPoint _postConversionAdjustment;
+        private TopocentricPoint _postConversionAdjustment = TopocentricPoint.Origin;
         #endregion
 
         #region Event declarations
@@ -476,7 +476,7 @@ namespace ZalriVia.Geodesy
                         point.Northing - _postConversionAdjustment.Northing,
                         point.Height - _postConversionAdjustment.Height,
                         point.Epoch,
-                        point.GetAxisOrientation());
+                        point.ClassifyingParameters());
                 }
 
                 point = _topocentricTransformation.ConvertReverse(point);
@@ -690,7 +690,7 @@ namespace ZalriVia.Geodesy
                     projectedPoint.Northing + _postConversionAdjustment.Northing,
                     projectedPoint.Height + _postConversionAdjustment.Height,
                     projectedPoint.Epoch,
-                    projectedPoint.GetAxisOrientation());
+                    projectedPoint.ClassifyingParameters());
         }
 
         /// <summary>

@@ -80,7 +80,7 @@ namespace ZalriVia.Geodesy
 			// Every length and angle below takes its unit from the header, so a file without a
 			// header cannot be interpreted at all and is rejected rather than defaulted.
 			if (!header.Exists)
-            { throw new ArgumentException(Localize.DCFileIsMissingTheHeaderSection(), nameof(reader)); }
+            { throw new ArgumentException(Resources.E_InvalidDataCollectorFile, nameof(reader)); }
 
 			var result = new Localizer();
 

@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Xml.Serialization;
 using System.Xml.XPath;
 
@@ -489,9 +490,11 @@ namespace ZalriVia.Geodesy
 		#region public static properties
 		public static string Space
 		{
-			get => cwk;
-			set => cwk = value;
+			get => space;
+			set => space = value;
 		}
+
+		private static string space = " ";
 
 		/// <summary>
 		/// Returns a new dictionary on every call, so changes made by a caller never reach other
@@ -537,6 +540,13 @@ namespace ZalriVia.Geodesy
 				{ GridInterpolationMethod.OverhauserSpline, Resources.GridInterpolations.OverhauserSplineGridInterpolationMethodName },
 				{ GridInterpolationMethod.InverseDistanceWeighting, Resources.GridInterpolations.InverseDistanceWeightingGridInterpolationMethodName }
 			};
+
+		/// <summary>
+		/// The names of the coordinate operation methods: the name of each member of <see cref="CoordinateOperationMethod"/>.
+		/// </summary>
+		internal static IDictionary<CoordinateOperationMethod, string> GetCoordinateOperationMethodMapping() =>
+			Enum.GetValues(typeof(CoordinateOperationMethod)).Cast<CoordinateOperationMethod>().Distinct()
+				.Where(m => m != CoordinateOperationMethod.Unknown).ToDictionary(m => m, m => m.ToString());
 
 		internal static IDictionary<CoordinateOperationEllipsoid, string> CoordinateOperationEllipsoids() =>
 			new Dictionary<CoordinateOperationEllipsoid, string>

@@ -19,6 +19,21 @@ namespace ZalriVia.Geodesy
     public sealed partial class Localizer : ILocalizer, IXmlSerializable, IDisposable
     {
         /// <summary>
+        ///   <para>Creates a <see cref="Localizer"/> from the specified preset.</para>
+        /// </summary>
+        /// <param name="preset">The localization preset: its spatial reference identifier and country code.</param>
+        /// <returns>The created <see cref="Localizer"/> instance corresponding to the preset.</returns>
+        /// <exception cref="ArgumentException">Fail to find the preset.</exception>
+        public static Localizer CreateFromPreset(LocalizationPreset preset) => CreateFromPreset(preset.SpatialReferenceId, preset.CountryCode);
+        /// <summary>
+        ///   <para>Creates a <see cref="Localizer"/> from the specified preset; a zone that depends on the place is taken at latitude and longitude zero.</para>
+        /// </summary>
+        /// <param name="spatialReferenceId">A spatial reference system identifier according to supported presets.</param>
+        /// <param name="countryCode">A ISO 3166-1 two-letter country code which denotes a region of the auxiliary presets.</param>
+        /// <returns>The created <see cref="Localizer"/> instance corresponding to the specified preset.</returns>
+        /// <exception cref="ArgumentException">Fail to find the preset with the specified spatial reference identifier.</exception>
+        public static Localizer CreateFromPreset(string spatialReferenceId, string countryCode = "") => CreateFromPreset(spatialReferenceId, new GeographicPoint(), countryCode);
+        /// <summary>
         ///   <para>Creates a <see cref="Localizer"/> from the specified preset for a neighborhood of the specified point.</para>
         /// </summary>
         /// <param name="spatialReferenceId">A spatial reference system identifier according to supported presets. <see cref="ILocalizer.SpatialReferenceId"/></param>
@@ -136,7 +151,7 @@ namespace ZalriVia.Geodesy
 
             // Catalogs are searched in the order returned, and the first matching localization
             // wins.
-            IList<string> filePaths = LocalizationManager.EnumerateCatalogs(countryCode);
+            IList<string> filePaths = LocalizationManager.GetPresetsFileNames(countryCode);
             foreach (string filePath in filePaths)
             {
                 // External entities are disabled on both document and reader so catalog files
@@ -165,7 +180,7 @@ namespace ZalriVia.Geodesy
                     string countryCodeXPath = string.Empty;
                     // The built-in catalog is never filtered by country, so its presets stay
                     // available whatever country code is passed.
-                    if (countryCode.Length > 0 && filePath != LocalizationManager.BuiltInCatalogPath)
+                    if (countryCode.Length > 0 && filePath != LocalizationManager.LocalizationPresetFilePath())
                     {
                         countryCodeXPath = $"/parent::*[@country-code='{countryCode}']";
                     }
@@ -180,7 +195,7 @@ namespace ZalriVia.Geodesy
                     Localizer localizer = null;
                     try
                     {
-                        localizer = CreateFromXml(localization);
+                        localizer = DeserializeFromXmlNode(localization);
                         // The country code comes from the catalog root, not from the argument, so
                         // an empty argument still yields the catalog's country.
                         localizer.CountryCode = document.SelectSingleNode("//Localizations")?.Attributes?["country-code"]?.Value ?? string.Empty;
@@ -267,7 +282,7 @@ namespace ZalriVia.Geodesy
                 throw new ArgumentException(Resources.LocalizationIdentifierNotFound, "spatialReferenceId");
             }
 
-            return CreateFromXml(localization);
+            return DeserializeFromXmlNode(localization);
         }
         /// <summary>
         ///   <para>Creates a <see cref="Localizer"/> from the local coordinate system parameters.</para>
@@ -282,25 +297,25 @@ namespace ZalriVia.Geodesy
             {
                 localizer.Name = Resources.LocalCoordinateSystem;
 
-                if (parameters.GeographicTransformationMethod != CoordinateOperationMethod.Unknown)
+                if (parameters.Method != CoordinateOperationMethod.Unknown)
                 {
                     // A transformation method without a file path is rejected before anything is
                     // loaded.
-                    if (parameters.GeographicTransformationFilePath == null || parameters.GeographicTransformationFilePath.Length == 0)
+                    if (parameters.GeoidFileName == null || parameters.GeoidFileName.Length == 0)
                     {
                         throw new ArgumentException(Resources.DataIsNotSpecified, "geographicTransformationFilePath");
                     }
                     try
                     {
-                        localizer.GeographicTransformation = CreateGeographicTransformation(parameters.GeographicTransformationMethod,
-                            parameters.GeographicTransformationFilePath, GridInterpolationMethod.Bilinear);
+                        localizer.GeographicTransformation = CreateGeographicTransformation(parameters.Method,
+                            parameters.GeoidFileName, GridInterpolationMethod.Bilinear);
                     }
                     catch (ArgumentException) { throw new ArgumentException(Resources.InvalidDecapitalizedParameterValue, "geographicTransformationFilePath"); }
                     catch (FormatException) { throw new ArgumentException(Resources.InvalidDecapitalizedParameterValue, "geographicTransformationFilePath"); }
 
                     // The grid must initialize successfully here; otherwise construction fails
                     // instead of failing later on first use.
-                    if (((IGridInterpolation<GeographicPoint>)localizer.cvq).Initialize() != GridInitializationResult.Success)
+                    if (((IGridInterpolation<GeographicPoint>)localizer.GeographicTransformation).Initialize() != GridInitializationResult.Success)
                     {
                         throw new ArgumentException(Resources.LocalizationDataInitializationFailed, "geographicTransformationFilePath");
                     }
@@ -308,25 +323,25 @@ namespace ZalriVia.Geodesy
 
                 // The stereographic plane is centred on the configured origin with unit scale and
                 // no false offsets; bias, twist and scale are all applied afterwards.
-                localizer.cvr = new ObliqueStereographicProjection(new ObliqueStereographicProjectionParameters(
-                        new GeographicPoint(parameters.ProjectionOrigin.Latitude, parameters.ProjectionOrigin.Longitude), ScaleFactor.Unity,
+                localizer.MapProjection = new ObliqueStereographicProjection(new ObliqueStereographicProjectionParameters(
+                        new GeographicPoint(parameters.Origin.Latitude, parameters.Origin.Longitude), ScaleFactor.Unity,
                         TopocentricPoint.Origin, string.Empty), ReferenceEllipsoid.Wgs84
                     );
 
                 // Order matters: the similarity transform sets plan position first, then the
                 // inclined plane adjusts heights using the same bias as its origin.
-                localizer.cvw = new ConcatenatedTransformationCollection<TopocentricPoint>
+                localizer.TopocentricTransformation = new ConcatenatedTransformationCollection<TopocentricPoint>
                 {
                     new SimilarityGeometricTransformation(
                         new SimilarityGeometricTransformationParameters(
-                            new TopocentricPoint(parameters.Bias.Easting, parameters.Bias.Northing), parameters.TwistAngle,
-                            (double)parameters.Scale, string.Empty
+                            new TopocentricPoint(parameters.Offset.Easting, parameters.Offset.Northing), parameters.ScaleFactor,
+                            parameters.Rotation, string.Empty
                             )
                         ),
                     new InclinedPlane(
                         new InclinedPlaneParameters(
-                            new TopocentricPoint(parameters.Bias.Easting, parameters.Bias.Northing),
-                            parameters.ProjectionAngle, parameters.ProjectionZenith, parameters.ProjectionAzimuth,
+                            new TopocentricPoint(parameters.Offset.Easting, parameters.Offset.Northing),
+                            parameters.VerticalOffset, parameters.InclinationInEasting, parameters.InclinationInNorthing,
                             string.Empty
                             )
                         )
@@ -405,7 +420,7 @@ namespace ZalriVia.Geodesy
 
             // Source points are projected onto the local plane first, so the similarity fit works
             // in metres rather than angles.
-            IList<TopocentricPoint> horizontalLocalPoints = horizontalSourcePoints.Select(x => mapProjection.Direct(x)).ToList();
+            IList<TopocentricPoint> horizontalLocalPoints = horizontalSourcePoints.Select(x => mapProjection.ConvertForward(x)).ToList();
             SimilarityGeometricTransformationParameters similarityGeometricTransformationParameters = EstimateSimilarityGeometricTransformationParameters(horizontalLocalPoints, horizontalTargetPoints);
             Localizer localizer = new Localizer
             {
@@ -478,7 +493,7 @@ namespace ZalriVia.Geodesy
                         new PolarStereographicAProjectionParameters(latitudeOfNaturalOrigin, new ScaleFactor(0.994), new TopocentricPoint(2e+6, 2e+6), string.Empty), ReferenceEllipsoid.Wgs84
                     );
 
-                localizer.Name = LocalizationManager.UniversalPolarStereographicPrefix + " " + (latitudeOfNaturalOrigin.IsNorthPole ? Resources.NorthernHemisphere : Resources.SouthernHemisphere);
+                localizer.Name = Resources.UniversalPolarStereographicPrefix + " " + (latitudeOfNaturalOrigin.IsNorthPole ? Resources.NorthernHemisphere : Resources.SouthernHemisphere);
                 localizer.SpatialReferenceId = "EPSG:" + (latitudeOfNaturalOrigin.IsNorthPole ? "32661" : "32761");
 
                 // Axes are listed northing first, so output order differs from the easting-first
@@ -601,7 +616,7 @@ namespace ZalriVia.Geodesy
             try
             {
                 localizer.MapProjection = new TransverseMercatorProjection(new TransverseMercatorProjectionParameters(new GeographicPoint(0, longitude), new ScaleFactor(0.9996), new TopocentricPoint(5e+5, falseNorthing), string.Empty), ReferenceEllipsoid.Wgs84);
-                localizer.Name = LocalizationManager.UniversalTransverseMercatorPrefix + " " + Resources.Zone + " " + zone.ToString() + ((double)latitude >= 0.0 ? ", " + Resources.Northern : ", " + Resources.Southern);
+                localizer.Name = Resources.UniversalTransverseMercatorPrefix + " " + Resources.Zone + " " + zone.ToString() + ((double)latitude >= 0.0 ? ", " + Resources.Northern : ", " + Resources.Southern);
                 // The identifier is 326 or 327 followed by a two-digit zone, so zone 5 south
                 // yields EPSG:32705; CreateFromPreset parses this same form back.
                 localizer.SpatialReferenceId = "EPSG:" + ((double)latitude >= 0.0 ? "326" : "327") + zone.ToString("00", CultureInfo.InvariantCulture);
@@ -621,7 +636,7 @@ namespace ZalriVia.Geodesy
         /// <returns>The list of supported map projection methods.</returns>
         public static ICollection<MapProjectionInformation> GetSupportedMapProjectionMethods()
         {
-            return GetSupportedMethods(CoordinateOperationType.MapProjection).Cast<MapProjectionInformation>().ToList();
+            return GetCoordinateOperations(CoordinateOperationKind.Projection).Cast<MapProjectionInformation>().ToList();
         }
         /// <summary>
         ///   <para>Gets all geocentric transformation methods supported by this library.</para>
@@ -629,7 +644,7 @@ namespace ZalriVia.Geodesy
         /// <returns>The list of supported geocentric transformation methods.</returns>
         public static ICollection<CoordinateOperationInformation> GetSupportedGeocentricTransformationMethods()
         {
-            return GetSupportedMethods(CoordinateOperationType.GeocentricTransformation).Cast<CoordinateOperationInformation>().ToList();
+            return GetCoordinateOperations(CoordinateOperationKind.Geocentric).Cast<CoordinateOperationInformation>().ToList();
         }
         /// <summary>
         ///   <para>Gets all geographic transformation methods supported by this library.</para>
@@ -637,7 +652,7 @@ namespace ZalriVia.Geodesy
         /// <returns>The list of supported geographic transformation methods.</returns>
         public static ICollection<CoordinateOperationInformation> GetSupportedGeographicTransformationMethods()
         {
-            return GetSupportedMethods(CoordinateOperationType.GeographicTransformation).Cast<CoordinateOperationInformation>().ToList();
+            return GetCoordinateOperations(CoordinateOperationKind.Geographic).Cast<CoordinateOperationInformation>().ToList();
         }
         /// <summary>
         ///   <para>Gets all topocentric transformation methods supported by this library.</para>
@@ -645,7 +660,7 @@ namespace ZalriVia.Geodesy
         /// <returns>The list of supported topocentric transformation methods.</returns>
         public static ICollection<CoordinateOperationInformation> GetSupportedTopocentricTransformationMethods()
         {
-            return GetSupportedMethods(CoordinateOperationType.TopocentricTransformation).Cast<CoordinateOperationInformation>().ToList();
+            return GetCoordinateOperations(CoordinateOperationKind.Topocentric).Cast<CoordinateOperationInformation>().ToList();
         }
         /// <summary>
         ///   <para>Gets all grid interpolation methods supported by this library.</para>
@@ -720,11 +735,11 @@ namespace ZalriVia.Geodesy
                     {
                         // An undefined kind or empty symbol falls back to the per-parameter
                         // defaults.
-                        kind = CoordinateOperationParameterInformation.DefaultKinds[parameterAttribute.Parameter];
+                        kind = CoordinateOperationParameterInformation.Kinds[parameterAttribute.Parameter];
                     }
                     if (symbol.Length == 0)
                     {
-                        symbol = CoordinateOperationParameterInformation.DefaultSymbols[parameterAttribute.Parameter];
+                        symbol = CoordinateOperationParameterInformation.Suffixes[parameterAttribute.Parameter];
                     }
 
                     informations.Add(new CoordinateOperationParameterInformation(parameterAttribute.Parameter, parameterAttribute.Order, kind, symbol)
@@ -744,11 +759,11 @@ namespace ZalriVia.Geodesy
 
                 if (kind == ParameterKind.Undefined)
                 {
-                    kind = CoordinateOperationParameterInformation.DefaultKinds[parameterAttribute.Parameter];
+                    kind = CoordinateOperationParameterInformation.Kinds[parameterAttribute.Parameter];
                 }
                 if (symbol.Length == 0)
                 {
-                    symbol = CoordinateOperationParameterInformation.DefaultSymbols[parameterAttribute.Parameter];
+                    symbol = CoordinateOperationParameterInformation.Suffixes[parameterAttribute.Parameter];
                 }
 
                 informations.Add(new CoordinateOperationParameterInformation(parameterAttribute.Parameter, parameterAttribute.Order, kind, symbol)

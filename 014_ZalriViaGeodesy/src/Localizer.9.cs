@@ -74,7 +74,7 @@ public sealed partial class Localizer : IDisposable, ILocalizer, IXmlSerializabl
     /// <returns> The created geographic transformation. </returns>
     /// <seealso cref="ReferenceEllipsoid.EarthWgs84"/>
     public static ICoordinateOperation<GeographicPoint, GeographicPoint> CreateGeographicTransformation(
-        CoordinateOperationMethod method, object[] parameters) =>
+        CoordinateOperationMethod method, params object[] parameters) =>
         CreateGeographicTransformation(method, parameters,
             default(EllipsoidParameters), default(EllipsoidParameters));
 
@@ -142,6 +142,45 @@ public sealed partial class Localizer : IDisposable, ILocalizer, IXmlSerializabl
         CoordinateOperationMethod method) =>
         CreateTopocentricTransformation(method, Array.Empty<object>());
 
+    /// <summary>
+    /// Creates a new map projection with the specified reference ellipsoid.
+    /// </summary>
+    /// <param name="method"> The coordinate operation method that performs the map projection. </param>
+    /// <param name="parameters"> The parameter list for the map projection method, in the required order. </param>
+    /// <param name="ellipsoid"> The reference ellipsoid of the map projection. </param>
+    /// <returns> The created map projection. </returns>
+    /// <exception cref="ArgumentException"> Method is undefined. -or- Method is not supported. </exception>
+    public static IMapProjection CreateMapProjection(CoordinateOperationMethod method, object[] parameters,
+        EllipsoidParameters ellipsoid) =>
+        CoordinateOperationBase.CreateOperation<IMapProjection>(method, parameters, ellipsoid, ellipsoid);
+
+    /// <summary>
+    /// Creates a new geographic transformation with the specified reference ellipsoids.
+    /// </summary>
+    /// <param name="method"> The coordinate operation method that performs the transformation. </param>
+    /// <param name="parameters"> The parameter list for the geographic transformation method, in the required order. </param>
+    /// <param name="sourceEllipsoid"> The ellipsoid of the source geographic coordinate reference system. </param>
+    /// <param name="targetEllipsoid"> The ellipsoid of the target geographic coordinate reference system. </param>
+    /// <returns> The created geographic transformation. </returns>
+    /// <exception cref="ArgumentException"> Method is undefined. -or- Method is not supported. </exception>
+    public static ICoordinateOperation<GeographicPoint, GeographicPoint> CreateGeographicTransformation(
+        CoordinateOperationMethod method, object[] parameters, EllipsoidParameters sourceEllipsoid,
+        EllipsoidParameters targetEllipsoid) =>
+        CoordinateOperationBase.CreateOperation<ICoordinateOperation<GeographicPoint, GeographicPoint>>(method, parameters,
+            sourceEllipsoid, targetEllipsoid);
+
+    /// <summary>
+    /// Creates a new topocentric transformation.
+    /// </summary>
+    /// <param name="method"> The coordinate operation method that performs the transformation. </param>
+    /// <param name="parameters"> The parameter list for the topocentric transformation method, in the required order. </param>
+    /// <returns> The created topocentric transformation. </returns>
+    /// <exception cref="ArgumentException"> Method is undefined. -or- Method is not supported. </exception>
+    public static ICoordinateOperation<TopocentricPoint, TopocentricPoint> CreateTopocentricTransformation(
+        CoordinateOperationMethod method, object[] parameters) =>
+        CoordinateOperationBase.CreateOperation<ICoordinateOperation<TopocentricPoint, TopocentricPoint>>(method, parameters,
+            default(EllipsoidParameters), default(EllipsoidParameters));
+
     private static Localizer DeserializeFromXmlNode ( XmlNode node )
     {
         Localizer localizer = default;
@@ -183,7 +222,7 @@ public sealed partial class Localizer : IDisposable, ILocalizer, IXmlSerializabl
         operations = new List<ICoordinateOperationInformation>();
         // Operation types are discovered by reflection over every resource assembly that matches
         // the versioned file pattern in the assembly directory.
-        var files = Directory.GetFiles ( LocalizationManager.GetAssemblyDirectory ( ), "LocalizationResources.v*.dll" );
+        var files = Directory.GetFiles ( LocalizationManager.GetResourcesPath ( ), "LocalizationResources.v*.dll" );
         var executingLocation = Assembly.GetExecutingAssembly ( ).Location;
         foreach ( string file in files )
         {
@@ -453,6 +492,26 @@ public sealed partial class Localizer : IDisposable, ILocalizer, IXmlSerializabl
         throw new ArgumentException ( SR.WktTokenNotSupported );
     }
 
+    /// <summary>
+    /// Creates a localization whose map projection is the one of a projected CRS: WKT 2 for a
+    /// PROJCRS element, WKT 1 otherwise.
+    /// </summary>
+    private static Localizer CreateFromProjectedCrs ( ProjectedCrsToken token )
+    {
+        var localizer = new Localizer();
+        try
+        {
+            localizer.MapProjection = token.GetNode().Keyword() == WktConsts.ProjCrs ? CreateWkt2MapProjection(token) : CreateWkt1MapProjection(token);
+        }
+        catch
+        {
+            localizer.Dispose();
+            throw;
+        }
+
+        return localizer;
+    }
+
     private static ICollection<CoordinateOperationParameterEntry> GetParameterEntries ( ProjectedCrsToken token )
     {
         List<CoordinateOperationParameterEntry> entries;
@@ -477,7 +536,7 @@ public sealed partial class Localizer : IDisposable, ILocalizer, IXmlSerializabl
 
         // Every other method maps each WKT parameter by its name for the given method; the entries
         // keep the WKT order, and the caller reorders them.
-        entries.AddRange ( token.Parameters.Select ( parameterToken => new { Token = parameterToken, Parameter = CoordinateOperationParameter.FindByParameter ( parameterToken.Parameter.ToString ( ), token.MapProjectionMethod.Method ) } ).Select ( item => new CoordinateOperationParameterEntry ( item.Parameter, item.Token.Value ) ) );
+        entries.AddRange ( token.Parameters.Select ( parameterToken => new { Token = parameterToken, Parameter = parameterToken.Parameter } ).Select ( item => new CoordinateOperationParameterEntry ( item.Parameter, item.Token.Value ) ) );
         return entries;
     }
 
@@ -575,7 +634,7 @@ public sealed partial class Localizer : IDisposable, ILocalizer, IXmlSerializabl
                     {
                         case ParameterKind.Angle:
                         case ParameterKind.Length:
-                        case ParameterKind.Scale:
+                        case ParameterKind.ScaleFactor:
                             // WKT2 values carry their own unit, so each is multiplied by its
                             // conversion factor, for example 45 degrees times about 0.01745 gives
                             // about 0.7854 radians; without a unit the raw value is used as is.

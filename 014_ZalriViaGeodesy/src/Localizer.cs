@@ -20,23 +20,10 @@ namespace ZalriVia.Geodesy
     public sealed partial class Localizer : IDisposable, ILocalizer, IXmlSerializable
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private bool disposed;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private double gridConvergence;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private string wellKnownText;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private readonly object syncRoot = new object();
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private ICoordinateOperation<GeographicPoint, GeographicPoint> geographicTransformation =
-            new NoCoordinateOperation<GeographicPoint>();
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private IMapProjection mapProjection = new PseudoPlateCarreeProjection();
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private string geographicGridFileName = string.Empty;
@@ -48,18 +35,7 @@ namespace ZalriVia.Geodesy
         private double referenceHeight = double.MinValue;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private ICoordinateOperation<TopocentricPoint, TopocentricPoint> topocentricGridTransformation =
-            new NoCoordinateOperation<TopocentricPoint>();
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private string topocentricGridFileName = string.Empty;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private DifferentialCorrectionSourceCollection differentialCorrectionSources =
-            new DifferentialCorrectionSourceCollection();
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private ICollection<LocalizationDependency> dependencies = new List<LocalizationDependency>();
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private double gridSize = 100d;
@@ -438,6 +414,11 @@ namespace ZalriVia.Geodesy
                 geographicControlPoints,
                 topocentricControlPoints);
         }
+
+        /// <summary>
+        /// Reads a control flag of a Carlson point: only the value "1" turns it on, as in the text format.
+        /// </summary>
+        private static bool IsTrueValue(XmlNode node) => node.Attributes?["Value"]?.Value?.Trim() == "1";
 
         private static Localizer CreateFromCarlsonTextLocalization(TextReader reader)
         {

@@ -178,7 +178,7 @@ namespace ZalriVia.Geodesy
 			var lengthFormat = new AngleAndLengthFormatInfo(AngleUnit.Degree, LengthUnit.Meter, false, (CultureInfo)formatProvider);
 			// The caller's format is spliced between the fixed length and vector patterns, so a
 			// format string changes only the middle of the output.
-			return String.Format(lengthFormat, Constants.LengthParameterTextFormat + format + Constants.LoxodromeAndVectorTextFormat, this);
+			return String.Format(lengthFormat, "{0:" + format + "}", this);
 		}
 
 		/// <summary>

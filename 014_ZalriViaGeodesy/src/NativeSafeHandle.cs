@@ -24,3 +24,12 @@ internal sealed class NativeSafeHandle : SafeHandleZeroOrMinusOneIsInvalid
 		return true;
 	}
 }
+
+/// <summary>
+/// The system calls that <see cref="NativeSafeHandle"/> makes.
+/// </summary>
+internal static class NativeMethods
+{
+	[DllImport("kernel32.dll", SetLastError = true)]
+	internal static extern bool CloseHandle(IntPtr handle);
+}

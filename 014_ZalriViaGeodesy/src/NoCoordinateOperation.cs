@@ -9,6 +9,13 @@ namespace ZalriVia.Geodesy
     public sealed class NoCoordinateOperation<T> : CoordinateOperationBase, ICoordinateOperation<T, T> where T : IPoint
     {
         /// <summary>
+        /// Initializes a new instance of the <see cref="NoCoordinateOperation{T}"/> class.
+        /// </summary>
+        public NoCoordinateOperation() : base(new NoCoordinateOperationParameters(), CoordinateOperationMethod.Unknown)
+        {
+        }
+
+        /// <summary>
         /// Converts the specified point using defined coordinate operation.
         /// </summary>
         /// <param name="point">The point to convert.</param>

@@ -244,7 +244,7 @@ namespace ZalriVia.Geodesy
 								case String text: result += text; break;
 								// An interpolation method without a localized mnemonic produces an
 								// empty string.
-								case GridInterpolationMethod method: result += Localizer.Mnemonic.TryGetValue(method, out var message) ? message : String.Empty; break;
+								case GridInterpolationMethod method: result += Localizer.GridInterpolationMethods().TryGetValue(method, out var message) ? message : String.Empty; break;
 								case CoordinateOperationDirection direction:
 									// A direction other than Forward or Reverse adds nothing to
 									// the result.

@@ -354,7 +354,7 @@ namespace ZalriVia.Geodesy
         {
             // Files are read in the returned order and the first match wins; only files before the
             // last one search under the parent path.
-            var filePaths = LocalizationManager.ctb(localizer.CountryCode);
+            var filePaths = LocalizationManager.GetPresetsFileNames(localizer.CountryCode);
             for (var fileIndex = 0; fileIndex < filePaths.Count; fileIndex++)
             {
                 using (var stream = new System.IO.StreamReader(System.IO.File.Open(filePaths[fileIndex], System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read)))

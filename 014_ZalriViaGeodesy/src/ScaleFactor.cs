@@ -30,6 +30,13 @@ namespace ZalriVia.Geodesy
         /// example, 2 in parts per million is stored as 1.000002, and the unit passed in is not
         /// remembered.
         /// </summary>
+        /// <summary>
+        /// A scale factor given as a plain ratio (unity).
+        /// </summary>
+        public ScaleFactor(double value) : this(value, ScaleFactorUnit.Unity)
+        {
+        }
+
         public ScaleFactor(double value, ScaleFactorUnit unit)
         {
             this.value = ToUnity(value, unit);

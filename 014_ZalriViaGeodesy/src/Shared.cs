@@ -184,6 +184,13 @@ namespace ZalriVia.Geodesy
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     private readonly double meters;
 
+    /// <summary>
+    /// A length in meters.
+    /// </summary>
+    public Length(double meters) : this(meters, LengthUnit.Meter)
+    {
+    }
+
     public Length(double value, LengthUnit unit)
     {
       // Only meters are stored, so the source unit is lost after construction. A unit with no
@@ -529,7 +536,7 @@ namespace ZalriVia.Geodesy
     private static (int Numerator, int Denominator) ApproximateFraction(ushort denominator, double value)
     {
       if (value < 0 || value >= 1)
-        throw new ArgumentOutOfRangeException(nameof(value), Localizer.InvalidArgumentValueMsg);
+        throw new ArgumentOutOfRangeException(nameof(value), Resources.InvalidArgumentValue);
 
       System.Collections.Generic.List<double> steps = new System.Collections.Generic.List<double>();
       for (int index = 0; index < (int)denominator; ++index)

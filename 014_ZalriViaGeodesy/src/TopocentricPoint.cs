@@ -87,6 +87,13 @@ namespace ZalriVia.Geodesy
 		}
 
 		/// <summary>
+		/// A 2D point whose values are given, and kept, in <paramref name="unit"/>: the height stays NaN.
+		/// </summary>
+		public TopocentricPoint(double easting, double northing, LengthUnit unit) : this(easting, northing, double.NaN, unit)
+		{
+		}
+
+		/// <summary>
 		/// A 2D point in meters: the height stays NaN.
 		/// </summary>
 		public TopocentricPoint(Length easting, Length northing) : this(easting, northing, (Length)double.NaN)

@@ -8,6 +8,11 @@ namespace ZalriVia.Geodesy.Conversions
     [CoordinateOperationMethod(CoordinateOperationMethod.AxisOrderReversal2D)]
     public sealed class AxisOrderReversal2D : CoordinateOperationBase, ICoordinateOperation<GeographicPoint, GeographicPoint>, ICoordinateOperation<TopocentricPoint, TopocentricPoint>
     {
+        /// <summary>Initializes a new instance of the <see cref="AxisOrderReversal2D"/> class.</summary>
+        public AxisOrderReversal2D() : base(new NoCoordinateOperationParameters(), CoordinateOperationMethod.AxisOrderReversal2D)
+        {
+        }
+
         /// <summary>
         /// Conducts a forward conversion.
         /// </summary>

@@ -38,9 +38,9 @@ namespace ZalriVia.Geodesy.Conversions
                 var collection = new CoordinateOperationParameterCollection();
                 // Abscissa, ordinate and applicate correspond to the origin's X, Y and Z, in that
                 // order.
-                collection.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.AbscissaOfTheTopocentricOrigin, Origin.X));
-                collection.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.OrdinateOfTheTopocentricOrigin, Origin.Y));
-                collection.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.ApplicateOfTheTopocentricOrigin,  Origin.Z));
+                collection.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.GeocentricXOfTopocentricOrigin, Origin.X));
+                collection.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.GeocentricYOfTopocentricOrigin, Origin.Y));
+                collection.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.GeocentricZOfTopocentricOrigin,  Origin.Z));
                 return collection;
             }
         }

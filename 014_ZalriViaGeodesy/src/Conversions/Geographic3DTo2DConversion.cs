@@ -8,6 +8,11 @@ namespace ZalriVia.Geodesy.Conversions
     [CoordinateOperationMethod(CoordinateOperationMethod.Geographic3DTo2DConversion)]
     public sealed class Geographic3DTo2DConversion : CoordinateOperationBase, ICoordinateOperation<GeographicPoint, GeographicPoint>
     {
+        /// <summary>Initializes a new instance of the <see cref="Geographic3DTo2DConversion"/> class.</summary>
+        public Geographic3DTo2DConversion() : base(new NoCoordinateOperationParameters(), CoordinateOperationMethod.Geographic3DTo2DConversion)
+        {
+        }
+
         /// <summary>
         /// Conducts a forward conversion.
         /// </summary>

@@ -9,6 +9,11 @@ namespace ZalriVia.Geodesy.Conversions
     [CoordinateOperationMethod(CoordinateOperationMethod.HeightDepthReversal)]
     public sealed class HeightDepthReversal : CoordinateOperationBase, ICoordinateOperation<GeographicPoint, GeographicPoint>, ICoordinateOperation<TopocentricPoint, TopocentricPoint>
     {
+        /// <summary>Initializes a new instance of the <see cref="HeightDepthReversal"/> class.</summary>
+        public HeightDepthReversal() : base(new NoCoordinateOperationParameters(), CoordinateOperationMethod.HeightDepthReversal)
+        {
+        }
+
         /// <inheritdoc/>
         public GeographicPoint ConvertForward(GeographicPoint point)
         {

@@ -16,7 +16,7 @@ namespace ZalriVia.Geodesy.DC {
         /// <summary>
         /// Characters 2 and 3 go through DCFile.bfq; a line shorter than 4 characters throws here.
         /// </summary>
-        public string Derivation => DCFile.bfq(line.Substring(2,2));
+        public string Derivation => DCFile.GetDerivation(line.Substring(2,2));
 
         /// <summary>
         /// An empty line marks an absent record; other properties throw on it, so check this first.

@@ -15,7 +15,7 @@ namespace ZalriVia.Geodesy.DC {
             this.line = line;
         }
 
-        public string Derivation => DCFile.bfq(line.Substring(2,2));
+        public string Derivation => DCFile.GetDerivation(line.Substring(2,2));
 
         public bool Exists => line.Length > 0;
 

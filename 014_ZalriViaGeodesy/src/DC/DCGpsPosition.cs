@@ -28,7 +28,7 @@ namespace ZalriVia.Geodesy.DC {
         /// <summary>
         /// 取得這個項目的衍生因素。
         /// </summary>
-        public string Derivation => DCFile.AdjustDerivation (_line.Substring (2, 2));
+        public string Derivation => DCFile.GetDerivation(_line.Substring (2, 2));
 
         /// <summary>
         /// An empty line marks an absent record. Every field property except Exists would then

@@ -27,7 +27,7 @@ namespace ZalriVia.Geodesy.DC {
         /// <summary>
         /// 取得這個項目的衍生因素。
         /// </summary>
-        public string Derivation => DCFile.AdjustDerivation (_line.Substring (2, 2));
+        public string Derivation => DCFile.GetDerivation(_line.Substring (2, 2));
 
         /// <summary>
         /// Empty text means the record is absent, and all field properties would throw on it.

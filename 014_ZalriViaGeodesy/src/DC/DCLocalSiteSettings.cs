@@ -28,7 +28,7 @@ namespace ZalriVia.Geodesy.DC
         /// <summary>
         /// Gets the local site settings derivation.
         /// </summary>
-        public string Derivation => DCFile.bfq(this.line.Substring(2, 2)) !;
+        public string Derivation => DCFile.GetDerivation(this.line.Substring(2, 2)) !;
 
         /// <summary>
         /// Gets a value indicating whether the local site settings exists or not.

@@ -27,7 +27,7 @@ namespace ZalriVia.Geodesy.DC
         /// <summary>
         /// Gets the projection shift grid file's derivation.
         /// </summary>
-        public string Derivation => DCFile.bfq(this.line.Substring(2, 2)) !;
+        public string Derivation => DCFile.GetDerivation(this.line.Substring(2, 2)) !;
 
         /// <summary>
         /// Gets a value indicating whether the projection shift grid file exists or not.

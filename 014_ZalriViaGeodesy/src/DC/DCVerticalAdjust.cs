@@ -18,7 +18,7 @@ namespace ZalriVia.Geodesy.DC
         /// <summary>
         /// Columns 2-3 hold a two-character code that DCFile turns into the derivation.
         /// </summary>
-        public string Derivation => DCFile.CodeToDerivation(_value.Substring(2, 2));
+        public string Derivation => DCFile.GetDerivation(_value.Substring(2, 2));
 
         /// <summary>
         /// A default instance has a null _value, so this throws instead of returning false; only a

@@ -30,7 +30,7 @@ namespace ZalriVia.Geodesy.Download
     /// </summary>
     private int reconnects;
     private string fileName = string.Empty;
-    private am? downloader;
+    private FileDownloader? downloader;
     private TimeSpan connectTimeout = TimeSpan.FromSeconds(30d);
     private int maxReconnects = 100;
     private TimeSpan reconnectDelay = TimeSpan.FromSeconds(1d);
@@ -77,14 +77,14 @@ namespace ZalriVia.Geodesy.Download
       {
         disconnectedTimeout = value;
         if (downloader is not null)
-          downloader.mm(value);
+          downloader.SetReadWriteTimeout(value);
       }
     }
 
     /// <summary>
     /// Gets a value indicating whether the download manager is busy.
     /// </summary>
-    public bool IsBusy => downloader?.mp() ?? false;
+    public bool IsBusy => downloader?.IsActive() ?? false;
 
     /// <summary>
     /// Gets or sets the number of retries when reconnecting to server.
@@ -114,7 +114,7 @@ namespace ZalriVia.Geodesy.Download
       {
         progressUpdateInterval = value;
         if (downloader is not null)
-          downloader.ms(value);
+          downloader.SetUpdateInterval(value);
       }
     }
 
@@ -154,19 +154,19 @@ namespace ZalriVia.Geodesy.Download
 
       // A fresh downloader is built per run and receives the current settings, so property changes
       // made between runs take effect here.
-      var created = new am();
-      created.mk(credentials);
-      created.ms(progressUpdateInterval);
-      created.mi(ConnectTimeout);
-      created.mm(disconnectedTimeout);
+      var created = new FileDownloader();
+      created.SetCredentials(credentials);
+      created.SetUpdateInterval(progressUpdateInterval);
+      created.SetTimeout(ConnectTimeout);
+      created.SetReadWriteTimeout(disconnectedTimeout);
       downloader = created;
 
-      downloader.mb(new EventHandler<DownloadCompletedEventArgs>(OnDownloaderCompleted));
-      downloader.md(new EventHandler<DownloadProgressChangedEventArgs>(OnDownloaderProgressChanged));
-      downloader.mf(new EventHandler<EventArgs>(OnDownloaderConnected));
+      downloader.AddDownloadCompleted(new EventHandler<DownloadCompletedEventArgs>(OnDownloaderCompleted));
+      downloader.AddDownloadProgressChanged(new EventHandler<DownloadProgressChangedEventArgs>(OnDownloaderProgressChanged));
+      downloader.AddResponseReceived(new EventHandler<EventArgs>(OnDownloaderConnected));
 
       // Returns without waiting; the outcome arrives only through DownloadCompleted.
-      downloader.mt(uri, fileName, userState);
+      downloader.BeginDownload(uri, fileName, userState);
     }
 
     /// <summary>
@@ -175,7 +175,7 @@ namespace ZalriVia.Geodesy.Download
     public void Stop()
     {
       stopEvent.Set();
-      downloader?.mu();
+      downloader?.Cancel();
     }
 
     /// <summary>
@@ -188,7 +188,7 @@ namespace ZalriVia.Geodesy.Download
       if (e.Error is null)
       {
         if (e.Cancelled)
-          bns();
+          DeleteIncompleteFile();
         OnDownloadCompleted(e);
         return;
       }
@@ -201,7 +201,7 @@ namespace ZalriVia.Geodesy.Download
         // as cancelled with the last error attached.
         if (stopEvent.WaitOne(ReconnectDelay))
         {
-          bns();
+          DeleteIncompleteFile();
           var args = new DownloadCompletedEventArgs(Path.GetFileName(fileName), e.Error, true, e.UserState);
           OnDownloadCompleted(args);
           return;
@@ -212,16 +212,25 @@ namespace ZalriVia.Geodesy.Download
         OnReconnect(new ReconnectEventArgs(fileName, reconnects, MaxReconnects, e.UserState));
 
         // The downloader's own state picks which of its two restart paths is used.
-        if (downloader.mn())
-          downloader.mv();
+        if (downloader.HasError())
+          downloader.Resume();
         else
-          downloader.mw();
+          downloader.Start();
       }
       else
       {
-        bns();
+        DeleteIncompleteFile();
         OnDownloadCompleted(e);
       }
+    }
+
+    /// <summary>
+    /// A download that did not finish leaves no partial file behind.
+    /// </summary>
+    private void DeleteIncompleteFile()
+    {
+      if (File.Exists(fileName))
+        File.Delete(fileName);
     }
 
     private void Dispose(bool disposing)

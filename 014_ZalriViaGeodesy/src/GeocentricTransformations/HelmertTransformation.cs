@@ -119,23 +119,23 @@ namespace ZalriVia.Geodesy.GeocentricTransformations
                     Math.Cos(parameters.Rotation.X)
                 }
             });
-            // The order of the arguments to Matrix.auy fixes the combined result: Z first, then Y,
+            // The order of the arguments to Matrix.Multiplication fixes the combined result: Z first, then Y,
             // then X.
-            this.forwardTranformationMatrix = Matrix.auy(Matrix.auy(matrix1, matrix2), matrix3);
-            // Only the position vector method passes the matrix through Matrix.ava. Coordinate
+            this.forwardTranformationMatrix = Matrix.Multiplication(Matrix.Multiplication(matrix1, matrix2), matrix3);
+            // Only the position vector method passes the matrix through Matrix.Transpose. Coordinate
             // frame rotation uses it as built.
             bool isPositionVector = method == CoordinateOperationMethod.HelmertTransformationPositionVectorTransformation;
             if (isPositionVector)
             {
-                this.forwardTranformationMatrix = Matrix.ava(this.forwardTranformationMatrix);
+                this.forwardTranformationMatrix = Matrix.Transpose(this.forwardTranformationMatrix);
             }
 
-            // brv() is applied after the method-specific step, so both methods are scaled the same
+            // The scale difference is applied after the method-specific step, so both methods are scaled the same
             // way.
-            this.forwardTranformationMatrix = Matrix.auy(parameters.ScaleDifference, this.forwardTranformationMatrix);
-            // The reverse matrix comes from the final scaled forward matrix and brv() squared. It
+            this.forwardTranformationMatrix = Matrix.Multiplication(parameters.ScaleDifference, this.forwardTranformationMatrix);
+            // The reverse matrix comes from the final scaled forward matrix and the square of the scale difference. It
             // must therefore be built after the scaling above.
-            this.reverseTransformationMatrix = Matrix.auv(Matrix.ava(this.forwardTranformationMatrix), Math.Pow(parameters.ScaleDifference, 2.0));
+            this.reverseTransformationMatrix = Matrix.Division(Matrix.Transpose(this.forwardTranformationMatrix), Math.Pow(parameters.ScaleDifference, 2.0));
         }
 
         /// <summary>
@@ -168,9 +168,9 @@ namespace ZalriVia.Geodesy.GeocentricTransformations
                 }
             });
             // The forward matrix is combined with the point's column first, and deltaX afterwards.
-            Matrix matrix2 = Matrix.auu(Matrix.auy(this.forwardTranformationMatrix, matrix1), this.deltaX);
+            Matrix matrix2 = Matrix.Addition(Matrix.Multiplication(this.forwardTranformationMatrix, matrix1), this.deltaX);
             // The epoch is carried over unchanged.
-            GeocentricPoint geocentricPoint = new GeocentricPoint((Length)matrix2.avc()[0][0], (Length)matrix2.avc()[1][0], (Length)matrix2.avc()[2][0], point.Epoch);
+            GeocentricPoint geocentricPoint = new GeocentricPoint((Length)matrix2.ToArray()[0][0], (Length)matrix2.ToArray()[1][0], (Length)matrix2.ToArray()[2][0], point.Epoch);
 
             return geocentricPoint;
         }
@@ -201,8 +201,8 @@ namespace ZalriVia.Geodesy.GeocentricTransformations
             });
             // deltaX is combined with the point before the reverse matrix is applied, the opposite
             // order to ConvertForward.
-            Matrix matrix2 = Matrix.auy(this.reverseTransformationMatrix, Matrix.auz(matrix1, this.deltaX));
-            GeocentricPoint geocentricPoint = new GeocentricPoint((Length)matrix2.avc()[0][0], (Length)matrix2.avc()[1][0], (Length)matrix2.avc()[2][0], point.Epoch);
+            Matrix matrix2 = Matrix.Multiplication(this.reverseTransformationMatrix, Matrix.Subtraction(matrix1, this.deltaX));
+            GeocentricPoint geocentricPoint = new GeocentricPoint((Length)matrix2.ToArray()[0][0], (Length)matrix2.ToArray()[1][0], (Length)matrix2.ToArray()[2][0], point.Epoch);
             
             return geocentricPoint;
         }

@@ -58,9 +58,9 @@ namespace ZalriVia.Geodesy.GeocentricTransformations
                 CoordinateOperationParameterCollection coordinateOperationParameterCollection = new CoordinateOperationParameterCollection();
                 // The velocity components are listed under the translation entries, because the
                 // collection has no separate velocity parameters.
-                coordinateOperationParameterCollection.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.GeocentricXTranslation, GetVelocity().X));
-                coordinateOperationParameterCollection.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.GeocentricYTranslation, GetVelocity().Y));
-                coordinateOperationParameterCollection.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.GeocentricZTranslation, GetVelocity().Z));
+                coordinateOperationParameterCollection.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.PointMotionVelocityX, GetVelocity().X));
+                coordinateOperationParameterCollection.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.PointMotionVelocityY, GetVelocity().Y));
+                coordinateOperationParameterCollection.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.PointMotionVelocityZ, GetVelocity().Z));
                 coordinateOperationParameterCollection.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.TimeReference, GetTimeReference()));
                 return coordinateOperationParameterCollection;
             }

@@ -44,13 +44,13 @@ namespace ZalriVia.Geodesy.GeocentricTransformations
                 throw new ArgumentNullException("point");
             }
 
-            GeocentricTransformationParameters initialParameters = parameters.bub();
-            GeocentricTransformationParameters rateParameters = parameters.buc();
+            GeocentricTransformationParameters initialParameters = parameters.Constant;
+            GeocentricTransformationParameters rateParameters = parameters.RateOfChange;
             // Every parameter is brought to the point's epoch by value plus rate times elapsed
             // years. An initial X translation of 0.5 with rate 0.01 and 5 elapsed years gives
             // 0.55. Elapsed is negative for epochs before the reference, and the same linear rule
             // then applies.
-            double elapsed = point.Epoch - parameters.bud();
+            double elapsed = point.Epoch - parameters.TimeReference;
 
             double translationX = initialParameters.Translation.X + rateParameters.Translation.X * elapsed;
             double translationY = initialParameters.Translation.Y + rateParameters.Translation.Y * elapsed;
@@ -91,9 +91,9 @@ namespace ZalriVia.Geodesy.GeocentricTransformations
 
             // The parameters are evaluated at the point's epoch exactly as in ConvertForward, so
             // the reverse uses the same parameter values as the forward.
-            GeocentricTransformationParameters initialParameters = parameters.bub();
-            GeocentricTransformationParameters rateParameters = parameters.buc();
-            double elapsed = point.Epoch - parameters.bud();
+            GeocentricTransformationParameters initialParameters = parameters.Constant;
+            GeocentricTransformationParameters rateParameters = parameters.RateOfChange;
+            double elapsed = point.Epoch - parameters.TimeReference;
 
             double translationX = initialParameters.Translation.X + rateParameters.Translation.X * elapsed;
             double translationY = initialParameters.Translation.Y + rateParameters.Translation.Y * elapsed;

@@ -196,6 +196,16 @@ namespace ZalriVia.Geodesy.GeographicTransformations
             }
         }
 
+        /// <summary>
+        /// Reads one CoordinateOperation element of the chain: its Index and the operation it holds.
+        /// </summary>
+        private static (int index, ICoordinateOperation<GeocentricPoint, GeocentricPoint> operation) ReadCoordinateOperation(XmlReader reader)
+        {
+            var index = int.TryParse(reader.GetAttribute(@"Index"), NumberStyles.Integer, CultureInfo.InvariantCulture, out var value) ? value : -1;
+            var operation = CoordinateOperationBase.ReadXml<ICoordinateOperation<GeocentricPoint, GeocentricPoint>>(reader);
+            return (index, operation);
+        }
+
         [Pure, NotNull]
         private static EllipsoidParameters ReadEllipsoid([NotNull] XmlReader reader)
         {

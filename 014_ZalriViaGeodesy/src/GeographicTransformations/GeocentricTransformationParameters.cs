@@ -47,6 +47,22 @@ namespace ZalriVia.Geodesy.GeographicTransformations
         }
 
         /// <summary>
+        /// Initializes a 3-parameter (translation only) set: no rotation and no scale change.
+        /// </summary>
+        public GeocentricTransformationParameters(GeocentricPoint translation, String spatialReferenceId = "")
+            : this(translation, null, ScaleFactor.Unity, null, spatialReferenceId)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a 7-parameter set: translation, rotation and scale, without a pivot point.
+        /// </summary>
+        public GeocentricTransformationParameters(GeocentricPoint translation, GeocentricRotation rotation, ScaleFactor scaleDifference, String spatialReferenceId = "")
+            : this(translation, rotation, scaleDifference, null, spatialReferenceId)
+        {
+        }
+
+        /// <summary>
         /// Gets spatial reference system identifier.
         /// </summary>
         /// <value>String containing spatial reference system identifier.</value>

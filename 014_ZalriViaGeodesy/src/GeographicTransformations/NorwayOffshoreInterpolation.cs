@@ -173,8 +173,8 @@ namespace ZalriVia.Geodesy.GeographicTransformations
 
             // Both chains are run for points in the band. The south result is listed first and the
             // north result second, matching a weight that grows northward.
-            var phi = BilinearInterpolator.ceq(new[] { phi2, phi1 }, weight);
-            var lambda = BilinearInterpolator.ceq(new[] { lambda2, lambda1 }, weight);
+            var phi = BilinearInterpolator.GetPolynomialValue(new[] { phi2, phi1 }, weight);
+            var lambda = BilinearInterpolator.GetPolynomialValue(new[] { lambda2, lambda1 }, weight);
 
             // Altitude is copied from the input, since both chains are 2D.
             var geographicr = new GeographicPoint(phi, lambda, point.Altitude, point.Epoch, point.LongitudeFirst,
@@ -219,8 +219,8 @@ namespace ZalriVia.Geodesy.GeographicTransformations
             (double phi1, double lambda1) = _northTransformation.ConvertReverse(point);
             (double phi2, double lambda2) = _southTransformation.ConvertReverse(point);
 
-            var phi = BilinearInterpolator.ceq(new[] { phi2, phi1 }, weight);
-            var lambda = BilinearInterpolator.ceq(new[] { lambda2, lambda1 }, weight);
+            var phi = BilinearInterpolator.GetPolynomialValue(new[] { phi2, phi1 }, weight);
+            var lambda = BilinearInterpolator.GetPolynomialValue(new[] { lambda2, lambda1 }, weight);
 
             var geographicr = new GeographicPoint(phi, lambda, point.Altitude, point.Epoch, point.LongitudeFirst,
                                                point.AltitudeIsDepth);

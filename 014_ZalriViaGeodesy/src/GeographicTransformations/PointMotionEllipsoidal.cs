@@ -91,17 +91,17 @@ namespace ZalriVia.Geodesy.GeographicTransformations
             // Divides the northward rate by M + h to turn a metre rate into radians of latitude
             // per epoch unit. Example: 0.01 with M + h ≈ 6,400,000 m gives about 1.56e-9 rad per
             // unit, or 1.56e-8 rad over 10 units.
-            double φ = _parameters.NorthEast().Northing / (_ellipsoid.GetRadiusOfCurvatureInTheMeridian(point.Latitude) + point.Altitude);
+            double φ = _parameters.Vector.Northing / (_ellipsoid.GetRadiusOfCurvatureInTheMeridian(point.Latitude) + point.Altitude);
             // Cos(latitude) in the denominator makes the longitude rate unbounded toward the
             // poles.
-            double λ = _parameters.NorthEast().Easting / (
+            double λ = _parameters.Vector.Easting / (
                            (_ellipsoid.GetRadiusOfCurvatureInThePrimeVertical(point.Latitude) + point.Altitude) *
                            Math.Cos(point.Latitude));
             // The time span is the point epoch minus the reference epoch. A point already at the
             // reference epoch is returned with unchanged coordinates.
-            double latitude = point.Latitude + (point.Epoch - _parameters.ReferenceEpoch()) * φ;
-            double longitude = point.Longitude + (point.Epoch - _parameters.ReferenceEpoch()) * λ;
-            double height = point.Altitude + (point.Epoch - _parameters.ReferenceEpoch()) * _parameters.NorthEast().Height;
+            double latitude = point.Latitude + (point.Epoch - _parameters.Epoch) * φ;
+            double longitude = point.Longitude + (point.Epoch - _parameters.Epoch) * λ;
+            double height = point.Altitude + (point.Epoch - _parameters.Epoch) * _parameters.Vector.Height;
 
             // The output keeps the input epoch, not the reference epoch.
             var point2 = new GeographicPoint(latitude, longitude, height, point.Epoch, point.LongitudeFirst,
@@ -133,14 +133,14 @@ namespace ZalriVia.Geodesy.GeographicTransformations
 
             // Radii are taken at the input latitude, so a forward shift followed by a reverse one
             // agrees with the start only to the order of the shift.
-            double φ = _parameters.NorthEast().Northing / (_ellipsoid.GetRadiusOfCurvatureInTheMeridian(point.Latitude) + point.Altitude);
-            double λ = _parameters.NorthEast().Easting / (
+            double φ = _parameters.Vector.Northing / (_ellipsoid.GetRadiusOfCurvatureInTheMeridian(point.Latitude) + point.Altitude);
+            double λ = _parameters.Vector.Easting / (
                            (_ellipsoid.GetRadiusOfCurvatureInThePrimeVertical(point.Latitude) + point.Altitude) *
                            Math.Cos(point.Latitude));
             // The sign of the time span is opposite to the forward direction.
-            double latitude = point.Latitude + (_parameters.ReferenceEpoch() - point.Epoch) * φ;
-            double longitude = point.Longitude + (_parameters.ReferenceEpoch() - point.Epoch) * λ;
-            double height = point.Altitude + (_parameters.ReferenceEpoch() - point.Epoch) * _parameters.NorthEast().Height;
+            double latitude = point.Latitude + (_parameters.Epoch - point.Epoch) * φ;
+            double longitude = point.Longitude + (_parameters.Epoch - point.Epoch) * λ;
+            double height = point.Altitude + (_parameters.Epoch - point.Epoch) * _parameters.Vector.Height;
             var point2 = new GeographicPoint(latitude, longitude, height, point.Epoch, point.LongitudeFirst,
                 point.AltitudeIsDepth);
             return point2;

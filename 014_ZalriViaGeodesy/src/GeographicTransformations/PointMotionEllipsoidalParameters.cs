@@ -70,9 +70,9 @@ namespace ZalriVia.Geodesy.GeographicTransformations
                 var result = new CoordinateOperationParameterCollection();
                 // Order is north, east, up, then epoch; the formatted text lists the entries in
                 // this order.
-                result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.NorthVelocity, point.Northing));
-                result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.EastVelocity, point.Easting));
-                result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.UpVelocity, point.Height));
+                result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.PointMotionVelocityNorth, point.Northing));
+                result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.PointMotionVelocityEast, point.Easting));
+                result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.PointMotionVelocityUp, point.Height));
                 // The epoch shares its entry with the time reference used by the transformation
                 // parameters.
                 result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.TimeReference, ep));

@@ -84,14 +84,14 @@ namespace ZalriVia.Geodesy.GeographicTransformations
                 result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.YAxisRotation, Constant.Rotation.Y));
                 result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.ZAxisRotation, Constant.Rotation.Z));
                 // The scale difference is listed after the three rotations in both blocks.
-                result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.ScaleDifference, Constant.Scale));
-                result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.RateOfChangeXAxisTranslation, RateOfChange.Translation.X));
-                result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.RateOfChangeYAxisTranslation, RateOfChange.Translation.Y));
-                result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.RateOfChangeZAxisTranslation, RateOfChange.Translation.Z));
-                result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.RateOfChangeXAxisRotation, RateOfChange.Rotation.X));
-                result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.RateOfChangeYAxisRotation, RateOfChange.Rotation.Y));
-                result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.RateOfChangeZAxisRotation, RateOfChange.Rotation.Z));
-                result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.RateOfChangeScaleDifference, RateOfChange.Scale));
+                result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.ScaleDifference, Constant.ScaleDifference));
+                result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.RateOfChangeOfXAxisTranslation, RateOfChange.Translation.X));
+                result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.RateOfChangeOfYAxisTranslation, RateOfChange.Translation.Y));
+                result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.RateOfChangeOfZAxisTranslation, RateOfChange.Translation.Z));
+                result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.RateOfChangeOfXAxisRotation, RateOfChange.Rotation.X));
+                result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.RateOfChangeOfYAxisRotation, RateOfChange.Rotation.Y));
+                result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.RateOfChangeOfZAxisRotation, RateOfChange.Rotation.Z));
+                result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.RateOfChangeOfScaleDifference, RateOfChange.ScaleDifference));
                 // The reference epoch is the last entry; rates apply per year relative to it.
                 result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.TimeReference, TimeReference));
                 return result;

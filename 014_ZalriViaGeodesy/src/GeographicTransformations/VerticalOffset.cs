@@ -43,7 +43,7 @@ namespace ZalriVia.Geodesy.GeographicTransformations
         {
             if (point == null) throw new ArgumentNullException(nameof(point));
             // Only the height changes; for example 100 m with an offset of 2.5 m becomes 102.5 m.
-            return new GeographicPoint(point.Latitude, point.Longitude, point.Altitude + parameters.VerticalOffset, point.Epoch, point.LongitudeFirst, point.AltitudeIsDepth);
+            return new GeographicPoint(point.Latitude, point.Longitude, point.Altitude + parameters.GetVerticalOffset(), point.Epoch, point.LongitudeFirst, point.AltitudeIsDepth);
         }
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace ZalriVia.Geodesy.GeographicTransformations
         {
             if (point == null) throw new ArgumentNullException(nameof(point));
             // Subtracts the same offset, so reverse undoes forward exactly apart from rounding.
-            return new GeographicPoint(point.Latitude, point.Longitude, point.Altitude - parameters.VerticalOffset, point.Epoch, point.LongitudeFirst, point.AltitudeIsDepth);
+            return new GeographicPoint(point.Latitude, point.Longitude, point.Altitude - parameters.GetVerticalOffset(), point.Epoch, point.LongitudeFirst, point.AltitudeIsDepth);
         }
     }
 }

@@ -53,8 +53,8 @@ namespace ZalriVia.Geodesy.GeographicTransformations
             this.ellipsoid = new Ellipsoid(ellipsoid);
             // Both radii are evaluated at the origin only, so the slope terms are linear about the
             // origin rather than per point.
-            rphi = this.ellipsoid.GetRadiusOfCurvatureInTheMeridian(parameters.Origin.Latitude);
-            rline = this.ellipsoid.GetRadiusOfCurvatureInThePrimeVertical(parameters.Origin.Latitude);
+            rphi = this.ellipsoid.GetRadiusOfCurvatureInTheMeridian(parameters.GetEvaluationPoint().Latitude);
+            rline = this.ellipsoid.GetRadiusOfCurvatureInThePrimeVertical(parameters.GetEvaluationPoint().Latitude);
         }
 
         /// <summary>
@@ -97,9 +97,9 @@ namespace ZalriVia.Geodesy.GeographicTransformations
             // Offset grows with the angular distance from the origin; latitude and longitude
             // differences must be in the same angle unit the radii and Math.Cos expect, which is
             // radians.
-            var height = point.Altitude + (parameters.VerticalOffset
-                + parameters.LatitudeSlope * rphi * (point.Latitude - parameters.Origin.Latitude)
-                + parameters.LongitudeSlope * rline * (point.Longitude - parameters.Origin.Longitude) * Math.Cos(point.Latitude));
+            var height = point.Altitude + (parameters.GetVerticalOffset()
+                + parameters.GetInclinationInLatitude() * rphi * (point.Latitude - parameters.GetEvaluationPoint().Latitude)
+                + parameters.GetInclinationInLongitude() * rline * (point.Longitude - parameters.GetEvaluationPoint().Longitude) * Math.Cos(point.Latitude));
             return new GeographicPoint(point.Latitude, point.Longitude, height, point.Epoch, point.LongitudeFirst, point.AltitudeIsDepth);
         }
 
@@ -117,9 +117,9 @@ namespace ZalriVia.Geodesy.GeographicTransformations
             if (point == null) throw new ArgumentNullException(nameof(point));
             // Subtracts exactly the forward terms at the same latitude and longitude, so reverse
             // undoes forward since the horizontal position is unchanged.
-            var height = point.Altitude - parameters.VerticalOffset
-                - parameters.LatitudeSlope * rphi * (point.Latitude - parameters.Origin.Latitude)
-                - parameters.LongitudeSlope * rline * (point.Longitude - parameters.Origin.Longitude) * Math.Cos(point.Latitude);
+            var height = point.Altitude - parameters.GetVerticalOffset()
+                - parameters.GetInclinationInLatitude() * rphi * (point.Latitude - parameters.GetEvaluationPoint().Latitude)
+                - parameters.GetInclinationInLongitude() * rline * (point.Longitude - parameters.GetEvaluationPoint().Longitude) * Math.Cos(point.Latitude);
             return new GeographicPoint(point.Latitude, point.Longitude, height, point.Epoch, point.LongitudeFirst, point.AltitudeIsDepth);
         }
     }

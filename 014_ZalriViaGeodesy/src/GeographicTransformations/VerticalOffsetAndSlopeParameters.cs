@@ -35,8 +35,8 @@ namespace ZalriVia.Geodesy.GeographicTransformations
         public CoordinateOperationParameterCollection Parameters =>
             new CoordinateOperationParameterCollection
             {
-                new CoordinateOperationParameterEntry(CoordinateOperationParameter.EvaluationPointLatitude, GetEvaluationPoint().Latitude, ParameterKind.Angle, StringResolver.gk(-88290751), string.Empty),
-                new CoordinateOperationParameterEntry(CoordinateOperationParameter.EvaluationPointLongitude, GetEvaluationPoint().Longitude, ParameterKind.Angle, StringResolver.gk(-88290732), string.Empty),
+                new CoordinateOperationParameterEntry(CoordinateOperationParameter.Ordinate1OfEvaluationPoint, GetEvaluationPoint().Latitude, ParameterKind.Angle, StringResolver.gk(-88290751), string.Empty),
+                new CoordinateOperationParameterEntry(CoordinateOperationParameter.Ordinate2OfEvaluationPoint, GetEvaluationPoint().Longitude, ParameterKind.Angle, StringResolver.gk(-88290732), string.Empty),
                 new CoordinateOperationParameterEntry(CoordinateOperationParameter.VerticalOffset, GetVerticalOffset()),
                 new CoordinateOperationParameterEntry(CoordinateOperationParameter.InclinationInLatitude, GetInclinationInLatitude()),
                 new CoordinateOperationParameterEntry(CoordinateOperationParameter.InclinationInLongitude, GetInclinationInLongitude())

@@ -82,10 +82,12 @@ namespace ZalriVia.Geodesy.GridInterpolations
         /// Parameters used by the method.
         /// </summary>
         public CoordinateOperationParameterCollection Parameters =>
-            new CoordinateOperationParameterCollection()
-                .Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.GeoidModelFile, Path.GetFileName(((IGridInterpolationParameters)this).FileName)))
-                .Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.InterpolationMethod, ((IGridInterpolationParameters)this).InterpolationMethod))
-                .Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.OperationDirection, ((IGridInterpolationParameters)this).OperationDirection));
+            new CoordinateOperationParameterCollection
+            {
+                new CoordinateOperationParameterEntry(CoordinateOperationParameter.GeoidModelFile, Path.GetFileName(((IGridInterpolationParameters)this).FileName)),
+                new CoordinateOperationParameterEntry(CoordinateOperationParameter.InterpolationMethod, ((IGridInterpolationParameters)this).InterpolationMethod),
+                new CoordinateOperationParameterEntry(CoordinateOperationParameter.OperationDirection, ((IGridInterpolationParameters)this).OperationDirection)
+            };
 
         /// <summary>
         /// As explicit interface members, these three can only be reached through

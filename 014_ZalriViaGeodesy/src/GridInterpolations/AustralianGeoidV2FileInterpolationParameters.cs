@@ -85,10 +85,12 @@ namespace ZalriVia.Geodesy.GridInterpolations
         /// Parameters used by the method.
         /// </summary>
         public CoordinateOperationParameterCollection Parameters =>
-            new CoordinateOperationParameterCollection()
-                .Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.GeoidModelFile, Path.GetFileName(((IGridInterpolationParameters)this).FileName)))
-                .Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.InterpolationMethod, ((IGridInterpolationParameters)this).InterpolationMethod))
-                .Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.OperationDirection, ((IGridInterpolationParameters)this).OperationDirection));
+            new CoordinateOperationParameterCollection
+            {
+                new CoordinateOperationParameterEntry(CoordinateOperationParameter.GeoidModelFile, Path.GetFileName(((IGridInterpolationParameters)this).FileName)),
+                new CoordinateOperationParameterEntry(CoordinateOperationParameter.InterpolationMethod, ((IGridInterpolationParameters)this).InterpolationMethod),
+                new CoordinateOperationParameterEntry(CoordinateOperationParameter.OperationDirection, ((IGridInterpolationParameters)this).OperationDirection)
+            };
 
         /// <summary>
         /// These members are explicit interface implementations, so they are reachable only through

@@ -58,7 +58,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                 // The fixed header is 80 bytes; a shorter file cannot hold it and is reported as
                 // empty, not as an unknown format.
                 if (reader.BaseStream.Length < 80)
-                    return InitializationResult = GridInitializationResult.EmptyFile;
+                    return InitializationResult = GridInitializationResult.IncompleteFile;
 
                 var header = reader.ReadBytes(80);
 

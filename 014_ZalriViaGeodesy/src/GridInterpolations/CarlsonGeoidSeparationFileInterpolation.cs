@@ -18,6 +18,15 @@ namespace ZalriVia.Geodesy.GridInterpolations
     [CoordinateOperationMethod(CoordinateOperationMethod.CarlsonGeoidSeparationFileInterpolation)]
     public sealed class CarlsonGeoidSeparationFileInterpolation : GeographicGridInterpolationBase, ICoordinateOperation<GeographicPoint, GeographicPoint>
     {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="CarlsonGeoidSeparationFileInterpolation"/> class.
+        /// </summary>
+        /// <param name="parameters">Parameters used for interpolation.</param>
+        public CarlsonGeoidSeparationFileInterpolation(CarlsonGeoidSeparationFileInterpolationParameters parameters)
+            : base(parameters, CoordinateOperationMethod.CarlsonGeoidSeparationFileInterpolation, new List<GeographicAxis> { GeographicAxis.Altitude }, AxesOrientation.EastNorth)
+        {
+        }
+
         #region Methods
 
         /// <summary>

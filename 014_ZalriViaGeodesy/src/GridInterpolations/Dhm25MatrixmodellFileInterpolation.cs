@@ -17,6 +17,15 @@ namespace ZalriVia.Geodesy.GridInterpolations
     [CoordinateOperationMethod(CoordinateOperationMethod.Dhm25MatrixmodellFileInterpolation)]
     public sealed class Dhm25MatrixmodellFileInterpolation : GeographicGridInterpolationBase, ICoordinateOperation<GeographicPoint, GeographicPoint>, IGridInterpolation<GeographicPoint>
     {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="Dhm25MatrixmodellFileInterpolation"/> class.
+        /// </summary>
+        /// <param name="parameters">Parameters used for interpolation.</param>
+        public Dhm25MatrixmodellFileInterpolation(Dhm25MatrixmodellFileInterpolationParameters parameters)
+            : base(parameters, CoordinateOperationMethod.Dhm25MatrixmodellFileInterpolation, new List<GeographicAxis> { GeographicAxis.Altitude }, AxesOrientation.EastSouth)
+        {
+        }
+
         #region Fields
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -106,8 +115,8 @@ namespace ZalriVia.Geodesy.GridInterpolations
                                 // The second number becomes the longitude step and the first
                                 // becomes the latitude step, both in arc minutes.
                                 resolution = new GeographicPoint(
-                                    Convert.ToDouble(Single.Parse(matches[1].Value, NumberStyles.Float, CultureInfo.InvariantCulture)),
-                                    Convert.ToDouble(Single.Parse(matches[0].Value, NumberStyles.Float, CultureInfo.InvariantCulture)),
+                                    System.Convert.ToDouble(Single.Parse(matches[1].Value, NumberStyles.Float, CultureInfo.InvariantCulture)),
+                                    System.Convert.ToDouble(Single.Parse(matches[0].Value, NumberStyles.Float, CultureInfo.InvariantCulture)),
                                     AngleUnit.ArcMinute);
 
                                 break;

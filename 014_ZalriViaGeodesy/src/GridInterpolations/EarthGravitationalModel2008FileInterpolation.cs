@@ -9,6 +9,15 @@ namespace ZalriVia.Geodesy.GridInterpolations
     [CoordinateOperationMethod(CoordinateOperationMethod.EarthGravitationalModel2008FileInterpolation)]
     public sealed class EarthGravitationalModel2008FileInterpolation : GeographicGridInterpolationBase, ICoordinateOperation<GeographicPoint, GeographicPoint>, IGridInterpolation<GeographicPoint>
     {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="EarthGravitationalModel2008FileInterpolation"/> class.
+        /// </summary>
+        /// <param name="parameters">Parameters used for interpolation.</param>
+        public EarthGravitationalModel2008FileInterpolation(EarthGravitationalModel2008FileInterpolationParameters parameters)
+            : base(parameters, CoordinateOperationMethod.EarthGravitationalModel2008FileInterpolation, new List<GeographicAxis> { GeographicAxis.Altitude }, AxesOrientation.EastSouth)
+        {
+        }
+
         /// <summary>Initialize the grid interpolation.</summary>
         public override GridInitializationResult Initialize()
         {

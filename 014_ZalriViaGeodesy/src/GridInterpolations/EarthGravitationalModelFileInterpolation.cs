@@ -9,6 +9,15 @@ namespace ZalriVia.Geodesy.GridInterpolations
     [CoordinateOperationMethod(CoordinateOperationMethod.EarthGravitationalModelFileInterpolation)]
     public sealed class EarthGravitationalModelFileInterpolation : GeographicGridInterpolationBase, ICoordinateOperation<GeographicPoint, GeographicPoint>, IGridInterpolation<GeographicPoint>
     {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="EarthGravitationalModelFileInterpolation"/> class.
+        /// </summary>
+        /// <param name="parameters">Parameters used for interpolation.</param>
+        public EarthGravitationalModelFileInterpolation(EarthGravitationalModelFileInterpolationParameters parameters)
+            : base(parameters, CoordinateOperationMethod.EarthGravitationalModelFileInterpolation, new List<GeographicAxis> { GeographicAxis.Altitude }, AxesOrientation.EastSouth)
+        {
+        }
+
         /// <summary>Initialize the grid interpolation.</summary>
         public override GridInitializationResult Initialize()
         {

@@ -58,7 +58,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                     return InitializationResult;
             }
             // FileName holds two comma-separated paths: triangle file first, point file second.
-            string[] fileNames = GridInterpolationBase<GeographicPoint>.NormalizeFileNames(FileName.Split(new[] { ',' }), true);
+            string[] fileNames = GridInterpolationBase<GeographicPoint>.FindFilePaths(FileName.Split(new[] { ',' }), true);
             if (fileNames.Length != 2)
             {
                 return GridInitializationResult.FileNotFound;

@@ -48,7 +48,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
         public CoordinateOperationParameterCollection Parameters => new CoordinateOperationParameterCollection
         {
             new CoordinateOperationParameterEntry(CoordinateOperationParameter.EastingAndNorthingDifferenceFile, Path.GetFileName(_fileName)),
-            new CoordinateOperationParameterEntry(CoordinateOperationParameter.GridInterpolation, ((IGridInterpolationParameters) this).InterpolationMethod),
+            new CoordinateOperationParameterEntry(CoordinateOperationParameter.InterpolationMethod, ((IGridInterpolationParameters) this).InterpolationMethod),
             new CoordinateOperationParameterEntry(CoordinateOperationParameter.OperationDirection, ((IGridInterpolationParameters) this).OperationDirection),
         };
 

@@ -99,21 +99,21 @@ namespace ZalriVia.Geodesy.GridInterpolations
 
             if (!GridData.Contains(point))
             {
-                // When the point falls outside the loaded grid, the provider gets the first
-                // chance; neighbouring grids are prefetched only after it succeeds.
-                if (GridProvider.Update(point, out GridData<GeographicPoint> gridData))
+                // When the point falls outside the loaded grid, the cache of loaded windows gets
+                // the first chance; the file is read only when no cached window holds the point.
+                if (GridProvider.GetCache(point, out GridData<GeographicPoint> gridData))
                 {
                     GridData = gridData;
-                    PrefetchNeigboringGrids(point);
+                    UpdateInterpolators(point);
                 }
                 else if (AsynchronousGridUpdate)
                 {
                     // In asynchronous mode the load runs in the background and this call returns
                     // NaN, so a later call for the same area may succeed.
-                    Task.Run(() => UpdateNeigboringGrids(point));
+                    Task.Run(() => UpdateGridData(point));
                     return CreateNaN(point, Axes);
                 }
-                else if (!UpdateNeigboringGrids(point))
+                else if (!UpdateGridData(point))
                     return CreateNaN(point, Axes);
             }
 
@@ -122,13 +122,13 @@ namespace ZalriVia.Geodesy.GridInterpolations
             if (GridData.Grids == null || GridData.Grids.Count != Axes.Count)
                 return CreateNaN(point, Axes);
 
-            double[] values = Interpolate(point);
+            double[] values = InterpolateValues(point);
 
             double latitude = point.Latitude;
             double longitude = point.Longitude;
             double altitude = point.Altitude;
 
-            // values[i] pairs with Axes[i], so Interpolate must return shifts in axis order.
+            // values[i] pairs with Axes[i], so InterpolateValues must return shifts in axis order.
             for (int i = 0; i < Axes.Count; i++)
             {
                 double value = values[i];

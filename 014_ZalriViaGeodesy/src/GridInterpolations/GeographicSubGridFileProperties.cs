@@ -33,17 +33,17 @@ namespace ZalriVia.Geodesy.GridInterpolations
         /// <summary>
         /// Reads every header value once, so the struct does not depend on the header afterwards.
         /// </summary>
-        internal GeographicSubGridFileProperties(string fileName, long position, SubGridHeader item)
+        internal GeographicSubGridFileProperties(string fileName, long position, Ntv2SubGridHeader item)
         {
             this.fileName = fileName;
             this.position = position;
-            this.subFileName = item.SubFileName();
-            this.parentFileName = item.ParentFileName();
-            this.start = item.Start();
-            this.end = item.End();
-            this.resolution = item.Resolution();
-            this.columns = item.Columns();
-            this.rows = item.Rows();
+            this.subFileName = item.Name();
+            this.parentFileName = item.Parent();
+            this.start = item.SouthEast();
+            this.end = item.NorthWest();
+            this.resolution = item.Interval();
+            this.columns = item.NumberLongitude();
+            this.rows = item.NumberLatitude();
         }
         private GeographicSubGridFileProperties(string fileName, long position, string subFileName, string parentFileName, GeographicPoint start, GeographicPoint end, GeographicPoint resolution, int columns, int rows)
         {

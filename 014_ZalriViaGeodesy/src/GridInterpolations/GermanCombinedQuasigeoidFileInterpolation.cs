@@ -11,6 +11,15 @@ namespace ZalriVia.Geodesy.GridInterpolations
     [CoordinateOperationMethod(CoordinateOperationMethod.GermanCombinedQuasigeoidFileInterpolation)]
     public sealed class GermanCombinedQuasigeoidFileInterpolation : GeographicGridInterpolationBase
     {    
+        /// <summary>
+        /// Initializes a new instance of the <see cref="GermanCombinedQuasigeoidFileInterpolation"/> class.
+        /// </summary>
+        /// <param name="parameters">Parameters used for interpolation.</param>
+        public GermanCombinedQuasigeoidFileInterpolation(GermanCombinedQuasigeoidFileInterpolationParameters parameters)
+            : base(parameters, CoordinateOperationMethod.GermanCombinedQuasigeoidFileInterpolation, new List<GeographicAxis> { GeographicAxis.Altitude }, AxesOrientation.EastSouth)
+        {
+        }
+
         /// <summary>Performs additional initialization as required by the grid interpolator and sets the result to <see
         /// cref="GridInterpolationBase{T}.InitializationResult" />.</summary>
         /// <returns>Returns the result of initialization.</returns>
@@ -103,7 +112,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             if (fileName.Contains("_"))
                 fileName = fileName.Split('_')[0];
 
-            foreach (string path in DependencyManager.GetGridLocations())
+            foreach (string path in DependencyManager.DependenciesPaths)
             {
                 if (File.Exists(path + Path.DirectorySeparatorChar + fileName))
                 {
@@ -111,7 +120,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                 }
             }
 
-            foreach (string dependencyLocation in DependencyManager.GetGridLocations())
+            foreach (string dependencyLocation in DependencyManager.DependenciesPaths)
             {
                 try
                 {

@@ -24,7 +24,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
         /// </summary>
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         int linesPerRow;
-        public GravsoftFileInterpolation(GravsoftFileInterpolationParameters parameters, CoordinateOperationMethod method)
+        public GravsoftFileInterpolation(GravsoftFileInterpolationParameters parameters, CoordinateOperationMethod method = CoordinateOperationMethod.GravsoftAsciiFileInterpolation)
             : base(parameters, method, new List<GeographicAxis> { GeographicAxis.Altitude }, AxesOrientation.EastSouth)
         {
             switch (method)

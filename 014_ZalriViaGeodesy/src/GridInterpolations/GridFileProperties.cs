@@ -23,6 +23,13 @@ public readonly struct GridFileProperties<T>(string fileName, long size, T start
     private readonly int RowsValue = rows;
 
     /// <summary>
+    /// A file known only by name and size, without grid extent; -1 is a missing file.
+    /// </summary>
+    public GridFileProperties(string fileName, long fileSize = -1) : this(fileName, fileSize, default!, default!, default!, 0, 0)
+    {
+    }
+
+    /// <summary>
     /// Any negative size other than -1 also counts as missing; zero is an existing, empty file, so
     /// a missing file must be given a negative size such as -1.
     /// </summary>

@@ -13,7 +13,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
     /// grid data around the current point, and builds one interpolator per grid in that window. T
     /// must be a point that can be created with new() and read as a coordinate pair.
     /// </summary>
-    public abstract class GridInterpolationBase<T> : CoordinateOperationBase where T : IPoint, ICoordinatePair<double>, new()
+    public abstract class GridInterpolationBase<T> : CoordinateOperationBase, ICoordinateOperation<T, T>, IGridInterpolation<T> where T : IPoint, ICoordinatePair<double>, new()
     {
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private readonly object syncRoot = new object();
@@ -43,6 +43,8 @@ namespace ZalriVia.Geodesy.GridInterpolations
         private string fileName;
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private GridData<T> gridData;
+        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
+        private GridFactory<T> gridProvider;
 
         /// <summary>
         /// The file name is stored exactly as given. Initialize later replaces it with a full path
@@ -92,7 +94,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                     break;
 
                 default:
-                    throw new ArgumentException(Localizer.OperationDirectionNotSupported, nameof(parameters.OperationDirection));
+                    throw new ArgumentException(Resources.CoordinateOperationDirectionMustBeForwardOrReverse, nameof(parameters.OperationDirection));
             }
             OperationDirection = parameters.OperationDirection;
             // The reference counter gets the already validated interpolation method, so it must be
@@ -233,7 +235,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
         /// <summary>
         /// Название метода интерполяции
         /// </summary>
-        public string InterpolationMethodName => Localizer.InterpolationMethodNames[InterpolationMethod];
+        public string InterpolationMethodName => Localizer.GridInterpolationMethods()[InterpolationMethod];
 
         #endregion
 
@@ -297,6 +299,45 @@ namespace ZalriVia.Geodesy.GridInterpolations
         internal void SetGridOffset(ICoordinatePair<double> value)
         {
             gridOffset = value;
+        }
+
+        /// <summary>
+        /// Кэш ранее загруженных фрагментов сетки
+        /// </summary>
+        internal GridFactory<T> GridProvider => gridProvider ?? (gridProvider = new GridFactory<T>(4, InterpolationMethod));
+
+        /// <summary>
+        /// Loads the window of grid nodes around <paramref name="point"/> from the file, keeps it in
+        /// <see cref="GridProvider"/> and sets the interpolators on it.
+        /// </summary>
+        /// <returns>False when the window lies outside the file or does not hold the point.</returns>
+        internal bool UpdateGridData(T point)
+        {
+            lock (syncRoot)
+            {
+                var size = GridInterpolationBase<GeographicPoint>.GetInterpolationOrders()[InterpolationMethod];
+                var local = ToLocalGridCoordinates(point, size);
+                if (!IsWithinGridBounds(local))
+                {
+                    return false;
+                }
+
+                IsGettingGridData = true;
+                OnGridUpdateStarted(FileName, new CoordinatePair<double>(size * GridFileProperties.Resolution.Abscissa, size * GridFileProperties.Resolution.Ordinate));
+                try
+                {
+                    GridData = GetUpdatedGridData(local, size);
+                    GridProvider.AddCache(GridData);
+                    UpdateInterpolators(point);
+                }
+                finally
+                {
+                    IsGettingGridData = false;
+                }
+
+                OnGridUpdateCompleted(FileName);
+                return GridData.Contains(point);
+            }
         }
 
         /// <summary>
@@ -402,7 +443,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
 
             // Directories are searched in the order DependencyManager lists them, and the first
             // directory that holds the file wins.
-            foreach (var directory in DependencyManager.Directories)
+            foreach (var directory in DependencyManager.DependenciesPaths)
             {
                 if (!File.Exists(directory + Path.DirectorySeparatorChar + FileName))
                 {
@@ -474,7 +515,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
         {
             // The directories are copied once, so every name is checked against the same list even
             // if DependencyManager changes during the loop.
-            var directories = new List<string>(DependencyManager.Directories);
+            var directories = new List<string>(DependencyManager.DependenciesPaths);
 
             var paths = new List<string>();
 
@@ -534,7 +575,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                     // The first signature must sit at the very start of the file. Any mismatch
                     // means the format is not recognised and 0 is returned.
                     var segmentMarker = reader.ReadBytes(marker1.Length);
-                    if (!segmentMarker.DCMEqual(marker1))
+                    if (!segmentMarker.SequenceEqual(marker1))
                     {
                         return 0;
                     }
@@ -565,7 +606,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
 
                     segmentMarker = reader.ReadBytes(marker2.Length);
 
-                    if (!segmentMarker.DCMEqual(marker2))
+                    if (!segmentMarker.SequenceEqual(marker2))
                     {
                         return 0;
                     }
@@ -645,14 +686,14 @@ namespace ZalriVia.Geodesy.GridInterpolations
                     // For geographic points the ordinate is passed first and the abscissa second,
                     // both converted as angles. The topocentric branch passes the abscissa first
                     // and converts both as lengths.
-                    RaiseInterpolatorUpdated(new InterpolatorUpdatedEventArgs<GeographicPoint>(new GeographicPoint(offset.Ordinate.Angle(), offset.Abscissa.Angle()), grids));
+                    RaiseInterpolatorUpdated(new InterpolatorUpdatedEventArgs<GeographicPoint>(new GeographicPoint((Angle)offset.Ordinate, (Angle)offset.Abscissa), grids));
                 });
             }
             else if (typeof(T) == typeof(TopocentricPoint))
             {
                 var source = Task.Run(() =>
                 {
-                    RaiseInterpolatorUpdated(new InterpolatorUpdatedEventArgs<TopocentricPoint>(new TopocentricPoint(offset.Abscissa.Length(), offset.Ordinate.Length()), grids));
+                    RaiseInterpolatorUpdated(new InterpolatorUpdatedEventArgs<TopocentricPoint>(new TopocentricPoint((Length)offset.Abscissa, (Length)offset.Ordinate), grids));
                 });
             }
         }

@@ -55,7 +55,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             var result = base.Initialize();
             if (result == GridInitializationResult.FileNotFound)
             {
-                string[] locations = GridInterpolationBase<GeographicPoint>.ResolveFileNames(FileName.Split(','), true);
+                string[] locations = GridInterpolationBase<GeographicPoint>.FindFilePaths(FileName.Split(','), true);
                 // Any other count leaves the base result unchanged, so the caller still sees
                 // FileNotFound.
                 if (locations.Length == 2)
@@ -115,7 +115,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             // The grid shift is measured from inputMap, and that offset is then added to the
             // original point. The result is point + delta - inputMap, so the output stays in the
             // caller's frame while carrying the interpolated correction.
-            var result = new TopocentricPoint(point.Easting + deltaEasting - inputMap.Easting, point.Northing + deltaNorthing - inputMap.Northing, point.Height, point.SpatialReferenceSystem);
+            var result = new TopocentricPoint(point.Easting + deltaEasting - inputMap.Easting, point.Northing + deltaNorthing - inputMap.Northing, point.Height, point.ClassifyingParameters());
             return result;
         }
 

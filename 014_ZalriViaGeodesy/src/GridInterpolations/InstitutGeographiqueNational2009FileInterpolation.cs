@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -14,6 +15,15 @@ namespace ZalriVia.Geodesy.GridInterpolations
     [CoordinateOperationMethod(CoordinateOperationMethod.InstitutGeographiqueNational2009FileInterpolation)]
     public sealed class InstitutGeographiqueNational2009FileInterpolation : GeographicGridInterpolationBase, ICoordinateOperation<GeographicPoint, GeographicPoint>, IGridInterpolation<GeographicPoint>
     {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="InstitutGeographiqueNational2009FileInterpolation"/> class.
+        /// </summary>
+        /// <param name="parameters">Parameters used for interpolation.</param>
+        public InstitutGeographiqueNational2009FileInterpolation(InstitutGeographiqueNational2009FileInterpolationParameters parameters)
+            : base(parameters, CoordinateOperationMethod.InstitutGeographiqueNational2009FileInterpolation, new List<GeographicAxis> { GeographicAxis.Altitude }, AxesOrientation.EastSouth)
+        {
+        }
+
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
 
         private bool is_north_oriented;

@@ -95,7 +95,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
 				foreach(var x in fileNames)
 				{
 					if(fileName.Length > 0)
-						fileName += CoordinateOperationParameterCollectionFormatInfo.DefaultFormatInfo.ListSeparator;
+						fileName += System.Globalization.CultureInfo.InvariantCulture.TextInfo.ListSeparator;
 					fileName += x;
 				}
 				return fileName;

@@ -16,6 +16,15 @@ namespace ZalriVia.Geodesy.GridInterpolations
         : GeographicGridInterpolationBase
     {
         /// <summary>
+        /// Initializes a new instance of the <see cref="NewZealandGeoidFileInterpolation"/> class.
+        /// </summary>
+        /// <param name="parameters">Parameters used for interpolation.</param>
+        public NewZealandGeoidFileInterpolation(NewZealandGeoidFileInterpolationParameters parameters)
+            : base(parameters, CoordinateOperationMethod.NewZealandGeoidFileInterpolation, new List<GeographicAxis> { GeographicAxis.Altitude }, AxesOrientation.EastSouth)
+        {
+        }
+
+        /// <summary>
         /// Reads only the first whitespace-separated line: column count, row count, start latitude,
         /// start longitude, latitude step, longitude step.
         /// </summary>

@@ -140,10 +140,8 @@ namespace ZalriVia.Geodesy.GridInterpolations
             // The provider is cast to CultureInfo. Any other IFormatProvider type throws
             // InvalidCastException.
             var info = new CoordinateOperationParameterCollectionFormatInfo((CultureInfo)formatProvider);
-            // The caller's format goes between the open and close patterns of the format info. An
-            // empty format leaves only those two parts, and the collection is the single format
-            // argument.
-            return string.Format(info, (info._toStringFormatOpen + format) + info._toStringFormatClose, Parameters);
+            // The caller's format goes into the single format item; the collection is its argument.
+            return string.Format(info, "{0:" + format + "}", Parameters);
         }
     }
 }

@@ -82,7 +82,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                 case GridInitializationResult.FileNotFound:
                     // When the name is not found as one file, it is treated as a comma-separated
                     // list of files.
-                    array = GridInterpolationBase<GeographicPoint>.cba(this.FileName.Split(new[]
+                    array = GridInterpolationBase<GeographicPoint>.FindFilePaths(this.FileName.Split(new[]
                     {
                         ','
                     }), true);
@@ -248,7 +248,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                 // This is the line index of the first value to read: the sub-grid's starting line,
                 // plus whole rows above, plus columns before. With Columns = 10, row = 3 and
                 // column = 4, the reader skips 20 + 3 lines past that start.
-                long num2 = subGrid.bzg() + subGrid.Columns*(row - 1L) + (column - 1);
+                long num2 = subGrid.Position + subGrid.Columns*(row - 1L) + (column - 1);
                 List<double[][]> list = new List<double[][]>
                 {
                     GridInterpolationBase<GeographicPoint>.CreateGrid(2),
@@ -297,8 +297,8 @@ namespace ZalriVia.Geodesy.GridInterpolations
                 }
                 // Both 2x2 grids are passed on in arc-seconds. The origin below is the node at the
                 // given row and column; its longitude is subtracted because columns run westward.
-                list[0] = GeographicGridInterpolationBase.byr(list[0], AngleUnit.ArcSecond);
-                list[1] = GeographicGridInterpolationBase.byr(list[1], AngleUnit.ArcSecond);
+                list[0] = GeographicGridInterpolationBase.Convert(list[0], AngleUnit.ArcSecond);
+                list[1] = GeographicGridInterpolationBase.Convert(list[1], AngleUnit.ArcSecond);
                 GeographicPoint origin = new GeographicPoint(subGrid.Start.Latitude + row*subGrid.Resolution.Latitude,
                     subGrid.Start.Longitude - column*subGrid.Resolution.Longitude);
                 result = new GridData<GeographicPoint>(list, origin, subGrid.Resolution);
@@ -308,7 +308,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
 
         private static GridData<GeographicPoint> ReadBinaryGridData(GeographicSubGridFileProperties subGrid, int column, int row)
         {
-            int num = GridInterpolationBase<GeographicPoint>.cau()[GridInterpolationMethod.Bilinear];
+            int num = GridInterpolationBase<GeographicPoint>.GetInterpolationOrders()[GridInterpolationMethod.Bilinear];
             int[] array = new int[num];
             for (int i = 0; i < array.Length; i++)
             {
@@ -327,7 +327,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             {
                 // Each record is 16 bytes, so record 23 lies 368 bytes past the sub-grid's data
                 // start.
-                long value = subGrid.bzg() + (long) (array[0]*16);
+                long value = subGrid.Position + (long) (array[0]*16);
                 binaryReader.BaseStream.Seek(value, SeekOrigin.Begin);
                 for (int j = num - 1; j >= 0; j--)
                 {
@@ -337,7 +337,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                         // stream sits at value + num*16. The jump moves from there to the next
                         // row's first record, so it must stay in step with the number of records
                         // read per row.
-                        long offset = subGrid.bzg() + (long) (array[num - (1 + j)]*16) - ((long) (num*16) + value);
+                        long offset = subGrid.Position + (long) (array[num - (1 + j)]*16) - ((long) (num*16) + value);
                         value = binaryReader.BaseStream.Seek(offset, SeekOrigin.Current);
                     }
                     for (int k = num - 1; k >= 0; k--)
@@ -347,8 +347,8 @@ namespace ZalriVia.Geodesy.GridInterpolations
                         list[1][j][k] = geographicNtv2Coordinate.EastShiftSeconds;
                     }
                 }
-                list[0] = GeographicGridInterpolationBase.byr(list[0], AngleUnit.ArcSecond);
-                list[1] = GeographicGridInterpolationBase.byr(list[1], AngleUnit.ArcSecond);
+                list[0] = GeographicGridInterpolationBase.Convert(list[0], AngleUnit.ArcSecond);
+                list[1] = GeographicGridInterpolationBase.Convert(list[1], AngleUnit.ArcSecond);
                 GeographicPoint origin = new GeographicPoint(subGrid.Start.Latitude + row*subGrid.Resolution.Latitude,
                     subGrid.Start.Longitude - column*subGrid.Resolution.Longitude);
                 result = new GridData<GeographicPoint>(list, origin, subGrid.Resolution);
@@ -410,7 +410,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             {
                 // After a failed initialization, AllowInitializationError returns the input point
                 // unchanged.
-                result = (base.AllowInitializationError ? point : GeographicGridInterpolationBase.bys(point, this.shiftAxes));
+                result = (base.AllowInitializationError ? point : GeographicGridInterpolationBase.CreateNaN(point, this.shiftAxes));
             }
             else
             {
@@ -435,19 +435,19 @@ namespace ZalriVia.Geodesy.GridInterpolations
                         // The load runs in the background and this point does not wait for it;
                         // only later calls can use the new grid.
                         Task.Run(() => this.UpdateGridData(point));
-                        result = GeographicGridInterpolationBase.bys(point, this.shiftAxes);
+                        result = GeographicGridInterpolationBase.CreateNaN(point, this.shiftAxes);
                         return result;
                     }
                     else if (!this.UpdateGridData(point))
                     {
-                        result = GeographicGridInterpolationBase.bys(point, this.shiftAxes);
+                        result = GeographicGridInterpolationBase.CreateNaN(point, this.shiftAxes);
                         return result;
                     }
                 }
                 // A grid set that does not hold exactly one grid per axis is not interpolated.
                 if (base.GridData.Grids.Count != this.shiftAxes.Count)
                 {
-                    result = GeographicGridInterpolationBase.bys(point, this.shiftAxes);
+                    result = GeographicGridInterpolationBase.CreateNaN(point, this.shiftAxes);
                 }
                 else
                 {
@@ -538,7 +538,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                     return geographicSubGridFileProperties;
                 }
             }
-            return GeographicSubGridFileProperties.bzf();
+            return GeographicSubGridFileProperties.Empty;
         }
         
         private GridInitializationResult InitializeAsciiFiles(IEnumerable<string> fileNames)
@@ -570,7 +570,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                             this.subGridFileProperties.Add(new GeographicSubGridFileProperties(text, num, ntv2SubGridHeader));
                             // Data lines are skipped one per point so that num stays on line
                             // boundaries.
-                            for (int j = 0; j < ntv2SubGridHeader.PointsCount; j++)
+                            for (int j = 0; j < ntv2SubGridHeader.SubgridCount(); j++)
                             {
                                 streamReader.ReadLine();
                                 num++;
@@ -615,7 +615,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                                 ntv2SubGridHeader));
                             // Records are 16 bytes each, so this skip lands on the next sub-grid
                             // header.
-                            binaryReader.BaseStream.Seek(ntv2SubGridHeader.PointsCount*16L, SeekOrigin.Current);
+                            binaryReader.BaseStream.Seek(ntv2SubGridHeader.SubgridCount()*16L, SeekOrigin.Current);
                         }
                         continue;
                     }

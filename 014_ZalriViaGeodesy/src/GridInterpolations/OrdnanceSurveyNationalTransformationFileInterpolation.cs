@@ -16,6 +16,15 @@ namespace ZalriVia.Geodesy.GridInterpolations
     public sealed class OrdnanceSurveyNationalTransformationFileInterpolation :
         TopocentricGridInterpolationBase
     {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="OrdnanceSurveyNationalTransformationFileInterpolation"/> class.
+        /// </summary>
+        /// <param name="parameters">Parameters used for interpolation.</param>
+        public OrdnanceSurveyNationalTransformationFileInterpolation(OrdnanceSurveyNationalTransformationFileInterpolationParameters parameters)
+            : base(parameters, CoordinateOperationMethod.OrdnanceSurveyNationalTransformationFileInterpolation, new List<TopocentricAxis> { TopocentricAxis.Easting, TopocentricAxis.Northing, TopocentricAxis.Height }, AxesOrientation.EastNorth)
+        {
+        }
+
         /// <inheritdoc />
         public override GridInitializationResult Initialize()
         {

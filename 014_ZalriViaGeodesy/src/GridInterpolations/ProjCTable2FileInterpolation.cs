@@ -10,6 +10,15 @@ namespace ZalriVia.Geodesy.GridInterpolations;
 [GeographicTransformation(Forward = true, Reverse = true, GridInterpolation = true)]
 public sealed class ProjCTable2FileInterpolation : GeographicGridInterpolationBase, ICoordinateOperation<GeographicPoint, GeographicPoint>, IGridInterpolation<GeographicPoint>
 {
+    /// <summary>
+    /// Initializes a new instance of the <see cref="ProjCTable2FileInterpolation"/> class.
+    /// </summary>
+    /// <param name="parameters">Parameters used for interpolation.</param>
+    public ProjCTable2FileInterpolation(ProjCTable2FileInterpolationParameters parameters)
+        : base(parameters, CoordinateOperationMethod.ProjCTable2FileInterpolation, new List<GeographicAxis> { GeographicAxis.Latitude, GeographicAxis.Longitude }, AxesOrientation.EastNorth)
+    {
+    }
+
 	/// <summary>
 	/// Reads only the header, after the base class has succeeded; the grid cells are read later, a
 	/// block at a time.

@@ -355,7 +355,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             string file;
             // The first directory that contains the file wins. fileName is then replaced by the
             // combined full path, which GridFileProperties and later reads use.
-            foreach (string directory in DependencyManager.bhj())
+            foreach (string directory in DependencyManager.DependenciesPaths)
             {
                 file = directory + Path.DirectorySeparatorChar + this.fileName;
                 if (File.Exists(file))
@@ -604,7 +604,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             {
                 return AllowInitializationError
                     ? point
-                    : new TopocentricPoint(double.NaN, double.NaN, point.Height, point.Epoch, point.dza());
+                    : new TopocentricPoint(double.NaN, double.NaN, point.Height, point.Epoch, point.ClassifyingParameters());
             }
 
             double easting = point.Easting;
@@ -703,7 +703,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             // Only a forward result has its easting passed through as computed; a reverse result
             // has its easting negated. Height, Epoch and dza() are copied from the input point.
             return new TopocentricPoint(direction == CoordinateOperationDirection.Forward ? easting : -easting,
-                northing, point.Height, point.Epoch, point.dza());
+                northing, point.Height, point.Epoch, point.ClassifyingParameters());
         }
 
         /// <summary>

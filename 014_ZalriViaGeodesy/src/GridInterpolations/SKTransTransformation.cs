@@ -437,7 +437,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
 				        }
 			        });
 			        // This is the value returned while the asynchronous lookup is still pending.
-			        return GeographicGridInterpolationBase.bys(point, GeographicAxis.Latitude,
+			        return GeographicGridInterpolationBase.CreateNaN(point, GeographicAxis.Latitude,
 				        GeographicAxis.Longitude);
 		        }
 
@@ -449,7 +449,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
 		        // lookup instead of reusing a failed shift.
 		        if (!result.Item1)
 		        {
-			        return GeographicGridInterpolationBase.bys(point, GeographicAxis.Latitude, GeographicAxis.Longitude);
+			        return GeographicGridInterpolationBase.CreateNaN(point, GeographicAxis.Latitude, GeographicAxis.Longitude);
 		        }
 
 		        switch (direction)

@@ -71,7 +71,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             // FileName must list exactly two comma-separated paths: the triangle file first, then
             // the point file. Any other count is reported as FileNotFound. The files themselves
             // are opened without a catch, so a missing path throws.
-            string[] array = GridInterpolationBase<GeographicPoint>.cba(FileName.Split(new char[1] { ',' }), true);
+            string[] array = GridInterpolationBase<GeographicPoint>.FindFilePaths(FileName.Split(new char[1] { ',' }), true);
             if (array.Length != 2)
             {
                 return GridInitializationResult.FileNotFound;

@@ -110,8 +110,8 @@ namespace ZalriVia.Geodesy.GridInterpolations {
               start: new GeographicPoint(latitude: south, longitude: west, angleUnit: AngleUnit.Degree),
               end: new GeographicPoint(latitude: north, longitude: east, angleUnit: AngleUnit.Degree),
               resolution: new GeographicPoint(latitude: longitudeResolution, longitude: latitudeResolution, angleUnit: AngleUnit.Degree),
-              abscissaCount: abscissaCount,
-              ordinateCount: ordinateCount
+              columns: abscissaCount,
+              rows: ordinateCount
             );
 
             // Every node is a 4-byte float after the header, so a shorter file cannot hold the
@@ -200,8 +200,8 @@ namespace ZalriVia.Geodesy.GridInterpolations {
                 start: new GeographicPoint(latitude: south, longitude: west, angleUnit: AngleUnit.Degree),
                 end: new GeographicPoint(latitude: north, longitude: east, angleUnit: AngleUnit.Degree),
                 resolution: new GeographicPoint(latitude: longitudeResolution, longitude: latitudeResolution, angleUnit: AngleUnit.Degree),
-                abscissaCount: abscissaCount,
-                ordinateCount: ordinateCount
+                columns: abscissaCount,
+                rows: ordinateCount
               );
 
               // A row of 100 values written 10 per line spans 10 lines, and 101 values span 11.
@@ -374,7 +374,7 @@ namespace ZalriVia.Geodesy.GridInterpolations {
         longitude: (Angle)(this.GridFileProperties.Start.Longitude + (point.Abscissa * this.GridFileProperties.Resolution.Longitude))
       );
 
-      return new GridData<GeographicPoint>(grid: new List<Double[][]>() { grid }, start: grid_position, resolution: this.GridFileProperties.Resolution);
+      return new GridData<GeographicPoint>(grids: new List<Double[][]>() { grid }, origin: grid_position, resolution: this.GridFileProperties.Resolution);
 
     }
   }

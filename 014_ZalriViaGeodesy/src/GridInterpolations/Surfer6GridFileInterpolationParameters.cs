@@ -75,21 +75,21 @@ namespace ZalriVia.Geodesy.GridInterpolations {
         parameters.Add(
           item: new CoordinateOperationParameterEntry(
             parameter: CoordinateOperationParameter.GeoidModelFile,
-            value: Path.GetFileName(path: ((IGridInterpolationParameters)this).FileName)
+            nonNumericalValue: Path.GetFileName(path: ((IGridInterpolationParameters)this).FileName)
           )
         );
 
         parameters.Add(
           item: new CoordinateOperationParameterEntry(
             parameter: CoordinateOperationParameter.InterpolationMethod,
-            value: ((IGridInterpolationParameters)this).InterpolationMethod
+            nonNumericalValue: ((IGridInterpolationParameters)this).InterpolationMethod
           )
         );
 
         parameters.Add(
           item: new CoordinateOperationParameterEntry(
             parameter: CoordinateOperationParameter.OperationDirection,
-            value: ((IGridInterpolationParameters)this).OperationDirection
+            nonNumericalValue: ((IGridInterpolationParameters)this).OperationDirection
           )
         );
 
@@ -197,7 +197,7 @@ namespace ZalriVia.Geodesy.GridInterpolations {
     /// <returns>A string that represents the current object.</returns>
     public string ToString(String format, IFormatProvider formatProvider) {
       // The cast fails for any provider that is not a CultureInfo, such as a NumberFormatInfo.
-      var formatInfo = new CoordinateOperationParameterCollectionFormatInfo(cultureInfo: (CultureInfo)formatProvider);
+      var formatInfo = new CoordinateOperationParameterCollectionFormatInfo(culture: (CultureInfo)formatProvider);
       // The format code is spliced into a composite format item, so braces in it would break the
       // format string. An empty code yields "{0:}".
       return (String.Format(provider: formatInfo, format: "{0:" + format + "}", arg0: this.Parameters));

@@ -63,7 +63,7 @@ namespace ZalriVia.Geodesy.GridInterpolations {
             if(initializationResult == GridInitializationResult.FileNotFound) {
                 // Exactly two names are accepted, the easting file first and the northing file
                 // second. Any other count returns the result from the base call.
-                var fileNames = NormalizeFileNames(FileName.Split(','),true);
+                var fileNames = FindFilePaths(FileName.Split(','),true);
                 if(fileNames.Length == 2) {
                     eastingDifferenceFileName = fileNames[0];
                     northingDifferenceFileName = fileNames[1];

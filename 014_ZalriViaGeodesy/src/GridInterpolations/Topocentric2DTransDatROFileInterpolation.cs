@@ -19,6 +19,15 @@ namespace ZalriVia.Geodesy.GridInterpolations {
     [TopocentricTransformation(Forward = true, Reverse = true, GridInterpolation = true)]
     public sealed class Topocentric2DTransDatROFileInterpolation : TopocentricGridInterpolationBase, ICoordinateOperation<TopocentricPoint,TopocentricPoint>, IGridInterpolation<TopocentricPoint> {
         /// <summary>
+        /// Initializes a new instance of the <see cref="Topocentric2DTransDatROFileInterpolation"/> class.
+        /// </summary>
+        /// <param name="parameters">Parameters used for interpolation.</param>
+        public Topocentric2DTransDatROFileInterpolation(Topocentric2DTransDatROFileInterpolationParameters parameters)
+            : base(parameters, CoordinateOperationMethod.Topocentric2DTransDatROFileInterpolation, new List<TopocentricAxis> { TopocentricAxis.Easting, TopocentricAxis.Northing }, AxesOrientation.EastNorth)
+        {
+        }
+
+        /// <summary>
         ///     Initializes the coordinate operation in accordance with the <see cref="FileName" /> and
         ///     <see cref="BaseInterpolationParameters.InterpolationMethod" /> properties. This method is automatically invoked
         ///     on the first conversion. Note that it may be explicitly invoked for early initialization.

@@ -38,7 +38,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             // Forward and Reverse.
             if (parameters.OperationDirection > CoordinateOperationDirection.Reverse)
             {
-                throw new ArgumentException(ExceptionMessageTexts.InvalidOperationDirection, nameof(method));
+                throw new ArgumentException(Resources.CoordinateOperationDirectionMustBeForwardOrReverse, nameof(method));
             }
             foreach (var axis in axes)
             {
@@ -89,10 +89,10 @@ namespace ZalriVia.Geodesy.GridInterpolations
             {
                 // First try grid data the initializer already holds before falling back to a full
                 // update.
-                if (Initializer.TryGetGridData(soure, out var data))
+                if (GridProvider.GetCache(soure, out var data))
                 {
                     GridData = data;
-                    DoGridDataFound(soure);
+                    UpdateInterpolators(soure);
                 }
                 else
                 {
@@ -152,7 +152,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                         break;
                 }
             }
-            return new TopocentricPoint(east, north, height, soure.Epoch, soure.Metadata);
+            return new TopocentricPoint(east, north, height, soure.Epoch, soure.ClassifyingParameters());
         }
 
         /// <summary>
@@ -167,7 +167,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             {
                 if (i == 30)
                 {
-                    return new TopocentricPoint(double.NaN, double.NaN, point.Height, point.Epoch, point.Metadata);
+                    return new TopocentricPoint(double.NaN, double.NaN, point.Height, point.Epoch, point.ClassifyingParameters());
                 }
                 var newValue = test + point - ConvertCore(test, OperationDirection);
                 var delta = test - newValue;
@@ -205,7 +205,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                         continue;
                 }
             }
-            return new TopocentricPoint(east, north, height, a.Epoch, a.Metadata);
+            return new TopocentricPoint(east, north, height, a.Epoch, a.ClassifyingParameters());
         }
     }
 }

@@ -15,6 +15,15 @@ namespace ZalriVia.Geodesy.GridInterpolations
     [CoordinateOperationMethod(CoordinateOperationMethod.TransDatROFileInterpolation)]
     public sealed class TransDatROFileInterpolation : GeographicGridInterpolationBase
     {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="TransDatROFileInterpolation"/> class.
+        /// </summary>
+        /// <param name="parameters">Parameters used for interpolation.</param>
+        public TransDatROFileInterpolation(TransDatROFileInterpolationParameters parameters)
+            : base(parameters, CoordinateOperationMethod.TransDatROFileInterpolation, new List<GeographicAxis> { GeographicAxis.Altitude }, AxesOrientation.EastNorth)
+        {
+        }
+
         public override GridInitializationResult Initialize()
         {
             GridInitializationResult result;

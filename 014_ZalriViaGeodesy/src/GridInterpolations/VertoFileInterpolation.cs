@@ -164,7 +164,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
 			string directory = string.Empty;
 			bool directoryIsMissing = false;
 
-			foreach (string path in DependencyManager.GetPathsFromConfiguration())
+			foreach (string path in DependencyManager.DependenciesPaths)
 			{
 				directory = path;
 				directoryIsMissing = !Directory.Exists(directory);

@@ -114,9 +114,9 @@ namespace ZalriVia.Geodesy.MapProjections
                 double Ν = mEllipsoid.GetRadiusOfCurvatureInThePrimeVertical(point.Latitude);
                 double Mi = mEllipsoid.GetMeridionalLengthFromEquator(point.Latitude);
 
-                double easting = mProjection.Offset.Easting + Ν * point.Latitude.Cot() * Math.Sin(E);
+                double easting = mProjection.Offset.Easting + Ν * MathFunctions.Cot(point.Latitude) * Math.Sin(E);
                 // The 1 − cos E term bends each parallel upward away from the central meridian.
-                double northing = mProjection.Offset.Northing + Mi - mMeridionalLengthOfFalseOrigin + Ν * point.Latitude.Cot() * (1 - Math.Cos(E));
+                double northing = mProjection.Offset.Northing + Mi - mMeridionalLengthOfFalseOrigin + Ν * MathFunctions.Cot(point.Latitude) * (1 - Math.Cos(E));
 
                 return new TopocentricPoint(easting, northing, point.Altitude, point.Epoch, SystemParameters);
             }

@@ -61,7 +61,7 @@ namespace ZalriVia.Geodesy.MapProjections
             // equator would divide by zero. That makes latitude 0 an invalid reference parallel.
             if ( projection.NaturalOrigin.Latitude == 0 )
             {
-                throw new ArgumentOutOfRangeException( nameof( projection ), ExceptionMessages.Projection_InvalidReferenceParallel );
+                throw new ArgumentOutOfRangeException( nameof( projection ), ErrorMessages.ProjectionInvalidReferenceParallel() );
             }
 
             // The south-oriented variant swaps in southing/westing axes. The plain Bonne method

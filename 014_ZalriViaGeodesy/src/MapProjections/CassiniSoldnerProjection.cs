@@ -22,7 +22,7 @@ namespace ZalriVia.Geodesy.MapProjections
         /// <param name="projection">The map projection parameters.</param>
         /// <param name="ellipsoid">The ellipsoid parameters.</param>
         /// <param name="method">The projection method. Must be <see cref="CoordinateOperationMethod.CassiniSoldner"/> or <see cref="CoordinateOperationMethod.HyperbolicCassiniSoldner"/>.</param>
-        public CassiniSoldnerProjection(CassiniSoldnerProjectionParameters projection, EllipsoidParameters ellipsoid, CoordinateOperationMethod method) : base(projection, ellipsoid, method)
+        public CassiniSoldnerProjection(CassiniSoldnerProjectionParameters projection, EllipsoidParameters ellipsoid, CoordinateOperationMethod method = CoordinateOperationMethod.CassiniSoldner) : base(projection, ellipsoid, method)
         {
             // Only the two Cassini-Soldner variants are accepted, because both conversions branch
             // on Method and treat any value other than the hyperbolic one as the standard form.

@@ -63,6 +63,14 @@ namespace ZalriVia.Geodesy.MapProjections
 			this.spatialReferenceId = spatialReferenceId;
 		}
 
+		/// <summary>
+		/// A set whose angle from the rectified to the skew grid equals the azimuth of the initial line.
+		/// </summary>
+		public HotineObliqueMercatorAProjectionParameters(GeographicPoint projectionCenter, Angle azimuthOfInitialLine, ScaleFactor scaleFactorOnInitialLine, TopocentricPoint offset, string spatialReferenceId = "")
+			: this(projectionCenter, azimuthOfInitialLine, azimuthOfInitialLine, scaleFactorOnInitialLine, offset, spatialReferenceId)
+		{
+		}
+
 
 
 		/// <summary>

@@ -33,6 +33,14 @@ namespace ZalriVia.Geodesy.MapProjections
   }
 
   /// <summary>
+  /// A set whose angle from the rectified to the skew grid equals the azimuth of the initial line.
+  /// </summary>
+  public HotineObliqueMercatorBProjectionParameters(GeographicPoint projectionCenter, Angle azimuthOfInitialLine, ScaleFactor scaleFactorOnInitialLine, TopocentricPoint offsetAtProjectionCenter, string spatialReferenceId = "")
+   : this(projectionCenter, azimuthOfInitialLine, azimuthOfInitialLine, scaleFactorOnInitialLine, offsetAtProjectionCenter, spatialReferenceId)
+  {
+  }
+
+  /// <summary>
   /// Return the spatial reference id of the projection
   /// </summary>
   [NotNull]
@@ -52,7 +60,7 @@ namespace ZalriVia.Geodesy.MapProjections
 
     parameters.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.LatitudeOfProjectionCenter, ProjectionCenter.Latitude));
     parameters.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.LongitudeOfProjectionCenter, ProjectionCenter.Longitude));
-    parameters.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.AzimuthOfTheInitialLine, AzimuthOfInitialLine));
+    parameters.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.AzimuthOfInitialLine, AzimuthOfInitialLine));
     parameters.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.AngleFromRectifiedToSkewGrid, RotationAngle));
     parameters.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.ScaleFactorOnInitialLine, ScaleFactorOnInitialLine));
     parameters.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.EastingAtProjectionCenter, OffsetAtProjectionCenter.Easting));

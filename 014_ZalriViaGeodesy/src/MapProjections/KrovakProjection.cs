@@ -22,12 +22,12 @@ namespace ZalriVia.Geodesy.MapProjections
   /// <param name="projection">Useful parameter set of the projection</param>
   /// <param name="ellipsoid">Useful parameter set of the ellipsoid</param>
   /// <param name="method">Coordinate operation method</param>
-  public KrovakProjection([NotNull] KrovakProjectionParameters projection, EllipsoidParameters ellipsoid, CoordinateOperationMethod method) :
+  public KrovakProjection([NotNull] KrovakProjectionParameters projection, EllipsoidParameters ellipsoid, CoordinateOperationMethod method = CoordinateOperationMethod.Krovak) :
    base(projection, ellipsoid, method)
   {
    // The method must be one of those the parameter set declares, otherwise construction fails
    // before any derived constants are computed.
-   if (!new List<CoordinateOperationMethod>(projection.SupportedMethods).Contains(method))
+   if (!new List<CoordinateOperationMethod>(projection.GetApplicableMethods()).Contains(method))
     throw new ArgumentOutOfRangeException(nameof(method));
 
    // Only the two south-west-oriented methods replace the system parameters with Westing/Southing
@@ -57,20 +57,20 @@ namespace ZalriVia.Geodesy.MapProjections
 
    var e2 = Ellipsoid.EccentricitySquared;
 
-   var p0 = Ellipsoid.SemiMajorAxis * Math.Sqrt(1.0 - e2) / (1.0 - e2 * Math.Pow(Math.Sin(Parameters.LatitudeOfProjectionCenter), 2.0));
-   _alpha = Math.Sqrt(1.0 + e2 * Math.Pow(Math.Cos(Parameters.LatitudeOfProjectionCenter), 4.0) / (1.0 - e2));
+   var p0 = Ellipsoid.SemiMajorAxis * Math.Sqrt(1.0 - e2) / (1.0 - e2 * Math.Pow(Math.Sin(Parameters.OriginLatitude()), 2.0));
+   _alpha = Math.Sqrt(1.0 + e2 * Math.Pow(Math.Cos(Parameters.OriginLatitude()), 4.0) / (1.0 - e2));
 
-   var u0 = Math.Asin(Math.Sin(Parameters.LatitudeOfProjectionCenter) / _alpha);
+   var u0 = Math.Asin(Math.Sin(Parameters.OriginLatitude()) / _alpha);
 
    _k = Math.Tan(Math.PI / 4.0 + u0 * 0.5) *
-        Math.Pow((1.0 + Ellipsoid.Eccentricity * Math.Sin(Parameters.LatitudeOfProjectionCenter)) /
-                 (1.0 - Ellipsoid.Eccentricity * Math.Sin(Parameters.LatitudeOfProjectionCenter)), Ellipsoid.Eccentricity * _alpha * 0.5) /
-        Math.Pow(Math.Tan(Math.PI / 4.0 + Parameters.LatitudeOfProjectionCenter * 0.5), _alpha);
+        Math.Pow((1.0 + Ellipsoid.Eccentricity * Math.Sin(Parameters.OriginLatitude())) /
+                 (1.0 - Ellipsoid.Eccentricity * Math.Sin(Parameters.OriginLatitude())), Ellipsoid.Eccentricity * _alpha * 0.5) /
+        Math.Pow(Math.Tan(Math.PI / 4.0 + Parameters.OriginLatitude() * 0.5), _alpha);
 
-   _sinA = Math.Sin(Parameters.AzimuthOfInitialLine);
+   _sinA = Math.Sin(Parameters.LatitudeOfPseudoStandardParallel());
 
    // This divides by tan of the azimuth, so an azimuth of 0 gives an infinite value.
-   _n0 = Parameters.ScaleFactorOnInitialLine * p0 / Math.Tan(Parameters.AzimuthOfInitialLine);
+   _n0 = Parameters.ScaleFactor() * p0 / Math.Tan(Parameters.LatitudeOfPseudoStandardParallel());
   }
 
   #region ICoordinateOperation
@@ -91,16 +91,16 @@ namespace ZalriVia.Geodesy.MapProjections
 
    // The longitude difference is taken as center minus point, so longitudes east of the center
    // give negative values.
-   var deltaV = _alpha * (Parameters.LongitudeOfProjectionCenter - point.Longitude);
+   var deltaV = _alpha * (Parameters.OriginLongitude() - point.Longitude);
 
-   var V = Math.Asin(Math.Cos(Parameters.RotationAngle) * Math.Sin(U) +
-                     Math.Sin(Parameters.RotationAngle) * Math.Cos(U) * Math.Cos(deltaV));
+   var V = Math.Asin(Math.Cos(Parameters.ColatitudeOfConeAxis()) * Math.Sin(U) +
+                     Math.Sin(Parameters.ColatitudeOfConeAxis()) * Math.Cos(U) * Math.Cos(deltaV));
 
    var deltaZ = Math.Asin(Math.Cos(U) * Math.Sin(deltaV) / Math.Cos(V));
 
    var theta = _sinA * deltaZ;
 
-   var r = _n0 * Math.Pow(Math.Tan(Math.PI / 4.0 + Parameters.AzimuthOfInitialLine * 0.5), _sinA) /
+   var r = _n0 * Math.Pow(Math.Tan(Math.PI / 4.0 + Parameters.LatitudeOfPseudoStandardParallel() * 0.5), _sinA) /
            Math.Pow(Math.Tan(V * 0.5 + Math.PI / 4.0), _sinA);
 
    var x = r * Math.Cos(theta);
@@ -115,8 +115,8 @@ namespace ZalriVia.Geodesy.MapProjections
     case CoordinateOperationMethod.KrovakModified:
     case CoordinateOperationMethod.KrovakModifiedNorthOrientated:
     {
-     var xr = x - Parameters.Ordinate1OfEvaluationPoint;
-     var yr = y - Parameters.Ordinate2OfEvaluationPoint;
+     var xr = x - Parameters.Ordinate1OfEvaluationPoint();
+     var yr = y - Parameters.Ordinate2OfEvaluationPoint();
 
      var dE = GetDeltaEasting(xr, yr);
      var dN = GetDeltaNorthing(xr, yr);
@@ -124,8 +124,8 @@ namespace ZalriVia.Geodesy.MapProjections
      // The modified variants subtract a polynomial correction that is evaluated relative to the
      // evaluation point. ConvertReverse adds the same correction back, evaluated at the shifted
      // coordinates, so the round trip is not exact.
-     X = x - dE + Parameters.OffsetAtProjectionCenter.Northing;
-     Y = y - dN + Parameters.OffsetAtProjectionCenter.Easting;
+     X = x - dE + Parameters.Offset().Northing;
+     Y = y - dN + Parameters.Offset().Easting;
     }
 
      break;
@@ -133,8 +133,8 @@ namespace ZalriVia.Geodesy.MapProjections
     case CoordinateOperationMethod.Krovak:
     case CoordinateOperationMethod.KrovakNorthOrientated:
     {
-     X = x + Parameters.OffsetAtProjectionCenter.Northing;
-     Y = y + Parameters.OffsetAtProjectionCenter.Easting;
+     X = x + Parameters.Offset().Northing;
+     Y = y + Parameters.Offset().Easting;
     }
 
      break;
@@ -162,14 +162,14 @@ namespace ZalriVia.Geodesy.MapProjections
     case CoordinateOperationMethod.KrovakModified:
     case CoordinateOperationMethod.KrovakModifiedNorthOrientated:
     {
-     var xr = -point.Northing - Parameters.OffsetAtProjectionCenter.Northing - Parameters.Ordinate1OfEvaluationPoint;
-     var yr = -point.Easting - Parameters.OffsetAtProjectionCenter.Easting - Parameters.Ordinate2OfEvaluationPoint;
+     var xr = -point.Northing - Parameters.Offset().Northing - Parameters.Ordinate1OfEvaluationPoint();
+     var yr = -point.Easting - Parameters.Offset().Easting - Parameters.Ordinate2OfEvaluationPoint();
 
      var dE = GetDeltaEasting(xr, yr);
      var dN = GetDeltaNorthing(xr, yr);
 
-     x = -point.Northing - Parameters.OffsetAtProjectionCenter.Northing + dE;
-     y = -point.Easting - Parameters.OffsetAtProjectionCenter.Easting + dN;
+     x = -point.Northing - Parameters.Offset().Northing + dE;
+     y = -point.Easting - Parameters.Offset().Easting + dN;
     }
 
      break;
@@ -178,16 +178,16 @@ namespace ZalriVia.Geodesy.MapProjections
     // first undo the sign flip applied in ConvertForward.
     case CoordinateOperationMethod.KrovakNorthOrientated:
     {
-     x = point.Northing - Parameters.OffsetAtProjectionCenter.Northing;
-     y = point.Easting - Parameters.OffsetAtProjectionCenter.Easting;
+     x = point.Northing - Parameters.Offset().Northing;
+     y = point.Easting - Parameters.Offset().Easting;
     }
 
      break;
 
     case CoordinateOperationMethod.Krovak:
     {
-     x = -point.Northing - Parameters.OffsetAtProjectionCenter.Northing;
-     y = -point.Easting - Parameters.OffsetAtProjectionCenter.Easting;
+     x = -point.Northing - Parameters.Offset().Northing;
+     y = -point.Easting - Parameters.Offset().Easting;
     }
 
      break;
@@ -198,12 +198,12 @@ namespace ZalriVia.Geodesy.MapProjections
    // the projected area.
    var theta = Math.Atan(y / x);
 
-   var deltaZ = theta / Math.Sin(Parameters.AzimuthOfInitialLine);
+   var deltaZ = theta / Math.Sin(Parameters.LatitudeOfPseudoStandardParallel());
 
    var U = 2.0 * (Math.Atan(Math.Pow(_n0 / r, 1.0 / _sinA) *
-                            Math.Tan(Math.PI / 4.0 + Parameters.AzimuthOfInitialLine * 0.5)) - Math.PI / 4.0);
+                            Math.Tan(Math.PI / 4.0 + Parameters.LatitudeOfPseudoStandardParallel() * 0.5)) - Math.PI / 4.0);
 
-   var V = Math.Asin(Math.Cos(Parameters.RotationAngle) * Math.Sin(U) - Math.Sin(Parameters.RotationAngle) * Math.Cos(U) * Math.Cos(deltaZ));
+   var V = Math.Asin(Math.Cos(Parameters.ColatitudeOfConeAxis()) * Math.Sin(U) - Math.Sin(Parameters.ColatitudeOfConeAxis()) * Math.Cos(U) * Math.Cos(deltaZ));
    var deltaV = Math.Asin(Math.Cos(U) * Math.Sin(deltaZ) / Math.Cos(V));
 
    // The iteration starts from deltaV instead of a latitude estimate, so convergence depends on
@@ -218,7 +218,7 @@ namespace ZalriVia.Geodesy.MapProjections
                          Math.Pow((1.0 + Ellipsoid.Eccentricity * Math.Sin(X)) / (1.0 - Ellipsoid.Eccentricity * Math.Sin(X)),
                                   Ellipsoid.Eccentricity * 0.5)) - Math.PI / 4.0);
 
-   Y = Parameters.LongitudeOfProjectionCenter - deltaV / _alpha;
+   Y = Parameters.OriginLongitude() - deltaV / _alpha;
 
    var backwardPoint = new GeographicPoint((Angle)X, (Angle)Y, (Length)point.Height, point.Epoch);
    return backwardPoint;
@@ -238,32 +238,32 @@ namespace ZalriVia.Geodesy.MapProjections
   private double GetDeltaEasting(double x, double y)
   {
    // The polynomial array must hold at least 10 entries, otherwise the lookups below throw.
-   var dE = Parameters.Polynomials[0];
+   var dE = Parameters.Coefficients()[0];
 
-   dE += Parameters.Polynomials[2] * x;
-   dE -= Parameters.Polynomials[3] * y;
-   dE -= 2.0 * Parameters.Polynomials[5] * x * y;
-   dE += Parameters.Polynomials[4] * (Math.Pow(x, 2.0) - Math.Pow(y, 2.0));
-   dE += Parameters.Polynomials[6] * x * (Math.Pow(x, 2.0) - 3.0 * Math.Pow(y, 2.0));
-   dE -= Parameters.Polynomials[7] * y * (3.0 * Math.Pow(x, 2.0) - Math.Pow(y, 2.0));
-   dE += 4.0 * Parameters.Polynomials[8] * x * y * (Math.Pow(x, 2.0) - Math.Pow(y, 2.0));
-   dE += Parameters.Polynomials[9] * (Math.Pow(x, 4.0) + Math.Pow(y, 4.0) - 6 * Math.Pow(x, 2.0) * Math.Pow(y, 2.0));
+   dE += Parameters.Coefficients()[2] * x;
+   dE -= Parameters.Coefficients()[3] * y;
+   dE -= 2.0 * Parameters.Coefficients()[5] * x * y;
+   dE += Parameters.Coefficients()[4] * (Math.Pow(x, 2.0) - Math.Pow(y, 2.0));
+   dE += Parameters.Coefficients()[6] * x * (Math.Pow(x, 2.0) - 3.0 * Math.Pow(y, 2.0));
+   dE -= Parameters.Coefficients()[7] * y * (3.0 * Math.Pow(x, 2.0) - Math.Pow(y, 2.0));
+   dE += 4.0 * Parameters.Coefficients()[8] * x * y * (Math.Pow(x, 2.0) - Math.Pow(y, 2.0));
+   dE += Parameters.Coefficients()[9] * (Math.Pow(x, 4.0) + Math.Pow(y, 4.0) - 6 * Math.Pow(x, 2.0) * Math.Pow(y, 2.0));
 
    return dE;
   }
 
   private double GetDeltaNorthing(double x, double y)
   {
-   var dN = Parameters.Polynomials[1];
+   var dN = Parameters.Coefficients()[1];
 
-   dN += Parameters.Polynomials[2] * y;
-   dN += Parameters.Polynomials[3] * x;
-   dN += 2.0 * Parameters.Polynomials[4] * x * y;
-   dN += Parameters.Polynomials[5] * (Math.Pow(x, 2.0) - Math.Pow(y, 2.0));
-   dN += Parameters.Polynomials[7] * x * (Math.Pow(x, 2.0) - 3.0 * Math.Pow(y, 2.0));
-   dN += Parameters.Polynomials[6] * y * (3.0 * Math.Pow(x, 2.0) - Math.Pow(y, 2.0));
-   dN -= 4.0 * Parameters.Polynomials[9] * x * y * (Math.Pow(x, 2.0) - Math.Pow(y, 2.0));
-   dN += Parameters.Polynomials[8] * (Math.Pow(x, 4.0) + Math.Pow(y, 4.0) - 6 * Math.Pow(x, 2.0) * Math.Pow(y, 2.0));
+   dN += Parameters.Coefficients()[2] * y;
+   dN += Parameters.Coefficients()[3] * x;
+   dN += 2.0 * Parameters.Coefficients()[4] * x * y;
+   dN += Parameters.Coefficients()[5] * (Math.Pow(x, 2.0) - Math.Pow(y, 2.0));
+   dN += Parameters.Coefficients()[7] * x * (Math.Pow(x, 2.0) - 3.0 * Math.Pow(y, 2.0));
+   dN += Parameters.Coefficients()[6] * y * (3.0 * Math.Pow(x, 2.0) - Math.Pow(y, 2.0));
+   dN -= 4.0 * Parameters.Coefficients()[9] * x * y * (Math.Pow(x, 2.0) - Math.Pow(y, 2.0));
+   dN += Parameters.Coefficients()[8] * (Math.Pow(x, 4.0) + Math.Pow(y, 4.0) - 6 * Math.Pow(x, 2.0) * Math.Pow(y, 2.0));
 
    return dN;
   }

@@ -93,6 +93,14 @@ namespace ZalriVia.Geodesy.MapProjections
         }
 
         /// <summary>
+        /// A Krovak set without evaluation point and without the polynomial coefficients of the modified variant.
+        /// </summary>
+        public KrovakProjectionParameters(GeographicPoint origin, Angle colatitudeOfConeAxis, Angle latitudeOfPseudoStandardParallel, ScaleFactor scaleFactor, TopocentricPoint offset, string spatialReferenceId = "")
+            : this(origin, colatitudeOfConeAxis, latitudeOfPseudoStandardParallel, scaleFactor, offset, (Length)0d, (Length)0d, Array.Empty<double>(), spatialReferenceId)
+        {
+        }
+
+        /// <summary>
         /// Gets the spatial reference identifier parameter.
         /// </summary>
         /// <value>

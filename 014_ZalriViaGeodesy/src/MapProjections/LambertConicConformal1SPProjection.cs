@@ -16,7 +16,7 @@ namespace ZalriVia.Geodesy.MapProjections
 	[CoordinateOperationMethod(CoordinateOperationMethod.LambertConicConformalWestOrientated)]
 	[CoordinateOperationEllipsoid]
 	[MapProjection(MapProjectionSurface.Conical, MapProjectionProperty.Conformal, Forward = true, Reverse = true, GridConvergence = true)]
-	public sealed class LambertConicConformal1SPProjection : MapProjectionBase
+	public sealed class LambertConicConformal1SPProjection : MapProjectionBase, ICoordinateOperation<GeographicPoint, TopocentricPoint>, IMapProjection
 	{
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private readonly LambertConicConformal1SPProjectionParameters parameters;
@@ -37,7 +37,7 @@ namespace ZalriVia.Geodesy.MapProjections
 		/// <param name="ellipsoid">The ellipsoid parameters.</param>
 		/// <param name="method">The coordinate operation method.</param>
 		public LambertConicConformal1SPProjection([NotNull] LambertConicConformal1SPProjectionParameters projection, [NotNull] EllipsoidParameters ellipsoid,
-			CoordinateOperationMethod method) : base(projection, ellipsoid, method)
+			CoordinateOperationMethod method = CoordinateOperationMethod.LambertConicConformal1SP) : base(projection, ellipsoid, method)
 		{
 			switch (method)
 			{

@@ -34,7 +34,7 @@ namespace ZalriVia.Geodesy.MapProjections
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         readonly Double m_Kappa;
         
-        public LambertConicConformal2SPProjection(LambertConicConformal2SPProjectionParameters projection, EllipsoidParameters ellipsoid, CoordinateOperationMethod method)
+        public LambertConicConformal2SPProjection(LambertConicConformal2SPProjectionParameters projection, EllipsoidParameters ellipsoid, CoordinateOperationMethod method = CoordinateOperationMethod.LambertConicConformal2SP)
             : base(projection, ellipsoid, method)
         {
             // The method must be one the parameters allow: Michigan only when a scaling factor is

@@ -36,6 +36,14 @@ namespace ZalriVia.Geodesy.MapProjections
             m_SpatialReferenceID = spatialReferenceId;
         }
 
+        /// <summary>
+        /// A set without ellipsoid scaling (factor 1).
+        /// </summary>
+        public LambertConicConformal2SPProjectionParameters(GeographicPoint falseOrigin, Angle latitudeOfFirstStandardParallel, Angle latitudeOfSecondStandardParallel, TopocentricPoint offset, String spatialReferenceId = "")
+            : this(falseOrigin, latitudeOfFirstStandardParallel, latitudeOfSecondStandardParallel, offset, ScaleFactor.Unity, spatialReferenceId)
+        {
+        }
+
         public String SpatialReferenceId
         {
             get { return m_SpatialReferenceID; }

@@ -60,7 +60,7 @@ namespace ZalriVia.Geodesy.MapProjections
 
                 // The origin latitude is published as the latitude of true scale, not of a natural
                 // origin. Entry order also sets the ToString order.
-                result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.LatitudeOfTrueScale, this.origin.Latitude));
+                result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.LatitudeOfFirstStandardParallel, this.origin.Latitude));
                 result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.LongitudeOfNaturalOrigin, this.origin.Longitude));
                 result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.FalseEasting, this.FalseOrigin.Easting));
                 result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.FalseNorthing, this.FalseOrigin.Northing));

@@ -48,7 +48,7 @@ namespace ZalriVia.Geodesy.MapProjections
 		/// the <see cref="CoordinateOperationMethod.MercatorSpherical"/> values.
 		/// </exception>
 		public MercatorAProjection(MercatorAProjectionParameters projection,
-			EllipsoidParameters ellipsoid, CoordinateOperationMethod method) :
+			EllipsoidParameters ellipsoid, CoordinateOperationMethod method = CoordinateOperationMethod.MercatorA) :
 			base(projection, ellipsoid, method)
 		{
 			// The base constructor has already stored this method by the time it is checked here.
@@ -243,7 +243,7 @@ namespace ZalriVia.Geodesy.MapProjections
 			// The point scale factor is sqrt(1 − e²·sin²φ)·sec φ. With e² ≈ 0.00669438, φ = 0
 			// gives 1 and φ = 60° gives about 1.99497.
 			var scaleFactor = System.Math.Sqrt(1.0d - this.ellipsoid.EccentricitySquared *
-				System.Math.Pow(System.Math.Sin(point.Latitude), 2.0d)) * MathHelper.Sec(point.Latitude);
+				System.Math.Pow(System.Math.Sin(point.Latitude), 2.0d)) * MathFunctions.Sec(point.Latitude);
 			return scaleFactor;
 		}
 

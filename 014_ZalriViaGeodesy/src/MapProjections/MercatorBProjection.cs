@@ -40,9 +40,9 @@ namespace ZalriVia.Geodesy.MapProjections
 			// standard parallel φ1 true to scale. With e² ≈ 0.00669438, φ1 = 0 gives 1 and φ1 =
 			// 60° gives 0.5 / 0.997487 ≈ 0.50126. It depends only on the parameters, so it is
 			// computed once here.
-			this.kc = System.Math.Cos(projection.GetStandardParallel()) /
+			this.kc = System.Math.Cos(projection.GetLatitudeOfFirstStandardParallel()) /
 				System.Math.Sqrt(1.0d - this.ellipsoid.EccentricitySquared *
-				System.Math.Pow(System.Math.Sin(projection.GetStandardParallel()), 2.0d));
+				System.Math.Pow(System.Math.Sin(projection.GetLatitudeOfFirstStandardParallel()), 2.0d));
 		}
 
 
@@ -83,7 +83,7 @@ namespace ZalriVia.Geodesy.MapProjections
 			}
 
 			// Calculates the cartesian coordinates.
-			var dL = point.Longitude - this.projection.GetCentralMeridian();
+			var dL = point.Longitude - this.projection.GetLongitudeOfNaturalOrigin();
 			if(dL < -System.Math.PI) // PI as the minimal longitude value is permitted.
 			{
 				// Example: longitude −170° with a central meridian of +20° gives −190°, which
@@ -92,8 +92,8 @@ namespace ZalriVia.Geodesy.MapProjections
 			}
 			// kc takes the place of a scale factor here: easting = FE + a·kc·Δλ and northing = FN
 			// + a·kc·ψ, where ψ is the isometric latitude.
-			var easting = this.projection.GetFalseOrigin().Easting + this.ellipsoid.SemiMajorAxis * this.kc * dL;
-			var northing = this.projection.GetFalseOrigin().Northing + this.ellipsoid.SemiMajorAxis * this.kc *
+			var easting = this.projection.GetOffset().Easting + this.ellipsoid.SemiMajorAxis * this.kc * dL;
+			var northing = this.projection.GetOffset().Northing + this.ellipsoid.SemiMajorAxis * this.kc *
 				this.ellipsoid.GetIsometricLatitude(point.Latitude);
 			// The result carries the source altitude and epoch along with the new coordinates.
 			var z = new TopocentricPoint(easting, northing, point.Altitude, point.Epoch, this.SystemParameters);
@@ -127,7 +127,7 @@ namespace ZalriVia.Geodesy.MapProjections
 			}
 
 			// Calculates the intermediate values.
-			var l1 = System.Math.Pow(System.Math.E, (this.projection.GetFalseOrigin().Northing - point.Northing) /
+			var l1 = System.Math.Pow(System.Math.E, (this.projection.GetOffset().Northing - point.Northing) /
 				(this.kc * this.ellipsoid.SemiMajorAxis));
 			// l1 = e^((FN−N)/(kc·a)) undoes the isometric scaling, and this line gives the
 			// conformal latitude, converted to geodetic latitude below. No latitude limit applies
@@ -139,8 +139,8 @@ namespace ZalriVia.Geodesy.MapProjections
 			var latitude = l3;
 			// This inverts the easting formula. N = FN and E = FE give back latitude 0 on the
 			// central meridian.
-			var longitude = (point.Easting - this.projection.GetFalseOrigin().Easting) /
-				(this.ellipsoid.SemiMajorAxis * this.kc) + this.projection.GetCentralMeridian();
+			var longitude = (point.Easting - this.projection.GetOffset().Easting) /
+				(this.ellipsoid.SemiMajorAxis * this.kc) + this.projection.GetLongitudeOfNaturalOrigin();
 			var z = new GeographicPoint((Angle)latitude, (Angle)longitude, (Length)point.Height, point.Epoch);
 			return z;
 		}
@@ -167,7 +167,7 @@ namespace ZalriVia.Geodesy.MapProjections
 			// The formula is sqrt(1 − e²·sin²φ)·sec φ. With e² ≈ 0.00669438, φ = 0 gives 1 and φ =
 			// 60° gives about 1.99497.
 			var scaleFactor = System.Math.Sqrt(1.0d - this.ellipsoid.EccentricitySquared *
-				System.Math.Pow(System.Math.Sin(point.Latitude), 2.0d)) * MathHelper.Sec(point.Latitude);
+				System.Math.Pow(System.Math.Sin(point.Latitude), 2.0d)) * MathFunctions.Sec(point.Latitude);
 			return scaleFactor;
 		}
 

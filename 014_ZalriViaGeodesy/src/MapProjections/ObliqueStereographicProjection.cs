@@ -77,7 +77,7 @@ namespace ZalriVia.Geodesy.MapProjections {
       // Conformal latitude of the origin. With the sphere factor of 1 it equals the origin
       // latitude. It must be set before A and C, which both use it.
       this.chi0 = Math.Asin((l4 - 1) / (l4 + 1));
-      this.A = 2 * this.isometricConformalRadius * this.projection.GetScaleFactorValue() * Math.Tan(Constant.QuarterPi - 0.5 * this.chi0);
+      this.A = 2 * this.isometricConformalRadius * this.projection.GetScaleFactorValue() * Math.Tan((Math.PI / 4) - 0.5 * this.chi0);
       // C includes A, so A must be assigned first. For χ0 = 0 the tangent term vanishes and C
       // equals A.
       this.C = 4 * this.isometricConformalRadius * this.projection.GetScaleFactorValue() * Math.Tan(this.chi0) + this.A;
@@ -158,7 +158,7 @@ namespace ZalriVia.Geodesy.MapProjections {
       // Here chi holds an isometric latitude. The next line turns it into a first latitude guess
       // with the spherical formula.
       var chi = 0.5 * Math.Log((1 + Math.Sin(csi)) / (this.conformalFactor * (1 - Math.Sin(csi)))) / this.latitudeLinearScaleFactor;
-      var latitude = 2 * Math.Atan(Math.Pow(Math.E, chi)) - Constant.HalfPi;
+      var latitude = 2 * Math.Atan(Math.Pow(Math.E, chi)) - (Math.PI / 2);
       var latitude0 = this.ellipsoid.GetIsometricLatitude(latitude);
 
       var lat = latitude;

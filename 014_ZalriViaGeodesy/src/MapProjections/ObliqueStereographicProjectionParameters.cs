@@ -49,7 +49,7 @@ namespace ZalriVia.Geodesy.MapProjections {
       // Latitudes are in radians. An origin within 5e-10 rad of ±π/2 (about 1e-4 arcseconds) is
       // rejected, because the projection's setup divides by 1 − sin φ0 or by 1 + sinChi, and one
       // of these is zero at each pole.
-      if (Math.Abs(Math.Abs(naturalOrigin.Latitude) - Constant.HalfPi) < 5e-10) {
+      if (Math.Abs(Math.Abs(naturalOrigin.Latitude) - (Math.PI / 2)) < 5e-10) {
         throw new ArithmeticException(ErrorMessages.CoordinateOperationProjectionParametersInvalidNaturalOriginExceptionMessage());
       }
 

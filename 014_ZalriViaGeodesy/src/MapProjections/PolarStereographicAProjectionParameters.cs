@@ -26,7 +26,7 @@ namespace ZalriVia.Geodesy.MapProjections
             if (naturalOrigin == null)
                 throw new ArgumentNullException(nameof(naturalOrigin));
             if (Math.Abs(Math.Abs(naturalOrigin.Latitude) - (0.5 * Math.PI)) > 0.0000000005)
-                throw new ArithmeticException(CoordinateFormattableExceptionResource.PolarProjectionInvalidStandardLatitude);
+                throw new ArithmeticException(ErrorMessages.PolarProjectionInvalidStandardLatitude());
 
             NaturalOrigin = naturalOrigin;
             // The explicit cast keeps a raw double, which the projection multiplies into every
@@ -45,9 +45,9 @@ namespace ZalriVia.Geodesy.MapProjections
         /// </summary>
         public CoordinateOperationParameterCollection Parameters => new CoordinateOperationParameterCollection
         {
-            new CoordinateOperationParameterEntry(CoordinateOperationParameter.Latitude_of_natural_origin, NaturalOrigin.Latitude),
-            new CoordinateOperationParameterEntry(CoordinateOperationParameter.Longitude_of_natural_origin, NaturalOrigin.Longitude),
-            new CoordinateOperationParameterEntry(CoordinateOperationParameter.Scale_factor_at_natural_origin, ScaleFactor),
+            new CoordinateOperationParameterEntry(CoordinateOperationParameter.LatitudeOfNaturalOrigin, NaturalOrigin.Latitude),
+            new CoordinateOperationParameterEntry(CoordinateOperationParameter.LongitudeOfNaturalOrigin, NaturalOrigin.Longitude),
+            new CoordinateOperationParameterEntry(CoordinateOperationParameter.ScaleFactorAtNaturalOrigin, ScaleFactor),
             new CoordinateOperationParameterEntry(CoordinateOperationParameter.FalseEasting, Offset.Easting),
             new CoordinateOperationParameterEntry(CoordinateOperationParameter.FalseNorthing, Offset.Northing)
         };

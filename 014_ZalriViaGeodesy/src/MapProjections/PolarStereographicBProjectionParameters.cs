@@ -39,8 +39,8 @@ namespace ZalriVia.Geodesy.MapProjections
         /// </summary>
         public CoordinateOperationParameterCollection Parameters => new CoordinateOperationParameterCollection
         {
-            new CoordinateOperationParameterEntry(CoordinateOperationParameter.Latitude_of_standard_parallel, LatitudeOfNaturalOrigin),
-            new CoordinateOperationParameterEntry(CoordinateOperationParameter.Longitude_of_natural_origin, NaturalOrigin.Longitude),
+            new CoordinateOperationParameterEntry(CoordinateOperationParameter.LatitudeOfStandardParallel, LatitudeOfNaturalOrigin),
+            new CoordinateOperationParameterEntry(CoordinateOperationParameter.LongitudeOfNaturalOrigin, NaturalOrigin.Longitude),
             new CoordinateOperationParameterEntry(CoordinateOperationParameter.FalseEasting, Offset.Easting),
             new CoordinateOperationParameterEntry(CoordinateOperationParameter.FalseNorthing, Offset.Northing)
         };

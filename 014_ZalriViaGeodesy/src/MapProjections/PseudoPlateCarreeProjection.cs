@@ -6,6 +6,13 @@ namespace ZalriVia.Geodesy.MapProjections
 	[CoordinateOperationMethodAttribute(CoordinateOperationMethod.PseudoPlateCarree)]
 	public sealed class PseudoPlateCarreeProjection : MapProjectionBase, ICoordinateOperation<GeographicPoint, TopocentricPoint>, IMapProjection
 	{
+		/// <summary>
+		/// Initializes a new instance of the <see cref="PseudoPlateCarreeProjection"/> class; it uses no ellipsoid.
+		/// </summary>
+		public PseudoPlateCarreeProjection() : base(new NoCoordinateOperationParameters(), default(EllipsoidParameters), CoordinateOperationMethod.PseudoPlateCarree)
+		{
+		}
+
 		/// <summary>Transforms a geographic point into a topocentric point.</summary>
 		public TopocentricPoint ConvertForward( GeographicPoint point )
 		{

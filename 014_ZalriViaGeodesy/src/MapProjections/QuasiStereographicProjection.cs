@@ -29,7 +29,7 @@ namespace ZalriVia.Geodesy.MapProjections
         public QuasiStereographicProjection(QuasiStereographicProjectionParameters projection, EllipsoidParameters ellipsoid)
             : base(
                 parameters: projection,
-                ellipsoid: ellipsoid,
+                ellipsoidParameters: ellipsoid,
                 method: CoordinateOperationMethod.QuasiStereographic)
         {
             this.parameters = projection;
@@ -38,11 +38,11 @@ namespace ZalriVia.Geodesy.MapProjections
             // on the equator, so its northing counts from the equator and m2 has to be subtracted
             // later.
             this.tm = new TransverseMercatorProjection(
-                parameters: new TransverseMercatorProjectionParameters(
+                projection: new TransverseMercatorProjectionParameters(
                     naturalOrigin: new GeographicPoint(
                         latitude: (Angle)0.0,
                         longitude: projection.NaturalOrigin.Longitude),
-                    scaleFactorAtNaturalOrigin: ScaleFactor.Unity,
+                    scaleFactor: ScaleFactor.Unity,
                     offset: TopocentricPoint.Origin),
                 ellipsoid: ellipsoid)
             {
@@ -86,9 +86,9 @@ namespace ZalriVia.Geodesy.MapProjections
             var forward = new TopocentricPoint(
                 easting: easting,
                 northing: northing,
-                altitude: point.Altitude,
+                height: point.Altitude,
                 epoch: point.Epoch,
-                reference: this.SystemParameters);
+                parameters: this.SystemParameters);
             return forward;
         }
 
@@ -119,9 +119,9 @@ namespace ZalriVia.Geodesy.MapProjections
             var inverse = this.tm.ConvertReverse(new TopocentricPoint(
                 easting: y1,
                 northing: x1,
-                altitude: point.Height,
+                height: point.Height,
                 epoch: point.Epoch,
-                reference: this.SystemParameters));
+                parameters: this.SystemParameters));
             return inverse;
         }
 

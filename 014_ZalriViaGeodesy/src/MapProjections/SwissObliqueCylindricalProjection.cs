@@ -44,7 +44,7 @@ namespace ZalriVia.Geodesy.MapProjections
         public SwissObliqueCylindricalProjection(SwissObliqueCylindricalProjectionParameters projection, EllipsoidParameters ellipsoid)
             : base(
                 parameters: projection,
-                ellipsoid: ellipsoid,
+                ellipsoidParameters: ellipsoid,
                 method: CoordinateOperationMethod.SwissObliqueCylindrical)
         {
             this.parameters = projection;
@@ -96,9 +96,9 @@ namespace ZalriVia.Geodesy.MapProjections
             var projected = new TopocentricPoint(
                 easting: easting,
                 northing: northing,
-                altitude: point.Altitude,
+                height: point.Altitude,
                 epoch: point.Epoch,
-                reference: this.SystemParameters);
+                parameters: this.SystemParameters);
             return projected;
         }
 
@@ -133,7 +133,7 @@ namespace ZalriVia.Geodesy.MapProjections
                     inverted = new GeographicPoint(
                         latitude: double.NaN,
                         longitude: double.NaN,
-                        height: point.Height,
+                        altitude: point.Height,
                         epoch: point.Epoch);
                     return inverted;
                 }

@@ -20,7 +20,7 @@ namespace ZalriVia.Geodesy.MapProjections
         /// coefficients and origin terms are computed once here, so each conversion only evaluates
         /// sums.
         /// </summary>
-        public TransverseMercatorProjection(TransverseMercatorProjectionParameters projection, EllipsoidParameters ellipsoid, CoordinateOperationMethod method) : base(projection, ellipsoid, method)
+        public TransverseMercatorProjection(TransverseMercatorProjectionParameters projection, EllipsoidParameters ellipsoid, CoordinateOperationMethod method = CoordinateOperationMethod.TransverseMercator) : base(projection, ellipsoid, method)
         {
             // New instances default to the Jhs series; Algorithm can switch to Snyder later
             // because both coefficient sets are always precomputed below.
@@ -87,7 +87,7 @@ namespace ZalriVia.Geodesy.MapProjections
                     // Isometric latitude of the origin, computed with the same expression as the
                     // forward Jhs conversion so that origin and point northings use consistent
                     // arcs.
-                    var psiOrigin = Function.ConformalLatitude(Math.Tan(this.projectionParameters.NaturalOrigin.Latitude)) - (this.referenceEllipsoid.Eccentricity * Function.AtanH(this.referenceEllipsoid.Eccentricity * Math.Sin(this.projectionParameters.NaturalOrigin.Latitude)));
+                    var psiOrigin = MathFunctions.Asinh(Math.Tan(this.projectionParameters.NaturalOrigin.Latitude)) - (this.referenceEllipsoid.Eccentricity * MathFunctions.Atanh(this.referenceEllipsoid.Eccentricity * Math.Sin(this.projectionParameters.NaturalOrigin.Latitude)));
                     var thetaOrigin = Math.Atan(Math.Sinh(psiOrigin));
                     var deltak = thetaOrigin;
                     deltak += this.forwardSeriesCoefficients[0] * Math.Sin(2 * thetaOrigin);
@@ -310,13 +310,12 @@ namespace ZalriVia.Geodesy.MapProjections
         {
             var u = point.Latitude;
             var t = point.Longitude;
-            // Isometric latitude. The shown code does not reveal what Function.ConformalLatitude
-            // returns, so only the subtraction of e * atanh(e * sin(lat)) can be read off here.
-            var p = Function.ConformalLatitude(Math.Tan(u)) - (this.referenceEllipsoid.Eccentricity * Function.AtanH(this.referenceEllipsoid.Eccentricity * Math.Sin(u)));
+            // Isometric latitude: asinh(tan(lat)) - e * atanh(e * sin(lat)).
+            var p = MathFunctions.Asinh(Math.Tan(u)) - (this.referenceEllipsoid.Eccentricity * MathFunctions.Atanh(this.referenceEllipsoid.Eccentricity * Math.Sin(u)));
             var theta1 = Math.Atan(Math.Sinh(p));
             // Gauss–Schreiber step on the sphere: these are the transverse spherical coordinates
             // before the ellipsoidal correction series.
-            var prime_delta = Function.AtanH(Math.Cos(theta1) * Math.Sin(t - this.projectionParameters.NaturalOrigin.Longitude));
+            var prime_delta = MathFunctions.Atanh(Math.Cos(theta1) * Math.Sin(t - this.projectionParameters.NaturalOrigin.Longitude));
             var prime_theta = Math.Asin(Math.Sin(theta1) * Math.Cosh(prime_delta));
             var k = prime_delta;
             k += this.forwardSeriesCoefficients[0] * Math.Cos(2 * prime_theta) * Math.Sinh(2 * prime_delta);
@@ -378,7 +377,7 @@ namespace ZalriVia.Geodesy.MapProjections
             prime_delta -= this.reverseSeriesCoefficients[3] * Math.Cos(8 * deltaNorthing) * Math.Sinh(8 * deltaEasting);
 
             var t = Math.Asin(Math.Sin(prime_theta) / Math.Cosh(prime_delta));
-            var p = Function.ConformalLatitude(Math.Tan(t));
+            var p = MathFunctions.Asinh(Math.Tan(t));
 
             // Latitude is recovered from the isometric latitude by a fixed four-pass fixed-point
             // iteration; there is no convergence test, and more passes only refine the result.
@@ -386,7 +385,7 @@ namespace ZalriVia.Geodesy.MapProjections
             var iterations = 0;
             while (iterations < 4)
             {
-                psiF = p + this.referenceEllipsoid.Eccentricity * Function.AtanH(this.referenceEllipsoid.Eccentricity * Math.Tanh(psiF));
+                psiF = p + this.referenceEllipsoid.Eccentricity * MathFunctions.Atanh(this.referenceEllipsoid.Eccentricity * Math.Tanh(psiF));
                 iterations++;
             }
             var tt = Math.Atan(Math.Sinh(psiF));

@@ -31,14 +31,14 @@ namespace ZalriVia.Geodesy.MapProjections
         public TransverseMercatorProjectionAlgorithm Algorithm
         {
             get => algorithm;
-            // Only the Jhs and Jhsm algorithms are accepted; any other value throws and leaves the
+            // Only the Jhs and Snyder algorithms are accepted; any other value throws and leaves the
             // current algorithm unchanged.
             set
             {
                 switch (value)
                 {
                     case TransverseMercatorProjectionAlgorithm.Jhs:
-                    case TransverseMercatorProjectionAlgorithm.Jhsm:
+                    case TransverseMercatorProjectionAlgorithm.Snyder:
                         break;
                     default:
                         throw new ArgumentException(SR.ArgumentException_InvalidProjectionAlgorithm);

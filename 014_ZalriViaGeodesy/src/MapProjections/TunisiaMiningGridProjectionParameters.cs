@@ -38,10 +38,10 @@ namespace ZalriVia.Geodesy.MapProjections
         public CoordinateOperationParameterCollection Parameters => new CoordinateOperationParameterCollection()
         {
              new CoordinateOperationParameterEntry(
-                CoordinateOperationParameter.LatitudeOfProjectionCentre,
+                CoordinateOperationParameter.LatitudeOfProjectionCenter,
                 Origin.Latitude),
             new CoordinateOperationParameterEntry(
-                CoordinateOperationParameter.LongitudeOfProjectionCentre,
+                CoordinateOperationParameter.LongitudeOfProjectionCenter,
                 Origin.Longitude),
              new CoordinateOperationParameterEntry(
                 CoordinateOperationParameter.EastingAtFalseOrigin,

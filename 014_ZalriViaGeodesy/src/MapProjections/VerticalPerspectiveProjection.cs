@@ -23,13 +23,13 @@ namespace ZalriVia.Geodesy.MapProjections
         public VerticalPerspectiveProjection(
             VerticalPerspectiveProjectionParameters projection,
             EllipsoidParameters ellipsoid)
-            : base(projection, ellipsoid, projection.Method)
+            : base(projection, ellipsoid, projection.GetOperationMethod())
         {
             this.projection = projection;
             // Geographic points are first turned into local x, y, z about the offset origin on the
             // given ellipsoid.
             conversion = new Conversions.GeographicTopocentricConversions(
-                new Conversions.GeographicTopocentricConversionsParameters(projection.Offset),
+                new Conversions.GeographicTopocentricConversionsParameters(projection.GetTopocentricOrigin()),
                 ellipsoid);
         }
 
@@ -51,8 +51,8 @@ namespace ZalriVia.Geodesy.MapProjections
             {
                 // Scales by the height ratio of the viewpoint; when z equals the height the
                 // divisor is zero and the result is infinite or NaN.
-                x = x * projection.Height / (projection.Height - z);
-                y = y * projection.Height / (projection.Height - z);
+                x = x * projection.GetViewpointHeight() / (projection.GetViewpointHeight() - z);
+                y = y * projection.GetViewpointHeight() / (projection.GetViewpointHeight() - z);
 
                 result = new TopocentricPoint(x, y, point.Altitude, point.Epoch, SystemParameters);
             }

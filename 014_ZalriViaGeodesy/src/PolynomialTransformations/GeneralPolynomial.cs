@@ -31,9 +31,9 @@ namespace ZalriVia.Geodesy.PolynomialTransformations
                         CoordinateOperationMethod.GeneralPolynomialOfDegree3, 10 }, {
                         CoordinateOperationMethod.GeneralPolynomialOfDegree4, 15 }, {
                         CoordinateOperationMethod.GeneralPolynomialOfDegree6, 0x1c } };
-                    // Only the dwk array is checked against the term count; the loop below also
-                    // reads dwl at the same indices.
-                    if (parameters.dwk().Length != dictionary[method])
+                    // Only the source coefficient array is checked against the term count; the loop below also
+                    // reads GetTargetCoefficients at the same indices.
+                    if (parameters.GetSourceCoefficients().Length != dictionary[method])
                     {
                         throw new ArgumentException(bb.aiu());
                     }
@@ -46,10 +46,10 @@ namespace ZalriVia.Geodesy.PolynomialTransformations
 
         protected override (double abscissa, double ordinate) ConvertDirect(double abscissa, double ordinate)
         {
-            double sourceScale = this.parameters.dwi();
-            double targetScale = this.parameters.dwj();
-            double sourceOrdinate1 = this.parameters.dwe();
-            double sourceOrdinate2 = this.parameters.dwf();
+            double sourceScale = this.parameters.GetSourceScale();
+            double targetScale = this.parameters.GetTargetScale();
+            double sourceOrdinate1 = this.parameters.GetSourceOrdinate1();
+            double sourceOrdinate2 = this.parameters.GetSourceOrdinate2();
             // The scaled offsets u and v from the source evaluation point are the polynomial's
             // variables.
             double u = sourceScale * (abscissa - sourceOrdinate1);
@@ -87,8 +87,8 @@ namespace ZalriVia.Geodesy.PolynomialTransformations
                 {
                     // The index advances only on the next line, so both axes use the same
                     // coefficient position for each term.
-                    deltaAbscissa += ((this.parameters.dwk()[index] * Math.Pow(u, (double) (i - j))) * Math.Pow(v, (double) j));
-                    deltaOrdinate += ((this.parameters.dwl()[index++] * Math.Pow(u, (double) (i - j))) * Math.Pow(v, (double) j));
+                    deltaAbscissa += ((this.parameters.GetSourceCoefficients()[index] * Math.Pow(u, (double) (i - j))) * Math.Pow(v, (double) j));
+                    deltaOrdinate += ((this.parameters.GetTargetCoefficients()[index++] * Math.Pow(u, (double) (i - j))) * Math.Pow(v, (double) j));
                 }
             }
             // Both corrections are divided by the target scale, so a target scale of zero gives
@@ -97,8 +97,8 @@ namespace ZalriVia.Geodesy.PolynomialTransformations
             deltaOrdinate /= targetScale;
             // The unscaled offset is moved to the target evaluation point and the scaled
             // correction is added.
-            double resultAbscissa = ((abscissa - sourceOrdinate1) + this.parameters.dwg()) + deltaAbscissa;
-            return (resultAbscissa, (((ordinate - sourceOrdinate2) + this.parameters.dwh()) + deltaOrdinate));
+            double resultAbscissa = ((abscissa - sourceOrdinate1) + this.parameters.GetTargetOrdinate1()) + deltaAbscissa;
+            return (resultAbscissa, (((ordinate - sourceOrdinate2) + this.parameters.GetTargetOrdinate2()) + deltaOrdinate));
         }
     }
 }

@@ -77,7 +77,7 @@ namespace ZalriVia.Geodesy.PolynomialTransformations
             // own units. Height, epoch and origin pass through unchanged.
             if (point == null) throw new ArgumentNullException(nameof(point));
             (double abscissa, double ordinate) = ApplyForward(point[0].Value, point[1].Value, 0.01);
-            TopocentricPoint result = new TopocentricPoint(abscissa, ordinate, point.Height, point.Epoch, point.GetOrigin());
+            TopocentricPoint result = new TopocentricPoint(abscissa, ordinate, point.Height, point.Epoch, point.ClassifyingParameters());
 
             return result;
         }
@@ -105,7 +105,7 @@ namespace ZalriVia.Geodesy.PolynomialTransformations
             // topocentric conversion.
             if (point == null) throw new ArgumentNullException(nameof(point));
             (double abscissa, double ordinate) = ApplyReverse(point[0].Value, point[1].Value, 0.01);
-            TopocentricPoint result = new TopocentricPoint(abscissa, ordinate, point.Height, point.Epoch, point.GetOrigin());
+            TopocentricPoint result = new TopocentricPoint(abscissa, ordinate, point.Height, point.Epoch, point.ClassifyingParameters());
 
             return result;
         }

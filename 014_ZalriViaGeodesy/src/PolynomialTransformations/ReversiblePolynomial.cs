@@ -51,7 +51,7 @@ namespace ZalriVia.Geodesy.PolynomialTransformations
 
             // The lookup cannot miss, because the switch above already limits method to these four
             // keys.
-            if (parameters.GetSourceCoefficients().Length != coefficientNumbers[method]) throw new ArgumentException(ErrorMessages.InvalidCoefficientCount());
+            if (parameters.CoefficientsA.Length != coefficientNumbers[method]) throw new ArgumentException(ErrorMessages.InvalidCoefficientCount());
 
             this.parameters = parameters;
         }
@@ -59,7 +59,7 @@ namespace ZalriVia.Geodesy.PolynomialTransformations
         /// <inheritdoc/>
         protected override (double abscissa, double ordinate) ConvertDirect(double abscissa, double ordinate)
         {
-            double scale = parameters.GetSourceScale();
+            double scale = parameters.ScalingFactorForCoordinateDifferences();
             int k3m = 0;
             double g;
             double w;
@@ -70,8 +70,8 @@ namespace ZalriVia.Geodesy.PolynomialTransformations
             // input units. Example: with scale 2, evaluation abscissa 10 and input 10.5, u = 1.0.
             // If A0 = 0.1, AU1V0 = 0.2 and all other terms are zero, du = 0.3 / 2 = 0.15 and x =
             // 10.65.
-            double u = scale * (g - parameters.GetSourceOrdinate1());
-            double v = scale * (w - parameters.GetSourceOrdinate2());
+            double u = scale * (g - parameters.Ordinate1OfEvaluationPoint());
+            double v = scale * (w - parameters.Ordinate2OfEvaluationPoint());
             k3m = 0;
             double du = 0;
             double dv = 0;
@@ -104,11 +104,11 @@ namespace ZalriVia.Geodesy.PolynomialTransformations
             {
                 for (int l = 0; l <= j; l++)
                 {
-                    du += parameters.GetSourceCoefficients()[k3m] * Math.Pow(u, j - l) * Math.Pow(v, l);
+                    du += parameters.CoefficientsA[k3m] * Math.Pow(u, j - l) * Math.Pow(v, l);
                     // k3m advances only here, after the A coefficient at the same index has been
                     // read, which keeps A and B terms paired. Moving the increment to the A line
                     // would shift every B coefficient by one.
-                    dv += parameters.GetTargetCoefficients()[k3m++] * Math.Pow(u, j - l) * Math.Pow(v, l);
+                    dv += parameters.CoefficientsB[k3m++] * Math.Pow(u, j - l) * Math.Pow(v, l);
                 }
             }
 
@@ -126,14 +126,14 @@ namespace ZalriVia.Geodesy.PolynomialTransformations
             // The opposite direction evaluates the same polynomial around the same source
             // evaluation point and subtracts the correction instead of adding it. It does this in
             // a single pass, without a convergence loop.
-            double scale = parameters.GetSourceScale();
+            double scale = parameters.ScalingFactorForCoordinateDifferences();
             int k3m = 0;
             double g;
             double w;
             g = abscissa;
             w = ordinate;
-            double u = scale * (g - parameters.GetSourceOrdinate1());
-            double v = scale * (w - parameters.GetSourceOrdinate2());
+            double u = scale * (g - parameters.Ordinate1OfEvaluationPoint());
+            double v = scale * (w - parameters.Ordinate2OfEvaluationPoint());
             k3m = 0;
             double du = 0;
             double dv = 0;
@@ -162,8 +162,8 @@ namespace ZalriVia.Geodesy.PolynomialTransformations
                 for (int l = 0; l <= j; l++)
                 {
                     // Subtracting the sums is the only difference from ConvertDirect.
-                    du -= parameters.GetSourceCoefficients()[k3m] * Math.Pow(u, j - l) * Math.Pow(v, l);
-                    dv -= parameters.GetTargetCoefficients()[k3m++] * Math.Pow(u, j - l) * Math.Pow(v, l);
+                    du -= parameters.CoefficientsA[k3m] * Math.Pow(u, j - l) * Math.Pow(v, l);
+                    dv -= parameters.CoefficientsB[k3m++] * Math.Pow(u, j - l) * Math.Pow(v, l);
                 }
             }
 

@@ -42,7 +42,7 @@ namespace ZalriVia.Geodesy.PolynomialTransformations
             {
                 {CoordinateOperationMethod.SimplePolynomialOfDegree2, 6}
             };
-            if (parameters.Coefficients().Length != d[method])
+            if (parameters.GetCoefficientsA().Length != d[method])
             {
                 throw new ArgumentException(Resources.Interaction.WrongNumberOfCoefficients);
             }
@@ -79,8 +79,8 @@ namespace ZalriVia.Geodesy.PolynomialTransformations
                 {
                     // For example, at u = 2 and v = 1, with counter equal to 4, the term added is
                     // coefficient[4] · x · y.
-                    c += Definition.Coefficients()[counter] * Math.Pow(abscissa, u - v) * Math.Pow(ordinate, v);
-                    d += Definition.CoefficientsY()[counter++] * Math.Pow(abscissa, u - v) * Math.Pow(ordinate, v);
+                    c += Definition.GetCoefficientsA()[counter] * Math.Pow(abscissa, u - v) * Math.Pow(ordinate, v);
+                    d += Definition.GetCoefficientsB()[counter++] * Math.Pow(abscissa, u - v) * Math.Pow(ordinate, v);
                 }
             }
 

@@ -21,7 +21,7 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
         /// Initializes a new instance of the <see cref="AffineGeometricTransformation"/> class.
         /// </summary>
         /// <param name="parameters">The parameters.</param>
-        public AffineGeometricTransformation(AffineGeometricTransformationParameters parameters) : base(parameters, parameters.IsOrthogonal())
+        public AffineGeometricTransformation(AffineGeometricTransformationParameters parameters) : base(parameters, parameters.Method)
         {
             transformationParameters = parameters;
         }
@@ -48,11 +48,11 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
             // rotations are equal and both axis lengths are 1, this is a plain similarity
             // transform. For example, scale 1, rotation 0 and origin (100, 200) map (5, 7) to
             // (105, 207).
-            var easting = transformationParameters.Origin.Easting + point.Easting * transformationParameters.Scale * transformationParameters.SemiMajorAxis * Math.Cos(transformationParameters.RotationEasting) + point.Northing * transformationParameters.Scale * transformationParameters.SemiMinorAxis * Math.Sin(transformationParameters.RotationNorthing);
-            var northing = transformationParameters.Origin.Northing - point.Easting * transformationParameters.Scale * transformationParameters.SemiMajorAxis * Math.Sin(transformationParameters.RotationEasting) + point.Northing * transformationParameters.Scale * transformationParameters.SemiMinorAxis * Math.Cos(transformationParameters.RotationNorthing);
+            var easting = transformationParameters.EvaluationPointInTargetCrs.Easting + point.Easting * transformationParameters.PointScaleFactor * transformationParameters.ScaleFactorForSourceCoordinateReferenceSystemFirstAxis * Math.Cos(transformationParameters.RotationAngleOfSourceCoordinateReferenceSystemFirstAxis) + point.Northing * transformationParameters.PointScaleFactor * transformationParameters.ScaleFactorForSourceCoordinateReferenceSystemSecondAxis * Math.Sin(transformationParameters.RotationAngleOfSourceCoordinateReferenceSystemSecondAxis);
+            var northing = transformationParameters.EvaluationPointInTargetCrs.Northing - point.Easting * transformationParameters.PointScaleFactor * transformationParameters.ScaleFactorForSourceCoordinateReferenceSystemFirstAxis * Math.Sin(transformationParameters.RotationAngleOfSourceCoordinateReferenceSystemFirstAxis) + point.Northing * transformationParameters.PointScaleFactor * transformationParameters.ScaleFactorForSourceCoordinateReferenceSystemSecondAxis * Math.Cos(transformationParameters.RotationAngleOfSourceCoordinateReferenceSystemSecondAxis);
             // Height, epoch and the sea-level flag pass through unchanged; only the horizontal
             // position is transformed.
-            var output = new TopocentricPoint(easting, northing, point.Height, point.Epoch, point.SeaLevelCorrectionsApplied);
+            var output = new TopocentricPoint(easting, northing, point.Height, point.Epoch, point.ClassifyingParameters());
             return output;
         }
 
@@ -78,9 +78,9 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
             // undefined when the two rotations differ by 90°, or when the scale or an axis length
             // is zero. With equal rotations and unit axes this reduces to an inverse rotation
             // divided by the scale.
-            var localEasting = ((point.Easting - transformationParameters.Origin.Easting) * Math.Cos(transformationParameters.RotationNorthing) - (point.Northing - transformationParameters.Origin.Northing) * Math.Sin(transformationParameters.RotationNorthing)) / (transformationParameters.Scale * transformationParameters.SemiMajorAxis * Math.Cos(transformationParameters.RotationEasting - transformationParameters.RotationNorthing));
-            var localNorthing = ((point.Easting - transformationParameters.Origin.Easting) * Math.Sin(transformationParameters.RotationEasting) + (point.Northing - transformationParameters.Origin.Northing) * Math.Cos(transformationParameters.RotationEasting)) / (transformationParameters.Scale * transformationParameters.SemiMinorAxis * Math.Cos(transformationParameters.RotationEasting - transformationParameters.RotationNorthing));
-            var output = new TopocentricPoint(localEasting, localNorthing, point.Height, point.Epoch, point.SeaLevelCorrectionsApplied);
+            var localEasting = ((point.Easting - transformationParameters.EvaluationPointInTargetCrs.Easting) * Math.Cos(transformationParameters.RotationAngleOfSourceCoordinateReferenceSystemSecondAxis) - (point.Northing - transformationParameters.EvaluationPointInTargetCrs.Northing) * Math.Sin(transformationParameters.RotationAngleOfSourceCoordinateReferenceSystemSecondAxis)) / (transformationParameters.PointScaleFactor * transformationParameters.ScaleFactorForSourceCoordinateReferenceSystemFirstAxis * Math.Cos(transformationParameters.RotationAngleOfSourceCoordinateReferenceSystemFirstAxis - transformationParameters.RotationAngleOfSourceCoordinateReferenceSystemSecondAxis));
+            var localNorthing = ((point.Easting - transformationParameters.EvaluationPointInTargetCrs.Easting) * Math.Sin(transformationParameters.RotationAngleOfSourceCoordinateReferenceSystemFirstAxis) + (point.Northing - transformationParameters.EvaluationPointInTargetCrs.Northing) * Math.Cos(transformationParameters.RotationAngleOfSourceCoordinateReferenceSystemFirstAxis)) / (transformationParameters.PointScaleFactor * transformationParameters.ScaleFactorForSourceCoordinateReferenceSystemSecondAxis * Math.Cos(transformationParameters.RotationAngleOfSourceCoordinateReferenceSystemFirstAxis - transformationParameters.RotationAngleOfSourceCoordinateReferenceSystemSecondAxis));
+            var output = new TopocentricPoint(localEasting, localNorthing, point.Height, point.Epoch, point.ClassifyingParameters());
             return output;
         }
     }

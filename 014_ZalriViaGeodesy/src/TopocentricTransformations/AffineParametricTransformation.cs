@@ -76,7 +76,7 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
 
             // Only easting and northing change. Height, epoch and F are passed through as they
             // are.
-            return new TopocentricPoint(easting, northing, point.Height, point.Epoch, point.F);
+            return new TopocentricPoint(easting, northing, point.Height, point.Epoch, point.ClassifyingParameters());
         }
 
         public TopocentricPoint ConvertReverse(TopocentricPoint point)
@@ -91,7 +91,7 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
             var easting = this.revT00 + this.revT10 * point.Easting + this.revT01 * point.Northing;
             var northing = this.revT02 + this.revT11 * point.Easting + this.revT12 * point.Northing;
 
-            return new TopocentricPoint(easting, northing, point.Height, point.Epoch, point.F);
+            return new TopocentricPoint(easting, northing, point.Height, point.Epoch, point.ClassifyingParameters());
         }
     }
 }

@@ -25,7 +25,7 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
             }
 
             // Height is not offset, even when the offsets point has a height of its own.
-            return new TopocentricPoint(point.Easting + this.parameters.Offsets.Easting, point.Northing + this.parameters.Offsets.Northing, point.Height, point.Epoch, point.F);
+            return new TopocentricPoint(point.Easting + this.parameters.Offsets.Easting, point.Northing + this.parameters.Offsets.Northing, point.Height, point.Epoch, point.ClassifyingParameters());
         }
 
         public TopocentricPoint ConvertReverse(TopocentricPoint point)
@@ -35,7 +35,7 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
                 throw new ArgumentNullException(nameof(point));
             }
 
-            return new TopocentricPoint(point.Easting - this.parameters.Offsets.Easting, point.Northing - this.parameters.Offsets.Northing, point.Height, point.Epoch, point.F);
+            return new TopocentricPoint(point.Easting - this.parameters.Offsets.Easting, point.Northing - this.parameters.Offsets.Northing, point.Height, point.Epoch, point.ClassifyingParameters());
         }
     }
 }

@@ -54,7 +54,7 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
             // Only the height changes; easting, northing, epoch and kind are carried over
             // unchanged.
             double height = point.Height + this.parameters.VerticalOffset() + easting + northing;
-            TopocentricPoint result = new TopocentricPoint(point.Easting, point.Northing, height, point.Epoch, point.KindOfCoordinates());
+            TopocentricPoint result = new TopocentricPoint(point.Easting, point.Northing, height, point.Epoch, point.ClassifyingParameters());
             return result;
         }
 
@@ -79,7 +79,7 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
             // The correction depends only on easting and northing, which this operation never
             // alters, so subtracting the same sum exactly undoes the forward step.
             double height = point.Height - (this.parameters.VerticalOffset() + easting + northing);
-            TopocentricPoint result = new TopocentricPoint(point.Easting, point.Northing, height, point.Epoch, point.KindOfCoordinates());
+            TopocentricPoint result = new TopocentricPoint(point.Easting, point.Northing, height, point.Epoch, point.ClassifyingParameters());
             return result;
         }
     }

@@ -82,8 +82,8 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
                 // A new collection is built on every read, so changes made to it never reach this
                 // instance.
                 CoordinateOperationParameterCollection entries = new CoordinateOperationParameterCollection();
-                entries.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.TemplateGridOriginEasting, this.Origin().Easting));
-                entries.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.TemplateGridOriginNorthing, this.Origin().Northing));
+                entries.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.EastingOrigin, this.Origin().Easting));
+                entries.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.NorthingOrigin, this.Origin().Northing));
                 entries.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.VerticalOffset, this.VerticalOffset()));
                 // One is added back here so that the listed value is the scale factor originally
                 // given, not the stored slope.

@@ -79,7 +79,7 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
             // height is passed through.
             double easting = this.parameters.Offset().Easting + (point.Easting * ax) + (point.Northing * ay);
             double northing = this.parameters.Offset().Northing - (point.Easting * ay) + (point.Northing * ax);
-            TopocentricPoint result = new TopocentricPoint(easting, northing, point.Height, point.Epoch, point.KindOfCoordinates());
+            TopocentricPoint result = new TopocentricPoint(easting, northing, point.Height, point.Epoch, point.ClassifyingParameters());
             return result;
         }
 
@@ -104,7 +104,7 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
             // subtraction.
             double easting = ((point.Easting - this.parameters.Offset().Easting) * k1) - ((point.Northing - this.parameters.Offset().Northing) * k2);
             double northing = ((point.Easting - this.parameters.Offset().Easting) * k2) + ((point.Northing - this.parameters.Offset().Northing) * k1);
-            TopocentricPoint result = new TopocentricPoint(easting, northing, point.Height, point.Epoch, point.KindOfCoordinates());
+            TopocentricPoint result = new TopocentricPoint(easting, northing, point.Height, point.Epoch, point.ClassifyingParameters());
             return result;
         }
     }

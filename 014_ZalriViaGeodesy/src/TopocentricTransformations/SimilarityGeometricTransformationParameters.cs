@@ -172,14 +172,14 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
         public static SimilarityGeometricTransformationParameters CreateFromParametric([NotNull] SimilarityParametricTransformationParameters parameters)
         {
             // The scale is the length of the (Ax, Ay) vector; for Ax 3 and Ay 4 it is 5.
-            double scaleDifference = Math.Sqrt(Math.Pow(parameters.Ax(), 2) + Math.Pow(parameters.Ay(), 2));
+            double scaleDifference = Math.Sqrt(Math.Pow(parameters.CoefficientA1(), 2) + Math.Pow(parameters.CoefficientB1(), 2));
             // The angle comes from the ratio Ax/Ay, so Ay of zero gives a division by zero and the
             // arctangent result stays within plus or minus a quarter turn; for Ax 3 and Ay 4 it is
             // about -0.6435 radians.
-            double rotationAngle = -Math.Atan(parameters.Ax() / parameters.Ay());
+            double rotationAngle = -Math.Atan(parameters.CoefficientA1() / parameters.CoefficientB1());
             // Bx and By become the easting and northing of the offset, and the source identifier
             // is carried over.
-            SimilarityGeometricTransformationParameters result = new SimilarityGeometricTransformationParameters(new TopocentricPoint((Length)parameters.Bx(), (Length)parameters.By()), scaleDifference, rotationAngle, parameters.SpatialReferenceId);
+            SimilarityGeometricTransformationParameters result = new SimilarityGeometricTransformationParameters(new TopocentricPoint((Length)parameters.CoefficientA0(), (Length)parameters.CoefficientB0()), scaleDifference, rotationAngle, parameters.SpatialReferenceId);
             return result;
         }
 

@@ -41,10 +41,10 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
             this.parameters = parameters;
             // The divider is Ax squared plus Ay squared; with both zero it is zero and the reverse
             // factors become not a number.
-            double divider = Math.Pow(this.parameters.Ax(), 2) + Math.Pow(this.parameters.Ay(), 2);
+            double divider = Math.Pow(this.parameters.CoefficientA1(), 2) + Math.Pow(this.parameters.CoefficientB1(), 2);
             // For Ax 3 and Ay 4 the divider is 25, so cx is -0.12 and cy is 0.16.
-            this.cx = -Math.Abs(this.parameters.Ax()) / divider;
-            this.cy = this.parameters.Ay() * Math.Sign(this.parameters.Ax()) / divider;
+            this.cx = -Math.Abs(this.parameters.CoefficientA1()) / divider;
+            this.cy = this.parameters.CoefficientB1() * Math.Sign(this.parameters.CoefficientA1()) / divider;
         }
 
         /// <summary>
@@ -65,9 +65,9 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
 
             // Forward applies Ay on the diagonal and Ax across it, then adds Bx and By; height is
             // passed through.
-            double easting = this.parameters.Bx() + (point.Easting * this.parameters.Ay()) - (point.Northing * this.parameters.Ax());
-            double northing = this.parameters.By() + (point.Easting * this.parameters.Ax()) + (point.Northing * this.parameters.Ay());
-            TopocentricPoint result = new TopocentricPoint(easting, northing, point.Height, point.Epoch, point.KindOfCoordinates());
+            double easting = this.parameters.CoefficientA0() + (point.Easting * this.parameters.CoefficientB1()) - (point.Northing * this.parameters.CoefficientA1());
+            double northing = this.parameters.CoefficientB0() + (point.Easting * this.parameters.CoefficientA1()) + (point.Northing * this.parameters.CoefficientB1());
+            TopocentricPoint result = new TopocentricPoint(easting, northing, point.Height, point.Epoch, point.ClassifyingParameters());
             return result;
         }
 
@@ -89,9 +89,9 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
 
             // Reverse subtracts Bx and By first, then applies the precomputed cx and cy; height is
             // passed through.
-            double easting = ((point.Easting - this.parameters.Bx()) * this.cy) - ((point.Northing - this.parameters.By()) * this.cx);
-            double northing = ((point.Easting - this.parameters.Bx()) * this.cx) + ((point.Northing - this.parameters.By()) * this.cy);
-            TopocentricPoint result = new TopocentricPoint(easting, northing, point.Height, point.Epoch, point.KindOfCoordinates());
+            double easting = ((point.Easting - this.parameters.CoefficientA0()) * this.cy) - ((point.Northing - this.parameters.CoefficientB0()) * this.cx);
+            double northing = ((point.Easting - this.parameters.CoefficientA0()) * this.cx) + ((point.Northing - this.parameters.CoefficientB0()) * this.cy);
+            TopocentricPoint result = new TopocentricPoint(easting, northing, point.Height, point.Epoch, point.ClassifyingParameters());
             return result;
         }
     }

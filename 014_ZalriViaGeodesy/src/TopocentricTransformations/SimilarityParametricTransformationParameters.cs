@@ -118,16 +118,16 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
 		public static SimilarityParametricTransformationParameters CreateFromGeometric(SimilarityGeometricTransformationParameters parameters)
 		{
 			// The local variable is reused: it first holds the rotation angle, then A1.
-			double horizontalRotation = parameters.HorizontalRotation();
+			double horizontalRotation = parameters.RotationAngleOfSourceCoordinateReferenceSystemAxes();
 			// A1 = -sin(rotation) * scale. For example, a rotation of 0 and a scale of 1 give A1 =
 			// -0.0, which double.Equals treats as equal to 0.0.
 			horizontalRotation = 0.0 - Math.Sin(horizontalRotation) * parameters.ScaleDifference();
-			double horizontalRotation2 = parameters.HorizontalRotation();
+			double horizontalRotation2 = parameters.RotationAngleOfSourceCoordinateReferenceSystemAxes();
 			// B1 = cos(rotation) * scale. For a rotation of 0 and a scale of 1, B1 = 1.
 			double num = Math.Cos(horizontalRotation2) * parameters.ScaleDifference();
 			// No spatial reference id is passed, so the result always has the default empty id,
 			// whatever the source parameters carry.
-			SimilarityParametricTransformationParameters result = new SimilarityParametricTransformationParameters(parameters.Offsets().Easting, horizontalRotation, parameters.Offsets().Northing, num);
+			SimilarityParametricTransformationParameters result = new SimilarityParametricTransformationParameters(parameters.Offset().Easting, horizontalRotation, parameters.Offset().Northing, num);
 			return result;
 		}
 

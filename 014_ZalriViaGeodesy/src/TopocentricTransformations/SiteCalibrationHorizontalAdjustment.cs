@@ -73,7 +73,7 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
 			double easting = parameters.Offset().Easting + num2 * scaledCosine + num * scaledSine + parameters.Origin().Easting;
 			// Only easting and northing change. Height, epoch and spatial reference id are copied
 			// from the input.
-			TopocentricPoint result = new TopocentricPoint(easting, northing, point.Height, point.Epoch, point.SpatialReferenceId());
+			TopocentricPoint result = new TopocentricPoint(easting, northing, point.Height, point.Epoch, point.ClassifyingParameters());
 			return result;
 		}
 
@@ -92,7 +92,7 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
 			// shift.
 			double easting = reverseEastingShift + num * inverseCosine + num2 * inverseSine + parameters.Origin().Easting;
 			double northing = reverseNorthingShift - num * inverseSine + num2 * inverseCosine + parameters.Origin().Northing;
-			TopocentricPoint result = new TopocentricPoint(easting, northing, point.Height, point.Epoch, point.SpatialReferenceId());
+			TopocentricPoint result = new TopocentricPoint(easting, northing, point.Height, point.Epoch, point.ClassifyingParameters());
 			return result;
 		}
 	}

@@ -36,8 +36,8 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
 				CoordinateOperationParameterCollection coordinateOperationParameterCollection = new CoordinateOperationParameterCollection();
 				// Only easting and northing of origin and offset are exposed as parameters; their
 				// heights are not.
-				coordinateOperationParameterCollection.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.OriginEasting, Origin().Easting));
-				coordinateOperationParameterCollection.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.OriginNorthing, Origin().Northing));
+				coordinateOperationParameterCollection.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.EastingOrigin, Origin().Easting));
+				coordinateOperationParameterCollection.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.NorthingOrigin, Origin().Northing));
 				coordinateOperationParameterCollection.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.EastingOffset, Offset().Easting));
 				coordinateOperationParameterCollection.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.NorthingOffset, Offset().Northing));
 				coordinateOperationParameterCollection.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.HorizontalRotation, HorizontalRotation()));

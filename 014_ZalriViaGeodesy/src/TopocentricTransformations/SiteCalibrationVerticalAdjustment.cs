@@ -29,12 +29,12 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
 			}
 			// The easting term grows linearly with distance from the origin. For example, a scale
 			// of 0.99 and dE = 100 add (1 - 0.99) × 100 = 1.0 to the height.
-			double num = (1.0 - parameters.ScaleFromEasting()) * (point.Easting - parameters.Origin().Easting);
-			double num2 = (1.0 - parameters.ScaleFromNorthing()) * (point.Northing - parameters.Origin().Northing);
+			double num = (1.0 - parameters.GetInclinationInEasting()) * (point.Easting - parameters.GetOrigin().Easting);
+			double num2 = (1.0 - parameters.GetInclinationInNorthing()) * (point.Northing - parameters.GetOrigin().Northing);
 			// The new height is the observed height plus the constant term plus both slope terms.
 			// Easting and northing pass through unchanged.
-			double height = point.Height + parameters.COrnerReflectorHeight() + num + num2;
-			TopocentricPoint result = new TopocentricPoint(point.Easting, point.Northing, height, point.Epoch, point.SpatialReferenceId());
+			double height = point.Height + parameters.GetVerticalAdjustment() + num + num2;
+			TopocentricPoint result = new TopocentricPoint(point.Easting, point.Northing, height, point.Epoch, point.ClassifyingParameters());
 			return result;
 		}
 
@@ -49,12 +49,12 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
 			// The slope terms are recomputed from the same easting and northing. Since
 			// ConvertForward leaves them untouched, the reverse exactly undoes the forward height
 			// change.
-			double num = (1.0 - parameters.ScaleFromEasting()) * (point.Easting - parameters.Origin().Easting);
-			double num2 = (1.0 - parameters.ScaleFromNorthing()) * (point.Northing - parameters.Origin().Northing);
+			double num = (1.0 - parameters.GetInclinationInEasting()) * (point.Easting - parameters.GetOrigin().Easting);
+			double num2 = (1.0 - parameters.GetInclinationInNorthing()) * (point.Northing - parameters.GetOrigin().Northing);
 			// The whole correction, constant term included, is subtracted in one step, mirroring
 			// the addition in ConvertForward.
-			double height = point.Height - (parameters.COrnerReflectorHeight() + num + num2);
-			TopocentricPoint result = new TopocentricPoint(point.Easting, point.Northing, height, point.Epoch, point.SpatialReferenceId());
+			double height = point.Height - (parameters.GetVerticalAdjustment() + num + num2);
+			TopocentricPoint result = new TopocentricPoint(point.Easting, point.Northing, height, point.Epoch, point.ClassifyingParameters());
 			return result;
 		}
 	}

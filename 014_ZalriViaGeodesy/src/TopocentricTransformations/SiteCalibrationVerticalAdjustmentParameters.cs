@@ -77,9 +77,9 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
                 // this instance. Entries are added in a fixed order: origin easting, origin
                 // northing, vertical adjustment, then both inclinations.
                 CoordinateOperationParameterCollection coordinateOperationParameterEntryCollection = new CoordinateOperationParameterCollection();
-                coordinateOperationParameterEntryCollection.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.OriginEasting, this.GetOrigin().Easting));
-                coordinateOperationParameterEntryCollection.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.OriginNorthing, this.GetOrigin().Northing));
-                coordinateOperationParameterEntryCollection.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.VerticalAdjustment, this.GetVerticalAdjustment()));
+                coordinateOperationParameterEntryCollection.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.EastingOrigin, this.GetOrigin().Easting));
+                coordinateOperationParameterEntryCollection.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.NorthingOrigin, this.GetOrigin().Northing));
+                coordinateOperationParameterEntryCollection.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.VerticalOffset, this.GetVerticalAdjustment()));
                 // The inclinations are unitless scale factors, so they are tagged with ScaleFactor
                 // kind and "n/a" instead of a length unit.
                 coordinateOperationParameterEntryCollection.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.InclinationInEasting, this.GetInclinationInEasting(), ParameterKind.ScaleFactor, "n/a", string.Empty));

@@ -214,6 +214,6 @@ namespace ZalriVia.Geodesy.Wkt
         }
 
         /// <inheritdoc />
-        public OrderToken Order => !(this.GetNode().Arguments().Length > 2) ? null : new OrderToken(WktNodeParser.Parse(this.GetNode().Arguments()[2]));
+        public OrderToken Order => !(this.GetNode().Arguments().Length > 2) ? null : new OrderToken(WktParser.ParseElement(this.GetNode().Arguments()[2]));
     }
 }

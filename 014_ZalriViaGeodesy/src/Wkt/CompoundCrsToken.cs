@@ -39,11 +39,11 @@ namespace ZalriVia.Geodesy.Wkt
                 // following parameters is parsed as its own node.
                 for (int index = 1; index < this.GetNode().Arguments().Length; index++)
                 {
-                    WktElement context = WktNodeParser.Parse(this.GetNode().Arguments()[index]);
+                    WktElement context = WktParser.ParseElement(this.GetNode().Arguments()[index]);
 
                     // Only PROJCRS and VERTCRS children are returned. Any other keyword is skipped
                     // without an error, so the result can be empty.
-                    switch (context.Keyword.ToUpperInvariant())
+                    switch (context.Keyword().ToUpperInvariant())
                     {
                         case "PROJCRS":
                             crsTokens.Add(new ProjectedCrsToken(context));

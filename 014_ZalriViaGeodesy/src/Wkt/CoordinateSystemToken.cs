@@ -33,7 +33,7 @@ namespace ZalriVia.Geodesy.Wkt
 
     internal byte GetDimension()
     {
-      byte dimension;
+      byte dimension = 0;
       // Yields 0 when the dimension is absent, not an integer, or outside 0 to 255.
       var parsed = GetNode().Arguments().Length > 1 && byte.TryParse(GetNode().Arguments()[1], System.Globalization.NumberStyles.Integer, (System.IFormatProvider)System.Globalization.CultureInfo.InvariantCulture, out dimension);
       if (parsed)

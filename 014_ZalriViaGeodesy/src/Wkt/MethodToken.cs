@@ -191,7 +191,7 @@ namespace ZalriVia.Geodesy.Wkt
       get
       {
         // Throws if the localizer table has no entry for the resolved method, Unknown included.
-        return Localizer.GetMethodNames()[Method];
+        return Localizer.GetCoordinateOperationMethodMapping()[Method];
       }
     }
   }

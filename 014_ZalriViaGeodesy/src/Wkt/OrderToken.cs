@@ -19,7 +19,7 @@ namespace ZalriVia.Geodesy.Wkt
     {
       get
       {
-        byte result;
+        byte result = 0;
         // Yields 0 when the order is missing, not an integer, or outside 0 to 255, so 0 means
         // absent.
         var parsed = GetNode().Arguments().Length != 0 && byte.TryParse(GetNode().Arguments()[0], System.Globalization.NumberStyles.Integer, (System.IFormatProvider)System.Globalization.CultureInfo.InvariantCulture, out result);

@@ -201,6 +201,6 @@ namespace ZalriVia.Geodesy.Wkt
         /// </summary>
         [DebuggerBrowsable(DebuggerBrowsableState.Collapsed)]
         internal override string Name => this.Parameter == CoordinateOperationParameter.Unknown
-            ? Properties.Resources.UnknownParameter : CoordinateOperationParameterInformation.Names[this.Parameter];
+            ? Resources.UnknownParameter : CoordinateOperationParameterInformation.Names[this.Parameter];
     }
 }

@@ -20,9 +20,9 @@ namespace ZalriVia.Geodesy.Wkt
             {
                 case WktConsts.ProjCrs: break;
                 case WktConsts.Projection:
-                    if (this.CoordinateSystem.Dimension != this.Axes.Count)
+                    if (this.CoordinateSystem.GetDimension() != this.Axes.Count)
                     {
-                        throw new NotSupportedException(Properties.Resources.AxisCountMismatch);
+                        throw new NotSupportedException(Resources.AxisCountMismatch);
                     }
 
                     break;

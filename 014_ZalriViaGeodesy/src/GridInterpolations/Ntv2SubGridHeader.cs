@@ -8,7 +8,7 @@ namespace ZalriVia.Geodesy
     /// <summary>
     /// Holds the header records of a grid-shift file or of one of its sub grids.
     /// </summary>
-    internal readonly struct NtvHeader
+    internal readonly struct Ntv2SubGridHeader
     {
         private readonly string fromSystem;
         private readonly string toSystem;
@@ -26,7 +26,7 @@ namespace ZalriVia.Geodesy
         /// Reads recordCount header records from a binary source; each record is matched by its
         /// key, and keys that match none of the cases are read and skipped.
         /// </summary>
-        internal NtvHeader(BinaryReader reader, int recordCount)
+        internal Ntv2SubGridHeader(BinaryReader reader, int recordCount)
         {
             // Every field gets a sentinel first so a record missing from the file stays
             // detectable: empty strings, NaN for angles and intervals, and int.MinValue for the
@@ -45,28 +45,28 @@ namespace ZalriVia.Geodesy
 
             for (var index = 0; index < recordCount; index++)
             {
-                var record = new az(reader);
-                var key = record.of();
+                var record = new Ntv2Record(reader);
+                var key = record.Key();
 
                 if (key == d.gk(-88293235))
                 {
-                    this.name = Encoding.ASCII.GetString(record.og(), 0, record.og().Length);
+                    this.name = Encoding.ASCII.GetString(record.Value(), 0, record.Value().Length);
                 }
                 else if (key == d.gk(-88293218))
                 {
-                    this.parent = Encoding.ASCII.GetString(record.og(), 0, record.og().Length);
+                    this.parent = Encoding.ASCII.GetString(record.Value(), 0, record.Value().Length);
                 }
                 else if (key == d.gk(-88293201))
                 {
                     // The system names are cleaned of a filler text and trimmed, unlike the text
                     // constructor, which keeps them exactly as read.
-                    this.fromSystem = Encoding.ASCII.GetString(record.og(), 0, record.og().Length)
+                    this.fromSystem = Encoding.ASCII.GetString(record.Value(), 0, record.Value().Length)
                         .Replace(d.gk(-88293131), string.Empty)
                         .Trim();
                 }
                 else if (key == d.gk(-88293216))
                 {
-                    this.toSystem = Encoding.ASCII.GetString(record.og(), 0, record.og().Length)
+                    this.toSystem = Encoding.ASCII.GetString(record.Value(), 0, record.Value().Length)
                         .Replace(d.gk(-88293131), string.Empty)
                         .Trim();
                 }
@@ -74,31 +74,31 @@ namespace ZalriVia.Geodesy
                 {
                     // Angle values are read from the first eight bytes in the machine's byte
                     // order, since BitConverter follows the platform's endianness.
-                    this.southLatitude = BitConverter.ToDouble(record.og(), 0);
+                    this.southLatitude = BitConverter.ToDouble(record.Value(), 0);
                 }
                 else if (key == d.gk(-88293054))
                 {
-                    this.northLatitude = BitConverter.ToDouble(record.og(), 0);
+                    this.northLatitude = BitConverter.ToDouble(record.Value(), 0);
                 }
                 else if (key == d.gk(-88293037))
                 {
-                    this.eastLongitude = BitConverter.ToDouble(record.og(), 0);
+                    this.eastLongitude = BitConverter.ToDouble(record.Value(), 0);
                 }
                 else if (key == d.gk(-88293020))
                 {
-                    this.westLongitude = BitConverter.ToDouble(record.og(), 0);
+                    this.westLongitude = BitConverter.ToDouble(record.Value(), 0);
                 }
                 else if (key == d.gk(-88293003))
                 {
-                    this.latitudeInterval = BitConverter.ToDouble(record.og(), 0);
+                    this.latitudeInterval = BitConverter.ToDouble(record.Value(), 0);
                 }
                 else if (key == d.gk(-88293114))
                 {
-                    this.longitudeInterval = BitConverter.ToDouble(record.og(), 0);
+                    this.longitudeInterval = BitConverter.ToDouble(record.Value(), 0);
                 }
                 else if (key == d.gk(-88293097))
                 {
-                    this.subgridCount = BitConverter.ToInt32(record.og(), 0);
+                    this.subgridCount = BitConverter.ToInt32(record.Value(), 0);
                 }
             }
         }
@@ -107,7 +107,7 @@ namespace ZalriVia.Geodesy
         /// Reads the same records from a text source; values arrive as ASCII text and are parsed
         /// with the invariant culture, so a bad number throws a FormatException.
         /// </summary>
-        internal NtvHeader(TextReader reader, int recordCount)
+        internal Ntv2SubGridHeader(TextReader reader, int recordCount)
         {
             this.name = string.Empty;
             this.parent = string.Empty;
@@ -123,53 +123,53 @@ namespace ZalriVia.Geodesy
 
             for (var index = 0; index < recordCount; index++)
             {
-                var record = new az(reader);
-                var key = record.of();
+                var record = new Ntv2Record(reader);
+                var key = record.Key();
 
                 if (key == d.gk(-88293235))
                 {
-                    this.name = Encoding.ASCII.GetString(record.og());
+                    this.name = Encoding.ASCII.GetString(record.Value());
                 }
                 else if (key == d.gk(-88293218))
                 {
-                    this.parent = Encoding.ASCII.GetString(record.og());
+                    this.parent = Encoding.ASCII.GetString(record.Value());
                 }
                 else if (key == d.gk(-88293201))
                 {
-                    this.fromSystem = Encoding.ASCII.GetString(record.og());
+                    this.fromSystem = Encoding.ASCII.GetString(record.Value());
                 }
                 else if (key == d.gk(-88293216))
                 {
-                    this.toSystem = Encoding.ASCII.GetString(record.og());
+                    this.toSystem = Encoding.ASCII.GetString(record.Value());
                 }
                 else if (key == d.gk(-88293199))
                 {
-                    this.southLatitude = ParseDouble(record.og());
+                    this.southLatitude = ParseDouble(record.Value());
                 }
                 else if (key == d.gk(-88293054))
                 {
-                    this.northLatitude = ParseDouble(record.og());
+                    this.northLatitude = ParseDouble(record.Value());
                 }
                 else if (key == d.gk(-88293037))
                 {
-                    this.eastLongitude = ParseDouble(record.og());
+                    this.eastLongitude = ParseDouble(record.Value());
                 }
                 else if (key == d.gk(-88293020))
                 {
-                    this.westLongitude = ParseDouble(record.og());
+                    this.westLongitude = ParseDouble(record.Value());
                 }
                 else if (key == d.gk(-88293003))
                 {
-                    this.latitudeInterval = ParseDouble(record.og());
+                    this.latitudeInterval = ParseDouble(record.Value());
                 }
                 else if (key == d.gk(-88293114))
                 {
-                    this.longitudeInterval = ParseDouble(record.og());
+                    this.longitudeInterval = ParseDouble(record.Value());
                 }
                 else if (key == d.gk(-88293097))
                 {
                     this.subgridCount = int.Parse(
-                        Encoding.ASCII.GetString(record.og()),
+                        Encoding.ASCII.GetString(record.Value()),
                         NumberStyles.Integer,
                         CultureInfo.InvariantCulture);
                 }
