@@ -18,7 +18,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
         #region Private fields
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private readonly GridValidator<TopocentricPoint> _validator;
+        private readonly GridFactory<TopocentricPoint> _validator;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private GridData<TopocentricPoint> _refGridData;
@@ -51,7 +51,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
         public BulgarianGeoidFileInterpolation(BulgarianGeoidFileInterpolationParameters parameters) :
             base(parameters, CoordinateOperationMethod.BulgarianGeoidFileInterpolation, AxesOrientation.EastSouth)
         {
-            _validator = new GridValidator<TopocentricPoint>(4, InterpolationMethod);
+            _validator = new GridFactory<TopocentricPoint>(4, InterpolationMethod);
         }
 
         /// <inheritdoc />
@@ -111,7 +111,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             if (!_refGridData.Contains(inputPoint))
             {
                 GridData<TopocentricPoint> gridData;
-                if (_validator.TryGetValidGrid(inputPoint, out gridData))
+                if (_validator.GetCache(inputPoint, out gridData))
                 {
                     _refGridData = gridData;
                     UpdateInterpolator(inputPoint);
@@ -195,7 +195,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                 return;
             }
 
-            var gridSize = GetGridSizes()[InterpolationMethod];
+            var gridSize = GetInterpolationOrders()[InterpolationMethod];
 
             // Normalized horizontal offsetting of given source position to offsetted integer column
             var x = (point.Easting - _refGridData.Origin.Easting) / 300;
@@ -322,7 +322,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             if (originGridCoodinate == null)
                 throw new ArgumentNullException(nameof(originGridCoodinate));
 
-            var gridSize = GetGridSizes()[InterpolationMethod];
+            var gridSize = GetInterpolationOrders()[InterpolationMethod];
             const int numberAbscissas = 1095;
             const int numberOrdinates = 1671;
 
@@ -339,7 +339,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             if (point == null)
                 throw new ArgumentNullException(nameof(point));
 
-            var gridSize = GetGridSizes()[InterpolationMethod];
+            var gridSize = GetInterpolationOrders()[InterpolationMethod];
             var grid = CreateGrid(gridSize);
             var indexes = new int[gridSize];
             for (var i = 0; i < gridSize; i++)

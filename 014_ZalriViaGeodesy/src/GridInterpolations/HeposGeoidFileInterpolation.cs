@@ -22,7 +22,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
         #region Private Fields
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private readonly TopographicBuffer<TopocentricPoint> buffer;
+        private readonly GridFactory<TopocentricPoint> buffer;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private readonly TransverseMercatorProjection projection;
@@ -67,7 +67,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             : base(parameters, method, AxesOrientation.EastNorth)
         {
             // The buffer keeps at most four blocks, sized for the chosen interpolation method.
-            this.buffer = new TopographicBuffer<TopocentricPoint>(4, this.InterpolationMethod);
+            this.buffer = new GridFactory<TopocentricPoint>(4, this.InterpolationMethod);
             // Each method has its own plane. The main grid uses central meridian 24° with scale
             // 0.9996, and the Kastellorizo grid uses central meridian 30° with scale 1. Both use
             // false easting 500000 and false northing -2000000 on GRS 1980. Grid coordinates mean
@@ -271,7 +271,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             if (!this.gridData.Contains(location))
             {
                 // Up to four previously loaded blocks are searched before the file is read again.
-                if (this.buffer.TryFindGridData(location, out var buffer))
+                if (this.buffer.GetCache(location, out var buffer))
                 {
                     this.gridData = buffer;
                     this.CreateInterpolator(location);
@@ -443,7 +443,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                 throw new ArgumentNullException(nameof(surroundingPoints));
             }
 
-            var points = GridInterpolationBase<GeographicPoint>.GetInterpolationPointCounts()[this.InterpolationMethod];
+            var points = GridInterpolationBase<GeographicPoint>.GetInterpolationOrders()[this.InterpolationMethod];
             // The whole window must lie within the grid, or interpolation would read past the
             // file's rows or columns.
             var latitudeIsInside = surroundingPoints.Ordinate >= 0 &&
@@ -470,7 +470,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                 return;
             }
 
-            var buffer = GridInterpolationBase<TopocentricPoint>.GetInterpolationPointCounts()[this.InterpolationMethod];
+            var buffer = GridInterpolationBase<TopocentricPoint>.GetInterpolationOrders()[this.InterpolationMethod];
             var normalizedEasting = (location.Easting - this.gridData.Origin.Easting) /
                                     this.gridInterval;
             var normalizedNorthing = (this.gridData.Origin.Northing - location.Northing) /
@@ -567,7 +567,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
 
             // The point count of the interpolation method sets the block's size in both
             // directions.
-            var buffer = GridInterpolationBase<TopocentricPoint>.GetInterpolationPointCounts()[this.InterpolationMethod];
+            var buffer = GridInterpolationBase<TopocentricPoint>.GetInterpolationOrders()[this.InterpolationMethod];
             var grids = GridInterpolationBase<TopocentricPoint>.CreateGrid(buffer);
             using var fileStream = File.Open(
                 this.FileName,
