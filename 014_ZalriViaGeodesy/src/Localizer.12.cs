@@ -67,6 +67,60 @@ namespace ZalriVia.Geodesy
         }
 
         /// <summary>
+        /// Least-squares fit of the affine parametric transformation (easting' = A0 + A1·E + A2·N,
+        /// northing' = B0 + B1·E + B2·N) that carries each source point onto the target point of the
+        /// same index; three points not on a line give the exact solution.
+        /// </summary>
+        /// <exception cref="ArgumentNullException">A collection is null.</exception>
+        /// <exception cref="ArgumentException">The collections differ in size, hold fewer than three points, or the points lie on a line.</exception>
+        internal static AffineParametricTransformationParameters EstimateAffineParametricTransformationParameters(
+            ICollection<TopocentricPoint> sourcePoints, ICollection<TopocentricPoint> targetPoints)
+        {
+            var source = (sourcePoints ?? throw new ArgumentNullException(nameof(sourcePoints))).ToList();
+            var target = (targetPoints ?? throw new ArgumentNullException(nameof(targetPoints))).ToList();
+            if (source.Count != target.Count)
+            {
+                throw new ArgumentException(Resources.Instance.MessageCollectionsMustBeTheSameSize, nameof(targetPoints));
+            }
+
+            if (source.Count < 3)
+            {
+                throw new ArgumentException(Resources.Instance.MessageInvalidNumberOfCoefficients, nameof(sourcePoints));
+            }
+
+            // Centred normal equations: the linear part from the deviations, the shifts from the centroids.
+            double easting = source.Average(p => p.Easting), northing = source.Average(p => p.Northing);
+            double targetEasting = target.Average(p => p.Easting), targetNorthing = target.Average(p => p.Northing);
+            double see = 0d, snn = 0d, sen = 0d, seE = 0d, snE = 0d, seN = 0d, snN = 0d;
+            for (var i = 0; i < source.Count; i++)
+            {
+                double dE = source[i].Easting - easting, dN = source[i].Northing - northing;
+                double tE = target[i].Easting - targetEasting, tN = target[i].Northing - targetNorthing;
+                see += dE * dE;
+                snn += dN * dN;
+                sen += dE * dN;
+                seE += dE * tE;
+                snE += dN * tE;
+                seN += dE * tN;
+                snN += dN * tN;
+            }
+
+            var determinant = (see * snn) - (sen * sen);
+            if (Math.Abs(determinant) <= 1e-12 * Math.Max(1d, see * snn))
+            {
+                throw new ArgumentException(Resources.Instance.MessageInvalidNumberOfCoefficients, nameof(sourcePoints));
+            }
+
+            var a1 = ((seE * snn) - (snE * sen)) / determinant;
+            var a2 = ((snE * see) - (seE * sen)) / determinant;
+            var b1 = ((seN * snn) - (snN * sen)) / determinant;
+            var b2 = ((snN * see) - (seN * sen)) / determinant;
+            return new AffineParametricTransformationParameters(
+                new[] { targetEasting - (a1 * easting) - (a2 * northing), a1, a2 },
+                new[] { targetNorthing - (b1 * easting) - (b2 * northing), b1, b2 });
+        }
+
+        /// <summary>
         /// Least-squares fit of the inclined plane (vertical offset and the inclinations in easting and
         /// northing about the centroid of the points) that carries the height of each point onto its
         /// divergence with the opposite sign: offset + inclinations ≈ height − divergence. Fewer than

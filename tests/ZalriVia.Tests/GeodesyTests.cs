@@ -1,5 +1,14 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using System.Xml;
+using System.Xml.Serialization;
 using ZalriVia.Geodesy;
+using ZalriVia.Geodesy.Conversions;
+using ZalriVia.Geodesy.GeographicTransformations;
+using ZalriVia.Geodesy.GridInterpolations;
+using ZalriVia.Geodesy.GridInterpolations.Interpolators;
 using ZalriVia.Geodesy.MapProjections;
 using Xunit;
 
@@ -7,16 +16,159 @@ namespace ZalriVia.Tests
 {
     public class GeodesyTests
     {
-        [Fact]
-        public void ProjectionJobIsRefusedByTheLicenceCheck()
-        {
-            // No licence key is set (none is made here), so a transverse Mercator projection cannot be built.
-            var parameters = new TransverseMercatorProjectionParameters(
-                new GeographicPoint(0d, 9d, AngleUnit.Degree), new ScaleFactor(0.9996), new TopocentricPoint(500000d, 0d, LengthUnit.Meter));
-            var ellipsoid = new EllipsoidParameters(6378137d, 298.257223563d);
+        private static readonly EllipsoidParameters Grs80 = new EllipsoidParameters(6378137d, 298.257222101d);
 
+        /// <summary>
+        /// Every coordinate operation of the part checks the licence when it is built. No key is made
+        /// here, so each job is refused before it computes anything.
+        /// </summary>
+        public static IEnumerable<object[]> LicensedJobs => new[]
+        {
+            new object[] { "geographic to geocentric", (Action)(() => new GeographicGeocentricConversions(Grs80)) },
+            new object[] { "transverse Mercator projection", (Action)(() => new TransverseMercatorProjection(
+                new TransverseMercatorProjectionParameters(new GeographicPoint(0d, 9d, AngleUnit.Degree), new ScaleFactor(0.9996), new TopocentricPoint(500000d, 0d, LengthUnit.Meter)), Grs80)) },
+            new object[] { "Helmert datum transformation", (Action)(() => new GeocentricTransformation(
+                new GeocentricTransformationParameters(new GeocentricPoint(-582d, -105d, -414d, LengthUnit.Meter), new GeocentricRotation(-1.04, -0.35, 3.08, AngleUnit.ArcSecond), new ScaleFactor(8.3, ScaleFactorUnit.PartsPerMillion)),
+                Grs80, Grs80, CoordinateOperationMethod.PositionVectorTransformationGeographic3D)) },
+            new object[] { "geoid grid interpolation", (Action)(() => new EarthGravitationalModelFileInterpolation(
+                new EarthGravitationalModelFileInterpolationParameters("egm96_15.gtx", GridInterpolationMethod.Bilinear))) },
+            new object[] { "localisation from a data collector file", (Action)(() => Localizer.CreateFromDC(new StringReader("EH" + new string(' ', 60)))) },
+        };
+
+        [Theory]
+        [MemberData(nameof(LicensedJobs))]
+        public void LicenceCheckRefusesTheJob(string job, Action build)
+        {
             Assert.Empty(License.Information.Features);
-            Assert.Throws<LicenseException>(() => new TransverseMercatorProjection(parameters, ellipsoid));
+            Assert.True(Assert.Throws<LicenseException>(build) != null, job);
+        }
+
+        [Fact]
+        public void ForgedLicenceKeyUnlocksNothing()
+        {
+            // A well-formed key whose signature is not the publisher's: the information is kept for
+            // display, but it is not valid and grants no feature.
+            var forged = new List<byte>(new byte[512]);
+            forged.AddRange(Encoding.UTF8.GetBytes(";0001;Someone;4294967295"));
+            try
+            {
+                License.SetKey(Convert.ToBase64String(forged.ToArray()));
+
+                Assert.False(License.Information.Valid);
+                Assert.Equal("Someone", License.Information.Licensee);
+                Assert.Empty(License.Information.Features);
+                Assert.Throws<ArgumentException>(() => License.SetKey("not a key"));
+                Assert.Empty(License.Information.Features);
+            }
+            finally
+            {
+                License.SetKey(string.Empty);
+            }
+        }
+
+        [Fact]
+        public void NewLocalizerPassesCoordinatesThroughWithoutLicence()
+        {
+            // Before a localisation is chosen the program converts with the pseudo plate carrée
+            // projection, which needs no licence: easting is the longitude, northing the latitude.
+            using (var localizer = new Localizer())
+            {
+                var point = new GeographicPoint(47d, 9d, 450d, AngleUnit.Degree, LengthUnit.Meter);
+
+                var projected = localizer.ConvertForward(point);
+                var back = localizer.ConvertReverse(projected);
+
+                Assert.Equal(9d * Math.PI / 180d, projected.Easting, 12);
+                Assert.Equal(47d * Math.PI / 180d, projected.Northing, 12);
+                Assert.Equal(450d, projected.Height, 9);
+                Assert.Equal(point.Latitude, back.Latitude, 12);
+                Assert.Equal(point.Longitude, back.Longitude, 12);
+            }
+        }
+
+        [Fact]
+        public void LocalizationIsReadBackFromItsXml()
+        {
+            var source = new Localizer { Name = "Site A", SpatialReferenceId = "EPSG:25832" };
+            var text = new StringBuilder();
+            using (var writer = XmlWriter.Create(text))
+            {
+                new XmlSerializer(typeof(Localizer)).Serialize(writer, source);
+            }
+
+            Localizer read;
+            using (var reader = XmlReader.Create(new StringReader(text.ToString())))
+            {
+                read = (Localizer)new XmlSerializer(typeof(Localizer)).Deserialize(reader);
+            }
+
+            Assert.Equal("Site A", read.Name);
+            Assert.Equal("EPSG:25832", read.SpatialReferenceId);
+            Assert.IsType<PseudoPlateCarreeProjection>(read.MapProjection);
+            Assert.Equal(CoordinateOperationMethod.Unknown, read.GeographicTransformation.Method);
+        }
+
+        [Fact]
+        public void EllipsoidGivesThePublishedGrs80Lengths()
+        {
+            // The transverse Mercator and geocentric conversions rest on these: the quarter meridian
+            // of GRS 80 is 10 001 965.7293 m, the prime vertical radius is a at the equator and a²/b
+            // at the pole.
+            var ellipsoid = new Ellipsoid(Grs80);
+
+            Assert.Equal(10001965.7293, ellipsoid.GetMeridionalLengthFromEquator(Math.PI / 2d), 3);
+            Assert.Equal(6378137d, ellipsoid.GetRadiusOfCurvatureInThePrimeVertical(0d), 6);
+            Assert.Equal(6399593.6259, ellipsoid.GetRadiusOfCurvatureInThePrimeVertical(Math.PI / 2d), 3);
+        }
+
+        [Fact]
+        public void BilinearInterpolatorGivesTheMeanAtTheCellCentre()
+        {
+            var interpolator = new BilinearInterpolator(new[] { new[] { 1d, 3d }, new[] { 5d, 7d } });
+
+            Assert.Equal(4d, interpolator.Interpolate(0.5, 0.5), 12);
+            Assert.Equal(1d, interpolator.Interpolate(0d, 0d), 12);
+            Assert.Equal(7d, interpolator.Interpolate(1d, 1d), 12);
+        }
+
+        [Fact]
+        public void GridWindowHoldsOnlyPointsOfItsCells()
+        {
+            // A 2 × 2 window whose top-left node is 10 E, 50 N with 1 degree steps covers 10–11 E,
+            // 49–50 N; a point outside it has to be read from the file again.
+            var window = new GridData<GeographicPoint>(
+                new List<double[][]> { new[] { new[] { 0d, 0d }, new[] { 0d, 0d } } },
+                new GeographicPoint(50d, 10d, AngleUnit.Degree),
+                new GeographicPoint(1d, 1d, AngleUnit.Degree));
+
+            Assert.True(window.Contains(new GeographicPoint(49.5, 10.5, AngleUnit.Degree)));
+            Assert.False(window.Contains(new GeographicPoint(52d, 10.5, AngleUnit.Degree)));
+            Assert.False(window.Contains(new GeographicPoint(49.5, 13d, AngleUnit.Degree)));
+        }
+
+        [Fact]
+        public void UnknownMethodIsRejectedBeforeTheLicenceCheck()
+        {
+            Assert.Throws<ArgumentException>(() => Localizer.CreateMapProjection((CoordinateOperationMethod)12345, new object[0]));
+            Assert.Throws<ArgumentException>(() => Localizer.GetCoordinateOperationParameters((CoordinateOperationMethod)12345));
+        }
+
+        [Theory]
+        [InlineData("")]
+        [InlineData("   ")]
+        [InlineData("PROJCS[\"unterminated\"")]
+        // A well-formed definition is refused too: the keywords the parser matches come from the
+        // part's hidden string table, which is not rebuilt here, so no element is recognised.
+        [InlineData("PROJCS[\"WGS 84 / UTM zone 32N\",GEOGCS[\"WGS 84\",DATUM[\"WGS_1984\",SPHEROID[\"WGS 84\",6378137,298.257223563]],PRIMEM[\"Greenwich\",0],UNIT[\"degree\",0.0174532925199433]],PROJECTION[\"Transverse_Mercator\"],PARAMETER[\"central_meridian\",9],UNIT[\"metre\",1]]")]
+        public void WktWithoutARecognisedCrsIsRejected(string wkt)
+        {
+            Assert.Throws<ArgumentException>(() => Localizer.CreateFromWktText(wkt));
+        }
+
+        [Fact]
+        public void DataCollectorFileWithoutHeaderIsRejected()
+        {
+            Assert.Throws<ArgumentException>(() => Localizer.CreateFromDC(new StringReader("NTsome note" + Environment.NewLine)));
         }
     }
 }

@@ -20,11 +20,11 @@ namespace ZalriVia.Geodesy.GridInterpolations
         /// Vertices of the triangle whose parameters are currently loaded, kept for both directions
         /// so either can be tested without a lookup.
         /// </summary>
-        private TriangleVertices<TopocentricPoint> _forwardVertices;
+        private Triple<TopocentricPoint> _forwardVertices;
 
         private bool _hasTransformation;
 
-        private TriangleVertices<TopocentricPoint> _reverseVertices;
+        private Triple<TopocentricPoint> _reverseVertices;
 
         /// <summary>
         /// Guards UpdateTransformation; only one search runs at a time and other callers skip
@@ -44,14 +44,13 @@ namespace ZalriVia.Geodesy.GridInterpolations
 
         /// <summary>
         /// Reads the triangle file, then the point file; returns the stored result without
-        /// rereading once it is neither NotInitialized nor Pending.
+        /// rereading once it is no longer Unknown.
         /// </summary>
         public override GridInitializationResult Initialize()
         {
             switch (InitializationResult)
             {
-                case GridInitializationResult.NotInitialized:
-                case GridInitializationResult.Pending:
+                case GridInitializationResult.Unknown:
                     break;
 
                 default:
@@ -141,7 +140,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                     }
                 }
                 // Length is the summed byte size of both files.
-                GridFileProperties = new GridFileProperties<TopocentricPoint>(FileName, length, _points[minid].GetForwardPoint(), _points[lastId].GetForwardPoint(), new TopocentricPoint((Length)0d, (Length)0d), 0, 0);
+                GridFileProperties = new GridFileProperties<TopocentricPoint>(FileName, length, _points[minid].First(), _points[lastId].First(), new TopocentricPoint((Length)0d, (Length)0d), 0, 0);
                 return InitializationResult = GridInitializationResult.Success;
             }
         }
@@ -160,18 +159,18 @@ namespace ZalriVia.Geodesy.GridInterpolations
             {
                 // Without a usable grid the input is returned unchanged if allowed, else NaN plane
                 // coordinates keeping height and epoch.
-                return AllowInitializationError ? point : new TopocentricPoint(double.NaN, double.NaN, point.Height, point.Epoch, point.IsRealtimeKinematic());
+                return AllowInitializationError ? point : new TopocentricPoint(double.NaN, double.NaN, point.Height, point.Epoch, point.ClassifyingParameters());
             }
             // A new triangle is searched only when none is loaded or the point falls outside the
             // loaded triangle for this direction.
-            if (!_hasTransformation || direction == CoordinateOperationDirection.Forward && !BarycentricTest(point, _forwardVertices.GetFirst(), _forwardVertices.GetSecond(), _forwardVertices.GetThird()) || direction == CoordinateOperationDirection.Reverse && !BarycentricTest(point, _reverseVertices.GetFirst(), _reverseVertices.GetSecond(), _reverseVertices.GetThird()))
+            if (!_hasTransformation || direction == CoordinateOperationDirection.Forward && !BarycentricTest(point, _forwardVertices.First(), _forwardVertices.Second(), _forwardVertices.Third()) || direction == CoordinateOperationDirection.Reverse && !BarycentricTest(point, _reverseVertices.First(), _reverseVertices.Second(), _reverseVertices.Third()))
             {
                 if (AsynchronousGridUpdate)
                 {
                     // In asynchronous mode the search runs in the background and this call returns
                     // NaN; later calls use the result once ready.
                     Task.Run(() => UpdateTransformation(point, direction));
-                    return new TopocentricPoint(double.NaN, double.NaN, point.Height, point.Epoch, point.IsRealtimeKinematic());
+                    return new TopocentricPoint(double.NaN, double.NaN, point.Height, point.Epoch, point.ClassifyingParameters());
                 }
                 UpdateTransformation(point, direction);
             }
@@ -179,7 +178,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             {
                 return direction == CoordinateOperationDirection.Forward ? _transformation.ConvertForward(point) : _transformation.ConvertReverse(point);
             }
-            return new TopocentricPoint(double.NaN, double.NaN, point.Height, point.Epoch, point.IsRealtimeKinematic());
+            return new TopocentricPoint(double.NaN, double.NaN, point.Height, point.Epoch, point.ClassifyingParameters());
         }
 
         private void UpdateTransformation(TopocentricPoint point, CoordinateOperationDirection direction)
@@ -202,9 +201,9 @@ namespace ZalriVia.Geodesy.GridInterpolations
                     string thirdTrianglePoint = triangle.GetPointIds()[2];
                     // Vertices are taken in the coordinate system of the input, so Reverse tests
                     // against the reverse points.
-                    TopocentricPoint first = direction == CoordinateOperationDirection.Forward ? _points[firstTrianglePoint].GetForwardPoint() : _points[firstTrianglePoint].GetReversePoint();
-                    TopocentricPoint second = direction == CoordinateOperationDirection.Forward ? _points[secondTrianglePoint].GetForwardPoint() : _points[secondTrianglePoint].GetReversePoint();
-                    TopocentricPoint third = direction == CoordinateOperationDirection.Forward ? _points[thirdTrianglePoint].GetForwardPoint() : _points[thirdTrianglePoint].GetReversePoint();
+                    TopocentricPoint first = direction == CoordinateOperationDirection.Forward ? _points[firstTrianglePoint].First() : _points[firstTrianglePoint].Second();
+                    TopocentricPoint second = direction == CoordinateOperationDirection.Forward ? _points[secondTrianglePoint].First() : _points[secondTrianglePoint].Second();
+                    TopocentricPoint third = direction == CoordinateOperationDirection.Forward ? _points[thirdTrianglePoint].First() : _points[thirdTrianglePoint].Second();
                     // No break after a match, so when triangles share an edge the last containing
                     // triangle in file order wins.
                     if (!BarycentricTest(point, first, second, third))
@@ -235,8 +234,8 @@ namespace ZalriVia.Geodesy.GridInterpolations
                             a1,
                             a2
                         }, string.Empty));
-                        _forwardVertices = new TriangleVertices<TopocentricPoint>(_points[firstTrianglePoint].GetForwardPoint(), _points[secondTrianglePoint].GetForwardPoint(), _points[thirdTrianglePoint].GetForwardPoint());
-                        _reverseVertices = new TriangleVertices<TopocentricPoint>(_points[firstTrianglePoint].GetReversePoint(), _points[secondTrianglePoint].GetReversePoint(), _points[thirdTrianglePoint].GetReversePoint());
+                        _forwardVertices = new Triple<TopocentricPoint>(_points[firstTrianglePoint].First(), _points[secondTrianglePoint].First(), _points[thirdTrianglePoint].First());
+                        _reverseVertices = new Triple<TopocentricPoint>(_points[firstTrianglePoint].Second(), _points[secondTrianglePoint].Second(), _points[thirdTrianglePoint].Second());
                         updated = true;
                     }
                     catch (FormatException)

@@ -19,10 +19,10 @@ namespace ZalriVia.Geodesy.GridInterpolations
     public sealed class SlovenianTriangleWiseAffineTransformation : TriangulationFileTransformationBase<TopocentricPoint>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private readonly List<bg> triangles;
+        private readonly List<Triangle> triangles;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private readonly Dictionary<string, bx<TopocentricPoint>> points;
+        private readonly Dictionary<string, PointPair<TopocentricPoint>> points;
 
         /// <summary>
         /// The last matched triangle in source coordinates, used to test forward points.
@@ -30,13 +30,13 @@ namespace ZalriVia.Geodesy.GridInterpolations
         /// are meaningful only while hasTriangle is true.
         /// </summary>
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private cd<TopocentricPoint> forwardTriangle;
+        private Triple<TopocentricPoint> forwardTriangle;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private bool hasTriangle;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private cd<TopocentricPoint> reverseTriangle;
+        private Triple<TopocentricPoint> reverseTriangle;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private AffineParametricTransformation affineTransformation;
@@ -52,8 +52,8 @@ namespace ZalriVia.Geodesy.GridInterpolations
             : base((IGridInterpolationParameters)parameters, CoordinateOperationMethod.SlovenianTriangleWiseAffineTransformation)
         {
             syncRoot = new object();
-            triangles = new List<bg>();
-            points = new Dictionary<string, bx<TopocentricPoint>>();
+            triangles = new List<Triangle>();
+            points = new Dictionary<string, PointPair<TopocentricPoint>>();
             // Starts with default affine parameters, so the field is never null before the first
             // search.
             affineTransformation = new AffineParametricTransformation(default(AffineParametricTransformationParameters));
@@ -99,7 +99,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                     }
                     try
                     {
-                        triangles.Add(new bg(list.GetRange(0, 3), list.GetRange(3, 6)));
+                        triangles.Add(new Triangle(list.GetRange(0, 3), list.GetRange(3, 6)));
                     }
                     catch (FormatException)
                     {
@@ -145,7 +145,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                         TopocentricPoint val8 = new TopocentricPoint((Length)double.Parse(value.Substring(31, 9), NumberStyles.Float, CultureInfo.InvariantCulture), (Length)double.Parse(value.Substring(40, 9), NumberStyles.Float, CultureInfo.InvariantCulture));
                         // Add throws ArgumentException on a repeated id. Only format and overflow
                         // errors are caught, so a duplicate escapes Initialize.
-                        points.Add(text5, new bx<TopocentricPoint>(val7, val8));
+                        points.Add(text5, new PointPair<TopocentricPoint>(val7, val8));
                     }
                     catch (FormatException)
                     {
@@ -162,7 +162,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
 
                 // The indexer throws KeyNotFoundException only if an id is missing. With at least
                 // one valid line read, text and text2 are always keys.
-                GridFileProperties = new GridFileProperties<TopocentricPoint>(FileName, num, points[text].axt(), points[text2].axt(), new TopocentricPoint((Length)0d, (Length)0d), 0, 0);
+                GridFileProperties = new GridFileProperties<TopocentricPoint>(FileName, num, points[text].First(), points[text2].First(), new TopocentricPoint((Length)0d, (Length)0d), 0, 0);
                 InitializationResult = GridInitializationResult.Success;
                 return InitializationResult;
             }
@@ -179,16 +179,16 @@ namespace ZalriVia.Geodesy.GridInterpolations
                 // If loading failed, the point comes back unchanged when errors are allowed.
                 // Otherwise it comes back with NaN horizontal coordinates, keeping height and
                 // epoch.
-                return AllowInitializationError ? point : new TopocentricPoint(double.NaN, double.NaN, point.Height, point.Epoch, point.dza());
+                return AllowInitializationError ? point : new TopocentricPoint(double.NaN, double.NaN, point.Height, point.Epoch, point.ClassifyingParameters());
             }
 
             bool needsUpdate;
             // Forward points reuse the cached triangle while it still contains them; a forward
             // miss or no cache starts a new search. Reverse points search when they fall outside
             // reverseTriangle.
-            if (hasTriangle && (direction != CoordinateOperationDirection.Forward || TriangulationFileTransformationBase<TopocentricPoint>.BarycentricTest(point, forwardTriangle.ayy(), forwardTriangle.ayz(), forwardTriangle.aza())))
+            if (hasTriangle && (direction != CoordinateOperationDirection.Forward || TriangulationFileTransformationBase<TopocentricPoint>.BarycentricTest(point, forwardTriangle.First(), forwardTriangle.Second(), forwardTriangle.Third())))
             {
-                needsUpdate = direction == CoordinateOperationDirection.Reverse && !TriangulationFileTransformationBase<TopocentricPoint>.BarycentricTest(point, reverseTriangle.ayy(), reverseTriangle.ayz(), reverseTriangle.aza());
+                needsUpdate = direction == CoordinateOperationDirection.Reverse && !TriangulationFileTransformationBase<TopocentricPoint>.BarycentricTest(point, reverseTriangle.First(), reverseTriangle.Second(), reverseTriangle.Third());
             }
             else
             {
@@ -202,7 +202,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                     // In asynchronous mode the search runs in the background and this call returns
                     // NaN. Later calls use the parameters once the search finishes.
                     Task.Run(() => UpdateAffineParameters(point, direction));
-                    return new TopocentricPoint(double.NaN, double.NaN, point.Height, point.Epoch, point.dza());
+                    return new TopocentricPoint(double.NaN, double.NaN, point.Height, point.Epoch, point.ClassifyingParameters());
                 }
                 UpdateAffineParameters(point, direction);
             }
@@ -211,7 +211,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             {
                 return direction == CoordinateOperationDirection.Forward ? affineTransformation.ConvertForward(point) : affineTransformation.ConvertReverse(point);
             }
-            return new TopocentricPoint(double.NaN, double.NaN, point.Height, point.Epoch, point.dza());
+            return new TopocentricPoint(double.NaN, double.NaN, point.Height, point.Epoch, point.ClassifyingParameters());
         }
 
         private void UpdateAffineParameters(TopocentricPoint point, CoordinateOperationDirection direction)
@@ -227,23 +227,23 @@ namespace ZalriVia.Geodesy.GridInterpolations
             DoGridUpdateStarted(point);
             // Every triangle is checked with no early exit. If a point lies in several, for
             // example on a shared edge, the last matching triangle wins.
-            foreach (bg item in triangles)
+            foreach (Triangle item in triangles)
             {
-                string text = item.atm()[0];
-                string text2 = item.atm()[1];
-                string value = item.atm()[2];
+                string text = item.GetPointIds()[0];
+                string text2 = item.GetPointIds()[1];
+                string value = item.GetPointIds()[2];
                 // Corner positions follow the direction: forward searches use axt positions,
                 // reverse searches use axs positions.
-                TopocentricPoint val = direction != CoordinateOperationDirection.Forward ? points[text].axs() : points[text].axt();
-                TopocentricPoint val3 = direction != CoordinateOperationDirection.Forward ? points[text2].axs() : points[text2].axt();
-                TopocentricPoint val5 = direction != CoordinateOperationDirection.Forward ? points[value].axs() : points[value].axt();
+                TopocentricPoint val = direction != CoordinateOperationDirection.Forward ? points[text].Second() : points[text].First();
+                TopocentricPoint val3 = direction != CoordinateOperationDirection.Forward ? points[text2].Second() : points[text2].First();
+                TopocentricPoint val5 = direction != CoordinateOperationDirection.Forward ? points[value].Second() : points[value].First();
                 if (!TriangulationFileTransformationBase<TopocentricPoint>.BarycentricTest(point, val, val3, val5))
                 {
                     continue;
                 }
                 try
                 {
-                    IList<string> list = item.atn();
+                    IList<string> list = item.GetParameters();
                     double num = double.Parse(list[0], NumberStyles.Float, CultureInfo.InvariantCulture);
                     double num2 = double.Parse(list[1], NumberStyles.Float, CultureInfo.InvariantCulture);
                     double num3 = double.Parse(list[2], NumberStyles.Float, CultureInfo.InvariantCulture);
@@ -253,8 +253,8 @@ namespace ZalriVia.Geodesy.GridInterpolations
                     // Parameter values are parsed when a triangle matches, not when the file is
                     // loaded. The first three values form one list and the last three the other.
                     affineTransformation = new AffineParametricTransformation(new AffineParametricTransformationParameters(new List<double> { num, num2, num3 }, new List<double> { num4, num5, num6 }, string.Empty));
-                    forwardTriangle = new cd<TopocentricPoint>(points[text].axt(), points[text2].axt(), points[value].axt());
-                    reverseTriangle = new cd<TopocentricPoint>(points[text].axs(), points[text2].axs(), points[value].axs());
+                    forwardTriangle = new Triple<TopocentricPoint>(points[text].First(), points[text2].First(), points[value].First());
+                    reverseTriangle = new Triple<TopocentricPoint>(points[text].Second(), points[text2].Second(), points[value].Second());
                     flag = true;
                 }
                 catch (FormatException)

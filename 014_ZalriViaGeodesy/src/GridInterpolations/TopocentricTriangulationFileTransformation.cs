@@ -25,13 +25,13 @@ namespace ZalriVia.Geodesy.GridInterpolations
         private readonly object gridUpdateLock = new object();
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private readonly IList<ContextCell<int>> triangles = new List<ContextCell<int>>();
+        private readonly IList<Triple<int>> triangles = new List<Triple<int>>();
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private readonly IList<Pair<TopocentricPoint>> points = new List<Pair<TopocentricPoint>>();
+        private readonly IList<PointPair<TopocentricPoint>> points = new List<PointPair<TopocentricPoint>>();
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private ContextCell<TopocentricPoint> currentTriangle;
+        private Triple<TopocentricPoint> currentTriangle;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private uint dimension;
@@ -61,7 +61,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             {
                 return InitializationResult;
             }
-            var filenames = GridInterpolationBase<GeographicPoint>.Search(new[] { FileName }, metadataOnly: true);
+            var filenames = GridInterpolationBase<GeographicPoint>.FindFilePaths(new[] { FileName }, true);
             var filename = filenames[0];
             using (var file = File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.Read))
             using (var reader = new BinaryReader(file))
@@ -104,7 +104,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                             target = default;
                             break;
                     }
-                    points.Add(new Pair<TopocentricPoint>(soure, target));
+                    points.Add(new PointPair<TopocentricPoint>(soure, target));
                 }
                 count = reader.ReadUInt32();
                 if (reader.BaseStream.Length - reader.BaseStream.Position < count * 12)
@@ -114,11 +114,11 @@ namespace ZalriVia.Geodesy.GridInterpolations
                 }
                 for (var i = 0; i < count; i++)
                 {
-                    triangles.Add(new ContextCell<Int32>((Int32)reader.ReadUInt32(), (Int32)reader.ReadUInt32(), (Int32)reader.ReadUInt32()));
+                    triangles.Add(new Triple<Int32>((Int32)reader.ReadUInt32(), (Int32)reader.ReadUInt32(), (Int32)reader.ReadUInt32()));
                 }
                 // The first and last control points are recorded as the file's extent, in the
                 // order they appear in the file.
-                GridFileProperties = new GridFileProperties<TopocentricPoint>(FileName, file.Length, points[0].Source, points[points.Count - 1].Source, new TopocentricPoint((Length)0.0, (Length)0.0), 0, 0);
+                GridFileProperties = new GridFileProperties<TopocentricPoint>(FileName, file.Length, points[0].First(), points[points.Count - 1].First(), new TopocentricPoint((Length)0.0, (Length)0.0), 0, 0);
                 InitializationResult = GridInitializationResult.Success;
                 return InitializationResult;
             }
@@ -134,18 +134,18 @@ namespace ZalriVia.Geodesy.GridInterpolations
             }
             if (InitializationResult != GridInitializationResult.Success)
             {
-                return AllowInitializationError ? source : new TopocentricPoint(double.NaN, double.NaN, double.NaN, source.Epoch, source.Metadata);
+                return AllowInitializationError ? source : new TopocentricPoint(double.NaN, double.NaN, double.NaN, source.Epoch, source.ClassifyingParameters());
             }
             // The fitted triangle is reused while the point stays inside it, so a search and refit
             // happen only when the point leaves it.
-            if (!triangleFound || !BarycentricTest(source, currentTriangle.C0, currentTriangle.C1, currentTriangle.C2))
+            if (!triangleFound || !BarycentricTest(source, currentTriangle.First(), currentTriangle.Second(), currentTriangle.Third()))
             {
                 // In asynchronous mode the result is NaN until a background search has found a
                 // triangle.
                 if (AsynchronousGridUpdate)
                 {
                     Task.Run(() => UpdateGridData(source));
-                    return new TopocentricPoint(double.NaN, double.NaN, double.NaN, source.Epoch, source.Metadata);
+                    return new TopocentricPoint(double.NaN, double.NaN, double.NaN, source.Epoch, source.ClassifyingParameters());
                 }
                 else
                 {
@@ -154,7 +154,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             }
             if (!triangleFound)
             {
-                return new TopocentricPoint(double.NaN, double.NaN, double.NaN, source.Epoch, source.Metadata);
+                return new TopocentricPoint(double.NaN, double.NaN, double.NaN, source.Epoch, source.ClassifyingParameters());
             }
             switch (direction)
             {
@@ -177,7 +177,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                     }
                     break;
             }
-            return new TopocentricPoint(double.NaN, double.NaN, double.NaN, source.Epoch, source.Metadata);
+            return new TopocentricPoint(double.NaN, double.NaN, double.NaN, source.Epoch, source.ClassifyingParameters());
         }
 
         private void UpdateGridData(TopocentricPoint point)
@@ -195,12 +195,12 @@ namespace ZalriVia.Geodesy.GridInterpolations
             // overlapping triangles the earliest one in the file is used.
             foreach (var cell in triangles)
             {
-                var pair = points[cell.C0];
-                var soure0 = pair.Source;
-                pair = points[cell.C1];
-                var soure1 = pair.Source;
-                pair = points[cell.C2];
-                var soure2 = pair.Source;
+                var pair = points[cell.First()];
+                var soure0 = pair.First();
+                pair = points[cell.Second()];
+                var soure1 = pair.First();
+                pair = points[cell.Third()];
+                var soure2 = pair.First();
                 if (!BarycentricTest(point, soure0, soure1, soure2))
                 {
                     continue;
@@ -210,9 +210,9 @@ namespace ZalriVia.Geodesy.GridInterpolations
                 // offset.
                 var q = new List<TopocentricPoint>
                 {
-                    soure0 + points[cell.C0].Target,
-                    soure1 + points[cell.C1].Target,
-                    soure2 + points[cell.C2].Target
+                    soure0 + points[cell.First()].Second(),
+                    soure1 + points[cell.Second()].Second(),
+                    soure2 + points[cell.Third()].Second()
                 };
                 if (dimension == 2 || dimension == 3)
                 {
@@ -225,7 +225,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                     var parameters = Localizer.EstimateInclinedPlaneParameters(p, v);
                     inclinedPlane = new InclinedPlane(parameters);
                 }
-                currentTriangle = new ContextCell<TopocentricPoint>(soure0, soure1, soure2);
+                currentTriangle = new Triple<TopocentricPoint>(soure0, soure1, soure2);
                 found = true;
                 break;
             }
