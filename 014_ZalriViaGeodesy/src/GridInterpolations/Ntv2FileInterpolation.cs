@@ -48,7 +48,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             {
                 case CoordinateOperationMethod.Ntv2AsciiFileInterpolation:
                 case CoordinateOperationMethod.Ntv2BinaryFileInterpolation:
-                    if (parameters.InterpolationMethod != GridInterpolationMethod.Bilinear)
+                    if (((IGridInterpolationParameters)parameters).InterpolationMethod != GridInterpolationMethod.Bilinear)
                     {
                         throw new ArgumentOutOfRangeException();
                     }
@@ -418,17 +418,11 @@ namespace ZalriVia.Geodesy.GridInterpolations
                 // is read from file, either in the background or inline.
                 if (!base.GridData.Contains(point))
                 {
-                    bool flag = base.GridCatalog.TryGetContainingGrid(point, out GridData<GeographicPoint> gridData);
+                    bool flag = base.GridProvider.GetCache(point, out GridData<GeographicPoint> gridData);
                     if (flag)
                     {
                         this.GridData = gridData;
-                        base.ResetInterpolator(base.GridData.Origin);
-                        base.PointInterpolators.Clear();
-                        foreach (double[][] grid in base.GridData.Grids)
-                        {
-                            base.PointInterpolators.Add(new BilinearInterpolator(grid));
-                            base.AdjustSearchPattern(base.SearchPattern, grid);
-                        }
+                        base.UpdateInterpolators(point);
                     }
                     else if (base.AsynchronousGridUpdate)
                     {
@@ -451,7 +445,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                 }
                 else
                 {
-                    double[] array = this.cbf(point);
+                    double[] array = this.InterpolateValues(point);
                     double num = point.Latitude;
                     double num2 = point.Longitude;
                     for (int i = 0; i < this.shiftAxes.Count; i++)
@@ -481,7 +475,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
         
         private bool UpdateGridData(GeographicPoint point)
         {
-            GridData<GeographicPoint> updatedGridData = this.chv(point);
+            GridData<GeographicPoint> updatedGridData = this.ReadGridData(point);
             // GridData is replaced even when the read yields no grids.
             this.GridData = updatedGridData;
             bool result;
@@ -492,19 +486,29 @@ namespace ZalriVia.Geodesy.GridInterpolations
             else
             {
                 // Only a successfully read grid is cached in the catalog.
-                base.GridCatalog.Add(base.GridData);
-                base.ResetInterpolator(base.GridData.Origin);
-                base.PointInterpolators.Clear();
-                foreach (double[][] grid in base.GridData.Grids)
-                {
-                    base.PointInterpolators.Add(new BilinearInterpolator(grid));
-                    base.AdjustSearchPattern(base.SearchPattern, grid);
-                }
+                base.GridProvider.AddCache(base.GridData);
+                base.UpdateInterpolators(point);
                 result = true;
             }
             return result;
         }
         
+        /// <summary>
+        /// Reads the grid cell holding the point from the finest sub-grid that contains it; without
+        /// such a sub-grid the result holds no grids.
+        /// </summary>
+        private GridData<GeographicPoint> ReadGridData(GeographicPoint point)
+        {
+            GeographicSubGridFileProperties subGrid = this.FindSubGrid(point);
+            if (subGrid.Columns == 0)
+            {
+                return default(GridData<GeographicPoint>);
+            }
+
+            ICoordinatePair<int> index = Ntv2FileInterpolation.GetGridIndex(subGrid, point);
+            return this.ReadGridData(subGrid, index.Abscissa, index.Ordinate);
+        }
+
         private GridData<GeographicPoint> ReadGridData(GeographicSubGridFileProperties subGrid, int column, int row)
         {
             GridData<GeographicPoint> result;
@@ -562,7 +566,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                         }
                         // num counts text lines. Each sub-grid header adds GsCount lines, so the
                         // stored value is the line where that sub-grid's data begins.
-                        int num = ntv2Header.avz();
+                        int num = ntv2Header.GetRecordCount();
                         for (int i = 0; i < ntv2Header.SubGsCount; i++)
                         {
                             Ntv2SubGridHeader ntv2SubGridHeader = new Ntv2SubGridHeader(streamReader, ntv2Header.GsCount);
