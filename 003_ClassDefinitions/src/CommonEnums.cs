@@ -1,3 +1,5 @@
+using Microsoft.WindowsMobile.DirectX;
+using IxraVo.Vector;
 
 namespace ClassDefinitions
 {
