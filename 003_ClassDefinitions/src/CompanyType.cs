@@ -7,6 +7,7 @@ namespace ClassDefinitions
     {
         Dealer = 0,
         Contracter = 1,
-        ExternalProductProvider = 2
+        ExternalProductProvider = 2,
+        ZalriVia = 3
     }
 }

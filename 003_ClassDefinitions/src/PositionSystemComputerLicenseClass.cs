@@ -14,7 +14,11 @@ namespace ClassDefinitions
   /// <summary>
   /// Level values start at 1. A field left at its 0 default matches no level.
   /// </summary>
-  public enum LicenseTypes : byte { Level0 = 1, Level1 = 2, Level2 = 3, ShutDown = 4 };
+  public enum LicenseTypes : byte { Level0 = 1, Level1 = 2, Level2 = 3, ShutDown = 4, Inventory = 5 };
+  /// <summary>
+  /// Why a device changed owner, stored as a short with the owner history.
+  /// </summary>
+  public enum OwnerChangeReason : short { LicenseChange = 1 };
   private List<PaymentHistory> paymentHistory = new List<PaymentHistory>();
 
   private long lastCoordinator;

@@ -139,9 +139,9 @@ namespace ClassDefinitions
   /// <summary>
   /// All values start at 1, so a value of 0 always means the setting was never assigned.
   /// </summary>
-  public enum DocumentationFormatToExportEnum : byte { kof = 1, csv = 2 };
+  public enum DocumentationFormatToExportEnum : byte { kof = 1, csv = 2, dxf = 3, LandXml = 4, ExportClassesOnly = 5 };
   public enum HowOftenToCheckBenchmarksEnum : byte { never = 1, daily = 2, weekly = 3 };
-  public enum HowOftenToAutoSyncDocumentationEnum : byte { never = 1, daily = 2, weekly = 3 };
+  public enum HowOftenToAutoSyncDocumentationEnum : byte { never = 1, daily = 2, weekly = 3, Each10Minutes = 4 };
 
   /// <summary>
   /// Returns null when Name is unset, for example when the site is shown in list controls.

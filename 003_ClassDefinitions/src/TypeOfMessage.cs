@@ -6,6 +6,7 @@ namespace ClassDefinitions
     public enum TypeOfMessage
     {
         UpdateOfMachineControlIsAvailable = 1,
-        DefinedByUser = 2
+        DefinedByUser = 2,
+        SystemGenerated = 3
     }
 }
