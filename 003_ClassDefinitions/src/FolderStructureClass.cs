@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using RentaDex.TimeDP;
-using IxraVo;
+using ZalriVia.Business.Kinematics;
 
 namespace ClassDefinitions
 {
@@ -92,7 +92,7 @@ namespace ClassDefinitions
                 nfid[i] = Folders[i].ID;
             }
 
-            return 1 + ArrayMethods.GetValues.GetLargestItem(nfid);
+            return 1 + GetValues.GetLargestItem(nfid);
         }
 
         /// <summary>

@@ -191,7 +191,7 @@ namespace ClassDefinitions
         /// </summary>
         public byte GetMovedSinceRestart()
         {
-            return IxraVo.ArrayMethods.GetValues.GetPercentageTrue(movedMinuteByMinuteSinceRestart);
+            return ZalriVia.Business.Kinematics.GetValues.GetPercentageTrue(movedMinuteByMinuteSinceRestart);
         }
 
         /// <summary>
@@ -200,7 +200,7 @@ namespace ClassDefinitions
         /// </summary>
         public byte GetMovedToday(int numberOfSyncsTodayBeforeRestart, byte previousPercentage)
         {
-            return IxraVo.ArrayMethods.GetValues.GetPercentageTrue(movedMinuteByMinuteSinceRestart, numberOfSyncsTodayBeforeRestart, previousPercentage);
+            return ZalriVia.Business.Kinematics.GetValues.GetPercentageTrue(movedMinuteByMinuteSinceRestart, numberOfSyncsTodayBeforeRestart, previousPercentage);
         }
 
         /// <summary>
@@ -219,7 +219,7 @@ namespace ClassDefinitions
                 // Reads backward from the end so that the newest minutes are the ones taken.
                 lastFive.Add(movedMinuteByMinuteSinceRestart[ movedMinuteByMinuteSinceRestart.Count-1 - i]);
             }
-            return IxraVo.ArrayMethods.GetValues.GetPercentageTrue(lastFive);
+            return ZalriVia.Business.Kinematics.GetValues.GetPercentageTrue(lastFive);
         }
 
         public enum FixTypeEnum : int

@@ -1,5 +1,5 @@
 using Microsoft.WindowsMobile.DirectX;
-using IxraVo.Vector;
+using ZalriVia.Business.Kinematics;
 using System.Drawing;
 
 namespace ClassDefinitions

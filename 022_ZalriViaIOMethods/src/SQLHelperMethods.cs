@@ -49,7 +49,7 @@ namespace ZalriViaIOMethods
                 // reached, not the final size.
                 if (timer.TimeElapsed() > 1)
                 {
-                    progressWatcher.OnProgressChanged(new ProgressWathcerEventArgs(IxraVo.Algebra.Percentage.GetPercentage(bytesToGiveSQL,fileSize), fileNumber,string.Empty, ProgressWathcerEventArgs.TypeOfSequenceEnum.WithProgress));
+                    progressWatcher.OnProgressChanged(new ProgressWathcerEventArgs(ZalriVia.Business.Kinematics.Percentage.GetPercentage(bytesToGiveSQL,fileSize), fileNumber,string.Empty, ProgressWathcerEventArgs.TypeOfSequenceEnum.WithProgress));
                     timer.ResetStartTime();
                 }
                 retval.AddRange(buffer);

@@ -158,5 +158,60 @@ namespace ZalriVia.Tests
 
             Assert.Equal(new long[] { 4, 3, 5 }, Array.ConvertAll(CompanyClass.SortByName(companies), c => c.ID));
         }
+
+        private static FolderStructureClass SiteFolders()
+        {
+            var folders = new FolderStructureClass(1);
+            folders.Folders.Add(new FolderStructureClass.FolderStructure { ID = 1, Name = "Site", ParentID = FolderStructureClass.TopLevelID });
+            folders.Folders.Add(new FolderStructureClass.FolderStructure { ID = 2, Name = "Roads", ParentID = 1 });
+            folders.Folders.Add(new FolderStructureClass.FolderStructure { ID = 5, Name = "Pipes", ParentID = 2 });
+            folders.Folders.Add(new FolderStructureClass.FolderStructure { ID = 3, Name = "Walls", ParentID = 1 });
+            return folders;
+        }
+
+        [Fact]
+        public void FolderPathsAreBuiltFromTheRootOrAGivenTop()
+        {
+            var folders = SiteFolders();
+
+            Assert.Equal("Site\\Roads\\Pipes\\", folders.GetPathWhenExportingFolder(5));
+            Assert.Equal("Roads\\Pipes\\", folders.GetPathWhenExportingOneFolder(5, 2));
+            Assert.Equal("\\", folders.GetPathWhenExportingOneFolder(9, 2));
+            Assert.Equal(string.Empty, folders.GetPathWhenExportingFolder(9));
+            Assert.Equal(2, folders.GetTopFolderID(5, new[] { new FolderStructureClass.FolderStructure { ID = 2 } }));
+        }
+
+        [Fact]
+        public void FolderTreeIsEditedWithoutLosingOtherFolders()
+        {
+            var folders = SiteFolders();
+
+            Assert.Equal(6, folders.GetNewFolderID());
+            Assert.True(folders.DoesStructureAlreadyExist(new FolderStructureClass.FolderStructure { Name = "Pipes", ParentID = 2 }));
+            Assert.False(folders.DoesStructureAlreadyExist(new FolderStructureClass.FolderStructure { Name = "Pipes", ParentID = 1 }));
+
+            folders.SetName(2, "Streets");
+            Assert.Equal("Site\\Streets\\Pipes\\", folders.GetPathWhenExportingFolder(5));
+
+            var plans = new[] { new PlanClass { FolderID = 5 }, new PlanClass { FolderID = 3 }, new PlanClass { FolderID = 2 } };
+            Assert.Equal(new long[] { 5, 2 }, Array.ConvertAll(folders.GetAllPlansInFolderAndSubFolder(folders.Folders[1], plans), p => p.FolderID));
+
+            var ids = new List<long> { 2 };
+            folders.GetIdsOfSubFolders(2, ref ids);
+            folders.DeleteFolders(ids.ToArray());
+            Assert.Equal(new long[] { 1, 3 }, folders.Folders.ConvertAll(f => f.ID).ToArray());
+            Assert.Equal(FolderStructureClass.TopLevelID, folders.GetParentID(5));
+        }
+
+        [Fact]
+        public void MovementPercentagesCountTheNewestMinutes()
+        {
+            var positionSystem = new PositionSystemClass();
+            positionSystem.MovedMinuteByMinuteSinceRestart = new List<bool> { true, true, true, true, false, false, true, false, false, false };
+
+            Assert.Equal(50, positionSystem.GetMovedSinceRestart());
+            Assert.Equal(20, positionSystem.GetMovedlastSyncPeriod());
+            Assert.Equal(80, positionSystem.GetMovedToday(30, 90));
+        }
     }
 }
