@@ -54,8 +54,8 @@ namespace ZalriViaIOMethods
 
                 foreach (XmlNode lNode in lSensor)
                 {
-                    XmlNode lNodeOne = lNode.SelectSingleNode("Type");
-                    XmlNode lNodeTwo = lNode.SelectSingleNode("SensorName");
+                    XmlNode lNodeOne = lNode.SelectSingleNode("SensorName");
+                    XmlNode lNodeTwo = lNode.SelectSingleNode("Type");
 
                     if (lNodeOne != null && lNodeTwo != null)
                     {
