@@ -2,6 +2,7 @@ namespace ZalriVia.Business.Entities
 {
     using System;
     using System.Collections.Generic;
+    using ZalriVia.Data.RemoteStorage;
     
     /// <summary>
     /// A company record; every navigation collection starts empty.

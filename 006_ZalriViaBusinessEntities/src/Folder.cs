@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using ZalriVia.Data.RemoteStorage;
 
 namespace ZalriVia.Business.Entities
 {

@@ -5,6 +5,7 @@ namespace ZalriVia.Business.Entities
 	/// </summary>
 	public enum TypeOfFeatures : byte
 	{
-		DealerFeatures = 1
+		DealerFeatures = 1,
+		DeveloperUpdate = 2
 	}
 }

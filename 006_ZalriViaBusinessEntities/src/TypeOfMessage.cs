@@ -6,6 +6,7 @@ namespace ZalriVia.Business.Entities
 		/// Numbering starts at 1, so 0 names no message type.
 		/// </summary>
 		UpdateOfMachineControlIsAvailable = 1,
-		DefinedByUser = 2
+		DefinedByUser = 2,
+		SystemGenerated = 3
 	}
 }

@@ -5,6 +5,7 @@ namespace ZalriVia.Business.Entities
     using System.Data.Entity.Infrastructure;
     using System.Data.Entity.Core.Objects;
     using System.Linq;
+    using ZalriVia.Data.RemoteStorage;
 
     public partial class OfficeContext : DbContext
     {

@@ -4,6 +4,7 @@ namespace ZalriVia.Business.Entities
   using System;
   using System.Data.Entity;
   using System.Data.Entity.Infrastructure;
+  using ZalriVia.Data.RemoteStorage;
 
   public partial class OfficeContext : DbContext
   {

@@ -5,7 +5,7 @@ namespace ZalriVia.Data.RemoteStorage
     using System.Data;
     using System.Data.SqlClient;
     using ZalriVia.Business.Entities;
-    using ZalriVia.Business.Entities.CommonStructs;
+    using static ZalriVia.Business.Entities.CommonStructs;
     using ZalriVia.Common.Logging;
     using ZalriVia.Common.Utilities;
     using System.Text;

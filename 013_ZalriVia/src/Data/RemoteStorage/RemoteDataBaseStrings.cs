@@ -2,6 +2,7 @@ namespace ZalriVia.Data.RemoteStorage
 {
     #region Using
 
+    using System.Configuration;
     using System.Text;
 
     #endregion
@@ -33,6 +34,12 @@ namespace ZalriVia.Data.RemoteStorage
         /// Which server to connect to 
         /// </summary>
         private static WhichServerToConnectTo whichServerToConnectTo = WhichServerToConnectTo.OfficialZalriViaOfficeServer;
+
+        /// <summary>
+        /// The appSettings key of the program's App.config that, where it is set, names the server
+        /// (host, or host and port after a comma) in place of the one the chosen case names.
+        /// </summary>
+        public const string ServerSettingKey = "ZalriViaOfficeDatabaseServer";
 
         #endregion
 
@@ -84,7 +91,7 @@ namespace ZalriVia.Data.RemoteStorage
                 switch (whichServerToConnectTo)
                 {
                     case WhichServerToConnectTo.OfficialZalriViaOfficeServer:
-                        sb.Append("Server=sql.office-server.example,1433;");
+                        sb.Append("Server=" + Server("sql.office-server.example,1433") + ";");
                         sb.Append("Database=" + ZalriViaOfficeDataBaseName + ";");                    
                         // Each fragment begins with a space around the keys. The SqlClient
                         // connection-string parser trims this whitespace, so " User Id = sa" is
@@ -94,14 +101,14 @@ namespace ZalriVia.Data.RemoteStorage
                         sb.Append(" Connection Timeout=30;");
                         break;
                     case WhichServerToConnectTo.WelrorexServer:
-                        sb.Append("Server=203.0.113.10,1433;");
+                        sb.Append("Server=" + Server("203.0.113.10,1433") + ";");
                         sb.Append("Database=" + ZalriViaOfficeDataBaseName + ";");
                         sb.Append(" User Id = sa;");
                         sb.Append(" Password = <password>;");
                         sb.Append(" Connection Timeout=30;");
                         break;
                     case WhichServerToConnectTo.FalseNonExisting:
-                        sb.Append("Server=sql.nonexisting-office.example,1433;");
+                        sb.Append("Server=" + Server("sql.nonexisting-office.example,1433") + ";");
                         sb.Append("Database=" + ZalriViaOfficeDataBaseName + ";");
                         sb.Append(" User Id = sa;");
                         sb.Append(" Password = <password>;");
@@ -110,7 +117,7 @@ namespace ZalriVia.Data.RemoteStorage
                     case WhichServerToConnectTo.Laptop:
                         // The doubled backslash is a C# escape and yields the single backslash of
                         // a named-instance name.
-                        sb.Append("Server=LAPTOP-HOST\\SQLEXPRESS;");
+                        sb.Append("Server=" + Server("LAPTOP-HOST\\SQLEXPRESS") + ";");
                         sb.Append("Database=" + ZalriViaOfficeDataBaseName + ";");
                         // This entry uses Windows authentication instead of a SQL login and waits
                         // 10 seconds instead of 30.
@@ -129,5 +136,10 @@ namespace ZalriVia.Data.RemoteStorage
         }
 
         #endregion
+
+        private static string Server(string serverOfTheCase)
+        {
+            return ConfigurationManager.AppSettings[ServerSettingKey] ?? serverOfTheCase;
+        }
     }
 }

@@ -1,3 +1,5 @@
+using ZalriVia.Business.Entities;
+
 namespace ZalriVia.Data.RemoteStorage
 {
     public class SingleSitePermissionUser

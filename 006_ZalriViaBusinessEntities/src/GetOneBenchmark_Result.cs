@@ -1,0 +1,9 @@
+namespace ZalriVia.Business.Entities
+{
+    /// <summary>
+    /// One row of GetOneBenchmark. Its columns come from the office model's mapping; no code here reads them.
+    /// </summary>
+    public class GetOneBenchmark_Result
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace ZalriVia.Business.Entities
+{
+    /// <summary>
+    /// A Windows machine control updated through the office program. Its columns come from the office model's mapping; no code here reads them.
+    /// </summary>
+    public class MachineControlsUpdatedThroughDPOfficeRegularWindow
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace ZalriVia.Business.Entities
+{
+    /// <summary>
+    /// A (project) site row of the office database. Its columns come from the office model's mapping; no code here reads them.
+    /// </summary>
+    public class Site
+    {
+    }
+}
