@@ -10,6 +10,11 @@ namespace ZalriVia.Common.ConfigurationManagement
         DualCoreAvalue = 3,
         Laptop = 5,
         AvalueComputer = 6,
-        Unknown = 7
+        Unknown = 7,
+        Base = 8,
+        AIC = 9,
+        Compactor = 10,
+        Rover = 11,
+        Grader = 12
     }
 }
