@@ -1,7 +1,8 @@
 using System;
 using ClassDefinitions;
-using ClassDefinitions.CommonStructs;
+using static ClassDefinitions.CommonStructs;
 using ZalriViaIOMethods;
+using ProgressbarHelper = ZalriViaIOMethods.ProgressbarHelper;
 using RentaDex;
 using RentaDex.TimeDP;
 using System.Data.SqlClient;

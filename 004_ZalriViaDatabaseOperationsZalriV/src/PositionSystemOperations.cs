@@ -7,6 +7,7 @@ using ClassDefinitions;
 using System.Data.SqlClient;
 using RentaDex;
 using ZalriViaIOMethods;
+using ProgressbarHelper = ZalriViaIOMethods.ProgressbarHelper;
 
 
 namespace ZalriVia.DatabaseOperationsZalriViaCloud

@@ -1,3 +1,4 @@
+using System.Configuration;
 using System.Linq;
 using System.Text;
 
@@ -23,6 +24,12 @@ namespace ZalriVia.DatabaseOperationsZalriViaCloud
         /// operation in this assembly.
         /// </summary>
         private static WhichServerToConnectTo whichServerToConnectTo = WhichServerToConnectTo.OfficialZalriViaOfficeServer;
+
+        /// <summary>
+        /// The appSettings key of the program's App.config that, where it is set, names the server
+        /// (host, or host and port after a comma) in place of the one the chosen case names.
+        /// </summary>
+        public const string ServerSettingKey = "ZalriViaOfficeDatabaseServer";
 
 
 
@@ -61,14 +68,14 @@ namespace ZalriVia.DatabaseOperationsZalriViaCloud
                     case WhichServerToConnectTo.OfficialZalriViaOfficeServer:
                         // SQL Server login with port 1433 given after the comma and a 30-second
                         // connect timeout.
-                        stringBuilder.Append("Server=sql.officedb.example,1433;");
+                        stringBuilder.Append("Server=" + Server("sql.officedb.example,1433") + ";");
                         stringBuilder.Append("Database=" + ZalriViaOfficeDataBaseName + ";");
                         stringBuilder.Append(" User Id = sa;");
                         stringBuilder.Append(" Password = <password>;");
                         stringBuilder.Append(" Connection Timeout=30;");
                         break;
                     case WhichServerToConnectTo.InitilitServer:
-                        stringBuilder.Append("Server=203.0.113.10,1433;");
+                        stringBuilder.Append("Server=" + Server("203.0.113.10,1433") + ";");
                         stringBuilder.Append("Database=" + ZalriViaOfficeDataBaseName + ";");
                         stringBuilder.Append(" User Id = sa;");
                         stringBuilder.Append(" Password = <password>;");
@@ -77,7 +84,7 @@ namespace ZalriVia.DatabaseOperationsZalriViaCloud
 
                   
                     case WhichServerToConnectTo.FalseNonExisting:
-                        stringBuilder.Append("Server=sql.nonexisting.example,1433;");
+                        stringBuilder.Append("Server=" + Server("sql.nonexisting.example,1433") + ";");
                         stringBuilder.Append("Database=" + ZalriViaOfficeDataBaseName + ";");
                         stringBuilder.Append(" User Id = sa;");
                         stringBuilder.Append(" Password = <password>;");
@@ -86,7 +93,7 @@ namespace ZalriVia.DatabaseOperationsZalriViaCloud
                     case WhichServerToConnectTo.Laptop:
                         // Windows authentication against a named SQLEXPRESS instance, with a
                         // shorter 10-second timeout.
-                        stringBuilder.Append("Server=devlaptop.example\\SQLEXPRESS;");
+                        stringBuilder.Append("Server=" + Server("devlaptop.example\\SQLEXPRESS") + ";");
                         stringBuilder.Append("Database=" + ZalriViaOfficeDataBaseName + ";");
                         stringBuilder.Append("Trusted_Connection = Yes;");
                         stringBuilder.Append(" Connection Timeout=10;");
@@ -98,5 +105,9 @@ namespace ZalriVia.DatabaseOperationsZalriViaCloud
         }
 
        
+        private static string Server(string serverOfTheCase)
+        {
+            return ConfigurationManager.AppSettings[ServerSettingKey] ?? serverOfTheCase;
+        }
     }
 }
