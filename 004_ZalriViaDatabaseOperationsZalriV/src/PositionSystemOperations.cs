@@ -6,6 +6,7 @@ using ClassDefinitions;
 
 using System.Data.SqlClient;
 using RentaDex;
+using TimeDP = RentaDex.TimeDP;
 using ZalriViaIOMethods;
 using ProgressbarHelper = ZalriViaIOMethods.ProgressbarHelper;
 

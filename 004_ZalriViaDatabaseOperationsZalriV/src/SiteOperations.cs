@@ -345,10 +345,10 @@ namespace ZalriVia.DatabaseOperationsZalriViaCloud
                             // so both procedure layouts can be read.
                             if (dataReaderForQueryOne.FieldCount > 9)
                             {
-                                // A NULL benchmark interval falls back to Each24Hours.
+                                // A NULL benchmark interval falls back to daily.
                                 if (dataReaderForQueryOne.IsDBNull(8))
                                 {
-                                    site.HowOftenToCheckBenchmarks = SiteClass.HowOftenToCheckBenchmarksEnum.Each24Hours;
+                                    site.HowOftenToCheckBenchmarks = SiteClass.HowOftenToCheckBenchmarksEnum.daily;
                                 }
                                 else
                                 {
@@ -469,7 +469,7 @@ namespace ZalriVia.DatabaseOperationsZalriViaCloud
                             {
                                 if (dataReaderForQueryOne.IsDBNull(8))
                                 {
-                                    site.HowOftenToCheckBenchmarks = SiteClass.HowOftenToCheckBenchmarksEnum.Each24Hours;
+                                    site.HowOftenToCheckBenchmarks = SiteClass.HowOftenToCheckBenchmarksEnum.daily;
                                 }
                                 else
                                 {
@@ -1922,7 +1922,7 @@ namespace ZalriVia.DatabaseOperationsZalriViaCloud
                         {
                             if (dataReaderForQueryOne.IsDBNull(6))
                             {
-                                site.HowOftenToCheckBenchmarks = SiteClass.HowOftenToCheckBenchmarksEnum.Each24Hours;
+                                site.HowOftenToCheckBenchmarks = SiteClass.HowOftenToCheckBenchmarksEnum.daily;
                             }
                             else
                             {

@@ -1,5 +1,4 @@
 using System;
-using System.Configuration;
 using System.Data.SqlClient;
 using System.Net;
 using System.Net.Sockets;
@@ -12,65 +11,66 @@ using ZalriVia.Data.RemoteStorage;
 namespace ZalriVia.Tests
 {
     /// <summary>
-    /// The office SQL Server does not run here: the server setting points the operations at a
-    /// listener on this machine that takes the connection, reads what the client sends first and
-    /// hangs up, as an office that cannot be reached would.
+    /// The office SQL Server does not run here: the server setting (App.config) points the office
+    /// operations at this listener on this machine, which takes the connection, reads what the client
+    /// sends first and hangs up, as an office that cannot be reached would.
     /// </summary>
-    public class DataRemoteStorageTests
+    internal sealed class OfficeThatHangsUp : IDisposable
     {
-        private sealed class OfficeThatHangsUp : IDisposable
+        private readonly TcpListener listener;
+        private Task<TcpClient> accept;
+
+        /// <summary>
+        /// Listens on the port the test configuration (App.config) names; another test run on
+        /// this machine may hold it for a moment, so the start is tried again for up to 5 s.
+        /// </summary>
+        public OfficeThatHangsUp()
         {
-            private readonly TcpListener listener;
-            private Task<TcpClient> accept;
-
-            /// <summary>
-            /// Listens on the port the test configuration (App.config) names; another test run on
-            /// this machine may hold it for a moment, so the start is tried again for up to 5 s.
-            /// </summary>
-            public OfficeThatHangsUp()
+            // A failed open leaves the client's pool refusing the same server for a while
+            // without trying; each test starts from a fresh pool.
+            SqlConnection.ClearAllPools();
+            var port = int.Parse(new SqlConnectionStringBuilder(RemoteDatabaseStrings.ConnectionStringZalriViaOfficeDatabase).DataSource.Split(',')[1]);
+            for (int attempt = 0; ; attempt++)
             {
-                // A failed open leaves the client's pool refusing the same server for a while
-                // without trying; each test starts from a fresh pool.
-                SqlConnection.ClearAllPools();
-                var port = int.Parse(new SqlConnectionStringBuilder(RemoteDatabaseStrings.ConnectionStringZalriViaOfficeDatabase).DataSource.Split(',')[1]);
-                for (int attempt = 0; ; attempt++)
+                listener = new TcpListener(IPAddress.Loopback, port);
+                try
                 {
-                    listener = new TcpListener(IPAddress.Loopback, port);
-                    try
-                    {
-                        listener.Start();
-                        return;
-                    }
-                    catch (SocketException) when (attempt < 50)
-                    {
-                        Thread.Sleep(100);
-                    }
+                    listener.Start();
+                    return;
                 }
-            }
-
-            /// <summary>
-            /// The first byte the client sent on the first connection, or -1 when none came within
-            /// the time.
-            /// </summary>
-            public int FirstByteOfFirstConnection(int milliseconds)
-            {
-                accept = accept ?? listener.AcceptTcpClientAsync();
-                if (!accept.Wait(milliseconds)) return -1;
-                using (var client = accept.Result)
+                catch (SocketException) when (attempt < 50)
                 {
-                    accept = null;
-                    client.ReceiveTimeout = milliseconds;
-                    try { return client.GetStream().ReadByte(); }
-                    catch (System.IO.IOException) { return -1; }
+                    Thread.Sleep(100);
                 }
-            }
-
-            public void Dispose()
-            {
-                listener.Stop();
             }
         }
 
+        /// <summary>
+        /// The first byte the client sent on the first connection, or -1 when none came within
+        /// the time.
+        /// </summary>
+        public int FirstByteOfFirstConnection(int milliseconds)
+        {
+            accept = accept ?? listener.AcceptTcpClientAsync();
+            if (!accept.Wait(milliseconds)) return -1;
+            using (var client = accept.Result)
+            {
+                accept = null;
+                client.ReceiveTimeout = milliseconds;
+                try { return client.GetStream().ReadByte(); }
+                catch (System.IO.IOException) { return -1; }
+            }
+        }
+
+        public void Dispose()
+        {
+            listener.Stop();
+        }
+    }
+
+    [Collection("Office database on this machine")]
+    public class DataRemoteStorageTests
+    {
         [Fact]
         public void AnOperationConnectsToTheConfiguredServerAndAFailedConnectionComesBackAsSqlException()
         {
