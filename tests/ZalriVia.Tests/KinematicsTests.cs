@@ -23,6 +23,18 @@ namespace ZalriVia.Tests
         }
 
         [Fact]
+        public void ProfileNumberOutsideTheTwoPointsExtrapolates()
+        {
+            // Profile 250 lies half a step beyond the second point.
+            var first = new dVector3_W_Profilenumber { dCoordinate = new dVector3(0, 0, 0), dProfileNumber = 100 };
+            var second = new dVector3_W_Profilenumber { dCoordinate = new dVector3(10, 0, 0), dProfileNumber = 200 };
+
+            var result = dVector3_W_Profilenumber.GetCoordinateFromProfileNumber(first, second, 250);
+
+            Assert.Equal(15, result.dCoordinate.X, 9);
+        }
+
+        [Fact]
         public void SingleProfileNumberPointIsInterpolatedOnTheDirectXVector()
         {
             // A quarter of the way from (4, 0, 8) at profile 0 to (8, 4, 0) at profile 40.
@@ -48,6 +60,49 @@ namespace ZalriVia.Tests
 
             Assert.Equal(new[] { 2f, 3f, 1f }, new[] { drawn.X, drawn.Y, drawn.Z });
             Assert.Equal(new[] { 1d, 2d, 3d }, new[] { back.X, back.Y, back.Z });
+        }
+
+        [Fact]
+        public void DirectionsAndAnglesAreMeasuredFromNorthAndTheHorizon()
+        {
+            // Z is north and X is east on the DirectX axes: due east is a quarter turn.
+            Assert.Equal(Math.PI / 2, dVector3.GetHorizontalDirectionNorthIsZEastX(new dVector3(0, 0, 0), new dVector3(1, 0, 0)), 9);
+            Assert.Equal(Math.PI / 2, dVector3.GetGroundAngle(new Vector3(1, 0, 0)), 5);
+            // One up for one north is 45 degrees above the horizon.
+            Assert.Equal(Math.PI / 4, dVector3.GetHeightAngle(new Vector3(0, 1, 1)), 5);
+        }
+
+        [Fact]
+        public void HorizontalDistanceIgnoresHeight()
+        {
+            // 3 north and 4 east make 5, whatever the heights.
+            var a = new dVector3(0, 0, 100);
+            var b = new dVector3(3, 4, -7);
+
+            Assert.Equal(5, dVector3.DistanceFromXY(a, b), 9);
+            Assert.Equal(5, dVector3.DistanceFromXY(a, 3, 4, 50), 9);
+            Assert.Equal(5f, dVector3.DistanceFromXZ(new Vector3(0, 9, 0), new Vector3(3, -2, 4)), 5);
+        }
+
+        [Fact]
+        public void ComplementaryFilterIntegratesTheGyroInDegreesPerSecond()
+        {
+            // With alpha 1 only the gyro counts: 90 degrees/s for half a second is a quarter of pi.
+            var filter = new ComplementaryFilter(1, 0.5);
+
+            Assert.Equal(Math.PI / 4, filter.CalculateAngleStep(0, 90), 9);
+        }
+
+        [Fact]
+        public void ComplementaryFilterFollowsAnAngleAcrossTheFullTurn()
+        {
+            // From 0, an absolute angle of 6.2 rad is taken as -0.083 rad, so the previous angle is
+            // moved a full turn up first: 0.5 * 6.2 + 0.5 * 2 pi.
+            var filter = new ComplementaryFilter(0.5, 0.1);
+
+            double angle = filter.CalculateAngleStep(6.2, 0);
+
+            Assert.Equal(0.5 * 6.2 + 0.5 * 2 * Math.PI, angle, 9);
         }
     }
 }
