@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System.Drawing;
-using IxraVo.Vector;
+using ZalriVia.Business.Kinematics;
 using netDxf;
 using netDxf.Tables;
 using netDxf.Entities;
@@ -452,6 +452,8 @@ namespace netDxf
         {
             Vector3 startPoint;
             Vector3 endPoint;
+            Line chainLine = null;
+            int visibleLines = ptList.Count(x => x.IsVisible);
 
             List<Vector3> currentLineVectors = new List<Vector3>();
 
@@ -470,41 +472,41 @@ namespace netDxf
                 // For example, (0,0)-(1,0) followed by (1,0)-(1,1) becomes one entry
                 // [(0,0),(1,0),(1,1)]. The match must be exact, so any floating-point gap starts a
                 // new chain.
-                if (startPoint == prevEndPointOld)
+                if (currentLineVectors.Count > 0 && startPoint == prevEndPointOld)
                 {
                     currentLineVectors.Add(endPoint);
                 }
                 else
                 {
                     // A new chain starts here, so the chain collected so far is written out. It
-                    // takes its name, layer and colour from the line that starts the new chain,
-                    // not from its own lines.
+                    // takes its name, layer and colour from its own first line.
                     if (currentLineVectors.Count > 0)
                     {
-                        namesOfLines.Add(l.CodeName);
-                        indexLayers.Add(ReadFileHandler.layers.IndexOf(l.Layer.Name));
+                        namesOfLines.Add(chainLine.CodeName);
+                        indexLayers.Add(ReadFileHandler.layers.IndexOf(chainLine.Layer.Name));
                         vectors.Add(currentLineVectors.ToArray());
-                        LoadColor(ref colors, l);
+                        LoadColor(ref colors, chainLine);
                         currentLineVectors.Clear();
                     }
                     currentLineVectors.Add(startPoint);
                     currentLineVectors.Add(endPoint);
+                    chainLine = l;
                 }
 
-                // After the last line, the open chain is written out, because no later line will
-                // trigger the flush above.
-                if (count == ptList.Count)
+                // After the last visible line, the open chain is written out, because no later
+                // line will trigger the flush above.
+                if (count == visibleLines)
                 {
                     if (currentLineVectors.Count > 0)
                     {
-                        namesOfLines.Add(l.CodeName);
-                        indexLayers.Add(ReadFileHandler.layers.IndexOf(l.Layer.Name));
+                        namesOfLines.Add(chainLine.CodeName);
+                        indexLayers.Add(ReadFileHandler.layers.IndexOf(chainLine.Layer.Name));
                         vectors.Add(currentLineVectors.ToArray());
-                        LoadColor(ref colors, l);
+                        LoadColor(ref colors, chainLine);
                     }
                 }
                 // The end point is kept in an instance field, so it carries over from one line to
-                // the next. It also carries over into later calls on the same handler.
+                // the next; only a chain begun in this call is extended.
                 prevEndPointOld = endPoint;
             }
         }
