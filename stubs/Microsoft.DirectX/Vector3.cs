@@ -132,10 +132,5 @@ namespace Microsoft.DirectX
         {
             this = TransformCoordinate(this, transform);
         }
-
-        public override string ToString()
-        {
-            return "X: " + X + " Y: " + Y + " Z: " + Z;
-        }
     }
 }
