@@ -1,3 +1,5 @@
+using Microsoft.WindowsMobile.DirectX;
+using ZalriVia.Business.Kinematics;
 
 namespace ClassDefinitions
 {

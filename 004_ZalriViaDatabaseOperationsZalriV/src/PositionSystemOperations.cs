@@ -6,7 +6,9 @@ using ClassDefinitions;
 
 using System.Data.SqlClient;
 using RentaDex;
+using TimeDP = RentaDex.TimeDP;
 using ZalriViaIOMethods;
+using ProgressbarHelper = ZalriViaIOMethods.ProgressbarHelper;
 
 
 namespace ZalriVia.DatabaseOperationsZalriViaCloud
