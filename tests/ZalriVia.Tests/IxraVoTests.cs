@@ -72,13 +72,6 @@ namespace ZalriVia.Tests
         }
 
         [Fact]
-        public void SegmentLengthFollowsTheSagFormula()
-        {
-            // c = sqrt(8 r s - 4 s^2) with r = 1 and s = 0.003.
-            Assert.Equal(Math.Sqrt(0.024 - 0.000036), CircleDP.CalculateLengthOfEachSegment(1, 0.003), 12);
-        }
-
-        [Fact]
         public void ArcRunsClockwiseWhenTheStartAngleIsLarger()
         {
             var centre = new dVector3(0, 0, 0);

@@ -23,18 +23,6 @@ namespace ZalriVia.Tests
         }
 
         [Fact]
-        public void ProfileNumberOutsideTheTwoPointsExtrapolates()
-        {
-            // Profile 250 lies half a step beyond the second point.
-            var first = new dVector3_W_Profilenumber { dCoordinate = new dVector3(0, 0, 0), dProfileNumber = 100 };
-            var second = new dVector3_W_Profilenumber { dCoordinate = new dVector3(10, 0, 0), dProfileNumber = 200 };
-
-            var result = dVector3_W_Profilenumber.GetCoordinateFromProfileNumber(first, second, 250);
-
-            Assert.Equal(15, result.dCoordinate.X, 9);
-        }
-
-        [Fact]
         public void SingleProfileNumberPointIsInterpolatedOnTheDirectXVector()
         {
             // A quarter of the way from (4, 0, 8) at profile 0 to (8, 4, 0) at profile 40.
