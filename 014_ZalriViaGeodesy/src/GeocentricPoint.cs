@@ -1,4 +1,6 @@
 using System;
+using NotNullAttribute = JetBrains.Annotations.NotNullAttribute;
+using CanBeNullAttribute = JetBrains.Annotations.CanBeNullAttribute;
 using System.Globalization;
 
 namespace ZalriVia.Geodesy
@@ -75,6 +77,14 @@ namespace ZalriVia.Geodesy
                 this.Z = 0;
                 this.Epoch = num;
             }
+        }
+
+        /// <summary>
+        /// Coordinates given in <paramref name="unit"/>; they are kept in meters. Epoch stays NaN.
+        /// </summary>
+        public GeocentricPoint(double x, double y, double z, LengthUnit unit)
+            : this(new Length(x, unit), new Length(y, unit), new Length(z, unit))
+        {
         }
 
         /// <summary>

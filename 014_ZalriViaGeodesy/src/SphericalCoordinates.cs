@@ -134,12 +134,12 @@ namespace ZalriVia.Geodesy
         {
             // The output is always in decimal degrees and meters, whatever units the constructor
             // was given.
-            const AngleUnit angleUnit = AngleUnit.DecimalDegrees;
+            const AngleUnit angleUnit = AngleUnit.Degree;
             const LengthUnit lengthUnit = LengthUnit.Meter;
 
             // As in the other formatters, the provider is cast to CultureInfo, so a provider of
             // any other kind throws InvalidCastException.
-            var info = new AngleAndLengthFormatInfo(angleUnit, lengthUnit, decimalSeparators: false, culture: (CultureInfo)formatProvider);
+            var info = new AngleAndLengthFormatInfo(angleUnit, lengthUnit, fraction: false, culture: (CultureInfo)formatProvider);
             // The whole instance is passed as the argument, so it is the custom formatter that
             // lays out the three values.
             string strCoord = string.Format(info, string.Concat("{0:", format, "}"), this);

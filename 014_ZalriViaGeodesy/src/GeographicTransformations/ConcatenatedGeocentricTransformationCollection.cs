@@ -6,6 +6,7 @@ using System.Globalization;
 using System.Linq;
 using System.Xml;
 using JetBrains.Annotations;
+using NotNullAttribute = JetBrains.Annotations.NotNullAttribute;
 using ZalriVia.Geodesy.Conversions;
 
 namespace ZalriVia.Geodesy.GeographicTransformations
@@ -193,6 +194,16 @@ namespace ZalriVia.Geodesy.GeographicTransformations
                     writer.WriteEndElement();
                 }
             }
+        }
+
+        /// <summary>
+        /// Reads one CoordinateOperation element of the chain: its Index and the operation it holds.
+        /// </summary>
+        private static (int index, ICoordinateOperation<GeocentricPoint, GeocentricPoint> operation) ReadCoordinateOperation(XmlReader reader)
+        {
+            var index = int.TryParse(reader.GetAttribute(@"Index"), NumberStyles.Integer, CultureInfo.InvariantCulture, out var value) ? value : -1;
+            var operation = CoordinateOperationBase.ReadXml<ICoordinateOperation<GeocentricPoint, GeocentricPoint>>(reader);
+            return (index, operation);
         }
 
         [Pure, NotNull]

@@ -48,7 +48,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             {
                 case CoordinateOperationMethod.Ntv2AsciiFileInterpolation:
                 case CoordinateOperationMethod.Ntv2BinaryFileInterpolation:
-                    if (parameters.InterpolationMethod != GridInterpolationMethod.Bilinear)
+                    if (((IGridInterpolationParameters)parameters).InterpolationMethod != GridInterpolationMethod.Bilinear)
                     {
                         throw new ArgumentOutOfRangeException();
                     }
@@ -82,7 +82,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                 case GridInitializationResult.FileNotFound:
                     // When the name is not found as one file, it is treated as a comma-separated
                     // list of files.
-                    array = GridInterpolationBase<GeographicPoint>.cba(this.FileName.Split(new[]
+                    array = GridInterpolationBase<GeographicPoint>.FindFilePaths(this.FileName.Split(new[]
                     {
                         ','
                     }), true);
@@ -248,7 +248,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                 // This is the line index of the first value to read: the sub-grid's starting line,
                 // plus whole rows above, plus columns before. With Columns = 10, row = 3 and
                 // column = 4, the reader skips 20 + 3 lines past that start.
-                long num2 = subGrid.bzg() + subGrid.Columns*(row - 1L) + (column - 1);
+                long num2 = subGrid.Position + subGrid.Columns*(row - 1L) + (column - 1);
                 List<double[][]> list = new List<double[][]>
                 {
                     GridInterpolationBase<GeographicPoint>.CreateGrid(2),
@@ -297,8 +297,8 @@ namespace ZalriVia.Geodesy.GridInterpolations
                 }
                 // Both 2x2 grids are passed on in arc-seconds. The origin below is the node at the
                 // given row and column; its longitude is subtracted because columns run westward.
-                list[0] = GeographicGridInterpolationBase.byr(list[0], AngleUnit.ArcSecond);
-                list[1] = GeographicGridInterpolationBase.byr(list[1], AngleUnit.ArcSecond);
+                list[0] = GeographicGridInterpolationBase.Convert(list[0], AngleUnit.ArcSecond);
+                list[1] = GeographicGridInterpolationBase.Convert(list[1], AngleUnit.ArcSecond);
                 GeographicPoint origin = new GeographicPoint(subGrid.Start.Latitude + row*subGrid.Resolution.Latitude,
                     subGrid.Start.Longitude - column*subGrid.Resolution.Longitude);
                 result = new GridData<GeographicPoint>(list, origin, subGrid.Resolution);
@@ -308,7 +308,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
 
         private static GridData<GeographicPoint> ReadBinaryGridData(GeographicSubGridFileProperties subGrid, int column, int row)
         {
-            int num = GridInterpolationBase<GeographicPoint>.cau()[GridInterpolationMethod.Bilinear];
+            int num = GridInterpolationBase<GeographicPoint>.GetInterpolationOrders()[GridInterpolationMethod.Bilinear];
             int[] array = new int[num];
             for (int i = 0; i < array.Length; i++)
             {
@@ -327,7 +327,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             {
                 // Each record is 16 bytes, so record 23 lies 368 bytes past the sub-grid's data
                 // start.
-                long value = subGrid.bzg() + (long) (array[0]*16);
+                long value = subGrid.Position + (long) (array[0]*16);
                 binaryReader.BaseStream.Seek(value, SeekOrigin.Begin);
                 for (int j = num - 1; j >= 0; j--)
                 {
@@ -337,7 +337,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                         // stream sits at value + num*16. The jump moves from there to the next
                         // row's first record, so it must stay in step with the number of records
                         // read per row.
-                        long offset = subGrid.bzg() + (long) (array[num - (1 + j)]*16) - ((long) (num*16) + value);
+                        long offset = subGrid.Position + (long) (array[num - (1 + j)]*16) - ((long) (num*16) + value);
                         value = binaryReader.BaseStream.Seek(offset, SeekOrigin.Current);
                     }
                     for (int k = num - 1; k >= 0; k--)
@@ -347,8 +347,8 @@ namespace ZalriVia.Geodesy.GridInterpolations
                         list[1][j][k] = geographicNtv2Coordinate.EastShiftSeconds;
                     }
                 }
-                list[0] = GeographicGridInterpolationBase.byr(list[0], AngleUnit.ArcSecond);
-                list[1] = GeographicGridInterpolationBase.byr(list[1], AngleUnit.ArcSecond);
+                list[0] = GeographicGridInterpolationBase.Convert(list[0], AngleUnit.ArcSecond);
+                list[1] = GeographicGridInterpolationBase.Convert(list[1], AngleUnit.ArcSecond);
                 GeographicPoint origin = new GeographicPoint(subGrid.Start.Latitude + row*subGrid.Resolution.Latitude,
                     subGrid.Start.Longitude - column*subGrid.Resolution.Longitude);
                 result = new GridData<GeographicPoint>(list, origin, subGrid.Resolution);
@@ -410,7 +410,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             {
                 // After a failed initialization, AllowInitializationError returns the input point
                 // unchanged.
-                result = (base.AllowInitializationError ? point : GeographicGridInterpolationBase.bys(point, this.shiftAxes));
+                result = (base.AllowInitializationError ? point : GeographicGridInterpolationBase.CreateNaN(point, this.shiftAxes));
             }
             else
             {
@@ -418,40 +418,34 @@ namespace ZalriVia.Geodesy.GridInterpolations
                 // is read from file, either in the background or inline.
                 if (!base.GridData.Contains(point))
                 {
-                    bool flag = base.GridCatalog.TryGetContainingGrid(point, out GridData<GeographicPoint> gridData);
+                    bool flag = base.GridProvider.GetCache(point, out GridData<GeographicPoint> gridData);
                     if (flag)
                     {
                         this.GridData = gridData;
-                        base.ResetInterpolator(base.GridData.Origin);
-                        base.PointInterpolators.Clear();
-                        foreach (double[][] grid in base.GridData.Grids)
-                        {
-                            base.PointInterpolators.Add(new BilinearInterpolator(grid));
-                            base.AdjustSearchPattern(base.SearchPattern, grid);
-                        }
+                        base.UpdateInterpolators(point);
                     }
                     else if (base.AsynchronousGridUpdate)
                     {
                         // The load runs in the background and this point does not wait for it;
                         // only later calls can use the new grid.
                         Task.Run(() => this.UpdateGridData(point));
-                        result = GeographicGridInterpolationBase.bys(point, this.shiftAxes);
+                        result = GeographicGridInterpolationBase.CreateNaN(point, this.shiftAxes);
                         return result;
                     }
                     else if (!this.UpdateGridData(point))
                     {
-                        result = GeographicGridInterpolationBase.bys(point, this.shiftAxes);
+                        result = GeographicGridInterpolationBase.CreateNaN(point, this.shiftAxes);
                         return result;
                     }
                 }
                 // A grid set that does not hold exactly one grid per axis is not interpolated.
                 if (base.GridData.Grids.Count != this.shiftAxes.Count)
                 {
-                    result = GeographicGridInterpolationBase.bys(point, this.shiftAxes);
+                    result = GeographicGridInterpolationBase.CreateNaN(point, this.shiftAxes);
                 }
                 else
                 {
-                    double[] array = this.cbf(point);
+                    double[] array = this.InterpolateValues(point);
                     double num = point.Latitude;
                     double num2 = point.Longitude;
                     for (int i = 0; i < this.shiftAxes.Count; i++)
@@ -481,7 +475,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
         
         private bool UpdateGridData(GeographicPoint point)
         {
-            GridData<GeographicPoint> updatedGridData = this.chv(point);
+            GridData<GeographicPoint> updatedGridData = this.ReadGridData(point);
             // GridData is replaced even when the read yields no grids.
             this.GridData = updatedGridData;
             bool result;
@@ -492,19 +486,29 @@ namespace ZalriVia.Geodesy.GridInterpolations
             else
             {
                 // Only a successfully read grid is cached in the catalog.
-                base.GridCatalog.Add(base.GridData);
-                base.ResetInterpolator(base.GridData.Origin);
-                base.PointInterpolators.Clear();
-                foreach (double[][] grid in base.GridData.Grids)
-                {
-                    base.PointInterpolators.Add(new BilinearInterpolator(grid));
-                    base.AdjustSearchPattern(base.SearchPattern, grid);
-                }
+                base.GridProvider.AddCache(base.GridData);
+                base.UpdateInterpolators(point);
                 result = true;
             }
             return result;
         }
         
+        /// <summary>
+        /// Reads the grid cell holding the point from the finest sub-grid that contains it; without
+        /// such a sub-grid the result holds no grids.
+        /// </summary>
+        private GridData<GeographicPoint> ReadGridData(GeographicPoint point)
+        {
+            GeographicSubGridFileProperties subGrid = this.FindSubGrid(point);
+            if (subGrid.Columns == 0)
+            {
+                return default(GridData<GeographicPoint>);
+            }
+
+            ICoordinatePair<int> index = Ntv2FileInterpolation.GetGridIndex(subGrid, point);
+            return this.ReadGridData(subGrid, index.Abscissa, index.Ordinate);
+        }
+
         private GridData<GeographicPoint> ReadGridData(GeographicSubGridFileProperties subGrid, int column, int row)
         {
             GridData<GeographicPoint> result;
@@ -538,7 +542,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                     return geographicSubGridFileProperties;
                 }
             }
-            return GeographicSubGridFileProperties.bzf();
+            return GeographicSubGridFileProperties.Empty;
         }
         
         private GridInitializationResult InitializeAsciiFiles(IEnumerable<string> fileNames)
@@ -562,7 +566,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                         }
                         // num counts text lines. Each sub-grid header adds GsCount lines, so the
                         // stored value is the line where that sub-grid's data begins.
-                        int num = ntv2Header.avz();
+                        int num = ntv2Header.GetRecordCount();
                         for (int i = 0; i < ntv2Header.SubGsCount; i++)
                         {
                             Ntv2SubGridHeader ntv2SubGridHeader = new Ntv2SubGridHeader(streamReader, ntv2Header.GsCount);
@@ -570,7 +574,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                             this.subGridFileProperties.Add(new GeographicSubGridFileProperties(text, num, ntv2SubGridHeader));
                             // Data lines are skipped one per point so that num stays on line
                             // boundaries.
-                            for (int j = 0; j < ntv2SubGridHeader.PointsCount; j++)
+                            for (int j = 0; j < ntv2SubGridHeader.SubgridCount(); j++)
                             {
                                 streamReader.ReadLine();
                                 num++;
@@ -615,7 +619,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                                 ntv2SubGridHeader));
                             // Records are 16 bytes each, so this skip lands on the next sub-grid
                             // header.
-                            binaryReader.BaseStream.Seek(ntv2SubGridHeader.PointsCount*16L, SeekOrigin.Current);
+                            binaryReader.BaseStream.Seek(ntv2SubGridHeader.SubgridCount()*16L, SeekOrigin.Current);
                         }
                         continue;
                     }

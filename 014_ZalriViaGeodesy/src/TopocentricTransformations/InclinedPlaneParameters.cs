@@ -9,7 +9,6 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
     /// <summary>
     /// A coordinate operation (method 9662). Represents the inclined plane change of a height (or depth) reference surface between well known points
     /// </summary>
-    [CoordinateOperationMethod(CoordinateOperationMethod.InclinedPlane)]
     public readonly struct InclinedPlaneParameters
         : ICoordinateOperationParameters, IFormattable, IEquatable<InclinedPlaneParameters>
     {
@@ -52,6 +51,7 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
         /// <param name="inclinationInNorthing">The inclination in northing</param>
         /// <param name="spatialReferenceId">The deriving spatial reference identifier</param>
         [SuppressMessage("Design", "CC0091:Use static method", Justification = "Because of nullability of <paramref name=\"spatialReferenceId\"/>")]
+        [CoordinateOperationMethod(CoordinateOperationMethod.InclinedPlane)]
         public InclinedPlaneParameters(TopocentricPoint origin, Length verticalOffset, ScaleFactor inclinationInEasting, ScaleFactor inclinationInNorthing, string spatialReferenceId = "")
         {
             this.origin = origin;
@@ -82,8 +82,8 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
                 // A new collection is built on every read, so changes made to it never reach this
                 // instance.
                 CoordinateOperationParameterCollection entries = new CoordinateOperationParameterCollection();
-                entries.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.TemplateGridOriginEasting, this.Origin().Easting));
-                entries.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.TemplateGridOriginNorthing, this.Origin().Northing));
+                entries.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.EastingOrigin, this.Origin().Easting));
+                entries.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.NorthingOrigin, this.Origin().Northing));
                 entries.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.VerticalOffset, this.VerticalOffset()));
                 // One is added back here so that the listed value is the scale factor originally
                 // given, not the stored slope.
