@@ -3,6 +3,7 @@ using System.Data.Entity;
 using System.Data.Entity.Core.Objects;
 using System.Data.Entity.Infrastructure;
 using ZalriVia.Business.Entities;
+using ZalriVia.Geodesy;
 
 namespace ZalriVia.Business.Entities {
     public partial class OfficeContext : DbContext {
