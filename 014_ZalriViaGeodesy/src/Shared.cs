@@ -184,6 +184,13 @@ namespace ZalriVia.Geodesy
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     private readonly double meters;
 
+    /// <summary>
+    /// A length in meters.
+    /// </summary>
+    public Length(double meters) : this(meters, LengthUnit.Meter)
+    {
+    }
+
     public Length(double value, LengthUnit unit)
     {
       // Only meters are stored, so the source unit is lost after construction. A unit with no
@@ -316,6 +323,20 @@ namespace ZalriVia.Geodesy
     private bool fraction;
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     private System.Globalization.CultureInfo culture;
+
+    /// <summary>
+    /// Lengths in meters, as decimals.
+    /// </summary>
+    public LengthFormatInfo(System.Globalization.CultureInfo culture) : this(LengthUnit.Meter, false, culture)
+    {
+    }
+
+    /// <summary>
+    /// Lengths as decimals.
+    /// </summary>
+    public LengthFormatInfo(LengthUnit unit, System.Globalization.CultureInfo culture) : this(unit, false, culture)
+    {
+    }
 
     public LengthFormatInfo(LengthUnit unit, bool fraction, System.Globalization.CultureInfo culture)
     {
@@ -515,7 +536,7 @@ namespace ZalriVia.Geodesy
     private static (int Numerator, int Denominator) ApproximateFraction(ushort denominator, double value)
     {
       if (value < 0 || value >= 1)
-        throw new ArgumentOutOfRangeException(nameof(value), Localizer.InvalidArgumentValueMsg);
+        throw new ArgumentOutOfRangeException(nameof(value), Resources.InvalidArgumentValue);
 
       System.Collections.Generic.List<double> steps = new System.Collections.Generic.List<double>();
       for (int index = 0; index < (int)denominator; ++index)

@@ -30,6 +30,13 @@ namespace ZalriVia.Geodesy
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private readonly double northing;
 
+        /// <summary>
+        /// The 0, 0, 0 meter point with default axes, as a null source gives; the epoch stays NaN.
+        /// </summary>
+        public TopocentricPoint() : this((TopocentricPoint)null)
+        {
+        }
+
         public TopocentricPoint(TopocentricPoint topocentricPoint)
         {
             // A null source gives the 0, 0, 0 meter point with default axes, and the epoch stays
@@ -65,6 +72,33 @@ namespace ZalriVia.Geodesy
 			_axes = new List<TopocentricAxis>(new[] { TopocentricAxis.Easting, TopocentricAxis.Northing, TopocentricAxis.Height });
             _abbreviations = new List<string>(new[] { Messages.E, Messages.N, Messages.H });
         }
+
+		/// <summary>
+		/// A point with default axes whose values are given, and kept, in <paramref name="unit"/>.
+		/// </summary>
+		public TopocentricPoint(double easting, double northing, double height, LengthUnit unit)
+		{
+			this.easting = easting;
+			this.northing = northing;
+			this.height = height;
+			this.unit = unit;
+			_axes = new List<TopocentricAxis>(new[] { TopocentricAxis.Easting, TopocentricAxis.Northing, TopocentricAxis.Height });
+			_abbreviations = new List<string>(new[] { Messages.E, Messages.N, Messages.H });
+		}
+
+		/// <summary>
+		/// A 2D point whose values are given, and kept, in <paramref name="unit"/>: the height stays NaN.
+		/// </summary>
+		public TopocentricPoint(double easting, double northing, LengthUnit unit) : this(easting, northing, double.NaN, unit)
+		{
+		}
+
+		/// <summary>
+		/// A 2D point in meters: the height stays NaN.
+		/// </summary>
+		public TopocentricPoint(Length easting, Length northing) : this(easting, northing, (Length)double.NaN)
+		{
+		}
 
 		public TopocentricPoint(double easting, double northing, double height, TopocentricSystemParameters parameters)
 		{

@@ -45,15 +45,15 @@ namespace ZalriVia.Geodesy.GeocentricTransformations
             {
                 new double[1]
                 {
-                    parameters.bru().X
+                    parameters.Translation.X
                 },
                 new double[1]
                 {
-                    parameters.bru().Y
+                    parameters.Translation.Y
                 },
                 new double[1]
                 {
-                    parameters.bru().Z
+                    parameters.Translation.Z
                 }
             });
             // Math.Cos and Math.Sin take radians, so the brw() components are read as radians.
@@ -62,14 +62,14 @@ namespace ZalriVia.Geodesy.GeocentricTransformations
             {
                 new double[3]
                 {
-                    Math.Cos(parameters.brw().Z),
-                    Math.Sin(parameters.brw().Z),
+                    Math.Cos(parameters.Rotation.Z),
+                    Math.Sin(parameters.Rotation.Z),
                     0.0
                 },
                 new double[3]
                 {
-                    -Math.Sin(parameters.brw().Z),
-                    Math.Cos(parameters.brw().Z),
+                    -Math.Sin(parameters.Rotation.Z),
+                    Math.Cos(parameters.Rotation.Z),
                     0.0
                 },
                 new double[3]
@@ -85,9 +85,9 @@ namespace ZalriVia.Geodesy.GeocentricTransformations
             {
                 new double[3]
                 {
-                    Math.Cos(parameters.brw().Y),
+                    Math.Cos(parameters.Rotation.Y),
                     0.0,
-                    -Math.Sin(parameters.brw().Y)
+                    -Math.Sin(parameters.Rotation.Y)
                 },
                 new double[3]
                 {
@@ -97,9 +97,9 @@ namespace ZalriVia.Geodesy.GeocentricTransformations
                 },
                 new double[3]
                 {
-                    Math.Sin(parameters.brw().Y),
+                    Math.Sin(parameters.Rotation.Y),
                     0.0,
-                    Math.Cos(parameters.brw().Y)
+                    Math.Cos(parameters.Rotation.Y)
                 }
             });
             // Turns about the X axis by brw().X.
@@ -109,33 +109,33 @@ namespace ZalriVia.Geodesy.GeocentricTransformations
                 new double[3]
                 {
                     0.0,
-                    Math.Cos(parameters.brw().X),
-                    Math.Sin(parameters.brw().X)
+                    Math.Cos(parameters.Rotation.X),
+                    Math.Sin(parameters.Rotation.X)
                 },
                 new double[3]
                 {
                     0.0,
-                    -Math.Sin(parameters.brw().X),
-                    Math.Cos(parameters.brw().X)
+                    -Math.Sin(parameters.Rotation.X),
+                    Math.Cos(parameters.Rotation.X)
                 }
             });
-            // The order of the arguments to Matrix.auy fixes the combined result: Z first, then Y,
+            // The order of the arguments to Matrix.Multiplication fixes the combined result: Z first, then Y,
             // then X.
-            this.forwardTranformationMatrix = Matrix.auy(Matrix.auy(matrix1, matrix2), matrix3);
-            // Only the position vector method passes the matrix through Matrix.ava. Coordinate
+            this.forwardTranformationMatrix = Matrix.Multiplication(Matrix.Multiplication(matrix1, matrix2), matrix3);
+            // Only the position vector method passes the matrix through Matrix.Transpose. Coordinate
             // frame rotation uses it as built.
             bool isPositionVector = method == CoordinateOperationMethod.HelmertTransformationPositionVectorTransformation;
             if (isPositionVector)
             {
-                this.forwardTranformationMatrix = Matrix.ava(this.forwardTranformationMatrix);
+                this.forwardTranformationMatrix = Matrix.Transpose(this.forwardTranformationMatrix);
             }
 
-            // brv() is applied after the method-specific step, so both methods are scaled the same
+            // The scale difference is applied after the method-specific step, so both methods are scaled the same
             // way.
-            this.forwardTranformationMatrix = Matrix.auy(parameters.brv(), this.forwardTranformationMatrix);
-            // The reverse matrix comes from the final scaled forward matrix and brv() squared. It
+            this.forwardTranformationMatrix = Matrix.Multiplication(parameters.ScaleDifference, this.forwardTranformationMatrix);
+            // The reverse matrix comes from the final scaled forward matrix and the square of the scale difference. It
             // must therefore be built after the scaling above.
-            this.reverseTransformationMatrix = Matrix.auv(Matrix.ava(this.forwardTranformationMatrix), Math.Pow(parameters.brv(), 2.0));
+            this.reverseTransformationMatrix = Matrix.Division(Matrix.Transpose(this.forwardTranformationMatrix), Math.Pow(parameters.ScaleDifference, 2.0));
         }
 
         /// <summary>
@@ -168,9 +168,9 @@ namespace ZalriVia.Geodesy.GeocentricTransformations
                 }
             });
             // The forward matrix is combined with the point's column first, and deltaX afterwards.
-            Matrix matrix2 = Matrix.auu(Matrix.auy(this.forwardTranformationMatrix, matrix1), this.deltaX);
+            Matrix matrix2 = Matrix.Addition(Matrix.Multiplication(this.forwardTranformationMatrix, matrix1), this.deltaX);
             // The epoch is carried over unchanged.
-            GeocentricPoint geocentricPoint = new GeocentricPoint((Length)matrix2.avc()[0][0], (Length)matrix2.avc()[1][0], (Length)matrix2.avc()[2][0], point.Epoch);
+            GeocentricPoint geocentricPoint = new GeocentricPoint((Length)matrix2.ToArray()[0][0], (Length)matrix2.ToArray()[1][0], (Length)matrix2.ToArray()[2][0], point.Epoch);
 
             return geocentricPoint;
         }
@@ -201,8 +201,8 @@ namespace ZalriVia.Geodesy.GeocentricTransformations
             });
             // deltaX is combined with the point before the reverse matrix is applied, the opposite
             // order to ConvertForward.
-            Matrix matrix2 = Matrix.auy(this.reverseTransformationMatrix, Matrix.auz(matrix1, this.deltaX));
-            GeocentricPoint geocentricPoint = new GeocentricPoint((Length)matrix2.avc()[0][0], (Length)matrix2.avc()[1][0], (Length)matrix2.avc()[2][0], point.Epoch);
+            Matrix matrix2 = Matrix.Multiplication(this.reverseTransformationMatrix, Matrix.Subtraction(matrix1, this.deltaX));
+            GeocentricPoint geocentricPoint = new GeocentricPoint((Length)matrix2.ToArray()[0][0], (Length)matrix2.ToArray()[1][0], (Length)matrix2.ToArray()[2][0], point.Epoch);
             
             return geocentricPoint;
         }

@@ -4,10 +4,8 @@ using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.IO;
-using ZalriVia.Geodesy.Diagnostics;
 using ZalriVia.Geodesy.GeographicTransformations;
 using ZalriVia.Geodesy.GridInterpolations.Interpolators;
-using ZalriVia.Geodesy.Helpers;
 
 namespace ZalriVia.Geodesy.GridInterpolations
 {
@@ -166,7 +164,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
 			string directory = string.Empty;
 			bool directoryIsMissing = false;
 
-			foreach (string path in DependencyManager.GetPathsFromConfiguration())
+			foreach (string path in DependencyManager.DependenciesPaths)
 			{
 				directory = path;
 				directoryIsMissing = !Directory.Exists(directory);
