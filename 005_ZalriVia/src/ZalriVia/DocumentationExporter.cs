@@ -6,6 +6,7 @@ using System.Data.SqlClient;
 using ZalriVia.Business.Entities;
 using System.Reflection;
 using RentaDex.TimeDP;
+using ZalriVia.DatabaseOperationsZalriViaCloud;
 
 namespace ZalriVia
 {

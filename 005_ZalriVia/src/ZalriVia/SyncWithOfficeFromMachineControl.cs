@@ -27,6 +27,7 @@ using static TorlaLin.Forms.MessageBoxDP;
 using RentaDex.TimeDP;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
+using ZalriVia.DatabaseOperationsZalriViaCloud;
 
 namespace ZalriVia {
 	public class SyncWithOfficeFromMachineControl {

@@ -250,7 +250,7 @@ namespace ZalriVia
         /// <summary>
         /// Disposes list of textinplans class.
         /// </summary>
-        public static void Dispose(List<Business.Entities.TextInPlansClass> textInPlanClass)
+        public static void Dispose(List<ClassDefinitions.TextInPlansClass> textInPlanClass)
         {
             // Throws if the list itself is null; null entries in it are skipped.
             for (int a = 0; a < textInPlanClass.Count; a++)

@@ -1,4 +1,5 @@
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
+using ZalriVia.DatabaseOperationsZalriViaCloud;
 namespace ZalriVia
 {
     using System;

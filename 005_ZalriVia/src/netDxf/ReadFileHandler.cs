@@ -14,6 +14,9 @@ using ZalriVia.Business.Kinematics;
 using Microsoft.DirectX.Direct3D;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasses;
 using Microsoft.DirectX;
+using ClassDefinitions;
+using netDxf.Entities;
+using netDxf.Tables;
 
 
 

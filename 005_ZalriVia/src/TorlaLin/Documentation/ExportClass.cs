@@ -8,6 +8,7 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Reflection;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export;
+using ZalriVia.DatabaseOperationsZalriViaCloud;
 #endregion
 
 namespace TorlaLin.Documentation

@@ -18,6 +18,7 @@ using System.Linq;
 using System.Timers;
 using System.Windows.Forms;
 using static System.Windows.Forms.LinkLabel;
+using ClassDefinitions;
 
 namespace TorlaLin.HelpClasses
 {

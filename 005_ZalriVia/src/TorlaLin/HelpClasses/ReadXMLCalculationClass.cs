@@ -980,7 +980,7 @@ namespace TorlaLin.HelpClasses
             }
         }
 
-        public void WithDrawValueToSubtract(ref ZalriVia.Business.Entities.TextInPlansClass[] textIncoming, ZalriVia.Business.Kinematics.dVector3 dValueToSubtract)
+        public void WithDrawValueToSubtract(ref ClassDefinitions.TextInPlansClass[] textIncoming, ZalriVia.Business.Kinematics.dVector3 dValueToSubtract)
         {
             for (int i = 0; i < textIncoming.Length; i++)
             {

@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
+using ClassDefinitions;
 
 namespace ZalriVia.DrawingClasses
 {

@@ -10,6 +10,7 @@ using TorlaLin.HelpClasses;
 using System.Drawing;
 using ZalriVia.Business.Kinematics;
 using ZalriVia.Business.Entities;
+using ClassDefinitions;
 
 namespace ZalriVia.ReadWriteClasses
 {

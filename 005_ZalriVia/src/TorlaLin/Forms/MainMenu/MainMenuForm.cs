@@ -146,6 +146,11 @@ namespace TorlaLin.Forms.MainMenu
         public string lastSentToJohnDeere = string.Empty;
         public bool LogAllHarvesterData;
 
+        // Localization of the GNSS positions (Geodesy, parts 014 and 015).
+        public ZalriVia.Geodesy.Localizer localization;
+        public ZalriVia.Geodesy.GeographicPoint gnssPosition;
+        public ZalriVia.Geodesy.Rtcm3.TransformationMessagesController transformationMessagesController;
+
         // Office account and site (ClassDefinitions, part 003).
         public UserClass UserClass;
         public SiteClass SiteFromDPOffice;

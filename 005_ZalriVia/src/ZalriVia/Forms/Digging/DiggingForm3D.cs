@@ -1692,7 +1692,7 @@ namespace ZalriVia.Forms.Digging
 		{
 			switch (this.typeOfDocumentation)
 			{
-			case TypeOfDocumentation.Point:
+			case netDxf.Entities.Point:
 				this.mainMenuForm.AllowedToDeleteLastPoint = true;
 				this.ToDoWhenStorePoint();
 				return;

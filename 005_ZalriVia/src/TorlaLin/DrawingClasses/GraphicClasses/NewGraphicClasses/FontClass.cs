@@ -2,6 +2,7 @@ using System.Drawing;
 using ZalriVia.Business.Entities;
 using ZalriVia.DrawingClasses;
 using ZalriVia;
+using ClassDefinitions;
 
 namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
 {

@@ -11,6 +11,7 @@ using ZalriVia.Data.RemoteStorage;
 using ZalriVia;
 using System.Data.SqlClient;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export;
+using ZalriVia.DatabaseOperationsZalriViaCloud;
 
 namespace TorlaLin.Forms.Digging.Documentation
 {

@@ -12,6 +12,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Digging.Background;
 using ZalriVia.Business.Entities;
 using ZalriVia.GraphicClasses.VariousForms;
+using ZalriVia.DatabaseOperationsZalriViaCloud;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

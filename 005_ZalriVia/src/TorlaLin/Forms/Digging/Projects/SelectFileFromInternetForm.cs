@@ -11,6 +11,7 @@ using TorlaLin.HelpClasses;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.MainMenu;
 using ZalriVia.GraphicClasses.VariousForms;
+using ZalriVia.DatabaseOperationsZalriViaCloud;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

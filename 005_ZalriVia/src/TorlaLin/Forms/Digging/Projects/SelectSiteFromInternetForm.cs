@@ -12,6 +12,7 @@ using TorlaLin.HelpClasses;
 using TorlaLin.Forms.MainMenu;
 using ZalriVia.Business.Entities;
 using ZalriVia.GraphicClasses.VariousForms;
+using ZalriVia.DatabaseOperationsZalriViaCloud;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

@@ -12,6 +12,7 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses.VariousForms;
+using ZalriVia.DatabaseOperationsZalriViaCloud;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

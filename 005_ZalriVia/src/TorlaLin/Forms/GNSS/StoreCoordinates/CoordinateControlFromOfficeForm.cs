@@ -21,6 +21,7 @@ using TorlaLin.Forms.Sensor;
 using ZalriVia;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
 using ZalriVia.Sensor.SerialPortIO;
+using ZalriVia.DatabaseOperationsZalriViaCloud;
 
 namespace TorlaLin.Forms.GNSS.StoreCoordinates
 {

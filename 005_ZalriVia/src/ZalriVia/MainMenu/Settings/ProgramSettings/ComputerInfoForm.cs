@@ -13,6 +13,7 @@ using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using ZalriVia.Business.Entities;
 
 namespace ZalriVia.MainMenu.Settings.ProgramSettings
 {

@@ -17,6 +17,7 @@ using ZalriVia.Data.Components;
 using ZalriVia.Presentation.Components;
 using ZalriVia.Data.RemoteStorage;
 using ZalriVia.GNSS;
+using ZalriVia.DatabaseOperationsZalriViaCloud;
 
 
 namespace TorlaLin.Forms.Settings.Hardware.GPS.GPSSystemsInfo
