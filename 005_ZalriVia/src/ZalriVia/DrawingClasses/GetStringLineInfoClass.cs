@@ -92,12 +92,12 @@ namespace ZalriVia.DrawingClasses
 
 
 
-        Globals.StringLineCalcStruct[] profileCalcStructArray;
-        Globals.StringLineCalcStruct[] cutLineCalcStructArray;
+        ZalriVia.StringLineCalcStruct[] profileCalcStructArray;
+        ZalriVia.StringLineCalcStruct[] cutLineCalcStructArray;
 
-        Globals.StringLineCalcStruct[] profileForDrawingCalcStructArray;
+        ZalriVia.StringLineCalcStruct[] profileForDrawingCalcStructArray;
 
-        Globals.ProfileNumberDistanceAndCoordinate CenterLineProfileNumberDistanceAndCoordinate;
+        ZalriVia.ProfileNumberDistanceAndCoordinate CenterLineProfileNumberDistanceAndCoordinate;
 
         public int iCenterLine;
         public int iNumberShortestDist;
@@ -110,7 +110,7 @@ namespace ZalriVia.DrawingClasses
         float fStepsToTake = 1;
         float fDistanceStop = 50;
 
-        Globals.ProfileNumberDistanceAndCoordinate profDist;
+        ZalriVia.ProfileNumberDistanceAndCoordinate profDist;
 
         float[] distanceArrayForward = new float[0];
         float[] heightArrayForward = new float[0];
@@ -227,8 +227,8 @@ namespace ZalriVia.DrawingClasses
 
             for (int i = 0; i < this.mainMenuForm.xmlMapInfo.stringLinesToCalculateFrom.Length; i++)
             {
-                profileCalcStructArray[i] = new Globals.StringLineCalcStruct();
-                cutLineCalcStructArray[i] = new Globals.StringLineCalcStruct();
+                profileCalcStructArray[i] = new ZalriVia.StringLineCalcStruct();
+                cutLineCalcStructArray[i] = new ZalriVia.StringLineCalcStruct();
             }
             for (int i = 0; i < ToDrawLineBucket.Length; i++)
             {
@@ -705,7 +705,7 @@ namespace ZalriVia.DrawingClasses
             return false;
 
         }
-        private bool ReturnIntersectPoint(int iStringLineToCalculateFrom, ref Vector3 vTempInterSection, Globals.ProfileNumberDistanceAndCoordinate profDistIncoming, Vector3 vNintyDeegreVectoIncoming, int iLowestPoint, int iBiggestPoint, bool bGoUp)
+        private bool ReturnIntersectPoint(int iStringLineToCalculateFrom, ref Vector3 vTempInterSection, ZalriVia.ProfileNumberDistanceAndCoordinate profDistIncoming, Vector3 vNintyDeegreVectoIncoming, int iLowestPoint, int iBiggestPoint, bool bGoUp)
         {
             Vector3 vIntersect = new Vector3(0, 0, 0);
             if (bInterSectFound)
@@ -745,7 +745,7 @@ namespace ZalriVia.DrawingClasses
         /// distances must also grow moving outwards, and none may exceed 15 m. The bounding pair
         /// comes from the last GetHeightFromBucketCoordinate call.
         /// </summary>
-        private void FilterAwayUnwantedCutLines(ref Globals.StringLineCalcStruct[] stringLineCalcStruct)
+        private void FilterAwayUnwantedCutLines(ref ZalriVia.StringLineCalcStruct[] stringLineCalcStruct)
         {
             Vector3 vNearestLine = stringLineCalcStruct[iOriginalNearest].deltaValueCoordinate;
             Vector3 vSecondNearestLine = stringLineCalcStruct[iOrignalSecondNearst].deltaValueCoordinate;
@@ -1205,11 +1205,11 @@ namespace ZalriVia.DrawingClasses
             for (int i = 0; i < iProfilesToCreate; i++)
             {
                 bool bTryProfile = false;
-                Globals.ProfileNumberDistanceAndCoordinate profNumDist;
+                ZalriVia.ProfileNumberDistanceAndCoordinate profNumDist;
                 Vector3_W_Profilenumber thisProfVect = useFulStringLineCalc.GetCoordinateFromProfileNumber(this.mainMenuForm.xmlMapInfo.stringLinesToCalculateFrom[this.iCenterLine], Math.Round(this.CenterLineProfileNumberDistanceAndCoordinate.dProfileNumber, 0) + i - iProfilesToCreate / 2d, ref bTryProfile);
                 if (bTryProfile)
                 {
-                    profNumDist = new Globals.ProfileNumberDistanceAndCoordinate();
+                    profNumDist = new ZalriVia.ProfileNumberDistanceAndCoordinate();
                     useFulStringLineCalc.FindAllInfoCenterLine(thisProfVect.dCoordinate, this.mainMenuForm.xmlMapInfo.stringLinesToCalculateFrom[this.iCenterLine], ref profNumDist);
                     SetCenterLineVectorsForCalculations(ref profNumDist);
                     this.FindProfileArray(profNumDist, ref this.profileForDrawingCalcStructArray, false, thisProfVect.dCoordinate);
@@ -1436,7 +1436,7 @@ namespace ZalriVia.DrawingClasses
         /// This is the smallest plan distance to any inside line that shares the chosen name,
         /// rounded to centimetres.
         /// </summary>
-        private float GetDistanceFromCorrectLine(Globals.StringLineCalcStruct[] stringLineCalcIncoming)
+        private float GetDistanceFromCorrectLine(ZalriVia.StringLineCalcStruct[] stringLineCalcIncoming)
         {
             float fReturn = fCompareValueWrong;
             for (int i = 0; i < this.iLinesToMeasureAgainst.Length; i++)
@@ -1457,7 +1457,7 @@ namespace ZalriVia.DrawingClasses
         /// the two is nearer. This keeps fAngle's left/right meaning fixed along the whole centre
         /// line.
         /// </summary>
-        private void SetCenterLineVectorsForCalculations(ref Globals.ProfileNumberDistanceAndCoordinate profNumDistIncoming)
+        private void SetCenterLineVectorsForCalculations(ref ZalriVia.ProfileNumberDistanceAndCoordinate profNumDistIncoming)
         {
             if (this.mainMenuForm.xmlMapInfo.stringLinesToCalculateFrom[iCenterLine].vVectorWithProfileNumber.Length >= 2)
             {
@@ -1482,7 +1482,7 @@ namespace ZalriVia.DrawingClasses
         /// relative to vCoordinateIncoming. Only the bucket calculation passes findShortestDist as
         /// true. The drawing profiles skip the side filter and the nearest search.
         /// </summary>
-        private void FindProfileArray(Globals.ProfileNumberDistanceAndCoordinate profNumDistIncoming, ref Globals.StringLineCalcStruct[] profileCalcStructIncoming, bool findShortestDist, Vector3 vCoordinateIncoming)
+        private void FindProfileArray(ZalriVia.ProfileNumberDistanceAndCoordinate profNumDistIncoming, ref ZalriVia.StringLineCalcStruct[] profileCalcStructIncoming, bool findShortestDist, Vector3 vCoordinateIncoming)
         {
             Vector3 vTempInterSection;
             Vector3 vNintyDeegreVector;
@@ -1501,7 +1501,7 @@ namespace ZalriVia.DrawingClasses
         /// have fAngle ≥ π, and lines above must have fAngle ≤ π. A crossing on the wrong side is
         /// dropped. Lines exactly at π pass on both sides.
         /// </summary>
-        private void FilterAwayTheValuesThatAreNotSupposedToBeInTheCalcStructArray(ref Globals.StringLineCalcStruct[] profileCalcStructArrayIncoming)
+        private void FilterAwayTheValuesThatAreNotSupposedToBeInTheCalcStructArray(ref ZalriVia.StringLineCalcStruct[] profileCalcStructArrayIncoming)
         {
             for (int i = 0; i < profileCalcStructArrayIncoming.Length; i++)
             {
@@ -1522,7 +1522,7 @@ namespace ZalriVia.DrawingClasses
         /// This picks the inside line with the smallest plan distance. If no line is inside,
         /// iNumberShortestDist keeps its previous value and is not reset.
         /// </summary>
-        private void FindTheShortestDistance(ref Globals.StringLineCalcStruct[] profileCalcStructArrayIncoming)
+        private void FindTheShortestDistance(ref ZalriVia.StringLineCalcStruct[] profileCalcStructArrayIncoming)
         {
             float fMaxDist = 10000;
             for (int i = 0; i < profileCalcStructArrayIncoming.Length; i++)
@@ -1541,7 +1541,7 @@ namespace ZalriVia.DrawingClasses
         /// is tested only if its first vertex is within fDistanceStop of the station.
         /// Vector3.Length includes height, so a large height difference can also exclude a segment.
         /// </summary>
-        private void SetProfileCalcstructArray(ref Globals.StringLineCalcStruct[] profileCalcStructArrayIncoming, ref Vector3 vTempInterSection, ref Vector3 vNintyDeegreVector, ref Vector3 vTempDeltaCoordinate, ref Globals.ProfileNumberDistanceAndCoordinate profNumDistIncoming, Vector3 vVectorToCheckAgainst)
+        private void SetProfileCalcstructArray(ref ZalriVia.StringLineCalcStruct[] profileCalcStructArrayIncoming, ref Vector3 vTempInterSection, ref Vector3 vNintyDeegreVector, ref Vector3 vTempDeltaCoordinate, ref ZalriVia.ProfileNumberDistanceAndCoordinate profNumDistIncoming, Vector3 vVectorToCheckAgainst)
         {
             for (int i = 0; i < profileCalcStructArrayIncoming.Length; i++)
             {
@@ -1625,7 +1625,7 @@ namespace ZalriVia.DrawingClasses
         /// a time. It stops at the first crossing. A line with fewer than two vertices is skipped
         /// and stays outside.
         /// </summary>
-        private void SetProfileCalcstructArrayWhenPreviouslyKnown(ref Vector3 vTempInterSection, ref Vector3 vNintyDeegreVector, ref Vector3 vTempDeltaCoordinate, Globals.ProfileNumberDistanceAndCoordinate profNumDistIncoming, Vector3 vVectorToCheckAgainst)
+        private void SetProfileCalcstructArrayWhenPreviouslyKnown(ref Vector3 vTempInterSection, ref Vector3 vNintyDeegreVector, ref Vector3 vTempDeltaCoordinate, ZalriVia.ProfileNumberDistanceAndCoordinate profNumDistIncoming, Vector3 vVectorToCheckAgainst)
         {
             for (int i = 0; i < this.profileCalcStructArray.Length; i++)
             {
@@ -1781,7 +1781,7 @@ namespace ZalriVia.DrawingClasses
         /// and this point as the line. In clothoid mode the normal always comes from the bucket's
         /// station, even when a drawing profile passes another station.
         /// </summary>
-        private void SetVectorsToUse(out Vector3 vTempInterSection, out Vector3 vNintyDeegreVector, out Vector3 vTempDeltaCoordinate, Globals.ProfileNumberDistanceAndCoordinate profNumDistIncoming)
+        private void SetVectorsToUse(out Vector3 vTempInterSection, out Vector3 vNintyDeegreVector, out Vector3 vTempDeltaCoordinate, ZalriVia.ProfileNumberDistanceAndCoordinate profNumDistIncoming)
         {
             vTempInterSection = new Vector3(0, 0, 0);
             if (bUseClothoidLine)
@@ -1805,7 +1805,7 @@ namespace ZalriVia.DrawingClasses
         /// angle from the centre-line direction to the intersection, wrapped into 0 to 2π. The side
         /// filter at 1335 reads it.
         /// </summary>
-        private void AddWhatYouNeedForFurtherCalculations(Vector3 vTempDeltaCoordinate, int i, int k, Vector3 vTempInterSectionIncoming, Globals.ProfileNumberDistanceAndCoordinate profNumDistIncoming)
+        private void AddWhatYouNeedForFurtherCalculations(Vector3 vTempDeltaCoordinate, int i, int k, Vector3 vTempInterSectionIncoming, ZalriVia.ProfileNumberDistanceAndCoordinate profNumDistIncoming)
         {
             if (this.profileCalcStructArray[i].deltaValueCoordinate.Length() >= vTempDeltaCoordinate.Length())
             {
@@ -1829,7 +1829,7 @@ namespace ZalriVia.DrawingClasses
         /// pairs pass the on-line check. If neither pair passes, the outside-project text is
         /// returned and iSecondNumberToUse is not updated.
         /// </summary>
-        private string GetSurfaceNameAndFlakeDistances(Globals.StringLineCalcStruct[] stringLineCalcStructIncoming, ref float fInnerFlakeIncoming, ref float fOuterFlakeIncoming)
+        private string GetSurfaceNameAndFlakeDistances(ZalriVia.StringLineCalcStruct[] stringLineCalcStructIncoming, ref float fInnerFlakeIncoming, ref float fOuterFlakeIncoming)
         {
             this.EstablishNearestLines(stringLineCalcStructIncoming);
             if (this.bBelowFound && MathLibrary.CheckIfPointOnLineDeltaValues(stringLineCalcStructIncoming[this.iNumberShortestDist].deltaValueCoordinate, stringLineCalcStructIncoming[this.iBelow].deltaValueCoordinate))
@@ -1873,7 +1873,7 @@ namespace ZalriVia.DrawingClasses
         /// not by distance. The found flags are cleared first, so a stale iBelow or iAbove is
         /// ignored.
         /// </summary>
-        private void EstablishNearestLines(Globals.StringLineCalcStruct[] stringLineCalcStructIncoming)
+        private void EstablishNearestLines(ZalriVia.StringLineCalcStruct[] stringLineCalcStructIncoming)
         {
             this.bAboveFound = false;
             this.bBelowFound = false;
@@ -2577,7 +2577,7 @@ namespace ZalriVia.DrawingClasses
         /// coordinateToUse. The parallel array holds the line indices. Lines flagged bNoHeightInfo
         /// are left out. The first pass counts entries so both arrays are exact size.
         /// </summary>
-        private Vector3[] SetVector3ForProfileArray(Globals.StringLineCalcStruct[] profileArrayIncoming, Vector3 coordinateToUse, out int[] stringLineNumbers)
+        private Vector3[] SetVector3ForProfileArray(ZalriVia.StringLineCalcStruct[] profileArrayIncoming, Vector3 coordinateToUse, out int[] stringLineNumbers)
         {
             int iNumberInside = 0;
             Vector3[] returnArray;
