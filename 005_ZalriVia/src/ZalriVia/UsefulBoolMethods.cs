@@ -481,7 +481,7 @@ namespace ZalriVia
         /// Every 3D machine type with its demo twin. Excavator2D is not included. A new GNSSMode
         /// must be added here as well as in the type-specific checks below.
         /// </summary>
-        public static bool IsGPSMode(TorlaLin.Enums.GNSSMode gpsOrReg)
+        public static bool IsGPSMode(this TorlaLin.Enums.GNSSMode gpsOrReg)
         {
             bool returnValue = false;
             if (gpsOrReg == TorlaLin.Enums.GNSSMode.Excavator3D)
@@ -567,7 +567,7 @@ namespace ZalriVia
                 returnValue = true;
             return returnValue;
         }
-        public static bool IsDoserWithAntennasOnBlade(TorlaLin.Enums.GNSSMode gpsOrReg)
+        public static bool IsDoserWithAntennasOnBlade(this TorlaLin.Enums.GNSSMode gpsOrReg)
         {
             bool returnValue = false;
             if (gpsOrReg == TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBlade)
@@ -622,7 +622,7 @@ namespace ZalriVia
 
             return returnValue;
         }
-        public static bool IsDredger(TorlaLin.Enums.GNSSMode gpsOrReg)
+        public static bool IsDredger(this TorlaLin.Enums.GNSSMode gpsOrReg)
         {
             bool returnValue = false;
             if (gpsOrReg == TorlaLin.Enums.GNSSMode.DredgerWithTwoAntennas)
@@ -632,7 +632,7 @@ namespace ZalriVia
 
             return returnValue;
         }
-        public static bool IsHarvester(TorlaLin.Enums.GNSSMode gpsOrReg)
+        public static bool IsHarvester(this TorlaLin.Enums.GNSSMode gpsOrReg)
         {
             bool returnValue = false;
             if (gpsOrReg == TorlaLin.Enums.GNSSMode.Harvester)
@@ -944,7 +944,7 @@ namespace ZalriVia
                 return true;
             return false;
         }
-        public static bool IsDoserWithAntennaOnBackTool(TorlaLin.Enums.GNSSMode gPS_Or_RegularMode)
+        public static bool IsDoserWithAntennaOnBackTool(this TorlaLin.Enums.GNSSMode gPS_Or_RegularMode)
         {
             if (gPS_Or_RegularMode == TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackToolDemo)
                 return true;

@@ -29,7 +29,10 @@ namespace TorlaLin.Enums
         DoserWithAntennasOnRoof,
         DoserWithAntennasOnRoofDemo,
         DoserWithAntennasOnRoofWithBackTool,
-        DoserWithAntennasOnRoofWithBackToolDemo
+        DoserWithAntennasOnRoofWithBackToolDemo,
+        DemoBackHoe2D,
+        DrainPlow,
+        DemoDrainPlow
     }
 
 }

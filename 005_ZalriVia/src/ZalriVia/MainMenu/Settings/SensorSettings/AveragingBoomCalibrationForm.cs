@@ -252,7 +252,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
             // Writes the initial averaging value kept on ex. Only the display is refreshed
             // afterwards.
             this.mainMenuForm.ex.WriteSensorNumberOfTimesToAverageBoomSensor(this.mainMenuForm.ex.GetCurrentExcavatorName, 
-                this.mainMenuForm.ex.iNumberOfTimesToAverageInitialValue);
+                ZalriVia.ReadWriteClasses.FileInputOutputConstants.iNumberOfTimesToAverageInitialValue);
 
             this.SetDrawImageValuesFilter();
 

@@ -223,7 +223,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
 
            // Writes the stored initial value for the current excavator and redraws the bar and
            // text.
-           mainMenuForm.ex.WriteSensorNumberOfTimesToAverage(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.ex.iNumberOfTimesToAverageInitialValue);
+           mainMenuForm.ex.WriteSensorNumberOfTimesToAverage(mainMenuForm.ex.GetCurrentExcavatorName, ZalriVia.ReadWriteClasses.FileInputOutputConstants.iNumberOfTimesToAverageInitialValue);
            SetDrawImageValuesFilter();
            
            this.Enabled = true;

@@ -378,7 +378,7 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucket
 							mainMenuForm.ex.WriteTypeOfBucket(sBucketName, TypeOfBucketEnum.drill);
 							break;
 					}//End switch(BucketSensorPlacementListBox.SelectedIndex)
-					NextForm = new ZalriVia.MainMenu.Settings.BucketSettings.EnterBucket.EnterBucketForm(mainMenuForm, sExcavatorOwningBucket, sBucketName, iSelectedIndexEnterBucketForm, iAvailableBucketsListBoxSelectedIndex);
+					NextForm = new TorlaLin.Forms.Settings.BucketSettings.EnterBucket.EnterBucketForm(mainMenuForm, sExcavatorOwningBucket, sBucketName, iSelectedIndexEnterBucketForm, iAvailableBucketsListBoxSelectedIndex);
 					break;
 				case enumClassCreatedBy.Constructor4_AccessedFromDiggingWarningsForm_EntireBucketMissing:
 					switch(BucketSensorPlacementListBox.SelectedIndex)
@@ -414,7 +414,7 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucket
 			// This form is disabled while the details form is open. The details form receives this
 			// form and the current index so it can describe that bucket type.
 			this.Enabled = false;
-			ZalriVia.MainMenu.Settings.BucketSettings.NewBucketDetails.BucketSensorPlacement_DetailsForm BucketSensorPlacement_DetailsFormInstance = new ZalriVia.MainMenu.Settings.BucketSettings.NewBucketDetails.BucketSensorPlacement_DetailsForm(mainMenuForm, this, BucketSensorPlacementListBox.SelectedIndex);
+			TorlaLin.Forms.Settings.BucketSettings.NewBucketDetails.BucketSensorPlacement_DetailsForm BucketSensorPlacement_DetailsFormInstance = new TorlaLin.Forms.Settings.BucketSettings.NewBucketDetails.BucketSensorPlacement_DetailsForm(mainMenuForm, this, BucketSensorPlacementListBox.SelectedIndex);
 			BucketSensorPlacement_DetailsFormInstance.Activate();
 			BucketSensorPlacement_DetailsFormInstance.Visible = true;
 		}// End DetailsButton_Pressed
@@ -441,7 +441,7 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucket
 					new NewBucketWizard_Summary(newBucketWizard_TemporaryStore, "", 1, mainMenuForm){Visible = true}.Activate();
 					break;
 				case enumClassCreatedBy.Constructor3_AccessedFromEnterBucketForm:
-					new ZalriVia.MainMenu.Settings.BucketSettings.EnterBucket.EnterBucketForm(mainMenuForm, sExcavatorOwningBucket, sBucketName, iSelectedIndexEnterBucketForm, iAvailableBucketsListBoxSelectedIndex){Visible = true}.Activate();
+					new TorlaLin.Forms.Settings.BucketSettings.EnterBucket.EnterBucketForm(mainMenuForm, sExcavatorOwningBucket, sBucketName, iSelectedIndexEnterBucketForm, iAvailableBucketsListBoxSelectedIndex){Visible = true}.Activate();
 					break;
 				case enumClassCreatedBy.Constructor4_AccessedFromDiggingWarningsForm_EntireBucketMissing:
 					new NewBucketWizard_Step1_BucketNameForm(mainMenuForm, sExcavatorOwningBucket, "" ){Visible = true}.Activate();

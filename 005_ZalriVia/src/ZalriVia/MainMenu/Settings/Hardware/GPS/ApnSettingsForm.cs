@@ -43,13 +43,13 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             listBox.AddItem(mainMenuForm.allTextStrings.Cellular_APN);
             // Rows 0, 1 and 2 are APN, user name and password; RefreshButton_Pressed and
             // SaveButton_Pressed rely on this order.
-            listBox.AddItemSecondColum(mainMenuForm.ex.ReadApn(mainMenuForm.ex.ReadCurrentPositionSystem()));
+            listBox.AddItemSecondColum(mainMenuForm.ex.ReadApn(mainMenuForm.ex.ReadCurrentPositioningSystem()));
 
             listBox.AddItem(mainMenuForm.allTextStrings.Cellular_APN + " " + mainMenuForm.allTextStrings.Cellular_UserName);
-            listBox.AddItemSecondColum(mainMenuForm.ex.ReadAPNUserName(mainMenuForm.ex.ReadCurrentPositionSystem()));
+            listBox.AddItemSecondColum(mainMenuForm.ex.ReadAPNUserName(mainMenuForm.ex.ReadCurrentPositioningSystem()));
 
             listBox.AddItem(mainMenuForm.allTextStrings.Cellular_APN + " " + mainMenuForm.allTextStrings.Navigation_Password);
-            listBox.AddItemSecondColum(mainMenuForm.ex.ReadApnPassword(mainMenuForm.ex.ReadCurrentPositionSystem()));
+            listBox.AddItemSecondColum(mainMenuForm.ex.ReadApnPassword(mainMenuForm.ex.ReadCurrentPositioningSystem()));
 
             listBox.SelectedIndex = iSelectedIndexToReturn; 
 
@@ -76,13 +76,13 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                 listBox.ChangeItemSecondColumn(1, sim.ApnUserName);
                 listBox.ChangeItemSecondColumn(2, sim.ApnPassword);
 
-                mainMenuForm.ex.WriteApn(mainMenuForm.ex.ReadCurrentPositionSystem(), sim.Apn);
+                mainMenuForm.ex.WriteApn(mainMenuForm.ex.ReadCurrentPositioningSystem(), sim.Apn);
                 mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.Apn = sim.Apn;
 
-                mainMenuForm.ex.WriteAPNUserName(mainMenuForm.ex.ReadCurrentPositionSystem(), sim.ApnUserName);
+                mainMenuForm.ex.WriteAPNUserName(mainMenuForm.ex.ReadCurrentPositioningSystem(), sim.ApnUserName);
                 mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.ApnUserName = sim.ApnUserName;
 
-                mainMenuForm.ex.WriteApnPassword(mainMenuForm.ex.ReadCurrentPositionSystem(), sim.ApnPassword);
+                mainMenuForm.ex.WriteApnPassword(mainMenuForm.ex.ReadCurrentPositioningSystem(), sim.ApnPassword);
                 mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.ApnPassword = sim.ApnPassword;
 
                 listBox.DrawListBox();

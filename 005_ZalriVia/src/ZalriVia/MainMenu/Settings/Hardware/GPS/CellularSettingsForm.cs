@@ -7,6 +7,7 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using ZalriVia.Enums;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {
@@ -21,7 +22,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         private PictureBoxButton BackButton;
         private PictureBoxButton DetailsButton;
         private TwoColumnListBox listBox;
-        private CPOS_OR_BASE cposOrBase;
+        private CorrectionSignalSource cposOrBase;
         private string sNavigationSetupName;
         private bool bWizard;
         private bool bFromDiggingWarning;
@@ -60,7 +61,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         /// </summary>
         internal CellularSettingsForm(MainMenuForm mainMenuFormIncoming,
             string sSelectNameIncong, int iSelectedIndexIncoming,
-            CPOS_OR_BASE cposOrBaseIncoming, bool bWizardIncoming,
+            CorrectionSignalSource cposOrBaseIncoming, bool bWizardIncoming,
             CellularSettingsStruct cellSettingsIncoming,
             bool bFromDiggingWarningIncoming)
         {
@@ -168,7 +169,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                 case 7:
                     new ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.CorrectionFormatForm(mainMenuForm,
                         sNavigationSetupName, listBox.SelectedIndex, false, cellSettings,
-                        CPOS_OR_BASE.CPOS, bFromDiggingWarning)
+                        CorrectionSignalSource.CPOS, bFromDiggingWarning)
                     {
                         Visible = true
                     }.Activate();

@@ -22,6 +22,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.GPS;
 using TorlaLin.Forms.Settings.Hardware.NavigationSetup;
 using TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriViaGNSS;
+using ZalriVia.Enums;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {
@@ -244,10 +245,10 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         /// </summary>
         private void SetSettingsGPS(object obj)
         {
-            if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS)
+            if (mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand == GNSSBrand.ZalriVia_GNSS)
             {
                 mainMenuForm.zalriViaGNSSController.SetSettingsGPS(false, true);
-                if (mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase == CPOS_OR_BASE.CPOS)
+                if (mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == CorrectionSignalSource.CPOS)
                 {
                     for (int i = 0; (!UsefulBoolMethods.NTRIPACCESSFINISHED(mainMenuForm.zalriViaGNSSController.rover.NtripClientStatus)) && (i < 30); i++)
                     {
@@ -310,7 +311,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
         private void NewButton_Pressed(object sender, EventArgs e)
         {
-            if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS)
+            if (mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand == GNSSBrand.ZalriVia_GNSS)
             {
                 ZalriViaGNSSNavigationSetupNameForm zalriViaGNSSNavigationSetupNameForm = null;
 
@@ -337,7 +338,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
         private void ViewButton_Pressed(object sender, EventArgs e)
         {
-            if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS)
+            if (mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand == GNSSBrand.ZalriVia_GNSS)
             {
 
                 ZalriViaGNSSCellularSettingsForm zalriViaGNSSCellularSettingsForm = null;
@@ -346,7 +347,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                 // CPOS or Base opens no form, but this list still closes.
                 switch (mainMenuForm.ex.ReadCposOrBase(listBox.ItemName(listBox.SelectedIndex)))
                 {
-                    case CPOS_OR_BASE.CPOS:
+                    case CorrectionSignalSource.CPOS:
                         zalriViaGNSSCellularSettingsForm = new ZalriViaGNSSCellularSettingsForm(
                             mainMenuForm,
                             listBox.ItemName(listBox.SelectedIndex),
@@ -364,14 +365,14 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                         {
                         }
                         break;
-                    case CPOS_OR_BASE.Base:
+                    case CorrectionSignalSource.Base:
 
                         ZalriViaGNSSBaszenlaLorSettingsForm zalriViaGNSSBaszenlaLorSettingsForm = null;
                         zalriViaGNSSBaszenlaLorSettingsForm = new ZalriViaGNSSBaszenlaLorSettingsForm(
                             mainMenuForm,
                             listBox.ItemName(listBox.SelectedIndex),
                             0,
-                            CPOS_OR_BASE.Base,
+                            CorrectionSignalSource.Base,
                             false,
                             mainMenuForm.ex.ReadBaszenlaLorSettings(listBox.ItemName(listBox.SelectedIndex)),
                         bFromDiggingWarningsForm);
@@ -393,7 +394,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
                 switch (mainMenuForm.ex.ReadCposOrBase(listBox.ItemName(listBox.SelectedIndex)))
                 {
-                    case CPOS_OR_BASE.CPOS:
+                    case CorrectionSignalSource.CPOS:
                         chooseReferenczenlaLorOrMountPointForm = new CellularSettingsForm(
                             mainMenuForm,
                             listBox.ItemName(listBox.SelectedIndex),
@@ -410,13 +411,13 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                         {
                         }
                         break;
-                    case CPOS_OR_BASE.Base:
+                    case CorrectionSignalSource.Base:
 
                         baszenlaLorSettingsForm = new BaszenlaLorSettingsForm(
                             mainMenuForm,
                             listBox.ItemName(listBox.SelectedIndex),
                             0,
-                            CPOS_OR_BASE.Base,
+                            CorrectionSignalSource.Base,
                             false,
                             mainMenuForm.ex.ReadBaszenlaLorSettings(listBox.ItemName(listBox.SelectedIndex)),
                         bFromDiggingWarningsForm);
@@ -453,7 +454,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             }
             
 
-            if (mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase == CPOS_OR_BASE.CPOS)
+            if (mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == CorrectionSignalSource.CPOS)
             {
                 if (fromDiggingForm)
                 {

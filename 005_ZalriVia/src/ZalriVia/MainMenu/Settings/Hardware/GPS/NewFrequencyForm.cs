@@ -13,6 +13,7 @@ using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Text;
+using ZalriVia.Enums;
 #endregion
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
@@ -37,7 +38,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
         Calculator calculator;
 
-        CPOS_OR_BASE cposOrBase;
+        CorrectionSignalSource cposOrBase;
         string sNavigationSetupName;
         bool bWizard;
         BaszenlaLorSettingsStruct baszenlaLorSettings;
@@ -80,7 +81,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             string sSelectNameIncong,
             
             int iSelectedIndexIncoming, 
-            CPOS_OR_BASE cposOrBaseIncoming,
+            CorrectionSignalSource cposOrBaseIncoming,
             bool bWizardIncoming,
             BaszenlaLorSettingsStruct baszenlaLorSettingsIncoming,
             bool bFromDiggingWarningsFormIncoming,

@@ -128,7 +128,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         private void GoToRightForm()
         {
 			// The false flag is passed through unchanged to the machine entry screen.
-			ZalriVia.MainMenu.Settings.MachineSettings.EnterMachine.EnterMachineForm enterMachineForm = new ZalriVia.MainMenu.Settings.MachineSettings.EnterMachine.EnterMachineForm (mainMenuForm, nameOfMachine, selectedIndex, false);
+			TorlaLin.Forms.Settings.MachineSettings.EnterMachine.EnterMachineForm enterMachineForm = new TorlaLin.Forms.Settings.MachineSettings.EnterMachine.EnterMachineForm (mainMenuForm, nameOfMachine, selectedIndex, false);
 			enterMachineForm.Visible = true;
 			enterMachineForm.Activate();
 

@@ -9,6 +9,7 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriViaGNSS;
+using ZalriVia.Enums;
 
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
@@ -40,7 +41,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         TwoColumnListBox listBox;
 
 
-        private CPOS_OR_BASE cposOrBase;
+        private CorrectionSignalSource cposOrBase;
         private string sNavigationSetupName;
         private bool bWizard;
 
@@ -84,7 +85,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         internal ZalriViaGNSSBaszenlaLorSettingsForm(MainMenuForm mainMenuFormIncoming, 
             string sSelectNameIncong, 
             int iSelectedIndexIncoming,
-            CPOS_OR_BASE cposOrBaseIncoming,
+            CorrectionSignalSource cposOrBaseIncoming,
             bool bWizardIncoming,
             BaszenlaLorSettingsStruct baszenlaLorSettingsIncoming,
             bool bFromDiggingWarningsFormIncoming)
@@ -202,7 +203,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
 
             listBox.AddItem(mainMenuForm.allTextStrings.GPS_Radio + " " + mainMenuForm.allTextStrings.GPS_Frequency);
-            listBox.AddItemSecondColum(mainMenuForm.gmc.getStringsMethods.GetVeltebexFrequency(this.baszenlaLorSettings.sChannelFrequency) + ZalriVia.LanguageTextStrings.AllTextStrings_NotNeedingTranslation.MegaHertz);
+            listBox.AddItemSecondColum(mainMenuForm.gmc.getStringsMethods.GetVeltebexFrequency(this.baszenlaLorSettings.sChannelFrequency) + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.MegaHertz);
 
 
             listBox.AddItem(mainMenuForm.allTextStrings.GPS_FrequencySpacing);
@@ -211,16 +212,16 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             switch (this.baszenlaLorSettings.enumChannelSpacing)
             {
                 case ChannelSpacing.TwentyFivekHz:
-                    listBox.AddItemSecondColum("25" + ZalriVia.LanguageTextStrings.AllTextStrings_NotNeedingTranslation.KiloHertz);
+                    listBox.AddItemSecondColum("25" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.KiloHertz);
                     break;
                 case ChannelSpacing.TwelwePointFivekHz:
-                    listBox.AddItemSecondColum("12.5" + ZalriVia.LanguageTextStrings.AllTextStrings_NotNeedingTranslation.KiloHertz);
+                    listBox.AddItemSecondColum("12.5" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.KiloHertz);
                     break;
                 case ChannelSpacing.TwentykHz:
-                    listBox.AddItemSecondColum("20" + ZalriVia.LanguageTextStrings.AllTextStrings_NotNeedingTranslation.KiloHertz);
+                    listBox.AddItemSecondColum("20" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.KiloHertz);
                     break;
                 case ChannelSpacing.Six350kHz:
-                    listBox.AddItemSecondColum("6.25" + ZalriVia.LanguageTextStrings.AllTextStrings_NotNeedingTranslation.KiloHertz);
+                    listBox.AddItemSecondColum("6.25" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.KiloHertz);
                     break;
             }
 
@@ -299,7 +300,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                 // Index 2 is the base station ID row and has its own editor. All other rows share
                 // one settings form that gets the row index.
                 case 2:
-                    new MainMenu.Settings.Hardware.GPS.NewPositionSystem.SetBaszenlaLorIDForm(mainMenuForm, sNavigationSetupName, listBox.SelectedIndex, false, baszenlaLorSettings, CPOS_OR_BASE.Base, bFromDiggingWarningsForm) { Visible = true }.Activate();
+                    new MainMenu.Settings.Hardware.GPS.NewPositionSystem.SetBaszenlaLorIDForm(mainMenuForm, sNavigationSetupName, listBox.SelectedIndex, false, baszenlaLorSettings, CorrectionSignalSource.Base, bFromDiggingWarningsForm) { Visible = true }.Activate();
                     DisposeAndClose();
                     return;
 

@@ -8,6 +8,7 @@ using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.MachineSettings;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using TorlaLin.Enums;
 
 /// <summary>
 /// Handles the "are you sure you want to delete?" form, shown as part of settings/machine settings/
@@ -260,7 +261,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.DeleteMachine
                     //
                     //Excavator
                     //
-                    case GPS_Or_RegularMode.OneDTwoD_BackHoe:
+                    case GNSSMode.BackHoe2D:
 
 
                         mainMenuForm.ex.GetAllBackhoeNames(ref sAllMachineNames);
@@ -270,8 +271,8 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.DeleteMachine
                     //
                     //Wheel loader
                     //
-                    case GPS_Or_RegularMode.Wheelloader_GPS:
-                    case GPS_Or_RegularMode.Demo_GPS_WheelLoader:
+                    case GNSSMode.WheelLoader:
+                    case GNSSMode.DemoWheelLoader:
 
                         mainMenuForm.ex.GetAllWheelLoaderNames(ref sAllMachineNames);
                         break;
@@ -281,8 +282,8 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.DeleteMachine
                     //
                     //Dredger
                     //
-                    case GPS_Or_RegularMode.Dredger_GPS:
-                    case GPS_Or_RegularMode.Demo_GPS_Dredger:
+                    case GNSSMode.Dredger:
+                    case GNSSMode.DemoDredger:
 
                         mainMenuForm.ex.GetAllDredgerNames(ref sAllMachineNames);
                         break;
@@ -292,8 +293,8 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.DeleteMachine
                     //
                     //Harvester
                     //
-                    case GPS_Or_RegularMode.HarvesterGPS:
-                    case GPS_Or_RegularMode.HarvesterGPSDemo:
+                    case GNSSMode.Harvester:
+                    case GNSSMode.DemoHarvester:
 
                     mainMenuForm.ex.GetAllHarvesterNames(ref sAllMachineNames);
                         break;
@@ -302,10 +303,10 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.DeleteMachine
                     //
                     //Doser
                     //
-                    case GPS_Or_RegularMode.Demo_Doser_GPS:
-                    case GPS_Or_RegularMode.Doser_GPS:
-                    case GPS_Or_RegularMode.DoserWithAntennasOnRoof:
-                    case GPS_Or_RegularMode.DoserWithAntennasOnRoofDemo:
+                    case GNSSMode.DemoDoser:
+                    case GNSSMode.Doser:
+                    case GNSSMode.DoserWithAntennasOnRoof:
+                    case GNSSMode.DoserWithAntennasOnRoofDemo:
 
                         mainMenuForm.ex.GetAllDoserNames(ref sAllMachineNames);
                         break;
@@ -314,10 +315,10 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.DeleteMachine
                     //
                     //Drain Plow
                     //
-                    case GPS_Or_RegularMode.DoserWithAntennasOnBackTool:
-                    case GPS_Or_RegularMode.DoserWithAntennasOnBackToolDemo:
-                    case GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackTool:
-                    case GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackToolDemo:
+                    case GNSSMode.DoserWithAntennasOnBackTool:
+                    case GNSSMode.DoserWithAntennasOnBackToolDemo:
+                    case GNSSMode.DoserWithAntennasOnRoofWithBackTool:
+                    case GNSSMode.DoserWithAntennasOnRoofWithBackToolDemo:
 
                         mainMenuForm.ex.GetAllDrainPlowNames(ref sAllMachineNames);
                         break;

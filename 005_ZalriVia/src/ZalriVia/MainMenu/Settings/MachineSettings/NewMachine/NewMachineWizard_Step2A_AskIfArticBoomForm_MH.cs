@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;
+using TorlaLin.Enums;
 
 using ZalriViaIOMethods;
 
@@ -89,15 +90,15 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
             // DisposeAndClose therefore checks each button for null.
             switch (mainMenuForm.gpsOrRegularModeEnum)
             {
-                case GPS_Or_RegularMode .Wheelloader_GPS:
-                case GPS_Or_RegularMode .Demo_GPS_WheelLoader:
+                case GNSSMode .Wheelloader_GPS:
+                case GNSSMode .Demo_GPS_WheelLoader:
                     SetValuesWheelLoader();
 
                     GoToBoom();
                     break;
 
-                case GPS_Or_RegularMode .HarvesterGPS:
-                case GPS_Or_RegularMode.HarvesterGPSDemo:
+                case GNSSMode .HarvesterGPS:
+                case GNSSMode.DemoHarvester:
                     SetValuesHarvester();
 
                     GoToBoom();
@@ -318,7 +319,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
                     break;
 
                 case enumClassCreatedBy.Constructor3_AccessedFromEnterMachineForm:
-                    NextForm = new ZalriVia.MainMenu.Settings.MachineSettings.EnterMachine.EnterMachineForm(
+                    NextForm = new TorlaLin.Forms.Settings.MachineSettings.EnterMachine.EnterMachineForm(
                         mainMenuForm, sCurrentExcavatorName, 0, false);
                     NextForm.Activate();
                     NextForm.Visible = true;
@@ -362,22 +363,22 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
 
             switch (mainMenuForm.gpsOrRegularModeEnum)
             { 
-                case GPS_Or_RegularMode .Wheelloader_GPS:
-                case GPS_Or_RegularMode.Demo_GPS_WheelLoader:
+                case GNSSMode .Wheelloader_GPS:
+                case GNSSMode.DemoWheelLoader:
                     SetValuesWheelLoader();
 
                     GoToBoom();
                     break;
 
-                case GPS_Or_RegularMode.HarvesterGPS:
-                case GPS_Or_RegularMode.HarvesterGPSDemo:
+                case GNSSMode.Harvester:
+                case GNSSMode.DemoHarvester:
                     SetValuesHarvester();
 
                     GoToBoom();
                     break;
 
-                case GPS_Or_RegularMode.Demo_Doser_GPS:
-                case GPS_Or_RegularMode.Doser_GPS:
+                case GNSSMode.DemoDoser:
+                case GNSSMode.Doser:
                     SetValuesDoser();
 
                     GoToBoom();
@@ -385,8 +386,8 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
 
                 // Back-tool dozers get the drain plow defaults and keep their current mode. The
                 // roof or back-tool choice is not made on this path.
-                case GPS_Or_RegularMode.DoserWithAntennasOnBackTool:
-                case GPS_Or_RegularMode.DoserWithAntennasOnBackToolDemo:
+                case GNSSMode.DoserWithAntennasOnBackTool:
+                case GNSSMode.DoserWithAntennasOnBackToolDemo:
                     SetValuesDrainPlow();
 
                     GoToBoom();
@@ -421,30 +422,30 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
 
             switch (mainMenuForm.gpsOrRegularModeEnum)
             {
-                case GPS_Or_RegularMode.Wheelloader_GPS:
-                case GPS_Or_RegularMode.Demo_GPS_WheelLoader:
+                case GNSSMode.WheelLoader:
+                case GNSSMode.DemoWheelLoader:
                     SetValuesWheelLoader();
 
                     GoToBoom();
                     break;
 
 
-                case GPS_Or_RegularMode.HarvesterGPS:
-                case GPS_Or_RegularMode.HarvesterGPSDemo:
+                case GNSSMode.Harvester:
+                case GNSSMode.DemoHarvester:
                     SetValuesHarvester();
 
                     GoToBoom();
                     break;
 
-                case GPS_Or_RegularMode.Demo_Doser_GPS:
-                case GPS_Or_RegularMode.Doser_GPS:
+                case GNSSMode.DemoDoser:
+                case GNSSMode.Doser:
                     SetValuesDoser();
 
                     GoToBoom();
                     break;
 
-                case GPS_Or_RegularMode.DoserWithAntennasOnBackTool:
-                case GPS_Or_RegularMode.DoserWithAntennasOnBackToolDemo:
+                case GNSSMode.DoserWithAntennasOnBackTool:
+                case GNSSMode.DoserWithAntennasOnBackToolDemo:
                     SetValuesDrainPlow();
 
                     GoToBoom();
@@ -473,8 +474,8 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
             
             switch (mainMenuForm.gpsOrRegularModeEnum)
             {
-                case GPS_Or_RegularMode.Wheelloader_GPS:
-                case GPS_Or_RegularMode.Demo_GPS_WheelLoader:
+                case GNSSMode.WheelLoader:
+                case GNSSMode.DemoWheelLoader:
                     SetValuesWheelLoader();
 
                     GoToBoom();
@@ -483,29 +484,29 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
                 // Dredger modes are skipped only in Constructor3 and Constructor5. On the other
                 // paths the question screen is shown, and the dredger branches in the button
                 // handlers take over.
-                case GPS_Or_RegularMode.Dredger_GPS:
-                case GPS_Or_RegularMode.Demo_GPS_Dredger:
+                case GNSSMode.Dredger:
+                case GNSSMode.DemoDredger:
                     SetValuesDredger();
 
                     GoToBoom();
                     break;
 
-                case GPS_Or_RegularMode.HarvesterGPS:
-                case GPS_Or_RegularMode.HarvesterGPSDemo:
+                case GNSSMode.Harvester:
+                case GNSSMode.DemoHarvester:
                     SetValuesHarvester();
 
                     GoToBoom();
                     break;
 
-                case GPS_Or_RegularMode.Demo_Doser_GPS:
-                case GPS_Or_RegularMode.Doser_GPS:
+                case GNSSMode.DemoDoser:
+                case GNSSMode.Doser:
                     SetValuesDoser();
 
                     GoToBoom();
                     break;
 
-                case GPS_Or_RegularMode.DoserWithAntennasOnBackTool:
-                case GPS_Or_RegularMode.DoserWithAntennasOnBackToolDemo:
+                case GNSSMode.DoserWithAntennasOnBackTool:
+                case GNSSMode.DoserWithAntennasOnBackToolDemo:
                     SetValuesDrainPlow();
 
                     GoToBoom();
@@ -539,30 +540,30 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
 
             switch (mainMenuForm.gpsOrRegularModeEnum)
             {
-                case GPS_Or_RegularMode.Wheelloader_GPS:
-                case GPS_Or_RegularMode.Demo_GPS_WheelLoader:
+                case GNSSMode.WheelLoader:
+                case GNSSMode.DemoWheelLoader:
                     SetValuesWheelLoader();
 
                     GoToBoom();
                     break;
 
 
-                case GPS_Or_RegularMode.HarvesterGPS:
-                case GPS_Or_RegularMode.HarvesterGPSDemo:
+                case GNSSMode.Harvester:
+                case GNSSMode.DemoHarvester:
                     SetValuesHarvester();
 
                     GoToBoom();
                     break;
 
-                case GPS_Or_RegularMode.Demo_Doser_GPS:
-                case GPS_Or_RegularMode.Doser_GPS:
+                case GNSSMode.DemoDoser:
+                case GNSSMode.Doser:
                     SetValuesDoser();
 
                     GoToBoom();
                     break;
 
-                case GPS_Or_RegularMode.DoserWithAntennasOnBackTool:
-                case GPS_Or_RegularMode.DoserWithAntennasOnBackToolDemo:
+                case GNSSMode.DoserWithAntennasOnBackTool:
+                case GNSSMode.DoserWithAntennasOnBackToolDemo:
                     SetValuesDrainPlow();
 
                     GoToBoom();
@@ -591,37 +592,37 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
 
             switch (mainMenuForm.gpsOrRegularModeEnum)
             {
-                case GPS_Or_RegularMode.Wheelloader_GPS:
-                case GPS_Or_RegularMode.Demo_GPS_WheelLoader:
+                case GNSSMode.WheelLoader:
+                case GNSSMode.DemoWheelLoader:
                     SetValuesWheelLoader();
 
                     GoToBoom();
                     break;
 
-                case GPS_Or_RegularMode.Dredger_GPS:
-                case GPS_Or_RegularMode.Demo_GPS_Dredger:
+                case GNSSMode.Dredger:
+                case GNSSMode.DemoDredger:
                     SetValuesDredger();
 
                     GoToBoom();
                     break;
 
 
-                case GPS_Or_RegularMode.HarvesterGPS:
-                case GPS_Or_RegularMode.HarvesterGPSDemo:
+                case GNSSMode.Harvester:
+                case GNSSMode.DemoHarvester:
                     SetValuesHarvester();
 
                     GoToBoom();
                     break;
 
-                case GPS_Or_RegularMode.Demo_Doser_GPS:
-                case GPS_Or_RegularMode.Doser_GPS:
+                case GNSSMode.DemoDoser:
+                case GNSSMode.Doser:
                     SetValuesDoser();
 
                     GoToBoom();
                     break;
 
-                case GPS_Or_RegularMode.DoserWithAntennasOnBackTool:
-                case GPS_Or_RegularMode.DoserWithAntennasOnBackToolDemo:
+                case GNSSMode.DoserWithAntennasOnBackTool:
+                case GNSSMode.DoserWithAntennasOnBackToolDemo:
                     SetValuesDrainPlow();
 
                     GoToBoom();
@@ -1096,11 +1097,11 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
                 // variant, so a demo machine stays in demo mode.
                 if (UsefulBoolMethods.IsDemoOr2D(mainMenuForm.gpsOrRegularModeEnum))
                 {
-                    mainMenuForm.gpsOrRegularModeEnum = GPS_Or_RegularMode.DoserWithAntennasOnRoofDemo;
+                    mainMenuForm.gpsOrRegularModeEnum = GNSSMode.DoserWithAntennasOnRoofDemo;
                 }
                 else
                 {
-                    mainMenuForm.gpsOrRegularModeEnum = GPS_Or_RegularMode.DoserWithAntennasOnRoof;
+                    mainMenuForm.gpsOrRegularModeEnum = GNSSMode.DoserWithAntennasOnRoof;
                 }
 
 
@@ -1120,11 +1121,11 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
             {
                 if (UsefulBoolMethods.IsDemoOr2D(mainMenuForm.gpsOrRegularModeEnum))
                 {
-                    mainMenuForm.gpsOrRegularModeEnum = GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackToolDemo;
+                    mainMenuForm.gpsOrRegularModeEnum = GNSSMode.DoserWithAntennasOnRoofWithBackToolDemo;
                 }
                 else
                 {
-                    mainMenuForm.gpsOrRegularModeEnum = GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackTool;
+                    mainMenuForm.gpsOrRegularModeEnum = GNSSMode.DoserWithAntennasOnRoofWithBackTool;
                 }
 
 
@@ -1258,11 +1259,11 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
             {
                 if (UsefulBoolMethods.IsDemoOr2D(mainMenuForm.gpsOrRegularModeEnum))
                 {
-                    mainMenuForm.gpsOrRegularModeEnum = GPS_Or_RegularMode.Demo_Doser_GPS;
+                    mainMenuForm.gpsOrRegularModeEnum = GNSSMode.DemoDoser;
                 }
                 else
                 {
-                    mainMenuForm.gpsOrRegularModeEnum = GPS_Or_RegularMode.Doser_GPS;
+                    mainMenuForm.gpsOrRegularModeEnum = GNSSMode.Doser;
                 }
 
 
@@ -1280,11 +1281,11 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
             {
                 if (UsefulBoolMethods.IsDemoOr2D(mainMenuForm.gpsOrRegularModeEnum))
                 {
-                    mainMenuForm.gpsOrRegularModeEnum = GPS_Or_RegularMode.DoserWithAntennasOnBackToolDemo;
+                    mainMenuForm.gpsOrRegularModeEnum = GNSSMode.DoserWithAntennasOnBackToolDemo;
                 }
                 else
                 {
-                    mainMenuForm.gpsOrRegularModeEnum = GPS_Or_RegularMode.DoserWithAntennasOnBackTool;
+                    mainMenuForm.gpsOrRegularModeEnum = GNSSMode.DoserWithAntennasOnBackTool;
                 }
 
 
@@ -1362,10 +1363,10 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
                 case enumClassCreatedBy.Constructor3_AccessedFromEnterMachineForm:
 
                     mainMenuForm.ex.WriteArticBoomBool(sCurrentExcavatorName, false);
-                    ZalriVia.MainMenu.Settings.MachineSettings.EnterMachine.EnterMachineForm enterMachineForm3;
+                    TorlaLin.Forms.Settings.MachineSettings.EnterMachine.EnterMachineForm enterMachineForm3;
                     
 
-                    enterMachineForm3 = new ZalriVia.MainMenu.Settings.MachineSettings.EnterMachine.EnterMachineForm(
+                    enterMachineForm3 = new TorlaLin.Forms.Settings.MachineSettings.EnterMachine.EnterMachineForm(
                         mainMenuForm, sCurrentExcavatorName, 2, true);
                    
                     
@@ -1464,9 +1465,9 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
                     break;
 
                 case enumClassCreatedBy.Constructor3_AccessedFromEnterMachineForm:
-                    ZalriVia.MainMenu.Settings.MachineSettings.EnterMachine.EnterMachineForm enterMachineForm3;
+                    TorlaLin.Forms.Settings.MachineSettings.EnterMachine.EnterMachineForm enterMachineForm3;
 
-                    enterMachineForm3 = new ZalriVia.MainMenu.Settings.MachineSettings.EnterMachine.EnterMachineForm(mainMenuForm, 
+                    enterMachineForm3 = new TorlaLin.Forms.Settings.MachineSettings.EnterMachine.EnterMachineForm(mainMenuForm, 
                         sCurrentExcavatorName,  2, true);
                     
                     enterMachineForm3.Visible = true;

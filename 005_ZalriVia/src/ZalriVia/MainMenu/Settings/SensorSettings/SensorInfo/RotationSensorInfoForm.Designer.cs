@@ -7,7 +7,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.SensorInfo
         private System.Windows.Forms.Timer windowsFormsTimer;
         private TorlaLin.Controls.PictureBoxButton BackButton;
         private TorlaLin.DrawingClasses.GraphicClasses.TwoColumnListBox listBox;
-        private Hardware.SensorSettings.ExternalSensors.RoationSensors.RotationSensorClass rotationSensor;
+        private TorlaLin.RotationSensorClass rotationSensor;
         private string sensorName;
 
         private bool finishedDrawing = true;

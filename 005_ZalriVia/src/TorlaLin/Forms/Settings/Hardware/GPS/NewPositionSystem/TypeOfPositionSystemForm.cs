@@ -78,7 +78,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 
             // Veltebex gets only the single option, preselected. Every other brand gets dual added
             // and preselected.
-            if (posStruct.IsVeltebex())
+            if (UsefulBoolMethods.IsVeltebex(posStruct))
             {
                 listbox.SelectedIndex = 0;
                 return;

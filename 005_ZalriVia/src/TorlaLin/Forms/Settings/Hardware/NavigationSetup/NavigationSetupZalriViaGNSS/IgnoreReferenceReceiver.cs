@@ -43,7 +43,7 @@ namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriV
 
 		private IgnoreReferenceReceiver.WindowComeFrom windowComeFrom;
 
-		private ZalriVia.Structs.CellularSettingsStruct cellSettings;
+		private ZalriVia.CellularSettingsStruct cellSettings;
 
 		private IContainer components;
 
@@ -67,7 +67,7 @@ namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriV
 		/// <summary>
 		/// Opened from the cellular settings; baszenlaLorSettings keeps its default value.
 		/// </summary>
-		public IgnoreReferenceReceiver(TorlaLin.Forms.MainMenu.MainMenuForm mainMenuFormIncoming, string sSelectNameIncong, int iSelectedIndexIncoming, ZalriVia.Enums.CorrectionSignalSource correctionSignalSourceIncoming, bool bWizardIncoming, ZalriVia.Structs.CellularSettingsStruct cellSettingsIncoming, bool bFromDiggingWarningsFormIncoming)
+		public IgnoreReferenceReceiver(TorlaLin.Forms.MainMenu.MainMenuForm mainMenuFormIncoming, string sSelectNameIncong, int iSelectedIndexIncoming, ZalriVia.Enums.CorrectionSignalSource correctionSignalSourceIncoming, bool bWizardIncoming, ZalriVia.CellularSettingsStruct cellSettingsIncoming, bool bFromDiggingWarningsFormIncoming)
 		{
             this.InitializeComponent();
 			this.bWizard = bWizardIncoming;

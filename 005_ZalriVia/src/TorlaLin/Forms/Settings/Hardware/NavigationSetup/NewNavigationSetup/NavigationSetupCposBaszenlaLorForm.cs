@@ -110,7 +110,7 @@ namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NewNavigationSetup
                     {
                         // The cell settings form opens whether or not the connection succeeded.
                         // This form is handed to it and then closed below.
-                        ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.SetCellZalriViaGNSSSettingsForm setCellZalriViaGNSSSettingsForm = new ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.SetCellZalriViaGNSSSettingsForm(this.mainMenuForm, this.sNameOfSystem, 0, true, CorrectionSignalSource.CPOS, default(ZalriVia.Structs.CellularSettingsStruct), this.bFromDiggingWarning, this, true);
+                        ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.SetCellZalriViaGNSSSettingsForm setCellZalriViaGNSSSettingsForm = new ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.SetCellZalriViaGNSSSettingsForm(this.mainMenuForm, this.sNameOfSystem, 0, true, CorrectionSignalSource.CPOS, default(ZalriVia.CellularSettingsStruct), this.bFromDiggingWarning, this, true);
                         try
                         {
                             setCellZalriViaGNSSSettingsForm.Visible = true;
@@ -136,7 +136,7 @@ namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NewNavigationSetup
                 }.Activate();
                 return;
             case 1:
-                new TellThingsHaveBeenChosenForm(this, new SetCellSettingsForm(this.mainMenuForm, this.sNameOfSystem, 0, true, CorrectionSignalSource.CPOS, default(ZalriVia.Structs.CellularSettingsStruct), this.bFromDiggingWarning), this.mainMenuForm, this.listbox.ItemName(this.listbox.SelectedIndex), this.mainMenuForm.allTextStrings.Navigation_Choose)
+                new TellThingsHaveBeenChosenForm(this, new SetCellSettingsForm(this.mainMenuForm, this.sNameOfSystem, 0, true, CorrectionSignalSource.CPOS, default(ZalriVia.CellularSettingsStruct), this.bFromDiggingWarning), this.mainMenuForm, this.listbox.ItemName(this.listbox.SelectedIndex), this.mainMenuForm.allTextStrings.Navigation_Choose)
                 {
                     Visible = true
                 }.Activate();

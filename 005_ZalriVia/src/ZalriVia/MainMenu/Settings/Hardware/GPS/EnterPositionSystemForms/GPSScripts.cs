@@ -3,6 +3,8 @@ using System;
 using System.Text;
 using System.Threading;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware.GPS;
+using ZalriVia.Enums;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms
 {
@@ -41,14 +43,14 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms
             gpsInformation.Write("\r\n", 500);
             // A still-FailedNoContact status means the receiver gave no reply to the output
             // commands. In Base mode only logging is stopped and no connection is attempted.
-            if (gpsInformation.cellStatus != CellularConnectionStatus.FailedNoContact && gpsInformation.positionSystemStruct.cposOrBase == CPOS_OR_BASE.CPOS)
+            if (gpsInformation.cellStatus != CellularConnectionStatus.FailedNoContact && gpsInformation.positionSystemStruct.CorrectionSignalSource == CorrectionSignalSource.CPOS)
             {
                 gpsInformation.cellStatus = CellularConnectionStatus.ConnectingToCellChip;
                 GPSScripts.DaisyChainToModem(gpsInformation);
                 gpsInformation.cellStatus = CellularConnectionStatus.ConnectingAPN;
-                switch (gpsInformation.positionSystemStruct.gpsBrand)
+                switch (gpsInformation.positionSystemStruct.GNSSBrand)
                 {
-                    case GPSBrand.Veltebex:
+                    case GNSSBrand.Veltebex:
                         bool bNewModem = false;
                         // The model query decides which command set follows. Its reply is expected
                         // to set newModem and cellStatus; if there is no reply within the wait,
@@ -165,7 +167,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms
                             gpsInformation.bScriptSuccesful = true;
                         }
                         break;
-                    case GPSBrand.Veltebex_v1:
+                    case GNSSBrand.Veltebex_v1:
                         // The Veltebex_v1 modem uses fixed 3 s pauses in place of reply polling until
                         // the socket is open.
                         gpsInformation.Write("+++AT\r\n", 3000);
@@ -280,9 +282,9 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms
             GPSScripts.DaisyChainToModem(gpsInformation);
             gpsInformation.cellStatus = CellularConnectionStatus.ConnectingAPN;
             iCounter = 0;
-            switch (gpsInformation.positionSystemStruct.gpsBrand)
+            switch (gpsInformation.positionSystemStruct.GNSSBrand)
             {
-                case GPSBrand.Veltebex:
+                case GNSSBrand.Veltebex:
                     bool bNewModem = false;
                     gpsInformation.Write("AT+CGMM?\r\n", 1);
 
@@ -341,7 +343,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms
 
                     break;
 
-                case GPSBrand.Veltebex_v1:
+                case GNSSBrand.Veltebex_v1:
                     gpsInformation.Write("+++AT\r\n", 3000);
                     gpsInformation.Write("AT\r\n", 3000);
                     gpsInformation.Write("ATE1\r\n", 3000);
@@ -598,9 +600,9 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms
             gpsInformation.Write("\r\n", 500);
             // The correction format comes from cellSettings in CPOS mode and from baseSettings in
             // Base mode.
-            switch (gpsInformation.positionSystemStruct.cposOrBase)
+            switch (gpsInformation.positionSystemStruct.CorrectionSignalSource)
             {
-                case CPOS_OR_BASE.CPOS:
+                case CorrectionSignalSource.CPOS:
                     switch (gpsInformation.positionSystemStruct.cellSettings.correctionSignal)
                     {
                         case CorrectionSignal.RTCM_V2_3:
@@ -621,7 +623,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms
                     }
                     break;
 
-                case CPOS_OR_BASE.Base:
+                case CorrectionSignalSource.Base:
                     switch (gpsInformation.positionSystemStruct.baseSettings.correctionSignal)
                     {
                         case CorrectionSignal.RTCM_V2_3:
@@ -665,9 +667,9 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms
             gpsInformation.Write("sdio,COM2,DC1,DC2\r\n", 500);
             gpsInformation.Write("sdio,COM3,DC2,DC1\r\n", 500);
 
-            switch (gpsInformation.positionSystemStruct.gpsBrand)
+            switch (gpsInformation.positionSystemStruct.GNSSBrand)
             {
-                case GPSBrand.Veltebex:
+                case GNSSBrand.Veltebex:
                     // Both modem types share the same close commands. The 2500 ms pause after
                     // "+++" leaves the guard time the modem needs before it accepts AT commands.
                     if (gpsInformation.newModem == true)
@@ -684,7 +686,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms
                     }
                     break;
 
-                case GPSBrand.Veltebex_v1:
+                case GNSSBrand.Veltebex_v1:
                     gpsInformation.Write("+++", 2500);
                     gpsInformation.Write("AT*E2IPC=1\r\n", 500);
                     gpsInformation.Write("AT+CGACT=0\r\n", 500);

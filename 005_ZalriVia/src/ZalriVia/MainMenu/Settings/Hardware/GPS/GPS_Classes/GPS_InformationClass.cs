@@ -25,6 +25,8 @@ using TorlaLin.Forms.Settings.Hardware.GPS;
 using TorlaLin.GPS_Classes;
 using TorlaLin.Mathematics;
 using ZalriVia.Business.Kinematics;
+using TorlaLin.Enums;
+using ZalriVia.Enums;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 {
@@ -294,7 +296,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 			}
 			// Adjust height on datagrid.
 
-			if (positionSystemStruct.gpsBrand == GPSBrand.DataGrid)
+			if (positionSystemStruct.GNSSBrand == GNSSBrand.DataGrid)
 			{
 				fHeightAdjustedDataGrid = mainMenuForm.ex.ReadHeightDataGrid();
 			}
@@ -315,7 +317,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 
 			// Auto-dial is only started again when the last dial has finished and no data has yet
 			// arrived on the port.
-			if (positionSystemStruct.gpsBrand == GPSBrand.Veltebex || positionSystemStruct.gpsBrand == GPSBrand.Veltebex_v1)
+			if (positionSystemStruct.GNSSBrand == GNSSBrand.Veltebex || positionSystemStruct.GNSSBrand == GNSSBrand.Veltebex_v1)
 			{
 				if (bAutoDialGPS)
 				{
@@ -479,7 +481,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
             if (UsefulBoolMethods.IsDemoOr2D(mainMenuForm.gpsOrRegularModeEnum))
             {
                 // Demo mode always simulates GPS only.
-                positionSystemStruct.gps_Or_Glonass = GPS_Or_Glonass.GPS;
+                positionSystemStruct.gps_Or_Glonass = GNSS_Source.GPS;
             }
 
             mainMenuForm.serialPortSupervisor.NewSensorData += new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
@@ -512,7 +514,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 
             // The GNSS controller is created only once per main form. Later instances reuse it and
             // take over its output port once it has started successfully.
-            if (positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS)
+            if (positionSystemStruct.GNSSBrand == GNSSBrand.ZalriVia_GNSS)
             {
                 if (!mainMenuForm.bZalriViaGNNSInitialiesed)
                 {
@@ -539,13 +541,13 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
                 SetupSerialPort(posStructIncoming.serialPortSettings.iBaudRate, posStructIncoming.serialPortSettings.iDataBits, posStructIncoming.serialPortSettings.parity, posStructIncoming.serialPortSettings.sComPortName, posStructIncoming.serialPortSettings.stopBits);
             }
 
-			extractGPSInfoCOM1 = new ExtractGPSInformationClass(posStructIncoming.nmea_Type, this, mainMenuForm);
+			extractGPSInfoCOM1 = new ExtractGPSInformationClass(posStructIncoming.NmeaFormat, this, mainMenuForm);
 
 			calcCentreOfCircle = new CalculateCentreOfCircle(dKnownRadius, mainMenuForm);
 
 			bAutoDialGPS = mainMenuForm.ex.Read_bAutoDialGPS();
 
-			if (positionSystemStruct.gpsBrand == GPSBrand.Veltebex || positionSystemStruct.gpsBrand == GPSBrand.Veltebex_v1)
+			if (positionSystemStruct.GNSSBrand == GNSSBrand.Veltebex || positionSystemStruct.GNSSBrand == GNSSBrand.Veltebex_v1)
 			{
 				if (bAutoDialGPS)
 				{
@@ -587,15 +589,15 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 
 		private void DialVeltebex()
 		{
-			if (mainMenuForm.gpsOrRegularModeEnum == GPS_Or_RegularMode.ZalriVia_GPS_Excavator ||
-				mainMenuForm.gpsOrRegularModeEnum == GPS_Or_RegularMode.Wheelloader_GPS ||
-				mainMenuForm.gpsOrRegularModeEnum == GPS_Or_RegularMode.Dredger_GPS ||
-                mainMenuForm.gpsOrRegularModeEnum == GPS_Or_RegularMode.Doser_GPS ||
-                mainMenuForm.gpsOrRegularModeEnum == GPS_Or_RegularMode.DoserWithAntennasOnBackToolDemo ||
-                mainMenuForm.gpsOrRegularModeEnum == GPS_Or_RegularMode.DoserWithAntennasOnRoof ||
-                mainMenuForm.gpsOrRegularModeEnum == GPS_Or_RegularMode.DoserWithAntennasOnRoofDemo ||
-                mainMenuForm.gpsOrRegularModeEnum == GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackTool ||
-                mainMenuForm.gpsOrRegularModeEnum == GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackToolDemo)
+			if (mainMenuForm.gpsOrRegularModeEnum == GNSSMode.Excavator3D ||
+				mainMenuForm.gpsOrRegularModeEnum == GNSSMode.WheelLoader ||
+				mainMenuForm.gpsOrRegularModeEnum == GNSSMode.Dredger ||
+                mainMenuForm.gpsOrRegularModeEnum == GNSSMode.Doser ||
+                mainMenuForm.gpsOrRegularModeEnum == GNSSMode.DoserWithAntennasOnBackToolDemo ||
+                mainMenuForm.gpsOrRegularModeEnum == GNSSMode.DoserWithAntennasOnRoof ||
+                mainMenuForm.gpsOrRegularModeEnum == GNSSMode.DoserWithAntennasOnRoofDemo ||
+                mainMenuForm.gpsOrRegularModeEnum == GNSSMode.DoserWithAntennasOnRoofWithBackTool ||
+                mainMenuForm.gpsOrRegularModeEnum == GNSSMode.DoserWithAntennasOnRoofWithBackToolDemo)
 			{
 				bDialVeltebexFinished = false;
 
@@ -709,7 +711,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 			serialPort1.DataBits = iDataBitsIncoming;
 
 			serialPort1.Parity = parityIncoming;
-			if (positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS)
+			if (positionSystemStruct.GNSSBrand == GNSSBrand.ZalriVia_GNSS)
 			{
 				// ZalriVia GNSS always uses COM2, whatever port name is configured.
 				serialPort1.PortName = "COM2";
@@ -761,9 +763,9 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 			{
 				// If the simulator is sending a different sentence type, it is switched over, and
 				// no data is handled on that tick.
-				if (mainMenuForm.gps_simulator.nmeaType != positionSystemStruct.nmea_Type)
+				if (mainMenuForm.gps_simulator.nmeaType != positionSystemStruct.NmeaFormat)
 				{
-					mainMenuForm.gps_simulator.ChangeNMEA(positionSystemStruct.nmea_Type);
+					mainMenuForm.gps_simulator.ChangeNMEA(positionSystemStruct.NmeaFormat);
 				}
 				else
 				{
@@ -801,7 +803,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 			{
 				SerialDataReceived -= new SerialDataReceivedEventHandler(GPS_InformationClass_SerialDataReceived);
 				// The port belonging to the ZalriVia GNSS controller is not disposed here.
-				if (positionSystemStruct.gpsBrand != GPSBrand.ZalriVia_GNSS)
+				if (positionSystemStruct.GNSSBrand != GNSSBrand.ZalriVia_GNSS)
 				{
 					serialPort1.Dispose();
 				}
@@ -913,7 +915,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 
 						sReceivedCellSetup += sDataReceivedOnLastEvent;
 
-						if (positionSystemStruct.gpsBrand == GPSBrand.Veltebex || positionSystemStruct.gpsBrand == GPSBrand.Veltebex_v1)
+						if (positionSystemStruct.GNSSBrand == GNSSBrand.Veltebex || positionSystemStruct.GNSSBrand == GNSSBrand.Veltebex_v1)
 						{
 							switch (cellStatus)
 							{
@@ -1116,7 +1118,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 			{
 				if(mainMenuForm.gps_simulator == null)
 				{
-					mainMenuForm.gps_simulator = new GPS_simulatorClass(mainMenuForm, positionSystemStruct.nmea_Type);
+					mainMenuForm.gps_simulator = new GPS_simulatorClass(mainMenuForm, positionSystemStruct.NmeaFormat);
 				}
 				mainMenuForm.gps_simulator.windowsFormsTimer.Tick += new EventHandler(windowsFormsTimer_Tick);
 				bHookedToSimulator = true;
@@ -1164,7 +1166,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 				{
 					if (!bSendingScript)
 					{
-						if (positionSystemStruct.gpsBrand == GPSBrand.Alrinor)
+						if (positionSystemStruct.GNSSBrand == GNSSBrand.Alrinor)
 						{
 							if (bAutoDialGPS)
 							{
@@ -1177,7 +1179,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 									iCounter_DataReceivedCom1 = 0;
 								}
 							}
-							if (extractGPSInfoCOM1.nmea_Type == NMEA_Type.LLQ)
+							if (extractGPSInfoCOM1.nmea_Type == NMEAFormat.LLQ)
 							{
 								// Splitting on '$' removes the '$' from each piece and gives an
 								// empty first piece, so each piece has '$' put back in front
@@ -1192,7 +1194,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 
 									switch (positionSystemStruct.gps_Or_Glonass)
 									{
-										case GPS_Or_Glonass.Glonass_and_GPS:
+										case GNSS_Source.Glonass_and_GPS:
 
 											// All in the same chip ONLY!!!
 
@@ -1203,7 +1205,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 											}
 
 											break;
-										case GPS_Or_Glonass.Glonass:
+										case GNSS_Source.Glonass:
 
 											if (sLatestIncomingMessageCom1.StartsWith("$GLLLQ"))
 											{
@@ -1212,7 +1214,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 											}
 
 											break;
-										case GPS_Or_Glonass.GPS:
+										case GNSS_Source.GPS:
 
 											if (sLatestIncomingMessageCom1.StartsWith("$GPLLQ"))
 											{
@@ -1238,9 +1240,9 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 								DoEverythingIfStringSeemsOK();
 							}
 						}
-						else if (positionSystemStruct.gpsBrand == GPSBrand.SelvaTro)
+						else if (positionSystemStruct.GNSSBrand == GNSSBrand.SelvaTro)
 						{
-							if (extractGPSInfoCOM1.nmea_Type == NMEA_Type.NP_and_MP)
+							if (extractGPSInfoCOM1.nmea_Type == NMEAFormat.NP_and_MP)
 							{
 								// The iDEBUG_NMEA lengths are only recorded for display. Parsing
 								// below does not read them.
@@ -1285,9 +1287,9 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 							}
 							DoEverythingIfStringSeemsOK();
 						}
-						else if (positionSystemStruct.gpsBrand == GPSBrand.Septentrio || positionSystemStruct.gpsBrand == GPSBrand.Veltebex || positionSystemStruct.gpsBrand == GPSBrand.Veltebex_v1)
+						else if (positionSystemStruct.GNSSBrand == GNSSBrand.Septentrio || positionSystemStruct.GNSSBrand == GNSSBrand.Veltebex || positionSystemStruct.GNSSBrand == GNSSBrand.Veltebex_v1)
 						{
-							if (extractGPSInfoCOM1.nmea_Type == NMEA_Type.HRP_and_GGA || extractGPSInfoCOM1.nmea_Type == NMEA_Type.HRP_and_LLQ)
+							if (extractGPSInfoCOM1.nmea_Type == NMEAFormat.HRP_and_GGA || extractGPSInfoCOM1.nmea_Type == NMEAFormat.HRP_and_LLQ)
 							{
 								iDEBUG_NMEA_InBufferStringLength = sLatestIncomingMessageCom1.Length;
 								sMultipleSentencesNMEA = sLatestIncomingMessageCom1.Split('\n');
@@ -1321,9 +1323,9 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 							}
 							DoEverythingIfStringSeemsOK();
 						}
-						else if (positionSystemStruct.gpsBrand == GPSBrand.Trimble)
+						else if (positionSystemStruct.GNSSBrand == GNSSBrand.Trimble)
 						{
-							if (extractGPSInfoCOM1.nmea_Type == NMEA_Type.PJK_and_HDT)
+							if (extractGPSInfoCOM1.nmea_Type == NMEAFormat.PJK_and_HDT)
 							{
 								iDEBUG_NMEA_InBufferStringLength = sLatestIncomingMessageCom1.Length;
 								sMultipleSentencesNMEA = sLatestIncomingMessageCom1.Split('\n');
@@ -1361,7 +1363,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 						}
 						else
 						{
-							if (extractGPSInfoCOM1.nmea_Type == NMEA_Type.HDT_and_GGA)
+							if (extractGPSInfoCOM1.nmea_Type == NMEAFormat.HDT_and_GGA)
 							{
 								iDEBUG_NMEA_InBufferStringLength = sLatestIncomingMessageCom1.Length;
 								sMultipleSentencesNMEA = sLatestIncomingMessageCom1.Split('\n');
@@ -1395,7 +1397,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 
 
 							}
-							else if (extractGPSInfoCOM1.nmea_Type == NMEA_Type.HRP_and_GGA || extractGPSInfoCOM1.nmea_Type == NMEA_Type.HRP_and_LLQ)
+							else if (extractGPSInfoCOM1.nmea_Type == NMEAFormat.HRP_and_GGA || extractGPSInfoCOM1.nmea_Type == NMEAFormat.HRP_and_LLQ)
 							{
 								iDEBUG_NMEA_InBufferStringLength = sLatestIncomingMessageCom1.Length;
 								sMultipleSentencesNMEA = sLatestIncomingMessageCom1.Split('\n');
@@ -1429,7 +1431,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 
 
 							}
-							else if (extractGPSInfoCOM1.nmea_Type == NMEA_Type.PTPSR_And_GGA)
+							else if (extractGPSInfoCOM1.nmea_Type == NMEAFormat.PTPSR_And_GGA)
 							{
 								iDEBUG_NMEA_InBufferStringLength = sLatestIncomingMessageCom1.Length;
 								sMultipleSentencesNMEA = sLatestIncomingMessageCom1.Split('\n');
@@ -1554,7 +1556,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 			{
 				if (sNMEAIncoming.EndsWith("\n"))
 				{
-					if (positionSystemStruct.typeOfPositionSystem == TypeOfPositionSystem.Single_GPS || positionSystemStruct.nmea_Type == NMEA_Type.ORP || positionSystemStruct.nmea_Type == NMEA_Type.NP_and_MP)
+					if (positionSystemStruct.typeOfPositionSystem == TypeOfPositionSystem.Single_GPS || positionSystemStruct.NmeaFormat == NMEAFormat.ORP || positionSystemStruct.NmeaFormat == NMEAFormat.NP_and_MP)
 					{
 						return true;
 					}
@@ -2475,7 +2477,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 			get { return extractGPSInfoCOM1.fixQualityAnt2; }
 		}
 
-		internal NMEA_Type GetNMEA_Type
+		internal NMEAFormat GetNMEA_Type
 		{
 			get { return extractGPSInfoCOM1.nmea_Type; }
 		}

@@ -12,6 +12,7 @@ using System.Threading;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Sensor;
+using ZalriVia.Enums;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes {
     internal class ZalriVia_GNSS_Controller {
@@ -78,8 +79,8 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes {
                 // A PIN is handed to the rover only when it passes IsPinOK and at least one
                 // position system exists. Otherwise null is passed, and the callback then sees no
                 // PIN.
-                if (UsefulBoolMethods.IsPinOK(mainMenuForm.ex.ReadSimPin(mainMenuForm.ex.ReadCurrentPositionSystem())) && mainMenuForm.ex.GetAllPositionSystemNames().Length > 0) {
-                    rover.BeginInitialize(InitializedCallback, mainMenuForm.ex.ReadSimPin(mainMenuForm.ex.ReadCurrentPositionSystem()));
+                if (UsefulBoolMethods.IsPinOK(mainMenuForm.ex.ReadSimPin(mainMenuForm.ex.ReadCurrentPositioningSystem())) && mainMenuForm.ex.GetAllPositionSystemNames().Length > 0) {
+                    rover.BeginInitialize(InitializedCallback, mainMenuForm.ex.ReadSimPin(mainMenuForm.ex.ReadCurrentPositioningSystem()));
                 }
                 else {
                     rover.BeginInitialize(InitializedCallback, null);
@@ -276,11 +277,11 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes {
         private void SetStatusAfterConnecting(bool toConnect) {
             // In network-correction mode, a network or internet failure status set earlier is kept
             // as final and not overwritten.
-            if (UsefulBoolMethods.InternetOrNetworkProblem(status) && mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase == CPOS_OR_BASE.CPOS) {
+            if (UsefulBoolMethods.InternetOrNetworkProblem(status) && mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == CorrectionSignalSource.CPOS) {
                 //we cannot go any further, than an initialisation saying that there are problems with the network (see settingsPositionCoordinator.cs
             }
             else {
-                if (mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase == CPOS_OR_BASE.CPOS && mainMenuForm.ex.GetAllNavigationSetupNames().Length > 0) {
+                if (mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == CorrectionSignalSource.CPOS && mainMenuForm.ex.GetAllNavigationSetupNames().Length > 0) {
                     int iNtripSecond = 0;
                     // This waits up to 15 s, polling once per second, for the NTRIP client to
                     // reach a settled state before reading it.
@@ -353,8 +354,8 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes {
                     mainMenuForm.zalriViaGNSSController.rover.NtripClientStop();//we need to stop it, to avoid errors when changing settings
                 }
                 if (mainMenuForm.ex.GetAllNavigationSetupNames().Length > 0) {
-                    switch (gpsInformationClass.positionSystemStruct.cposOrBase) {
-                        case CPOS_OR_BASE.CPOS:
+                    switch (gpsInformationClass.positionSystemStruct.CorrectionSignalSource) {
+                        case CorrectionSignalSource.CPOS:
                             if (UsefulBoolMethods.IsSelvatro(rover)) {
                                 mainMenuForm.zalriViaGNSSController.rover.SetGnssIgnoreReferenczenlaLorReceiverType(gpsInformationClass.positionSystemStruct.cellSettings.IgnoreGNSSReceiver);
                             }
@@ -364,7 +365,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes {
 
                             WaitWhileCellPhoneRegistersOnNetwork(bForceRestartInternet);
                             break;
-                        case CPOS_OR_BASE.Base:
+                        case CorrectionSignalSource.Base:
                             if (UsefulBoolMethods.IsSelvatro(rover)) {
                                 mainMenuForm.zalriViaGNSSController.rover.SetGnssIgnoreReferenczenlaLorReceiverType(gpsInformationClass.positionSystemStruct.baseSettings.IgnoreGNSSReceiver);
                             }
@@ -503,13 +504,13 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes {
                 // receivers send GGA plus position-versus-time (HRP), with SBF output turned off
                 // first. The parser type is set to match, so the two must change together.
                 mainMenuForm.zalriViaGNSSController.rover.EnableNmeaOutput(UsefulEnumConverter.GetOutPutInterval(mainMenuForm.gpsInformation.positionSystemStruct.frequency), NmeaSentence.FixData, NmeaSentence.RawMeasurementData);
-                mainMenuForm.gpsInformation.positionSystemStruct.nmea_Type = NMEA_Type.PTPSR_And_GGA;
-                mainMenuForm.gpsInformation.extractGPSInfoCOM1.nmea_Type = NMEA_Type.PTPSR_And_GGA;
+                mainMenuForm.gpsInformation.positionSystemStruct.NmeaFormat = NMEAFormat.PTPSR_And_GGA;
+                mainMenuForm.gpsInformation.extractGPSInfoCOM1.nmea_Type = NMEAFormat.PTPSR_And_GGA;
             }
             else {
                 rover.DisableSbfOutput();
-                mainMenuForm.gpsInformation.extractGPSInfoCOM1.nmea_Type = NMEA_Type.HRP_and_GGA;
-                mainMenuForm.gpsInformation.positionSystemStruct.nmea_Type = NMEA_Type.HRP_and_GGA;
+                mainMenuForm.gpsInformation.extractGPSInfoCOM1.nmea_Type = NMEAFormat.HRP_and_GGA;
+                mainMenuForm.gpsInformation.positionSystemStruct.NmeaFormat = NMEAFormat.HRP_and_GGA;
                 mainMenuForm.zalriViaGNSSController.rover.EnableNmeaOutput(UsefulEnumConverter.GetOutPutInterval(mainMenuForm.gpsInformation.positionSystemStruct.frequency), NmeaSentence.FixData, NmeaSentence.PositionVersusTime);
             }
             // The updated nmea_Type is persisted by storing the whole position system.
@@ -628,7 +629,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes {
         #endregion RAS
 
         private void ToDoWhenInitalisedAndInternetEstablished(bool toConnect) {////Ntrip related stuff.
-            if (gpsInformationClass.positionSystemStruct.cposOrBase == CPOS_OR_BASE.CPOS) {
+            if (gpsInformationClass.positionSystemStruct.CorrectionSignalSource == CorrectionSignalSource.CPOS) {
                 if (UsefulBoolMethods.IsInternetConnected()) {
                     if (toConnect) {
                         // A null mountpoint means NTRIP cannot be configured, so it is reported as

@@ -59,7 +59,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 		{
 			this.yesNoLabelClass = new TorlaLin.DrawingClasses.GraphicClasses.YesNoTabelClass(this, "", this.mainMenuForm.allTextStrings.Digging_On, this.mainMenuForm.allTextStrings.Digging_Off, this.mainMenuForm);
 		
-			if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS)
+			if (mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand == GNSSBrand.ZalriVia_GNSS)
 				this.yesNoLabelClass.AddItem(this.mainMenuForm.allTextStrings.GPS_AutoDial, mainMenuForm.gpsInformation.positionSystemStruct.AutoDial);
 			else 
 				this.yesNoLabelClass.AddItem(this.mainMenuForm.allTextStrings.GPS_AutoDial, this.mainMenuForm.ex.Read_bAutoDialGPS());
@@ -81,7 +81,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 		{
 			// This flag is stored on every exit, whatever the receiver brand or the chosen value.
 			this.mainMenuForm.ex.StoreGNSSAutoDialNtripSet (true);
-			if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS)
+			if (mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand == GNSSBrand.ZalriVia_GNSS)
 			{
 				mainMenuForm.gpsInformation.positionSystemStruct.AutoDial = this.yesNoLabelClass.ReturnItemBool (0);
 				// The struct is saved before the background setup is queued, so the receiver is

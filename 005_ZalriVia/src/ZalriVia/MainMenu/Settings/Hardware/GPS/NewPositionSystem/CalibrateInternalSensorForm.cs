@@ -340,15 +340,15 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// </summary>
         private void CalculateAndStoreCalibration()
         {
-            mainMenuForm.ex.StoreFirstAccXInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(accXFirstPos));
-            mainMenuForm.ex.StoreSecondAccXInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(accXSecondPos));
-            mainMenuForm.ex.StoreFirstAccYInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(accYFirstPos));
-            mainMenuForm.ex.StoreSecondAccYInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(accYSecondPos));
-            mainMenuForm.ex.StoreFirstAccZInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(accZFirstPos));
-            mainMenuForm.ex.StoreSecondAccZInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(accZSecondPos));
-            mainMenuForm.ex.StoreGyroXInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(gyroXBothPos));
-            mainMenuForm.ex.StoreGyroYInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(gyroYBothPos));
-            mainMenuForm.ex.StoreGyroZInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(gyroZBothPos));
+            mainMenuForm.ex.StoreFirstAccXpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(accXFirstPos));
+            mainMenuForm.ex.StoreSecondAccXpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(accXSecondPos));
+            mainMenuForm.ex.StoreFirstAccYpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(accYFirstPos));
+            mainMenuForm.ex.StoreSecondAccYpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(accYSecondPos));
+            mainMenuForm.ex.StoreFirstAccZpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(accZFirstPos));
+            mainMenuForm.ex.StoreSecondAccZpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(accZSecondPos));
+            mainMenuForm.ex.StoreGyroXpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(gyroXBothPos));
+            mainMenuForm.ex.StoreGyroYpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(gyroYBothPos));
+            mainMenuForm.ex.StoreGyroZpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(gyroZBothPos));
             // The calibrated flag is written after all averages.
             mainMenuForm.ex.StoreBuiltInSensorCalibrated(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.Mems].SerialNumber, true);
         }
@@ -370,7 +370,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             {
                 case WindowComeFrom.EnterSensor:
                     {
-                        SensorSettings.EnterSensor.EnterBuiltInSensorForm sf = new SensorSettings.EnterSensor.EnterBuiltInSensorForm(mainMenuForm);
+                        TorlaLin.Forms.Sensor.EnterSensor.EnterBuiltInSensorForm sf = new TorlaLin.Forms.Sensor.EnterSensor.EnterBuiltInSensorForm(mainMenuForm);
                         sf.Visible = true;
                         sf.Activate();
                     }

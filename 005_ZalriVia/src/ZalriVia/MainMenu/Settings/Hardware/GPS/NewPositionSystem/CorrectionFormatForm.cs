@@ -8,6 +8,7 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using ZalriVia.Enums;
 
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
@@ -45,7 +46,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// </summary>
         private CellularSettingsStruct cellSettings;
 
-        private CPOS_OR_BASE cPOS_OR_BASE;
+        private CorrectionSignalSource cPOS_OR_BASE;
 
         private bool bFromDiggingWarning;
 
@@ -88,7 +89,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             int iSummaryEnterSelectedIndexIncoming,
             bool bWizardIncoming,
             CellularSettingsStruct cellSettingsIncoming, 
-            CPOS_OR_BASE cposOrBaseIncoming,
+            CorrectionSignalSource cposOrBaseIncoming,
             bool bFromDiggingWarningIncoming)
         {
 
@@ -309,7 +310,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                     sName,
                     iSummaryEnterSelectedIndex,
                     bWizard,
-                    CPOS_OR_BASE.CPOS,
+                    CorrectionSignalSource.CPOS,
                     cellSettings,
                     bFromDiggingWarning);
 
@@ -328,7 +329,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                     mainMenuForm,
                     sName,
                     iSummaryEnterSelectedIndex,
-                    CPOS_OR_BASE.CPOS,
+                    CorrectionSignalSource.CPOS,
                     bWizard,
                     cellSettings,
                     bFromDiggingWarning);

@@ -13,6 +13,7 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using ZalriVia.Enums;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 {
@@ -169,7 +170,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
                 CellularSettingsForm cellularSettingsForm = new CellularSettingsForm(
 
-                    mainMenuForm, this.sName, this.iSummaryEnterSelectedIndex ,  CPOS_OR_BASE.CPOS,
+                    mainMenuForm, this.sName, this.iSummaryEnterSelectedIndex ,  CorrectionSignalSource.CPOS,
 
                     this.bWizard, this.cellSettings ,
 
@@ -213,7 +214,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
                     this.cellSettings ,
 
-                    CPOS_OR_BASE.CPOS  , bFromDiggingWarning);
+                    CorrectionSignalSource.CPOS  , bFromDiggingWarning);
 
 
 
@@ -226,7 +227,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             {
                 CellularSettingsForm cellularSettingsForm = new CellularSettingsForm(
 
-                    mainMenuForm, this.sName, this.iSummaryEnterSelectedIndex , CPOS_OR_BASE.CPOS  ,
+                    mainMenuForm, this.sName, this.iSummaryEnterSelectedIndex , CorrectionSignalSource.CPOS  ,
 
                     this.bWizard, this.cellSettings ,
 

@@ -13,6 +13,7 @@ using TorlaLin.Forms;
 using TorlaLin.Forms.Settings.Hardware.GPS.EnterPositionSystemForms;
 using TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem;
 using TorlaLin.GPS_Classes;
+using TorlaLin.Enums;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 {
@@ -135,9 +136,9 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             ZalriViaForm NextForm = new ZalriViaForm();
             // Belrobex excavator mode always returns to the Belrobex systems form, whatever
             // windowComeFrom is.
-            if (mainMenuForm.gpsOrRegularModeEnum == GPS_Or_RegularMode.Belrobex_Excavator)
+            if (mainMenuForm.gpsOrRegularModeEnum == GNSSMode.Belrobex)
             {
-                NextForm = new ZalriVia.MainMenu.Belrobex.BelrobexSystemsForm(mainMenuForm, iSummaryEnterSelectedIndex, posStruct);
+                NextForm = new TorlaLin.Forms.MinoNix.BelrobexSystemsForm(mainMenuForm, iSummaryEnterSelectedIndex, posStruct);
             }
             else
             {
@@ -166,9 +167,9 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         private void BackButton_Pressed(object sender, EventArgs e)
         {
 
-            if (mainMenuForm.gpsOrRegularModeEnum == GPS_Or_RegularMode.Belrobex_Excavator)
+            if (mainMenuForm.gpsOrRegularModeEnum == GNSSMode.Belrobex)
             {
-                NextForm = new ZalriVia.MainMenu.Belrobex.BelrobexSystemsForm(mainMenuForm, iSummaryEnterSelectedIndex, posStruct);
+                NextForm = new TorlaLin.Forms.MinoNix.BelrobexSystemsForm(mainMenuForm, iSummaryEnterSelectedIndex, posStruct);
             }
             else
             {

@@ -31,7 +31,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// index i of the other, and NextButton_Pressed relies on this by reading the brand at the
         /// list's selected index.
         /// </summary>
-        private GPSBrand[] GPSBrandArray;
+        private GNSSBrand[] GPSBrandArray;
         private string[] sGPSBrandArrayNames;
 
         private PositionSystemStruct posStruct;
@@ -107,7 +107,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                     // Each name is read back in full just to check its brand. The loop stops at
                     // the first match, so with no match every stored system is read once.
                     PositionSystemStruct currPos = this.mainMenuForm.ex.ReadPositionSystemStruct(sPosSysName, this.mainMenuForm);
-                    if (currPos.gpsBrand == GPSBrand.ZalriVia_GNSS)
+                    if (currPos.GNSSBrand == GNSSBrand.ZalriVia_GNSS)
                     {
                         IfBrandIsZalriVia = true;
                         break;
@@ -130,16 +130,16 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
             // This has the same length and order as the names above. Adding a brand means adding
             // an entry at the same index in both arrays.
-            this.GPSBrandArray = new GPSBrand[8]
+            this.GPSBrandArray = new GNSSBrand[8]
                 {
-                       GPSBrand.Alrinor, // 0
-                       GPSBrand.SelvaTro, // 1
-                       GPSBrand.Trimble, // 2
-                       GPSBrand.DataGrid, // 3
-                       GPSBrand.Septentrio, // 4
-                       GPSBrand.Other, // 5
-                       GPSBrand.Veltebex, // 6
-                       GPSBrand.Veltebex_v1, // 7
+                       GNSSBrand.Alrinor, // 0
+                       GNSSBrand.SelvaTro, // 1
+                       GNSSBrand.Trimble, // 2
+                       GNSSBrand.DataGrid, // 3
+                       GNSSBrand.Septentrio, // 4
+                       GNSSBrand.Other, // 5
+                       GNSSBrand.Veltebex, // 6
+                       GNSSBrand.Veltebex_v1, // 7
                 };
 
             // sort arrays
@@ -155,7 +155,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                 // The name and the brand are added with the same call so that both arrays stay the
                 // same length and aligned.
                 this.sGPSBrandArrayNames = UsefulArrayMethods.ExpandArray(this.sGPSBrandArrayNames, TorlaLin.Text.AllTextStrings_NotNeedingTranslation.ZalriVia_GNSS);
-                this.GPSBrandArray = UsefulArrayMethods.ExpandArray(this.GPSBrandArray, GPSBrand.ZalriVia_GNSS);
+                this.GPSBrandArray = UsefulArrayMethods.ExpandArray(this.GPSBrandArray, GNSSBrand.ZalriVia_GNSS);
             }
 
             // This undoes the first reverse. The list shows the names in ascending order, and the
@@ -187,7 +187,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             this.Enabled = false;
 
             // we are now calling next window, so achange the posStruct structure
-            this.posStruct.gpsBrand = this.GPSBrandArray[this.listbox.SelectedIndex];
+            this.posStruct.GNSSBrand = this.GPSBrandArray[this.listbox.SelectedIndex];
 
             // next window
             PositionSystemNameForm newWind = new PositionSystemNameForm(

@@ -94,7 +94,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
             // For the ZalriVia GNSS brand the keyboard is given the fixed text "ZalriVia GNSS".
             // Every other brand gets the localized prompt.
-            if (posStruct.gpsBrand == GPSBrand.ZalriVia_GNSS)
+            if (posStruct.GNSSBrand == GNSSBrand.ZalriVia_GNSS)
             {
                 keyBoard = new KeyBoard(this, "ZalriVia GNSS", mainMenuForm, KeyBoard.TypeOfKeyBoard.Regular);
 

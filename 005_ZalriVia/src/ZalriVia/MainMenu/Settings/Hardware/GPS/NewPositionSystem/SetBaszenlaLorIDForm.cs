@@ -7,6 +7,8 @@ using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Digging.Projects;
+using TorlaLin.Forms.Settings.Hardware.GPS;
+using ZalriVia.Enums;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 {
@@ -29,7 +31,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// <param name="bFromDiggingWarningsFormIncoming">if set to <c>true</c> [b from digging warnings form incoming].</param>
         internal SetBaszenlaLorIDForm(MainMenuForm mainMenuFormIncoming, string sNameIncoming, int iSummaryEnterSelectedIndexIncoming, 
             bool bWizardIncoming,
-            BaszenlaLorSettingsStruct cellSettingsIncoming, CPOS_OR_BASE cposOrBaseIncoming, bool bFromDiggingWarningsFormIncoming)
+            BaszenlaLorSettingsStruct cellSettingsIncoming, CorrectionSignalSource cposOrBaseIncoming, bool bFromDiggingWarningsFormIncoming)
         {
             this.InitializeComponent();
             this.mainMenuForm = mainMenuFormIncoming;
@@ -94,7 +96,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// <summary>
         /// The cpos or base.
         /// </summary>
-        private CPOS_OR_BASE cPOS_OR_BASE;
+        private CorrectionSignalSource cPOS_OR_BASE;
         /// <summary>
         /// The b from digging warnings form.
         /// </summary>
@@ -188,7 +190,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                     {
                         //store settings
                         this.mainMenuForm.ex.WriteBaseSettings(this.sName, this.baseSettings);
-                        if (this.mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS)
+                        if (this.mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand == GNSSBrand.ZalriVia_GNSS)
                         {
                             nextForm = new ZalriViaGNSSBaszenlaLorSettingsForm(this.mainMenuForm, this.sName, this.iSummaryEnterSelectedIndex,
                                 this.cPOS_OR_BASE, this.bWizard, this.baseSettings, this.bFromDiggingWarningsForm);
@@ -205,7 +207,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                         // Moves the wizard position forward one step. BackButton_Pressed
                         // decrements it again, so the two must stay matched.
                         this.iSummaryEnterSelectedIndex++;
-                        if (this.mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS)
+                        if (this.mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand == GNSSBrand.ZalriVia_GNSS)
                         {
                             nextForm = new SetConnectToZalriViaGNSSBaszenlaLorSettingsForm(this.mainMenuForm, this.sName, this.iSummaryEnterSelectedIndex,
                                 this.bWizard, this.baseSettings, this.bFromDiggingWarningsForm, false);
@@ -245,7 +247,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                 //store this property so u can return to  menu
                 this.iSummaryEnterSelectedIndex--;
                 //go back to setconnecttobaszenlalorsettingsform
-                if (this.mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS)
+                if (this.mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand == GNSSBrand.ZalriVia_GNSS)
                 {
                     nextForm = new SetConnectToZalriViaGNSSBaszenlaLorSettingsForm(this.mainMenuForm, this.sName,
                         this.iSummaryEnterSelectedIndex, this.bWizard, this.baseSettings, this.bFromDiggingWarningsForm,
@@ -260,7 +262,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             else
             {
                 //go back to summary form
-                if (this.mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS)
+                if (this.mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand == GNSSBrand.ZalriVia_GNSS)
                 {
                     nextForm = new ZalriViaGNSSBaszenlaLorSettingsForm(this.mainMenuForm, this.sName,
                         this.iSummaryEnterSelectedIndex, this.cPOS_OR_BASE, this.bWizard, this.baseSettings,

@@ -13,6 +13,8 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriViaGNSS;
 using TorlaLin.Forms.Settings.Hardware.NavigationSetup.NewNavigationSetup;
 using TorlaLin.Structs;
+using TorlaLin.Forms.Settings.Hardware.GPS;
+using ZalriVia.Enums;
 
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
@@ -30,7 +32,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         private string sName;
         private bool bWizard;
         private int iSummaryEnterSelectedIndex;
-        private CPOS_OR_BASE cposOrBase;
+        private CorrectionSignalSource cposOrBase;
         private CellularSettingsStruct cellSettings;
         private bool bFromDiggingWarning;
 
@@ -42,7 +44,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// the buttons.
         /// </summary>
         internal SetCellSettingsForm(MainMenuForm mainMenuFormIncoming, string sNameIncoming, int iSummaryEnterSelectedIndexIncoming,
-            bool bWizardIncoming, CPOS_OR_BASE cposOrBaseIncoming, CellularSettingsStruct cellSettingsIncoming, bool bFromDiggingWarningIncoming)
+            bool bWizardIncoming, CorrectionSignalSource cposOrBaseIncoming, CellularSettingsStruct cellSettingsIncoming, bool bFromDiggingWarningIncoming)
         {
             InitializeComponent();
             mainMenuForm = mainMenuFormIncoming;
@@ -65,7 +67,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             // NextButton_Pressed returns without saving.
             switch (cposOrBase)
             {
-                case CPOS_OR_BASE.CPOS:
+                case CorrectionSignalSource.CPOS:
                     switch (iSummaryEnterSelectedIndex)
                     {
                         case 0: //APN
@@ -77,7 +79,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                             {
                                 sFirstString = mainMenuForm.allTextStrings.Cellular_APN;
 
-                                if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS)
+                                if (mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand == GNSSBrand.ZalriVia_GNSS)
                                 {
                                     SIMInfo sim = new SIMInfo();
 
@@ -186,7 +188,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
             switch (cposOrBase)
             {
-                case CPOS_OR_BASE.CPOS:
+                case CorrectionSignalSource.CPOS:
                     // Indexes 0 to 2 write straight into the live
                     // positionSystemStruct.cellConnection. Indexes 3 to 5 write into the local
                     // cellSettings copy, which is stored through WriteCelluarSettings.
@@ -250,7 +252,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
                 // The ZalriVia_GNSS brand goes on to pick a mountpoint and returns here without
                 // calling DisposeAndClose, so this form stays open.
-                if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS)
+                if (mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand == GNSSBrand.ZalriVia_GNSS)
                 {
                     new MountpointListForm(mainMenuForm, sName, 0, bWizard, cellSettings, bFromDiggingWarning)
                     {

@@ -14,6 +14,7 @@ using TorlaLin.Forms.Digging;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriViaGNSS;
 using TorlaLin.Forms.Settings.Hardware.NavigationSetup.NewNavigationSetup;
+using ZalriVia.Enums;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 {
@@ -33,7 +34,7 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 	bool bWizard;
 	int iSummaryEnterSelectedIndex;
 
-	CPOS_OR_BASE cposOrBase;
+	CorrectionSignalSource cposOrBase;
 
 	CellularSettingsStruct cellSettings;
 
@@ -45,7 +46,7 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 
 	#endregion
 
-	internal SetCellZalriViaGNSSSettingsForm(MainMenuForm mainMenuFormIncoming, string sNameIncoming, int iSummaryEnterSelectedIndexIncoming, bool bWizardIncoming, CPOS_OR_BASE cposOrBaseIncoming, CellularSettingsStruct cellSettingsIncoming, bool bFromDiggingWarningIncoming, ZalriViaForm formMightNeededToBeClosedIncoming, bool bGoingForwardIncoming)
+	internal SetCellZalriViaGNSSSettingsForm(MainMenuForm mainMenuFormIncoming, string sNameIncoming, int iSummaryEnterSelectedIndexIncoming, bool bWizardIncoming, CorrectionSignalSource cposOrBaseIncoming, CellularSettingsStruct cellSettingsIncoming, bool bFromDiggingWarningIncoming, ZalriViaForm formMightNeededToBeClosedIncoming, bool bGoingForwardIncoming)
 		{
 		InitializeComponent();
 		bGoingForward = bGoingForwardIncoming;
@@ -95,7 +96,7 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 		string strToUse = "";
 		switch (cposOrBase)
 			{
-			case CPOS_OR_BASE.CPOS:
+			case CorrectionSignalSource.CPOS:
 			switch (iSummaryEnterSelectedIndex)
 				{
 				// In the wizard the keyboard shows a label for the field. When editing, it shows
@@ -143,7 +144,7 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 		this.Enabled = false;
 		switch (cposOrBase)
 			{
-			case CPOS_OR_BASE.CPOS:
+			case CorrectionSignalSource.CPOS:
 			switch (iSummaryEnterSelectedIndex)
 				{
 				// The APN is pushed to the rover at once as well as stored, because the internet
@@ -209,7 +210,7 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 							// The setup is persisted and NMEA output enabled only after the caster
 							// has accepted the login. A failed login therefore leaves the stored
 							// configuration as it was.
-							mainMenuForm.ex.CreateNewNavigationSetup(sName, CPOS_OR_BASE.CPOS, mainMenuForm);
+							mainMenuForm.ex.CreateNewNavigationSetup(sName, CorrectionSignalSource.CPOS, mainMenuForm);
 							mainMenuForm.ex.WriteCelluarSettings(sName, cellSettings);
 							mainMenuForm.gpsInformation.SetupSerialPort(mainMenuForm.zalriViaGNSSController.rover.GnssDataOutputPort);
 							mainMenuForm.zalriViaGNSSController.EnableNMEAOutput();
@@ -294,9 +295,9 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 				{
 				// The three APN values are written only after a working connection, so settings
 				// that cannot connect are never persisted.
-				mainMenuForm.ex.WriteApn(mainMenuForm.ex.ReadCurrentPositionSystem(), mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.Apn); 
-				mainMenuForm.ex.WriteAPNUserName(mainMenuForm.ex.ReadCurrentPositionSystem(), mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.ApnUserName);
-				mainMenuForm.ex.WriteApnPassword(mainMenuForm.ex.ReadCurrentPositionSystem(), mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.ApnPassword); 
+				mainMenuForm.ex.WriteApn(mainMenuForm.ex.ReadCurrentPositioningSystem(), mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.Apn); 
+				mainMenuForm.ex.WriteAPNUserName(mainMenuForm.ex.ReadCurrentPositioningSystem(), mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.ApnUserName);
+				mainMenuForm.ex.WriteApnPassword(mainMenuForm.ex.ReadCurrentPositioningSystem(), mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.ApnPassword); 
 				}
 			else
 				{

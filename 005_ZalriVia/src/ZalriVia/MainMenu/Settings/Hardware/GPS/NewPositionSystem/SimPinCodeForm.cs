@@ -194,7 +194,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                 // The PIN is stored in memory and in settings before it is sent to the modem. It
                 // is written even when the format check fails.
                 mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.PinCode = calculator.Text;
-                mainMenuForm.ex.WriteSimPin(mainMenuForm.ex.ReadCurrentPositionSystem(), calculator.Text);
+                mainMenuForm.ex.WriteSimPin(mainMenuForm.ex.ReadCurrentPositioningSystem(), calculator.Text);
             }
             if (bInputOk)
             {

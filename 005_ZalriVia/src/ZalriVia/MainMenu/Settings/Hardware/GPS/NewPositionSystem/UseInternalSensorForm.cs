@@ -121,7 +121,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// </summary>
         private void GoToRightWindow()
         {
-            new SensorSettings.EnterSensor.EnterBuiltInSensorForm(mainMenuForm) { Visible = true }.Activate();
+            new TorlaLin.Forms.Sensor.EnterSensor.EnterBuiltInSensorForm(mainMenuForm) { Visible = true }.Activate();
             // The next window is shown before this one is disposed, so the screen is never empty.
             DisposeAndClose();
         }

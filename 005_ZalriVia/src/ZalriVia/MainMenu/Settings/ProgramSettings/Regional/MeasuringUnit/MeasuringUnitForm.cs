@@ -117,7 +117,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Regional.MeasuringUnit
 
 			// The confirmation form gets the regional settings form as the window to return to;
 			// this form is not closed here.
-			TorlaLin.Forms.ZalriViaForm backForm = new ZalriVia.MainMenu.Settings.RegionalSettings.RegionalSettingsForm(this.mainMenuForm);
+			TorlaLin.Forms.ZalriViaForm backForm = new TorlaLin.Forms.Settings.RegionalSettingsForm(this.mainMenuForm);
 
 			TellThingsHaveBeenChosenForm tellThingsHaveBeenChosen = new TellThingsHaveBeenChosenForm (this, backForm, this.mainMenuForm, this.ExcavatorColorListBox.ItemName (this.ExcavatorColorListBox.SelectedIndex), this.mainMenuForm.allTextStrings.Navigation_Choose);
 			tellThingsHaveBeenChosen.Visible = true;
@@ -127,7 +127,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Regional.MeasuringUnit
 		private void BackButton_Pressed (object sender, System.EventArgs e)
 		{
 			this.Enabled = false;
-			ZalriVia.MainMenu.Settings.RegionalSettings.RegionalSettingsForm regionalSettingsForm = new ZalriVia.MainMenu.Settings.RegionalSettings.RegionalSettingsForm(this.mainMenuForm);
+			TorlaLin.Forms.Settings.RegionalSettingsForm regionalSettingsForm = new TorlaLin.Forms.Settings.RegionalSettingsForm(this.mainMenuForm);
 			regionalSettingsForm.Visible = true;
 			regionalSettingsForm.Activate();
 			DisposeAndClose();
@@ -151,11 +151,11 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Regional.MeasuringUnit
 
 		private void CheckRightBox ()
 		{
-			if (this.mainMenuForm.ex.GetMeasuringUnit == ZalriVia.MeasuringUnit.Meters)
+			if (this.mainMenuForm.ex.MeasuringUnit == ZalriVia.MeasuringUnit.Meters)
 				this.ExcavatorColorListBox.ChosenItem = 0;
-			else if (this.mainMenuForm.ex.GetMeasuringUnit == ZalriVia.MeasuringUnit.Decimalfeet) 
+			else if (this.mainMenuForm.ex.MeasuringUnit == ZalriVia.MeasuringUnit.Decimalfeet) 
 				this.ExcavatorColorListBox.ChosenItem = 1;
-			else if (this.mainMenuForm.ex.GetMeasuringUnit == ZalriVia.MeasuringUnit.USSurveyFeet) 
+			else if (this.mainMenuForm.ex.MeasuringUnit == ZalriVia.MeasuringUnit.USSurveyFeet) 
 				this.ExcavatorColorListBox.ChosenItem = 2;
 		}
 
