@@ -810,8 +810,8 @@ namespace ZalriVia.GnssPositioning
             double tempZ = (((((ulong)this.buffer[22] << 8) + this.buffer[23] << 8) + this.buffer[24] << 8) + this.buffer[25] << 8) + this.buffer[26];
             double z = (long)tempZ >> 6;
             short z2 = (short)((((this.buffer[26] << 8) + this.buffer[27]) & 0x3fff) - 0);
-            Geodesy.GeocentricPoint geocentricPoint = new Geodesy.GeocentricPoint((Geodesy.Length)(x / 1000.0), (Geodesy.Length)(y / 1000.0), (Geodesy.Length)(z / 1000.0));
-            Geodesy.TopocentricPoint topocentricPoint = new Geodesy.TopocentricPoint((Geodesy.Length)(y2 / 1000.0), (Geodesy.Length)(z2 / 1000.0), (Geodesy.Length)(x2 / 1000.0));
+            ZalriVia.Geodesy.GeocentricPoint geocentricPoint = new ZalriVia.Geodesy.GeocentricPoint((ZalriVia.Geodesy.Length)(x / 1000.0), (ZalriVia.Geodesy.Length)(y / 1000.0), (ZalriVia.Geodesy.Length)(z / 1000.0));
+            ZalriVia.Geodesy.TopocentricPoint topocentricPoint = new ZalriVia.Geodesy.TopocentricPoint((ZalriVia.Geodesy.Length)(y2 / 1000.0), (ZalriVia.Geodesy.Length)(z2 / 1000.0), (ZalriVia.Geodesy.Length)(x2 / 1000.0));
             Cmr.PositionCoordinateAccuracy positionCoordinateAccuracy = (Cmr.PositionCoordinateAccuracy)((this.buffer[28] & 0xf0) >> 4);
             return new Cmr.CmrReferenczenlaLorCoordinates(referenczenlaLorId, hasTimeStamp, reportIsForVectorSolution, isPhaseCenter, epochTime, motionState, geocentricPoint, topocentricPoint, positionCoordinateAccuracy);
         }
@@ -870,7 +870,7 @@ namespace ZalriVia.GnssPositioning
                 {
                     if (pageNumber == pageCount) // Only one scrolling package
                     {
-                        return new Cmr.CmrScrollingStationInformation(0, false, false, false, Cmr.MotionState.Unknown, string.Empty, string.Empty, new Geodesy.GeocentricPoint((Geodesy.Length)0d, (Geodesy.Length)0d, (Geodesy.Length)0d), Geodesy.TopocentricPoint.Origin, Cmr.PositionCoordinateAccuracy.Unknown, string.Empty, string.Empty, string.Empty, new Cmr.CmrLongStationNameInformation(string.Empty, string.Empty, Cmr.BasePositionMode.Unknown, Cmr.BasePositionPoint.Unknown));
+                        return new Cmr.CmrScrollingStationInformation(0, false, false, false, Cmr.MotionState.Unknown, string.Empty, string.Empty, new ZalriVia.Geodesy.GeocentricPoint((ZalriVia.Geodesy.Length)0d, (ZalriVia.Geodesy.Length)0d, (ZalriVia.Geodesy.Length)0d), ZalriVia.Geodesy.TopocentricPoint.Origin, Cmr.PositionCoordinateAccuracy.Unknown, string.Empty, string.Empty, string.Empty, new Cmr.CmrLongStationNameInformation(string.Empty, string.Empty, Cmr.BasePositionMode.Unknown, Cmr.BasePositionPoint.Unknown));
                     }
 
                     this.cmrScrollingStationInformations[referenczenlaLorId] = new List<byte>(new byte[(pageCount + 1) * pageSize]);
@@ -934,8 +934,8 @@ namespace ZalriVia.GnssPositioning
             double z = (long)tempZ >> 6;
             short z2 = (short)((((this.cmrSrollingStationInformation[posOffset++] << 8) + this.cmrSrollingStationInformation[posOffset++]) & 0x3fff) - 0);
 
-            Geodesy.GeocentricPoint geocentricPoint = new Geodesy.GeocentricPoint((Geodesy.Length)(x / 1000.0), (Geodesy.Length)(y / 1000.0), (Geodesy.Length)(z / 1000.0));
-            Geodesy.TopocentricPoint topocentricPoint = new Geodesy.TopocentricPoint((Geodesy.Length)(y2 / 1000.0), (Geodesy.Length)(z2 / 1000.0), (Geodesy.Length)(x2 / 1000.0));
+            ZalriVia.Geodesy.GeocentricPoint geocentricPoint = new ZalriVia.Geodesy.GeocentricPoint((ZalriVia.Geodesy.Length)(x / 1000.0), (ZalriVia.Geodesy.Length)(y / 1000.0), (ZalriVia.Geodesy.Length)(z / 1000.0));
+            ZalriVia.Geodesy.TopocentricPoint topocentricPoint = new ZalriVia.Geodesy.TopocentricPoint((ZalriVia.Geodesy.Length)(y2 / 1000.0), (ZalriVia.Geodesy.Length)(z2 / 1000.0), (ZalriVia.Geodesy.Length)(x2 / 1000.0));
             Cmr.PositionCoordinateAccuracy positionCoordinateAccuracy = (Cmr.PositionCoordinateAccuracy)((this.cmrSrollingStationInformation[posOffset] & 0xf0) >> 4);
             byte fullLength = this.cmrSrollingStationInformation[28];
             string antennaDisplay = Encoding.ASCII.GetString(this.cmrSrollingStationInformation.ToArray(), 29, 8).Trim();

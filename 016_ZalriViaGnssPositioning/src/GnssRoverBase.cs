@@ -14,6 +14,7 @@ using ZalriVia.GnssPositioning.Sbf;
 using ZalriVia.GnssPositioning.Tps;
 using ZalriVia.Geodesy;
 
+using Rtcm3MessageReceivedEventArgs = ZalriVia.GnssPositioning.DifferentialCorrections.Rtcm3MessageReceivedEventArgs;
 namespace ZalriVia.GnssPositioning
 {
     /// <summary>Represents a GNSS rover.</summary>

@@ -4,7 +4,6 @@ using ZalriVia.GnssPositioning.GnssReceiver;
 using ZalriVia.GnssPositioning.Ntrip;
 using ZalriVia.GnssPositioning.Nmea;
 using ZalriVia.GnssPositioning.Rtcm3;
-using ZalriVia.GnssPositioning.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -13,6 +12,7 @@ using System.IO.Ports;
 using System.Threading;
 using System.Xml;
 
+using Rtcm3MessageReceivedEventArgs = ZalriVia.GnssPositioning.DifferentialCorrections.Rtcm3MessageReceivedEventArgs;
 namespace ZalriVia.GnssPositioning
 {
 	/// <summary>
@@ -589,11 +589,11 @@ namespace ZalriVia.GnssPositioning
 					switch (typeText)
 					{
 						case "GG":
-							type = DifferentialCorrectionKind.GlobalGnss;
+							type = DifferentialCorrectionKind.GpsGlonass;
 							break;
 
 						case "MSM":
-							type = DifferentialCorrectionKind.RegionalGnss;
+							type = DifferentialCorrectionKind.Msm;
 							break;
 					}
 

@@ -4,6 +4,7 @@ using System;
 using System.IO;
 using System.Threading;
 
+using Rtcm3MessageReceivedEventArgs = ZalriVia.GnssPositioning.DifferentialCorrections.Rtcm3MessageReceivedEventArgs;
 namespace ZalriVia.GnssPositioning
 {
     /// <summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO.Ports;
 using ZalriVia.Geodesy;
 
+using Rtcm3MessageReceivedEventArgs = ZalriVia.GnssPositioning.DifferentialCorrections.Rtcm3MessageReceivedEventArgs;
 namespace ZalriVia.GnssPositioning {
     /// <summary>
     /// Shared contract for rover parts driven over a serial port; Initialize takes the port and

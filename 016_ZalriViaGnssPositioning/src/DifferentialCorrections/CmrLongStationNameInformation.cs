@@ -1,7 +1,6 @@
 namespace ZalriVia.GnssPositioning.DifferentialCorrections
 {
     using System;
-    using Internal;
 
     /// <summary>
     /// Represents six 80-bit GPS chunks of CMR message Type 2.

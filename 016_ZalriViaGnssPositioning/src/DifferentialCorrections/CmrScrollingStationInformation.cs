@@ -1,7 +1,6 @@
 namespace ZalriVia.GnssPositioning.DifferentialCorrections
 {
     using System;
-    using Internal;
 
     /// <summary>
     /// Represents a CMR Message 9 message.

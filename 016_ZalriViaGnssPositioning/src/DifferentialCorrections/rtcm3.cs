@@ -255,6 +255,10 @@ namespace ZalriVia.GnssPositioning.DifferentialCorrections
         /// <summary>Quality is unknown.</summary>
         UnknownQuality,
 
+        /// <summary>Quality is unknown, as the RTCM 3 message classes name it.</summary>
+        Unknown = UnknownQuality,
+
+
         /// <summary>Receiver positions of less than 11 mm are possible.</summary>
         Quality0To10Millimeters,
 
@@ -364,6 +368,10 @@ namespace ZalriVia.GnssPositioning.DifferentialCorrections
     {
         /// <summary>Unknown quality of the transformation transformation data.</summary>
         UnknownQuality,
+
+        /// <summary>Quality is unknown, as the RTCM 3 message classes name it.</summary>
+        Unknown = UnknownQuality,
+
 
         /// <summary>Receiver position may be better than 21 mm and may be accurate to within 10 mm.</summary>
         QualityBetterThan21Millimeters,

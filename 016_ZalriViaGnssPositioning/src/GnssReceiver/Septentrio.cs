@@ -12,7 +12,6 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Xml;
-using ZalriVia.Communication;
 using ZalriVia.Geodesy;
 using ZalriVia.Geodesy.GeographicTransformations;
 using ZalriVia.GnssPositioning.Veltebex;

@@ -6,6 +6,7 @@ using System.IO.Ports;
 using System.Text;
 using System.Threading;
 using ZalriVia.GnssPositioning.Tps;
+using ZalriVia.GnssPositioning.Gril;
 
 namespace ZalriVia.GnssPositioning.GnssReceiver
 {

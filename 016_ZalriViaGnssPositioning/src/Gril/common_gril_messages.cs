@@ -29,6 +29,9 @@ namespace ZalriVia.GnssPositioning.Gril
         /// <summary>Computation was valid.</summary>
         Valid,
 
+        /// <summary>Normal fixed or averaged position, as the TPS messages name a valid computation.</summary>
+        NormalFixedOrAveragedPosition = Valid,
+
         /// <summary>Computation did not converge in 10 iterations.</summary>
         TooManyIterations,
 

@@ -98,8 +98,8 @@ namespace ZalriVia.GnssPositioning.Motherboard
 
         switch (type)
         {
-          case FtdiDeviceType.Device2232H:
-          case FtdiDeviceType.Device4232H:
+          case FtdiDeviceType.FT2232H:
+          case FtdiDeviceType.FT4232H:
             // On 2232H and 4232H parts the channel is taken from the last character of the
             // description.
             channel = descriptionString[descriptionString.Length - 1];

@@ -108,7 +108,7 @@ namespace ZalriVia.GnssPositioning.Nmea
 
 				// The field order is heading, roll, pitch, but the constructor takes heading,
 				// pitch, roll.
-				return new Attitude(heading, pitch, roll, Geodesy.AngleUnit.Degree);
+				return new Attitude(heading, pitch, roll, ZalriVia.Geodesy.AngleUnit.Degree);
 			}
 		}
 

@@ -89,7 +89,7 @@ namespace ZalriVia.GnssPositioning.Nmea
 
 				// An inclinometer gives no heading, so heading is always NaN; the field order is
 				// roll then pitch.
-				return new Attitude(float.NaN, pitch, roll, Geodesy.AngleUnit.Degree);
+				return new Attitude(float.NaN, pitch, roll, ZalriVia.Geodesy.AngleUnit.Degree);
 			}
 		}
 		#endregion

@@ -182,7 +182,7 @@ namespace ZalriVia.GnssPositioning.Nmea
     /// Computed 3-Dimensional position in geographic coordinates (WGS-84 datum).
     /// </remarks>
     /// <value>Fixed position.</value>
-    public Geodesy.GeographicPoint Position
+    public ZalriVia.Geodesy.GeographicPoint Position
     {
       get
       {
@@ -193,7 +193,7 @@ namespace ZalriVia.GnssPositioning.Nmea
         // NumberStyles.Float accepts a sign and exponent, so altitudes below the ellipsoid such as
         // "-12.5" parse; an empty field gives NaN.
         altitude = float.TryParse(this.nmeaFields[9], NumberStyles.Float, CultureInfo.InvariantCulture, out altitude) ? altitude : float.NaN;
-        return new Geodesy.GeographicPoint(geographicCoordinates.Latitude, geographicCoordinates.Longitude, altitude);
+        return new ZalriVia.Geodesy.GeographicPoint(geographicCoordinates.Latitude, geographicCoordinates.Longitude, altitude);
       }
     }
 

@@ -179,7 +179,7 @@ namespace ZalriVia.GnssPositioning.Nmea
     /// Computed 3-Dimensional position in map projection grid coordinates.
     /// </remarks>
     /// <value>Fixed position.</value>
-    public Geodesy.TopocentricPoint Position
+    public ZalriVia.Geodesy.TopocentricPoint Position
     {
       get
       {
@@ -195,7 +195,7 @@ namespace ZalriVia.GnssPositioning.Nmea
           altitude = float.TryParse(this.nmeaFields[9], NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out altitude) ? altitude : float.NaN;
           // The point is built as northing first, then easting, while the fields arrive easting
           // first at index 4.
-          return new Geodesy.TopocentricPoint(northing, easting, altitude);
+          return new ZalriVia.Geodesy.TopocentricPoint(northing, easting, altitude);
         }
 
         // Callers must handle null when either grid coordinate is absent.
@@ -225,7 +225,7 @@ namespace ZalriVia.GnssPositioning.Nmea
     /// Gets the final map projection.
     /// </summary>
     /// <value>One of the <see cref="Geodesy.CoordinateOperationMethod"/> values.</value>
-    public Geodesy.CoordinateOperationMethod MapProjection
+    public ZalriVia.Geodesy.CoordinateOperationMethod MapProjection
     {
       get
       {

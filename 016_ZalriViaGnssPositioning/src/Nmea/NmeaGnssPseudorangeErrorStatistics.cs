@@ -148,7 +148,7 @@ namespace ZalriVia.GnssPositioning.Nmea
     /// <remarks>
     /// Standard deviation errors of the local east, north and altitudes.
     /// </remarks>
-    public Geodesy.TopocentricPoint StandardDeviation
+    public ZalriVia.Geodesy.TopocentricPoint StandardDeviation
     {
       get
       {
@@ -162,7 +162,7 @@ namespace ZalriVia.GnssPositioning.Nmea
         {
           // The constructor receives easting first here, the reverse of the map-projection fix,
           // which passes northing first.
-          return new Geodesy.TopocentricPoint(easting, northing, altitude);
+          return new ZalriVia.Geodesy.TopocentricPoint(easting, northing, altitude);
         }
 
         return null;

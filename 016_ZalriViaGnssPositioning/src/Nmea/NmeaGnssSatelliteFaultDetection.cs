@@ -72,7 +72,7 @@ namespace ZalriVia.GnssPositioning.Nmea
     /// <remarks>
     /// Standard deviation errors of the local east, north and altitudes.
     /// </remarks>
-    public Geodesy.TopocentricPoint StandardDeviation
+    public ZalriVia.Geodesy.TopocentricPoint StandardDeviation
     {
       get
       {
@@ -85,7 +85,7 @@ namespace ZalriVia.GnssPositioning.Nmea
         if (float.TryParse(this.nmeaFields[2], NumberStyles.Float, CultureInfo.InvariantCulture, out northing) && float.TryParse(this.nmeaFields[3], NumberStyles.Float, CultureInfo.InvariantCulture, out easting) && float.TryParse(this.nmeaFields[4], NumberStyles.Float, CultureInfo.InvariantCulture, out altitude))
         {
           // Easting is passed first, matching the error-statistics sentence.
-          return new Geodesy.TopocentricPoint(easting, northing, altitude);
+          return new ZalriVia.Geodesy.TopocentricPoint(easting, northing, altitude);
         }
 
         return null;

@@ -36,7 +36,7 @@ namespace ZalriVia.GnssPositioning.Nmea
     /// </summary>
     /// <param name="coordinates">Geographic position in WGS84 coordinate system.</param>
     /// <param name="fixQuality">The fix quality.</param>
-    internal NmeaGpsFixData(Geodesy.GeographicPoint coordinates, ModeIndicator fixQuality)
+    internal NmeaGpsFixData(ZalriVia.Geodesy.GeographicPoint coordinates, ModeIndicator fixQuality)
     {
       // Satellite count and precision figure are fixed values written into every generated
       // sentence.
@@ -56,8 +56,8 @@ namespace ZalriVia.GnssPositioning.Nmea
 
       // Magnitudes only; the sign is carried by the hemisphere letters. 47.5 degrees becomes
       // "4730.0000000".
-      double latitude = Math.Abs(Geodesy.Angle.FromRadian(coordinates.Latitude, Geodesy.AngleUnit.Degree));
-      double longitude = Math.Abs(Geodesy.Angle.FromRadian(coordinates.Longitude, Geodesy.AngleUnit.Degree));
+      double latitude = Math.Abs(ZalriVia.Geodesy.Angle.FromRadian(coordinates.Latitude, ZalriVia.Geodesy.AngleUnit.Degree));
+      double longitude = Math.Abs(ZalriVia.Geodesy.Angle.FromRadian(coordinates.Longitude, ZalriVia.Geodesy.AngleUnit.Degree));
       // The final empty field reserves the checksum slot filled in below.
       this.nmeaFields = new string[]
       {
@@ -241,7 +241,7 @@ namespace ZalriVia.GnssPositioning.Nmea
     /// Computed 3-Dimensional position in geographic coordinates (WGS-84 datum).
     /// </remarks>
     /// <value>Fixed position.</value>
-    public Geodesy.GeographicPoint Position
+    public ZalriVia.Geodesy.GeographicPoint Position
     {
       get
       {
@@ -253,7 +253,7 @@ namespace ZalriVia.GnssPositioning.Nmea
           altitude = float.TryParse(this.nmeaFields[9], NumberStyles.Float, CultureInfo.InvariantCulture, out altitude) ? altitude : float.NaN;
         }
 
-        return new Geodesy.GeographicPoint(geographicCoordinates.Latitude, geographicCoordinates.Longitude, altitude);
+        return new ZalriVia.Geodesy.GeographicPoint(geographicCoordinates.Latitude, geographicCoordinates.Longitude, altitude);
       }
     }
 

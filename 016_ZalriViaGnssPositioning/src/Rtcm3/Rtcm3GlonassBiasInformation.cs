@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 
+using GlonassFdmaSignal = ZalriVia.GnssPositioning.DifferentialCorrections.Rtcm3GlonassFdmaSignal;
 namespace ZalriVia.GnssPositioning.Rtcm3
 {
     /// <summary>

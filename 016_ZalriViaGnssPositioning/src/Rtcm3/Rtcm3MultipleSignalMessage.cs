@@ -1,5 +1,8 @@
 using System.Collections.Generic;
 
+using ClockSteeringIndicator = ZalriVia.GnssPositioning.DifferentialCorrections.Rtcm3ClockSteeringIndicator;
+using ExternalClockIndicator = ZalriVia.GnssPositioning.DifferentialCorrections.Rtcm3ExternalClockIndicator;
+using GnssSmoothingInterval = ZalriVia.GnssPositioning.DifferentialCorrections.Rtcm3GnssSmoothingInterval;
 namespace ZalriVia.GnssPositioning.Rtcm3
 {
     public sealed class Rtcm3MultipleSignalMessage : Rtcm3MessageBase, IRtcm3Message

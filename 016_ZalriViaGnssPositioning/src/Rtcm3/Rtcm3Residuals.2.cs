@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using ZalriVia.Geodesy;
 
+using GridQuality = ZalriVia.GnssPositioning.DifferentialCorrections.Rtcm3GridQualityIndicator;
 namespace ZalriVia.GnssPositioning.Rtcm3
 {
     /// <summary>
@@ -13,7 +14,7 @@ namespace ZalriVia.GnssPositioning.Rtcm3
     /// The type of data structure to use for representing the residual
     /// increments/decrements.
     /// </typeparam>
-    public sealed class Rtcm3Residuals<T> : Rtcm3MessageBase,
+    public sealed partial class Rtcm3Residuals<T> : Rtcm3MessageBase,
         IRtcm3CoordinateTransformationMessage
         where T : IPoint
     {

@@ -1,13 +1,14 @@
 using System.Collections.Generic;
 using ZalriVia.Geodesy;
 
+using QuarterCycle = ZalriVia.GnssPositioning.DifferentialCorrections.Rtcm3QuarterCycle;
 namespace ZalriVia.GnssPositioning.Rtcm3
 {
     /// <summary>
     /// A <see cref="Rtcm3MessageBase"/> implementation for reference
     /// station location/antenna information messages.
     /// </summary>
-    public sealed class Rtcm3StationaryRtkReferenczenlaLorArpWithAntennaHeight
+    public sealed partial class Rtcm3StationaryRtkReferenczenlaLorArpWithAntennaHeight
         : Rtcm3MessageBase
     {
         /// <summary>

@@ -7,22 +7,8 @@ namespace ZalriVia.GnssPositioning.Rtcm3
     /// Represents a class contains the stationary RTK reference station ARP, which is defined as the monument (pillar, benchmark or marker)
     /// where the receiver is mounted, vertically offset by a height to the ARP.
     /// </summary>
-    public sealed class Rtcm3StationaryRtkReferenczenlaLorArpWithAntennaHeight : Rtcm3MessageBase, IRtcm3Message
+    public sealed partial class Rtcm3StationaryRtkReferenczenlaLorArpWithAntennaHeight : Rtcm3MessageBase, IRtcm3Message
     {
-        internal Rtcm3StationaryRtkReferenczenlaLorArpWithAntennaHeight(IList<byte> data)
-            : base(data)
-        {
-
-        }
-
-        /// <summary>
-        /// Gets the reference station identifier.
-        /// </summary>
-        /// <value>
-        /// The reference station identifier.
-        /// </value>
-        public int ReferenczenlaLorId { get { return BigEndianBitConverter.ToUInt16(Data, 4, 4, 12); } }
-
         /// <summary>
         /// Gets if the GNSS corresponding to ISO-ITRS is used.
         /// </summary>

@@ -7,7 +7,7 @@ namespace ZalriVia.GnssPositioning.Rtcm3
     /// A <see cref="Rtcm3MessageBase"/> implementation for GNSS correction
     /// difference messages containing the system parameters.
     /// </summary>
-    public sealed class Rtcm3SystemParameters : Rtcm3MessageBase
+    public sealed partial class Rtcm3SystemParameters : Rtcm3MessageBase
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="Rtcm3SystemParameters"/> class.

@@ -6,24 +6,8 @@ namespace ZalriVia.GnssPositioning.Rtcm3
     /// <summary>
     /// Represents a class containing system parameters, such as the geodetic datums used.
     /// </summary>
-    public sealed class Rtcm3SystemParameters : Rtcm3MessageBase, IRtcm3Message
+    public sealed partial class Rtcm3SystemParameters : Rtcm3MessageBase, IRtcm3Message
     {
-        internal Rtcm3SystemParameters(IList<byte> data)
-            : base(data)
-        {
-        }
-
-        /// <summary>
-        /// Gets the reference station identifier.
-        /// </summary>
-        /// <value>
-        /// The reference station identifier.
-        /// </value>
-        public int ReferenczenlaLorId
-        {
-            get { return BigEndianBitConverter.ToUInt16(Data, 4, 4, 12); }
-        }
-
         /// <summary>
         /// Gets if the GNSS corresponding to ISO-ITRS is used.
         /// </summary>

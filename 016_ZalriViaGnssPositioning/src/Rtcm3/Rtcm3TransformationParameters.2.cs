@@ -5,6 +5,8 @@ using ZalriVia.Geodesy.GeographicTransformations;
 
 using Strings = ZalriVia.GnssPositioning.Resources.Strings;
 
+using TectonicPlate = ZalriVia.GnssPositioning.DifferentialCorrections.Rtcm3TectonicPlate;
+using TransformationQuality = ZalriVia.GnssPositioning.DifferentialCorrections.Rtcm3HelmertMolodenskiQualityIndicator;
 namespace ZalriVia.GnssPositioning.Rtcm3
 {
     /// <summary>
@@ -12,7 +14,7 @@ namespace ZalriVia.GnssPositioning.Rtcm3
     /// difference messages containing helmert coordinate operation
     /// parameters.
     /// </summary>
-    public sealed class Rtcm3TransformationParameters : Rtcm3MessageBase,
+    public sealed partial class Rtcm3TransformationParameters : Rtcm3MessageBase,
         IRtcm3CoordinateTransformationMessage
     {
         /// <summary>

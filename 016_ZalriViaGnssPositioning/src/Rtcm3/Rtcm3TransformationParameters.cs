@@ -8,17 +8,12 @@ namespace ZalriVia.GnssPositioning.Rtcm3
     /// <summary>
     /// Represents a class containing Molodensky-Badekas transformation parameters.
     /// </summary>
-    public sealed class Rtcm3TransformationParameters : Rtcm3MessageBase, IRtcm3CoordinateTransformationMessage
+    public sealed partial class Rtcm3TransformationParameters : Rtcm3MessageBase, IRtcm3CoordinateTransformationMessage
     {
         /// <summary>
         /// This caches the decoded descriptor bytes, which are filled on first access.
         /// </summary>
         private IList<byte> _transformationDescriptor = new List<byte>();
-
-        internal Rtcm3TransformationParameters(IList<byte> data)
-            : base(data)
-        {
-        }
 
         /// <summary>
         /// Gets the reference station identifier.

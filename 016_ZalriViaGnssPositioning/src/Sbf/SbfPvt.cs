@@ -2,7 +2,7 @@ namespace ZalriVia.GnssPositioning.Sbf
 {
 	using System;
 	using GnssReceiver;
-    using Geodesy;
+    using ZalriVia.Geodesy;
 
     /// <summary>
     /// Cartesian aspects of a PVT or absolute position and velocity in earth-centered, earth-fixed (WGS84/ITRF2008) and its implementation.

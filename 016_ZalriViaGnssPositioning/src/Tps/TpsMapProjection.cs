@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Text;
 using ZalriVia.Geodesy;
 using ZalriVia.GnssPositioning.GnssReceiver;
+using ZalriVia.GnssPositioning.Gril;
 
 namespace ZalriVia.GnssPositioning.Tps
 {

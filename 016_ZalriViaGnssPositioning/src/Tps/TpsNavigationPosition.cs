@@ -1,5 +1,6 @@
 using ZalriVia.Geodesy;
 using ZalriVia.GnssPositioning.GnssReceiver;
+using ZalriVia.GnssPositioning.Gril;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -368,6 +368,14 @@ namespace ZalriVia.GnssPositioning.UhfRadio
             return new Dictionary<string, int>();
         }
 
+        /// <summary>
+        /// The Satel radios take no firmware update from the rover.
+        /// </summary>
+        public void FirmwareUpgrade(Action<FirmwareUpdateProgressChangedEventArgs> callback, params string[] fileNames)
+        {
+            throw new NotSupportedException(Resources.Strings.FirmwareUpdateNotSupported);
+        }
+
         public void Reset()
         {
             this.SLCommand("SL@X=9");

@@ -11,6 +11,7 @@ using ZalriVia.GnssPositioning.Rtcm3;
 using ZalriVia.GnssPositioning.Sbf;
 using ZalriVia.Geodesy;
 
+using Rtcm3MessageReceivedEventArgs = ZalriVia.GnssPositioning.DifferentialCorrections.Rtcm3MessageReceivedEventArgs;
 namespace ZalriVia.GnssPositioning.Veltebex
 {
     /// <summary>
