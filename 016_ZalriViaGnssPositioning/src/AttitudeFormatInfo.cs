@@ -120,7 +120,7 @@ namespace ZalriVia.GnssPositioning {
                     t.AppendFormat(new AngleFormatInfo(Unit, Culture), "{0:" + format + "}", a.Heading);
                     // The "/s" suffix is added only when the attitude holds rates in degrees per
                     // second. The angle unit still comes from Unit, not from Rate.
-                    if (a.Rate == RateUnit.DegreePerSecond) {
+                    if (a.Rate == TimeUnit.Second) {
                         t.Append("/s");
                     }
                 }
@@ -130,7 +130,7 @@ namespace ZalriVia.GnssPositioning {
                     // below removes this space.
                     t.Append(" ϕ=");
                     t.AppendFormat(new AngleFormatInfo(Unit, Culture), "{0:" + format + "}", a.Roll);
-                    if (a.Rate == RateUnit.DegreePerSecond) {
+                    if (a.Rate == TimeUnit.Second) {
                         t.Append("/s");
                     }
                 }
@@ -138,7 +138,7 @@ namespace ZalriVia.GnssPositioning {
                 if (!float.IsNaN(a.Pitch)) {
                     t.Append(" θ=");
                     t.AppendFormat(new AngleFormatInfo(Unit, Culture), "{0:" + format + "}", a.Pitch);
-                    if (a.Rate == RateUnit.DegreePerSecond) {
+                    if (a.Rate == TimeUnit.Second) {
                         t.Append("/s");
                     }
                 }

@@ -18,7 +18,7 @@ namespace ZalriVia.GnssPositioning
         /// <returns>
         /// The corresponding <see cref="TKey"/> value.
         /// </returns>
-        public static TKey GetByValue<TKey, TValue>(this Dictionary<TKey, TValue> dictionary, TValue value)
+        public static TKey GetByValue<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TValue value)
         {
             // Linear scan that returns the first match. With duplicate values the result depends
             // on the dictionary's enumeration order.
@@ -34,6 +34,23 @@ namespace ZalriVia.GnssPositioning
             // When no value matches, default(TKey) is returned, which cannot be told apart from a
             // real key equal to the default.
             return default(TKey);
+        }
+
+        /// <summary>
+        /// Returns a copy of the dictionary whose entries are added in the order of their values,
+        /// so enumerating it lists them sorted by value.
+        /// </summary>
+        public static IDictionary<TKey, TValue> SortByValue<TKey, TValue>(this IDictionary<TKey, TValue> dictionary)
+        {
+            var entries = new List<KeyValuePair<TKey, TValue>>(dictionary);
+            entries.Sort((a, b) => Comparer<TValue>.Default.Compare(a.Value, b.Value));
+            var result = new Dictionary<TKey, TValue>();
+            foreach (var entry in entries)
+            {
+                result.Add(entry.Key, entry.Value);
+            }
+
+            return result;
         }
     }
 }

@@ -759,7 +759,7 @@ namespace ZalriVia.GnssPositioning
             this.disposed = true;
         }
 
-        private Cmr.CmrGnssObservables ParseCmrMessageType0(byte messageNumber, byte referenczenlaLorId, TimeSpan epochTime, byte versionNumber)
+        private Cmr.CmrGnssObservables? ParseCmrMessageType0(byte messageNumber, byte referenczenlaLorId, TimeSpan epochTime, byte versionNumber)
         {
             byte stationHealth = (byte)(this.buffer[5] & 0x1f);
             bool correctionDataIsComplete = ((this.buffer[8] & 0x30) >> 4) == 3;
@@ -790,7 +790,7 @@ namespace ZalriVia.GnssPositioning
             return new Cmr.CmrGnssObservables(messageNumber, referenczenlaLorId, epochTime, correctionDataIsComplete, epochTimeHalfSeconds, snrs);
         }
 
-        private Cmr.CmrReferenczenlaLorCoordinates ParseCmrMessageType1(byte referenczenlaLorId, TimeSpan epochTime)
+        private Cmr.CmrReferenczenlaLorCoordinates? ParseCmrMessageType1(byte referenczenlaLorId, TimeSpan epochTime)
         {
             if (4 + this.buffer[3] <= 28)
             {
@@ -816,7 +816,7 @@ namespace ZalriVia.GnssPositioning
             return new Cmr.CmrReferenczenlaLorCoordinates(referenczenlaLorId, hasTimeStamp, reportIsForVectorSolution, isPhaseCenter, epochTime, motionState, geocentricPoint, topocentricPoint, positionCoordinateAccuracy);
         }
 
-        private Cmr.CmrReferenczenlaLorDescription ParseCmrMessageType2(byte referenczenlaLorId, TimeSpan epochTime)
+        private Cmr.CmrReferenczenlaLorDescription? ParseCmrMessageType2(byte referenczenlaLorId, TimeSpan epochTime)
         {
             if (4 + this.buffer[3] < 35)
             {
@@ -850,7 +850,7 @@ namespace ZalriVia.GnssPositioning
             return new Cmr.CmrReferenczenlaLorDescription(referenczenlaLorId, hasTimeStamp, reportIsForVectorSolution, isPhaseCenter, epochTime, motionState, antennaType, receiverType, longStationName, longStationNameInformation);
         }
 
-        private Cmr.CmrScrollingStationInformation ParseCmrMessageTypeP()
+        private Cmr.CmrScrollingStationInformation? ParseCmrMessageTypeP()
         {
             if (this.buffer[3] < 3)
             {

@@ -497,7 +497,7 @@ public class GnssDataParser : IDisposable
 			{
 				// Throws SocketException if no connected socket comes back within the receiver's
 				// local network timeout.
-				Socket socket = NtripClient.Connect(ConnectedIPAddress, Port, GnssReceiver.Septentrio.LocalNetworkTimeout);
+				Socket socket = Ntrip.NtripClient.Connect(ConnectedIPAddress, Port, GnssReceiver.Septentrio.LocalNetworkTimeout);
 				if (socket == null || !socket.Connected)
 				{
 					throw new SocketException();

@@ -163,6 +163,8 @@ namespace ZalriVia.GnssPositioning
         Rtcm3,
 
         Cmr,
+
+        DmRtk200Ranging,
     }
 
     /// <summary>
@@ -182,6 +184,8 @@ namespace ZalriVia.GnssPositioning
         Failed,
 
         Unknown,
+
+        CompletedNothingToDo,
     }
 
     /// <summary>
@@ -339,6 +343,8 @@ namespace ZalriVia.GnssPositioning
     public enum GnssRoverComponentId
     {
         Unknown,
+
+        UnknownDevice = Unknown,
 
         [Obsolete]
         ZalriViaGnss1TC,
@@ -558,6 +564,10 @@ namespace ZalriVia.GnssPositioning
 
         [Obsolete]
         Gnss2ST,
+
+        RoverFlexpad,
+
+        RoverEr300,
 
         Simulator = 0xFF
     }

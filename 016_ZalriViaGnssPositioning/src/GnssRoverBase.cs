@@ -67,7 +67,7 @@ namespace ZalriVia.GnssPositioning
                                                                               CmrMessageReceivedCallback);
             // Incoming correction bytes from the client go through
             // DifferentialCorrectionsReceivedCallback, which feeds DifferentialCorrectionsParser.
-            NtripClient = new NtripClient(DifferentialCorrectionsReceivedCallback,
+            NtripClient = new Ntrip.NtripClient(DifferentialCorrectionsReceivedCallback,
                                           NtripClientGetPositionCallback,
                                           NtripClientNmeaSentenceSentCallback,
                                           NtripClientStatusChangedCallback);
@@ -346,7 +346,7 @@ namespace ZalriVia.GnssPositioning
             }
         }
 
-        internal NtripClient NtripClient { get; private set; }
+        internal Ntrip.NtripClient NtripClient { get; private set; }
 
         protected bool IsRtcm3MessageReceivedSubscribed
         {

@@ -6,7 +6,7 @@ namespace ZalriVia.GnssPositioning
     /// Built from a raw battery frame, from flags and a voltage, or as a simulator; the simulator
     /// reports fixed full-battery values.
     /// </summary>
-    public readonly struct GnssRoverBatteryStatus : IEquatable<GnssRoverBatteryStatus>
+    public readonly struct GnssRoverBatteryStatus : IEquatable<GnssRoverBatteryStatus>, IBatteryStatus
     {
         private readonly bool batteryFull;
 
@@ -124,6 +124,8 @@ namespace ZalriVia.GnssPositioning
         }
 
         internal byte[] Data { get; }
+
+        byte[] IBatteryStatus.Data => Data;
 
         public static bool operator ==(GnssRoverBatteryStatus left, GnssRoverBatteryStatus right)
         {

@@ -30,7 +30,10 @@ namespace ZalriVia.GnssPositioning
         /// <summary>Gets a value indicating whether the timeout has passed.</summary>
         internal bool Alarm => stopwatch.Elapsed >= Timeout;
 
-        /// <summary>Gets the time since the timer was created.</summary>
+        /// <summary>Gets the time since the timer was created or reset.</summary>
         internal TimeSpan ToTimeSpan => stopwatch.Elapsed;
+
+        /// <summary>Starts the timeout again.</summary>
+        internal void Reset() => stopwatch.Restart();
     }
 }

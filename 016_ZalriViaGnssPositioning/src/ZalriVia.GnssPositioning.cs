@@ -134,7 +134,8 @@ namespace ZalriVia.GnssPositioning {
         AlrinorLocalPositionAndGdop,
         GarminAltitude,
         GarminEstimatedErrorInformation,
-        GarminMapDatum
+        GarminMapDatum,
+        Text
     }
 
     public enum NtripClientProtocol {
@@ -155,7 +156,9 @@ namespace ZalriVia.GnssPositioning {
         DelayedReconnect,
         Reconnecting,
         AuthenticationError,
-        UnknownMountpoint
+        UnknownMountpoint,
+        Unconnected = Stopped,
+        Disconnected = Stopped
     }
 
     public enum NtripPositionInterval {

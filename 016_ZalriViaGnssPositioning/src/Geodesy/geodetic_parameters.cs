@@ -48,7 +48,15 @@ namespace ZalriVia.GnssPositioning.Geodesy
         /// <summary>
         /// Unknown reference ellipsoid.
         /// </summary>
-        Unknown
+        Unknown,
+
+        /// <summary>
+        /// The names the TPS messages use for the same ellipsoids.
+        /// </summary>
+        NotSet = Unknown,
+        WGS84 = Wgs84,
+        WGS72 = Wgs72,
+        UserDefined = Custom
     }
 
     /// <summary>

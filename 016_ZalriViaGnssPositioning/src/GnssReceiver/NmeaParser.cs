@@ -549,6 +549,22 @@ namespace ZalriVia.GnssPositioning.GnssReceiver
             return coordinateOperationMethod;
         }
 
+        /// <summary>
+        /// The field is a UTC time of day, "hhmmss.sss": "083015.250" gives 08:30:15.250 on the
+        /// first day of the calendar. An empty or malformed field gives DateTime.MinValue.
+        /// </summary>
+        internal static DateTime ParseTime(string field)
+        {
+            if (!DateTime.TryParseExact(field, "HHmmss.FFF", CultureInfo.InvariantCulture,
+                    DateTimeStyles.NoCurrentDateDefault | DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal,
+                    out var time))
+            {
+                return DateTime.MinValue;
+            }
+
+            return time;
+        }
+
         internal static DatumCode ParseDatumCode(string field)
         {
             if (!DatumCodes.TryGetValue(field, out var datumCode))

@@ -14,7 +14,7 @@ namespace ZalriVia.GnssPositioning.GnssReceiver
 	//-------------------------------------------------------------------------
 	// :: The Selvatro GNSS parts, including tps and serial port communication
 	//-------------------------------------------------------------------------
-	internal sealed class Selvatro : IGnssReceiver
+	internal sealed class Selvatro : IGnssReceiver, IDisposable
 	{
 		/// <summary>
 		/// Set commands count as accepted only when the reply is exactly this long, that is, a

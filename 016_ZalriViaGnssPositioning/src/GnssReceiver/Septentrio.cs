@@ -3925,7 +3925,7 @@ namespace ZalriVia.GnssPositioning.GnssReceiver
         /// </summary>
         internal GnssRoverInitializeError Initialize(string hostName, int port)
         {
-            Socket socket = NtripClient.Connect(hostName, port, localNetworkTimeout);
+            Socket socket = Ntrip.NtripClient.Connect(hostName, port, localNetworkTimeout);
             if (socket == null || !socket.Connected)
             {
                 return GnssRoverInitializeError.NoConnection;

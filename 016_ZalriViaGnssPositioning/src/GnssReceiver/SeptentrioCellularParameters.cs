@@ -8,7 +8,7 @@ namespace ZalriVia.GnssPositioning.GnssReceiver;
 /// </summary>
 internal readonly struct SeptentrioCellularParameters
 {
-    internal SeptentrioCellularParameters(bool power, bool connect, CellularInternetParameters? accessPointName, SeptentrioCellularStandard[] standards)
+    internal SeptentrioCellularParameters(bool power, bool connect, CellularInternetParameters accessPointName, SeptentrioCellularStandard[] standards)
     {
         Power = power;
         Connect = connect;
@@ -20,7 +20,7 @@ internal readonly struct SeptentrioCellularParameters
 
     public bool Connect { get; }
 
-    public CellularInternetParameters? AccessPointName { get; }
+    public CellularInternetParameters AccessPointName { get; }
 
     public SeptentrioCellularStandard[] Standards { get; }
 }

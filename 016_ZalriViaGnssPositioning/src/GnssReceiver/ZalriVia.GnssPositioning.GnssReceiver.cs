@@ -199,6 +199,7 @@ namespace ZalriVia.GnssPositioning.GnssReceiver {
         Firmware251,
         Firmware330,
         Firmware340,
+        Firmware341,
         Firmware401,
         Firmware413,
         Firmware414,
@@ -207,7 +208,8 @@ namespace ZalriVia.GnssPositioning.GnssReceiver {
         Firmware442,
         Firmware443,
         Firmware471,
-        Firmware480
+        Firmware480,
+        Firmware4101
     }
 
     /// <summary>
@@ -238,7 +240,10 @@ namespace ZalriVia.GnssPositioning.GnssReceiver {
         Firmware46B6,
         Firmware47,
         Firmware47P3,
-        Firmware47P6
+        Firmware47P6,
+        __4_0_Aug_03_2012 = Firmware40,
+        __4_1_May_31_2013 = Firmware41,
+        __4_6_Mar_17_2015_b6 = Firmware46B6
     }
 
     internal delegate void SelvatroLoaderProgressUpdateCallbackDelegate(Single progress);

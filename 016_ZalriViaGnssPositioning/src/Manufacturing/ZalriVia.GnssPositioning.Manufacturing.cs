@@ -8,12 +8,15 @@ namespace ZalriVia.GnssPositioning.Manufacturing {
     /// </summary>
     public enum ClearNvramMode {
         PreserveAlmanac,
-        ClearAlmanac
+        ClearAlmanac,
+        ClearAll
     }
 
     public enum ComputerVoltage {
         Unknown,
         Voltage12,
-        Voltage24
+        Voltage24,
+        FiveVolt = Voltage12,
+        Boost = Voltage24
     }
 }

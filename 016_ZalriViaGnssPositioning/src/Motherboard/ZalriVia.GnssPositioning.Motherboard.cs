@@ -19,6 +19,7 @@ namespace ZalriVia.GnssPositioning.Motherboard {
         GnssRover0 = 67339377,
         GnssRover1 = 67339378,
         GnssRover2 = 67339379,
+        DefaultId = 67330049,
     }
 
     /// <summary>
@@ -76,7 +77,11 @@ namespace ZalriVia.GnssPositioning.Motherboard {
         High4 = 0x1000,
         High5 = 0x2000,
         High6 = 0x4000,
-        High7 = 0x8000
+        High7 = 0x8000,
+        ResetDownHpUpRun = Low1 | Low3,
+        ResetDownHpDownRun = Low1 | Low3 | High0,
+        ResetDownHpDownBootloader = Low1 | High0,
+        ResetDownHpUpBootloader = Low0 | Low1 | High0
     }
 
     /// <summary>
@@ -84,6 +89,7 @@ namespace ZalriVia.GnssPositioning.Motherboard {
     /// </summary>
     internal enum FtdiStatus: int {
         OK,
+        Ok = OK,
         InvalidHandle,
         DeviceNotFound,
         DeviceNotOpened,

@@ -118,10 +118,10 @@ namespace ZalriVia.GnssPositioning.Nmea
                     case AlrinorPositionFormat.LocalGeodetic:
                     {
                         // Latitude
-                        string field = nmeaFields[offset].TrimStart('+', '-');
+                        string @field = nmeaFields[offset].TrimStart('+', '-');
                         // In the geodetic case a malformed latitude or longitude returns null,
                         // while the other formats give NaN coordinates.
-                        if (field.Length < 2)
+                        if (@field.Length < 2)
                             return null;
                         // The sign is read from the untrimmed field because TrimStart has already
                         // removed it from field. The length check must run first so an empty field
@@ -129,10 +129,10 @@ namespace ZalriVia.GnssPositioning.Nmea
                         bool negative = nmeaFields[offset][0] == '-';
                         // NumberStyles.None accepts only digits, so a sign or space inside the
                         // degree part makes the whole position null.
-                        if (!byte.TryParse(field.Substring(0, 2), NumberStyles.None, CultureInfo.InvariantCulture,
+                        if (!byte.TryParse(@field.Substring(0, 2), NumberStyles.None, CultureInfo.InvariantCulture,
                             out byte degree))
                             return null;
-                        if (!double.TryParse(field.Remove(0, 2), NumberStyles.Float, CultureInfo.InvariantCulture,
+                        if (!double.TryParse(@field.Remove(0, 2), NumberStyles.Float, CultureInfo.InvariantCulture,
                             out double minute))
                             return null;
                         // Latitude is ddmm.mmm. For example, "4730.5000" gives 47 + 30.5 / 60 =
@@ -140,14 +140,14 @@ namespace ZalriVia.GnssPositioning.Nmea
                         double latitude = (degree + minute / 60d) * (negative ? -1 : 1);
 
                         // Longitude
-                        field = nmeaFields[offset + 1].TrimStart('+', '-');
-                        if (field.Length < 3)
+                        @field = nmeaFields[offset + 1].TrimStart('+', '-');
+                        if (@field.Length < 3)
                             return null;
                         negative = nmeaFields[offset + 1][0] == '-';
-                        if (!byte.TryParse(field.Substring(0, 3), NumberStyles.None, CultureInfo.InvariantCulture,
+                        if (!byte.TryParse(@field.Substring(0, 3), NumberStyles.None, CultureInfo.InvariantCulture,
                             out degree))
                             return null;
-                        if (!double.TryParse(field.Remove(0, 3), NumberStyles.Float, CultureInfo.InvariantCulture,
+                        if (!double.TryParse(@field.Remove(0, 3), NumberStyles.Float, CultureInfo.InvariantCulture,
                             out minute))
                             return null;
                         // Longitude is dddmm.mmm. For example, "00815.2500" gives 8 + 15.25 / 60 =

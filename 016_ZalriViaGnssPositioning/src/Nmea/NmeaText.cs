@@ -23,7 +23,7 @@ namespace ZalriVia.GnssPositioning.Nmea
             // throws, so no instance with a different field count is ever returned.
             if (this.nmeaFields.Length != 6)
             {
-                throw new NmeaException("NMEA TXT format error.", NmeaParser.Sentence(sentence));
+                throw new NmeaException("NMEA TXT format error.", NmeaParser.GetSentence(sentence));
             }
         }
 
@@ -125,7 +125,7 @@ namespace ZalriVia.GnssPositioning.Nmea
         /// <value>The sentence data.</value>
         public string Sentence
         {
-            get { return NmeaParser.Sentence(this.nmeaFields); }
+            get { return NmeaParser.GetSentence(this.nmeaFields); }
         }
 
         /// <summary>Gets a talker identifier.</summary>

@@ -388,7 +388,7 @@ namespace ZalriVia.GnssPositioning.Rtcm3
                         var index = (int)(1140 + (i * 7));
                         var i1 = index >> 3;
                         var i2 = index % 8;
-                        var value = BigEndianBitConverter.ToByte(Data, i1, i2, 7);
+                        var value = BigEndianBitConverter.ToByte(Data, i1, (byte)i2, 7);
                         _transformationDescriptor.Add(value);
                     }
                 }

@@ -45,7 +45,7 @@ namespace ZalriVia.GnssPositioning.Sbf{
 			// invalid.
 			get{
 				foreach( var position in this.AuxiliaryAntennaPositions ){
-					if( position.Error != AuxAntError.NoError )
+					if( position.Error != AttitudeError.None )
 						return false;
 				}
 				return true;

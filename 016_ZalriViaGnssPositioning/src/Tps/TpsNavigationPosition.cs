@@ -1,6 +1,7 @@
 using ZalriVia.Geodesy;
 using ZalriVia.GnssPositioning.GnssReceiver;
 using ZalriVia.GnssPositioning.Gril;
+using ReferenceEllipsoid = ZalriVia.GnssPositioning.Geodesy.ReferenceEllipsoid;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

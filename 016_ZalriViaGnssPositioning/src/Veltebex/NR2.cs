@@ -1268,7 +1268,7 @@ namespace ZalriVia.GnssPositioning.Veltebex
                         {
                             case NR2Connection.Wifi:
                                 {
-                                    Socket socket = NtripClient.Connect(this.host, DataOutputPort, Septentrio.LocalNetworkTimeout);
+                                    Socket socket = Ntrip.NtripClient.Connect(this.host, DataOutputPort, Septentrio.LocalNetworkTimeout);
                                     // Connect may return null or an unconnected socket. Both are
                                     // reported as SetupError rather than handed to the parser.
                                     if (socket == null || !socket.Connected)
@@ -1280,7 +1280,7 @@ namespace ZalriVia.GnssPositioning.Veltebex
                                 }
                             case NR2Connection.Ethernet:
                                 {
-                                    Socket socket2 = NtripClient.Connect(this.host, DataOutputPort, Septentrio.LocalNetworkTimeout);
+                                    Socket socket2 = Ntrip.NtripClient.Connect(this.host, DataOutputPort, Septentrio.LocalNetworkTimeout);
                                     if (socket2 == null || !socket2.Connected)
                                     {
                                         throw new NR2Exception(NR2Error.SetupError);
