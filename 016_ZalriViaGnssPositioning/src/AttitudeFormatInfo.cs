@@ -13,14 +13,14 @@ namespace ZalriVia.GnssPositioning {
         /// <summary>
         /// Initialise a new instance of AttitudeFormatInfo class with a number of decimal degrees
         /// </summary>
-        public AttitudeFormatInfo() : this(AngleUnit.DecimalDegree, GeographicAxis.None, CultureInfo.CurrentCulture) {
+        public AttitudeFormatInfo() : this(AngleUnit.Degree, GeographicAxis.None, CultureInfo.CurrentCulture) {
         }
 
         /// <summary>
         /// Initialise a new instance of AttitudeFormatInfo class with a number of decimal degrees by its culture
         /// </summary>
         /// <param name="culture">Culture of numbers to represent</param>
-        public AttitudeFormatInfo(CultureInfo culture) : this(AngleUnit.DecimalDegree, GeographicAxis.None, culture) {
+        public AttitudeFormatInfo(CultureInfo culture) : this(AngleUnit.Degree, GeographicAxis.None, culture) {
         }
 
         /// <summary>
@@ -34,7 +34,7 @@ namespace ZalriVia.GnssPositioning {
         /// Initialise a new instance of AttitudeFormatInfo class with number of decimal degree by its geographic axis
         /// </summary>
         /// <param name="axis">Axis to represent</param>
-        public AttitudeFormatInfo(GeographicAxis axis) : this(AngleUnit.DecimalDegree, axis, CultureInfo.CurrentCulture) {
+        public AttitudeFormatInfo(GeographicAxis axis) : this(AngleUnit.Degree, axis, CultureInfo.CurrentCulture) {
         }
 
         /// <summary>
@@ -42,7 +42,7 @@ namespace ZalriVia.GnssPositioning {
         /// </summary>
         /// <param name="axis">Axis to represent</param>
         /// <param name="culture">Culture of numbers to represent</param>
-        public AttitudeFormatInfo(GeographicAxis axis, CultureInfo culture) : this(AngleUnit.DecimalDegree, axis, culture) {
+        public AttitudeFormatInfo(GeographicAxis axis, CultureInfo culture) : this(AngleUnit.Degree, axis, culture) {
         }
 
         /// <summary>

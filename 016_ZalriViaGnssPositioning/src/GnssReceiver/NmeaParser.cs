@@ -83,17 +83,17 @@ namespace ZalriVia.GnssPositioning.GnssReceiver
         private static readonly IDictionary<string, CoordinateOperationMethod> MapProjections =
             new Dictionary<string, CoordinateOperationMethod>()
             {
-                { "UTM", CoordinateOperationMethod.TransverseMercatorZoneExtension },
+                { "UTM", CoordinateOperationMethod.TransverseMercatorZonedGridSystem },
                 { "TM", CoordinateOperationMethod.TransverseMercator },
                 { "TMS", CoordinateOperationMethod.TransverseMercatorSouthOrientated },
                 { "LCC1SP", CoordinateOperationMethod.LambertConicConformal1SP },
                 { "LCC2SP", CoordinateOperationMethod.LambertConicConformal2SP },
                 { "LCC2W", CoordinateOperationMethod.LambertConicConformalWestOrientated },
                 { "CS", CoordinateOperationMethod.CassiniSoldner },
-                { "OM", CoordinateOperationMethod.ObliqueMercator },
+                { "OM", CoordinateOperationMethod.HotineObliqueMercatorA },
                 { "OS", CoordinateOperationMethod.ObliqueStereographic },
-                { "MC", CoordinateOperationMethod.Mercator1SP },
-                { "PS", CoordinateOperationMethod.PolarStereographic },
+                { "MC", CoordinateOperationMethod.MercatorA },
+                { "PS", CoordinateOperationMethod.PolarStereographicA },
                 { "DS", CoordinateOperationMethod.ObliqueStereographic }
             };
         private static readonly IDictionary<string, DatumCode> DatumCodes =
@@ -378,7 +378,7 @@ namespace ZalriVia.GnssPositioning.GnssReceiver
                         break;
                 }
 
-                return new GeographicPoint(latitude, longitude, AngleUnit.DecimalDegrees);
+                return new GeographicPoint(latitude, longitude, AngleUnit.Degree);
             }
             catch (FormatException)
             {

@@ -1833,9 +1833,9 @@ namespace ZalriVia.GnssPositioning.GnssReceiver
             command += Length.FromMeter(parameters.Constant.Parameters[0].Value, LengthUnit.Millimeter).ToString("F2", CultureInfo.InvariantCulture) + ",";    // X translation
             command += Length.FromMeter(parameters.Constant.Parameters[1].Value, LengthUnit.Millimeter).ToString("F2", CultureInfo.InvariantCulture) + ",";    // Y translation
             command += Length.FromMeter(parameters.Constant.Parameters[2].Value, LengthUnit.Millimeter).ToString("F2", CultureInfo.InvariantCulture) + ",";    // Z translation
-            command += Angle.FromRadian(parameters.Constant.Parameters[3].Value, AngleUnit.Milliarcsecond).ToString("F4", CultureInfo.InvariantCulture) + ",";      // X rotation
-            command += Angle.FromRadian(parameters.Constant.Parameters[4].Value, AngleUnit.Milliarcsecond).ToString("F4", CultureInfo.InvariantCulture) + ",";      // Y rotation
-            command += Angle.FromRadian(parameters.Constant.Parameters[5].Value, AngleUnit.Milliarcsecond).ToString("F4", CultureInfo.InvariantCulture) + ",";      // Z rotation
+            command += Angle.FromRadian(parameters.Constant.Parameters[3].Value, AngleUnit.MilliarcSecond).ToString("F4", CultureInfo.InvariantCulture) + ",";      // X rotation
+            command += Angle.FromRadian(parameters.Constant.Parameters[4].Value, AngleUnit.MilliarcSecond).ToString("F4", CultureInfo.InvariantCulture) + ",";      // Y rotation
+            command += Angle.FromRadian(parameters.Constant.Parameters[5].Value, AngleUnit.MilliarcSecond).ToString("F4", CultureInfo.InvariantCulture) + ",";      // Z rotation
             command += ScaleFactor.FromUnity(parameters.Constant.Parameters[6].Value, ScaleFactorUnit.PartsPerBillion).ToString("F5", CultureInfo.InvariantCulture); // Scale
             if (!ReplyOK(Command(command)))
             {
@@ -1847,9 +1847,9 @@ namespace ZalriVia.GnssPositioning.GnssReceiver
             command += Length.FromMeter(parameters.Velocity.Parameters[0].Value, LengthUnit.Millimeter).ToString("F2", CultureInfo.InvariantCulture) + ",";    // X translation
             command += Length.FromMeter(parameters.Velocity.Parameters[1].Value, LengthUnit.Millimeter).ToString("F2", CultureInfo.InvariantCulture) + ",";    // Y translation
             command += Length.FromMeter(parameters.Velocity.Parameters[2].Value, LengthUnit.Millimeter).ToString("F2", CultureInfo.InvariantCulture) + ",";    // Z translation
-            command += Angle.FromRadian(parameters.Velocity.Parameters[3].Value, AngleUnit.Milliarcsecond).ToString("F4", CultureInfo.InvariantCulture) + ",";      // X rotation
-            command += Angle.FromRadian(parameters.Velocity.Parameters[4].Value, AngleUnit.Milliarcsecond).ToString("F4", CultureInfo.InvariantCulture) + ",";      // Y rotation
-            command += Angle.FromRadian(parameters.Velocity.Parameters[5].Value, AngleUnit.Milliarcsecond).ToString("F4", CultureInfo.InvariantCulture) + ",";      // Z rotation
+            command += Angle.FromRadian(parameters.Velocity.Parameters[3].Value, AngleUnit.MilliarcSecond).ToString("F4", CultureInfo.InvariantCulture) + ",";      // X rotation
+            command += Angle.FromRadian(parameters.Velocity.Parameters[4].Value, AngleUnit.MilliarcSecond).ToString("F4", CultureInfo.InvariantCulture) + ",";      // Y rotation
+            command += Angle.FromRadian(parameters.Velocity.Parameters[5].Value, AngleUnit.MilliarcSecond).ToString("F4", CultureInfo.InvariantCulture) + ",";      // Z rotation
             command += ScaleFactor.FromUnity(parameters.Velocity.Parameters[6].Value, ScaleFactorUnit.PartsPerBillion).ToString("F5", CultureInfo.InvariantCulture) + ","; // Scale
             command += parameters.Epoch.ToString("F2", CultureInfo.InvariantCulture);
             if (!ReplyOK(Command(command)))

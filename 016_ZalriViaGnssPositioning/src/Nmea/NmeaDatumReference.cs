@@ -96,7 +96,7 @@ namespace ZalriVia.GnssPositioning.Nmea
 
 					// Offsets are in arc minutes and metres, e.g. "0.12,S" becomes -0.12 arc
 					// minutes, not degrees.
-					return new GeographicPoint(lat, lon, alt, AngleUnit.ArcMinute, LengthUnit.Metre);
+					return new GeographicPoint(lat, lon, alt, AngleUnit.ArcMinute, LengthUnit.Meter);
 				}
 
 				return null;

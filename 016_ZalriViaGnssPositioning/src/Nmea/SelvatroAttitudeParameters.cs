@@ -58,7 +58,7 @@ namespace ZalriVia.GnssPositioning.Nmea
 				}
 
 				// Roll is never carried by this sentence, so it is always NaN.
-				return new Attitude(heading, float.NaN, pitch, AngleUnit.Degrees);
+				return new Attitude(heading, float.NaN, pitch, AngleUnit.Degree);
 			}
 		}
 
@@ -82,7 +82,7 @@ namespace ZalriVia.GnssPositioning.Nmea
 						break;
 				}
 				
-				return new Attitude(rmsHeading, float.NaN, rmsPitch, AngleUnit.Degrees);
+				return new Attitude(rmsHeading, float.NaN, rmsPitch, AngleUnit.Degree);
 			}
 		}
 

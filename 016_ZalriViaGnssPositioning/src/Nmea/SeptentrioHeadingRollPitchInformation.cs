@@ -63,7 +63,7 @@ namespace ZalriVia.GnssPositioning.Nmea
 				if(!float.TryParse(nmeaFields[6], NumberStyles.Float, CultureInfo.InvariantCulture, out roll))
 					roll = float.NaN;
 
-				return new Attitude(azimuth, pitch, roll, AngleUnit.DecimalDegrees);
+				return new Attitude(azimuth, pitch, roll, AngleUnit.Degree);
 			}
 		}
 
@@ -84,7 +84,7 @@ namespace ZalriVia.GnssPositioning.Nmea
 				if(!float.TryParse(nmeaFields[9], NumberStyles.Float, CultureInfo.InvariantCulture, out rollStdDev))
 					rollStdDev = float.NaN;
 
-				return new Attitude(azimuthStdDev, pitchStdDev, rollStdDev, AngleUnit.DecimalDegrees);
+				return new Attitude(azimuthStdDev, pitchStdDev, rollStdDev, AngleUnit.Degree);
 			}
 		}
 

@@ -82,7 +82,7 @@ namespace ZalriVia.GnssPositioning.Nmea
 
 				// Tilt is passed as pitch; the constructor takes heading, roll, pitch in that
 				// order.
-				return new Attitude(heading, roll, pitch, AngleUnit.Degrees);
+				return new Attitude(heading, roll, pitch, AngleUnit.Degree);
 			}
 		}
 

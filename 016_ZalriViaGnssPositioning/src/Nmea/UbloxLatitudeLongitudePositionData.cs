@@ -75,7 +75,7 @@ namespace ZalriVia.GnssPositioning.Nmea
 				double height = float.TryParse(nmeaFields[7], NumberStyles.Float, 
 					CultureInfo.InvariantCulture, out float parsedHeight) ? parsedHeight : double.NaN;
 				return new GeographicPoint(position.Latitude, position.Longitude, height,
-					AngleUnit.Radians, LengthUnit.Meters);
+					AngleUnit.Radian, LengthUnit.Meter);
 			}
 		}
 

@@ -155,7 +155,7 @@ namespace ZalriVia.GnssPositioning.Ntrip
 
         public static NtripSourcetable SortByDistance(NtripSourcetable sourcetable, GeographicPoint position)
         {
-            return SortByDistance(sourcetable, position, ReferenceEllipsoid.Grs80);
+            return SortByDistance(sourcetable, position, ReferenceEllipsoid.Grs1980);
         }
 
         public static NtripSourcetable SortByDistance(NtripSourcetable sourcetable, GeographicPoint position, ReferenceEllipsoid referenceEllipsoid)

@@ -45,18 +45,18 @@ namespace ZalriVia.GnssPositioning.Rtcm3
                         {
                             case 1027:
                                 return Rectified
-                                    ? CoordinateOperationMethod.HotineObliqueMercatorVariantB
-                                    : CoordinateOperationMethod.HotineObliqueMercatorVariantA;
+                                    ? CoordinateOperationMethod.HotineObliqueMercatorB
+                                    : CoordinateOperationMethod.HotineObliqueMercatorA;
                         }
                         break;
                     case 0x08:
                         return CoordinateOperationMethod.ObliqueStereographic;
                     case 0x09:
-                        return CoordinateOperationMethod.MercatorVariantA;
+                        return CoordinateOperationMethod.MercatorA;
                     case 0x0A:
-                        return CoordinateOperationMethod.PolarStereographicVariantA;
+                        return CoordinateOperationMethod.PolarStereographicA;
                 }
-                return CoordinateOperationMethod.Unspecified;
+                return CoordinateOperationMethod.Unknown;
             }
         }
 
@@ -108,7 +108,7 @@ namespace ZalriVia.GnssPositioning.Rtcm3
 
                 switch (Method)
                 {
-                    case CoordinateOperationMethod.HotineObliqueMercatorVariantA:
+                    case CoordinateOperationMethod.HotineObliqueMercatorA:
                         // Angles use 1.1e-8 degrees per unit. The second angle adds the signed
                         // rectification offset to the azimuth as a double, so 26-bit negatives
                         // subtract.
@@ -120,7 +120,7 @@ namespace ZalriVia.GnssPositioning.Rtcm3
                             (ScaleFactor)((scaleFactor * 0.00000000001) + 0.9930), new TopocentricPoint(easting, northing,
                                 LengthUnit.Millimeter),
                             string.Empty);
-                    case CoordinateOperationMethod.HotineObliqueMercatorVariantB:
+                    case CoordinateOperationMethod.HotineObliqueMercatorB:
                         return new HotineObliqueMercatorBProjectionParameters(
                             new GeographicPoint(latitude * 0.000000011, longitude * 0.000000011,
                                 AngleUnit.Degree),
@@ -188,14 +188,14 @@ namespace ZalriVia.GnssPositioning.Rtcm3
                                 northing,
                                 LengthUnit.Millimeter),
                             string.Empty);
-                    case CoordinateOperationMethod.MercatorVariantA:
+                    case CoordinateOperationMethod.MercatorA:
                         return new MercatorAProjectionParameters(
                             new GeographicPoint(latitude * 0.000000011, longitude * 0.000000011,
                                 AngleUnit.Degree),
                             (ScaleFactor)((scaleFactor * 0.00000000001) + 0.9930), new TopocentricPoint(easting, northing,
                                 LengthUnit.Millimeter),
                             string.Empty);
-                    case CoordinateOperationMethod.PolarStereographicVariantA:
+                    case CoordinateOperationMethod.PolarStereographicA:
                         return new PolarStereographicAProjectionParameters(
                             new GeographicPoint(latitude * 0.000000011, longitude * 0.000000011,
                                 AngleUnit.Degree),

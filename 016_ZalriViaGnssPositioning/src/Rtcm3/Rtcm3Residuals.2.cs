@@ -296,7 +296,7 @@ namespace ZalriVia.GnssPositioning.Rtcm3
                     case 1:
                         return GridInterpolationMethod.NonlinearBilinear;
                     case 2:
-                        return GridInterpolationMethod.BiCubicSpline;
+                        return GridInterpolationMethod.BicubicSpline;
                     default:
                         return default(GridInterpolationMethod);
                 }
@@ -336,7 +336,7 @@ namespace ZalriVia.GnssPositioning.Rtcm3
                     case 1:
                         return GridInterpolationMethod.NonlinearBilinear;
                     case 2:
-                        return GridInterpolationMethod.BiCubicSpline;
+                        return GridInterpolationMethod.BicubicSpline;
                     default:
                         return default(GridInterpolationMethod);
                 }

@@ -257,9 +257,9 @@ namespace ZalriVia.GnssPositioning.Rtcm3
                         {
                             case 0:
                             case 1:
-                                return CoordinateOperationMethod.CoordinateFrameRotationGeog3d;
+                                return CoordinateOperationMethod.CoordinateFrameRotationGeographic3D;
                             case 2:
-                                return CoordinateOperationMethod.CoordinateFrameRotationGeog2d;
+                                return CoordinateOperationMethod.CoordinateFrameRotationGeographic2D;
                         }
 
                         break;
@@ -269,9 +269,9 @@ namespace ZalriVia.GnssPositioning.Rtcm3
                         {
                             case 0:
                             case 1:
-                                return CoordinateOperationMethod.HelmertApproximationGeog3d;
+                                return CoordinateOperationMethod.HelmertTransformationCoordinateFrameRotationGeographic3D;
                             case 2:
-                                return CoordinateOperationMethod.HelmertApproximationGeog2d;
+                                return CoordinateOperationMethod.HelmertTransformationCoordinateFrameRotationGeographic2D;
                         }
 
                         break;
@@ -283,7 +283,7 @@ namespace ZalriVia.GnssPositioning.Rtcm3
                             case 1:
                                 return CoordinateOperationMethod.AbridgedMolodensky;
                             case 2:
-                                return CoordinateOperationMethod.AbridgedMolodenskyGeog2d;
+                                return CoordinateOperationMethod.AbridgedMolodensky2D;
                         }
 
                         break;
@@ -293,9 +293,9 @@ namespace ZalriVia.GnssPositioning.Rtcm3
                         {
                             case 0:
                             case 1:
-                                return CoordinateOperationMethod.MolodenskyBadekasGeog3d;
+                                return CoordinateOperationMethod.MolodenskyBadekasCoordinateFrameRotationGeographic3D;
                             case 2:
-                                return CoordinateOperationMethod.MolodenskyBadekas;
+                                return CoordinateOperationMethod.MolodenskyBadekasCoordinateFrameRotationGeographic2D;
                         }
 
                         break;
@@ -393,7 +393,7 @@ namespace ZalriVia.GnssPositioning.Rtcm3
                 // rotations and scale are never read for them.
                 switch (Method)
                 {
-                    case CoordinateOperationMethod.AbridgedMolodenskyGeog2d:
+                    case CoordinateOperationMethod.AbridgedMolodensky2D:
                     case CoordinateOperationMethod.AbridgedMolodensky:
                         // The ellipsoid differences come from decoding both full ellipsoids again,
                         // including their names.

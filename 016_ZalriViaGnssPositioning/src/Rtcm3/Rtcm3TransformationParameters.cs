@@ -134,7 +134,7 @@ namespace ZalriVia.GnssPositioning.Rtcm3
 
                 // The sign is flipped so the rotation follows the convention stated in this
                 // property's documentation.
-                return new Angle(-x, AngleUnit.Milliarcsecond);
+                return new Angle(-x, AngleUnit.MilliarcSecond);
             }
         }
 
@@ -155,7 +155,7 @@ namespace ZalriVia.GnssPositioning.Rtcm3
                     y = 0;
                 }
 
-                return new Angle(-y, AngleUnit.Milliarcsecond);
+                return new Angle(-y, AngleUnit.MilliarcSecond);
             }
         }
 
@@ -176,7 +176,7 @@ namespace ZalriVia.GnssPositioning.Rtcm3
                     z = 0;
                 }
 
-                return new Angle(-z, AngleUnit.Milliarcsecond);
+                return new Angle(-z, AngleUnit.MilliarcSecond);
             }
         }
 
@@ -188,7 +188,7 @@ namespace ZalriVia.GnssPositioning.Rtcm3
         /// </value>
         public AngleUnit RotationAngleUnits
         {
-            get { return MessageNumber == 1021 ? AngleUnit.Milliarcsecond : AngleUnit.HundredthMicroarcsecond; }
+            get { return MessageNumber == 1021 ? AngleUnit.MilliarcSecond : AngleUnit.HundredthMicroarcsecond; }
         }
 
         /// <summary>

@@ -43,7 +43,7 @@ namespace ZalriVia.GnssPositioning.Sbf{
 			// degrees.
 			get{
 				if( this.NotRequested ){
-					return new Attitude( Single.NaN, Single.NaN, Single.NaN, AngleUnit.Radians );
+					return new Attitude( Single.NaN, Single.NaN, Single.NaN, AngleUnit.Radian );
 				} else{
 					var heading = Single.NaN;
 					var pitch = Single.NaN;
@@ -56,7 +56,7 @@ namespace ZalriVia.GnssPositioning.Sbf{
 					}
 					if( this.Mode == AttitudeMode.HeadingPitchRollFix || this.Mode == AttitudeMode.HeadingPitchRollFloat )
 						roll = BitConverter.ToSingle( this.Data, 28 );
-					return new Attitude( heading, pitch, roll, AngleUnit.Degrees );
+					return new Attitude( heading, pitch, roll, AngleUnit.Degree );
 				}
 			}
 		}
@@ -69,7 +69,7 @@ namespace ZalriVia.GnssPositioning.Sbf{
 			// at 40, pitch at 32, roll at 36.
 			get{
 				if( this.NotRequested ){
-					return new Attitude( Single.NaN, Single.NaN, Single.NaN, AngleUnit.Radians );
+					return new Attitude( Single.NaN, Single.NaN, Single.NaN, AngleUnit.Radian );
 				} else{
 					var headingDot = Single.NaN;
 					var pitchDot = Single.NaN;
@@ -80,7 +80,7 @@ namespace ZalriVia.GnssPositioning.Sbf{
 					}
 					if( this.Mode == AttitudeMode.HeadingPitchRollFix || this.Mode == AttitudeMode.HeadingPitchRollFloat )
 						rollDort = BitConverter.ToSingle( this.Data, 36 );
-					return new Attitude( headingDot, pitchDot, rollDort, AngleUnit.Degrees, TimeUnit.Second );
+					return new Attitude( headingDot, pitchDot, rollDort, AngleUnit.Degree, TimeUnit.Second );
 				}
 			}
 		}

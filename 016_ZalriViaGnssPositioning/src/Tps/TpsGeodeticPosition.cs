@@ -43,7 +43,7 @@ namespace ZalriVia.GnssPositioning.Tps
             get
             {
                 // The stored value is taken as metres.
-                return new Length(System.BitConverter.ToSingle(this.message, 29), LengthUnit.Metre);
+                return new Length(System.BitConverter.ToSingle(this.message, 29), LengthUnit.Meter);
             }
         }
 

@@ -174,7 +174,7 @@ namespace ZalriVia.GnssPositioning.Tps
                 {
                     // A point at the origin stands for any invalid position, so it cannot be told
                     // apart from real zero coordinates.
-                    return new TopocentricPoint(0, 0, 0, LengthUnit.Metre);
+                    return new TopocentricPoint(0, 0, 0, LengthUnit.Meter);
                 }
 
                 // parse the coordinates
@@ -191,7 +191,7 @@ namespace ZalriVia.GnssPositioning.Tps
                 {
                 }
 
-                return new TopocentricPoint(0, 0, 0, LengthUnit.Metre);
+                return new TopocentricPoint(0, 0, 0, LengthUnit.Meter);
             }
         }
 

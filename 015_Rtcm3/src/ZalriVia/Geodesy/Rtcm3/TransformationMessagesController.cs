@@ -8,6 +8,8 @@ using System.Xml;
 using ZalriVia.GnssPositioning;
 using ZalriVia.GnssPositioning.Rtcm3;
 
+using Rtcm3MessageReceivedEventArgs = ZalriVia.GnssPositioning.DifferentialCorrections.Rtcm3MessageReceivedEventArgs;
+
 namespace ZalriVia.Geodesy.Rtcm3
 {
 	/// <summary>
