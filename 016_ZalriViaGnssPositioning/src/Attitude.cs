@@ -17,7 +17,7 @@ namespace ZalriVia.GnssPositioning
 		/// <param name="roll">The tilt around the heading.</param>
 		/// <param name="pitch">The vertical tilt.</param>
 		/// <param name="unit">The unit of the angles.</param>
-		public Attitude(float heading, float roll, float pitch, AngleUnit unit) : this(new Angle(heading, unit), new Angle(roll, unit), new Angle(pitch, unit), TimeUnit.None) { }
+		public Attitude(float heading, float roll, float pitch, AngleUnit unit) : this(new Angle(heading, unit), new Angle(roll, unit), new Angle(pitch, unit), TimeUnit.Unknown) { }
 
 		/// <summary>
 		/// Constructs a new instance of the <see cref="Attitude"/> structure using the
@@ -37,7 +37,7 @@ namespace ZalriVia.GnssPositioning
 		/// <param name="heading">The heading which the object is pointed towards, in degrees.</param>
 		/// <param name="roll">The tilt around the heading.</param>
 		/// <param name="pitch">The vertical tilt.</param>
-		public Attitude(Angle heading, Angle roll, Angle pitch) : this(heading, roll, pitch, TimeUnit.None) { }
+		public Attitude(Angle heading, Angle roll, Angle pitch) : this(heading, roll, pitch, TimeUnit.Unknown) { }
 
 		/// <summary>
 		/// Constructs a new instance of the <see cref="Attitude"/> structure using the
@@ -56,10 +56,10 @@ namespace ZalriVia.GnssPositioning
 			Roll = (float)roll.Value;
 			Pitch = (float)pitch.Value;
 
-			// Rate accepts only TimeUnit.None or TimeUnit.Second. Any other unit throws
+			// Rate accepts only TimeUnit.Unknown or TimeUnit.Second. Any other unit throws
 			// ArgumentOutOfRangeException, so a constructed Attitude never carries another rate
 			// unit.
-			if(rate == TimeUnit.None || rate == TimeUnit.Second) Rate = rate;
+			if(rate == TimeUnit.Unknown || rate == TimeUnit.Second) Rate = rate;
 			else throw new ArgumentOutOfRangeException(nameof(rate));
 		}
 

@@ -13,21 +13,21 @@ namespace ZalriVia.GnssPositioning {
         /// <summary>
         /// Initialise a new instance of AttitudeFormatInfo class with a number of decimal degrees
         /// </summary>
-        public AttitudeFormatInfo() : this(AngleUnit.Degree, GeographicAxis.None, CultureInfo.CurrentCulture) {
+        public AttitudeFormatInfo() : this(AngleUnit.Degree, GeographicAxis.Unknown, CultureInfo.CurrentCulture) {
         }
 
         /// <summary>
         /// Initialise a new instance of AttitudeFormatInfo class with a number of decimal degrees by its culture
         /// </summary>
         /// <param name="culture">Culture of numbers to represent</param>
-        public AttitudeFormatInfo(CultureInfo culture) : this(AngleUnit.Degree, GeographicAxis.None, culture) {
+        public AttitudeFormatInfo(CultureInfo culture) : this(AngleUnit.Degree, GeographicAxis.Unknown, culture) {
         }
 
         /// <summary>
         /// Initialise a new instance of AttitudeFormatInfo class with specified unit
         /// </summary>
         /// <param name="unit">Unit of angles to represent</param>
-        public AttitudeFormatInfo(AngleUnit unit) : this(unit, GeographicAxis.None, CultureInfo.CurrentCulture) {
+        public AttitudeFormatInfo(AngleUnit unit) : this(unit, GeographicAxis.Unknown, CultureInfo.CurrentCulture) {
         }
 
         /// <summary>
@@ -50,7 +50,7 @@ namespace ZalriVia.GnssPositioning {
         /// </summary>
         /// <param name="unit">Unit of angles to represent</param>
         /// <param name="culture">Culture of numbers to represent</param>
-        public AttitudeFormatInfo(AngleUnit unit, CultureInfo culture) : this(unit, GeographicAxis.None, culture) {
+        public AttitudeFormatInfo(AngleUnit unit, CultureInfo culture) : this(unit, GeographicAxis.Unknown, culture) {
         }
 
         /// <summary>

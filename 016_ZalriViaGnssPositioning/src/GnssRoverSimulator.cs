@@ -38,7 +38,6 @@ namespace ZalriVia.GnssPositioning
         private short referenceStationIdFilter = -1;
         private bool ignoreReferenceStationReceiverType;
         private GeodeticDatum geodeticDatum = GeodeticDatum.Wgs84;
-        private DifferentialCorrectionsFormat differentialCorrectionsDecoder = DifferentialCorrectionsFormat.Rtcm3;
         private GnssAuxiliaryReceiverParameters auxiliaryReceiverParameters = new GnssAuxiliaryReceiverParameters(false, float.NaN, float.NaN);
         private PpsParameters ppsParameters = new PpsParameters(OutputInterval.Disabled, PpsPolarity.LowToHigh, 0f, PpsTimescale.Utc, TimeSpan.Zero);
         private UhfRadioParameters uhfRadioParameters = new UhfRadioParameters(430000000, UhfRadioCompatibility.Satelline3AS);
@@ -259,7 +258,7 @@ namespace ZalriVia.GnssPositioning
             return parameters;
         }
 
-        public DifferentialCorrectionsFormat GetGnssDifferentialCorrectionsDecoder() => differentialCorrectionsDecoder;
+        public DifferentialCorrectionsFormat GetGnssDifferentialCorrectionsDecoder() => DifferentialCorrectionsFormat;
 
         public short GetGnssElevationMask() => elevationMask;
 
@@ -374,7 +373,10 @@ namespace ZalriVia.GnssPositioning
         public void SetGnssDatumTransformationParameters(GeodeticDatum datum, DatumTransformationParameters parameters) =>
             datumTransformationParameters[datum] = parameters;
 
-        public void SetGnssDifferentialCorrectionsDecoder(DifferentialCorrectionsFormat format) => differentialCorrectionsDecoder = format;
+        /// <summary>
+        /// Sets the format the corrections the rover receives are parsed as, as the rover does.
+        /// </summary>
+        public void SetGnssDifferentialCorrectionsDecoder(DifferentialCorrectionsFormat format) => DifferentialCorrectionsFormat = format;
 
         public void SetGnssElevationMask(short elevation) => elevationMask = elevation;
 

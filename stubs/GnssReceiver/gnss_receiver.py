@@ -9,13 +9,16 @@ parsers of 016 (GnssReceiver/NmeaParser.cs, SbfParser.cs) read them.
     socat pty,raw,echo=0,link=/tmp/ttyGnssHost pty,raw,echo=0,link=/tmp/ttyGnssDevice &
     python3 gnss_receiver.py /tmp/ttyGnssDevice --format nmea --seconds 60
 
-The program opens /tmp/ttyGnssHost. The script stops after --seconds.
+The program opens /tmp/ttyGnssHost. With --port PORT instead of a device (0: a free port, printed first), the receiver's data
+output is served on that loopback TCP port, as the receiver offers it on its network connection
+(the data parser of 016 connects there by host name and port). The script stops after --seconds.
 """
 import argparse
 import os
+import socket
 import time
 
-HERE = os.path.dirname(os.path.abspath(__file__))
+HERE = os.path.dirname(os.path.realpath(__file__))
 RESOURCES = os.path.join(HERE, '..', '..', '016_ZalriViaGnssPositioning', 'Resources')
 
 
@@ -50,7 +53,8 @@ def sbf_epochs(path):
 
 def main():
     parser = argparse.ArgumentParser()
-    parser.add_argument('device')
+    parser.add_argument('device', nargs='?')
+    parser.add_argument('--port', type=int)
     parser.add_argument('--format', choices=['nmea', 'sbf'], default='nmea')
     parser.add_argument('--file')
     parser.add_argument('--seconds', type=float, default=60)
@@ -58,15 +62,33 @@ def main():
     default = os.path.join(RESOURCES, 'GnssRoverSimulatorData.' + args.format)
     epochs = (nmea_epochs if args.format == 'nmea' else sbf_epochs)(args.file or default)
     end = time.time() + args.seconds
-    port = os.open(args.device, os.O_RDWR | os.O_NOCTTY)
+    if args.port is None:
+        port = os.open(args.device, os.O_RDWR | os.O_NOCTTY)
+        write, close = (lambda data: os.write(port, data)), (lambda: os.close(port))
+    else:
+        listener = socket.socket(socket.AF_INET, socket.SOCK_STREAM)
+        listener.setsockopt(socket.SOL_SOCKET, socket.SO_REUSEADDR, 1)
+        listener.bind(('127.0.0.1', args.port))
+        listener.listen(1)
+        listener.settimeout(max(end - time.time(), 0.1))
+        print(listener.getsockname()[1], flush=True)
+        try:
+            connection, _ = listener.accept()
+        except socket.timeout:
+            return
+        finally:
+            listener.close()
+        write, close = connection.sendall, connection.close
     try:
         index = 0
         while time.time() < end:
-            os.write(port, epochs[index % len(epochs)])
+            write(epochs[index % len(epochs)])
             index += 1
             time.sleep(1)
+    except OSError:
+        pass
     finally:
-        os.close(port)
+        close()
 
 
 if __name__ == '__main__':

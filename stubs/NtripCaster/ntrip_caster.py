@@ -5,8 +5,10 @@ Serves one mountpoint on a loopback port the way the NTRIP client of 016 ZalriVi
 (Ntrip/NtripClient.cs) logs on: a GET of the mountpoint with Basic authorization is answered with
 "ICY 200 OK" and an RTCM 3 stream; a GET of another mountpoint gets the source-table; wrong
 credentials get "401 Unauthorized". The stream carries, once a second, a message 1005 (reference
-station ARP) and a message 1013 (system parameters), each framed with its CRC-24Q. Lines the
-client sends (its GGA position) are read and ignored.
+station ARP) and a message 1013 (system parameters), each framed with its CRC-24Q; with
+--format cmr it carries a CMR message 1 (reference station coordinates) instead, framed with STX,
+status, type 0x93, length, its additive checksum and ETX. Lines the client sends (its GGA
+position) are read and ignored.
 
     python3 ntrip_caster.py --port 2101 --mountpoint TEST --user user --password pass --seconds 60
 
@@ -83,6 +85,18 @@ def message_1013(station, when):
     return frame(w.bytes())
 
 
+def cmr_reference_coordinates(station, x, y, z):
+    """CMR message 1: station id, epoch, motion state and the ECEF coordinates in millimetres."""
+    data = bytearray(25)
+    data[0] = station & 0x1F
+    data[1] = 1 << 5
+    for index, value in ((6, x), (12, y), (18, z)):
+        field = (round(value * 1000) & ((1 << 34) - 1)) << 14
+        data[index:index + 6] = field.to_bytes(6, 'big')
+    body = bytes([0x00, 0x93, len(data)]) + bytes(data)
+    return b'\x02' + body + bytes([sum(body) & 0xFF, 0x03])
+
+
 def serve(connection, args):
     connection.settimeout(5)
     request = b''
@@ -111,7 +125,10 @@ def serve(connection, args):
     connection.settimeout(0.1)
     while time.time() < args.end:
         now = int(time.time())
-        connection.sendall(message_1005(args.station, 4278387.5634, 635620.6879, 4672340.3578) + message_1013(args.station, now))
+        if args.format == 'cmr':
+            connection.sendall(cmr_reference_coordinates(args.station, 4278387.563, 635620.688, 4672340.358))
+        else:
+            connection.sendall(message_1005(args.station, 4278387.5634, 635620.6879, 4672340.3578) + message_1013(args.station, now))
         deadline = time.time() + 1
         while time.time() < deadline:
             try:
@@ -128,6 +145,7 @@ def main():
     parser.add_argument('--user', default='')
     parser.add_argument('--password', default='')
     parser.add_argument('--station', type=int, default=512)
+    parser.add_argument('--format', choices=['rtcm3', 'cmr'], default='rtcm3')
     parser.add_argument('--seconds', type=float, default=60)
     args = parser.parse_args()
     args.end = time.time() + args.seconds

@@ -294,7 +294,7 @@ namespace ZalriVia.GnssPositioning.Rtcm3
                     case 0:
                         return GridInterpolationMethod.Bilinear;
                     case 1:
-                        return GridInterpolationMethod.NonlinearBilinear;
+                        return GridInterpolationMethod.Biquadratic;
                     case 2:
                         return GridInterpolationMethod.BicubicSpline;
                     default:
@@ -334,7 +334,7 @@ namespace ZalriVia.GnssPositioning.Rtcm3
                     case 0:
                         return GridInterpolationMethod.Bilinear;
                     case 1:
-                        return GridInterpolationMethod.NonlinearBilinear;
+                        return GridInterpolationMethod.Biquadratic;
                     case 2:
                         return GridInterpolationMethod.BicubicSpline;
                     default:
