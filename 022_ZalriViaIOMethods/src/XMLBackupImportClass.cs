@@ -1,6 +1,5 @@
 using ClassDefinitions;
 using ZalriViaIOMethods.FileReaders;
-using ZalriViaIOMethods.FileWriters;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,7 +7,6 @@ using System.Xml;
 using System.IO;
 using RentaDex.TimeDP;
 using ZalriViaLocalisation;
-using ZalriViaIOMethods.XML;
 
 namespace ZalriViaIOMethods
 {
@@ -56,8 +54,8 @@ namespace ZalriViaIOMethods
 
                 foreach (XmlNode lNode in lSensor)
                 {
-                    XmlNode lNodeOne = lNode.SelectSingleNode("Type");
-                    XmlNode lNodeTwo = lNode.SelectSingleNode("SensorName");
+                    XmlNode lNodeOne = lNode.SelectSingleNode("SensorName");
+                    XmlNode lNodeTwo = lNode.SelectSingleNode("Type");
 
                     if (lNodeOne != null && lNodeTwo != null)
                     {

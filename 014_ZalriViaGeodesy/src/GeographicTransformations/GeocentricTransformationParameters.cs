@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 
-using ZalriVia.Geodesy.Utilities.Tracing;
 
 namespace ZalriVia.Geodesy.GeographicTransformations
 {
@@ -45,6 +44,22 @@ namespace ZalriVia.Geodesy.GeographicTransformations
             // The identifier takes part in GetHashCode but not in Equals, so two parameter sets
             // that differ only by identifier compare equal and usually hash differently.
             _spatialReferenceId = spatialReferenceId;
+        }
+
+        /// <summary>
+        /// Initializes a 3-parameter (translation only) set: no rotation and no scale change.
+        /// </summary>
+        public GeocentricTransformationParameters(GeocentricPoint translation, String spatialReferenceId = "")
+            : this(translation, null, ScaleFactor.Unity, null, spatialReferenceId)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a 7-parameter set: translation, rotation and scale, without a pivot point.
+        /// </summary>
+        public GeocentricTransformationParameters(GeocentricPoint translation, GeocentricRotation rotation, ScaleFactor scaleDifference, String spatialReferenceId = "")
+            : this(translation, rotation, scaleDifference, null, spatialReferenceId)
+        {
         }
 
         /// <summary>

@@ -1,5 +1,4 @@
 namespace ZalriVia.Geodesy.GridInterpolations {
-  using ZalriVia.Geodesy.Globalization;
   using System;
   using System.Diagnostics;
   using System.Globalization;
@@ -26,10 +25,10 @@ namespace ZalriVia.Geodesy.GridInterpolations {
     /// <param name="interpolationMethod">The interpolation method.</param>
     /// <param name="direction">The coordinate operation direction.</param>
     /// <param name="spatialReferenceId">The designated spatial reference identifier.</param>
-    [CoordinateOperationParameter(position: 0, parameter: CoordinateOperationParameter.GeoidModelFile)]
-    [CoordinateOperationParameter(position: 1, parameter: CoordinateOperationParameter.InterpolationMethod)]
-    [CoordinateOperationParameter(position: 2, parameter: CoordinateOperationParameter.OperationDirection)]
-    [CoordinateOperationParameter(position: 3, parameter: CoordinateOperationParameter.SpatialReferenceId)]
+    [CoordinateOperationParameter(order: 0, parameter: CoordinateOperationParameter.GeoidModelFile)]
+    [CoordinateOperationParameter(order: 1, parameter: CoordinateOperationParameter.InterpolationMethod)]
+    [CoordinateOperationParameter(order: 2, parameter: CoordinateOperationParameter.OperationDirection)]
+    [CoordinateOperationParameter(order: 3, parameter: CoordinateOperationParameter.SpatialReferenceId)]
     [CoordinateOperationMethod(CoordinateOperationMethod.Surfer6GridBinaryFileInterpolation)]
     [CoordinateOperationMethod(CoordinateOperationMethod.Surfer6GridAsciiFileInterpolation)]
     public Surfer6GridFileInterpolationParameters(String fileName, GridInterpolationMethod interpolationMethod, CoordinateOperationDirection direction = CoordinateOperationDirection.Forward, String spatialReferenceId = "") {
@@ -76,21 +75,21 @@ namespace ZalriVia.Geodesy.GridInterpolations {
         parameters.Add(
           item: new CoordinateOperationParameterEntry(
             parameter: CoordinateOperationParameter.GeoidModelFile,
-            value: Path.GetFileName(path: ((IGridInterpolationParameters)this).FileName)
+            nonNumericalValue: Path.GetFileName(path: ((IGridInterpolationParameters)this).FileName)
           )
         );
 
         parameters.Add(
           item: new CoordinateOperationParameterEntry(
             parameter: CoordinateOperationParameter.InterpolationMethod,
-            value: ((IGridInterpolationParameters)this).InterpolationMethod
+            nonNumericalValue: ((IGridInterpolationParameters)this).InterpolationMethod
           )
         );
 
         parameters.Add(
           item: new CoordinateOperationParameterEntry(
             parameter: CoordinateOperationParameter.OperationDirection,
-            value: ((IGridInterpolationParameters)this).OperationDirection
+            nonNumericalValue: ((IGridInterpolationParameters)this).OperationDirection
           )
         );
 
@@ -198,7 +197,7 @@ namespace ZalriVia.Geodesy.GridInterpolations {
     /// <returns>A string that represents the current object.</returns>
     public string ToString(String format, IFormatProvider formatProvider) {
       // The cast fails for any provider that is not a CultureInfo, such as a NumberFormatInfo.
-      var formatInfo = new CoordinateOperationParameterCollectionFormatInfo(cultureInfo: (CultureInfo)formatProvider);
+      var formatInfo = new CoordinateOperationParameterCollectionFormatInfo(culture: (CultureInfo)formatProvider);
       // The format code is spliced into a composite format item, so braces in it would break the
       // format string. An empty code yields "{0:}".
       return (String.Format(provider: formatInfo, format: "{0:" + format + "}", arg0: this.Parameters));

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 
-using ZalriVia.Geodesy.Resources;
 
 namespace ZalriVia.Geodesy.MapProjections
 {
@@ -62,7 +61,7 @@ namespace ZalriVia.Geodesy.MapProjections
             // equator would divide by zero. That makes latitude 0 an invalid reference parallel.
             if ( projection.NaturalOrigin.Latitude == 0 )
             {
-                throw new ArgumentOutOfRangeException( nameof( projection ), ExceptionMessages.Projection_InvalidReferenceParallel );
+                throw new ArgumentOutOfRangeException( nameof( projection ), ErrorMessages.ProjectionInvalidReferenceParallel() );
             }
 
             // The south-oriented variant swaps in southing/westing axes. The plain Bonne method
