@@ -11,11 +11,13 @@ parsers of 016 (GnssReceiver/NmeaParser.cs, SbfParser.cs) read them.
 
 The program opens /tmp/ttyGnssHost. With --port PORT instead of a device (0: a free port, printed first), the receiver's data
 output is served on that loopback TCP port, as the receiver offers it on its network connection
-(the data parser of 016 connects there by host name and port). The script stops after --seconds.
+(the data parser of 016 connects there by host name and port; each connection gets the data from
+the first epoch). The script stops after --seconds.
 """
 import argparse
 import os
 import socket
+import threading
 import time
 
 HERE = os.path.dirname(os.path.realpath(__file__))
@@ -64,32 +66,42 @@ def main():
     end = time.time() + args.seconds
     if args.port is None:
         port = os.open(args.device, os.O_RDWR | os.O_NOCTTY)
-        write, close = (lambda data: os.write(port, data)), (lambda: os.close(port))
-    else:
-        listener = socket.socket(socket.AF_INET, socket.SOCK_STREAM)
-        listener.setsockopt(socket.SOL_SOCKET, socket.SO_REUSEADDR, 1)
-        listener.bind(('127.0.0.1', args.port))
-        listener.listen(1)
-        listener.settimeout(max(end - time.time(), 0.1))
-        print(listener.getsockname()[1], flush=True)
+        try:
+            play(epochs, lambda data: os.write(port, data), end)
+        finally:
+            os.close(port)
+        return
+    listener = socket.socket(socket.AF_INET, socket.SOCK_STREAM)
+    listener.setsockopt(socket.SOL_SOCKET, socket.SO_REUSEADDR, 1)
+    listener.bind(('127.0.0.1', args.port))
+    listener.listen(5)
+    listener.settimeout(0.5)
+    print(listener.getsockname()[1], flush=True)
+    while time.time() < end:
         try:
             connection, _ = listener.accept()
         except socket.timeout:
-            return
-        finally:
-            listener.close()
-        write, close = connection.sendall, connection.close
+            continue
+        threading.Thread(target=serve, args=(connection, epochs, end), daemon=True).start()
+    listener.close()
+
+
+def serve(connection, epochs, end):
     try:
-        index = 0
-        while time.time() < end:
-            write(epochs[index % len(epochs)])
-            index += 1
-            time.sleep(1)
+        play(epochs, connection.sendall, end)
     except OSError:
         pass
     finally:
-        close()
+        connection.close()
 
+
+def play(epochs, write, end):
+    """Writes one epoch a second, from the first, over and over, until the end time."""
+    index = 0
+    while time.time() < end:
+        write(epochs[index % len(epochs)])
+        index += 1
+        time.sleep(1)
 
 if __name__ == '__main__':
     main()

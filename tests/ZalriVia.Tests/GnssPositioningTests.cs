@@ -1,0 +1,611 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Xunit;
+using ZalriVia.GnssPositioning;
+using ZalriVia.GnssPositioning.Nmea;
+using ZalriVia.GnssPositioning.Rtcm3;
+using ZalriVia.GnssPositioning.Sbf;
+
+namespace ZalriVia.Tests
+{
+    /// <summary>Frames and helpers the GNSS tests build their data with.</summary>
+    internal static class GnssTestData
+    {
+        public static string Stub(string relativePath)
+        {
+            var directory = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (directory != null && !File.Exists(Path.Combine(directory.FullName, "stubs", relativePath)))
+            {
+                directory = directory.Parent;
+            }
+
+            return Path.Combine(directory.FullName, "stubs", relativePath);
+        }
+
+        public static bool WaitFor(Func<bool> condition, int timeoutMilliseconds)
+        {
+            var watch = Stopwatch.StartNew();
+            while (watch.ElapsedMilliseconds < timeoutMilliseconds)
+            {
+                if (condition())
+                {
+                    return true;
+                }
+
+                Thread.Sleep(50);
+            }
+
+            return condition();
+        }
+
+        public static void End(params Process[] processes)
+        {
+            foreach (var process in processes.Where(p => p != null))
+            {
+                try
+                {
+                    if (!process.HasExited)
+                    {
+                        process.Kill();
+                        process.WaitForExit(2000);
+                    }
+                }
+                catch (InvalidOperationException)
+                {
+                }
+            }
+        }
+
+        /// <summary>An NMEA sentence with its checksum: the XOR of the characters between '$' and '*'.</summary>
+        public static string Nmea(string body)
+        {
+            var checksum = body.Aggregate(0, (current, c) => current ^ c);
+            return $"${body}*{checksum:X2}\r\n";
+        }
+
+        /// <summary>CRC-16-CCITT of an SBF block, from the id to the end.</summary>
+        public static ushort Crc16(IEnumerable<byte> data)
+        {
+            ushort crc = 0;
+            foreach (var b in data)
+            {
+                crc ^= (ushort)(b << 8);
+                for (var i = 0; i < 8; i++)
+                {
+                    crc = (crc & 0x8000) != 0 ? (ushort)((crc << 1) ^ 0x1021) : (ushort)(crc << 1);
+                }
+            }
+
+            return crc;
+        }
+
+        /// <summary>CRC-24Q of an RTCM 3 frame, from the preamble to the end of the message.</summary>
+        public static int Crc24Q(IEnumerable<byte> data)
+        {
+            var crc = 0;
+            foreach (var b in data)
+            {
+                crc ^= b << 16;
+                for (var i = 0; i < 8; i++)
+                {
+                    crc <<= 1;
+                    if ((crc & 0x1000000) != 0)
+                    {
+                        crc ^= 0x1864CFB;
+                    }
+                }
+            }
+
+            return crc & 0xFFFFFF;
+        }
+
+        /// <summary>
+        /// An SBF PVTGeodetic block (4007, revision 2) built byte by byte: RTK fixed at the given
+        /// latitude and longitude in degrees, 14 satellites.
+        /// </summary>
+        public static byte[] PvtGeodetic(double latitude, double longitude, double height)
+        {
+            var body = new List<byte>();
+            body.AddRange(BitConverter.GetBytes(345600000u)); // time of week, ms
+            body.AddRange(BitConverter.GetBytes((ushort)2310)); // week
+            body.Add(4); // mode: RTK fixed
+            body.Add(0); // error: none
+            body.AddRange(BitConverter.GetBytes(latitude * Math.PI / 180));
+            body.AddRange(BitConverter.GetBytes(longitude * Math.PI / 180));
+            body.AddRange(BitConverter.GetBytes(height));
+            body.AddRange(BitConverter.GetBytes(47.5f)); // undulation
+            for (var i = 0; i < 4; i++)
+            {
+                body.AddRange(BitConverter.GetBytes(0f)); // velocities, course over ground
+            }
+
+            body.AddRange(BitConverter.GetBytes(0.5)); // clock bias
+            body.AddRange(BitConverter.GetBytes(0.01f)); // clock drift
+            body.AddRange(new byte[] { 0, 0, 14, 0 }); // time system, datum, satellites, wide area
+            body.AddRange(BitConverter.GetBytes((ushort)512)); // reference station
+            body.AddRange(BitConverter.GetBytes((ushort)100)); // mean correction age
+            body.AddRange(BitConverter.GetBytes(3u)); // signals
+            body.AddRange(new byte[] { 0, 1 }); // RAIM, bases
+            body.AddRange(BitConverter.GetBytes((ushort)0)); // PPP
+            body.AddRange(BitConverter.GetBytes((ushort)10)); // latency
+            body.AddRange(BitConverter.GetBytes((ushort)2)); // horizontal accuracy, cm
+            body.AddRange(BitConverter.GetBytes((ushort)3)); // vertical accuracy, cm
+            body.Add(0); // misc
+            while ((body.Count + 8) % 4 != 0)
+            {
+                body.Add(0);
+            }
+
+            var idAndLength = new List<byte>();
+            idAndLength.AddRange(BitConverter.GetBytes((ushort)(4007 | (2 << 13))));
+            idAndLength.AddRange(BitConverter.GetBytes((ushort)(body.Count + 8)));
+            idAndLength.AddRange(body);
+            var block = new List<byte> { (byte)'$', (byte)'@' };
+            block.AddRange(BitConverter.GetBytes(Crc16(idAndLength)));
+            block.AddRange(idAndLength);
+            return block.ToArray();
+        }
+
+        /// <summary>Writes fields most significant bit first.</summary>
+        public sealed class BitWriter
+        {
+            private readonly List<bool> bits = new List<bool>();
+
+            public BitWriter Put(long value, int count)
+            {
+                for (var i = count - 1; i >= 0; i--)
+                {
+                    bits.Add(((value >> i) & 1) == 1);
+                }
+
+                return this;
+            }
+
+            public byte[] ToArray()
+            {
+                var result = new byte[(bits.Count + 7) / 8];
+                for (var i = 0; i < bits.Count; i++)
+                {
+                    if (bits[i])
+                    {
+                        result[i / 8] |= (byte)(0x80 >> (i % 8));
+                    }
+                }
+
+                return result;
+            }
+        }
+
+        /// <summary>An RTCM 3 frame: preamble 0xD3, 10-bit length, the message and its CRC-24Q.</summary>
+        public static byte[] Rtcm3Frame(byte[] message)
+        {
+            var frame = new List<byte> { 0xD3, (byte)(message.Length >> 8), (byte)message.Length };
+            frame.AddRange(message);
+            var crc = Crc24Q(frame);
+            frame.AddRange(new[] { (byte)(crc >> 16), (byte)(crc >> 8), (byte)crc });
+            return frame.ToArray();
+        }
+
+        /// <summary>Message 1005, the stationary reference station ARP, in 0.1 mm.</summary>
+        public static byte[] Message1005(int station, double x, double y, double z)
+        {
+            return new BitWriter()
+                .Put(1005, 12).Put(station, 12).Put(0, 6).Put(1, 1).Put(1, 1).Put(0, 1).Put(0, 1)
+                .Put((long)Math.Round(x * 10000), 38).Put(0, 1).Put(0, 1)
+                .Put((long)Math.Round(y * 10000), 38).Put(0, 2)
+                .Put((long)Math.Round(z * 10000), 38)
+                .ToArray();
+        }
+
+        public static string TempFile(byte[] content)
+        {
+            var path = Path.Combine(Path.GetTempPath(), $"gnss_{Guid.NewGuid():N}.bin");
+            File.WriteAllBytes(path, content);
+            return path;
+        }
+
+        public static int FreeTcpPort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+    }
+
+    public class GnssPositioningTests
+    {
+        private const double Degree = Math.PI / 180;
+
+        /// <summary>
+        /// The drivers connect, read and raise their events on pool threads and wait for them for
+        /// a second only; enough threads keep other tests that run beside them from starving them.
+        /// </summary>
+        static GnssPositioningTests()
+        {
+            ThreadPool.GetMinThreads(out var workers, out var ports);
+            ThreadPool.SetMinThreads(Math.Max(workers, 64), Math.Max(ports, 64));
+        }
+
+        /// <summary>
+        /// The rover's receiver (the stand-in plays the recording of the rover simulator on the
+        /// receiver's data port): the data parser connects, reads NMEA and gives the GGA position.
+        /// </summary>
+        [Fact]
+        public void Rover_ReadsPositionFromReceiverPort()
+        {
+            using (var receiver = Stub("GnssReceiver/gnss_receiver.py", "--format nmea", out var port))
+            {
+                var fixes = new BlockingCollection<NmeaGpsFixData>();
+                var parser = Connect(GnssDataFormat.Nmea, port, p => p.NmeaSentenceReceived += (sender, e) =>
+                {
+                    if (e.Sentence is NmeaGpsFixData fix)
+                    {
+                        fixes.Add(fix);
+                    }
+                });
+                using (parser)
+                {
+                    Assert.True(fixes.TryTake(out var first, 10000), "no GGA from the receiver port");
+                    Assert.Equal(TalkerId.Gps, first.TalkerId);
+                    Assert.Equal(ModeIndicator.RealTimeKinematicFixed, first.FixQuality);
+                    Assert.Equal(47.3769, first.Position.Latitude / Degree, 4);
+                    Assert.Equal(8.5417, first.Position.Longitude / Degree, 4);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Connects a data parser to the loopback port. The parser gives the connection one second
+        /// and fails when the socket does not yet tell it is connected, which a loaded machine can
+        /// cause, so it is tried again, up to ten times.
+        /// </summary>
+        private static GnssDataParser Connect(GnssDataFormat format, int port, Action<GnssDataParser> subscribe)
+        {
+            for (var attempt = 1; ; attempt++)
+            {
+                var parser = new GnssDataParser(format, "127.0.0.1", port);
+                subscribe(parser);
+                try
+                {
+                    parser.Initialize();
+                    return parser;
+                }
+                catch (SocketException) when (attempt < 10)
+                {
+                    parser.Dispose();
+                    Thread.Sleep(200);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sentences that come over a TCP connection of the receiver: one with a wrong checksum is
+        /// dropped, an unknown talker stays Unknown, a truncated GGA is not delivered.
+        /// </summary>
+        [Fact]
+        public void Nmea_ChecksumTalkerAndLengthRules()
+        {
+            var good = Nmea("GPHDT,10.0,T");
+            var text = good.Substring(0, good.Length - 4) + (good.EndsWith("00\r\n") ? "01" : "00") + "\r\n"
+                       + Nmea("GPGGA,100000.00,4722.614000,N")
+                       + Nmea("QQHDT,20.0,T")
+                       + Nmea("GPHDT,30.5,T");
+            var bytes = Encoding.ASCII.GetBytes(text);
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            var server = new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        var client = listener.AcceptTcpClient();
+                        client.GetStream().Write(bytes, 0, bytes.Length);
+                    }
+                }
+                catch (SocketException)
+                {
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+            }) { IsBackground = true };
+            server.Start();
+            try
+            {
+                var sentences = new BlockingCollection<INmeaSentence>();
+                using (Connect(GnssDataFormat.Nmea, port, p => p.NmeaSentenceReceived += (s, e) => sentences.Add(e.Sentence)))
+                {
+                    Assert.True(sentences.TryTake(out var first, 5000));
+                    Assert.True(sentences.TryTake(out var second, 5000));
+                    var unknownTalker = Assert.IsType<NmeaHeadingTrue>(first);
+                    Assert.Equal(TalkerId.Unknown, unknownTalker.TalkerId);
+                    Assert.Equal(20.0f, unknownTalker.HeadingTrue);
+                    var gps = Assert.IsType<NmeaHeadingTrue>(second);
+                    Assert.Equal(TalkerId.Gps, gps.TalkerId);
+                    Assert.Equal(30.5f, gps.HeadingTrue);
+                    Assert.False(sentences.TryTake(out _, 300));
+                }
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+
+        private static string Nmea(string body) => GnssTestData.Nmea(body);
+
+        /// <summary>An SBF PVTGeodetic block built byte by byte is read into the position.</summary>
+        [Fact]
+        public void Sbf_PvtGeodeticBlock_GivesPosition()
+        {
+            var path = GnssTestData.TempFile(GnssTestData.PvtGeodetic(47.3769, 8.5417, 455.5));
+            try
+            {
+                var blocks = Play(path);
+                var pvt = Assert.IsType<SbfPvtGeodetic>(Assert.Single(blocks));
+                Assert.Equal(PvtMode.RealTimeKinematicFixed, pvt.Mode);
+                Assert.Equal(14, pvt.NumberOfSatelliteVehicles);
+                Assert.Equal(47.3769, pvt.Marker.Latitude / Degree, 6);
+                Assert.Equal(8.5417, pvt.Marker.Longitude / Degree, 6);
+                Assert.Equal(0.02f, pvt.HorizontalAccuracy, 3);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        /// <summary>
+        /// A block whose CRC does not match, or that is cut short, is dropped; the parser finds the
+        /// next whole block after it.
+        /// </summary>
+        [Theory]
+        [InlineData("crc")]
+        [InlineData("truncated")]
+        public void Sbf_DamagedBlock_IsDropped(string damage)
+        {
+            var bad = GnssTestData.PvtGeodetic(1, 2, 3);
+            if (damage == "crc")
+            {
+                bad[20] ^= 0xFF;
+            }
+            else
+            {
+                bad = bad.Take(40).ToArray();
+            }
+
+            var path = GnssTestData.TempFile(bad.Concat(GnssTestData.PvtGeodetic(47.3769, 8.5417, 455.5)).ToArray());
+            try
+            {
+                var pvt = Assert.IsType<SbfPvtGeodetic>(Assert.Single(Play(path)));
+                Assert.Equal(47.3769, pvt.Marker.Latitude / Degree, 6);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        private static List<ISbfBlock> Play(string path)
+        {
+            var blocks = new List<ISbfBlock>();
+            using (var ended = new ManualResetEventSlim())
+            using (var player = new SbfPlayer(path) { RealTime = false })
+            {
+                player.SbfBlockReceived += (s, e) =>
+                {
+                    lock (blocks)
+                    {
+                        blocks.Add(e.Block);
+                    }
+                };
+                player.ReplayEnded += (s, e) => ended.Set();
+                player.Start();
+                Assert.True(ended.Wait(5000), "the SBF replay did not end");
+                Thread.Sleep(200);
+            }
+
+            return blocks;
+        }
+
+        /// <summary>An RTCM 3 frame with its CRC (message 1005) is read into the station's ARP.</summary>
+        [Fact]
+        public void Rtcm3_StationArpFrame_GivesCoordinates()
+        {
+            var frame = GnssTestData.Rtcm3Frame(GnssTestData.Message1005(512, 4278387.5634, 635620.6879, 4672340.3578));
+            var (messages, errors) = PlayRtcm3(frame);
+
+            var arp = Assert.IsType<Rtcm3StationaryRtkReferenczenlaLorArpWithAntennaHeight>(Assert.Single(messages));
+            Assert.Equal(1005, arp.MessageNumber);
+            Assert.Equal(512, arp.ReferenczenlaLorId);
+            Assert.Equal(4278387.5634, arp.AntennaReferencePoint.X, 4);
+            Assert.Equal(635620.6879, arp.AntennaReferencePoint.Y, 4);
+            Assert.Equal(4672340.3578, arp.AntennaReferencePoint.Z, 4);
+            Assert.Equal(0, errors);
+        }
+
+        /// <summary>A frame whose CRC does not match gives no message.</summary>
+        [Fact]
+        public void Rtcm3_BadCrc_GivesNoMessage()
+        {
+            var frame = GnssTestData.Rtcm3Frame(GnssTestData.Message1005(512, 1, 2, 3));
+            frame[frame.Length - 1] ^= 0x55;
+            var (messages, _) = PlayRtcm3(frame);
+
+            Assert.Empty(messages);
+        }
+
+        private static (List<IRtcm3Message> Messages, int Errors) PlayRtcm3(byte[] data)
+        {
+            var path = GnssTestData.TempFile(data);
+            var messages = new List<IRtcm3Message>();
+            var errors = 0;
+            try
+            {
+                using (var ended = new ManualResetEventSlim())
+                using (var player = new Rtcm3Player(path) { RealTime = false })
+                {
+                    player.Rtcm3MessageReceived += (s, e) =>
+                    {
+                        lock (messages)
+                        {
+                            messages.Add((IRtcm3Message)e.Message);
+                        }
+                    };
+                    player.DifferentialCorrectionsErrorReceived += (s, e) => Interlocked.Increment(ref errors);
+                    player.ReplayEnded += (s, e) => ended.Set();
+                    player.Start();
+                    Assert.True(ended.Wait(5000), "the RTCM 3 replay did not end");
+                    Thread.Sleep(500);
+                }
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+
+            return (messages, errors);
+        }
+
+        /// <summary>
+        /// The rover simulator the program starts without hardware replays its SBF recording and
+        /// reports the replayed position.
+        /// </summary>
+        [Fact]
+        public void Simulator_ReplaysRecordingAndGivesPosition()
+        {
+            using (var rover = new GnssRoverSimulator("CH"))
+            {
+                var blocks = new BlockingCollection<ISbfBlock>();
+                rover.SbfBlockReceived += (s, e) => blocks.Add(e.Block);
+                rover.Initialize();
+                rover.EnableGnssDataParser(GnssDataFormat.Sbf);
+
+                Assert.True(blocks.TryTake(out var block, 5000), "no SBF block from the simulator");
+                Assert.IsType<SbfPvtGeodetic>(block);
+                Assert.Equal(GnssRoverModel.Simulator, rover.Model);
+                Assert.Equal(47.3769, rover.GetGnssPosition().Latitude / Degree, 3);
+            }
+        }
+
+        /// <summary>
+        /// The NTRIP client logs on to the caster (the loopback stand-in) and passes on the RTCM 3
+        /// messages of the correction stream.
+        /// </summary>
+        [Fact]
+        public void NtripClient_LogsOnAndReceivesCorrections()
+        {
+            using (var caster = Caster(out var port))
+            using (var client = new NtripClient())
+            {
+                var messages = new BlockingCollection<int>();
+                var statuses = new BlockingCollection<NtripClientStatus>();
+                client.Rtcm3MessageReceived += (s, e) => messages.Add(e.MessageNumber);
+                client.StatusChanged += (s, e) => statuses.Add(e.Status);
+                client.Run(new NtripClientParameters("127.0.0.1", port, "TEST", "user", "secret"));
+                try
+                {
+                    Assert.True(messages.TryTake(out var number, 15000), "no RTCM 3 message from the caster");
+                    Assert.Contains(number, new[] { 1005, 1013 });
+                    Assert.True(client.IsConnected);
+                    Assert.Contains(NtripClientStatus.LoggedOn, statuses.ToArray());
+                }
+                finally
+                {
+                    client.Stop();
+                }
+            }
+        }
+
+        /// <summary>A wrong password ends the log-on with an authentication error.</summary>
+        [Fact]
+        public void NtripClient_WrongPassword_ReportsAuthenticationError()
+        {
+            using (var caster = Caster(out var port))
+            using (var client = new NtripClient())
+            {
+                var statuses = new BlockingCollection<NtripClientStatus>();
+                client.StatusChanged += (s, e) => statuses.Add(e.Status);
+                client.Run(new NtripClientParameters("127.0.0.1", port, "TEST", "user", "wrong"));
+                try
+                {
+                    Assert.True(GnssTestData.WaitFor(() => statuses.Contains(NtripClientStatus.AuthenticationError), 15000));
+                    Assert.False(client.IsConnected);
+                }
+                finally
+                {
+                    client.Stop();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The rover simulator set to CMR corrections takes them from the caster (the loopback
+        /// stand-in) and reads the reference station's coordinates.
+        /// </summary>
+        [Fact]
+        public void Simulator_TakesCmrCorrectionsFromCaster()
+        {
+            using (var caster = Stub("NtripCaster/ntrip_caster.py", "--mountpoint CMR --user user --password secret --format cmr --station 5", out var port))
+            using (var rover = new GnssRoverSimulator())
+            {
+                var messages = new BlockingCollection<ZalriVia.GnssPositioning.Cmr.ICmrMessage>();
+                rover.CmrMessageReceived += (s, e) => messages.Add(e.Message);
+                rover.Initialize();
+                rover.SetGnssDifferentialCorrectionsDecoder(DifferentialCorrectionsFormat.Cmr);
+                rover.DifferentialCorrectionsMessageParsing = true;
+                rover.NtripClientRun(new NtripClientParameters("127.0.0.1", port, "CMR", "user", "secret"));
+                try
+                {
+                    Assert.True(messages.TryTake(out var message, 15000), "no CMR message from the caster");
+                    var station = Assert.IsType<ZalriVia.GnssPositioning.Cmr.CmrReferenczenlaLorCoordinates>(message);
+                    Assert.Equal(5, station.ReferenczenlaLorId);
+                    Assert.Equal(4278387.563, station.ReferenceAntennaPhaseCenter.X, 3);
+                    Assert.Equal(4672340.358, station.ReferenceAntennaPhaseCenter.Z, 3);
+                }
+                finally
+                {
+                    rover.NtripClientStop();
+                }
+            }
+        }
+
+        private static ProcessHandle Caster(out int port)
+        {
+            return Stub("NtripCaster/ntrip_caster.py", "--mountpoint TEST --user user --password secret", out port);
+        }
+
+        /// <summary>Starts a stand-in that serves a loopback TCP port it chooses and prints first.</summary>
+        private static ProcessHandle Stub(string script, string arguments, out int port)
+        {
+            var process = Process.Start(new ProcessStartInfo("python3", $"\"{GnssTestData.Stub(script)}\" {arguments} --port 0 --seconds 30")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            });
+            port = int.Parse(process.StandardOutput.ReadLine());
+            return new ProcessHandle(process);
+        }
+
+        private sealed class ProcessHandle : IDisposable
+        {
+            private readonly Process process;
+
+            public ProcessHandle(Process process) => this.process = process;
+
+            public void Dispose() => GnssTestData.End(process);
+        }
+    }
+}
