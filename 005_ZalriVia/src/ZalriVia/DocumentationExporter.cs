@@ -5,6 +5,8 @@ using System.IO;
 using System.Data.SqlClient;
 using ZalriVia.Business.Entities;
 using System.Reflection;
+using RentaDex.TimeDP;
+using ZalriVia.DatabaseOperationsZalriViaCloud;
 
 namespace ZalriVia
 {

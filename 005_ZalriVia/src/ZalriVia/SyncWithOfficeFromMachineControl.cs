@@ -23,9 +23,11 @@ using System.IO;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using static TorlaLin.Forms.Digging.Projects.ToGoToWhenBackPushed;
 using static TorlaLin.Forms.MessageBoxDP;
-using static ZalriVia.Business.Entities.PositionSystemComputerLicenseClass;
+using RentaDex.TimeDP;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
+using ZalriVia.DatabaseOperationsZalriViaCloud;
 
 namespace ZalriVia {
 	public class SyncWithOfficeFromMachineControl {
@@ -892,7 +894,7 @@ namespace ZalriVia {
 							var files = new List<string>();
 							var pathsRelative = new List<string>();
 							var allFilesPathOnUSB =
-								Directory.GetFiles(FileUtilities.StartupPaths.ZalriViaFolder);
+								Directory.GetFiles(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder);
 							// Error log files are left out, matched in any case. Relative paths
 							// are built by removing the ZalriVia folder prefix from each file
 							// path.
@@ -902,7 +904,7 @@ namespace ZalriVia {
 									files.Add(allFilesPathOnUSB[i]);
 									pathsRelative.Add(
 										allFilesPathOnUSB[i].Replace(
-											FileUtilities.StartupPaths.ZalriViaFolder,
+											ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder,
 											""));
 								}
 							}
@@ -1063,7 +1065,7 @@ namespace ZalriVia {
 
 		private void CheckIfDebugLogExists() {
 			//Logs that haven't been sent will be sent here
-			if (File.Exists(FileUtilities.StartupPaths.FilePath())) {
+			if (File.Exists(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.FilePath())) {
 				try {
 					var coordinatorSerialToInt = 0;
 					try {
@@ -1075,8 +1077,8 @@ namespace ZalriVia {
 					}
 
 					AdministratorOperations.AddDebugLog(coordinatorSerialToInt,
-						FileUtilities.StartupPaths.FileName,
-						File.ReadAllBytes(FileUtilities.StartupPaths.FilePath()));
+						ZalriVia.Common.Utilities.FileUtilities.StartupPaths.FileName,
+						File.ReadAllBytes(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.FilePath()));
 				}
 				catch (SqlException exception) {
 					exception.ToString();
@@ -1084,8 +1086,8 @@ namespace ZalriVia {
 			}
 
 			// The debug log is deleted whether or not the upload succeeded.
-			if (File.Exists(FileUtilities.StartupPaths.FilePath())) {
-				File.Delete(FileUtilities.StartupPaths.FilePath());
+			if (File.Exists(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.FilePath())) {
+				File.Delete(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.FilePath());
 			}
 		}
 
@@ -1119,7 +1121,7 @@ namespace ZalriVia {
 		/// </summary>
 		public void UploadSBFToServer(object obj) {
 			var info = (string[])obj;
-			info[0] = FileUtilities.StartupPaths.ZalriViaFolder + info[0];
+			info[0] = ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + info[0];
 			if (UsefulBoolMethods.IsInternetConnectedAndZalriViaOfficeUsable(false, false)) {
 				SiteOperations.UpLoadSBF(SetUserClassToValidUserIfNeeded(),
 					mainMenuForm.GetCoordinatorIDlong(), info[0], File.ReadAllBytes(info[0]),
@@ -1127,7 +1129,7 @@ namespace ZalriVia {
 			}
 
 			var s = string.Empty;
-			if (FileUtilities.StartupPaths.IsUSBDriveAttached(ref s)) {
+			if (ZalriVia.Common.Utilities.FileUtilities.StartupPaths.IsUSBDriveAttached(ref s)) {
 				var defaultLogFiles = s + "\\" + mainMenuForm.GetCoordinatorIDlong() + info[0];
 				if (File.Exists(info[0])) {
 					// File.Copy throws if the target already exists, and on this pool thread

@@ -2,9 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using netDxf;
-using netDxf.Entities;
 using ZalriVia.Geodesy;
-using ZalriVia.Geodesy.TransFormation;
 using ZalriVia.Business.Kinematics;
 using System.Runtime;
 using TorlaLin;
@@ -326,6 +324,23 @@ namespace ZalriVia
         /// False whenever the mode is not a GPS mode or no GPS information exists, whatever brand
         /// is stored.
         /// </summary>
+        /// <summary>
+        /// A ZalriVia GNSS position system whose rover is connected now.
+        /// </summary>
+        public static bool IsZalriViaGNSSAttached(TorlaLin.Forms.MainMenu.MainMenuForm mainMenuForm)
+        {
+            return IsZalriViaGNSS(mainMenuForm) && mainMenuForm.GnssController != null && mainMenuForm.GnssController.IsConnectedToZalriViaRover;
+        }
+
+        /// <summary>
+        /// The demo modes and the 1D/2D modes, which need no access code.
+        /// </summary>
+        internal static bool IsDemoOr2D(GPS_Or_RegularMode gpsOrRegularMode)
+        {
+            return gpsOrRegularMode == GPS_Or_RegularMode.OneDTwo_Excavator || gpsOrRegularMode == GPS_Or_RegularMode.OneDTwoD_BackHoe
+                || gpsOrRegularMode.ToString().Contains("Demo");
+        }
+
         public static bool IsZalriViaGNSS(TorlaLin.Forms.MainMenu.MainMenuForm mainMenuForm)
         {
             bool zalriViaGNSS = false;
@@ -445,10 +460,10 @@ namespace ZalriVia
                 return true;
             return false;
         }
-        public static bool ShowDigLengthButton(bool bShowLengthWished, TorlaLin.Enums.PartOfBucketTipToUse partIncoming)
+        public static bool ShowDigLengthButton(bool bShowLengthWished, ZalriVia.PartOfBucketTipToUse partIncoming)
         {
             // Left-and-right tip use always hides the button, whatever the user wished.
-            if (partIncoming == TorlaLin.Enums.PartOfBucketTipToUse.LeftAndRight)
+            if (partIncoming == ZalriVia.PartOfBucketTipToUse.LeftAndRight)
                     return false;
             else
                 return bShowLengthWished;
@@ -881,15 +896,15 @@ namespace ZalriVia
         /// Only differential or RTK qualities count as having a position. A plain single-point fix
         /// does not.
         /// </summary>
-        public static bool HasPosition(TorlaLin.GPS_Classes.FixQuality fixQuality)
+        public static bool HasPosition(ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality fixQuality)
         {
-            if (fixQuality == TorlaLin.GPS_Classes.FixQuality.RTK)
+            if (fixQuality == ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.RTK)
                 return true;
-            if (fixQuality == TorlaLin.GPS_Classes.FixQuality.DGPS)
+            if (fixQuality == ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.DGPS)
                 return true;
-            if (fixQuality == TorlaLin.GPS_Classes.FixQuality.RTKFIXED)
+            if (fixQuality == ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.RTKFIXED)
                 return true;
-            if (fixQuality == TorlaLin.GPS_Classes.FixQuality.RTKFLOAT)
+            if (fixQuality == ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.RTKFLOAT)
                 return true;
             return false;
         }
@@ -905,7 +920,7 @@ namespace ZalriVia
                 return true;
             return false;
         }
-        public static bool OutPutIntervalMatches(ZalriVia.GnssPositioning.OutputInterval outputInterval, TorlaLin.Enums.Frequency frequency)
+        public static bool OutPutIntervalMatches(ZalriVia.GnssPositioning.OutputInterval outputInterval, ZalriVia.Frequency frequency)
         {
             var newDesiredInterval = UsefulEnumConverter.GetOutPutInterval(frequency);
             return newDesiredInterval == outputInterval;
@@ -983,9 +998,9 @@ namespace ZalriVia
         /// In the string-line mode, the button shows only when background maps exist. In other
         /// modes, maps or the two line-and-point modes are enough.
         /// </summary>
-        public static bool ShowSelectPointButton(TorlaLin.Enums.DiggingModes_ZalriViaGPS digModeZalriViaGPS, int numberOfBackGroundMaps)
+        public static bool ShowSelectPointButton(ZalriVia.DiggingModes_ZalriViaGPS digModeZalriViaGPS, int numberOfBackGroundMaps)
         {
-            if (digModeZalriViaGPS == TorlaLin.Enums.DiggingModes_ZalriViaGPS.Land_XML_StringLines)
+            if (digModeZalriViaGPS == ZalriVia.DiggingModes_ZalriViaGPS.Land_XML_StringLines)
             {
                 if (numberOfBackGroundMaps > 0)
                     return true;
@@ -995,20 +1010,20 @@ namespace ZalriVia
             else if (numberOfBackGroundMaps > 0)
                 return true;
 
-            else if (digModeZalriViaGPS == TorlaLin.Enums.DiggingModes_ZalriViaGPS.LandXML_LineAndPoints)
+            else if (digModeZalriViaGPS == ZalriVia.DiggingModes_ZalriViaGPS.LandXML_LineAndPoints)
                 return true;
 
-            else if (digModeZalriViaGPS == TorlaLin.Enums.DiggingModes_ZalriViaGPS.TypedInLineAndPoints)
+            else if (digModeZalriViaGPS == ZalriVia.DiggingModes_ZalriViaGPS.TypedInLineAndPoints)
                 return true;
             else
                 return false;
         }
-        public static bool ShowCreateLineTButton(TorlaLin.Enums.DiggingModes_ZalriViaGPS digModeZalriViaGPS, int numberOfBackGroundMaps)
+        public static bool ShowCreateLineTButton(ZalriVia.DiggingModes_ZalriViaGPS digModeZalriViaGPS, int numberOfBackGroundMaps)
         {
-            if (digModeZalriViaGPS == TorlaLin.Enums.DiggingModes_ZalriViaGPS.LandXML_LineAndPoints)
+            if (digModeZalriViaGPS == ZalriVia.DiggingModes_ZalriViaGPS.LandXML_LineAndPoints)
                 return true;
 
-            else if (digModeZalriViaGPS == TorlaLin.Enums.DiggingModes_ZalriViaGPS.TypedInLineAndPoints)
+            else if (digModeZalriViaGPS == ZalriVia.DiggingModes_ZalriViaGPS.TypedInLineAndPoints)
                 return true;
             else
                 return false;
@@ -1018,7 +1033,7 @@ namespace ZalriVia
         /// look vector and the vector from camera to point decides. A negative value is treated as
         /// in front here, so the sign convention of vLookAtVector matters.
         /// </summary>
-        public static bool InFrontOfCamera(Vector3 vector3, ZalriVia.DrawingClasses.CameraVariablesClass camClass)
+        public static bool InFrontOfCamera(Vector3 vector3, ZalriVia.CameraVariablesClass camClass)
         {
             if (camClass.isTopView)
                 return true;
@@ -1253,12 +1268,12 @@ namespace ZalriVia
                 return true;
             return false;
         }
-        public static bool IsGreaterThanFiveHertz(TorlaLin.Enums.Frequency frequency)
+        public static bool IsGreaterThanFiveHertz(ZalriVia.Frequency frequency)
         {
 
-            if (frequency == TorlaLin.Enums.Frequency.TwentyHertz)
+            if (frequency == ZalriVia.Frequency.TwentyHertz)
                 return true;
-            if (frequency == TorlaLin.Enums.Frequency.TenHertz)
+            if (frequency == ZalriVia.Frequency.TenHertz)
                 return true;
             return false;
         }

@@ -1,12 +1,10 @@
 using System;
-using OpenNETCF.IO.Ports;
 
 using TorlaLin.Enums;
 using TorlaLin.Structs;
-using TorlaLin.Classes;
 using TorlaLin.GPS_Classes;
-using TorlaLin.Log;
 using ZalriVia.GnssPositioning;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
 
 namespace ZalriVia
 {

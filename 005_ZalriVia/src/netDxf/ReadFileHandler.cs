@@ -11,10 +11,13 @@ using System.Linq;
 using ZalriVia.Business.Entities;
 
 using ZalriVia.Business.Kinematics;
-
+using Microsoft.DirectX.Direct3D;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasses;
+using Microsoft.DirectX;
+using ClassDefinitions;
 using netDxf.Entities;
-using netDxf.Header;
 using netDxf.Tables;
+
 
 
 namespace netDxf

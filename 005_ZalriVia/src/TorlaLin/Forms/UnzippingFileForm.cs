@@ -6,7 +6,7 @@ using System.Threading;
 
 using ZalriVia.Common.Utilities.FileUtilities;
 using ZalriVia.Data.Components;
-using ZalriVia.Business.Kinematics.Components;
+using ForStartupAndZalriViaProgramUpdate;
 
 namespace TorlaLin.Forms
 {

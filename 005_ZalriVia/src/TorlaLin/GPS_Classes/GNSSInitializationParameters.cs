@@ -25,6 +25,9 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms;
 
 namespace TorlaLin.GPS_Classes
 {
@@ -33,7 +36,7 @@ namespace TorlaLin.GPS_Classes
     //     Samt global x-, y- og z-position.
     //     Desuden skal nedenst&aring;ende klasse h&aring;ndtere alle GPS/GLONASS relaterede problemer mod computeren.
     // </summary>
-    public class GNSSInitializationParameters
+    public partial class GNSSInitializationParameters
     {
         /// ///////////////////////////////////////////////////////////////////////////////////////////////////////////////
         #region Subclasses
@@ -2486,10 +2489,10 @@ namespace TorlaLin.GPS_Classes
             var unit = LengthUnit.Meter;
             switch (mainMenuForm.ex.MeasuringUnit)
             {
-                case TorlaLin.Enums.MeasuringUnit.Decimalfeet:
+                case ZalriVia.MeasuringUnit.Decimalfeet:
                     unit = LengthUnit.InternationalFoot;
                     break;
-                case TorlaLin.Enums.MeasuringUnit.USSurveyFeet:
+                case ZalriVia.MeasuringUnit.USSurveyFeet:
                     unit = LengthUnit.USFoot;
                     break;
             }
@@ -2524,7 +2527,7 @@ namespace TorlaLin.GPS_Classes
             // If no localization is set, every position becomes the topocentric origin.
             TopocentricPoint topocentricPoint = localization?.ConvertForward(geographicPoint) ?? TopocentricPoint.Origin;
 
-            if (mainMenuForm.ex.MeasuringUnit != TorlaLin.Enums.MeasuringUnit.Meter)
+            if (mainMenuForm.ex.MeasuringUnit != ZalriVia.MeasuringUnit.Meter)
             {
                 topocentricPoint = ConvertLengthUnit(topocentricPoint);
             }

@@ -11,6 +11,9 @@ using TorlaLin.Forms.Calculators;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Text;
+using ZalriVia.GraphicClasses;
+using ZalriVia.MainMenu;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 
 namespace TorlaLin.HelpClasses
 {

@@ -13,6 +13,12 @@ using TorlaLin.Forms.Calculators;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Structs;
+using ZalriVia;
+using ZalriVia.GraphicClasses;
+using ZalriVia.GraphicClasses.VariousForms;
+using TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem;
+using ZalriVia.MainMenu;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects;
 
 
 namespace TorlaLin.HelpClasses
@@ -474,7 +480,7 @@ namespace TorlaLin.HelpClasses
                 case PossibleForms.Summary:
                     if (mainMenuForm.zalriViaProjectSettingsIO.DoesProjectAlreadyExist(zalriViaProjectValues.sProjectName))
                     {
-                        new GeneralErrorForm(zalriViaFormIncoming, Enums.ErrorState.ProjectNameAlreadyExists) { Visible = true }.Activate();
+                        new GeneralErrorForm(zalriViaFormIncoming, ZalriVia.ErrorState.ProjectNameAlreadyExists) { Visible = true }.Activate();
                         return false;
                     }
 

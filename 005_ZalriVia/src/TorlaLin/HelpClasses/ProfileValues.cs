@@ -9,6 +9,11 @@ using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Structs;
 using TorlaLin.Text;
+using ZalriVia.GraphicClasses;
+using ZalriVia.GraphicClasses.VariousForms;
+using TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem;
+using ZalriVia.MainMenu;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects;
 
 namespace TorlaLin.HelpClasses
 {

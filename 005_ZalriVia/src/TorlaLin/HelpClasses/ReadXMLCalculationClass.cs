@@ -5,6 +5,7 @@ using Microsoft.DirectX;
 using System.Xml;
 using ZalriVia.DrawingClasses;
 using TorlaLin.Mathematics;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasses;
 
 namespace TorlaLin.HelpClasses
 {
@@ -22,7 +23,7 @@ namespace TorlaLin.HelpClasses
         {
             // The light direction is normalized once at construction. Later changes to
             // CameraVariablesClass.vLightDirection are not seen by the angle methods.
-            vLightDirectionNormalized = new Vector3(ZalriVia.DrawingClasses.CameraVariablesClass.vLightDirection.X, ZalriVia.DrawingClasses.CameraVariablesClass.vLightDirection.Y, ZalriVia.DrawingClasses.CameraVariablesClass.vLightDirection.Z);
+            vLightDirectionNormalized = new Vector3(ZalriVia.CameraVariablesClass.vLightDirection.X, ZalriVia.CameraVariablesClass.vLightDirection.Y, ZalriVia.CameraVariablesClass.vLightDirection.Z);
             vLightDirectionNormalized.Normalize();
         }
 
@@ -554,7 +555,7 @@ namespace TorlaLin.HelpClasses
 
         private int ReturnColorValue(int iValueIncoming, ZalriViaTriangle triangleIncoming)
         {
-            Vector3 vLightDirection = ZalriVia.DrawingClasses.CameraVariablesClass.vLightDirection;
+            Vector3 vLightDirection = ZalriVia.CameraVariablesClass.vLightDirection;
             vLightDirection.Normalize();
             // The normal is turned to point upward so that winding does not change the sign of the
             // dot product. The Abs afterwards also removes any remaining negative sign.
@@ -571,7 +572,7 @@ namespace TorlaLin.HelpClasses
 
         private int ReturnColorValue(int iValueIncoming, ZalriVia.DrawingClasses.HelpFullClasses.ExcavatorTriangle triangleIncoming)
         {
-            Vector3 vLightDirection = ZalriVia.DrawingClasses.CameraVariablesClass.vLightDirection;
+            Vector3 vLightDirection = ZalriVia.CameraVariablesClass.vLightDirection;
             vLightDirection.Normalize();
             if (triangleIncoming.vNormal.Y < 0)
             {
@@ -636,7 +637,7 @@ namespace TorlaLin.HelpClasses
 
         }
 
-        public void SetShortestDistanceToCameraAndSort(Vector3[] vPointArrayIncoming, ref ZalriViaTriangle[] zalriViaTriangleIncoming, ZalriVia.DrawingClasses.CameraVariablesClass camClassIncoming)
+        public void SetShortestDistanceToCameraAndSort(Vector3[] vPointArrayIncoming, ref ZalriViaTriangle[] zalriViaTriangleIncoming, ZalriVia.CameraVariablesClass camClassIncoming)
         {
             Vector3 vPoint = new Vector3(0, 0, 0);
             Vector3 vCoordinateTest = new Vector3(0, 0, 0);
@@ -979,7 +980,7 @@ namespace TorlaLin.HelpClasses
             }
         }
 
-        public void WithDrawValueToSubtract(ref ZalriVia.Business.Entities.TextInPlansClass[] textIncoming, ZalriVia.Business.Kinematics.dVector3 dValueToSubtract)
+        public void WithDrawValueToSubtract(ref ClassDefinitions.TextInPlansClass[] textIncoming, ZalriVia.Business.Kinematics.dVector3 dValueToSubtract)
         {
             for (int i = 0; i < textIncoming.Length; i++)
             {

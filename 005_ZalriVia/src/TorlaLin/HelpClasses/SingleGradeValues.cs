@@ -1,3 +1,9 @@
+using ZalriVia;
+using ZalriVia.GraphicClasses;
+using ZalriVia.GraphicClasses.VariousForms;
+using TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem;
+using ZalriVia.MainMenu;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects;
 namespace TorlaLin.HelpClasses
 {
     #region Using Directives
@@ -13,7 +19,6 @@ namespace TorlaLin.HelpClasses
     using TorlaLin.Forms;
     using TorlaLin.Forms.Calculators;
     using TorlaLin.Forms.Digging.Projects;
-    using TorlaLin.Forms.DiggingHeightCalculators;
     using TorlaLin.Forms.MainMenu;
     using TorlaLin.Mathematics;
     using TorlaLin.Structs;
@@ -818,7 +823,7 @@ namespace TorlaLin.HelpClasses
 
                     // The grade is stored in percent, so it is divided by 100 to give a ratio. For
                     // example, 2.5 percent becomes 0.025.
-                    this.mainMenuForm.gmc.graphBitmapMet.DrawGrade(gIncoming, this.singleGradeStruct.Grade / 100, DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(this.mainMenuForm.graphicParameters.PlussMinus_Calculator_Picture_Constraints, DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustMentType.Width));
+                    this.mainMenuForm.gmc.graphBitmapMet.DrawGrade(gIncoming, this.singleGradeStruct.Grade / 100, ZalriVia.SizeAndLocationClass.AdjustToScreenSize(this.mainMenuForm.graphicParameters.PlussMinus_Calculator_Picture_Constraints, ZalriVia.SizeAndLocationClass.AdjustMentType.Width));
 
                     break;
 
@@ -826,8 +831,8 @@ namespace TorlaLin.HelpClasses
                 case PossibleForms.EnterSingleGradeDirection:
                     // The heading picture uses the same grade ratio as the grade picture, together
                     // with the heading.
-                    this.mainMenuForm.gmc.graphBitmapMet.DrawDirection(gIncoming, singleGradeStruct.Grade / 100, singleGradeStruct.Direction, DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.graphicParameters.PlussMinus_Calculator_Picture_Constraints, DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustMentType.Width));
-                    this.mainMenuForm.gmc.graphBitmapMet.DrawXYAxis(gIncoming, DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(this.mainMenuForm.graphicParameters.PlussMinus_Calculator_Picture_Constraints, DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustMentType.Width));
+                    this.mainMenuForm.gmc.graphBitmapMet.DrawDirection(gIncoming, singleGradeStruct.Grade / 100, singleGradeStruct.Direction, ZalriVia.SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.graphicParameters.PlussMinus_Calculator_Picture_Constraints, ZalriVia.SizeAndLocationClass.AdjustMentType.Width));
+                    this.mainMenuForm.gmc.graphBitmapMet.DrawXYAxis(gIncoming, ZalriVia.SizeAndLocationClass.AdjustToScreenSize(this.mainMenuForm.graphicParameters.PlussMinus_Calculator_Picture_Constraints, ZalriVia.SizeAndLocationClass.AdjustMentType.Width));
                     break;
 
                 case PossibleForms.ChooseTypeOfWork:

@@ -12,6 +12,9 @@ using TorlaLin.Forms.Calculators;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.Digging.Projects;
+using ZalriVia.GraphicClasses;
+using ZalriVia.GraphicClasses.VariousForms;
+using ZalriVia.MainMenu;
 
 namespace TorlaLin.HelpClasses
 {
@@ -411,7 +414,7 @@ namespace TorlaLin.HelpClasses
 
                 case PossibleForms.Use_BucketForm_1:
                 case PossibleForms.Use_BucketForm_2:
-                    zalriViaGPSSetupFormToOpen = new TorlaLin.Forms.Digging.Projects.UseBucketForm(zalriViaProjectValues);
+                    zalriViaGPSSetupFormToOpen = new ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.UseBucketForm(zalriViaProjectValues);
                     break;
                 case PossibleForms.DiggingHeightForm_1:
                 case PossibleForms.DiggingHeightForm_2:
@@ -427,7 +430,7 @@ namespace TorlaLin.HelpClasses
                     break;
 
                 case PossibleForms.Summary:
-                    zalriViaGPSSetupFormToOpen = new TorlaLin.Forms.Digging.Projects.SummaryForm(zalriViaProjectValues);
+                    zalriViaGPSSetupFormToOpen = new TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem.SummaryForm(zalriViaProjectValues);
                     break;
 
                 case PossibleForms.EnterCoordinateForm_1_X:
@@ -891,7 +894,7 @@ namespace TorlaLin.HelpClasses
                 case PossibleForms.TrenchHeightTrenchBottom:
                 case PossibleForms.EnterTrenchHeightTrenchBottom:
                 case PossibleForms.EnterTrenchAddLengthEachEnd:
-                    new TorlaLin.Forms.Calculators.PlussMinusCalculatorForm(mainMenuForm, zalriViaFormIncoming, calculatorIncoming, true, PlussMinusCalculatorForm.TypeOfValue.DitchWidth) { Visible = true }.Activate();
+                    new ZalriVia.MainMenu.PlussMinusCalculatorForm(mainMenuForm, zalriViaFormIncoming, calculatorIncoming, true, PlussMinusCalculatorForm.TypeOfValue.DitchWidth) { Visible = true }.Activate();
                     break;
 
                 case PossibleForms.TrenchSideGrade:
@@ -904,7 +907,7 @@ namespace TorlaLin.HelpClasses
                     break;
                 case PossibleForms.TrenchGrade:
                 case PossibleForms.EnterTrenchGrade:
-                    new TorlaLin.Forms.Calculators.ConvertToPercentCalculator(mainMenuForm, zalriViaFormIncoming, calculatorIncoming, false, ConvertToPercentCalculator.TypeOfValue.SlopeZ) { Visible = true }.Activate();                   
+                    new ZalriVia.MainMenu.ConvertToPercentCalculator(mainMenuForm, zalriViaFormIncoming, calculatorIncoming, false, ConvertToPercentCalculator.TypeOfValue.SlopeZ) { Visible = true }.Activate();                   
                     break;                                                   
             }
 

@@ -1,7 +1,6 @@
 using ZalriVia;
 using ZalriVia.Business.Kinematics;
 using ZalriVia.DrawingClasses.HelpFullClasses;
-using TorlaLin.Classes;
 using TorlaLin.DrawingClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Enums;
@@ -13,6 +12,7 @@ using Microsoft.DirectX.Direct3D;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasses;
 
 namespace TorlaLin.Mathematics
 {
@@ -112,12 +112,12 @@ namespace TorlaLin.Mathematics
             switch (sTrenchStructIncoming.typeOfVectorSetup)
             {
 
-                case TorlaLin.Enums.TypeOfVectorSetup.TwoPoints:
+                case ZalriVia.TypeOfVectorSetup.TwoPoints:
                     //Setting direction and grade correct when two points is created
                     sTrenchStructIncoming.Direction = (57.29578F) * GetDirectionFromCoordinates(sTrenchStructIncoming.FirstPoint, sTrenchStructIncoming.SecondCoordinate);
                     sTrenchStructIncoming.Grade = (100F) * GetGradeFromCoordinates(sTrenchStructIncoming.FirstPoint, sTrenchStructIncoming.SecondCoordinate);
                     break;
-                case TorlaLin.Enums.TypeOfVectorSetup.Point_Direction_AndGrade:
+                case ZalriVia.TypeOfVectorSetup.Point_Direction_AndGrade:
 
                     break;
 
@@ -140,12 +140,12 @@ namespace TorlaLin.Mathematics
             switch (profileStructIncoming.typeOfVectorSetup)
             {
 
-                case TorlaLin.Enums.TypeOfVectorSetup.TwoPoints:
+                case ZalriVia.TypeOfVectorSetup.TwoPoints:
                     //Setting direction and grade correct when two points is created
                     profileStructIncoming.Direction = 57.29578F * GetDirectionFromCoordinates(profileStructIncoming.FirstPoint, profileStructIncoming.SecondCoordinate);
                     profileStructIncoming.Grade = 100F * GetGradeFromCoordinates(profileStructIncoming.FirstPoint, profileStructIncoming.SecondCoordinate);
                     break;
-                case TorlaLin.Enums.TypeOfVectorSetup.Point_Direction_AndGrade:
+                case ZalriVia.TypeOfVectorSetup.Point_Direction_AndGrade:
 
                     break;
 
@@ -451,15 +451,15 @@ namespace TorlaLin.Mathematics
         /// <param name="dValueIncoming"></param>
         /// <param name="measuringUnit"></param>
         /// <returns></returns>
-        public static double GetMeterFromAllMeasuringUnits(double dValueIncoming, Enums.MeasuringUnit measuringUnit)
+        public static double GetMeterFromAllMeasuringUnits(double dValueIncoming, ZalriVia.MeasuringUnit measuringUnit)
         {
             // Unknown units fall through to the default and are treated as metres.
             switch (measuringUnit)
             {
-                case TorlaLin.Enums.MeasuringUnit.Decimalfeet:
+                case ZalriVia.MeasuringUnit.Decimalfeet:
                     return dValueIncoming * dInternationalFeetInMeter;
 
-                case TorlaLin.Enums.MeasuringUnit.USSurveyFeet:
+                case ZalriVia.MeasuringUnit.USSurveyFeet:
                     return dValueIncoming * dUSSurveyFeetInMeter;
 
                 // Meters
@@ -473,14 +473,14 @@ namespace TorlaLin.Mathematics
         /// <param name="dMeterIncoming"></param>
         /// <param name="measuringUnit"></param>
         /// <returns></returns>
-        public static double ConvertToRightMeasuringUnit(double dMeterIncoming, TorlaLin.Enums.MeasuringUnit measuringUnit)
+        public static double ConvertToRightMeasuringUnit(double dMeterIncoming, ZalriVia.MeasuringUnit measuringUnit)
         {
             switch (measuringUnit)
             {
-                case TorlaLin.Enums.MeasuringUnit.Decimalfeet:
+                case ZalriVia.MeasuringUnit.Decimalfeet:
                     return dMeterIncoming / dInternationalFeetInMeter;
 
-                case TorlaLin.Enums.MeasuringUnit.USSurveyFeet:
+                case ZalriVia.MeasuringUnit.USSurveyFeet:
                     return dMeterIncoming / dUSSurveyFeetInMeter;
 
                 // Meters
@@ -2625,23 +2625,23 @@ namespace TorlaLin.Mathematics
         /// <param name="yValue"></param>
         /// <param name="zValue"></param>
         /// <returns></returns>
-        public static Enums.AxisEnum GetBiggestAxis(float xValue, float yValue, float zValue)
+        public static ZalriVia.AxisEnum GetBiggestAxis(float xValue, float yValue, float zValue)
         {
             if (xValue > yValue && xValue > zValue)
             {
-                return Enums.AxisEnum.X;
+                return ZalriVia.AxisEnum.X;
             }
             else if (yValue > xValue && yValue > zValue)
             {
-                return Enums.AxisEnum.Y;
+                return ZalriVia.AxisEnum.Y;
             }
             else
             {
-                return Enums.AxisEnum.Z;
+                return ZalriVia.AxisEnum.Z;
             }
         }
 
-        public static Enums.AxisEnum GetBiggestVariation(List<float> accX, List<float> accY, List<float> accZ, Enums.AxisEnum ignoreThisAxis)
+        public static ZalriVia.AxisEnum GetBiggestVariation(List<float> accX, List<float> accY, List<float> accZ, ZalriVia.AxisEnum ignoreThisAxis)
         {
             // The ignored axis is zeroed so that it cannot win. On ties, GetBiggestAxis falls to
             // Z.
@@ -2716,9 +2716,9 @@ namespace TorlaLin.Mathematics
         {
             switch (pitchAxis)
             {
-                case Enums.AxisEnum.Y:
+                case ZalriVia.AxisEnum.Y:
                     return MathLibrary.IsNormalDirection(accY);
-                case Enums.AxisEnum.Z:
+                case ZalriVia.AxisEnum.Z:
                     return MathLibrary.IsNormalDirection(accZ);
                 default:
                     return MathLibrary.IsNormalDirection(accX);

@@ -3,8 +3,8 @@ using System.Windows.Forms;
 using System.Threading;
 using System.IO.Ports;
 using System.Media;
-using TorlaLin.Classes;
 using System.Drawing.Printing;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Sensor
 {

@@ -1,8 +1,8 @@
 using System;
 using System.IO.Ports;
 using System.Threading;
+using ZalriVia.Sensor.SerialPortIO;
 
-using VisualStaticClasses;
 
 
 

@@ -9,15 +9,10 @@ using System.Runtime.Remoting.Channels;
 using System.Data.Odbc;
 using System.Management;
 
-using TorlaLin.GNSS;
-using TorlaLin.GNSS.GGA;
-using TorlaLin.GNSS.VTG;
-using TorlaLin.GNSS.ZDA;
-using TorlaLin.GNSS.GST;
-using TorlaLin.GNSS.RMC;
 
 using ZalriVia.Common.Utilities;
 using ZalriVia.Geodesy;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Sensor
 {

@@ -2,9 +2,8 @@ using System;
 using System.Linq;
 using System.Threading;
 using System.IO.Ports;
+using ZalriVia.Sensor.SerialPortIO;
 
-using ZalriVia.Data.Interfaces.LocalStorage;
-using ZalriVia.MachineSensors.RawDataSensors;
 
 namespace TorlaLin.Sensor
 {

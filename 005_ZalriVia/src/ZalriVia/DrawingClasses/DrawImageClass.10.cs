@@ -3,74 +3,49 @@ using System.Drawing;
 
 namespace ZalriVia.DrawingClasses
 {
-	public class DrawImageClass
+	public partial class DrawImageClass
 	{
 
-		//
-		// This class contains all modules in ZalriVia related to the graphics showed on the external screen/monitor
-		//
-
 		#region Variables related to the external screen/monitor.
-		// Declaration of variable to be used
 
-		private PensDrawImageClass							pensDrawImageClass;
-		private BitmapsGraphicsImageAttDrawImageClass		bitmapsGraphicsImageAttDrawImageClass;
-		
-		public SolidBrushDrawImageClass						solidBrushDrawImageClass;
 
-		private Graphics									DrawImageGraphics;
+
+
 
 		private int											iVarianCalibrationLineLength;
-		public float										fVarianCalibrationValue;
 
-		private Point										pVariationCalibrationStartLine;
+
 
 		private float										fGradeXConstant;
 		private float										fGradeZConstant;
 
-		private int											iTargetWidth;
 
-		private Size										VariationCalibrationSize;
 
-		private Graphics									SideviewGraphics;
-		private Graphics									TopViewGraphics;
 
-		private Bitmap										TopViewBitmap;
-		private Bitmap										TargetBitmap;
 
-		private Rectangle									TargetBitmapRectangle;
 
-		private Point[]										FirstGradeArray;
-		private Point[]										SecondGradeArray;
-		private Point[]										ThirdGradeArray;
-		private Point[]										FourthGradeArray;
-		private Point[]										FifthGradeArray;
-		private Point[]										SixthGradeArray;
-		private Point[]										SeventhGradeArray;
 
-		private Point[]										CanalArrayLevelOne;
-		private Point[]										CanalArrayLevelTwo;
-		private Point[]										CanalArrayLevelThree;
-		private Point[]										CanalArrayLevelFour;
-		private Point[]										CanalArrayLevelFive;
-		private Point[]										CanalArrayEndLevel;
-		private Point[]										CanalArrayEndLevelOne;
-		private Point[]										CanalArrayEndLevelTwo;
-		private Point[]										CanalArrayEndLevelThree;
-		private Point[]										CanalArrayEndLevelFour;
-		private Point[]										CanalArrayEndLevelFive;
 
-		private Point										pVariationCalibrationLocation;
 
-		// Variables to be used as calculation by calling functions within this class
 
-		Rectangle											recWhereToDrawTopView;
-		
-		//
-		// End declaration of variable to be used
-		//
 
-		public float						fLengthVariationCalibrationScale;
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
 		#endregion
 		#region Functions related to the external screen/monitor.
 		/*++
@@ -410,7 +385,7 @@ namespace ZalriVia.DrawingClasses
 
 			// The scale starts a screen-adjusted 15 pixels in from the left edge of the box, so
 			// the left end tick clears the frame.
-			pVariationCalibrationStartLine.X = pVariationCalibrationLocation.X + TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(15, false);
+			pVariationCalibrationStartLine.X = pVariationCalibrationLocation.X + ZalriVia.SizeAndLocationClass.AdjustToScreenSize(15, false);
 			// The scale line runs along the vertical middle of the scale box, rounded to a whole
 			// pixel.
 			pVariationCalibrationStartLine.Y = pVariationCalibrationLocation.Y + (int)System.Math.Round((double)VariationCalibrationSize.Height / 2, 0);
@@ -418,7 +393,7 @@ namespace ZalriVia.DrawingClasses
 			// The scale is the box width minus a screen-adjusted 40, leaving a 15 margin on the
 			// left and the rest on the right. A box narrower than the adjusted 40 gives a negative
 			// length, and the scale is then drawn leftward from its start.
-			iVarianCalibrationLineLength = VariationCalibrationSize.Width - TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(40, false);
+			iVarianCalibrationLineLength = VariationCalibrationSize.Width - ZalriVia.SizeAndLocationClass.AdjustToScreenSize(40, false);
 
 			// Marker centre on the scale: start X plus the line length scaled by
 			// fVarianCalibrationValue / fLengthVariationCalibrationScale. With a line length of
@@ -440,9 +415,9 @@ namespace ZalriVia.DrawingClasses
 
 			// To draw target
 
-			TargetBitmapRectangle.Width = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(30, false);
+			TargetBitmapRectangle.Width = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(30, false);
 			// The marker is square, with both sides taken from the same adjusted 30.
-			TargetBitmapRectangle.Height = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(30, false);
+			TargetBitmapRectangle.Height = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(30, false);
 			// Shift left and up by half the marker size so the marker bitmap is centred on
 			// iTargetWidth and on the scale line, not hung from its top-left corner. With a
 			// 30-pixel marker the offset is 15 pixels; the half size is rounded with Math.Round's

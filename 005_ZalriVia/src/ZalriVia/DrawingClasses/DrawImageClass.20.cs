@@ -1,37 +1,18 @@
 namespace ZalriVia.DrawingClasses {
-  using ZalriVia.Business.DTO;
   using ZalriVia.Business.Kinematics;
   using ZalriVia.Common.ConfigurationManagement;
-  using ZalriVia.Common.ConfigurationManagement.Enums;
   using ZalriVia.Common.Logging;
   using ZalriVia.Common.Utilities;
-  using ZalriVia.DataAccess.DTO.Robot;
   using ZalriVia.Enums;
   using ZalriVia.Forms;
-  using ZalriVia.GPSCommunication;
-  using ZalriVia.Model;
-  using ZalriVia.Repository;
-  using ZalriVia.Repository.DTO;
-  using ZalriVia.Repository.Machine;
-  using ZalriVia.Repository.Supportive;
-  using ZalriVia.UserSettings;
-  using ZalriVia.Util;
-  using TorlaLin.Business;
-  using TorlaLin.CommonUtils;
-  using TorlaLin.Configuration;
   using TorlaLin.Enums;
-  using TorlaLin.Belrobex.BelrobexClass;
-  using TorlaLin.Materials.Points;
-  using TorlaLin.Materials.Vectors;
   using TorlaLin.Mathematics;
-  using TorlaLin.SensorService.Blocks.Keypad;
-  using TorlaLin.SensorService.Portable;
   using Microsoft.DirectX;
   using System;
   using System.Drawing;
   using System.Drawing.Imaging;
 
-  public class DrawImageClass {
+  public partial class DrawImageClass {
     #region Methods
     /// <summary>
     /// Builds one frame of the screen image. The order of the steps matters. Surface values are

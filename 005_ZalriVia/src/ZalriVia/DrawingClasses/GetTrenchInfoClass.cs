@@ -5,26 +5,7 @@ using System.Drawing;
 using TorlaLin.Forms.MainMenu;
 using ZalriVia.DrawingClasses.GPS_Classes;
 using ZalriVia.Business.Kinematics;
-using ZalriVia.Data.Components.Function.GetProject;
-using ZalriVia.Presentation.Components.Mathematics;
-using ZalriVia.Data.Components.DigitalDataCommunication;
-using ZalriVia.Data.Components.Function;
-using ZalriVia.Presentation.Components.Function.Geo;
-using ZalriVia.Data.Components.Environment;
-using ZalriVia.Data.Entities;
-using ZalriVia.Presentation.MachineSensors.SettingsIO;
-using ZalriVia.Data.Entities.MachineModel;
-using ZalriVia.Presentation.Entities.Enums;
-using ZalriVia.Data.Components.Models;
-using ZalriVia.Data.Entities.Enums;
-using ZalriVia.Data.Components.Function.HardwareSetup;
-using ZalriVia.Data.Components.SettingsIO;
-using ZalriVia.Common.Logging.Diagnostics;
-using ZalriVia.DependencyInjection.Adapters;
-using ZalriVia.Presentation.MachineSensors.SettingsIO.Helpers;
 using Microsoft.DirectX;
-using static ZalriVia.Data.Components.DigitalDataCommunication.DrawBitmapMet;
-using static ZalriVia.Data.Entities.Structs;
 
 namespace ZalriVia.DrawingClasses
 {
@@ -48,7 +29,7 @@ namespace ZalriVia.DrawingClasses
         public double fGradeX;
         TorlaLin.HelpClasses.ReadXMLCalculationClass readXMLCaml;
         public double fGradeZ;
-        TorlaLin.Structs.TrenchStruct trenchStruct;
+        ZalriVia.TrenchStruct trenchStruct;
         TIN_file_calculations tinFileCalculations;
 
         double[,] dSurfacePoins;
@@ -73,7 +54,7 @@ namespace ZalriVia.DrawingClasses
         dVector3 dBucketCoordinate;
         Microsoft.DirectX.Vector3 vBucketCoordinate = new Microsoft.DirectX.Vector3(0, 0, 0);
         Microsoft.DirectX.Vector3[] vToDraw = new Microsoft.DirectX.Vector3[2];
-        TorlaLin.Mathematics.Matrix mCentreOfSphere;
+        ZalriVia.Sensor.MathLibrary.Matrix mCentreOfSphere;
 
         GPS_GetInfoClass gpsGetInfo;
         double forwardDirection;
@@ -138,12 +119,12 @@ namespace ZalriVia.DrawingClasses
 
         }
 
-        public override void DrawExcavatorAsCross(TorlaLin.Enums.HeightOfBucket heightOfBucket, Graphics graphics, dVector3 differenceBucketBoomBolt, dVector3 dLeftBucketCoordinateIncoming, dVector3 dRightBucketCoordinateIncoming)
+        public override void DrawExcavatorAsCross(ZalriVia.HeightOfBucket heightOfBucket, Graphics graphics, dVector3 differenceBucketBoomBolt, dVector3 dLeftBucketCoordinateIncoming, dVector3 dRightBucketCoordinateIncoming)
         {
             drawExcavatorIn3D.DrawExcavatorAsCross(heightOfBucket, graphics, differenceBucketBoomBolt, dLeftBucketCoordinateIncoming, dRightBucketCoordinateIncoming);
         }
 
-        public void DrawExcavatorAsCrossMapView(TorlaLin.Enums.HeightOfBucket heightOfBucket, Graphics graphics, dVector3 differenceBucketBoomBolt, dVector3 dLeftBucketCoordinateIncoming, dVector3 dRightBucketCoordinateIncoming)
+        public void DrawExcavatorAsCrossMapView(ZalriVia.HeightOfBucket heightOfBucket, Graphics graphics, dVector3 differenceBucketBoomBolt, dVector3 dLeftBucketCoordinateIncoming, dVector3 dRightBucketCoordinateIncoming)
         {
             drawExcavatorIn3D.DrawExcavatorAsCrossMapView(heightOfBucket, graphics, differenceBucketBoomBolt, dLeftBucketCoordinateIncoming, dRightBucketCoordinateIncoming);
         }
@@ -181,12 +162,12 @@ namespace ZalriVia.DrawingClasses
             float fLength_of_T = 0;
             switch (trenchStruct.typeOfVectorSetup)
             {
-                case (TorlaLin.Enums.TypeOfVectorSetup.TwoPoints):
+                case (ZalriVia.TypeOfVectorSetup.TwoPoints):
                     {
                         fLength_of_T = (float)(dVector3.Subtract(trenchStruct.FirstPoint, trenchStruct.SecondCoordinate).Length());
                     }
                     break;
-                case TorlaLin.Enums.TypeOfVectorSetup.Point_Direction_AndGrade:
+                case ZalriVia.TypeOfVectorSetup.Point_Direction_AndGrade:
                     {
                         fLength_of_T = 100;
                     }
@@ -478,7 +459,7 @@ namespace ZalriVia.DrawingClasses
         {
             switch (trenchStruct.typeOfVectorSetup)
             {
-                case TorlaLin.Enums.TypeOfVectorSetup.TwoPoints:
+                case ZalriVia.TypeOfVectorSetup.TwoPoints:
                     {
                         // The grade is the rise divided by the horizontal distance, not the 3D
                         // distance. If both points share the same X and Y, this divides by zero.
@@ -494,7 +475,7 @@ namespace ZalriVia.DrawingClasses
                         fGradeZ = trenchStruct.Grade * (float)Math.Cos(trenchStruct.Direction);
                     }
                     break;
-                case TorlaLin.Enums.TypeOfVectorSetup.Point_Direction_AndGrade:
+                case ZalriVia.TypeOfVectorSetup.Point_Direction_AndGrade:
                     {
                         trenchStruct.Grade = trenchStruct.Grade / 100;
                         trenchStruct.Direction = trenchStruct.Direction * (float)(Math.PI / 180.0);
@@ -593,10 +574,10 @@ namespace ZalriVia.DrawingClasses
             vBucketCoordinate.Y = (float)dBucketCoordinateIncoming.Y;
 
 
-            TorlaLin.Mathematics.Matrix mBoomParallelCoordinateIncoming = new TorlaLin.Mathematics.Matrix(new double[] { dBoomParallelCoordinateIncoming.Z, dBoomParallelCoordinateIncoming.X, dBoomParallelCoordinateIncoming.Y });
+            ZalriVia.Sensor.MathLibrary.Matrix mBoomParallelCoordinateIncoming = new ZalriVia.Sensor.MathLibrary.Matrix(new double[] { dBoomParallelCoordinateIncoming.Z, dBoomParallelCoordinateIncoming.X, dBoomParallelCoordinateIncoming.Y });
             mBoomParallelCoordinateIncoming.Transpose();
 
-            TorlaLin.Mathematics.Matrix mBucketCoordinateIncoming = new TorlaLin.Mathematics.Matrix(new double[] { dBucketCoordinate.Z, dBucketCoordinate.X, dBucketCoordinate.Y });
+            ZalriVia.Sensor.MathLibrary.Matrix mBucketCoordinateIncoming = new ZalriVia.Sensor.MathLibrary.Matrix(new double[] { dBucketCoordinate.Z, dBucketCoordinate.X, dBucketCoordinate.Y });
             mBucketCoordinateIncoming.Transpose();
 
             forwardDirection = dVector3.GetHorizontalDirectionNorthIsZEastX(dBoomParallelCoordinateIncoming, dBucketCoordinate);
@@ -607,19 +588,19 @@ namespace ZalriVia.DrawingClasses
                 // Demo and 2D modes have no real sphere centre, so a point 0.2 below the
                 // boom-parallel coordinate on the Z component is used instead. The real mode takes
                 // the X, Y and Z order from gpsInformation, unlike the other matrices here.
-                mCentreOfSphere = new TorlaLin.Mathematics.Matrix(new double[] { dBoomParallelCoordinateIncoming.Z - 0.2, dBoomParallelCoordinateIncoming.X, dBoomParallelCoordinateIncoming.Y });
+                mCentreOfSphere = new ZalriVia.Sensor.MathLibrary.Matrix(new double[] { dBoomParallelCoordinateIncoming.Z - 0.2, dBoomParallelCoordinateIncoming.X, dBoomParallelCoordinateIncoming.Y });
                 mCentreOfSphere.Transpose();
             }
             else
             {
-                mCentreOfSphere = new TorlaLin.Mathematics.Matrix(new double[] { mainMenuForm.gpsInformation.CentreOfSphere.X, mainMenuForm.gpsInformation.CentreOfSphere.Y, mainMenuForm.gpsInformation.CentreOfSphere.Z });
+                mCentreOfSphere = new ZalriVia.Sensor.MathLibrary.Matrix(new double[] { mainMenuForm.gpsInformation.CentreOfSphere.X, mainMenuForm.gpsInformation.CentreOfSphere.Y, mainMenuForm.gpsInformation.CentreOfSphere.Z });
                 mCentreOfSphere.Transpose();
             }
 
-            TorlaLin.Mathematics.Matrix mLeftBucketTipIncoming = new TorlaLin.Mathematics.Matrix(new double[] { dLeftBucketTipIncoming.Z, dLeftBucketTipIncoming.X, dLeftBucketTipIncoming.Y });
+            ZalriVia.Sensor.MathLibrary.Matrix mLeftBucketTipIncoming = new ZalriVia.Sensor.MathLibrary.Matrix(new double[] { dLeftBucketTipIncoming.Z, dLeftBucketTipIncoming.X, dLeftBucketTipIncoming.Y });
             mLeftBucketTipIncoming.Transpose();
 
-            TorlaLin.Mathematics.Matrix mRightBucketTipIncoming = new TorlaLin.Mathematics.Matrix(new double[] { dRightBucketTipIncoming.Z, dRightBucketTipIncoming.X, dRightBucketTipIncoming.Y });
+            ZalriVia.Sensor.MathLibrary.Matrix mRightBucketTipIncoming = new ZalriVia.Sensor.MathLibrary.Matrix(new double[] { dRightBucketTipIncoming.Z, dRightBucketTipIncoming.X, dRightBucketTipIncoming.Y });
             mRightBucketTipIncoming.Transpose();
 
             bCutLineAndHeightSuccesfullyCalculated = tinFileCalculations.LinesOfVerticalIntersection(mCentreOfSphere, fWidth_of_T, fExtraLengthIncoming, mBoomParallelCoordinateIncoming, mBucketCoordinateIncoming, dSurfacePoins, drawTriangles.xmlMapInfo.surfaceArray[drawTriangles.iSurfaceToUse].iSurfaceFaces, drawTriangles.xmlMapInfo.surfaceArray[drawTriangles.iSurfaceToUse].iSurfaceFacesNeighbours, out fLineSegments, out fLineSegments_Left, out fLineSegments_Right, out fLineSegments_ExtraLength, out fGradeTotalGain, out fGradeTotalGainBucketView, out fDepth, out iRowNumberOf_iFaces_of_P5_BT, out LVI_Exception, mLeftBucketTipIncoming, mRightBucketTipIncoming);
@@ -680,7 +661,7 @@ namespace ZalriVia.DrawingClasses
             }
         }
 
-        public override void DrawIn3D(Graphics graphicsIncoming, TorlaLin.Enums.HeightOfBucket heightOfBucketEnum, dVector3 differenceBucketBoomBolt, dVector3 dLeftBucketCoordinateIncoming, dVector3 dRightBucketCoordinateIncoming, bool drawCross)
+        public override void DrawIn3D(Graphics graphicsIncoming, ZalriVia.HeightOfBucket heightOfBucketEnum, dVector3 differenceBucketBoomBolt, dVector3 dLeftBucketCoordinateIncoming, dVector3 dRightBucketCoordinateIncoming, bool drawCross)
         {
             graphicsIncoming.DrawImage(ScreenBitmap, 0, 0);
             // The triangle under the bucket is highlighted only when the intersection ended
@@ -784,7 +765,7 @@ namespace ZalriVia.DrawingClasses
             }
         }
 
-        public void DrawIn3DMapView(Graphics graphicsIncoming, TorlaLin.Enums.HeightOfBucket heightOfBucketEnum, dVector3 differenceBucketBoomBolt, dVector3 dLeftBucketCoordinateIncoming, dVector3 dRightBucketCoordinateIncoming, bool drawCross)
+        public void DrawIn3DMapView(Graphics graphicsIncoming, ZalriVia.HeightOfBucket heightOfBucketEnum, dVector3 differenceBucketBoomBolt, dVector3 dLeftBucketCoordinateIncoming, dVector3 dRightBucketCoordinateIncoming, bool drawCross)
         {
             graphicsIncoming.DrawImage(ScreenBitmap, 0, 0);
 

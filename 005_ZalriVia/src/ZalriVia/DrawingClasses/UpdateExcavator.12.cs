@@ -9,17 +9,14 @@ namespace ZalriVia.DrawingClasses
     /// the bucket tip in the side bucket view. Angles follow the rule in the field notes: 0 to 2PI,
     /// measured against pPosY.
     /// </summary>
-    public class UpdateExcavator
+    public partial class UpdateExcavator
     {
+
         #region All declaring
-        public AngleStruct AS;
-        /// <summary>
-        /// Used only by the demo mode methods in place of AS.fCompassAngle. It grows by PI/12 per
-        /// update and is reset to 0 once it passes 30 PI.
-        /// </summary>
-        private float fZaltetroTurnCompassAngle; // NOTE the Zaltetro should ALWAYS go from 0 - 2PI, NOT from PI to -PI
-        public TorlaLin.Enums.PartOfBucketTipToUse partOfBucketTipToUse;
-        private TorlaLin.Enums.CurrentExcavatorType currentExcavatorTypeEnum;
+
+ // NOTE the Zaltetro should ALWAYS go from 0 - 2PI, NOT from PI to -PI
+        public ZalriVia.PartOfBucketTipToUse partOfBucketTipToUse;
+        private ZalriVia.CurrentExcavatorType currentExcavatorTypeEnum;
         //NOTE Common for Normal + Articboom type!!!!!!!!!!!!!!!!!!!!!!!!!!!
 
         private Point pTopViewBeltRotationPoint;
@@ -51,9 +48,8 @@ namespace ZalriVia.DrawingClasses
         private Point pTopViewBucketRotationPoint;
         private Point[] pTopViewOriginalArmDrawingPoints;
 
-        public Point pBucketViewBucketRotationPoint;
-        public int iBucketViewHeight;
-        public int iHalfOfBucketViewWidth;
+
+
 
         private Point pBucketTipBucketView;
         private Point pLeftOrRightBucketTipBucketView;
@@ -71,7 +67,7 @@ namespace ZalriVia.DrawingClasses
         private int iTopViewBoomLengthPixelWhenRotated;
         private int iTopViewArticBoomLengthPixelWhenRotated;
         private float fNintyDegreesRadians;
-        private Point pZaltetroTopViewBeltRotationPoint;
+
         #endregion
 
         #region Methods for drawing ======================================================================================
@@ -81,8 +77,8 @@ namespace ZalriVia.DrawingClasses
             UpdateExcavatorArrays.UpDateRotationPointAfterArmArticArm(this.AS.fBucketTiltAngleComparedToGround, this.iBucketViewHeight,this.pBucketViewBucketRotationPoint, ref this.pBucketTipBucketView);
             switch (partOfBucketTipToUse)
             {
-                case TorlaLin.Enums.PartOfBucketTipToUse.Left:
-                case TorlaLin.Enums.PartOfBucketTipToUse.LeftAndRight:
+                case ZalriVia.PartOfBucketTipToUse.Left:
+                case ZalriVia.PartOfBucketTipToUse.LeftAndRight:
                     // The shift is the rotated half-width point minus the rotation point, so only
                     // the offset is added. Example: rotation point (100,50) and rotated half-width
                     // point (120,50) give +20 on X.
@@ -90,7 +86,7 @@ namespace ZalriVia.DrawingClasses
                     this.pBucketTipBucketView.X = this.pBucketTipBucketView.X + this.pLeftOrRightBucketTipBucketView.X - this.pBucketViewBucketRotationPoint.X;
                     this.pBucketTipBucketView.Y = this.pBucketTipBucketView.Y + this.pLeftOrRightBucketTipBucketView.Y - this.pBucketViewBucketRotationPoint.Y;
                     break;
-                case TorlaLin.Enums.PartOfBucketTipToUse.Right:
+                case ZalriVia.PartOfBucketTipToUse.Right:
                     UpdateExcavatorArrays.UpDateRotationPointAfterBoomArticBoom(this.AS.fBucketTiltAngleComparedToGround, this.iHalfOfBucketViewWidth,this.pBucketViewBucketRotationPoint, ref this.pLeftOrRightBucketTipBucketView);
                     // Right applies the same offset with the opposite sign, so the tip lands on
                     // the other side of the centre line. With the numbers above, X moves by -20.
@@ -98,7 +94,7 @@ namespace ZalriVia.DrawingClasses
                     this.pBucketTipBucketView.Y = this.pBucketTipBucketView.Y - this.pLeftOrRightBucketTipBucketView.Y + this.pBucketViewBucketRotationPoint.Y;
                     break;
                 // Middle keeps the centre line tip unchanged.
-                case TorlaLin.Enums.PartOfBucketTipToUse.Middle:
+                case ZalriVia.PartOfBucketTipToUse.Middle:
                     break;
                 default:
                     break;
@@ -109,7 +105,7 @@ namespace ZalriVia.DrawingClasses
         /// Same as the overload without arguments, but the side to use comes from the argument, not
         /// from the partOfBucketTipToUse field. The field is left untouched.
         /// </summary>
-        public Point GetBucketTipPointBucketView(TorlaLin.Enums.PartOfBucketTipToUse partOfBucketTipToUSeIncoming)
+        public Point GetBucketTipPointBucketView(ZalriVia.PartOfBucketTipToUse partOfBucketTipToUSeIncoming)
         {
             // Make Bucket Tip to be central line of bucket first
             UpdateExcavatorArrays.UpDateRotationPointAfterArmArticArm(this.AS.fBucketTiltAngleComparedToGround, this.iBucketViewHeight, this.pBucketViewBucketRotationPoint, ref this.pBucketTipBucketView);
@@ -117,18 +113,18 @@ namespace ZalriVia.DrawingClasses
             // well.
             switch (partOfBucketTipToUSeIncoming)
             {
-                case TorlaLin.Enums.PartOfBucketTipToUse.Left:
-                case TorlaLin.Enums.PartOfBucketTipToUse.LeftAndRight:
+                case ZalriVia.PartOfBucketTipToUse.Left:
+                case ZalriVia.PartOfBucketTipToUse.LeftAndRight:
                     UpdateExcavatorArrays.UpDateRotationPointAfterBoomArticBoom(this.AS.fBucketTiltAngleComparedToGround, this.iHalfOfBucketViewWidth, this.pBucketViewBucketRotationPoint, ref this.pLeftOrRightBucketTipBucketView);
                     this.pBucketTipBucketView.X = this.pBucketTipBucketView.X + this.pLeftOrRightBucketTipBucketView.X - this.pBucketViewBucketRotationPoint.X;
                     this.pBucketTipBucketView.Y = this.pBucketTipBucketView.Y + this.pLeftOrRightBucketTipBucketView.Y - this.pBucketViewBucketRotationPoint.Y;
                     break;
-                case TorlaLin.Enums.PartOfBucketTipToUse.Right:
+                case ZalriVia.PartOfBucketTipToUse.Right:
                     UpdateExcavatorArrays.UpDateRotationPointAfterBoomArticBoom(this.AS.fBucketTiltAngleComparedToGround, this.iHalfOfBucketViewWidth, this.pBucketViewBucketRotationPoint, ref this.pLeftOrRightBucketTipBucketView);
                     this.pBucketTipBucketView.X = this.pBucketTipBucketView.X - this.pLeftOrRightBucketTipBucketView.X + this.pBucketViewBucketRotationPoint.X;
                     this.pBucketTipBucketView.Y = this.pBucketTipBucketView.Y - this.pLeftOrRightBucketTipBucketView.Y + this.pBucketViewBucketRotationPoint.Y;
                     break;
-                case TorlaLin.Enums.PartOfBucketTipToUse.Middle:
+                case ZalriVia.PartOfBucketTipToUse.Middle:
                     break;
                 default:
                     break;
@@ -152,9 +148,9 @@ namespace ZalriVia.DrawingClasses
             {
                 // These types have an artic boom segment between the boom and the arm. The arm
                 // starts at the artic boom end.
-                case TorlaLin.Enums.CurrentExcavatorType.WThreeOneExcavator:
-                case TorlaLin.Enums.CurrentExcavatorType.WThreeTwoExcavator:
-                case TorlaLin.Enums.CurrentExcavatorType.WFourOneExcavator:
+                case ZalriVia.CurrentExcavatorType.WThreeOneExcavator:
+                case ZalriVia.CurrentExcavatorType.WThreeTwoExcavator:
+                case ZalriVia.CurrentExcavatorType.WFourOneExcavator:
                     // Every step uses 90 degrees plus the compass angle as the heading, so all
                     // segments point the same way in the top view.
                     UpdateExcavatorArrays.UpDateRotationPointsTopView(this.fOriginalAngleTopViewBoomRotationPointToBeltRotationPoint, this.fNintyDegreesRadians + this.AS.fCompassAngle, this.fLengthTopViewBoomRotationPointToBeltRotationPoint, this.pTopViewBeltRotationPoint, ref this.pTopViewBoomRotationPoint);
@@ -171,7 +167,7 @@ namespace ZalriVia.DrawingClasses
                     break;
                 // The normal type has no artic boom, so the arm rotation point is placed straight
                 // at the end of the boom.
-                case TorlaLin.Enums.CurrentExcavatorType.NormalExcavator:
+                case ZalriVia.CurrentExcavatorType.NormalExcavator:
                     UpdateExcavatorArrays.UpDateRotationPointsTopView(this.fOriginalAngleTopViewBoomRotationPointToBeltRotationPoint, this.fNintyDegreesRadians + this.AS.fCompassAngle, this.fLengthTopViewBoomRotationPointToBeltRotationPoint, this.pTopViewBeltRotationPoint, ref this.pTopViewBoomRotationPoint);
                     this.iTopViewBoomLengthPixelWhenRotated = (int)Math.Round(this.iTopViewBoomLengthPixel * Math.Cos(this.AS.fBoomAngle));
                     UpdateExcavatorArrays.UpDateRotationPointAfterBoomArticBoom(this.fNintyDegreesRadians + this.AS.fCompassAngle, this.iTopViewBoomLengthPixelWhenRotated, this.pTopViewBoomRotationPoint, ref this.pTopViewArmRotationPoint);
@@ -200,9 +196,9 @@ namespace ZalriVia.DrawingClasses
             // the two methods in step when either one changes.
             switch (currentExcavatorTypeEnum)
             {
-                case TorlaLin.Enums.CurrentExcavatorType.WThreeOneExcavator:
-                case TorlaLin.Enums.CurrentExcavatorType.WThreeTwoExcavator:
-                case TorlaLin.Enums.CurrentExcavatorType.WFourOneExcavator:
+                case ZalriVia.CurrentExcavatorType.WThreeOneExcavator:
+                case ZalriVia.CurrentExcavatorType.WThreeTwoExcavator:
+                case ZalriVia.CurrentExcavatorType.WFourOneExcavator:
                     UpdateExcavatorArrays.UpDateRotationPointsTopView(this.fOriginalAngleTopViewBoomRotationPointToBeltRotationPoint, this.fNintyDegreesRadians + this.fZaltetroTurnCompassAngle, this.fLengthTopViewBoomRotationPointToBeltRotationPoint, this.pZaltetroTopViewBeltRotationPoint, ref this.pTopViewBoomRotationPoint);
                     this.iTopViewBoomLengthPixelWhenRotated = (int)Math.Round(this.iTopViewBoomLengthPixel * Math.Cos(this.AS.fBoomAngle));
                     UpdateExcavatorArrays.UpDateRotationPointAfterBoomArticBoom(this.fNintyDegreesRadians + this.fZaltetroTurnCompassAngle, this.iTopViewBoomLengthPixelWhenRotated, this.pTopViewBoomRotationPoint, ref this.pTopViewArticBoomRotationPoint);
@@ -211,7 +207,7 @@ namespace ZalriVia.DrawingClasses
                     this.iTopViewArmLengthPixelPixelWhenRotated = (int)Math.Round(this.iTopViewArmLengthPixel * Math.Sin(this.AS.fArmAngle));
                     UpdateExcavatorArrays.UpDateRotationPointAfterBoomArticBoom(this.fNintyDegreesRadians + this.fZaltetroTurnCompassAngle, this.iTopViewArmLengthPixelPixelWhenRotated, this.pTopViewArmRotationPoint, ref this.pTopViewBucketRotationPoint);
                     break;
-                case TorlaLin.Enums.CurrentExcavatorType.NormalExcavator:
+                case ZalriVia.CurrentExcavatorType.NormalExcavator:
                     UpdateExcavatorArrays.UpDateRotationPointsTopView(this.fOriginalAngleTopViewBoomRotationPointToBeltRotationPoint, this.fNintyDegreesRadians + this.fZaltetroTurnCompassAngle, this.fLengthTopViewBoomRotationPointToBeltRotationPoint, this.pZaltetroTopViewBeltRotationPoint, ref this.pTopViewBoomRotationPoint);
                     this.iTopViewBoomLengthPixelWhenRotated = (int)Math.Round(this.iTopViewBoomLengthPixel * Math.Cos(this.AS.fBoomAngle));
                     UpdateExcavatorArrays.UpDateRotationPointAfterBoomArticBoom(this.fNintyDegreesRadians + this.fZaltetroTurnCompassAngle, this.iTopViewBoomLengthPixelWhenRotated, this.pTopViewBoomRotationPoint, ref this.pTopViewArmRotationPoint);

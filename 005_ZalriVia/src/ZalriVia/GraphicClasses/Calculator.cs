@@ -2,6 +2,10 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.GraphicClasses
 {
@@ -10,7 +14,7 @@ namespace ZalriVia.GraphicClasses
 	/// form. WinCE uses "." as the decimal separator and Win32NT uses ",". Digits are capped before
 	/// and after the separator according to the calculator kind.
 	/// </summary>
-	internal class Calculator
+	public class Calculator
 	{
 		MainMenuForm mainMenuForm;
 		ZalriViaForm callingWindowsForm;
@@ -862,28 +866,28 @@ namespace ZalriVia.GraphicClasses
 											case 0:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + "0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + "0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											case 1:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + "0.0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + "0.0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											case 2:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + "0.00" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + "0.00" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											default:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + "0.000" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + "0.000" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
@@ -899,28 +903,28 @@ namespace ZalriVia.GraphicClasses
 											case 0:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + "0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + "0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											case 1:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + "0,0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + "0,0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											case 2:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + "0,00" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + "0,00" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											default:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + "0,000" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + "0,000" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
@@ -946,28 +950,28 @@ namespace ZalriVia.GraphicClasses
 													case 0:
 													{
 														TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-														TextGraphics.DrawString(sText + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+														TextGraphics.DrawString(sText + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
 													case 1:
 													{
 														TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-														TextGraphics.DrawString(sText + "0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+														TextGraphics.DrawString(sText + "0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
 													case 2:
 													{
 														TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-														TextGraphics.DrawString(sText + "00" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+														TextGraphics.DrawString(sText + "00" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
 													default:
 													{
 														TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-														TextGraphics.DrawString(sText + "000" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+														TextGraphics.DrawString(sText + "000" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
@@ -982,21 +986,21 @@ namespace ZalriVia.GraphicClasses
 													case 1:
 													{
 														TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-														TextGraphics.DrawString(sText + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+														TextGraphics.DrawString(sText + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
 													case 2:
 													{
 														TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-														TextGraphics.DrawString(sText + "0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+														TextGraphics.DrawString(sText + "0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
 													default:
 													{
 														TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-														TextGraphics.DrawString(sText + "00" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+														TextGraphics.DrawString(sText + "00" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
@@ -1012,14 +1016,14 @@ namespace ZalriVia.GraphicClasses
 													case 2:
 													{
 														TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-														TextGraphics.DrawString(sText + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+														TextGraphics.DrawString(sText + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
 													default:
 													{
 														TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-														TextGraphics.DrawString(sText + "0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+														TextGraphics.DrawString(sText + "0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
@@ -1029,7 +1033,7 @@ namespace ZalriVia.GraphicClasses
 											default:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
@@ -1050,28 +1054,28 @@ namespace ZalriVia.GraphicClasses
 											case 0:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											case 1:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + ".0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + ".0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											case 2:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + ".00" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + ".00" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											default:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + ".000" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + ".000" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
@@ -1087,28 +1091,28 @@ namespace ZalriVia.GraphicClasses
 											case 0:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											case 1:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + ",0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + ",0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											case 2:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + ",00" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + ",00" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											default:
 											{
 												TextGraphics.FillRectangle(ChosenBackGroundBrush,5,5,(TextBitmap.Width-10),(TextBitmap.Height-10));
-												TextGraphics.DrawString(sText + ",000" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,ChosenTextBrush,1,1);
+												TextGraphics.DrawString(sText + ",000" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,ChosenTextBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
@@ -2001,28 +2005,28 @@ namespace ZalriVia.GraphicClasses
 											case 0:
 											{
 												TextGraphics.Clear(TextBackGroundColor);
-												TextGraphics.DrawString(sText + "0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,1,1);
+												TextGraphics.DrawString(sText + "0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											case 1:
 											{
 												TextGraphics.Clear(TextBackGroundColor);
-												TextGraphics.DrawString(sText + "0.0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,TextDisplayedNotWrittenBrush,1,1);
+												TextGraphics.DrawString(sText + "0.0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,TextDisplayedNotWrittenBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											case 2:
 											{
 												TextGraphics.Clear(TextBackGroundColor);
-												TextGraphics.DrawString(sText + "0.00" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,TextDisplayedNotWrittenBrush,1,1);
+												TextGraphics.DrawString(sText + "0.00" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,TextDisplayedNotWrittenBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											default:
 											{
 												TextGraphics.Clear(TextBackGroundColor);
-												TextGraphics.DrawString(sText + "0.000" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,1,1);
+												TextGraphics.DrawString(sText + "0.000" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
@@ -2037,28 +2041,28 @@ namespace ZalriVia.GraphicClasses
 											case 0:
 											{
 												TextGraphics.Clear(TextBackGroundColor);
-												TextGraphics.DrawString(sText + "0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,1,1);
+												TextGraphics.DrawString(sText + "0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											case 1:
 											{
 												TextGraphics.Clear(TextBackGroundColor);
-												TextGraphics.DrawString(sText + "0,0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,TextDisplayedNotWrittenBrush,1,1);
+												TextGraphics.DrawString(sText + "0,0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,TextDisplayedNotWrittenBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											case 2:
 											{
 												TextGraphics.Clear(TextBackGroundColor);
-												TextGraphics.DrawString(sText + "0,00" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,TextDisplayedNotWrittenBrush,1,1);
+												TextGraphics.DrawString(sText + "0,00" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,TextDisplayedNotWrittenBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
 											default:
 											{
 												TextGraphics.Clear(TextBackGroundColor);
-												TextGraphics.DrawString(sText + "0,000" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,1,1);
+												TextGraphics.DrawString(sText + "0,000" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,1,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
@@ -2084,7 +2088,7 @@ namespace ZalriVia.GraphicClasses
 													{
 														TextGraphics.Clear(TextBackGroundColor);
 														TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);	
-														TextGraphics.DrawString(LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont ,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+														TextGraphics.DrawString(TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont ,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
@@ -2092,7 +2096,7 @@ namespace ZalriVia.GraphicClasses
 													{
 														TextGraphics.Clear(TextBackGroundColor);
 														TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);	
-														TextGraphics.DrawString("0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+														TextGraphics.DrawString("0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
@@ -2100,7 +2104,7 @@ namespace ZalriVia.GraphicClasses
 													{
 														TextGraphics.Clear(TextBackGroundColor);
 														TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);	
-														TextGraphics.DrawString("00" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+														TextGraphics.DrawString("00" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
@@ -2108,7 +2112,7 @@ namespace ZalriVia.GraphicClasses
 													{
 														TextGraphics.Clear(TextBackGroundColor);
 														TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);	
-														TextGraphics.DrawString("000" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+														TextGraphics.DrawString("000" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
@@ -2124,7 +2128,7 @@ namespace ZalriVia.GraphicClasses
 													{
 														TextGraphics.Clear(TextBackGroundColor);
 														TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);	
-														TextGraphics.DrawString(LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+														TextGraphics.DrawString(TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
@@ -2132,7 +2136,7 @@ namespace ZalriVia.GraphicClasses
 													{
 														TextGraphics.Clear(TextBackGroundColor);
 														TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);	
-														TextGraphics.DrawString("0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+														TextGraphics.DrawString("0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
@@ -2140,7 +2144,7 @@ namespace ZalriVia.GraphicClasses
 													{
 														TextGraphics.Clear(TextBackGroundColor);
 														TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);	
-														TextGraphics.DrawString("00" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+														TextGraphics.DrawString("00" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}	
@@ -2157,7 +2161,7 @@ namespace ZalriVia.GraphicClasses
 													{
 														TextGraphics.Clear(TextBackGroundColor);
 														TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);	
-														TextGraphics.DrawString(LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+														TextGraphics.DrawString(TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
@@ -2165,7 +2169,7 @@ namespace ZalriVia.GraphicClasses
 													{
 														TextGraphics.Clear(TextBackGroundColor);
 														TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);	
-														TextGraphics.DrawString("0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+														TextGraphics.DrawString("0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 														TextPictureBox.Image = TextBitmap;
 														break;
 													}
@@ -2176,7 +2180,7 @@ namespace ZalriVia.GraphicClasses
 											{
 												TextGraphics.Clear(TextBackGroundColor);
 												TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);	
-												TextGraphics.DrawString(LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+												TextGraphics.DrawString(TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
@@ -2197,7 +2201,7 @@ namespace ZalriVia.GraphicClasses
 											{
 												TextGraphics.Clear(TextBackGroundColor);
 												TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);
-												TextGraphics.DrawString(LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+												TextGraphics.DrawString(TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
@@ -2205,7 +2209,7 @@ namespace ZalriVia.GraphicClasses
 											{
 												TextGraphics.Clear(TextBackGroundColor);
 												TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);
-												TextGraphics.DrawString(".0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+												TextGraphics.DrawString(".0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
@@ -2213,7 +2217,7 @@ namespace ZalriVia.GraphicClasses
 											{
 												TextGraphics.Clear(TextBackGroundColor);
 												TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);
-												TextGraphics.DrawString(".00" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+												TextGraphics.DrawString(".00" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres, TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
@@ -2221,7 +2225,7 @@ namespace ZalriVia.GraphicClasses
 											{
 												TextGraphics.Clear(TextBackGroundColor);
 												TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);
-												TextGraphics.DrawString(".000" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+												TextGraphics.DrawString(".000" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
@@ -2237,7 +2241,7 @@ namespace ZalriVia.GraphicClasses
 											{
 												TextGraphics.Clear(TextBackGroundColor);
 												TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);
-												TextGraphics.DrawString(LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+												TextGraphics.DrawString(TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
@@ -2245,7 +2249,7 @@ namespace ZalriVia.GraphicClasses
 											{
 												TextGraphics.Clear(TextBackGroundColor);
 												TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);
-												TextGraphics.DrawString(",0" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+												TextGraphics.DrawString(",0" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
@@ -2253,7 +2257,7 @@ namespace ZalriVia.GraphicClasses
 											{
 												TextGraphics.Clear(TextBackGroundColor);
 												TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);
-												TextGraphics.DrawString(",00" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+												TextGraphics.DrawString(",00" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}
@@ -2261,7 +2265,7 @@ namespace ZalriVia.GraphicClasses
 											{
 												TextGraphics.Clear(TextBackGroundColor);
 												TextGraphics.DrawString(sText,TextFont,TextBrush,1,1);
-												TextGraphics.DrawString(",000" + LanguageTextStrings.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
+												TextGraphics.DrawString(",000" + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres,TextFont,TextDisplayedNotWrittenBrush,TextGraphics.MeasureString(sText,TextFont).Width,1);
 												TextPictureBox.Image = TextBitmap;
 												break;
 											}

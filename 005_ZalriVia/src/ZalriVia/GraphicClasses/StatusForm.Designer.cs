@@ -3,8 +3,10 @@ using System.ComponentModel;
 using System.Threading;
 using System.Resources;
 using System.Windows.Forms;
-using ZalriVia.CommonClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.GraphicClasses
 {
@@ -71,7 +73,7 @@ namespace ZalriVia.GraphicClasses
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
             
@@ -118,7 +120,7 @@ namespace ZalriVia.GraphicClasses
             OnTimerTick();
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             mainMenuForm.serialPortSupervisor.StopSensorCalibration();
 

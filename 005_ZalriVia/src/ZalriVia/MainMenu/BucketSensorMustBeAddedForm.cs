@@ -2,26 +2,16 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using GraphicClasses;
 using ClassDefinitions;
-using ZalriVia.OBandIManos;
-using ZalriVia.PositionSystem;
-using ZalriVia.IxraVo;
 using ZalriViaIOMethods;
-using ZalriVia.GraphicClassesMethods;
-using ZalriVia.GeometryMethods;
-using AdditionalClasses;
 using Microsoft.WindowsMobile.DirectX.Direct3D;
-using ZalriVia.LanguageTextStrings;
-using ImportLocalisationFromXMLForm;
 using ZalriVia.GnssPositioning;
-using HardwareMethods;
 using RentaDex;
-using ZalriVia.DataBaseOperations;
-using ZalriVia.DataBaseOperations.Global_Localization;
-using ZalriVia.DataBaseOperations.Project_Localization;
 using ZalriVia.MainMenu;
-using AuxFormianM.MobileDeviceOperations;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 
 namespace ZalriVia.MainMenu
@@ -113,7 +103,7 @@ namespace ZalriVia.MainMenu
 		/// whole setup is retried by recursion. There is no retry limit, so memory that stays short
 		/// keeps repeating the attempt.
 		/// </summary>
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
 			try
 			{
@@ -141,7 +131,7 @@ namespace ZalriVia.MainMenu
 		/// The picture box and OK button are disposed twice. The second calls repeat the same
 		/// objects, and the handler is detached after the first dispose.
 		/// </summary>
-		internal override void DisposeAndClose()
+		public override void DisposeAndClose()
 		{
 			if (PictureBox_ZalriViaForm!=null)
 			{

@@ -7,10 +7,13 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Reflection;
 
-using Microsoft.WindowsCE.Forms;
 
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 
 namespace ZalriVia.MainMenu
@@ -296,7 +299,7 @@ namespace ZalriVia.MainMenu
             ////////////////////////////////////////////////////
             // Savebutton
 
-            NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);            
+            NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);            
             // Event setting for button            
             this.NextButton.Pressed += new System.EventHandler(this.NextButton_Pressed);
 
@@ -1095,7 +1098,7 @@ namespace ZalriVia.MainMenu
         /// and the constructor, and then closes the form. The null checks cover fields that were
         /// never assigned, for example if construction stopped early.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             ////////////////////////////////////
             // Disposes unused objects

@@ -5,15 +5,14 @@ using ZalriVia.GraphicClasses.VariousForms;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 using System.Drawing;
-using ZalriVia.Technical;
-using ZalriVia.InterfaceMethods;
-using ZalriVia.DatabaseOperations;
-using ZalriVia.LanguageTextStrings;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using TorlaLin.Text;
 
 namespace ZalriVia.MainMenu
 {
     #region Class ToDo_CoordinateCalculatorForm
-    class CoordinateCalculatorForm : ProjectSetupForm
+    public class CoordinateCalculatorForm : ProjectSetupForm
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -276,8 +275,8 @@ namespace ZalriVia.MainMenu
             this.TextBrush = new SolidBrush(mainMenuForm.graphicParameters.CalculatorTextBoxForeColor);
             this.TextBackGroundColor = mainMenuForm.graphicParameters.CalculatorTextBoxBackColor;
             this.TextDisplayedNotWrittenBrush = new SolidBrush(System.Drawing.Color.FromArgb(162, 162, 162));
-            this.ChosenTextBrush = new SolidBrush(GraphicClasses.NewGraphicClasses.ColorDP.ZalriViaWhite);
-            this.ChosenBackGroundBrush = new SolidBrush(GraphicClasses.NewGraphicClasses.ColorDP.ZalriViaGreen);
+            this.ChosenTextBrush = new SolidBrush(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.ColorDP.ZalriViaWhite);
+            this.ChosenBackGroundBrush = new SolidBrush(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.ColorDP.ZalriViaGreen);
             #endregion
 
             // Each call creates its own Graphics, Bitmap and PictureBox through out parameters.
@@ -651,7 +650,7 @@ namespace ZalriVia.MainMenu
         }
 
         [System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-        internal enum CoordinateCalcFormMode
+        public enum CoordinateCalcFormMode
         {
             RegCoordinate,
             OnlyXY,
@@ -661,7 +660,7 @@ namespace ZalriVia.MainMenu
         }
 
         [System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-        internal enum TextBoxFocus
+        public enum TextBoxFocus
         {
             XTextBox,
             YTextBox,
@@ -1007,7 +1006,7 @@ namespace ZalriVia.MainMenu
         /// <summary>
         /// Releases the form's drawing resources and then its main picture box.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             this.ToDispose();
             if (this.PictureBox_ZalriViaForm != null) { this.PictureBox_ZalriViaForm.Dispose(); }

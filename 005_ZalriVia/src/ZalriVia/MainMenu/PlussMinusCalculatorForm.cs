@@ -5,7 +5,10 @@ using System.Reflection;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
-using GeneralMathMethods;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu
 {
@@ -316,7 +319,7 @@ namespace ZalriVia.MainMenu
             BackButton.Pressed += BackButton_Pressed;
 
             NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm,
-                this,ButtonSettingsMethods.SaveButtonTypes.Calculator);
+                this,ZalriVia.GraphicClasses.Calculator);
             NextButton.Pressed += NextButton_Pressed;
 
             //Units
@@ -937,7 +940,7 @@ namespace ZalriVia.MainMenu
         /// through UseFulDisposeMethods. Each step checks for null, so it works when setup was only
         /// partly completed.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (TextGraphics != null)
             {

@@ -2,9 +2,12 @@ using System;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
-using ZalriVia.LocalMemory;
 using System.Drawing;
-using ZalriVia.Resources;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu
 {
@@ -15,7 +18,7 @@ namespace ZalriVia.MainMenu
 	class Standard_InfoWPictureForm : ZalriViaForm
     {
         private Bitmap MessageBitmap;
-        private ZalriVia.GraphicClasses.ZalriViaForm previousFOrm;
+        private TorlaLin.Forms.ZalriViaForm previousFOrm;
         private PictureBoxButton UpButton;
         private PictureBoxButton DownButton;
         private PictureBoxButton BackButton;
@@ -75,7 +78,7 @@ namespace ZalriVia.MainMenu
         /// Builds the buttons, takes a copy of the base bitmap as a fixed background, then draws
         /// the first page.
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -117,7 +120,7 @@ namespace ZalriVia.MainMenu
         /// Both the initial and later release blocks run; handlers are removed after the buttons
         /// are already disposed.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (UpButton != null)
             {

@@ -4,6 +4,7 @@ using TorlaLin.ReadWriteClasses;
 using TorlaLin.Forms.Settings.Hardware.GPS;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.GeoideSettings;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
 
 namespace ZalriVia.ReadWriteClasses
 {
@@ -564,7 +565,7 @@ namespace ZalriVia.ReadWriteClasses
         /// Both MeasuringUnit1 and MeasuringUnit2 forward to the MeasuringUnit member, so all three
         /// read and write one value.
         /// </summary>
-        public Enums.MeasuringUnit MeasuringUnit1
+        public ZalriVia.MeasuringUnit MeasuringUnit1
         {
             get
             {
@@ -575,7 +576,7 @@ namespace ZalriVia.ReadWriteClasses
                 MeasuringUnit2 = value;
             }
         }
-        public Enums.MeasuringUnit MeasuringUnit2
+        public ZalriVia.MeasuringUnit MeasuringUnit2
         {
             get
             {

@@ -12,6 +12,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.GPS_Classes;
 using TorlaLin.Enums;
 using ZalriVia.Enums;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
 
 namespace ZalriVia.ReadWriteClasses
 {
@@ -89,7 +90,7 @@ namespace ZalriVia.ReadWriteClasses
 		/// The name is appended to the list before the joystick's settings are written. The
 		/// returned flag reflects only the last store, not the list update.
 		/// </summary>
-		public bool CreateNewJoyStick(TorlaLin.Structs.JoystickStruct infoToStoreCoordinateIncoming)
+		public bool CreateNewJoyStick(ZalriVia.JoystickStruct infoToStoreCoordinateIncoming)
 		{
 			string[] saNew = GetAllJoyStickNames();
 			saNew = UsefulArrayMethods.ExpandArray(saNew, infoToStoreCoordinateIncoming.sName);
@@ -102,7 +103,7 @@ namespace ZalriVia.ReadWriteClasses
 		/// Settings are keyed by prefix plus joystick name, so renaming a joystick leaves its old
 		/// keys behind.
 		/// </summary>
-		public bool StoreJoyStick(TorlaLin.Structs.JoystickStruct joystructIncoming)
+		public bool StoreJoyStick(ZalriVia.JoystickStruct joystructIncoming)
 		{
 			StoreSingleSetting("sJoyStickID" + joystructIncoming.sName, joystructIncoming.sId, "ZalriVia_Settings.dat", ref bOperationSuccessful);
 			StoreSingleSetting("sJoyStickLeft" + joystructIncoming.sName, joystructIncoming.bLeft, "ZalriVia_Settings.dat", ref bOperationSuccessful);
@@ -114,11 +115,11 @@ namespace ZalriVia.ReadWriteClasses
 		/// Missing values keep the struct defaults: sId stays at its default and bLeft stays false.
 		/// bLeft becomes true only when a stored value exists but cannot be converted.
 		/// </summary>
-		public TorlaLin.Structs.JoystickStruct ReadJoyStick(string sJoyStickNameIncoming)
+		public ZalriVia.JoystickStruct ReadJoyStick(string sJoyStickNameIncoming)
 		{
 			object o = new object();
-			TorlaLin.Structs.JoystickStruct sJoystickTemp;
-			sJoystickTemp = new TorlaLin.Structs.JoystickStruct();
+			ZalriVia.JoystickStruct sJoystickTemp;
+			sJoystickTemp = new ZalriVia.JoystickStruct();
 			sJoystickTemp.sName = sJoyStickNameIncoming;
 
 			ReadSingleSetting("sJoyStickID" + sJoyStickNameIncoming, "ZalriVia_Settings.dat", ref o, ref bOperationSuccessful);
@@ -447,7 +448,7 @@ namespace ZalriVia.ReadWriteClasses
 		/// leaves o as the previous read's value, or the initial plain object, which the cast
 		/// rejects.
 		/// </summary>
-		public void ReadSystemState(string name, out TorlaLin.Structs.floatArrayStruct[] sensorAccelrometerValues, out TorlaLin.Structs.floatArrayStruct[] compassValues, out string[] lastTwentyNMEAs, MainMenuForm mainMenuForm)
+		public void ReadSystemState(string name, out ZalriVia.floatArrayStruct[] sensorAccelrometerValues, out ZalriVia.floatArrayStruct[] compassValues, out string[] lastTwentyNMEAs, MainMenuForm mainMenuForm)
 		{
 			List<float[]> list = new List<float[]>();
 			object o = new object();
@@ -477,11 +478,11 @@ namespace ZalriVia.ReadWriteClasses
 			list.Add((float[])o);
 			// The struct array is sized from the list, so adding or removing a sensor key only
 			// needs a matching store and read pair.
-			sensorAccelrometerValues = new TorlaLin.Structs.floatArrayStruct[list.Count];
+			sensorAccelrometerValues = new ZalriVia.floatArrayStruct[list.Count];
 			float[][] flt1 = list.ToArray();
 			for (int i = 0; i < list.Count; i++)
 			{
-				sensorAccelrometerValues[i] = new TorlaLin.Structs.floatArrayStruct();
+				sensorAccelrometerValues[i] = new ZalriVia.floatArrayStruct();
 				sensorAccelrometerValues[i].AllValues = flt1[i];
 			}
 			// Outside GPS mode the NMEA output is an empty array, never null.
@@ -499,11 +500,11 @@ namespace ZalriVia.ReadWriteClasses
 			list2.Add((float[])o);
 			ReadSingleSetting("sLog" + name + "floatArrayZCompass", "ZalriVia_Settings.dat", ref o, ref bOperationSuccessful);
 			list2.Add((float[])o);
-			compassValues = new TorlaLin.Structs.floatArrayStruct[list2.Count];
+			compassValues = new ZalriVia.floatArrayStruct[list2.Count];
 			float[][] flt2 = list2.ToArray();
 			for (int i = 0; i < list2.Count; i++)
 			{
-				compassValues[i] = new TorlaLin.Structs.floatArrayStruct();
+				compassValues[i] = new ZalriVia.floatArrayStruct();
 				compassValues[i].AllValues = flt2[i];
 			}
 

@@ -3,21 +3,13 @@ using System.IO;
 using System.Windows.Forms;
 
 using Microsoft;
-using ZalriVia.Common.Constants;
-using ZalriVia.Common.Enums;
-using ZalriVia.Common.Geometry;
 using ZalriVia.Common.Utilities;
 using ZalriVia.Geodesy;
 using ZalriVia.Business.Entities;
-using ZalriVia.Business.Entities.Math;
 using ZalriVia.Business.Kinematics;
 
 using TorlaLin;
-using TorlaLin.Components.Cyrerex;
-using TorlaLin.Forms.GnssConfig;
-using TorlaLin.Forms.UseFulForms;
 using TorlaLin.Structs;
-using TorlaLin.Components;
 
 namespace ZalriVia.ReadWriteClasses
 {
@@ -330,10 +322,10 @@ namespace ZalriVia.ReadWriteClasses
             try
             {
                 string sLayerName = ReadCurrentLayer(sProjectNameIncoming);
-                TorlaLin.Enums.DiggingModes_ZalriViaGPS diggingModes_ZalriViaGPS = ReadDiggingModeZalriViaGPS(sProjectNameIncoming);
+                ZalriVia.DiggingModes_ZalriViaGPS diggingModes_ZalriViaGPS = ReadDiggingModeZalriViaGPS(sProjectNameIncoming);
                 switch (diggingModes_ZalriViaGPS)
                 {
-                    case TorlaLin.Enums.DiggingModes_ZalriViaGPS.LandXML_Triangles:
+                    case ZalriVia.DiggingModes_ZalriViaGPS.LandXML_Triangles:
                         {
                             int i = 0;
                             for (i = 0; i < mainMenuFormIncoming.xmlMapInfo.surfaceArray.Length; i++)
@@ -346,7 +338,7 @@ namespace ZalriVia.ReadWriteClasses
                             // An unknown layer name falls back to the first surface.
                             return 0;
                         }
-                    case TorlaLin.Enums.DiggingModes_ZalriViaGPS.Land_XML_StringLines:
+                    case ZalriVia.DiggingModes_ZalriViaGPS.Land_XML_StringLines:
                         {
                             for (int i = 0; i < mainMenuFormIncoming.xmlMapInfo.stringLineLayerArray.Length; i++)
                             {
@@ -484,7 +476,7 @@ namespace ZalriVia.ReadWriteClasses
                     }
 
                     TorlaLin.Documentation.Kof.Kof_Creator.CreateNewFile(documentationFileNameToExport, sUSBPath + sDocumentationNameToCreateOnUsb, 
-                        TorlaLin.Documentation.Kof.TypeOfKof.Documentation, sExcavatorName, sProjectNameIncoming, mainMenuFormIncoming);
+                        ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Kof.TypeOfKof.Documentation, sExcavatorName, sProjectNameIncoming, mainMenuFormIncoming);
                     TorlaLin.Documentation.Kof.Kof_Writer writerKOF = new TorlaLin.Documentation.Kof.Kof_Writer(sUSBPath + sDocumentationNameToCreateOnUsb + documentationFileNameToExport, mainMenuFormIncoming);
                     string sLine = "";
                     string[] sArray = new string[0];

@@ -3,24 +3,16 @@ using System.IO;
 using System.Xml.Serialization;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
-using ZalriVia.ExportClasses;
-using ZalriVia.Lorsalin;
-using ZalriVia.MenuClasses;
 using System.Collections;
-using ZalriVia.MachineControllers;
 using System.Windows.Forms;
 using netDxf;
 using ZalriVia.Business.Entities;
 using ZalriVia.Business.Kinematics;
 using ZalriVia.Common.Utilities;
 using ZalriVia.Geodesy;
-using ZalriVia.Presentation.Components.GeodesyForms;
 using ZalriVia.Common.Logging;
 using ZalriVia.MachineSensors;
-using ZalriVia.Geodesy.Projections;
 using TorlaLin.Forms.MainMenu;
-using ZalriVia.OperatorControls;
-using ZalriVia.Geodesy.Points;
 using ZalriVia.GnssPositioning;
 using ZalriVia.DrawingClasses;
 using HelpClasses = TorlaLin.HelpClasses;
@@ -228,7 +220,7 @@ namespace ZalriVia.ReadWriteClasses
                 // The horizontal array is sized from the bearing count while the loop runs over
                 // the X count; both come from the same write loop, so they match for data written
                 // by WriteClothoidLine.
-                clothoidLine.clothoidParams = new HelpClasses.ClothoidParams[pointdBearing.Length];
+                clothoidLine.clothoidParams = new ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasses.ClothoidParams[pointdBearing.Length];
                 for (int k = 0; k < pointX.Length; k++)
                 {
                     clothoidLine.clothoidParams[k].dBearing = pointdBearing[k];
@@ -251,7 +243,7 @@ namespace ZalriVia.ReadWriteClasses
                 // The vertical arrays are written from verticalParams independently of
                 // clothoidParams, so their length can differ from the horizontal count, including
                 // zero.
-                clothoidLine.verticalParams = new HelpClasses.VerticalParams[pointdDistance.Length];
+                clothoidLine.verticalParams = new ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasses.VerticalParams[pointdDistance.Length];
 
                 for (int i = 0; i < pointdDistance.Length; i++)
                 {

@@ -1,3 +1,9 @@
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Messages;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 namespace ZalriVia.Zaltetro_Calveza
 {
     using ZalriVia;
@@ -517,7 +523,7 @@ namespace ZalriVia.MainMenu.Messages
             this.AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -546,7 +552,7 @@ namespace ZalriVia.MainMenu.Messages
             }
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (this.PictureBox_ZalriViaForm != null)
             {

@@ -3,20 +3,16 @@ using System.ComponentModel;
 using System.Drawing;
 using ZalriVia;
 using TorlaLin.Controls;
-using TorlaLin.DiggingSoftwareMethodsClass;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using ZalriVia.Business.Kinematics;
 using TorlaLin.Forms.MainMenu;
-using CyrerexClientDesktop.Cyrerex;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
-using ZalriVia.Common.Security;
 using ZalriVia.Data;
-using ZalriVia.SensorDrivers;
-using ZalriVia.CommonWindows.ExceptionForms;
 using System.Windows.Forms;
 using System.Xml.XPath;
 using TorlaLin.Mathematics;
-using ZalriVia.Business.GuiGraphics;
+using ZalriVia.GraphicClasses;
+using ZalriVia.MainMenu;
 
 namespace TorlaLin.Forms.Calculators
 {
@@ -40,7 +36,7 @@ namespace TorlaLin.Forms.Calculators
             //button role back
             BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
             BackButton.Pressed += new EventHandler(BackButton_Pressed);
-            SaveButton =mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm,this,ButtonSettingsMethods.SaveButtonTypes.Calculator);
+            SaveButton =mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm,this,ZalriVia.GraphicClasses.Calculator);
             SaveButton.Pressed += new EventHandler(SaveButton_Pressed);
             SetSettingsCalculatorButtons();
             SetSettingsTextBoxes();
@@ -64,7 +60,7 @@ namespace TorlaLin.Forms.Calculators
             sourceVector = new dVector3(ZalriVia_ConvertClass.ToDouble(CalculatorText_X), ZalriVia_ConvertClass.ToDouble(CalculatorText_Y), ZalriVia_ConvertClass.ToDouble(CalculatorText_Z)); 
             // The result goes into the calculator field of the calling form, and the empty-string
             // prefix turns the returned value into text.
-            calculator.Text = "" + TorlaLin.Mathematics.ConvertDeegres_Minutstec.deg_deg_min_sec(sourceVector.X, sourceVector.Y, sourceVector.Z);
+            calculator.Text = "" + ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.ConvertDeegres_Minutstec.deg_deg_min_sec(sourceVector.X, sourceVector.Y, sourceVector.Z);
 
             // The calling form is shown, activated and enabled again before this form closes, so
             // the operator returns to it. The back button repeats the same three steps without

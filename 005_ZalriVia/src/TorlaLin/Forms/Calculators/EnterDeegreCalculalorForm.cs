@@ -12,7 +12,7 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.GPS;
-using TorlaLin.Layers;
+using ZalriVia.GraphicClasses;
 
 namespace TorlaLin.Forms.Calculators
 {
@@ -87,7 +87,7 @@ namespace TorlaLin.Forms.Calculators
             BackButton.Pressed += new EventHandler(BackButton_Pressed);
 
             SaveButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this
-                , ButtonSettingsMethods.SaveButtonTypes.Calculator);
+                , ZalriVia.GraphicClasses.Calculator);
             SaveButton.Pressed += new EventHandler(SaveButton_Pressed);
         }
 

@@ -7,6 +7,8 @@ using TorlaLin.Forms;
 using TorlaLin.Forms.MinoNix;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using ZalriVia.MainMenu.Settings.Mode;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Calculators
 {
@@ -103,7 +105,7 @@ namespace TorlaLin.Forms.Calculators
             {
                 SetRightTextWhenNone();
             }
-            TorlaLin.Forms.MinoNix.sZaltetroSettingsStruct mste = mainMenuForm.ex.ReadZaltetroStruct();
+            ZalriVia.MainMenu.Settings.Mode.sZaltetroSettingsStruct mste = mainMenuForm.ex.ReadZaltetroStruct();
 
             switch (typeOfSetting)
             {
@@ -235,7 +237,7 @@ namespace TorlaLin.Forms.Calculators
             BackButton.Pressed += new EventHandler(BackButton_Pressed);
 
 
-            NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
+            NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
 
             NextButton.Pressed += new EventHandler(NextButton_Pressed);
 

@@ -1,11 +1,7 @@
 using ZalriVia.Common.ConfigurationManagement;
 using ZalriVia.DrawingClasses;
 using ZalriVia.Presentation.Components;
-using ZalriVia.UnderlyingVehicleCommunication;
 using TorlaLin.Controls;
-using TorlaLin.DataClassesGeneral;
-using TorlaLin.DataClassesGeneral.Measurement;
-using TorlaLin.DataClassesGeneral.WorkSettings;
 using TorlaLin.Enums;
 using TorlaLin.Forms.Digging.DiggingSettings.ExtendableARm;
 using TorlaLin.Forms.MainMenu;
@@ -14,6 +10,10 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using ZalriVia;
+using ZalriVia.MainMenu.Digging;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.NewDocumentation;
 
 namespace TorlaLin.Forms.Digging
 {
@@ -193,7 +193,7 @@ namespace TorlaLin.Forms.Digging
 
             if (this.mainMenuForm != null)
             {
-                this.mainMenuForm.serialPortSupervisor.NewSensorData -= new global::TorlaLin.Forms.Sensor.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
+                this.mainMenuForm.serialPortSupervisor.NewSensorData -= new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
             }
             if (this.MenuButton != null)
             {
@@ -546,7 +546,7 @@ namespace TorlaLin.Forms.Digging
 
                 // The sensor and mouse handlers are attached last, after every object they use
                 // exists.
-                this.mainMenuForm.serialPortSupervisor.NewSensorData += new global::TorlaLin.Forms.Sensor.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
+                this.mainMenuForm.serialPortSupervisor.NewSensorData += new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
                 this.PictureBox_ZalriViaForm.MouseDown += new MouseEventHandler(this.PictureBox_ZalriViaForm_MouseDown);
                 this.PictureBox_ZalriViaForm.MouseUp += new MouseEventHandler(this.PictureBox_ZalriViaForm_MouseUp);
             }
@@ -590,21 +590,21 @@ namespace TorlaLin.Forms.Digging
             // Shared digging setting 19 holds the sound mode as an enum name. Any unrecognised
             // text, including an empty value, turns the sound off.
             string strTemp = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_SharedDiggingSettings(19, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
-            if (strTemp == TorlaLin.Enums.SoundSetting.SoundWhenBelowTarget.ToString())
+            if (strTemp == ZalriVia.SoundSetting.SoundWhenBelowTarget.ToString())
             {
-                soundSettingEnum = TorlaLin.Enums.SoundSetting.SoundWhenBelowTarget;
+                soundSettingEnum = ZalriVia.SoundSetting.SoundWhenBelowTarget;
             }
-            else if (TorlaLin.Enums.SoundSetting.SoundBothBelowAndOn.ToString() == strTemp)
+            else if (ZalriVia.SoundSetting.SoundBothBelowAndOn.ToString() == strTemp)
             {
-                soundSettingEnum = TorlaLin.Enums.SoundSetting.SoundBothBelowAndOn;
+                soundSettingEnum = ZalriVia.SoundSetting.SoundBothBelowAndOn;
             }
-            else if (strTemp == TorlaLin.Enums.SoundSetting.SoundWhenOnTarget.ToString())
+            else if (strTemp == ZalriVia.SoundSetting.SoundWhenOnTarget.ToString())
             {
-                soundSettingEnum = TorlaLin.Enums.SoundSetting.SoundWhenOnTarget;
+                soundSettingEnum = ZalriVia.SoundSetting.SoundWhenOnTarget;
             }
             else
             {
-                soundSettingEnum = TorlaLin.Enums.SoundSetting.NoSound;
+                soundSettingEnum = ZalriVia.SoundSetting.NoSound;
             }
         }
 
@@ -775,7 +775,7 @@ namespace TorlaLin.Forms.Digging
                     {
                         // Both-mode tells the two states apart by rate: below target beeps at the
                         // slow code 1 (100 ms) and on target at the fast code 3 (50 ms).
-                        case TorlaLin.Enums.SoundSetting.SoundBothBelowAndOn:
+                        case ZalriVia.SoundSetting.SoundBothBelowAndOn:
                             {
                                 if (drawImageClass.ReturnHeightOfBucket == HeightOfBucket.BelowTarget)
                                 {
@@ -801,7 +801,7 @@ namespace TorlaLin.Forms.Digging
                                 }
                                 break;
                             }
-                        case TorlaLin.Enums.SoundSetting.SoundWhenBelowTarget:
+                        case ZalriVia.SoundSetting.SoundWhenBelowTarget:
                             {
                                 if (drawImageClass.ReturnHeightOfBucket == HeightOfBucket.BelowTarget)
                                 {
@@ -819,7 +819,7 @@ namespace TorlaLin.Forms.Digging
                                 }
                                 break;
                             }
-                        case TorlaLin.Enums.SoundSetting.SoundWhenOnTarget:
+                        case ZalriVia.SoundSetting.SoundWhenOnTarget:
                             {
                                 if (drawImageClass.ReturnHeightOfBucket == HeightOfBucket.OnTarget)
                                 {
@@ -837,7 +837,7 @@ namespace TorlaLin.Forms.Digging
                                 }
                                 break;
                             }
-                        case TorlaLin.Enums.SoundSetting.NoSound:
+                        case ZalriVia.SoundSetting.NoSound:
                             {
                                 serialPort.RtsEnable = false;
                                 break;
@@ -1227,7 +1227,7 @@ namespace TorlaLin.Forms.Digging
             // about to be disposed.
             if (this.mainMenuForm != null)
             {
-                this.mainMenuForm.serialPortSupervisor.NewSensorData -= new global::TorlaLin.Forms.Sensor.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
+                this.mainMenuForm.serialPortSupervisor.NewSensorData -= new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
             }
             mainMenuForm.colorToSHow = ColorToShow.Regular;
 
@@ -1255,7 +1255,7 @@ namespace TorlaLin.Forms.Digging
 
             if (mainMenuForm != null)
             {
-                this.mainMenuForm.serialPortSupervisor.NewSensorData -= new global::TorlaLin.Forms.Sensor.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
+                this.mainMenuForm.serialPortSupervisor.NewSensorData -= new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
             }
 
             new PreferenceForm(mainMenuForm)
@@ -1300,7 +1300,7 @@ namespace TorlaLin.Forms.Digging
 
             if (mainMenuForm != null)
             {
-                this.mainMenuForm.serialPortSupervisor.NewSensorData -= new global::TorlaLin.Forms.Sensor.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
+                this.mainMenuForm.serialPortSupervisor.NewSensorData -= new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
             }
 
             new DiggingSettingsForm(mainMenuForm, 0, mainMenuForm.ex.GetDiggingMode)
@@ -1421,7 +1421,7 @@ namespace TorlaLin.Forms.Digging
 
             if (mainMenuForm != null)
             {
-                this.mainMenuForm.serialPortSupervisor.NewSensorData -= new global::TorlaLin.Forms.Sensor.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
+                this.mainMenuForm.serialPortSupervisor.NewSensorData -= new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
             }
 
             MainVerificationWindow mainVerificationWindow = new MainVerificationWindow(mainMenuForm);
@@ -1566,7 +1566,7 @@ namespace TorlaLin.Forms.Digging
 
             if (mainMenuForm != null)
             {
-                this.mainMenuForm.serialPortSupervisor.NewSensorData -= new global::TorlaLin.Forms.Sensor.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
+                this.mainMenuForm.serialPortSupervisor.NewSensorData -= new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
             }
 
             mainMenuForm.Visible = true;

@@ -20,6 +20,12 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
+using ZalriVia;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.NewDocumentation;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 
 namespace TorlaLin.Forms.Digging
 {
@@ -149,7 +155,7 @@ namespace TorlaLin.Forms.Digging
 		private TorlaLin.Controls.PictureBoxButton LeftButton;
 		private TorlaLin.Controls.PictureBoxButton RightButton;
 		private bool bCalulatorShown;
-		private DrawingClasses.GraphicClasses.Calculator calulator;
+		private ZalriVia.GraphicClasses.Calculator calulator;
 		/// <summary>
 		/// The view to return to when a temporary mode ends. Only one such mode can be active at a
 		/// time.

@@ -2,7 +2,8 @@ using System;
 using System.Windows.Forms;
 using TorlaLin.Enums;
 using TorlaLin.Forms.Digging.SetDiggingParametersWizard;
-using TorlaLin.PersonalSettings;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard;
+using ZalriVia;
 
 
 namespace TorlaLin.Forms.Digging

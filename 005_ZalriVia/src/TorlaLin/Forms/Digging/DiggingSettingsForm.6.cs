@@ -1,11 +1,10 @@
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 namespace TorlaLin.Forms.Digging
 {
     #region Using_Directives
 
-    using ZalriVia.ApplicationManagement;
     using ZalriVia.Business.Entities;
     using ZalriVia.Common.Logging;
-    using ZalriVia.DiggingSettings;
     using ZalriVia.Presentation.Components;
     using global::ZalriVia.Presentation.Methods.Resources;
     using global::TorlaLin.Components;
@@ -15,7 +14,6 @@ namespace TorlaLin.Forms.Digging
     using global::TorlaLin.Text;
     using System;
     using System.Windows.Forms;
-    using TorlaLin.Volatile;
     using UsefulStringMethods = global::ZalriVia.UsefulStringMethods;
 
     #endregion
@@ -60,7 +58,7 @@ namespace TorlaLin.Forms.Digging
                                 // This check alone keeps Bucketdefined from getting a
                                 // reference-mode label when coming from DiggingSettings. The mode
                                 // switch below reads no stored string for it either.
-                                if (topLevelDiggingModeEnum != TorlaLin.Enums.Possible_Projects_OneDTwoD.Bucketdefined)
+                                if (topLevelDiggingModeEnum != ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined)
                                 {
                                     this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_ReferenceMode);
                                 }
@@ -71,7 +69,7 @@ namespace TorlaLin.Forms.Digging
                                 string sDiggingMode = "";
                                 switch (topLevelDiggingModeEnum)
                                 {
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                                         // C# evaluates arguments left to right. So
                                         // ReturnPath_LevelDigging runs first and writes its out
                                         // values straight into the shared fields
@@ -84,41 +82,41 @@ namespace TorlaLin.Forms.Digging
                                         sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_LevelDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                         break;
 
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                                         sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_SingleGradeDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                         break;
 
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                                         // Bucketdefined reads no path at all; the string is set
                                         // here rather than looked up, so the shared out fields are
                                         // left unchanged for it.
                                         sDiggingMode = "";
                                         break;
 
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                                         sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_DualGradeDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                         break;
 
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                                         sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_TrenchDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                         break;
 
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                         // Trench with offset is read through its own path method,
                                         // ReturnPath_TrenchOffsetDigging, even where its indices
                                         // match those of trench.
                                         sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                         break;
 
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                                         sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_ProfileDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                         break;
 
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                                         sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_CanalDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                         break;
 
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                         sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_WallDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                         break;
                                 }
@@ -144,7 +142,7 @@ namespace TorlaLin.Forms.Digging
                             // no rows after the reference-mode row.
                             switch (topLevelDiggingModeEnum)
                             {
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                                     // The height label comes from the refMode field, while the
                                     // reference-mode row above comes from the stored setting
                                     // string. The two are read from different sources and are not
@@ -181,7 +179,7 @@ namespace TorlaLin.Forms.Digging
                                     // when a compass is included.
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                                     switch (refMode)
                                     {
                                         case ReferenceMode.laser:
@@ -227,7 +225,7 @@ namespace TorlaLin.Forms.Digging
                                 // Bucketdefined has no reference-height rows in either branch and
                                 // no refMode label. It always lists the digging height from index
                                 // 0, the grade from 7 and, with a compass, the direction from 8.
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                                case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                                     this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
                                     // Index 0 is read here even though reference heights are in
                                     // use, because Bucketdefined has no reference-height rows to
@@ -251,7 +249,7 @@ namespace TorlaLin.Forms.Digging
 
                                 // Dual grade reads reference height 12, ground reference height
                                 // 13, grade 7, second grade 10 and compass direction 8.
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                                     switch (refMode)
                                     {
                                         case ReferenceMode.laser:
@@ -286,7 +284,7 @@ namespace TorlaLin.Forms.Digging
 
                                 // Trench reads reference height 13, ground reference height 14,
                                 // grade 7, width 10, wall grade 11 and compass direction 9.
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                                     switch (refMode)
                                     {
                                         case ReferenceMode.laser:
@@ -326,7 +324,7 @@ namespace TorlaLin.Forms.Digging
                                 // Trench with offset shares trench's indices (13, 14, 7, 10, 11
                                 // and 9). In this block only, it also adds the floor height from
                                 // 15 and the sideways offset from 16.
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                                case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                     switch (refMode)
                                     {
                                         case ReferenceMode.laser:
@@ -372,7 +370,7 @@ namespace TorlaLin.Forms.Digging
 
                                 // Profile reads reference height 12, ground reference height 13,
                                 // grade 7, floor height 10 and compass direction 8.
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                                     switch (refMode)
                                     {
                                         case ReferenceMode.laser:
@@ -409,7 +407,7 @@ namespace TorlaLin.Forms.Digging
                                 // grade 7, floor length 11, floor height 10 and compass direction
                                 // 8. The floor length is listed before the floor height although
                                 // its index is higher.
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                                     switch (refMode)
                                     {
                                         case ReferenceMode.laser:
@@ -443,7 +441,7 @@ namespace TorlaLin.Forms.Digging
                                 // Wall uses the same indices as canal: 13 and 14 for the heights,
                                 // 7 for the grade, 11 for the floor length, 10 for the floor
                                 // height and 8 for the compass direction.
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                     switch (refMode)
                                     {
                                         case ReferenceMode.laser:
@@ -506,38 +504,38 @@ namespace TorlaLin.Forms.Digging
                             // read and sDiggingMode keeps its initial value.
                             switch (topLevelDiggingModeEnum)
                             {
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                                     // Index 2 holds the reference-mode string here too. The same
                                     // left-to-right argument order makes the freshly written
                                     // ex.bLengthMeasurement the one passed in.
                                     sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_LevelDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                                     sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_SingleGradeDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                                     sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_DualGradeDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                                     sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_TrenchDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                                case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                     sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                                     sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_ProfileDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                                     sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_CanalDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                     sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_WallDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                     break;
                             }
@@ -559,7 +557,7 @@ namespace TorlaLin.Forms.Digging
                         // except that trench with offset stops after its compass direction.
                         switch (topLevelDiggingModeEnum)
                         {
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                                 // As in the DiggingSettings block, a refMode other than laser or
                                 // Bucket adds no label, while the value below is still added.
                                 switch (refMode)
@@ -578,7 +576,7 @@ namespace TorlaLin.Forms.Digging
                                 this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_LevelDigging(10, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString()) + this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
                                 break;
 
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                                 switch (refMode)
                                 {
                                     case ReferenceMode.laser:
@@ -607,7 +605,7 @@ namespace TorlaLin.Forms.Digging
                             // Bucketdefined lists the same rows as in the DiggingSettings block.
                             // On wizard screens, though, the reference-mode label was already
                             // added for it when a laser sensor is in the system.
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                            case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
                                 this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_BucketDefinedDigging(0, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString()) + this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_GradeZValue);
@@ -621,7 +619,7 @@ namespace TorlaLin.Forms.Digging
                                 }
                                 break;
 
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                                 switch (refMode)
                                 {
                                     case ReferenceMode.laser:
@@ -650,7 +648,7 @@ namespace TorlaLin.Forms.Digging
 
                                 break;
 
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                                 switch (refMode)
                                 {
                                     case ReferenceMode.laser:
@@ -683,7 +681,7 @@ namespace TorlaLin.Forms.Digging
 
                             // Trench with offset lists the same rows as trench here. Indices 15
                             // and 16 are not shown on wizard screens.
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                            case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                 switch (refMode)
                                 {
                                     case ReferenceMode.laser:
@@ -714,7 +712,7 @@ namespace TorlaLin.Forms.Digging
 
                                 break;
 
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                                 switch (refMode)
                                 {
                                     case ReferenceMode.laser:
@@ -743,7 +741,7 @@ namespace TorlaLin.Forms.Digging
 
                                 break;
 
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                                 switch (refMode)
                                 {
                                     case ReferenceMode.laser:
@@ -774,7 +772,7 @@ namespace TorlaLin.Forms.Digging
 
                                 break;
 
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                 switch (refMode)
                                 {
                                     case ReferenceMode.laser:
@@ -829,7 +827,7 @@ namespace TorlaLin.Forms.Digging
                             {
                                 // Bucketdefined is kept out of the reference-mode label here as
                                 // well, matching the branch with reference heights.
-                                if (topLevelDiggingModeEnum != TorlaLin.Enums.Possible_Projects_OneDTwoD.Bucketdefined)
+                                if (topLevelDiggingModeEnum != ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined)
                                 {
                                     this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_ReferenceMode);
                                 }
@@ -837,39 +835,39 @@ namespace TorlaLin.Forms.Digging
                                 string sDiggingMode = "";
                                 switch (topLevelDiggingModeEnum)
                                 {
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                                         sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_LevelDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                         break;
 
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                                         sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_SingleGradeDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                         break;
 
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                                         sDiggingMode = "";
                                         break;
 
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                                         sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_DualGradeDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                         break;
 
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                                         sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_TrenchDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                         break;
 
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                         sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                         break;
 
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                                         sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_ProfileDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                         break;
 
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                                         sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_CanalDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                         break;
 
-                                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                                    case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                         sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_WallDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                         break;
                                 }
@@ -890,14 +888,14 @@ namespace TorlaLin.Forms.Digging
                             // height from index 0 and lists no ground reference height.
                             switch (topLevelDiggingModeEnum)
                             {
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                                     // Level digging without reference heights lists just one row:
                                     // the digging height from index 0.
                                     this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
                                     this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_LevelDigging(0, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString()) + this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                                     // Single grade reads digging height 0, grade 7 and compass
                                     // direction 8.
                                     this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
@@ -915,7 +913,7 @@ namespace TorlaLin.Forms.Digging
                                     }
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                                case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                                     this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
                                     this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_BucketDefinedDigging(0, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString()) + this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
                                     this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_GradeZValue);
@@ -929,7 +927,7 @@ namespace TorlaLin.Forms.Digging
                                     }
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                                     // Dual grade reads digging height 0, grade 7, second grade 10
                                     // and compass direction 8.
                                     this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
@@ -948,7 +946,7 @@ namespace TorlaLin.Forms.Digging
 
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                                     // Trench reads digging height 0, grade 7, width 10, wall grade
                                     // 11 (degree suffix, no conversion) and compass direction 9.
                                     this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
@@ -969,7 +967,7 @@ namespace TorlaLin.Forms.Digging
 
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                                case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                     // Trench with offset reads digging height 0, grade 7, width
                                     // 10, wall grade 11 and compass direction 9. It then reads the
                                     // floor height from 15 and the sideways offset from 16.
@@ -998,7 +996,7 @@ namespace TorlaLin.Forms.Digging
                                     this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(16, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString(), 3));
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                                     // Profile reads digging height 0, grade 7, floor height 10 and
                                     // compass direction 8.
                                     this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
@@ -1017,7 +1015,7 @@ namespace TorlaLin.Forms.Digging
 
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                                     // Canal reads digging height 0, grade 7, floor length 11,
                                     // floor height 10 and compass direction 8.
                                     this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
@@ -1038,7 +1036,7 @@ namespace TorlaLin.Forms.Digging
 
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                     // Wall reads the same indices as canal: 0, 7, 11, 10 and 8.
                                     this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
                                     this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_WallDigging(0, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString()) + this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
@@ -1088,35 +1086,35 @@ namespace TorlaLin.Forms.Digging
                             // that mode.
                             switch (topLevelDiggingModeEnum)
                             {
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                                     sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_LevelDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                                     sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_SingleGradeDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                                     sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_DualGradeDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                                     sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_TrenchDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                                case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                     sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                                     sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_ProfileDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                                     sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_CanalDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                     break;
 
-                                case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                     sDiggingMode = mainMenuForm.ex.DigSet_ReturnStringValue(mainMenuForm.ex.ReturnPath_WallDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                                     break;
                             }
@@ -1136,12 +1134,12 @@ namespace TorlaLin.Forms.Digging
                         // direction.
                         switch (topLevelDiggingModeEnum)
                         {
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
                                 this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_LevelDigging(0, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString()) + this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
                                 break;
 
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
                                 this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_SingleGradeDigging(0, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString()) + this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_GradeZValue);
@@ -1155,7 +1153,7 @@ namespace TorlaLin.Forms.Digging
                                 }
                                 break;
 
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                            case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
                                 this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_BucketDefinedDigging(0, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString()) + this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_GradeZValue);
@@ -1169,7 +1167,7 @@ namespace TorlaLin.Forms.Digging
                                 }
                                 break;
 
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
                                 this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_DualGradeDigging(0, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString()) + this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_GradeZValue);
@@ -1186,7 +1184,7 @@ namespace TorlaLin.Forms.Digging
 
                                 break;
 
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
                                 this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_TrenchDigging(0, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString()) + this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_GradeZValue);
@@ -1207,7 +1205,7 @@ namespace TorlaLin.Forms.Digging
 
                             // Trench with offset gets no floor height or sideways offset rows on
                             // wizard screens.
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                            case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
                                 this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(0, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString()) + this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_GradeZValue);
@@ -1226,7 +1224,7 @@ namespace TorlaLin.Forms.Digging
 
                                 break;
 
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
                                 this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_ProfileDigging(0, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString()) + this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_GradeZValue);
@@ -1243,7 +1241,7 @@ namespace TorlaLin.Forms.Digging
 
                                 break;
 
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
                                 this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_CanalDigging(0, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString()) + this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_GradeZValue);
@@ -1262,7 +1260,7 @@ namespace TorlaLin.Forms.Digging
 
                                 break;
 
-                            case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
                                 this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_WallDigging(0, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString()) + this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_GradeZValue);

@@ -32,6 +32,10 @@ using TorlaLin.Forms.Verification.VerifyGPSAntenna;
 using TorlaLin.Forms.Digging.DiggingSettings.HeightAlarm;
 using TorlaLin.Forms.Digging;
 using TorlaLin.Forms.Settings.MachineSettings;
+using ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.NewNavigationSetup;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
+using ZalriVia.GraphicClasses.VariousForms;
 #endregion
 
 namespace TorlaLin.Forms.Digging

@@ -1,6 +1,5 @@
 using ZalriVia;
 using ZalriVia.Business.Entities;
-using ZalriVia.Business.Entities.Rtcm3;
 using ZalriVia.Common;
 using ZalriVia.Common.ConfigurationManagement;
 using ZalriVia.Common.Logging;
@@ -19,6 +18,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.Digging;
 
 namespace TorlaLin.Forms.Digging
 {

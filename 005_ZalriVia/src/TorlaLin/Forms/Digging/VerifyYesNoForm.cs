@@ -11,21 +11,18 @@ using Microsoft.DirectX;
 using TorlaLin.Forms.Verification.Verify_Wizard;
 using ZalriVia;
 using ZalriVia.Data.Components;
-using Utility;
-using Logging;
 using ZalriVia.Business.Entities;
 using ZalriVia.Business.Kinematics;
 using ZalriVia.Common.Utilities;
 using ZalriVia.Common.ConfigurationManagement;
 using ZalriVia.Data.LocalStorage;
 using ZalriVia.Data.RemoteStorage;
-using ZalriVia.Data.RemoteStorage.StorageObjects;
 using ZalriVia.Geodesy;
 using ZalriVia.Geodesy.Rtcm3;
 using ZalriVia.GnssPositioning;
 using ZalriVia.MachineSensors;
 using ZalriVia.SensorModule;
-using ZalriVia.SensorService.Portable;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
 
 
 namespace TorlaLin.Forms.Digging
@@ -41,7 +38,7 @@ namespace TorlaLin.Forms.Digging
     {
         #region Instance Variables
         private PictureBoxButton YesButton, NoButton, BackButton;
-        TorlaLin.Enums.Possible_Projects_OneDTwoD topLevelDiggingModeEnum;//This Enum... ..gives information about each machines "location" in the TorlaLin Class Structure. Very Important!!!
+        ZalriVia.Possible_Projects_OneDTwoD topLevelDiggingModeEnum;//This Enum... ..gives information about each machines "location" in the TorlaLin Class Structure. Very Important!!!
         private SolidBrush TextBrush;
         private IContainer components;
         #endregion
@@ -251,7 +248,7 @@ namespace TorlaLin.Forms.Digging
                 // opens no screen, but this form still closes.
                 switch (topLevelDiggingModeEnum)
                 {
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
 
                         if (mainMenuForm.ex.DigSet_ReturnBoolValue(mainMenuForm.ex.ReturnPath_LevelDigging((int)TorlaLin.Enums.Path_Levels._Is_digging_enabled_, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement))
                         {
@@ -268,7 +265,7 @@ namespace TorlaLin.Forms.Digging
                         }
                         break;
 
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                         if (mainMenuForm.ex.DigSet_ReturnBoolValue(mainMenuForm.ex.ReturnPath_SingleGradeDigging((int)TorlaLin.Enums.Path_Levels._Is_digging_enabled_, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement))
                         {
                             new UsePreviousDiggingSettingsYesNoForm(mainMenuForm) { Visible = true }.Activate();
@@ -283,7 +280,7 @@ namespace TorlaLin.Forms.Digging
                         }
                         break;
 
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
 
                         if (mainMenuForm.ex.DigSet_ReturnBoolValue(mainMenuForm.ex.ReturnPath_DualGradeDigging((int)TorlaLin.Enums.Path_Levels._Is_digging_enabled_, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement))
                         {
@@ -299,7 +296,7 @@ namespace TorlaLin.Forms.Digging
                         }
                         break;
 
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                         if (mainMenuForm.ex.DigSet_ReturnBoolValue(mainMenuForm.ex.ReturnPath_TrenchDigging((int)TorlaLin.Enums.Path_Levels._Is_digging_enabled_, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement))
                         {
                             new UsePreviousDiggingSettingsYesNoForm(mainMenuForm) { Visible = true }.Activate();
@@ -314,7 +311,7 @@ namespace TorlaLin.Forms.Digging
                         }
                         break;
 
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                         if (mainMenuForm.ex.DigSet_ReturnBoolValue(mainMenuForm.ex.ReturnPath_ProfileDigging((int)TorlaLin.Enums.Path_Levels._Is_digging_enabled_, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement))
                         {
                             new UsePreviousDiggingSettingsYesNoForm(mainMenuForm) { Visible = true }.Activate();
@@ -329,7 +326,7 @@ namespace TorlaLin.Forms.Digging
                         }
                         break;
 
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                         if (mainMenuForm.ex.DigSet_ReturnBoolValue(mainMenuForm.ex.ReturnPath_CanalDigging((int)TorlaLin.Enums.Path_Levels._Is_digging_enabled_, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement))
                         {
                             new UsePreviousDiggingSettingsYesNoForm(mainMenuForm) { Visible = true }.Activate();
@@ -344,7 +341,7 @@ namespace TorlaLin.Forms.Digging
                         }
                         break;
 
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.WallDigging:
+                    case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                         if (mainMenuForm.ex.DigSet_ReturnBoolValue(mainMenuForm.ex.ReturnPath_WallDigging((int)TorlaLin.Enums.Path_Levels._Is_digging_enabled_, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement))
                         {
                             new UsePreviousDiggingSettingsYesNoForm(mainMenuForm) { Visible = true }.Activate();
@@ -359,7 +356,7 @@ namespace TorlaLin.Forms.Digging
                         }
                         break;
 
-                    case TorlaLin.Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                    case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                         if (mainMenuForm.ex.DigSet_ReturnBoolValue(mainMenuForm.ex.ReturnPath_BucketDefinedDigging((int)TorlaLin.Enums.Path_Levels._Is_digging_enabled_, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement))
                         {
                             new UsePreviousDiggingSettingsYesNoForm(mainMenuForm) { Visible = true }.Activate();

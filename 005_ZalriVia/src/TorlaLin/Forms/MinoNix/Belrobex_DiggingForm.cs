@@ -1,4 +1,3 @@
-using ZalriVia.Business.Logic;
 using ZalriVia.Common.ConfigurationManagement;
 using ZalriVia.DrawingClasses;
 using TorlaLin.Controls;
@@ -11,7 +10,8 @@ using TorlaLin.Forms.MainMenu;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using static TorlaLin.Forms.Sensor.SerialPortSupervisor;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
+using ZalriVia;
 
 namespace TorlaLin.Forms.MinoNix
 {

@@ -11,6 +11,8 @@ using System.Net;
 using System.Windows.Forms;
 using static TorlaLin.Forms.Calculators.WriteIPAndPortsForm;
 using static TorlaLin.Text.AllTextStrings_NotNeedingTranslation;
+using ZalriVia;
+using ZalriVia.MainMenu.Settings.Mode;
 
 namespace TorlaLin.Forms.MinoNix
 {

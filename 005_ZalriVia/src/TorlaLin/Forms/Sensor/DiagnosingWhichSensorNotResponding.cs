@@ -2,13 +2,12 @@ using ZalriVia.GnssPositioning;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.machine_sensors.serial_port;
 using TorlaLin.Sensor;
-using TorlaLin.Settings.Classes;
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Sensor
 {

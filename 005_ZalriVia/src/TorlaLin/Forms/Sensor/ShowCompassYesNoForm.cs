@@ -4,24 +4,18 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using netDxf;
-using netDxf.Entities;
-using netDxf.Tables;
 
 using ZalriVia;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Methods;
 using TorlaLin.Sensor;
-using InfKitClientDesktop;
 using Pen = System.Drawing.Pen;
 using System.Management;
 
 using ZalriVia.Data.RemoteStorage;
 using ZalriVia.Data.LocalStorage;
-using ZalriVia.Presentation.Components.GetComponentsFile;
-using ZalriVia.Data.Interfaces.ILocalStorage;
 
 namespace TorlaLin.Forms.Sensor
 {
@@ -218,7 +212,7 @@ namespace TorlaLin.Forms.Sensor
         private void LabelSettings()
         {
             // Drawn at the form location plus the tracking-label offsets from graphicParameters.
-            Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(NewGraphicClasses.FontClass.Font_Regular_10f), new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (this.Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (this.Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+            Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_10f), new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (this.Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (this.Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
 
         }
 

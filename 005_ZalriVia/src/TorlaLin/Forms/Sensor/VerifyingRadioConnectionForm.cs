@@ -8,7 +8,7 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using ZalriVia;
 using ZalriVia.Presentation.Components;
-using TorlaLin.CoordSystem;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Forms.Sensor
 {

@@ -1,6 +1,4 @@
 using ZalriVia.Business.Entities;
-using ZalriVia.Business.Entities.CodeList;
-using ZalriVia.Business.Entities.SiteClass;
 using ZalriVia.Business.Kinematics;
 using ZalriVia.Common.ConfigurationManagement;
 using ZalriVia.Common.Logging;
@@ -45,6 +43,13 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using static ZalriVia.DrawingClasses.DrawImageClass;
+using ZalriVia.GraphicClasses;
+using RentaDex.TimeDP;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.NewDocumentation;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 
 namespace ZalriVia.Forms.Digging
 {
@@ -1687,7 +1692,7 @@ namespace ZalriVia.Forms.Digging
 		{
 			switch (this.typeOfDocumentation)
 			{
-			case TypeOfDocumentation.Point:
+			case netDxf.Entities.Point:
 				this.mainMenuForm.AllowedToDeleteLastPoint = true;
 				this.ToDoWhenStorePoint();
 				return;

@@ -16,7 +16,7 @@ using TorlaLin.Forms.Sensor;
 using ZalriVia.MachineSensors;
 using ZalriVia.MachineSensors.Models;
 using TorlaLin.Sensor;
-using DataFormat = ZalriVia.MachineSensors.Models.DataFormat;
+using ZalriVia.MachineSensors.AngleSensors;
 
 #endregion
 

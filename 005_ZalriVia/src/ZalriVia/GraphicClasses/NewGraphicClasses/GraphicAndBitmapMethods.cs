@@ -8,14 +8,19 @@ using System.Windows.Forms;
 using ZalriVia.MainMenu.Settings.Hardware.GPS;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
-using ZalriVia.MainMenu.BackGroundMap;
 using ZalriVia.GnssPositioning;
 using IxraVo.Vector;
 using CalriLio;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Structs;
+using ZalriVia.Business.Kinematics;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using TorlaLin.Enums;
 
 namespace ZalriVia.GraphicClasses.NewGraphicClasses
 {
-    class GraphicAndBitmapMethods
+    public class GraphicAndBitmapMethods
     {
         private MainMenuForm mainMenuForm;
 
@@ -59,13 +64,13 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
                 {
                     switch (mainMenuForm.gpsInformation.extractGPSInfoCOM1.HeadingStatus)
                     {
-                        case MainMenuForm.HeadingStatusEnum.OK:
+                        case HeadingStatusEnum.OK:
 
                             mainMenuForm.gmc.drawStringMet.DrawStatusLine(mainMenuForm.allTextStrings.GPS_Heading, mainMenuForm.allTextStrings.Navigation_OK, ref iPlace, mainMenuForm, graphics, UsefulGPSMethods.GetStatusLineConditionHeading(mainMenuForm.gpsInformation.extractGPSInfoCOM1.HeadingStatus));
                            
                             break;
 
-                        case MainMenuForm.HeadingStatusEnum.Invalid:
+                        case HeadingStatusEnum.Invalid:
 
                             mainMenuForm.gmc.drawStringMet.DrawStatusLine(mainMenuForm.allTextStrings.GPS_Heading, mainMenuForm.allTextStrings.License_NotValid, ref iPlace, mainMenuForm, graphics, UsefulGPSMethods.GetStatusLineConditionHeading(mainMenuForm.gpsInformation.extractGPSInfoCOM1.HeadingStatus));
                             
@@ -323,7 +328,7 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
              UseFulDisposeMethods.Dispose(ref pointList);
 }
         }
-        internal void drawLineTwoCoordinatesOnlyMapView(Graphics graphicsIncoming, Vector3[] vectorArrayIncoming, Color colorIncoming,ZalriVia.DrawingClasses.CameraVariablesClass camClass, float fPenWidth)
+        internal void drawLineTwoCoordinatesOnlyMapView(Graphics graphicsIncoming, Vector3[] vectorArrayIncoming, Color colorIncoming,ZalriVia.CameraVariablesClass camClass, float fPenWidth)
         {
             if (vectorArrayIncoming.Length > 1)
             {
@@ -1738,12 +1743,12 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
         /// line number into polylines. A point whose predecessor was a line point is added too, so
         /// a line's last point is included.
         /// </summary>
-        internal void DrawDocumentation(Graphics graphics, List<MainMenuForm.shortDocumentationStruct> list, CameraVariablesClass camClass, UpdateExcavator updateExcavator)
+        internal void DrawDocumentation(Graphics graphics, List<shortDocumentationStruct> list, CameraVariablesClass camClass, UpdateExcavator updateExcavator)
         {
 
             bool inALine = false;
             int lineNumber = 0;
-            List<MainMenuForm.shortDocumentationStruct> lineList = new List<MainMenuForm.shortDocumentationStruct>();
+            List<shortDocumentationStruct> lineList = new List<shortDocumentationStruct>();
             for (int j = 0; j < list.Count; j++)
             {
                 DrawDocumentedCoordinate(graphics, list[j], camClass,updateExcavator);
@@ -1797,12 +1802,12 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
         
 
 
-        internal void DrawDocumentationMapView(Graphics graphics, List<MainMenuForm.shortDocumentationStruct> list, CameraVariablesClass camClass, UpdateExcavator updateExcavator)
+        internal void DrawDocumentationMapView(Graphics graphics, List<shortDocumentationStruct> list, CameraVariablesClass camClass, UpdateExcavator updateExcavator)
         {
 
             bool inALine = false;
             int lineNumber = 0;
-            List<MainMenuForm.shortDocumentationStruct> lineList = new List<MainMenuForm.shortDocumentationStruct>();
+            List<shortDocumentationStruct> lineList = new List<shortDocumentationStruct>();
             for (int j = 0; j < list.Count; j++)
             {
                 DrawDocumentedCoordinateMapView(graphics, list[j], camClass,updateExcavator);
@@ -1848,7 +1853,7 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
         /// <summary>
         /// Each segment takes its colour from the bucket height at its first point.
         /// </summary>
-        private void DrawDocumentationLineMapView(List<MainMenuForm.shortDocumentationStruct> lineList, CameraVariablesClass camClass, UpdateExcavator updateExcavator,Graphics graphics)
+        private void DrawDocumentationLineMapView(List<shortDocumentationStruct> lineList, CameraVariablesClass camClass, UpdateExcavator updateExcavator,Graphics graphics)
         {
             Point[] pointArray = new Point[lineList.Count];
             Map_Functions_Class.ConvertToPointsOnScreen(lineList, ref pointArray, camClass);
@@ -1864,12 +1869,12 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
         }
 
 
-        private void DrawDocumentationLine(List<MainMenuForm.shortDocumentationStruct> lineList, CameraVariablesClass camClass, UpdateExcavator updateExcavator,Graphics graphics)
+        private void DrawDocumentationLine(List<shortDocumentationStruct> lineList, CameraVariablesClass camClass, UpdateExcavator updateExcavator,Graphics graphics)
         {
             Point[] pointArray=new Point[lineList.Count];
             for (int i = 0; i < lineList.Count; i++)
             {
-                MainMenuForm.shortDocumentationStruct shortDocumentationStruct = lineList[i];
+                shortDocumentationStruct shortDocumentationStruct = lineList[i];
                 // Every point is projected without a check for being in front of the camera.
                 // Off-screen segments are then skipped through LineOnScreen.
                 Three_D_Functions_Class.ConvertToPointsOnScreen(shortDocumentationStruct.Position, ref pointArray[i], drawGroundHelpVector, Matrix.Identity, camClass.MyViewPort, camClass.ProjectionMatrix, camClass.ViewMatrix);
@@ -1894,7 +1899,7 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
           /// </summary>
           private Color helpColor;
         
-        private void DrawDocumentedCoordinate(Graphics graphics, MainMenuForm.shortDocumentationStruct shortDocumentationStruct, CameraVariablesClass camClass, UpdateExcavator updateExcavator)
+        private void DrawDocumentedCoordinate(Graphics graphics, shortDocumentationStruct shortDocumentationStruct, CameraVariablesClass camClass, UpdateExcavator updateExcavator)
         {
             
             // helpPoint is a shared field written by reference, so it must not be used
@@ -1912,7 +1917,7 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
           
         }
 
-        private void DrawDocumentedCoordinateMapView(Graphics graphics, MainMenuForm.shortDocumentationStruct shortDocumentationStruct, CameraVariablesClass camClass, UpdateExcavator updateExcavator)
+        private void DrawDocumentedCoordinateMapView(Graphics graphics, shortDocumentationStruct shortDocumentationStruct, CameraVariablesClass camClass, UpdateExcavator updateExcavator)
         {
 
           
@@ -1934,7 +1939,7 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
         /// This is a pyramid with its tip fDepth below the bucket and a square base of half-width
         /// ArrowWidth at bucket height. A NaN depth draws nothing.
         /// </summary>
-        internal void DrawArrow(Vector3 vBucketCoordinate, float fDepth, Graphics graphics, SolidBrush solidBrush, ZalriVia.DrawingClasses.CameraVariablesClass camClass,Pen pen)
+        internal void DrawArrow(Vector3 vBucketCoordinate, float fDepth, Graphics graphics, SolidBrush solidBrush, ZalriVia.CameraVariablesClass camClass,Pen pen)
         {
             if (!float.IsNaN(fDepth))
             {

@@ -4,6 +4,8 @@ using System.Windows.Forms;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 using System.Data.SqlClient;
 using ZalriVia;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.GraphicClasses.VariousForms
 {
@@ -102,7 +104,7 @@ namespace ZalriVia.GraphicClasses.VariousForms
             //
         }
         ////
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             //// Initializations
 
@@ -158,7 +160,7 @@ namespace ZalriVia.GraphicClasses.VariousForms
                 files = DatabaseOperationsZalriViaCloud.AdministratorOperations.GetZalriViaSoftwareUpdateFiles(zalriViaSoftwareID
                     ,mainMenuForm.GetCoordinatorID()
                     ,myObj
-                    ,GraphicClasses.NewGraphicClasses.UsefulBoolMethods.IsRegularWindows());
+                    ,ZalriVia.UsefulBoolMethods.IsRegularWindows());
                 myObj.OnOperationFinished(new ZalriViaIOMethods.ProgressbarHelper.OperationFinishedEventArgs(ZalriViaIOMethods.ProgressbarHelper.OperationFinishedEventArgs.ResultEnum.OperationSuccess)); //// Hide the progressbar and refresh the gui
             }
             catch (SqlException e)
@@ -228,7 +230,7 @@ namespace ZalriVia.GraphicClasses.VariousForms
 
 
         //
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             //// Try to make it until the timer event is not activated
             while (!draw)

@@ -3,6 +3,11 @@ using System.Collections.Generic;
 using System.Drawing;
 using ZalriVia.GnssPositioning;
 using System.Windows.Forms;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.GraphicClasses.VariousForms
 {
@@ -53,7 +58,7 @@ namespace ZalriVia.GraphicClasses.VariousForms
         #endregion
 
         #region public methods
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
             DrawWindow();
@@ -117,7 +122,7 @@ namespace ZalriVia.GraphicClasses.VariousForms
             DisposeAndClose();
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (PictureBox_ZalriViaForm != null)
             {

@@ -1,6 +1,10 @@
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.GraphicClasses.VariousForms
 {
@@ -42,7 +46,7 @@ namespace ZalriVia.GraphicClasses.VariousForms
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -89,7 +93,7 @@ namespace ZalriVia.GraphicClasses.VariousForms
             this.DisposeAndClose();
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             this.OkButton.Pressed -= new EventHandler(OkButton_Pressed);
             this.listBox.Dispose();

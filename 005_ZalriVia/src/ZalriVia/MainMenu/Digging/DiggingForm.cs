@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO.Ports;
 using System.Windows.Forms;
 using ZalriVia.DrawingClasses;
-using ZalriVia.GeneralClasses;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings;
@@ -11,10 +10,14 @@ using ZalriVia.Sensor.SerialPortIO;
 using ZalriVia.MainMenu.Settings.BucketSettings;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.NewDocumentation;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows;
-using ZalriViaDatabaseMethods;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 using IxraVo;
-using ZalriViaSensorClasses.CommonNamespace;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging;
+using TorlaLin.Forms.Digging.DiggingSettings.ExtendableARm;
+using TorlaLin.Forms.Sensor;
+using TorlaLin.Forms.Settings.BucketSettings;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.Digging 
 {
@@ -22,7 +25,7 @@ namespace ZalriVia.MainMenu.Digging
     /// <summary>
     /// Displays bucket relative to ramp face
     /// </summary>
-    internal class DiggingForm : ZalriVia.GraphicClasses.ZalriViaForm
+    internal class DiggingForm : TorlaLin.Forms.ZalriViaForm
     {
         #region Constants and fields
 
@@ -40,21 +43,21 @@ namespace ZalriVia.MainMenu.Digging
         private SoundSetting soundSettingEnum;
 
         //******Menu Buttons*******
-        private ZalriVia.GraphicClasses.MenuPictureBoxButton MenuButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton MainMenuButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton CancelsButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton ReferenceButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton ReferenceLengthButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton DiggingSettingsButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton QuickBucketButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton PreferencesButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton LogSystemButton;
-        private ZalriVia.GraphicClasses.MenuPictureBoxButton MeasureButton;
-        private ZalriVia.GraphicClasses.MenuPictureBoxButton QuickRefPointBucketButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton ChangingPointButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton VerifyButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton ExtendableArmButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton OKButton;
+        private TorlaLin.Controls.MenuPictureBoxButton MenuButton;
+        private TorlaLin.Controls.PictureBoxButton MainMenuButton;
+        private TorlaLin.Controls.PictureBoxButton CancelsButton;
+        private TorlaLin.Controls.PictureBoxButton ReferenceButton;
+        private TorlaLin.Controls.PictureBoxButton ReferenceLengthButton;
+        private TorlaLin.Controls.PictureBoxButton DiggingSettingsButton;
+        private TorlaLin.Controls.PictureBoxButton QuickBucketButton;
+        private TorlaLin.Controls.PictureBoxButton PreferencesButton;
+        private TorlaLin.Controls.PictureBoxButton LogSystemButton;
+        private TorlaLin.Controls.MenuPictureBoxButton MeasureButton;
+        private TorlaLin.Controls.MenuPictureBoxButton QuickRefPointBucketButton;
+        private TorlaLin.Controls.PictureBoxButton ChangingPointButton;
+        private TorlaLin.Controls.PictureBoxButton VerifyButton;
+        private TorlaLin.Controls.PictureBoxButton ExtendableArmButton;
+        private TorlaLin.Controls.PictureBoxButton OKButton;
 
         //menu
         private System.Drawing.Bitmap MenuOpenPicture;
@@ -118,7 +121,7 @@ namespace ZalriVia.MainMenu.Digging
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -511,7 +514,7 @@ namespace ZalriVia.MainMenu.Digging
                 {
                     switch (soundSettingEnum)
                     {
-                        case ZalriVia.MainMenu.Digging.SoundSetting.SoundBothBelowAndOn:
+                        case ZalriVia.SoundSetting.SoundBothBelowAndOn:
                             {
                                 if (drawImageClass.ReturnHeightOfBucket == HeightOfBucket.BelowTarget)
                                 {
@@ -539,7 +542,7 @@ namespace ZalriVia.MainMenu.Digging
                                 }
                                 break;
                             }
-                        case ZalriVia.MainMenu.Digging.SoundSetting.SoundWhenBelowTarget:
+                        case ZalriVia.SoundSetting.SoundWhenBelowTarget:
                             {
                                 if (drawImageClass.ReturnHeightOfBucket == HeightOfBucket.BelowTarget)
                                 {
@@ -557,7 +560,7 @@ namespace ZalriVia.MainMenu.Digging
                                 }
                                 break;
                             }
-                        case ZalriVia.MainMenu.Digging.SoundSetting.SoundWhenOnTarget:
+                        case ZalriVia.SoundSetting.SoundWhenOnTarget:
                             {
 
                                 if (drawImageClass.ReturnHeightOfBucket == HeightOfBucket.OnTarget)
@@ -578,7 +581,7 @@ namespace ZalriVia.MainMenu.Digging
                             }
                         // NoSound also clears RTS on every tick, so a beep left over from another
                         // setting stops.
-                        case ZalriVia.MainMenu.Digging.SoundSetting.NoSound:
+                        case ZalriVia.SoundSetting.NoSound:
                             serialPort.RtsEnable = false;
                             break;
                     }
@@ -685,7 +688,7 @@ namespace ZalriVia.MainMenu.Digging
         /// <summary>
         /// Eliminates certain variables when the window closes (i.e. the buttons), and calls the base DisposeAndClose().
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             // The colour choice is reset so the next window opens in the regular colour scheme.
             mainMenuForm.colorToSHow = ColorToShow.Regular;
@@ -914,7 +917,7 @@ namespace ZalriVia.MainMenu.Digging
                     else
                     {
                         //If compass is off no ChangingPointButton will exist, this is a bit scary since its not possible to switch off compass...
-                        ChangingPointButton = new ZalriVia.GraphicClasses.PictureBoxButton();
+                        ChangingPointButton = new TorlaLin.Controls.PictureBoxButton();
 
                         switch (ReferenceMode)
                         {
@@ -937,7 +940,7 @@ namespace ZalriVia.MainMenu.Digging
                 case Possible_Projects_OneDTwoD.WallDigging:
                 case Possible_Projects_OneDTwoD.TrenchWithOffset:
                     //If no compass active the reference length button will appear in the third spot (for less calculations)
-                    ChangingPointButton = new ZalriVia.GraphicClasses.PictureBoxButton();
+                    ChangingPointButton = new TorlaLin.Controls.PictureBoxButton();
 
                     switch (ReferenceMode)
                     {

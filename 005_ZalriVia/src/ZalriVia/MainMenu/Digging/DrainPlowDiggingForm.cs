@@ -1,12 +1,8 @@
-using ClassDefinitionsCE;
+using ClassDefinitions;
 using ZalriVia.DrawingClasses;
-using ZalriVia.DrawingClasses.DrawImageClass;
 using ZalriVia.GnssPositioning;
 using ZalriVia.GraphicClasses;
-using ZalriVia.GraphicClasses.Methods;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
-using ZalriVia.GraphicClasses.ScreenResolution;
-using ZalriVia.LanguageTextStrings;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.BackGroundMap;
@@ -29,8 +25,17 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
-using UsefulStuffGUI;
-using MethodsDatabase = ZalriVia.DatabaseOperationsZalriViaCloud.MessageOperations;
+using TorlaLin.Controls;
+using ZalriVia.Business.Kinematics;
+using TorlaLin.Forms.Digging;
+using TorlaLin.Forms.Digging.Projects;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Sensor;
+using TorlaLin.Forms.Settings.BucketSettings;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using TorlaLin.HelpClasses;
+using TorlaLin.Text;
+using TorlaLin.Enums;
 
 namespace ZalriVia.MainMenu.Digging
 {
@@ -193,7 +198,7 @@ namespace ZalriVia.MainMenu.Digging
         /// as-built documentation is prepared before the buttons are created, so that storing works
         /// from the first sample.
         /// </summary>
-        internal DrainPlowDiggingForm(ZalriVia.MainMenu.MainMenuForm mainMenuFormIncoming, bool bWayPointActiveIncoming)
+        internal DrainPlowDiggingForm(TorlaLin.Forms.MainMenu.MainMenuForm mainMenuFormIncoming, bool bWayPointActiveIncoming)
         {
             this.mainMenuForm = mainMenuFormIncoming;
 
@@ -709,9 +714,9 @@ namespace ZalriVia.MainMenu.Digging
 
             // An immediate redraw is made only for these sensor states. In other states the result
             // of the tap appears with the next sensor frame.
-            if(this.mainMenuForm.bjornsSensorWhenNotStartup == MainMenuForm.BjornsSensorStatusWhenNotStartup.NotRunning 
-                || this.mainMenuForm.bjornsSensorStartupStatus == MainMenuForm.BjornsSensorStartupStatusEnum.StartupVerificationRunning
-                || this.mainMenuForm.bjornsSensorStartupStatus == MainMenuForm.BjornsSensorStartupStatusEnum.NoStartupVerification)
+            if(this.mainMenuForm.bjornsSensorWhenNotStartup == BjornsSensorStatusWhenNotStartup.NotRunning 
+                || this.mainMenuForm.bjornsSensorStartupStatus == BjornsSensorStartupStatusEnum.StartupVerificationRunning
+                || this.mainMenuForm.bjornsSensorStartupStatus == BjornsSensorStartupStatusEnum.NoStartupVerification)
             {
                 DrawToScreen();
             }
@@ -1824,7 +1829,7 @@ namespace ZalriVia.MainMenu.Digging
                 dVector3 v3Position = drawImageClass.updateExcavator.GetRealBucketCoordinate(mainMenuForm.gpsInformation.GPS_Position_Vector3, 3);
                 float docsHeightComparedToDiggingDepth = drawImageClass.fBucketHeightComparedToDiggingHeight;
 
-                MainMenuForm.shortDocumentationStruct documentationStructLocal = new MainMenuForm.shortDocumentationStruct();
+                shortDocumentationStruct documentationStructLocal = new shortDocumentationStruct();
                 documentationStructLocal.Line = true;
 
                 documentationStructLocal.LineNumber = mainMenuForm.zalriViaProjectSettingsIO.ReadLineNumberDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, mainMenuForm.zalriViaProjectSettingsIO.ReadCurrentDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject));

@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Digging
 {
@@ -15,8 +17,8 @@ namespace ZalriVia.MainMenu.Digging
 		private System.ComponentModel.IContainer components = null;
 		//
 		#region Buttons and controls
-		private ZalriVia.GraphicClasses.PictureBoxButton backButton;
-		private ZalriVia.GraphicClasses.PictureBoxButton saveButton;
+		private TorlaLin.Controls.PictureBoxButton backButton;
+		private TorlaLin.Controls.PictureBoxButton saveButton;
 		private ZalriVia.GraphicClasses.Calculator calculator;
 		private TypeOfValue typeOfValue;
 		#endregion
@@ -64,7 +66,7 @@ namespace ZalriVia.MainMenu.Digging
 		/// Runs from the constructor after the type of value is stored, because both switches below
 		/// read typeOfValue to choose the calculator and the instruction text.
 		/// </summary>
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
 			// Regular settings depending on the calculator use
 			mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -159,7 +161,7 @@ namespace ZalriVia.MainMenu.Digging
 		/// Handlers are detached before the buttons are disposed so no Pressed event reaches this
 		/// form while it is being torn down.
 		/// </summary>
-		internal override void DisposeAndClose()
+		public override void DisposeAndClose()
 		{
 			//// Remove eventhandlers from program buttons
 			if (backButton != null) backButton.Pressed -= new EventHandler(backButton_Pressed);

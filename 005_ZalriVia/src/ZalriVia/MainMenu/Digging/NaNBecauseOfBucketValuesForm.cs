@@ -4,14 +4,13 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using Microsoft.WindowsCE.Forms;
-using OpenNETCF.Windows.Forms;
 using ClassDefinitions;
-using ClassAndTypeDefinitions;
-using HardwareClasses;
-using UtilityMethods;
 using ZalriVia.GraphicClasses;
 using CalriLio;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 #endregion
 
@@ -42,7 +41,7 @@ namespace ZalriVia.MainMenu.Digging
         /// setup is tried again. The retry is recursive and has no limit, so it repeats for as long
         /// as the exception keeps happening.
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -65,7 +64,7 @@ namespace ZalriVia.MainMenu.Digging
                 AddControlsAndCreateObjects();
             }
         }
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (this.PictureBox_ZalriViaForm != null)
             {

@@ -1,3 +1,18 @@
+using TorlaLin.Controls;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms;
+using TorlaLin.Forms.Digging;
+using TorlaLin.Forms.Digging.DiggingSettings;
+using TorlaLin.Forms.Digging.Documentation;
+using TorlaLin.Forms.Digging.Projects;
+using TorlaLin.Forms.GNSS.StoreCoordinates;
+using TorlaLin.Forms.Sensor;
+using TorlaLin.Forms.Settings.BucketSettings;
+using ZalriVia.Business.Kinematics;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using TorlaLin.HelpClasses;
+using TorlaLin.Text;
+using TorlaLin.Enums;
 namespace ZalriVia.MainMenu.Digging {
     using System;
     using System.Drawing;
@@ -20,7 +35,6 @@ namespace ZalriVia.MainMenu.Digging {
 	using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.BackGroundMap;
 	using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation;
 	using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.NewDocumentation;
-	using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.DocumentationStruct;
 	using ZalriVia.MainMenu.ZalriVia_GPS_Digging.WayPoint;
 	using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects;
 	using ZalriVia.MainMenu.Settings.BucketSettings;
@@ -31,10 +45,7 @@ namespace ZalriVia.MainMenu.Digging {
 	using CalriLio;
 	using IxraVo.Vector;
 	using RentaDex.TimeDP;
-	using LanguageTextStrings;
-	using HardwareMethods;
 	using Microsoft.WindowsMobile.DirectX;
-	using segreg;
 
 	/// <summary>
 	/// Digging screen for satellite positioning: draws the bucket against the project surface or
@@ -712,7 +723,7 @@ namespace ZalriVia.MainMenu.Digging {
 			}
 			// While the sensor feed is off or the startup check is running, no sensor event will
 			// redraw, so the screen is redrawn here.
-			if (mainMenuForm.bjornsSensorWhenNotStartup == MainMenuForm.BjornsSensorStatusWhenNotStartup.NotRunning ||mainMenuForm.bjornsSensorStartupStatus == MainMenuForm.BjornsSensorStartupStatusEnum.StartupVerificationRunning||mainMenuForm.bjornsSensorStartupStatus == MainMenuForm.BjornsSensorStartupStatusEnum.WaitingToAskForSetup) {
+			if (mainMenuForm.bjornsSensorWhenNotStartup == BjornsSensorStatusWhenNotStartup.NotRunning ||mainMenuForm.bjornsSensorStartupStatus == BjornsSensorStartupStatusEnum.StartupVerificationRunning||mainMenuForm.bjornsSensorStartupStatus == BjornsSensorStartupStatusEnum.WaitingToAskForSetup) {
 				DrawToScreen();
 			}
 			Enabled = true;
@@ -1319,7 +1330,7 @@ namespace ZalriVia.MainMenu.Digging {
 			dVector3 bucketPos = drawImageClass.updateExcavator.GetRealBucketCoordinate(mainMenuForm.gpsInformation.GPS_Position_Vector3, 3);
 			float BucketHeight = drawImageClass.fBucketHeightComparedToDiggingHeight;
 
-			MainMenuForm.shortDocumentationStruct temp1 = new MainMenuForm.shortDocumentationStruct();
+			shortDocumentationStruct temp1 = new shortDocumentationStruct();
 
 			temp1.Line = mainMenuForm.zalriViaProjectSettingsIO.ReadTypeOfDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, mainMenuForm.zalriViaProjectSettingsIO.ReadCurrentDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject)) == ClassDefinitions.CodeListClass.TypeOfDocumentation.Line;
 			temp1.LineNumber = mainMenuForm.zalriViaProjectSettingsIO.ReadLineNumberDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, mainMenuForm.zalriViaProjectSettingsIO.ReadCurrentDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject));

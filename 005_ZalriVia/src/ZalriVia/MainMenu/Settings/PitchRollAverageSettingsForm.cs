@@ -3,6 +3,10 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.Settings
 {
@@ -22,19 +26,19 @@ namespace ZalriVia.MainMenu.Settings
         /// <summary>
         /// Returns to the advanced sensor settings.
         /// </summary>
-        private ZalriVia.GraphicClasses.PictureBoxButton BackButton;
+        private TorlaLin.Controls.PictureBoxButton BackButton;
 
 
         /// <summary>
         /// Saves the filter level that is selected.
         /// </summary>
-        private ZalriVia.GraphicClasses.PictureBoxButton UseButton;
+        private TorlaLin.Controls.PictureBoxButton UseButton;
 
         /// <summary>
         /// The three filter levels are listed in a fixed order: index 0 minimum, index 1 medium,
         /// index 2 maximum.
         /// </summary>
-        private ZalriVia.GraphicClasses.OneColumnListBox listbox;
+        private TorlaLin.DrawingClasses.GraphicClasses.OneColumnListBox listbox;
 
 
 
@@ -106,7 +110,7 @@ namespace ZalriVia.MainMenu.Settings
         /// <summary>
         /// Run when this form is closed. Releases memory
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             // The back button can be disposed twice. A second Dispose on a control does nothing,
             // so this does no harm.
@@ -125,7 +129,7 @@ namespace ZalriVia.MainMenu.Settings
             if (this.PictureBox_ZalriViaForm != null) { this.PictureBox_ZalriViaForm.Dispose(); }
             if (this.listbox != null) { this.listbox.Dispose(); }
 
-            ZalriVia.GraphicClasses.UseFulDisposeMethods.CloseAndDispose(this);
+            ZalriVia.UseFulDisposeMethods.CloseAndDispose(this);
         }
 
 
@@ -137,7 +141,7 @@ namespace ZalriVia.MainMenu.Settings
         /// Create all GUI controls, such as buttons, labels etc. Noticeably, PictureBoxButton class is used to facilitate
         /// buttons with picture and text label. Is called from the constructor.
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {

@@ -1,9 +1,13 @@
 using System;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
-using ZalriVia.GeneralClasses;
 using ZalriVia.Sensor.SerialPortIO;
 using ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.Settings
 {
@@ -71,7 +75,7 @@ namespace ZalriVia.MainMenu.Settings
         /// <summary>
         /// Disposes the buttons and the list box and closes the form.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null)
             {
@@ -125,7 +129,7 @@ namespace ZalriVia.MainMenu.Settings
         /// if we are done with functions, call dispose(), the method that 
         /// otherwise would handle delete for us.  
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {

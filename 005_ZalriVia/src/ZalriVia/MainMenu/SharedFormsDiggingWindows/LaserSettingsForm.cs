@@ -2,6 +2,11 @@ using System;
 using System.Windows.Forms;
 using System.Drawing ;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows
@@ -29,7 +34,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows
 
 
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (SelectButton != null) { SelectButton.Dispose(); }           
             if (BackButton != null) { BackButton.Dispose(); }         
@@ -48,7 +53,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows
         }
 
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
                {

@@ -3,6 +3,12 @@ using ZalriVia.GraphicClasses;
 using System.Windows.Forms;
 using System.Drawing;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging.DiggingSettings;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows
 {
@@ -57,7 +63,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows
 
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (SelectButton != null) { SelectButton.Dispose(); }           
             if (BackButton != null) { BackButton.Dispose(); }         
@@ -76,7 +82,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows
         }
 
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
                {

@@ -7,9 +7,11 @@ using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 using ZalriVia;
 using ZalriVia.GnssPositioning;
-using ZalriVia.MainMenu.DGPS_Forms.DGPS_Windows;
-using ZalriVia.MainMenu.DGPS_Forms;
-using ZalriVia.VolumeCalc;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 #endregion
 namespace ZalriVia.Sensor.ExceptionForm
 {
@@ -103,7 +105,7 @@ namespace ZalriVia.Sensor.ExceptionForm
         /// <summary>
         /// As the name says
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             // Sensor flags are only ever set to true and never reset. After an out-of-memory
             // retry, a second pass gives the same set of included sensors.
@@ -206,12 +208,12 @@ namespace ZalriVia.Sensor.ExceptionForm
 
                 //If we lose communication
                 mainMenuForm.serialPortSupervisor.SensorsNotRespondingException +=
-                    new SerialPortIO.SerialPortSupervisor.SensorsNotRespondingExceptionEventHandler
+                    new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.SensorsNotRespondingExceptionEventHandler
                         (serialPortSupervisor_SensorsNotRespondingException);
 
                 //Handles the exception form.
                 mainMenuForm.serialPortSupervisor.SerialPortReadTimeOutException +=
-                    new SerialPortIO.SerialPortSupervisor.SerialPortReadTimeOutExceptionEventHandler
+                    new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.SerialPortReadTimeOutExceptionEventHandler
                         (serialPortSupervisor_SerialPortReadTimeOutException);
 
                 //Starts a timer
@@ -401,7 +403,7 @@ namespace ZalriVia.Sensor.ExceptionForm
         /// <summary>
         /// As the name says
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             //Removes the events
             if (mainMenuForm != null)
@@ -409,11 +411,11 @@ namespace ZalriVia.Sensor.ExceptionForm
                 // Unsubscribing from the supervisor events stops a later timeout from calling
                 // DisposeAndClose on a form that is already closed.
                 mainMenuForm.serialPortSupervisor.SerialPortReadTimeOutException -=
-                   new SerialPortIO.SerialPortSupervisor.SerialPortReadTimeOutExceptionEventHandler
+                   new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.SerialPortReadTimeOutExceptionEventHandler
                        (serialPortSupervisor_SerialPortReadTimeOutException);
 
                 mainMenuForm.serialPortSupervisor.SensorsNotRespondingException -= new
-                    SerialPortIO.SerialPortSupervisor.SensorsNotRespondingExceptionEventHandler
+                    ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.SensorsNotRespondingExceptionEventHandler
                         (serialPortSupervisor_SensorsNotRespondingException);
             }
 

@@ -1,8 +1,9 @@
 using System;
+using TorlaLin.Mathematics;
 
 namespace ZalriVia.Sensor.MathLibrary
 {
-	internal class Matrix : ICloneable
+	public class Matrix : ICloneable
 	{
 		private double[,] A;
 		private int rowCount

@@ -1,25 +1,18 @@
 using System;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using OpenNETCF.Media; //sound
 using System.Data.SqlClient;
 
-using ClassDefinitionsCE;
-using ZalriVia.PositioningSystem.Math;//HATuple
 
 
-using CyrerexClientCE;
 using ZalriVia.GraphicClasses;//ZalriViaForm
-using ZalriVia.Sensor.Compass;//enumVariousBooleanSetings_Internal
-using ZalriVia.Menu;//enumOkGroup_WithReStart
-using ZalriVia.Excavator.ExcavatorAndBucket;//enumTypeOfSensor
-using ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods;//SerialPortMethods
-using ZalriVia.Client.InformationReceivedAtInitialization;//SensorInitializedCalibrationReferenceLengthInformationFromPC
-using ZalriVia.ExcavatorPositionUsingGPS;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Sensor;
 
 namespace ZalriVia.Sensor.SerialPortIO
 {
-    internal partial class SerialPortSupervisor : ZalriViaForm
+    public partial class SerialPortSupervisor : ZalriViaForm
     {
 
         #region START OF INTERNAL  INTERFACE AREA
@@ -760,7 +753,7 @@ namespace ZalriVia.Sensor.SerialPortIO
         /// Passes the user's choice about a newly seen coordinator to the worker thread, which
         /// waits on it.
         /// </summary>
-        internal void NewCoordinator_UserDecides(WorkerThread_SerialPortMethodsIO.DemandAllSensorData.enumNewCoordinator_UserDecidedTo UserDecidedTo)
+        internal void NewCoordinator_UserDecides(TorlaLin.Sensor.enumNewCoordinator_UserDecidedTo UserDecidedTo)
         {
             workerThreadReadProgress_SensorOne.NewCoordinator_UserDecidedTo = UserDecidedTo;
         }

@@ -2,6 +2,8 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using System.Drawing;
+using ZalriVia.GraphicClasses;
+using ZalriVia;
 
 
 namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses {

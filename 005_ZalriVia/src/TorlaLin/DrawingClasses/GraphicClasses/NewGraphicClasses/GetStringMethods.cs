@@ -12,7 +12,10 @@ using TorlaLin.Enums;
 using TorlaLin.Sensor;
 using ZalriVia.GnssPositioning;
 using static ZalriVia.UseFulIOMethods;
-using static RotationSensorClass;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
 {
@@ -282,27 +285,27 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
             }
         }
 
-        public string GetEllipsoideString(TorlaLin.Mathematics.Ellipsoid avail, MainMenuForm mainMenuFormIncoming)
+        public string GetEllipsoideString(ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid avail, MainMenuForm mainMenuFormIncoming)
         {
             switch (avail)
             {
-                case TorlaLin.Mathematics.Ellipsoid.Bessel:
+                case ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.Bessel:
                     return AllTextStrings_NotNeedingTranslation.Bessel;
-                case TorlaLin.Mathematics.Ellipsoid.GRS1980:
+                case ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.GRS1980:
                     return AllTextStrings_NotNeedingTranslation.GRS1980;
-                case TorlaLin.Mathematics.Ellipsoid.Airy1830:
+                case ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.Airy1830:
                     return AllTextStrings_NotNeedingTranslation.Airy1830;
-                case TorlaLin.Mathematics.Ellipsoid.Krassowsky:
+                case ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.Krassowsky:
                     return AllTextStrings_NotNeedingTranslation.Krassowsky;
-                case TorlaLin.Mathematics.Ellipsoid.Mod_Bessel:
+                case ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.Mod_Bessel:
                     return AllTextStrings_NotNeedingTranslation.Mod_Bessel;
-                case TorlaLin.Mathematics.Ellipsoid.WGS84:
+                case ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.WGS84:
                     return AllTextStrings_NotNeedingTranslation.WGS84;
-                case TorlaLin.Mathematics.Ellipsoid.International_1924:
+                case ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.International_1924:
                     return AllTextStrings_NotNeedingTranslation.International_1924;
-                case TorlaLin.Mathematics.Ellipsoid.Clarke1866:
+                case ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.Clarke1866:
                     return AllTextStrings_NotNeedingTranslation.Clarke1866;
-                case TorlaLin.Mathematics.Ellipsoid.TemporarySiteAustralia:
+                case ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.TemporarySiteAustralia:
                     return "Site Australia";
                 default:
                     return mainMenuFormIncoming.mainMenuForm.allTextStrings.Projection_UniversalTransverseMercator;

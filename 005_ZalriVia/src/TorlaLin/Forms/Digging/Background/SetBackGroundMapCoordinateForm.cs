@@ -2,35 +2,25 @@ using System;
 using System.Windows.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Documentation.Kof;
-using TorlaLin.Forms.Settings.Sensor;
 using TorlaLin.Enums;
-using TorlaLin.Forms.Settings.Machine;
 using TorlaLin.Forms.Digging.Background;
-using KofToDigglingSystemProject;
 using TorlaLin.Forms.Settings.Hardware.GPS;
-using TorlaLin.Forms.Settings.Hardware.Sensors;
-using TorlaLin.DrawingClasses.GraphicClasses.Main;
 using TorlaLin.DrawingClasses.GraphicClasses;
-using TorlaLin.DrawingClasses.GraphicClasses.ObjectClasses;
-using TorlaLin.DrawingClasses.GraphicClasses.Objects;
-using TorlaLin.DrawingClasses.GraphicClasses.DynamicColor;
-using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.Objects;
-using TorlaLin.DrawingClasses.GraphicClasses.ObjectMethods;
 using ZalriVia.DrawingClasses;
 using TorlaLin.HelpClasses;
 using TorlaLin.Forms.Settings.Hardware;
-using TorlaLin.Forms.Settings.VehiclePositions;
-using TorlaLin.Forms.Settings.Attachment;
 using TorlaLin.Structs;
 using TorlaLin.Documentation;
 using TorlaLin.Forms.Calculators;
 using ZalriVia;
 using ZalriVia.Business.Kinematics;
 using System.Drawing;
-using ZalriVia.StructuredVariables;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Controls;
+using ZalriVia.MainMenu;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.BackGroundMap;
 
 namespace TorlaLin.Forms.Digging.Background
 {
@@ -152,7 +142,7 @@ namespace TorlaLin.Forms.Digging.Background
             BackButton.Pressed += new EventHandler(BackButton_Pressed);
 
             //Create the buttons:
-            this.SaveButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
+            this.SaveButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
             // Next appears only in wizard mode when not adding to an existing map. Otherwise a
             // hidden Save button is created instead, so NextButton is never null when Pressed is
             // subscribed below and when it is disposed.
@@ -160,7 +150,7 @@ namespace TorlaLin.Forms.Digging.Background
                 NextButton = this.mainMenuForm.gmc.buttonMet.GetWizardNextButtonCalculator(this.mainMenuForm, this);
             else
             {
-                NextButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
+                NextButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
                 NextButton.Visible = false;
             }
             NextButton.Pressed += new EventHandler(NextButton_Pressed);
@@ -195,7 +185,7 @@ namespace TorlaLin.Forms.Digging.Background
             getBucketAngle = this.mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, this.mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_LeftBottom(this, 2, 1), this.mainMenuForm.gmc.graphBitmapMet.DrawImageSizeAndPlace(ZalriVia.Presentation.Components.ImageFileRetriever.Digging_Bucket_167x128(), new Rectangle(0, 0, 128, 128), 0, 0), mainMenuForm.allTextStrings.Sensor_Bucket);
             getBucketAngle.Pressed += new EventHandler(getBucketAngle_Pressed);
             // Taking the bucket position is offered only on Double_GPS machines.
-            if (mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem == TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS)
+            if (mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem == ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS)
             {
                 getBucketAngle.Visible = true;
             }

@@ -6,13 +6,15 @@ using ZalriVia.DrawingClasses;
 using ZalriVia.Business.Kinematics;
 using TorlaLin.Enums;
 using TorlaLin.HelpClasses;
-using TorlaLin.MachineSurroundings.ExcavatorParameters;
 using TorlaLin.Structs;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Controls;
 using TorlaLin.Forms.Sensor;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.BackGroundMap;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Forms.Digging.Background
 {
@@ -64,7 +66,7 @@ namespace TorlaLin.Forms.Digging.Background
 			sProjectName = sProjectNameIncoming;
 
 			toReturnTo = toReturnToIncoming;//zalrivia
-			drawImageClass = new DrawImageClass(new System.Drawing.Size(mainMenuForm.ComputerScreenResolution.Width, mainMenuForm.ComputerScreenResolution.Height), mainMenuForm, Enums.enumReferenceMode.RefBucket);//zalrivia
+			drawImageClass = new DrawImageClass(new System.Drawing.Size(mainMenuForm.ComputerScreenResolution.Width, mainMenuForm.ComputerScreenResolution.Height), mainMenuForm, ZalriVia.enumReferenceMode.RefBucket);//zalrivia
 
 			typeOfCall = typeOfCallIncoming;
 

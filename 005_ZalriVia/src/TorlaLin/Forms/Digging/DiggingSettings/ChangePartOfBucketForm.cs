@@ -1,5 +1,4 @@
 using ZalriVia;
-using ZalriVia.GnssPositioning.Display;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
@@ -10,6 +9,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
 
 namespace TorlaLin.Forms.Digging.DiggingSettings
 {

@@ -1,6 +1,5 @@
 using ZalriVia;
 using ZalriVia.DrawingClasses;
-using ZalriVia.GnssPositioning.ColorGnss;
 using TorlaLin.Controls;
 using TorlaLin.Enums;
 using TorlaLin.Forms.MainMenu;
@@ -8,6 +7,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
 
 namespace TorlaLin.Forms.Digging.DiggingSettings
 {

@@ -10,6 +10,9 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms;
 using ZalriVia.Presentation.Components;
+using ZalriVia.GraphicClasses;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
+using ZalriVia;
 
 
 
@@ -149,7 +152,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 		private void ButtonSettings()
 		{
 
-            NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
+            NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
             NextButton.Pressed += new EventHandler(NextButton_Pressed);
 
 			BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);

@@ -7,8 +7,8 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Enums;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Utility.StringClasses;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 
 namespace TorlaLin.Forms.Digging.DiggingSettings
 {

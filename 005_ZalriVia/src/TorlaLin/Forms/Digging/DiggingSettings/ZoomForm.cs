@@ -8,6 +8,7 @@ using ZalriVia.Presentation.Components;
 using TorlaLin.Forms.Digging;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 
 namespace TorlaLin.Forms.Digging.DiggingSettings
 {
@@ -144,7 +145,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
         private System.ComponentModel.IContainer components;
 
         //Methods
-        public ZoomForm(global::TorlaLin.Forms.MainMenu.MainMenuForm mainMenuFormIncoming, Possible_Projects_OneDTwoD topLevelDiggingModeIncoming, int iFirstSelectedIndexDiggSettIncoming)
+        public ZoomForm(TorlaLin.Forms.MainMenu.MainMenuForm mainMenuFormIncoming, Possible_Projects_OneDTwoD topLevelDiggingModeIncoming, int iFirstSelectedIndexDiggSettIncoming)
         {
             InitializeComponent();
             this.mainMenuForm = mainMenuFormIncoming;

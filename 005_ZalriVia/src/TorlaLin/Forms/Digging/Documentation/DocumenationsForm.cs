@@ -9,6 +9,8 @@ using TorlaLin.HelpClasses;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.NewDocumentation;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 
 namespace TorlaLin.Forms.Digging.Documentation
 {

@@ -2,7 +2,6 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.HelpClasses.ZalriViaProjectsValues;
 using TorlaLin.Forms.Settings.Hardware;
 using ZalriVia.Business.Entities;
 using ZalriVia;
@@ -12,6 +11,8 @@ using ZalriVia.Data.RemoteStorage;
 using System;
 using System.Windows.Forms;
 using System.IO;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation;
 
 namespace TorlaLin.Forms.Digging.Documentation
 {
@@ -92,7 +93,7 @@ namespace TorlaLin.Forms.Digging.Documentation
 
             else
             {
-                GeneralErrorForm errorForm = new GeneralErrorForm(this, Enums.ErrorState.NotValid);
+                GeneralErrorForm errorForm = new GeneralErrorForm(this, ZalriVia.ErrorState.NotValid);
                 errorForm.Visible = true;
                 errorForm.Activate();
             }

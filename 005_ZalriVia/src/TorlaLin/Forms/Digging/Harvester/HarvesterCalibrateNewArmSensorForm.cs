@@ -12,6 +12,8 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Sensor;
 using System.IO.Ports;
 using System.Media;
+using ZalriVia.GraphicClasses;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Forms.Digging.Harvester
 {
@@ -72,7 +74,7 @@ namespace TorlaLin.Forms.Digging.Harvester
             ButtonSettings();
             // The status frame is scaled from a 560 x 355 layout at 40,40 to the current screen
             // width.
-            statusRectangle = DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new Rectangle(40, 40, 560, 355), DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustMentType.Width);
+            statusRectangle = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new Rectangle(40, 40, 560, 355), ZalriVia.SizeAndLocationClass.AdjustMentType.Width);
             SetUpSerialPortNewArmSensor(mainMenuForm.ex.ReadHarvesterComPortSettingsADC(currentHarvester));
 
             // Subscribed last, so the first redraw already finds statusRectangle and the

@@ -8,6 +8,9 @@ using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Enums;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.HelpClasses;
+using ZalriVia.GraphicClasses;
+using ZalriVia.GraphicClasses.VariousForms;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Digging.Projects
 {
@@ -78,7 +81,7 @@ namespace TorlaLin.Forms.Digging.Projects
             }
             else
             {
-                NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
+                NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
             }
 
             this.getBucketAngle = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this,
@@ -89,7 +92,7 @@ namespace TorlaLin.Forms.Digging.Projects
 
             // The heading button is shown only when the caller allows it and the machine uses dual
             // GPS. Otherwise it is created but hidden.
-            if (getDirectionFromExcavatorPossible && mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem == Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS)
+            if (getDirectionFromExcavatorPossible && mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem == ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS)
             {
                 getBucketAngle.Visible = true;
             }

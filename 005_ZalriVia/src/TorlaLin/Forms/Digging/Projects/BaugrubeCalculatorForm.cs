@@ -8,6 +8,8 @@ using TorlaLin.Enums;
 using TorlaLin.Forms.Calculators;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.HelpClasses;
+using ZalriVia.GraphicClasses;
+using ZalriVia.GraphicClasses.VariousForms;
 
 namespace TorlaLin.Forms.Digging.Projects
 {
@@ -57,7 +59,7 @@ namespace TorlaLin.Forms.Digging.Projects
             }
             else
             {
-                NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
+                NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
             }
 
             this.CalculatorButton = mainMenuForm.gmc.buttonMet.GetRegularCalculatorButton(mainMenuForm, this);

@@ -12,6 +12,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 
 namespace TorlaLin.Forms.Digging.Projects
 {
@@ -92,7 +93,7 @@ namespace TorlaLin.Forms.Digging.Projects
                 generalErrorForm2.Visible = true;
                 generalErrorForm2.Activate();
             }
-            Cyrerex.CyrerexClient.Run(this.mainMenuForm.WiredSensorsConnected ? Computer.MacAddress : this.mainMenuForm.CoordinatorId, FileUtilities.StartupPaths.CyrerexFolder);
+            Cyrerex.CyrerexClient.Run(this.mainMenuForm.WiredSensorsConnected ? Computer.MacAddress : this.mainMenuForm.CoordinatorId, ZalriVia.Common.Utilities.FileUtilities.StartupPaths.CyrerexFolder);
         }
 
         /// <summary>

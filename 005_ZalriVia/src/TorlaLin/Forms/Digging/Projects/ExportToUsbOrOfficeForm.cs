@@ -6,17 +6,17 @@ using ZalriVia;
 using ZalriVia.Business.Entities;
 using ZalriVia.GNSS;
 using ZalriVia.Presentation.Components;
-using ZalriVia.ReferenceProject;
-using ZalriVia.Settings;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Enums;
 using TorlaLin.Forms.Digging.Documentation;
-using TorlaLin.Forms.Digging.Documentation.OfficeExport;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware;
 using TorlaLin.HelpClasses;
 using TorlaLin.Text;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

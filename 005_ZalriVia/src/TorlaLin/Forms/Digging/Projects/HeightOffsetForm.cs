@@ -5,11 +5,12 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.HelpClasses;
-using TorlaLin.HelpClasses.ZalriViaProjectsValues;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using ZalriVia.GraphicClasses;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 
 namespace TorlaLin.Forms.Digging.Projects
 {
@@ -53,7 +54,7 @@ namespace TorlaLin.Forms.Digging.Projects
             this.BackButton.Pressed += new EventHandler(this.BackButton_Pressed);
 
 
-            this.SaveButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
+            this.SaveButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
             this.SaveButton.Pressed += new EventHandler(this.SaveButton_Pressed);
 
             // The TextChanged subscription is made before the initial Text is set. That way any

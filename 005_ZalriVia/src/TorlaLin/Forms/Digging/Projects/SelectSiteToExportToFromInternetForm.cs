@@ -11,6 +11,8 @@ using System.ComponentModel;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
+using ZalriVia.GraphicClasses.VariousForms;
+using ZalriVia.DatabaseOperationsZalriViaCloud;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

@@ -6,6 +6,9 @@ using TorlaLin.Controls;
 using TorlaLin.Enums;
 using TorlaLin.Forms.Sensor;
 using TorlaLin.Forms.Verification.Verify_Wizard;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
+using ZalriVia;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 {
@@ -30,7 +33,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
         /// <summary>
         /// Order of the wizard steps. Next moves forward through them and Back moves back.
         /// </summary>
-        private enum PointInSequence
+        public enum PointInSequence
         {
             PlaceBucketFirstPoint,
             PlaceBucketSecondPoint

@@ -7,6 +7,8 @@ using TorlaLin.Controls;
 using TorlaLin.Enums;
 using ZalriVia;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard;
 namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 {
     /// <summary>

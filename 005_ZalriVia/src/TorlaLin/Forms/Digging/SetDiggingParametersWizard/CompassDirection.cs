@@ -5,6 +5,8 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 {
@@ -28,7 +30,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
         /// previous step on Back and to TrenchOffsetHeightForm on OK.
         /// </summary>
         SetParametersTemporarilyClass setParametersTemporarilyClass;
-        Enums.Possible_Projects_OneDTwoD topLevelDiggingModeEnum;
+        ZalriVia.Possible_Projects_OneDTwoD topLevelDiggingModeEnum;
         /// <summary>
         /// The list position handed back to DiggingSettingsForm. Only the second constructor sets
         /// it, and it is 0 otherwise.
@@ -54,7 +56,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
         /// them to the previous step. iFirstSelectedIndexDiggSett is not set here and stays 0.
         /// </summary>
         public CompassDirection(MainMenu.MainMenuForm mainMenuFormIncoming,
-                                Enums.Possible_Projects_OneDTwoD topLevelDiggingModeEnumIncoming,
+                                ZalriVia.Possible_Projects_OneDTwoD topLevelDiggingModeEnumIncoming,
                                 SetParametersTemporarilyClass setParametersTemporarilyClassIncoming,
                                 PreviousForm previousFormEnumIncoming)
         {
@@ -93,7 +95,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
         /// created, so nothing from earlier wizard steps travels with this form.
         /// </summary>
         public CompassDirection(MainMenu.MainMenuForm mainMenuFormIncoming,
-                                Enums.Possible_Projects_OneDTwoD topLevelDiggingModeEnumIncoming,
+                                ZalriVia.Possible_Projects_OneDTwoD topLevelDiggingModeEnumIncoming,
                                 int iFirstSelectedIndexDiggSettIncoming,
                                 PreviousForm previousFormIncoming)
         {
@@ -107,7 +109,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
             this.previousFormEnum = previousFormIncoming;
             switch (this.topLevelDiggingModeEnum)
             {
-                case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                     // Slot 7 of each mode's path holds GradeZValue, as the OK handler shows. A
                     // stored value below zero marks a downward slope: -1.5 gives true, while 0 and
                     // anything positive give false. Modes other than these three leave the flag
@@ -117,7 +119,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                         this.bDownWardSlope = true;
                     }
                     break;
-                case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                     // Dual grade reads its grade from slot 7 of its own path, with the same sign
                     // rule as single grade.
                     if (this.mainMenuForm.ex.DigSet_ReturnFloatValue(this.mainMenuForm.ex.ReturnPath_DualGradeDigging(7, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement) < 0)
@@ -125,7 +127,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                         this.bDownWardSlope = true;
                     }
                     break;
-                case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                     // Bucket-defined digging keeps its grade in slot 7 of its own path, not the
                     // single-grade one, even though both modes share the single-slope text and
                     // picture.
@@ -259,9 +261,9 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     switch (this.topLevelDiggingModeEnum)
                     {
                         // PlaneDigging draws nothing at all here, neither name nor counter.
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             // The mode name sits at this form's Location plus fixed offsets.
                             // Unlike the counter, these offsets are not passed through
                             // AdjustToScreenSize.
@@ -294,7 +296,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                                                       this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             // Dual grade has one step more than single grade, for the cross grade,
                             // so it shows 6/7 with a laser and 5/6 without.
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
@@ -319,7 +321,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                                                       this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             // Trench digging is the longest sequence here: 7/8 with a laser and
                             // 6/7 without.
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
@@ -344,7 +346,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                                                        this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                    SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                    new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
@@ -367,7 +369,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                                                        this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             // Profile digging shows 6/7 with a laser and 5/6 without, one step
                             // fewer than canal and wall.
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
@@ -392,7 +394,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                                                       this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                    SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                    new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
@@ -415,7 +417,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                                                        this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                 SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
@@ -438,7 +440,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                                                    this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                        case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                             this.Graphics_ZalriViaForm.DrawString("",
                                                                    SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                    new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
@@ -469,9 +471,9 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                 case PreviousForm.newDiggingsSettingsWizard:
                     switch (this.topLevelDiggingModeEnum)
                     {
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
@@ -494,7 +496,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                                                    this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
@@ -517,7 +519,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                                                    this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
@@ -540,7 +542,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                                                    this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
@@ -563,7 +565,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                                                    this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
@@ -586,7 +588,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                                                       this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                    SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                    new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
@@ -609,7 +611,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                                                        this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                    SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                    new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
@@ -632,7 +634,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                                                        this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                        case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                             this.Graphics_ZalriViaForm.DrawString("",
                                                                    SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                    new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
@@ -661,58 +663,58 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                 case PreviousForm.newDiggingsSettingsWizardSummary:
                     switch (this.topLevelDiggingModeEnum)
                     {
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                    SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                    new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                    this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                    this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                        case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                             this.Graphics_ZalriViaForm.DrawString("",
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
@@ -726,58 +728,58 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                 case PreviousForm.DiggingSettings:
                     switch (this.topLevelDiggingModeEnum)
                     {
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                  SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                  new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                  this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                  this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                    SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                    new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                    this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                    this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                        case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
@@ -789,58 +791,58 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                 case PreviousForm.WizardDiggingSettingsSummary:
                     switch (this.topLevelDiggingModeEnum)
                     {
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                  SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                  new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                  this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                  this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                    SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                    new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                    this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                    this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                    SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                    new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                    this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                    this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                        case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                             this.Graphics_ZalriViaForm.DrawString("",
                                                                    SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                    new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
@@ -852,58 +854,58 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                 case PreviousForm.MainMenuWizardSummary:
                     switch (this.topLevelDiggingModeEnum)
                     {
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                  SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                  new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                  this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                  this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                    SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                    new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                    this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                    this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                                                                   this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                                                   this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                        case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                             this.Graphics_ZalriViaForm.DrawString("",
                                                                   SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                                                   new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
@@ -920,29 +922,29 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                 // Single grade and bucket-defined digging share the single-slope instruction.
                 // Profile, canal and wall share the profile instruction, and both trench modes
                 // share the trench instruction.
-                case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
-                case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                     this.sTellToDoLabel = this.mainMenuForm.allTextStrings.Digging_TellToSetExcavatorInRightSingleSlopeDirection;
                     break;
-                case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                     this.sTellToDoLabel = this.mainMenuForm.allTextStrings.Digging_TellToSetExcavatorInRightDirection;
                     break;
-                case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                     this.sTellToDoLabel = this.mainMenuForm.allTextStrings.Digging_TellToSetExcavatorInRightProfileDirection;
                     break;
-                case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                     this.sTellToDoLabel = this.mainMenuForm.allTextStrings.Digging_TellToSetExcavatorInRightProfileDirection;
                     break;
-                case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                     this.sTellToDoLabel = this.mainMenuForm.allTextStrings.Digging_TellToSetExcavatorInRightProfileDirection;
                     break;
-                case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
-                case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                     this.sTellToDoLabel = this.mainMenuForm.allTextStrings.Digging_TellToSetExcavatorInRightTrenchDirection;
                     break;
                 // PlaneDigging sets no instruction, so sTellToDoLabel keeps its previous value,
                 // which is null on the first build.
-                case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                     break;
             }
             // The instruction is laid out in a rectangle at 10,30 before scaling, sized by the
@@ -1074,14 +1076,14 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
             imagAttr.SetColorKey(ColorDP.ZalriViaGrey, ColorDP.ZalriViaGrey);
             switch (this.topLevelDiggingModeEnum)
             {
-                case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
-                case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                     // Trench and trench-with-offset share the trench direction picture.
                     this.DrawPictureWithCorrectSizeMethod(ZalriVia.Presentation.Components.ImageFileRetriever.TrenchDirection_640x277());
                     break;
-                case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
-                case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
-                case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                     if (this.bDownWardSlope)
                     {
                         this.DrawPictureWithCorrectSizeMethod(ZalriVia.Presentation.Components.ImageFileRetriever.RefHeading_SingleGrade_640x230());
@@ -1091,9 +1093,9 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                         this.DrawPictureWithCorrectSizeMethod(ZalriVia.Presentation.Components.ImageFileRetriever.RefHeading_SingleGrade_640x230());
                     }
                     break;
-                case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
-                case Enums.Possible_Projects_OneDTwoD.CanalDigging:
-                case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                     // Profile, canal and wall share one reference-heading picture, just as they
                     // share one instruction text.
                     this.DrawPictureWithCorrectSizeMethod(ZalriVia.Presentation.Components.ImageFileRetriever.RefHeading_CanalAndProfile_640x233());
@@ -1119,33 +1121,33 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     {
                         // No earlier form is opened for PlaneDigging, yet this form still closes
                         // at the end of the handler.
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
-                        case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                             // Single grade and bucket-defined digging both come here from the
                             // vertical grade step.
                             SetGradeZForm SetGradeZForm = new SetGradeZForm(this.mainMenuForm, this.topLevelDiggingModeEnum, this.setParametersTemporarilyClass, this.previousFormEnum);
                             SetGradeZForm.Visible = true;
                             SetGradeZForm.Activate();
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             // Dual grade comes here from the cross grade step, which follows its
                             // vertical grade step.
                             SetGradeXForm SetGradeXForm = new SetGradeXForm(this.mainMenuForm, this.topLevelDiggingModeEnum, this.setParametersTemporarilyClass, this.previousFormEnum);
                             SetGradeXForm.Visible = true;
                             SetGradeXForm.Activate();
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             // Both trench modes come here from the side grade step.
                             SetTrenchSideGrade SetTrenchSideGrade = new SetTrenchSideGrade(this.mainMenuForm, this.topLevelDiggingModeEnum, this.setParametersTemporarilyClass, this.previousFormEnum);
                             SetTrenchSideGrade.Visible = true;
                             SetTrenchSideGrade.Activate();
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             // Profile, canal and wall digging share the profile height step.
                             SetHeightProfileStartProfileFloorl SetHeightProfileStartProfileFloorl = new SetHeightProfileStartProfileFloorl(this.mainMenuForm, this.topLevelDiggingModeEnum, this.setParametersTemporarilyClass, this.previousFormEnum);
                             SetHeightProfileStartProfileFloorl.Visible = true;
@@ -1188,7 +1190,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                 case PreviousForm.newDiggingsSettingsWizard:
                     switch (this.topLevelDiggingModeEnum)
                     {
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             // Shared slot 0 receives the DiggingMode chosen in the wizard, so
                             // confirming records the mode alongside the mode-specific values
                             // written next.
@@ -1225,7 +1227,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_SingleGradeDigging(5, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(13, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                        case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                             // Bucket-defined digging writes no UseHeights and no just-heights
                             // slots. Whatever was stored there earlier stays.
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(0, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DiggingMode);
@@ -1238,7 +1240,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_BucketDefinedDigging(5, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(13, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(0, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DiggingMode);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_DualGradeDigging(7, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.GradeZValue);
                             // Slot 10 holds the cross grade only in the dual grade path. In the
@@ -1259,7 +1261,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             // and the value are the same.
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_DualGradeDigging(2, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.ReferenceMode);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(0, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DiggingMode);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_TrenchDigging(7, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.GradeZValue);
                             // Trench digging stores its width and side grade at slots 10 and 11,
@@ -1280,14 +1282,14 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_TrenchDigging(5, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(13, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             // TrenchWithOffset persists nothing in this branch. The heading goes
                             // only into the temporary parameter object, and that same object is
                             // handed to TrenchOffsetHeightForm below. The heading therefore
                             // reaches storage only if that later step writes it.
                             this.setParametersTemporarilyClass.CompassDirectionValue = fCompassAtStart.ToString();
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(0, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DiggingMode);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_ProfileDigging(7, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.GradeZValue);
                             // Profile, canal and wall all keep the distance from profile start to
@@ -1308,7 +1310,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_ProfileDigging(6, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), true, true);
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_ProfileDigging(5, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(0, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DiggingMode);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_CanalDigging(7, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.GradeZValue);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_CanalDigging(10, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DistanceProfileStartToProfileFloor);
@@ -1327,7 +1329,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_CanalDigging(6, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), true, true);
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_CanalDigging(5, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(0, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DiggingMode);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_WallDigging(7, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.GradeZValue);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_WallDigging(10, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DistanceProfileStartToProfileFloor);
@@ -1347,14 +1349,14 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             break;
                         // PlaneDigging stores nothing, not even the heading, but it still
                         // continues to DiggingSettingsForm below.
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             break;
                     }
                     // Only TrenchWithOffset continues the wizard from here, to
                     // TrenchOffsetHeightForm with the temporary parameters. Every other mode,
                     // including PlaneDigging, which stored nothing above, goes to
                     // DiggingSettingsForm, which receives no temporary parameters.
-                    if (this.topLevelDiggingModeEnum == Enums.Possible_Projects_OneDTwoD.TrenchWithOffset)
+                    if (this.topLevelDiggingModeEnum == ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset)
                     {
                         TrenchOffsetHeightForm DiggingSettingsForm1 = new TrenchOffsetHeightForm(this.mainMenuForm, this.topLevelDiggingModeEnum, this.setParametersTemporarilyClass, this.previousFormEnum);
                         DiggingSettingsForm1.Visible = true;
@@ -1375,7 +1377,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                 case PreviousForm.DiggingSettingsWizard:
                     switch (this.topLevelDiggingModeEnum)
                     {
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(0, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DiggingMode);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_SingleGradeDigging(7, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.GradeZValue);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_SingleGradeDigging(2, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.ReferenceMode);
@@ -1389,7 +1391,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_SingleGradeDigging(5, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(13, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                        case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(0, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DiggingMode);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_BucketDefinedDigging(7, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.GradeZValue);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_BucketDefinedDigging(2, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.ReferenceMode);
@@ -1399,7 +1401,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_BucketDefinedDigging(5, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(13, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(0, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DiggingMode);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_DualGradeDigging(2, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.ReferenceMode);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_DualGradeDigging(7, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.GradeZValue);
@@ -1414,7 +1416,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_DualGradeDigging(5, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(13, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(0, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DiggingMode);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_TrenchDigging(7, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.GradeZValue);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_TrenchDigging(2, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.ReferenceMode);
@@ -1430,12 +1432,12 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_TrenchDigging(5, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(13, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             // As in the branch above, TrenchWithOffset keeps the heading only in
                             // the temporary parameters that travel on to TrenchOffsetHeightForm.
                             this.setParametersTemporarilyClass.CompassDirectionValue = fCompassAtStart.ToString();
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(0, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DiggingMode);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_ProfileDigging(7, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.GradeZValue);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_ProfileDigging(10, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DistanceProfileStartToProfileFloor);
@@ -1451,7 +1453,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_ProfileDigging(6, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), true, true);
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_ProfileDigging(5, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(0, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DiggingMode);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_CanalDigging(7, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.GradeZValue);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_CanalDigging(10, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DistanceProfileStartToProfileFloor);
@@ -1468,7 +1470,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_CanalDigging(6, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), true, true);
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_CanalDigging(5, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(0, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DiggingMode);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_WallDigging(7, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.GradeZValue);
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_WallDigging(10, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.setParametersTemporarilyClass.DistanceProfileStartToProfileFloor);
@@ -1484,12 +1486,12 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_WallDigging(6, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), true, true);
                             this.mainMenuForm.ex.DigSet_StoreBoolValue(this.mainMenuForm.ex.ReturnPath_WallDigging(5, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), false, false);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             break;
                     }
                     // Same hand-off rule as the first wizard branch: TrenchWithOffset continues to
                     // its offset height step, and every other mode returns to the settings list.
-                    if (this.topLevelDiggingModeEnum == Enums.Possible_Projects_OneDTwoD.TrenchWithOffset)
+                    if (this.topLevelDiggingModeEnum == ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset)
                     {
                         TrenchOffsetHeightForm DiggingSettingsForm1 = new TrenchOffsetHeightForm(this.mainMenuForm, this.topLevelDiggingModeEnum, this.setParametersTemporarilyClass, this.previousFormEnum);
                         DiggingSettingsForm1.Visible = true;
@@ -1511,36 +1513,36 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                 case PreviousForm.newDiggingsSettingsWizardSummary:
                     switch (this.topLevelDiggingModeEnum)
                     {
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             // Single grade heading, slot 8 of its path. Every other value of the
                             // mode stays as stored.
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_SingleGradeDigging(8, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, fCompassAtStart.ToString());
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                        case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_BucketDefinedDigging(8, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, fCompassAtStart.ToString());
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_DualGradeDigging(8, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, fCompassAtStart.ToString());
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_TrenchDigging(9, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, fCompassAtStart.ToString());
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             // Unlike the two wizard branches, TrenchWithOffset is written straight
                             // to storage here, at slot 9 of its own path, because no further
                             // wizard step follows on this path.
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(9, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, fCompassAtStart.ToString());
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_ProfileDigging(8, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, fCompassAtStart.ToString());
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_CanalDigging(8, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, fCompassAtStart.ToString());
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_WallDigging(8, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, fCompassAtStart.ToString());
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             break;
                     }
                     // Shared slot 13 is set to false on this path for every mode, PlaneDigging

@@ -5,18 +5,13 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using System.Windows.Forms;
 using ZalriVia;
-using TorlaLin.Drawing;
-using TorlaLin.DrawingClasses.BaseClasses;
-using TorlaLin.DrawingClasses.HighLevelDrawing;
-using TorlaLin.Graphics;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Enums;
 using TorlaLin.DrawingClasses;
-using TorlaLin.Settings;
-using TorlaLin.StatusBarContents;
 using TorlaLin.Forms.Digging;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 
 
 namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
@@ -34,7 +29,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
         private Possible_Projects_OneDTwoD topLevelDiggingModeEnum;
 
 
-        private TorlaLin.DrawingClasses.GraphicClasses.Calculator calculator;
+        private ZalriVia.GraphicClasses.Calculator calculator;
 
         private Boolean bWizard;
 
@@ -94,15 +89,15 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
             }
             else
             {
-                this.NextButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
+                this.NextButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
             }
             this.NextButton.Pressed += new EventHandler(NextButton_Pressed);
 
             // Add Plus/Minus-calculator for Plusshøyde
             calculator = mainMenuForm.gmc.calculatorMet.GetMeterPlussMinusCalculator(this);
             calculator.Text = "";
-            calculator.PlussButtonPressed += new TorlaLin.DrawingClasses.GraphicClasses.Calculator.PlussButtonPressedEventHandler(calculator_PlussButtonPressed);
-            calculator.MinusButtonPressed += new TorlaLin.DrawingClasses.GraphicClasses.Calculator.MinusButtonPressedEventHandler(calculator_MinusButtonPressed);
+            calculator.PlussButtonPressed += new ZalriVia.GraphicClasses.Calculator.PlussButtonPressedEventHandler(calculator_PlussButtonPressed);
+            calculator.MinusButtonPressed += new ZalriVia.GraphicClasses.Calculator.MinusButtonPressedEventHandler(calculator_MinusButtonPressed);
 
             // Draws once at start-up so the picture matches the initial bPluss before any button
             // is pressed.
@@ -178,11 +173,11 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 
             if (this.calculator != null)
             {
-                this.calculator.PlussButtonPressed -= new TorlaLin.DrawingClasses.GraphicClasses.Calculator.PlussButtonPressedEventHandler(calculator_PlussButtonPressed);
+                this.calculator.PlussButtonPressed -= new ZalriVia.GraphicClasses.Calculator.PlussButtonPressedEventHandler(calculator_PlussButtonPressed);
             }
             if (this.calculator != null)
             {
-                this.calculator.MinusButtonPressed -= new TorlaLin.DrawingClasses.GraphicClasses.Calculator.MinusButtonPressedEventHandler(calculator_MinusButtonPressed);
+                this.calculator.MinusButtonPressed -= new ZalriVia.GraphicClasses.Calculator.MinusButtonPressedEventHandler(calculator_MinusButtonPressed);
             }
             // Dispose PictureBox_ZalriViaForm
             if (this.PictureBox_ZalriViaForm != null)

@@ -1,5 +1,4 @@
 using TorlaLin.Controls;
-using TorlaLin.Data;
 using TorlaLin.DrawingClasses;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Enums;
@@ -11,6 +10,9 @@ using System.Windows.Forms;
 using ZalriVia;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using ZalriVia.Presentation.Components;
+using ZalriVia.GraphicClasses;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard;
 
 namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 {
@@ -217,7 +219,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
             }
             else
             {
-                this.NextButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
+                this.NextButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
             }
             this.NextButton.Pressed += new EventHandler(NextButton_Pressed);
             string text = "";
@@ -589,7 +591,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
         /// RefLaser must stay first, at value 0. The constructors and the default field value rely
         /// on laser being the fallback.
         /// </summary>
-        private enum enumReferenceMode
+        public enum enumReferenceMode
         {
             RefLaser,
             RefBucket

@@ -5,6 +5,11 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.Calculators;
 using TorlaLin.Forms.Settings;
+using ZalriVia.GraphicClasses;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
+using ZalriVia.MainMenu;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 {
@@ -17,7 +22,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
         /// setParametersTemporarilyClass. The settings list and the three summaries write it
         /// straight into the stored settings and return to the list.
         /// </summary>
-        private Enums.Possible_Projects_OneDTwoD topLevelDiggingModeEnum;
+        private ZalriVia.Possible_Projects_OneDTwoD topLevelDiggingModeEnum;
         private Controls.PictureBoxButton CalculatorButton;
         private Calculator calculator;
         private Bitmap MessageBitmap;
@@ -45,7 +50,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
         /// SetParametersTemporarilyClass, so values typed on earlier steps travel on to the later
         /// ones and come back on Back.
         /// </summary>
-        public SetGradeZForm(MainMenu.MainMenuForm mainMenuFormIncoming, TorlaLin.Enums.Possible_Projects_OneDTwoD topLevelDiggingModeEnumIncoming, SetParametersTemporarilyClass setParametersTemporarilyClassIncoming, PreviousForm previousFormEnumIncoming)
+        public SetGradeZForm(MainMenu.MainMenuForm mainMenuFormIncoming, ZalriVia.Possible_Projects_OneDTwoD topLevelDiggingModeEnumIncoming, SetParametersTemporarilyClass setParametersTemporarilyClassIncoming, PreviousForm previousFormEnumIncoming)
         {
             InitializeComponent();
             this.mainMenuForm = mainMenuFormIncoming;
@@ -63,7 +68,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
         /// This constructor serves a form opened from the digging settings list or a summary. It
         /// remembers the selected row so Back and Save return to it.
         /// </summary>
-        public SetGradeZForm(MainMenu.MainMenuForm mainMenuFormIncoming, TorlaLin.Enums.Possible_Projects_OneDTwoD topLevelDiggingModeEnumIncoming, int iFirstSelectedIndexDiggSettIncoming, PreviousForm previousFormIncoming)
+        public SetGradeZForm(MainMenu.MainMenuForm mainMenuFormIncoming, ZalriVia.Possible_Projects_OneDTwoD topLevelDiggingModeEnumIncoming, int iFirstSelectedIndexDiggSettIncoming, PreviousForm previousFormIncoming)
         {
             InitializeComponent();
             this.mainMenuForm = mainMenuFormIncoming;
@@ -209,35 +214,35 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     // The catch below handles only OutOfMemoryException.
                     switch (topLevelDiggingModeEnum)
                     {
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             calculator = new Calculator(this, 3, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaDiggingSettingsPercent, mainMenuForm);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             calculator = new Calculator(this, 3, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaDiggingSettingsPercent, mainMenuForm);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             calculator = new Calculator(this, 3, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaDiggingSettingsPercent, mainMenuForm);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             calculator = new Calculator(this, 3, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaDiggingSettingsPercent, mainMenuForm);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             calculator = new Calculator(this, 3, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaDiggingSettingsPercent, mainMenuForm);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             // Canal and Wall pass 4 where every other mode passes 3. The same two
                             // modes are the ones DrawPicture draws with DrawCalculatorPicture
                             // instead of the plus/minus picture. Both lists are keyed on the mode,
                             // so a new mode needs a case in each.
                             calculator = new Calculator(this, 4, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaDiggingSettingsPercent, mainMenuForm);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             calculator = new Calculator(this, 4, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaDiggingSettingsPercent, mainMenuForm);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                        case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                             calculator = new Calculator(this, 3, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaDiggingSettingsPercent, mainMenuForm);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             calculator = new Calculator(this, 3, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaDiggingSettingsPercent, mainMenuForm);
                             break;
                     }
@@ -266,9 +271,9 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             // construction.
                             switch (topLevelDiggingModeEnum)
                             {
-                                case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                                     break;
-                                case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                                     // C# evaluates arguments left to right, so
                                     // ReturnPath_SingleGradeDigging writes ex.bLengthMeasurement
                                     // through its out parameter before the second argument reads
@@ -282,25 +287,25 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                     // the machine's regional settings.
                                     calculator.Text = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_SingleGradeDigging((int)Enums.SingleGradeDiggingEnum.GradeZ, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString();
                                     break;
-                                case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                                     calculator.Text = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_DualGradeDigging((int)Enums.DualGradeDiggingEnum.GradeZ, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString();
                                     break;
-                                case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                                     calculator.Text = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_TrenchDigging((int)Enums.TrenchDiggingEnum.GradeZ, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString();
                                     break;
-                                case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                                     calculator.Text = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_ProfileDigging((int)Enums.ProfileDiggingEnum.GradeZ, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString();
                                     break;
-                                case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                                     calculator.Text = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_CanalDigging((int)Enums.CanalDiggingEnum.GradeZ, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString();
                                     break;
-                                case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                                case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                     calculator.Text = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_WallDigging((int)Enums.WallDiggingEnum.GradeZ, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString();
                                     break;
-                                case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                                case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                                     calculator.Text = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_BucketDefinedDigging((int)Enums.BucketDefinedEnum.GradeZ, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString();
                                     break;
-                                case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                                case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                     calculator.Text = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging((int)Enums.TrenchOffsetDiggingEnum.GradeZ, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString();
                                     break;
                             }
@@ -356,31 +361,31 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
         {
             switch (topLevelDiggingModeEnum)
             {
-                case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.ReferencePlane_PitchMinus_Illustration_280x250();
                     break;
-                case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.ReferencePlane_PitchMinus_Illustration_280x250();
                     break;
-                case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.ReferencePlane_PitchMinus_Illustration_280x250();
                     break;
-                case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.ReferencePlane_PitchMinus_Illustration_280x250();
                     break;
-                case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.Profile_NegAngle_Illustration_340x250();
                     break;
-                case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.Profile_PosAngle_Illustration_340x250();
                     break;
-                case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.Profile_NegAngle_Illustration_340x250();
                     break;
-                case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.ReferencePlane_PitchMinus_Illustration_280x250();
                     break;
-                case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.ReferencePlane_PitchMinus_Illustration_280x250();
                     break;
                 default:
@@ -404,31 +409,31 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
         {
             switch (topLevelDiggingModeEnum)
             {
-                case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.ReferencePlane_PitchPluss_Illustration_280x250();
                     break;
-                case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.ReferencePlane_PitchPluss_Illustration_280x250();
                     break;
-                case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.ReferencePlane_PitchPluss_Illustration_280x250();
                     break;
-                case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.ReferencePlane_PitchPluss_Illustration_280x250();
                     break;
-                case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.Profile_PosAngle_Illustration_340x250();
                     break;
-                case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.Profile_NegAngle_Illustration_340x250();
                     break;
-                case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.Profile_PosAngle_Illustration_340x250();
                     break;
-                case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.ReferencePlane_PitchPluss_Illustration_280x250();
                     break;
-                case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.ReferencePlane_PitchPluss_Illustration_280x250();
                     break;
                 default:
@@ -450,16 +455,16 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
             // summaries show at most the mode name.
             switch (previousFormEnum)
             {
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.MainMenuFormWizard:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.MainMenuFormWizard:
                     #region digging settings
                     switch (this.topLevelDiggingModeEnum)
                     {
                         // On the wizard routes PlaneDigging draws nothing, and Bucketdefined has
                         // no case at all, so neither the mode name nor a counter appears for those
                         // two modes.
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             // The mode label's position is the form's Location plus offsets that
                             // are not scaled, while its font size does go through
                             // AdjustToScreenSize.
@@ -506,7 +511,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                 }
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -526,7 +531,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                     this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -565,7 +570,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                 }
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -603,7 +608,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                 }
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -638,7 +643,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                 }
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -673,7 +678,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                 }
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -713,14 +718,14 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     break;
                 // This block repeats the MainMenuFormWizard counters number for number. A change
                 // to a wizard's length has to be made in both blocks.
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.DiggingSettingsWizard:
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.newDiggingsSettingsWizard:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.DiggingSettingsWizard:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.newDiggingsSettingsWizard:
                     #region digging settings
                     switch (this.topLevelDiggingModeEnum)
                     {
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -755,7 +760,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                 }
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -772,7 +777,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                     this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -807,7 +812,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                 }
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -842,7 +847,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                 }
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -877,7 +882,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                 }
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -912,7 +917,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                 }
                             }
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -952,48 +957,48 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     break;
                 // From the settings list every mode except PlaneDigging gets its mode name and no
                 // counter. This is the only route on which Bucketdefined is labelled.
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.DiggingSettings:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.DiggingSettings:
                     #region digging settings
                     switch (this.topLevelDiggingModeEnum)
                     {
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                        case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -1003,43 +1008,43 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     break;
                 // From this summary PlaneDigging and Bucketdefined get no label. The other seven
                 // show only the mode name.
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.WizardDiggingSettingsSummary:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.WizardDiggingSettingsSummary:
                     #region digging settings
                     switch (this.topLevelDiggingModeEnum)
                     {
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -1047,44 +1052,44 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     }
                     #endregion
                     break;
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.MainMenuWizardSummary:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.MainMenuWizardSummary:
                     #region digging settings
                     switch (this.topLevelDiggingModeEnum)
                     {
                         // From this summary PlaneDigging falls through and gets the same mode
                         // label as Single Grade. Bucketdefined has no case and gets none.
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -1092,44 +1097,44 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     }
                     #endregion
                     break;
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.newDiggingsSettingsWizardSummary:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.newDiggingsSettingsWizardSummary:
                     #region digging settings
                     switch (this.topLevelDiggingModeEnum)
                     {
                         // Same as the summary above: PlaneDigging shares the Single Grade label
                         // and Bucketdefined gets none.
-                        case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
-                        case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                        case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
                             break;
-                        case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                        case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                                 this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
@@ -1174,51 +1179,51 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 
             switch (previousFormEnum)
             {
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.DiggingSettings:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.DiggingSettings:
                     #region Back Button
                     BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
                     BackButton.Pressed += new EventHandler(BackButton_Pressed);
                     #endregion
 
                     #region Select Buttons Buttons
-                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
+                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
                     NextButton.Pressed += new EventHandler(NextButton_Pressed);
                     #endregion
                     break;
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.WizardDiggingSettingsSummary:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.WizardDiggingSettingsSummary:
                     #region Back Button
                     BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
                     BackButton.Pressed += new EventHandler(BackButton_Pressed);
                     #endregion
 
                     #region Select Buttons Buttons
-                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
+                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
                     NextButton.Pressed += new EventHandler(NextButton_Pressed);
                     #endregion
                     break;
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.MainMenuWizardSummary:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.MainMenuWizardSummary:
                     #region Back Button
                     BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
                     BackButton.Pressed += new EventHandler(BackButton_Pressed);
                     #endregion
 
                     #region Select Buttons Buttons
-                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
+                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
                     NextButton.Pressed += new EventHandler(NextButton_Pressed);
                     #endregion
                     break;
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.newDiggingsSettingsWizardSummary:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.newDiggingsSettingsWizardSummary:
                     #region Back Button
                     BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
                     BackButton.Pressed += new EventHandler(BackButton_Pressed);
                     #endregion
 
                     #region Select Buttons Buttons
-                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
+                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
                     NextButton.Pressed += new EventHandler(NextButton_Pressed);
                     #endregion
                     break;
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.MainMenuFormWizard:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.MainMenuFormWizard:
                     #region Back Button
                     BackButton = mainMenuForm.gmc.buttonMet.GetWizardBackButton(mainMenuForm, this);
                     BackButton.Pressed += new EventHandler(BackButton_Pressed);
@@ -1229,7 +1234,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     NextButton.Pressed += new EventHandler(NextButton_Pressed);
                     #endregion
                     break;
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.DiggingSettingsWizard:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.DiggingSettingsWizard:
                     #region Back Button
                     BackButton = mainMenuForm.gmc.buttonMet.GetWizardBackButton(mainMenuForm, this);
                     BackButton.Pressed += new EventHandler(BackButton_Pressed);
@@ -1240,7 +1245,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     NextButton.Pressed += new EventHandler(NextButton_Pressed);
                     #endregion
                     break;
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.newDiggingsSettingsWizard:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.newDiggingsSettingsWizard:
                     #region Back Button
                     BackButton = mainMenuForm.gmc.buttonMet.GetWizardBackButton(mainMenuForm, this);
                     BackButton.Pressed += new EventHandler(BackButton_Pressed);
@@ -1289,7 +1294,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
         private void DetailsButton_Pressed(object sender, EventArgs e)
         {
             this.Enabled = false;
-            TorlaLin.Forms.Digging.DetailWindows.SlopeDetails slopeDetails = new TorlaLin.Forms.Digging.DetailWindows.SlopeDetails(mainMenuForm, this.topLevelDiggingModeEnum, this) { Visible = true };
+            ZalriVia.MainMenu.SharedFormsDiggingWindows.DetailWindows.SlopeDetails slopeDetails = new ZalriVia.MainMenu.SharedFormsDiggingWindows.DetailWindows.SlopeDetails(mainMenuForm, this.topLevelDiggingModeEnum, this) { Visible = true };
             slopeDetails.Activate();
         }
         /// <summary>
@@ -1305,7 +1310,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
             this.Enabled = false;
             switch (previousFormEnum)
             {
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.DiggingSettings:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.DiggingSettings:
                     {
                         // The row index is 0 when this form was built through the constructor that
                         // takes a SetParametersTemporarilyClass.
@@ -1315,7 +1320,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                         DisposeAndClose();
                         break;
                     }
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.WizardDiggingSettingsSummary:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.WizardDiggingSettingsSummary:
                     {
                         DiggingSettingsForm diggingSettingsForm = new DiggingSettingsForm(mainMenuForm, iFirstSelectedIndexDiggSett, previousFormEnum, topLevelDiggingModeEnum);
                         diggingSettingsForm.Visible = true;
@@ -1323,7 +1328,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                         DisposeAndClose();
                         break;
                     }
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.MainMenuWizardSummary:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.MainMenuWizardSummary:
                     {
                         DiggingSettingsForm diggingSettingsForm = new DiggingSettingsForm(mainMenuForm, iFirstSelectedIndexDiggSett, previousFormEnum, topLevelDiggingModeEnum);
                         diggingSettingsForm.Visible = true;
@@ -1331,7 +1336,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                         DisposeAndClose();
                         break;
                     }
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.newDiggingsSettingsWizardSummary:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.newDiggingsSettingsWizardSummary:
                     {
                         DiggingSettingsForm diggingSettingsForm = new DiggingSettingsForm(mainMenuForm, iFirstSelectedIndexDiggSett, previousFormEnum, topLevelDiggingModeEnum);
                         diggingSettingsForm.Visible = true;
@@ -1339,7 +1344,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                         DisposeAndClose();
                         break;
                     }
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.MainMenuFormWizard:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.MainMenuFormWizard:
                     {
                         // UseHeights chooses between the two height forms. Whichever is opened
                         // receives the same holder, so the values it shows are the ones gathered
@@ -1362,7 +1367,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                         DisposeAndClose();
                         break;
                     }
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.DiggingSettingsWizard:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.DiggingSettingsWizard:
                     {
                         if (setParametersTemporarilyClass.UseHeights)
                         {
@@ -1379,7 +1384,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                         DisposeAndClose();
                         break;
                     }
-                case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.newDiggingsSettingsWizard:
+                case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.newDiggingsSettingsWizard:
                     {
                         if (setParametersTemporarilyClass.UseHeights)
                         {
@@ -1411,7 +1416,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
             bool calculatorIsReadyForCalculations = false;
             switch (topLevelDiggingModeEnum)
             {
-                case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                     // PlaneDigging is the only mode that rejects zero. ValueCanNotBeZeroForm opens
                     // on top, this form stays disabled, and calculatorIsReadyForCalculations stays
                     // false, so nothing is stored and this form is not closed.
@@ -1428,7 +1433,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                         calculatorIsReadyForCalculations = true;
                     }
                     break;
-                case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                     // All other modes accept zero as a slope. When the calculator reports zero,
                     // its text is replaced by the plain string "0", and that is what gets stored
                     // or handed on.
@@ -1438,49 +1443,49 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                         calculator.Text = "0";
                     }
                     break;
-                case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                     calculatorIsReadyForCalculations = true;
                     if (calculator.EnteredNumberIsZero)
                     {
                         calculator.Text = "0";
                     }
                     break;
-                case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                     calculatorIsReadyForCalculations = true;
                     if (calculator.EnteredNumberIsZero)
                     {
                         calculator.Text = "0";
                     }
                     break;
-                case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                     calculatorIsReadyForCalculations = true;
                     if (calculator.EnteredNumberIsZero)
                     {
                         calculator.Text = "0";
                     }
                     break;
-                case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                     calculatorIsReadyForCalculations = true;
                     if (calculator.EnteredNumberIsZero)
                     {
                         calculator.Text = "0";
                     }
                     break;
-                case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                     calculatorIsReadyForCalculations = true;
                     if (calculator.EnteredNumberIsZero)
                     {
                         calculator.Text = "0";
                     }
                     break;
-                case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                     calculatorIsReadyForCalculations = true;
                     if (calculator.EnteredNumberIsZero)
                     {
                         calculator.Text = "0";
                     }
                     break;
-                case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                     calculatorIsReadyForCalculations = true;
                     if (calculator.EnteredNumberIsZero)
                     {
@@ -1496,14 +1501,14 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
             {
                 switch (previousFormEnum)
                 {
-                    case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.MainMenuFormWizard:
-                    case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.DiggingSettingsWizard:
-                    case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.newDiggingsSettingsWizard:
+                    case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.MainMenuFormWizard:
+                    case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.DiggingSettingsWizard:
+                    case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.newDiggingsSettingsWizard:
                         switch (topLevelDiggingModeEnum)
                         {
-                            case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                                 break;
-                            case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                                 setParametersTemporarilyClass.GradeZValue = calculator.Text;
                                 // The compass is read again here instead of using bCompassInSystem
                                 // from start-up. The step counter drawn earlier and the route
@@ -1557,12 +1562,12 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                             diggingSettingsForm1.Visible = true;
                                             diggingSettingsForm1.Activate();
                                             break;
-                                        case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.MainMenuFormWizard:
+                                        case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.MainMenuFormWizard:
                                             DiggingSettingsForm diggingSettingsForm2 = new DiggingSettingsForm(mainMenuForm, iFirstSelectedIndexDiggSett, previousFormEnum, topLevelDiggingModeEnum);
                                             diggingSettingsForm2.Visible = true;
                                             diggingSettingsForm2.Activate();
                                             break;
-                                        case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.newDiggingsSettingsWizard:
+                                        case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.newDiggingsSettingsWizard:
                                             DiggingSettingsForm diggingSettingsForm3 = new DiggingSettingsForm(mainMenuForm, iFirstSelectedIndexDiggSett, previousFormEnum, topLevelDiggingModeEnum);
                                             diggingSettingsForm3.Visible = true;
                                             diggingSettingsForm3.Activate();
@@ -1572,7 +1577,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                     }
                                 }
                                 break;
-                            case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                            case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                                 // Bucket-defined follows the same two routes as Single Grade. It
                                 // goes to CompassDirection when a compass is fitted, and otherwise
                                 // stores the settings and returns to the list. Yet LabelSettings
@@ -1607,12 +1612,12 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                             diggingSettingsForm1.Visible = true;
                                             diggingSettingsForm1.Activate();
                                             break;
-                                        case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.MainMenuFormWizard:
+                                        case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.MainMenuFormWizard:
                                             DiggingSettingsForm diggingSettingsForm2 = new DiggingSettingsForm(mainMenuForm, iFirstSelectedIndexDiggSett, previousFormEnum, topLevelDiggingModeEnum);
                                             diggingSettingsForm2.Visible = true;
                                             diggingSettingsForm2.Activate();
                                             break;
-                                        case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.newDiggingsSettingsWizard:
+                                        case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.newDiggingsSettingsWizard:
                                             DiggingSettingsForm diggingSettingsForm3 = new DiggingSettingsForm(mainMenuForm, iFirstSelectedIndexDiggSett, previousFormEnum, topLevelDiggingModeEnum);
                                             diggingSettingsForm3.Visible = true;
                                             diggingSettingsForm3.Activate();
@@ -1622,7 +1627,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                     }
                                 }
                                 break;
-                            case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                                 // Dual Grade needs a second slope. GradeZ only goes into
                                 // setParametersTemporarilyClass, and SetGradeXForm follows with
                                 // nothing stored yet. The compass is not consulted here, which
@@ -1634,8 +1639,8 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                     setGradeXForm.Activate();
                                 }
                                 break;
-                            case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
-                            case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                            case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                 // Trench and Trench with offset share the next step. GradeZ
                                 // travels on in setParametersTemporarilyClass only and reaches
                                 // storage when a later step writes it.
@@ -1646,7 +1651,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                     setTrenchWidth.Activate();
                                 }
                                 break;
-                            case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                                 // Profile goes on to the profile start-height step. As with the
                                 // other multi-step modes, GradeZ is only carried forward here.
                                 setParametersTemporarilyClass.GradeZValue = calculator.Text;
@@ -1656,8 +1661,8 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                     setHeightProfileStartProfileFloorl.Activate();
                                 }
                                 break;
-                            case Enums.Possible_Projects_OneDTwoD.CanalDigging:
-                            case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                 // Canal and Wall share the next step, the same two modes that use
                                 // a separate calculator setup and picture method elsewhere in this
                                 // form.
@@ -1672,44 +1677,44 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                 break;
                         }
                         break;
-                    case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.DiggingSettings:
-                    case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.WizardDiggingSettingsSummary:
-                    case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.MainMenuWizardSummary:
-                    case TorlaLin.Forms.Digging.SetDiggingParametersWizard.PreviousForm.newDiggingsSettingsWizardSummary:
+                    case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.DiggingSettings:
+                    case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.WizardDiggingSettingsSummary:
+                    case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.MainMenuWizardSummary:
+                    case ZalriVia.MainMenu.SharedFormsDiggingWindows.PreviousForm.newDiggingsSettingsWizardSummary:
                         // Every save from the settings list or a summary first clears the shared
                         // UseGPSAndLaserCombined flag. This includes PlaneDigging, which stores no
                         // GradeZ below.
                         mainMenuForm.ex.DigSet_StoreBoolValue(mainMenuForm.ex.ReturnPath_SharedDiggingSettings((int)Enums.SharedDiggingSettingsEnum.UseGPSAndLaserCombined, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), false, false);
                         switch (topLevelDiggingModeEnum)
                         {
-                            case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
                                 break;
-                            case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                                 // On these routes calculator.Text is written straight into the
                                 // mode's GradeZ, not through setParametersTemporarilyClass. Only
                                 // this one setting changes; the other stored values of the mode
                                 // are left as they were.
                                 mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_SingleGradeDigging((int)Enums.SingleGradeDiggingEnum.GradeZ, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, calculator.Text);
                                 break;
-                            case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
+                            case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
                                 mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_BucketDefinedDigging((int)Enums.BucketDefinedEnum.GradeZ, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, calculator.Text);
                                 break;
-                            case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                                 mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_DualGradeDigging((int)Enums.DualGradeDiggingEnum.GradeZ, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, calculator.Text);
                                 break;
-                            case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                                 mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_TrenchDigging((int)Enums.TrenchDiggingEnum.GradeZ, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, calculator.Text);
                                 break;
-                            case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                            case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                 mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging((int)Enums.TrenchOffsetDiggingEnum.GradeZ, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, calculator.Text);
                                 break;
-                            case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                                 mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_ProfileDigging((int)Enums.ProfileDiggingEnum.GradeZ, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, calculator.Text);
                                 break;
-                            case Enums.Possible_Projects_OneDTwoD.CanalDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                                 mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_CanalDigging((int)Enums.CanalDiggingEnum.GradeZ, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, calculator.Text);
                                 break;
-                            case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                            case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                 mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_WallDigging((int)Enums.WallDiggingEnum.GradeZ, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, calculator.Text);
                                 break;
                             default:
@@ -1749,17 +1754,17 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
             LabelSettings();
             switch (topLevelDiggingModeEnum)
             {
-                case Enums.Possible_Projects_OneDTwoD.PlaneDigging:
-                case Enums.Possible_Projects_OneDTwoD.SingleGradeDigging:
-                case Enums.Possible_Projects_OneDTwoD.DualGradeDigging:
-                case Enums.Possible_Projects_OneDTwoD.TrenchDigging:
-                case Enums.Possible_Projects_OneDTwoD.ProfileDigging:
-                case Enums.Possible_Projects_OneDTwoD.Bucketdefined:
-                case Enums.Possible_Projects_OneDTwoD.TrenchWithOffset:
+                case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.Bucketdefined:
+                case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                     mainMenuForm.gmc.graphBitmapMet.DrawPlussMinusCalculatorPicture(MessageBitmap, Graphics_ZalriViaForm);
                     break;
-                case Enums.Possible_Projects_OneDTwoD.CanalDigging:
-                case Enums.Possible_Projects_OneDTwoD.WallDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
+                case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                     mainMenuForm.gmc.graphBitmapMet.DrawCalculatorPicture(MessageBitmap, Graphics_ZalriViaForm);
                     break;
             }

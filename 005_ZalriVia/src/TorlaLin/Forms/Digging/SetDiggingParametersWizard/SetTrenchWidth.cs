@@ -6,13 +6,15 @@ using System.Windows.Forms;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Controls;
 using TorlaLin.Enums;
-using TorlaLin.Forms.Digging.TrenchDigging;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.DAL;
 using TorlaLin.Forms.Calculators;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.Settings.MachineSettings.NewMachine;
 using ZalriVia.Presentation.Components;
+using ZalriVia;
+using ZalriVia.GraphicClasses;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
+using ZalriVia.MainMenu;
 
 
 namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
@@ -339,7 +341,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     this.BackButton = this.mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
                     this.BackButton.Pressed += new System.EventHandler(this.BackButton_Pressed);
 
-                    this.NextButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
+                    this.NextButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
                     this.NextButton.Pressed += new System.EventHandler(this.NextButton_Pressed);
                     break;
 
@@ -354,7 +356,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     {
                         case Possible_Projects_OneDTwoD.PlaneDigging:
 
-                            this.NextButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
+                            this.NextButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
                             this.NextButton.Pressed += new System.EventHandler(this.NextButton_Pressed);
 
                             break;

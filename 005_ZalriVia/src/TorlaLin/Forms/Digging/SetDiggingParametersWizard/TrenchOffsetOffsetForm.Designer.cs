@@ -1,6 +1,9 @@
 using System;using System.Windows.Forms;using System.Drawing;using TorlaLin.Forms.MainMenu;using TorlaLin.ApplicationHelpers;using TorlaLin.DrawingClasses.GraphicClasses;using TorlaLin.Controls;using TorlaLin.Configs;using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;using TorlaLin.ApplicationHelpers.StaticMethods;using TorlaLin.DrawingClasses.MathClasses;using TorlaLin.Enums;
 using ZalriVia;
 using ZalriVia.Presentation.Components;
+using TorlaLin.Forms.MainMenu;
+using ZalriVia.GraphicClasses;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 
 namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 {
@@ -52,7 +55,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 			}
 			else
 			{
-				SaveButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
+				SaveButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
 				BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm,this);
 			}
 

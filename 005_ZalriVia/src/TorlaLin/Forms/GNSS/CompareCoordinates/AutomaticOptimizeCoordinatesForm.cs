@@ -12,6 +12,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.GPS;
 using TorlaLin.Structs;
 using ZalriVia;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
 
 namespace TorlaLin.Forms.GNSS.CompareCoordinates
 {
@@ -367,7 +368,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
             for (int i = 0; i < vErrorArray.Length; i++)
             {
                 var fScale_IncomingGear = 0f;
-                TorlaLin.Enums.HeightOfBucket eType_of_valve_control_using_Incoming = TorlaLin.Enums.HeightOfBucket.BelowTarget;
+                ZalriVia.HeightOfBucket eType_of_valve_control_using_Incoming = ZalriVia.HeightOfBucket.BelowTarget;
                 dVector3 vActualCoordinates_GPS;
                 vActualCoordinates_GPS = new dVector3();
                 

@@ -4,51 +4,31 @@ using System.Windows.Forms;
 using System.Drawing;
 using Microsoft.DirectX;
 
-using TorlaLin.Device.Exceptions;
 using ZalriVia.Common.Logging;
 
-using ZalriVia.DrawingClasses.GraphicClasses.NewGraphicClasses;
-using ZalriVia.Business.Drawing.GraphicClasses.NewGraphicClasses;
 
-using ZalriVia.Common.Utilities.Colors;
 using ZalriVia.Common.Utilities;
-using ZalriVia.Common.Utilities.System;
 
 using ZalriVia.Business.Entities;
 using ZalriVia.Business.Kinematics;
 using TorlaLin.Mathematics;
 
 
-using TorlaLin.Mathematics.Components;
-using TorlaLin.Mathematics.Analysis;
 using ZalriVia.Geodesy;
-using TorlaLin.Device.Abstract.DistanceSensing;
-using TorlaLin.Devices.Components.DistanceSensing.Air;
-using TorlaLin.Devices.Components.DistanceSensing.Laser;
-using TorlaLin.Devices.Components;
-using TorlaLin.Sockets.StaticClasses;
-using TorlaLin.Forms.Settings.Hardware.HydraulicPressureSensors;
 
-using TorlaLin.Forms.Settings.Machines.Excavators;
 
 using TorlaLin.Structs;
 
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.GeneralItems;
 
 using TorlaLin.Forms.Settings;
 
 using TorlaLin.Forms.Digging.Projects;
 
 using TorlaLin.Forms.Settings.Hardware;
-using TorlaLin.Forms.Settings.Hardware.Ethernet;
 using TorlaLin.Forms.Settings.Hardware.GPS;
-using TorlaLin.Forms.Settings.Hardware.Autolevel;
-using TorlaLin.Forms.Settings.Hardware.SensorPositions;
 
-using TorlaLin.Forms.Settings.Monitor;
 
-using ZalriVia.Einstein;
 
 using TorlaLin.Controls;
 
@@ -57,20 +37,17 @@ using ZalriVia.DrawingClasses;
 
 using TorlaLin.Enums;
 
-using TorlaLin.DataStorage;
 
-using TorlaLin.Files;
 
-using TorlaLin.TextDocuments;
 
 using TorlaLin.Forms.Verification.GPSCoordinateCheck;
 
-using TorlaLin.Forms.Analysis;
 
 using ZalriVia.GnssPositioning;
 
 
 using TorlaLin.Forms.GNSS.CompareCoordinates;
+using ZalriVia;
 
 namespace TorlaLin.Forms.GNSS.CompareCoordinates
 {
@@ -183,9 +160,9 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
 				new ZalriVia.DrawingClasses.UpdateExcavator (
 					mainMenuForm.ex.GetCurrentExcavatorType (mainMenuForm), 
 					ZalriVia.DrawingClasses.FocusSetting.FocusBucketTip, 
-					TorlaLin.Enums.Possible_Projects_OneDTwoD.PlaneDigging, 
+					ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging, 
 					mainMenuForm, 
-					TorlaLin.Enums.enumReferenceMode.RefBucket);
+					ZalriVia.enumReferenceMode.RefBucket);
 
 			this.updateExcavator.bSkipSurfaceCheck	=	true;
 			this.exPosStruct	=	this.mainMenuForm.ex.ReadExcavatorPositionStruct (ExcavatorInfo.sName);
@@ -340,7 +317,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
             // and nothing is written.
             if (!ZalriVia.Common.Utilities.FileUtilities.StartupPaths.IsUSBDriveAttached(ref s))
             {
-                TorlaLin.Forms.Digging.Projects.GeneralErrorForm error3 = new TorlaLin.Forms.Digging.Projects.GeneralErrorForm(this, TorlaLin.Enums.ErrorState.NoUSBAttached);
+                TorlaLin.Forms.Digging.Projects.GeneralErrorForm error3 = new TorlaLin.Forms.Digging.Projects.GeneralErrorForm(this, ZalriVia.ErrorState.NoUSBAttached);
                 error3.Visible = true;
                 error3.Activate();
                 return;
@@ -502,7 +479,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
                         ref iYConstant, 
                         mainMenuForm, 
                         this.Graphics_ZalriViaForm, 
-                        TorlaLin.Enums.StatusLineCondition.OK);
+                        ZalriVia.StatusLineCondition.OK);
                     this.mainMenuForm.gmc.drawStringMet.DrawStatusLine(
                         this.sGreekCapitalDelta + this.mainMenuForm.gmc.getStringsMethods.GetYAxisProperly(),
                         ZalriVia.UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(
@@ -512,7 +489,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
                         ref iYConstant, 
                         mainMenuForm, 
                         this.Graphics_ZalriViaForm, 
-                        TorlaLin.Enums.StatusLineCondition.OK);
+                        ZalriVia.StatusLineCondition.OK);
                 }
                 else
                 {
@@ -525,7 +502,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
                         ref iYConstant, 
                         mainMenuForm, 
                         this.Graphics_ZalriViaForm, 
-                        TorlaLin.Enums.StatusLineCondition.OK);
+                        ZalriVia.StatusLineCondition.OK);
                     this.mainMenuForm.gmc.drawStringMet.DrawStatusLine(
                         this.sGreekCapitalDelta + this.mainMenuForm.gmc.getStringsMethods.GetYAxisProperly(),
                         ZalriVia.UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(
@@ -535,7 +512,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
                         ref iYConstant, 
                         mainMenuForm, 
                         this.Graphics_ZalriViaForm, 
-                        TorlaLin.Enums.StatusLineCondition.OK);
+                        ZalriVia.StatusLineCondition.OK);
                 }
 				
 
@@ -549,7 +526,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
 					ref iYConstant,
 					mainMenuForm,
 					this.Graphics_ZalriViaForm,
-					TorlaLin.Enums.StatusLineCondition.OK);
+					ZalriVia.StatusLineCondition.OK);
 				
 
 				// Ground error is the horizontal length of the position error. For example dX 0.03
@@ -564,7 +541,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
 					ref iYConstant,
 					mainMenuForm,
 					this.Graphics_ZalriViaForm,
-					TorlaLin.Enums.StatusLineCondition.OK);
+					ZalriVia.StatusLineCondition.OK);
 
 				this.mainMenuForm.gmc.drawStringMet.DrawStatusLine (
 					this.sGreekCapitalDelta + this.mainMenuForm.allTextStrings.GPS_Reach,
@@ -575,7 +552,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
 					3),
 					ref iYConstant,
 					mainMenuForm,
-					this.Graphics_ZalriViaForm, TorlaLin.Enums.StatusLineCondition.OK);
+					this.Graphics_ZalriViaForm, ZalriVia.StatusLineCondition.OK);
 				this.mainMenuForm.gmc.drawStringMet.DrawStatusLine (
 					this.sGreekCapitalDelta + this.mainMenuForm.allTextStrings.Sensor_Sideways,
 					ZalriVia.UsefulStringMethods.ReturnStringWithRightAmountOfDesimals (
@@ -586,7 +563,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
 					ref iYConstant,
 					mainMenuForm,
 					Graphics_ZalriViaForm,
-					TorlaLin.Enums.StatusLineCondition.OK);
+					ZalriVia.StatusLineCondition.OK);
 				}
 
 			this.PictureBox_ZalriViaForm.Image	=
@@ -656,7 +633,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
 		}
 		private void SetHeadingBoomIfToAntenna()
 		{
-			if (mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem == TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS)
+			if (mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem == ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS)
 			{
 				float diffY = -this.updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X;
 				float diffX = -this.updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.Y;
@@ -712,7 +689,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
 
 				switch (mainMenuForm.gpsInformation.typeOfPositionSystem)
 				{
-					case TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS:
+					case ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS:
 
 						// Vector3 is a struct, so this copy can be changed without touching the
 						// constant in updateExcavator. Y is dropped so only the horizontal
@@ -729,7 +706,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
 							(float)(System.Math.Atan (vAntenna_to_ExcavatorCOR.X / vAntenna_to_ExcavatorCOR.Z));
 
 						break;
-					case TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS:
+					case ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS:
 
 						// Order matters: the body vector is reset first, then rotated and used to
 						// write fHeading_Boom, and only then read on the next line.
@@ -765,7 +742,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
 		/// </summary>
 		private void SetHeadingBoomIfToAntenna(TorlaLin.Structs.ExcavatorPositionStruct[] AnglesToCheck, int iIncoming)
 		{
-			if (mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem == TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS)
+			if (mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem == ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Double_GPS)
 			{
 				this.vBody_Ant1Ant2.TransformCoordinate(Matrix.RotationYawPitchRoll(0, AnglesToCheck[iIncoming].angleStruct.fPitchAngle, -AnglesToCheck[iIncoming].angleStruct.fRollAngle));
 

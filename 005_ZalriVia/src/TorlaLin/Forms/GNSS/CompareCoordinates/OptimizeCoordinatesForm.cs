@@ -6,23 +6,10 @@ using System.Windows.Forms;
 using TorlaLin.Forms.MainMenu;
 using ZalriVia;
 using ZalriVia.DrawingClasses;
-using TorlaLin.Forms.Machine.Excavator.Calibration;
 using ZalriVia.Business.Kinematics;
-using static ZalriVia.UsefulArrayMethods;
-using static ZalriVia.UsefulUnitasMethods;
 using static ZalriVia.UsefulBoolMethods;
 using TorlaLin.Mathematics;
-using static ZalriVia.UsefulStringMethods;
-using TorlaLin.DrawingClasses.ExGraphicsScreenClasses;
-using TorlaLin.DrawingClasses.EquationClasses;
-using TorlaLin.DrawingClasses.GraphicClasses.FileManipClasses;
 using static ZalriVia.UseFulDisposeMethods;
-using ZalriVia.DrawingClasses.Component;
-using TorlaLin.DrawingClasses.Drawing;
-using TorlaLin.DrawingClasses.LocatingClasses;
-using static ZalriVia.UsefulConvertMethods;
-using ZalriVia.Geodesy.Angle.DegTypes;
-using TorlaLin.Network.Client.EventClasses.User;
 using ZalriVia.Presentation.Components;
 using static ZalriVia.UsefulMathMethods;
 using TorlaLin.Forms.Verification.GPSCoordinateCheck;
@@ -32,6 +19,7 @@ using TorlaLin.Enums;
 using TorlaLin;
 using TorlaLin.Forms.Settings.Hardware.GPS;
 using TorlaLin.Controls;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
 
 namespace TorlaLin.Forms.GNSS.CompareCoordinates
 {

@@ -13,12 +13,15 @@ using TorlaLin.Enums;
 using TorlaLin.Forms.Verification;
 using TorlaLin.Forms.Verification.GPSCoordinateCheck;
 using TorlaLin.Forms.GNSS;
-using OpenNETCF.Drawing.Imaging;
 using System.Drawing.Imaging;
 using System.Data.SqlClient;
 using ZalriVia.Data.RemoteStorage;
 using ZalriVia.Presentation.Components;
 using TorlaLin.Forms.Sensor;
+using ZalriVia;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
+using ZalriVia.Sensor.SerialPortIO;
+using ZalriVia.DatabaseOperationsZalriViaCloud;
 
 namespace TorlaLin.Forms.GNSS.StoreCoordinates
 {

@@ -8,11 +8,12 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Enums;
-using OpenNETCF.Drawing.Imaging;
 using System.Drawing.Imaging;
 using TorlaLin.Forms.Verification.GPSCoordinateCheck;
 using TorlaLin.Forms.Verification;
 using TorlaLin.Forms.GNSS;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests;
+using ZalriVia;
 
 
 namespace TorlaLin.Forms.GNSS.StoreCoordinates

@@ -6,9 +6,9 @@ using System.Windows.Forms;
 
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.Menus;
 using ZalriVia.Presentation.Components;
 using TorlaLin.Forms.Verification.GPSCoordinateCheck;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests;
 
 namespace TorlaLin.Forms.GNSS.StoreCoordinates
 {

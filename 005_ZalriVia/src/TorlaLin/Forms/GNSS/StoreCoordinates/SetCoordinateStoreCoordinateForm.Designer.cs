@@ -7,7 +7,6 @@ using System.Globalization;
 
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.Menus;
 using TorlaLin.Forms.Calculators;
 using TorlaLin.Forms.Verification.GPSCoordinateCheck;
 using TorlaLin.HelpClasses;
@@ -17,6 +16,8 @@ using Point = System.Drawing.Point;
 using ZalriVia.Business.Kinematics;
 using ZalriVia.Presentation.Components;
 using ZalriVia;
+using ZalriVia.MainMenu;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests;
 
 
 namespace TorlaLin.Forms.GNSS.StoreCoordinates

@@ -8,7 +8,6 @@ using TorlaLin.Controls;
 using ZalriVia;
 using ZalriVia.Enums;
 using TorlaLin.Forms.GNSS;
-using TorlaLin.Forms.GPS;
 using TorlaLin.DrawingClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using ZalriVia.Business.Kinematics;
@@ -17,6 +16,7 @@ using TorlaLin.Forms.Verification;
 using TorlaLin.Enums;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.GPS_Classes;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
 
 namespace TorlaLin.Forms.GNSS.StoreCoordinates
 {

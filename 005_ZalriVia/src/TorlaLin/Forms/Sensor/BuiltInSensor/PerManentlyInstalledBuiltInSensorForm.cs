@@ -12,7 +12,7 @@ using TorlaLin.Forms.Sensor.EnterSensor;
 using TorlaLin.Forms.Settings.Hardware.GPS;
 using TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem;
 using Button = TorlaLin.Controls.PictureBoxButton;
-using Label = TorlaLin.Controls.PictureBoxLabel;
+using ZalriVia.GraphicClasses.VariousForms;
 
 #endregion
 
@@ -134,7 +134,7 @@ namespace TorlaLin.Forms.Sensor.BuiltInSensor {
 					case WindowComeFrom.Enter:
 					case WindowComeFrom.DiggingWarningSummary:
 				SaveButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this,
-					ButtonSettingsMethods.SaveButtonTypes.Calculator);
+					ZalriVia.GraphicClasses.Calculator);
 				BackButtonButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
 					break;
 			}

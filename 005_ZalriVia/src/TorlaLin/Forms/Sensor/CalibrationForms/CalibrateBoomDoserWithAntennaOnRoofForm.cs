@@ -1,13 +1,13 @@
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using ZalriVia;
-using ZalriVia.Mathematics;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using TorlaLin.Mathematics;
 using TorlaLin.Sensor;
 using System.Drawing;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Forms.Sensor.CalibrationForms
 {

@@ -8,16 +8,8 @@ using TorlaLin.Forms.Sensor.NewSensorWizard;
 using ZalriVia;
 using ZalriVia.Common.Logging;
 using ZalriVia.Presentation.Components;
-using ZalriVia.SensorModule.Commands;
-using ZalriVia.SensorModule.Commands.CommandRequestsFromSensor;
-using ZalriVia.SensorModule.Commands.CommandRequestsFromApplications;
-using TorlaLin.GlobalSettings;
 using TorlaLin.DrawingClasses.GraphicClasses;
-using TorlaLin.Forms.GPS.CalibrateGPS;
-using TorlaLin.Forms.Log.Automatic_log;
-using TorlaLin.Forms.DulyRecording;
-using TorlaLin.Forms.Log.Automatic_log.Archive;
-using TorlaLin.Forms.Log.Automatic_log.Archive.MacLink;
+using ZalriVia.GraphicClasses;
 
 namespace TorlaLin.Forms.Sensor.CalibrationForms
 {
@@ -32,7 +24,7 @@ namespace TorlaLin.Forms.Sensor.CalibrationForms
         private Controls.PictureBoxButton BackButton;
         private Controls.PictureBoxButton NextButton;
         private NewSensorWizard_Step4_CalibrateForm.enumClassCreatedBySensorCalibrationWindow windowComeFrom;
-        private DrawingClasses.GraphicClasses.Calculator calculator;
+        private ZalriVia.GraphicClasses.Calculator calculator;
         private System.Drawing.Bitmap plussBitmap;
         private System.Drawing.Bitmap minusBitmap;
         private System.ComponentModel.IContainer components;

@@ -8,16 +8,7 @@ using TorlaLin.Forms.Sensor.NewSensorWizard;
 using ZalriVia;
 using ZalriVia.Common.Logging;
 using ZalriVia.Presentation.Components;
-using ZalriVia.SensorModule.Commands;
-using ZalriVia.SensorModule.Commands.CommandRequestsFromSensor;
-using ZalriVia.SensorModule.Commands.CommandRequestsFromApplications;
-using TorlaLin.GlobalSettings;
 using TorlaLin.DrawingClasses.GraphicClasses;
-using TorlaLin.Forms.GPS.CalibrateGPS;
-using TorlaLin.Forms.Log.Automatic_log;
-using TorlaLin.Forms.DulyRecording;
-using TorlaLin.Forms.Log.Automatic_log.Archive;
-using TorlaLin.Forms.Log.Automatic_log.Archive.MacLink;
 
 namespace TorlaLin.Forms.Sensor.CalibrationForms
 {
@@ -32,7 +23,7 @@ namespace TorlaLin.Forms.Sensor.CalibrationForms
         /// illustration.
         /// </summary>
         private int placeInSequenceCounter;
-        private Settings.BucketSettings.NewBucket.NewBucketWizard_TemporaryStore newBucket;
+        private ZalriVia.MainMenu.Settings.BucketSettings.NewBucket.NewBucketWizard_TemporaryStore newBucket;
         private Controls.PictureBoxButton BackButton;
         private Controls.PictureBoxButton NextButton;
         private NewSensorWizard_Step4_CalibrateForm.enumClassCreatedBySensorCalibrationWindow windowComeFrom;
@@ -40,7 +31,7 @@ namespace TorlaLin.Forms.Sensor.CalibrationForms
         /// Holds the height entered at step 0. At step 0 itself the incoming value is not used.
         /// </summary>
         private float heightValue;
-        private DrawingClasses.GraphicClasses.Calculator calculator;
+        private ZalriVia.GraphicClasses.Calculator calculator;
         private bool fromNewBucket;
         private System.ComponentModel.IContainer components;
         #endregion Private global variables
@@ -54,7 +45,7 @@ namespace TorlaLin.Forms.Sensor.CalibrationForms
         /// <param name="windowComeFrom">
         /// Where this request comes from
         /// </param>
-        public EnterBucketCalValuesDoserBackToolRoof(MainMenu.MainMenuForm mainMenuFormIncoming, NewSensorWizard_Step4_CalibrateForm.enumClassCreatedBySensorCalibrationWindow windowComeFrom, float heightValue, int placeInSequence, Settings.BucketSettings.NewBucket.NewBucketWizard_TemporaryStore newBucket, bool fromNewBucket)
+        public EnterBucketCalValuesDoserBackToolRoof(MainMenu.MainMenuForm mainMenuFormIncoming, NewSensorWizard_Step4_CalibrateForm.enumClassCreatedBySensorCalibrationWindow windowComeFrom, float heightValue, int placeInSequence, ZalriVia.MainMenu.Settings.BucketSettings.NewBucket.NewBucketWizard_TemporaryStore newBucket, bool fromNewBucket)
             : base()
         {
             mainMenuForm = mainMenuFormIncoming;

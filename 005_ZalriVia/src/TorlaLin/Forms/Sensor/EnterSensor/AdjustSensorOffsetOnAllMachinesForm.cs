@@ -3,12 +3,13 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ZalriVia.Business.Entities.ExcavatorDimensions;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Sensor;
+using ZalriVia.GraphicClasses;
+using ZalriVia;
 
 #endregion
 
@@ -124,7 +125,7 @@ namespace TorlaLin.Forms.Sensor.EnterSensor
             CancelationButton.Visible = mainMenuForm.graphicParameters.MenuBackButtonVisible;//K_290628: Added 'Visible = mainMenuForm.graphicParameters.MenuBackButtonVisible' Before, 3 Button style.
             CancelationButton.Pressed += new EventHandler(this.CancelButton_Pressed);//K_161128: OBS! Match changes with standard.
 
-            NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
+            NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
             NextButton.Pressed += new EventHandler(this.NextButton_Pressed);//K_161128: OBS! Match changes with standard.
         }
 

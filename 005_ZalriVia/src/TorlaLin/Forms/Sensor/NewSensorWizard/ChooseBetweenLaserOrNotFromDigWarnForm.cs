@@ -6,8 +6,9 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.Digging;
-using TorlaLin.Medium_Objects;
 using TorlaLin.Sensor;
+using ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Sensor.NewSensorWizard
 {

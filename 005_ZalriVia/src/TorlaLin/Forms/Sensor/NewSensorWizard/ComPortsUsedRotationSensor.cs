@@ -3,14 +3,10 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Resources;
-using TorlaLin.TextStrings;
 using ZalriVia;
 using TorlaLin.Controls;
 using TorlaLin.Enums;
-using TorlaLin.Forms.Digging.DataCommunication.DataToDig.NotificationForm;
 using TorlaLin.Forms.Digging.Projects;
-using TorlaLin.Helpers;
 using System.ComponentModel;
 using System.Threading;
 using System.Diagnostics.CodeAnalysis;
@@ -186,7 +182,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
                         // Disposed only after AddNewRotationSensor has received it. Moving this
                         // earlier would hand over a disposed object.
                         this.rotationSensor.Dispose();
-                        new TorlaLin.Forms.Sensor.NewSensorWizard.SensorSettingsForm(this.mainMenuForm) { Visible = true }.Activate();
+                        new TorlaLin.Forms.Sensor.SensorSettingsForm(this.mainMenuForm) { Visible = true }.Activate();
                         this.DisposeAndClose();
                         break;
                 }

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Services;
 using TorlaLin.Sensor;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
@@ -14,6 +13,7 @@ using TorlaLin.Forms.Digging;
 using TorlaLin.Forms.Sensor.EnterSensor;
 using ZalriVia.Presentation.Components;
 using ZalriVia;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Forms.Sensor.NewSensorWizard
 {

@@ -6,6 +6,8 @@ using System.Windows.Forms;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Sensor;
+using ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Sensor.NewSensorWizard
 {

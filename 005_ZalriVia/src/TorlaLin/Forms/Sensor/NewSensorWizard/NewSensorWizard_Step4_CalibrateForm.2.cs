@@ -10,6 +10,8 @@ using TorlaLin.Controls;
 using TorlaLin.Forms.Sensor.CalibrationForms;
 
 using TorlaLin.Forms.Settings.BucketSettings.NewBucket;
+using ZalriVia.MainMenu.Settings.BucketSettings.NewBucket;
+using ZalriVia.Sensor.SerialPortIO;
 
 
 namespace TorlaLin.Forms.Sensor.NewSensorWizard

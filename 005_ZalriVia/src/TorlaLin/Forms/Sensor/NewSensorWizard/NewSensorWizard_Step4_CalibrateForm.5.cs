@@ -6,17 +6,12 @@ using System.Drawing;
 namespace TorlaLin.Forms.Sensor.NewSensorWizard {
     public partial class NewSensorWizard_Step4_CalibrateForm : ZalriViaForm {
 
-        private bool bDEBUG;
 
-        private Bitmap MessageBitmap;
 
-        private TorlaLin.Enums.TypeOfBucketEnum typeOfBucketEnum;
 
-        private TorlaLin.Sensor.enumTypeOfSensor selectedTypeOfSensor;
 
         private NewSensorWizard_Step4_CalibrateForm.enumIllustrationDisplayedIs IllustrationDisplayedIs;
 
-        private bool bSensorDataLoggingComplete;
 
         /// <summary>
         /// Chooses the calibration picture for the current sensor, machine mode, bucket type and
@@ -52,10 +47,10 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard {
                             // TypeOfBucketEnum. Every value declared at or before tilt gets the
                             // standard tilt picture, so reordering the enum changes which buckets
                             // land here.
-                            if (this.typeOfBucketEnum <= TorlaLin.Enums.TypeOfBucketEnum.tilt) {
+                            if (this.typeOfBucketEnum <= ZalriVia.TypeOfBucketEnum.tilt) {
                                 this.MessageBitmap = ImageFileRetriever.Calibrate_TiltBucketSensor_444x300();
                                 break;
-                            } else if (this.typeOfBucketEnum == TorlaLin.Enums.TypeOfBucketEnum.drill) {
+                            } else if (this.typeOfBucketEnum == ZalriVia.TypeOfBucketEnum.drill) {
                                 this.MessageBitmap = ImageFileRetriever.DrillVertical_CabView_399x499();
                                 break;
                             } else {
@@ -64,10 +59,10 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard {
                                 break;
                             }
                         case TorlaLin.Sensor.enumTypeOfSensor.TiltBucketSensor_CalibrateTiltRotationAxisDirection:
-                            if (this.typeOfBucketEnum <= TorlaLin.Enums.TypeOfBucketEnum.tilt) {
+                            if (this.typeOfBucketEnum <= ZalriVia.TypeOfBucketEnum.tilt) {
                                 this.MessageBitmap = ImageFileRetriever.Calibrate_Rototilt_SideView_TiltAxisHorizontal_500x400();
                                 break;
-                            } else if (this.typeOfBucketEnum == TorlaLin.Enums.TypeOfBucketEnum.drill) {
+                            } else if (this.typeOfBucketEnum == ZalriVia.TypeOfBucketEnum.drill) {
                                 this.MessageBitmap = ImageFileRetriever.DrillVertical_461x400();
                                 break;
                             } else {
@@ -89,10 +84,10 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard {
                             // Uses the same ordering rule as the tilt sensor cases. A type above
                             // tilt that is not drill falls to the break and keeps the previous
                             // picture.
-                            if (this.typeOfBucketEnum <= TorlaLin.Enums.TypeOfBucketEnum.tilt) {
+                            if (this.typeOfBucketEnum <= ZalriVia.TypeOfBucketEnum.tilt) {
                                 this.MessageBitmap = UsefulBitmapMethods.GetRegularBucketCalibration(this.mainMenuForm);
                                 break;
-                            } else if (this.typeOfBucketEnum == TorlaLin.Enums.TypeOfBucketEnum.drill) {
+                            } else if (this.typeOfBucketEnum == ZalriVia.TypeOfBucketEnum.drill) {
                                 this.MessageBitmap = ImageFileRetriever.BucketBolt_DrillTowerTip_Vertical_ZoomIn_468x400();
                             }
                             break;

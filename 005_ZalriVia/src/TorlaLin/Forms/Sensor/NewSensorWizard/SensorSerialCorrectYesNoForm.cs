@@ -6,7 +6,6 @@ using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Utilities;
 using ZalriVia;
 
 namespace TorlaLin.Forms.Sensor.NewSensorWizard
@@ -142,7 +141,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
         /// </summary>
         private void LabelSettings()
         {
-            Graphics_ZalriViaForm.DrawString(mainMenuForm.allTextStrings.Sensor_AreYouSureSerialFirstPart + " " + sSensorSerial + " " + mainMenuForm.allTextStrings.Sensor_AreYouSureSerialSecondPart + " " + newSensorWizard_SensorSerialNumber.sSensorInUse + "?", DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_20f), new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor), DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, mainMenuForm.graphicParameters.FormTrackingLabelHeight + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop + 60 + mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromFormTrackingLabel, mainMenuForm.graphicParameters.ValueNotCorrectLabelWidth, mainMenuForm.graphicParameters.ValueNotCorrectLabelHeight)));
+            Graphics_ZalriViaForm.DrawString(mainMenuForm.allTextStrings.Sensor_AreYouSureSerialFirstPart + " " + sSensorSerial + " " + mainMenuForm.allTextStrings.Sensor_AreYouSureSerialSecondPart + " " + newSensorWizard_SensorSerialNumber.sSensorInUse + "?", ZalriVia.SizeAndLocationClass.AdjustToScreenSize(DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_20f), new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor), ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, mainMenuForm.graphicParameters.FormTrackingLabelHeight + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop + 60 + mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromFormTrackingLabel, mainMenuForm.graphicParameters.ValueNotCorrectLabelWidth, mainMenuForm.graphicParameters.ValueNotCorrectLabelHeight)));
 
         }
 

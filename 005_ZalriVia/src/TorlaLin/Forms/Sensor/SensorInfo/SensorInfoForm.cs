@@ -8,6 +8,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Sensor;
 using TorlaLin.Text;
 using ZalriVia;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace TorlaLin.Forms.Sensor.SensorInfo
 {
@@ -943,7 +944,7 @@ namespace TorlaLin.Forms.Sensor.SensorInfo
 
                     // Firmware is found by matching the serial against the wired sensor tree. If
                     // no sensor matches, the row stays empty. The loop stops at the first match.
-                    foreach (ZalriVia.MachineSensors.Models.ISensor sensor in mainMenuForm.serialPortSupervisor.WiredSensorLogic.SensorTree.Sensors)
+                    foreach (ZalriVia.MachineSensors.AngleSensors.ISensor sensor in mainMenuForm.serialPortSupervisor.WiredSensorLogic.SensorTree.Sensors)
                     {
                         if (sensor.SerialNumber == sSerial)
                         {

@@ -4,10 +4,11 @@ using TorlaLin;
 using TorlaLin.Controls;
 using TorlaLin.Enums;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.Sensor.AdvancedSettings;
 using TorlaLin.Sensor;
 using System.ComponentModel;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.Settings.SensorSettings;
+using ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings;
 
 namespace TorlaLin.Forms.Sensor.VariationCalibration
 {

@@ -9,17 +9,13 @@ using ZalriVia.Data.LocalStorage;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using ZalriVia.Presentation.Components;
-using ZalriVia.Data.Interfaces.ILocalStorage;
 using TorlaLin.Enums;
 using ZalriVia.Common.Logging;
-using ZalriVia.Data.LocalStorage.Components;
 using System.Runtime.InteropServices.ComTypes;
 using Newtonsoft.Json.Linq;
-using ZalriVia.Common.Kinematics;
 using System.Xml.Linq;
 using System.Linq;
 using TorlaLin.Backup;
-using TorlaLin.Forms.Settings.Backup_Import.Backup;
 using TorlaLin.Forms.MainMenu;
 using StartupPaths = ZalriVia.Common.Utilities.FileUtilities.StartupPaths;
 
@@ -201,7 +197,7 @@ namespace TorlaLin.Forms.Settings.Backup_Import
 
         private void BackupButton_Pressed(object sender, EventArgs e)
         {
-           new Backup.PrepareSystemBackupForm(mainMenuForm) { Visible = true }.Activate();
+           new ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Backup.PrepareSystemBackupForm(mainMenuForm) { Visible = true }.Activate();
             DisposeAndClose();
         }
 
@@ -232,7 +228,7 @@ namespace TorlaLin.Forms.Settings.Backup_Import
                 {
                     if (iExcavatorsFound > 0)
                     {
-                        new ImportExcavator.ExcavatorImportForm(mainMenuForm, sExcavatorsToImport, sBucketsToImport, sSensorsToImport) { Visible = true }.Activate();
+                        new ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.ImportExcavator.ExcavatorImportForm(mainMenuForm, sExcavatorsToImport, sBucketsToImport, sSensorsToImport) { Visible = true }.Activate();
                         // This form closes only when the import form opens, and stays open behind
                         // the error screens.
                         DisposeAndClose();

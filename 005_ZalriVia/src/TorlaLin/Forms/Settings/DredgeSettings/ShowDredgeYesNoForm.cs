@@ -1,26 +1,16 @@
 using ZalriVia;
-using TorlaLin.Audio_Content;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Enums;
-using TorlaLin.Forms.BusinessInformationStrings;
-using TorlaLin.Forms.Commissioning;
-using TorlaLin.Forms.Computation;
 using TorlaLin.Forms.Digging;
-using TorlaLin.Forms.Info;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.Other;
 using TorlaLin.Forms.Settings;
 using TorlaLin.Forms.Settings.BucketSettings;
-using TorlaLin.Forms.Settings.GuidanceSettings;
-using TorlaLin.Forms.StartForms;
-using TorlaLin.Forms.SystemCheck;
-using TorlaLin.ManagementClasses;
-using TorlaLin.SensorClasses;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.Settings.Mode;
 
 namespace TorlaLin.Forms.Settings.DredgeSettings
 {

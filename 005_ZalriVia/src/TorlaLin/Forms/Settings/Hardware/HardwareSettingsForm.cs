@@ -1,3 +1,5 @@
+using TorlaLin.Forms.MainMenu;
+using ZalriVia.MainMenu.Settings.ProgramSettings;
 namespace TorlaLin.Forms.Settings.Hardware
 {
     using System;
@@ -13,12 +15,11 @@ namespace TorlaLin.Forms.Settings.Hardware
     using Forms.Messages;
     using Sensor;
     using BucketSettings;
-    using DrawingClasses.GraphicClasses.OldGraphicClasses;
     using ZalriVia;
     using MinoNix;
     using System.Threading;
 
-    public class HardwareSettingsForm : ZalriVia.ZalriViaForm
+    public class HardwareSettingsForm : TorlaLin.Forms.ZalriViaForm
     {
         private PictureBoxButton SensorSettingsButton;
         private PictureBoxButton GPSSettingsButton;
@@ -314,7 +315,7 @@ namespace TorlaLin.Forms.Settings.Hardware
         {
             this.Enabled = false;
             AdminForm adminForm = new AdminForm(mainMenuForm);
-            WritePasswordForm writePasswordForm = new WritePasswordForm(mainMenuForm, this, adminForm, Forms.Settings.Hardware.WritePasswordForm.PasswordToUse.PasswordOne);
+            WritePasswordForm writePasswordForm = new WritePasswordForm(mainMenuForm, this, adminForm, TorlaLin.Forms.WritePasswordForm.PasswordToUse.PasswordOne);
             writePasswordForm.Visible = true;
             writePasswordForm.Activate();
         }

@@ -6,15 +6,15 @@ using TorlaLin.Enums;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.HorizontalAdjustmentSettings.NewHorizontalAdjustment;
-using TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm.NewProjection.ProjectionValuesForm;
 using TorlaLin.Forms.Settings.Hardware.VerticalAdjustmentSettings.NewHorizontalAdjustment;
 using TorlaLin.Mathematics;
 using TorlaLin.Mathematics.LocalTransformations;
-using TorlaLin.Mathematics.LocalTransformations.HelmertTransformation;
 using System;
 using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Settings.Hardware
 {

@@ -14,12 +14,10 @@ using TorlaLin.Forms.Settings.Hardware.XYZSettings;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Digging.Projects;
 
-using ZalriVia.Forms.Settings.Hardware.Geoide;
 using ZalriVia.Forms.Settings.Hardware.GPS;
-using ZalriVia.Mathematics.CoordinateSystemTransformations;
 
-using TorlaLin.Business.Loggers;
 using ZalriVia.Common.Logging;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation;
 
 namespace TorlaLin.Forms.Settings.Hardware
 {

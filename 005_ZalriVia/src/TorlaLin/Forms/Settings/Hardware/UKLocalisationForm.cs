@@ -15,8 +15,8 @@ using TorlaLin.Forms.Settings.Hardware.XYZSettings;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.GPS.EnterPositionSystemForms;
 using TorlaLin.Forms.Digging.Projects;
-using TorlaLin.Business.Loggers;
 using ZalriVia.Common.Logging;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
 
 namespace TorlaLin.Forms.Settings.Hardware
 {

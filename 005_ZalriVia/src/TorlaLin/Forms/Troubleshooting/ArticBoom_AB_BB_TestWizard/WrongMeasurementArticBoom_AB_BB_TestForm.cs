@@ -5,8 +5,9 @@ using System.Windows.Forms;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses;
-using TorlaLin.Parameters.EnumParameters;
 using TorlaLin.Sensor;
+using TorlaLin.Forms.Troubleshooting.ArticBoom_BB_ABB_TestWizard;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Troubleshooting.ArticBoom_AB_BB_TestWizard
 {

@@ -2,14 +2,15 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Resources;
-using TorlaLin.GeneralMethodsClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Enums;
 using TorlaLin;
 using Microsoft.DirectX;
 using TorlaLin.Mathematics;
 using TorlaLin.Controls;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot;
+using ZalriVia.Sensor.MathLibrary;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard
 {
@@ -21,12 +22,12 @@ namespace TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard
     public class MoveExcavatorTestOneForm : ZalriViaForm
     {
         //Category settings
-        TorlaLin.Enums.CurrentExcavatorType currentExcavatorTypeEnum;
+        ZalriVia.CurrentExcavatorType currentExcavatorTypeEnum;
 
         //Win forms
         TorlaLin.Controls.PictureBoxButton BackButton;
         private TorlaLin.Controls.PictureBoxButton NextButton;
-        TorlaLin.Enums.HeightOfBucket heightOfBucketEnum;
+        ZalriVia.HeightOfBucket heightOfBucketEnum;
         Color colTextColor;
         PointInSequenceTroubleShootWizard pointInSequenceEnum;
 
@@ -73,7 +74,7 @@ namespace TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard
             {
                 // Unhooking before the wait means no new callback can begin after the wait ends
                 // and reach updateExcavator once it is disposed.
-                mainMenuForm.serialPortSupervisor.NewSensorData -= new TorlaLin.Forms.Sensor.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
+                mainMenuForm.serialPortSupervisor.NewSensorData -= new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
             }
             // Holds here while a callback that already started is still using updateExcavator.
             while (!bFinished)
@@ -95,7 +96,7 @@ namespace TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard
 
             if (mainMenuForm != null)
             {
-                mainMenuForm.serialPortSupervisor.NewSensorData -= new TorlaLin.Forms.Sensor.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
+                mainMenuForm.serialPortSupervisor.NewSensorData -= new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
             }
             if (BackButton != null)
             {
@@ -165,7 +166,7 @@ namespace TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard
 
             // Subscribed last because the handler uses updateExcavator as soon as the first update
             // arrives.
-            mainMenuForm.serialPortSupervisor.NewSensorData += new TorlaLin.Forms.Sensor.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
+            mainMenuForm.serialPortSupervisor.NewSensorData += new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
         }
         private void LabelSettings()
         {

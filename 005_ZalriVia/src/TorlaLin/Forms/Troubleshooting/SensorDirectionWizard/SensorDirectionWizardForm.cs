@@ -1,3 +1,6 @@
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot.SensorDirectionWizard;
+using Matrix = Microsoft.DirectX.Matrix;
+using ZalriVia.Sensor.SerialPortIO;
 namespace TorlaLin.Forms.Troubleshooting.SensorDirectionWizard
 {
     using ZalriVia;
@@ -9,7 +12,6 @@ namespace TorlaLin.Forms.Troubleshooting.SensorDirectionWizard
     using TorlaLin.Enums;
     using TorlaLin.Forms.MainMenu;
     using TorlaLin.Forms.Sensor;
-    using TorlaLin.SensorClasses.TiltSensor;
     using Microsoft.DirectX;
     using System;
     using System.Drawing;

@@ -6,7 +6,6 @@ using System.Management;
 
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
-using TorlaLin.Forms.Troubleshooting.SensorDirectionWizard.AdjustmentForms;
 namespace TorlaLin.Forms.Troubleshooting.SensorDirectionWizard
 {
     /// <summary>
@@ -70,7 +69,7 @@ namespace TorlaLin.Forms.Troubleshooting.SensorDirectionWizard
             {
                 // Unsubscribed before anything is disposed, so no new sample starts a redraw on a
                 // form being torn down.
-                this.mainMenuForm.serialPortSupervisor.NewSensorData -= new TorlaLin.Forms.Sensor.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
+                this.mainMenuForm.serialPortSupervisor.NewSensorData -= new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
             }
 
             // do nothing until all drawing is complete
@@ -227,7 +226,7 @@ namespace TorlaLin.Forms.Troubleshooting.SensorDirectionWizard
             ButtonSettings();
             LabelSettings();
 
-            this.mainMenuForm.serialPortSupervisor.NewSensorData += new TorlaLin.Forms.Sensor.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
+            this.mainMenuForm.serialPortSupervisor.NewSensorData += new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
 
         }
 
@@ -309,9 +308,9 @@ namespace TorlaLin.Forms.Troubleshooting.SensorDirectionWizard
         /// </summary>
         private void LabelSettings()
         {
-            Graphics_ZalriViaForm.DrawString(mainMenuForm.allTextStrings.TroubleShoot_CheckBucketSensorDirection, TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_20f),
+            Graphics_ZalriViaForm.DrawString(mainMenuForm.allTextStrings.TroubleShoot_CheckBucketSensorDirection, ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_20f),
                  new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(10, 40, mainMenuForm.graphicParameters.SensorDirectionLabelWidth, mainMenuForm.graphicParameters.SensorDirectionLabelHeight)));
+                ZalriVia.SizeAndLocationClass.AdjustToScreenSize(new RectangleF(10, 40, mainMenuForm.graphicParameters.SensorDirectionLabelWidth, mainMenuForm.graphicParameters.SensorDirectionLabelHeight)));
         }
 
 

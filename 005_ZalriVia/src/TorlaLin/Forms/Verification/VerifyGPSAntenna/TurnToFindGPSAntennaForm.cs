@@ -7,7 +7,6 @@ using TorlaLin.Enums;
 using TorlaLin.Forms.Digging;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.Verification.VerifyUpperMachineAntenna;
 using TorlaLin.GPS_Classes;
 using TorlaLin.Mathematics;
 using System;
@@ -16,6 +15,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
 
 namespace TorlaLin.Forms.Verification.VerifyGPSAntenna
 {

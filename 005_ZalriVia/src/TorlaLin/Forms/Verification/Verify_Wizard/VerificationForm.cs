@@ -1,6 +1,5 @@
 using TorlaLin.Controls;
 using TorlaLin.Enums;
-using TorlaLin.Forms.Calibration;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Verification.DetailWindows;
 using ZalriVia.DrawingClasses;
@@ -11,6 +10,9 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.Verify_Wizard;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Verification.Verify_Wizard
 {
@@ -100,7 +102,7 @@ namespace TorlaLin.Forms.Verification.Verify_Wizard
 
             // The subscription keeps this form alive and running, so DisposeAndClose must remove
             // it on every exit path.
-            this.mainMenuForm.serialPortSupervisor.NewSensorData += new Sensor.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
+            this.mainMenuForm.serialPortSupervisor.NewSensorData += new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
         }
 
         private void ButtonSettings()
@@ -289,7 +291,7 @@ namespace TorlaLin.Forms.Verification.Verify_Wizard
                 {
                     // Unsubscribed before the explanation window opens, so no more sensor updates
                     // reach this form while it closes.
-                    mainMenuForm.serialPortSupervisor.NewSensorData -= new Sensor.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
+                    mainMenuForm.serialPortSupervisor.NewSensorData -= new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
                 }
 
                 // With the bucket sensor mounted directly on the bucket, a positioning guide is
@@ -316,7 +318,7 @@ namespace TorlaLin.Forms.Verification.Verify_Wizard
         {
             if (mainMenuForm != null)
             {
-                mainMenuForm.serialPortSupervisor.NewSensorData -= new Sensor.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
+                mainMenuForm.serialPortSupervisor.NewSensorData -= new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
             }
 
             // The wait falls through on the sensor-error path, because the handler sets
@@ -331,7 +333,7 @@ namespace TorlaLin.Forms.Verification.Verify_Wizard
             {                
                 // Removing a handler that is no longer attached is a no-op for .NET events, so
                 // repeating the removal is harmless.
-                mainMenuForm.serialPortSupervisor.NewSensorData -= new Sensor.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
+                mainMenuForm.serialPortSupervisor.NewSensorData -= new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
             }
 
             if (DetailsButton != null)

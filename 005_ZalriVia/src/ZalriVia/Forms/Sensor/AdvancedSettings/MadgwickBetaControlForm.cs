@@ -5,11 +5,11 @@ using System.Threading.Tasks;
 using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.Menu;
-using TorlaLin.Forms.Sensor.AdvancedSettings;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using ZalriVia.MachineSensors.Models;
 using System.Threading;
+using ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings;
+using ZalriVia.MachineSensors.AngleSensors;
 
 namespace ZalriVia.Forms.Sensor.AdvancedSettings
 {

@@ -2,8 +2,8 @@ using System;
 using System.Windows.Forms;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.Sensor.AdvancedSettings;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings;
 
 namespace ZalriVia.Forms.Sensor.AdvancedSettings
 {

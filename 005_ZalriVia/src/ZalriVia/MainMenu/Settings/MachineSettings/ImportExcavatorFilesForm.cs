@@ -1,3 +1,9 @@
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.MachineSettings.EnterMachine;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 namespace ZalriVia.MainMenu.Settings.MachineSettings
 {
     using System;
@@ -7,7 +13,6 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings
     using ClassDefinitions;
 
     using ZalriVia.GraphicClasses;
-    using ZalriVia.MainMenu.Settings.MachineSettings.EnterMachine;
     using ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Import;
 
     /// <summary>
@@ -41,7 +46,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings
         #region Methods
 
         #region Override Methods
-        internal override void AddControlsAndCreateObjects() {
+        public override void AddControlsAndCreateObjects() {
             try {
                 mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
                 this.LabelSettings();
@@ -65,7 +70,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings
                 this.AddControlsAndCreateObjects();
             }
         }
-        internal override void DisposeAndClose() {
+        public override void DisposeAndClose() {
             if (PictureBox_ZalriViaForm != null) { PictureBox_ZalriViaForm.Dispose(); }
             if (this.SelectButton != null) { this.SelectButton.Dispose(); }
             if (this.BackButton != null) { this.BackButton.Dispose(); }

@@ -1,18 +1,22 @@
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms.Settings.DredgeSettings;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 namespace ZalriVia.MainMenu.Settings.Mode
 {
     using System;
 
     using ZalriVia.GraphicClasses;
 
-    internal class DredgeSettingsForm : ZalriVia.GraphicClasses.ZalriViaForm
+    internal class DredgeSettingsForm : TorlaLin.Forms.ZalriViaForm
     {
         #region Private fields
 
-        private ZalriVia.GraphicClasses.PictureBoxButton SelectButton;
+        private TorlaLin.Controls.PictureBoxButton SelectButton;
 
-        private ZalriVia.GraphicClasses.PictureBoxButton BackButton;
+        private TorlaLin.Controls.PictureBoxButton BackButton;
 
-        private ZalriVia.GraphicClasses.TwoColumnListBox SettingsListBox;
+        private TorlaLin.DrawingClasses.GraphicClasses.TwoColumnListBox SettingsListBox;
 
         #endregion Private fields
 
@@ -44,7 +48,7 @@ namespace ZalriVia.MainMenu.Settings.Mode
 
         #region Internal methods
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (this.SelectButton != null)
             {
@@ -99,7 +103,7 @@ namespace ZalriVia.MainMenu.Settings.Mode
             UseFulDisposeMethods.CloseAndDispose(this);
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -217,7 +221,7 @@ namespace ZalriVia.MainMenu.Settings.Mode
 
             this.SettingsListBox.AddItemSecondColum(
                     Useful.UsefulStringMethods.ReturnStringWithTwoDecimals(
-                            Useful.ZalriVia_ConvertClass.ToString(180.0f * fAreaNeededForBucket / (float)System.Math.PI)));
+                            ZalriVia.ZalriVia_ConvertClass.ToString(180.0f * fAreaNeededForBucket / (float)System.Math.PI)));
         }
 
         #endregion Internal methods

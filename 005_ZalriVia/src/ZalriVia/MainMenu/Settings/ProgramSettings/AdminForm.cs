@@ -3,6 +3,9 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Xml.Serialization;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 
 
@@ -14,9 +17,9 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings
 	/// </summary>
 	class AdminForm : ZalriViaForm
 	{
-		private ZalriVia.GraphicClasses.TwoColumnListBox listBox;
-		ZalriVia.GraphicClasses.PictureBoxButton EditButton;
-		ZalriVia.GraphicClasses.PictureBoxButton BackButton;
+		private TorlaLin.DrawingClasses.GraphicClasses.TwoColumnListBox listBox;
+		TorlaLin.Controls.PictureBoxButton EditButton;
+		TorlaLin.Controls.PictureBoxButton BackButton;
         /// <summary>
         /// The run log choice is kept here and applied only when the form is left with Back.
         /// </summary>
@@ -39,14 +42,14 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings
 		/// <summary>
 		/// Method that decides which controls that should be put onto screen
 		/// </summary>
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
             try
             {
                 mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
                 ButtonSettings();
                 LabelSettings();
-                listBox = new ZalriVia.GraphicClasses.TwoColumnListBox(this,mainMenuForm);
+                listBox = new TorlaLin.DrawingClasses.GraphicClasses.TwoColumnListBox(this,mainMenuForm);
                 listBox.AddItem (mainMenuForm.allTextStrings.Navigation_LogPossibility);
                 listBox.AddItemSecondColum(mainMenuForm.gmc.getStringsMethods.GetYesNo(mainMenuForm.ShowLogButtonInDiggingWindow)); 
                 listBox.AddItem("Run log");
@@ -78,7 +81,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings
 		/// <summary>
 		/// Method that disposes the object and close it.
 		/// </summary>
-		internal override void DisposeAndClose()
+		public override void DisposeAndClose()
 		{
 
 			//Disposing all components for all On Screen buttons and the Matrix behind
@@ -211,7 +214,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings
                 this.mainMenuForm.RunLog = this.temporaryRunLog;
             }
 			//Go to hardware settings.
-			ZalriVia.MainMenu.Settings.Hardware.HardwareSettingsForm hardareSettingsForm = new ZalriVia.MainMenu.Settings.Hardware.HardwareSettingsForm(mainMenuForm);
+			TorlaLin.Forms.Settings.Hardware.HardwareSettingsForm hardareSettingsForm = new TorlaLin.Forms.Settings.Hardware.HardwareSettingsForm(mainMenuForm);
 			hardareSettingsForm.Visible = true;
 			hardareSettingsForm.Activate();
 

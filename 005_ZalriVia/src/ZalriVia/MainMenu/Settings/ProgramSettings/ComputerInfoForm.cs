@@ -6,8 +6,14 @@ using System.Threading;
 using System.Windows.Forms;
 using ZalriVia.DatabaseOperationsZalriViaCloud;
 using ZalriVia.GraphicClasses;
-using ZalriViaIOMethodsCE;
-using HardwareMethods;
+using ZalriViaIOMethods;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using ZalriVia.Business.Entities;
 
 namespace ZalriVia.MainMenu.Settings.ProgramSettings
 {
@@ -79,7 +85,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings
 
         #region AddControlsAndCreateObjects()
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -201,7 +207,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings
         /// Event handlers are unhooked before the controls and form are disposed, so a late press
         /// cannot reach a disposed form.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (PictureBox_ZalriViaForm != null) PictureBox_ZalriViaForm.Dispose(); //Yes, needed to clear away garbage
             if (BackButton != null) BackButton.Dispose();

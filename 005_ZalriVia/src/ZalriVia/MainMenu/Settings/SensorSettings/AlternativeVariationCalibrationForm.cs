@@ -3,18 +3,16 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using OpenNETCF.Windows.Forms;
-using OpenNETCF.WindowsCE;
-using OpenNETCF.GDIPlus;
 
 using ZalriVia.GraphicClasses;
 using ZalriVia.DrawingClasses;
-using ZalriVia.InformationClasses;
-using ZalriVia.InformationClasses.Database.Dataaccess;
-using ZalriVia_Convert;
 using ZalriVia.MainMenu.Settings.MachineSettings;
 using ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails;
 using ZalriVia.Sensor.SerialPortIO;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Sensor;
 
 
 namespace ZalriVia.MainMenu.Settings.SensorSettings
@@ -89,7 +87,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -161,7 +159,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
             mainMenuForm.bNewSensorData_ActionsFinished = true;
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (mainMenuForm != null)
             {

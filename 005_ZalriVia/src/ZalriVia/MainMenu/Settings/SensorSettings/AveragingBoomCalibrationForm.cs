@@ -8,6 +8,10 @@ using ZalriVia.DrawingClasses;
 using ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings;
 using ZalriVia.Sensor.SerialPortIO;
 using CalriLio;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Sensor;
 
 namespace ZalriVia.MainMenu.Settings.SensorSettings
 {
@@ -71,7 +75,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
 
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -136,7 +140,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
             this.mainMenuForm.bNewSensorData_ActionsFinished = true;
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             // The handler is detached first so that no new draw can start while the wait below
             // runs.

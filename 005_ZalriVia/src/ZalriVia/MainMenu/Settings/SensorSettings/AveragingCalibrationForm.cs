@@ -1,12 +1,15 @@
 using ZalriVia.GraphicClasses;
 using System;
 using System.Windows.Forms;
-using ZalriVia.Sensor.Average;
 using ZalriVia.MainMenu.Settings;
 using ZalriVia.DrawingClasses;
 using System.Drawing;
 using ZalriVia.Sensor.SerialPortIO;
 using ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Sensor;
 
 namespace ZalriVia.MainMenu.Settings.SensorSettings
 {
@@ -53,7 +56,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
         /// <summary>
         /// Adds stuff
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -135,7 +138,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
         /// <summary>
         /// Clears image, calls serial methods etc.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             // Unsubscribing first stops new frames from starting while the controls are being torn
             // down.

@@ -7,6 +7,10 @@ using System.IO;
 using ZalriVia.Sensor.SerialPortIO;
 using ZalriVia.GraphicClasses;
 using ZalriVia.Sensor.MathLibrary;
+using TorlaLin.Controls;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using TorlaLin.Sensor;
 
 namespace ZalriVia.MainMenu.Settings.SensorSettings
 {
@@ -17,7 +21,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
     *              verify compass calibration and plots results on screen.
     * 
     **************************************************/
-    internal class CompassCalibrationAndPerformanceTestForm : GraphicClasses.ZalriViaForm
+    internal class CompassCalibrationAndPerformanceTestForm : TorlaLin.Forms.ZalriViaForm
     {
         #region Folder and file locations
         private const string sNLLSQdata_FolderPath = "\\Hard Disk2\\NLLSQ";
@@ -306,7 +310,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
          * 
          ********************************************/
         #region AddControlsAndCallObjects
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -357,7 +361,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
         /// <summary>
         /// Called every time the objects on the form need updating. Mainly used for language swap.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (this.PictureBox_ZalriViaForm != null)
             {
@@ -1833,7 +1837,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
             // other path returns to the pitch/roll/compass sensor entry form.
             if (ClassCreatedBy == enumClassCreatedBy.Constructor2_via_DiggingWarningsForm_CalibAll)
             {
-                MainMenu.SharedFormsDiggingWindows.DiggingWarningsForm diggingWarningsForm = new MainMenu.SharedFormsDiggingWindows.DiggingWarningsForm
+                TorlaLin.Forms.Digging.DiggingWarningsForm diggingWarningsForm = new TorlaLin.Forms.Digging.DiggingWarningsForm
                     (mainMenuForm,
                     mainMenuForm.ex.CheckExcavatorSettingsOKBeforeDigging(mainMenuForm),
                     "");
@@ -1852,7 +1856,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
             else
             {
 
-                EnterSensor.EnterSensorForm enterSensorForm = new EnterSensor.EnterSensorForm(mainMenuForm, enumTypeOfSensor.PitchRollCompassSensor);
+                TorlaLin.Forms.Sensor.EnterSensor.EnterSensorForm enterSensorForm = new TorlaLin.Forms.Sensor.EnterSensor.EnterSensorForm(mainMenuForm, enumTypeOfSensor.PitchRollCompassSensor);
                 enterSensorForm.Visible = true;
                 enterSensorForm.Activate();
 

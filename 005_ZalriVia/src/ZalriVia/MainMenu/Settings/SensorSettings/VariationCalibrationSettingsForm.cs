@@ -3,6 +3,12 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ZalriVia.DrawingClasses;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Sensor.VariationCalibration;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.Settings.SensorSettings
 {
@@ -37,7 +43,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
         /// <summary>
         /// Clears image, calls serial methods etc.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (SelectButton != null) SelectButton.Dispose();
             if (BackButton != null) BackButton.Dispose();
@@ -58,7 +64,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
         /// <summary>
         /// Adds stuff
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -150,7 +156,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
             // being replaced.
             this.Enabled = false;
 
-            new SensorSettings.SensorSettingsForm(mainMenuForm) { Visible = true }.Activate();
+            new TorlaLin.Forms.Sensor.SensorSettingsForm(mainMenuForm) { Visible = true }.Activate();
             DisposeAndClose();
         }
 

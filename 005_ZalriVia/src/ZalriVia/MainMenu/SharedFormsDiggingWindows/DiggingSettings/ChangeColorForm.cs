@@ -2,6 +2,11 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
@@ -34,7 +39,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
         /// The handlers are removed and the controls disposed before the form itself is closed.
         /// Each step checks for null, so this also runs when creation stopped partway through.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null)
             {BackButton.Dispose();}
@@ -62,7 +67,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
             UseFulDisposeMethods.CloseAndDispose(this);
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {

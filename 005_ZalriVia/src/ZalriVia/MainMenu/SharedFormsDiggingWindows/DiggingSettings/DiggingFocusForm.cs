@@ -2,6 +2,11 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
 {
@@ -36,7 +41,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
         {
             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide, Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
         }
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null)
             {
@@ -74,7 +79,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
             // released.
             UseFulDisposeMethods.CloseAndDispose(this);
         }
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -127,7 +132,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
 
             // The form built here is handed to the confirmation form to open after the message.
             // This form does not close itself here.
-            ZalriViaForm dataFormToLoadWhenChanged = new DiggingSettings.TwoDGraphicSettingsForm(this.mainMenuForm, iFirstSelectedIndexDiggSett);
+            ZalriViaForm dataFormToLoadWhenChanged = new ZalriVia.MainMenu.SharedFormsDiggingWindows.TwoDGraphicSettingsForm(this.mainMenuForm, iFirstSelectedIndexDiggSett);
             new TellThingsHaveBeenChosenForm(this, dataFormToLoadWhenChanged, mainMenuForm, FocusChoicesListBox.ItemName(FocusChoicesListBox.SelectedIndex), mainMenuForm.allTextStrings.Navigation_Choose) { Visible = true }.Activate();
             
         }
@@ -135,7 +140,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
         {
             this.Enabled = false;
             // Disabling first stops a repeated press from opening a second settings form.
-            new DiggingSettings.TwoDGraphicSettingsForm(this.mainMenuForm, iFirstSelectedIndexDiggSett) { Visible = true }.Activate();
+            new ZalriVia.MainMenu.SharedFormsDiggingWindows.TwoDGraphicSettingsForm(this.mainMenuForm, iFirstSelectedIndexDiggSett) { Visible = true }.Activate();
             DisposeAndClose();
         }
         private void FocusChoicesListBoxSettings()

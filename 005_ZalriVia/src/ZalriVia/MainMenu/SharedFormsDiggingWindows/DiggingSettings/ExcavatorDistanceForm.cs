@@ -4,6 +4,11 @@ using System.Drawing;
 
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
 {
@@ -68,7 +73,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
 		}
         #endregion
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
 		{
 			if (BackButton != null) { BackButton.Dispose(); }
             if (SelectButton != null) { SelectButton.Dispose(); }
@@ -94,7 +99,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
 		}
 
 		#region Instance methods
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
 			try
 			{

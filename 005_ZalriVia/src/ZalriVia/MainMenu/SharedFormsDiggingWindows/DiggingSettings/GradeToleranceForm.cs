@@ -7,6 +7,11 @@ using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
 using ZalriVia.GraphicClasses;
 using CalriLio;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.MachineSettings.NewMachine;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
 {
@@ -83,7 +88,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
         // the form is closed
         //----------------------------------------------------------------------
       
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (MessageBitmap != null)
             {
@@ -165,7 +170,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
         //--------------------------------------
         //the initialization method
         //----------------------------------------------------------------------
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -224,7 +229,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
         //----------------------------------------------------------------------
         void ButtonSettings()
         {
-            NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
+            NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
             NextButton.Pressed += new EventHandler(NextButton_Pressed);
             
             BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
@@ -288,7 +293,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
             }
         }
 
-        internal override void StoreValuesToBeStored()
+        public override void StoreValuesToBeStored()
         {
             // Stores the keypad text as typed, not the parsed number.
             mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_LevelDigging((int)SettingsIndexes.DigSet_DistanceFromTheoreticalHeight, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, calculator.Text);

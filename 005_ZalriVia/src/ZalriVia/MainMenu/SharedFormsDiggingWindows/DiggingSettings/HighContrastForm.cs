@@ -3,6 +3,11 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
@@ -62,7 +67,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
             AddControlsAndCreateObjects();
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null) { BackButton.Dispose(); }    
             if (PictureBox_ZalriViaForm != null) { PictureBox_ZalriViaForm.Dispose(); }
@@ -75,7 +80,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
         }
 
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {

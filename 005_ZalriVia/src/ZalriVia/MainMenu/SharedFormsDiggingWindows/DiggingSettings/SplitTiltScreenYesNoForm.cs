@@ -4,19 +4,13 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using ZalriVia.GraphicClasses;
-using ZalriVia.ReadWriteClasses.ReadWriteWinCE;
-using ZalriVia.ReadWriteClasses.ExcavatorSettingsIO;
-using ZalriVia.ApplicationLogicClasses;
-using ZalriVia.ReadWriteClasses.ReadWriteWinCE;
-using ZalriVia.ReadWriteClasses.HardwareIO;
-using ZalriVia.ReadWriteClasses.GeoPositioningSystemIO;
-using ZalriVia.GraphicClasses.MessageBoxYesNo;
-using GraphicClasses.TouchScreenKeys;
-using ZalriVia.GraphicClasses.ControlMenuClass;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
-using ZalriVia.ReadWriteClasses.ExcavatorSettingsIO;
-using OnBoardComputerIOCE.ZalriVia.ReadWriteClasses.OnBoardComputerIOCE;
 
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
@@ -54,7 +48,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
         /// <summary>
         /// Metod Disposes pictures from memory and removes event hadlers from buttons
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             // To be able to remove eventhandlers, objects must be disposed first
             if (this.BackButton != null)
@@ -110,7 +104,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
 
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {

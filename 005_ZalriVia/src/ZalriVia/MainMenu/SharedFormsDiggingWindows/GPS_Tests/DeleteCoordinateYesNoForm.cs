@@ -1,5 +1,9 @@
 using System;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.GNSS;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
 {
@@ -44,7 +48,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
             this.AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this); 
             
@@ -73,7 +77,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
             this.DisposeAndClose();
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             UseFulDisposeMethods.Dispose( this.YesButton );
             UseFulDisposeMethods.Dispose(this.NoButton);

@@ -1,5 +1,11 @@
 using System;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Verification.GPSCoordinateCheck;
+using TorlaLin.Forms.GNSS.StoreCoordinates;
 
 
 
@@ -34,7 +40,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
         }
 
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {            
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
             mainMenuForm.gmc.drawStringMet.DrawFormTracking(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm ), Graphics_ZalriViaForm, mainMenuForm); 
@@ -112,7 +118,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
 
      
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null) { BackButton.Pressed -= new System.EventHandler(this.BackButton_Pressed); }
             if (NextButton != null) { NextButton.Pressed -= new System.EventHandler(this.NextButton_Pressed); }

@@ -9,6 +9,15 @@ using ZalriVia.GraphicClasses.NewGraphicClasses;
 using ZalriVia.DrawingClasses;
 using ZalriVia.MainMenu.Settings.Hardware.GPS;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Verification.GPSCoordinateCheck;
+using TorlaLin.Structs;
+using ZalriVia.Business.Kinematics;
+using TorlaLin.Forms.Digging.Projects;
+using TorlaLin.Forms.GNSS;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
 {
@@ -120,7 +129,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
            
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
 
             this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings( this ); 
@@ -477,7 +486,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
         /// The timer is unhooked and stopped first, so no tick runs against controls that are being
         /// disposed.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             this.windowsFormsTimer.Tick -= new EventHandler(windowsFormsTimer_Tick);
             this.windowsFormsTimer.Enabled = false;

@@ -5,7 +5,12 @@ using System.Drawing;
 using ZalriVia.GraphicClasses;
 using ClassDefinitions;
 using IxraVo;
-using ZalriVia.MainMenu.Save_and_edit.MachineEditing;
+using TorlaLin;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging.SetDiggingParametersWizard;
 
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
@@ -175,7 +180,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
         /// <remarks>
         /// Documented by Dev05, 2008-09-16
         /// </remarks>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             // The laser check is stored here because BackButton_Pressed uses it to pick the
             // previous form.
@@ -207,7 +212,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
         /// <remarks>
         /// Documented by Dev05, 2008-09-16
         /// </remarks>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null)
             {

@@ -4,7 +4,13 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
-using ZalriVia.MainMenu.SharedFormsDiggingWindows.SetSettings;
+using TorlaLin;
+using TorlaLin.Controls;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms;
+using TorlaLin.Forms.Digging;
+using TorlaLin.Forms.Digging.SetDiggingParametersWizard;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
 {
@@ -15,7 +21,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
     /// and Next do. topLevelDiggingModeEnum selects the settings path, the texts and the
     /// illustrations.
     /// </summary>
-    class SetDiggingHeightForm : ZalriVia.GraphicClasses.ZalriViaForm
+    public class SetDiggingHeightForm : TorlaLin.Forms.ZalriViaForm
     {
         #region Dispose
         private System.ComponentModel.IContainer components = null;
@@ -77,7 +83,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
         /// RefLaser is the first member, so it is the value ReferenceMode holds until a lookup
         /// assigns it.
         /// </summary>
-        private enum enumReferenceMode { RefLaser, RefBucket }
+        public enum enumReferenceMode { RefLaser, RefBucket }
         private enumReferenceMode ReferenceMode;
         private Point pPictureLocation;
         private Size PictureSize;
@@ -152,7 +158,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
         #endregion
 
         #region AddControlsAndCreateObjects()
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             #region try
             try
@@ -499,7 +505,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
         /// Next button. The navigation handlers call this only after the next form has been created
         /// and shown.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             #region Dispose
             if (this.calculator != null)
@@ -685,7 +691,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
                     this.NextButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(
                         this.mainMenuForm
                         , this
-                        , ButtonSettingsMethods.SaveButtonTypes.Calculator);
+                        , ZalriVia.GraphicClasses.Calculator);
                     this.NextButton.Pressed += new EventHandler(NextButton_Pressed);
                     #endregion
                     break;
@@ -823,8 +829,8 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
         private void DetailsButton_Pressed(object sender, EventArgs e)
         {
             this.Enabled = false;
-            ZalriVia.MainMenu.SharedFormsDiggingWindows.DetailWindows.DiggingHeightDetails diggingHeightDetails = 
-                new DetailWindows.DiggingHeightDetails(this.mainMenuForm, this.topLevelDiggingModeEnum, this);
+            TorlaLin.Forms.Digging.DetailWindows.DiggingHeightDetails diggingHeightDetails = 
+                new TorlaLin.Forms.Digging.DetailWindows.DiggingHeightDetails(this.mainMenuForm, this.topLevelDiggingModeEnum, this);
             diggingHeightDetails.Visible = true;
             diggingHeightDetails.Activate();
         }       

@@ -5,6 +5,13 @@ using ZalriVia.GraphicClasses.NewGraphicClasses;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.DetailWindows;
 using CalriLio;
 using System.ComponentModel;
+using TorlaLin;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging;
+using TorlaLin.Forms.Digging.SetDiggingParametersWizard;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
 {
@@ -67,7 +74,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
         /// Closes the form and frees its buttons, calculator, picture box and bitmap, then unhooks
         /// their Pressed and +/- handlers before the form itself is disposed.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
 
             #region Event Handlers (Delegate registers)
@@ -159,7 +166,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
             UseFulDisposeMethods.CloseAndDispose(this);
         }
         #endregion
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -368,7 +375,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
                 case PreviousForm.newDiggingsSettingsWizardSummary:
                     BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
                     BackButton.Pressed += new EventHandler(BackButton_Pressed);
-                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
+                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
                     NextButton.Pressed += new EventHandler(NextButton_Pressed);
                     break;
                 case PreviousForm.MainMenuFormWizard:

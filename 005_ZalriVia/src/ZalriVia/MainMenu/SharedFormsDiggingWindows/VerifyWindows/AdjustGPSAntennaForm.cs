@@ -2,6 +2,9 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Verification.VerifyGPSAntenna;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
 {
@@ -10,15 +13,15 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
     /// distance from the offset to Radius, and writes both values for the current excavator when
     /// saved.
     /// </summary>
-    internal class AdjustGPSAntennaForm : ZalriVia.GraphicClasses.ZalriViaForm
+    internal class AdjustGPSAntennaForm : TorlaLin.Forms.ZalriViaForm
     {
         private System.Drawing.Brush TextBrush;
         private System.Drawing.Color TextBackGroundColor;
         private System.Drawing.Font TextFont;
 
         private System.ComponentModel.IContainer components = null;
-        private ZalriVia.GraphicClasses.PictureBoxButton BackButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton NextButton;
+        private TorlaLin.Controls.PictureBoxButton BackButton;
+        private TorlaLin.Controls.PictureBoxButton NextButton;
 
         internal String sText_X = "";
         internal String sText_Y = "";
@@ -28,12 +31,12 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
         private double dAntennaRoll;
         private double dAntennePitch;
 
-        private ZalriVia.GraphicClasses.PictureBoxButton plussPitchButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton plussRollButton;
+        private TorlaLin.Controls.PictureBoxButton plussPitchButton;
+        private TorlaLin.Controls.PictureBoxButton plussRollButton;
 
 
-        private ZalriVia.GraphicClasses.PictureBoxButton minusPitchButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton minusRollButton;
+        private TorlaLin.Controls.PictureBoxButton minusPitchButton;
+        private TorlaLin.Controls.PictureBoxButton minusRollButton;
 
         private System.Drawing.Graphics TextGraphics_X = null;
         private System.Drawing.Bitmap TextBitmap_X = null;
@@ -94,7 +97,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
         /// Loads the stored roll and pitch for the current excavator and draws them. On
         /// OutOfMemoryException it forces a collection and calls itself again, with no retry limit.
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -263,7 +266,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
         /// Disposes the back button and the form picture box before the shared close helper; the
         /// repeated checks make the second round run on objects already disposed.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null)
             {

@@ -8,22 +8,21 @@ using Microsoft.WindowsMobile.DirectX;
 using ZalriVia.DrawingClasses;
 
 
-using ZalriVia.MainMenu.SharedFormsDiggingWindows.SetupWindows;
-using ZalriVia.MainMenu.AuxillaryFormWindows.ExcavatorSettings;
-using AGI.WindowsPhone.D3D9;
 using IxraVo.Vector;
-using IxraVo.Angles;
 using Microsoft.Win32;
-using OpenNETCF.Net.NetworkInformation;
 using System.Net.NetworkInformation;
-using RentaDex.Time;
-using StartupSoftwareUpdate;
 
-using DigWarnPageCE;
-using RentaDex.LevelingAlgorithms;
 using ForStartupAndZalriViaProgramUpdate;
-using HardwareMethods.IO;
-using Communication.ForCE;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Structs;
+using ZalriVia.Business.Kinematics;
+using TorlaLin.Forms.Digging;
+using TorlaLin.Forms.GNSS;
+using TorlaLin.Forms.GNSS.StoreCoordinates;
+using TorlaLin.Forms.Verification.VerifyGPSAntenna;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
 {
@@ -31,7 +30,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
     /// Menu for checking GPS accuracy by radius, by known coordinates or by office benchmarks.
     /// fromDigWarn is passed on so each sub-screen can return to the same place.
     /// </summary>
-    class VerifyGPSForm : ZalriViaForm
+    public class VerifyGPSForm : ZalriViaForm
     {
         private System.ComponentModel.IContainer components = null;
         PictureBoxButton BackButton, LogRefPointsButton, BenchmarksButton, CheckRadiusButton;
@@ -82,7 +81,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
         /// On out-of-memory, frees whatever buttons exist, collects, then rebuilds all buttons from
         /// the start.
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -214,7 +213,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
         /// Handlers are detached before each button is disposed so no press reaches a disposed
         /// form.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null) { BackButton.Pressed -= BackButton_Pressed; BackButton.Dispose(); }
             if (LogRefPointsButton != null) { LogRefPointsButton.Pressed -= LogRefPointsButton_Pressed; LogRefPointsButton.Dispose(); }
@@ -257,7 +256,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
             }
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
             mainMenuForm.gmc.drawStringMet.DrawFormTracking(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), Graphics_ZalriViaForm, mainMenuForm);
@@ -303,7 +302,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
         /// Blocks until any drawing in progress clears bFinishedDrawing back to true, so nothing is
         /// disposed mid-draw.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             while (!bFinishedDrawing) { }
             if (BackButton != null) { BackButton.Pressed -= BackButton_Pressed; }

@@ -6,6 +6,12 @@ using System.Drawing.Imaging;
 using ZalriVia.GraphicClasses;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings;
 using ZalriViaIOMethods;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging.DiggingSettings;
+using TorlaLin.Forms.Digging.DiggingSettings.ExtendableARm;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
 {
@@ -33,7 +39,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
         }
         #endregion
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -82,7 +88,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
             switch (listBox.SelectedIndex)
             {
                 case 0:
-                    new MainMenu.SharedFormsDiggingWindows.DiggingSettings.ChangePartOfBucketForm(mainMenuForm, listBox.SelectedIndex) { Visible = true }.Activate();
+                    new TorlaLin.Forms.Digging.DiggingSettings.ChangePartOfBucketForm(mainMenuForm, listBox.SelectedIndex) { Visible = true }.Activate();
                     DisposeAndClose();
                     break;
                 case 1:
@@ -119,7 +125,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                     // Set so that XYZForm knows it was opened from this screen.
                     this.mainMenuForm.bFromMeasureSettings = true;
 
-                    new ZalriVia.MainMenu.Settings.Hardware.GPS.XYZForm(this.mainMenuForm) { Visible = true }.Activate();
+                    new TorlaLin.Forms.Settings.Hardware.XYZSettings.XYZForm(this.mainMenuForm) { Visible = true }.Activate();
                     break;
                 default:
                     break;
@@ -134,7 +140,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
             DisposeAndClose();
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (this.BackButton != null)
             {

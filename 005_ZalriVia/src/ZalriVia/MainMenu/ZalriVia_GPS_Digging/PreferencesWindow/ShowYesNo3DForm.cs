@@ -1,3 +1,8 @@
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
 {
 		using System;
@@ -58,7 +63,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
 						base.Dispose(disposing);
 				}
 
-				internal override void DisposeAndClose()
+				public override void DisposeAndClose()
 				{
 						#region Picturebox Controls
 						if (BackButton != null)
@@ -94,7 +99,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
 				#endregion Destructors - Dispose
 
 				#region Methods
-				internal override void AddControlsAndCreateObjects()
+				public override void AddControlsAndCreateObjects()
 				{
 						try
 						{

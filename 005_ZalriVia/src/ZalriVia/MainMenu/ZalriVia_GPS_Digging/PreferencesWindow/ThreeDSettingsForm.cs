@@ -4,16 +4,15 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using Microsoft.WindowsCE.Forms;
-using OpenNETCF.Windows.Forms;
 using ClassDefinitions;
-using ClassAndTypeDefinitions;
-using UtilityMethods;
 using ZalriVia.GraphicClasses;
 using IxraVo;
-using WGS84;
-using ImportLocalisationFromXML;
 using CalriLio;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging.DiggingSettings;
 
 #endregion
 
@@ -64,7 +63,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
         /// The order of the AddItem calls fixes the row indexes that SelectButton_Pressed switches
         /// on, so rows may only be reordered together with the switch cases.
         /// </summary>
-        override internal void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
 
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -146,7 +145,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
         /// Unhooks the handlers, then disposes the controls, then closes the form; the close comes
         /// last so nothing is used after disposal.
         /// </summary>
-        override internal void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (this.BackButton != null)
             {

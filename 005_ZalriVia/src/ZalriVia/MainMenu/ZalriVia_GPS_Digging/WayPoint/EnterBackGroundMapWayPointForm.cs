@@ -10,6 +10,12 @@ using ZalriVia.GraphicClasses;
 
 
 using ZalriVia.DrawingClasses;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Structs;
+using TorlaLin.Forms.Digging.Background;
 
 
 
@@ -62,7 +68,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.WayPoint
 
 
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -151,7 +157,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.WayPoint
         }
 
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (this.BackButton != null)
             {

@@ -6,7 +6,6 @@ namespace TorlaLin.Forms.Settings.Backup_Import.Import
     using ZalriVia;
     using TorlaLin.Controls;
     using TorlaLin.Forms.MainMenu;
-    using TorlaLin.Presentation;
 
     /// <summary>
     /// Lists the saved backups by directory name. Use passes the full path of the selected entry to
@@ -105,7 +104,7 @@ namespace TorlaLin.Forms.Settings.Backup_Import.Import
         {
             Graphics_ZalriViaForm.DrawString(
                 this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm),
-                TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(
+                ZalriVia.SizeAndLocationClass.AdjustToScreenSize(
                 TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_10f),
                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                 Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
@@ -113,10 +112,10 @@ namespace TorlaLin.Forms.Settings.Backup_Import.Import
 
             Graphics_ZalriViaForm.DrawString(
                 mainMenuForm.allTextStrings.ProgramSettings_ImportYesNoText,
-                TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(
+                ZalriVia.SizeAndLocationClass.AdjustToScreenSize(
                     TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                     new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor), 
-                    TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(
+                    ZalriVia.SizeAndLocationClass.AdjustToScreenSize(
                         new RectangleF(
                             mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 
                             80,
@@ -125,10 +124,10 @@ namespace TorlaLin.Forms.Settings.Backup_Import.Import
 
             Graphics_ZalriViaForm.DrawString(
                 mainMenuForm.allTextStrings.ProgramSettings_WarningCurrentSettingsWillBeOverwrittenText,
-                TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(
+                ZalriVia.SizeAndLocationClass.AdjustToScreenSize(
                     TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                     new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor), 
-                    TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(
+                    ZalriVia.SizeAndLocationClass.AdjustToScreenSize(
                         new RectangleF(
                             mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
                             350,

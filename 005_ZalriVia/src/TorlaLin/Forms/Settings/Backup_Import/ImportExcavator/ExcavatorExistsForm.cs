@@ -7,13 +7,12 @@ namespace TorlaLin.Forms.Settings.Backup_Import.ImportExcavator
     using TorlaLin.Controls;
     using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
     using TorlaLin.Forms.MainMenu;
-    using TorlaLin.Presentation;
 
     /// <summary>
     /// Tells the user either that the machine being imported already exists or that the machine
     /// list is full. OK hands control back to the form that opened this one.
     /// </summary>
-    public class ExcavatorExistsForm : TorlaLin.ZalriViaForm
+    public class ExcavatorExistsForm : TorlaLin.Forms.ZalriViaForm
     {
         private PictureBoxButton OKButton;
         /// <summary>
@@ -104,7 +103,7 @@ namespace TorlaLin.Forms.Settings.Backup_Import.ImportExcavator
                 // 120 before AdjustToScreenSize scales it.
                 Graphics_ZalriViaForm.DrawString(
                 this.mainMenuForm.allTextStrings.Machine_TooManyMachines,
-                TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(
+                ZalriVia.SizeAndLocationClass.AdjustToScreenSize(
                     TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_20f),
                     new System.Drawing.SolidBrush(this.mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
                     SizeAndLocationClass.AdjustToScreenSize(
@@ -121,7 +120,7 @@ namespace TorlaLin.Forms.Settings.Backup_Import.ImportExcavator
             {
                 Graphics_ZalriViaForm.DrawString(
                     this.mainMenuForm.allTextStrings.ImportExcavator_ExcavatorExists,
-                    TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(
+                    ZalriVia.SizeAndLocationClass.AdjustToScreenSize(
                         TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_20f),
                         new System.Drawing.SolidBrush(this.mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
                         SizeAndLocationClass.AdjustToScreenSize(

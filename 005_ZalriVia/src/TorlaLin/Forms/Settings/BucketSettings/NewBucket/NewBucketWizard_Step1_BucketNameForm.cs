@@ -7,6 +7,8 @@ using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.Digging;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.BucketSettings.EnterBucket;
+using ZalriVia.MainMenu.Settings.BucketSettings.NewBucket;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 {

@@ -12,6 +12,8 @@ using TorlaLin.Forms.Settings.BucketSettings.NewBucket;
 using TorlaLin.Forms.Troubleshooting.FirstBucketTestWizard;
 using TorlaLin.Forms.Digging;
 using TorlaLin.Forms.Settings.BucketSettings.NewBucketDetails;
+using ZalriVia.GraphicClasses;
+using ZalriVia.MainMenu.Settings.BucketSettings.NewBucket;
 
 namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 {
@@ -518,11 +520,11 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
                 case enumClassCreatedBy.Constructor4_AccessedFromDiggingWarningsForm_EntireBucketMissing:
                     switch (newBucketWizard_TemporaryStore.BucketType)
                     {
-                        case Enums.TypeOfBucketEnum.Regular:
+                        case ZalriVia.TypeOfBucketEnum.Regular:
                             if (mainMenuForm.ex.ReadTiltSensorIncluded()) sIterationNumber = "4/8";
                             else sIterationNumber = "3/7";
                             break;
-                        case Enums.TypeOfBucketEnum.tilt:
+                        case ZalriVia.TypeOfBucketEnum.tilt:
                             sIterationNumber = "4/10";
                             break;
                     }
@@ -649,7 +651,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
                 case enumClassCreatedBy.Constructor3_AccessedFromEnterBucketForm:
                 case enumClassCreatedBy.Constructor5_AccessedFromDiggingWarningsForm_SingleValueMissing:
                 case enumClassCreatedBy.Constructor6_FromTroubleShootform:
-                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
+                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
                     NextButton.Pressed += new EventHandler(NextButton_Pressed);
                     break;
             }

@@ -8,6 +8,7 @@ using TorlaLin.Enums;
 using TorlaLin.Forms.Sensor.NewSensorWizard;
 using ZalriVia;
 using ZalriVia.Presentation.Components;
+using ZalriVia.MainMenu.Settings.BucketSettings.NewBucket;
 
 namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 {
@@ -40,7 +41,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 
 		private NewBucketWizard_Step3_LengthFrontForm.enumClassCreatedBy ClassCreatedBy;
 
-		private TorlaLin.DrawingClasses.GraphicClasses.Calculator calculator;
+		private ZalriVia.GraphicClasses.Calculator calculator;
 
 		private TorlaLin.Controls.PictureBoxButton BackButton;
 
@@ -214,7 +215,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 				switch (this.ClassCreatedBy)
 				{
 				case NewBucketWizard_Step3_LengthFrontForm.enumClassCreatedBy.Constructor1_Default:
-					this.calculator = new TorlaLin.DrawingClasses.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm)
+					this.calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm)
 					{
 						Text = this.newBucketWizard_TemporaryStore.LengthFront
 					};
@@ -222,7 +223,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 					this.NavigationButtonSettings();
 					break;
 				case NewBucketWizard_Step3_LengthFrontForm.enumClassCreatedBy.Constructor2_AccessedFromNewBucketWizard_SummaryLengths:
-					this.calculator = new TorlaLin.DrawingClasses.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm)
+					this.calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm)
 					{
 						Text = this.newBucketWizard_TemporaryStore.LengthFront
 					};
@@ -230,7 +231,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 					this.NavigationButtonSettings();
 					break;
 				case NewBucketWizard_Step3_LengthFrontForm.enumClassCreatedBy.Constructor22_AccessedFromNewBucketWizard_SummaryLengths_via_DiggingWarningsForm:
-					this.calculator = new TorlaLin.DrawingClasses.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm)
+					this.calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm)
 					{
 						Text = this.newBucketWizard_TemporaryStore.LengthFront
 					};
@@ -240,7 +241,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 				case NewBucketWizard_Step3_LengthFrontForm.enumClassCreatedBy.Constructor3_AccessedFromEnterBucketForm:
 				case NewBucketWizard_Step3_LengthFrontForm.enumClassCreatedBy.Constructor6_AccessedFromTroubleShootWizard:
 				case NewBucketWizard_Step3_LengthFrontForm.enumClassCreatedBy.AdjustableBucketSettingsForm:
-					this.calculator = new TorlaLin.DrawingClasses.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
+					this.calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
 					// A stored front length of zero or below shows as an empty field rather than
 					// as a number.
 					if (mainMenuForm.ex.ReadBuFrontLength(this.sBucketName) > 0f)
@@ -255,7 +256,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 					this.NavigationButtonSettings();
 					break;
 				case NewBucketWizard_Step3_LengthFrontForm.enumClassCreatedBy.Constructor4_AccessedFromDiggingWarningsForm_EntireBucketMissing:
-					this.calculator = new TorlaLin.DrawingClasses.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm)
+					this.calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm)
 					{
 						Text = this.newBucketWizard_TemporaryStore.LengthFront
 					};
@@ -265,7 +266,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 				// This path starts with an empty field, since the value is the one reported
 				// missing.
 				case NewBucketWizard_Step3_LengthFrontForm.enumClassCreatedBy.Constructor5_AccessedFromDiggingWarningsForm_SingleValueMissing:
-					this.calculator = new TorlaLin.DrawingClasses.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
+					this.calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
 					mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 					this.NavigationButtonSettings();
 					break;
@@ -499,7 +500,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 			case NewBucketWizard_Step3_LengthFrontForm.enumClassCreatedBy.AdjustableBucketSettingsForm:
 				this.BackButton = this.mainMenuForm.gmc.buttonMet.GetCancelButton(this.mainMenuForm, this);
 				this.BackButton.Pressed += this.BackButton_Pressed;
-				this.NextButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
+				this.NextButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
 				this.NextButton.Pressed += this.NextButton_Pressed;
 				this.DetailsButton = this.mainMenuForm.gmc.buttonMet.GetRegularDetailsButton(this.mainMenuForm, this);
 				this.DetailsButton.Pressed += this.DetailsButton_Pressed;

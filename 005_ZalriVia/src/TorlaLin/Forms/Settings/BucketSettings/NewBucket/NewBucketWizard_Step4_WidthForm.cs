@@ -12,6 +12,8 @@ using TorlaLin.Forms.Settings.BucketSettings.NewBucketDetails;
 using TorlaLin.Forms.Settings.MachineSettings.NewMachine;
 using TorlaLin.Forms.Sensor.NewSensorWizard;
 using ZalriVia;
+using ZalriVia.GraphicClasses;
+using ZalriVia.MainMenu.Settings.BucketSettings.NewBucket;
 
 namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 {
@@ -508,7 +510,7 @@ public override void DisposeAndClose()
                 case enumClassCreatedBy.Constructor3_AccessedFromEnterBucketForm:
                 case enumClassCreatedBy.Constructor5_AccessedFromDiggingWarningsForm:
                 case enumClassCreatedBy.AdjustAbleBucketSettingsForm:
-                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
+                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
                     NextButton.Pressed += new System.EventHandler(NextButton_Pressed);
                     break;
                 default:

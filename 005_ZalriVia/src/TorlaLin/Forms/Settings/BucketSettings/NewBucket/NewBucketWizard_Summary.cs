@@ -12,6 +12,8 @@ using TorlaLin.Forms.Sensor.NewSensorWizard;
 using TorlaLin.Forms.Settings.BucketSettings.NewBucketDetails;
 using TorlaLin.Forms.Settings.BucketSettings.NewBucket.TiltForms;
 using ZalriVia.Data.LocalStorage;
+using ZalriVia.MainMenu.Settings.BucketSettings.NewBucket;
+using ZalriVia.MainMenu;
 
 namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 {

@@ -2,13 +2,10 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 
-using TorlaLin.MainModules;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings;
 using TorlaLin.Forms.Calculators;
-using TorlaLin.DrawingClasses.GraphicMethods;
 using TorlaLin.DrawingClasses.GraphicClasses;
-using TorlaLin.Classes;
 using TorlaLin.Enums;
 using TorlaLin.Forms.Settings.Hardware.NavigationSetup;
 using TorlaLin.Forms.Digging.Projects;
@@ -31,6 +28,8 @@ using ZalriVia.Common.Utilities.Files;
 using ZalriVia.Common.Utilities.FileUtilities;
 using ZalriVia.Common.ConfigurationManagement;
 using ZalriVia.Data.LocalStorage;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
+using ZalriVia.GraphicClasses.VariousForms;
 
 namespace TorlaLin.Forms.Settings.Hardware.GPS
 {
@@ -339,7 +338,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
                         openTheseWindow = new NewPositionSystem.ElevationMaskForm(this.mainMenuForm, PositionSystemSetupForm.WindowComeFrom.Enter, listBoxbjorn.SelectedIndex);
                         break;
                     case 3:
-                        openTheseWindow = new NavigationSetup.NavigationSetupZalriViaGNSS.ApnSettingsForm(this.mainMenuForm, 0);
+                        openTheseWindow = new ZalriVia.MainMenu.Settings.Hardware.GPS.ApnSettingsForm(this.mainMenuForm, 0);
                         break;
                     case 4:
                         openTheseWindow = new NewPositionSystem.NMEAFrequencyForm(this.mainMenuForm, listBoxbjorn.SelectedIndex);
@@ -355,7 +354,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
                         openTheseWindow = new NewPositionSystem.ChooseCellNetForm(this.mainMenuForm, listBoxbjorn.SelectedIndex, this.networks);
                         break;
                     case 7:
-                        openTheseWindow = new NewPositionSystem.AutoDialGPSForm(this.mainMenuForm, NewPositionSystem.AutoDialGPSForm.WindowComeFromLocal.enter);
+                        openTheseWindow = new ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.AutoDialGPSForm(this.mainMenuForm, ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.AutoDialGPSForm.WindowComeFromLocal.enter);
                         break;
                     case 8:
                         openTheseWindow = new NewPositionSystem.TypeOfPositionSystemForm(this.mainMenuForm, PositionSystemSetupForm.WindowComeFrom.Enter, listBoxbjorn.SelectedIndex, mainMenuForm.gpsInformation.positionSystemStruct);
@@ -431,7 +430,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
                         switch (this.mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand)
                         {
                             case GNSSBrand.Alrinor:
-                                openTheseWindow = new NewPositionSystem.AutoDialGPSForm(this.mainMenuForm, NewPositionSystem.AutoDialGPSForm.WindowComeFromLocal.enter);
+                                openTheseWindow = new ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.AutoDialGPSForm(this.mainMenuForm, ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.AutoDialGPSForm.WindowComeFromLocal.enter);
                                 break;
                             case GNSSBrand.Veltebex:
                             case GNSSBrand.Veltebex_v1:

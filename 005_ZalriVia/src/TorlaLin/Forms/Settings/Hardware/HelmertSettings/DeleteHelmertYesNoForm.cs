@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
-using ZalriVia.Business.Entities.MachineComponents.Sensors;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
 
 
 

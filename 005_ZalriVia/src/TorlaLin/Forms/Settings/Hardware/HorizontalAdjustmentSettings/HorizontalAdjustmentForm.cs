@@ -1,15 +1,14 @@
 using ZalriVia;
 using ZalriVia.Enums;
-using ZalriVia.GPSPosition;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
-using TorlaLin.Forms.Digging.Localisation;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.HorizontalAdjustment;
 
 namespace TorlaLin.Forms.Settings.Hardware.HorizontalAdjustmentSettings
 {

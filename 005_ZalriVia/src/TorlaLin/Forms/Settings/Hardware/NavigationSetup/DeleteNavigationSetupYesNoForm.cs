@@ -7,9 +7,9 @@ using System.Windows.Forms;
 using ZalriVia;
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.Submenu;
 using TorlaLin.Forms;
 using TorlaLin.Forms.Settings.Hardware.NavigationSetup;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
 
 namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup
 {

@@ -7,6 +7,7 @@ using TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard;
 using TorlaLin.Forms.Verification.Verify_Wizard;
 using System;
 using System.Windows.Forms;
+using ZalriVia.GraphicClasses;
 
 namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 {
@@ -14,8 +15,6 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 
     using ZalriVia.Presentation.Components;
     using TorlaLin.Controls;
-    using TorlaLin.DataClasses;
-    using TorlaLin.DrawingClasses.GraphicClasses.GeneralClasses;
     using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
     using TorlaLin.Forms.Digging;
     using TorlaLin.Forms.MainMenu;
@@ -350,7 +349,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                     #region case Constructor2_AccessedFromNewMachineWizard_Summary:
                     case enumClassCreatedBy.Constructor2_AccessedFromNewMachineWizard_Summary:
                         //create calculator
-                        calculator = new DrawingClasses.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
+                        calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
 
                         //fill max-value
                         calculator.Text = newMachineWizard_TemporaryStore.BoomLength;
@@ -436,7 +435,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                     #region case Constructor4_AccessedFromDiggingWarningsForm_EntireMachineMissing:
                     case enumClassCreatedBy.Constructor4_AccessedFromDiggingWarningsForm_EntireMachineMissing:
                         //create calculator
-                        calculator = new DrawingClasses.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
+                        calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
 
                         //fill max-value
                         calculator.Text = newMachineWizard_TemporaryStore.BoomLength;

@@ -11,6 +11,8 @@ using TorlaLin.Forms.Settings.MachineSettings.EnterMachine;
 using TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails;
 using TorlaLin.Forms.Troubleshooting.ArticBoom_BB_ABB_TestWizard;
 using TorlaLin.Forms.Verification.Verify_Wizard;
+using ZalriVia.GraphicClasses;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 {
@@ -630,7 +632,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 				case enumClassCreatedBy.Constructor3_AccessedFromStep2_via_EnterMachineForm:
 				case enumClassCreatedBy.Constructor5_AccessedFromDiggingWarningsForm_SingleValueMissing:
 				case enumClassCreatedBy.Constructor6_AccessedFromTroubleshootform:
-					NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
+					NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
 					NextButton.Pressed += NextButton_Pressed;
 					break;
 			}

@@ -5,45 +5,18 @@ using System.Linq;
 using System.Windows.Forms;
 using TorlaLin;
 using TorlaLin.Controls;
-using TorlaLin.Forms.Calibration;
 using TorlaLin.Forms.Digging;
-using TorlaLin.Forms.Diagnostics;
 using TorlaLin.Forms.MainMenu;
-using TorlaLin.Forms.Settings.CameraSettings;
 using TorlaLin.Forms.Settings.MachineSettings.EnterMachine;
 using TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails;
-using TorlaLin.Forms.SoilTransportation.HaulingWindows;
-using TorlaLin.Forms.Support.LoadingScreenForm;
 using TorlaLin.Forms.Troubleshooting;
 using TorlaLin.Forms.Troubleshooting.SecondExcavatorTestWizard;
-using TorlaLin.Forms.Troubleshooting.SensorTestWizard;
-using TorlaLin.Forms.VirtualTrenches;
 using Microsoft.Win32;
 using System.Security.Cryptography;
 using System.Management;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
-using TorlaLin.DrawingClasses.GraphicClasses.GpsGraphicDocumentStyleClasses;
-using TorlaLin.MachineOperatorSettingsClasses.ExcavatorSettings.ExcavatorSettingsClasses;
-using TorlaLin.DataExchange.MachineAndOperatorSettings.ExcavatorSettings;
-using TorlaLin.DataExchange.MachineAndOperatorSettings.ExcavatorSettings.ExcavatorSettings_ConfigureBehaviorClasses;
-using TorlaLin.DataExchange.MachineAndOperatorSettings.ZalriVia.ZalriViaSettings;
-using TorlaLin.DataExchange.MachineAndOperatorSettings.ActiveMachineAndOperator.ActiveMachineAndOperatorClasses;
-using TorlaLin.DataExchange.MachineAndOperatorSettings.ActiveMachineAndOperator.ActiveMachine;
-using TorlaLin.DataExchange.MachineAndOperatorSettings.Interface_IMachineAndOperatorClasses;
-using TorlaLin.DataExchange.MachineAndOperatorSettings.GeneralMachineAndOperatorClasses;
-using TorlaLin.DataExchange.MachineAndOperatorSettings.SpecificMachineAndOperatorClasses;
 using TorlaLin.Forms.Settings.MachineSettings.NewMachine;
-using TorlaLin.MachineOperatorSettingsClasses.ExcavatorSettings.ZalriViaSettingsClasses;
-using TorlaLin.DrawingClasses.Other.OtherClasses;
-using TorlaLin.Forms.Shared.Help.Tutorials_HelpClasses;
-using TorlaLin.Forms.Digging.SecondExcavatorDiggingClasses;
-using TorlaLin.Forms.Other.OtherForms;
-using TorlaLin.Forms.Settings.CalibrationSettings.ExcavvatorCALIBRATIONWizard;
-using TorlaLin.ConvertClasses;
-using TorlaLin.MethodClasses.RegistryMethodClasses;
-using ZalriVia.UsefulMethods.MythDictionaryUsefulMethods;
-using ZalriVia.LogFileClass;
 using Microsoft.DirectX;
 using System.Xml.Resolvers;
 using System.ComponentModel.Design;
@@ -60,6 +33,8 @@ using System.Xml.Serialization;
 using System.Xml.Schema;
 using System.Security;
 using ZalriVia.Presentation.Components;
+using ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails;
+using ZalriVia;
 
 
 namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
@@ -73,7 +48,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
     public class NewMachineWizard_Step6_TypeLowerArmBoltToCtrlArm_LengthForm : ZalriViaForm
     {
         Controls.PictureBoxButton CalculatorButton;
-       DrawingClasses.GraphicClasses.Calculator calculator;
+       ZalriVia.GraphicClasses.Calculator calculator;
         ZalriViaForm NextForm;
         /// <summary>
         /// Warning limits start in the base unit and are converted to the current measuring unit in
@@ -219,7 +194,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                 switch (ClassCreatedBy)
                 {
                     case enumClassCreatedBy.Constructor1_Default:
-                        calculator = new DrawingClasses.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
+                        calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
                         // Prefilling from the temporary store keeps the typed value when the
                         // operator goes back and forth through the wizard.
                         calculator.Text = newMachineWizard_TemporaryStore.LengthLowerArmBoltToCtrlArm;
@@ -231,7 +206,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                         break;
 
                     case enumClassCreatedBy.Constructor2_AccessedFromNewMachineWizard_Summary:
-                        calculator = new DrawingClasses.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
+                        calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
                         calculator.Text = newMachineWizard_TemporaryStore.LengthLowerArmBoltToCtrlArm;
 
                         mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -241,7 +216,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                         break;
 
                     case enumClassCreatedBy.Constructor22_AccessedFromNewMachineWizard_Summary_via_DiggingWarningsForm:
-                        calculator = new DrawingClasses.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
+                        calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
                         calculator.Text = newMachineWizard_TemporaryStore.LengthLowerArmBoltToCtrlArm;
 
                         mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -252,7 +227,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 
                     case enumClassCreatedBy.Constructor3_AccessedFromEnterMachineForm:
                     case enumClassCreatedBy.Constructor6_AccesedFromTroubleShootWizard:
-                        calculator = new DrawingClasses.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
+                        calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
 
                         // A saved length is shown only when it is greater than zero. Zero or a
                         // negative value leaves the calculator at its initial text.
@@ -265,7 +240,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                         break;
 
                     case enumClassCreatedBy.Constructor4_AccessedFromDiggingWarningsForm_EntireMachineMissing:
-                        calculator = new DrawingClasses.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
+                        calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
                         calculator.Text = newMachineWizard_TemporaryStore.LengthLowerArmBoltToCtrlArm;
 
                         mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -280,7 +255,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                         // No prefill follows because this path opens when the value is missing.
                         sCurrentExcavatorName = mainMenuForm.ex.GetCurrentExcavatorName;
 
-                        calculator = new DrawingClasses.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
+                        calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
 
                         mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
                         NavigationButtonSettings();
@@ -710,7 +685,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
         {
             // The calculator is created only so GoForward can read calculator.Text. Nothing sets
             // its text, so on this path the stored length becomes the calculator's initial text.
-            calculator = new DrawingClasses.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
+            calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
             // bGoingBack is set by BackButton_Pressed on the following step. A skipped step
             // reached while going back keeps moving backwards instead of bouncing forward again.
             if (newMachineWizard_TemporaryStore.bGoingBack) GoBack();

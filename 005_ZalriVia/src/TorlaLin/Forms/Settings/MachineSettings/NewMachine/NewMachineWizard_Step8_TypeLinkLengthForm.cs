@@ -9,16 +9,13 @@ using ZalriVia.Presentation.Components;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
-using TorlaLin.Forms.Calculators.TopCategory;
 using TorlaLin.Forms.Digging;
-using TorlaLin.Forms.InternalCommunication;
-using TorlaLin.Forms.InternalErrorMessages;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.MachineSettings.EnterMachine;
 using TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails;
-using TorlaLin.Forms.Settings.MachineSettings.NewMachineWizard;
-using TorlaLin.Forms.Tasks;
 using TorlaLin.Forms.Troubleshooting.FirstBucketTestWizard;
+using ZalriVia.GraphicClasses;
+using ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails;
 
 namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 {
@@ -671,7 +668,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 					BackButton.Pressed += new EventHandler(BackButton_Pressed);
 
 					NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this,
-						ButtonSettingsMethods.SaveButtonTypes.Calculator);
+						ZalriVia.GraphicClasses.Calculator);
 					NextButton.Pressed += new EventHandler(NextButton_Pressed);
 					break;
 			}

@@ -10,7 +10,7 @@ using TorlaLin.Forms.Digging;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.MachineSettings.EnterMachine;
 using TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails;
-using TorlaLin.Forms.Settings.MachineSettings.NewMachineWizard;
+using ZalriVia.GraphicClasses;
 
 namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 {
@@ -513,7 +513,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                     BackButton = mainMenuForm.gmc.buttonMet.GetCancelButton(mainMenuForm, this);
                     BackButton.Pressed += BackButton_Pressed;
 
-                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
+                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
                     NextButton.Pressed += NextButton_Pressed;
 
                     DetailsButton = mainMenuForm.gmc.buttonMet.GetRegularDetailsButton(mainMenuForm, this);

@@ -11,7 +11,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using static ZalriVia.Presentation.Components.ImageFileRetriever;
-using TorlaLin.DrawingClasses.GraphicClasses.ButtonAndHotspotClasses;
+using ZalriVia.GraphicClasses;
 
 
 namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
@@ -506,7 +506,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                         BackButton = mainMenuForm.gmc.buttonMet.GetCancelButton(mainMenuForm, this); 
                         BackButton.Pressed += BackButton_Pressed;
 
-                        NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
+                        NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
                         NextButton.Pressed += NextButton_Pressed;
                     break;
             }

@@ -12,6 +12,8 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings;
 using TorlaLin.Forms.Settings.MachineSettings.EnterMachine;
 using TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails;
+using ZalriVia.GraphicClasses;
+using ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails;
 
 namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 {

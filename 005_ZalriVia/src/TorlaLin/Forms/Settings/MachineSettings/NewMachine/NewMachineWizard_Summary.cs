@@ -1,6 +1,5 @@
 using ZalriVia;
 using ZalriVia.Data.LocalStorage;
-using ZalriVia.Data.LocalStorage.Interfaces;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
@@ -13,6 +12,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using ZalriVia.MainMenu.Settings.MachineSettings.NewMachine;
+using ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails;
 
 namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 {

@@ -1,14 +1,12 @@
 using ZalriVia.Presentation.Components;
-using TorlaLin.Classes.MethodClasses.GenericMethods.CreatingObjectsMethods;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.GPS;
-using TorlaLin.Mathematics.LocalTransformations.XYZTransformation;
-using TorlaLin.ProcedureClasses;
 using System;
 using System.Drawing;
+using ZalriVia.GraphicClasses;
 
 namespace ZalriVia.Forms.Settings.Hardware.GPS
 {
@@ -106,7 +104,7 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS
             //FormTracking
             Graphics_ZalriViaForm.DrawString(
                 mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm),
-                NewGraphicClasses.SizeAndLocationClass.AdjustToScreenSize(NewGraphicClasses.FontClass.Font_Regular_10f),
+                ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_10f),
                 new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                 Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide,
                 Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);

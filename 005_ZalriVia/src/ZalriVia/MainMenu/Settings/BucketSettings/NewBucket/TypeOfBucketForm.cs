@@ -4,20 +4,24 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using ZalriVia;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms;
+using TorlaLin.Forms.Settings.BucketSettings.NewBucket;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucket
 {
-	internal class TypeOfBucketForm : ZalriVia.GraphicClasses.ZalriViaForm
+	internal class TypeOfBucketForm : TorlaLin.Forms.ZalriViaForm
 	{
-		private ZalriVia.GraphicClasses.OneColumnListBox BucketSensorPlacementListBox;		
-		private ZalriVia.GraphicClasses.PictureBoxButton BackButton;
-		private ZalriVia.GraphicClasses.PictureBoxButton NextButton;
-		private ZalriVia.GraphicClasses.PictureBoxButton DetailsButton;
+		private TorlaLin.DrawingClasses.GraphicClasses.OneColumnListBox BucketSensorPlacementListBox;		
+		private TorlaLin.Controls.PictureBoxButton BackButton;
+		private TorlaLin.Controls.PictureBoxButton NextButton;
+		private TorlaLin.Controls.PictureBoxButton DetailsButton;
 		private NewBucketWizard_TemporaryStore newBucketWizard_TemporaryStore;
 		private int iAvailableBucketsListBoxSelectedIndex = 0;
 		private string sExcavatorOwningBucket;
 		private string sBucketName;
-		private ZalriVia.GraphicClasses.ZalriViaForm NextForm;		
+		private TorlaLin.Forms.ZalriViaForm NextForm;		
 		private int iSelectedIndexEnterBucketForm = 0;
 		
 		/// <summary>
@@ -136,7 +140,7 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucket
 
 
 
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
 			// Order matters: the standard window settings come first so that Location and size are
 			// final before buttons, the label and the list are placed from them.
@@ -240,7 +244,7 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucket
 			
 			// The no-buckets text is given to the list box, presumably for when it has no items.
 			// Here regular is always added, so the list is never empty.
-			BucketSensorPlacementListBox = new ZalriVia.GraphicClasses.OneColumnListBox(this, mainMenuForm.allTextStrings.Bucket_TypeOfBucketList, mainMenuForm.allTextStrings.Bucket_NoBucketsText, mainMenuForm);	
+			BucketSensorPlacementListBox = new TorlaLin.DrawingClasses.GraphicClasses.OneColumnListBox(this, mainMenuForm.allTextStrings.Bucket_TypeOfBucketList, mainMenuForm.allTextStrings.Bucket_NoBucketsText, mainMenuForm);	
 			BucketSensorPlacementListBox.AddItem((mainMenuForm.allTextStrings.Bucket_BucketTypeRegular));
 			// The list order is fixed: regular is always index 0. Tilt is index 1 on excavators
 			// and wheel loaders. Drill is index 2 only on excavators. A doser with the antenna on
@@ -448,7 +452,7 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucket
 		
 		
 		// Deactivate anything that isn't being used anymore
-		internal override void DisposeAndClose()
+		public override void DisposeAndClose()
 		{
 			// Controls are disposed and their Pressed handlers removed before the form itself is
 			// closed. Every step is null-guarded, because a failed setup can leave buttons unset.

@@ -1,6 +1,10 @@
 using System;
-using ZalriVia.MainMenu.Survey;
 using System.Threading; 
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriViaGNSS;
+using TorlaLin.Structs;
+using TorlaLin.Forms.Digging.Projects;
+using TorlaLin.Forms.Settings.Hardware.GPS;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {
@@ -8,10 +12,10 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
     /// Shows the APN, APN user name and APN password for the current position system, lets each be
     /// edited, and can fill all three from the SIM card's service provider.
     /// </summary>
-    internal class ApnSettingsForm : GraphicClasses.ZalriViaForm
+    internal class ApnSettingsForm : TorlaLin.Forms.ZalriViaForm
     {
-        GraphicClasses.PictureBoxButton BackButton, DetailsButton, RefreshButton;
-        GraphicClasses.TwoColumnListBox listBox;
+        TorlaLin.Controls.PictureBoxButton BackButton, DetailsButton, RefreshButton;
+        TorlaLin.DrawingClasses.GraphicClasses.TwoColumnListBox listBox;
         private int iSelectedIndexToReturn; 
         private SetApnForm setApn;
         private bool bForceRestart;
@@ -23,7 +27,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
             mainMenuForm.gmc.drawStringMet.DrawFormTracking(mainMenuForm.gmc.getStringsMethods.
@@ -35,7 +39,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             DetailsButton = mainMenuForm.gmc.buttonMet.GetRegularViewButton(mainMenuForm,this); 
             DetailsButton.Pressed += new EventHandler(SaveButton_Pressed); 
 
-            listBox = new GraphicClasses.TwoColumnListBox(this, mainMenuForm);
+            listBox = new TorlaLin.DrawingClasses.GraphicClasses.TwoColumnListBox(this, mainMenuForm);
             listBox.AddItem(mainMenuForm.allTextStrings.Cellular_APN);
             // Rows 0, 1 and 2 are APN, user name and password; RefreshButton_Pressed and
             // SaveButton_Pressed rely on this order.
@@ -173,7 +177,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             }     
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null)
             {

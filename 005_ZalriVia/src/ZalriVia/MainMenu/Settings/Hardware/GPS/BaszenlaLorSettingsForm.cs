@@ -8,9 +8,10 @@ using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
-using ZalriVia.NFC;
-using ZalriViaIOMethodsCE;
-using ZalriVia.BroadCastMessageForm;
+using ZalriViaIOMethods;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {
@@ -19,7 +20,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 	/// a sub-form for the selected row. In wizard mode the Back button saves instead of only
 	/// leaving.
 	/// </summary>
-	internal class BaszenlaLorSettingsForm : ZalriVia.GraphicClasses.ZalriViaForm
+	internal class BaszenlaLorSettingsForm : TorlaLin.Forms.ZalriViaForm
 	{
 		private System.ComponentModel.IContainer components;
 		private PictureBoxButton BackButton;
@@ -78,7 +79,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             bFromDiggingWarningsForm = bFromDiggingWarningsFormIncoming;
 			AddControlsAndCreateObjects();
 		}
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{			
 			mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 			mainMenuForm.gmc.drawStringMet.DrawFormTracking(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), Graphics_ZalriViaForm, mainMenuForm);
@@ -215,7 +216,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
 		// NEW DISPOSE AND CLOSE
 		//
-		internal override void DisposeAndClose()
+		public override void DisposeAndClose()
 		{
 			// Handlers are detached before the buttons are disposed, so a late press cannot reach
 			// a half-disposed form.

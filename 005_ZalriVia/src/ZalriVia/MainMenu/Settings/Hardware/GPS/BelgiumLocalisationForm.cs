@@ -4,8 +4,12 @@ using System.Windows.Forms;
 using Microsoft.WindowsMobile.DirectX;
 using Microsoft.WindowsMobile.DirectX.Direct3D;
 using ZalriVia.GraphicClasses;
-using ZalriVia.MainMenu.Settings.Hardware.GPS.LocalisationForms;
-using ZalriVia.NFC;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging.Projects;
+using TorlaLin.Forms.Settings.Hardware.GPS.EnterPositionSystemForms;
+using TorlaLin.Forms.Settings.Hardware.XYZSettings;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {
@@ -13,7 +17,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 	/// Read-only summary of the coordinate localisation: country, projection, grid, geoid, Helmert
 	/// and XYZ shift. Each row opens its own editor form.
 	/// </summary>
-	internal class BelgiumLocalisationForm : ZalriVia.GraphicClasses.ZalriViaForm
+	internal class BelgiumLocalisationForm : TorlaLin.Forms.ZalriViaForm
 	{
 		private System.ComponentModel.IContainer components;
 		private PictureBoxButton BackButton;
@@ -61,7 +65,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 			iSelectedIndex = iSelectedIndexIncoming;
 			AddControlsAndCreateObjects();
 		}
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{					
 			mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 			mainMenuForm.gmc.drawStringMet.DrawFormTracking(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), Graphics_ZalriViaForm, mainMenuForm);
@@ -162,7 +166,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 			bool bForward = true;
 			// Placeholder for an index outside 0 to 5. In that case an empty form is shown and
 			// this one closes.
-			ZalriVia.GraphicClasses.ZalriViaForm formZalriVia = new GraphicClasses.ZalriViaForm();
+			TorlaLin.Forms.ZalriViaForm formZalriVia = new TorlaLin.Forms.ZalriViaForm();
 			switch(listBox.SelectedIndex)
 			{
 				case 0:
@@ -215,7 +219,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
 		// NEW DISPOSE AND CLOSE
 		//
-		internal override void DisposeAndClose()
+		public override void DisposeAndClose()
 		{
 			if (BackButton != null) { BackButton.Pressed -= new EventHandler(BackButton_Pressed); }
 			if (DetailsButton != null) { DetailsButton.Pressed -= new EventHandler(DetailsButton_Pressed); }

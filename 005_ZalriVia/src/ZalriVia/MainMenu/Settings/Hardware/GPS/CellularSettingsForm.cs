@@ -3,6 +3,10 @@ using System.Windows.Forms;
 using ZalriVia;
 using ZalriVia.GraphicClasses;
 using CalriLio;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {
@@ -70,7 +74,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
             this.mainMenuForm.gmc.drawStringMet.DrawFormTracking(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm), Graphics_ZalriViaForm, this.mainMenuForm);
@@ -170,7 +174,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                     }.Activate();
                     break;
                 case 3:
-                    new ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.ChooseMountPointForm(mainMenuForm,
+                    new TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriViaGNSS.ChooseMountPointForm(mainMenuForm,
                         sNavigationSetupName, listBox.SelectedIndex, false, cellSettings, bFromDiggingWarning)
                     {
                         Visible = true
@@ -220,7 +224,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         /// <summary>
         /// Handlers are detached before the buttons are disposed.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null) BackButton.Pressed -= new EventHandler(BackButton_Pressed);
             if (DetailsButton != null) DetailsButton.Pressed -= new EventHandler(DetailsButton_Pressed);

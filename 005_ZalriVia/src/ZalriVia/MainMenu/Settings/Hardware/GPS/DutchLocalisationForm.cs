@@ -2,24 +2,21 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using GraphicClasses;
 using ClassDefinitions;
-using ZalriVia.OBandIManos;
-using ZalriVia.PositionSystem;
-using ZalriVia.IxraVo;
 using ZalriViaIOMethods;
-using ZalriVia.GraphicClassesMethods;
-using ZalriVia.GeometryMethods;
-using AdditionalClasses;
 using Microsoft.WindowsMobile.DirectX.Direct3D;
-using ZalriVia.LanguageTextStrings;
-using ImportLocalisationFromXMLForm;
 using ZalriVia.GnssPositioning;
-using HardwareMethods;
 using RentaDex;
-using ZalriVia.DataBaseOperations;
 using ZalriVia.MainMenu.Settings;
 using ZalriVia.MainMenu.Settings.Hardware.GPS;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging.Projects;
+using TorlaLin.Forms.Settings.Hardware.GPS.EnterPositionSystemForms;
+using TorlaLin.Forms.Settings.Hardware.XYZSettings;
+using TorlaLin.Text;
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {
 	/// <summary>
@@ -55,7 +52,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 			AddControlsAndCreateObjects();
 		}
 
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
 			mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 			mainMenuForm.gmc.drawStringMet.DrawFormTracking(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm),Graphics_ZalriViaForm,mainMenuForm);
@@ -243,7 +240,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 		/// Handlers are detached before the buttons are disposed, and the form itself is closed
 		/// last.
 		/// </summary>
-		internal override void DisposeAndClose()
+		public override void DisposeAndClose()
 		{
 			if (BackButton!=null)
 			{

@@ -5,10 +5,13 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using OpenNETCF.Windows.Forms;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GnssPositioning;
 using ZalriViaIOMethods;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using BribeNia;
 #endregion
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
@@ -82,7 +85,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
         #region Update screen
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -271,7 +274,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
         #region Dispose
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
 
             if (PictureBox_ZalriViaForm != null) { PictureBox_ZalriViaForm.Dispose(); }

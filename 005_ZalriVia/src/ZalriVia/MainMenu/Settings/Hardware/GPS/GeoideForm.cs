@@ -3,10 +3,15 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using ZalriVia.GraphicClasses;
-using ZalriVia.Maps;
 
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide;
 using ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging.Projects;
+using TorlaLin.Forms.Settings.Hardware;
 
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
@@ -46,7 +51,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 		/// <summary>
 		/// Lists the geoid files with a leading "none" row and preselects the current geoid.
 		/// </summary>
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -202,7 +207,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             string[] arrayWithImportableFileNames = new string[0];
             string sDestinationPath = "";
 
-            WorkerThread_BackupImportMethods.BackupImportMethods.
+            TorlaLin.Backup.BackupImportMethods.
                      SearchForGeoidsToImportToZalriVia(mainMenuForm, ref bUSBwasFound,
                      ref iNrOfImportableFiles, ref arrayWithImportableFileNames, ref sDestinationPath);
 
@@ -302,7 +307,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         /// <summary>
         /// Unhooks the button handlers, disposes the controls, and closes the form.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
          
 

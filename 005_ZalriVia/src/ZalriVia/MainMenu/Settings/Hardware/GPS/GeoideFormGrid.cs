@@ -3,9 +3,14 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using ZalriVia.GraphicClasses;
-using ZalriVia.Maps;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide;
 using ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging.Projects;
+using TorlaLin.Forms.Settings.Hardware;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {
@@ -14,7 +19,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 	/// <summary>
 	/// Lists the available grid files and lets the user choose, import or delete one.
 	/// </summary>
-	internal class GeoideFormGrid : ZalriViaForm
+	public class GeoideFormGrid : ZalriViaForm
 	{
         #region FormctorsAndFields
 
@@ -36,7 +41,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         /// British grid instead.
         /// </summary>
         [System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
-        internal enum TypeGrid { X, Y, Z, XY, GreatBritain};
+        public enum TypeGrid { X, Y, Z, XY, GreatBritain};
         /// <summary>
         /// Picks which grid list is read and which grid store the Use button writes to.
         /// </summary>
@@ -60,7 +65,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 		/// Fills the list with the grid files for this grid type, or for the UK grid when the
 		/// country is UK, and preselects the current one.
 		/// </summary>
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -280,7 +285,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             string sDestinationPath = "";
 
             // The search fills all four ref arguments, and only those are read below.
-            WorkerThread_BackupImportMethods.BackupImportMethods.
+            TorlaLin.Backup.BackupImportMethods.
                      SearchForGeoidsToImportToZalriVia(mainMenuForm, ref bUSBwasFound,
                      ref iNrOfImportableFiles, ref arrayWithImportableFileNames, ref sDestinationPath);
 
@@ -355,7 +360,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         /// <summary>
         /// Unhooks the button handlers and disposes the controls before closing.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
          
 

@@ -1,11 +1,15 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ClassDefinitionsCE;
+using ClassDefinitions;
 using ZalriVia.GraphicClasses;
-using IxraVoCE;
+using IxraVo;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations;
-using ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.HelmertSevenPointTransformation;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware.HelmertSettings;
+using TorlaLin.Forms.Settings.Hardware.HelmertSettings.NewHelmert;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {
@@ -47,7 +51,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             this.AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -268,7 +272,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         /// Event handlers are detached before disposal so a disposed button cannot call back into
         /// this form.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if ( this.BackButton != null )
             {

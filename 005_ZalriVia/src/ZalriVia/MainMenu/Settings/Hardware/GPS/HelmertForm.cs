@@ -2,14 +2,18 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using CyrerexClientCE;
 
-using IxraVoCE;
+using IxraVo;
 using ZalriVia.GraphicClasses;
-using ZalriVia.GraphicClasses.Settings_and_Other_forms;
 using ZalriVia.MainMenu;
-using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Helmert;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware;
+using TorlaLin.Forms.Settings.Hardware.HelmertSettings;
+using TorlaLin.Forms.Settings.Hardware.HelmertSettings.NewHelmert;
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {
 
@@ -48,7 +52,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
            
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -294,7 +298,7 @@ mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm),
         }
 
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null)
             {

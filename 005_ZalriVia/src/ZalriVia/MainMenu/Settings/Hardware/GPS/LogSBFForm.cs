@@ -4,8 +4,11 @@ using System.Threading;
 using System.Drawing;
 using ZalriVia;
 using ZalriVia.GraphicClasses;
-using ZalriVia.MainMenu.Settings.ProgramSettings.Graphics;
 using ZalriVia.GnssPositioning;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware.GPS.GPSSystemsInfo;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {
@@ -42,7 +45,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -114,7 +117,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             DisposeAndClose();
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {        
             if (BackButton != null)
             {

@@ -12,10 +12,16 @@ using ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 
 
-using ZalriVia.EXML;
 
 
 using ZalriVia.GnssPositioning;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware.GPS;
+using TorlaLin.Forms.Settings.Hardware.NavigationSetup;
+using TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriViaGNSS;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {
@@ -106,7 +112,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         }
 
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
 
             //Utseende
@@ -530,7 +536,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         /// Buttons are disposed both before and after their handlers are detached, so Dispose on
         /// PictureBoxButton must tolerate being called twice.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
 
             if (BackButton != null) { BackButton.Dispose();}

@@ -5,11 +5,14 @@ using System.Text;
 
 using System.Windows.Forms;
 using System.Drawing;
-using OpenNETCF.Windows.Forms;
 using ZalriVia.GnssPositioning;
-using ZalriVia.LanguageTextStrings;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging.Projects;
+using TorlaLin.Text;
 #endregion
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
@@ -105,7 +108,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
         #region Update screen
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             // On the fromVeltebexSetup path the rover's radio limits are never read, and saving skips
             // the min/max check.
@@ -133,7 +136,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             //
             //Save button
             //
-            SaveButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
+            SaveButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
             SaveButton.Pressed += new EventHandler(SaveButton_Pressed);
 
             //
@@ -305,7 +308,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         /// Handlers are detached before the buttons are disposed, so a late press cannot reach a
         /// disposed form.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             //
             //BackButton

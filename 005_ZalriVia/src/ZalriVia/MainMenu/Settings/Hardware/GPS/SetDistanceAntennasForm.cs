@@ -3,6 +3,9 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Xml.Serialization;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging.Projects;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {
@@ -12,8 +15,8 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 	/// </summary>
 	internal class SetDistanceAntennasForm : ZalriViaForm
 	{
-		ZalriVia.GraphicClasses.PictureBoxButton BackButton;
-		ZalriVia.GraphicClasses.PictureBoxButton SaveButton;
+		TorlaLin.Controls.PictureBoxButton BackButton;
+		TorlaLin.Controls.PictureBoxButton SaveButton;
 
 		private ZalriVia.GraphicClasses.Calculator calculator;
         private string nameOfMachine;
@@ -42,7 +45,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 		/// <summary>
 		/// Method that decides which controls that should be put onto screen
 		/// </summary>
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
 			//Showing the matrix in the background
 			mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -137,7 +140,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 		/// <summary>
 		/// Method that disposes the object and close it.
 		/// </summary>
-		internal override void DisposeAndClose()
+		public override void DisposeAndClose()
 		{
 			//First all the events are removed so the obejct does not risk keeping objects alive
 

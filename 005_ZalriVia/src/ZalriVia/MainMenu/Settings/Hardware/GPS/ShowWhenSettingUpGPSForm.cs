@@ -4,6 +4,9 @@ using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Reflection;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {
@@ -34,7 +37,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 		}
 		#endregion constructor
 
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
 			//set standard properties
 			mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -252,7 +255,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 			}
 		}
 
-		internal override void DisposeAndClose()
+		public override void DisposeAndClose()
 		{
 			// The tick handler is detached first, so a pending tick cannot draw onto a disposed
 			// picture box.

@@ -1,9 +1,13 @@
 using System;
 using System.Windows.Forms;
 
-using OpenNETCF.Windows.Forms;
 using ZalriVia.GraphicClasses;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriViaGNSS;
 
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
@@ -98,7 +102,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
         #region ADD CONTROLS AND OBJECTS
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             //  ZALRIVIAFORM PROPERTIES//////////////////////////
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -186,7 +190,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         #endregion 
         #endregion
         #region DetailSndClose
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             #region SHORT BUT ADDED TO BE CLEAR
             if (BackButton != null)

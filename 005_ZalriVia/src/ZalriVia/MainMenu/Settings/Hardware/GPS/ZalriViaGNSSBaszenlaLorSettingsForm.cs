@@ -4,6 +4,11 @@ using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
 
 using ZalriVia.GraphicClasses.NewGraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriViaGNSS;
 
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
@@ -107,7 +112,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         }
 
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
 
             //Utseende
@@ -336,7 +341,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         #region DisposeAndClose...
 
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
 
             if (BackButton != null) { BackButton.Pressed -= new EventHandler(BackButton_Pressed); }

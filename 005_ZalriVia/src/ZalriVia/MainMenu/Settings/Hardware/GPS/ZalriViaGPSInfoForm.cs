@@ -5,7 +5,13 @@ using System.Windows.Forms;
 using ZalriVia.GnssPositioning;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.VariousForms;
-using ZalriVia.LanguageTextStrings;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware.GPS;
+using TorlaLin.Forms.Settings.Hardware.GPS.GPSSystemsInfo;
+using TorlaLin.Text;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {
@@ -68,7 +74,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         #endregion
 
         #region AddControlsAndCreateObjects
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             // ReSharper disable once PossibleNullReferenceException
             this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -337,7 +343,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         /// <summary>
         /// Disposes and closes this instance.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             // Set first, so that a refresh that is already running does not attach the tick
             // handler again.

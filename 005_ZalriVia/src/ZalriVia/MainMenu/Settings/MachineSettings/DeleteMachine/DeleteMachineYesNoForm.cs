@@ -4,6 +4,10 @@ using System.Windows;
 using System.Windows.Forms;
 using System.Drawing;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.MachineSettings;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 /// <summary>
 /// Handles the "are you sure you want to delete?" form, shown as part of settings/machine settings/
@@ -18,8 +22,8 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.DeleteMachine
     internal class DeleteMachineYesNoForm : ZalriViaForm
     {
 
-        private ZalriVia.GraphicClasses.PictureBoxButton YesButton; //Button used to proceed with deletion
-        private ZalriVia.GraphicClasses.PictureBoxButton NoButton; //Button pressed to go back to Machine Settings
+        private TorlaLin.Controls.PictureBoxButton YesButton; //Button used to proceed with deletion
+        private TorlaLin.Controls.PictureBoxButton NoButton; //Button pressed to go back to Machine Settings
 
         /// <summary>
         /// Full stored name of the machine to delete. It is compared against the current machine
@@ -61,7 +65,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.DeleteMachine
         /// Create all GUI controls, such as buttons, labels etc. Noticeably, PictureBoxButton class is used to facilitate
         /// buttons with picture and text label. Is called from the constructor
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -102,7 +106,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.DeleteMachine
 
 
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (this.PictureBox_ZalriViaForm != null)
             {
@@ -151,7 +155,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.DeleteMachine
 
 
             // Closing must be the last step, after every control has been released.
-            ZalriVia.GraphicClasses.UseFulDisposeMethods.CloseAndDispose(this);
+            ZalriVia.UseFulDisposeMethods.CloseAndDispose(this);
         }
 
 

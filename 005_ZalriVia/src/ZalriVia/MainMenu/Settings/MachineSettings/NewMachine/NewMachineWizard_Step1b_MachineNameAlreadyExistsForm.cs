@@ -6,8 +6,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
-using ZalriVia.MainMenu.Settings.MachineSettings.NewMachine.Step1_MachineNames;
-using ClassDefinitionsCE.NewMachineNames;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.MachineSettings.NewMachine;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 #endregion
 
@@ -135,7 +138,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
 		/// Every constructor calls this last, so mainMenuForm and ClassCreatedBy are already set
 		/// when it reads them.
 		/// </summary>
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
 			try
 			{
@@ -162,7 +165,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
 		}
 
 
-		internal override void DisposeAndClose()
+		public override void DisposeAndClose()
 		{
 			if (PictureBox_ZalriViaForm != null)
 				PictureBox_ZalriViaForm.Dispose();

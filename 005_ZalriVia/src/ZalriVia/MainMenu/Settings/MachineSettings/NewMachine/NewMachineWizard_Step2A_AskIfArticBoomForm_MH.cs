@@ -3,17 +3,21 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;
 
-using ZalriViaIOMethodsCE;
+using ZalriViaIOMethods;
 
 using ZalriVia;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 
-using IxraVoCE;
+using IxraVo;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.MachineSettings.NewMachine;
+using TorlaLin.Forms.Settings.BucketSettings.NewBucket;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 
 namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
 {
-     internal partial class NewMachineWizard_Step2A_AskIfArticBoomForm : ZalriVia.GraphicClasses.ZalriViaForm
+     public partial class NewMachineWizard_Step2A_AskIfArticBoomForm : TorlaLin.Forms.ZalriViaForm
     {
 
 
@@ -50,10 +54,10 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
         /// In dozer modes this button is labelled with the machine body text and the other with the
         /// blade text, so the names no longer match what the user sees.
         /// </summary>
-        ZalriVia.GraphicClasses.PictureBoxButton ArticBoomButton;
-        ZalriVia.GraphicClasses.PictureBoxButton StandardBoomButton;
-        ZalriVia.GraphicClasses.PictureBoxButton BackButton;
-        ZalriVia.GraphicClasses.PictureBoxButton DetailsButton;
+        TorlaLin.Controls.PictureBoxButton ArticBoomButton;
+        TorlaLin.Controls.PictureBoxButton StandardBoomButton;
+        TorlaLin.Controls.PictureBoxButton BackButton;
+        TorlaLin.Controls.PictureBoxButton DetailsButton;
 
 
         /// <summary>
@@ -63,7 +67,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
         string sDiggingWindowToEnter = "";
 
        
-        ZalriVia.GraphicClasses.ZalriViaForm NextForm;
+        TorlaLin.Forms.ZalriViaForm NextForm;
          
 
         /// <summary>
@@ -631,7 +635,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
         }//End of  internal NewMachineWizard_Step2A_AskIfArticBoomForm(MainMenuForm mainMenuFormIncoming,
          //        bool bDummyBoolUsedToSeparateConstructors, string sDiggingWindowToEnterIncoming)              
 
-        internal override  void AddControlsAndCreateObjects()
+        public override  void AddControlsAndCreateObjects()
         {
             try
             {
@@ -751,7 +755,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
         /// after the next form is shown. Each field may therefore be null, and may already have
         /// been disposed by an earlier call.
         /// </summary>
-        internal override void  DisposeAndClose()
+        public override void  DisposeAndClose()
         {
             if (this.PictureBox_ZalriViaForm != null)
             {
@@ -1392,12 +1396,12 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
                     // GetCurrentExcavatorName, because this path has neither a temporary store nor
                     // sCurrentExcavatorName.
                     mainMenuForm.ex.WriteArticBoomBool(mainMenuForm.ex.GetCurrentExcavatorName, false);
-                    ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingWarningsForm diggingWarningsForm;
+                    TorlaLin.Forms.Digging.DiggingWarningsForm diggingWarningsForm;
                         
 
                     // The warnings are checked again after the write, so the reopened form
                     // reflects the new answer.
-                    diggingWarningsForm = new ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingWarningsForm(mainMenuForm, mainMenuForm.ex.CheckExcavatorSettingsOKBeforeDigging(mainMenuForm),
+                    diggingWarningsForm = new TorlaLin.Forms.Digging.DiggingWarningsForm(mainMenuForm, mainMenuForm.ex.CheckExcavatorSettingsOKBeforeDigging(mainMenuForm),
                         this.sDiggingWindowToEnter);
                     
 
@@ -1484,9 +1488,9 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
                     // Back on the single-value path writes false for the articulated boom to the
                     // current machine, the same as choosing a standard boom.
                     mainMenuForm.ex.WriteArticBoomBool(mainMenuForm.ex.GetCurrentExcavatorName, false);
-                    ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingWarningsForm diggingWarningsForm;
+                    TorlaLin.Forms.Digging.DiggingWarningsForm diggingWarningsForm;
 
-                    diggingWarningsForm = new ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingWarningsForm(mainMenuForm, mainMenuForm.ex.CheckExcavatorSettingsOKBeforeDigging(mainMenuForm),
+                    diggingWarningsForm = new TorlaLin.Forms.Digging.DiggingWarningsForm(mainMenuForm, mainMenuForm.ex.CheckExcavatorSettingsOKBeforeDigging(mainMenuForm),
                     this.sDiggingWindowToEnter);
                     
                     try //Because the user might press instruct or impact
@@ -1511,9 +1515,9 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
         void DetailsButton_Pressed(object sender, EventArgs e)
         {
             this.Enabled = false;
-            ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails.AskIfArticBoom_DetailsForm askIfArticBoom_DetailsForm;
+            TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails.AskIfArticBoom_DetailsForm askIfArticBoom_DetailsForm;
 
-            askIfArticBoom_DetailsForm = new ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails.AskIfArticBoom_DetailsForm(
+            askIfArticBoom_DetailsForm = new TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails.AskIfArticBoom_DetailsForm(
                 mainMenuForm, this, "");
             
             

@@ -7,6 +7,10 @@ using ZalriVia.GraphicClasses;
 
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 using CalriLio;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
 {
@@ -149,7 +153,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
         /// start values for anything that needs to be set before first time the programm is running..
         /// Need all this in a method instead of the constructor so that we can call the method in one of the catch clauses.
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -211,7 +215,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
             DownButton.BringToFront();
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             //Dispose of all controls.
             if (UpButton != null)
@@ -354,7 +358,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
 
             //Draw the label
             Graphics_ZalriViaForm.DrawString(sMessage, TextFont, TextBrush, mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40);
-            Graphics_ZalriViaForm.DrawString(ClassDefinitionsCE.ZalriVia_ConvertClass.ToString(iNumberToDisplay + 1) + "/" + iPicturesToDisplayTotal, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580, 30);
+            Graphics_ZalriViaForm.DrawString(ZalriVia.ZalriVia_ConvertClass.ToString(iNumberToDisplay + 1) + "/" + iPicturesToDisplayTotal, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580, 30);
 
             //draw the picture
             mainMenuForm.gmc.graphBitmapMet.DrawDetailWindowPicture(MessageBitmap, Graphics_ZalriViaForm);

@@ -2,13 +2,14 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using OpenNETCF.Windows.Forms;
-using OpenNETCF.WindowsCE;
 using ZalriVia.GraphicClasses;
 
 using ZalriVia;
-using ZalriVia_Convert;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
 {
@@ -82,7 +83,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
             TextBrush = new SolidBrush(ColorDP.ZalriViaWhite);
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -126,7 +127,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
             
             DownButton.BringToFront();
         }
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (UpButton != null) { UpButton.Dispose(); }
             if (DownButton != null) { DownButton.Dispose(); }

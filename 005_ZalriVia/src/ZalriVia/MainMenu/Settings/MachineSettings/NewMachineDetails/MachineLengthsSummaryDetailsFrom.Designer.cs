@@ -3,15 +3,16 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
-using OpenNETCF.Drawing.Imaging;
 
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 using ZalriVia;
-using ZalriVia.GeneralClasses;
 using ZalriVia.Sensor.SerialPortIO;
 using CalriLio;
-using ZalriVia.Technical;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
 {
@@ -120,7 +121,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
         /// if we are done with functions, call dispose(), the method that 
         /// otherwise would handle delete for us.  
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -215,7 +216,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
         /// <summary>
         /// Disposes the buttons, bitmaps and brushes and closes the form.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (UpButton != null)
             {

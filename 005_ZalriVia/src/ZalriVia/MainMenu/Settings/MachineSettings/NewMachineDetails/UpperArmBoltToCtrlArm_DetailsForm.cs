@@ -6,10 +6,7 @@ using Microsoft.WindowsMobile.DirectX;
 using Microsoft.WindowsMobile.DirectX.Direct3D;
 using System.Xml.Serialization;
 using System.IO.Ports;
-using OpenNETCF.IO.Serial;
 
-using AGAIIG;
-using AGAIIG.Serialization;
 
 using System.Data.SqlClient;
 
@@ -17,8 +14,11 @@ using CalriLio;
 
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
-using ZalriVia.GraphicClasses.Assembly_Display_Classes;
 
 namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
 {
@@ -70,7 +70,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
             TextFont = FontClass.Font_Regular_22f.AdjustToScreenSize();
             TextBrush = new SolidBrush(ColorDP.ZalriViaWhite);
         }
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -115,7 +115,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
             DownButton.Pressed += new EventHandler(DownButton_Pressed);
             DownButton.BringToFront();
         }
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (UpButton != null) { UpButton.Dispose(); }
             if (DownButton != null) { DownButton.Dispose(); }
@@ -249,7 +249,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
             TextFont = FontClass.Font_Regular_22f.AdjustToScreenSize();
             TextBrush = new SolidBrush(ColorDP.ZalriViaWhite);
         }
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -288,7 +288,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
             DownButton.Pressed += new EventHandler(DownButton_Pressed);
             DownButton.BringToFront();
         }
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (UpButton != null) { UpButton.Dispose(); }
             if (DownButton != null) { DownButton.Dispose(); }

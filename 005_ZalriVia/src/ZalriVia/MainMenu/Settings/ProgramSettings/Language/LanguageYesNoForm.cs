@@ -1,11 +1,14 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using ZalriVia.LanguageTextStrings;
-using ZalriVia.AllSystemPaths;
 using ZalriVia.GraphicClasses;
-using ZalriVia.MenuClasses.SelectProfileMenu;
-using ZalriVia.FakeMenuClasses;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Text;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.Settings.ProgramSettings.Language
 {
@@ -70,7 +73,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Language
 
 
         // *************************************************************************
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         // *************************************************************************
         {
             // Window settings are applied before the buttons and labels are added, so that the
@@ -112,7 +115,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Language
 
         
         // *************************************************************************
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         // *************************************************************************
         {
             if (PictureBox_ZalriViaForm != null)

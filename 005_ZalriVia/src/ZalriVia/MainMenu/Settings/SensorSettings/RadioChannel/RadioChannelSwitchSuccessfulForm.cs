@@ -4,6 +4,10 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.Settings.SensorSettings.RadioChannel
 {
@@ -25,7 +29,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.RadioChannel
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -52,7 +56,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.RadioChannel
             }
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (PictureBox_ZalriViaForm != null) PictureBox_ZalriViaForm.Dispose();
             if (OKButton != null) OKButton.Dispose();

@@ -4,6 +4,11 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Sensor;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.Settings.SensorSettings.RadioChannel
 {
@@ -125,7 +130,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.RadioChannel
         }
 
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
 
             try
@@ -214,7 +219,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.RadioChannel
 
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             windowsFormsTimer.Enabled = false;
 

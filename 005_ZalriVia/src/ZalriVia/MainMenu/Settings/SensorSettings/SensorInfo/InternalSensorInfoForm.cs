@@ -2,6 +2,12 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Sensor;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.Settings.SensorSettings.SensorInfo
 {
@@ -101,7 +107,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.SensorInfo
 
 
         #region Standard methods
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -113,7 +119,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.SensorInfo
         }
 
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             // The timer is stopped and unhooked first, so no further tick can draw into controls
             // that are about to be disposed.

@@ -2,8 +2,13 @@ using System;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
 using System.Drawing;
-using ZalriVia.MainMenu.Settings.Hardware.SensorSettings.ExternalSensors.RoationSensors;
 using System.Threading;
+using TorlaLin;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms.Sensor;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.Settings.SensorSettings.SensorInfo
 {
@@ -18,7 +23,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.SensorInfo
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -65,7 +70,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.SensorInfo
         }
 
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             // The sensor is released first so the form stops depending on it before the screen
             // objects are torn down.
@@ -109,7 +114,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.SensorInfo
         {
             // The angle is shown only while the connection status is NotError; otherwise a dash
             // replaces any stale value.
-            if (rotationSensor.ConnectionStatus == ZalriViaIOMethodsCE.ServicePortClasses.SensorConnectionStatus.NotError)
+            if (rotationSensor.ConnectionStatus == ZalriViaIOMethods.ServicePortClasses.SensorConnectionStatus.NotError)
             {
                 listBox.ChangeItemSecondColumn(
                     AngleStart,

@@ -1,16 +1,19 @@
 using ZalriVia.DrawingClasses;
-using ZalriVia.Graphics;
 using ZalriVia.GraphicClasses;
-using ZalriVia.GraphicClasses.AboutTextsFortheForms;
-using ZalriVia.GraphicClasses.FormBackgroundAndControl;
-using ZalriVia.GraphicClasses.FormsTexts;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 using ZalriVia.MainMenu.Settings.Hardware.GPS;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using TorlaLin;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Structs;
+using TorlaLin.Forms.Verification.GPSCoordinateCheck;
+using TorlaLin.Forms.Verification.VerifyGPSAntenna;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
-using NET.ZalriVia.Language;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.GPSCoordinateCheck
 {
@@ -116,7 +119,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.GPSCoordinat
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -172,7 +175,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.GPSCoordinat
         /// Unhooks the Back handler before disposing, so a late press cannot navigate from a closed
         /// form.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (LogButton != null) LogButton.Dispose();
             if (BackButton != null)

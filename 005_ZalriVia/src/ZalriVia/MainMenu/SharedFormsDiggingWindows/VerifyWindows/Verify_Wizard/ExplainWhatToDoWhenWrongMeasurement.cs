@@ -3,6 +3,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
 using System.Drawing.Imaging;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.Verify_Wizard
 {
@@ -43,7 +47,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.Verify_Wizar
 		/// On OutOfMemoryException this forces a garbage collection and calls itself again without
 		/// limit.
 		/// </summary>
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
 			try
 			{
@@ -87,7 +91,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.Verify_Wizar
 
 
         }
-    internal override void DisposeAndClose()
+    public override void DisposeAndClose()
         {
             if (PictureBox_ZalriViaForm != null)
             {

@@ -6,7 +6,10 @@ using ZalriVia;
 using ZalriVia.DrawingClasses;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
-using ZalriVia.MainMenu.BluetoothPrintingManipulationForm;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 #endregion
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.Verify_Wizard
 {
@@ -62,7 +65,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.Verify_Wizar
         }
 
         #region GraphicVoids
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             // Only out-of-memory is caught here. Any other exception travels out of the
             // constructor to the code creating the form.
@@ -112,7 +115,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.Verify_Wizar
                                                                mainMenuForm.graphicParameters.EntireScreenLabelHeight)));
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (PictureBox_ZalriViaForm != null)
             {

@@ -2,18 +2,20 @@ using System;
 using System.Windows.Forms;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation;
-using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.DocumenationInfo;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
-using ZalriVia.MainMenu.Settings.DataSettings;
 using ZalriVia.GraphicClasses;
-using ZalriVia.MainMenu.Settings.ImportAndExport;
-using ZalriVia.GPSPositioning;
 using CalriLio;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging.Documentation;
+using TorlaLin.Forms.Settings.Hardware;
+using TorlaLin.HelpClasses;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
 {
-    internal partial class AllDocumenationsForm : ZalriVia.GraphicClasses.ZalriViaForm
+    internal partial class AllDocumenationsForm : TorlaLin.Forms.ZalriViaForm
     {
         #region Private Variables
         private PictureBoxButton BackButton;
@@ -41,7 +43,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
         #endregion
 
         #region AddControlsAndCreateObjects
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
 
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -212,7 +214,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
         /// Handlers are detached before the buttons are disposed. Null checks cover a close that
         /// happens before the controls were created.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             //Remove Event Handlers
             if (BackButton != null) { BackButton.Pressed -= new EventHandler(this.BackButton_Pressed); }

@@ -9,6 +9,13 @@ using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects;
 using ZalriViaIOMethods;
 using CalriLio;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.HelpClasses;
+using TorlaLin.Forms.Digging.Documentation;
+using TorlaLin.Forms.Digging.Projects;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
 {
@@ -87,7 +94,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             // The code list is read once here; Delete changes this copy and writes it back, so the
             // list shown and the stored list stay the same.
@@ -260,7 +267,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
         /// Unhooks every Pressed handler before disposing the buttons so that a late press cannot
         /// call into this closed form. Each field is checked for null in case setup did not finish.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (NewButton != null)
             {

@@ -3,7 +3,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
-using ObsaLin.Controls;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
 {
@@ -58,7 +61,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
         string lastCategory = String.Empty;
         string lastCode = String.Empty;
 
-        internal CreateNewDocumentationInfoForm(MainMenuForm mainMenuFormIncoming, ToGoToWhenBackPushed toGoToWhenBackPushedIncoming, string sProjectNameIncoming, string sDocumentationNameIncoming, ZalriVia_GPS_Digging.Projects.NewProjects.ZalriViaProjectsValues.ToReturnTo toReturnToIncoming, ZalriVia_DiggingForm dummyGPSDigIncoming)
+        internal CreateNewDocumentationInfoForm(MainMenuForm mainMenuFormIncoming, ToGoToWhenBackPushed toGoToWhenBackPushedIncoming, string sProjectNameIncoming, string sDocumentationNameIncoming, TorlaLin.HelpClasses.ZalriViaProjectsValues.ToReturnTo toReturnToIncoming, ZalriVia_DiggingForm dummyGPSDigIncoming)
         {
             InitializeComponent();
             this.dummyGPSDig = dummyGPSDigIncoming;
@@ -80,7 +83,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
         /// Edit overload: changeThisItem fills the fields, and on save it is removed before the new
         /// entry is added.
         /// </summary>
-        internal CreateNewDocumentationInfoForm(MainMenuForm mainMenuFormIncoming, ToGoToWhenBackPushed toGoToWhenBackPushedIncoming, string sProjectNameIncoming, string sDocumentationNameIncoming, ZalriVia_GPS_Digging.Projects.NewProjects.ZalriViaProjectsValues.ToReturnTo toReturnToIncoming, ZalriVia_DiggingForm dummyGPSDigIncoming, ClassDefinitions.CodeListClass.SingleCodeList changeThisItem)
+        internal CreateNewDocumentationInfoForm(MainMenuForm mainMenuFormIncoming, ToGoToWhenBackPushed toGoToWhenBackPushedIncoming, string sProjectNameIncoming, string sDocumentationNameIncoming, TorlaLin.HelpClasses.ZalriViaProjectsValues.ToReturnTo toReturnToIncoming, ZalriVia_DiggingForm dummyGPSDigIncoming, ClassDefinitions.CodeListClass.SingleCodeList changeThisItem)
         {
             InitializeComponent();
             this.dummyGPSDig = dummyGPSDigIncoming;
@@ -118,7 +121,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
         /// </summary>
         private int focusCounter = 2;
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             // Last category and code are read from CurrentProject, but on save they are written
             // under sProjectName; these differ if the two names differ.
@@ -228,7 +231,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
         {
             if (!closePressed)
             {
-                GraphicClasses.VariousForms.WriteInfoForm writeInfoForm = new ZalriVia.GraphicClasses.VariousForms.WriteInfoForm(mainMenuForm, label.Text, true);
+                TorlaLin.Forms.WriteInfoForm writeInfoForm = new TorlaLin.Forms.WriteInfoForm(mainMenuForm, label.Text, true);
                 writeInfoForm.Enabled = true;
                 DialogResult dialogResult = writeInfoForm.ShowDialog();
 
@@ -312,7 +315,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
         /// Only the category box among the text boxes is disposed here. The others and the labels
         /// are closed together with the form.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (SaveButton != null)
             {
@@ -350,7 +353,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
 
         #region Private Declarations
         
-        private ZalriVia_GPS_Digging.Projects.NewProjects.ZalriViaProjectsValues.ToReturnTo toReturnTo;
+        private TorlaLin.HelpClasses.ZalriViaProjectsValues.ToReturnTo toReturnTo;
 
         private ZalriVia_DiggingForm dummyGPSDig;
         private ToGoToWhenBackPushed toGoToWhenBackPushed;

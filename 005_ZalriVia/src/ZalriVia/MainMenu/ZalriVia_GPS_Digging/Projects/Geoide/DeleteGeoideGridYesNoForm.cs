@@ -1,3 +1,4 @@
+using TorlaLin.Forms.MainMenu;
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
 {
     using ZalriVia.MainMenu.Settings.Hardware.GPS;
@@ -8,10 +9,10 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
     /// Confirmation screen for deleting a geoid grid; both answers return to the grid list for the
     /// same grid type.
     /// </summary>
-    internal class DeleteGeoideGridYesNoForm : GraphicClasses.ZalriViaForm
+    internal class DeleteGeoideGridYesNoForm : TorlaLin.Forms.ZalriViaForm
     {
-        private GraphicClasses.PictureBoxButton YesButton;
-        private GraphicClasses.PictureBoxButton NoButton;
+        private TorlaLin.Controls.PictureBoxButton YesButton;
+        private TorlaLin.Controls.PictureBoxButton NoButton;
         private string sGeoide;
         private GeoideFormGrid.TypeGrid typeGrid;
         private System.ComponentModel.IContainer components;
@@ -25,7 +26,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
             this.AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             base.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
             // The name is drawn before the tracking text and the buttons, so the question shows
@@ -58,7 +59,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
         /// Handlers are removed before disposal so a press during teardown cannot act on a closed
         /// form.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (this.YesButton != null)
             {

@@ -3,6 +3,8 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Xml.Serialization;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
@@ -13,8 +15,8 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
     /// </summary>
     class DeleteGeoideYesNoForm : ZalriViaForm
 	{
-		ZalriVia.GraphicClasses.PictureBoxButton YesButton;
-		ZalriVia.GraphicClasses.PictureBoxButton NoButton;
+		TorlaLin.Controls.PictureBoxButton YesButton;
+		TorlaLin.Controls.PictureBoxButton NoButton;
         string sGeoide;
 		/// <summary> 
 		/// Required designer variable.
@@ -34,7 +36,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
 		/// <summary>
 		/// Method that decides which controls that should be put onto screen
 		/// </summary>
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
 
 			//Showing the matrix in the background
@@ -77,7 +79,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
 		/// <summary>
 		/// Method that disposes the object and close it.
 		/// </summary>
-		internal override void DisposeAndClose()
+		public override void DisposeAndClose()
 		{
 
 			//First all the events are removed so the obejct does not risk keeping objects alive

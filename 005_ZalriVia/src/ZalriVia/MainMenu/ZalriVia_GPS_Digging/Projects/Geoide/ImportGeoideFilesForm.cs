@@ -5,16 +5,20 @@ using ZalriVia.GraphicClasses;
 using System.IO;
 
 using System.Windows.Forms;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms.Settings.Hardware.GeoideSettings.NewGeoideGrid;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
 {
-    partial class ImportGeoideFilesForm : ZalriViaForm
+    public partial class ImportGeoideFilesForm : ZalriViaForm
     {
         string sUSBpath = "";
 
-        ZalriVia.GraphicClasses.PictureBoxButton BackButton;
-        ZalriVia.GraphicClasses.PictureBoxButton SelectButton;
-        ZalriVia.GraphicClasses.OneColumnListBox listBox;
+        TorlaLin.Controls.PictureBoxButton BackButton;
+        TorlaLin.Controls.PictureBoxButton SelectButton;
+        TorlaLin.DrawingClasses.GraphicClasses.OneColumnListBox listBox;
 
         string[] ProjectFilesOnUSBWithFileEnding;
 
@@ -33,7 +37,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
         }
 
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
             mainMenuForm.gmc.drawStringMet.DrawFormTracking
@@ -74,7 +78,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
             }
         }
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null)
             {

@@ -6,11 +6,15 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
 
-using OpenNETCF.Windows.Forms;
 
 using ZalriVia.GraphicClasses;
 using ZalriVia.GnssPositioning;
 using ZalriVia.MainMenu.Settings.Hardware.GPS;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware.GeoideSettings.NewGeoide;
 
 #endregion
 
@@ -20,7 +24,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
     /// Lists geoid grid files found on the USB stick and imports the selected one, asking before it
     /// replaces a geoid that is already installed.
     /// </summary>
-    internal class ImportGeoideGridFilesForm : ZalriViaForm
+    public class ImportGeoideGridFilesForm : ZalriViaForm
     {
         #region Define variables
 
@@ -84,7 +88,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
         }
         #region Update screen
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -141,7 +145,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
 
         #region Dispose
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
      
             if (BackButton != null)

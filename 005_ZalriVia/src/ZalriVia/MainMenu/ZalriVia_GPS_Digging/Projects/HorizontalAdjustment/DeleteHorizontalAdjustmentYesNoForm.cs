@@ -3,6 +3,10 @@ using System.Windows.Forms;
 using System.Drawing;
 using ZalriVia.GraphicClasses;
 using ZalriVia.MainMenu.Settings.Hardware.GPS;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware.HorizontalAdjustmentSettings;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.HorizontalAdjustment
 {
@@ -31,7 +35,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.HorizontalAdjustment
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             // Settings for window and this object
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -72,7 +76,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.HorizontalAdjustment
             DisposeAndClose();
         }
         
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             // Handlers are detached before the buttons are disposed.
             if (YesButton != null)

@@ -2,7 +2,8 @@ using System;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.VariousForms;
 using System.Windows.Forms;
-using ZalriVia.MainMenu.Settings.Warnings_and_Information;
+using TorlaLin.Controls;
+using TorlaLin.Forms.MainMenu;
 
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
@@ -71,7 +72,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
         /// <summary>
         /// text drawing stuff
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -104,7 +105,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
 
         #region disposal of variart GPSDig form objects
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             //delegate unregistration
 

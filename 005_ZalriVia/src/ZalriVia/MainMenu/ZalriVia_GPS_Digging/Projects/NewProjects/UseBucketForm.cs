@@ -2,13 +2,18 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ZalriVia.DrawingClasses;
-using IxraVoCE;
+using IxraVo;
 using ZalriVia.GraphicClasses.VariousForms;
-using IxraVoCE.Vector;
+using IxraVo.Vector;
 
 
 using CalriLio;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.HelpClasses;
+using TorlaLin.Forms.Sensor;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
 {
@@ -97,7 +102,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
 			AddControlsAndCreateObjects();
 		}
 
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
 			// 
 			// Window
@@ -256,7 +261,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
 		/// Close order matters: stop resubscription, wait for any frame in progress, detach events,
 		/// and only then dispose the bitmaps and excavator the handler uses.
 		/// </summary>
-		internal override void DisposeAndClose()
+		public override void DisposeAndClose()
 		{
 			bTimeTCLose = true;
 			// Busy-waits until the current sensor frame has finished drawing.

@@ -16,8 +16,9 @@ using TorlaLin.Forms.Sensor.NewSensorWizard;
 using TorlaLin.Forms.Troubleshooting;
 using TorlaLin.Forms.Troubleshooting.SecondBucketTestWizard;
 using TorlaLin.Forms.Verification.Verify_Wizard;
-using TorlaLin.Forms.Verification.Verify_Wizard.SensorVerification;
 using TorlaLin.Sensor;
+using ZalriVia.GraphicClasses;
+using ZalriVia.MainMenu.Settings.BucketSettings.NewBucket;
 
 namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket.TiltForms
 {
@@ -448,7 +449,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket.TiltForms
                 case enumClassCreatedBy.Constructor4_AccessedFromDiggingWarningsForm_EntireBucketMissing:
                     // The step counter is drawn only inside the new bucket wizard with a tilt
                     // bucket. In every other case an empty string is drawn at the same place.
-                    if (newBucketWizard_TemporaryStore.BucketType == Enums.TypeOfBucketEnum.tilt)
+                    if (newBucketWizard_TemporaryStore.BucketType == ZalriVia.TypeOfBucketEnum.tilt)
                     {
                         temp = "8/10";
                     }
@@ -596,7 +597,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket.TiltForms
                     BackButton = mainMenuForm.gmc.buttonMet.GetCancelButton(mainMenuForm, this);
                     BackButton.Pressed += BackButton_Pressed;
 
-                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
+                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
                     NextButton.Pressed += NextButton_Pressed;
 
                     DetailsButton = mainMenuForm.gmc.buttonMet.GetRegularDetailsButton(mainMenuForm, this);
@@ -725,11 +726,11 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket.TiltForms
             {
                 if (ClassCreatedBy == enumClassCreatedBy.Constructor3_AccessedFromEnterBucketForm)
                 {
-                    Enums.TypeOfBucketEnum typeOfBucket = mainMenuForm.ex.ReadTypeOfBucket(sBucketName);
+                    ZalriVia.TypeOfBucketEnum typeOfBucket = mainMenuForm.ex.ReadTypeOfBucket(sBucketName);
                     float fLengthBucketTiltToBucketTip = mainMenuForm.ex.ReadLengthBucketTiltToBucketTip(sBucketName);
                     float fLengthFront = mainMenuForm.ex.ReadBuFrontLength(sBucketName);
 
-                    if (typeOfBucket == Enums.TypeOfBucketEnum.tilt)
+                    if (typeOfBucket == ZalriVia.TypeOfBucketEnum.tilt)
                     {
                         // The float is converted to double through its text, so 0.1f becomes 0.1
                         // rather than the widened 0.100000001490116.

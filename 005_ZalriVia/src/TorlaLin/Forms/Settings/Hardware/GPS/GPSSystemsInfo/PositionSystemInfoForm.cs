@@ -1,3 +1,4 @@
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
 namespace TorlaLin.Forms.Settings.Hardware.GPS.GPSSystemsInfo
 {
     using TorlaLin.Forms.MainMenu;
@@ -11,9 +12,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.GPSSystemsInfo
     using ZalriVia.Business.Kinematics;
     using ZalriVia.Geodesy;
     using ZalriVia.Presentation.Components;
-    using ZalriVia.Presentation.Winforms;
     using ZalriVia.Business.Entities;
-    using ZalriVia.Business.Entities.Devices;
     using TorlaLin.Enums;
     using TorlaLin.Controls;
     using TorlaLin.DrawingClasses.GraphicClasses;

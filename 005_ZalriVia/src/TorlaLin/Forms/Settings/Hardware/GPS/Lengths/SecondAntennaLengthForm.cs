@@ -25,7 +25,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.Lengths
 
         enumClassCreatedBy ClassCreatedBy;
 
-        TorlaLin.DrawingClasses.GraphicClasses.Calculator calculator;
+        ZalriVia.GraphicClasses.Calculator calculator;
         Bitmap MessageBitmap;
         int iSelectedIndexToSend;
         string sNameOfSelectedMachine;
@@ -119,7 +119,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.Lengths
                  
                 // The calculator must exist before ButtonSettings runs, because the save button
                 // rectangle is placed from calculator.Location.
-                calculator = new TorlaLin.DrawingClasses.GraphicClasses.Calculator(this, false, false, 1,
+                calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1,
                                                                                                 mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements,
                                                                                                 mainMenuForm);
 
@@ -280,7 +280,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.Lengths
             BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
             BackButton.Pressed += BackButton_Pressed;
 
-            NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
+            NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
             NextButton.Pressed += NextButton_Pressed;
 
             DetailsButton = mainMenuForm.gmc.buttonMet.GetRegularDetailsButton(mainMenuForm, this);

@@ -8,6 +8,8 @@ using ZalriVia.Enums;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.GPS_Classes;
 using TorlaLin.Text;
+using ZalriVia.GraphicClasses.VariousForms;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 
 namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 {

@@ -7,6 +7,8 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using ZalriVia;
 using TorlaLin.GPS_Classes;
 using TorlaLin.Text;
+using ZalriVia.GraphicClasses.VariousForms;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 
 
 

@@ -10,6 +10,8 @@ using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Enums;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
+using ZalriVia.GraphicClasses;
+using ZalriVia.GraphicClasses.VariousForms;
 
 namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 {
@@ -53,7 +55,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 				case WindowComeFrom.Summary:
 				case WindowComeFrom.Enter:
 				case WindowComeFrom.DiggingWarningSummary:
-					NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
+					NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
 					BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
 					break;
 			}

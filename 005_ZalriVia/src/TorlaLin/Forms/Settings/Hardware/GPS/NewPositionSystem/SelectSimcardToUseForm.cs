@@ -11,6 +11,8 @@ using TorlaLin.Enums;
 
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.NavigationSetup.NewNavigationSetup;
+using ZalriVia.GraphicClasses.VariousForms;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 
 namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 {
@@ -58,7 +60,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
                 case WindowComeFrom.Summary:
                 case WindowComeFrom.Enter:
                 case WindowComeFrom.DiggingWarningSummary:
-                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
+                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
 
                     BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
                     break;

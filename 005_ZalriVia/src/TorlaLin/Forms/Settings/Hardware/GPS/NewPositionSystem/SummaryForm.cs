@@ -9,6 +9,9 @@ using TorlaLin.Forms.Digging;
 using TorlaLin.Forms.MainMenu;
 
 using ZalriVia.Data.LocalStorage;
+using ZalriVia.GraphicClasses.VariousForms;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
 
 namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 {

@@ -1,10 +1,6 @@
 using ZalriVia;
 using ZalriVia.Enums;
-using ZalriVia.MachineInformation;
-using ZalriVia.Structs;
 using TorlaLin.Controls;
-using TorlaLin.Delegates;
-using TorlaLin.Delegates.CurrentMenyDelegates;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Enums;
@@ -13,11 +9,11 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.GPS;
 using TorlaLin.Forms.Settings.Hardware.GPS.EnterPositionSystemForms;
 using TorlaLin.Structs;
-using TorlaLin.Structs.NavigationSetup;
-using TorlaLin.Structs.ReceiverSetup;
 using TorlaLin.Text;
 using System;
 using System.ComponentModel;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 
 namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriViaGNSS
 {

@@ -1,11 +1,10 @@
 using System;
 using ZalriVia;
 using TorlaLin.DrawingClasses.GraphicClasses;
-using ZalriVia.Structs;
 using ZalriVia.Enums;
-using ZalriVia.Forms.Settings.Hardware.NavigationSetup.NavigationSetup_ZalriViaGNSS;
+using ZalriVia.MainMenu.Settings;
+using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 
-using ZalriVia.Forms.Settings.Hardware.GPS.EnterPositionSystemForms.ZalriViaGnss;
 
 namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriViaGNSS
 {
@@ -82,7 +81,7 @@ namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriV
                 // Only the ZalriVia receiver path fills corrArray. The other path parses the
                 // stored mountpoint list into names and descriptions only.
                 var err = mainMenuForm.GnssController.GetMountPoints(out sMountPoints, out sMountPointDescriptions, out corrArray, this.cellSettings);
-                if (err != Enums.ErrorState.OK)
+                if (err != ZalriVia.ErrorState.OK)
                 {
                     // On failure the error form is shown and this form is hidden. The rest of
                     // setup still runs, and the form is hidden again at the end.

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZalriVia;
 using ZalriVia.Enums;
-using ZalriVia.Structs;
 using ZalriVia.GnssPositioning;
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
@@ -11,6 +10,7 @@ using TorlaLin.Text;
 using TorlaLin.GPS_Classes;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
 
 namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriViaGNSS
 {

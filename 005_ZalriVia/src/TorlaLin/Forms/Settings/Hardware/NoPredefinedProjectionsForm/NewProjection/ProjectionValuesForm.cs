@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using ZalriVia;
 using TorlaLin.Forms.Settings.Hardware.HelmertSettings;
-using TorlaLin.Forms.Submenu;
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Calculators;
@@ -42,7 +41,7 @@ namespace TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm.NewProjec
                 dLatitudeOrigin = 0;
                 dLongitudeOrigin = 0;
                 typeOfProjection = TYpeOfProjection.TransverseMercator;
-                ellipsoid = TorlaLin.Mathematics.Ellipsoid.GRS1980;
+                ellipsoid = ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.GRS1980;
                 dFirstStandardParallell = 0;
                 dSecondStandardParallell = 0;
                 dAzimuthAtCentre = 0;
@@ -68,7 +67,7 @@ namespace TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm.NewProjec
             public double dAngleFromRectifiedSkewGrid;
 
             public TYpeOfProjection typeOfProjection;
-            public TorlaLin.Mathematics.Ellipsoid ellipsoid;
+            public ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid ellipsoid;
         }
         [System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
         public enum ValueToSet
@@ -87,7 +86,7 @@ namespace TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm.NewProjec
         private Controls.PictureBoxButton NextButton;
         private Controls.PictureBoxButton CalculatorButton;
         string sHelmertName;
-        DrawingClasses.GraphicClasses.Calculator calculator;
+        ZalriVia.GraphicClasses.Calculator calculator;
         ValueToSet valueToSet;
         bool bWizard;
         ProjectionParameters projectionParam;
@@ -168,13 +167,13 @@ namespace TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm.NewProjec
                     // TYpeOfProjection values not listed draw no prompt.
                     switch (projectionParam.typeOfProjection)
                     {
-                        case TorlaLin.Enums.TYpeOfProjection.doubleStereographic:
+                        case ZalriVia.TYpeOfProjection.doubleStereographic:
                             mainMenuForm.gmc.drawStringMet.DrawToDoCalculatorText(mainMenuForm.allTextStrings.Projection_EastOrigin, Graphics_ZalriViaForm);
                             break;
-                        case TorlaLin.Enums.TYpeOfProjection.TransverseMercator:
+                        case ZalriVia.TYpeOfProjection.TransverseMercator:
                             mainMenuForm.gmc.drawStringMet.DrawToDoCalculatorText(mainMenuForm.allTextStrings.Projection_CentralMeridian, Graphics_ZalriViaForm);
                             break;
-                        case TorlaLin.Enums.TYpeOfProjection.UniversalTransverseMercator:
+                        case ZalriVia.TYpeOfProjection.UniversalTransverseMercator:
                             mainMenuForm.gmc.drawStringMet.DrawToDoCalculatorText(mainMenuForm.allTextStrings.Projection_CentralMeridian, Graphics_ZalriViaForm);
                             break;
                     }

@@ -5,42 +5,26 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Runtime.Serialization.Formatters.Soap;
 using System.Runtime.Serialization.Formatters;
 using System.Threading;
-using TalraZo.Serialization;
-using ClassDefinitionsCE;
+using ClassDefinitions;
 using ZalriVia.GnssPositioning;
-using ZalriVia.GnssPositioning.Rover;
 using ZalriVia.MainMenu;
 using ZalriVia.MainMenu.Settings.Hardware.GPS;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms;
 using ZalriVia.Sensor.SerialPortIO;
-using ZalriVia.SerialPortIO;
-using IxraVoCE;
-using RentaDexCE;
-using ZalriViaXMLReadingCE;
-using HardwareMethodsNameSpace;
-using MathCENameSpace;
+using IxraVo;
+using RentaDex;
 using Microsoft.WindowsMobile.DirectX;
-using MyAntennaClass;
-using NewFoundLocationControl;
-using ObjectsByGarvivan.ClassLibrary;
-using ZalriVia.MainMenu.GPS;
-using ZalriVia.MainMenu.GPS.GNSS;
 using Microsoft.WindowsMobile.DirectX.Direct3D;
-using ZalriVia.MainMenu.DiggingWindow;
-using ZalriVia.MainMenu.Run;
 using System.Reflection;
 using System.Collections.Generic;
-using ZalriVia.Sensor.SerialPortIO.SensorStreamReaderAndParser;
-using ZalriVia.Sensor.Observation;
 using System.Security.Cryptography;
-using ZalriVia.Sensor.SerialPortIO.NovatelSerialPortWriter;
-using ZalriVia.MainMenu.Settings.Hardware.SensorsHardware;
 using ZalriVia.Sensor;
-using ACCVControlLib;
-using IxraVoCE.ZalriViaDone_ForCalculations;
-using ZalriVia.SI_GNSS;
 using System.Xml.Serialization;
-using ZalriVia.WGS84Switcher;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware.GPS;
+using TorlaLin.GPS_Classes;
+using TorlaLin.Mathematics;
+using ZalriVia.Business.Kinematics;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 {
@@ -1597,7 +1581,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 
 			// Positions and heading are not updated while the GPS info view is open, even when
 			// parsing succeeds.
-			if ((parseResultNMEA == ZalriVia.MainMenu.Settings.Hardware.GPS.ExtractGPSInformationClass.ParseResultNMEA.OK && !mainMenuForm.bInGPSInfo)
+			if ((parseResultNMEA == TorlaLin.GPS_Classes.ExtractGPSInformationClass.ParseResultNMEA.OK && !mainMenuForm.bInGPSInfo)
 				|| (parseResultNMEA == ExtractGPSInformationClass.ParseResultNMEA.OK_ButSomeEmptyElements && !mainMenuForm.bInGPSInfo))
 			{
                 iToLongCounter = 0;
@@ -1657,7 +1641,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 					calcCentreOfCircle.vPreviousCentreOfSpehere.Y = gpsPosition.Y + dKnownRadius * (float)Math.Cos((Math.PI / 2) - fDirection);
 				}
 			}
-			else if (parseResultNMEA == ZalriVia.MainMenu.Settings.Hardware.GPS.ExtractGPSInformationClass.ParseResultNMEA.UnhandeledException || parseResultNMEA == ZalriVia.MainMenu.Settings.Hardware.GPS.ExtractGPSInformationClass.ParseResultNMEA.wrongstringLength)
+			else if (parseResultNMEA == TorlaLin.GPS_Classes.ExtractGPSInformationClass.ParseResultNMEA.UnhandeledException || parseResultNMEA == TorlaLin.GPS_Classes.ExtractGPSInformationClass.ParseResultNMEA.wrongstringLength)
 			{
 				try
 				{

@@ -4,13 +4,18 @@ using System;
 
 using System.Windows.Forms;
 using System.Drawing;
-using OpenNETCF.Windows.Forms;
 using ZalriVia.GraphicClasses;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 
 
 
 using ZalriVia.GnssPositioning;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging;
+using TorlaLin.Forms.Digging.Projects;
 #endregion
 
 
@@ -78,7 +83,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewNavigationSetup
 
         #region Update the screen
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
 
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -146,8 +151,8 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewNavigationSetup
                 else
                 {
 
-                        NewPositionSystem.NavigationSetupCposBaszenlaLorForm navigationSetupCposBaszenlaLorForm =
-                            new NewPositionSystem.NavigationSetupCposBaszenlaLorForm(
+                        TorlaLin.Forms.Settings.Hardware.NavigationSetup.NewNavigationSetup.NavigationSetupCposBaszenlaLorForm navigationSetupCposBaszenlaLorForm =
+                            new TorlaLin.Forms.Settings.Hardware.NavigationSetup.NewNavigationSetup.NavigationSetupCposBaszenlaLorForm(
                                 mainMenuForm,
 
                                 keyBoard.Text,
@@ -195,7 +200,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewNavigationSetup
 
         #region Dispose
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             //
             //BackButton

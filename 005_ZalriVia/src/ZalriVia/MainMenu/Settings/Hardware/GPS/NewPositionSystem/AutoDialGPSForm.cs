@@ -1,4 +1,3 @@
-using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.Step2_Button;
 
 using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 
@@ -10,6 +9,9 @@ using System;
 
 using System.Threading;
 using System.Drawing;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware.GPS;
+using TorlaLin.Forms.Digging;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 {
@@ -18,13 +20,13 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 	/// ZalriVia_GNSS brand keep the flag in the position system struct; other brands use the
 	/// separately stored bAutoDialGPS value.
 	/// </summary>
-	internal class AutoDialGPSForm : ZalriVia.GraphicClasses.ZalriViaForm
+	internal class AutoDialGPSForm : TorlaLin.Forms.ZalriViaForm
 	{
 		private System.ComponentModel.IContainer components;
 
 		#region ZalriViaWindowSpecialVariablesNecessaryToUse
-		private ZalriVia.GraphicClasses.PictureBoxButton BackButton;
-		private ZalriVia.GraphicClasses.YesNoTabelClass yesNoLabelClass;
+		private TorlaLin.Controls.PictureBoxButton BackButton;
+		private TorlaLin.DrawingClasses.GraphicClasses.YesNoTabelClass yesNoLabelClass;
 		private PositionSystemStruct posStruct;
 		private bool autoDialBeforeEntering;
 		private WindowComeFromLocal local;
@@ -44,7 +46,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
 		#region ZalriViaWindowSpecialMethods
 
-		internal override void AddControlsAndCreateObjects ()
+		public override void AddControlsAndCreateObjects ()
 		{
 			this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings (this);
 			this.mainMenuForm.gmc.drawStringMet.DrawFormTracking (this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine (this.mainMenuForm), this.Graphics_ZalriViaForm, this.mainMenuForm);
@@ -55,7 +57,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
 		private void ShowYesNoListBoxSettings ()
 		{
-			this.yesNoLabelClass = new ZalriVia.GraphicClasses.YesNoTabelClass(this, "", this.mainMenuForm.allTextStrings.Digging_On, this.mainMenuForm.allTextStrings.Digging_Off, this.mainMenuForm);
+			this.yesNoLabelClass = new TorlaLin.DrawingClasses.GraphicClasses.YesNoTabelClass(this, "", this.mainMenuForm.allTextStrings.Digging_On, this.mainMenuForm.allTextStrings.Digging_Off, this.mainMenuForm);
 		
 			if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS)
 				this.yesNoLabelClass.AddItem(this.mainMenuForm.allTextStrings.GPS_AutoDial, mainMenuForm.gpsInformation.positionSystemStruct.AutoDial);
@@ -115,7 +117,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 		}
 		#endregion
 
-		internal override void DisposeAndClose ()
+		public override void DisposeAndClose ()
 		{
 			if(this.BackButton != null) this.BackButton.Pressed -= new System.EventHandler (this.BackButton_Pressed);
 			if(this.PictureBox_ZalriViaForm != null) this.PictureBox_ZalriViaForm.Dispose ();

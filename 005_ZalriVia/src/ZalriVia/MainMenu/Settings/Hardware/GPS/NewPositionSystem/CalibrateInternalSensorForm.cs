@@ -5,16 +5,19 @@ using ZalriVia.GnssPositioning;
 using ZalriVia.GraphicClasses;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 using CalriLio;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 {
-    internal class CalibrateInternalSensorForm : ZalriVia.GraphicClasses.ZalriViaForm
+    internal class CalibrateInternalSensorForm : TorlaLin.Forms.ZalriViaForm
     {
         /// <summary>
         /// Hidden once the sequence is Finished, so after sampling the only way out is OK, which
         /// stores the result.
         /// </summary>
-        private ZalriVia.GraphicClasses.PictureBoxButton BackButton;
+        private TorlaLin.Controls.PictureBoxButton BackButton;
         private enum WhereInSequence
         {
             TellFirstPart,
@@ -28,7 +31,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// the bar reads 50 / 200 = 0.25.
         /// </summary>
         static int calibrationLimit = 200;        
-        private ZalriVia.GraphicClasses.PictureBoxButton CalibrateButton;
+        private TorlaLin.Controls.PictureBoxButton CalibrateButton;
         /// <summary>
         /// Starts at TellFirstPart (the enum's default) and moves only forward: button presses
         /// start each position, and the sensor handler ends it.
@@ -78,7 +81,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// The first instructions are drawn here, before any sensor data arrives. Everything else
         /// on screen is redrawn from the sensor handler.
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
             mainMenuForm.gmc.drawStringMet.DrawFormTracking(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), this.Graphics_ZalriViaForm, mainMenuForm);
@@ -397,7 +400,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// The handler is detached first, so no new redraw can start. The wait loop then lets any
         /// Invoke already in progress finish before the controls it draws on are disposed.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             mainMenuForm.zalriViaGNSSController.rover.MemsDataReceived -= rover_MemsDataReceived;
 
@@ -412,7 +415,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             if (BackButton != null) { BackButton.Dispose(); }
             if (CalibrateButton != null) { CalibrateButton.Dispose(); }            
 
-            ZalriVia.GraphicClasses.UseFulDisposeMethods.CloseAndDispose(this);
+            ZalriVia.UseFulDisposeMethods.CloseAndDispose(this);
         }
 
         protected override void Dispose(bool disposing)

@@ -6,6 +6,13 @@ using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 using ZalriVia.GraphicClasses.VariousForms;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware.GPS;
+using TorlaLin.Forms;
+using TorlaLin.Forms.Settings.Hardware.GPS.EnterPositionSystemForms;
+using TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem;
+using TorlaLin.GPS_Classes;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 {
@@ -51,8 +58,8 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
         #endregion
 
-        private ZalriVia.GraphicClasses.PictureBoxButton BackButton;
-        private ZalriVia.GraphicClasses.PictureBoxButton NextButton;
+        private TorlaLin.Controls.PictureBoxButton BackButton;
+        private TorlaLin.Controls.PictureBoxButton NextButton;
         private OneColumnListBox listbox;
         private Parity[] ParityArray;
         private PositionSystemStruct posStruct;
@@ -75,7 +82,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
         #region Methods
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
             mainMenuForm.gmc.drawStringMet.DrawFormTracking(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), Graphics_ZalriViaForm, mainMenuForm);
@@ -188,7 +195,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
         #endregion
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null) BackButton.Pressed -= BackButton_Pressed;
             if (NextButton != null) NextButton.Pressed -= NextButton_Pressed;

@@ -1,9 +1,16 @@
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware.GPS;
+using TorlaLin.Forms;
+using TorlaLin.Forms.Digging;
+using TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem;
+using TorlaLin.Text;
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 {
     using ZalriVia.GraphicClasses;
     using ZalriVia.GraphicClasses.NewGraphicClasses;
     using ZalriVia.GraphicClasses.VariousForms;
-    using ZalriVia.LanguageTextStrings;
     using ZalriVia.MainMenu.SharedFormsDiggingWindows;
     using System;
     using System.ComponentModel;
@@ -53,7 +60,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// <summary>
         /// Adding the controls to the form
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             // set standard window settings
             this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -147,7 +154,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             {
                 // The name and the brand are added with the same call so that both arrays stay the
                 // same length and aligned.
-                this.sGPSBrandArrayNames = UsefulArrayMethods.ExpandArray(this.sGPSBrandArrayNames, LanguageTextStrings.AllTextStrings_NotNeedingTranslation.ZalriVia_GNSS);
+                this.sGPSBrandArrayNames = UsefulArrayMethods.ExpandArray(this.sGPSBrandArrayNames, TorlaLin.Text.AllTextStrings_NotNeedingTranslation.ZalriVia_GNSS);
                 this.GPSBrandArray = UsefulArrayMethods.ExpandArray(this.GPSBrandArray, GPSBrand.ZalriVia_GNSS);
             }
 
@@ -265,7 +272,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// Handlers are removed before the buttons are disposed so that a disposed button holds no
         /// reference back to this form.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (this.BackButton != null)
             {

@@ -3,6 +3,10 @@ using System.Windows.Forms;
 using System.Drawing;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.VariousForms;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging.Projects;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 {
@@ -121,7 +125,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// <summary>
         /// Adds the controls and create objects.
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             // ReSharper disable once PossibleNullReferenceException
             this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -280,7 +284,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// <summary>
         /// Disposes and closes this instance.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (this.BackButton != null)
             {

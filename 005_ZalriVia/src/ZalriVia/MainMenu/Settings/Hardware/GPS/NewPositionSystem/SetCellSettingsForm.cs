@@ -4,9 +4,15 @@ using System.Drawing;
 using System.ComponentModel;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
-using ZalriVia.LanguageTextStrings;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms;
 using CalriLio;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriViaGNSS;
+using TorlaLin.Forms.Settings.Hardware.NavigationSetup.NewNavigationSetup;
+using TorlaLin.Structs;
 
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
@@ -49,7 +55,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -360,7 +366,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// Handlers are detached before the buttons are disposed, so a disposed button cannot call
         /// back into a closed form.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null)
                 BackButton.Pressed -= new EventHandler(BackButton_Pressed);

@@ -6,6 +6,14 @@ using ZalriVia.GraphicClasses.NewGraphicClasses;
 using ZalriVia.GnssPositioning;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging;
+using TorlaLin.Forms.Digging.Projects;
+using TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriViaGNSS;
+using TorlaLin.Forms.Settings.Hardware.NavigationSetup.NewNavigationSetup;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 {
@@ -78,7 +86,7 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 		}
 
 	#region AddControlsAndCreateObjects
-	internal override void AddControlsAndCreateObjects()
+	public override void AddControlsAndCreateObjects()
 		{
 		mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -372,7 +380,7 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 	/// This lets it run when controls were never created, which happens when the constructor
 	/// redirected early.
 	/// </summary>
-	internal override void DisposeAndClose()
+	public override void DisposeAndClose()
 		{
 		if (BackButton != null)
 			{

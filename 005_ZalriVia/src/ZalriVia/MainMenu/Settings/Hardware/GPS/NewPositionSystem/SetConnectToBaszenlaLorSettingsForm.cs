@@ -7,6 +7,10 @@ using ZalriVia.GraphicClasses;
 
 using ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
 
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
@@ -121,7 +125,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         #endregion
 
         #region AddControlsAndCreateObjects
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             //Setter window settings
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -487,7 +491,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                     mainMenuForm.ex.WriteBaseSettings(sName, baszenlaLorSettings);
 
                     //Navigation form
-                    new EnterPositionSystemForms.NavigationSetupForm(mainMenuForm, bFromDiggingWarningsForm, true,
+                    new ZalriVia.MainMenu.Settings.Hardware.GPS.NavigationSetupForm(mainMenuForm, bFromDiggingWarningsForm, true,
                         false)
                     {
                         Visible = true
@@ -571,7 +575,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                 iSummaryEnterSelectedIndex--;
                 if (iSummaryEnterSelectedIndex < 0)
                 {
-                    new EnterPositionSystemForms.NavigationSetupForm(mainMenuForm, bFromDiggingWarningsForm,
+                    new ZalriVia.MainMenu.Settings.Hardware.GPS.NavigationSetupForm(mainMenuForm, bFromDiggingWarningsForm,
                         false, false)
                     {
                         Visible = true
@@ -622,7 +626,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// <summary>
         /// The NewButton handler is neither removed nor disposed here, unlike the other buttons.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             //Button events
             if (BackButton != null) BackButton.Pressed -= new EventHandler(BackButton_Pressed);

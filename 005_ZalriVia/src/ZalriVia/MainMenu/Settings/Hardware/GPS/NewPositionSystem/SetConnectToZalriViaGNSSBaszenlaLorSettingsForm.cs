@@ -6,9 +6,13 @@ using System.Windows.Forms;
 using ZalriVia.GnssPositioning;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
-using ZalriVia.LanguageTextStrings;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms;
 using CalriLio;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Text;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 {
@@ -60,7 +64,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -518,7 +522,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// Handlers are detached before the buttons are disposed, so a disposed button cannot call
         /// back into a closed form.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null)
                 BackButton.Pressed -= new EventHandler(BackButton_Pressed);

@@ -7,7 +7,11 @@ using System.Windows.Forms;
 using ZalriVia.GnssPositioning;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
-using NewNetDxfCE.Graphics;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging.Projects;
+using TorlaLin.Forms.Settings.Hardware.GPS;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 {
@@ -67,14 +71,14 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             // Window settings are applied before anything is drawn onto the form graphics.
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
             DrawText();
             BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
-            SaveButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
+            SaveButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
             BackButton.Pressed += BackButton_Pressed;
             SaveButton.Pressed += NextButton_Pressed;
             calculator = mainMenuForm.gmc.calculatorMet.GetSerialCalculator(this);
@@ -338,7 +342,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// Handlers are detached before the controls are disposed, so that a late press cannot
         /// reach a closed form.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null)
             {

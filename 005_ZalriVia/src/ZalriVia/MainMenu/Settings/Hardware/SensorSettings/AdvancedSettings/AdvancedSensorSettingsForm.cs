@@ -3,6 +3,13 @@ using System.Windows.Forms;
 using System.Drawing;
 using ZalriVia.GraphicClasses;
 using ZalriVia.MainMenu.Settings.SensorSettings;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Sensor;
+using TorlaLin.Forms.Sensor.VariationCalibration;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings
 {
@@ -89,7 +96,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings
         /// On OutOfMemoryException this disposes what it can, forces a collection and calls itself
         /// again, with no limit on retries, so a failure that keeps coming back keeps recursing.
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -126,7 +133,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings
         /// <summary>
         /// DisposeAndClose() is separate from Dispose() so we can control the disposing order.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             // The picture box and Back button are disposed before the form itself is closed;
             // SelectButton is not disposed here.

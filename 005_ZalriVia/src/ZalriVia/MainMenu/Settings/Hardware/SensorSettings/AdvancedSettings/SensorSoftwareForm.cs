@@ -1,10 +1,12 @@
 using System.Windows.Forms;
 using System;
 using System.Drawing;
-using ZalriVia.LanguageTextStrings;
 using ZalriVia.GraphicClasses;
-using ZalriVia.GnssPositioning.GPSPositioing;
-using ZalriVia.GnssPositioning.RTCM;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings
 {
@@ -79,7 +81,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings
         /// <summary>
         /// Sets screen 
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -118,7 +120,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings
         /// <summary>
         /// Disposes of all resources explicitly and hides window
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             //Disposing of resources
             if (this.PictureBox_ZalriViaForm != null)

@@ -3,6 +3,10 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using ZalriVia.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Backup_Import;
+using TorlaLin.Forms.Settings.Hardware;
 
 namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Backup
 {
@@ -40,7 +44,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Backup
             AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             //DrawStandardZalriViaWindow
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -179,7 +183,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Backup
         
         #region Dispose Method
         //Dispose starts here
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             // Busy-waits until no tick is mid-draw, so the bitmaps are not disposed while being
             // drawn. If the flag were left false this loop would never exit.

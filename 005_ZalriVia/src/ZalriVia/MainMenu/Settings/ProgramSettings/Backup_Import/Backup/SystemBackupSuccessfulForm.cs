@@ -1,10 +1,11 @@
 using ZalriVia.MainMenu.Settings.ProgramSettings;
 
-using ZalriVia.md3Lib;
 
 
 
 using ZalriVia.GraphicClasses;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Backup
 {
@@ -12,13 +13,13 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Backup
 	/// Confirmation screen shown after a completed system backup; OK returns to the program
 	/// settings.
 	/// </summary>
-	internal class SystemBackupSuccessfulForm : ZalriVia.GraphicClasses.ZalriViaForm
+	internal class SystemBackupSuccessfulForm : TorlaLin.Forms.ZalriViaForm
 	{
 		private System.ComponentModel.IContainer components;
 
 		#region ZalriViaWindowSpecialVariablesNecessaryToUse
 
-		private ZalriVia.GraphicClasses.PictureBoxButton OKButton;
+		private TorlaLin.Controls.PictureBoxButton OKButton;
 		#endregion
 
 		internal SystemBackupSuccessfulForm (MainMenuForm mainMenuFormIncoming)
@@ -32,7 +33,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Backup
 
 		#region ZalriViaWindowSpecialMethodsNecessaryToUse
 
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
 			try
 			{
@@ -62,7 +63,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Backup
 			}
 		}
 
-		internal override void DisposeAndClose ()
+		public override void DisposeAndClose ()
 		{
 			if(this.PictureBox_ZalriViaForm != null) this.PictureBox_ZalriViaForm.Dispose ();
 			if(this.OKButton != null) this.OKButton.Dispose ();
@@ -89,7 +90,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Backup
 
 		private void OKButton_Pressed (object sender, System.EventArgs e)
 		{
-			ZalriVia.MainMenu.Settings.ProgramSettings.ProgramSettingsForm programSettingsForm = new ZalriVia.MainMenu.Settings.ProgramSettings.ProgramSettingsForm(this.mainMenuForm);
+			TorlaLin.Forms.Settings.Hardware.ProgramSettingsForm programSettingsForm = new TorlaLin.Forms.Settings.Hardware.ProgramSettingsForm(this.mainMenuForm);
 			programSettingsForm.Visible = true;
 			programSettingsForm.Activate();
 

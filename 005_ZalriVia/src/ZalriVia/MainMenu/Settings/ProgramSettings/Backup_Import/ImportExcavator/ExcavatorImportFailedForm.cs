@@ -9,6 +9,10 @@ using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 using CalriLio;
 using ZalriVia.MainMenu;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 #endregion
 
 namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.ImportExcavator
@@ -35,7 +39,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.ImportExcavat
 			AddControlsAndCreateObjects();
 		}
 
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
 			try
 			{
@@ -60,7 +64,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.ImportExcavat
 				AddControlsAndCreateObjects();
 			}
 		}
-		internal override void DisposeAndClose()
+		public override void DisposeAndClose()
 		{
 			if (PictureBox_ZalriViaForm != null)
 				PictureBox_ZalriViaForm.Dispose();
@@ -122,7 +126,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.ImportExcavat
 		#region EventHandlers
 		private void OKButton_Pressed(object sender, EventArgs e)
 		{
-			new MainMenu.Settings.ProgramSettings.Backup_Import.BackupImportForm(mainMenuForm) { Visible = true }.Activate();			
+			new TorlaLin.Forms.Settings.Backup_Import.BackupImportForm(mainMenuForm) { Visible = true }.Activate();			
 			DisposeAndClose();
 		}
 		#endregion

@@ -2,9 +2,14 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ZalriViaStringAndValueMethods;
 using ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.ImportExcavator;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Backup_Import;
+using TorlaLin.Forms.Settings.Backup_Import.ImportExcavator;
 
 namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.ImportExcavator
 {
@@ -53,7 +58,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.ImportExcavat
 		}
 		#endregion
 
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
 			try
 			{
@@ -89,7 +94,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.ImportExcavat
 			}
 		}
 
-		internal override void DisposeAndClose()
+		public override void DisposeAndClose()
 		{
 			if (BackButton != null)
 			{

@@ -1,5 +1,7 @@
-using ZalriVia.MainMenu.SetPositions;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 
 
@@ -9,14 +11,14 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Regional.MeasuringUnit
 	/// Lets the operator pick metres, decimal feet or US survey feet. The list index (0, 1, 2) maps
 	/// one-to-one onto the stored unit.
 	/// </summary>
-	internal class MeasuringUnitForm : ZalriVia.GraphicClasses.ZalriViaForm
+	internal class MeasuringUnitForm : TorlaLin.Forms.ZalriViaForm
 	{
 		private System.ComponentModel.IContainer components;
 
 		#region ZalriViaWindowSpecialVariablesNecessaryToUse
-		private ZalriVia.GraphicClasses.PictureBoxButton BackButton;
-		private ZalriVia.GraphicClasses.PictureBoxButton SelectButton;
-		private ZalriVia.GraphicClasses.OneColumnListBox ExcavatorColorListBox;
+		private TorlaLin.Controls.PictureBoxButton BackButton;
+		private TorlaLin.Controls.PictureBoxButton SelectButton;
+		private TorlaLin.DrawingClasses.GraphicClasses.OneColumnListBox ExcavatorColorListBox;
 		#endregion
 
 		internal MeasuringUnitForm (MainMenuForm mainMenuFormIncoming)
@@ -29,7 +31,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Regional.MeasuringUnit
 		}
 
 		#region ZalriViaWindowSpecialMethodsNecessaryToUse
-		internal override void DisposeAndClose ()
+		public override void DisposeAndClose ()
 		{
 			if(this.BackButton != null) this.BackButton.Dispose ();
 			if(this.SelectButton != null) this.SelectButton.Dispose ();
@@ -53,7 +55,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Regional.MeasuringUnit
 		/// If memory runs out, it collects garbage and calls itself again with no retry limit, so
 		/// repeated failures keep recursing.
 		/// </summary>
-		internal override void AddControlsAndCreateObjects()
+		public override void AddControlsAndCreateObjects()
 		{
 			try
 			{
@@ -115,7 +117,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Regional.MeasuringUnit
 
 			// The confirmation form gets the regional settings form as the window to return to;
 			// this form is not closed here.
-			ZalriVia.GraphicClasses.ZalriViaForm backForm = new ZalriVia.MainMenu.Settings.RegionalSettings.RegionalSettingsForm(this.mainMenuForm);
+			TorlaLin.Forms.ZalriViaForm backForm = new ZalriVia.MainMenu.Settings.RegionalSettings.RegionalSettingsForm(this.mainMenuForm);
 
 			TellThingsHaveBeenChosenForm tellThingsHaveBeenChosen = new TellThingsHaveBeenChosenForm (this, backForm, this.mainMenuForm, this.ExcavatorColorListBox.ItemName (this.ExcavatorColorListBox.SelectedIndex), this.mainMenuForm.allTextStrings.Navigation_Choose);
 			tellThingsHaveBeenChosen.Visible = true;
@@ -133,7 +135,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Regional.MeasuringUnit
 
 		private void ExcavatorColorListBoxSettings()
 		{
-			this.ExcavatorColorListBox = new ZalriVia.GraphicClasses.OneColumnListBox (this, this.mainMenuForm.allTextStrings.ProgramSettings_MeasuringUnit, this.mainMenuForm.allTextStrings.Bucket_NoBucketsText, this.mainMenuForm);
+			this.ExcavatorColorListBox = new TorlaLin.DrawingClasses.GraphicClasses.OneColumnListBox (this, this.mainMenuForm.allTextStrings.ProgramSettings_MeasuringUnit, this.mainMenuForm.allTextStrings.Bucket_NoBucketsText, this.mainMenuForm);
 
 			this.ExcavatorColorListBox.AddItem (this.mainMenuForm.allTextStrings.Navigation_Metre);
 			this.ExcavatorColorListBox.AddItem (this.mainMenuForm.allTextStrings.Navigation_Feet);

@@ -2,12 +2,13 @@ using System;
 using System.Windows.Forms;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot.ExcavatorTest2Wizard;
 using ZalriVia.GraphicClasses;
-using ZalriVia.LocalMemory;
 using System.Drawing;
-using ObsaLin.NOKControls;
-using ObsaLin.Controls;
-using ZalriVia.SingleGNSS.Base;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Troubleshooting;
+using TorlaLin.Forms.Troubleshooting.SecondExcavatorTestWizard;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot.ExcavatorTest2Wizard
 {
@@ -15,7 +16,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
     /// Tells the operator what to do after a failed first measurement test; Back returns to the
     /// test form and OK records the result and opens the main troubleshoot form.
     /// </summary>
-    class TellWhatToDoWhenWrongTestOne : ZalriVia.GraphicClasses.ZalriViaForm
+    class TellWhatToDoWhenWrongTestOne : TorlaLin.Forms.ZalriViaForm
     {
         private System.ComponentModel.IContainer components;
 
@@ -69,7 +70,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
         /// On running out of memory, the picture box is disposed, the garbage collector is run, and
         /// setup is attempted again with no retry limit.
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -126,7 +127,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
         /// <summary>
         /// Disposes controls twice and removes handlers after disposal, same as the info form.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (PictureBox_ZalriViaForm != null)
             {

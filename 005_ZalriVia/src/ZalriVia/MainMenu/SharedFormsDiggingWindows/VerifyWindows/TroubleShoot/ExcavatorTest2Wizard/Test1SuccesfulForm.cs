@@ -1,14 +1,14 @@
 using System;
-using HardwareMethods.GroundandGround;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
 using System.Drawing;
-using ZalriVia.MainMenu.SharedFormsDiggingWindows.ChangeDisplayWindows;
-using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.VerifyGenerelForms;
-using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleMethods;
 using System.IO;
 using ZalriViaIOMethods;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot.ExcavatorTest2Wizard;
+using TorlaLin.Controls;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Troubleshooting;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot.ExcavatorTest2Wizard
@@ -18,7 +18,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
     /// and routes to the next step. Which step comes next depends on whether the stored second-loop
     /// flag is set.
     /// </summary>
-    internal class Test1SuccesfulForm : ZalriVia.GraphicClasses.ZalriViaForm
+    internal class Test1SuccesfulForm : TorlaLin.Forms.ZalriViaForm
     {
         #region Fields
         private System.ComponentModel.IContainer components = null;
@@ -54,7 +54,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
 
         #region CreateUnitsPieces
         //##########################  Create UnitsPieces  ###################################################################################################
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -166,7 +166,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
         }
         #endregion
 
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             //##########################  Dispose and Close  ###################################################################################################
             #region Dispose classes that I'm in control of here

@@ -1,14 +1,15 @@
 using System;
-using HardwareMethods.GroundandGround;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
 using System.Drawing;
-using ZalriVia.MainMenu.SharedFormsDiggingWindows.ChangeDisplayWindows;
-using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.VerifyGenerelForms;
-using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleMethods;
 using System.IO;
 using ZalriViaIOMethods;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot.SensorDirectionWizard;
+using TorlaLin.Controls;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Troubleshooting;
+using TorlaLin.Forms.Troubleshooting.SensorDirectionWizard;
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot.SensorDirectionWizard
 {
@@ -16,7 +17,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
     /// Last page of the sensor direction wizard. On creation it stores that the sensor direction
     /// check passed, then offers Back to the wizard or OK to the troubleshooting menu.
     /// </summary>
-    internal class SensorDirectionSuccesfulForm : ZalriVia.GraphicClasses.ZalriViaForm
+    internal class SensorDirectionSuccesfulForm : TorlaLin.Forms.ZalriViaForm
     {
         #region Fields
         private System.ComponentModel.IContainer components = null;
@@ -51,7 +52,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
 
         #region CreateUnitsPieces
         //##########################  Create UnitsPieces  ###################################################################################################
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             // On OutOfMemoryException the catch disposes the picture box, collects garbage and
             // calls this method again with no retry limit.
@@ -159,7 +160,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
         /// Controls are disposed, their Pressed handlers are detached, and then they are disposed
         /// again before the form is closed.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             //##########################  Dispose and Close  ###################################################################################################
             #region Dispose classes that I'm in control of here

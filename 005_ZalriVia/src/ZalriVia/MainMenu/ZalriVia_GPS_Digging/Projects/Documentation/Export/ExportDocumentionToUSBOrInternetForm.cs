@@ -1,3 +1,11 @@
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.HelpClasses;
+using TorlaLin.Forms.Digging.Documentation;
+using TorlaLin.Forms.Digging.Projects;
+using TorlaLin.Text;
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export
 {
     #region USING DIRECTIVES
@@ -6,7 +14,6 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export
 
     using ZalriVia.GraphicClasses;
     using ZalriVia.GraphicClasses.NewGraphicClasses;
-    using ZalriVia.LanguageTextStrings;
     using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects;
     using ZalriVia.MainMenu.Settings;
 
@@ -71,7 +78,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export
             this.AddControlsAndCreateObjects();
         }
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             this.exportDocSettings = new ExportDocSettings();
 
@@ -247,7 +254,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export
         /// Handlers are detached before the controls are disposed, so late Pressed events cannot
         /// reach a form that is partly torn down.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (this.BackButton != null)
             {

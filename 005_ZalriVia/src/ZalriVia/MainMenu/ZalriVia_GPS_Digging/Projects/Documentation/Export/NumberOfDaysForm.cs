@@ -3,6 +3,11 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Digging.Documentation;
+using TorlaLin.Forms.Digging.Projects;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export
 {
@@ -47,7 +52,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export
 
         #region Contructor
 
-        internal NumberOfDaysForm(MainMenuForm mainMenuFormIncoming, string sProjectNameIncoming, ExportDocSettings exportDocSettingsIncoming, ZalriVia_GPS_Digging.Projects.NewProjects.ZalriViaProjectsValues.ToReturnTo toReturnToIncoming)
+        internal NumberOfDaysForm(MainMenuForm mainMenuFormIncoming, string sProjectNameIncoming, ExportDocSettings exportDocSettingsIncoming, TorlaLin.HelpClasses.ZalriViaProjectsValues.ToReturnTo toReturnToIncoming)
         {
             InitializeComponent();
             toReturnTo = toReturnToIncoming;
@@ -60,7 +65,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export
         }
         #endregion Contructor
 
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -127,7 +132,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export
         /// Unhooks the handlers and then disposes the buttons, the calculator and the picture box
         /// before closing.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             if (BackButton != null)
             {
@@ -164,7 +169,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export
         #endregion
 
         #region Private Declarations
-        private ZalriVia_GPS_Digging.Projects.NewProjects.ZalriViaProjectsValues.ToReturnTo toReturnTo;
+        private TorlaLin.HelpClasses.ZalriViaProjectsValues.ToReturnTo toReturnTo;
      
         private PictureBoxButton BackButton;
         private PictureBoxButton NextButton;

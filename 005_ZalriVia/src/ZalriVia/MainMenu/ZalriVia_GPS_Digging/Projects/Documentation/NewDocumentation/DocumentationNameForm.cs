@@ -3,13 +3,19 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.ComponentModel;
-using ClassDefinitionsCE;
-using GUIMethodsAndClasses;
+using ClassDefinitions;
 using ZalriVia.GraphicClasses;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects;
 using System.Data.SqlClient;
 using IxraVo;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
+using TorlaLin.Controls;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.HelpClasses;
+using TorlaLin.Forms.Digging.Documentation;
+using TorlaLin.Forms.Digging.Projects;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.NewDocumentation
 {
@@ -116,7 +122,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.NewDocum
     #endregion
 
     #region Controls and buttons handling
-    internal override void AddControlsAndCreateObjects()
+    public override void AddControlsAndCreateObjects()
     {
       this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -170,7 +176,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.NewDocum
     /// Handlers are detached before the buttons are disposed, and all nulls are checked because the
     /// forced path can close before the controls exist.
     /// </summary>
-    internal override void DisposeAndClose()
+    public override void DisposeAndClose()
     {
       if (this.BackButton != null)
         this.BackButton.Pressed -= new EventHandler(this.BackButton_Pressed);
