@@ -113,7 +113,7 @@ namespace ZalriVia.Forms.Digging
 				base.Enabled = false;
 				this.drawImageClass.AdjustCamera(e);
 				this.drawImageClass.gpsGetInfo.ReDrawGround();
-				base.DrawToScreen();
+				this.DrawToScreen();
 				base.Enabled = true;
 				return;
 			}
@@ -145,14 +145,14 @@ namespace ZalriVia.Forms.Digging
 					this.drawImageClass.gpsGetInfo.camClass.MoveTopView((float)Math.Atan2((double)this.pMouseDownPoint.X, (double)this.pMouseDownPoint.Y), (num2 + num) / 2f);
 					this.drawImageClass.SetCameraVectorsTopView();
 					this.drawImageClass.gpsGetInfo.ReDrawGround();
-					base.DrawToScreen();
+					this.DrawToScreen();
 				}
 				else if (typeOfViewEnumZalriViaGPSEnum == TypeOfViewEnumZalriViaGPSEnum.ThreeD)
 				{
 					this.drawImageClass.gpsGetInfo.camClass.MoveThreeD((float)Math.Atan2((double)this.pMouseDownPoint.X, (double)this.pMouseDownPoint.Y), (num2 + num) / 2f);
 					this.drawImageClass.SetCameraVectorsThreeD();
 					this.drawImageClass.gpsGetInfo.ReDrawGround();
-					base.DrawToScreen();
+					this.DrawToScreen();
 				}
 				else if (typeOfViewEnumZalriViaGPSEnum == TypeOfViewEnumZalriViaGPSEnum.TwoD)
 				{
@@ -228,13 +228,13 @@ namespace ZalriVia.Forms.Digging
 					this.drawImageClass.SetCurrentBackGroundMap();
 				}
 				this.drawImageClass.gpsGetInfo.ReDrawGround();
-				base.DrawToScreen();
+				this.DrawToScreen();
 			}
 			else if (this.bSelectPoint)
 			{
 				this.drawImageClass.SelectNearestPoint(e.X, e.Y);
 				this.drawImageClass.gpsGetInfo.ReDrawGround();
-				base.DrawToScreen();
+				this.DrawToScreen();
 			}
 			else if (this.bCreateLine)
 			{
@@ -247,7 +247,7 @@ namespace ZalriVia.Forms.Digging
 				{
 					this.drawImageClass.SelectNearestPointForCreateLine(e.X, e.Y);
 					this.drawImageClass.gpsGetInfo.ReDrawGround();
-					base.DrawToScreen();
+					this.DrawToScreen();
 				}
 			}
 			else if (UsefulBoolMethods.InsideRectangle(e.X, e.Y, this.drawImageClass.OriginalBucketViewSize))
@@ -270,7 +270,7 @@ namespace ZalriVia.Forms.Digging
 			// with the next sensor frame.
 			if (this.mainMenuForm.bjornsSensorWhenNotStartup == BjornsSensorStatusWhenNotStartup.NotRunning || this.mainMenuForm.bjornsSensorStartupStatus == BjornsSensorStartupStatusEnum.StartupVerificationRunning || this.mainMenuForm.bjornsSensorStartupStatus == BjornsSensorStartupStatusEnum.StartupVerificationSucceeded)
 			{
-				base.DrawToScreen();
+				this.DrawToScreen();
 			}
 			base.Enabled = true;
 		}
@@ -291,7 +291,7 @@ namespace ZalriVia.Forms.Digging
 		public override void ToDoWhenSelectFirstPointCreateLine()
 		{
 			this.drawImageClass.gpsGetInfo.ReDrawGround();
-			base.DrawToScreen();
+			this.DrawToScreen();
 			this.bFirstPointSelectedCreateLine = true;
 			this.drawImageClass.bSelectPoint = false;
 		}
@@ -1241,7 +1241,7 @@ namespace ZalriVia.Forms.Digging
 							this.SetTimerPictureBox();
 						}
 						this.bFinishedDrawing = false;
-						base.DrawToScreen();
+						this.DrawToScreen();
 						// The accuracy handler runs only after more than 70 consecutive drawn
 						// frames with insufficient accuracy. Setting the counter to 71 keeps it
 						// above the limit, so every further poor frame calls the handler until one
@@ -1557,7 +1557,7 @@ namespace ZalriVia.Forms.Digging
 			}
 			this.drawImageClass.ResetCameraVectors(true);
 			this.drawImageClass.gpsGetInfo.ReDrawGround();
-			base.DrawToScreen();
+			this.DrawToScreen();
 			base.Enabled = true;
 		}
 
@@ -1597,7 +1597,7 @@ namespace ZalriVia.Forms.Digging
 			if (this.bDoNotLogOnAgain)
 			{
 				this.drawImageClass.gpsGetInfo.ReDrawGround();
-				base.DrawToScreen();
+				this.DrawToScreen();
 			}
 			else
 			{
@@ -1639,7 +1639,7 @@ namespace ZalriVia.Forms.Digging
 			if (this.bDoNotLogOnAgain)
 			{
 				this.drawImageClass.gpsGetInfo.ReDrawGround();
-				base.DrawToScreen();
+				this.DrawToScreen();
 			}
 			else
 			{
@@ -1739,7 +1739,7 @@ namespace ZalriVia.Forms.Digging
 					this.drawImageClass.SetCurrentBackGroundMap();
 				}
 				this.drawImageClass.gpsGetInfo.ReDrawGround();
-				base.DrawToScreen();
+				this.DrawToScreen();
 			}
 		}
 
@@ -1814,7 +1814,7 @@ namespace ZalriVia.Forms.Digging
 			}
 			this.drawImageClass.gpsGetInfo.MoveCurrentLine(num);
 			this.drawImageClass.gpsGetInfo.ReDrawGround();
-			base.DrawToScreen();
+			this.DrawToScreen();
 			base.Enabled = true;
 		}
 
@@ -2070,7 +2070,7 @@ namespace ZalriVia.Forms.Digging
 					this.drawImageClass.gpsGetInfo.camClass.fTopViewRotation = (float)fCompassAngle;
 					this.drawImageClass.SetCameraVectorsTopView();
 					this.drawImageClass.gpsGetInfo.ReDrawGround();
-					base.DrawToScreen();
+					this.DrawToScreen();
 				}
 				this.MenuButton_CloseButtons(true);
 				return;
@@ -2088,7 +2088,7 @@ namespace ZalriVia.Forms.Digging
 				this.ZoomMinusButton.Visible = true;
 				this.ZoomPlussButton.Visible = true;
 				this.FactorySettingsButton.Visible = true;
-				base.DrawToScreen();
+				this.DrawToScreen();
 			}
 		}
 
@@ -2195,7 +2195,7 @@ namespace ZalriVia.Forms.Digging
 				this.MenuButton.Visible = false;
 				this.drawImageClass.SetCameraVectorsTopView();
 				this.drawImageClass.gpsGetInfo.ReDrawGround();
-				base.DrawToScreen();
+				this.DrawToScreen();
 				if (this.digModeZalriViaGPS == DiggingModes_ZalriViaGPS.LandXML_LineAndPoints || this.digModeZalriViaGPS == DiggingModes_ZalriViaGPS.TypedInLineAndPoints)
 				{
 					this.DeselectLineButton.Visible = false;
@@ -2241,7 +2241,7 @@ namespace ZalriVia.Forms.Digging
 				this.MenuButton.Visible = false;
 				this.drawImageClass.bSelectPoint = true;
 				this.drawImageClass.gpsGetInfo.ReDrawGround();
-				base.DrawToScreen();
+				this.DrawToScreen();
 				this.ListButton.Visible = true;
 			}
 			base.Enabled = true;
@@ -2305,7 +2305,7 @@ namespace ZalriVia.Forms.Digging
 				this.ListButton.Visible = true;
 				this.drawImageClass.bSelectPoint = true;
 				this.drawImageClass.gpsGetInfo.ReDrawGround();
-				base.DrawToScreen();
+				this.DrawToScreen();
 			}
 			base.Enabled = true;
 		}

@@ -42,7 +42,7 @@ namespace ZalriVia.MainMenu.Digging
     /// <summary>
     /// Digging window used when working with a drain plow
     /// </summary>
-    internal class DrainPlowDiggingForm : ZalriVia_DiggingForm
+    internal class DrainPlowDiggingForm : global::ZalriVia.Forms.DiggingFormBase
     {
         private bool bFinishedDrawing = true;
 

@@ -52,7 +52,7 @@ namespace ZalriVia.MainMenu.Digging {
 	/// lines, drives the depth beeper on COM1, stores documentation points and polls the office for
 	/// messages in the background.
 	/// </summary>
-	internal class ZalriVia_GPS_DiggingForm: ZalriVia_DiggingForm {
+	internal class ZalriVia_GPS_DiggingForm: global::ZalriVia.Forms.DiggingFormBase {
 		#region declarations
 
 		private const int insufficientAccuracyLimit = 70;

@@ -1,3 +1,4 @@
+using ToReturnTo = TorlaLin.HelpClasses.ZalriViaProjectsValues.ToReturnTo;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

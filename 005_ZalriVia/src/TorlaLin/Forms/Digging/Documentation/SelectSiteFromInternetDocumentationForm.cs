@@ -1,3 +1,4 @@
+using ToReturnTo = TorlaLin.HelpClasses.ZalriViaProjectsValues.ToReturnTo;
 using System;
 using System.Windows.Forms;
 using Microsoft.Extensions.Configuration;

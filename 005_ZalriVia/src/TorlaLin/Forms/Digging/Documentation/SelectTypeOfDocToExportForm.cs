@@ -1,3 +1,4 @@
+using ToReturnTo = TorlaLin.HelpClasses.ZalriViaProjectsValues.ToReturnTo;
 using ZalriVia;
 using TorlaLin.Documentation;
 using TorlaLin.Enums;

@@ -1,3 +1,4 @@
+using ToReturnTo = TorlaLin.HelpClasses.ZalriViaProjectsValues.ToReturnTo;
 using ZalriVia.Presentation.Components;
 using TorlaLin;
 using TorlaLin.Controls;

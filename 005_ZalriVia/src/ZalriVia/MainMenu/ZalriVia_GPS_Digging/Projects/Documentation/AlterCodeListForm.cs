@@ -42,7 +42,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
         PictureBoxButton DeleteButton;
         PictureBoxButton CsvImportButton;
 
-        ZalriVia_DiggingForm dummyGPSDig;
+        global::ZalriVia.Forms.DiggingFormBase dummyGPSDig;
 
         string
             sProjectName,
@@ -81,7 +81,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
             string sProjectNameIncoming,
             string sDocumentationNameIncoming,
             ZalriViaProjectsValues.ToReturnTo toReturnToIncoming,
-            ZalriVia_DiggingForm dummyGPSDigIncoming)
+            global::ZalriVia.Forms.DiggingFormBase dummyGPSDigIncoming)
         {
             InitializeComponent();
             this.dummyGPSDig = dummyGPSDigIncoming;

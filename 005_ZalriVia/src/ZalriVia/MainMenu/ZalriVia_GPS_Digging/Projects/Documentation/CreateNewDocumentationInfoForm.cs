@@ -61,7 +61,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
         string lastCategory = String.Empty;
         string lastCode = String.Empty;
 
-        internal CreateNewDocumentationInfoForm(MainMenuForm mainMenuFormIncoming, ToGoToWhenBackPushed toGoToWhenBackPushedIncoming, string sProjectNameIncoming, string sDocumentationNameIncoming, TorlaLin.HelpClasses.ZalriViaProjectsValues.ToReturnTo toReturnToIncoming, ZalriVia_DiggingForm dummyGPSDigIncoming)
+        internal CreateNewDocumentationInfoForm(MainMenuForm mainMenuFormIncoming, ToGoToWhenBackPushed toGoToWhenBackPushedIncoming, string sProjectNameIncoming, string sDocumentationNameIncoming, TorlaLin.HelpClasses.ZalriViaProjectsValues.ToReturnTo toReturnToIncoming, global::ZalriVia.Forms.DiggingFormBase dummyGPSDigIncoming)
         {
             InitializeComponent();
             this.dummyGPSDig = dummyGPSDigIncoming;
@@ -83,7 +83,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
         /// Edit overload: changeThisItem fills the fields, and on save it is removed before the new
         /// entry is added.
         /// </summary>
-        internal CreateNewDocumentationInfoForm(MainMenuForm mainMenuFormIncoming, ToGoToWhenBackPushed toGoToWhenBackPushedIncoming, string sProjectNameIncoming, string sDocumentationNameIncoming, TorlaLin.HelpClasses.ZalriViaProjectsValues.ToReturnTo toReturnToIncoming, ZalriVia_DiggingForm dummyGPSDigIncoming, ClassDefinitions.CodeListClass.SingleCodeList changeThisItem)
+        internal CreateNewDocumentationInfoForm(MainMenuForm mainMenuFormIncoming, ToGoToWhenBackPushed toGoToWhenBackPushedIncoming, string sProjectNameIncoming, string sDocumentationNameIncoming, TorlaLin.HelpClasses.ZalriViaProjectsValues.ToReturnTo toReturnToIncoming, global::ZalriVia.Forms.DiggingFormBase dummyGPSDigIncoming, ClassDefinitions.CodeListClass.SingleCodeList changeThisItem)
         {
             InitializeComponent();
             this.dummyGPSDig = dummyGPSDigIncoming;
@@ -355,7 +355,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
         
         private TorlaLin.HelpClasses.ZalriViaProjectsValues.ToReturnTo toReturnTo;
 
-        private ZalriVia_DiggingForm dummyGPSDig;
+        private global::ZalriVia.Forms.DiggingFormBase dummyGPSDig;
         private ToGoToWhenBackPushed toGoToWhenBackPushed;
         private string sProjectName;
         private string sDocumentationName;

@@ -28,7 +28,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.NewDocum
     #region Global declarations
     private System.ComponentModel.IContainer components;
 
-    private ZalriVia_DiggingForm dummyGPSDig;
+    private global::ZalriVia.Forms.DiggingFormBase dummyGPSDig;
 
     private PictureBoxButton BackButton;
     private PictureBoxButton SaveButton;
@@ -47,7 +47,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.NewDocum
     #endregion
 
     #region Initialization
-    internal DocumentationNameForm(MainMenuForm mainMenuFormIncoming, ToGoToWhenBackPushed toGoWhenBackPushedIncoming, string sProjectNameIncoming, string sDocumentationNameIncoming, bool bFromEnterDocumentationIncoming, ZalriViaProjectsValues.ToReturnTo toReturnToIncoming, ZalriVia_DiggingForm dummyGPSDigIncoming, bool forcedNew)
+    internal DocumentationNameForm(MainMenuForm mainMenuFormIncoming, ToGoToWhenBackPushed toGoWhenBackPushedIncoming, string sProjectNameIncoming, string sDocumentationNameIncoming, bool bFromEnterDocumentationIncoming, ZalriViaProjectsValues.ToReturnTo toReturnToIncoming, global::ZalriVia.Forms.DiggingFormBase dummyGPSDigIncoming, bool forcedNew)
     {
       this.InitializeComponent();
 
