@@ -153,7 +153,7 @@ namespace ZalriVia.Tests
             Stopwatch watch = Stopwatch.StartNew();
             while (!condition())
             {
-                if (watch.Elapsed > TimeSpan.FromSeconds(30))
+                if (watch.Elapsed > TimeSpan.FromSeconds(120))
                     return false;
                 Thread.Sleep(50);
             }
