@@ -25,7 +25,7 @@ internal sealed class GridShiftOperation<T> : CoordinateOperationBase, ICoordina
     {
         [GridInterpolationMethod.Bilinear] = 2,
         [GridInterpolationMethod.Biquadratic] = 3,
-        [GridInterpolationMethod.BicubicHermetic] = 4
+        [GridInterpolationMethod.BicubicSpline] = 4
     };
 
     /// <summary>
@@ -285,7 +285,7 @@ internal sealed class GridShiftOperation<T> : CoordinateOperationBase, ICoordina
         {
             case GridInterpolationMethod.Bilinear: return new BilinearInterpolator(inputGrid);
             case GridInterpolationMethod.Biquadratic: return new BiquadraticInterpolator(inputGrid);
-            case GridInterpolationMethod.BicubicHermetic: return new BicubicSplineInterpolator(inputGrid);
+            case GridInterpolationMethod.BicubicSpline: return new BicubicSplineInterpolator(inputGrid);
             default: return new NoInterpolator();
         }
     }
@@ -357,7 +357,7 @@ internal sealed class GridShiftOperation<T> : CoordinateOperationBase, ICoordina
                     new Int32[] { (startY + 1) * 4 + startX - 1, (startY + 1) * 4 + startX, (startY + 1) * 4 + startX + 1 }
                 }, origin);
 
-            case GridInterpolationMethod.BicubicHermetic:
+            case GridInterpolationMethod.BicubicSpline:
 
                 //  O---O---O---O
                 //  |   |   |   |

@@ -205,6 +205,39 @@ namespace ZalriVia.Tests
                 .ToArray();
         }
 
+        /// <summary>Plays RTCM 3 data from a file through the program's RTCM 3 player and returns what it raised.</summary>
+        public static (List<IRtcm3Message> Messages, int Errors) PlayRtcm3(byte[] data)
+        {
+            var path = GnssTestData.TempFile(data);
+            var messages = new List<IRtcm3Message>();
+            var errors = 0;
+            try
+            {
+                using (var ended = new ManualResetEventSlim())
+                using (var player = new Rtcm3Player(path) { RealTime = false })
+                {
+                    player.Rtcm3MessageReceived += (s, e) =>
+                    {
+                        lock (messages)
+                        {
+                            messages.Add((IRtcm3Message)e.Message);
+                        }
+                    };
+                    player.DifferentialCorrectionsErrorReceived += (s, e) => Interlocked.Increment(ref errors);
+                    player.ReplayEnded += (s, e) => ended.Set();
+                    player.Start();
+                    Assert.True(ended.Wait(5000), "the RTCM 3 replay did not end");
+                    Thread.Sleep(500);
+                }
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+
+            return (messages, errors);
+        }
+
         public static string TempFile(byte[] content)
         {
             var path = Path.Combine(Path.GetTempPath(), $"gnss_{Guid.NewGuid():N}.bin");
@@ -425,7 +458,7 @@ namespace ZalriVia.Tests
         public void Rtcm3_StationArpFrame_GivesCoordinates()
         {
             var frame = GnssTestData.Rtcm3Frame(GnssTestData.Message1005(512, 4278387.5634, 635620.6879, 4672340.3578));
-            var (messages, errors) = PlayRtcm3(frame);
+            var (messages, errors) = GnssTestData.PlayRtcm3(frame);
 
             var arp = Assert.IsType<Rtcm3StationaryRtkReferenczenlaLorArpWithAntennaHeight>(Assert.Single(messages));
             Assert.Equal(1005, arp.MessageNumber);
@@ -442,41 +475,9 @@ namespace ZalriVia.Tests
         {
             var frame = GnssTestData.Rtcm3Frame(GnssTestData.Message1005(512, 1, 2, 3));
             frame[frame.Length - 1] ^= 0x55;
-            var (messages, _) = PlayRtcm3(frame);
+            var (messages, _) = GnssTestData.PlayRtcm3(frame);
 
             Assert.Empty(messages);
-        }
-
-        private static (List<IRtcm3Message> Messages, int Errors) PlayRtcm3(byte[] data)
-        {
-            var path = GnssTestData.TempFile(data);
-            var messages = new List<IRtcm3Message>();
-            var errors = 0;
-            try
-            {
-                using (var ended = new ManualResetEventSlim())
-                using (var player = new Rtcm3Player(path) { RealTime = false })
-                {
-                    player.Rtcm3MessageReceived += (s, e) =>
-                    {
-                        lock (messages)
-                        {
-                            messages.Add((IRtcm3Message)e.Message);
-                        }
-                    };
-                    player.DifferentialCorrectionsErrorReceived += (s, e) => Interlocked.Increment(ref errors);
-                    player.ReplayEnded += (s, e) => ended.Set();
-                    player.Start();
-                    Assert.True(ended.Wait(5000), "the RTCM 3 replay did not end");
-                    Thread.Sleep(500);
-                }
-            }
-            finally
-            {
-                File.Delete(path);
-            }
-
-            return (messages, errors);
         }
 
         /// <summary>

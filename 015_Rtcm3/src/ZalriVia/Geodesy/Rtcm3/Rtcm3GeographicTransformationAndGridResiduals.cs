@@ -246,53 +246,53 @@ namespace ZalriVia.Geodesy.Rtcm3
                     {
                         // добавление метаданных коррекционной сетки.
                         parameters.Add(new CoordinateOperationParameterEntry(
-                            CoordinateOperationParameter.Unspecified,
+                            CoordinateOperationParameter.Unknown,
                             _residuals.OriginOfGrids.Latitude,
-                            ParameterKind.Angular,
+                            ParameterKind.Angle,
                             "Reference LAT of latticed residuals",
                             CoordinateOperationTexts.GetGridOriginLatitudeDescription()));
                         parameters.Add(new CoordinateOperationParameterEntry(
-                            CoordinateOperationParameter.Unspecified,
+                            CoordinateOperationParameter.Unknown,
                             _residuals.OriginOfGrids.Longitude,
-                            ParameterKind.Angular,
+                            ParameterKind.Angle,
                             "Reference LON of latticed residuals",
                             CoordinateOperationTexts.GetGridOriginLongitudeDescription()));
 
                         parameters.Add(new CoordinateOperationParameterEntry(
-                            CoordinateOperationParameter.Unspecified,
+                            CoordinateOperationParameter.Unknown,
                             _residuals.GridAreaExtension.Latitude,
-                            ParameterKind.Angular,
+                            ParameterKind.Angle,
                             "Increment in LAT of latticed residuals",
                             CoordinateOperationTexts.GetGridIncrementLatitudeDescription()));
                         parameters.Add(new CoordinateOperationParameterEntry(
-                            CoordinateOperationParameter.Unspecified,
+                            CoordinateOperationParameter.Unknown,
                             _residuals.GridAreaExtension.Longitude,
-                            ParameterKind.Angular,
+                            ParameterKind.Angle,
                             "Increment in LON of latticed residuals",
                             CoordinateOperationTexts.GetGridIncrementLongitudeDescription()));
 
                         parameters.Add(new CoordinateOperationParameterEntry(
-                            CoordinateOperationParameter.Unspecified,
+                            CoordinateOperationParameter.Unknown,
                             _residuals.MeanOffset.Latitude,
-                            ParameterKind.Angular,
+                            ParameterKind.Angle,
                             "Mean residual in LAT",
                             CoordinateOperationTexts.GetMeanResidualLatitudeDescription()));
                         parameters.Add(new CoordinateOperationParameterEntry(
-                            CoordinateOperationParameter.Unspecified,
+                            CoordinateOperationParameter.Unknown,
                             _residuals.MeanOffset.Longitude,
-                            ParameterKind.Angular,
+                            ParameterKind.Angle,
                             "Mean residual in LON",
                             CoordinateOperationTexts.GetMeanResidualLongitudeDescription()));
                         parameters.Add(new CoordinateOperationParameterEntry(
-                            CoordinateOperationParameter.Unspecified,
+                            CoordinateOperationParameter.Unknown,
                             _residuals.MeanOffset.Altitude,
-                            ParameterKind.Linear,
+                            ParameterKind.Length,
                             "Mean residual in ALT",
                             CoordinateOperationTexts.GetMeanResidualAltitudeDescription()));
                         // The "u" format with invariant culture keeps the epoch text the same in
                         // every locale.
                         parameters.Add(new CoordinateOperationParameterEntry(
-                            CoordinateOperationParameter.Unspecified,
+                            CoordinateOperationParameter.Unknown,
                             _residuals.Timestamp.ToString("u", CultureInfo.InvariantCulture),
                             ParameterKind.Time,
                             "Reference epoch",
@@ -540,16 +540,16 @@ namespace ZalriVia.Geodesy.Rtcm3
 
             switch (method)
             {
-                case GridInterpolationMethod.Bilinear1D:
+                case GridInterpolationMethod.Bilinear:
                     // Margin in grid increments either side of the origin. Example: origin 55.0,
-                    // increment 0.1 gives a latitude range of 54.85..55.15 for Bilinear1D and
+                    // increment 0.1 gives a latitude range of 54.85..55.15 for Bilinear and
                     // 54.95..55.05 for the others.
                     increment = 1.5f;
 
                     break;
 
-                case GridInterpolationMethod.Bilinear2D:
-                case GridInterpolationMethod.Lagrange:
+                case GridInterpolationMethod.Biquadratic:
+                case GridInterpolationMethod.BicubicSpline:
                     increment = 0.5f;
 
                     break;
