@@ -92,7 +92,7 @@ namespace ZalriVia
         /// With bWidthAdjust the value is scaled by the width factor instead of the general one.
         /// Example: 100 with a factor of 1.25 gives 125.
         /// </summary>
-        internal static int AdjustToScreenSize(int iIcnoming, bool bWidthAdjust)
+        internal static int AdjustToScreenSize(this int iIcnoming, bool bWidthAdjust)
         {
             if (bWidthAdjust)
             {
@@ -135,7 +135,7 @@ namespace ZalriVia
         }
 
 
-        internal static float AdjustToScreenSize(float iIcnoming, bool bWidthAdjust)
+        internal static float AdjustToScreenSize(this float iIcnoming, bool bWidthAdjust)
         {
             if (bWidthAdjust)
             {
@@ -147,7 +147,7 @@ namespace ZalriVia
             }
         }
 
-        internal static float AdjustToScreenSize(float iIcnoming)
+        internal static float AdjustToScreenSize(this float iIcnoming)
         {
             return MainMenuForm.ScreenAdjustMentFactor * (iIcnoming);
         }
@@ -155,17 +155,17 @@ namespace ZalriVia
 
 
 
-        internal static int AdjustToScreenSize(int iIcnoming)
+        internal static int AdjustToScreenSize(this int iIcnoming)
         {
             return (int)Math.Round(MainMenuForm.ScreenAdjustMentFactor * (iIcnoming), 0);
         }
 
-        internal static Font AdjustToScreenSize(Font iIcnoming)
+        internal static Font AdjustToScreenSize(this Font iIcnoming)
         {
             return FontClass.GetZalriViaFont(iIcnoming.Name, MainMenuForm.ScreenAdjustMentFactor * (iIcnoming.Size), iIcnoming.Style);
         }
 
-        internal static RectangleF AdjustToScreenSize(RectangleF iIcnoming)
+        internal static RectangleF AdjustToScreenSize(this RectangleF iIcnoming)
         {
             return new RectangleF(iIcnoming.X * MainMenuForm.ScreenAdjustMentFactor, iIcnoming.Y * MainMenuForm.ScreenAdjustMentFactor, iIcnoming.Width * MainMenuForm.ScreenAdjustMentFactor
                 , iIcnoming.Height * MainMenuForm.ScreenAdjustMentFactor);
@@ -176,7 +176,7 @@ namespace ZalriVia
         /// factor on Width only; LocationAndWidth uses it on X and Width; Location uses it on X
         /// only.
         /// </summary>
-        internal static Rectangle AdjustToScreenSize(Rectangle iIcnoming, AdjustMentType bAdjustToWidth)
+        internal static Rectangle AdjustToScreenSize(this Rectangle iIcnoming, AdjustMentType bAdjustToWidth)
         {
             switch (bAdjustToWidth)
             {
@@ -226,7 +226,7 @@ namespace ZalriVia
 
         }
 
-        internal static RectangleF AdjustToScreenSize(RectangleF iIcnoming, AdjustMentType bAdjustToWidth)
+        internal static RectangleF AdjustToScreenSize(this RectangleF iIcnoming, AdjustMentType bAdjustToWidth)
         {
             switch (bAdjustToWidth)
             {
@@ -268,7 +268,7 @@ namespace ZalriVia
 
         }
 
-        internal static Size AdjustToScreenSize(Size iIcnoming, bool bAdjustToWidth)
+        internal static Size AdjustToScreenSize(this Size iIcnoming, bool bAdjustToWidth)
         {
             if (bAdjustToWidth)
             {
@@ -282,7 +282,7 @@ namespace ZalriVia
             }
         }
 
-        internal static Point AdjustToScreenSize(Point iIcnoming, bool bAdjustToWidth)
+        internal static Point AdjustToScreenSize(this Point iIcnoming, bool bAdjustToWidth)
         {
             if (bAdjustToWidth)
             {
@@ -321,7 +321,7 @@ namespace ZalriVia
         /// <summary>
         /// Both sides are scaled with the general factor, and the width factor is never used.
         /// </summary>
-        internal static Size AdjustToScreenSize(Size size)
+        internal static Size AdjustToScreenSize(this Size size)
         {
             return new Size(AdjustToScreenSize(size.Width), AdjustToScreenSize(size.Height));
         }
