@@ -5,6 +5,7 @@ using System.Globalization;
 using System.Resources;
 using ClassDefinitions;
 using ZalriVia.GnssPositioning;
+using ManualClass = ZalriVia.Business.Entities.ManualClass;
 namespace BridaRa
 {
     public static class LanguageMethods
@@ -98,7 +99,7 @@ namespace BridaRa
         public static string GetString(TypeOfMessage messageType)
         {
 			switch (messageType) {
-			case TypeOfMessage.UserDefined:
+			case TypeOfMessage.DefinedByUser:
 				return Properties.WordsDP.UserDefined;
 			default:
 				// Every message type other than UserDefined is shown as an available update.
@@ -111,7 +112,7 @@ namespace BridaRa
 			switch (companyType) {
 			case CompanyType.Dealer:
 				return Properties.WordsDP.Dealer;
-			case CompanyType.ExternalProduct:
+			case CompanyType.ExternalProductProvider:
 				return Properties.WordsDP.ExternalProduct;
 			default:
 				// Every company type other than Dealer and ExternalProduct is shown as a
@@ -131,7 +132,7 @@ namespace BridaRa
 					return Properties.WordsDP.UserType_Installer;
                 case UserType.Surveyor:
 					return Properties.WordsDP.UserType_Surveyor;
-                case UserType.MachineControlOperator:
+                case UserType.MachineControl:
 					return Properties.WordsDP.MachineControl;
                 default:
 					// Any user type not listed above is shown as a machine driver.
@@ -211,11 +212,11 @@ namespace BridaRa
         {
             switch (accuracyResultEnum)
             {
-                case BenchmarkTestClass.AccuracyResultEnum.OK:
+                case BenchmarkTestClass.AccuracyResultEnum.approved:
                     return Properties.WordsDP.Good;
-                case BenchmarkTestClass.AccuracyResultEnum.Questionable:
+                case BenchmarkTestClass.AccuracyResultEnum.questionable:
                     return Properties.WordsDP.Questionable;
-                case BenchmarkTestClass.AccuracyResultEnum.NotChecked:
+                case BenchmarkTestClass.AccuracyResultEnum.notPerformed:
                     return Properties.WordsDP.NotPerformed;
                 default:
                     // Unknown results fall into Failed, so only the three listed values read as
@@ -228,9 +229,9 @@ namespace BridaRa
         {
             switch (benchmarksChecks)
             {
-                case SiteClass.HowOftenToCheckBenchmarksEnum.EveryDay:
+                case SiteClass.HowOftenToCheckBenchmarksEnum.daily:
                     return Properties.WordsDP.Daily;
-                case SiteClass.HowOftenToCheckBenchmarksEnum.EveryWeek:
+                case SiteClass.HowOftenToCheckBenchmarksEnum.weekly:
                     return Properties.WordsDP.Weekly;
                 default:
                     // Any value other than daily or weekly reads as Never.
@@ -268,7 +269,7 @@ namespace BridaRa
         {
             switch (whenToSendReportEnum)
             {
-                case AccuracyReportRules.WhenToSendReportEnum.EveryWeek:
+                case AccuracyReportRules.WhenToSendReportEnum.Weekly:
                     return Properties.WordsDP.Weekly;
                 case AccuracyReportRules.WhenToSendReportEnum.Never:
                     return Properties.WordsDP.Never;
@@ -283,9 +284,9 @@ namespace BridaRa
         {
             switch (howOftenToAutosSync)
             {
-                case SiteClass.HowOftenToAutoSyncDocumentationEnum.Never:
+                case SiteClass.HowOftenToAutoSyncDocumentationEnum.never:
                     return Properties.WordsDP.Never;
-                case SiteClass.HowOftenToAutoSyncDocumentationEnum.EveryWeek:
+                case SiteClass.HowOftenToAutoSyncDocumentationEnum.weekly:
                     return Properties.WordsDP.Weekly;
                 default:
                     return Properties.WordsDP.Daily;
