@@ -71,10 +71,18 @@ namespace ZalriViaIOMethods
 
     public class TimerClass
     {
-        [System.Runtime.InteropServices.DllImport("Kernel32.dll")]
-        public static extern int QueryPerformanceCounter(ref double Counter);
-        [System.Runtime.InteropServices.DllImport("Kernel32.dll")]
-        public static extern int QueryPerformanceFrequency(ref double Frequency);
+        // The system's performance counter through Stopwatch, which reads the same counter on
+        // Windows and also runs under Mono, where Kernel32.dll is not there.
+        public static int QueryPerformanceCounter(ref double Counter)
+        {
+            Counter = System.Diagnostics.Stopwatch.GetTimestamp();
+            return 1;
+        }
+        public static int QueryPerformanceFrequency(ref double Frequency)
+        {
+            Frequency = System.Diagnostics.Stopwatch.Frequency;
+            return 1;
+        }
 
         double firstCount;
         double endCount;

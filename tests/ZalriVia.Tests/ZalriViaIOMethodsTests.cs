@@ -160,5 +160,19 @@ namespace ZalriVia.Tests
         {
             Assert.Equal(greater, UpdateMethods.VersionGreater(new Version(oldVersion), new Version(newVersion)));
         }
+
+        [Fact]
+        public void ImageReaderTimerMeasuresSeconds()
+        {
+            // ReadImageSQL reports progress when this timer passes one second.
+            var timer = new TimerClass();
+            System.Threading.Thread.Sleep(100);
+
+            double elapsed = timer.TimeElapsed();
+
+            Assert.InRange(elapsed, 0.09, 10);
+            timer.ResetStartTime();
+            Assert.True(timer.TimeElapsed() < elapsed);
+        }
     }
 }
