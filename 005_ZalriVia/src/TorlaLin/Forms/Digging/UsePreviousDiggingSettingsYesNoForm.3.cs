@@ -1,3 +1,4 @@
+using TorlaLin.Enums;
 using System;
 using System.ComponentModel;
 using System.Drawing;

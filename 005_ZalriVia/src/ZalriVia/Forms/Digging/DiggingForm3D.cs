@@ -1,3 +1,4 @@
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 using ZalriVia.Business.Entities;
 using ZalriVia.Business.Kinematics;
 using ZalriVia.Common.ConfigurationManagement;

@@ -1,3 +1,4 @@
+using static ZalriVia.DrawingClasses.DrawImageClass;
 using ClassDefinitions;
 using ZalriVia.DrawingClasses;
 using ZalriVia.GnssPositioning;

@@ -1,3 +1,4 @@
+using TorlaLin.Forms.Verification;
 #region UsingDeclaration
 using System;
 using System.Drawing;

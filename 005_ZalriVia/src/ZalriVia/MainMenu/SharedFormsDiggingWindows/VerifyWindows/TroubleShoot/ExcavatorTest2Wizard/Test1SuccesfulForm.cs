@@ -1,3 +1,4 @@
+using TorlaLin.Forms.Verification;
 using System;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses;

@@ -1,0 +1,14 @@
+using System.Reflection;
+
+namespace TorlaLin.Enums
+{
+    /// <summary>
+    /// Setting numbers of ExcavatorSettingsIO.ReturnPath_LevelDigging: ZalriViaOnOff is the flag
+    /// that the mode's digging settings are set.
+    /// </summary>
+    [Obfuscation(Feature = "renaming", ApplyToMembers = true)]
+    public enum LevelDiggingValuesMenu
+    {
+        ZalriViaOnOff = 6
+    }
+}
