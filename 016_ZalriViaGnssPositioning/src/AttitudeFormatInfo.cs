@@ -13,28 +13,28 @@ namespace ZalriVia.GnssPositioning {
         /// <summary>
         /// Initialise a new instance of AttitudeFormatInfo class with a number of decimal degrees
         /// </summary>
-        public AttitudeFormatInfo() : this(AngleUnit.DecimalDegree, GeographicAxis.None, CultureInfo.CurrentCulture) {
+        public AttitudeFormatInfo() : this(AngleUnit.Degree, GeographicAxis.Unknown, CultureInfo.CurrentCulture) {
         }
 
         /// <summary>
         /// Initialise a new instance of AttitudeFormatInfo class with a number of decimal degrees by its culture
         /// </summary>
         /// <param name="culture">Culture of numbers to represent</param>
-        public AttitudeFormatInfo(CultureInfo culture) : this(AngleUnit.DecimalDegree, GeographicAxis.None, culture) {
+        public AttitudeFormatInfo(CultureInfo culture) : this(AngleUnit.Degree, GeographicAxis.Unknown, culture) {
         }
 
         /// <summary>
         /// Initialise a new instance of AttitudeFormatInfo class with specified unit
         /// </summary>
         /// <param name="unit">Unit of angles to represent</param>
-        public AttitudeFormatInfo(AngleUnit unit) : this(unit, GeographicAxis.None, CultureInfo.CurrentCulture) {
+        public AttitudeFormatInfo(AngleUnit unit) : this(unit, GeographicAxis.Unknown, CultureInfo.CurrentCulture) {
         }
 
         /// <summary>
         /// Initialise a new instance of AttitudeFormatInfo class with number of decimal degree by its geographic axis
         /// </summary>
         /// <param name="axis">Axis to represent</param>
-        public AttitudeFormatInfo(GeographicAxis axis) : this(AngleUnit.DecimalDegree, axis, CultureInfo.CurrentCulture) {
+        public AttitudeFormatInfo(GeographicAxis axis) : this(AngleUnit.Degree, axis, CultureInfo.CurrentCulture) {
         }
 
         /// <summary>
@@ -42,7 +42,7 @@ namespace ZalriVia.GnssPositioning {
         /// </summary>
         /// <param name="axis">Axis to represent</param>
         /// <param name="culture">Culture of numbers to represent</param>
-        public AttitudeFormatInfo(GeographicAxis axis, CultureInfo culture) : this(AngleUnit.DecimalDegree, axis, culture) {
+        public AttitudeFormatInfo(GeographicAxis axis, CultureInfo culture) : this(AngleUnit.Degree, axis, culture) {
         }
 
         /// <summary>
@@ -50,7 +50,7 @@ namespace ZalriVia.GnssPositioning {
         /// </summary>
         /// <param name="unit">Unit of angles to represent</param>
         /// <param name="culture">Culture of numbers to represent</param>
-        public AttitudeFormatInfo(AngleUnit unit, CultureInfo culture) : this(unit, GeographicAxis.None, culture) {
+        public AttitudeFormatInfo(AngleUnit unit, CultureInfo culture) : this(unit, GeographicAxis.Unknown, culture) {
         }
 
         /// <summary>
@@ -120,7 +120,7 @@ namespace ZalriVia.GnssPositioning {
                     t.AppendFormat(new AngleFormatInfo(Unit, Culture), "{0:" + format + "}", a.Heading);
                     // The "/s" suffix is added only when the attitude holds rates in degrees per
                     // second. The angle unit still comes from Unit, not from Rate.
-                    if (a.Rate == RateUnit.DegreePerSecond) {
+                    if (a.Rate == TimeUnit.Second) {
                         t.Append("/s");
                     }
                 }
@@ -130,7 +130,7 @@ namespace ZalriVia.GnssPositioning {
                     // below removes this space.
                     t.Append(" ϕ=");
                     t.AppendFormat(new AngleFormatInfo(Unit, Culture), "{0:" + format + "}", a.Roll);
-                    if (a.Rate == RateUnit.DegreePerSecond) {
+                    if (a.Rate == TimeUnit.Second) {
                         t.Append("/s");
                     }
                 }
@@ -138,7 +138,7 @@ namespace ZalriVia.GnssPositioning {
                 if (!float.IsNaN(a.Pitch)) {
                     t.Append(" θ=");
                     t.AppendFormat(new AngleFormatInfo(Unit, Culture), "{0:" + format + "}", a.Pitch);
-                    if (a.Rate == RateUnit.DegreePerSecond) {
+                    if (a.Rate == TimeUnit.Second) {
                         t.Append("/s");
                     }
                 }
