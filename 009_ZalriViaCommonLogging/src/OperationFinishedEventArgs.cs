@@ -10,7 +10,10 @@ public class OperationFinishedEventArgs : EventArgs
     public enum ResultEnum
     {
         Successful = 1,
-        ExceptionOccured = 2
+        ExceptionOccured = 2,
+        // The names the main program (005) gives the same two outcomes.
+        Success = Successful, SuccessFail = Successful, SuccessfulNoThrowException = Successful, SuccessLoading = Successful, Completed = Successful,
+        Failed = ExceptionOccured, OperationFailed = ExceptionOccured, Canceled = ExceptionOccured, UnknownCancelledOrError = ExceptionOccured, NoConnectionToSQLserver = ExceptionOccured
     }
 
     private OperationFinishedEventArgs.ResultEnum result;

@@ -11,7 +11,9 @@ public class ProgressWatcherEventArgs : EventArgs
     public enum TypeOfSequenceEnum
     {
         WithProgress = 1,
-        WithOutProgress = 2
+        WithOutProgress = 2,
+        // The names the main program (005) gives sequences that report a percentage.
+        LongSequenceProgressPercentage = WithProgress, FileDownload = WithProgress, FileDownLoad = WithProgress
     }
 
     private readonly string textToAdd;

@@ -7,6 +7,8 @@ using ZalriVia.Business.Entities;
 using System.Reflection;
 using RentaDex.TimeDP;
 using ZalriVia.DatabaseOperationsZalriViaCloud;
+using DateTimeDP = RentaDex.TimeDP.DateTimeDP;
+using RemoteDatabaseStrings = ZalriVia.DatabaseOperationsZalriViaCloud.RemoteDatabaseStrings;
 
 namespace ZalriVia
 {

@@ -28,6 +28,15 @@ using RentaDex.TimeDP;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 using ZalriVia.DatabaseOperationsZalriViaCloud;
+using BackupOperations = ZalriVia.DatabaseOperationsZalriViaCloud.BackupOperations;
+using DateTimeDP = RentaDex.TimeDP.DateTimeDP;
+using DocumentationOperations = ZalriVia.DatabaseOperationsZalriViaCloud.DocumentationOperations;
+using File = System.IO.File;
+using GeneralOperations = ZalriVia.DatabaseOperationsZalriViaCloud.GeneralOperations;
+using HardwareOperations = ZalriVia.Data.RemoteStorage.HardwareOperations;
+using MessageOperations = ZalriVia.DatabaseOperationsZalriViaCloud.MessageOperations;
+using PositionSystemOperations = ZalriVia.DatabaseOperationsZalriViaCloud.PositionSystemOperations;
+using UserOperations = ZalriVia.DatabaseOperationsZalriViaCloud.UserOperations;
 
 namespace ZalriVia {
 	public class SyncWithOfficeFromMachineControl {

@@ -11,6 +11,7 @@ using System.Management;
 using System.Runtime.Serialization.Formatters;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
+using Vector3 = Microsoft.DirectX.Vector3;
 
 namespace ZalriVia
 {

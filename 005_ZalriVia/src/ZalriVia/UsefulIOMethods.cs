@@ -29,6 +29,7 @@ namespace ZalriVia
     using ZalriVia.Data.RemoteStorage;
     using ZalriVia.Common.ConfigurationManagement;
     using ZalriVia.Common.Logging;
+    using File = System.IO.File;
 
     public class UseFulIOMethods
     {

@@ -65,7 +65,8 @@ namespace ZalriVia
     {
         Regular,
         Dark,
-        Darker
+        Darker,
+        BlackWhiteContrast_Green
     };
 
     [System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]

@@ -11,6 +11,9 @@ namespace ZalriViaIOMethods.ProgressbarHelper
         {
             Successful = 1,
             ExceptionOccured = 2,
+            // The names the main program (005) gives the same two outcomes.
+            OperationSuccess = Successful,
+            OperationFailedNoInternetAccess = ExceptionOccured,
         }
 
         private ResultEnum result;
@@ -64,7 +67,10 @@ namespace ZalriViaIOMethods.ProgressbarHelper
         public enum TypeOfSequenceEnum
         {
             WithProgress    = 1,
-            WithOutProgress = 2
+            WithOutProgress = 2,
+            // The names the main program (005) gives them: a progress bar, or steps without a percentage.
+            ProgressBar     = WithProgress,
+            PStepLogStep    = WithOutProgress
         }
 
         string textToAdd;

@@ -7,6 +7,7 @@ using System.Threading;
 using ZalriVia.Common.Utilities.FileUtilities;
 using ZalriVia.Data.Components;
 using ForStartupAndZalriViaProgramUpdate;
+using ZipMethods = ZalriVia.Data.Components.ZipMethods;
 
 namespace TorlaLin.Forms
 {

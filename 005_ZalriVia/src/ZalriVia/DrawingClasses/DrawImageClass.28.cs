@@ -234,7 +234,7 @@ namespace ZalriVia.DrawingClasses
         {
             DrawImageGraphics.Clear(colBucketViewBackGroundColor);
 
-            if (mainMenuForm.colorToSHow == MainMenuForm.ColorToGiveContrast.Green)
+            if (mainMenuForm.colorToSHow == ZalriVia.ColorToShow.BlackWhiteContrast_Green)
             {
                 mainMenuForm.gmc.graphBitmapMet.ClearGraphicsGreenColor(DrawImageGraphics, mainMenuForm.HighContrast);
             }
@@ -295,7 +295,7 @@ namespace ZalriVia.DrawingClasses
         {
             DrawImageGraphics.Clear(colBucketViewBackGroundColor);
 
-            if (mainMenuForm.colorToSHow == MainMenuForm.ColorToGiveContrast.Green)
+            if (mainMenuForm.colorToSHow == ZalriVia.ColorToShow.BlackWhiteContrast_Green)
             {
                 mainMenuForm.gmc.graphBitmapMet.ClearGraphicsGreenColor(DrawImageGraphics, mainMenuForm.HighContrast);
             }
@@ -355,7 +355,7 @@ namespace ZalriVia.DrawingClasses
         public Bitmap ReturnFirstChangePointWindow()
         {
             DrawImageGraphics.Clear(colBucketViewBackGroundColor);
-            if (mainMenuForm.colorToSHow == MainMenuForm.ColorToGiveContrast.Green)
+            if (mainMenuForm.colorToSHow == ZalriVia.ColorToShow.BlackWhiteContrast_Green)
             {
                 mainMenuForm.gmc.graphBitmapMet.ClearGraphicsGreenColor(DrawImageGraphics, mainMenuForm.HighContrast);
             }
@@ -375,7 +375,7 @@ namespace ZalriVia.DrawingClasses
         public Bitmap ReturnBucketDefinedWindow()
         {
             DrawImageGraphics.Clear(colBucketViewBackGroundColor);
-            if (mainMenuForm.colorToSHow == MainMenuForm.ColorToGiveContrast.Green)
+            if (mainMenuForm.colorToSHow == ZalriVia.ColorToShow.BlackWhiteContrast_Green)
             {
                 mainMenuForm.gmc.graphBitmapMet.ClearGraphicsGreenColor(DrawImageGraphics, mainMenuForm.HighContrast);
             }
@@ -394,7 +394,7 @@ namespace ZalriVia.DrawingClasses
         public Bitmap ReturnSecondChangePointWindow()
         {
             DrawImageGraphics.Clear(colBucketViewBackGroundColor);
-            if (mainMenuForm.colorToSHow == MainMenuForm.ColorToGiveContrast.Green)
+            if (mainMenuForm.colorToSHow == ZalriVia.ColorToShow.BlackWhiteContrast_Green)
             {
                 mainMenuForm.gmc.graphBitmapMet.ClearGraphicsGreenColor(DrawImageGraphics, mainMenuForm.HighContrast);
             }

@@ -46,5 +46,16 @@ namespace ZalriVia.Properties {
                 resourceCulture = value;
             }
         }
+        
+        /// <summary>
+        ///   The hardware-monitor library AW83627HWM.dll, written beside the program before the fan
+        ///   and temperature settings use it (an empty placeholder here: no such chip on this machine).
+        /// </summary>
+        internal static byte[] AW83627HWM {
+            get {
+                object obj = ResourceManager.GetObject("AW83627HWM", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
     }
 }

@@ -11,6 +11,7 @@ using TorlaLin.ReadWriteClasses;
 using ZalriVia.Common.Logging;
 using ZalriVia.Business.Entities;
 using RentaDex.TimeDP;
+using DateTimeDP = RentaDex.TimeDP.DateTimeDP;
 
 
 

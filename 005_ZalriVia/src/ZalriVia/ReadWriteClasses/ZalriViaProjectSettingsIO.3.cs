@@ -9,6 +9,7 @@ using System.IO;
 using ZalriVia.Common.Utilities;
 using ZalriVia.Common.Logging;
 using ZalriVia.MainMenu;
+using File = System.IO.File;
 
 namespace ZalriVia.ReadWriteClasses
 {

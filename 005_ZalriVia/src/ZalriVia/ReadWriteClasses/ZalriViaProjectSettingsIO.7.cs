@@ -10,6 +10,7 @@ using ZalriVia.Business.Kinematics;
 
 using TorlaLin;
 using TorlaLin.Structs;
+using File = System.IO.File;
 
 namespace ZalriVia.ReadWriteClasses
 {

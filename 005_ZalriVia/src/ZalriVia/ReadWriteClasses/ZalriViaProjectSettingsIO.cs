@@ -9,6 +9,7 @@ using ZalriVia.GnssPositioning;
 using ZalriVia.Common.Utilities;
 using ZalriVia.DataMigration.Serialization;
 using TorlaLin.ReadWriteClasses;
+using File = System.IO.File;
 
 namespace ZalriVia.ReadWriteClasses
 {

@@ -17,6 +17,7 @@ using ZalriVia.GnssPositioning;
 using ZalriVia.DrawingClasses;
 using HelpClasses = TorlaLin.HelpClasses;
 using Vector3 = Microsoft.DirectX.Vector3;
+using File = System.IO.File;
 
 namespace ZalriVia.ReadWriteClasses
 {

@@ -24,6 +24,8 @@ using Microsoft.Extensions.Configuration;
 using WinXPForm = System.Windows.Forms.Form;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 using ZalriVia.Sensor.SerialPortIO;
+using ConfigurationBuilder = Microsoft.Extensions.Configuration.ConfigurationBuilder;
+using ConfigurationManager = System.Configuration.ConfigurationManager;
 
 namespace ZalriVia.Sensor
 {

@@ -62,15 +62,15 @@ namespace TorlaLin.Forms.MainMenu
         public GNSSMode gpsOrRegularModeEnum;
         internal ColorToShow colorToSHow;
         public Rectangle ComputerScreenResolution;
-        public float ScreenAdjustMentFactor = 1f;
+        public static float ScreenAdjustMentFactor = 1f;
         public static float WidthAdjustmentfactor = 1f;
         public static Point MiddleOfScreen;
-        public Point MiddleOfDownwardScreen;
+        public static Point MiddleOfDownwardScreen;
         public int iPixelsToAddToSetToSenter;
         public Bitmap UnDisturbed_BackGroundBitmap;
         public Bitmap TargetBitmap;
         public bool HighContrast;
-        public bool SETTINGS_bNightModeEnabled;
+        public static bool SETTINGS_bNightModeEnabled;
         public bool SETTINGS_bEnableOneTouchRefButtons;
         public bool SETTINGS_bGPSAndZaltetroActivated;
         public bool SETTINGS_DEBUG_UseRegularCoordinates;
@@ -107,7 +107,7 @@ namespace TorlaLin.Forms.MainMenu
         public bool bDEBUG_UseKeyBoardForAngles;
 
         // Sensors.
-        public bool bGiveOppurtunityForBucketSensorDirectlyOnBucket;
+        public static bool bGiveOppurtunityForBucketSensorDirectlyOnBucket;
         public bool bNewSensorData_ActionsFinished;
         public bool WiredSensorsConnected;
         public bool bBecauseOfChangeWheelLoader;
@@ -121,21 +121,27 @@ namespace TorlaLin.Forms.MainMenu
         public int iSelectedIndexThatCountsBucket;
         public int NumberSearchingForSensor;
         public double fPercentagePackageThorugh;
-        public TypeOfRadioChannelSwitch TypeOfRadioChannelSwitch;
+        /// <summary>
+        /// The channel switch of the sensors' radio; None (the 900 MHz radio) has no channels to choose.
+        /// </summary>
+        public static TypeOfRadioChannelSwitch typeOfRadioChannel;
         public CoordinatorStatus coordStatus;
         public BjornsSensorStartupStatusEnum bjornsSensorStartupStatus;
         public BjornsSensorStatusWhenNotStartup bjornsSensorWhenNotStartup;
 
         // GNSS and projects.
         public dVector3 ValueToSubtractFromEverything;
-        public double dStepLengthClothoidCalc;
+        /// <summary>
+        /// The step (m) along a clothoid line between the two points that give its direction; it must not be 0.
+        /// </summary>
+        public static double dStepLengthClothoidCalc = 0.01;
         public float gridConvergence;
         public bool bZalriViaGNNSInitialiesed;
         public bool bInGPSInfo;
         public bool bLocalisationFormEnteredFromEnterGPS;
         public bool bFromMeasureSettings;
         public bool bChangesMadeToBackGroundMap;
-        public bool bUSENMEALOGASGPS;
+        public static bool bUSENMEALOGASGPS;
         public readonly ManualResetEvent gnssRoverInitializedEvent = new ManualResetEvent(false);
         public readonly ManualResetEvent localizerEvent = new ManualResetEvent(false);
 

@@ -3,6 +3,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
+using File = System.IO.File;
 
 namespace ZalriVia.DataMigration.Serialization
 {

@@ -50,6 +50,7 @@ using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.NewDocumentation;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
+using DateTimeDP = RentaDex.TimeDP.DateTimeDP;
 
 namespace ZalriVia.Forms.Digging
 {
@@ -1692,7 +1693,7 @@ namespace ZalriVia.Forms.Digging
 		{
 			switch (this.typeOfDocumentation)
 			{
-			case netDxf.Entities.Point:
+			case TypeOfDocumentation.Point:
 				this.mainMenuForm.AllowedToDeleteLastPoint = true;
 				this.ToDoWhenStorePoint();
 				return;

@@ -2212,7 +2212,7 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
                 case DirectionsFacing.backward:
                 case DirectionsFacing.right:
                 case DirectionsFacing.left:
-                    bIMG = PNGImageNamed.PitchRollCompass_Calibration_Illustration_Step3_399x280();
+                    bIMG = ZalriVia.Presentation.Components.ImageFileRetriever.PitchRollCompass_Calibration_Illustration_Step3_399x280();
                     break;
                 case DirectionsFacing.up:
                 case DirectionsFacing.down:

@@ -875,15 +875,15 @@ namespace ZalriVia.MainMenu.Digging
                     ChangingPointButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 3), CalriLio.PNGImageNamed.ChangePointButtonPicture(), mainMenuForm.allTextStrings.Digging_ChangingPoint);
                     ChangingPointButton.Pressed += new System.EventHandler(ChangingPointButton_Pressed);
 
-                    ReferenceLengthButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 5), CalriLio.PNGImageNamed.RefLengthButton_128x128(), mainMenuForm.allTextStrings.Digging_ReferenceLength);
+                    ReferenceLengthButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 5), ZalriVia.Presentation.Components.ImageFileRetriever.RefLengthButton_128x128(), mainMenuForm.allTextStrings.Digging_ReferenceLength);
 
                     switch (ReferenceMode)
                     {
                         case enumReferenceMode.RefBucket:
-                            ReferenceButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 4), CalriLio.PNGImageNamed.RefBucketButton_128x128(), mainMenuForm.allTextStrings.Digging_Reference);
+                            ReferenceButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 4), ZalriVia.Presentation.Components.ImageFileRetriever.RefBucketButton_128x128(), mainMenuForm.allTextStrings.Digging_Reference);
                             break;
                         case enumReferenceMode.RefLaser:
-                            ReferenceButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 4), CalriLio.PNGImageNamed.RefLaserButton_111x111(), mainMenuForm.allTextStrings.Digging_Reference);
+                            ReferenceButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 4), ZalriVia.Presentation.Components.ImageFileRetriever.RefLaserButton_111x111(), mainMenuForm.allTextStrings.Digging_Reference);
                             break;
                     }
 
@@ -902,14 +902,14 @@ namespace ZalriVia.MainMenu.Digging
                         switch (ReferenceMode)
                         {
                             case enumReferenceMode.RefBucket:
-                                ReferenceButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 4), CalriLio.PNGImageNamed.RefBucketButton_128x128(), mainMenuForm.allTextStrings.Digging_Reference);
+                                ReferenceButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 4), ZalriVia.Presentation.Components.ImageFileRetriever.RefBucketButton_128x128(), mainMenuForm.allTextStrings.Digging_Reference);
                                 break;
                             case enumReferenceMode.RefLaser:
-                                ReferenceButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 4), CalriLio.PNGImageNamed.RefLaserButton_111x111(), mainMenuForm.allTextStrings.Digging_Reference);
+                                ReferenceButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 4), ZalriVia.Presentation.Components.ImageFileRetriever.RefLaserButton_111x111(), mainMenuForm.allTextStrings.Digging_Reference);
                                 break;
                         }
 
-                        ReferenceLengthButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 5), CalriLio.PNGImageNamed.RefLengthButton_128x128(), mainMenuForm.allTextStrings.Digging_ReferenceLength);
+                        ReferenceLengthButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 5), ZalriVia.Presentation.Components.ImageFileRetriever.RefLengthButton_128x128(), mainMenuForm.allTextStrings.Digging_ReferenceLength);
                         // ReferenceLengthButton is wired once after the switch, and only
                         // ReferenceButton is wired here.
                         ReferenceButton.Pressed += new System.EventHandler(ReferenceButton_Pressed);
@@ -922,16 +922,16 @@ namespace ZalriVia.MainMenu.Digging
                         switch (ReferenceMode)
                         {
                             case enumReferenceMode.RefBucket:
-                                ReferenceButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 3), CalriLio.PNGImageNamed.RefBucketButton_128x128(), mainMenuForm.allTextStrings.Digging_Reference);
+                                ReferenceButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 3), ZalriVia.Presentation.Components.ImageFileRetriever.RefBucketButton_128x128(), mainMenuForm.allTextStrings.Digging_Reference);
                                 break;
                             case enumReferenceMode.RefLaser:
-                                ReferenceButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 3), CalriLio.PNGImageNamed.RefLaserButton_111x111(), mainMenuForm.allTextStrings.Digging_Reference);
+                                ReferenceButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 3), ZalriVia.Presentation.Components.ImageFileRetriever.RefLaserButton_111x111(), mainMenuForm.allTextStrings.Digging_Reference);
                                 break;
                         }
                         ReferenceButton.Pressed += new System.EventHandler(ReferenceButton_Pressed);
 
                         //If no compass active the reference length button will appear in the third spot (for less calculations)
-                        ReferenceLengthButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 4), CalriLio.PNGImageNamed.RefLengthButton_128x128(), mainMenuForm.allTextStrings.Digging_ReferenceLength);
+                        ReferenceLengthButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 4), ZalriVia.Presentation.Components.ImageFileRetriever.RefLengthButton_128x128(), mainMenuForm.allTextStrings.Digging_ReferenceLength);
                     }
                     break;
                 case Possible_Projects_OneDTwoD.TrenchDigging:
@@ -945,14 +945,14 @@ namespace ZalriVia.MainMenu.Digging
                     switch (ReferenceMode)
                     {
                         case enumReferenceMode.RefBucket:
-                            ReferenceButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 3), CalriLio.PNGImageNamed.RefBucketButton_128x128(), mainMenuForm.allTextStrings.Digging_Reference);
+                            ReferenceButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 3), ZalriVia.Presentation.Components.ImageFileRetriever.RefBucketButton_128x128(), mainMenuForm.allTextStrings.Digging_Reference);
                             break;
                         case enumReferenceMode.RefLaser:
-                            ReferenceButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 3), CalriLio.PNGImageNamed.RefLaserButton_111x111(), mainMenuForm.allTextStrings.Digging_Reference);
+                            ReferenceButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 3), ZalriVia.Presentation.Components.ImageFileRetriever.RefLaserButton_111x111(), mainMenuForm.allTextStrings.Digging_Reference);
                             break;
                     }
 
-                    ReferenceLengthButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 4), CalriLio.PNGImageNamed.RefLengthButton_128x128(), mainMenuForm.allTextStrings.Digging_ReferenceLength);
+                    ReferenceLengthButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 4), ZalriVia.Presentation.Components.ImageFileRetriever.RefLengthButton_128x128(), mainMenuForm.allTextStrings.Digging_ReferenceLength);
                     ReferenceButton.Pressed += new System.EventHandler(ReferenceButton_Pressed);
 
                     break;
@@ -981,10 +981,10 @@ namespace ZalriVia.MainMenu.Digging
             LogSystemButton = mainMenuForm.gmc.buttonMet.GetLogSystemButton(mainMenuForm, this, true);
             LogSystemButton.Pressed += new System.EventHandler(LogSystemButton_Pressed);
 
-            DiggingSettingsButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 3, 1), CalriLio.PNGImageNamed.worker_128x128(), mainMenuForm.allTextStrings.Digging_ChooseWork);
+            DiggingSettingsButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 3, 1), ZalriVia.Presentation.Components.ImageFileRetriever.worker_128x128(), mainMenuForm.allTextStrings.Digging_ChooseWork);
             DiggingSettingsButton.Pressed += new System.EventHandler(DiggingSettingsButton_Pressed);
 
-            VerifyButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 2, 1), CalriLio.PNGImageNamed.Verify_128x128(), mainMenuForm.allTextStrings.Digging_TroubleShoot);
+            VerifyButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 2, 1), ZalriVia.Presentation.Components.ImageFileRetriever.Verify_128x128(), mainMenuForm.allTextStrings.Digging_TroubleShoot);
             VerifyButton.Pressed += new System.EventHandler(VerifyButton_Pressed);
 
             // The bucket button shows the current bucket, seen from above and scaled to 128x128,

@@ -1136,7 +1136,7 @@ namespace ZalriVia.MainMenu.Digging
             this.ShortCutProjectsButton = this.mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, this.mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 2, 3), CalriLio.PNGImageNamed.scroll(), mainMenuForm.allTextStrings.Project_ProjectFiles);
             this.ShortCutProjectsButton.Pressed += new EventHandler(this.ShortCutProjectsButton_Pressed);
 
-            this.ShortCutCorrectionSourceButton = this.mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, this.mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 2, 2), CalriLio.PNGImageNamed.GPS_128x128(), mainMenuForm.allTextStrings.Navigation_Setup);
+            this.ShortCutCorrectionSourceButton = this.mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, this.mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 2, 2), ZalriVia.Presentation.Components.ImageFileRetriever.GPS_128x128(), mainMenuForm.allTextStrings.Navigation_Setup);
             this.ShortCutCorrectionSourceButton.Pressed += new EventHandler(this.ShortCutCorrectionSourceButton_Pressed);
             // The correction source shortcut is only for the ZalriVia GNSS receiver.
             // MenuButton_OpenButtons applies the same rule.
@@ -1157,25 +1157,25 @@ namespace ZalriVia.MainMenu.Digging
             this.LogSystemButton = this.mainMenuForm.gmc.buttonMet.GetLogSystemButton(mainMenuForm, this, true);
             this.LogSystemButton.Pressed += new EventHandler(this.LogSystemButton_Pressed);
 
-            this.VerifyButton = this.mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, this.mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_LeftBottom(this, 1, 2), CalriLio.PNGImageNamed.Verify_128x128(), mainMenuForm.allTextStrings.Digging_TroubleShoot);
+            this.VerifyButton = this.mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, this.mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_LeftBottom(this, 1, 2), ZalriVia.Presentation.Components.ImageFileRetriever.Verify_128x128(), mainMenuForm.allTextStrings.Digging_TroubleShoot);
             this.VerifyButton.Pressed += new EventHandler(this.VerifyButton_Pressed);
 
             this.ProjectInfoButton = this.mainMenuForm.gmc.buttonMet.GetMenuPictureBoxButtonWithTextAndImage(this, this.mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 5, 1), CalriLio.PNGImageNamed.control_panel(), mainMenuForm.allTextStrings.Sensor_Status);
             this.ProjectInfoButton.Pressed += new EventHandler(this.ProjectInfoButton_Pressed);
 
-            this.GPSStatusButton = this.mainMenuForm.gmc.buttonMet.GetMenuPictureBoxButtonWithTextAndImage(this, this.mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 5), CalriLio.PNGImageNamed.GPS_128x128(), mainMenuForm.allTextStrings.GPS_GPS);
+            this.GPSStatusButton = this.mainMenuForm.gmc.buttonMet.GetMenuPictureBoxButtonWithTextAndImage(this, this.mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 5), ZalriVia.Presentation.Components.ImageFileRetriever.GPS_128x128(), mainMenuForm.allTextStrings.GPS_GPS);
             this.GPSStatusButton.Pressed += new EventHandler(this.GPSStatusButton_Pressed);
 
             this.QuickRefPointBucketButton = this.mainMenuForm.gmc.buttonMet.GetMenuPictureBoxButtonWithTextAndImage(this, this.mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_LeftBottom(this, 1, 5), this.mainMenuForm.gmc.graphBitmapMet.DrawImageSizeAndPlaceWBorder(UsefulBitmapMethods.GetRegularBucketWidth(this.mainMenuForm), new Rectangle(0, 0, 128, 128), 5), mainMenuForm.allTextStrings.Digging_PartOfPucketTipWindow);
             this.QuickRefPointBucketButton.Pressed += new EventHandler(this.QuickRefPointBucketButton_Pressed);
 
-            this.DiggingSettingsButton = this.mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, this.mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 3, 1), CalriLio.PNGImageNamed.worker_128x128(), mainMenuForm.allTextStrings.Digging_ChooseWork);
+            this.DiggingSettingsButton = this.mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, this.mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 3, 1), ZalriVia.Presentation.Components.ImageFileRetriever.worker_128x128(), mainMenuForm.allTextStrings.Digging_ChooseWork);
             this.DiggingSettingsButton.Pressed += new EventHandler(this.DiggingSettingsButton_Pressed);
 
             this.AutomaticStorageButton = this.mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, this.mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 2, 1), CalriLio.PNGImageNamed.media_play(), mainMenuForm.allTextStrings.Digging_StorePoint);
             this.AutomaticStorageButton.Pressed += new EventHandler(this.AutomaticStorageButton_Pressed);
 
-            this.ReferenceLengthButton = this.mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, this.mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 2, 5), CalriLio.PNGImageNamed.RefLengthButton_128x128(), mainMenuForm.allTextStrings.Digging_ReferenceLength);
+            this.ReferenceLengthButton = this.mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, this.mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 2, 5), ZalriVia.Presentation.Components.ImageFileRetriever.RefLengthButton_128x128(), mainMenuForm.allTextStrings.Digging_ReferenceLength);
             this.ReferenceLengthButton.Pressed += new EventHandler(this.ReferenceLengthButton_Pressed);
 
             OKButton = mainMenuForm.gmc.buttonMet.GetOKButton(mainMenuForm, this, mainMenuForm.allTextStrings.Navigation_OK);

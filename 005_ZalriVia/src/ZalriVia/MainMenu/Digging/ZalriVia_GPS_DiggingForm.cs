@@ -1139,9 +1139,9 @@ namespace ZalriVia.MainMenu.Digging {
 			// The layer button moves to another grid slot when the reference-length button is to
 			// be shown, so the two do not overlap.
 			if (UsefulBoolMethods.ShowDigLengthButton(drawImageClass.bShowDiggingLength, drawImageClass.updateExcavator.partOfBucketTipToUse)) {
-				DXFLayerButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 3, 5), PNGImageNamed.Graphic_Preferences2_128x128(), mainMenuForm.allTextStrings.Project_Layer);
+				DXFLayerButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 3, 5), ZalriVia.Presentation.Components.ImageFileRetriever.Graphic_Preferences2_128x128(), mainMenuForm.allTextStrings.Project_Layer);
 			} else {
-				DXFLayerButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 2, 5), PNGImageNamed.Graphic_Preferences2_128x128(), mainMenuForm.allTextStrings.Project_Layer);
+				DXFLayerButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 2, 5), ZalriVia.Presentation.Components.ImageFileRetriever.Graphic_Preferences2_128x128(), mainMenuForm.allTextStrings.Project_Layer);
 			}
 			DXFLayerButton.Pressed += new EventHandler(DXFLayerButton_Pressed);
 
@@ -1154,13 +1154,13 @@ namespace ZalriVia.MainMenu.Digging {
 			CloseButton = mainMenuForm.gmc.buttonMet.GetCloseButton(mainMenuForm, this);
 			CloseButton.Pressed += new EventHandler(CloseButton_Pressed);
 			
-			ZoomPlussButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 3), PNGImageNamed.ZoomPluss(), "");
+			ZoomPlussButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 3), ZalriVia.Presentation.Components.ImageFileRetriever.ZoomPluss(), "");
 			ZoomPlussButton.Pressed += new EventHandler(ZoomPlussButton_Pressed);
 
-			FactorySettingsButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 1), PNGImageNamed.Factory_128x128(), mainMenuForm.allTextStrings.Navigation_Factory);
+			FactorySettingsButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 1), ZalriVia.Presentation.Components.ImageFileRetriever.Factory_128x128(), mainMenuForm.allTextStrings.Navigation_Factory);
 			FactorySettingsButton.Pressed += new EventHandler(FactorySettingsButton_Pressed);
 
-			ZoomMinusButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 2), PNGImageNamed.ZoomMinus(), "");
+			ZoomMinusButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 2), ZalriVia.Presentation.Components.ImageFileRetriever.ZoomMinus(), "");
 			ZoomMinusButton.Pressed += new EventHandler(ZoomMinusButton_Pressed);
 
 			DeselectLineButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 5, 1), mainMenuForm.gmc.graphBitmapMet.GetPictureWithCross(PNGImageNamed.check_128x128()), "");
@@ -1170,7 +1170,7 @@ namespace ZalriVia.MainMenu.Digging {
 			ShortCutProjectsButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 2, 3), PNGImageNamed.scroll(), mainMenuForm.allTextStrings.Project_ProjectFiles);
 			ShortCutProjectsButton.Pressed += new EventHandler(ShortCutProjectsButton_Pressed);
 
-			ShortCutCorrectionSourceButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 2, 2), PNGImageNamed.GPS_128x128(), mainMenuForm.allTextStrings.Navigation_Setup);
+			ShortCutCorrectionSourceButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 2, 2), ZalriVia.Presentation.Components.ImageFileRetriever.GPS_128x128(), mainMenuForm.allTextStrings.Navigation_Setup);
 			ShortCutCorrectionSourceButton.Pressed += new EventHandler(ShortCutCorrectionSourceButton_Pressed);
 			if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand != GPSBrand.ZalriVia_GNSS) {
 				ShortCutCorrectionSourceButton.Visible = false;
@@ -1187,19 +1187,19 @@ namespace ZalriVia.MainMenu.Digging {
 			LogSystemButton = mainMenuForm.gmc.buttonMet.GetLogSystemButton(mainMenuForm, this, true);
 			LogSystemButton.Pressed += new EventHandler(LogSystemButton_Pressed);
 
-			VerifyButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_LeftBottom(this, 1, 2), PNGImageNamed.Verify_128x128(), mainMenuForm.allTextStrings.Digging_TroubleShoot);
+			VerifyButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_LeftBottom(this, 1, 2), ZalriVia.Presentation.Components.ImageFileRetriever.Verify_128x128(), mainMenuForm.allTextStrings.Digging_TroubleShoot);
 			VerifyButton.Pressed += new EventHandler(VerifyButton_Pressed);
 
 			ProjectInfoButton = mainMenuForm.gmc.buttonMet.GetMenuPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 5, 1), PNGImageNamed.control_panel(), mainMenuForm.allTextStrings.Sensor_Status);
 			ProjectInfoButton.Pressed += new EventHandler(ProjectInfoButton_Pressed);
 	
-			GPSStatusButton = mainMenuForm.gmc.buttonMet.GetMenuPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 5), PNGImageNamed.GPS_128x128(), mainMenuForm.allTextStrings.GPS_GPS);
+			GPSStatusButton = mainMenuForm.gmc.buttonMet.GetMenuPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 5), ZalriVia.Presentation.Components.ImageFileRetriever.GPS_128x128(), mainMenuForm.allTextStrings.GPS_GPS);
 			GPSStatusButton.Pressed += new EventHandler(GPSStatusButton_Pressed);
 
 			QuickRefPointBucketButton = mainMenuForm.gmc.buttonMet.GetMenuPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_LeftBottom(this, 1, 5), mainMenuForm.gmc.graphBitmapMet.DrawImageSizeAndPlaceWBorder(UsefulBitmapMethods.GetRegularBucketWidth(mainMenuForm), new Rectangle(0, 0, 128, 128), 5), mainMenuForm.allTextStrings.Digging_PartOfPucketTipWindow);
 			QuickRefPointBucketButton.Pressed += new EventHandler(QuickRefPointBucketButton_Pressed);
 
-			DiggingSettingsButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 3, 1), PNGImageNamed.worker_128x128(), mainMenuForm.allTextStrings.Digging_ChooseWork);
+			DiggingSettingsButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 3, 1), ZalriVia.Presentation.Components.ImageFileRetriever.worker_128x128(), mainMenuForm.allTextStrings.Digging_ChooseWork);
 			DiggingSettingsButton.Pressed += new EventHandler(DiggingSettingsButton_Pressed);
 
 			StorePointButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 2, 1), PNGImageNamed.history_add(), mainMenuForm.allTextStrings.Digging_StorePoint);
@@ -1211,7 +1211,7 @@ namespace ZalriVia.MainMenu.Digging {
 			LastInfoButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 4, 1), PNGImageNamed.Last_Info(), mainMenuForm.allTextStrings.Documentation_Last);
 			LastInfoButton.Pressed += new EventHandler(LastInfoButton_Pressed);
 
-			ReferenceLengthButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 2, 5), PNGImageNamed.RefLengthButton_128x128(), mainMenuForm.allTextStrings.Digging_ReferenceLength);
+			ReferenceLengthButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 2, 5), ZalriVia.Presentation.Components.ImageFileRetriever.RefLengthButton_128x128(), mainMenuForm.allTextStrings.Digging_ReferenceLength);
 			ReferenceLengthButton.Pressed += new EventHandler(ReferenceLengthButton_Pressed);
 
 			OKButton = mainMenuForm.gmc.buttonMet.GetOKButton(mainMenuForm, this, mainMenuForm.allTextStrings.Navigation_OK);

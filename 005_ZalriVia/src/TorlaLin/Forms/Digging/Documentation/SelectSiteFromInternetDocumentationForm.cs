@@ -12,6 +12,7 @@ using ZalriVia;
 using System.Data.SqlClient;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export;
 using ZalriVia.DatabaseOperationsZalriViaCloud;
+using RemoteDatabaseStrings = ZalriVia.DatabaseOperationsZalriViaCloud.RemoteDatabaseStrings;
 
 namespace TorlaLin.Forms.Digging.Documentation
 {

@@ -13,6 +13,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
+using File = System.IO.File;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

@@ -13,6 +13,7 @@ using TorlaLin.Forms.Digging.Background;
 using ZalriVia.Business.Entities;
 using ZalriVia.GraphicClasses.VariousForms;
 using ZalriVia.DatabaseOperationsZalriViaCloud;
+using RemoteDatabaseStrings = ZalriVia.DatabaseOperationsZalriViaCloud.RemoteDatabaseStrings;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

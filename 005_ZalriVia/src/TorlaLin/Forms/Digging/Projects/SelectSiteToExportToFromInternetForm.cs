@@ -13,6 +13,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses.VariousForms;
 using ZalriVia.DatabaseOperationsZalriViaCloud;
+using RemoteDatabaseStrings = ZalriVia.DatabaseOperationsZalriViaCloud.RemoteDatabaseStrings;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

@@ -22,6 +22,8 @@ using ZalriVia;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
 using ZalriVia.Sensor.SerialPortIO;
 using ZalriVia.DatabaseOperationsZalriViaCloud;
+using DocumentationOperations = ZalriVia.DatabaseOperationsZalriViaCloud.DocumentationOperations;
+using RemoteDatabaseStrings = ZalriVia.DatabaseOperationsZalriViaCloud.RemoteDatabaseStrings;
 
 namespace TorlaLin.Forms.GNSS.StoreCoordinates
 {

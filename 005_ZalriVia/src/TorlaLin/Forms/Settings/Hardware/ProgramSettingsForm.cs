@@ -23,6 +23,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using ZalriVia.MainMenu.Settings.ProgramSettings;
+using File = System.IO.File;
 
 namespace TorlaLin.Forms.Settings.Hardware
 {

@@ -1,5 +1,4 @@
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot.SensorDirectionWizard;
-using Matrix = Microsoft.DirectX.Matrix;
 using ZalriVia.Sensor.SerialPortIO;
 namespace TorlaLin.Forms.Troubleshooting.SensorDirectionWizard
 {
@@ -17,6 +16,7 @@ namespace TorlaLin.Forms.Troubleshooting.SensorDirectionWizard
     using System.Drawing;
     using System.Drawing.Drawing2D;
     using System.Windows.Forms;
+    using Matrix = Microsoft.DirectX.Matrix;
 
     /// <summary>
     /// Wizard that shows a live side view of the excavator and asks the operator whether each

@@ -106,12 +106,12 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
             this.BackButton = this.mainMenuForm.gmc.buttonMet.GetRegularBackButton(this.mainMenuForm, this);
             this.BackButton.Pressed += new EventHandler(this.BackButton_Pressed);
 
-            this.PlussButton = this.mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, this.mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 3, 1), PNGImageNamed.Navigate_plus128x128(), "");
+            this.PlussButton = this.mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, this.mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 3, 1), ZalriVia.Presentation.Components.ImageFileRetriever.Navigate_plus128x128(), "");
             this.PlussButton.Pressed += new EventHandler(this.PlussButton_Pressed);
-            this.MinusButton = this.mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, this.mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 4, 1), PNGImageNamed.Navigate_minus_128x128(), "");
+            this.MinusButton = this.mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, this.mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 4, 1), ZalriVia.Presentation.Components.ImageFileRetriever.Navigate_minus_128x128(), "");
             this.MinusButton.Pressed += new EventHandler(this.MinusButton_Pressed);
 
-            this.FactorySettingsButton = this.mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, this.mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 1), PNGImageNamed.Factory_128x128(), this.mainMenuForm.allTextStrings.Navigation_Factory);
+            this.FactorySettingsButton = this.mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, this.mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 1), ZalriVia.Presentation.Components.ImageFileRetriever.Factory_128x128(), this.mainMenuForm.allTextStrings.Navigation_Factory);
             this.FactorySettingsButton.Pressed += new EventHandler(FactorySettingsButton_Pressed);
         }
 

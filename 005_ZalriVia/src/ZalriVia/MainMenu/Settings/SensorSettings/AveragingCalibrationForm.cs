@@ -90,18 +90,18 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
             // 1  NE
             PlussButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this,
                                                                                           mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 3, 1),
-                                                                                          CalriLio.PNGImageNamed.Navigate_plus128x128(), "");
+                                                                                          ZalriVia.Presentation.Components.ImageFileRetriever.Navigate_plus128x128(), "");
             PlussButton.Pressed += new EventHandler(PlussButton_Pressed);
 
             // 1  SE
                      MinusButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this,
                                                                                           mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 4, 1),
-                                                                                          CalriLio.PNGImageNamed.Navigate_minus_128x128(), "");
+                                                                                          ZalriVia.Presentation.Components.ImageFileRetriever.Navigate_minus_128x128(), "");
                      MinusButton.Pressed += new EventHandler(MinusButton_Pressed);
 
                      FactorySettingsButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this,
                                                                                         mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 1),
-                                                                                        CalriLio.PNGImageNamed.Factory_128x128(), mainMenuForm.allTextStrings.Navigation_Factory);
+                                                                                        ZalriVia.Presentation.Components.ImageFileRetriever.Factory_128x128(), mainMenuForm.allTextStrings.Navigation_Factory);
                      FactorySettingsButton.Pressed += new EventHandler(FactorySettingsButton_Pressed);
 
         }

@@ -75,7 +75,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DetailWindows
                 // The total is taken from the enum entry after the pictures, which gives the
                 // "n/total" counter and the wrap limits for the buttons.
                 iPicturesToDisplayTotal = (int)PictureToDisplayNumberReferencemodeDetail.AmountOfRefenceInfoPictures;
-                MessageBitmap = PNGImageNamed.VerifyProcedure_1a_540x395();
+                MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.VerifyProcedure_1a_540x395();
                 sMessage = "";
 
                 SetFontsPensAndBrushes();
@@ -231,7 +231,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DetailWindows
                     break;
 
                 case (int)(PictureToDisplayNumberReferencemodeDetail.SecondPictureToDisplayDetailMenu):
-                    MessageBitmap = PNGImageNamed.Detail_RefLaser_540x395();
+                    MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.Detail_RefLaser_540x395();
                     sMessage = mainMenuForm.allTextStrings.Digging_ReferenceLaser;
                     break;
 

@@ -229,7 +229,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
         //----------------------------------------------------------------------
         void ButtonSettings()
         {
-            NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+            NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
             NextButton.Pressed += new EventHandler(NextButton_Pressed);
             
             BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
@@ -318,7 +318,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
         void DrawPicture()
         {
             // The bitmap is kept in a field so DisposeAndClose can release it.
-            MessageBitmap = CalriLio.PNGImageNamed.Illustrate_AngleDiff_312x480();
+            MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.Illustrate_AngleDiff_312x480();
             mainMenuForm.gmc.graphBitmapMet.DrawCalculatorPicture( MessageBitmap, Graphics_ZalriViaForm);
             // The picture is drawn onto the form's graphics and only appears after this refresh.
             PictureBox_ZalriViaForm.Refresh();

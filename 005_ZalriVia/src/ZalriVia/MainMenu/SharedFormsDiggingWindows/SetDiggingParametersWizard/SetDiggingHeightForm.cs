@@ -691,7 +691,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
                     this.NextButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(
                         this.mainMenuForm
                         , this
-                        , ZalriVia.GraphicClasses.Calculator);
+                        , ButtonSettingsMethods.SaveButtonTypes.Calculator);
                     this.NextButton.Pressed += new EventHandler(NextButton_Pressed);
                     #endregion
                     break;
@@ -2473,7 +2473,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
                             this.MessageBitmap = CalriLio.PNGImageNamed.Canal_HeightBucketTip_Illustration_280x250();
                             break;
                         case Possible_Projects_OneDTwoD.WallDigging:
-                            this.MessageBitmap = CalriLio.PNGImageNamed.Wall_HeightBucketTip_Illustration_280x250();
+                            this.MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.Wall_HeightBucketTip_Illustration_280x250();
                             break;
                     }
                     break;

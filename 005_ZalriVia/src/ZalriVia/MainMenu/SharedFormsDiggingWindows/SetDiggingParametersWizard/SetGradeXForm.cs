@@ -178,7 +178,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
                 #region "Picture pictures"
                 // The positive roll illustration is the starting picture whatever the loaded
                 // value's sign; it only changes when + or - is pressed.
-                MessageBitmap = PNGImageNamed.ReferencePlane_RollPluss_Illustration_237x250();
+                MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.ReferencePlane_RollPluss_Illustration_237x250();
                 #endregion
 
                 #region "Objects" 
@@ -263,12 +263,12 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
         /// </summary>
         private void calculator_MinusButtonPressed(object sender, EventArgs e)
         {
-            this.MessageBitmap = PNGImageNamed.ReferencePlane_RollMinus_Illustration_237x250();
+            this.MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.ReferencePlane_RollMinus_Illustration_237x250();
             this.DrawPicture();
         }
         private void calculator_PlussButtonPressed(object sender, EventArgs e)
         {
-            this.MessageBitmap = PNGImageNamed.ReferencePlane_RollPluss_Illustration_237x250();
+            this.MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.ReferencePlane_RollPluss_Illustration_237x250();
             this.DrawPicture();
         }
         #endregion
@@ -375,7 +375,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
                 case PreviousForm.newDiggingsSettingsWizardSummary:
                     BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
                     BackButton.Pressed += new EventHandler(BackButton_Pressed);
-                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
                     NextButton.Pressed += new EventHandler(NextButton_Pressed);
                     break;
                 case PreviousForm.MainMenuFormWizard:

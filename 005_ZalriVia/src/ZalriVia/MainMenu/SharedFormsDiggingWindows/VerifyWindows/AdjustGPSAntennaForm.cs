@@ -108,11 +108,11 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
                 // The "minus" buttons show the plus image and raise the value, and the "pluss"
                 // buttons show the minus image and lower it; image and handler agree, so only the
                 // names are reversed.
-                minusPitchButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 2), CalriLio.PNGImageNamed.Navigate_plus128x128(), "");
-                plussPitchButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 2, 2), CalriLio.PNGImageNamed.Navigate_minus_128x128(), "");
+                minusPitchButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 2), ZalriVia.Presentation.Components.ImageFileRetriever.Navigate_plus128x128(), "");
+                plussPitchButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 2, 2), ZalriVia.Presentation.Components.ImageFileRetriever.Navigate_minus_128x128(), "");
 
-                minusRollButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 3), CalriLio.PNGImageNamed.Navigate_plus128x128(), "");
-                plussRollButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 2, 3), CalriLio.PNGImageNamed.Navigate_minus_128x128(), "");
+                minusRollButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 1, 3), ZalriVia.Presentation.Components.ImageFileRetriever.Navigate_plus128x128(), "");
+                plussRollButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 2, 3), ZalriVia.Presentation.Components.ImageFileRetriever.Navigate_minus_128x128(), "");
 
                 minusPitchButton.Pressed += new EventHandler(minusPitchButton_Pressed);
                 plussPitchButton.Pressed += new EventHandler(plussPitchButton_Pressed);

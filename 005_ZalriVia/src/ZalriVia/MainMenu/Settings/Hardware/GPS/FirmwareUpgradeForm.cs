@@ -12,6 +12,7 @@ using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using BribeNia;
+using FileMethods = ZalriViaIOMethods.FileMethods;
 #endregion
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS

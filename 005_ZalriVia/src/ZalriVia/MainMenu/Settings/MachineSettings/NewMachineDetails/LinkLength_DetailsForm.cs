@@ -160,7 +160,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
                 //set the variables.
                 iPicturesToDisplayTotal = 4;
 
-                MessageBitmap = PNGImageNamed.VerifyProcedure_1a_540x395();
+                MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.VerifyProcedure_1a_540x395();
                 sMessage = "";
 
                 //set all the fonts and graphics
@@ -341,17 +341,17 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
                     break;
 
                 case 1:
-                    MessageBitmap = PNGImageNamed.DetailsLinkLength_BothBolts_540x395();
+                    MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.DetailsLinkLength_BothBolts_540x395();
                     sMessage = mainMenuForm.allTextStrings.Machine_LengthLink;
                     break;
 
                 case 2:
-                    MessageBitmap = PNGImageNamed.DetailsLinkLength_UpperBolt_540x395();
+                    MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.DetailsLinkLength_UpperBolt_540x395();
                     sMessage = mainMenuForm.allTextStrings.Machine_LengthLink;
                     break;
 
                 case 3:
-                    MessageBitmap = PNGImageNamed.DetailsLinkLength_LoweBolt_540x395();
+                    MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.DetailsLinkLength_LoweBolt_540x395();
                     sMessage = mainMenuForm.allTextStrings.Machine_LengthLink;
                     break;
             }

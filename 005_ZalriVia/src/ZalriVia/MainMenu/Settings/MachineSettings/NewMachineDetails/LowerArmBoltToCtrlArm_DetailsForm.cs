@@ -90,7 +90,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
                 iPicturesToDisplayTotal = 4;
                 // The first picture loaded here is replaced by DrawText with the picture for the
                 // current index.
-                MessageBitmap = CalriLio.PNGImageNamed.VerifyProcedure_1a_540x395();
+                MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.VerifyProcedure_1a_540x395();
                 sMessage = "";
                 SetFontsPensAndBrushes();
                 ButtonSettings();
@@ -209,15 +209,15 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
                     sMessage = mainMenuForm.allTextStrings.Machine_LengthLowerArmBoltToCtrlArm;
                     break;
                 case 1:
-                    MessageBitmap = CalriLio.PNGImageNamed.DetailBBCB_BothBolts_540x395();
+                    MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.DetailBBCB_BothBolts_540x395();
                     sMessage = mainMenuForm.allTextStrings.Machine_LengthLowerArmBoltToCtrlArm;
                     break;
                 case 2:
-                    MessageBitmap = CalriLio.PNGImageNamed.DetailBBCB_BB_540x395();
+                    MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.DetailBBCB_BB_540x395();
                     sMessage = mainMenuForm.allTextStrings.Machine_LengthLowerArmBoltToCtrlArm;
                     break;
                 case 3:
-                    MessageBitmap = CalriLio.PNGImageNamed.DetailBBCB_CB_540x395();
+                    MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.DetailBBCB_CB_540x395();
                     sMessage = mainMenuForm.allTextStrings.Machine_LengthLowerArmBoltToCtrlArm;
                     break;
 

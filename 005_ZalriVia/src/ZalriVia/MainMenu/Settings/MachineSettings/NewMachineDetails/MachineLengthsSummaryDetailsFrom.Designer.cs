@@ -139,7 +139,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
                 
 
                 // start showing some picture
-                MessageBitmap = PNGImageNamed.VerifyProcedure_1a_540x395();
+                MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.VerifyProcedure_1a_540x395();
 
                 // just a default message
                 sMessage = "";
@@ -374,7 +374,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
                         sMessage =  mainMenuForm.allTextStrings.Machine_LengthBoom;
                         break;
                     case 1:
-                        MessageBitmap = PNGImageNamed.Excavator_NoArm_540x400();
+                        MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.Excavator_NoArm_540x400();
                         sMessage =  mainMenuForm.allTextStrings.MachineWizard_TypeOfBoom;
                         break;
                     // articulated boom additional  
@@ -438,7 +438,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
                         sMessage =  mainMenuForm.allTextStrings.Machine_LengthBoom;
                         break;
                     case 1:
-                        MessageBitmap = PNGImageNamed.Excavator_NoArm_540x400();
+                        MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.Excavator_NoArm_540x400();
                         sMessage =  mainMenuForm.allTextStrings.MachineWizard_TypeOfBoom;
                         break;
 

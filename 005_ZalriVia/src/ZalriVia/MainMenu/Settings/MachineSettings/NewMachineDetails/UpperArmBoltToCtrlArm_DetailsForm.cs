@@ -78,7 +78,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
                 // previous MessageBitmap and sMessage.
                 iPicturesToDisplayTotal = 2;
                 // Replaced by the first DrawText call, because page 0 always has a case.
-                MessageBitmap = PNGImageNamed.VerifyProcedure_1a_540x395();
+                MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.VerifyProcedure_1a_540x395();
                 sMessage = "";
 
                 SetFontsPensAndBrushes();
@@ -175,7 +175,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
             switch (iNumberToDisplay)
             {
                 case 0:
-                    if (bPositive) { MessageBitmap = PNGImageNamed.CTRL_X_Pluss_ZoomIn_398x400(); } else { MessageBitmap = PNGImageNamed.CTRL_X_Minus_ZoomIn_400x400(); }
+                    if (bPositive) { MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.CTRL_X_Pluss_ZoomIn_398x400(); } else { MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.CTRL_X_Minus_ZoomIn_400x400(); }
                     sMessage = mainMenuForm.allTextStrings.Machine_LengthUpperArmBoltToCtrlArm;
                     break;
                 case 1:
@@ -255,7 +255,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
             {
                 // Must equal the number of cases in DrawText, as in the form above.
                 iPicturesToDisplayTotal = 2;
-                MessageBitmap = PNGImageNamed.VerifyProcedure_1a_540x395();
+                MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.VerifyProcedure_1a_540x395();
                 sMessage = "";
 
                 SetFontsPensAndBrushes();

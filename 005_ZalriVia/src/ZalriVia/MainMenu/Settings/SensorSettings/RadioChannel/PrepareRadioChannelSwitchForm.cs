@@ -332,8 +332,8 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.RadioChannel
 
                 // Channels 4 to 6 appear for both the six and the sixteen switch types. Channels 7
                 // to 16 appear for sixteen only.
-                if (MainMenuForm.typeOfRadioChannel == MainMenuForm.TypeOfRadioChannelSwitch.six
-                    || MainMenuForm.typeOfRadioChannel == MainMenuForm.TypeOfRadioChannelSwitch.sixteen)
+                if (MainMenuForm.typeOfRadioChannel == TorlaLin.Enums.TypeOfRadioChannelSwitch.six
+                    || MainMenuForm.typeOfRadioChannel == TorlaLin.Enums.TypeOfRadioChannelSwitch.sixteen)
                 {
                     if (this.Previous_RadioChannel == enumRadioChannelNumber.CH4_0x17)
                         this.AvailableRadioChannelsListBox.AddItem(
@@ -353,7 +353,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.RadioChannel
                     else
                         this.AvailableRadioChannelsListBox.AddItem(this.mainMenuForm.allTextStrings.Radio_Channel + " 6");
 
-                    if (MainMenuForm.typeOfRadioChannel == MainMenuForm.TypeOfRadioChannelSwitch.sixteen)
+                    if (MainMenuForm.typeOfRadioChannel == TorlaLin.Enums.TypeOfRadioChannelSwitch.sixteen)
                     {
                         this.AvailableRadioChannelsListBox.AddItem(this.mainMenuForm.allTextStrings.Radio_Channel + " 7");
                         this.AvailableRadioChannelsListBox.AddItem(this.mainMenuForm.allTextStrings.Radio_Channel + " 8");
@@ -381,13 +381,13 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.RadioChannel
                 this.AvailableRadioChannelsListBox.AddItem(this.mainMenuForm.allTextStrings.Radio_Channel + " 2");
                 this.AvailableRadioChannelsListBox.AddItem(this.mainMenuForm.allTextStrings.Radio_Channel + " 3");
 
-                if (MainMenuForm.typeOfRadioChannel == MainMenuForm.TypeOfRadioChannelSwitch.six)
+                if (MainMenuForm.typeOfRadioChannel == TorlaLin.Enums.TypeOfRadioChannelSwitch.six)
                 {
                     this.AvailableRadioChannelsListBox.AddItem(this.mainMenuForm.allTextStrings.Radio_Channel + " 4");
                     this.AvailableRadioChannelsListBox.AddItem(this.mainMenuForm.allTextStrings.Radio_Channel + " 5");
                     this.AvailableRadioChannelsListBox.AddItem(this.mainMenuForm.allTextStrings.Radio_Channel + " 6");
                 }
-                else if (MainMenuForm.typeOfRadioChannel == MainMenuForm.TypeOfRadioChannelSwitch.sixteen)
+                else if (MainMenuForm.typeOfRadioChannel == TorlaLin.Enums.TypeOfRadioChannelSwitch.sixteen)
                 {
                     this.AvailableRadioChannelsListBox.AddItem(this.mainMenuForm.allTextStrings.Radio_Channel + " 4");
                     this.AvailableRadioChannelsListBox.AddItem(this.mainMenuForm.allTextStrings.Radio_Channel + " 5");
@@ -408,7 +408,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.RadioChannel
                 // example, CH5_0x16 selects row 4.
                 switch (MainMenuForm.typeOfRadioChannel)
                 {
-                    case MainMenuForm.TypeOfRadioChannelSwitch.sixteen:
+                    case TorlaLin.Enums.TypeOfRadioChannelSwitch.sixteen:
                         switch (this.Current_RadioChannel)
                         {
                             case enumRadioChannelNumber.CH1_0x1A:
@@ -484,7 +484,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.RadioChannel
                         }
 
                         break;
-                    case MainMenuForm.TypeOfRadioChannelSwitch.six:
+                    case TorlaLin.Enums.TypeOfRadioChannelSwitch.six:
                         switch (this.Current_RadioChannel)
                         {
                             case enumRadioChannelNumber.CH1_0x1A:
@@ -519,7 +519,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.RadioChannel
                         }
 
                         break;
-                    case MainMenuForm.TypeOfRadioChannelSwitch.three:
+                    case TorlaLin.Enums.TypeOfRadioChannelSwitch.three:
                         switch (this.Current_RadioChannel)
                         {
                             case enumRadioChannelNumber.CH1_0x1A:

@@ -111,9 +111,9 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
 			mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
 			turnBitmap1 = UsefulBitmapMethods.GetPitchRollCallStep1(mainMenuForm);
-			turnBitmap2 = PNGImageNamed.PitchRollCompass_Calibration_Illustration_Step2_399x280();
+			turnBitmap2 = ZalriVia.Presentation.Components.ImageFileRetriever.PitchRollCompass_Calibration_Illustration_Step2_399x280();
 			turnBitmap3 = UsefulBitmapMethods.GetPitchRollCallStep3(mainMenuForm);
-			turnBitmap4 = PNGImageNamed.PitchRollCompass_Calibration_Illustration_Step4_399x280();
+			turnBitmap4 = ZalriVia.Presentation.Components.ImageFileRetriever.PitchRollCompass_Calibration_Illustration_Step4_399x280();
 
 			mainMenuForm.gmc.drawStringMet.DrawFormTracking(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), Graphics_ZalriViaForm, mainMenuForm);
 

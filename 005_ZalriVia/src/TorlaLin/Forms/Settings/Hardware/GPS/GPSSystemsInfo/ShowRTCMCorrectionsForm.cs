@@ -18,6 +18,7 @@ using ZalriVia.Presentation.Components;
 using ZalriVia.Data.RemoteStorage;
 using ZalriVia.GNSS;
 using ZalriVia.DatabaseOperationsZalriViaCloud;
+using File = System.IO.File;
 
 
 namespace TorlaLin.Forms.Settings.Hardware.GPS.GPSSystemsInfo

@@ -215,7 +215,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
         private void DrawTellSecond()
         {            
-            DrawImage(CalriLio.PNGImageNamed.PitchRollCompass_Calibration_Illustration_Step2_399x280());
+            DrawImage(ZalriVia.Presentation.Components.ImageFileRetriever.PitchRollCompass_Calibration_Illustration_Step2_399x280());
             DrawInstructions(mainMenuForm.allTextStrings.CalibrateSensor_RotateMachine180Degrees);            
         }
 

@@ -200,7 +200,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings
             this.AdvSensorSettingsListBox.AddItemSecondColum(string.Empty);
 
             //ONLY if App is set to R1 or R2.
-            if (MainMenuForm.typeOfRadioChannel != MainMenuForm.RadioChannelType.IP900MHz77777)
+            if (MainMenuForm.typeOfRadioChannel != TorlaLin.Enums.TypeOfRadioChannelSwitch.None)
             {
                 this.AdvSensorSettingsListBox.AddItem(mainMenuForm.allTextStrings.Sensor_RadioChannel);
                 this.AdvSensorSettingsListBox.AddItemSecondColum(UsefulStringMethods.GetSensorRadioChannel(mainMenuForm.ex.ReadCurrentRFchannel(
@@ -333,9 +333,9 @@ namespace ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings
 
                 case 6: // RF channel operation.
                     {
-                        // Repeats the list condition; with IP900MHz77777 the list has no row 6, so
+                        // Repeats the list condition; with no channel switch (None) the list has no row 6, so
                         // the else branch is reached only if the index is 6 anyway.
-                        if (MainMenuForm.typeOfRadioChannel != MainMenuForm.RadioChannelType.IP900MHz77777)
+                        if (MainMenuForm.typeOfRadioChannel != TorlaLin.Enums.TypeOfRadioChannelSwitch.None)
                         {
                             ZalriVia.MainMenu.Settings.SensorSettings.RadioChannel.PrepareRadioChannelSwitchForm prepareRadioChannelSwitchForm = new ZalriVia.MainMenu.Settings.SensorSettings.RadioChannel.PrepareRadioChannelSwitchForm(this.mainMenuForm);
                             prepareRadioChannelSwitchForm.Visible = true;

@@ -19,6 +19,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.Settings.MachineSettings.EnterMachine;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using FileMethods = ZalriViaIOMethods.FileMethods;
 
 namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Import
 {
