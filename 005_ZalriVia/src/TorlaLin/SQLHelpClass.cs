@@ -4,6 +4,7 @@ using ZalriVia.Common.Logging;
 using ZalriVia.Data.RemoteStorage;
 using TorlaLin.Forms.MainMenu;
 using System.Data.SqlClient;
+using PlanClass = ClassDefinitions.PlanClass;
 
 namespace TorlaLin
 {

@@ -9,6 +9,9 @@ using RentaDex.TimeDP;
 using ZalriVia.DatabaseOperationsZalriViaCloud;
 using DateTimeDP = RentaDex.TimeDP.DateTimeDP;
 using RemoteDatabaseStrings = ZalriVia.DatabaseOperationsZalriViaCloud.RemoteDatabaseStrings;
+using PositionSystemClass = ClassDefinitions.PositionSystemClass;
+using SiteClass = ClassDefinitions.SiteClass;
+using UserClass = ClassDefinitions.UserClass;
 
 namespace ZalriVia
 {

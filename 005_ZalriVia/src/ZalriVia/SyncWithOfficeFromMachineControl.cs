@@ -24,6 +24,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using static TorlaLin.Forms.MessageBoxDP;
+using static ZalriVia.Business.Entities.PositionSystemComputerLicenseClass;
 using RentaDex.TimeDP;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
@@ -37,6 +38,11 @@ using HardwareOperations = ZalriVia.Data.RemoteStorage.HardwareOperations;
 using MessageOperations = ZalriVia.DatabaseOperationsZalriViaCloud.MessageOperations;
 using PositionSystemOperations = ZalriVia.DatabaseOperationsZalriViaCloud.PositionSystemOperations;
 using UserOperations = ZalriVia.DatabaseOperationsZalriViaCloud.UserOperations;
+using ErrorLogClass = ClassDefinitions.ErrorLogClass;
+using MessageClass = ClassDefinitions.MessageClass;
+using PositionSystemClass = ClassDefinitions.PositionSystemClass;
+using SiteClass = ClassDefinitions.SiteClass;
+using UserClass = ClassDefinitions.UserClass;
 
 namespace ZalriVia {
 	public class SyncWithOfficeFromMachineControl {
@@ -1227,7 +1233,7 @@ namespace ZalriVia {
 					Computer.MacAddress,
 					Computer.IsAvalueComputer()
 						? ComputerType.MachineAvalueComputer
-						: ComputerType.MachineStandardComputer, dPOfficeConnection, userClass,
+						: ComputerType.MachineStandardComputer, dPOfficeConnection, new ZalriVia.Business.Entities.UserClass(userClass.CompanyID, userClass.ID),
 					mainMenuForm.GetCoordinatorIDlong(), ref hardwareID);
 			}
 		}
@@ -1245,7 +1251,7 @@ namespace ZalriVia {
 					Computer.MacAddress,
 					Computer.IsAvalueComputer()
 						? ComputerType.MachineAvalueComputer
-						: ComputerType.MachineStandardComputer, DpOfficeConnection, userClass,
+						: ComputerType.MachineStandardComputer, DpOfficeConnection, new ZalriVia.Business.Entities.UserClass(userClass.CompanyID, userClass.ID),
 					mainMenuForm.GetCoordinatorIDlong(), ref hardwareID);
 			}
 		}

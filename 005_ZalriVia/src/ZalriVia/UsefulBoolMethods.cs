@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using netDxf;
+using netDxf.Entities;
 using ZalriVia.Geodesy;
 using ZalriVia.Business.Kinematics;
 using System.Runtime;

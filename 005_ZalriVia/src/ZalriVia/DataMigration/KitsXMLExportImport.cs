@@ -7,6 +7,7 @@ using System.Xml.Xsl;
 using System.Xml.Serialization;
 using System.Xml.Schema;
 using System.IO;
+using CoordinateControlClass = ClassDefinitions.CoordinateControlClass;
 
 
 

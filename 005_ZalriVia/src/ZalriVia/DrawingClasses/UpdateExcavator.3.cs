@@ -1,3 +1,4 @@
+using netDxf.Entities;
 using System;
 using System.Threading;
 using Microsoft.DirectX;

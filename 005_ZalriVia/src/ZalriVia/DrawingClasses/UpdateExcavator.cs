@@ -6,6 +6,7 @@ using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 using TorlaLin;
 using System.Data.OleDb;
+using netDxf.Tables;
 using netDxf;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Enums;

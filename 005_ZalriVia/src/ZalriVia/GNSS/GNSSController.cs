@@ -24,6 +24,7 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
+using UserOperations = ZalriVia.DatabaseOperationsZalriViaCloud.UserOperations;
 
 namespace ZalriVia.GNSS
 {

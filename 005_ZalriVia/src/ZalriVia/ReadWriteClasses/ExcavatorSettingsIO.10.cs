@@ -3,6 +3,9 @@ using System;
 
 
 using netDxf;
+using netDxf.Entities;
+using netDxf.IO;
+using netDxf.Tables;
 
 
 

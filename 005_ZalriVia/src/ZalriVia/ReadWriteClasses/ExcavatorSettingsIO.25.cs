@@ -4,6 +4,8 @@ using System.Text;
 using ZalriVia.Business.Entities;
 using TorlaLin;
 using TorlaLin.Forms.MainMenu;
+using CoordinateControlClass = ClassDefinitions.CoordinateControlClass;
+using UserClass = ClassDefinitions.UserClass;
 
 namespace ZalriVia.ReadWriteClasses
 {

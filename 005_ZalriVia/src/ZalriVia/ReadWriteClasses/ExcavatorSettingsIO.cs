@@ -10,6 +10,7 @@ using ZalriVia.Common.Logging;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.ReadWriteClasses;
+using UnityFx.Async;
 
 namespace ZalriVia.ReadWriteClasses
 {

@@ -11,6 +11,7 @@ using ZalriVia.Business.Kinematics;
 using TorlaLin;
 using TorlaLin.Structs;
 using File = System.IO.File;
+using DocumentationClass = ClassDefinitions.DocumentationClass;
 
 namespace ZalriVia.ReadWriteClasses
 {

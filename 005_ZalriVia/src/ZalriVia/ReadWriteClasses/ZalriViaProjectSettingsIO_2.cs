@@ -18,6 +18,7 @@ using ZalriVia.DrawingClasses;
 using HelpClasses = TorlaLin.HelpClasses;
 using Vector3 = Microsoft.DirectX.Vector3;
 using File = System.IO.File;
+using DocumentationClass = ClassDefinitions.DocumentationClass;
 
 namespace ZalriVia.ReadWriteClasses
 {

@@ -22,6 +22,7 @@ using TorlaLin.ReadWriteClasses;
 using TorlaLin.Sensor;
 using Microsoft.Extensions.Configuration;
 using WinXPForm = System.Windows.Forms.Form;
+using SensorEntity = ZalriVia.SensorService.Models.SensorEntity;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 using ZalriVia.Sensor.SerialPortIO;
 using ConfigurationBuilder = Microsoft.Extensions.Configuration.ConfigurationBuilder;

@@ -12,6 +12,7 @@ using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
+using FileInfoClass = ClassDefinitions.FileInfoClass;
 
 namespace TorlaLin.DrawingClasses.GraphicClasses
 {

@@ -9,6 +9,9 @@ using ZalriVia.Presentation.Components;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using FileInfoClass = ClassDefinitions.FileInfoClass;
+using FolderStructureClass = ClassDefinitions.FolderStructureClass;
+using PlanClass = ClassDefinitions.PlanClass;
 
 
 namespace TorlaLin.DrawingClasses.GraphicClasses

@@ -10,6 +10,7 @@ using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware;
 using Graphics = System.Drawing.Graphics;
+using MessageClass = ClassDefinitions.MessageClass;
 
 namespace TorlaLin.Forms.Messages;
 

@@ -12,6 +12,8 @@ using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Forms.MainMenu;
 using Graphics = System.Drawing.Graphics;
 using ZalriVia.MainMenu.Messages;
+using MessageClass = ClassDefinitions.MessageClass;
+using MessageOperations = ZalriVia.DatabaseOperationsZalriViaCloud.MessageOperations;
 
 namespace TorlaLin.Forms.Messages;
 

@@ -4,6 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using netDxf;
+using netDxf.Entities;
+using netDxf.Tables;
 
 using ZalriVia;
 using TorlaLin.Controls;

@@ -51,6 +51,7 @@ using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.NewDocumentation;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 using DateTimeDP = RentaDex.TimeDP.DateTimeDP;
+using MessageOperations = ZalriVia.DatabaseOperationsZalriViaCloud.MessageOperations;
 
 namespace ZalriVia.Forms.Digging
 {

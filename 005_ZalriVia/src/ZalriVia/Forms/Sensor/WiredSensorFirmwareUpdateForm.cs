@@ -15,6 +15,8 @@ using TorlaLin.Forms.Sensor;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using System.Drawing;
+using UnityFx.Async.Extensions;
+using UnityFx.Async.Promises;
 using ZalriVia.MachineSensors.AngleSensors;
 
 namespace ZalriVia.Forms.Sensor

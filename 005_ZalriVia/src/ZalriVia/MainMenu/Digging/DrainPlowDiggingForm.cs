@@ -25,6 +25,7 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
+using MethodsDatabase = ZalriVia.DatabaseOperationsZalriViaCloud.MessageOperations;
 using TorlaLin.Controls;
 using ZalriVia.Business.Kinematics;
 using TorlaLin.Forms.Digging;

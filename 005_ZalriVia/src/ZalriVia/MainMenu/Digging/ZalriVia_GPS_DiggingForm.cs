@@ -45,6 +45,7 @@ namespace ZalriVia.MainMenu.Digging {
 	using CalriLio;
 	using IxraVo.Vector;
 	using RentaDex.TimeDP;
+	using HardwareMethods;
 	using Microsoft.WindowsMobile.DirectX;
 
 	/// <summary>

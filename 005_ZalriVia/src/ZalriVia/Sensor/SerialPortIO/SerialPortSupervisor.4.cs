@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
+using HardwareMethods;
 using System.IO.Ports;
 using ZalriVia.Sensor;
 using TorlaLin.DrawingClasses.GraphicClasses;

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
+using HardwareMethods;
 using Microsoft.WindowsMobile.DirectX;
 using ClassDefinitions;
 using TorlaLin.Forms;

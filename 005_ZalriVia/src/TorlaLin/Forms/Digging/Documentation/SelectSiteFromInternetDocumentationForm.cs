@@ -13,6 +13,7 @@ using System.Data.SqlClient;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export;
 using ZalriVia.DatabaseOperationsZalriViaCloud;
 using RemoteDatabaseStrings = ZalriVia.DatabaseOperationsZalriViaCloud.RemoteDatabaseStrings;
+using SiteClass = ClassDefinitions.SiteClass;
 
 namespace TorlaLin.Forms.Digging.Documentation
 {

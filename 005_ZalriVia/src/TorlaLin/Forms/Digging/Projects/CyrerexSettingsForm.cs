@@ -14,6 +14,7 @@ using System.IO;
 using System.Windows.Forms;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 using File = System.IO.File;
+using HardwareOperations = ZalriVia.DatabaseOperationsZalriViaCloud.HardwareOperations;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

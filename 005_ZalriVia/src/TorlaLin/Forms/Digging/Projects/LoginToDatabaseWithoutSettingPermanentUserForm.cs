@@ -10,6 +10,8 @@ using ZalriVia.Business.Entities;
 using ZalriVia.Data.RemoteStorage;
 using ZalriVia.GNSS;
 using ZalriVia;
+using UserClass = ClassDefinitions.UserClass;
+using UserOperations = ZalriVia.DatabaseOperationsZalriViaCloud.UserOperations;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

@@ -30,6 +30,7 @@ using TorlaLin.Text;
 using ZalriVia.GNSS;
 using ZalriVia;
 using ZalriVia.GraphicClasses.VariousForms;
+using UserOperations = ZalriVia.DatabaseOperationsZalriViaCloud.UserOperations;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

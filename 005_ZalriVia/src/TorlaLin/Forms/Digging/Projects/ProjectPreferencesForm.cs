@@ -11,6 +11,7 @@ namespace TorlaLin.Forms.Digging.Projects
     using TorlaLin.Forms.MainMenu;
     using TorlaLin.Forms.Settings.Hardware;
     using TorlaLin.Text;
+    using UserClass = ClassDefinitions.UserClass;
 
     /// <summary>
     /// Shows the auto-sync setting, stored user name, masked password and Cyrerex state. The view

@@ -14,6 +14,9 @@ using ZalriVia.Business.Entities;
 using ZalriVia.GraphicClasses.VariousForms;
 using ZalriVia.DatabaseOperationsZalriViaCloud;
 using RemoteDatabaseStrings = ZalriVia.DatabaseOperationsZalriViaCloud.RemoteDatabaseStrings;
+using FolderStructureClass = ClassDefinitions.FolderStructureClass;
+using PlanClass = ClassDefinitions.PlanClass;
+using SiteClass = ClassDefinitions.SiteClass;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

@@ -13,6 +13,9 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.MainMenu;
 using ZalriVia.GraphicClasses.VariousForms;
 using ZalriVia.DatabaseOperationsZalriViaCloud;
+using FolderStructureClass = ClassDefinitions.FolderStructureClass;
+using PlanClass = ClassDefinitions.PlanClass;
+using SiteClass = ClassDefinitions.SiteClass;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

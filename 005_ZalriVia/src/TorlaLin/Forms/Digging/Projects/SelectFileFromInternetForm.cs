@@ -13,6 +13,8 @@ using TorlaLin.Forms.MainMenu;
 using ZalriVia.GraphicClasses.VariousForms;
 using ZalriVia.DatabaseOperationsZalriViaCloud;
 using RemoteDatabaseStrings = ZalriVia.DatabaseOperationsZalriViaCloud.RemoteDatabaseStrings;
+using PlanClass = ClassDefinitions.PlanClass;
+using SiteClass = ClassDefinitions.SiteClass;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

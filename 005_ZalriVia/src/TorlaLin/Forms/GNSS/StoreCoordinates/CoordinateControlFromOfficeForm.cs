@@ -24,6 +24,7 @@ using ZalriVia.Sensor.SerialPortIO;
 using ZalriVia.DatabaseOperationsZalriViaCloud;
 using DocumentationOperations = ZalriVia.DatabaseOperationsZalriViaCloud.DocumentationOperations;
 using RemoteDatabaseStrings = ZalriVia.DatabaseOperationsZalriViaCloud.RemoteDatabaseStrings;
+using SiteClass = ClassDefinitions.SiteClass;
 
 namespace TorlaLin.Forms.GNSS.StoreCoordinates
 {

@@ -24,6 +24,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using ZalriVia.MainMenu.Settings.ProgramSettings;
 using File = System.IO.File;
+using UserOperations = ZalriVia.DatabaseOperationsZalriViaCloud.UserOperations;
 
 namespace TorlaLin.Forms.Settings.Hardware
 {

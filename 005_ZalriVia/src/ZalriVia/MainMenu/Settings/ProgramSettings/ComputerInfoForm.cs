@@ -6,6 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using ZalriVia.DatabaseOperationsZalriViaCloud;
 using ZalriVia.GraphicClasses;
+using HardwareMethods;
 using ZalriViaIOMethods;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;

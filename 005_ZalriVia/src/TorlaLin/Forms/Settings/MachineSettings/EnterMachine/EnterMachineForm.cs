@@ -22,6 +22,8 @@ using System.Windows.Forms;
 using ZalriVia.MainMenu.Settings.Hardware.GPS;
 using ZalriVia.MainMenu.Settings.MachineSettings;
 using ZalriVia.MainMenu.Settings.MachineSettings.NewMachine;
+using FileInfoClass = ClassDefinitions.FileInfoClass;
+using PositionSystemOperations = ZalriVia.DatabaseOperationsZalriViaCloud.PositionSystemOperations;
 
 namespace TorlaLin.Forms.Settings.MachineSettings.EnterMachine;
 

@@ -10,6 +10,7 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS
     using System;
     using System.ComponentModel;
     using System.Drawing;
+    using UnityFx.Async;
 
     #endregion
 

@@ -6,6 +6,7 @@ using ClassDefinitions;
 using ZalriViaIOMethods;
 using Microsoft.WindowsMobile.DirectX.Direct3D;
 using ZalriVia.GnssPositioning;
+using HardwareMethods;
 using RentaDex;
 using ZalriVia.MainMenu.Settings;
 using ZalriVia.MainMenu.Settings.Hardware.GPS;

@@ -1,6 +1,7 @@
 using System;
 using ClassDefinitions;
 using ZalriVia.GnssPositioning;
+using HardwareMethods;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Structs;
 
