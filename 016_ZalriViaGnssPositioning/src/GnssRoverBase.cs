@@ -14,6 +14,7 @@ using ZalriVia.GnssPositioning.Sbf;
 using ZalriVia.GnssPositioning.Tps;
 using ZalriVia.Geodesy;
 
+using Rtcm3MessageReceivedEventArgs = ZalriVia.GnssPositioning.DifferentialCorrections.Rtcm3MessageReceivedEventArgs;
 namespace ZalriVia.GnssPositioning
 {
     /// <summary>Represents a GNSS rover.</summary>
@@ -66,7 +67,7 @@ namespace ZalriVia.GnssPositioning
                                                                               CmrMessageReceivedCallback);
             // Incoming correction bytes from the client go through
             // DifferentialCorrectionsReceivedCallback, which feeds DifferentialCorrectionsParser.
-            NtripClient = new NtripClient(DifferentialCorrectionsReceivedCallback,
+            NtripClient = new Ntrip.NtripClient(DifferentialCorrectionsReceivedCallback,
                                           NtripClientGetPositionCallback,
                                           NtripClientNmeaSentenceSentCallback,
                                           NtripClientStatusChangedCallback);
@@ -345,7 +346,7 @@ namespace ZalriVia.GnssPositioning
             }
         }
 
-        internal NtripClient NtripClient { get; private set; }
+        internal Ntrip.NtripClient NtripClient { get; private set; }
 
         protected bool IsRtcm3MessageReceivedSubscribed
         {

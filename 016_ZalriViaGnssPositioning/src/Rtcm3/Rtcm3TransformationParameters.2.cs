@@ -5,6 +5,8 @@ using ZalriVia.Geodesy.GeographicTransformations;
 
 using Strings = ZalriVia.GnssPositioning.Resources.Strings;
 
+using TectonicPlate = ZalriVia.GnssPositioning.DifferentialCorrections.Rtcm3TectonicPlate;
+using TransformationQuality = ZalriVia.GnssPositioning.DifferentialCorrections.Rtcm3HelmertMolodenskiQualityIndicator;
 namespace ZalriVia.GnssPositioning.Rtcm3
 {
     /// <summary>
@@ -12,7 +14,7 @@ namespace ZalriVia.GnssPositioning.Rtcm3
     /// difference messages containing helmert coordinate operation
     /// parameters.
     /// </summary>
-    public sealed class Rtcm3TransformationParameters : Rtcm3MessageBase,
+    public sealed partial class Rtcm3TransformationParameters : Rtcm3MessageBase,
         IRtcm3CoordinateTransformationMessage
     {
         /// <summary>
@@ -255,9 +257,9 @@ namespace ZalriVia.GnssPositioning.Rtcm3
                         {
                             case 0:
                             case 1:
-                                return CoordinateOperationMethod.CoordinateFrameRotationGeog3d;
+                                return CoordinateOperationMethod.CoordinateFrameRotationGeographic3D;
                             case 2:
-                                return CoordinateOperationMethod.CoordinateFrameRotationGeog2d;
+                                return CoordinateOperationMethod.CoordinateFrameRotationGeographic2D;
                         }
 
                         break;
@@ -267,9 +269,9 @@ namespace ZalriVia.GnssPositioning.Rtcm3
                         {
                             case 0:
                             case 1:
-                                return CoordinateOperationMethod.HelmertApproximationGeog3d;
+                                return CoordinateOperationMethod.HelmertTransformationCoordinateFrameRotationGeographic3D;
                             case 2:
-                                return CoordinateOperationMethod.HelmertApproximationGeog2d;
+                                return CoordinateOperationMethod.HelmertTransformationCoordinateFrameRotationGeographic2D;
                         }
 
                         break;
@@ -281,7 +283,7 @@ namespace ZalriVia.GnssPositioning.Rtcm3
                             case 1:
                                 return CoordinateOperationMethod.AbridgedMolodensky;
                             case 2:
-                                return CoordinateOperationMethod.AbridgedMolodenskyGeog2d;
+                                return CoordinateOperationMethod.AbridgedMolodensky2D;
                         }
 
                         break;
@@ -291,9 +293,9 @@ namespace ZalriVia.GnssPositioning.Rtcm3
                         {
                             case 0:
                             case 1:
-                                return CoordinateOperationMethod.MolodenskyBadekasGeog3d;
+                                return CoordinateOperationMethod.MolodenskyBadekasCoordinateFrameRotationGeographic3D;
                             case 2:
-                                return CoordinateOperationMethod.MolodenskyBadekas;
+                                return CoordinateOperationMethod.MolodenskyBadekasCoordinateFrameRotationGeographic2D;
                         }
 
                         break;
@@ -391,7 +393,7 @@ namespace ZalriVia.GnssPositioning.Rtcm3
                 // rotations and scale are never read for them.
                 switch (Method)
                 {
-                    case CoordinateOperationMethod.AbridgedMolodenskyGeog2d:
+                    case CoordinateOperationMethod.AbridgedMolodensky2D:
                     case CoordinateOperationMethod.AbridgedMolodensky:
                         // The ellipsoid differences come from decoding both full ellipsoids again,
                         // including their names.

@@ -115,7 +115,7 @@ namespace ZalriVia.Forms.Digging
 				base.Enabled = false;
 				this.drawImageClass.AdjustCamera(e);
 				this.drawImageClass.gpsGetInfo.ReDrawGround();
-				base.DrawToScreen();
+				this.DrawToScreen();
 				base.Enabled = true;
 				return;
 			}
@@ -147,14 +147,14 @@ namespace ZalriVia.Forms.Digging
 					this.drawImageClass.gpsGetInfo.camClass.MoveTopView((float)Math.Atan2((double)this.pMouseDownPoint.X, (double)this.pMouseDownPoint.Y), (num2 + num) / 2f);
 					this.drawImageClass.SetCameraVectorsTopView();
 					this.drawImageClass.gpsGetInfo.ReDrawGround();
-					base.DrawToScreen();
+					this.DrawToScreen();
 				}
 				else if (typeOfViewEnumZalriViaGPSEnum == TypeOfViewEnumZalriViaGPSEnum.ThreeD)
 				{
 					this.drawImageClass.gpsGetInfo.camClass.MoveThreeD((float)Math.Atan2((double)this.pMouseDownPoint.X, (double)this.pMouseDownPoint.Y), (num2 + num) / 2f);
 					this.drawImageClass.SetCameraVectorsThreeD();
 					this.drawImageClass.gpsGetInfo.ReDrawGround();
-					base.DrawToScreen();
+					this.DrawToScreen();
 				}
 				else if (typeOfViewEnumZalriViaGPSEnum == TypeOfViewEnumZalriViaGPSEnum.TwoD)
 				{
@@ -230,13 +230,13 @@ namespace ZalriVia.Forms.Digging
 					this.drawImageClass.SetCurrentBackGroundMap();
 				}
 				this.drawImageClass.gpsGetInfo.ReDrawGround();
-				base.DrawToScreen();
+				this.DrawToScreen();
 			}
 			else if (this.bSelectPoint)
 			{
 				this.drawImageClass.SelectNearestPoint(e.X, e.Y);
 				this.drawImageClass.gpsGetInfo.ReDrawGround();
-				base.DrawToScreen();
+				this.DrawToScreen();
 			}
 			else if (this.bCreateLine)
 			{
@@ -249,7 +249,7 @@ namespace ZalriVia.Forms.Digging
 				{
 					this.drawImageClass.SelectNearestPointForCreateLine(e.X, e.Y);
 					this.drawImageClass.gpsGetInfo.ReDrawGround();
-					base.DrawToScreen();
+					this.DrawToScreen();
 				}
 			}
 			else if (UsefulBoolMethods.InsideRectangle(e.X, e.Y, this.drawImageClass.OriginalBucketViewSize))
@@ -272,7 +272,7 @@ namespace ZalriVia.Forms.Digging
 			// with the next sensor frame.
 			if (this.mainMenuForm.bjornsSensorWhenNotStartup == BjornsSensorStatusWhenNotStartup.NotRunning || this.mainMenuForm.bjornsSensorStartupStatus == BjornsSensorStartupStatusEnum.StartupVerificationRunning || this.mainMenuForm.bjornsSensorStartupStatus == BjornsSensorStartupStatusEnum.StartupVerificationSucceeded)
 			{
-				base.DrawToScreen();
+				this.DrawToScreen();
 			}
 			base.Enabled = true;
 		}
@@ -293,7 +293,7 @@ namespace ZalriVia.Forms.Digging
 		public override void ToDoWhenSelectFirstPointCreateLine()
 		{
 			this.drawImageClass.gpsGetInfo.ReDrawGround();
-			base.DrawToScreen();
+			this.DrawToScreen();
 			this.bFirstPointSelectedCreateLine = true;
 			this.drawImageClass.bSelectPoint = false;
 		}
@@ -1243,7 +1243,7 @@ namespace ZalriVia.Forms.Digging
 							this.SetTimerPictureBox();
 						}
 						this.bFinishedDrawing = false;
-						base.DrawToScreen();
+						this.DrawToScreen();
 						// The accuracy handler runs only after more than 70 consecutive drawn
 						// frames with insufficient accuracy. Setting the counter to 71 keeps it
 						// above the limit, so every further poor frame calls the handler until one
@@ -1559,7 +1559,7 @@ namespace ZalriVia.Forms.Digging
 			}
 			this.drawImageClass.ResetCameraVectors(true);
 			this.drawImageClass.gpsGetInfo.ReDrawGround();
-			base.DrawToScreen();
+			this.DrawToScreen();
 			base.Enabled = true;
 		}
 
@@ -1599,7 +1599,7 @@ namespace ZalriVia.Forms.Digging
 			if (this.bDoNotLogOnAgain)
 			{
 				this.drawImageClass.gpsGetInfo.ReDrawGround();
-				base.DrawToScreen();
+				this.DrawToScreen();
 			}
 			else
 			{
@@ -1641,7 +1641,7 @@ namespace ZalriVia.Forms.Digging
 			if (this.bDoNotLogOnAgain)
 			{
 				this.drawImageClass.gpsGetInfo.ReDrawGround();
-				base.DrawToScreen();
+				this.DrawToScreen();
 			}
 			else
 			{
@@ -1741,7 +1741,7 @@ namespace ZalriVia.Forms.Digging
 					this.drawImageClass.SetCurrentBackGroundMap();
 				}
 				this.drawImageClass.gpsGetInfo.ReDrawGround();
-				base.DrawToScreen();
+				this.DrawToScreen();
 			}
 		}
 
@@ -1816,7 +1816,7 @@ namespace ZalriVia.Forms.Digging
 			}
 			this.drawImageClass.gpsGetInfo.MoveCurrentLine(num);
 			this.drawImageClass.gpsGetInfo.ReDrawGround();
-			base.DrawToScreen();
+			this.DrawToScreen();
 			base.Enabled = true;
 		}
 
@@ -2072,7 +2072,7 @@ namespace ZalriVia.Forms.Digging
 					this.drawImageClass.gpsGetInfo.camClass.fTopViewRotation = (float)fCompassAngle;
 					this.drawImageClass.SetCameraVectorsTopView();
 					this.drawImageClass.gpsGetInfo.ReDrawGround();
-					base.DrawToScreen();
+					this.DrawToScreen();
 				}
 				this.MenuButton_CloseButtons(true);
 				return;
@@ -2090,7 +2090,7 @@ namespace ZalriVia.Forms.Digging
 				this.ZoomMinusButton.Visible = true;
 				this.ZoomPlussButton.Visible = true;
 				this.FactorySettingsButton.Visible = true;
-				base.DrawToScreen();
+				this.DrawToScreen();
 			}
 		}
 
@@ -2197,7 +2197,7 @@ namespace ZalriVia.Forms.Digging
 				this.MenuButton.Visible = false;
 				this.drawImageClass.SetCameraVectorsTopView();
 				this.drawImageClass.gpsGetInfo.ReDrawGround();
-				base.DrawToScreen();
+				this.DrawToScreen();
 				if (this.digModeZalriViaGPS == DiggingModes_ZalriViaGPS.LandXML_LineAndPoints || this.digModeZalriViaGPS == DiggingModes_ZalriViaGPS.TypedInLineAndPoints)
 				{
 					this.DeselectLineButton.Visible = false;
@@ -2243,7 +2243,7 @@ namespace ZalriVia.Forms.Digging
 				this.MenuButton.Visible = false;
 				this.drawImageClass.bSelectPoint = true;
 				this.drawImageClass.gpsGetInfo.ReDrawGround();
-				base.DrawToScreen();
+				this.DrawToScreen();
 				this.ListButton.Visible = true;
 			}
 			base.Enabled = true;
@@ -2307,7 +2307,7 @@ namespace ZalriVia.Forms.Digging
 				this.ListButton.Visible = true;
 				this.drawImageClass.bSelectPoint = true;
 				this.drawImageClass.gpsGetInfo.ReDrawGround();
-				base.DrawToScreen();
+				this.DrawToScreen();
 			}
 			base.Enabled = true;
 		}
