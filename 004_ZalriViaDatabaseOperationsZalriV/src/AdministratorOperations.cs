@@ -14,6 +14,8 @@ using static ClassDefinitions.CommonStructs;
 using System.Data;
 using ForStartupAndZalriViaProgramUpdate;
 using BribeNia;
+using TimeDP = RentaDex.TimeDP;
+using FileMethods = ZalriViaIOMethods.FileMethods;
 
 namespace ZalriVia.DatabaseOperationsZalriViaCloud
 {
