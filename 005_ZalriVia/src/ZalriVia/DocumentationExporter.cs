@@ -7,6 +7,11 @@ using ZalriVia.Business.Entities;
 using System.Reflection;
 using RentaDex.TimeDP;
 using ZalriVia.DatabaseOperationsZalriViaCloud;
+using DateTimeDP = RentaDex.TimeDP.DateTimeDP;
+using RemoteDatabaseStrings = ZalriVia.DatabaseOperationsZalriViaCloud.RemoteDatabaseStrings;
+using PositionSystemClass = ClassDefinitions.PositionSystemClass;
+using SiteClass = ClassDefinitions.SiteClass;
+using UserClass = ClassDefinitions.UserClass;
 
 namespace ZalriVia
 {

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using netDxf;
+using netDxf.Entities;
 using ZalriVia.Geodesy;
 using ZalriVia.Business.Kinematics;
 using System.Runtime;
@@ -11,6 +12,7 @@ using System.Management;
 using System.Runtime.Serialization.Formatters;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
+using Vector3 = Microsoft.DirectX.Vector3;
 
 namespace ZalriVia
 {

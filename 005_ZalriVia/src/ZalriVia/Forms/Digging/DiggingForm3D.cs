@@ -51,6 +51,8 @@ using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.NewDocumentation;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
+using DateTimeDP = RentaDex.TimeDP.DateTimeDP;
+using MessageOperations = ZalriVia.DatabaseOperationsZalriViaCloud.MessageOperations;
 
 namespace ZalriVia.Forms.Digging
 {
@@ -1693,7 +1695,7 @@ namespace ZalriVia.Forms.Digging
 		{
 			switch (this.typeOfDocumentation)
 			{
-			case netDxf.Entities.Point:
+			case TypeOfDocumentation.Point:
 				this.mainMenuForm.AllowedToDeleteLastPoint = true;
 				this.ToDoWhenStorePoint();
 				return;
