@@ -483,7 +483,7 @@ namespace ZalriVia
         /// Every 3D machine type with its demo twin. Excavator2D is not included. A new GNSSMode
         /// must be added here as well as in the type-specific checks below.
         /// </summary>
-        public static bool IsGPSMode(TorlaLin.Enums.GNSSMode gpsOrReg)
+        public static bool IsGPSMode(this TorlaLin.Enums.GNSSMode gpsOrReg)
         {
             bool returnValue = false;
             if (gpsOrReg == TorlaLin.Enums.GNSSMode.Excavator3D)
@@ -569,7 +569,7 @@ namespace ZalriVia
                 returnValue = true;
             return returnValue;
         }
-        public static bool IsDoserWithAntennasOnBlade(TorlaLin.Enums.GNSSMode gpsOrReg)
+        public static bool IsDoserWithAntennasOnBlade(this TorlaLin.Enums.GNSSMode gpsOrReg)
         {
             bool returnValue = false;
             if (gpsOrReg == TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBlade)
@@ -624,7 +624,7 @@ namespace ZalriVia
 
             return returnValue;
         }
-        public static bool IsDredger(TorlaLin.Enums.GNSSMode gpsOrReg)
+        public static bool IsDredger(this TorlaLin.Enums.GNSSMode gpsOrReg)
         {
             bool returnValue = false;
             if (gpsOrReg == TorlaLin.Enums.GNSSMode.DredgerWithTwoAntennas)
@@ -634,7 +634,7 @@ namespace ZalriVia
 
             return returnValue;
         }
-        public static bool IsHarvester(TorlaLin.Enums.GNSSMode gpsOrReg)
+        public static bool IsHarvester(this TorlaLin.Enums.GNSSMode gpsOrReg)
         {
             bool returnValue = false;
             if (gpsOrReg == TorlaLin.Enums.GNSSMode.Harvester)
@@ -946,7 +946,7 @@ namespace ZalriVia
                 return true;
             return false;
         }
-        public static bool IsDoserWithAntennaOnBackTool(TorlaLin.Enums.GNSSMode gPS_Or_RegularMode)
+        public static bool IsDoserWithAntennaOnBackTool(this TorlaLin.Enums.GNSSMode gPS_Or_RegularMode)
         {
             if (gPS_Or_RegularMode == TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackToolDemo)
                 return true;
