@@ -326,6 +326,11 @@ namespace ZalriVia
             return new Size(AdjustToScreenSize(size.Width), AdjustToScreenSize(size.Height));
         }
 
+        internal static Point AdjustToScreenSize(Point point)
+        {
+            return AdjustToScreenSize(point, false);
+        }
+
         /// <summary>
         /// The gap is 5 pixels scaled. The offset subtracts the reference control's own height, so
         /// the result sits one control height above it.

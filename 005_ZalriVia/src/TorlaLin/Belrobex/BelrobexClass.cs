@@ -31,7 +31,7 @@ namespace TorlaLin.Belrobex
         public float fProfileDirection = 0;
         private float fBucketHeight = 0;
         private int iCounterSendBelrobex = 0;
-        HeightOfBucket heightOfBucketEnum = HeightOfBucket.onSurface; 
+        HeightOfBucket heightOfBucketEnum = HeightOfBucket.OnTarget; 
         private int iCounterSinceContactSerialPort = 0;
         Boolean bValuesReceivedCom = false;
         private int iCounterSinceBelrobexReceived = 0;

@@ -4,6 +4,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using ZalriVia;
+using SingleCodeList = ZalriVia.Business.Entities.CodeList.SingleCodeList;
 
 namespace TorlaLin.Controls {
     public class ComboBoxDP : System.Windows.Forms.ComboBox

@@ -9,6 +9,7 @@ using ZalriVia.Presentation.Components;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using SingleCodeList = ZalriVia.Business.Entities.CodeList.SingleCodeList;
 
 
 namespace TorlaLin.DrawingClasses.GraphicClasses

@@ -9,6 +9,7 @@ using TorlaLin.Forms.MainMenu;
 using ZalriVia;
 using ZalriVia.Forms;
 using ZalriVia.Forms.Digging;
+using SingleCodeList = ZalriVia.Business.Entities.CodeList.SingleCodeList;
 
 namespace TorlaLin.Forms.Digging.Documentation
 {

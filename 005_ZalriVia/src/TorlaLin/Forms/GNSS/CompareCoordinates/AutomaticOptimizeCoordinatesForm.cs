@@ -185,7 +185,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
                 // every call. Otherwise the tilts would stack.
                 vBody_Ant1Ant2.TransformCoordinate(Matrix.RotationYawPitchRoll(0,AnglesToCheck[iIncoming].angleStruct.fPitchAngle, -AnglesToCheck[iIncoming].angleStruct.fRollAngle));
             
-            var fAngle = MathLibrary.DirectionAngleGarvivan(vBody_Ant1Ant2);
+            var fAngle = MathLibrary.DirectionAngleBjorn(vBody_Ant1Ant2);
             // Wraps a negative result into [0, 2π). Example: heading 10° = 0.1745 rad, fAngle 0.5
             // gives 2π + 0.1745 − 0.5 ≈ 5.958.
             if (exPosStruct[iIncoming].fHeading_Antenna2 * Convert.ToSingle(Math.PI / 180) - fAngle < 0)

@@ -463,20 +463,20 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
                 vBody_Ant1Ant2.TransformCoordinate(
                     Matrix.RotationYawPitchRoll(0, AnglesToCheck[iIncoming].angleStruct.fPitchAngle, AnglesToCheck[iIncoming].angleStruct.fRollAngle * (-1)));
 
-                float fAngleVector = MathLibrary.DirectionAngleGarvivan(vBody_Ant1Ant2);
+                float fAngleVector = MathLibrary.DirectionAngleBjorn(vBody_Ant1Ant2);
 
                 if (exPosStruct[iIncoming].fHeading_Antenna2 *
-                    Convert.ToSingle(ConstantClass.fConvertDegreeToRadiant) - fAngleVector < 0)
+                    Convert.ToSingle(MathematicalConstants.deg2rad) - fAngleVector < 0)
                 {
                     exPosStruct[iIncoming].fHeading_Boom = ((float) (2*Math.PI) +
                                                             exPosStruct[iIncoming].fHeading_Antenna2*
-                                                            Convert.ToSingle(ConstantClass.fConvertDegreeToRadiant) -
+                                                            Convert.ToSingle(MathematicalConstants.deg2rad) -
                                                             fAngleVector);
                 }
                 else
                 {
                     exPosStruct[iIncoming].fHeading_Boom = (exPosStruct[iIncoming].fHeading_Antenna2 *
-                                                            Convert.ToSingle(ConstantClass.fConvertDegreeToRadiant) -
+                                                            Convert.ToSingle(MathematicalConstants.deg2rad) -
                                                             fAngleVector);
                 }
             }
@@ -596,7 +596,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
             {
                 // When the country swaps X and Y, the Y error goes in the first column and the X
                 // error in the second, so the columns follow the local axis naming.
-                if (mainMenuForm.ex.ReadCountry().SwapCoordinatesXY())
+                if (SwapCoordinatesXY(mainMenuForm.ex.ReadCountry()))
                 {
                     iErrorNumber = i + 1;
                     Graphics_ZalriViaForm.DrawString(iErrorNumber+":",

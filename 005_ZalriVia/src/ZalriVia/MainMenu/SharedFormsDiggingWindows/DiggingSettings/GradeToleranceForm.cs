@@ -12,6 +12,7 @@ using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.MachineSettings.NewMachine;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using static ZalriVia.GPSZalriViaConfig;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
 {

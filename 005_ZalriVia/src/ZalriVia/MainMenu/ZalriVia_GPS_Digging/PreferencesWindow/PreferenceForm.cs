@@ -98,8 +98,8 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
             // one-touch referencing, shift the positions of every row below them.
             switch (mainMenuForm.gpsOrRegularModeEnum)
             {
-                case GPS_Or_RegularMode.OneDTwo_Excavator:
-                case GPS_Or_RegularMode.OneDTwoD_BackHoe:
+                case TorlaLin.Enums.GNSSMode.Excavator2D:
+                case TorlaLin.Enums.GNSSMode.BackHoe2D:
                     {
                         listBox.AddItem(mainMenuForm.allTextStrings.Navigation_Dredge + "/" + mainMenuForm.allTextStrings.Navigation_Breaker);
                         listBox.AddItem(mainMenuForm.allTextStrings.Digging_MeasureSettings);
@@ -109,7 +109,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                         // Added only when night mode is on. This moves the height alarm and later
                         // rows down by one, which is why SelectButton_Pressed has a separate index
                         // table for each night-mode state.
-                        if (MainMenuForm.SETTINGS_bNightModeEnabled)
+                        if (mainMenuForm.SETTINGS_bNightModeEnabled)
                         {
                             listBox.AddItem(mainMenuForm.allTextStrings.Digging_ColorDiggingWindow);
                         }
@@ -127,15 +127,14 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                         listBox.AddItem(mainMenuForm.allTextStrings.Digging_ReferenceLaser + " " + mainMenuForm.allTextStrings.Navigation_Settings.ToLower());
                         break;
                     }
-                case GPS_Or_RegularMode.Zaltetro_GPS_Excavator:
-                case GPS_Or_RegularMode.Belrobex_Excavator:
+                case TorlaLin.Enums.GNSSMode.Belrobex:
                     {
                         listBox.AddItem(mainMenuForm.allTextStrings.Navigation_Dredge + "/" + mainMenuForm.allTextStrings.Navigation_Breaker);
                         listBox.AddItem(mainMenuForm.allTextStrings.Digging_MeasureSettings);
                         listBox.AddItem(mainMenuForm.allTextStrings.Digging_Graphics2d);
                         listBox.AddItem(mainMenuForm.allTextStrings.Digging_SoundSettingsHeading);
                         
-                        if (MainMenuForm.SETTINGS_bNightModeEnabled)
+                        if (mainMenuForm.SETTINGS_bNightModeEnabled)
                         {
                             listBox.AddItem(mainMenuForm.allTextStrings.Digging_ColorDiggingWindow);
                         }
@@ -143,8 +142,8 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                         listBox.AddItem(mainMenuForm.allTextStrings.Digging_HeightAlarm);
                         break;
                     }
-                case GPS_Or_RegularMode.ZalriVia_GPS_Excavator:
-                case GPS_Or_RegularMode.Demo_GPS_Excavator:
+                case TorlaLin.Enums.GNSSMode.Excavator3D:
+                case TorlaLin.Enums.GNSSMode.DemoExcavator3D:
                     {
                         listBox.AddItem(mainMenuForm.allTextStrings.Navigation_Dredge + "/" + mainMenuForm.allTextStrings.Navigation_Breaker);
                         listBox.AddItem(mainMenuForm.allTextStrings.Digging_MeasureSettings);
@@ -152,7 +151,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                         listBox.AddItem(mainMenuForm.allTextStrings.Project_Graphics3D);
                         listBox.AddItem(mainMenuForm.allTextStrings.Digging_SoundSettingsHeading);
 
-                        if (MainMenuForm.SETTINGS_bNightModeEnabled)
+                        if (mainMenuForm.SETTINGS_bNightModeEnabled)
                         {
                             listBox.AddItem(mainMenuForm.allTextStrings.Digging_ColorDiggingWindow);
                         }
@@ -163,18 +162,18 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                     }
                 // Wheel loaders, dozers and dredgers have no dredge/breaker row, so their index
                 // table starts with measure settings at 0.
-                case GPS_Or_RegularMode.Wheelloader_GPS:
-                case GPS_Or_RegularMode.Demo_GPS_WheelLoader:
-                case GPS_Or_RegularMode.Demo_Doser_GPS:
-                case GPS_Or_RegularMode.Doser_GPS:
-                case GPS_Or_RegularMode.Dredger_GPS:
-                case GPS_Or_RegularMode.Demo_GPS_Dredger:
-                case GPS_Or_RegularMode.DoserWithAntennasOnBackTool:
-                case GPS_Or_RegularMode.DoserWithAntennasOnBackToolDemo:
-                case GPS_Or_RegularMode.DoserWithAntennasOnRoof:
-                case GPS_Or_RegularMode.DoserWithAntennasOnRoofDemo:
-                case GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackTool:
-                case GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackToolDemo:
+                case TorlaLin.Enums.GNSSMode.WheelLoader:
+                case TorlaLin.Enums.GNSSMode.DemoWheelLoader:
+                case TorlaLin.Enums.GNSSMode.DemoDoser:
+                case TorlaLin.Enums.GNSSMode.Doser:
+                case TorlaLin.Enums.GNSSMode.Dredger:
+                case TorlaLin.Enums.GNSSMode.DemoDredger:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackTool:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackToolDemo:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoof:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofDemo:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackTool:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackToolDemo:
                     {
                         listBox.AddItem(mainMenuForm.allTextStrings.Digging_MeasureSettings);
                         listBox.AddItem(mainMenuForm.allTextStrings.Digging_Graphics2d);
@@ -251,10 +250,10 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
             // Machine types with no case here open nothing, and the form stays disabled.
             switch (mainMenuForm.gpsOrRegularModeEnum)
             {
-                case GPS_Or_RegularMode.OneDTwo_Excavator:
-                case GPS_Or_RegularMode.OneDTwoD_BackHoe:
+                case TorlaLin.Enums.GNSSMode.Excavator2D:
+                case TorlaLin.Enums.GNSSMode.BackHoe2D:
                     {
-                        if (MainMenuForm.SETTINGS_bNightModeEnabled)
+                        if (mainMenuForm.SETTINGS_bNightModeEnabled)
                         {
                             switch (listBox.SelectedIndex)
                             {
@@ -309,10 +308,9 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                         }
                         break;
                     }
-                case GPS_Or_RegularMode.Zaltetro_GPS_Excavator:
-                case GPS_Or_RegularMode.Belrobex_Excavator:
+                case TorlaLin.Enums.GNSSMode.Belrobex:
                     {
-                        if (MainMenuForm.SETTINGS_bNightModeEnabled)
+                        if (mainMenuForm.SETTINGS_bNightModeEnabled)
                         {
                             switch (listBox.SelectedIndex)
                             {
@@ -356,10 +354,10 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                         }
                         break;
                     }
-                case GPS_Or_RegularMode.ZalriVia_GPS_Excavator:
-                case GPS_Or_RegularMode.Demo_GPS_Excavator:
+                case TorlaLin.Enums.GNSSMode.Excavator3D:
+                case TorlaLin.Enums.GNSSMode.DemoExcavator3D:
                     {
-                        if (MainMenuForm.SETTINGS_bNightModeEnabled)
+                        if (mainMenuForm.SETTINGS_bNightModeEnabled)
                         {
                             switch (listBox.SelectedIndex)
                             {
@@ -410,18 +408,18 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                         }
                         break;
                     }
-                case GPS_Or_RegularMode.Wheelloader_GPS:
-                case GPS_Or_RegularMode.Demo_GPS_WheelLoader:
-                case GPS_Or_RegularMode.Demo_Doser_GPS:
-                case GPS_Or_RegularMode.Doser_GPS:
-                case GPS_Or_RegularMode.Dredger_GPS:
-                case GPS_Or_RegularMode.Demo_GPS_Dredger:
-                case GPS_Or_RegularMode.DoserWithAntennasOnBackTool:
-                case GPS_Or_RegularMode.DoserWithAntennasOnBackToolDemo:
-                case GPS_Or_RegularMode.DoserWithAntennasOnRoof:
-                case GPS_Or_RegularMode.DoserWithAntennasOnRoofDemo:
-                case GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackTool:
-                case GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackToolDemo:
+                case TorlaLin.Enums.GNSSMode.WheelLoader:
+                case TorlaLin.Enums.GNSSMode.DemoWheelLoader:
+                case TorlaLin.Enums.GNSSMode.DemoDoser:
+                case TorlaLin.Enums.GNSSMode.Doser:
+                case TorlaLin.Enums.GNSSMode.Dredger:
+                case TorlaLin.Enums.GNSSMode.DemoDredger:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackTool:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackToolDemo:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoof:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofDemo:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackTool:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackToolDemo:
                     // These types add the same rows whether night mode is on or off, so one table
                     // serves both. Index 4 here is the visible-buttons row, which the name check
                     // above opens before this switch is reached.

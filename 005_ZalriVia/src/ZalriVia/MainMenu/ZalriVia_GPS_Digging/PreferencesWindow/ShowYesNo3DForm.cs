@@ -19,7 +19,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
 				#region Variables
 				private System.ComponentModel.IContainer components = null;
 
-				private ZalriVia.ReadWriteClasses.ExcavatorSettingsIO.GPS_ScreenSettingsStruct gpsScreenStruct;
+				private ZalriVia.ReadWriteClasses.GPS_ScreenSettingsStruct gpsScreenStruct;
 
 				private PictureBoxButton BackButton;
 				private YesNoTabelClass yesNoLabelClass;

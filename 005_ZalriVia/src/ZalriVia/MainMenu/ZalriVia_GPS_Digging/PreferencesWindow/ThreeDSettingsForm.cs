@@ -6,7 +6,7 @@ using System.Drawing;
 
 using ClassDefinitions;
 using ZalriVia.GraphicClasses;
-using IxraVo;
+using ZalriVia.Business.Kinematics;
 using CalriLio;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;

@@ -1,7 +1,5 @@
 using System;
 
-using IxraVo;
-using IxraVo.Vector;
 using ZalriVia.Business.Kinematics;
 
 namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations
@@ -74,7 +72,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations
         double a, b, c, d, e, f, g, h, i;
 
         bool bursaWolf;
-        Vector.dVector3 bursaWolfR = new Vector.dVector3();
+        dVector3 bursaWolfR = new dVector3();
 
         internal HelmertSevenPointTransformation(Helmert3DParameters hPIncoming)
         {
@@ -132,9 +130,9 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations
         /// Rotates and scales around the pivot, not the origin, then adds the shift. A point equal
         /// to the pivot only moves by dX, dY and dZ.
         /// </summary>
-        internal Vector.dVector3 GetTransformedCoordinates(Vector.dVector3 dVectorIn, Vector.dVector3 dVectorPivot)
+        internal dVector3 GetTransformedCoordinates(dVector3 dVectorIn, dVector3 dVectorPivot)
         {
-            Vector.dVector3 dVectorOut = new Vector.dVector3();
+            dVector3 dVectorOut = new dVector3();
 
             double deltaNorthing = dVectorIn.X - dVectorPivot.X;
             double deltaEasting = dVectorIn.Y - dVectorPivot.Y;
@@ -147,7 +145,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations
             return dVectorOut;
         }
 
-        internal Vector.dVector3 GetTransformedCoordinates(Vector.dVector3 dVectorIn)
+        internal dVector3 GetTransformedCoordinates(dVector3 dVectorIn)
         {
             // Bursa-Wolf objects never build a, b, c…i, so they must take this branch.
             if (this.bursaWolf)
@@ -155,7 +153,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations
                 return calculateBursaWolf(dVectorIn);
             }
 
-            Vector.dVector3 dVectorOut = new Vector.dVector3();
+            dVector3 dVectorOut = new dVector3();
 
             dVectorOut.X = (1 + this.hP.scaleFactor * Math.Pow(10, -6)) * (this.a * dVectorIn.X + this.d * dVectorIn.Y + this.g * dVectorIn.Z) + this.hP.dX;
             dVectorOut.Y = (1 + this.hP.scaleFactor * Math.Pow(10, -6)) * (this.b * dVectorIn.X + this.e * dVectorIn.Y + this.h * dVectorIn.Z) + this.hP.dY;
@@ -164,7 +162,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations
             return dVectorOut;
         }
 
-        private Vector.dVector3 calculateBursaWolf(Vector.dVector3 dVectorIn)
+        private dVector3 calculateBursaWolf(dVector3 dVectorIn)
         {
             // The same ppm factor is used as above: for example, a scaleFactor of -2.5 gives s =
             // 0.9999975.

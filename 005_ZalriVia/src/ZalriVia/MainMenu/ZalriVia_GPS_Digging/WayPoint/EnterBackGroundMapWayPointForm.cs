@@ -10,6 +10,7 @@ using ZalriVia.GraphicClasses;
 
 
 using ZalriVia.DrawingClasses;
+using ZalriVia.Business.Kinematics;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
@@ -118,7 +119,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.WayPoint
 
 
             // Only X and Y of the map point are kept; the height is always sent as 0.
-            IxraVo.Vector.dVector3 vToSend = new IxraVo.Vector.dVector3(this.zalriViaBackGroundMap.dVectorArray[this.listBox.SelectedIndex].X, this.zalriViaBackGroundMap.dVectorArray[this.listBox.SelectedIndex].Y, 0);
+            dVector3 vToSend = new dVector3(this.zalriViaBackGroundMap.dVectorArray[this.listBox.SelectedIndex].X, this.zalriViaBackGroundMap.dVectorArray[this.listBox.SelectedIndex].Y, 0);
 
             // The waypoint is saved before the sensor chain starts and the digging form opens, so
             // that form reads the new point.

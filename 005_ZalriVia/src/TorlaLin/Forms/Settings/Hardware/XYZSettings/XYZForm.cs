@@ -2,6 +2,7 @@ using System;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.XYZSettings.NewXYZ;
 using ZalriVia.MainMenu.Settings.Hardware.GPS;
+using XYZParameters = TorlaLin.Mathematics.LocalTransformations.XYZTransformation.XYZParameters;
 
 namespace TorlaLin.Forms.Settings.Hardware.XYZSettings
 {

@@ -7,6 +7,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using ZalriVia.GraphicClasses;
+using XYZParameters = TorlaLin.Mathematics.LocalTransformations.XYZTransformation.XYZParameters;
 
 namespace ZalriVia.Forms.Settings.Hardware.GPS
 {

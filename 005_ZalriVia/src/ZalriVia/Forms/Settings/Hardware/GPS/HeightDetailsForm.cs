@@ -12,6 +12,7 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS
     using System;
     using System.ComponentModel;
     using System.Drawing;
+    using XYZParameters = TorlaLin.Mathematics.LocalTransformations.XYZTransformation.XYZParameters;
 
     #endregion
 

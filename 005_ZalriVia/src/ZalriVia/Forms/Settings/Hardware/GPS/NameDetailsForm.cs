@@ -8,6 +8,7 @@ using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.GPS;
 using System;
+using XYZParameters = TorlaLin.Mathematics.LocalTransformations.XYZTransformation.XYZParameters;
 
 namespace ZalriVia.Forms.Settings.Hardware.GPS
 {

@@ -7,6 +7,7 @@ using TorlaLin.Forms.Settings.Hardware.GPS;
 using System;
 using System.Drawing;
 using ZalriVia.GraphicClasses;
+using XYZParameters = TorlaLin.Mathematics.LocalTransformations.XYZTransformation.XYZParameters;
 
 namespace ZalriVia.Forms.Settings.Hardware.GPS
 {

@@ -48,7 +48,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
             sProjectName,
             sDocumentationName;
 
-        CodeListClass codeListClass;
+        ZalriVia.Business.Entities.CodeList codeListClass;
         #endregion
 
         protected override void Dispose(bool disposing)
@@ -208,7 +208,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
             // The list box tag holds the same entry object as the code list, so Remove matches it
             // by reference. This relies on the button being hidden when the list is empty, because
             // SelectedIndex has no valid entry then.
-            this.codeListClass.CodeLists.Remove((ClassDefinitions.CodeListClass.SingleCodeList)listBox.itemTag[listBox.SelectedIndex]);
+            this.codeListClass.CodeLists.Remove((ZalriVia.Business.Entities.CodeList.SingleCodeList)listBox.itemTag[listBox.SelectedIndex]);
 
             // The list is stored right after the removal, so the deletion is kept even if the
             // operator leaves without saving.
@@ -232,7 +232,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
                 sDocumentationName,
                 toReturnTo,
                 dummyGPSDig,
-                (ClassDefinitions.CodeListClass.SingleCodeList)listBox.itemTag[listBox.SelectedIndex]) { Visible = true }.Activate();
+                (ZalriVia.Business.Entities.CodeList.SingleCodeList)listBox.itemTag[listBox.SelectedIndex]) { Visible = true }.Activate();
 
             DisposeAndClose();
         }

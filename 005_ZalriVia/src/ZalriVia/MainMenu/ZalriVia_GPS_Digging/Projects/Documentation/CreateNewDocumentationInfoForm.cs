@@ -83,7 +83,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
         /// Edit overload: changeThisItem fills the fields, and on save it is removed before the new
         /// entry is added.
         /// </summary>
-        internal CreateNewDocumentationInfoForm(MainMenuForm mainMenuFormIncoming, ToGoToWhenBackPushed toGoToWhenBackPushedIncoming, string sProjectNameIncoming, string sDocumentationNameIncoming, TorlaLin.HelpClasses.ZalriViaProjectsValues.ToReturnTo toReturnToIncoming, ZalriVia_DiggingForm dummyGPSDigIncoming, ClassDefinitions.CodeListClass.SingleCodeList changeThisItem)
+        internal CreateNewDocumentationInfoForm(MainMenuForm mainMenuFormIncoming, ToGoToWhenBackPushed toGoToWhenBackPushedIncoming, string sProjectNameIncoming, string sDocumentationNameIncoming, TorlaLin.HelpClasses.ZalriViaProjectsValues.ToReturnTo toReturnToIncoming, ZalriVia_DiggingForm dummyGPSDigIncoming, ZalriVia.Business.Entities.CodeList.SingleCodeList changeThisItem)
         {
             InitializeComponent();
             this.dummyGPSDig = dummyGPSDigIncoming;
@@ -99,8 +99,8 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
             AddControlsAndCreateObjects();
         }
         #endregion Contructor
-        private ClassDefinitions.CodeListClass codeListClass;
-        private ClassDefinitions.CodeListClass.SingleCodeList changeSingleItem;
+        private ZalriVia.Business.Entities.CodeList codeListClass;
+        private ZalriVia.Business.Entities.CodeList.SingleCodeList changeSingleItem;
         private LabelDP labelDPCategory;
         private TextBoxDP textBoxDPCategory;
         private LabelDP labelDPDescription;
@@ -288,7 +288,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
                         codeListClass.RemoveSingleCode(changeSingleItem);
                     }
 
-                    ClassDefinitions.CodeListClass.SingleCodeList addItem = new ClassDefinitions.CodeListClass.SingleCodeList();
+                    ZalriVia.Business.Entities.CodeList.SingleCodeList addItem = new ZalriVia.Business.Entities.CodeList.SingleCodeList();
                     addItem.Category = textBoxDPCategory.Text;
                     addItem.Description = textBoxDPDescription.Text;
                     addItem.Code = textBoxDPCode.Text;

@@ -2,9 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ZalriVia.DrawingClasses;
-using IxraVo;
+using ZalriVia.Business.Kinematics;
 using ZalriVia.GraphicClasses.VariousForms;
-using IxraVo.Vector;
 
 
 using CalriLio;
@@ -170,7 +169,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
 
 
 					mainMenuForm.gmc.graphBitmapMet.DrawWholebackGroundPictureSeeThrough(PNGImageNamed.Move_Illustration_Position1_640x360(), Graphics_ZalriViaForm);
-					IxraVo.Vector.dVector3 BucketCoord =
+					dVector3 BucketCoord =
 						updateExcavator.GetRealBucketCoordinate(mainMenuForm.gpsInformation.GPS_Position_Vector3, 3);
 
 					mainMenuForm.gmc.drawStringMet.DrawCoordinates(BucketCoord, Graphics_ZalriViaForm);
@@ -235,9 +234,9 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
 			// a position exists.
 			if (mainMenuForm.gpsInformation.CircleCentreFound)
 			{
-				IxraVo.Vector.dVector3
-				localCoord2 = new IxraVo.Vector.dVector3(updateExcavator.BucketPositionGPS.Z, updateExcavator.BucketPositionGPS.X, updateExcavator.BucketPositionGPS.Y); //GPS
-				localCoord2 = IxraVo.Vector.dVector3.Add(localCoord2, mainMenuForm.ValueToSubtractFromEverything); //GPS
+				dVector3
+				localCoord2 = new dVector3(updateExcavator.BucketPositionGPS.Z, updateExcavator.BucketPositionGPS.X, updateExcavator.BucketPositionGPS.Y); //GPS
+				localCoord2 = dVector3.Add(localCoord2, mainMenuForm.ValueToSubtractFromEverything); //GPS
 
 				// This overwrites the swapped and offset vector built just above; only the result
 				// of GetRealBucketCoordinate (with argument 5) is stored.

@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using TorlaLin.Forms.MainMenu;
+using XYZParameters = TorlaLin.Mathematics.LocalTransformations.XYZTransformation.XYZParameters;
 
 namespace TorlaLin.Forms.Settings.Hardware.XYZSettings.NewXYZ
 {
