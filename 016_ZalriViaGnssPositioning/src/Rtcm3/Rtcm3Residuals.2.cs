@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using ZalriVia.Geodesy;
 
+using GridQuality = ZalriVia.GnssPositioning.DifferentialCorrections.Rtcm3GridQualityIndicator;
 namespace ZalriVia.GnssPositioning.Rtcm3
 {
     /// <summary>
@@ -13,7 +14,7 @@ namespace ZalriVia.GnssPositioning.Rtcm3
     /// The type of data structure to use for representing the residual
     /// increments/decrements.
     /// </typeparam>
-    public sealed class Rtcm3Residuals<T> : Rtcm3MessageBase,
+    public sealed partial class Rtcm3Residuals<T> : Rtcm3MessageBase,
         IRtcm3CoordinateTransformationMessage
         where T : IPoint
     {
@@ -293,9 +294,9 @@ namespace ZalriVia.GnssPositioning.Rtcm3
                     case 0:
                         return GridInterpolationMethod.Bilinear;
                     case 1:
-                        return GridInterpolationMethod.NonlinearBilinear;
+                        return GridInterpolationMethod.Biquadratic;
                     case 2:
-                        return GridInterpolationMethod.BiCubicSpline;
+                        return GridInterpolationMethod.BicubicSpline;
                     default:
                         return default(GridInterpolationMethod);
                 }
@@ -333,9 +334,9 @@ namespace ZalriVia.GnssPositioning.Rtcm3
                     case 0:
                         return GridInterpolationMethod.Bilinear;
                     case 1:
-                        return GridInterpolationMethod.NonlinearBilinear;
+                        return GridInterpolationMethod.Biquadratic;
                     case 2:
-                        return GridInterpolationMethod.BiCubicSpline;
+                        return GridInterpolationMethod.BicubicSpline;
                     default:
                         return default(GridInterpolationMethod);
                 }
