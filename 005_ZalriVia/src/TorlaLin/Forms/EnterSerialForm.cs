@@ -66,7 +66,7 @@ namespace TorlaLin.Forms
       this.backButton = this.mainMenuForm.gmc.buttonMet.GetRegularBackButton(this.mainMenuForm, this);
       this.backButton.Pressed += new EventHandler(backButton_Pressed);
       this.SaveButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, this,
-                                                                      ZalriVia.GraphicClasses.Calculator);
+                                                                      ButtonSettingsMethods.SaveButtonTypes.Calculator);
       this.SaveButton.Pressed += new EventHandler(SaveButton_Pressed);
     }
 

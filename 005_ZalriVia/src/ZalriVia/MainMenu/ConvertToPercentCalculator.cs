@@ -299,7 +299,7 @@ namespace ZalriVia.MainMenu
             ////////////////////////////////////////////////////
             // Savebutton
 
-            NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);            
+            NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);            
             // Event setting for button            
             this.NextButton.Pressed += new System.EventHandler(this.NextButton_Pressed);
 

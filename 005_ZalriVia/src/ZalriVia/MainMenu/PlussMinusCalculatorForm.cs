@@ -319,7 +319,7 @@ namespace ZalriVia.MainMenu
             BackButton.Pressed += BackButton_Pressed;
 
             NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm,
-                this,ZalriVia.GraphicClasses.Calculator);
+                this,ButtonSettingsMethods.SaveButtonTypes.Calculator);
             NextButton.Pressed += NextButton_Pressed;
 
             //Units

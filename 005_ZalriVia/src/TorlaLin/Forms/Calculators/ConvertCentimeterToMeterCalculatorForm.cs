@@ -324,7 +324,7 @@ namespace TorlaLin.Forms.Calculators
 				+ mainMenuForm.graphicParameters.FormTrackingLabelHeight
 				+ mainMenuForm.graphicParameters.CalculatorPanelDistanceFromFormTrackingLabel);
 
-			NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+			NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
 			NextButton.Pressed += NextButton_Pressed;
 
 			OneButton = mainMenuForm.gmc.buttonMet.CalculatorButton(this, false,

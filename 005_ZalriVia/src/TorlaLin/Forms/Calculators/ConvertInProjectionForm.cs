@@ -36,7 +36,7 @@ namespace TorlaLin.Forms.Calculators
             //button role back
             BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
             BackButton.Pressed += new EventHandler(BackButton_Pressed);
-            SaveButton =mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm,this,ZalriVia.GraphicClasses.Calculator);
+            SaveButton =mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm,this,ButtonSettingsMethods.SaveButtonTypes.Calculator);
             SaveButton.Pressed += new EventHandler(SaveButton_Pressed);
             SetSettingsCalculatorButtons();
             SetSettingsTextBoxes();

@@ -286,7 +286,7 @@ namespace TorlaLin.Forms.Calculators
 
 			#region Next Button
 
-			NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+			NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
 
 			NextButton.Pressed += new EventHandler(NextButton_Pressed);
 

@@ -109,7 +109,7 @@ namespace TorlaLin.Forms.Calculators
             BackButton.Pressed += new EventHandler(BackButton_Pressed);
 
             SaveButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this
-                , ZalriVia.GraphicClasses.Calculator);
+                , ButtonSettingsMethods.SaveButtonTypes.Calculator);
             SaveButton.Pressed += new EventHandler(SaveButton_Pressed);
         }
 

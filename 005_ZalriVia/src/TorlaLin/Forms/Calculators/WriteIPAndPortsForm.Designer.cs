@@ -237,7 +237,7 @@ namespace TorlaLin.Forms.Calculators
             BackButton.Pressed += new EventHandler(BackButton_Pressed);
 
 
-            NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+            NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
 
             NextButton.Pressed += new EventHandler(NextButton_Pressed);
 

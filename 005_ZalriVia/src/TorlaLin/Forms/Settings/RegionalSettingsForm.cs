@@ -153,7 +153,7 @@ namespace TorlaLin.Forms.Settings
 		{
 			LanguageButton = mainMenuForm.gmc.buttonMet.GetSettingsButton(mainMenuForm, this, ImageFileRetriever.user1_message_128x128(), mainMenuForm.allTextStrings.Navigation_Language, ButtonSettingsMethods.TypeOfButtonSettingsButton.LanguageButton);
 			LanguageButton.Pressed += LanguageButton_Pressed;
-			MeasuringUnit = mainMenuForm.gmc.buttonMet.GetSettingsButton(mainMenuForm, this, ImageFileRetriever.tapemeasure2_128x128(), mainMenuForm.allTextStrings.ProgramSettings_MeasuringUnit, ZalriVia.MeasuringUnit);
+			MeasuringUnit = mainMenuForm.gmc.buttonMet.GetSettingsButton(mainMenuForm, this, ImageFileRetriever.tapemeasure2_128x128(), mainMenuForm.allTextStrings.ProgramSettings_MeasuringUnit, ButtonSettingsMethods.TypeOfButtonSettingsButton.MeasuringUnit);
 			MeasuringUnit.Pressed += MeasuringUnit_Pressed;
 			TimeButton = mainMenuForm.gmc.buttonMet.GetSettingsButton(mainMenuForm, this, ImageFileRetriever.Clock_128x128(), mainMenuForm.allTextStrings.ProgramSettings_SystemTime, ButtonSettingsMethods.TypeOfButtonSettingsButton.TimeButton);
 			TimeButton.Pressed += TimeButton_Pressed;

@@ -73,7 +73,7 @@ namespace ZalriVia.MainMenu.Digging
 			//// Set the calculator
 			backButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
 			backButton.Pressed += new EventHandler(backButton_Pressed);
-			saveButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.NewGraphicClasses.ButtonSettingsMethods.SaveButtonTypes.Calculator);
+			saveButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.ButtonSettingsMethods.SaveButtonTypes.Calculator);
 			saveButton.Pressed += new EventHandler(saveButton_Pressed);
 
 			//Determine which kind of calculator to use

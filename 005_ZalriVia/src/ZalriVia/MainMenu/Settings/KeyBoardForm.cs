@@ -175,7 +175,7 @@ namespace ZalriVia.MainMenu.Settings
 			// The form is disabled here. Nothing shown in this file enables it again.
 			Enabled = false;
 
-			SaveButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, GraphicClasses.NewGraphicClasses.ButtonSettingsMethods.SaveButtonTypes.Regular);
+			SaveButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.ButtonSettingsMethods.SaveButtonTypes.Regular);
 			// Every Pressed event counts as a save, whether the button was pressed or released.
 			SaveButton.Pressed += SaveButton_Pressed;
 

@@ -71,7 +71,7 @@ namespace TorlaLin.Forms.Digging.Background
 			calculator.Text = zalriViaBackGroundMap.dVectorArray[0].Z.ToString();
 			BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
 			BackButton.Pressed += BackButton_Pressed;
-			SaveButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+			SaveButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
 			SaveButton.Pressed += SaveButton_Pressed;
 			mainMenuForm.gmc.drawStringMet.DrawToDoCalculatorText(mainMenuForm.allTextStrings.Digging_Height + " " + sBackGroundMapName, Graphics_ZalriViaForm);
 		}

@@ -142,7 +142,7 @@ namespace TorlaLin.Forms.Digging.Background
             BackButton.Pressed += new EventHandler(BackButton_Pressed);
 
             //Create the buttons:
-            this.SaveButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+            this.SaveButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
             // Next appears only in wizard mode when not adding to an existing map. Otherwise a
             // hidden Save button is created instead, so NextButton is never null when Pressed is
             // subscribed below and when it is disposed.
@@ -150,7 +150,7 @@ namespace TorlaLin.Forms.Digging.Background
                 NextButton = this.mainMenuForm.gmc.buttonMet.GetWizardNextButtonCalculator(this.mainMenuForm, this);
             else
             {
-                NextButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+                NextButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
                 NextButton.Visible = false;
             }
             NextButton.Pressed += new EventHandler(NextButton_Pressed);

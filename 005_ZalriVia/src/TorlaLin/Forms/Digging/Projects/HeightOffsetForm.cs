@@ -54,7 +54,7 @@ namespace TorlaLin.Forms.Digging.Projects
             this.BackButton.Pressed += new EventHandler(this.BackButton_Pressed);
 
 
-            this.SaveButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+            this.SaveButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
             this.SaveButton.Pressed += new EventHandler(this.SaveButton_Pressed);
 
             // The TextChanged subscription is made before the initial Text is set. That way any

@@ -95,7 +95,7 @@ namespace TorlaLin.Forms.Digging.Projects
                 // handler.
                 if (baugrubeClass.IsWizardFinished())
                 {
-                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
                 }
                 else
                 {
@@ -116,7 +116,7 @@ namespace TorlaLin.Forms.Digging.Projects
             }
             else
             {
-                NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+                NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
             }
             // The Next handler is attached in every branch.
             NextButton.Pressed += NextButton_Pressed;

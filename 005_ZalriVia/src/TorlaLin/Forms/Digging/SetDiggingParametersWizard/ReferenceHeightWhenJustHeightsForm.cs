@@ -219,7 +219,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
             }
             else
             {
-                this.NextButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+                this.NextButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
             }
             this.NextButton.Pressed += new EventHandler(NextButton_Pressed);
             string text = "";

@@ -1186,7 +1186,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     #endregion
 
                     #region Select Buttons Buttons
-                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
                     NextButton.Pressed += new EventHandler(NextButton_Pressed);
                     #endregion
                     break;
@@ -1197,7 +1197,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     #endregion
 
                     #region Select Buttons Buttons
-                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
                     NextButton.Pressed += new EventHandler(NextButton_Pressed);
                     #endregion
                     break;
@@ -1208,7 +1208,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     #endregion
 
                     #region Select Buttons Buttons
-                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
                     NextButton.Pressed += new EventHandler(NextButton_Pressed);
                     #endregion
                     break;
@@ -1219,7 +1219,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     #endregion
 
                     #region Select Buttons Buttons
-                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
                     NextButton.Pressed += new EventHandler(NextButton_Pressed);
                     #endregion
                     break;

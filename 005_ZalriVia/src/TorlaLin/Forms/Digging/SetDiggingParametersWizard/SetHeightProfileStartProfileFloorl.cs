@@ -765,7 +765,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
                     BackButton.Pressed += BackButton_Pressed;
                     //Go button
-                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
                     NextButton.Pressed += NextButton_Pressed;
                     break;
                 case PreviousForm.MainMenuFormWizard:

@@ -442,7 +442,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                         BackButton.Pressed += new EventHandler(BackButton_Pressed);
 
                         // 13/10/16 Neue Variante: Softtastatur
-                        NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+                        NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
 
                         NextButton.Pressed += new EventHandler(NextButton_Pressed);
 

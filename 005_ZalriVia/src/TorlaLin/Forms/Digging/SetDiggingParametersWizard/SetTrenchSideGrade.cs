@@ -388,7 +388,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 
                     // Whichever second button is created, it is wired to NextButton_Pressed, which
                     // picks the action from previousFormEnum rather than from the button type.
-                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
                     NextButton.Pressed += NextButton_Pressed;
                     break;
 
@@ -410,7 +410,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                             break;
                         
                         case Possible_Projects_OneDTwoD.PlaneDigging:
-                            NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+                            NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
                             NextButton.Pressed += NextButton_Pressed;
                             break;
                     }

@@ -341,7 +341,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     this.BackButton = this.mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
                     this.BackButton.Pressed += new System.EventHandler(this.BackButton_Pressed);
 
-                    this.NextButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+                    this.NextButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
                     this.NextButton.Pressed += new System.EventHandler(this.NextButton_Pressed);
                     break;
 
@@ -356,7 +356,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     {
                         case Possible_Projects_OneDTwoD.PlaneDigging:
 
-                            this.NextButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+                            this.NextButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
                             this.NextButton.Pressed += new System.EventHandler(this.NextButton_Pressed);
 
                             break;

@@ -60,7 +60,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 			}
 			else
 			{
-				SaveButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+				SaveButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
 				BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm,this);
 			}
 

@@ -134,7 +134,7 @@ namespace TorlaLin.Forms.Sensor.BuiltInSensor {
 					case WindowComeFrom.Enter:
 					case WindowComeFrom.DiggingWarningSummary:
 				SaveButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this,
-					ZalriVia.GraphicClasses.Calculator);
+					ButtonSettingsMethods.SaveButtonTypes.Calculator);
 				BackButtonButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
 					break;
 			}

@@ -125,7 +125,7 @@ namespace TorlaLin.Forms.Sensor.EnterSensor
             CancelationButton.Visible = mainMenuForm.graphicParameters.MenuBackButtonVisible;//K_290628: Added 'Visible = mainMenuForm.graphicParameters.MenuBackButtonVisible' Before, 3 Button style.
             CancelationButton.Pressed += new EventHandler(this.CancelButton_Pressed);//K_161128: OBS! Match changes with standard.
 
-            NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+            NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
             NextButton.Pressed += new EventHandler(this.NextButton_Pressed);//K_161128: OBS! Match changes with standard.
         }
 

@@ -254,7 +254,7 @@ public class NewSensorWizard_ArmLaserSensorPositionForm_X : ZalriViaForm
 				BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
 				BackButton.Pressed += BackButton_Pressed;
 
-				NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+				NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
 				NextButton.Pressed += NextButton_Pressed;
 				break;
 		}

@@ -229,7 +229,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
         //----------------------------------------------------------------------
         void ButtonSettings()
         {
-            NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+            NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
             NextButton.Pressed += new EventHandler(NextButton_Pressed);
             
             BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);

@@ -691,7 +691,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
                     this.NextButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(
                         this.mainMenuForm
                         , this
-                        , ZalriVia.GraphicClasses.Calculator);
+                        , ButtonSettingsMethods.SaveButtonTypes.Calculator);
                     this.NextButton.Pressed += new EventHandler(NextButton_Pressed);
                     #endregion
                     break;

@@ -125,7 +125,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
 
                 mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
-                NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.NewGraphicClasses.ButtonSettingsMethods.SaveButtonTypes.Regular);
+                NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.ButtonSettingsMethods.SaveButtonTypes.Regular);
                 NextButton.Pressed += new EventHandler(NextButton_Pressed);
 
                 mainMenuForm.gmc.drawStringMet.DrawFormTracking(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), this.Graphics_ZalriViaForm, mainMenuForm);

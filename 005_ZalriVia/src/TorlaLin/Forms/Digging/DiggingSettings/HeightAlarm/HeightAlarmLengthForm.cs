@@ -263,7 +263,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings.HeightAlarm
             // Save button of the calculator type; its press runs the range check in
             // NextButton_Pressed.
             NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this,
-                GraphicClasses.NewGraphicClasses.ButtonSettingsMethods.SaveButtonTypes.Calculator);
+                TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.ButtonSettingsMethods.SaveButtonTypes.Calculator);
             NextButton.Pressed += NextButton_Pressed;
 
             BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);

@@ -163,7 +163,7 @@ namespace TorlaLin.Forms.Sensor.EnterSensor.SensorOffset {
             CancelationButton.Visible = mainMenuForm.graphicParameters.MenuBackButtonVisible;
             CancelationButton.Pressed += CancelButton_Pressed;
 
-            NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton( mainMenuForm, this, ZalriVia.GraphicClasses.Calculator );
+            NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton( mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator );
             NextButton.Pressed += NextButton_Pressed;
         }
 

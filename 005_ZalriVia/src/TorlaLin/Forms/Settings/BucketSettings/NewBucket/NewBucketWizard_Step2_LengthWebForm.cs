@@ -651,7 +651,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
                 case enumClassCreatedBy.Constructor3_AccessedFromEnterBucketForm:
                 case enumClassCreatedBy.Constructor5_AccessedFromDiggingWarningsForm_SingleValueMissing:
                 case enumClassCreatedBy.Constructor6_FromTroubleShootform:
-                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
                     NextButton.Pressed += new EventHandler(NextButton_Pressed);
                     break;
             }

@@ -500,7 +500,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 			case NewBucketWizard_Step3_LengthFrontForm.enumClassCreatedBy.AdjustableBucketSettingsForm:
 				this.BackButton = this.mainMenuForm.gmc.buttonMet.GetCancelButton(this.mainMenuForm, this);
 				this.BackButton.Pressed += this.BackButton_Pressed;
-				this.NextButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+				this.NextButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
 				this.NextButton.Pressed += this.NextButton_Pressed;
 				this.DetailsButton = this.mainMenuForm.gmc.buttonMet.GetRegularDetailsButton(this.mainMenuForm, this);
 				this.DetailsButton.Pressed += this.DetailsButton_Pressed;

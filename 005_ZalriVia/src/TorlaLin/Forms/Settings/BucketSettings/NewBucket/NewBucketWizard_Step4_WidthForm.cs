@@ -510,7 +510,7 @@ public override void DisposeAndClose()
                 case enumClassCreatedBy.Constructor3_AccessedFromEnterBucketForm:
                 case enumClassCreatedBy.Constructor5_AccessedFromDiggingWarningsForm:
                 case enumClassCreatedBy.AdjustAbleBucketSettingsForm:
-                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
                     NextButton.Pressed += new System.EventHandler(NextButton_Pressed);
                     break;
                 default:

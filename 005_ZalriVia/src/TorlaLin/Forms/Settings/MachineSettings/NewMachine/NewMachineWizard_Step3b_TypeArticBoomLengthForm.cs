@@ -632,7 +632,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 				case enumClassCreatedBy.Constructor3_AccessedFromStep2_via_EnterMachineForm:
 				case enumClassCreatedBy.Constructor5_AccessedFromDiggingWarningsForm_SingleValueMissing:
 				case enumClassCreatedBy.Constructor6_AccessedFromTroubleshootform:
-					NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+					NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
 					NextButton.Pressed += NextButton_Pressed;
 					break;
 			}

@@ -319,7 +319,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 				case NewMachineWizard_Step4b_TypeArticArmLengthForm.enumClassCreatedBy.Constructor3_AccessedFromStep3_via_EnterMachineForm:
 				case NewMachineWizard_Step4b_TypeArticArmLengthForm.enumClassCreatedBy.Constructor5_AccessedFromDiggingWarningsForm_SingleValueMissing:
 				{
-					this.NextButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+					this.NextButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
 					this.NextButton.Pressed += new EventHandler(this.NextButton_Pressed);
 					break;
 				}

@@ -987,7 +987,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 					BackButton = mainMenuForm.gmc.buttonMet.GetCancelButton( mainMenuForm, this);
 					BackButton.Pressed+=new EventHandler(BackButton_Pressed);
 
-					NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+					NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
 					NextButton.Pressed+=new EventHandler(NextButton_Pressed);
                 break;
                 #endregion

@@ -668,7 +668,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 					BackButton.Pressed += new EventHandler(BackButton_Pressed);
 
 					NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this,
-						ZalriVia.GraphicClasses.Calculator);
+						ButtonSettingsMethods.SaveButtonTypes.Calculator);
 					NextButton.Pressed += new EventHandler(NextButton_Pressed);
 					break;
 			}

@@ -506,7 +506,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                         BackButton = mainMenuForm.gmc.buttonMet.GetCancelButton(mainMenuForm, this); 
                         BackButton.Pressed += BackButton_Pressed;
 
-                        NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+                        NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
                         NextButton.Pressed += NextButton_Pressed;
                     break;
             }

@@ -82,7 +82,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             // what creates the setup.
             if (bWizard)
             {
-                BackButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, this, ZalriVia.GraphicClasses.NewGraphicClasses.ButtonSettingsMethods.SaveButtonTypes.Regular);
+                BackButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, this, TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.ButtonSettingsMethods.SaveButtonTypes.Regular);
             }
             else
             {

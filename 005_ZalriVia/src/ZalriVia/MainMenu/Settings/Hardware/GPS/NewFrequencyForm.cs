@@ -1,5 +1,6 @@
 #region Using Directives
 
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using System;
 using System.Text;
 
@@ -136,7 +137,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             //
             //Save button
             //
-            SaveButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+            SaveButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
             SaveButton.Pressed += new EventHandler(SaveButton_Pressed);
 
             //

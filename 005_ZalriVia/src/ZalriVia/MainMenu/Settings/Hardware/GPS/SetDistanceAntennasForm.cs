@@ -59,7 +59,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 			//Setting the buttons
 			BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
 
-			SaveButton = mainMenuForm.gmc.buttonMet.GetSaveButton (mainMenuForm, this, GraphicClasses.NewGraphicClasses.ButtonSettingsMethods.SaveButtonTypes.Calculator);
+			SaveButton = mainMenuForm.gmc.buttonMet.GetSaveButton (mainMenuForm, this, TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.ButtonSettingsMethods.SaveButtonTypes.Calculator);
 
 			SaveButton.Pressed += new System.EventHandler(SaveButton_Pressed);
 			BackButton.Pressed += new System.EventHandler(BackButton_Pressed);

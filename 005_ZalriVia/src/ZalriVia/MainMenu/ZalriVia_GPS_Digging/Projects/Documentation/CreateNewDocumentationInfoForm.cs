@@ -173,7 +173,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
             textBoxDPCode = new TextBoxDP(this, new Rectangle(SizeAndLocationClass.GetLocationBelowControl(labelDPCode).X, SizeAndLocationClass.GetLocationBelowControl(labelDPCode).Y, mainMenuForm.graphicParameters.SizeComboBox.Width, mainMenuForm.graphicParameters.SizeComboBox.Height), labelDPCategory.Font);
             textBoxDPCode.BringToFront();
 
-            this.SaveButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, GraphicClasses.NewGraphicClasses.ButtonSettingsMethods.SaveButtonTypes.Regular);
+            this.SaveButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.ButtonSettingsMethods.SaveButtonTypes.Regular);
             this.SaveButton.Pressed += new EventHandler(SaveButton_Pressed);
 
             textBoxDPDescription.GotFocus += new EventHandler(textBoxDPDescription_GotFocus);

@@ -597,7 +597,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket.TiltForms
                     BackButton = mainMenuForm.gmc.buttonMet.GetCancelButton(mainMenuForm, this);
                     BackButton.Pressed += BackButton_Pressed;
 
-                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+                    NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
                     NextButton.Pressed += NextButton_Pressed;
 
                     DetailsButton = mainMenuForm.gmc.buttonMet.GetRegularDetailsButton(mainMenuForm, this);

@@ -71,7 +71,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 			case WindowComeFrom.Summary:
 			case WindowComeFrom.Enter:
 			case WindowComeFrom.DiggingWarningSummary:
-				this.NextButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+				this.NextButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
 				this.BackButton = this.mainMenuForm.gmc.buttonMet.GetRegularBackButton(this.mainMenuForm, this);
 				break;
 			}

@@ -55,7 +55,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 				case WindowComeFrom.Summary:
 				case WindowComeFrom.Enter:
 				case WindowComeFrom.DiggingWarningSummary:
-					NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+					NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
 					BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
 					break;
 			}

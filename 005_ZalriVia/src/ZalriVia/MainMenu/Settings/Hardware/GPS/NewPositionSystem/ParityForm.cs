@@ -1,3 +1,4 @@
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using System;
 using System.Drawing;
 using System.IO.Ports;

@@ -370,7 +370,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             else
             {
                 NextButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this,
-                     GraphicClasses.NewGraphicClasses.ButtonSettingsMethods.SaveButtonTypes.Regular);
+                     TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.ButtonSettingsMethods.SaveButtonTypes.Regular);
                 BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
             }
             BackButton.Pressed += new EventHandler(BackButton_Pressed);

@@ -1,3 +1,4 @@
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using System.Collections.Generic;
 using System;
 using System.ComponentModel;
