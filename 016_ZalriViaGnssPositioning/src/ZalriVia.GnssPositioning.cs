@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO.Ports;
 using ZalriVia.Geodesy;
 
+using Rtcm3MessageReceivedEventArgs = ZalriVia.GnssPositioning.DifferentialCorrections.Rtcm3MessageReceivedEventArgs;
 namespace ZalriVia.GnssPositioning {
     /// <summary>
     /// Shared contract for rover parts driven over a serial port; Initialize takes the port and
@@ -133,7 +134,8 @@ namespace ZalriVia.GnssPositioning {
         AlrinorLocalPositionAndGdop,
         GarminAltitude,
         GarminEstimatedErrorInformation,
-        GarminMapDatum
+        GarminMapDatum,
+        Text
     }
 
     public enum NtripClientProtocol {
@@ -154,7 +156,9 @@ namespace ZalriVia.GnssPositioning {
         DelayedReconnect,
         Reconnecting,
         AuthenticationError,
-        UnknownMountpoint
+        UnknownMountpoint,
+        Unconnected = Stopped,
+        Disconnected = Stopped
     }
 
     public enum NtripPositionInterval {

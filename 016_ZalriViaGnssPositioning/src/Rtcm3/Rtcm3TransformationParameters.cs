@@ -8,17 +8,12 @@ namespace ZalriVia.GnssPositioning.Rtcm3
     /// <summary>
     /// Represents a class containing Molodensky-Badekas transformation parameters.
     /// </summary>
-    public sealed class Rtcm3TransformationParameters : Rtcm3MessageBase, IRtcm3CoordinateTransformationMessage
+    public sealed partial class Rtcm3TransformationParameters : Rtcm3MessageBase, IRtcm3CoordinateTransformationMessage
     {
         /// <summary>
         /// This caches the decoded descriptor bytes, which are filled on first access.
         /// </summary>
         private IList<byte> _transformationDescriptor = new List<byte>();
-
-        internal Rtcm3TransformationParameters(IList<byte> data)
-            : base(data)
-        {
-        }
 
         /// <summary>
         /// Gets the reference station identifier.
@@ -139,7 +134,7 @@ namespace ZalriVia.GnssPositioning.Rtcm3
 
                 // The sign is flipped so the rotation follows the convention stated in this
                 // property's documentation.
-                return new Angle(-x, AngleUnit.Milliarcsecond);
+                return new Angle(-x, AngleUnit.MilliarcSecond);
             }
         }
 
@@ -160,7 +155,7 @@ namespace ZalriVia.GnssPositioning.Rtcm3
                     y = 0;
                 }
 
-                return new Angle(-y, AngleUnit.Milliarcsecond);
+                return new Angle(-y, AngleUnit.MilliarcSecond);
             }
         }
 
@@ -181,7 +176,7 @@ namespace ZalriVia.GnssPositioning.Rtcm3
                     z = 0;
                 }
 
-                return new Angle(-z, AngleUnit.Milliarcsecond);
+                return new Angle(-z, AngleUnit.MilliarcSecond);
             }
         }
 
@@ -193,7 +188,7 @@ namespace ZalriVia.GnssPositioning.Rtcm3
         /// </value>
         public AngleUnit RotationAngleUnits
         {
-            get { return MessageNumber == 1021 ? AngleUnit.Milliarcsecond : AngleUnit.HundredthMicroarcsecond; }
+            get { return MessageNumber == 1021 ? AngleUnit.MilliarcSecond : AngleUnit.HundredthMicroarcsecond; }
         }
 
         /// <summary>
@@ -393,7 +388,7 @@ namespace ZalriVia.GnssPositioning.Rtcm3
                         var index = (int)(1140 + (i * 7));
                         var i1 = index >> 3;
                         var i2 = index % 8;
-                        var value = BigEndianBitConverter.ToByte(Data, i1, i2, 7);
+                        var value = BigEndianBitConverter.ToByte(Data, i1, (byte)i2, 7);
                         _transformationDescriptor.Add(value);
                     }
                 }
