@@ -1,5 +1,6 @@
 #region Using Directives
 
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using System;
 using System.Text;
 
