@@ -160,6 +160,9 @@ namespace ZalriVia.Geodesy
                 case AngleUnit.ArcMinute: return angle * 0.0002908882086657216;
                 case AngleUnit.ArcSecond: return angle * 4.84813681109536E-06;
                 case AngleUnit.MilliarcSecond: return angle * 4.84813681109536E-09;
+                case AngleUnit.Microarcsecond: return angle * 4.84813681109536E-12;
+                case AngleUnit.TenthMicroarcsecond: return angle * 4.84813681109536E-13;
+                case AngleUnit.HundredthMicroarcsecond: return angle * 4.84813681109536E-14;
                 // A full turn is 6400 mils here, so one mil is 2π/6400 ≈ 0.00098175 rad.
                 case AngleUnit.Mil6400: return angle * 0.0009817477042468104;
                 case AngleUnit.Radian: return angle;
@@ -202,6 +205,9 @@ namespace ZalriVia.Geodesy
                 case AngleUnit.ArcMinute: return angle * 3437.7467707849396;
                 case AngleUnit.ArcSecond: return angle * 206264.80624709636;
                 case AngleUnit.MilliarcSecond: return angle * 2.0626480624709633E+08;
+                case AngleUnit.Microarcsecond: return angle * 2.0626480624709633E+11;
+                case AngleUnit.TenthMicroarcsecond: return angle * 2.0626480624709633E+12;
+                case AngleUnit.HundredthMicroarcsecond: return angle * 2.0626480624709633E+13;
                 case AngleUnit.Mil6400: return angle * 1018.5916357881301;
                 case AngleUnit.Radian: return angle;
                 case AngleUnit.Microradian: return angle * 1E+06;

@@ -27,6 +27,10 @@ namespace ZalriVia.Geodesy
         DegreeMinuteHemisphere = 9118,
         HemisphereDegreeMinute = 9119,
         HemisphereDegreeMinuteSecond = 9120,
-        SexagesimalDmss = 9121
+        SexagesimalDmss = 9121,
+        // RTCM 3 units; the registry gives them no code, so they are numbered from 20001.
+        Microarcsecond = 20001,
+        TenthMicroarcsecond = 20002,
+        HundredthMicroarcsecond = 20003
     }
 }

@@ -515,7 +515,14 @@ namespace ZalriVia.Geodesy
 		GeocentricTranslationsSpatialReferenceId = 30006,
 		Normal = 30007,
 		Inverse = 30008,
-		Standard = 30009
+		Standard = 30009,
+		// The RTCM 3 grid residual and timestamp parameters.
+		GridTransformationOriginEastingParameter = 30010,
+		GridTransformationOriginNorthingParameter = 30011,
+		GridTransformationOriginExtensionEastingParameter = 30012,
+		GridTransformationOriginExtensionNorthingParameter = 30013,
+		GridTransformationMeanOffsetParameter = 30014,
+		OrganizationTimestampParameter = 30015
 
 		#endregion
 	}
@@ -1359,7 +1366,9 @@ namespace ZalriVia.Geodesy
 		/// <summary>
 		/// Not defined in the CoordOps143 dataset (EPSG registry).
 		/// </summary>
-		Enumeration = 10
+		Enumeration = 10,
+		Informal = 11,
+		Qualifier = 12
 	}
 
 	#endregion

@@ -1,9 +1,13 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using Xunit;
 using ZalriVia.Geodesy;
 using ZalriVia.Geodesy.GeographicTransformations;
+using ZalriVia.Geodesy.Rtcm3;
+using ZalriVia.GnssPositioning;
 using ZalriVia.GnssPositioning.DifferentialCorrections;
 using ZalriVia.GnssPositioning.Rtcm3;
 
@@ -12,7 +16,8 @@ namespace ZalriVia.Tests
     /// <summary>
     /// The RTCM 3 coordinate transformation messages (015 reads them through the message classes of 016):
     /// a 1021 message, built field by field as RTCM 10403 lays it out, is played through the
-    /// program's RTCM 3 player and read into its parameters.
+    /// program's RTCM 3 player into the transformation messages controller, made the way the
+    /// program makes it for a caster that sends transformations, and read into its parameters.
     /// </summary>
     public class Rtcm3Tests
     {
@@ -22,24 +27,25 @@ namespace ZalriVia.Tests
         /// Message 1021 (Helmert / Abridged Molodensky): WGS 84 to OSGB 36 with the published
         /// seven parameters (translation in millimetres, rotations in 0.00002", scale in
         /// 0.00001 ppm), the two ellipsoids as offsets from 6370 km and 6350 km in millimetres.
+        /// With <paramref name="sameDatum"/> the target is WGS 84 too and nothing is shifted.
         /// </summary>
-        private static byte[] Message1021(int computation, int height, int translationX = -446448)
+        private static byte[] Message1021(int computation, int height, int translationX = -446448, int utilized = 1, bool sameDatum = false)
         {
             var writer = new GnssTestData.BitWriter().Put(1021, 12);
             Name(writer, "WGS84");
-            Name(writer, "OSGB36");
+            Name(writer, sameDatum ? "WGS84" : "OSGB36");
             return writer
                 .Put(7, 8)                       // system identification number
-                .Put(1, 10)                      // utilized messages: 1023
+                .Put(utilized, 10)               // utilized messages: 1 is 1023
                 .Put(7, 5)                       // plate: Eurasia
                 .Put(computation, 4).Put(height, 2)
                 .Put(49 * 1800, 19).Put(-8 * 1800, 20)    // area origin, 2" units
                 .Put(9 * 1800, 14).Put(9 * 1800, 14)      // area extension
-                .Put(translationX, 23).Put(125157, 23).Put(-542060, 23)
+                .Put(sameDatum ? 0 : translationX, 23).Put(sameDatum ? 0 : 125157, 23).Put(sameDatum ? 0 : -542060, 23)
                 .Put(-7510, 32).Put(-12350, 32).Put(-42105, 32)
                 .Put(2048940, 25)
                 .Put(8137000, 24).Put(6752314, 25)        // WGS 84: a, b
-                .Put(7563396, 24).Put(6256909, 25)        // Airy 1830: a, b
+                .Put(sameDatum ? 8137000 : 7563396, 24).Put(sameDatum ? 6752314 : 6256909, 25)  // target (Airy 1830): a, b
                 .Put(2, 3).Put(3, 3)                      // horizontal, vertical quality
                 .ToArray();
         }
@@ -59,6 +65,90 @@ namespace ZalriVia.Tests
             return Assert.IsType<Rtcm3TransformationParameters>(Assert.Single(messages));
         }
 
+        /// <summary>
+        /// Plays the frames through the program's RTCM 3 player into a controller made as the
+        /// program makes it (localization, message source, the user's position, the caster's
+        /// address), with a presets file that names the caster and its system 7. A paced GPS
+        /// observation message goes first: the player raises its restart (which clears the
+        /// controller) just after its replay thread starts.
+        /// </summary>
+        private static void ThroughController(GeographicPoint user, Action<TransformationMessagesController, Localizer, Action<GeographicPoint>> check, params byte[][] messages)
+        {
+            var caster = new Uri("http://127.0.0.1:2101/TEST");
+            var presets = Path.Combine(Path.GetTempPath(), $"presets_{Guid.NewGuid():N}");
+            var previous = LocalizationManager.CustomPresetsPath;
+            var data = GnssTestData.Rtcm3Frame(new GnssTestData.BitWriter().Put(1001, 12).Put(0, 52).ToArray())
+                .Concat(messages.SelectMany(GnssTestData.Rtcm3Frame)).ToArray();
+            var path = GnssTestData.TempFile(data);
+            Directory.CreateDirectory(presets);
+            File.WriteAllText(Path.Combine(presets, "customs.xml"), "<root><country countryName=\"GB\"><ntripCaster index=\"0\" " +
+                $"sridCollection=\"EPSG:4326\" path=\"{caster}\" systemidentificationnumber=\"7\" /></country></root>");
+            try
+            {
+                LocalizationManager.CustomPresetsPath = presets;
+                using (var localizer = new Localizer { SpatialReferenceId = "EPSG:4326" })
+                using (var player = new Rtcm3Player(path) { RealTime = true })
+                {
+                    var controller = new TransformationMessagesController(localizer, player, () => user, caster);
+                    player.Start();
+                    Assert.True(GnssTestData.WaitFor(() => controller.CoordinateSystems.Count > 0, 10000), "no transformation message reached the controller");
+                    check(controller, localizer, point => user = point);
+                    player.Stop();
+                }
+            }
+            finally
+            {
+                LocalizationManager.CustomPresetsPath = previous;
+                Directory.Delete(presets, true);
+                File.Delete(path);
+            }
+        }
+
+        /// <summary>
+        /// A message whose area of validity covers the user localizes the user: the controller
+        /// follows the caster's system and hands the localization its transformation (here the
+        /// datum stays WGS 84 and nothing is shifted, which needs no coordinate operation).
+        /// </summary>
+        [Fact]
+        public void TransformationMessage_LocalizesTheUserThroughTheController()
+        {
+            var inside = new GeographicPoint(51.5d, -5d, AngleUnit.Degree);
+            ThroughController(inside, (controller, localizer, moveUser) =>
+            {
+                Assert.True(GnssTestData.WaitFor(() => controller.IsInitialized, 10000), "the controller did not take the message");
+                Assert.Equal("WGS84", controller.CoordinateSystems[7]);
+                Assert.Equal(7, controller.SystemIdentificationNumber);
+                var transformation = Assert.IsType<Rtcm3GeographicTransformationAndGridResiduals>(localizer.GeographicTransformation);
+                Assert.Equal(inside.Latitude, transformation.ConvertForward(inside).Latitude, 12);
+            }, Message1021(2, 0, utilized: 0, sameDatum: true));   // a message naming 1023 waits for it
+        }
+
+        /// <summary>
+        /// A message for another area is kept but not used; once the user is inside it, the
+        /// transformation it carries is built from its values and needs the coordinate
+        /// operations licence, which refuses it (Helmert and Abridged Molodensky sets).
+        /// </summary>
+        [Theory]
+        [InlineData(1)]
+        [InlineData(2)]
+        public void TransformationMessage_ForAnotherArea_WaitsAndThenMeetsTheLicence(int computation)
+        {
+            ThroughController(new GeographicPoint(60d, 10d, AngleUnit.Degree), (controller, localizer, moveUser) =>
+            {
+                Assert.Equal("OSGB36", controller.CoordinateSystems[7]);
+                Assert.False(controller.IsInitialized);
+                moveUser(new GeographicPoint(51.5d, -5d, AngleUnit.Degree));
+                // The operation factory builds the operation by reflection, which wraps the refusal.
+                var refusal = Assert.Throws<TargetInvocationException>(() => controller.Enable(7));
+                Assert.IsType<LicenseException>(refusal.InnerException);
+                Assert.False(controller.IsInitialized);
+            }, Message1021(computation, 0, utilized: 0));
+        }
+
+        /// <summary>
+        /// The fields of a 1021 message at their bit positions and scales, as the controller and
+        /// the geographic transformation read them.
+        /// </summary>
         [Fact]
         public void TransformationMessage_IsReadIntoItsParameters()
         {

@@ -63,6 +63,42 @@ namespace ZalriVia.Geodesy.GeographicTransformations
         }
 
         /// <summary>
+        /// The 7-parameter set from the values the coordinate operation factory hands on (a
+        /// localisation file, an RTCM 3 message): metres, radians and the scale factor.
+        /// </summary>
+        [CoordinateOperationMethod(CoordinateOperationMethod.CoordinateFrameRotationGeographic2D)]
+        [CoordinateOperationMethod(CoordinateOperationMethod.CoordinateFrameRotationGeographic3D)]
+        [CoordinateOperationMethod(CoordinateOperationMethod.PositionVectorTransformationGeographic2D)]
+        [CoordinateOperationMethod(CoordinateOperationMethod.PositionVectorTransformationGeographic3D)]
+        [CoordinateOperationMethod(CoordinateOperationMethod.HelmertTransformationCoordinateFrameRotationGeographic2D)]
+        [CoordinateOperationMethod(CoordinateOperationMethod.HelmertTransformationCoordinateFrameRotationGeographic3D)]
+        [CoordinateOperationMethod(CoordinateOperationMethod.HelmertTransformationPositionVectorTransformationGeographic2D)]
+        [CoordinateOperationMethod(CoordinateOperationMethod.HelmertTransformationPositionVectorTransformationGeographic3D)]
+        [CoordinateOperationParameter(0, CoordinateOperationParameter.XAxisTranslation)]
+        [CoordinateOperationParameter(1, CoordinateOperationParameter.YAxisTranslation)]
+        [CoordinateOperationParameter(2, CoordinateOperationParameter.ZAxisTranslation)]
+        [CoordinateOperationParameter(3, CoordinateOperationParameter.XAxisRotation)]
+        [CoordinateOperationParameter(4, CoordinateOperationParameter.YAxisRotation)]
+        [CoordinateOperationParameter(5, CoordinateOperationParameter.ZAxisRotation)]
+        [CoordinateOperationParameter(6, CoordinateOperationParameter.ScaleDifference)]
+        [CoordinateOperationParameter(7, CoordinateOperationParameter.SpatialReferenceId)]
+        internal GeocentricTransformationParameters(double xAxisTranslation, double yAxisTranslation, double zAxisTranslation,
+            double xAxisRotation, double yAxisRotation, double zAxisRotation, double scaleDifference, string spatialReferenceId)
+            : this(new GeocentricPoint(xAxisTranslation, yAxisTranslation, zAxisTranslation, LengthUnit.Meter),
+                new GeocentricRotation(xAxisRotation, yAxisRotation, zAxisRotation, AngleUnit.Radian), scaleDifference, spatialReferenceId)
+        {
+        }
+
+        /// <summary>
+        /// The translation-only set from the factory's values: a set without rotation and scale
+        /// change lists only its three translations.
+        /// </summary>
+        internal GeocentricTransformationParameters(double xAxisTranslation, double yAxisTranslation, double zAxisTranslation, string spatialReferenceId)
+            : this(new GeocentricPoint(xAxisTranslation, yAxisTranslation, zAxisTranslation, LengthUnit.Meter), spatialReferenceId)
+        {
+        }
+
+        /// <summary>
         /// Gets spatial reference system identifier.
         /// </summary>
         /// <value>String containing spatial reference system identifier.</value>

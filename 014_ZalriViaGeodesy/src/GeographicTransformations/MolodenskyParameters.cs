@@ -74,6 +74,26 @@ namespace ZalriVia.Geodesy.GeographicTransformations
         }
 
         /// <summary>
+        /// The set from the values the coordinate operation factory hands on (a localisation file,
+        /// an RTCM 3 message): translations and axis difference in metres, flattening difference.
+        /// </summary>
+        [CoordinateOperationMethod(CoordinateOperationMethod.AbridgedMolodensky)]
+        [CoordinateOperationMethod(CoordinateOperationMethod.AbridgedMolodensky2D)]
+        [CoordinateOperationMethod(CoordinateOperationMethod.Molodensky)]
+        [CoordinateOperationParameter(0, CoordinateOperationParameter.XAxisTranslation)]
+        [CoordinateOperationParameter(1, CoordinateOperationParameter.YAxisTranslation)]
+        [CoordinateOperationParameter(2, CoordinateOperationParameter.ZAxisTranslation)]
+        [CoordinateOperationParameter(3, CoordinateOperationParameter.SemiMajorAxisLengthDifference)]
+        [CoordinateOperationParameter(4, CoordinateOperationParameter.FlatteningDifference)]
+        [CoordinateOperationParameter(5, CoordinateOperationParameter.SpatialReferenceId)]
+        internal MolodenskyParameters(double xAxisTranslation, double yAxisTranslation, double zAxisTranslation,
+            double semiMajorAxisLengthDifference, double flatteningDifference, string spatialReferenceId)
+            : this(new GeocentricPoint(xAxisTranslation, yAxisTranslation, zAxisTranslation, LengthUnit.Meter),
+                (Length)semiMajorAxisLengthDifference, flatteningDifference, spatialReferenceId)
+        {
+        }
+
+        /// <summary>
         /// Gets the spatial reference identifier (SRID) of the parameter.
         /// </summary>
         /// <value>

@@ -368,16 +368,16 @@ namespace ZalriVia.Geodesy.Rtcm3
                 float multiplier;
                 switch (im)
                 {
-                    case GridInterpolationMethod.NearestNeighbor:
+                    case GridInterpolationMethod.Bilinear:
                         multiplier = 1.5f;
                         break;
-                    case GridInterpolationMethod.MeanValue:
-                    case GridInterpolationMethod.MedianValue:
+                    case GridInterpolationMethod.Biquadratic:
+                    case GridInterpolationMethod.BicubicSpline:
                         multiplier = 0.5f;
-                        // Nearest neighbour reaches 1.5 times the extension either side of the
-                        // origin; mean and median values reach only half of it. For example,
-                        // origin easting 1000 with extension 200 gives 700 to 1300 for nearest
-                        // neighbour and 900 to 1100 for mean or median.
+                        // Bilinear reaches 1.5 times the extension either side of the origin;
+                        // biquadratic and bicubic spline reach only half of it. For example,
+                        // origin easting 1000 with extension 200 gives 700 to 1300 for bilinear
+                        // and 900 to 1100 for the others.
                         break;
                     default:
                         // Any other method, or a combination whose larger value is not listed,
