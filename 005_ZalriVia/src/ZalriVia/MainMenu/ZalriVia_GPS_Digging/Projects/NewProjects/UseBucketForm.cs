@@ -2,9 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ZalriVia.DrawingClasses;
-using IxraVo;
+using ZalriVia.Business.Kinematics;
 using ZalriVia.GraphicClasses.VariousForms;
-using IxraVo.Vector;
 
 
 using CalriLio;
@@ -111,9 +110,9 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
 			mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
 			turnBitmap1 = UsefulBitmapMethods.GetPitchRollCallStep1(mainMenuForm);
-			turnBitmap2 = PNGImageNamed.PitchRollCompass_Calibration_Illustration_Step2_399x280();
+			turnBitmap2 = ZalriVia.Presentation.Components.ImageFileRetriever.PitchRollCompass_Calibration_Illustration_Step2_399x280();
 			turnBitmap3 = UsefulBitmapMethods.GetPitchRollCallStep3(mainMenuForm);
-			turnBitmap4 = PNGImageNamed.PitchRollCompass_Calibration_Illustration_Step4_399x280();
+			turnBitmap4 = ZalriVia.Presentation.Components.ImageFileRetriever.PitchRollCompass_Calibration_Illustration_Step4_399x280();
 
 			mainMenuForm.gmc.drawStringMet.DrawFormTracking(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), Graphics_ZalriViaForm, mainMenuForm);
 
@@ -170,7 +169,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
 
 
 					mainMenuForm.gmc.graphBitmapMet.DrawWholebackGroundPictureSeeThrough(PNGImageNamed.Move_Illustration_Position1_640x360(), Graphics_ZalriViaForm);
-					IxraVo.Vector.dVector3 BucketCoord =
+					dVector3 BucketCoord =
 						updateExcavator.GetRealBucketCoordinate(mainMenuForm.gpsInformation.GPS_Position_Vector3, 3);
 
 					mainMenuForm.gmc.drawStringMet.DrawCoordinates(BucketCoord, Graphics_ZalriViaForm);
@@ -235,9 +234,9 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
 			// a position exists.
 			if (mainMenuForm.gpsInformation.CircleCentreFound)
 			{
-				IxraVo.Vector.dVector3
-				localCoord2 = new IxraVo.Vector.dVector3(updateExcavator.BucketPositionGPS.Z, updateExcavator.BucketPositionGPS.X, updateExcavator.BucketPositionGPS.Y); //GPS
-				localCoord2 = IxraVo.Vector.dVector3.Add(localCoord2, mainMenuForm.ValueToSubtractFromEverything); //GPS
+				dVector3
+				localCoord2 = new dVector3(updateExcavator.BucketPositionGPS.Z, updateExcavator.BucketPositionGPS.X, updateExcavator.BucketPositionGPS.Y); //GPS
+				localCoord2 = dVector3.Add(localCoord2, mainMenuForm.ValueToSubtractFromEverything); //GPS
 
 				// This overwrites the swapped and offset vector built just above; only the result
 				// of GetRealBucketCoordinate (with argument 5) is stored.
