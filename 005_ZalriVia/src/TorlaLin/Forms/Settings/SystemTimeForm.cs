@@ -146,7 +146,7 @@ namespace TorlaLin.Forms.Settings
 			if (whatWentWrong == WhatWentWrong.Nothing)
 			{
 				// This is recorded only when every field was accepted.
-				mainMenuForm.ex.StoreDateTimeSet(flag: true);
+				mainMenuForm.ex.StoreDateTimeSet(true);
 				switch (comeFromEnum)
 				{
 				case ComeFrom.RegionalSet:

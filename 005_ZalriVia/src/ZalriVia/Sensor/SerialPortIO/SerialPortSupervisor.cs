@@ -378,7 +378,7 @@ namespace ZalriVia.Sensor.SerialPortIO
         private enumTypeOfSensor SensorThreeIs = enumTypeOfSensor.NOT_INSTALLED_SO_EXIT;
         private enumTypeOfSensor SensorFourIs = enumTypeOfSensor.NOT_INSTALLED_SO_EXIT;
         private enumTypeOfSensor SensorFiveIs = enumTypeOfSensor.NOT_INSTALLED_SO_EXIT;
-        private enumTypeOfSensor SensorSixIs = enumTypeOfSensor.NOT_INSTALLED_SO_EXIT;
+        internal enumTypeOfSensor SensorSixIs = enumTypeOfSensor.NOT_INSTALLED_SO_EXIT;
 
         /// <summary>
         /// Scale factors of 1 leave compass axes unscaled until calibration values are applied.

@@ -15,6 +15,9 @@ using System.IO;
 using System.Windows.Forms;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations;
 using ZalriVia;
+using Helmert3DParameters = TorlaLin.Mathematics.LocalTransformations.HelmertTransformation.Helmert3DParameters;
+using EllipsoidParameters = ZalriVia.Data.Components.EllipsoidParameters;
+using ProjectionParameters = TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm.NewProjection.ProjectionValuesForm.ProjectionParameters;
 
 namespace TorlaLin.Forms.Settings.Hardware
 {

@@ -134,7 +134,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings
         UseMachineButton.Dispose();
       if (AvailableMachinesListBox != null)
         AvailableMachinesListBox.Dispose();
-      ZalriVia.UseFulDisposeMethods.CloseAndDispose((Form)this);
+      ZalriVia.UseFulDisposeMethods.CloseAndDispose(this);
     }
 
     private void SetButtonRectangles()

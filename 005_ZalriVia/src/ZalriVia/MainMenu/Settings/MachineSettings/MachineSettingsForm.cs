@@ -712,12 +712,12 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings
 						if(antennaDistance == 0)
 						{
 
-						mainMenuForm.zalriViaGNSSController.rover.ReleaseGnssAuxiliaryReceiver();
+						mainMenuForm.GnssController.rover.ReleaseGnssAuxiliaryReceiver();
 					
 						}
 						else
 						{							
-							mainMenuForm.zalriViaGNSSController.rover.LockGnssAuxiliaryReceiver(antennaDistance);
+							mainMenuForm.GnssController.rover.LockGnssAuxiliaryReceiver(antennaDistance);
 
 						}
 						

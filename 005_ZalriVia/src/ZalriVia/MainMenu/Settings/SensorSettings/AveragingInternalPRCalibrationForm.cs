@@ -127,7 +127,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
                 this.SetDrawImageValuesFilter();
 
                 // Reloads the accelerometer settings so the new averaging count applies at once.
-                this.mainMenuForm.zalriViaGNSSController.zalriViaGNSSAccelrometer.SetAccStructs();
+                this.mainMenuForm.GnssController.gnssAccelerometer.SetAccStructs();
 
                 this.Enabled = true;
             }
@@ -146,7 +146,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
                 this.mainMenuForm.ex.WriteSensorNumberOfTimesToAveragepublicPitchRollSensor(this.mainMenuForm.ex.GetCurrentExcavatorName, this.mainMenuForm.ex.ReadSensorNumberOfTimesToAveragepublicPitchRollSensor(this.mainMenuForm.ex.GetCurrentExcavatorName) + this.iValueToAddAverage);
                 this.SetDrawImageValuesFilter();
 
-                this.mainMenuForm.zalriViaGNSSController.zalriViaGNSSAccelrometer.SetAccStructs();
+                this.mainMenuForm.GnssController.gnssAccelerometer.SetAccStructs();
 
                 this.Enabled = true;
             }

@@ -1154,7 +1154,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
                         InstalledSensorsListBox.AddItem(mainMenuForm.allTextStrings.GNSS_BuiltInSensor);
                         // The built-in sensor's serial number comes from the GNSS rover's compass
                         // component, not from the sensor configuration.
-                        InstalledSensorsListBox.AddItemSecondColum(mainMenuForm.zalriViaGNSSController.rover.Components[ZalriVia.GnssPositioning.GnssRoverComponent.CompassSensor].SerialNumber);
+                        InstalledSensorsListBox.AddItemSecondColum(mainMenuForm.GnssController.rover.Components[ZalriVia.GnssPositioning.GnssRoverComponent.CompassSensor].SerialNumber);
                     }
                     else if (s2 == mainMenuForm.ex.ArmLaserSensorString)
                     {

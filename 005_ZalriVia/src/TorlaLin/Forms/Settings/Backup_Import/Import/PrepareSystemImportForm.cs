@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
+using ZalriVia;
 
 namespace TorlaLin.Forms.Settings.Backup_Import.Import
 {

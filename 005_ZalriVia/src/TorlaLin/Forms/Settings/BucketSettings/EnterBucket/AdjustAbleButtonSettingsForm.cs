@@ -43,6 +43,7 @@ using ZalriVia.Data;
 using TorlaLin.Controls;
 using ZalriVia.Data.LocalStorage;
 using ZalriVia.Data.RemoteStorage;
+using System.Linq;
 
 #endregion
 

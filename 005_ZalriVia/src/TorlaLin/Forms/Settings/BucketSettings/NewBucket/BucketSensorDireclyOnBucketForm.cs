@@ -418,9 +418,9 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 
                     newBucketWizard_TemporaryStore.BucketSensorPlaceMent = sStringToSendIncoming;
                     NextForm = new NewMachineWizard_Step3a_TypeBoomLengthForm(mainMenuForm, 
-                        newBucketWizard_TemporaryStoreIncoming: newBucketWizard_TemporaryStore, 
-                        bDummyBoolUsedToSeperateConstructors: false, 
-                        sDiggingWindowToEnterIncoming: "");
+                        newBucketWizard_TemporaryStore, 
+                        false, 
+                        "");
                     break;
             }
 

@@ -159,14 +159,14 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
         private void LabelSettings()
         {
             // Stays empty unless the bucket type is
-            // BucketWithSpeedAndUpDownMeasuredByAngleSensors, so other bucket types draw no step
+            // tilt, so other bucket types draw no step
             // number.
             string sString = "";
             switch (ClassCreatedBy)
             {
                 case enumClassCreatedBy.Constructor1_Default:
                 case enumClassCreatedBy.Constructor4_AccessedFromDiggingWarningsForm_EntireBucketMissing:
-                    if (newBucketWizard_TemporaryStore.BucketType == enumBucketType.BucketWithSpeedAndUpDownMeasuredByAngleSensors)
+                    if (newBucketWizard_TemporaryStore.BucketType == TypeOfBucketEnum.tilt)
                     {
                         // A tilt sensor adds one step to the wizard, so this step reads 7 of 8
                         // instead of 6 of 7.

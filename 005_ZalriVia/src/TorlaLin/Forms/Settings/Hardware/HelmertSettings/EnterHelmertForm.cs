@@ -113,7 +113,7 @@ namespace TorlaLin.Forms.Settings.Hardware.HelmertSettings
                         break;
                     }
                 // Five rows: two translations, one rotation, scale, and the ellipsoid at index 4.
-                case TypeOfHelmert.TwoParameters:
+                case TypeOfHelmert.TwoD:
                     {
                         Helmert2DTransformation.Helmert2DParameters helmert2DParameters = mainMenuForm.ex.ReadHelmert2D(sHelmertName);
                         listBox.AddItem(mainMenuForm.allTextStrings.Helmert_TransNorth);
@@ -201,7 +201,7 @@ namespace TorlaLin.Forms.Settings.Hardware.HelmertSettings
                         DisposeAndClose();
                         break;
                     }
-                case TypeOfHelmert.TwoParameters:
+                case TypeOfHelmert.TwoD:
                     {
                         ZalriVia.MainMenu.Settings.Hardware.GPS.Helmert2DValuesForm.ValueToSet  valueToSet = ZalriVia.MainMenu.Settings.Hardware.GPS.Helmert2DValuesForm.ValueToSet.Northing;
 

@@ -122,8 +122,8 @@ namespace TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm
             // in both cases.
             switch (proParams.typeOfProjection) 
             {
-                case ZalriVia.TYpeOfProjection.Gauss_Krueger:
-                case ZalriVia.TYpeOfProjection.GK_3DegreeGerman:
+                case ZalriVia.TYpeOfProjection.TransverseMercator:
+                case ZalriVia.TYpeOfProjection.UniversalTransverseMercator:
                     listBox.AddItem(mainMenuForm.allTextStrings.Projection_CentralMeridian);
                     break;
                 case ZalriVia.TYpeOfProjection.doubleStereographic:

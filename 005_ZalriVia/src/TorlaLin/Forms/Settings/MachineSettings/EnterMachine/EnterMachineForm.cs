@@ -720,7 +720,7 @@ public class EnterMachineForm : ZalriViaForm
         // any step is chosen, including the paths below that open nothing.
         base.Enabled = false;
         BackupManager.CreateBackup("Auto");
-        mainMenuForm.ex.StoreChangesMadeToSystemThatShouldBeBackedup(doCreateBackup: true);
+        mainMenuForm.ex.StoreChangesMadeToSystemThatShouldBeBackedup(true);
         ZalriViaForm zalriViaForm = new ZalriViaForm();
         // The selected row is resolved by caption. The checks are separate ifs, so when two match,
         // the later one decides.
@@ -751,11 +751,11 @@ public class EnterMachineForm : ZalriViaForm
         {
             if (sTypeOfBoom == mainMenuForm.allTextStrings.MachineWizard_Artic)
             {
-                zalriViaForm = new NewMachineWizard_Step3a_TypeBoomLengthForm(mainMenuForm, sNameOfSelectedMachine, useArticBoom: true);
+                zalriViaForm = new NewMachineWizard_Step3a_TypeBoomLengthForm(mainMenuForm, sNameOfSelectedMachine, true);
             }
             else
             {
-                zalriViaForm = new NewMachineWizard_Step3a_TypeBoomLengthForm(mainMenuForm, sNameOfSelectedMachine, useArticBoom: false);
+                zalriViaForm = new NewMachineWizard_Step3a_TypeBoomLengthForm(mainMenuForm, sNameOfSelectedMachine, false);
             }
         }
 
@@ -832,27 +832,27 @@ public class EnterMachineForm : ZalriViaForm
         {
             // The antenna steps get the current row index and whether the main (true) or aux
             // (false) antenna is edited.
-            zalriViaForm = new FirstAntennaLengthForm(mainMenuForm, sNameOfSelectedMachine, MachineSettingsListBox.SelectedIndex, main: true);
+            zalriViaForm = new FirstAntennaLengthForm(mainMenuForm, sNameOfSelectedMachine, MachineSettingsListBox.SelectedIndex, true);
         }
         else if (text == sAntenna1_Y)
         {
-            zalriViaForm = new SecondAntennaLengthForm(mainMenuForm, sNameOfSelectedMachine, MachineSettingsListBox.SelectedIndex, main: true);
+            zalriViaForm = new SecondAntennaLengthForm(mainMenuForm, sNameOfSelectedMachine, MachineSettingsListBox.SelectedIndex, true);
         }
         else if (text == sAntenna1_Z)
         {
-            zalriViaForm = new ThirdAntennaLengthForm(mainMenuForm, sNameOfSelectedMachine, MachineSettingsListBox.SelectedIndex, main: true);
+            zalriViaForm = new ThirdAntennaLengthForm(mainMenuForm, sNameOfSelectedMachine, MachineSettingsListBox.SelectedIndex, true);
         }
         else if (text == sAntenna2_X)
         {
-            zalriViaForm = new FirstAntennaLengthForm(mainMenuForm, sNameOfSelectedMachine, MachineSettingsListBox.SelectedIndex, main: false);
+            zalriViaForm = new FirstAntennaLengthForm(mainMenuForm, sNameOfSelectedMachine, MachineSettingsListBox.SelectedIndex, false);
         }
         else if (text == sAntenna2_Y)
         {
-            zalriViaForm = new SecondAntennaLengthForm(mainMenuForm, sNameOfSelectedMachine, MachineSettingsListBox.SelectedIndex, main: false);
+            zalriViaForm = new SecondAntennaLengthForm(mainMenuForm, sNameOfSelectedMachine, MachineSettingsListBox.SelectedIndex, false);
         }
         else if (text == sAntenna2_Z)
         {
-            zalriViaForm = new ThirdAntennaLengthForm(mainMenuForm, sNameOfSelectedMachine, MachineSettingsListBox.SelectedIndex, main: false);
+            zalriViaForm = new ThirdAntennaLengthForm(mainMenuForm, sNameOfSelectedMachine, MachineSettingsListBox.SelectedIndex, false);
         }
         else if (text == distanceAntennasString)
         {

@@ -602,7 +602,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                 case enumClassCreatedBy.Constructor5_AccessedFromDiggingWarningsForm_SingleValueMissing:
                     // The warning list is recomputed. Cancelling stores nothing, so the missing
                     // value is still reported.
-                    string sExcavatorWarnings = mainMenuForm.ex.CheckExcavatorSettingsOKBeforeDigging(mainMenuForm);
+                    string[] sExcavatorWarnings = mainMenuForm.ex.CheckExcavatorSettingsOKBeforeDigging(mainMenuForm);
 
                     DiggingWarningsForm dwForm = new DiggingWarningsForm(mainMenuForm, sExcavatorWarnings, sDiggingWindowToEnter);
                     try
@@ -763,7 +763,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                 case enumClassCreatedBy.Constructor5_AccessedFromDiggingWarningsForm_SingleValueMissing:
                     // The warning list is computed here. NextButton_Pressed calls this before
                     // StoreValuesToBeStored writes the new length.
-                    string sExcavatorWarnings = mainMenuForm.ex.CheckExcavatorSettingsOKBeforeDigging(mainMenuForm);
+                    string[] sExcavatorWarnings = mainMenuForm.ex.CheckExcavatorSettingsOKBeforeDigging(mainMenuForm);
 
                     NextForm = new DiggingWarningsForm(mainMenuForm, sExcavatorWarnings, sDiggingWindowToEnter);
                     break;

@@ -221,7 +221,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                 {
                     // The plus and minus buttons are enabled so the operator picks the side of the
                     // offset. Their handlers redraw the illustration to match.
-                    calculator = new Calculator(this, enable_plus_minus_Buttons: true, bEnableAutoNegative: false, Number: 2, CalculatorTextBoxNumberOfItemsAfterComma: mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm: mainMenuForm);
+                    calculator = new Calculator(this, true, false, 2, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
                     calculator.PlussButtonPressed += new Calculator.PlussButtonPressedEventHandler(calculator_PlussButtonPressed);
                     calculator.MinusButtonPressed += new Calculator.MinusButtonPressedEventHandler(calculator_MinusButtonPressed);
                 }
@@ -646,7 +646,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
             // This calculator is never shown. It exists because GoForward reads and sets
             // calculator.Text, and DisposeAndClose disposes it, even when the step skips itself.
             // The plus and minus buttons are off, so no sign handlers are attached.
-            calculator = new Calculator(this, enable_plus_minus_Buttons: false, bEnableAutoNegative: false, Number: 1, CalculatorTextBoxNumberOfItemsAfterComma: mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm: mainMenuForm);
+            calculator = new Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaMachineMeasurements, mainMenuForm);
 
             // A skipped step keeps moving in the direction the operator was already going. If it
             // arrived through a Back press, it hands on to the previous step, otherwise to the

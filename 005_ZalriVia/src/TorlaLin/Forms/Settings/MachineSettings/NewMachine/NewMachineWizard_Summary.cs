@@ -169,7 +169,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
         this.SaveButton.Dispose();
       if (this.MachineSettingsListBox != null)
         this.MachineSettingsListBox.Dispose();
-      UseFulDisposeMethods.CloseAndDispose((Form) this);
+      UseFulDisposeMethods.CloseAndDispose(this);
     }
 
     /// <summary>

@@ -74,7 +74,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
             // Turns on correction parsing in the rover while this screen is open. DisposeAndClose
             // turns it off again, so both places must be kept in step.
-            mainMenuForm.zalriViaGNSSController.rover.DifferentialCorrectionsMessageParsing = true;
+            mainMenuForm.GnssController.rover.DifferentialCorrectionsMessageParsing = true;
 
             fontToUSe = SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_12f);
 
@@ -117,7 +117,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
             // Subscribed last, after the list area and the timer exist. DisposeAndClose
             // unsubscribes it.
-            mainMenuForm.zalriViaGNSSController.rover.CmrMessageReceived += rover_CmrMessageReceived;
+            mainMenuForm.GnssController.rover.CmrMessageReceived += rover_CmrMessageReceived;
         }
 
         /// <summary>
@@ -302,7 +302,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         {
             // Parsing is stopped and the message handler detached before the wait, so no further
             // updates reach the arrays after closing begins.
-            mainMenuForm.zalriViaGNSSController.rover.DifferentialCorrectionsMessageParsing = false;
+            mainMenuForm.GnssController.rover.DifferentialCorrectionsMessageParsing = false;
 
             bEndDrawing = true;
 
@@ -313,7 +313,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
             windowsFormsTimer.Enabled = false;
 
-            mainMenuForm.zalriViaGNSSController.rover.CmrMessageReceived -= rover_CmrMessageReceived;
+            mainMenuForm.GnssController.rover.CmrMessageReceived -= rover_CmrMessageReceived;
 
             // Busy-waits until any redraw in progress has set bFinishedDrawing back to true.
             do

@@ -106,12 +106,12 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 					// Every rover component is checked in turn, and each one with newer firmware
 					// gets its own prompt, download and install before the next component is
 					// checked.
-					foreach (GnssRoverComponent roverComponent in mainMenuForm.zalriViaGNSSController.rover.Components.Keys)
+					foreach (GnssRoverComponent roverComponent in mainMenuForm.GnssController.rover.Components.Keys)
 					{
 						FirmwareClass firmwareClass = new FirmwareClass();
 						// firmwareClass is only read when this returns true; otherwise the loop
 						// moves to the next component.
-						bool newFirmware = ZalriViaGNSSSpecific.FirmwareUpgrades.DoesNewAndvalidFirmwareExist(mainMenuForm.zalriViaGNSSController.rover.Components[roverComponent], out firmwareClass);
+						bool newFirmware = ZalriViaGNSSSpecific.FirmwareUpgrades.DoesNewAndvalidFirmwareExist(mainMenuForm.GnssController.rover.Components[roverComponent], out firmwareClass);
 						if (newFirmware == true)
 						{
 							foundFirmware = true;
@@ -122,12 +122,12 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 							messageBoxText.Append("\n");
 							messageBoxText.Append(mainMenuForm.allTextStrings.ProgramSettings_CurrentVersion);
 							messageBoxText.Append(" ");
-							messageBoxText.Append(mainMenuForm.zalriViaGNSSController.rover.Components[roverComponent].CurrentFirmwareVersion);
+							messageBoxText.Append(mainMenuForm.GnssController.rover.Components[roverComponent].CurrentFirmwareVersion);
 							messageBoxText.Append("\n");
 							messageBoxText.Append(mainMenuForm.allTextStrings.GPS_FirmwareUpgradeWillTakeAbout);
 							// The minute figure in the prompt is a fixed estimate per component
 							// type; unknown component types get the longest estimate, 20 minutes.
-							switch (mainMenuForm.zalriViaGNSSController.rover.Components[roverComponent].ComponentId)
+							switch (mainMenuForm.GnssController.rover.Components[roverComponent].ComponentId)
 							{
 								case GnssRoverComponentId.GpsReceiver:
 									messageBoxText.Append(" 20 ");
@@ -241,7 +241,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 				listBoxbjorn.AddItemSecondColum(currentNavigationSetup);
 		
 				listBoxbjorn.AddItem(mainMenuForm.allTextStrings.GPS_ElevationMask);
-				listBoxbjorn.AddItemSecondColum(mainMenuForm.zalriViaGNSSController.rover.GetGnssElevationMask().ToString());
+				listBoxbjorn.AddItemSecondColum(mainMenuForm.GnssController.rover.GetGnssElevationMask().ToString());
 
 				//Cellular Settings
 				listBoxbjorn.AddItem(mainMenuForm.allTextStrings.Cellular_APN + " " + mainMenuForm.allTextStrings.Navigation_Settings);
@@ -300,7 +300,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 				// stored; otherwise the cell is left empty.
 				if (mainMenuForm.gpsInformation.positionSystemStruct.AntennaDatabaseName != string.Empty)
 				{
-					listBoxbjorn.AddItemSecondColum(mainMenuForm.zalriViaGNSSController.GetAntennaDisplayName(mainMenuForm.gpsInformation.positionSystemStruct.GnssAntenna));
+					listBoxbjorn.AddItemSecondColum(mainMenuForm.GnssController.GetAntennaDisplayName(mainMenuForm.gpsInformation.positionSystemStruct.GnssAntenna));
 				}
 				else
 				{
@@ -309,10 +309,10 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 		
 				// The SIM row is always last and only present on rovers with two SIM options, so
 				// row 10 exists only then.
-				if (UsefulBoolMethods.HasTwoSimcardOpportunities(mainMenuForm.zalriViaGNSSController.rover))
+				if (UsefulBoolMethods.HasTwoSimcardOpportunities(mainMenuForm.GnssController.rover))
 				{
 					listBoxbjorn.AddItem(AllTextStrings_NotNeedingTranslation.SIM);
-					listBoxbjorn.AddItemSecondColum(mainMenuForm.gmc.getStringsMethods.GetString(mainMenuForm.zalriViaGNSSController.rover.UmtsSimActive));
+					listBoxbjorn.AddItemSecondColum(mainMenuForm.gmc.getStringsMethods.GetString(mainMenuForm.GnssController.rover.UmtsSimActive));
 				}
 			}
 			else 
@@ -453,18 +453,18 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 		/// </summary>
 		private void SetSettingsGPS(object obj)
 		{
-			if (mainMenuForm.zalriViaGNSSController.rover.NtripClientStatus != NtripClientStatus.Stopped)
+			if (mainMenuForm.GnssController.rover.NtripClientStatus != NtripClientStatus.Stopped)
 			{
-				mainMenuForm.zalriViaGNSSController.rover.NtripClientStop();
+				mainMenuForm.GnssController.rover.NtripClientStop();
 			}
 			Thread.Sleep(2000);
-			mainMenuForm.zalriViaGNSSController.DisConnectRas();
+			mainMenuForm.GnssController.DisConnectRas();
 
 			try
 			{
 				// If the rover does not support listing networks, networks keeps its earlier
 				// value.
-				networks = mainMenuForm.zalriViaGNSSController.rover.GetUmtsNetworks();
+				networks = mainMenuForm.GnssController.rover.GetUmtsNetworks();
 			}
 			catch (NotSupportedException)
 			{

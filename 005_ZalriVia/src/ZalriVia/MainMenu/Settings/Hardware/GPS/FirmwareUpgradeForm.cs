@@ -108,10 +108,10 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
             // The NTRIP state is saved first so the callback can reconnect only if it was
             // connected before.
-            clientStatus = mainMenuForm.zalriViaGNSSController.ntripClientStatus;
+            clientStatus = mainMenuForm.GnssController.ntripClientStatus;
             if (clientStatus != NtripClientStatus.Disconnected)
             {
-                mainMenuForm.zalriViaGNSSController.ConnectOrDisconnectNTRIP();
+                mainMenuForm.GnssController.ConnectOrDisconnectNTRIP();
             }
 
             //
@@ -125,8 +125,8 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             OkButton.Visible = false;
 
             // Subscribes before starting the update so early progress events are not missed.
-            mainMenuForm.zalriViaGNSSController.rover.FirmwareUpdateProgressChanged += new EventHandler<FirmwareUpdateProgressChangedEventArgs>(rover_FirmwareUpdateProgressChanged);
-            result = mainMenuForm.zalriViaGNSSController.rover.BeginFirmwareUpdate(gnssRoverComponent, fileNames,UpdateFinishedCallback, null);
+            mainMenuForm.GnssController.rover.FirmwareUpdateProgressChanged += new EventHandler<FirmwareUpdateProgressChangedEventArgs>(rover_FirmwareUpdateProgressChanged);
+            result = mainMenuForm.GnssController.rover.BeginFirmwareUpdate(gnssRoverComponent, fileNames,UpdateFinishedCallback, null);
 
         }
 
@@ -137,7 +137,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         {
             try
             {
-                this.mainMenuForm.zalriViaGNSSController.rover.EndFirmwareUpdate(result);
+                this.mainMenuForm.GnssController.rover.EndFirmwareUpdate(result);
             }
             catch (ArgumentException)
             {
@@ -156,7 +156,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             // skip this step.
             if (clientStatus != NtripClientStatus.Disconnected)
             {
-                mainMenuForm.zalriViaGNSSController.ConnectOrDisconnectNTRIP();
+                mainMenuForm.GnssController.ConnectOrDisconnectNTRIP();
             }
         }
 
@@ -189,8 +189,8 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                                     this.Graphics_ZalriViaForm);
 
                                 ZalriVia.DatabaseOperationsZalriViaCloud.AdministratorOperations.FirmwareUpgraded(
-                                    mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.Rover].SerialNumber,
-                                    mainMenuForm.zalriViaGNSSController.rover.Components);
+                                    mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Rover].SerialNumber,
+                                    mainMenuForm.GnssController.rover.Components);
 
                                 PictureBox_ZalriViaForm.Refresh();
                                 OkButton.Visible = true;

@@ -8,6 +8,7 @@ using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.HelmertSettings;
+using Helmert2DParameters = TorlaLin.Mathematics.LocalTransformations.Helmert2DTransformation.Helmert2DParameters;
 
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS

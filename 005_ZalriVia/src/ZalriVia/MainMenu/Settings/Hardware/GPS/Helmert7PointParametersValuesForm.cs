@@ -10,6 +10,7 @@ using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.HelmertSettings;
 using TorlaLin.Forms.Settings.Hardware.HelmertSettings.NewHelmert;
+using Helmert3DParameters = TorlaLin.Mathematics.LocalTransformations.HelmertTransformation.Helmert3DParameters;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {

@@ -85,7 +85,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             
 
             // Row 0 starts from the receiver's current value rather than from the stored settings.
-            yesNoTabelClass.AddItem("Ignorer basemerke", mainMenuForm.zalriViaGNSSController.rover.GetGnssIgnoreReferenczenlaLorReceiverType());
+            yesNoTabelClass.AddItem("Ignorer basemerke", mainMenuForm.GnssController.rover.GetGnssIgnoreReferenczenlaLorReceiverType());
 
             
             yesNoTabelClass.DrawListBox();
@@ -98,9 +98,9 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         {
             // Only a Selvatro rover is sent the new value. Other receivers only have it stored in
             // settings.
-            if (UsefulBoolMethods.IsSelvatro(mainMenuForm.zalriViaGNSSController.rover))
+            if (UsefulBoolMethods.IsSelvatro(mainMenuForm.GnssController.rover))
             {
-                mainMenuForm.zalriViaGNSSController.rover.SetGnssIgnoreReferenczenlaLorReceiverType(yesNoTabelClass.ReturnItemBool(0));
+                mainMenuForm.GnssController.rover.SetGnssIgnoreReferenczenlaLorReceiverType(yesNoTabelClass.ReturnItemBool(0));
             }
             switch (windowComeFrom)
             {

@@ -57,13 +57,13 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
             
             // Subscribe before turning output on, so the first blocks are counted.
-            mainMenuForm.zalriViaGNSSController.rover.SbfBlockReceived += new EventHandler<SbfBlockReceivedEventArgs>(rover_SbfBlockReceived);
-            mainMenuForm.zalriViaGNSSController.rover.DisableNmeaOutput();
-            mainMenuForm.zalriViaGNSSController.rover.EnableSbfOutput(OutputInterval.EpochLength, new SbfBlock[] { SbfBlock.BlockPVTGeodetic });
-            mainMenuForm.zalriViaGNSSController.rover.EnableGnssDataParser(GnssDataFormat.SBF);
+            mainMenuForm.GnssController.rover.SbfBlockReceived += new EventHandler<SbfBlockReceivedEventArgs>(rover_SbfBlockReceived);
+            mainMenuForm.GnssController.rover.DisableNmeaOutput();
+            mainMenuForm.GnssController.rover.EnableSbfOutput(OutputInterval.EpochLength, new SbfBlock[] { SbfBlock.BlockPVTGeodetic });
+            mainMenuForm.GnssController.rover.EnableGnssDataParser(GnssDataFormat.SBF);
             // BackButton_Pressed uploads the file under the same name, so both places must use
             // logName.
-            mainMenuForm.zalriViaGNSSController.rover.EnableGnssDataLogger(logName);
+            mainMenuForm.GnssController.rover.EnableGnssDataLogger(logName);
 
             mainMenuForm.gmc.drawStringMet.DrawFormTracking(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), this.Graphics_ZalriViaForm, mainMenuForm);
 
@@ -96,16 +96,16 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         {
             // Teardown runs roughly in reverse of setup. Unsubscribing and stopping the logger
             // first closes the file before it is uploaded and before NMEA is turned back on.
-            mainMenuForm.zalriViaGNSSController.rover.SbfBlockReceived -= new EventHandler<SbfBlockReceivedEventArgs>(rover_SbfBlockReceived);
-            mainMenuForm.zalriViaGNSSController.rover.DisableGnssDataLogger();
-            mainMenuForm.zalriViaGNSSController.rover.DisableGnssDataParser();
-            mainMenuForm.zalriViaGNSSController.rover.DisableSbfOutput();
-            mainMenuForm.zalriViaGNSSController.EnableNMEAOutput();
+            mainMenuForm.GnssController.rover.SbfBlockReceived -= new EventHandler<SbfBlockReceivedEventArgs>(rover_SbfBlockReceived);
+            mainMenuForm.GnssController.rover.DisableGnssDataLogger();
+            mainMenuForm.GnssController.rover.DisableGnssDataParser();
+            mainMenuForm.GnssController.rover.DisableSbfOutput();
+            mainMenuForm.GnssController.EnableNMEAOutput();
             mainMenuForm.gpsInformation.suspendRead = false;
 
             // Uploads the log file name together with the serial number of the first portable
             // equipment module.
-            mainMenuForm.syncWithOffice.UploadSBF(new string[] { logName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.FirstPortableEquipmentModule].SerialNumber });
+            mainMenuForm.syncWithOffice.UploadSBF(new string[] { logName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.FirstPortableEquipmentModule].SerialNumber });
 
             // Cleared before returning to the position system info window.
             mainMenuForm.gpsInformation.bInNMEAWindow = false;

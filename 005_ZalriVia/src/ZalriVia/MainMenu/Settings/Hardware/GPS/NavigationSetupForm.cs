@@ -247,14 +247,14 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         {
             if (mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand == GNSSBrand.ZalriVia_GNSS)
             {
-                mainMenuForm.zalriViaGNSSController.SetSettingsGPS(false, true);
+                mainMenuForm.GnssController.SetSettingsGPS(false, true);
                 if (mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == CorrectionSignalSource.CPOS)
                 {
-                    for (int i = 0; (!UsefulBoolMethods.NTRIPACCESSFINISHED(mainMenuForm.zalriViaGNSSController.rover.NtripClientStatus)) && (i < 30); i++)
+                    for (int i = 0; (!UsefulBoolMethods.NTRIPACCESSFINISHED(mainMenuForm.GnssController.rover.NtripClientStatus)) && (i < 30); i++)
                     {
                         System.Threading.Thread.Sleep(1 * 1000);
                     }
-                    StopWait(mainMenuForm.zalriViaGNSSController.rover.NtripClientStatus == NtripClientStatus.Operative, mainMenuForm.allTextStrings.Navigation_Setup + " " + mainMenuForm.allTextStrings.Navigation_OK);
+                    StopWait(mainMenuForm.GnssController.rover.NtripClientStatus == NtripClientStatus.Operative, mainMenuForm.allTextStrings.Navigation_Setup + " " + mainMenuForm.allTextStrings.Navigation_OK);
                 }
                 else
                 {
@@ -470,11 +470,11 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                     
                     // Checked right after queueing, so the NTRIP status may still be from before
                     // the new settings were applied.
-                    if(mainMenuForm.zalriViaGNSSController.rover.NtripClientStatus != NtripClientStatus.Operative)
+                    if(mainMenuForm.GnssController.rover.NtripClientStatus != NtripClientStatus.Operative)
                     {
                         // On a non-operative NTRIP status this form is not closed, and the error
                         // form is given the menu form instead.
-                        UsefulGoToMethods.GoToRightGeneralErrorForm(gpsmenaForm,mainMenuForm.zalriViaGNSSController.rover.NtripClientStatus);
+                        UsefulGoToMethods.GoToRightGeneralErrorForm(gpsmenaForm,mainMenuForm.GnssController.rover.NtripClientStatus);
                     }
                     else
                     {

@@ -117,7 +117,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             if (!fromVeltebexSetup)
             {
                 radioCapabilities = 
-                    mainMenuForm.zalriViaGNSSController.rover.UhfRadioCapabilities;
+                    mainMenuForm.GnssController.rover.UhfRadioCapabilities;
             }
             mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 

@@ -109,7 +109,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             logSBFButton.Visible = false;
             if (UsefulBoolMethods.IsZalriViaGNSS(mainMenuForm))
             {
-                if (UsefulBoolMethods.IsSeptentrio(mainMenuForm.zalriViaGNSSController.rover))
+                if (UsefulBoolMethods.IsSeptentrio(mainMenuForm.GnssController.rover))
                 {
                     logSBFButton.Visible = true;
                 }
@@ -867,7 +867,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 				if (UsefulBoolMethods.IsZalriViaGNSS(mainMenuForm))
 				{
 					
-					listBox.ChangeItemSecondColumn(listBox.NumberOfItems - 1, mainMenuForm.gmc.getStringsMethods.GetNtripStatus(mainMenuForm.zalriViaGNSSController.rover.NtripClientStatus));
+					listBox.ChangeItemSecondColumn(listBox.NumberOfItems - 1, mainMenuForm.gmc.getStringsMethods.GetNtripStatus(mainMenuForm.GnssController.rover.NtripClientStatus));
 					
             }
 

@@ -205,14 +205,14 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         {
             if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS)
             {
-                if (mainMenuForm.zalriViaGNSSController.bResultReturnedInitialisation)
+                if (mainMenuForm.GnssController.InitializationCompleted)
                 {
-                    switch (mainMenuForm.zalriViaGNSSController.InitialisationResult.Value)
+                    switch (mainMenuForm.GnssController.InitializationResult.Value)
                     {
                         case GnssRoverInitializeResult.OK:
                             // A rover that reports OK can still be waiting for its PIN, so PIN
                             // entry comes first.
-                            if (mainMenuForm.zalriViaGNSSController.rover.IsInitialized && mainMenuForm.zalriViaGNSSController.rover.UmtsPinAuthentication == UmtsPinAuthentication.OK)
+                            if (mainMenuForm.GnssController.rover.IsInitialized && mainMenuForm.GnssController.rover.UmtsPinAuthentication == UmtsPinAuthentication.OK)
                             {
                                 GoToPosInfo();
                             }
@@ -238,7 +238,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                         case GnssRoverInitializeResult.ComponentInitialize:
                             // For component failures the Key names which component failed, and
                             // each component maps to its own error screen.
-                            switch (mainMenuForm.zalriViaGNSSController.InitialisationResult.Key)
+                            switch (mainMenuForm.GnssController.InitializationResult.Key)
                             {
                                 case GnssRoverComponent.Base:
                                 case GnssRoverComponent.GNSS:
@@ -247,29 +247,29 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                                     // Hardware-side failures are also written to the exception log
                                     // with the version and coordinator id so they can be traced
                                     // later. SIM problems are not logged.
-                                    UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.zalriViaGNSSController.InitialisationResult.ToString(), mainMenuForm.VersionNumber, mainMenuForm.CoordinatorId);
+                                    UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.GnssController.InitializationResult.ToString(), mainMenuForm.VersionNumber, mainMenuForm.CoordinatorId);
                                     break;
                                 case GnssRoverComponent.Radio:
                                     GoToGenError(ErrorState.GPSRadioProblem);
-                                    UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.zalriViaGNSSController.InitialisationResult.ToString(), mainMenuForm.VersionNumber, mainMenuForm.CoordinatorId);
+                                    UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.GnssController.InitializationResult.ToString(), mainMenuForm.VersionNumber, mainMenuForm.CoordinatorId);
                                     break;
                                 case GnssRoverComponent.Cellular:
                                     GoToGenError(ErrorState.GPSCellularProblem);
-                                    UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.zalriViaGNSSController.InitialisationResult.ToString(), mainMenuForm.VersionNumber, mainMenuForm.CoordinatorId);
+                                    UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.GnssController.InitializationResult.ToString(), mainMenuForm.VersionNumber, mainMenuForm.CoordinatorId);
                                     break;
                             }
                             break;
                         case GnssRoverInitializeResult.RoverNotInitialized:
                             GoToGenError(ErrorState.GPSHardwareFailure);
-                            UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.zalriViaGNSSController.InitialisationResult.ToString(), mainMenuForm.VersionNumber, mainMenuForm.CoordinatorId);
+                            UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.GnssController.InitializationResult.ToString(), mainMenuForm.VersionNumber, mainMenuForm.CoordinatorId);
                             break;
                         case GnssRoverInitializeResult.RoverNotFound:
                             GoToGenError(ErrorState.RoverNotFound);
-                            UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.zalriViaGNSSController.InitialisationResult.ToString(), mainMenuForm.VersionNumber, mainMenuForm.CoordinatorId);
+                            UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.GnssController.InitializationResult.ToString(), mainMenuForm.VersionNumber, mainMenuForm.CoordinatorId);
                             break;
                         case GnssRoverInitializeResult.DriversNotInstalled:
                             GoToGenError(ErrorState.DriversMissing);
-                            UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.zalriViaGNSSController.InitialisationResult.ToString(), mainMenuForm.VersionNumber, mainMenuForm.CoordinatorId);
+                            UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.GnssController.InitializationResult.ToString(), mainMenuForm.VersionNumber, mainMenuForm.CoordinatorId);
                             break;
                     }
                 }
@@ -336,8 +336,8 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                         // to the serial-based system still goes ahead.
                         if (mainMenuForm.bZalriViaGNNSInitialiesed)
                         {
-                            mainMenuForm.zalriViaGNSSController.Dispose();
-                            mainMenuForm.zalriViaGNSSController = null;
+                            mainMenuForm.GnssController.Dispose();
+                            mainMenuForm.GnssController = null;
                             mainMenuForm.bZalriViaGNNSInitialiesed = false;
                         }
                     }
@@ -349,15 +349,15 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                 {
                     // For the built-in GNSS rover, settings are only pushed after initialisation
                     // has returned.
-                    if (mainMenuForm.zalriViaGNSSController.bResultReturnedInitialisation)
+                    if (mainMenuForm.GnssController.InitializationCompleted)
                     {
                         // Blocks the UI thread, polling once a second, until any settings write
                         // already running has finished, so two writes never overlap.
-                        while (mainMenuForm.zalriViaGNSSController.bSettingGPSSettings)
+                        while (mainMenuForm.GnssController.bSettingGPSSettings)
                         {
                             Thread.Sleep(1000);
                         }
-                        mainMenuForm.zalriViaGNSSController.SetSettingsGPS(no_ping: false, wait: true);
+                        mainMenuForm.GnssController.SetSettingsGPS(no_ping: false, wait: true);
                     }
                 }
             }
@@ -386,12 +386,12 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         {
             if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS)
             {
-                if (mainMenuForm.zalriViaGNSSController.bResultReturnedInitialisation)
+                if (mainMenuForm.GnssController.InitializationCompleted)
                 {
-                    switch (mainMenuForm.zalriViaGNSSController.InitialisationResult.Value)
+                    switch (mainMenuForm.GnssController.InitializationResult.Value)
                     {
                         case GnssRoverInitializeResult.OK:
-                            if (mainMenuForm.zalriViaGNSSController.rover.UmtsPinAuthentication != UmtsPinAuthentication.OK)
+                            if (mainMenuForm.GnssController.rover.UmtsPinAuthentication != UmtsPinAuthentication.OK)
                             {
                                 new SimPinCodeForm(mainMenuForm, SimPinCodeForm.WindowComeFrom.PosSystemsForm, SimPinCodeForm.WhereInSequence.FirstPart, string.Empty, this) { Visible = true }.Activate();
                                 DisposeAndClose();
@@ -417,15 +417,15 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                         case GnssRoverInitializeResult.ComponentInitialize:
                         case GnssRoverInitializeResult.RoverNotInitialized:
                             GoToGenError(ErrorState.GPSHardwareFailure);
-                            UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.zalriViaGNSSController.InitialisationResult.ToString(), mainMenuForm.VersionNumber, mainMenuForm.CoordinatorId);
+                            UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.GnssController.InitializationResult.ToString(), mainMenuForm.VersionNumber, mainMenuForm.CoordinatorId);
                             break;
                         case GnssRoverInitializeResult.RoverNotFound:
                             GoToGenError(ErrorState.RoverNotFound);
-                            UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.zalriViaGNSSController.InitialisationResult.ToString(), mainMenuForm.VersionNumber, mainMenuForm.CoordinatorId);
+                            UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.GnssController.InitializationResult.ToString(), mainMenuForm.VersionNumber, mainMenuForm.CoordinatorId);
                             break;
                         case GnssRoverInitializeResult.DriversNotInstalled:
                             GoToGenError(ErrorState.DriversMissing);
-                            UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.zalriViaGNSSController.InitialisationResult.ToString(), mainMenuForm.VersionNumber, mainMenuForm.CoordinatorId);
+                            UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.GnssController.InitializationResult.ToString(), mainMenuForm.VersionNumber, mainMenuForm.CoordinatorId);
                             break;
                         default:
                             return;

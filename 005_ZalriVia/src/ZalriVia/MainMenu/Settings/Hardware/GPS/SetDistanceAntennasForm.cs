@@ -100,11 +100,11 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 				{
 					// Zero is the agreed "ignore the second antenna" value, as the hint dialog
 					// tells the user.
-					mainMenuForm.zalriViaGNSSController.rover.ReleaseGnssAuxiliaryReceiver();
+					mainMenuForm.GnssController.rover.ReleaseGnssAuxiliaryReceiver();
 				}
 				else
 				{
-					mainMenuForm.zalriViaGNSSController.rover.LockGnssAuxiliaryReceiver(save);
+					mainMenuForm.GnssController.rover.LockGnssAuxiliaryReceiver(save);
 				}
 
 				this.GoToRightForm();

@@ -37,7 +37,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
             // Turns on correction parsing in the rover so that the Rtcm3MessageReceived events
             // below are raised. DisposeAndClose turns it off again.
-            mainMenuForm.zalriViaGNSSController.rover.DifferentialCorrectionsMessageParsing = true;
+            mainMenuForm.GnssController.rover.DifferentialCorrectionsMessageParsing = true;
 
             fontToUSe = SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_12f);
             mainMenuForm.gmc.drawStringMet.DrawFormTracking(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), this.Graphics_ZalriViaForm, mainMenuForm);
@@ -77,7 +77,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
             // The handler is added last, after the file and timer exist, because it can fire from
             // another thread and is shared under lockobject.
-            mainMenuForm.zalriViaGNSSController.rover.Rtcm3MessageReceived += new System.EventHandler<ZalriVia.GnssPositioning.DifferentialCorrections.Rtcm3MessageReceivedEventArgs>(rover_Rtcm3MessageReceived);
+            mainMenuForm.GnssController.rover.Rtcm3MessageReceived += new System.EventHandler<ZalriVia.GnssPositioning.DifferentialCorrections.Rtcm3MessageReceivedEventArgs>(rover_Rtcm3MessageReceived);
 
         }
 
@@ -381,7 +381,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         internal override void DisposeAndClose()
         {
             // stop message parsing for rtcm
-            mainMenuForm.zalriViaGNSSController.rover.DifferentialCorrectionsMessageParsing = false;
+            mainMenuForm.GnssController.rover.DifferentialCorrectionsMessageParsing = false;
 
             // bEndDrawing is set before the handler is detached, so a redraw already in progress
             // will not reattach it.
@@ -393,7 +393,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             }
             windowsFormsTimer.Enabled = false;
 
-            mainMenuForm.zalriViaGNSSController.rover.Rtcm3MessageReceived -= new System.EventHandler<ZalriVia.GnssPositioning.DifferentialCorrections.Rtcm3MessageReceivedEventArgs>(rover_Rtcm3MessageReceived);
+            mainMenuForm.GnssController.rover.Rtcm3MessageReceived -= new System.EventHandler<ZalriVia.GnssPositioning.DifferentialCorrections.Rtcm3MessageReceivedEventArgs>(rover_Rtcm3MessageReceived);
             
             coordinatorID = mainMenuForm.GetCoordinatorIDlong();
 

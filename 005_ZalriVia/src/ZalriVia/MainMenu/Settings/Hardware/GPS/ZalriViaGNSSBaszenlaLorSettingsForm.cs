@@ -241,11 +241,11 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             // DetailsButton_Pressed relies on to recognise it.
             if(UsefulBoolMethods.IsZalriViaGNSS(mainMenuForm))
             {
-                if(UsefulBoolMethods.IsSelvatro(mainMenuForm.zalriViaGNSSController.rover))
+                if(UsefulBoolMethods.IsSelvatro(mainMenuForm.GnssController.rover))
                 {
                     listBox.AddItem("Ignorer basemerke");
 
-                    if(mainMenuForm.zalriViaGNSSController.rover.GetGnssIgnoreReferenczenlaLorReceiverType())
+                    if(mainMenuForm.GnssController.rover.GetGnssIgnoreReferenczenlaLorReceiverType())
                     {
                         listBox.AddItemSecondColum(mainMenuForm.allTextStrings.Navigation_Yes);
                     }
@@ -272,7 +272,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         {
             if(UsefulBoolMethods.IsZalriViaGNSS(mainMenuForm))
             {
-                if(UsefulBoolMethods.IsSelvatro(mainMenuForm.zalriViaGNSSController.rover))
+                if(UsefulBoolMethods.IsSelvatro(mainMenuForm.GnssController.rover))
                 {
                     if(listBox.SelectedIndex == (listBox.NumberOfItems-1))
                     {

@@ -126,10 +126,10 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
             // The ignore-reference-receiver row exists only for this GNSS controller with a Selvatro
             // rover, so the item count is 5 or 6.
-            if (UsefulBoolMethods.IsZalriViaGNSS(mainMenuForm) == true && UsefulBoolMethods.IsSelvatro(mainMenuForm.zalriViaGNSSController.rover)==true)
+            if (UsefulBoolMethods.IsZalriViaGNSS(mainMenuForm) == true && UsefulBoolMethods.IsSelvatro(mainMenuForm.GnssController.rover)==true)
             {
                 listBox.AddItem("Ignorer basemerke");
-                if (mainMenuForm.zalriViaGNSSController.rover.GetGnssIgnoreReferenczenlaLorReceiverType() == true)
+                if (mainMenuForm.GnssController.rover.GetGnssIgnoreReferenczenlaLorReceiverType() == true)
                 {
                     listBox.AddItemSecondColum(mainMenuForm.allTextStrings.Navigation_Yes);
                 }
@@ -173,7 +173,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         #region Details
         void DetailsButton_Pressed(object sender, EventArgs e)
         {
-            if (UsefulBoolMethods.IsZalriViaGNSS(mainMenuForm) == true  && UsefulBoolMethods.IsSelvatro(mainMenuForm.zalriViaGNSSController.rover)==true)
+            if (UsefulBoolMethods.IsZalriViaGNSS(mainMenuForm) == true  && UsefulBoolMethods.IsSelvatro(mainMenuForm.GnssController.rover)==true)
             {
                
                 // On Selvatro the extra row is always the last one, so it is detected by count
@@ -260,12 +260,12 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         void SetSettingsGPS(object obj)
         {
             mainMenuForm.gpsInformation.positionSystemStruct = mainMenuForm.ex.ReadPositionSystemStruct(mainMenuForm.ex.ReadCurrentPositionSystem(), mainMenuForm);
-            mainMenuForm.zalriViaGNSSController.SetSettingsGPS(false, true);
-            for (int iCounter = 0; mainMenuForm.zalriViaGNSSController.rover.NtripClientStatus != NtripClientStatus.CONNECTED && iCounter < 20; iCounter++)
+            mainMenuForm.GnssController.SetSettingsGPS(false, true);
+            for (int iCounter = 0; mainMenuForm.GnssController.rover.NtripClientStatus != NtripClientStatus.CONNECTED && iCounter < 20; iCounter++)
             {
                 System.Threading.Thread.Sleep(1000);
             }
-            StopWait(mainMenuForm.zalriViaGNSSController.rover.NtripClientStatus == NtripClientStatus.CONNECTED, mainMenuForm.allTextStrings.Cellular_Caster + " " + mainMenuForm.allTextStrings.Navigation_OK);
+            StopWait(mainMenuForm.GnssController.rover.NtripClientStatus == NtripClientStatus.CONNECTED, mainMenuForm.allTextStrings.Cellular_Caster + " " + mainMenuForm.allTextStrings.Navigation_OK);
         }
         #endregion
 
@@ -305,13 +305,13 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
                 // Anything other than connected or invalid credentials is reported as a mount
                 // point connection failure.
-                if (mainMenuForm.zalriViaGNSSController.rover.NtripClientStatus == NtripClientStatus.CONNECTED)
+                if (mainMenuForm.GnssController.rover.NtripClientStatus == NtripClientStatus.CONNECTED)
                 {
                     navigationSetupForm.Visible = true;
                     navigationSetupForm.Activate();
                     DisposeAndClose();
                 }
-                else if (mainMenuForm.zalriViaGNSSController.rover.NtripClientStatus == NtripClientStatus.USERNAME_OR_PASSWORD_INVALID)
+                else if (mainMenuForm.GnssController.rover.NtripClientStatus == NtripClientStatus.USERNAME_OR_PASSWORD_INVALID)
                 {
                     GeneralErrorForm generalErrorForm = new GeneralErrorForm(navigationSetupForm, ErrorState.USerNameOrPasswordNotValid);
                     generalErrorForm.Visible = true;

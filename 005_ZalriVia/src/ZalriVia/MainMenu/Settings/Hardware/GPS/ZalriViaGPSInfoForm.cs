@@ -128,10 +128,10 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             this.SetItemsSecond();
             // The SIM row is added after the fixed rows 0 to 14 and keeps the value from
             // construction, since SetItemsSecond never updates it.
-            if (UsefulBoolMethods.HasTwoSimcardOpportunities(mainMenuForm.zalriViaGNSSController.rover))
+            if (UsefulBoolMethods.HasTwoSimcardOpportunities(mainMenuForm.GnssController.rover))
             {
                 listBox.AddItem(AllTextStrings_NotNeedingTranslation.SIM);
-                listBox.AddItemSecondColum(mainMenuForm.gmc.getStringsMethods.GetString(mainMenuForm.zalriViaGNSSController.rover.UmtsSimActive));
+                listBox.AddItemSecondColum(mainMenuForm.gmc.getStringsMethods.GetString(mainMenuForm.GnssController.rover.UmtsSimActive));
             }
             this.listBox.DrawListBox();
             this.mainMenuForm.gmc.drawStringMet.DrawFormTracking(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), this.Graphics_ZalriViaForm, mainMenuForm);
@@ -213,20 +213,20 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             // Row indexes must match the order of the AddItem calls in
             // AddControlsAndCreateObjects.
             this.listBox.ChangeItemSecondColumn(0,
-                this.mainMenuForm.zalriViaGNSSController.rover.GetUmtsServiceProviderName());
+                this.mainMenuForm.GnssController.rover.GetUmtsServiceProviderName());
             this.listBox.ChangeItemSecondColumn(1,
                 UsefulMathMethods.GetPercentageSignalStrengthBatteryZalriViaGNSS(
-                    Convert.ToDouble(this.mainMenuForm.zalriViaGNSSController.rover
+                    Convert.ToDouble(this.mainMenuForm.GnssController.rover
                     .GetUmtsReceivedSignalStrength())) + @"%");
             UmtsPacketSwitchedStatusIndication umtsPacket = 
-                this.mainMenuForm.zalriViaGNSSController.rover.GetUmtsPacketSwitchedStatusIndication();
+                this.mainMenuForm.GnssController.rover.GetUmtsPacketSwitchedStatusIndication();
             string sNetworkTechnology = GnssRover.MobileNetworkTechnologyName[umtsPacket];
             this.listBox.ChangeItemSecondColumn(2, sNetworkTechnology);
             // The counter runs 0,1,...,21 and then wraps to 0 after the increment past 20, so
             // connectivity is probed about every 21 ticks, which is about 42 seconds at 2000 ms.
             if (this.iConnectedCounter == 0)
             {
-                this.bConnected = UsefulBoolMethods.IsInternetAndRasConnectedZalriViaGNSS(mainMenuForm.zalriViaGNSSController);
+                this.bConnected = UsefulBoolMethods.IsInternetAndRasConnectedZalriViaGNSS(mainMenuForm.GnssController);
                 this.iConnectedCounter++;
             }
             else
@@ -245,7 +245,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             {
                 this.listBox.ChangeItemSecondColumn(3, this.mainMenuForm.allTextStrings.Navigation_No);
             }
-            if (this.mainMenuForm.zalriViaGNSSController.rover.GetPowerGood())
+            if (this.mainMenuForm.GnssController.rover.GetPowerGood())
             {
                 this.listBox.ChangeItemSecondColumn(4, this.mainMenuForm.allTextStrings.Navigation_OK);
             }
@@ -254,37 +254,37 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                 this.listBox.ChangeItemSecondColumn(4, this.mainMenuForm.allTextStrings.Digging_Off);
             }
 
-            GnssRoverBatteryStatus batteryStatus = this.mainMenuForm.zalriViaGNSSController.rover.GetBatteryStatus();
+            GnssRoverBatteryStatus batteryStatus = this.mainMenuForm.GnssController.rover.GetBatteryStatus();
             if (batteryStatus.BatteryFull)
             {
                 this.listBox.ChangeItemSecondColumn(5, this.mainMenuForm.allTextStrings.GPS_Full + "(" +
-                    Math.Round((double)this.mainMenuForm.zalriViaGNSSController.rover.GetBatteryStatus().BatteryVoltage, 1) + "V)");
+                    Math.Round((double)this.mainMenuForm.GnssController.rover.GetBatteryStatus().BatteryVoltage, 1) + "V)");
             }
             else
             {
                 this.listBox.ChangeItemSecondColumn(5,
-                    Math.Round((double)this.mainMenuForm.zalriViaGNSSController.rover.GetBatteryStatus().BatteryVoltage, 1) + "V");
+                    Math.Round((double)this.mainMenuForm.GnssController.rover.GetBatteryStatus().BatteryVoltage, 1) + "V");
             }
-            this.listBox.ChangeItemSecondColumn(6, this.mainMenuForm.zalriViaGNSSController.rover.GetUmtsOperatorName());
+            this.listBox.ChangeItemSecondColumn(6, this.mainMenuForm.GnssController.rover.GetUmtsOperatorName());
             this.listBox.ChangeItemSecondColumn(7,
-                this.mainMenuForm.zalriViaGNSSController.rover.GetTemperatures().GnssReceiver.ToString("F0") +
+                this.mainMenuForm.GnssController.rover.GetTemperatures().GnssReceiver.ToString("F0") +
                 AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres + @" C");
             this.listBox.ChangeItemSecondColumn(8,
-                this.mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.MainProcessor].SerialNumber);
+                this.mainMenuForm.GnssController.rover.Components[GnssRoverComponent.MainProcessor].SerialNumber);
             // In CPOS mode row 9 gets the UHF RSSI in dBm. In base mode row 9 keeps the caster
             // string, and row 10 gets the phone number.
             if ((int) this.mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == 0) // only cpos
             {
                 this.listBox.ChangeItemSecondColumn(9,
-                    this.mainMenuForm.zalriViaGNSSController.rover.GetUhfRadioReceivedSignalStrength() + @" dBm");
+                    this.mainMenuForm.GnssController.rover.GetUhfRadioReceivedSignalStrength() + @" dBm");
 
             }
             else
             {
                 this.listBox.ChangeItemSecondColumn(10,
-                    this.mainMenuForm.zalriViaGNSSController.rover.UmtsOwnNumbers[0]);
+                    this.mainMenuForm.GnssController.rover.UmtsOwnNumbers[0]);
             }
-            string sRoverCardNumber = this.mainMenuForm.zalriViaGNSSController.rover.UmtsSimNumber;
+            string sRoverCardNumber = this.mainMenuForm.GnssController.rover.UmtsSimNumber;
             string sRoverCardNumberPart1 = "";
             string sRoverCardNumberPart2 = "";
             // The SIM number is split across two rows at 10 characters. For example, 20 digits
@@ -302,7 +302,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             if ((int) this.mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == 0)
             {
                 this.listBox.ChangeItemSecondColumn(10,
-                    this.mainMenuForm.zalriViaGNSSController.rover.UmtsOwnNumbers[0]);
+                    this.mainMenuForm.GnssController.rover.UmtsOwnNumbers[0]);
             }
             else
             {
@@ -316,9 +316,9 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             }
             // Format "p0" shows a fraction as a whole percent, so 0.37 is shown as 37 %.
             this.listBox.ChangeItemSecondColumn(13,
-                this.mainMenuForm.zalriViaGNSSController.rover.GetGnssProcessorLoad().ToString("p0"));
+                this.mainMenuForm.GnssController.rover.GetGnssProcessorLoad().ToString("p0"));
             this.listBox.ChangeItemSecondColumn(14,
-                this.mainMenuForm.zalriViaGNSSController.rover.GetGnssUptime().ToString());
+                this.mainMenuForm.GnssController.rover.GetGnssUptime().ToString());
         }
         #endregion
 

@@ -90,14 +90,14 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
             // DisposeAndClose therefore checks each button for null.
             switch (mainMenuForm.gpsOrRegularModeEnum)
             {
-                case GNSSMode .Wheelloader_GPS:
-                case GNSSMode .Demo_GPS_WheelLoader:
+                case GNSSMode.WheelLoader:
+                case GNSSMode.DemoWheelLoader:
                     SetValuesWheelLoader();
 
                     GoToBoom();
                     break;
 
-                case GNSSMode .HarvesterGPS:
+                case GNSSMode.Harvester:
                 case GNSSMode.DemoHarvester:
                     SetValuesHarvester();
 
@@ -363,7 +363,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
 
             switch (mainMenuForm.gpsOrRegularModeEnum)
             { 
-                case GNSSMode .Wheelloader_GPS:
+                case GNSSMode.WheelLoader:
                 case GNSSMode.DemoWheelLoader:
                     SetValuesWheelLoader();
 

@@ -29,7 +29,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.EnterSensor
             mainMenuForm = mainMenuFormIncoming;
             // The accelerometer is detached from its event while this screen is open. Only
             // BackButton_Pressed re-hooks it. The Edit paths close this form without re-hooking.
-            mainMenuForm.zalriViaGNSSController.zalriViaGNSSAccelrometer.DeHookToEvent();
+            mainMenuForm.GnssController.gnssAccelerometer.DeHookToEvent();
             AddControlsAndCreateObjects();
         }
         //_________________________________________________________
@@ -148,7 +148,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.EnterSensor
             // Calibration state is looked up by machine name together with the serial number of
             // the built-in sensor component, so a different sensor unit shows as not calibrated.
             listBox.AddItemSecondColum(mainMenuForm.gmc.getStringsMethods.GetYesNo(mainMenuForm.ex.ReadBuiltInSensorCalibrated(mainMenuForm.ex.GetCurrentExcavatorName,
-                mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber)));
+                mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber)));
             
             listBox.AddItem(mainMenuForm.allTextStrings.GNSS_GreenLidDirection);
             listBox.AddItemSecondColum(mainMenuForm.gmc.getStringsMethods.GetString(mainMenuForm.ex.ReadLogoFacingInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName)));
@@ -249,8 +249,8 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.EnterSensor
             // The form is disabled first so Back cannot be pressed twice. The accelerometer is
             // re-hooked before its calibration values are reapplied.
             this.Enabled = false;
-            mainMenuForm.zalriViaGNSSController.zalriViaGNSSAccelrometer.HookToEvent();
-            mainMenuForm.zalriViaGNSSController.zalriViaGNSSAccelrometer.SetCalibrationValues();
+            mainMenuForm.GnssController.gnssAccelerometer.HookToEvent();
+            mainMenuForm.GnssController.gnssAccelerometer.SetCalibrationValues();
             SensorSettingsForm sensorSettingsForm = new SensorSettingsForm(mainMenuForm);
             sensorSettingsForm.Visible = true;
             sensorSettingsForm.Activate();

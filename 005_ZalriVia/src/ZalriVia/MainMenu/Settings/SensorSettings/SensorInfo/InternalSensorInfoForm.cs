@@ -49,21 +49,21 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.SensorInfo
 
                 // 57.295776 is 180/π, which turns radians into degrees; 0.1 rad shows as "5.73".
                 // Indices 0 to 9 must match the order in which ListBoxSettings adds the rows.
-                listBox.ChangeItemSecondColumn(0, (57.295776f * mainMenuForm.zalriViaGNSSController.zalriViaGNSSAccelrometer.GetPitchAngle()).ToString("F2"));
-                listBox.ChangeItemSecondColumn(1, (57.295776f * mainMenuForm.zalriViaGNSSController.zalriViaGNSSAccelrometer.GetRollAngle()).ToString("F2"));
+                listBox.ChangeItemSecondColumn(0, (57.295776f * mainMenuForm.GnssController.gnssAccelerometer.GetPitchAngle()).ToString("F2"));
+                listBox.ChangeItemSecondColumn(1, (57.295776f * mainMenuForm.GnssController.gnssAccelerometer.GetRollAngle()).ToString("F2"));
 
-                listBox.ChangeItemSecondColumn(5, (57.295776f * mainMenuForm.zalriViaGNSSController.zalriViaGNSSAccelrometer.RawPitchAngle).ToString("F2"));
-                listBox.ChangeItemSecondColumn(6, (57.295776f * mainMenuForm.zalriViaGNSSController.zalriViaGNSSAccelrometer.RawRollAngle).ToString("F2"));
+                listBox.ChangeItemSecondColumn(5, (57.295776f * mainMenuForm.GnssController.gnssAccelerometer.RawPitchAngle).ToString("F2"));
+                listBox.ChangeItemSecondColumn(6, (57.295776f * mainMenuForm.GnssController.gnssAccelerometer.RawRollAngle).ToString("F2"));
 
                 // Acceleration and gyro-sum values are shown as they come, with only the
                 // two-decimal formatting and no unit conversion.
-                listBox.ChangeItemSecondColumn(7, mainMenuForm.zalriViaGNSSController.zalriViaGNSSAccelrometer.AccX.ToString("F2"));
-                listBox.ChangeItemSecondColumn(8, mainMenuForm.zalriViaGNSSController.zalriViaGNSSAccelrometer.AccY.ToString("F2"));
-                listBox.ChangeItemSecondColumn(9, mainMenuForm.zalriViaGNSSController.zalriViaGNSSAccelrometer.AccZ.ToString("F2"));
+                listBox.ChangeItemSecondColumn(7, mainMenuForm.GnssController.gnssAccelerometer.AccX.ToString("F2"));
+                listBox.ChangeItemSecondColumn(8, mainMenuForm.GnssController.gnssAccelerometer.AccY.ToString("F2"));
+                listBox.ChangeItemSecondColumn(9, mainMenuForm.GnssController.gnssAccelerometer.AccZ.ToString("F2"));
 
-                listBox.ChangeItemSecondColumn(2, mainMenuForm.zalriViaGNSSController.zalriViaGNSSAccelrometer.GyroXSum.ToString("F2"));
-                listBox.ChangeItemSecondColumn(3, mainMenuForm.zalriViaGNSSController.zalriViaGNSSAccelrometer.GyroYSum.ToString("F2"));
-                listBox.ChangeItemSecondColumn(4, mainMenuForm.zalriViaGNSSController.zalriViaGNSSAccelrometer.GyroZSum.ToString("F2"));
+                listBox.ChangeItemSecondColumn(2, mainMenuForm.GnssController.gnssAccelerometer.GyroXSum.ToString("F2"));
+                listBox.ChangeItemSecondColumn(3, mainMenuForm.GnssController.gnssAccelerometer.GyroYSum.ToString("F2"));
+                listBox.ChangeItemSecondColumn(4, mainMenuForm.GnssController.gnssAccelerometer.GyroZSum.ToString("F2"));
                 
                 listBox.DrawListBox();
 

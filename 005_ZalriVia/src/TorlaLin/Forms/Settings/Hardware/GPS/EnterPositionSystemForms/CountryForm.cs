@@ -174,7 +174,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.EnterPositionSystemForms
 				PositionSystemSetupForm.WindowComeFrom windowComeFrom = this.windowCOmeFrom;
 				// When coming from a new position system or the digging warning wizard, Back
 				// returns to the antenna type step; from anywhere else it returns to the summary.
-				if (windowComeFrom == PositionSystemSetupForm.WindowComeFrom.NewPositionSystem || windowComeFrom == PositionSystemSetupForm.WindowComeFrom.DiggingWarningWizard)
+				if (windowComeFrom == PositionSystemSetupForm.WindowComeFrom.RegularWizard || windowComeFrom == PositionSystemSetupForm.WindowComeFrom.DiggingWarningWizard)
 				{
 					new NewPositionSystem.AntennaTypeForm(this.mainMenuForm, this.windowCOmeFrom, 0, this.posStruct)
 					{

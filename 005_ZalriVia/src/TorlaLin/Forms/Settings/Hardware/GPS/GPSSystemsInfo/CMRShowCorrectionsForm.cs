@@ -239,7 +239,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.GPSSystemsInfo
         this.StartStopButton.Dispose();
       if (this.windowsFormsTimer != null)
         this.windowsFormsTimer.Dispose();
-      UseFulDisposeMethods.CloseAndDispose((Form) this);
+      UseFulDisposeMethods.CloseAndDispose(this);
     }
 
     protected override void Dispose(bool disposing)

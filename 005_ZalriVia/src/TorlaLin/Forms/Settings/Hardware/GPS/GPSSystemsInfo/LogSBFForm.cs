@@ -94,7 +94,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.GPSSystemsInfo
         this.PictureBox_ZalriViaForm.Dispose();
       if (this.BackButton != null)
         this.BackButton.Dispose();
-      UseFulDisposeMethods.CloseAndDispose((Form) this);
+      UseFulDisposeMethods.CloseAndDispose(this);
     }
 
     protected override void Dispose(bool disposing)

@@ -663,12 +663,12 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.GPSSystemsInfo
             // Disable the form (so we can not do multiple actions, that may or may not be dangerous.
             this.Enabled = false;
 
-            // Only CMR, CMR+ and the two RTCM3 variants open a correction form. Any other signal
+            // Only CMR, CMR+ and RTCM3 open a correction form. Any other signal
             // opens nothing, but DisposeAndClose below still closes this form.
             switch (mainMenuForm.gpsInformation.positionSystemStruct.baseSettings.correctionSignal)
             {
                 case CorrectionSignal.CMR:
-                case CorrectionSignal.CMR_Plus:
+                case CorrectionSignal.CMRpluss:
 
                     CMRShowCorrectionsForm cmrShowCorrectionForm = new CMRShowCorrectionsForm(this.mainMenuForm);
 
@@ -677,8 +677,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.GPSSystemsInfo
                     cmrShowCorrectionForm.Activate();
                     break;
 
-                case CorrectionSignal.RTCM3_standard:
-                case CorrectionSignal.RTCM3_MSM:
+                case CorrectionSignal.RTCM_V3:
                     ShowRTCMCorrectionsForm rtcmShowCorrectionForm = new ShowRTCMCorrectionsForm(this.mainMenuForm);
 
                     rtcmShowCorrectionForm.Visible = true;
@@ -847,7 +846,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.GPSSystemsInfo
                                 listBox.ChangeItemSecondColumn(1, mainMenuForm.gmc.getStringsMethods.GetFixQuality(mainMenuForm.gpsInformation.GetFixQuality));
                                 // QualityOfDirection arrives in decimal degrees and is converted
                                 // to radians before AngleFormatInfo formats it.
-                                listBox.ChangeItemSecondColumn(2, String.Format(new AngleFormatInfo(cultureInfo), "{0:N3}", Angle.ToRadian(mainMenuForm.gpsInformation.QualityOfDirection, AngleUnit.DegreeDecimal)));
+                                listBox.ChangeItemSecondColumn(2, String.Format(new AngleFormatInfo(cultureInfo), "{0:N3}", Angle.ToRadian(mainMenuForm.gpsInformation.QualityOfDirection, AngleUnit.Degree)));
                                 listBox.ChangeItemSecondColumn(3, mainMenuForm.gpsInformation.RawGPS_Positionsd.X.ToString("F3", cultureInfo));
                                 listBox.ChangeItemSecondColumn(4, mainMenuForm.gpsInformation.RawGPS_Positionsd.Y.ToString("F3", cultureInfo));
                                 listBox.ChangeItemSecondColumn(5, mainMenuForm.gpsInformation.RawGPS_Positionsd.Z.ToString("F3", cultureInfo));
@@ -858,7 +857,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.GPSSystemsInfo
                                 // The Aux heading is in decimal degrees and is converted to
                                 // radians, so both heading rows reach AngleFormatInfo in the same
                                 // unit.
-                                listBox.ChangeItemSecondColumn(7, String.Format(new AngleFormatInfo(cultureInfo), "{0:N3}", Angle.ToRadian(mainMenuForm.gpsInformation.DirectionAntenna1toAntenna2, AngleUnit.DegreeDecimal)));
+                                listBox.ChangeItemSecondColumn(7, String.Format(new AngleFormatInfo(cultureInfo), "{0:N3}", Angle.ToRadian(mainMenuForm.gpsInformation.DirectionAntenna1toAntenna2, AngleUnit.Degree)));
                                 // Longitude and latitude are shown with 9 decimals, and
                                 // ellipsoidal height with 3. Row 8 is longitude and row 9 is
                                 // latitude, matching the label order for this format.
@@ -905,7 +904,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.GPSSystemsInfo
                                 listBox.ChangeItemSecondColumn(7, String.Format(new AngleFormatInfo(cultureInfo), "{0:N9}", mainMenuForm.gpsInformation.extractGPSInfoCOM1.dLatitude));
                                 listBox.ChangeItemSecondColumn(8, String.Format(new LengthFormatInfo(cultureInfo), "{0:N3}", mainMenuForm.gpsInformation.extractGPSInfoCOM1.dEllipsoidalHeight));
                                 listBox.ChangeItemSecondColumn(9, String.Format(new AngleFormatInfo(cultureInfo), "{0:N3}", mainMenuForm.gpsInformation.Direction));
-                                listBox.ChangeItemSecondColumn(10, String.Format(new AngleFormatInfo(cultureInfo), "{0:N3}", Angle.ToRadian(mainMenuForm.gpsInformation.DirectionAntenna1toAntenna2, AngleUnit.DegreeDecimal)));
+                                listBox.ChangeItemSecondColumn(10, String.Format(new AngleFormatInfo(cultureInfo), "{0:N3}", Angle.ToRadian(mainMenuForm.gpsInformation.DirectionAntenna1toAntenna2, AngleUnit.Degree)));
 
 
                                 break;

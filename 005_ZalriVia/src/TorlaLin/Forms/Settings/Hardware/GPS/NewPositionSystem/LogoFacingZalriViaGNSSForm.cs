@@ -98,7 +98,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 			mainMenuForm.ex.StoreLogoFacingpublicSensor(mainMenuForm.ex.GetCurrentExcavatorName, (DirectionsFacing)listbox.ItemsAdded[listbox.SelectedIndex]);
 			// Saving a lid direction marks the built-in sensor for this rover's Eyeball component
 			// as uncalibrated, because the mounting changed.
-			mainMenuForm.ex.StoreGNSSLogoDirectionSet(mainMenuForm.ex.GetCurrentExcavatorName, flag: true);
+			mainMenuForm.ex.StoreGNSSLogoDirectionSet(mainMenuForm.ex.GetCurrentExcavatorName, true);
 			mainMenuForm.ex.StoreBuiltInSensorCalibrated(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Eyeball].SerialNumber, flag: false);
 			mainMenuForm.gpsInformation.positionSystemStruct.LogoForward = (DirectionsFacing)listbox.ItemsAdded[listbox.SelectedIndex];
 			GoToRightForm();
@@ -134,7 +134,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 				}
 				return;
 			}
-			mainMenuForm.ex.StoreGNSSConnectorDirectionSet(mainMenuForm.ex.GetCurrentExcavatorName, flag: false);
+			mainMenuForm.ex.StoreGNSSConnectorDirectionSet(mainMenuForm.ex.GetCurrentExcavatorName, false);
 			NextForm = new ConnectorsFacingZalriViaGNSSForm(mainMenuForm, windowComeFrom, iSummaryEnterSelectedIndex);
 		}
 

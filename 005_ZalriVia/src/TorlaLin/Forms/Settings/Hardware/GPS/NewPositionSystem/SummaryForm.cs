@@ -141,7 +141,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
         {
             // Only for Norway with live GPS information is the projection set; "sNone" is replaced
             // by the UTM zone 32 default and any other value is copied from the current system.
-            if (mainMenuForm.ex.ReadCountry() == ProgramSettingsStruct.Country.Norway &&
+            if (mainMenuForm.ex.ReadCountry() == ZalriVia.AvailableCountrys.Norway &&
                 mainMenuForm.gpsInformation != null)
             {
                 if (mainMenuForm.gpsInformation.positionSystemStruct.sProjection == "sNone")

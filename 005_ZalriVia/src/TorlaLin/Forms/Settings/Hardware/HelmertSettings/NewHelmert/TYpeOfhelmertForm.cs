@@ -15,6 +15,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm.NewProjection;
 using ZalriVia.MainMenu.Settings.Hardware.GPS;
+using Helmert2DParameters = TorlaLin.Mathematics.LocalTransformations.Helmert2DTransformation.Helmert2DParameters;
+using Helmert3DParameters = TorlaLin.Mathematics.LocalTransformations.HelmertTransformation.Helmert3DParameters;
 
 namespace TorlaLin.Forms.Settings.Hardware.HelmertSettings.NewHelmert
 {

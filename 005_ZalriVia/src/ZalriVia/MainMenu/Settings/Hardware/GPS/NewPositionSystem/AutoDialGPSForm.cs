@@ -72,7 +72,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 			// Runs on a thread-pool thread. It re-checks the flag and always ends the wait screen,
 			// even when no settings are sent.
 			if (mainMenuForm.gpsInformation.positionSystemStruct.AutoDial)
-				mainMenuForm.zalriViaGNSSController.SetSettingsGPS (false, true);
+				mainMenuForm.GnssController.SetSettingsGPS (false, true);
 
 			this.StopWait (true, "");
 		}

@@ -128,7 +128,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                     // them.
                     if (iCalibrateCounter >= calibrationLimit)
                     {
-                        mainMenuForm.zalriViaGNSSController.rover.MemsDataReceived -= rover_MemsDataReceived;
+                        mainMenuForm.GnssController.rover.MemsDataReceived -= rover_MemsDataReceived;
                         whereInSequence = WhereInSequence.Finished;
                         iCalibrateCounter = 0;
                     }
@@ -181,7 +181,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
                             if (tellSecondCounter > 30)
                             {
-                                mainMenuForm.zalriViaGNSSController.rover.MemsDataReceived -= rover_MemsDataReceived;
+                                mainMenuForm.GnssController.rover.MemsDataReceived -= rover_MemsDataReceived;
 
                                 tellSecondCounter = 0;
                                 DrawInstructions(mainMenuForm.allTextStrings.CalibrateSensor_PitchRollCompass_Step3Text);
@@ -200,7 +200,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                             // The handler is already detached when Finished is set; detaching
                             // again is harmless because removing a delegate that is not subscribed
                             // does nothing.
-                            mainMenuForm.zalriViaGNSSController.rover.MemsDataReceived -= rover_MemsDataReceived;
+                            mainMenuForm.GnssController.rover.MemsDataReceived -= rover_MemsDataReceived;
                             CalibrateButton.ChangeText(mainMenuForm.allTextStrings.Navigation_OK);
                             CalibrateButton.Visible = true;
                             BackButton.Visible = false;
@@ -313,13 +313,13 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                 // counter. The button is hidden right after, so a second press cannot subscribe
                 // twice for the same position.
                 case WhereInSequence.TellFirstPart:
-                    mainMenuForm.zalriViaGNSSController.rover.MemsDataReceived += rover_MemsDataReceived;
+                    mainMenuForm.GnssController.rover.MemsDataReceived += rover_MemsDataReceived;
                     CalibrateButton.Visible = false;
                     iCalibrateCounter = 0;
                     whereInSequence = WhereInSequence.CalibratingFirst;
                     break;
                 case WhereInSequence.TellSecond:
-                    mainMenuForm.zalriViaGNSSController.rover.MemsDataReceived += rover_MemsDataReceived;
+                    mainMenuForm.GnssController.rover.MemsDataReceived += rover_MemsDataReceived;
                     CalibrateButton.Visible = false;
                     iCalibrateCounter = 0;
                     whereInSequence = WhereInSequence.CalibratingSecond;
@@ -340,17 +340,17 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// </summary>
         private void CalculateAndStoreCalibration()
         {
-            mainMenuForm.ex.StoreFirstAccXpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(accXFirstPos));
-            mainMenuForm.ex.StoreSecondAccXpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(accXSecondPos));
-            mainMenuForm.ex.StoreFirstAccYpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(accYFirstPos));
-            mainMenuForm.ex.StoreSecondAccYpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(accYSecondPos));
-            mainMenuForm.ex.StoreFirstAccZpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(accZFirstPos));
-            mainMenuForm.ex.StoreSecondAccZpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(accZSecondPos));
-            mainMenuForm.ex.StoreGyroXpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(gyroXBothPos));
-            mainMenuForm.ex.StoreGyroYpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(gyroYBothPos));
-            mainMenuForm.ex.StoreGyroZpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(gyroZBothPos));
+            mainMenuForm.ex.StoreFirstAccXpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(accXFirstPos));
+            mainMenuForm.ex.StoreSecondAccXpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(accXSecondPos));
+            mainMenuForm.ex.StoreFirstAccYpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(accYFirstPos));
+            mainMenuForm.ex.StoreSecondAccYpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(accYSecondPos));
+            mainMenuForm.ex.StoreFirstAccZpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(accZFirstPos));
+            mainMenuForm.ex.StoreSecondAccZpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(accZSecondPos));
+            mainMenuForm.ex.StoreGyroXpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(gyroXBothPos));
+            mainMenuForm.ex.StoreGyroYpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(gyroYBothPos));
+            mainMenuForm.ex.StoreGyroZpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Mems].SerialNumber, UsefulMathMethods.GetAverage(gyroZBothPos));
             // The calibrated flag is written after all averages.
-            mainMenuForm.ex.StoreBuiltInSensorCalibrated(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.Mems].SerialNumber, true);
+            mainMenuForm.ex.StoreBuiltInSensorCalibrated(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Mems].SerialNumber, true);
         }
 
         private void BackButton_Pressed(object sender, System.EventArgs e)
@@ -364,7 +364,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// </summary>
         private void GoToRightWindow()
         {
-            mainMenuForm.zalriViaGNSSController.zalriViaGNSSAccelrometer.SetCalibrationValues();
+            mainMenuForm.GnssController.gnssAccelerometer.SetCalibrationValues();
 
             switch (windowComeFrom)
             {
@@ -402,7 +402,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// </summary>
         public override void DisposeAndClose()
         {
-            mainMenuForm.zalriViaGNSSController.rover.MemsDataReceived -= rover_MemsDataReceived;
+            mainMenuForm.GnssController.rover.MemsDataReceived -= rover_MemsDataReceived;
 
             while (!finishedDrawing)
             {

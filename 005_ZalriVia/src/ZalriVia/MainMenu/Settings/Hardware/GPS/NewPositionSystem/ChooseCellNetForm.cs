@@ -51,7 +51,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                                     
             // Read before the list is filled; its Mode decides whether the automatic entry or a
             // specific network is preselected.
-            GnssPositioning.UmtsCurrentNetwork currentNetwork = (GnssPositioning.UmtsCurrentNetwork)mainMenuForm.zalriViaGNSSController.rover.GetUmtsCurrentNetwork();
+            GnssPositioning.UmtsCurrentNetwork currentNetwork = (GnssPositioning.UmtsCurrentNetwork)mainMenuForm.GnssController.rover.GetUmtsCurrentNetwork();
                                                 
             listBox = new OneColumnListBox(this, mainMenuForm.allTextStrings.Cellular_NetworkSelection,
                     mainMenuForm.allTextStrings.Cellular_NotFound, mainMenuForm);
@@ -124,14 +124,14 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         {
             if (listBox.SelectedIndex == 0)
             {
-                mainMenuForm.zalriViaGNSSController.rover.EnableAutomaticUmtsNetworkSelection();
+                mainMenuForm.GnssController.rover.EnableAutomaticUmtsNetworkSelection();
             }
             else
             {
-                mainMenuForm.zalriViaGNSSController.rover.SelectUmtsNetwork((GnssPositioning.UmtsNetwork)netWorks[listBox.SelectedIndex - 1]);
+                mainMenuForm.GnssController.rover.SelectUmtsNetwork((GnssPositioning.UmtsNetwork)netWorks[listBox.SelectedIndex - 1]);
             }
             
-            mainMenuForm.zalriViaGNSSController.SetSettingsGPS(false, true);
+            mainMenuForm.GnssController.SetSettingsGPS(false, true);
                             
             StopWait(true, "");
 

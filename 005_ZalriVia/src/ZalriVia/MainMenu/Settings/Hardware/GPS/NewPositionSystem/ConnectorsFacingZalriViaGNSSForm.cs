@@ -124,7 +124,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem {
             // Which connector directions are possible depends on the stored logo direction, so the
             // logo direction must be set before this form opens.
             DirectionsFacing[] directionsConnectorsPossible = 
-                mainMenuForm.zalriViaGNSSController.GetPossibleDirectionsConnectors(
+                mainMenuForm.GnssController.GetPossibleDirectionsConnectors(
                 mainMenuForm.gpsInformation.positionSystemStruct.LogoForward);
 
             listbox.AddItems(directionsConnectorsPossible);
@@ -177,7 +177,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem {
             // Choosing a direction marks the built-in sensor with this serial number as not
             // calibrated, so calibration has to be done again afterwards.
             mainMenuForm.ex.StoreBuiltInSensorCalibrated(mainMenuForm.ex.GetCurrentExcavatorName,
-                mainMenuForm.zalriViaGNSSController.rover.Components[ZalriVia.GnssPositioning.GnssRoverComponent.SensorUnit].SerialNumber, false);
+                mainMenuForm.GnssController.rover.Components[ZalriVia.GnssPositioning.GnssRoverComponent.SensorUnit].SerialNumber, false);
 
             // The in-memory position system is updated too, so the running system uses the new
             // direction without reading it back from storage.

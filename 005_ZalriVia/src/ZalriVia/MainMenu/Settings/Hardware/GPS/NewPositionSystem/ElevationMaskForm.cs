@@ -64,7 +64,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             // value.
             if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS)
             {
-                this.calculator.Text = mainMenuForm.zalriViaGNSSController.rover.GetGnssElevationMask().ToString();
+                this.calculator.Text = mainMenuForm.GnssController.rover.GetGnssElevationMask().ToString();
             }
             else
             {
@@ -108,7 +108,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                
                 if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS)
                 {
-                    mainMenuForm.zalriViaGNSSController.rover.SetGnssElevationMask((short)iTemp);                    
+                    mainMenuForm.GnssController.rover.SetGnssElevationMask((short)iTemp);                    
                     this.NextForm = new EnterPositionSystemForm(mainMenuForm, iSummaryEnterSelectedIndex);                
                 }
                 else

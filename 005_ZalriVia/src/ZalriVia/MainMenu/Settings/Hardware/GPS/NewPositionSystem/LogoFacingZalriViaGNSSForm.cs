@@ -160,7 +160,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             // the earlier calibration.
             mainMenuForm.ex.StoreLogoFacingInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName, (DirectionsFacing) listbox.ItemsAdded[listbox.SelectedIndex]);
             mainMenuForm.ex.StoreGNSSLogoDirectionSet(mainMenuForm.ex.GetCurrentExcavatorName, true);
-            mainMenuForm.ex.StoreBuiltInSensorCalibrated(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssPositioning.GnssRoverComponent.Enu].SerialNumber, false);
+            mainMenuForm.ex.StoreBuiltInSensorCalibrated(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssPositioning.GnssRoverComponent.Enu].SerialNumber, false);
             // Must be set before GoToRightForm, which reads LogoForward to decide the connector
             // check.
             mainMenuForm.gpsInformation.positionSystemStruct.LogoForward = (DirectionsFacing) listbox.ItemsAdded[listbox.SelectedIndex];
@@ -185,7 +185,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// </summary>
         private void GoToRightForm()
         {
-            if (UsefulArrayMethods.Exists(mainMenuForm.zalriViaGNSSController.GetPossibleDirectionsConnectors(mainMenuForm.gpsInformation.positionSystemStruct.LogoForward), mainMenuForm.ex.ReadConnectorsFacingInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName)))
+            if (UsefulArrayMethods.Exists(mainMenuForm.GnssController.GetPossibleDirectionsConnectors(mainMenuForm.gpsInformation.positionSystemStruct.LogoForward), mainMenuForm.ex.ReadConnectorsFacingInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName)))
             {
                 switch (windowComeFrom)
                 {

@@ -73,7 +73,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             {
                 // sMountPoints, sMountPointDescriptions and corrArray are parallel arrays; every
                 // index into one is used on the other two.
-                ErrorState es = mainMenuForm.zalriViaGNSSController.GetMountPoints(out sMountPoints, out sMountPointDescriptions, out corrArray, cellSettings);
+                ErrorState es = mainMenuForm.GnssController.GetMountPoints(out sMountPoints, out sMountPointDescriptions, out corrArray, cellSettings);
 
                 if (es != ErrorState.OK)
                 {

@@ -127,10 +127,10 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             int iRun = 0;
             // The list keeps the rover's own order. The active SIM is preselected, or row 0 when
             // none matches.
-            foreach (UmtsSimLocation umtsSimLocation in mainMenuForm.zalriViaGNSSController.rover.GetUmtsSimAvailable())
+            foreach (UmtsSimLocation umtsSimLocation in mainMenuForm.GnssController.rover.GetUmtsSimAvailable())
             {
                 listbox.AddItem(umtsSimLocation);
-                if (umtsSimLocation == mainMenuForm.zalriViaGNSSController.rover.UmtsSimActive)
+                if (umtsSimLocation == mainMenuForm.GnssController.rover.UmtsSimActive)
                 {
                     i = iRun;
                 }
@@ -150,15 +150,15 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// </summary>
         private void ChangeSim(Object obj)
         {
-            mainMenuForm.zalriViaGNSSController.DisConnectRas();
-            mainMenuForm.zalriViaGNSSController.rover.SelectUmtsSim((UmtsSimLocation)listbox.ItemsAdded[listbox.SelectedIndex]);
+            mainMenuForm.GnssController.DisConnectRas();
+            mainMenuForm.GnssController.rover.SelectUmtsSim((UmtsSimLocation)listbox.ItemsAdded[listbox.SelectedIndex]);
             StopWait(true, string.Empty);
         }
         void NextButton_Pressed(object sender, EventArgs e)
         {
             // The SIM is only switched when the selection differs from the active one. Otherwise
             // the screen just moves on.
-            if ((UmtsSimLocation)listbox.ItemsAdded[listbox.SelectedIndex] != mainMenuForm.zalriViaGNSSController.rover.UmtsSimActive)
+            if ((UmtsSimLocation)listbox.ItemsAdded[listbox.SelectedIndex] != mainMenuForm.GnssController.rover.UmtsSimActive)
             {
                 // The switch is queued before StartWait so the waiting screen can stay up until
                 // ChangeSim calls StopWait.
@@ -185,7 +185,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                     NextForm = new SetupPosition.CountryForm(mainMenuForm, 0, true, windowComeFrom, positionSystemStruct);
                     // In the wizard a PIN error sends the operator to PIN entry first. The country
                     // form is passed along and opens once the PIN is accepted.
-                    if (mainMenuForm.zalriViaGNSSController.status == ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.ZalriVia_GNSS_Controller.Status.PinError)
+                    if (mainMenuForm.GnssController.status == ZalriVia.GNSS.GNSSController.Status.PinError)
                     {
                         new SimPinCodeForm(mainMenuForm, SimPinCodeForm.WindowComeFrom.PosSysWizard, SimPinCodeForm.WhereInSequence.FirstPart, string.Empty, NextForm) { Visible = true }.Activate();
                         DisposeAndClose();

@@ -85,7 +85,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                                     SIMInfo sim = new SIMInfo();
 
                                     if (UsefulStringMethods.GetAPNFromServiceProvider(ref sim, mainMenuForm.ex.ReadCountry(),
-                                        mainMenuForm.zalriViaGNSSController.rover.GetUmtsServiceProviderName()))
+                                        mainMenuForm.GnssController.rover.GetUmtsServiceProviderName()))
                                     {
                                         sFirstString = sim.Apn;
                                     }                                    

@@ -58,7 +58,7 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 		cellSettings = cellSettingsIncoming;
 		cposOrBase = cposOrBaseIncoming;
 		bFromDiggingWarning = bFromDiggingWarningIncoming;
-		bool bNetAlreadyConnected = UsefulBoolMethods.IsInternetAndRasConnectedZalriViaGNSS(mainMenuForm.zalriViaGNSSController);
+		bool bNetAlreadyConnected = UsefulBoolMethods.IsInternetAndRasConnectedZalriViaGNSS(mainMenuForm.GnssController);
 
 		// When the internet link is already up, the APN steps 0 to 2 are skipped. Going forward
 		// jumps straight to mount point selection at step 3, and going back leaves the wizard.
@@ -150,7 +150,7 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 				// The APN is pushed to the rover at once as well as stored, because the internet
 				// connect at step 2 uses it.
 				case 0: mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.Apn = keyboard.Text;
-				mainMenuForm.zalriViaGNSSController.rover.SetUmtsAccessPointName(keyboard.Text);
+				mainMenuForm.GnssController.rover.SetUmtsAccessPointName(keyboard.Text);
 				break;
 				case 1: mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.ApnUserName = keyboard.Text; break;
 				case 2: mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.ApnPassword = keyboard.Text;
@@ -185,23 +185,23 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 			iSummaryEnterSelectedIndex++;
 			// Any running NTRIP client is stopped so the next run starts from Stopped with the new
 			// credentials.
-			if (mainMenuForm.zalriViaGNSSController.rover.NtripClientStatus != NtripClientStatus.Stopped)
+			if (mainMenuForm.GnssController.rover.NtripClientStatus != NtripClientStatus.Stopped)
 				{
-				mainMenuForm.zalriViaGNSSController.rover.NtripClientStop();
+				mainMenuForm.GnssController.rover.NtripClientStop();
 				}
 			if (iSummaryEnterSelectedIndex == 5)
 				{
-				mainMenuForm.zalriViaGNSSController.rover.SetGnssDifferentialCorrectionsDecoder(UsefulEnumConverter.GetCorrSignal(cellSettings.correctionSignal));
+				mainMenuForm.GnssController.rover.SetGnssDifferentialCorrectionsDecoder(UsefulEnumConverter.GetCorrSignal(cellSettings.correctionSignal));
 				// int.Parse throws if the stored port is not a whole number. An empty port is one
 				// such case.
-				mainMenuForm.zalriViaGNSSController.NtripClientRun(new NtripClientParameters(cellSettings.IpAdress, int.Parse(cellSettings.Port), cellSettings.MountPoint, cellSettings.Mountpoint_UserName, cellSettings.Mountpoint_Password));
+				mainMenuForm.GnssController.NtripClientRun(new NtripClientParameters(cellSettings.IpAdress, int.Parse(cellSettings.Port), cellSettings.MountPoint, cellSettings.Mountpoint_UserName, cellSettings.Mountpoint_Password));
 
 				// StartNtrip polls the status on a pool thread while StartWait shows the waiting
 				// screen. The switch below reads the status only after the wait has ended.
 				System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(StartNtrip));
 				StartWait((mainMenuForm.allTextStrings.Cellular_Connecting + " " + mainMenuForm.allTextStrings.Cellular_MountPoint));
 
-				switch (mainMenuForm.zalriViaGNSSController.rover.NtripClientStatus)
+				switch (mainMenuForm.GnssController.rover.NtripClientStatus)
 					{
 					case NtripClientStatus.Running:
 						{
@@ -212,8 +212,8 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 							// configuration as it was.
 							mainMenuForm.ex.CreateNewNavigationSetup(sName, CorrectionSignalSource.CPOS, mainMenuForm);
 							mainMenuForm.ex.WriteCelluarSettings(sName, cellSettings);
-							mainMenuForm.gpsInformation.SetupSerialPort(mainMenuForm.zalriViaGNSSController.rover.GnssDataOutputPort);
-							mainMenuForm.zalriViaGNSSController.EnableNMEAOutput();
+							mainMenuForm.gpsInformation.SetupSerialPort(mainMenuForm.GnssController.rover.GnssDataOutputPort);
+							mainMenuForm.GnssController.EnableNMEAOutput();
 							}
 						if (bFromDiggingWarning)
 							{
@@ -273,22 +273,22 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 		}
 	private void ConnectInternet(object stateInfo)
 		{
-		mainMenuForm.zalriViaGNSSController.MakeInternetConnection(mainMenuForm.gpsInformation.positionSystemStruct.Name, 
+		mainMenuForm.GnssController.MakeInternetConnection(mainMenuForm.gpsInformation.positionSystemStruct.Name, 
 			mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.Apn, mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.ApnUserName, 
 			mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.ApnPassword, true, false);
-		StopWait(UsefulBoolMethods.IsInternetAndRasConnectedZalriViaGNSS(mainMenuForm.zalriViaGNSSController), (mainMenuForm.allTextStrings.Cellular_Internet + " " + mainMenuForm.allTextStrings.Navigation_OK));
+		StopWait(UsefulBoolMethods.IsInternetAndRasConnectedZalriViaGNSS(mainMenuForm.GnssController), (mainMenuForm.allTextStrings.Cellular_Internet + " " + mainMenuForm.allTextStrings.Navigation_OK));
 		}
 
 	private void ToDoAfterApnOK()
 		{
-		bool bRegisteredCellNetwork = UsefulBoolMethods.CellPhoneConnected((mainMenuForm.zalriViaGNSSController.rover.GetUmtsNetworkRegistration()));
+		bool bRegisteredCellNetwork = UsefulBoolMethods.CellPhoneConnected((mainMenuForm.GnssController.rover.GetUmtsNetworkRegistration()));
 		if (bRegisteredCellNetwork)
 			{
 			System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(ConnectInternet));
 			StartWait((mainMenuForm.allTextStrings.Cellular_Connecting + " " + mainMenuForm.allTextStrings.Cellular_Internet));
 			// Read after StartWait returns, so it reflects the state once ConnectInternet has
 			// finished or the wait has ended.
-			bool bIntConnected = UsefulBoolMethods.IsInternetAndRasConnectedZalriViaGNSS(mainMenuForm.zalriViaGNSSController);
+			bool bIntConnected = UsefulBoolMethods.IsInternetAndRasConnectedZalriViaGNSS(mainMenuForm.GnssController);
 			
 			// if connecting to internet, then APN settings settings are probably fine
 			if (bIntConnected)
@@ -321,7 +321,7 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 		// Waits up to 60 one-second polls for the client to reach a finished state. A Stopped
 		// status keeps the loop alive for up to 20 s even if it counts as finished, which gives
 		// the client time to leave Stopped after the run call.
-		while (!UsefulBoolMethods.NTRIPACCESSFINISHED(mainMenuForm.zalriViaGNSSController.rover.NtripClientStatus) && iWaitEnough < 60 || (mainMenuForm.zalriViaGNSSController.rover.NtripClientStatus == NtripClientStatus.Stopped && iWaitEnough < 20))
+		while (!UsefulBoolMethods.NTRIPACCESSFINISHED(mainMenuForm.GnssController.rover.NtripClientStatus) && iWaitEnough < 60 || (mainMenuForm.GnssController.rover.NtripClientStatus == NtripClientStatus.Stopped && iWaitEnough < 20))
 			{
 			iWaitEnough++;
 			System.Threading.Thread.Sleep(1000);
@@ -329,7 +329,7 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 
 		// The wait is reported as successful only when the client is Running. Any other status
 		// after the timeout counts as a failure.
-		StopWait((mainMenuForm.zalriViaGNSSController.rover.NtripClientStatus == NtripClientStatus.Running), (mainMenuForm.allTextStrings.Cellular_Caster + " " + mainMenuForm.allTextStrings.Navigation_OK));
+		StopWait((mainMenuForm.GnssController.rover.NtripClientStatus == NtripClientStatus.Running), (mainMenuForm.allTextStrings.Cellular_Caster + " " + mainMenuForm.allTextStrings.Navigation_OK));
 		
 		}
 
@@ -346,7 +346,7 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 			{
 			// With the internet already up, backing out of any step up to 3 returns to the start.
 			// This matches the constructor skipping the APN steps.
-			if (UsefulBoolMethods.IsInternetAndRasConnectedZalriViaGNSS(mainMenuForm.zalriViaGNSSController) && iSummaryEnterSelectedIndex <= 3)
+			if (UsefulBoolMethods.IsInternetAndRasConnectedZalriViaGNSS(mainMenuForm.GnssController) && iSummaryEnterSelectedIndex <= 3)
 				{
 				iSummaryEnterSelectedIndex = 0;
 				}

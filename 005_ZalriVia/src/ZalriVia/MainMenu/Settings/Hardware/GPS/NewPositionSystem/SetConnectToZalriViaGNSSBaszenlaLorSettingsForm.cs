@@ -76,7 +76,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             // The rover's radio capabilities supply the compatibility and channel width lists. The
             // list indexes saved in NextButton_Pressed refer to these same collections, so their
             // order must not change between the two calls.
-            radioCapabilities = mainMenuForm.zalriViaGNSSController.rover.UhfRadioCapabilities;
+            radioCapabilities = mainMenuForm.GnssController.rover.UhfRadioCapabilities;
 
             switch (iSummaryEnterSelectedIndex)
             {

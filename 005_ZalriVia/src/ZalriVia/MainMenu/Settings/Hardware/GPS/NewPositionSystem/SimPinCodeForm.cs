@@ -91,18 +91,18 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
             // Reads the SIM state and caches it in pinCodeStat. The Save handler decides what to
             // validate and send from this cached value, not from a fresh read.
-            pinCodeStat = mainMenuForm.zalriViaGNSSController.rover.UmtsPinAuthentication;
+            pinCodeStat = mainMenuForm.GnssController.rover.UmtsPinAuthentication;
             // If the attempt counter query throws, the error is swallowed and the default counters
             // are shown, so the prompt still appears.
             UmtsPinAuthenticationCounters remaining = new UmtsPinAuthenticationCounters();
             try
             {
-                remaining = mainMenuForm.zalriViaGNSSController.rover.GetUmtsPinAuthenticationRemainingAttempts();
+                remaining = mainMenuForm.GnssController.rover.GetUmtsPinAuthenticationRemainingAttempts();
             }
             catch
             {
             }
-            string simNumber = mainMenuForm.zalriViaGNSSController.rover.UmtsSimNumber;
+            string simNumber = mainMenuForm.GnssController.rover.UmtsSimNumber;
 
             switch (whereInSequence)
             {
@@ -144,7 +144,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                 {
                     // A rejected code raises UmtsPinAuthenticationException, which is swallowed
                     // here. The re-read state below is the only result that is used.
-                    mainMenuForm.zalriViaGNSSController.rover.SetUmtsPinAuthentication(calculator.Text);
+                    mainMenuForm.GnssController.rover.SetUmtsPinAuthentication(calculator.Text);
                 }
                 catch (UmtsPinAuthenticationException)
                 {
@@ -154,7 +154,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             {
                 try
                 {
-                    mainMenuForm.zalriViaGNSSController.rover.SetUmtsPinAuthentication(calculator.Text, pukString);
+                    mainMenuForm.GnssController.rover.SetUmtsPinAuthentication(calculator.Text, pukString);
                 }
                 catch (UmtsPinAuthenticationException)
                 {
@@ -163,11 +163,11 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
             // The state is read again after the attempt. Only Ready goes on to push the GPS
             // settings.
-            pinCodeStat = mainMenuForm.zalriViaGNSSController.rover.UmtsPinAuthentication;
+            pinCodeStat = mainMenuForm.GnssController.rover.UmtsPinAuthentication;
 
             if (pinCodeStat == UmtsPinAuthentication.Ready)
             {
-                mainMenuForm.zalriViaGNSSController.SetSettingsGPS(false, true);
+                mainMenuForm.GnssController.SetSettingsGPS(false, true);
             }
 
             StopWait(true, mainMenuForm.allTextStrings.Navigation_Setup + " " + mainMenuForm.allTextStrings.Navigation_OK);

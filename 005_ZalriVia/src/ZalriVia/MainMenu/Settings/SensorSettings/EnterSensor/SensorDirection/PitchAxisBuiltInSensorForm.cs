@@ -77,7 +77,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.EnterSensor.SensorDirection
                 listBox.AddItem("Z");
 
                 // If the stored value matches no case, no item is preselected.
-                switch (this.mainMenuForm.ex.ReadPitchAxisInternalSensor(this.mainMenuForm.ex.GetCurrentExcavatorName, this.mainMenuForm.zalriViaGNSSController.rover.Components[ZalriVia.GnssPositioning.GnssRoverComponent.Antenna1Gps].SerialNumber))
+                switch (this.mainMenuForm.ex.ReadPitchAxisInternalSensor(this.mainMenuForm.ex.GetCurrentExcavatorName, this.mainMenuForm.GnssController.rover.Components[ZalriVia.GnssPositioning.GnssRoverComponent.Antenna1Gps].SerialNumber))
                 { 
                     case AxisEnum.X:
                         listBox.ChosenItem = 0;
@@ -201,7 +201,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.EnterSensor.SensorDirection
 
             // Saved under the current excavator and the first GPS antenna's serial number, the
             // same key used when the value is read in AddControlsAndCreateObjects.
-            mainMenuForm.ex.StorePitchAxisInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName, this.mainMenuForm.zalriViaGNSSController.rover.Components[ZalriVia.GnssPositioning.GnssRoverComponent.Antenna1Gps].SerialNumber, axis);
+            mainMenuForm.ex.StorePitchAxisInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName, this.mainMenuForm.GnssController.rover.Components[ZalriVia.GnssPositioning.GnssRoverComponent.Antenna1Gps].SerialNumber, axis);
 
 
             new EnterBuiltInSensorForm(mainMenuForm) { Visible = true }.Activate();

@@ -57,7 +57,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.EnterSensor.SensorDirection
 
                 // Indexing the component table with SensorFixed assumes the rover already holds an
                 // entry for that component when this screen opens.
-                GnssRoverComponentInformation gnssRoverComponentInformation = mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.SensorFixed];
+                GnssRoverComponentInformation gnssRoverComponentInformation = mainMenuForm.GnssController.rover.Components[GnssRoverComponent.SensorFixed];
 
                 // When the stored axis matches none of the three cases, nothing is preselected in
                 // the list.
@@ -244,7 +244,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.EnterSensor.SensorDirection
 
             // The value is saved under the same excavator name and sensor serial number that were
             // used to read it on opening.
-            mainMenuForm.ex.StoreRollAxisInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.SensorFixed].SerialNumber, selectedAxis);
+            mainMenuForm.ex.StoreRollAxisInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.SensorFixed].SerialNumber, selectedAxis);
 
             var enterBuiltInSensorForm = new EnterBuiltInSensorForm(mainMenuForm);
 

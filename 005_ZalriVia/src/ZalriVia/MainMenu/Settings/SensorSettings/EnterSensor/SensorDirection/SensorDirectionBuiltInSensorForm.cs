@@ -153,13 +153,13 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.EnterSensor.SensorDirection
             // The stored pitch axis is compared with this form's axis; a match writes the pitch
             // direction, any other axis writes the roll direction. Both use the current excavator
             // and the serial number of the rover's measuring sensor component.
-            if (mainMenuForm.ex.ReadPitchAxisInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[ZalriVia.GnssPositioning.GnssRoverComponent.CompMeasSensor].SerialNumber) == axis)
+            if (mainMenuForm.ex.ReadPitchAxisInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[ZalriVia.GnssPositioning.GnssRoverComponent.CompMeasSensor].SerialNumber) == axis)
             {
-                mainMenuForm.ex.StoreDirectionNormalInternalSensorPitch(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[ZalriVia.GnssPositioning.GnssRoverComponent.CompMeasSensor].SerialNumber, true);
+                mainMenuForm.ex.StoreDirectionNormalInternalSensorPitch(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[ZalriVia.GnssPositioning.GnssRoverComponent.CompMeasSensor].SerialNumber, true);
             }
             else
             {
-                mainMenuForm.ex.StoreDirectionNormalInternalSensorRoll(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[ZalriVia.GnssPositioning.GnssRoverComponent.CompMeasSensor].SerialNumber, true);
+                mainMenuForm.ex.StoreDirectionNormalInternalSensorRoll(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[ZalriVia.GnssPositioning.GnssRoverComponent.CompMeasSensor].SerialNumber, true);
             }
             // The next form is shown and activated before this one is closed, so a form is always
             // on screen during the switch.
@@ -173,14 +173,14 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.EnterSensor.SensorDirection
         {
             // Same axis test as the Normal button, storing false to mark the chosen axis as
             // reversed.
-            if (mainMenuForm.ex.ReadPitchAxisInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[ZalriVia.GnssPositioning.GnssRoverComponent.CompMeasSensor].SerialNumber) == axis)
+            if (mainMenuForm.ex.ReadPitchAxisInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[ZalriVia.GnssPositioning.GnssRoverComponent.CompMeasSensor].SerialNumber) == axis)
             {
-                mainMenuForm.ex.StoreDirectionNormalInternalSensorPitch(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[ZalriVia.GnssPositioning.GnssRoverComponent.CompMeasSensor].SerialNumber, false);
+                mainMenuForm.ex.StoreDirectionNormalInternalSensorPitch(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[ZalriVia.GnssPositioning.GnssRoverComponent.CompMeasSensor].SerialNumber, false);
 
             }
             else
             {
-                mainMenuForm.ex.StoreDirectionNormalInternalSensorRoll(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[ZalriVia.GnssPositioning.GnssRoverComponent.CompMeasSensor].SerialNumber, false);
+                mainMenuForm.ex.StoreDirectionNormalInternalSensorRoll(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[ZalriVia.GnssPositioning.GnssRoverComponent.CompMeasSensor].SerialNumber, false);
             }
             EnterBuiltInSensorForm NextForm = new EnterBuiltInSensorForm(mainMenuForm);
             NextForm.Visible = true;
