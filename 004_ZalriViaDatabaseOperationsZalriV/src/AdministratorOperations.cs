@@ -105,7 +105,7 @@ namespace ZalriVia.DatabaseOperationsZalriViaCloud
             }
         }
 
-        public static void FirmwareUpgraded(string roverSerialNumber, Dictionary<GnssRoverComponent, GnssRoverComponentInformation> gnssRoverInformation)
+        public static void FirmwareUpgraded(string roverSerialNumber, IDictionary<GnssRoverComponent, GnssRoverComponentInformation> gnssRoverInformation)
         {
             long firmwareUpgradedID = 0;
             using (SqlConnection getCoordinatorTimeConnection = new SqlConnection(RemoteDatabaseStrings.ConnectionStringZalriViaOfficeDatabase))

@@ -947,5 +947,30 @@ namespace ZalriVia
                 using (File.CreateText(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaSettingsDatBackupTried)) { }
             }
         }
+
+        /// <summary>
+        /// FontClass draws every text in FontName when it is set. Korean needs a face with Hangul,
+        /// so the first installed one of the usual Korean faces is chosen; the other languages
+        /// draw in the generic sans-serif face.
+        /// </summary>
+        public static void LoadFontWhenNecessary(AvailableLanguages language)
+        {
+            FontClass.FontName = string.Empty;
+            if (language != AvailableLanguages.Korean)
+                return;
+            string[] koreanFaces = { "Malgun Gothic", "Gulim", "Dotum", "NanumGothic", "Noto Sans CJK KR", "UnDotum", "Baekmuk Gulim" };
+            using (System.Drawing.Text.InstalledFontCollection installed = new System.Drawing.Text.InstalledFontCollection())
+            {
+                foreach (string face in koreanFaces)
+                {
+                    if (Array.Exists(installed.Families, family => family.Name == face))
+                    {
+                        FontClass.FontName = face;
+                        FontClass.FontAdded = face;
+                        return;
+                    }
+                }
+            }
+        }
     }
 }

@@ -361,5 +361,48 @@ namespace ZalriVia.ReadWriteClasses
                 return false;
             }
         }
+        /// <summary>
+        /// The per-machine flags that the digging check (CheckExcavatorSettingsOKBeforeDigging)
+        /// reads: the GPS antenna radius has been checked, and the coordinate-controlled sets are
+        /// done. A new machine starts with both false; a missing flag reads as false.
+        /// </summary>
+        public bool WriteRadiusChecked(string sExcavatorNameIncoming, bool bCheckedIncoming)
+        {
+            return WriteMachineFlag(sExcavatorNameIncoming, "RadiusChecked.txt", bCheckedIncoming);
+        }
+
+        public bool ReadRadiusChecked(string sExcavatorNameIncoming)
+        {
+            return ReadMachineFlag(sExcavatorNameIncoming, "RadiusChecked.txt");
+        }
+
+        public bool WriteCoordinateControlledSet(string sExcavatorNameIncoming, bool bSetIncoming)
+        {
+            return WriteMachineFlag(sExcavatorNameIncoming, "CoordinateControlledSet.txt", bSetIncoming);
+        }
+
+        public bool ReadCoordinateControlledSet(string sExcavatorNameIncoming)
+        {
+            return ReadMachineFlag(sExcavatorNameIncoming, "CoordinateControlledSet.txt");
+        }
+
+        private bool WriteMachineFlag(string sExcavatorNameIncoming, string sKey, bool bValue)
+        {
+            string sFileName = "";
+            if (!GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sFileName, ref iExcavatorIDnumber))
+                return false;
+            StoreSingleSetting(sKey, bValue, sFileName, ref bOperationSuccessful);
+            return bOperationSuccessful;
+        }
+
+        private bool ReadMachineFlag(string sExcavatorNameIncoming, string sKey)
+        {
+            string sFileName = "";
+            object oValue = new object();
+            if (!GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sFileName, ref iExcavatorIDnumber))
+                return false;
+            ReadSingleSetting(sKey, sFileName, ref oValue, ref bOperationSuccessful);
+            return bOperationSuccessful && oValue is bool && (bool)oValue;
+        }
     }
 }

@@ -160,7 +160,7 @@ namespace TorlaLin.Forms.Settings.DredgeSettings
                 // through its out parameter before the same field is read as the next argument.
                 // The stored angle is in radians and is shown in degrees with two decimals: a
                 // stored 1.570796 shows as 90.00.
-                calculator.Text = ZalriVia.ZalriVia_ConvertClass.ToString(180f * mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_SharedDiggingSettings(TorlaLin.Text_Numbers.DigSettingSharedSettingsEnglish.AngleOfBucket, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement) / (float)Math.PI).ReturnStringWithTwoDecimals();
+                calculator.Text = ZalriVia.ZalriVia_ConvertClass.ToString(180f * mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_SharedDiggingSettings(25, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement) / (float)Math.PI).ReturnStringWithTwoDecimals();
 
                 // The handler is attached only after the initial Text is assigned, and before the
                 // shape arrays exist. DrawMachine reads those arrays, so nothing may raise
@@ -539,7 +539,7 @@ namespace TorlaLin.Forms.Settings.DredgeSettings
                 // call sets bLengthMeasurement through its out argument before the following
                 // argument reads it.
                 mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_SharedDiggingSettings
-                (TorlaLin.Text_Numbers.DigSettingSharedSettingsEnglish.AngleOfBucket,
+                (25,
                 out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
                     mainMenuForm.ex.bLengthMeasurement, ZalriVia.ZalriVia_ConvertClass.ToString(calculator.Text.ToSingle() * 0.017453292f));
 

@@ -220,7 +220,7 @@ namespace ZalriVia.MainMenu.Settings.Mode
                     this.mainMenuForm.ex.bLengthMeasurement);
 
             this.SettingsListBox.AddItemSecondColum(
-                    Useful.UsefulStringMethods.ReturnStringWithTwoDecimals(
+                    UsefulStringMethods.ReturnStringWithTwoDecimals(
                             ZalriVia.ZalriVia_ConvertClass.ToString(180.0f * fAreaNeededForBucket / (float)System.Math.PI)));
         }
 

@@ -210,7 +210,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings
             // LogRunningClass is created each time Back is pressed while the option is on.
             if (this.temporaryRunLog == true)
             {
-                this.mainMenuForm.LogRunningClass = new ZalriVia.MainMenu.Settings.Hardware.Admin.LogRunningClass(mainMenuForm, mainMenuForm.LogToRun);
+                this.mainMenuForm.LogRunningClass = new TorlaLin.LogRunningClass(mainMenuForm, mainMenuForm.LogToRun);
                 this.mainMenuForm.RunLog = this.temporaryRunLog;
             }
 			//Go to hardware settings.

@@ -165,7 +165,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings
                 builder.Append(rOs + "\r\n");
 
                 // Check internet connection
-                bool connected = UsefulBoolMethods.IsInternetConnected();
+                bool connected = ZalriVia.GNSS.GNSSController.IsInternetConnected();
                 listBox.AddItem(mainMenuForm.allTextStrings.Cellular_Internet);
                 listBox.AddItemSecondColum(mainMenuForm.gmc.getStringsMethods.GetYesNo(connected));
                 listBox.DrawListBox();

@@ -291,7 +291,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings
 			long officeID = 0;
 
 
-			if (UsefulBoolMethods.IsInternetConnected())
+			if (ZalriVia.GNSS.GNSSController.IsInternetConnected())
 			{
 				try
 				{

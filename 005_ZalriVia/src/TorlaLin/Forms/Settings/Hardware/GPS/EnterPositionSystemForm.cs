@@ -598,14 +598,14 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
                             // about> 15 minutes. <continue>?".
                             switch (mainMenuForm.GnssController.rover.Components[component].ComponentId)
                             {
-                                case GnssRoverComponentId.MeasuringBoardPart1:
+                                case GnssRoverComponentId.SeptentrioAsteRX2EH:
                                     sb.Append(" 5 ");
                                     break;
-                                case GnssRoverComponentId.MeasuringBoardPart2:
+                                case GnssRoverComponentId.SeptentrioAsteRX4:
                                     sb.Append(" 5 ");
                                     break;
                                 default:
-                                    if (mainMenuForm.GnssController.rover.Components[component].ComponentId == GnssRoverComponentId.Controller)
+                                    if (mainMenuForm.GnssController.rover.Components[component].ComponentId == GnssRoverComponentId.ZalriViaGnss2ST)
                                     {
                                         sb.Append(" 15 ");
                                     }

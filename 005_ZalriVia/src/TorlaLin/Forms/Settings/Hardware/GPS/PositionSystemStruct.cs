@@ -100,7 +100,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
 
             AntennaDatabaseName = string.Empty;
 
-            GnssAntenna = GnssAntenna.DEFAULT;
+            GnssAntenna = GnssAntenna.Unknown;
 
             AngleDifferenceSet = false;
         }

@@ -136,11 +136,11 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
                 {
                     switch (mainMenuForm.GnssController.InitializationResult.Value)
                     {
-                        case GnssRoverInitializeError.Success:
+                        case GnssRoverInitializeError.None:
                             // A result of Success is not enough on its own: the rover must also be
                             // initialized and its SIM PIN authenticated. Otherwise PIN entry
                             // opens, and this break is skipped so the form closes first.
-                            if (mainMenuForm.GnssController.rover.IsInitialized && mainMenuForm.GnssController.rover.SimPinAuthentication == SimPinAuthentication.Completed)
+                            if (mainMenuForm.GnssController.rover.IsInitialized && mainMenuForm.GnssController.rover.SimPinAuthentication == SimPinAuthentication.Ready)
                             {
                                 GoToPosInfo();
                                 break;
@@ -153,27 +153,27 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
 
                         // SIM and version errors only open an error screen. Hardware, driver and
                         // not-found errors are also written to the exception log.
-                        case GnssRoverInitializeError.SimMissing:
+                        case GnssRoverInitializeError.SimRemoved:
                             GoToGenError(ZalriVia.ErrorState.SimMissing);
                             break;
-                        case GnssRoverInitializeError.SimInitializeContactCommFailure:
-                        case GnssRoverInitializeError.SimPinAuthentication:
+                        case GnssRoverInitializeError.SimMalfunction:
+                        case GnssRoverInitializeError.SimNotSupported:
                             GoToGenError(ZalriVia.ErrorState.SimError);
                             break;
-                        case GnssRoverInitializeError.SimLocked:
+                        case GnssRoverInitializeError.SimHolderNotLocked:
                             GoToGenError(ZalriVia.ErrorState.SimHolderNotLocked);
                             break;
-                        case GnssRoverInitializeError.AccomodationVersionTooOld:
+                        case GnssRoverInitializeError.UnknownFirmware:
                             GoToGenError(ZalriVia.ErrorState.UpgradeSoftwareToAccodomateRover);
                             break;
-                        case GnssRoverInitializeError.RoverComponentFailed:
+                        case GnssRoverInitializeError.SetupError:
                             // Failures are mapped by the failing component. A component not listed
                             // here opens no screen, writes no log, and leaves this form as it is.
                             switch (mainMenuForm.GnssController.InitializationResult.Key)
                             {
-                                case GnssRoverComponent.GnssEngine:
-                                case GnssRoverComponent.BaszenlaLor:
-                                case GnssRoverComponent.Radio:
+                                case GnssRoverComponent.GnssReceiver:
+                                case GnssRoverComponent.Motherboard:
+                                case GnssRoverComponent.UhfRadio:
                                     GoToGenError(ZalriVia.ErrorState.GPSHardwareFailure);
                                     // The error screen opens before the log is written, so a
                                     // failing log write happens after the screen is already shown.
@@ -181,13 +181,13 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
                                                                                      mainMenuForm.VersionNumber,
                                                                                      mainMenuForm.CoordinatorId);
                                     break;
-                                case GnssRoverComponent.SimCard:
+                                case GnssRoverComponent.Unknown:
                                     GoToGenError(ZalriVia.ErrorState.GPSRadioProblem);
                                     ZalriVia.UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.GnssController.InitializationResult.ToString(),
                                                                                      mainMenuForm.VersionNumber,
                                                                                    mainMenuForm.CoordinatorId);
                                     break;
-                                case GnssRoverComponent.Cellular:
+                                case GnssRoverComponent.CellularModule:
                                     GoToGenError(ZalriVia.ErrorState.GPSCellularProblem);
                                     ZalriVia.UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.GnssController.InitializationResult.ToString(),
                                                                                      mainMenuForm.VersionNumber,
@@ -196,19 +196,19 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
                             }
                             break;
 
-                        case GnssRoverInitializeError.RadioInitializeFailed:
+                        case GnssRoverInitializeError.HardwareError:
                             GoToGenError(ZalriVia.ErrorState.GPSHardwareFailure);
                             ZalriVia.UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.GnssController.InitializationResult.ToString(),
                                                                              mainMenuForm.VersionNumber,
                                                                              mainMenuForm.CoordinatorId);
                             break;
-                        case GnssRoverInitializeError.RoverComponentNotFound:
+                        case GnssRoverInitializeError.RoverNotFound:
                             GoToGenError(ZalriVia.ErrorState.RoverNotFound);
                             ZalriVia.UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.GnssController.InitializationResult.ToString(),
                                                                              mainMenuForm.VersionNumber,
                                                                              mainMenuForm.CoordinatorId);
                             break;
-                        case GnssRoverInitializeError.DriverMissing:
+                        case GnssRoverInitializeError.DriverError:
                             GoToGenError(ZalriVia.ErrorState.DriversMissing);
                             ZalriVia.UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.GnssController.InitializationResult.ToString(),
                                                                              mainMenuForm.VersionNumber,
@@ -333,9 +333,9 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
                 {
                     switch (mainMenuForm.GnssController.InitializationResult.Value)
                     {
-                        case GnssRoverInitializeError.Success:
+                        case GnssRoverInitializeError.None:
                             {
-                                if (mainMenuForm.GnssController.rover.SimPinAuthentication != SimPinAuthentication.Completed)
+                                if (mainMenuForm.GnssController.rover.SimPinAuthentication != SimPinAuthentication.Ready)
                                 {
                                     // Control falls to the break after this block, so the form is
                                     // still closed after the PIN form opens.
@@ -349,33 +349,33 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
                                 }
                             }
                             break;
-                        case GnssRoverInitializeError.SimLocked:
+                        case GnssRoverInitializeError.SimHolderNotLocked:
                             GoToGenError(ZalriVia.ErrorState.SimHolderNotLocked);
                             break;
-                        case GnssRoverInitializeError.SimInitializeContactCommFailure:
-                        case GnssRoverInitializeError.SimPinAuthentication:
+                        case GnssRoverInitializeError.SimMalfunction:
+                        case GnssRoverInitializeError.SimNotSupported:
                             GoToGenError(ZalriVia.ErrorState.SimError);
                             break;
-                        case GnssRoverInitializeError.SimMissing:
+                        case GnssRoverInitializeError.SimRemoved:
                             GoToGenError(ZalriVia.ErrorState.SimMissing);
                             break;
-                        case GnssRoverInitializeError.AccomodationVersionTooOld:
+                        case GnssRoverInitializeError.UnknownFirmware:
                             GoToGenError(ZalriVia.ErrorState.UpgradeSoftwareToAccodomateRover);
                             break;
-                        case GnssRoverInitializeError.RadioInitializeFailed:
-                        case GnssRoverInitializeError.RoverComponentFailed:
+                        case GnssRoverInitializeError.HardwareError:
+                        case GnssRoverInitializeError.SetupError:
                             GoToGenError(ZalriVia.ErrorState.GPSHardwareFailure);
                             ZalriVia.UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.GnssController.InitializationResult.ToString(),
                                                                              mainMenuForm.VersionNumber,
                                                                              mainMenuForm.CoordinatorId);
                             break;
-                        case GnssRoverInitializeError.RoverComponentNotFound:
+                        case GnssRoverInitializeError.RoverNotFound:
                             GoToGenError(ZalriVia.ErrorState.RoverNotFound);
                             ZalriVia.UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.GnssController.InitializationResult.ToString(),
                                                                              mainMenuForm.VersionNumber,
                                                                              mainMenuForm.CoordinatorId);
                             break;
-                        case GnssRoverInitializeError.DriverMissing:
+                        case GnssRoverInitializeError.DriverError:
                             GoToGenError(ZalriVia.ErrorState.DriversMissing);
                             ZalriVia.UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.GnssController.InitializationResult.ToString(),
                                                                              mainMenuForm.VersionNumber,

@@ -68,7 +68,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         {
             Enabled = false;
             if (UsefulStringMethods.GetAPNFromServiceProvider(ref sim, mainMenuForm.ex.ReadCountry(),
-                mainMenuForm.GnssController.rover.GetUmtsServiceProviderName()))
+                mainMenuForm.GnssController.rover.GetCellularServiceProviderName()))
             {
                 // On success each value is written to the list, to storage and to the live
                 // cellular connection, so the running connection matches what is saved.
@@ -93,7 +93,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                 // On failure the form stays disabled and an error form names the unrecognised
                 // provider.
                 GeneralErrorForm generalErrorForm = new GeneralErrorForm(this, ErrorState.ServiceProviderNotRecognised,
-                    mainMenuForm.GnssController.rover.GetUmtsServiceProviderName());
+                    mainMenuForm.GnssController.rover.GetCellularServiceProviderName());
                 generalErrorForm.Visible = true;
                 generalErrorForm.Activate(); 
             }         
@@ -132,18 +132,17 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             }
             else
             {
-                mainMenuForm.GnssController.MakeInternetConnection(mainMenuForm.gpsInformation.positionSystemStruct.Name, mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.Apn,
-                    mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.ApnUserName, mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.ApnPassword, true, false);
+                mainMenuForm.GnssController.MakeInternetConnection(mainMenuForm.gpsInformation.positionSystemStruct, true, false);
             }
             // Ends the wait shown by BackButton_Pressed, reporting whether internet and RAS are
             // now connected.
-            StopWait(UsefulBoolMethods.IsInternetAndRasConnectedZalriViaGNSS(mainMenuForm.GnssController), mainMenuForm.allTextStrings.Cellular_Internet + " " + mainMenuForm.allTextStrings.Navigation_OK);
+            StopWait(mainMenuForm.GnssController.IsInternetAndRasConnectedZalriViaGNSS(), mainMenuForm.allTextStrings.Cellular_Internet + " " + mainMenuForm.allTextStrings.Navigation_OK);
         }
 
         private void BackButton_Pressed(object sender, EventArgs e)
         {
             Enabled = false; 
-            if (!UsefulBoolMethods.IsInternetAndRasConnectedZalriViaGNSS(mainMenuForm.GnssController))
+            if (!mainMenuForm.GnssController.IsInternetAndRasConnectedZalriViaGNSS())
             {
                 // A restart is forced only when the connection is already up, so changed APN
                 // values take effect; when it is down a plain connect is tried.
@@ -161,7 +160,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
             // This check runs right after queuing SetGPS and does not wait for it, so it reflects
             // the state before the reconnect finishes.
-            if (UsefulBoolMethods.IsInternetAndRasConnectedZalriViaGNSS(mainMenuForm.GnssController))
+            if (mainMenuForm.GnssController.IsInternetAndRasConnectedZalriViaGNSS())
             {
                 enterPositionSysemForm.Visible = true;
                 enterPositionSysemForm.Activate();  

@@ -199,7 +199,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 		private void BackButton_Pressed(object sender, EventArgs e)
 		{
             //Wait until the mesage has been send.
-            while (mainMenuForm.gpsInformation.typeOfOperation != TypeOfGPSOperation.None)
+            while (mainMenuForm.gpsInformation.typeOfOperation != TorlaLin.GPS_Classes.GNSSInitializationParameters.TypeOfOperation.Regular)
             {
                 Thread.Sleep(500);
             }

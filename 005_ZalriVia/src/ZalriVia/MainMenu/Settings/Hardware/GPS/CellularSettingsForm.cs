@@ -207,7 +207,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             // Blocks the UI thread in 500 ms steps until any GPS operation, such as the mount
             // point query queued from row 6, has ended, so saving does not overlap it. There is no
             // timeout.
-            while (this.mainMenuForm.gpsInformation.typeOfOperation != GPSInformation.TypeOfOperation_Enum.NoOperation)
+            while (this.mainMenuForm.gpsInformation.typeOfOperation != TorlaLin.GPS_Classes.GNSSInitializationParameters.TypeOfOperation.Regular)
             {
                 System.Threading.Thread.Sleep(500);
             }

@@ -98,7 +98,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
 		private void UpdateFirmwareButton_Pressed(object sender, System.EventArgs e)
 		{
-			if (UsefulBoolMethods.IsInternetConnected())
+			if (ZalriVia.GNSS.GNSSController.IsInternetConnected())
 			{
 				if (UsefulBoolMethods.FirmwareUpdateLicensed(mainMenuForm))
 				{
@@ -312,7 +312,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 				if (UsefulBoolMethods.HasTwoSimcardOpportunities(mainMenuForm.GnssController.rover))
 				{
 					listBoxbjorn.AddItem(AllTextStrings_NotNeedingTranslation.SIM);
-					listBoxbjorn.AddItemSecondColum(mainMenuForm.gmc.getStringsMethods.GetString(mainMenuForm.GnssController.rover.UmtsSimActive));
+					listBoxbjorn.AddItemSecondColum(mainMenuForm.gmc.getStringsMethods.GetString(mainMenuForm.GnssController.rover.SimActive));
 				}
 			}
 			else 

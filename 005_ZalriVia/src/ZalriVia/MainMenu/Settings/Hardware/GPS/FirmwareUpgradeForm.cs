@@ -189,7 +189,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                                     this.Graphics_ZalriViaForm);
 
                                 ZalriVia.DatabaseOperationsZalriViaCloud.AdministratorOperations.FirmwareUpgraded(
-                                    mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Rover].SerialNumber,
+                                    mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Motherboard].SerialNumber,
                                     mainMenuForm.GnssController.rover.Components);
 
                                 PictureBox_ZalriViaForm.Refresh();

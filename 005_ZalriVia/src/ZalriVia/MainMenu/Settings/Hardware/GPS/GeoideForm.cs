@@ -208,7 +208,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             string sDestinationPath = "";
 
             TorlaLin.Backup.BackupImportMethods.
-                     SearchForGeoidsToImportToZalriVia(mainMenuForm, ref bUSBwasFound,
+                     ImportGeoidModel(ref bUSBwasFound,
                      ref iNrOfImportableFiles, ref arrayWithImportableFileNames, ref sDestinationPath);
 
 			if (bUSBwasFound == false)

@@ -286,7 +286,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
             // The search fills all four ref arguments, and only those are read below.
             TorlaLin.Backup.BackupImportMethods.
-                     SearchForGeoidsToImportToZalriVia(mainMenuForm, ref bUSBwasFound,
+                     ImportGeoidModel(ref bUSBwasFound,
                      ref iNrOfImportableFiles, ref arrayWithImportableFileNames, ref sDestinationPath);
 
             if (bUSBwasFound == false)

@@ -59,8 +59,8 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             // Subscribe before turning output on, so the first blocks are counted.
             mainMenuForm.GnssController.rover.SbfBlockReceived += new EventHandler<SbfBlockReceivedEventArgs>(rover_SbfBlockReceived);
             mainMenuForm.GnssController.rover.DisableNmeaOutput();
-            mainMenuForm.GnssController.rover.EnableSbfOutput(OutputInterval.EpochLength, new SbfBlock[] { SbfBlock.BlockPVTGeodetic });
-            mainMenuForm.GnssController.rover.EnableGnssDataParser(GnssDataFormat.SBF);
+            mainMenuForm.GnssController.rover.EnableSbfOutput(OutputInterval.Default, new SbfBlock[] { SbfBlock.PvtGeodetic });
+            mainMenuForm.GnssController.rover.EnableGnssDataParser(GnssDataFormat.Sbf);
             // BackButton_Pressed uploads the file under the same name, so both places must use
             // logName.
             mainMenuForm.GnssController.rover.EnableGnssDataLogger(logName);
@@ -105,7 +105,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
             // Uploads the log file name together with the serial number of the first portable
             // equipment module.
-            mainMenuForm.syncWithOffice.UploadSBF(new string[] { logName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.FirstPortableEquipmentModule].SerialNumber });
+            mainMenuForm.syncWithOffice.UploadSBF(new string[] { logName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber });
 
             // Cleared before returning to the position system info window.
             mainMenuForm.gpsInformation.bInNMEAWindow = false;

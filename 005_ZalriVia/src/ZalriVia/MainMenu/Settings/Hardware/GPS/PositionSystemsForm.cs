@@ -212,7 +212,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                         case GnssRoverInitializeResult.OK:
                             // A rover that reports OK can still be waiting for its PIN, so PIN
                             // entry comes first.
-                            if (mainMenuForm.GnssController.rover.IsInitialized && mainMenuForm.GnssController.rover.UmtsPinAuthentication == UmtsPinAuthentication.OK)
+                            if (mainMenuForm.GnssController.rover.IsInitialized && mainMenuForm.GnssController.rover.SimPinAuthentication == SimPinAuthentication.OK)
                             {
                                 GoToPosInfo();
                             }
@@ -249,11 +249,11 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                                     // later. SIM problems are not logged.
                                     UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.GnssController.InitializationResult.ToString(), mainMenuForm.VersionNumber, mainMenuForm.CoordinatorId);
                                     break;
-                                case GnssRoverComponent.Radio:
+                                case GnssRoverComponent.UhfRadio:
                                     GoToGenError(ErrorState.GPSRadioProblem);
                                     UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.GnssController.InitializationResult.ToString(), mainMenuForm.VersionNumber, mainMenuForm.CoordinatorId);
                                     break;
-                                case GnssRoverComponent.Cellular:
+                                case GnssRoverComponent.CellularModule:
                                     GoToGenError(ErrorState.GPSCellularProblem);
                                     UseFulIOMethods.WriteExceptionLogToDisk(mainMenuForm.GnssController.InitializationResult.ToString(), mainMenuForm.VersionNumber, mainMenuForm.CoordinatorId);
                                     break;
@@ -391,7 +391,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                     switch (mainMenuForm.GnssController.InitializationResult.Value)
                     {
                         case GnssRoverInitializeResult.OK:
-                            if (mainMenuForm.GnssController.rover.UmtsPinAuthentication != UmtsPinAuthentication.OK)
+                            if (mainMenuForm.GnssController.rover.SimPinAuthentication != SimPinAuthentication.OK)
                             {
                                 new SimPinCodeForm(mainMenuForm, SimPinCodeForm.WindowComeFrom.PosSystemsForm, SimPinCodeForm.WhereInSequence.FirstPart, string.Empty, this) { Visible = true }.Activate();
                                 DisposeAndClose();

@@ -366,7 +366,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         private static void UploadCorrectionLog(object obj)
         {
             // Check if connection is available
-            if (UsefulBoolMethods.IsInternetConnected())
+            if (ZalriVia.GNSS.GNSSController.IsInternetConnected())
             {
                 string logName = BribeNia.PathsNeededForStartup.GetRootDriveDirectory() + @"ZalriVia\CorrectionLog.txt";
                 if (File.Exists(logName))

@@ -183,7 +183,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
 				// For a script run, success or any answer from the receiver closes the screen.
 				// Otherwise polling stops and OK is shown, and the screen waits for the user.
-				if (mainMenuForm.gpsInformation.typeOfOperation == TypeOfOperation.SendScript)
+				if (mainMenuForm.gpsInformation.typeOfOperation == TorlaLin.GPS_Classes.GNSSInitializationParameters.TypeOfOperation.ConnectingCellular)
 				{
 					if (mainMenuForm.gpsInformation.bScriptSuccesful)
 					{

@@ -131,7 +131,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             if (UsefulBoolMethods.HasTwoSimcardOpportunities(mainMenuForm.GnssController.rover))
             {
                 listBox.AddItem(AllTextStrings_NotNeedingTranslation.SIM);
-                listBox.AddItemSecondColum(mainMenuForm.gmc.getStringsMethods.GetString(mainMenuForm.GnssController.rover.UmtsSimActive));
+                listBox.AddItemSecondColum(mainMenuForm.gmc.getStringsMethods.GetString(mainMenuForm.GnssController.rover.SimActive));
             }
             this.listBox.DrawListBox();
             this.mainMenuForm.gmc.drawStringMet.DrawFormTracking(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), this.Graphics_ZalriViaForm, mainMenuForm);
@@ -213,20 +213,20 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             // Row indexes must match the order of the AddItem calls in
             // AddControlsAndCreateObjects.
             this.listBox.ChangeItemSecondColumn(0,
-                this.mainMenuForm.GnssController.rover.GetUmtsServiceProviderName());
+                this.mainMenuForm.GnssController.rover.GetCellularServiceProviderName());
             this.listBox.ChangeItemSecondColumn(1,
                 UsefulMathMethods.GetPercentageSignalStrengthBatteryZalriViaGNSS(
                     Convert.ToDouble(this.mainMenuForm.GnssController.rover
-                    .GetUmtsReceivedSignalStrength())) + @"%");
-            UmtsPacketSwitchedStatusIndication umtsPacket = 
-                this.mainMenuForm.GnssController.rover.GetUmtsPacketSwitchedStatusIndication();
+                    .GetCellularReceivedSignalStrength())) + @"%");
+            CellularPacketSwitchedStatusIndication umtsPacket = 
+                this.mainMenuForm.GnssController.rover.GetCellularPacketSwitchedStatusIndication();
             string sNetworkTechnology = GnssRover.MobileNetworkTechnologyName[umtsPacket];
             this.listBox.ChangeItemSecondColumn(2, sNetworkTechnology);
             // The counter runs 0,1,...,21 and then wraps to 0 after the increment past 20, so
             // connectivity is probed about every 21 ticks, which is about 42 seconds at 2000 ms.
             if (this.iConnectedCounter == 0)
             {
-                this.bConnected = UsefulBoolMethods.IsInternetAndRasConnectedZalriViaGNSS(mainMenuForm.GnssController);
+                this.bConnected = mainMenuForm.GnssController.IsInternetAndRasConnectedZalriViaGNSS();
                 this.iConnectedCounter++;
             }
             else
@@ -265,12 +265,12 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                 this.listBox.ChangeItemSecondColumn(5,
                     Math.Round((double)this.mainMenuForm.GnssController.rover.GetBatteryStatus().BatteryVoltage, 1) + "V");
             }
-            this.listBox.ChangeItemSecondColumn(6, this.mainMenuForm.GnssController.rover.GetUmtsOperatorName());
+            this.listBox.ChangeItemSecondColumn(6, this.mainMenuForm.GnssController.rover.GetCellularOperatorName());
             this.listBox.ChangeItemSecondColumn(7,
                 this.mainMenuForm.GnssController.rover.GetTemperatures().GnssReceiver.ToString("F0") +
                 AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres + @" C");
             this.listBox.ChangeItemSecondColumn(8,
-                this.mainMenuForm.GnssController.rover.Components[GnssRoverComponent.MainProcessor].SerialNumber);
+                this.mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Motherboard].SerialNumber);
             // In CPOS mode row 9 gets the UHF RSSI in dBm. In base mode row 9 keeps the caster
             // string, and row 10 gets the phone number.
             if ((int) this.mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == 0) // only cpos
@@ -282,9 +282,9 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             else
             {
                 this.listBox.ChangeItemSecondColumn(10,
-                    this.mainMenuForm.GnssController.rover.UmtsOwnNumbers[0]);
+                    System.Linq.Enumerable.First(this.mainMenuForm.GnssController.rover.SimOwnPhoneNumbers));
             }
-            string sRoverCardNumber = this.mainMenuForm.GnssController.rover.UmtsSimNumber;
+            string sRoverCardNumber = this.mainMenuForm.GnssController.rover.SimNumber;
             string sRoverCardNumberPart1 = "";
             string sRoverCardNumberPart2 = "";
             // The SIM number is split across two rows at 10 characters. For example, 20 digits
@@ -302,7 +302,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             if ((int) this.mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == 0)
             {
                 this.listBox.ChangeItemSecondColumn(10,
-                    this.mainMenuForm.GnssController.rover.UmtsOwnNumbers[0]);
+                    System.Linq.Enumerable.First(this.mainMenuForm.GnssController.rover.SimOwnPhoneNumbers));
             }
             else
             {

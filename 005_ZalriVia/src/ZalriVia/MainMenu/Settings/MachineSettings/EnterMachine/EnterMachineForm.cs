@@ -803,7 +803,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.EnterMachine
 		/// </summary>
 		private void historyButton_Pressed(object sender, EventArgs e)
 		{
-			if (UsefulBoolMethods.IsInternetConnected())
+			if (ZalriVia.GNSS.GNSSController.IsInternetConnected())
 			{
 				// The using block closes the connection on every path, including when an exception
 				// is caught below.

@@ -112,9 +112,9 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.SensorInfo
 
         private void RefreshListBox()
         {
-            // The angle is shown only while the connection status is NotError; otherwise a dash
+            // The angle is shown only while the connection status is OK; otherwise a dash
             // replaces any stale value.
-            if (rotationSensor.ConnectionStatus == ZalriViaIOMethods.ServicePortClasses.SensorConnectionStatus.NotError)
+            if (rotationSensor.ConnectionStatus == TorlaLin.RotationSensorClass.ConnectionStatusEnum.OK)
             {
                 listBox.ChangeItemSecondColumn(
                     AngleStart,

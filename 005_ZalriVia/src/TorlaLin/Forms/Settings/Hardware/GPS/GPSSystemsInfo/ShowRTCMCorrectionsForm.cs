@@ -19,6 +19,7 @@ using ZalriVia.Data.RemoteStorage;
 using ZalriVia.GNSS;
 using ZalriVia.DatabaseOperationsZalriViaCloud;
 using File = System.IO.File;
+using ZalriVia.GnssPositioning.DifferentialCorrections;
 
 
 namespace TorlaLin.Forms.Settings.Hardware.GPS.GPSSystemsInfo

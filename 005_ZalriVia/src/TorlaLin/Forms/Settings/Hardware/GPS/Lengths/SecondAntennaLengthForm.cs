@@ -136,7 +136,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.Lengths
                 // sides go through float ToString, so the comparison uses the same formatting.
                 if (sActualValue != (-10000f).ToString())
                 {
-                    calculator.Text = sActualValue.ReturnStringWithRightAmountOfDesimals(BS450Administrator.MEnums.NumberOfUIUnitsAfterDecimal.ThreeNumbers);
+                    calculator.Text = sActualValue.ReturnStringWithRightAmountOfDesimals(3);
                 }
                 else calculator.Text = "";
 

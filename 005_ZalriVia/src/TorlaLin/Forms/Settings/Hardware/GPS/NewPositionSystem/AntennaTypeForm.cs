@@ -134,7 +134,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 			{
 				// The receiver is only told the database name when a controller exists. The struct
 				// is updated either way.
-				this.mainMenuForm.GnssController.rover.SelectGnssAntennaCalibrationDatabaseName(GnssRoverAntenna.RoverAntenna1, selection.Value.DatabaseName);
+				this.mainMenuForm.GnssController.rover.SelectGnssAntennaCalibrationDatabaseName(GnssRoverAntenna.Main, selection.Value.DatabaseName);
 			}
 			this.positionSystemStruct.AntennaDatabaseName = selection.Value.DatabaseName;
 			this.positionSystemStruct.GnssAntenna = selection.Key;
@@ -157,7 +157,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 					// If initialisation failed because the SIM PIN is not authenticated, the PIN
 					// form is opened carrying the next wizard form. Any other failure shows an
 					// error and keeps this form open.
-					if (this.mainMenuForm.GnssController.rover.SimPinAuthentication != SimPinAuthentication.CorrectlyAuthenticated)
+					if (this.mainMenuForm.GnssController.rover.SimPinAuthentication != SimPinAuthentication.Ready)
 					{
 						this.NextForm = new SelectSimcardToUseForm(this.mainMenuForm, this.windowComeFrom, 0, this.positionSystemStruct);
 						new SimPinCodeForm(this.mainMenuForm, SimPinCodeForm.WindowComeFrom.PosSysWizard, SimPinCodeForm.WhereInSequence.FirstPart, string.Empty, this.NextForm)

@@ -92,7 +92,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 				case PositionSystemSetupForm.WindowComeFrom.DiggingWarningWizard:
 					// In the wizard, Trimble continues to GPSGlonassForm and other brands skip
 					// straight to ComPortsUsedForm.
-					if(posStruct.GNSSBrand == ZalriVia.Enums.GNSSBrands.Trimble)
+					if(posStruct.GNSSBrand == GNSSBrand.Trimble)
 					{
 						NextForm = new GPSGlonassForm(mainMenuForm,windowComeFrom,iSummaryEnterSelectedIndex,posStruct);
 					}

@@ -94,7 +94,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 				}
 
 				//Decide which item is currently selected
-				if (currentNet.Mode == CellularNetworkSelectionMode.Auto)
+				if (currentNet.Mode == CellularNetworkSelectionMode.Automatic)
 				{
 					listBox.SelectedIndex = 0;
 					listBox.ChosenItem = 0;

@@ -161,7 +161,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 						// For Trimble, the wizard step before this one is GPSGlonassForm. For
 						// other brands it is TypeOfPositionSystemForm, matching the forward
 						// routing in CPOSBaszenlaLorForm.
-						if(posStruct.GNSSBrand == ZalriVia.Enums.GNSSBrands.Trimble)
+						if(posStruct.GNSSBrand == GNSSBrand.Trimble)
 						{
 							NextForm = new GPSGlonassForm(mainMenuForm,windowComeFrom,iSummaryEnterSelectedIndex,posStruct);
 						}

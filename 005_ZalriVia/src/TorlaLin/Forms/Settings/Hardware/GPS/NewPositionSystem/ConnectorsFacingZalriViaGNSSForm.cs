@@ -107,7 +107,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 			// even when it is unchanged.
 			mainMenuForm.ex.StoreConnectorsFacingpublicSensor(mainMenuForm.ex.GetCurrentExcavatorName,(DirectionsFacing)listbox.ItemsAdded[listbox.SelectedIndex]);
 			mainMenuForm.ex.StoreGNSSConnectorDirectionSet(mainMenuForm.ex.GetCurrentExcavatorName,true);
-			mainMenuForm.ex.StoreBuiltInSensorCalibrated(mainMenuForm.ex.GetCurrentExcavatorName,mainMenuForm.GnssController.rover.Components[ZalriVia.GnssPositioning.GnssRoverComponent.Imu].SerialNumber,false);
+			mainMenuForm.ex.StoreBuiltInSensorCalibrated(mainMenuForm.ex.GetCurrentExcavatorName,mainMenuForm.GnssController.rover.Components[ZalriVia.GnssPositioning.GnssRoverComponent.GnssReceiver].SerialNumber,false);
 			
 			// Also updates the in-memory position system struct so it matches what was stored.
 			mainMenuForm.gpsInformation.positionSystemStruct.ConnectorForward = (DirectionsFacing)listbox.ItemsAdded[listbox.SelectedIndex];

@@ -99,7 +99,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 			// Saving a lid direction marks the built-in sensor for this rover's Eyeball component
 			// as uncalibrated, because the mounting changed.
 			mainMenuForm.ex.StoreGNSSLogoDirectionSet(mainMenuForm.ex.GetCurrentExcavatorName, true);
-			mainMenuForm.ex.StoreBuiltInSensorCalibrated(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Eyeball].SerialNumber, flag: false);
+			mainMenuForm.ex.StoreBuiltInSensorCalibrated(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber, false);
 			mainMenuForm.gpsInformation.positionSystemStruct.LogoForward = (DirectionsFacing)listbox.ItemsAdded[listbox.SelectedIndex];
 			GoToRightForm();
 			try

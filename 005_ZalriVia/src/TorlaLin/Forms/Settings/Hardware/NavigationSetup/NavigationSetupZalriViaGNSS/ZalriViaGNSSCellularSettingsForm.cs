@@ -185,13 +185,13 @@ namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriV
 			mainMenuForm.GnssController.SetSettingsGPS(false, true);
 			for (int i = 0; i < 20; i++)
 			{
-				if (mainMenuForm.GnssController.rover.NtripClientStatus == NtripClientStatus.cbConnected)
+				if (mainMenuForm.GnssController.rover.NtripClientStatus == NtripClientStatus.Connected)
 				{
 					break;
 				}
 				Thread.Sleep(1000);
 			}
-			StopWait(mainMenuForm.GnssController.rover.NtripClientStatus == NtripClientStatus.cbConnected, mainMenuForm.allTextStrings.Cellular_Caster + " " + mainMenuForm.allTextStrings.Navigation_OK);
+			StopWait(mainMenuForm.GnssController.rover.NtripClientStatus == NtripClientStatus.Connected, mainMenuForm.allTextStrings.Cellular_Caster + " " + mainMenuForm.allTextStrings.Navigation_OK);
 		}
 
 		private void BackButton_Pressed(object sender, EventArgs e)
@@ -224,9 +224,9 @@ namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriV
 			// reply goes to the user name or password error, and any other status goes to the
 			// mount point error. Each error form is built on the setup list form.
 			NtripClientStatus ntripClientStatus = mainMenuForm.GnssController.rover.NtripClientStatus;
-			if (ntripClientStatus != NtripClientStatus.cbConnected)
+			if (ntripClientStatus != NtripClientStatus.Connected)
 			{
-				if (ntripClientStatus == NtripClientStatus.cbServerResponse401)
+				if (ntripClientStatus == NtripClientStatus.AuthenticationError)
 				{
 					new GeneralErrorForm(navigationSetupForm, ErrorState.USerNameOrPasswordNotValid)
 					{

@@ -553,7 +553,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes {
                 else {
                     // An existing RAS session that is healthy is reused unless a reconnect is
                     // forced. Any other state leads to a new dial on the same controller.
-                    if (rasControllerclass.ReturnStatus.RasError == RasError.Success && rasControllerclass.ReturnStatus.State == RasConnState.Connected && UsefulBoolMethods.IsInternetAndRasConnectedZalriViaGNSS(mainMenuForm.zalriViaGNSSController)) {
+                    if (rasControllerclass.ReturnStatus.RasError == RasError.Success && rasControllerclass.ReturnStatus.State == RasConnState.Connected && mainMenuForm.zalriViaGNSSController.IsInternetAndRasConnectedZalriViaGNSS()) {
                         //already connected, so no need
                         if (bForceReconect) {
                             rasControllerclass.DisConnect();
@@ -572,7 +572,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes {
             // From here on, GetRasConnState reports the controller's real state.
             bRasTried = true;
             
-            if (UsefulBoolMethods.IsInternetConnected()) {
+            if (ZalriVia.GNSS.GNSSController.IsInternetConnected()) {
                 status = Status.ConnectingDPOffice;
                 try {
                     using (SqlConnection myConnection = new SqlConnection(ZalriVia.DatabaseOperationsZalriViaCloud.RemoteDatabaseStrings.ConnectionStringZalriViaOfficeDatabase)) {
@@ -630,7 +630,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes {
 
         private void ToDoWhenInitalisedAndInternetEstablished(bool toConnect) {////Ntrip related stuff.
             if (gpsInformationClass.positionSystemStruct.CorrectionSignalSource == CorrectionSignalSource.CPOS) {
-                if (UsefulBoolMethods.IsInternetConnected()) {
+                if (ZalriVia.GNSS.GNSSController.IsInternetConnected()) {
                     if (toConnect) {
                         // A null mountpoint means NTRIP cannot be configured, so it is reported as
                         // a start failure. An empty string is still passed on to the client.

@@ -90,13 +90,13 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                     case 1:
                         // The APN lookup and connection attempt happen only when the internet and
                         // RAS link is not already up. Otherwise only the OK message is shown.
-                        if (!UsefulBoolMethods.IsInternetAndRasConnectedZalriViaGNSS(this.mainMenuForm.GnssController))
+                        if (!this.mainMenuForm.GnssController.IsInternetAndRasConnectedZalriViaGNSS())
                         {
                             SIMInfo simInfo = new SIMInfo();
                             // The APN is looked up from the country setting and the name the modem
                             // reports for its provider. If the lookup fails, nothing is connected
                             // or stored, but the cell settings form still opens below.
-                            if (UsefulStringMethods.GetAPNFromServiceProvider(ref simInfo, this.mainMenuForm.ex.ReadCountry(), this.mainMenuForm.GnssController.rover.GetUmtsServiceProviderName()))
+                            if (UsefulStringMethods.GetAPNFromServiceProvider(ref simInfo, this.mainMenuForm.ex.ReadCountry(), this.mainMenuForm.GnssController.rover.GetCellularServiceProviderName()))
                             {
                                 this.mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.Apn = simInfo.Apn;
                                 this.mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.ApnUserName = simInfo.ApnUserName;
@@ -104,7 +104,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
                                 // No connection is attempted unless the modem reports network
                                 // registration, because dialling without it cannot succeed.
-                                if (UsefulBoolMethods.CellPhoneConnected(this.mainMenuForm.GnssController.rover.GetUmtsNetworkRegistration()))
+                                if (UsefulBoolMethods.CellPhoneConnected(this.mainMenuForm.GnssController.rover.GetCellularNetworkRegistration()))
                                 {
                                     // The connection runs on a pool thread so the UI can show the
                                     // wait screen. ConnectInternet ends that wait by calling
@@ -114,7 +114,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                                     this.StartWait(this.mainMenuForm.allTextStrings.Cellular_Connecting + " " + this.mainMenuForm.allTextStrings.Cellular_Internet);
                                     // The connection is checked again after the wait, so the APN
                                     // is only saved when the connection really came up.
-                                    bool bconnected = UsefulBoolMethods.IsInternetAndRasConnectedZalriViaGNSS(this.mainMenuForm.GnssController);
+                                    bool bconnected = this.mainMenuForm.GnssController.IsInternetAndRasConnectedZalriViaGNSS();
 
                                     if (bconnected)
                                     {
@@ -176,7 +176,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         private void ConnectInternet(object stateInfo)
         {
             mainMenuForm.GnssController.MakeInternetConnection(mainMenuForm.gpsInformation.positionSystemStruct.Name, mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.Apn, mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.ApnUserName, mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.ApnPassword, true, false);
-            this.StopWait(UsefulBoolMethods.IsInternetAndRasConnectedZalriViaGNSS(mainMenuForm.GnssController), this.mainMenuForm.allTextStrings.Cellular_Internet + " " + this.mainMenuForm.allTextStrings.Navigation_OK);
+            this.StopWait(mainMenuForm.GnssController.IsInternetAndRasConnectedZalriViaGNSS(), this.mainMenuForm.allTextStrings.Cellular_Internet + " " + this.mainMenuForm.allTextStrings.Navigation_OK);
         }
 
         private void BackButton_Pressed(object sender, EventArgs e)

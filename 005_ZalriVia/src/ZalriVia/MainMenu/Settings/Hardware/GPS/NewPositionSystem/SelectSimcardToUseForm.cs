@@ -130,7 +130,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             foreach (UmtsSimLocation umtsSimLocation in mainMenuForm.GnssController.rover.GetUmtsSimAvailable())
             {
                 listbox.AddItem(umtsSimLocation);
-                if (umtsSimLocation == mainMenuForm.GnssController.rover.UmtsSimActive)
+                if (umtsSimLocation == mainMenuForm.GnssController.rover.SimActive)
                 {
                     i = iRun;
                 }
@@ -158,7 +158,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         {
             // The SIM is only switched when the selection differs from the active one. Otherwise
             // the screen just moves on.
-            if ((UmtsSimLocation)listbox.ItemsAdded[listbox.SelectedIndex] != mainMenuForm.GnssController.rover.UmtsSimActive)
+            if ((UmtsSimLocation)listbox.ItemsAdded[listbox.SelectedIndex] != mainMenuForm.GnssController.rover.SimActive)
             {
                 // The switch is queued before StartWait so the waiting screen can stay up until
                 // ChangeSim calls StopWait.

@@ -85,7 +85,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                                     SIMInfo sim = new SIMInfo();
 
                                     if (UsefulStringMethods.GetAPNFromServiceProvider(ref sim, mainMenuForm.ex.ReadCountry(),
-                                        mainMenuForm.GnssController.rover.GetUmtsServiceProviderName()))
+                                        mainMenuForm.GnssController.rover.GetCellularServiceProviderName()))
                                     {
                                         sFirstString = sim.Apn;
                                     }                                    

@@ -58,7 +58,7 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 		cellSettings = cellSettingsIncoming;
 		cposOrBase = cposOrBaseIncoming;
 		bFromDiggingWarning = bFromDiggingWarningIncoming;
-		bool bNetAlreadyConnected = UsefulBoolMethods.IsInternetAndRasConnectedZalriViaGNSS(mainMenuForm.GnssController);
+		bool bNetAlreadyConnected = mainMenuForm.GnssController.IsInternetAndRasConnectedZalriViaGNSS();
 
 		// When the internet link is already up, the APN steps 0 to 2 are skipped. Going forward
 		// jumps straight to mount point selection at step 3, and going back leaves the wizard.
@@ -150,7 +150,7 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 				// The APN is pushed to the rover at once as well as stored, because the internet
 				// connect at step 2 uses it.
 				case 0: mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.Apn = keyboard.Text;
-				mainMenuForm.GnssController.rover.SetUmtsAccessPointName(keyboard.Text);
+				mainMenuForm.GnssController.rover.SetCellularInternetParameters(new CellularInternetParameters(keyboard.Text, new System.Net.NetworkCredential(mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.ApnUserName, mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.ApnPassword)));
 				break;
 				case 1: mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.ApnUserName = keyboard.Text; break;
 				case 2: mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.ApnPassword = keyboard.Text;
@@ -194,7 +194,7 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 				mainMenuForm.GnssController.rover.SetGnssDifferentialCorrectionsDecoder(UsefulEnumConverter.GetCorrSignal(cellSettings.correctionSignal));
 				// int.Parse throws if the stored port is not a whole number. An empty port is one
 				// such case.
-				mainMenuForm.GnssController.NtripClientRun(new NtripClientParameters(cellSettings.IpAdress, int.Parse(cellSettings.Port), cellSettings.MountPoint, cellSettings.Mountpoint_UserName, cellSettings.Mountpoint_Password));
+				mainMenuForm.GnssController.rover.NtripClientRun(new NtripClientParameters(cellSettings.IpAdress, int.Parse(cellSettings.Port), cellSettings.MountPoint, cellSettings.Mountpoint_UserName, cellSettings.Mountpoint_Password));
 
 				// StartNtrip polls the status on a pool thread while StartWait shows the waiting
 				// screen. The switch below reads the status only after the wait has ended.
@@ -203,7 +203,7 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 
 				switch (mainMenuForm.GnssController.rover.NtripClientStatus)
 					{
-					case NtripClientStatus.Running:
+					case NtripClientStatus.Connected:
 						{
 						if (bWizard)
 							{
@@ -231,7 +231,7 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 							}
 						return;
 						}
-					case NtripClientStatus.UserNameAndPasswordNotValid:
+					case NtripClientStatus.AuthenticationError:
 						{
 						// The index steps back to 4 so the error form returns to the caster
 						// password step for another try.
@@ -273,22 +273,20 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 		}
 	private void ConnectInternet(object stateInfo)
 		{
-		mainMenuForm.GnssController.MakeInternetConnection(mainMenuForm.gpsInformation.positionSystemStruct.Name, 
-			mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.Apn, mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.ApnUserName, 
-			mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.ApnPassword, true, false);
-		StopWait(UsefulBoolMethods.IsInternetAndRasConnectedZalriViaGNSS(mainMenuForm.GnssController), (mainMenuForm.allTextStrings.Cellular_Internet + " " + mainMenuForm.allTextStrings.Navigation_OK));
+		mainMenuForm.GnssController.MakeInternetConnection(mainMenuForm.gpsInformation.positionSystemStruct, true, false);
+		StopWait(mainMenuForm.GnssController.IsInternetAndRasConnectedZalriViaGNSS(), (mainMenuForm.allTextStrings.Cellular_Internet + " " + mainMenuForm.allTextStrings.Navigation_OK));
 		}
 
 	private void ToDoAfterApnOK()
 		{
-		bool bRegisteredCellNetwork = UsefulBoolMethods.CellPhoneConnected((mainMenuForm.GnssController.rover.GetUmtsNetworkRegistration()));
+		bool bRegisteredCellNetwork = UsefulBoolMethods.CellPhoneConnected((mainMenuForm.GnssController.rover.GetCellularNetworkRegistration()));
 		if (bRegisteredCellNetwork)
 			{
 			System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(ConnectInternet));
 			StartWait((mainMenuForm.allTextStrings.Cellular_Connecting + " " + mainMenuForm.allTextStrings.Cellular_Internet));
 			// Read after StartWait returns, so it reflects the state once ConnectInternet has
 			// finished or the wait has ended.
-			bool bIntConnected = UsefulBoolMethods.IsInternetAndRasConnectedZalriViaGNSS(mainMenuForm.GnssController);
+			bool bIntConnected = mainMenuForm.GnssController.IsInternetAndRasConnectedZalriViaGNSS();
 			
 			// if connecting to internet, then APN settings settings are probably fine
 			if (bIntConnected)
@@ -329,7 +327,7 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 
 		// The wait is reported as successful only when the client is Running. Any other status
 		// after the timeout counts as a failure.
-		StopWait((mainMenuForm.GnssController.rover.NtripClientStatus == NtripClientStatus.Running), (mainMenuForm.allTextStrings.Cellular_Caster + " " + mainMenuForm.allTextStrings.Navigation_OK));
+		StopWait((mainMenuForm.GnssController.rover.NtripClientStatus == NtripClientStatus.Connected), (mainMenuForm.allTextStrings.Cellular_Caster + " " + mainMenuForm.allTextStrings.Navigation_OK));
 		
 		}
 
@@ -346,7 +344,7 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 			{
 			// With the internet already up, backing out of any step up to 3 returns to the start.
 			// This matches the constructor skipping the APN steps.
-			if (UsefulBoolMethods.IsInternetAndRasConnectedZalriViaGNSS(mainMenuForm.GnssController) && iSummaryEnterSelectedIndex <= 3)
+			if (mainMenuForm.GnssController.IsInternetAndRasConnectedZalriViaGNSS() && iSummaryEnterSelectedIndex <= 3)
 				{
 				iSummaryEnterSelectedIndex = 0;
 				}

@@ -45,7 +45,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         private WhereInSequence whereInSequence;
         private ZalriViaForm nextForm;
 
-        private UmtsPinAuthentication pinCodeStat;
+        private SimPinAuthentication pinCodeStat;
 
         private IContainer components;
 
@@ -91,34 +91,34 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
             // Reads the SIM state and caches it in pinCodeStat. The Save handler decides what to
             // validate and send from this cached value, not from a fresh read.
-            pinCodeStat = mainMenuForm.GnssController.rover.UmtsPinAuthentication;
+            pinCodeStat = mainMenuForm.GnssController.rover.SimPinAuthentication;
             // If the attempt counter query throws, the error is swallowed and the default counters
             // are shown, so the prompt still appears.
-            UmtsPinAuthenticationCounters remaining = new UmtsPinAuthenticationCounters();
+            SimPinAuthenticationCounters remaining = new SimPinAuthenticationCounters();
             try
             {
-                remaining = mainMenuForm.GnssController.rover.GetUmtsPinAuthenticationRemainingAttempts();
+                remaining = mainMenuForm.GnssController.rover.GetSimPinAuthenticationRemainingAttempts();
             }
             catch
             {
             }
-            string simNumber = mainMenuForm.GnssController.rover.UmtsSimNumber;
+            string simNumber = mainMenuForm.GnssController.rover.SimNumber;
 
             switch (whereInSequence)
             {
                 case WhereInSequence.FirstPart:
 
-                    // Any other state (Ready, Unknown, NotReported) draws no prompt text in this
+                    // Any other state (Ready, Unknown) draws no prompt text in this
                     // pass.
-                    if (pinCodeStat == UmtsPinAuthentication.PinRequired)
+                    if (pinCodeStat == SimPinAuthentication.SimPin)
                     {
                         mainMenuForm.gmc.drawStringMet.DrawToDoCalculatorText(mainMenuForm.allTextStrings.Cellular_SIMPin + "\n" + mainMenuForm.allTextStrings.Cellular_RemainingAttempts + " " + remaining.Pin.ToString() + "\n\n" + mainMenuForm.allTextStrings.Cellular_SIMNumber + ": " + simNumber, Graphics_ZalriViaForm);
                     }
-                    else if (pinCodeStat == UmtsPinAuthentication.Pin2Required)
+                    else if (pinCodeStat == SimPinAuthentication.SimPin2)
                         mainMenuForm.gmc.drawStringMet.DrawToDoCalculatorText(mainMenuForm.allTextStrings.Cellular_SIMPin + "2\n" + mainMenuForm.allTextStrings.Cellular_RemainingAttempts + " " + remaining.Pin.ToString() + "\n\n" + mainMenuForm.allTextStrings.Cellular_SIMNumber + ": " + simNumber, Graphics_ZalriViaForm);
-                    else if (pinCodeStat == UmtsPinAuthentication.PukRequired)
+                    else if (pinCodeStat == SimPinAuthentication.SimPuk)
                         mainMenuForm.gmc.drawStringMet.DrawToDoCalculatorText(mainMenuForm.allTextStrings.Cellular_SIMPuk + "\n" + mainMenuForm.allTextStrings.Cellular_RemainingAttempts + " " + remaining.Puk.ToString() + "\n\n" + mainMenuForm.allTextStrings.Cellular_SIMNumber + ": " + simNumber, Graphics_ZalriViaForm);
-                    else if (pinCodeStat == UmtsPinAuthentication.Puk2Required)
+                    else if (pinCodeStat == SimPinAuthentication.SimPuk2)
                         mainMenuForm.gmc.drawStringMet.DrawToDoCalculatorText(mainMenuForm.allTextStrings.Cellular_SIMPuk + "2\n" + mainMenuForm.allTextStrings.Cellular_RemainingAttempts + " " + remaining.Puk.ToString() + "\n\n" + mainMenuForm.allTextStrings.Cellular_SIMNumber + ": " + simNumber, Graphics_ZalriViaForm);
 
                     break;
@@ -142,11 +142,11 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             {
                 try
                 {
-                    // A rejected code raises UmtsPinAuthenticationException, which is swallowed
+                    // A rejected code raises SimPinAuthenticationException, which is swallowed
                     // here. The re-read state below is the only result that is used.
-                    mainMenuForm.GnssController.rover.SetUmtsPinAuthentication(calculator.Text);
+                    mainMenuForm.GnssController.rover.SetSimPinAuthentication(calculator.Text);
                 }
-                catch (UmtsPinAuthenticationException)
+                catch (SimPinAuthenticationException)
                 {
                 }
             }
@@ -154,18 +154,18 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             {
                 try
                 {
-                    mainMenuForm.GnssController.rover.SetUmtsPinAuthentication(calculator.Text, pukString);
+                    mainMenuForm.GnssController.rover.SetSimPinAuthentication(calculator.Text, pukString);
                 }
-                catch (UmtsPinAuthenticationException)
+                catch (SimPinAuthenticationException)
                 {
                 }
             }
 
             // The state is read again after the attempt. Only Ready goes on to push the GPS
             // settings.
-            pinCodeStat = mainMenuForm.GnssController.rover.UmtsPinAuthentication;
+            pinCodeStat = mainMenuForm.GnssController.rover.SimPinAuthentication;
 
-            if (pinCodeStat == UmtsPinAuthentication.Ready)
+            if (pinCodeStat == SimPinAuthentication.Ready)
             {
                 mainMenuForm.GnssController.SetSettingsGPS(false, true);
             }
@@ -185,11 +185,11 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             
             // In the first pass, a PUK state is checked as a PUK. The PIN state, and every second
             // pass, is checked as a PIN.
-            if (pinCodeStat == UmtsPinAuthentication.PukRequired && whereInSequence == WhereInSequence.FirstPart)
+            if (pinCodeStat == SimPinAuthentication.SimPuk && whereInSequence == WhereInSequence.FirstPart)
             {
                 bInputOk = UsefulBoolMethods.IsPUKOK(calculator.Text);
             }
-            else if (pinCodeStat == UmtsPinAuthentication.PinRequired || whereInSequence == WhereInSequence.SimWhenPuk)
+            else if (pinCodeStat == SimPinAuthentication.SimPin || whereInSequence == WhereInSequence.SimWhenPuk)
             {
                 bInputOk = UsefulBoolMethods.IsPinOK(calculator.Text);
                 // The PIN is stored in memory and in settings before it is sent to the modem. It
@@ -205,8 +205,8 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                 {
                     switch (pinCodeStat)
                     {
-                        case UmtsPinAuthentication.PinRequired:
-                        case UmtsPinAuthentication.Pin2Required:
+                        case SimPinAuthentication.SimPin:
+                        case SimPinAuthentication.SimPin2:
                             // The modem call runs off the UI thread. StartWait shows the wait
                             // screen while the worker runs, and the worker ends it with StopWait.
                             ThreadPool.QueueUserWorkItem(CheckPinOrPuk);
@@ -265,18 +265,17 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                     ErrorState err = ErrorState.PINWRONG;
                     switch (pinCodeStat)
                     {
-                        case UmtsPinAuthentication.Unknown:
-                        case UmtsPinAuthentication.PinRequired:
-                        case UmtsPinAuthentication.NotReported:
+                        case SimPinAuthentication.Unknown:
+                        case SimPinAuthentication.SimPin:
                             err = ErrorState.PINWRONG;
                             break;
-                        case UmtsPinAuthentication.Pin2Required:
+                        case SimPinAuthentication.SimPin2:
                             err = ErrorState.PIN2WRONG;
                             break;
-                        case UmtsPinAuthentication.PukRequired:
+                        case SimPinAuthentication.SimPuk:
                             err = ErrorState.PUKWRONG;
                             break;
-                        case UmtsPinAuthentication.Puk2Required:
+                        case SimPinAuthentication.SimPuk2:
                             err = ErrorState.PUK2WRONG;
                             break;
                     }

@@ -308,7 +308,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.SensorSettings.ImportSensorChain
 
             // The serial prompt appears only with an internet connection. The dialog's Text is
             // taken as the scanned serial.
-            if (UsefulBoolMethods.IsInternetConnected())
+            if (ZalriVia.GNSS.GNSSController.IsInternetConnected())
             {
                 MessageBoxDP msgboxdp3 = new MessageBoxDP(mainMenuForm, "If you wish, scan computer serial. \r\n" +
                                                           "Then push yes\r\n" +

@@ -202,9 +202,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Backup
         private void BackingUp(object obj)
         {
             // Backup to USB if connected. Don´t show global progress bar.
-            this.backUpResult = UseFulIOMethods.TakeBackupUSBIfConnectedAndLocalMachine(this.mainMenuForm,
-                                                                                                                                        this,
-                                                                                                                                        mainMenuForm.UserClass,
+            this.backUpResult = UseFulIOMethods.TakeBackupUSBIfConnectedAndLocalMachine(this.mainMenuForm, mainMenuForm.UserClass,
                                                                                                                                         new IxraVo.Vector.dVector3[0]);
 
             this.StopWait(true, string.Empty);

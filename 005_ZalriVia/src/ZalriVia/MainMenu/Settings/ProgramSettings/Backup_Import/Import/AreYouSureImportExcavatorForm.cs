@@ -1,5 +1,4 @@
 using System;
-using System.PerformanceData;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Data.SqlTypes;
