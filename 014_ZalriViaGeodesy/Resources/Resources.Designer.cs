@@ -159,6 +159,10 @@ namespace ZalriVia.Geodesy
 
             internal static string InverseDistanceWeightingGridInterpolationMethodName => ResourceManager.GetString("GridInterpolations_InverseDistanceWeightingGridInterpolationMethodName", Culture);
 
+            internal static string MeanValueGridInterpolationMethodName => ResourceManager.GetString("GridInterpolations_MeanValueGridInterpolationMethodName", Culture);
+
+            internal static string MedianValueGridInterpolationMethodName => ResourceManager.GetString("GridInterpolations_MedianValueGridInterpolationMethodName", Culture);
+
             internal static string NearestNeighborGridInterpolationMethodName => ResourceManager.GetString("GridInterpolations_NearestNeighborGridInterpolationMethodName", Culture);
 
             internal static string OverhauserSplineGridInterpolationMethodName => ResourceManager.GetString("GridInterpolations_OverhauserSplineGridInterpolationMethodName", Culture);

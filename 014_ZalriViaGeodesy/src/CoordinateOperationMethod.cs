@@ -179,6 +179,7 @@ namespace ZalriVia.Geodesy
         VertoIgm95TransformationFileInterpolation = 20060,
         VertoItalgeoFileInterpolation = 20061,
         VertoRdn20082DTransformationFileInterpolation = 20062,
-        VertoRdn20083DTransformationFileInterpolation = 20063
+        VertoRdn20083DTransformationFileInterpolation = 20063,
+        RepresentationByGridInterpolation = 20065
     }
 }

@@ -515,7 +515,18 @@ namespace ZalriVia.Geodesy
 		GeocentricTranslationsSpatialReferenceId = 30006,
 		Normal = 30007,
 		Inverse = 30008,
-		Standard = 30009
+		Standard = 30009,
+
+		/// <summary>
+		/// The values an RTCM 3 topocentric grid residuals operation reports: origin and extension of
+		/// the gridded area, the mean residual offset, and the epoch of the grid record.
+		/// </summary>
+		GridTransformationOriginEastingParameter = 30010,
+		GridTransformationOriginNorthingParameter = 30011,
+		GridTransformationOriginExtensionEastingParameter = 30012,
+		GridTransformationOriginExtensionNorthingParameter = 30013,
+		GridTransformationMeanOffsetParameter = 30014,
+		OrganizationTimestampParameter = 30015
 
 		#endregion
 	}
@@ -664,7 +675,9 @@ namespace ZalriVia.Geodesy
 		/// </summary>
 		BicubicSpline,
 		OverhauserSpline,
-		InverseDistanceWeighting
+		InverseDistanceWeighting,
+		MeanValue,
+		MedianValue
 	}
 
 	#endregion
@@ -1359,7 +1372,13 @@ namespace ZalriVia.Geodesy
 		/// <summary>
 		/// Not defined in the CoordOps143 dataset (EPSG registry).
 		/// </summary>
-		Enumeration = 10
+		Enumeration = 10,
+
+		/// <summary>
+		/// A value given for information only, and one that qualifies the others (such as their epoch).
+		/// </summary>
+		Informal = 11,
+		Qualifier = 12
 	}
 
 	#endregion

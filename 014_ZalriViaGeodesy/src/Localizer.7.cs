@@ -538,7 +538,9 @@ namespace ZalriVia.Geodesy
 				{ GridInterpolationMethod.Biquadratic, Resources.GridInterpolations.BiquadraticGridInterpolationMethodName },
 				{ GridInterpolationMethod.NearestNeighbor, Resources.GridInterpolations.NearestNeighborGridInterpolationMethodName },
 				{ GridInterpolationMethod.OverhauserSpline, Resources.GridInterpolations.OverhauserSplineGridInterpolationMethodName },
-				{ GridInterpolationMethod.InverseDistanceWeighting, Resources.GridInterpolations.InverseDistanceWeightingGridInterpolationMethodName }
+				{ GridInterpolationMethod.InverseDistanceWeighting, Resources.GridInterpolations.InverseDistanceWeightingGridInterpolationMethodName },
+				{ GridInterpolationMethod.MeanValue, Resources.GridInterpolations.MeanValueGridInterpolationMethodName },
+				{ GridInterpolationMethod.MedianValue, Resources.GridInterpolations.MedianValueGridInterpolationMethodName }
 			};
 
 		/// <summary>

@@ -384,6 +384,8 @@ namespace ZalriVia.GnssPositioning
         SatelSatellineM3R4,
 
         CinterionEls61E2,
+
+        DualModeRadio,
     }
 
     /// <summary>

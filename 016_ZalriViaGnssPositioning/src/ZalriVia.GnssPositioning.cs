@@ -419,6 +419,10 @@ namespace ZalriVia.GnssPositioning {
         SatellineEasy,    
         PdlFst,        
         Pdl4FskEasy,  
+        Generic9600bps,
+        Generic9600bpsDashed,
+        TrimtalkNavigation,
+        Trimtalk450sNavigation,
         /// <summary>
         /// Unknown sits at Int32.MaxValue so that new modes can be appended without moving it.
         /// </summary>

@@ -154,7 +154,7 @@ namespace ZalriVia.GNSS
             // connector direction has been stored for the current excavator.
             // SetGNSSDirectionsNewWay stores that flag, so this branch runs once per excavator.
             if (mainMenuForm.ex.ReadBuiltInSensorDirectionCalibrated(mainMenuForm.ex.GetCurrentExcavatorName,
-                    mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Rtk]
+                    mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver]
                     .SerialNumber) && !mainMenuForm.ex.ReadGNSSConnectorDirectionSet(mainMenuForm.ex.GetCurrentExcavatorName))
                 // built in sensor direction is calibrated on previous excavator, but new excavator is not yet calibrated
                 SetGNSSDirectionsNewWay();
@@ -164,13 +164,13 @@ namespace ZalriVia.GNSS
 
             // read calibration offset for each sensor and store to zero out yawrate sensors
             gyroXCal = mainMenuForm.ex.ReadGyroXpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName,
-                mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Rtk]
+                mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver]
                 .SerialNumber);
             gyroYCal = mainMenuForm.ex.ReadGyroYpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName,
-                mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Rtk]
+                mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver]
                 .SerialNumber);
             gyroZCal = mainMenuForm.ex.ReadGyroZpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName,
-                mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Rtk]
+                mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver]
                 .SerialNumber);
 
             // Chooses the axis and sign from the mounting orientation held in
@@ -385,15 +385,15 @@ namespace ZalriVia.GNSS
         private void SetGNSSDirectionsNewWay()
         {
             pitchAccelrometer = mainMenuForm.ex.ReadPitchAxispublicSensor(mainMenuForm.ex.GetCurrentExcavatorName,
-                mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Rtk].SerialNumber);
+                mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
             rollAccelrometer = mainMenuForm.ex.ReadRollAxisPublicSensor(mainMenuForm.ex.GetCurrentExcavatorName,
-                mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Rtk].SerialNumber);
+                mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
             var pitchPositive = mainMenuForm.ex.ReadDirectionNormalpublicSensorPitch(
                 mainMenuForm.ex.GetCurrentExcavatorName,
-                mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Rtk].SerialNumber);
+                mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
             var rollPositive = mainMenuForm.ex.ReadDirectionNormalpublicSensorRoll(
                 mainMenuForm.ex.GetCurrentExcavatorName,
-                mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Rtk].SerialNumber);
+                mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
             var logoForward = DirectionsFacing.forward;
             var connectorForward = DirectionsFacing.right;
 
@@ -650,26 +650,26 @@ namespace ZalriVia.GNSS
                 case AxisEnum.X:
                     first = mainMenuForm.ex.ReadFirstAccXpublicSensorCalibration(
                         mainMenuForm.ex.GetCurrentExcavatorName,
-                        mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Rtk].SerialNumber);
+                        mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
                     second = mainMenuForm.ex.ReadSecondAccXpublicSensorCalibration(
                         mainMenuForm.ex.GetCurrentExcavatorName,
-                        mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Rtk].SerialNumber);
+                        mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
                     break;
                 case AxisEnum.Y:
                     first = mainMenuForm.ex.ReadFirstAccYpublicSensorCalibration(
                         mainMenuForm.ex.GetCurrentExcavatorName,
-                        mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Rtk].SerialNumber);
+                        mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
                     second = mainMenuForm.ex.ReadSecondAccYpublicSensorCalibration(
                         mainMenuForm.ex.GetCurrentExcavatorName,
-                        mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Rtk].SerialNumber);
+                        mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
                     break;
                 case AxisEnum.Z:
                     first = mainMenuForm.ex.ReadFirstAccZpublicSensorCalibration(
                         mainMenuForm.ex.GetCurrentExcavatorName,
-                        mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Rtk].SerialNumber);
+                        mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
                     second = mainMenuForm.ex.ReadSecondAccZpublicSensorCalibration(
                         mainMenuForm.ex.GetCurrentExcavatorName,
-                        mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Rtk].SerialNumber);
+                        mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
                     break;
             }
 
@@ -692,26 +692,26 @@ namespace ZalriVia.GNSS
                 case AxisEnum.X:
                     first = mainMenuForm.ex.ReadFirstAccXpublicSensorCalibration(
                         mainMenuForm.ex.GetCurrentExcavatorName,
-                        mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Rtk].SerialNumber);
+                        mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
                     second = mainMenuForm.ex.ReadSecondAccXpublicSensorCalibration(
                         mainMenuForm.ex.GetCurrentExcavatorName,
-                        mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Rtk].SerialNumber);
+                        mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
                     break;
                 case AxisEnum.Y:
                     first = mainMenuForm.ex.ReadFirstAccYpublicSensorCalibration(
                         mainMenuForm.ex.GetCurrentExcavatorName,
-                        mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Rtk].SerialNumber);
+                        mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
                     second = mainMenuForm.ex.ReadSecondAccYpublicSensorCalibration(
                         mainMenuForm.ex.GetCurrentExcavatorName,
-                        mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Rtk].SerialNumber);
+                        mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
                     break;
                 case AxisEnum.Z:
                     first = mainMenuForm.ex.ReadFirstAccZpublicSensorCalibration(
                         mainMenuForm.ex.GetCurrentExcavatorName,
-                        mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Rtk].SerialNumber);
+                        mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
                     second = mainMenuForm.ex.ReadSecondAccZpublicSensorCalibration(
                         mainMenuForm.ex.GetCurrentExcavatorName,
-                        mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Rtk].SerialNumber);
+                        mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
                     break;
             }
 

@@ -61,7 +61,10 @@ namespace ZalriVia.GNSS
 			ApnFailed,
 			HardwareError,
 			UnhandledError,
-			Localization
+			Localization,
+			NetworkServerDown,
+			NetworkServerRestartInProgress,
+			NetworkServerTimeout
 		}
 
 		private readonly MainMenuForm mainMenuForm;
@@ -90,7 +93,7 @@ namespace ZalriVia.GNSS
 			gnssAccelerometer = new GNSSAccelerometer(this.mainMenuForm);
 			GnssInitializationParameters = gnssInitializationParameters;
 
-			if (mainMenuForm.SelectedMode.DemoOr2DMode())
+			if (UsefulBoolMethods.DemoOr2DMode(mainMenuForm.SelectedMode))
 				try
 				{
 					if (IsInternetConnected())
@@ -179,7 +182,7 @@ namespace ZalriVia.GNSS
 			try
 			{
 				Computer.ComPortSemaphore.WaitOne();
-				if (mainMenuForm.ex.ReadSimPin().IsPinOK() && mainMenuForm.ex.GetAllPositionSystemNames().Length != 0)
+				if (UsefulBoolMethods.IsPinOK(mainMenuForm.ex.ReadSimPin()) && mainMenuForm.ex.GetAllPositionSystemNames().Length != 0)
 				{
 					rover.BeginInitialize(InitializedCallback, mainMenuForm.ex.ReadSimPin());
 				}
@@ -209,7 +212,7 @@ namespace ZalriVia.GNSS
 			{
 				sMountPoints[i] = ntripSources[i].Mountpoint;
 				sMountPointDescriptions[i] = ntripSources[i].Identifier;
-				corrArray[i] = ntripSources[i].Format.GetCorrSignal();
+				corrArray[i] = UsefulEnumConverter.GetCorrSignal(ntripSources[i].Format);
 			}
 
 			if (sMountPointDescriptions.Length == 0)
@@ -234,13 +237,13 @@ namespace ZalriVia.GNSS
 			try
 			{
 				GnssRoverComponent component = default(GnssRoverComponent);
-				GnssRoverInitializeError error = GnssRoverInitializeError.Success;
+				GnssRoverInitializeError error = GnssRoverInitializeError.None;
 				try
 				{
 					rover.EndInitialize(ar);
 					mainMenuForm.gnssRoverInitializedEvent.Set();
 					IsConnectedToZalriViaRover = true;
-					if (rover.SimPinAuthentication != SimPinAuthentication.Ok)
+					if (rover.SimPinAuthentication != SimPinAuthentication.Ready)
 					{
 						try
 						{
@@ -250,8 +253,8 @@ namespace ZalriVia.GNSS
 							if ((string) ar.AsyncState == string.Empty)
 							{
 								status = Status.PinError;
-								component = GnssRoverComponent.Modem;
-								error = GnssRoverInitializeError.Exception;
+								component = GnssRoverComponent.CellularModule;
+								error = GnssRoverInitializeError.UnknownError;
 							}
 							else
 							{
@@ -261,14 +264,14 @@ namespace ZalriVia.GNSS
 						catch (SimPinAuthenticationException)
 					{
 							status = Status.PinError;
-							component = GnssRoverComponent.Modem;
-							error = GnssRoverInitializeError.Exception;
+							component = GnssRoverComponent.CellularModule;
+							error = GnssRoverInitializeError.UnknownError;
 						}
 						catch (ArgumentException)
 						{
 							status = Status.PinError;
-							component = GnssRoverComponent.Modem;
-							error = GnssRoverInitializeError.Exception;
+							component = GnssRoverComponent.CellularModule;
+							error = GnssRoverInitializeError.UnknownError;
 						}
 					}
 				}
@@ -276,7 +279,7 @@ namespace ZalriVia.GNSS
 				{
 					component = ex.Component;
 					error = ex.Error;
-                    if (error == GnssRoverInitializeError.HardwareCheckUnsuccessful)
+                    if (error == GnssRoverInitializeError.HardwareError)
                     {
 						foreach (var item in ex.HardwareErrors)
 						{
@@ -297,7 +300,7 @@ namespace ZalriVia.GNSS
 				// The ComPort semaphore taken in InitializeGNSS is released only at the end of
 				// this callback, on both the success path and the exception path. InitializeGNSS
 				// releases it itself only when BeginInitialize throws.
-				if (error != GnssRoverInitializeError.Success)
+				if (error != GnssRoverInitializeError.None)
 				{ 
                     if (mainMenuForm.localization == null)
                         mainMenuForm.InitializeLocalizer();
@@ -313,43 +316,41 @@ namespace ZalriVia.GNSS
                     {
                         switch (error)
 						{
-							case GnssRoverInitializeError.DriverCheckUnsuccessful:
+							case GnssRoverInitializeError.DriverError:
 								status = Status.DriverError;
 								break;
-							case GnssRoverInitializeError.NoRoverDetected:
+							case GnssRoverInitializeError.RoverNotFound:
 								status = Status.RoverNotFound;
 								break;
-							case GnssRoverInitializeError.SimServiceProviderError:
-							case GnssRoverInitializeError.SimTrayError:
+							case GnssRoverInitializeError.SimNotSupported:
+							case GnssRoverInitializeError.SimMalfunction:
 								status = Status.SimError;
 								break;
-							case GnssRoverInitializeError.NoSimCardAvailable:
+							case GnssRoverInitializeError.SimRemoved:
 								status = Status.SimRemoved;
 								break;
-							case GnssRoverInitializeError.FirmwareCheckUnsuccessful:
+							case GnssRoverInitializeError.UnknownFirmware:
 								status = Status.UnknownFirmware;
 								break;
-							case GnssRoverInitializeError.UmtsSimNotLockedError:
+							case GnssRoverInitializeError.SimHolderNotLocked:
 								status = Status.UmtsSimNotLocked;
 								break;
-							case GnssRoverInitializeError.Exception:
+							case GnssRoverInitializeError.UnknownError:
 								status = Status.StartupFailed;
 								break;
-							case GnssRoverInitializeError.HardwareCheckUnsuccessful:
+							case GnssRoverInitializeError.HardwareError:
 								status = Status.HardwareError;
 								break;
-							case GnssRoverInitializeError.InitializationCheckUnsuccessful:
+							case GnssRoverInitializeError.SetupError:
 								switch (component)
 								{
-									case GnssRoverComponent.HybridBoard:
-									case GnssRoverComponent.UmtsBoard:
-									case GnssRoverComponent.MainBoard:
+									case GnssRoverComponent.Motherboard:
 										status = Status.RoverBoardFailed;
 										break;
-									case GnssRoverComponent.Radio:
+									case GnssRoverComponent.UhfRadio:
 										status = Status.RadioFailed;
 										break;
-									case GnssRoverComponent.Modem:
+									case GnssRoverComponent.CellularModule:
 										status = Status.CellPhoneFailed;
 										break;
 									default:
@@ -401,7 +402,7 @@ namespace ZalriVia.GNSS
 		{
 			// A status that reports an internet or network problem is kept as it is when CPOS is
 			// the correction source. This stops the outcome below from overwriting it.
-			if (!status.InternetOrNetworkProblem() ||
+			if (!UsefulBoolMethods.InternetOrNetworkProblem(status) ||
 				mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource !=
 				CorrectionSignalSource.CPOS)
 			{
@@ -432,7 +433,7 @@ namespace ZalriVia.GNSS
 							case NtripClientStatus.Stopped:
 								status = Status.FinishedSuccesfully;
 								break;
-							case NtripClientStatus.AuthorizationFailed:
+							case NtripClientStatus.AuthenticationError:
 								status = Status.CasterAutenthicationNotSuccesful;
 								break;
 							default:
@@ -450,7 +451,7 @@ namespace ZalriVia.GNSS
 
 		public void ConnectOrDisconnectNTRIP()
 		{
-			if (mainMenuForm.GnssController.rover.NtripClientStatus != NtripClientStatus.Disabled)
+			if (mainMenuForm.GnssController.rover.NtripClientStatus != NtripClientStatus.Stopped)
 			{
 				mainMenuForm.GnssController.rover.NtripClientStop();
 			}
@@ -476,7 +477,7 @@ namespace ZalriVia.GNSS
 					GnssInitializationParameters.SetupSerialPort(rover.GnssDataOutputPort);
 				}
 
-				if (mainMenuForm.GnssController.rover.NtripClientStatus != NtripClientStatus.Disabled)
+				if (mainMenuForm.GnssController.rover.NtripClientStatus != NtripClientStatus.Stopped)
 				{
 					mainMenuForm.GnssController.rover.NtripClientStop();
 				}
@@ -485,8 +486,8 @@ namespace ZalriVia.GNSS
 				{
 					switch (GnssInitializationParameters.positionSystemStruct.CorrectionSignalSource)
 					{
-						case CorrectionSignalSource.BaseReference:
-							if (rover.IsSelvatro())
+						case CorrectionSignalSource.Base:
+							if (UsefulBoolMethods.IsSelvatro(rover))
                             {
 								mainMenuForm.GnssController.rover.SetGnssIgnoreReferenczenlaLorReceiverType(
 								   GnssInitializationParameters.positionSystemStruct.baseSettings.IgnoreGNSSReceiver);
@@ -509,24 +510,23 @@ namespace ZalriVia.GNSS
 										.baseSettings.ID));
 							}
 
-							rover.SetGnssDifferentialCorrectionsDecoder(mainMenuForm.gpsInformation
-								.positionSystemStruct.baseSettings.correctionSignal.GetCorrSignal());
+							rover.SetGnssDifferentialCorrectionsDecoder(UsefulEnumConverter.GetCorrSignal(mainMenuForm.gpsInformation
+								.positionSystemStruct.baseSettings.correctionSignal));
 
-							if (mainMenuForm.gpsInformation.positionSystemStruct.baseSettings
-								.sChannelFrequency.CanConvertToInt64())
+							if (UsefulBoolMethods.CanConvertToInt64(mainMenuForm.gpsInformation.positionSystemStruct.baseSettings
+								.sChannelFrequency))
 							{
 								var uhfRadioParameters = new UhfRadioParameters(
 									Convert.ToInt64(mainMenuForm.gpsInformation.positionSystemStruct.baseSettings
 										.sChannelFrequency),
-									mainMenuForm.gpsInformation.positionSystemStruct.baseSettings.radioProtocol
-										.GetRadioProtocol(),
+									UsefulEnumConverter.GetRadioProtocol(mainMenuForm.gpsInformation.positionSystemStruct.baseSettings.radioProtocol),
 									mainMenuForm.gpsInformation.positionSystemStruct.baseSettings.bForwardMessage,
-									mainMenuForm.gpsInformation.positionSystemStruct.baseSettings.enumChannelSpacing.GetChannelWidth());
+									UsefulEnumConverter.GetChannelWidth(mainMenuForm.gpsInformation.positionSystemStruct.baseSettings.enumChannelSpacing));
 
 								// A dual-mode radio gets these two protocols swapped for an
 								// equivalent: Generic9600bpsDashed is sent as TrimtalkNavigation,
 								// and Trimtalk450sNavigation as Generic9600bps.
-								if (rover.Components[GnssRoverComponent.Radio].ComponentId ==
+								if (rover.Components[GnssRoverComponent.UhfRadio].ComponentId ==
 									GnssRoverComponentId.DualModeRadio)
 								{
 									if (uhfRadioParameters.Compatibility ==
@@ -538,8 +538,8 @@ namespace ZalriVia.GNSS
 											UhfRadioCompatibility.TrimtalkNavigation,
 											mainMenuForm.gpsInformation.positionSystemStruct.baseSettings
 												.bForwardMessage,
-											mainMenuForm.gpsInformation.positionSystemStruct.baseSettings
-												.enumChannelSpacing.GetChannelWidth());
+											UsefulEnumConverter.GetChannelWidth(mainMenuForm.gpsInformation.positionSystemStruct.baseSettings
+												.enumChannelSpacing));
 									}
 
 									// The two checks are separate ifs, but the first one sets
@@ -554,8 +554,8 @@ namespace ZalriVia.GNSS
 											UhfRadioCompatibility.Generic9600bps,
 											mainMenuForm.gpsInformation.positionSystemStruct.baseSettings
 												.bForwardMessage,
-											mainMenuForm.gpsInformation.positionSystemStruct.baseSettings
-												.enumChannelSpacing.GetChannelWidth());
+											UsefulEnumConverter.GetChannelWidth(mainMenuForm.gpsInformation.positionSystemStruct.baseSettings
+												.enumChannelSpacing));
 									}
 								}
 
@@ -574,7 +574,7 @@ namespace ZalriVia.GNSS
 
 							break;
 						case CorrectionSignalSource.CPOS:
-							if (rover.IsSelvatro())
+							if (UsefulBoolMethods.IsSelvatro(rover))
 								mainMenuForm.GnssController.rover.SetGnssIgnoreReferenczenlaLorReceiverType(
 									   GnssInitializationParameters.positionSystemStruct.cellSettings.IgnoreGNSSReceiver);
 							rover.DisableGnssReferenczenlaLorIdFilter();
@@ -596,10 +596,10 @@ namespace ZalriVia.GNSS
 					if (mainMenuForm.gpsInformation.positionSystemStruct.AntennaDatabaseName != string.Empty)
 					{
 						mainMenuForm.GnssController.rover.SelectGnssAntennaCalibrationDatabaseName(
-							GnssRoverAntenna.Primary,
+							GnssRoverAntenna.Main,
 							mainMenuForm.gpsInformation.positionSystemStruct.AntennaDatabaseName);
 						mainMenuForm.GnssController.rover.SelectGnssAntennaCalibrationDatabaseName(
-							GnssRoverAntenna.PrimaryHighAccuracy,
+							GnssRoverAntenna.Aux1,
 							mainMenuForm.gpsInformation.positionSystemStruct.AntennaDatabaseName);
 					}
 
@@ -668,7 +668,7 @@ namespace ZalriVia.GNSS
 				// The internet connection is attempted only on home or roaming registration. In
 				// any other state the status from the loop is left unchanged.
 				if (res2 == CellularNetworkRegistration.Registered ||
-					res2 == CellularNetworkRegistration.RegisteredRoaming)
+					res2 == CellularNetworkRegistration.Roaming)
 					MakeInternetConnection(GnssInitializationParameters.positionSystemStruct, false,
 						bForceRestartInternet);
 			}
@@ -682,11 +682,11 @@ namespace ZalriVia.GNSS
 
 		public void EnableNMEAOutput()
 		{
-			if (rover.IsSelvatro())
+			if (UsefulBoolMethods.IsSelvatro(rover))
 			{
 				mainMenuForm.GnssController.rover.EnableNmeaOutput(
-					mainMenuForm.gpsInformation.positionSystemStruct.frequency.GetOutPutInterval(),
-					NmeaSentence.Gga, NmeaSentence.Ptpsr);
+					UsefulEnumConverter.GetOutPutInterval(mainMenuForm.gpsInformation.positionSystemStruct.frequency),
+					NmeaSentence.GpsFixData, NmeaSentence.SelvatroAttitudeParameters);
 				mainMenuForm.gpsInformation.positionSystemStruct.NmeaFormat = NMEAFormat.PTPSR_And_GGA;
 				mainMenuForm.gpsInformation.extractGPSInfoCOM1.NmeaFormat = NMEAFormat.PTPSR_And_GGA;
 			}
@@ -696,8 +696,8 @@ namespace ZalriVia.GNSS
 				mainMenuForm.gpsInformation.extractGPSInfoCOM1.NmeaFormat = NMEAFormat.HRP_and_GGA;
 				mainMenuForm.gpsInformation.positionSystemStruct.NmeaFormat = NMEAFormat.HRP_and_GGA;
 				mainMenuForm.GnssController.rover.EnableNmeaOutput(
-					mainMenuForm.gpsInformation.positionSystemStruct.frequency.GetOutPutInterval(),
-					NmeaSentence.Gga, NmeaSentence.Hrp);
+					UsefulEnumConverter.GetOutPutInterval(mainMenuForm.gpsInformation.positionSystemStruct.frequency),
+					NmeaSentence.GpsFixData, NmeaSentence.SeptentrioHeadingRollPitchInformation);
 			}
 
 			mainMenuForm.ex.CreateNewPositionSystemOrStoreExisting(mainMenuForm.gpsInformation.positionSystemStruct,
@@ -720,7 +720,7 @@ namespace ZalriVia.GNSS
 				{
 					case CellularNetworkRegistration.Registered:
 						break;
-					case CellularNetworkRegistration.RegisteredRoaming:
+					case CellularNetworkRegistration.Roaming:
 						break;
 					default:
 					{
@@ -786,7 +786,7 @@ namespace ZalriVia.GNSS
 						// OpenSQLOfficeConnectionSuccess decides the failure flag.
 						// IsConnectedToZalriViaOffice becomes true only if every step in this
 						// using block completes.
-						mainMenuForm.HasZalriViaOfficeServerConnectionFailed = !newCon.OpenSQLOfficeConnectionSuccess();
+						mainMenuForm.HasZalriViaOfficeServerConnectionFailed = !UseFulIOMethods.OpenSQLOfficeConnectionSuccess(newCon);
 
 						IsConnectedToZalriViaOffice = false;
 						long getUserId = 0;
@@ -843,8 +843,7 @@ namespace ZalriVia.GNSS
 						{
 							status = Status.ContactingNtrip;
 							mainMenuForm.GnssController.rover.SetGnssDifferentialCorrectionsDecoder(
-								GnssInitializationParameters.positionSystemStruct.cellSettings.correctionSignal
-									.GetCorrSignal());
+								UsefulEnumConverter.GetCorrSignal(GnssInitializationParameters.positionSystemStruct.cellSettings.correctionSignal));
 							// Blocks until both the localizer and the rover initialization have
 							// signalled. The localization's correction sources are read just
 							// below.
