@@ -30,8 +30,8 @@ namespace TorlaLin.GPS_Classes {
         }
 
         public float GetDirectionTwoAntenna(TransformationClass transclass) {
-            if (transclass.CoordinateSystemDirection == ZalriVia.Business.Entities.CoordinateSystemDirection.SouthEast) {
-                // For the SouthEast coordinate system the heading is mirrored and rotated by 180
+            if (transclass.CoordinateSystemDirection == ZalriVia.Business.Entities.CoordinateSystemDirection.NorthWest) {
+                // For the west-positive (NorthWest) coordinate system the heading is mirrored and rotated by 180
                 // degrees, then wrapped back into range. For example, 30 becomes -30 + 180 = 150.
                 return MathLibrary.GetAngleInDegToBetweenZeroAndTreeSixty(-fDirectionTwoAntenna + 180f);
             }

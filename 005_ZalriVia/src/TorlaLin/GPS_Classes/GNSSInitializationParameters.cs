@@ -2490,10 +2490,10 @@ namespace TorlaLin.GPS_Classes
             switch (mainMenuForm.ex.MeasuringUnit)
             {
                 case ZalriVia.MeasuringUnit.Decimalfeet:
-                    unit = LengthUnit.InternationalFoot;
+                    unit = LengthUnit.Foot;
                     break;
                 case ZalriVia.MeasuringUnit.USSurveyFeet:
-                    unit = LengthUnit.USFoot;
+                    unit = LengthUnit.USSurveyFoot;
                     break;
             }
 
@@ -2527,7 +2527,7 @@ namespace TorlaLin.GPS_Classes
             // If no localization is set, every position becomes the topocentric origin.
             TopocentricPoint topocentricPoint = localization?.ConvertForward(geographicPoint) ?? TopocentricPoint.Origin;
 
-            if (mainMenuForm.ex.MeasuringUnit != ZalriVia.MeasuringUnit.Meter)
+            if (mainMenuForm.ex.MeasuringUnit != ZalriVia.MeasuringUnit.Meters)
             {
                 topocentricPoint = ConvertLengthUnit(topocentricPoint);
             }

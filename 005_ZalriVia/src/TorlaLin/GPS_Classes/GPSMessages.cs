@@ -17,7 +17,7 @@ namespace TorlaLin.GPS_Classes
 
             switch (typeToSendIncoming)
             {
-                case GNSSInitializationParameters.TypeOfNMEAMessageToSend.GNSSCONSET:
+                case GNSSInitializationParameters.TypeOfNMEAMessageToSend.CallCPOSAlrinor:
                     // The text stops at the '*' delimiter and carries no checksum digits after it.
                     return "$PLEIS,CTL,128,1*";
 

@@ -17,7 +17,7 @@ namespace TorlaLin.GPS_Classes
     /// </summary>
     public static class GPSScripts
     {
-        public static void ConnectNtripVeltebex(GNSSInitializationParameters gpsInformation, ZalriVia.Structs.CellularSettingsStruct cellSettingsStruct, TorlaLin.Forms.MainMenu.MainMenuForm mainMenuForm)
+        public static void ConnectNtripVeltebex(GNSSInitializationParameters gpsInformation, ZalriVia.CellularSettingsStruct cellSettingsStruct, TorlaLin.Forms.MainMenu.MainMenuForm mainMenuForm)
         {
             
             // Flags from an earlier script are cleared first, so a stale success or answer cannot
@@ -39,7 +39,7 @@ namespace TorlaLin.GPS_Classes
             // The whole cellular sequence runs only when cellStatus has moved away from
             // FailedNoContact after the writes above, and the correction source is CPOS. Otherwise
             // only logging is stopped and the mode is reset below.
-            if ((gpsInformation.cellStatus != TorlaLin.Enums.CellularConnectionStatus.FailedNoContact)&& (gpsInformation.positionSystemStruct.CorrectionSignalSource == ZalriVia.Enums.CorrectionSignalSource.CPOS))
+            if ((gpsInformation.cellStatus != ZalriVia.CellularConnectionStatus.FailedNoContact)&& (gpsInformation.positionSystemStruct.CorrectionSignalSource == ZalriVia.Enums.CorrectionSignalSource.CPOS))
             {
                 gpsInformation.cellStatus = CellularConnectionStatus.ConnectingToCellChip;
                 DaisyChainToModem(gpsInformation);
@@ -253,7 +253,7 @@ namespace TorlaLin.GPS_Classes
         /// Same connection steps as the cellular connect, but it requests the caster root "/"
         /// without credentials, which returns the mount point table instead of a data stream.
         /// </summary>
-        public static void GetMountPointListNtripVeltebex(GNSSInitializationParameters gpsInformation, ZalriVia.Structs.CellularSettingsStruct cellSettingsStruct, TorlaLin.Forms.MainMenu.MainMenuForm mainMenuForm)
+        public static void GetMountPointListNtripVeltebex(GNSSInitializationParameters gpsInformation, ZalriVia.CellularSettingsStruct cellSettingsStruct, TorlaLin.Forms.MainMenu.MainMenuForm mainMenuForm)
         {
             gpsInformation.bScriptSuccesful = false;
             int iCounter = 0;// This is the counter for loop to end if things go wrong.
@@ -763,17 +763,17 @@ namespace TorlaLin.GPS_Classes
             string sValue = string.Empty;
             switch (gpsInformation.positionSystemStruct.baseSettings.enumChannelSpacing)
             {
-                case TorlaLin.Enums.ChannelSpacing.TwentyFivekHz:
+                case ZalriVia.ChannelSpacing.TwentyFivekHz:
                 // Any spacing not listed is treated as 25 kHz.
                 default:
                     sValue = "2500";
                     break;
 
-                case TorlaLin.Enums.ChannelSpacing.TwelwePointFivekHz:
+                case ZalriVia.ChannelSpacing.TwelwePointFivekHz:
                     sValue = "1250";
                     break;
 
-                case TorlaLin.Enums.ChannelSpacing.TwentykHz:
+                case ZalriVia.ChannelSpacing.TwentykHz:
                     sValue = "2000";
                     break;
             }
@@ -788,25 +788,25 @@ namespace TorlaLin.GPS_Classes
             var num = '0';
             switch (gpsInformation.positionSystemStruct.baseSettings.radioProtocol)
             {
-                case TorlaLin.Enums.RadioProtocol.Satel3AS:
-                case TorlaLin.Enums.RadioProtocol.SatelEasy:
+                case ZalriVia.RadioProtocol.Satel3AS:
+                case ZalriVia.RadioProtocol.SatelEasy:
                     num = '0';
                     break;
 
-                case TorlaLin.Enums.RadioProtocol.PDL4FSK:
+                case ZalriVia.RadioProtocol.PDL4FSK:
                     num = '1';
                     break;
 
-                case TorlaLin.Enums.RadioProtocol.PDLGmsk:
+                case ZalriVia.RadioProtocol.PDLGmsk:
                     num = '2';
                     break;
 
-                case TorlaLin.Enums.RadioProtocol.Trimtalk:
-                case TorlaLin.Enums.RadioProtocol.TrimtalkP:
+                case ZalriVia.RadioProtocol.Trimtalk:
+                case ZalriVia.RadioProtocol.TrimtalkP:
                     num = '4';
                     break;
 
-                case TorlaLin.Enums.RadioProtocol.PdlFst:
+                case ZalriVia.RadioProtocol.PdlFst:
                     num = '5';
                     break;
             }
@@ -828,19 +828,19 @@ namespace TorlaLin.GPS_Classes
             // current ones.
             switch (gpsInformation.positionSystemStruct.baseSettings.radioProtocol)
             {
-                case TorlaLin.Enums.RadioProtocol.Simplex:
+                case ZalriVia.RadioProtocol.Simplex:
                     gpsInformation.Write("LINK PROT 1\r\n", 500);
                     gpsInformation.Write("LINK MOD 2\r\n", 500);
                     break;
-                case TorlaLin.Enums.RadioProtocol.Trimtalk:
+                case ZalriVia.RadioProtocol.Trimtalk:
                     gpsInformation.Write("LINK PROT 7\r\n", 500);
                     gpsInformation.Write("LINK MOD 2\r\n", 500);
                     break;
-                case TorlaLin.Enums.RadioProtocol.PDLGmsk:
+                case ZalriVia.RadioProtocol.PDLGmsk:
                     gpsInformation.Write("LINK PROT 12\r\n", 500);
                     gpsInformation.Write("LINK MOD 2\r\n", 500);
                     break;
-                case TorlaLin.Enums.RadioProtocol.Satel3AS:
+                case ZalriVia.RadioProtocol.Satel3AS:
                     gpsInformation.Write("LINK PROT 14\r\n", 500);
                     gpsInformation.Write("LINK MOD 6\r\n", 500);
                     break;
@@ -864,10 +864,10 @@ namespace TorlaLin.GPS_Classes
             // Only 25 kHz and 12.5 kHz have a code here. Other spacings send nothing.
             switch (gpsInformation.positionSystemStruct.baseSettings.enumChannelSpacing)
             {
-                case TorlaLin.Enums.ChannelSpacing.TwentyFivekHz:
+                case ZalriVia.ChannelSpacing.TwentyFivekHz:
                     gpsInformation.Write("LINK SPACE 0\r\n", 500);
                     break;
-                case TorlaLin.Enums.ChannelSpacing.TwelwePointFivekHz:
+                case ZalriVia.ChannelSpacing.TwelwePointFivekHz:
                     gpsInformation.Write("LINK SPACE 1\r\n", 500);
                     break;
             }

@@ -13,6 +13,7 @@ using ZalriVia.Business.Kinematics;
 using ZalriVia.Business.Entities;
 using TorlaLin.Forms.Digging.Projects;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
+using System.Windows.Forms;
 
 namespace TorlaLin.Forms.GNSS.CompareCoordinates
 {

@@ -170,7 +170,7 @@ namespace TorlaLin.Forms.GNSS.StoreCoordinates
 
             switch (infoToStoreCoordinates.typeOfCall)
             {
-                case InfoToStoreCoordinate.TypeOfCall.MarkingCoordinate:
+                case InfoToStoreCoordinate.TypeOfCall.AddCoordinateExisting:
                     sHeading = mainMenuForm.allTextStrings.Project_Coordinate + " " + Convert.ToString(infoToStoreCoordinates.dCoordinates.Length + 1) + ":";
                     break;
                 case InfoToStoreCoordinate.TypeOfCall.AddNew:
@@ -241,7 +241,7 @@ namespace TorlaLin.Forms.GNSS.StoreCoordinates
 
                 switch (infoToStoreCoordinates.typeOfCall)
                 {
-                    case InfoToStoreCoordinate.TypeOfCall.MarkingCoordinate:
+                    case InfoToStoreCoordinate.TypeOfCall.AddCoordinateExisting:
                         new CoordinateSetsForm(mainMenuForm, fromDigWarn) { Visible = true }.Activate();
                         DisposeAndClose();
                         break;

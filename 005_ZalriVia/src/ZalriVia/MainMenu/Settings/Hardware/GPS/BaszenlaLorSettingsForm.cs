@@ -6,12 +6,12 @@ using Microsoft.WindowsMobile.DirectX;
 using Microsoft.WindowsMobile.DirectX.Direct3D;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
-using ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 using ZalriViaIOMethods;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.GPS_Classes;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {

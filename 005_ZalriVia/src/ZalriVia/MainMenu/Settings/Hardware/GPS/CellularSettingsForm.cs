@@ -197,7 +197,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
         internal void SendMessagesNow(object stateInfo)
         {
-            ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms.GPSScripts.GetMountPointListNtripVeltebex(mainMenuForm.gpsInformation,
+            TorlaLin.GPS_Classes.GPSScripts.GetMountPointListNtripVeltebex(mainMenuForm.gpsInformation,
                 cellSettings, mainMenuForm);
         }
 

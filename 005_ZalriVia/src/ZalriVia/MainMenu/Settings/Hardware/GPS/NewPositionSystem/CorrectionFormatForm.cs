@@ -286,7 +286,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
         internal void SendMessagesNow(object stateInfo)
         {
-            ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms.GPSScripts.GetMountPointListNtripVeltebex(mainMenuForm.gpsInformation, cellSettings, mainMenuForm);
+            TorlaLin.GPS_Classes.GPSScripts.GetMountPointListNtripVeltebex(mainMenuForm.gpsInformation, cellSettings, mainMenuForm);
         }
 
 

@@ -8,11 +8,11 @@ using System.Data.SqlClient;
 using IxraVo;
 using ZalriVia.GraphicClasses;
 using ZalriVia.MainMenu.Settings.Hardware.GPS;
-using ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.GPS_Classes;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 {

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.ComponentModel;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
-using ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms;
 using CalriLio;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
@@ -13,6 +12,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriViaGNSS;
 using TorlaLin.Forms.Settings.Hardware.NavigationSetup.NewNavigationSetup;
 using TorlaLin.Structs;
+using TorlaLin.GPS_Classes;
 
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem

@@ -4,7 +4,6 @@ using ZalriVia.GraphicClasses;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 using ZalriVia.GnssPositioning;
-using ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
@@ -14,6 +13,7 @@ using TorlaLin.Forms.Digging;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriViaGNSS;
 using TorlaLin.Forms.Settings.Hardware.NavigationSetup.NewNavigationSetup;
+using TorlaLin.GPS_Classes;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 {

@@ -6,13 +6,13 @@ using System.Windows.Forms;
 using ZalriVia.GnssPositioning;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
-using ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms;
 using CalriLio;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Text;
+using TorlaLin.GPS_Classes;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 {
