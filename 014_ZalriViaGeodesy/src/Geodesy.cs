@@ -516,11 +516,7 @@ namespace ZalriVia.Geodesy
 		Normal = 30007,
 		Inverse = 30008,
 		Standard = 30009,
-
-		/// <summary>
-		/// The values an RTCM 3 topocentric grid residuals operation reports: origin and extension of
-		/// the gridded area, the mean residual offset, and the epoch of the grid record.
-		/// </summary>
+		// The RTCM 3 grid residual and timestamp parameters.
 		GridTransformationOriginEastingParameter = 30010,
 		GridTransformationOriginNorthingParameter = 30011,
 		GridTransformationOriginExtensionEastingParameter = 30012,
@@ -675,9 +671,7 @@ namespace ZalriVia.Geodesy
 		/// </summary>
 		BicubicSpline,
 		OverhauserSpline,
-		InverseDistanceWeighting,
-		MeanValue,
-		MedianValue
+		InverseDistanceWeighting
 	}
 
 	#endregion
@@ -1373,10 +1367,6 @@ namespace ZalriVia.Geodesy
 		/// Not defined in the CoordOps143 dataset (EPSG registry).
 		/// </summary>
 		Enumeration = 10,
-
-		/// <summary>
-		/// A value given for information only, and one that qualifies the others (such as their epoch).
-		/// </summary>
 		Informal = 11,
 		Qualifier = 12
 	}

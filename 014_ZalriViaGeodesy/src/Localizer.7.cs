@@ -538,9 +538,7 @@ namespace ZalriVia.Geodesy
 				{ GridInterpolationMethod.Biquadratic, Resources.GridInterpolations.BiquadraticGridInterpolationMethodName },
 				{ GridInterpolationMethod.NearestNeighbor, Resources.GridInterpolations.NearestNeighborGridInterpolationMethodName },
 				{ GridInterpolationMethod.OverhauserSpline, Resources.GridInterpolations.OverhauserSplineGridInterpolationMethodName },
-				{ GridInterpolationMethod.InverseDistanceWeighting, Resources.GridInterpolations.InverseDistanceWeightingGridInterpolationMethodName },
-				{ GridInterpolationMethod.MeanValue, Resources.GridInterpolations.MeanValueGridInterpolationMethodName },
-				{ GridInterpolationMethod.MedianValue, Resources.GridInterpolations.MedianValueGridInterpolationMethodName }
+				{ GridInterpolationMethod.InverseDistanceWeighting, Resources.GridInterpolations.InverseDistanceWeightingGridInterpolationMethodName }
 			};
 
 		/// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using netDxf;
+using netDxf.Entities;
 using ZalriVia.Geodesy;
 using ZalriVia.Business.Kinematics;
 using System.Runtime;
@@ -11,6 +12,7 @@ using System.Management;
 using System.Runtime.Serialization.Formatters;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
+using Vector3 = Microsoft.DirectX.Vector3;
 
 namespace ZalriVia
 {
@@ -481,7 +483,7 @@ namespace ZalriVia
         /// Every 3D machine type with its demo twin. Excavator2D is not included. A new GNSSMode
         /// must be added here as well as in the type-specific checks below.
         /// </summary>
-        public static bool IsGPSMode(TorlaLin.Enums.GNSSMode gpsOrReg)
+        public static bool IsGPSMode(this TorlaLin.Enums.GNSSMode gpsOrReg)
         {
             bool returnValue = false;
             if (gpsOrReg == TorlaLin.Enums.GNSSMode.Excavator3D)
@@ -567,7 +569,7 @@ namespace ZalriVia
                 returnValue = true;
             return returnValue;
         }
-        public static bool IsDoserWithAntennasOnBlade(TorlaLin.Enums.GNSSMode gpsOrReg)
+        public static bool IsDoserWithAntennasOnBlade(this TorlaLin.Enums.GNSSMode gpsOrReg)
         {
             bool returnValue = false;
             if (gpsOrReg == TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBlade)
@@ -622,7 +624,7 @@ namespace ZalriVia
 
             return returnValue;
         }
-        public static bool IsDredger(TorlaLin.Enums.GNSSMode gpsOrReg)
+        public static bool IsDredger(this TorlaLin.Enums.GNSSMode gpsOrReg)
         {
             bool returnValue = false;
             if (gpsOrReg == TorlaLin.Enums.GNSSMode.DredgerWithTwoAntennas)
@@ -632,7 +634,7 @@ namespace ZalriVia
 
             return returnValue;
         }
-        public static bool IsHarvester(TorlaLin.Enums.GNSSMode gpsOrReg)
+        public static bool IsHarvester(this TorlaLin.Enums.GNSSMode gpsOrReg)
         {
             bool returnValue = false;
             if (gpsOrReg == TorlaLin.Enums.GNSSMode.Harvester)
@@ -944,7 +946,7 @@ namespace ZalriVia
                 return true;
             return false;
         }
-        public static bool IsDoserWithAntennaOnBackTool(TorlaLin.Enums.GNSSMode gPS_Or_RegularMode)
+        public static bool IsDoserWithAntennaOnBackTool(this TorlaLin.Enums.GNSSMode gPS_Or_RegularMode)
         {
             if (gPS_Or_RegularMode == TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackToolDemo)
                 return true;

@@ -1,3 +1,4 @@
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -13,6 +14,7 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.GPS_Classes;
+using ZalriVia.Enums;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 {
@@ -169,7 +171,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
                 CellularSettingsForm cellularSettingsForm = new CellularSettingsForm(
 
-                    mainMenuForm, this.sName, this.iSummaryEnterSelectedIndex ,  CPOS_OR_BASE.CPOS,
+                    mainMenuForm, this.sName, this.iSummaryEnterSelectedIndex ,  CorrectionSignalSource.CPOS,
 
                     this.bWizard, this.cellSettings ,
 
@@ -213,7 +215,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
                     this.cellSettings ,
 
-                    CPOS_OR_BASE.CPOS  , bFromDiggingWarning);
+                    CorrectionSignalSource.CPOS  , bFromDiggingWarning);
 
 
 
@@ -226,7 +228,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             {
                 CellularSettingsForm cellularSettingsForm = new CellularSettingsForm(
 
-                    mainMenuForm, this.sName, this.iSummaryEnterSelectedIndex , CPOS_OR_BASE.CPOS  ,
+                    mainMenuForm, this.sName, this.iSummaryEnterSelectedIndex , CorrectionSignalSource.CPOS  ,
 
                     this.bWizard, this.cellSettings ,
 

@@ -1,3 +1,4 @@
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using System;
 using System.Windows.Forms;
 using System.Drawing;
@@ -13,6 +14,8 @@ using TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriViaGN
 using TorlaLin.Forms.Settings.Hardware.NavigationSetup.NewNavigationSetup;
 using TorlaLin.Structs;
 using TorlaLin.GPS_Classes;
+using TorlaLin.Forms.Settings.Hardware.GPS;
+using ZalriVia.Enums;
 
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
@@ -30,7 +33,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         private string sName;
         private bool bWizard;
         private int iSummaryEnterSelectedIndex;
-        private CPOS_OR_BASE cposOrBase;
+        private CorrectionSignalSource cposOrBase;
         private CellularSettingsStruct cellSettings;
         private bool bFromDiggingWarning;
 
@@ -42,7 +45,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// the buttons.
         /// </summary>
         internal SetCellSettingsForm(MainMenuForm mainMenuFormIncoming, string sNameIncoming, int iSummaryEnterSelectedIndexIncoming,
-            bool bWizardIncoming, CPOS_OR_BASE cposOrBaseIncoming, CellularSettingsStruct cellSettingsIncoming, bool bFromDiggingWarningIncoming)
+            bool bWizardIncoming, CorrectionSignalSource cposOrBaseIncoming, CellularSettingsStruct cellSettingsIncoming, bool bFromDiggingWarningIncoming)
         {
             InitializeComponent();
             mainMenuForm = mainMenuFormIncoming;
@@ -65,7 +68,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             // NextButton_Pressed returns without saving.
             switch (cposOrBase)
             {
-                case CPOS_OR_BASE.CPOS:
+                case CorrectionSignalSource.CPOS:
                     switch (iSummaryEnterSelectedIndex)
                     {
                         case 0: //APN
@@ -77,7 +80,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                             {
                                 sFirstString = mainMenuForm.allTextStrings.Cellular_APN;
 
-                                if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS)
+                                if (mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand == GNSSBrand.ZalriVia_GNSS)
                                 {
                                     SIMInfo sim = new SIMInfo();
 
@@ -186,7 +189,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
             switch (cposOrBase)
             {
-                case CPOS_OR_BASE.CPOS:
+                case CorrectionSignalSource.CPOS:
                     // Indexes 0 to 2 write straight into the live
                     // positionSystemStruct.cellConnection. Indexes 3 to 5 write into the local
                     // cellSettings copy, which is stored through WriteCelluarSettings.
@@ -250,7 +253,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
                 // The ZalriVia_GNSS brand goes on to pick a mountpoint and returns here without
                 // calling DisposeAndClose, so this form stays open.
-                if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS)
+                if (mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand == GNSSBrand.ZalriVia_GNSS)
                 {
                     new MountpointListForm(mainMenuForm, sName, 0, bWizard, cellSettings, bFromDiggingWarning)
                     {
