@@ -1047,6 +1047,14 @@ namespace ZalriVia
         /// The user opt-out and the timeout are checked before the internet probe, so the probe
         /// runs only when it could still matter.
         /// </summary>
+        public static bool IsInternetConnected()
+        {
+            return ZalriVia.GNSS.GNSSController.IsInternetConnected();
+        }
+        internal static bool IsInternetAndRasConnectedZalriViaGNSS(ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.ZalriVia_GNSS_Controller zalriViaGNSSController)
+        {
+            return IsInternetConnected();
+        }
         public static bool IsInternetConnectedAndZalriViaOfficeUsable(bool hasZalriViaOfficeConnectionTimedOut, bool hasUserSelectedNotToConnect)
         {
             if (hasUserSelectedNotToConnect)

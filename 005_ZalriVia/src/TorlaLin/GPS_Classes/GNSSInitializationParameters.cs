@@ -27,7 +27,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using ZalriVia.MainMenu.Settings.Hardware.GPS;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
-using ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms;
 
 namespace TorlaLin.GPS_Classes
 {

@@ -74,7 +74,7 @@ namespace TorlaLin.GPS_Classes
             {
                 // In log replay mode each line of NMEA_Log.txt becomes one sentence, after "*I*"
                 // and then "**" are removed.
-                if (mainMenuForm.bUSENMEALOGASGPS == true)
+                if (MainMenuForm.bUSENMEALOGASGPS == true)
                 {
                     NMEAArray = new string[0];
                     ArrayList DrawImageClass_shp_tmp_aRayList = new ArrayList(NMEAArray);

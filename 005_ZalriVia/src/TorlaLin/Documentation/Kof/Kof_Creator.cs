@@ -34,7 +34,7 @@ namespace TorlaLin.Documentation.Kof
                 {
                     switch (typeOfKofIncoming)
                     {
-                        case TypeOfKof.Header:
+                        case TypeOfKof.Documentation:
                             CreateDocHeader(streamWriter, sExcavatorName, sProjectName, mainMenuForm);
                             break;
 

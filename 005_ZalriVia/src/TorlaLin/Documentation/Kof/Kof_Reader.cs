@@ -273,7 +273,7 @@ namespace TorlaLin.Documentation.Kof
         private dVector3 GetCoordinates(string sKofLineIncoming) {
             string[] coordinates;
             GetStringArrayCoordinates(out coordinates, sKofLineIncoming);
-            return new dVector3(coordinates[3].ToDoubleFull(), coordinates[4].ToDoubleFull(), coordinates[5].ToDoubleFull());
+            return new dVector3(ZalriVia_ConvertClass.ToDoubleFull(coordinates[3]), ZalriVia_ConvertClass.ToDoubleFull(coordinates[4]), ZalriVia_ConvertClass.ToDoubleFull(coordinates[5]));
         }
         /// <summary>
         /// Fixed columns: code 0-2, number 4-13, point code 15-22, X 24-35, Y 37-47, Z 49-56. Lines

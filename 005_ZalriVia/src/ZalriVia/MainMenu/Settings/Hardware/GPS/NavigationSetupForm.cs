@@ -8,7 +8,6 @@ using ZalriVia.GraphicClasses.NewGraphicClasses;
 
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewNavigationSetup;
 
-using ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 
 

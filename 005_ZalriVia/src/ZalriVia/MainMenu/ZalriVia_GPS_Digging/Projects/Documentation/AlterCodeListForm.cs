@@ -170,7 +170,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
 
             // The search reports its results through the ref arguments; the defaults above (no
             // USB, zero files, empty list) stand if it finds nothing.
-            ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.WorkerThread_BackupImportMethods.BackupImportMethods.SearchForCSVFilesToImportToZalriVia(
+            TorlaLin.Backup.BackupImportMethods.SearchForCSVFilesToImportToZalriVia(
                 mainMenuForm,
                 ref bUSBFound,
                 ref numberOfFilesFound,

@@ -135,7 +135,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
             if (bOverWrite)
             {
                 //Go choose Yes or No
-                ChooseCallBackFormInterface nextForm = new OverwriteGeiodeYesNoForm(mainMenuForm, this, listBox.ItemName(listBox.SelectedIndex), this.sUSBpath,
+                Form nextForm = new OverwriteGeiodeYesNoForm(mainMenuForm, this, listBox.ItemName(listBox.SelectedIndex), this.sUSBpath,
                     sFileWitPathAndEnding, ProjectFilesOnUSBWithFileEnding);
                 nextForm.Visible = true;
                 nextForm.Activate();               

@@ -9,7 +9,6 @@ using ClassDefinitions;
 using ZalriVia.GnssPositioning;
 using ZalriVia.MainMenu;
 using ZalriVia.MainMenu.Settings.Hardware.GPS;
-using ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms;
 using ZalriVia.Sensor.SerialPortIO;
 using IxraVo;
 using RentaDex;

@@ -180,7 +180,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.NewDocum
                 keyBoard.Dispose();
 
             // Must stay last, after the child controls have been released.
-            ZalriVia.UtlitiyFiles.UseFulDisposeMethods.CloseAndDispose(this);
+            ZalriVia.UseFulDisposeMethods.CloseAndDispose(this);
         }
 
 
