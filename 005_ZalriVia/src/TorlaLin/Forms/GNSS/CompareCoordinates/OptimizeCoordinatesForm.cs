@@ -172,8 +172,8 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
             dPositionError = new dVector3[iLength];
             vResultVector = new dVector3[iLength];
 
-            IntitalizeAll(ref dPositionError);
-            IntitalizeAll(ref this.vResultVector);
+            UsefulArrayMethods.IntitalizeAll(ref dPositionError);
+            UsefulArrayMethods.IntitalizeAll(ref this.vResultVector);
   
             mainMenuForm.gmc.drawStringMet.DrawFormTracking(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), Graphics_ZalriViaForm, mainMenuForm);
 
