@@ -7,6 +7,7 @@ using TorlaLin.HelpClasses;
 using Microsoft.DirectX;
 using ZalriVia.DrawingClasses.GPS_Classes;
 using ZalriVia.Business.Kinematics;
+using Matrix = ZalriVia.Sensor.MathLibrary.Matrix;
 
 namespace ZalriVia.DrawingClasses
 {

@@ -11,6 +11,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.HelpClasses;
 using TorlaLin.Enums;
 using TorlaLin.Structs;
+using Matrix = Microsoft.DirectX.Matrix;
 
 /// <summary>
 /// This class are methods for draw the ground and other 

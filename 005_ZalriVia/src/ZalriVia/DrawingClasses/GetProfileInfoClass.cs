@@ -9,6 +9,7 @@ using Microsoft.DirectX;
 using ZalriVia.Business.Kinematics;
 using ZalriVia.DrawingClasses.GPS_Classes;
 using ZalriVia.DrawingClasses.HelpFullClasses;
+using Matrix = ZalriVia.Sensor.MathLibrary.Matrix;
 
 namespace ZalriVia.DrawingClasses
 {

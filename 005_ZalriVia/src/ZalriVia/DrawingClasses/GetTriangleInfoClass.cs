@@ -9,6 +9,7 @@ namespace ZalriVia.DrawingClasses
     using TorlaLin.HelpClasses;
     using TorlaLin.Mathematics;
     using Microsoft.DirectX;
+    using Matrix = global::ZalriVia.Sensor.MathLibrary.Matrix;
 
     /// <summary>
     /// Klassen GetTriangleInfoClass

@@ -13,6 +13,7 @@ using System.Diagnostics;
 using ZalriVia.DrawingClasses.GPS_Classes;
 using ZalriVia.DrawingClasses.HelpFullClasses;
 using TorlaLin.Enums;
+using Matrix = ZalriVia.Sensor.MathLibrary.Matrix;
 
 
 namespace ZalriVia.DrawingClasses

@@ -9,6 +9,7 @@ using TorlaLin.Enums;
 using TorlaLin.Mathematics;
 using ZalriVia.DrawingClasses.GPS_Classes;
 using ZalriVia.Business.Kinematics;
+using Matrix = ZalriVia.Sensor.MathLibrary.Matrix;
 namespace ZalriVia.DrawingClasses
 {
     /// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using ZalriVia.DrawingClasses;
-using Microsoft.WindowsMobile.DirectX;
+using Microsoft.DirectX;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using ZalriVia.MainMenu.Settings.Hardware.GPS;

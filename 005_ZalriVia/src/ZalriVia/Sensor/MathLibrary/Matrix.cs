@@ -41,6 +41,11 @@ namespace ZalriVia.Sensor.MathLibrary
 			}
 		}
 
+		// 1 column vector
+		internal Matrix( double[] col1 ) : this( col1 , col1.Length )
+		{
+		}
+
 		// 2 column vectors
 		internal Matrix( double[] col1 , double[] col2 )
 		{
