@@ -40,13 +40,13 @@ namespace TorlaLin.Controls
                 // the fill.
                 switch (this.PixelThicknessOfBorderLines)
                 {
-                    case enumPixelThicknessOfBorderLines.thickness1stPixel:
-                    case enumPixelThicknessOfBorderLines.thickness2ndPixel:
-                    case enumPixelThicknessOfBorderLines.thickness3rdPixel:
-                    case enumPixelThicknessOfBorderLines.thickness4thPixel:
-                    case enumPixelThicknessOfBorderLines.thickness5thPixel:
-                    case enumPixelThicknessOfBorderLines.thickness6thPixel:
-                    case enumPixelThicknessOfBorderLines.thickness7thPixel:
+                    case enumPixelThicknessOfBorderLines.One_Pixel:
+                    case enumPixelThicknessOfBorderLines.Two_Pixels:
+                    case enumPixelThicknessOfBorderLines.Three_Pixels:
+                    case enumPixelThicknessOfBorderLines.Four_Pixels:
+                    case enumPixelThicknessOfBorderLines.Five_Pixels:
+                    case enumPixelThicknessOfBorderLines.Six_Pixels:
+                    case enumPixelThicknessOfBorderLines.Twelve_Pixels:
 
                         // Each level moves one pixel inward from every edge, and shortens by one
                         // pixel at each end, so the levels nest as frames. With a client rectangle
@@ -148,13 +148,13 @@ namespace TorlaLin.Controls
                 // full border, and any other value gives no border.
                 switch (this.PixelThicknessOfBorderLines)
                 {
-                    case enumPixelThicknessOfBorderLines.thickness1stPixel:
-                    case enumPixelThicknessOfBorderLines.thickness2ndPixel:
-                    case enumPixelThicknessOfBorderLines.thickness3rdPixel:
-                    case enumPixelThicknessOfBorderLines.thickness4thPixel:
-                    case enumPixelThicknessOfBorderLines.thickness5thPixel:
-                    case enumPixelThicknessOfBorderLines.thickness6thPixel:
-                    case enumPixelThicknessOfBorderLines.thickness7thPixel:
+                    case enumPixelThicknessOfBorderLines.One_Pixel:
+                    case enumPixelThicknessOfBorderLines.Two_Pixels:
+                    case enumPixelThicknessOfBorderLines.Three_Pixels:
+                    case enumPixelThicknessOfBorderLines.Four_Pixels:
+                    case enumPixelThicknessOfBorderLines.Five_Pixels:
+                    case enumPixelThicknessOfBorderLines.Six_Pixels:
+                    case enumPixelThicknessOfBorderLines.Twelve_Pixels:
 
                         // Same nested-frame offsets as the pressed branch. Only the pens differ,
                         // which is what makes the button look raised here and sunken when pressed.

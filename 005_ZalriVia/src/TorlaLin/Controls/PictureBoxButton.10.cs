@@ -51,12 +51,12 @@ namespace TorlaLin.Controls
                 // The property is read once into a local so both range tests below see the same
                 // value during this paint.
                 tempEnumPixelThicknessOfBorderLines = PixelThicknessOfBorderLines;
-                // No border is drawn for _0Pixel or for any value ordered after _7Pixels. This
+                // No border is drawn for NoBorderlines or for any value ordered after Twelve_Pixels. This
                 // test relies on the enum members being declared in increasing order of thickness.
                 // Every width from one to seven pixels passes the same test, and the lines drawn
                 // below are the same for each of them.
-                if (tempEnumPixelThicknessOfBorderLines != enumPixelThicknessOfBorderLines._0Pixel &&
-                    tempEnumPixelThicknessOfBorderLines <= enumPixelThicknessOfBorderLines._7Pixels)
+                if (tempEnumPixelThicknessOfBorderLines != enumPixelThicknessOfBorderLines.NoBorderlines &&
+                    tempEnumPixelThicknessOfBorderLines <= enumPixelThicknessOfBorderLines.Twelve_Pixels)
                 {
                     // Each level of a side is one pixel further in from the edge, and its end
                     // points are pulled in by the same amount on both ends. This makes the layers
@@ -286,9 +286,9 @@ namespace TorlaLin.Controls
                 // The value is read once so both range tests use the same snapshot.
                 tempEnumPixelThicknessOfBorderLines = PixelThicknessOfBorderLines;
                 // The same range rule applies as in the pressed branch: nothing is drawn for
-                // _0Pixel or for values ordered after _7Pixels.
-                if (tempEnumPixelThicknessOfBorderLines != enumPixelThicknessOfBorderLines._0Pixel &&
-                    tempEnumPixelThicknessOfBorderLines <= enumPixelThicknessOfBorderLines._7Pixels)
+                // NoBorderlines or for values ordered after Twelve_Pixels.
+                if (tempEnumPixelThicknessOfBorderLines != enumPixelThicknessOfBorderLines.NoBorderlines &&
+                    tempEnumPixelThicknessOfBorderLines <= enumPixelThicknessOfBorderLines.Twelve_Pixels)
                 {
                     #region TargetArrowLines
 

@@ -86,6 +86,16 @@ namespace TorlaLin.Controls
 
         private int iButtonType_Constructor5;
 
+        /// <summary>
+        /// The special image-only buttons this constructor places the picture for.
+        /// </summary>
+        private enum enum_ButtonType
+        {
+            SetAxleFourCornerMixer,
+            TurnOnOffLaser,
+            functionCombitech
+        }
+
         private MainMenuForm mainMenuForm;
 
 

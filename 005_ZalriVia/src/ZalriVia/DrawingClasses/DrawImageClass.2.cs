@@ -343,7 +343,7 @@ namespace ZalriVia.DrawingClasses
 
                 SetLevels();
 
-                if (RefModeIncming == enumReferenceMode.LineReferenceMode)
+                if (RefModeIncming == enumReferenceMode.RefLaser)
                 {
                     switch (topLevelDiggingModeEnum)
                     {
@@ -510,7 +510,7 @@ namespace ZalriVia.DrawingClasses
                         break;
 
                     //~~~~~~~~~~~~~~~~~~	"Grade digging"	~~~~~~~~~~~~~~~~~~~~
-                    case DiggingModes_ZalriViaGPS.Grade:
+                    case DiggingModes_ZalriViaGPS.SingleGrade:
                     case DiggingModes_ZalriViaGPS.DualGrade:
                     case DiggingModes_ZalriViaGPS.RoadGrade:
                     case DiggingModes_ZalriViaGPS.DualRoadGrade:

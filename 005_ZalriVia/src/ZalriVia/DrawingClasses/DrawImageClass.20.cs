@@ -55,7 +55,7 @@ namespace ZalriVia.DrawingClasses {
       if (bLaserReferenceMode) {
         // The clear removes the previous frame before the laser window is drawn.
         SideviewGraphics.Clear(colBucketViewBackGroundColor);
-        Color colorToShow = mainMenuForm.colorToSHow;
+        var colorToShow = mainMenuForm.colorToSHow;
         // Geometry is recomputed before drawing so the window works from this frame's positions.
         // The two ref fields may be updated by the call.
         updateExcavator.EquateExcavator(ref fBucketHeightComparedToDiggingHeight, ref heightOfBucketEnum, true);
@@ -73,7 +73,7 @@ namespace ZalriVia.DrawingClasses {
           case BelrobexStatus.error:
           updateExcavator.EquateExcavator(ref fBucketHeightComparedToDiggingHeight, ref heightOfBucketEnum, true);
           SideviewGraphics.Clear(colBucketViewBackGroundColor);
-          Color color = mainMenuForm.colorToSHow;
+          var color = mainMenuForm.colorToSHow;
           // Parts are painted in order, each over the ones before: ground first, then arm pieces,
           // boom pieces, bucket, slew wheel and body, with belts last. Moving a DrawPart call
           // changes which part covers another where they overlap. An excavator type outside these
@@ -162,7 +162,7 @@ namespace ZalriVia.DrawingClasses {
             SideviewGraphics.Clear(colBucketViewBackGroundColor);
             // A green colour setting repaints the background after the plain clear, so the machine
             // is drawn over the green fill.
-            if (mainMenuForm.colorToSHow == Color.Green) {
+            if (mainMenuForm.colorToSHow == ZalriVia.ColorToShow.BlackWhiteContrast_Green) {
               mainMenuForm.gmc.graphBitmapMet.ClearGraphicsGreenColor(SideviewGraphics, mainMenuForm.HighContrast);
             }
 
@@ -220,12 +220,12 @@ namespace ZalriVia.DrawingClasses {
             // Only these two focus settings draw measurement lines. Any other value leaves just
             // the machine.
             switch (focusSettingEnum) {
-              case FocusSetting.NoFocus: {
+              case FocusSetting.FocusBucketTip: {
                 // The world point is the bucket tip part in use, and pSecondMeasurePoint is that
                 // same tip in screen pixels.
                 vSecondMeasurePoint = updateExcavator.vPartOfBucketTipInUse;
                 pSecondMeasurePoint = updateExcavator.GetBucketTipPoint();
-                // Without focus, the first point is placed on screen from the tip pixel plus the
+                // With focus on the bucket tip, the first point is placed from the tip pixel plus the
                 // metre differences, scaled by fMeterEqualsPixels and rounded to whole pixels.
                 // With 50 pixels per metre, a Z difference of 1.2 and a Y difference of -0.4 give
                 // offsets of +60 and -20 pixels.
@@ -282,7 +282,7 @@ namespace ZalriVia.DrawingClasses {
                 fMeasureModeLengthDiff = (float)Math.Round(vSecondMeasurePoint.Z - vFirstMeasurePoint.Z, 2);
                 fMeasureModeDistDiff = (float)Math.Round((Vector3.Subtract(vSecondMeasurePoint, vFirstMeasurePoint)).Length(), 2);
                 if (Math.Abs(fMeasureModeHeightDiff) > 0.01f) {
-                  // Same rounding and zero-height rule as the unfocused case above.
+                  // Same rounding and zero-height rule as the bucket-tip focus case above.
                   fMeasuredAngle = 57.29578f * (float)Math.Round(Math.Atan(Math.Round(fMeasureModeHeightDiff / fMeasureModeLengthDiff, 5)), 2);
                 } else {
                   fMeasuredAngle = 0;
@@ -301,7 +301,7 @@ namespace ZalriVia.DrawingClasses {
           // after the lines.
           case Mode.TestExcavatorAccuracy: {
             SideviewGraphics.Clear(colBucketViewBackGroundColor);
-            if (mainMenuForm.colorToSHow == Color.Green) {
+            if (mainMenuForm.colorToSHow == ZalriVia.ColorToShow.BlackWhiteContrast_Green) {
               mainMenuForm.gmc.graphBitmapMet.ClearGraphicsGreenColor(SideviewGraphics, mainMenuForm.HighContrast);
             }
 
@@ -354,7 +354,7 @@ namespace ZalriVia.DrawingClasses {
             }
 
             switch (focusSettingEnum) {
-              case FocusSetting.NoFocus: {
+              case FocusSetting.FocusBucketTip: {
                 vSecondMeasurePoint = updateExcavator.vPartOfBucketTipInUse;
                 pSecondMeasurePoint = updateExcavator.GetBucketTipPoint();
                 pMeasurePointArray[0] = new Point(pSecondMeasurePoint.X + (int)Math.Round(fMeterEqualsPixels * (vSecondMeasurePoint.Z - vFirstMeasurePoint.Z)), pSecondMeasurePoint.Y + (int)Math.Round(fMeterEqualsPixels * (vSecondMeasurePoint.Y - vFirstMeasurePoint.Y)));
@@ -410,7 +410,7 @@ namespace ZalriVia.DrawingClasses {
           // the lines.
           case Mode.DefineWithBucket: {
             SideviewGraphics.Clear(colBucketViewBackGroundColor);
-            if (mainMenuForm.colorToSHow == Color.Green) {
+            if (mainMenuForm.colorToSHow == ZalriVia.ColorToShow.BlackWhiteContrast_Green) {
               mainMenuForm.gmc.graphBitmapMet.ClearGraphicsGreenColor(SideviewGraphics, mainMenuForm.HighContrast);
             }
 
@@ -462,7 +462,7 @@ namespace ZalriVia.DrawingClasses {
               break;
             }
             switch (focusSettingEnum) {
-              case FocusSetting.NoFocus: {
+              case FocusSetting.FocusBucketTip: {
                 vSecondMeasurePoint = updateExcavator.vPartOfBucketTipInUse;
                 pSecondMeasurePoint = updateExcavator.GetBucketTipPoint();
                 pMeasurePointArray[0] = new Point(pSecondMeasurePoint.X + (int)Math.Round(fMeterEqualsPixels * (vSecondMeasurePoint.Z - vFirstMeasurePoint.Z)), pSecondMeasurePoint.Y + (int)Math.Round(fMeterEqualsPixels * (vSecondMeasurePoint.Y - vFirstMeasurePoint.Y)));
@@ -492,7 +492,7 @@ namespace ZalriVia.DrawingClasses {
                 pMeasurePointArray[2] = new Point(pFirstMeasurePoint.X, pSecondMeasurePoint.Y);
                 pMeasurePointArray[3].X = pMeasurePointArray[0].X;
                 pMeasurePointArray[3].Y = pMeasurePointArray[0].Y;
-                // Same order as the unfocused case: text first, lines over it, values afterwards.
+                // Same order as the bucket-tip focus case: text first, lines over it, values afterwards.
                 DrawTextDefineBucket();
                 SideviewGraphics.DrawLine(pensDrawImageClass.LengthMeasurePen, pMeasurePointArray[2].X, pMeasurePointArray[2].Y, pMeasurePointArray[3].X, pMeasurePointArray[3].Y);
                 SideviewGraphics.DrawLine(pensDrawImageClass.HeightMeasurePen, pMeasurePointArray[1].X, pMeasurePointArray[1].Y, pMeasurePointArray[2].X, pMeasurePointArray[2].Y);
@@ -513,7 +513,7 @@ namespace ZalriVia.DrawingClasses {
           // Same triangle as the accuracy test, followed by the calibration scale.
           case Mode.VariationCalibration:
             SideviewGraphics.Clear(colBucketViewBackGroundColor);
-            if (mainMenuForm.colorToSHow == Color.Green) {
+            if (mainMenuForm.colorToSHow == ZalriVia.ColorToShow.BlackWhiteContrast_Green) {
               mainMenuForm.gmc.graphBitmapMet.ClearGraphicsGreenColor(SideviewGraphics, mainMenuForm.HighContrast);
             }
 
@@ -566,7 +566,7 @@ namespace ZalriVia.DrawingClasses {
             }
 
             switch (focusSettingEnum) {
-              case FocusSetting.NoFocus: {
+              case FocusSetting.FocusBucketTip: {
                 vSecondMeasurePoint = updateExcavator.vPartOfBucketTipInUse;
                 pSecondMeasurePoint = updateExcavator.GetBucketTipPoint();
                 pMeasurePointArray[0] = new Point(pSecondMeasurePoint.X + (int)Math.Round(fMeterEqualsPixels * (vSecondMeasurePoint.Z - vFirstMeasurePoint.Z)), pSecondMeasurePoint.Y + (int)Math.Round(fMeterEqualsPixels * (vSecondMeasurePoint.Y - vFirstMeasurePoint.Y)));
@@ -618,7 +618,7 @@ namespace ZalriVia.DrawingClasses {
           // scale.
           case Mode.MapScaleFactor:
             SideviewGraphics.Clear(colBucketViewBackGroundColor);
-            if (mainMenuForm.colorToSHow == Color.Green) {
+            if (mainMenuForm.colorToSHow == ZalriVia.ColorToShow.BlackWhiteContrast_Green) {
               mainMenuForm.gmc.graphBitmapMet.ClearGraphicsGreenColor(DrawImageGraphics, mainMenuForm.HighContrast);
             }
             
@@ -641,7 +641,7 @@ namespace ZalriVia.DrawingClasses {
           case Mode.VariationCalibrationCompass:
 
             SideviewGraphics.Clear(colBucketViewBackGroundColor);
-            if (mainMenuForm.colorToSHow == Color.Green) {
+            if (mainMenuForm.colorToSHow == ZalriVia.ColorToShow.BlackWhiteContrast_Green) {
               mainMenuForm.gmc.graphBitmapMet.ClearGraphicsGreenColor(SideviewGraphics, mainMenuForm.HighContrast);
             }
             
@@ -650,7 +650,7 @@ namespace ZalriVia.DrawingClasses {
             // array is read.
             updateExcavator.UpDateRotationPointsTopView();
             TopViewGraphics.Clear(colBucketViewBackGroundColor);
-            Color colorToShow = mainMenuForm.colorToSHow;
+            var colorToShow = mainMenuForm.colorToSHow;
             pRotatedTopViewBoomPoints = updateExcavator.ReturnTopViewBoomArrays();
             pRotatedTopViewArmPoints = updateExcavator.ReturnTopViewArmArrays();
 

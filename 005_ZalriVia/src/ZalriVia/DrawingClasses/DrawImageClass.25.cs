@@ -132,7 +132,7 @@ namespace ZalriVia.DrawingClasses
             // order of the calls below decides which part shows on top.
             SideviewGraphics.Clear(colBucketViewBackGroundColor);
 
-            Color colorToPutOnTopOfExcavator = mainMenuForm.colorToSHow;
+            var colorToPutOnTopOfExcavator = mainMenuForm.colorToSHow;
 
             switch (currentExcavatorTypeEnum)
             {

@@ -1721,9 +1721,8 @@ namespace ZalriVia.DrawingClasses
             // colours.
             switch (changeColorEnum)
             {
-                case ChangeColor.ChangeExcavatorColor:
-                case ChangeColor.ChangeExcavatorBorderColor:
-                case ChangeColor.ChangeExcavatorAndBorderColor:
+                case ChangeColor.ChangeColor:
+                case ChangeColor.ChangeBucketColor:
                     // The tilt comparison is refreshed just before it is read.
                     updateExcavator.CheckTiltAngleComparedToSurface();
                     switch (updateExcavator.tiltAngleComparedToSurfaceAngle)

@@ -267,7 +267,7 @@ namespace ZalriVia.DrawingClasses
         {
             switch (dualGradeStruct.typeOfVectorSetup)
             {
-                case TypeOfVectorSetup.Trimble600:
+                case TypeOfVectorSetup.TwoPoints:
                     {
                         // Grade is the height change divided by the horizontal distance between
                         // the two points. Example: a 0.5 m rise over 50 m gives 0.01. Two points

@@ -394,7 +394,7 @@ namespace ZalriVia.DrawingClasses
         {
             switch (this.singleGradeStruct.typeOfVectorSetup)
             {
-                case TypeOfVectorSetup.Point1_Point2:
+                case TypeOfVectorSetup.TwoPoints:
                     // Rise over horizontal run between the two points, with Z as height and X,Y as
                     // plan position. Example: points 10 m apart in plan and 0.5 m higher at the
                     // second gives 0.05. Coincident points in plan divide by zero and give an

@@ -7,7 +7,8 @@ namespace ZalriVia.DrawingClasses
         /// SplitScreen is zero, so it is the default, not Normal.
         /// </summary>
         SplitScreen,
-        Normal
+        Normal,
+        SideView
     }
 
 }

@@ -142,15 +142,14 @@ namespace ZalriVia.DrawingClasses
         public void UpDateRotationPointsTopView()
         {
             // The joints are chained. Each rotation point is computed from the one before it, so
-            // this order must be kept. Belt, then boom, then artic boom (W types only), then arm,
+            // this order must be kept. Belt, then boom, then artic boom (articulated-boom types only), then arm,
             // then bucket.
             switch (currentExcavatorTypeEnum)
             {
                 // These types have an artic boom segment between the boom and the arm. The arm
                 // starts at the artic boom end.
-                case ZalriVia.CurrentExcavatorType.WThreeOneExcavator:
-                case ZalriVia.CurrentExcavatorType.WThreeTwoExcavator:
-                case ZalriVia.CurrentExcavatorType.WFourOneExcavator:
+                case ZalriVia.CurrentExcavatorType.ExcavatorWithArticBoomAndArm:
+                case ZalriVia.CurrentExcavatorType.ExcavatorWithArticBoom:
                     // Every step uses 90 degrees plus the compass angle as the heading, so all
                     // segments point the same way in the top view.
                     UpdateExcavatorArrays.UpDateRotationPointsTopView(this.fOriginalAngleTopViewBoomRotationPointToBeltRotationPoint, this.fNintyDegreesRadians + this.AS.fCompassAngle, this.fLengthTopViewBoomRotationPointToBeltRotationPoint, this.pTopViewBeltRotationPoint, ref this.pTopViewBoomRotationPoint);
@@ -196,9 +195,8 @@ namespace ZalriVia.DrawingClasses
             // the two methods in step when either one changes.
             switch (currentExcavatorTypeEnum)
             {
-                case ZalriVia.CurrentExcavatorType.WThreeOneExcavator:
-                case ZalriVia.CurrentExcavatorType.WThreeTwoExcavator:
-                case ZalriVia.CurrentExcavatorType.WFourOneExcavator:
+                case ZalriVia.CurrentExcavatorType.ExcavatorWithArticBoomAndArm:
+                case ZalriVia.CurrentExcavatorType.ExcavatorWithArticBoom:
                     UpdateExcavatorArrays.UpDateRotationPointsTopView(this.fOriginalAngleTopViewBoomRotationPointToBeltRotationPoint, this.fNintyDegreesRadians + this.fZaltetroTurnCompassAngle, this.fLengthTopViewBoomRotationPointToBeltRotationPoint, this.pZaltetroTopViewBeltRotationPoint, ref this.pTopViewBoomRotationPoint);
                     this.iTopViewBoomLengthPixelWhenRotated = (int)Math.Round(this.iTopViewBoomLengthPixel * Math.Cos(this.AS.fBoomAngle));
                     UpdateExcavatorArrays.UpDateRotationPointAfterBoomArticBoom(this.fNintyDegreesRadians + this.fZaltetroTurnCompassAngle, this.iTopViewBoomLengthPixelWhenRotated, this.pTopViewBoomRotationPoint, ref this.pTopViewArticBoomRotationPoint);

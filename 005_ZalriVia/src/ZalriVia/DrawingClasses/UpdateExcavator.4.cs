@@ -140,7 +140,7 @@ namespace ZalriVia.DrawingClasses {
                   break;
               }
               break;
-            case FocusSetting.FocusOnBucket:
+            case FocusSetting.FocusBucketTip:
               // Here the tip is pinned to a fixed pixel, and each joint is found by walking back
               // from the tip through the still-relative link vectors, so the signs are positive.
               // The vectors must not be made absolute until after this block.
@@ -302,7 +302,7 @@ namespace ZalriVia.DrawingClasses {
                   break;
               }
               break;
-            case FocusSetting.FocusOnBucket:
+            case FocusSetting.FocusBucketTip:
               pBucketTipPoint = pBucketTipPointWhenFocusBucket;
               pBucketRotationPoint.X = (int)Math.Round(vPosBucketTip.Z * fMeterEqualsPixels, 0) + pBucketTipPoint.X; // Pixelkoordinater i BITMAPEN
               pBucketRotationPoint.Y = (int)Math.Round(vPosBucketTip.Y * fMeterEqualsPixels, 0) + pBucketTipPoint.Y; // Pixelkoordinater i BITMAPEN

@@ -138,11 +138,11 @@ namespace ZalriVia.DrawingClasses
 					PartOfProfile partOfProfile = this.partOfProfileEnum;
 					// The first profile part uses the profile steepness, while the second and
 					// third are treated as level. Any other part keeps the previous result.
-					if (partOfProfile != PartOfProfile.FirstPart)
+					if (partOfProfile != PartOfProfile.SteepSurface)
 					{
-						if (partOfProfile != PartOfProfile.SecondPart)
+						if (partOfProfile != PartOfProfile.FlatStartSurface)
 						{
-							if (partOfProfile != PartOfProfile.ThirdPart)
+							if (partOfProfile != PartOfProfile.FlatEndsurface)
 							{
 								return;
 							}

@@ -174,7 +174,7 @@ namespace ZalriVia.DrawingClasses {
              (int)Math.Round((double)(mainMenuForm.ComputerScreenResolution.Height * (float)Math.Cos(fScreenDirection) * fPercentageOfScreen / 100f), 0));
             // Only the focused reference point moves; other focus settings ignore the pan.
             switch (updateExcavator.focusSettingEnum) {
-                case FocusSetting.FocusBucket:
+                case FocusSetting.FocusBucketTip:
                     updateExcavator.pBucketTipPointWhenFocusBucket = new System.Drawing.Point(
                     (pMoveAdjustmentPixels.X + updateExcavator.pBucketTipPointWhenFocusBucket.X),
                      (pMoveAdjustmentPixels.Y + updateExcavator.pBucketTipPointWhenFocusBucket.Y));
@@ -237,7 +237,14 @@ namespace ZalriVia.DrawingClasses {
             DefineWithBucket,
             VariationCalibration,
             VariationCalibrationCompass,
-            MapScaleFactor
+            MapScaleFactor,
+            Default,
+            ExcavateLinear,
+            ExcavateFlat,
+            ExcavateISOXYZ,
+            ExcavateISOYXZ,
+            ExcavateConstantDip,
+            ExcavateConstantSlope
         }
 
         private enum InformationToDisplayTopView {
