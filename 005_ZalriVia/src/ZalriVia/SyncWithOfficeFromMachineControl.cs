@@ -24,10 +24,25 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using static TorlaLin.Forms.MessageBoxDP;
+using static ZalriVia.Business.Entities.PositionSystemComputerLicenseClass;
 using RentaDex.TimeDP;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 using ZalriVia.DatabaseOperationsZalriViaCloud;
+using BackupOperations = ZalriVia.DatabaseOperationsZalriViaCloud.BackupOperations;
+using DateTimeDP = RentaDex.TimeDP.DateTimeDP;
+using DocumentationOperations = ZalriVia.DatabaseOperationsZalriViaCloud.DocumentationOperations;
+using File = System.IO.File;
+using GeneralOperations = ZalriVia.DatabaseOperationsZalriViaCloud.GeneralOperations;
+using HardwareOperations = ZalriVia.Data.RemoteStorage.HardwareOperations;
+using MessageOperations = ZalriVia.DatabaseOperationsZalriViaCloud.MessageOperations;
+using PositionSystemOperations = ZalriVia.DatabaseOperationsZalriViaCloud.PositionSystemOperations;
+using UserOperations = ZalriVia.DatabaseOperationsZalriViaCloud.UserOperations;
+using ErrorLogClass = ClassDefinitions.ErrorLogClass;
+using MessageClass = ClassDefinitions.MessageClass;
+using PositionSystemClass = ClassDefinitions.PositionSystemClass;
+using SiteClass = ClassDefinitions.SiteClass;
+using UserClass = ClassDefinitions.UserClass;
 
 namespace ZalriVia {
 	public class SyncWithOfficeFromMachineControl {
@@ -1218,7 +1233,7 @@ namespace ZalriVia {
 					Computer.MacAddress,
 					Computer.IsAvalueComputer()
 						? ComputerType.MachineAvalueComputer
-						: ComputerType.MachineStandardComputer, dPOfficeConnection, userClass,
+						: ComputerType.MachineStandardComputer, dPOfficeConnection, new ZalriVia.Business.Entities.UserClass(userClass.CompanyID, userClass.ID),
 					mainMenuForm.GetCoordinatorIDlong(), ref hardwareID);
 			}
 		}
@@ -1236,7 +1251,7 @@ namespace ZalriVia {
 					Computer.MacAddress,
 					Computer.IsAvalueComputer()
 						? ComputerType.MachineAvalueComputer
-						: ComputerType.MachineStandardComputer, DpOfficeConnection, userClass,
+						: ComputerType.MachineStandardComputer, DpOfficeConnection, new ZalriVia.Business.Entities.UserClass(userClass.CompanyID, userClass.ID),
 					mainMenuForm.GetCoordinatorIDlong(), ref hardwareID);
 			}
 		}

@@ -12,6 +12,7 @@ using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.MachineSettings.NewMachine;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using static ZalriVia.GPSZalriViaConfig;
 
 namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
 {
@@ -318,7 +319,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
         void DrawPicture()
         {
             // The bitmap is kept in a field so DisposeAndClose can release it.
-            MessageBitmap = CalriLio.PNGImageNamed.Illustrate_AngleDiff_312x480();
+            MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.Illustrate_AngleDiff_312x480();
             mainMenuForm.gmc.graphBitmapMet.DrawCalculatorPicture( MessageBitmap, Graphics_ZalriViaForm);
             // The picture is drawn onto the form's graphics and only appears after this refresh.
             PictureBox_ZalriViaForm.Refresh();

@@ -2473,7 +2473,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
                             this.MessageBitmap = CalriLio.PNGImageNamed.Canal_HeightBucketTip_Illustration_280x250();
                             break;
                         case Possible_Projects_OneDTwoD.WallDigging:
-                            this.MessageBitmap = CalriLio.PNGImageNamed.Wall_HeightBucketTip_Illustration_280x250();
+                            this.MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.Wall_HeightBucketTip_Illustration_280x250();
                             break;
                     }
                     break;

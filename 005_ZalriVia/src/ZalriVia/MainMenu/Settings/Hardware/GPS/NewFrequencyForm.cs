@@ -14,6 +14,7 @@ using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Text;
+using ZalriVia.Enums;
 #endregion
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
@@ -38,7 +39,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
         Calculator calculator;
 
-        CPOS_OR_BASE cposOrBase;
+        CorrectionSignalSource cposOrBase;
         string sNavigationSetupName;
         bool bWizard;
         BaszenlaLorSettingsStruct baszenlaLorSettings;
@@ -81,7 +82,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             string sSelectNameIncong,
             
             int iSelectedIndexIncoming, 
-            CPOS_OR_BASE cposOrBaseIncoming,
+            CorrectionSignalSource cposOrBaseIncoming,
             bool bWizardIncoming,
             BaszenlaLorSettingsStruct baszenlaLorSettingsIncoming,
             bool bFromDiggingWarningsFormIncoming,

@@ -14,6 +14,7 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using ZalriVia.Enums;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 {
@@ -170,7 +171,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
                 CellularSettingsForm cellularSettingsForm = new CellularSettingsForm(
 
-                    mainMenuForm, this.sName, this.iSummaryEnterSelectedIndex ,  CPOS_OR_BASE.CPOS,
+                    mainMenuForm, this.sName, this.iSummaryEnterSelectedIndex ,  CorrectionSignalSource.CPOS,
 
                     this.bWizard, this.cellSettings ,
 
@@ -214,7 +215,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
                     this.cellSettings ,
 
-                    CPOS_OR_BASE.CPOS  , bFromDiggingWarning);
+                    CorrectionSignalSource.CPOS  , bFromDiggingWarning);
 
 
 
@@ -227,7 +228,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             {
                 CellularSettingsForm cellularSettingsForm = new CellularSettingsForm(
 
-                    mainMenuForm, this.sName, this.iSummaryEnterSelectedIndex , CPOS_OR_BASE.CPOS  ,
+                    mainMenuForm, this.sName, this.iSummaryEnterSelectedIndex , CorrectionSignalSource.CPOS  ,
 
                     this.bWizard, this.cellSettings ,
 
