@@ -84,7 +84,8 @@ namespace ZalriVia
         ExcavatorWithArticBoomAndArm = 0,
         ExcavatorWithArticBoom = 1,
         ExcavatorWithArticArm = 2,
-        NormalExcavator = 3
+        NormalExcavator = 3,
+        BackHoeExcavator = 4
     }
     
     [System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
@@ -105,6 +106,15 @@ namespace ZalriVia
         LandXML_LineAndPoints,  
         TypedInLineAndPoints, 
         Unknown,
-        Baugrube
+        Baugrube,
+        RoadGrade,
+        DualRoadGrade,
+        Grade3DAndLineAndWork,
+        GradeAndLineAndWork,
+        GradeAndWork,
+        MapViewAndGrade3D,
+        MapViewAndGrade2D,
+        Baugrubenteil,
+        Rigid
     }
 }

@@ -32,7 +32,13 @@ namespace TorlaLin.Enums
         DoserWithAntennasOnRoofWithBackToolDemo,
         DemoBackHoe2D,
         DrainPlow,
-        DemoDrainPlow
+        DemoDrainPlow,
+        TrackedExcavator_Boom1_Base2_Rotate3,
+        TrackedEx_Reverse_Boom3,
+        TrackedEx_Reverse_Boom4,
+        OldCodeBL_Reverse_Boom5,
+        TrackedEx_Reverse_Boom2,
+        TrackedExcavator_Boom1_Base2_Rotate4
     }
 
 }
