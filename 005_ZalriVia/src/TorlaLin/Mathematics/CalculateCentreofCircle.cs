@@ -1,6 +1,7 @@
 using ZalriVia.Business.Kinematics;
 using System;
 using TorlaLin.Forms.MainMenu;
+using NLLSQ_Circle = ZalriVia.Sensor.MathLibrary.NLLSQ_Circle;
 
 namespace TorlaLin.Mathematics
 {

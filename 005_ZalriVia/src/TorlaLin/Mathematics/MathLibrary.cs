@@ -13,6 +13,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasses;
+using NLLSQ_Circle = ZalriVia.Sensor.MathLibrary.NLLSQ_Circle;
 
 namespace TorlaLin.Mathematics
 {

@@ -69,8 +69,8 @@ namespace ZalriVia.DrawingClasses {
         // draws the turn view. Any other status draws nothing here, so only the overlays at the
         // end of the method are added.
         switch (updateExcavator.belrobexClass.belrobexStatusEnum) {
-          case BelrobexStatus.noContact:
-          case BelrobexStatus.error:
+          case TorlaLin.Belrobex.BelrobexClass.BelrobexStatus.noContact:
+          case TorlaLin.Belrobex.BelrobexClass.BelrobexStatus.error:
           updateExcavator.EquateExcavator(ref fBucketHeightComparedToDiggingHeight, ref heightOfBucketEnum, true);
           SideviewGraphics.Clear(colBucketViewBackGroundColor);
           var color = mainMenuForm.colorToSHow;
@@ -131,10 +131,10 @@ namespace ZalriVia.DrawingClasses {
           // The error is drawn after the machine so it stays visible on top of it.
           DrawBelrobexError();
           break;
-          case BelrobexStatus.centerfound:
+          case TorlaLin.Belrobex.BelrobexClass.BelrobexStatus.centerfound:
           ToDoWhenNormalDigging();
           break;
-          case BelrobexStatus.turn:
+          case TorlaLin.Belrobex.BelrobexClass.BelrobexStatus.turn:
           updateExcavator.EquateExcavator(ref fBucketHeightComparedToDiggingHeight, ref heightOfBucketEnum, true);
           // Geometry is recomputed first so the turn view works from current positions.
           DrawTurnZaltetro(true);

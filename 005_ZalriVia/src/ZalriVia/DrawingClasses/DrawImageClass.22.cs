@@ -1119,7 +1119,7 @@ namespace ZalriVia.DrawingClasses {
                 }
             }
             else if (updateExcavator.errorCalculationPosition ==
-                     UpdateExcavator.ErrorCalculationPosition.StartingPosition) {
+                     ErrorCalculationPositon.StartingPosition) {
                 if (!bDiggingSettingsSet) {
                     DrawWarningWindow(sDiggingSettingsNotSet);
                 }

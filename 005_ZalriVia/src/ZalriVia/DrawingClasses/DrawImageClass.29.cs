@@ -33,7 +33,7 @@ namespace ZalriVia.DrawingClasses
 
             // The green colour scheme repaints the background a second time after the plain clear.
             // It has to come before the panels, or it would cover them.
-            if ((int)mainMenuForm.colorToSHow == (int)ColorSelectionForMachineColor.Green)
+            if (mainMenuForm.colorToSHow == ZalriVia.ColorToShow.BlackWhiteContrast_Green)
             {
                 mainMenuForm.gmc.graphBitmapMet.ClearGraphicsGreenColor(DrawImageGraphics, mainMenuForm.HighContrast);
             }

@@ -10,7 +10,8 @@ namespace  ZalriVia.DrawingClasses
         None,
         BucketCalculation,
         TiltCalculation,
-        ContXContYCalculation
+        ContXContYCalculation,
+        StartingPosition
     }
 
 }

@@ -439,7 +439,7 @@ namespace ZalriVia.DrawingClasses
 
             // In demo and 2D mode the simulated machine starts above the middle vertex of the
             // surface. The + 4 on Y puts it 4 units above that vertex.
-            if (mainMenuForm.SelectedMode.DemoOr2DMode())
+            if (UsefulBoolMethods.DemoOr2DMode(mainMenuForm.SelectedMode))
                 mainMenuForm.gpsInformation.DemoModeToAdd = new dVector3
                 (
                     xmlMapInfo.surfaceArray[0].vPointsArray[(int) Math.Round(
@@ -725,7 +725,7 @@ namespace ZalriVia.DrawingClasses
             sideWaysDirection =
                 dVector3.GetHorizontalDirectionNorthIsZEastX(dLeftBucketTipIncoming, dRightBucketTipIncoming);
 
-            if (mainMenuForm.SelectedMode.DemoOr2DMode())
+            if (UsefulBoolMethods.DemoOr2DMode(mainMenuForm.SelectedMode))
             {
                 // In demo or 2D mode the centre of the sphere is taken from the boom-parallel
                 // point, with 0.2 taken off its first component. Otherwise it comes from the GPS

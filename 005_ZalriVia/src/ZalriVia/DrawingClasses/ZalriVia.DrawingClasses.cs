@@ -21,7 +21,7 @@ namespace ZalriVia.DrawingClasses {
             // The whole bitmap is cleared each frame, so everything has to be redrawn in this
             // order: background, frames, rings, ball, then readouts on top.
             DrawImageGraphics.Clear(colBucketViewBackGroundColor);
-            if (mainMenuForm.colorToSHow == ColorToSHow.Green) {
+            if (mainMenuForm.colorToSHow == ZalriVia.ColorToShow.BlackWhiteContrast_Green) {
                 mainMenuForm.gmc.graphBitmapMet.ClearGraphicsGreenColor(DrawImageGraphics, mainMenuForm.HighContrast);
             }
             DrawDiggingHeight();

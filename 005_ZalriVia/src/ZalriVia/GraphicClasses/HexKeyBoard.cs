@@ -323,10 +323,10 @@ namespace ZalriVia.GraphicClasses
                     this.OneButton.BringToFront();
 
                     {
-                        Point loc_x = this.OneButton.Location;
+                        Point loc_x_15 = this.OneButton.Location;
 
                         Rectangle hRectIncoming = new Rectangle(
-                            loc_x.X + this.mainMenuForm.graphicParameters.KeyBoardButtonWidth + this.mainMenuForm.graphicParameters.KeyBoardButtonHorizontalDistanceBeetweenButtons,
+                            loc_x_15.X + this.mainMenuForm.graphicParameters.KeyBoardButtonWidth + this.mainMenuForm.graphicParameters.KeyBoardButtonHorizontalDistanceBeetweenButtons,
                             this.AButton.Location.Y,
                             this.mainMenuForm.graphicParameters.KeyBoardButtonWidth,
                             this.mainMenuForm.graphicParameters.KeyBoardButtonHeight);
@@ -379,11 +379,11 @@ namespace ZalriVia.GraphicClasses
 
 
                                 {
-                                    Point loc_x = this.TwoButton.Location;
+                                    Point loc_x_14 = this.TwoButton.Location;
 
 
                                     Rectangle kRectIncoming = new Rectangle(
-                                                loc_x.X,
+                                                loc_x_14.X,
                                                 this.CButton.Location.Y,
                                                 this.mainMenuForm.graphicParameters.KeyBoardButtonWidth,
                                     this.mainMenuForm.graphicParameters.KeyBoardButtonHeight);
@@ -399,10 +399,10 @@ namespace ZalriVia.GraphicClasses
                                     this.FiveButton.BringToFront();
 
                                     {
-                                        Point loc_z = this.ThreeButton.Location;
+                                        Point loc_z_13 = this.ThreeButton.Location;
 
                                         Rectangle lRectIncoming = new Rectangle(
-                                                loc_z.X,
+                                                loc_z_13.X,
                                                 this.CButton.Location.Y,
                                                 this.mainMenuForm.graphicParameters.KeyBoardButtonWidth,
                                     this.mainMenuForm.graphicParameters.KeyBoardButtonHeight);
@@ -417,12 +417,12 @@ namespace ZalriVia.GraphicClasses
                                         this.SixButton.BringToFront();
 
                                         {
-                                            Point loc_x = this.OneButton.Location;
+                                            Point loc_x_12 = this.OneButton.Location;
 
 
 
                                             Rectangle mRectIncoming = new Rectangle(
-                                                loc_x.X,
+                                                loc_x_12.X,
                                                 this.EButton.Location.Y,
                                                 this.mainMenuForm.graphicParameters.KeyBoardButtonWidth,
                                     this.mainMenuForm.graphicParameters.KeyBoardButtonHeight);
@@ -458,10 +458,10 @@ namespace ZalriVia.GraphicClasses
                                                 this.EightButton.BringToFront();
 
                                                 {
-                                                    Point loc_z = this.ThreeButton.Location;
+                                                    Point loc_z_11 = this.ThreeButton.Location;
 
                                                     Rectangle oRectIncoming = new Rectangle(
-                                                        loc_z.X,
+                                                        loc_z_11.X,
                                                         this.EButton.Location.Y,
                                                         this.mainMenuForm.graphicParameters.KeyBoardButtonWidth,
                                     this.mainMenuForm.graphicParameters.KeyBoardButtonHeight);
@@ -495,13 +495,13 @@ namespace ZalriVia.GraphicClasses
                                                         this.ZeroButton.BringToFront();
 
                                                         {
-                                                            Point loc_x = this.TwoButton.Location;
+                                                            Point loc_x_10 = this.TwoButton.Location;
 
                                                             // Del starts at 2's column and spans two key widths
                                                             // plus one gap, so it covers the 2 and 3 columns.
                                                             // With width 40 and gap 5 it is 85 pixels wide.
                                                             Rectangle qRectIncoming = new Rectangle(
-                                                                loc_x.X,
+                                                                loc_x_10.X,
                                                                 ZeroButton.Location.Y,
                                                                 (this.mainMenuForm.graphicParameters.KeyBoardButtonWidth * 2) + this.mainMenuForm.graphicParameters.KeyBoardButtonHorizontalDistanceBeetweenButtons,
                                                                 this.mainMenuForm.graphicParameters.KeyBoardButtonHeight);
