@@ -11,6 +11,9 @@ namespace ZalriVia.Business.Entities
 		/// NorthWest has no explicit value, so it takes 2; inserting a member above it would shift
 		/// that number.
 		/// </summary>
-		NorthWest
+		NorthWest,
+		// The main program names the same two systems by the sign of the east axis.
+		EastPositive = NorthEast,
+		WestPositive = NorthWest
 	}
 }

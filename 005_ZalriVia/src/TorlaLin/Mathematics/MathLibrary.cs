@@ -173,8 +173,8 @@ namespace TorlaLin.Mathematics
             short minSignalStrength;
             switch (technology)
             {
-                case ZalriVia.GnssPositioning.CellularPacketSwitchedStatusIndication.Lte:
-                case ZalriVia.GnssPositioning.CellularPacketSwitchedStatusIndication.LteNotAllocated:
+                case ZalriVia.GnssPositioning.CellularPacketSwitchedStatusIndication.LteAttached:
+                case ZalriVia.GnssPositioning.CellularPacketSwitchedStatusIndication.LteAvailable:
                     maxSignalStrength = rover.CellularModuleCapabilities.MaxReceivedLteSignalStrength;
                     minSignalStrength = rover.CellularModuleCapabilities.MinReceivedLteSignalStrength;
                     break;

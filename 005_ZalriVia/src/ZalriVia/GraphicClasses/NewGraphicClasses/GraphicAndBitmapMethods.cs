@@ -9,7 +9,7 @@ using ZalriVia.MainMenu.Settings.Hardware.GPS;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 using ZalriVia.GnssPositioning;
-using IxraVo.Vector;
+using ZalriVia.Business.Kinematics;
 using CalriLio;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
@@ -17,6 +17,7 @@ using TorlaLin.Structs;
 using ZalriVia.Business.Kinematics;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Enums;
+using ZalriVia.Enums;
 
 namespace ZalriVia.GraphicClasses.NewGraphicClasses
 {
@@ -36,29 +37,29 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
             mainMenuForm.gmc.drawStringMet.DrawStatusLine(mainMenuForm.allTextStrings.GPS_FixQuality, mainMenuForm.gmc.getStringsMethods.GetFixQuality(mainMenuForm.gpsInformation.GetFixQuality), ref iPlace, mainMenuForm, graphics, UsefulGPSMethods.GetStatusLineConditionFixQuality(mainMenuForm.gpsInformation.GetFixQuality));
 
 
-            switch (mainMenuForm.gpsInformation.positionSystemStruct.nmea_Type)
+            switch (mainMenuForm.gpsInformation.positionSystemStruct.NmeaFormat)
             {
-                case NMEA_Type.LLQ:
-                case NMEA_Type.PJK:
-                case NMEA_Type.PJK_and_HDT:
-                case NMEA_Type.HRP_and_LLQ:
+                case NMEAFormat.LLQ:
+                case NMEAFormat.PJK:
+                case NMEAFormat.PJK_and_HDT:
+                case NMEAFormat.HRP_and_LLQ:
 
                     mainMenuForm.gmc.drawStringMet.DrawStatusLine(mainMenuForm.allTextStrings.GPS_PositionQuality, mainMenuForm.gpsInformation.PositionQualityAnt1.ToString(), ref iPlace, mainMenuForm, graphics, UsefulGPSMethods.GetStatusLineConditionPositionQualityAnt(mainMenuForm.gpsInformation.PositionQualityAnt1,mainMenuForm.gpsInformation.positionSystemStruct.fMaxAcceptable_PositionQuality));
 
                     break;
 
-                case NMEA_Type.GGA_Local:
-                case NMEA_Type.HRP_and_GGA:
-                case NMEA_Type.GGA:
-                case NMEA_Type.HDT_and_GGA:
-                case NMEA_Type.PTPSR_And_GGA:
+                case NMEAFormat.GGA_Local:
+                case NMEAFormat.HRP_and_GGA:
+                case NMEAFormat.GGA:
+                case NMEAFormat.HDT_and_GGA:
+                case NMEAFormat.PTPSR_And_GGA:
 
-                        mainMenuForm.gmc.drawStringMet.DrawStatusLine(UsefulStringMethods.GetDopValue(mainMenuForm.gpsInformation.positionSystemStruct.nmea_Type, mainMenuForm), mainMenuForm.gpsInformation.extractGPSInfoCOM1.fHDOP.ToString(), ref iPlace, mainMenuForm, graphics, UsefulGPSMethods.GetStatusLineConditionHDOP(mainMenuForm.gpsInformation.extractGPSInfoCOM1.fHDOP,mainMenuForm.gpsInformation.positionSystemStruct.fMaxAcceptable_HDOP));
+                        mainMenuForm.gmc.drawStringMet.DrawStatusLine(UsefulStringMethods.GetDopValue(mainMenuForm.gpsInformation.positionSystemStruct.NmeaFormat, mainMenuForm), mainMenuForm.gpsInformation.extractGPSInfoCOM1.fHDOP.ToString(), ref iPlace, mainMenuForm, graphics, UsefulGPSMethods.GetStatusLineConditionHDOP(mainMenuForm.gpsInformation.extractGPSInfoCOM1.fHDOP,mainMenuForm.gpsInformation.positionSystemStruct.fMaxAcceptable_HDOP));
                
                     break;
             }
 
-            if (mainMenuForm.gpsInformation.positionSystemStruct.nmea_Type == NMEA_Type.HDT_and_GGA || mainMenuForm.gpsInformation.positionSystemStruct.nmea_Type == NMEA_Type.PTPSR_And_GGA || mainMenuForm.gpsInformation.positionSystemStruct.nmea_Type == NMEA_Type.HRP_and_GGA)
+            if (mainMenuForm.gpsInformation.positionSystemStruct.NmeaFormat == NMEAFormat.HDT_and_GGA || mainMenuForm.gpsInformation.positionSystemStruct.NmeaFormat == NMEAFormat.PTPSR_And_GGA || mainMenuForm.gpsInformation.positionSystemStruct.NmeaFormat == NMEAFormat.HRP_and_GGA)
             {
                 if (mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem == TypeOfPositionSystem.Double_GPS)
                 {
@@ -79,19 +80,19 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
                 }
             }
 
-            if (mainMenuForm.gpsInformation.positionSystemStruct.nmea_Type == NMEA_Type.PTPSR_And_GGA)
+            if (mainMenuForm.gpsInformation.positionSystemStruct.NmeaFormat == NMEAFormat.PTPSR_And_GGA)
             {
                 mainMenuForm.gmc.drawStringMet.DrawStatusLine(mainMenuForm.allTextStrings.GPS_Heading + " RMS", mainMenuForm.gpsInformation.extractGPSInfoCOM1.HeadingRMS, ref iPlace, mainMenuForm, graphics, UsefulGPSMethods.GetStatusLineConditionHeadingRMS(mainMenuForm.gpsInformation.extractGPSInfoCOM1.FHeadingRMS,mainMenuForm.gpsInformation.extractGPSInfoCOM1.HeadingRMSThresshold));
             }
 
-            if(mainMenuForm.gpsInformation.positionSystemStruct.nmea_Type!= NMEA_Type.ORP)
+            if(mainMenuForm.gpsInformation.positionSystemStruct.NmeaFormat!= NMEAFormat.ORP)
                 mainMenuForm.gmc.drawStringMet.DrawStatusLine(mainMenuForm.allTextStrings.GPS_CorrectionData, mainMenuForm.gpsInformation.TimeInSecondsSinceLastDGPSUpdate + "s", ref iPlace, mainMenuForm, graphics, UsefulGPSMethods.GetStatusLineConditionGPS_CorrectionData(mainMenuForm.gpsInformation.extractGPSInfoCOM1.TimeInSecondsSinceLastDGPSUpdate));
 
-            mainMenuForm.gmc.drawStringMet.DrawStatusLine(mainMenuForm.allTextStrings.GPS_TypeOfCorrection, mainMenuForm.gmc.getStringsMethods.ReturnRefSignalString(mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase,mainMenuForm), ref iPlace, mainMenuForm, graphics, StatusLineCondition.OK);
+            mainMenuForm.gmc.drawStringMet.DrawStatusLine(mainMenuForm.allTextStrings.GPS_TypeOfCorrection, mainMenuForm.gmc.getStringsMethods.ReturnRefSignalString(mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource,mainMenuForm), ref iPlace, mainMenuForm, graphics, StatusLineCondition.OK);
 
-            switch (mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase)
+            switch (mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource)
             {
-                case CPOS_OR_BASE.Base:
+                case CorrectionSignalSource.Base:
 
                     mainMenuForm.gmc.drawStringMet.DrawStatusLine(mainMenuForm.allTextStrings.GPS_BaszenlaLor + " " + mainMenuForm.allTextStrings.GPS_ID, mainMenuForm.gpsInformation.extractGPSInfoCOM1.StationIdNumber, ref iPlace, mainMenuForm, graphics,  StatusLineCondition.OK);
 
@@ -102,7 +103,7 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
 
                     break;
 
-                case CPOS_OR_BASE.CPOS:
+                case CorrectionSignalSource.CPOS:
 
                     if (UsefulBoolMethods.IsZalriViaGNSS(mainMenuForm))
                     {
@@ -1668,13 +1669,13 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
         {
             switch (gnssAntenna)
             {
-                case GnssAntenna.CINROB_magnetMountStandard:
+                case GnssAntenna.AeroAntennaAt1675382:
                     return PNGImageNamed.AT1675_382_600();
-                case GnssAntenna.CINROB_magnetMountPremium:
+                case GnssAntenna.AeroAntennaAt2775382:
                     return PNGImageNamed.AT1675_382_600();
-                case GnssAntenna.CINROB_PolAntQuad:
+                case GnssAntenna.SeptentrioPolaNtGg:
                     return PNGImageNamed.Polant_GG();
-                case GnssAntenna.CINROB_PolAntMC:
+                case GnssAntenna.SeptentrioPolaNtMc:
                     return PNGImageNamed.PolaNtMC();
                 default:
                     return  PNGImageNamed.PolaNt_x_MF_front();

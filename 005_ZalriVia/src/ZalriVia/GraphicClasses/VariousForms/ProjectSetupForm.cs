@@ -3,8 +3,8 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using ZalriVia.DrawingClasses;
-using IxraVo;
-using IxraVo.Vector;
+using ZalriVia.Business.Kinematics;
+using ZalriVia.Business.Kinematics;
 using ZalriVia.Sensor.SerialPortIO;
 
 

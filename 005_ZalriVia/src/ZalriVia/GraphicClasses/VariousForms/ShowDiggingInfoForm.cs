@@ -80,7 +80,7 @@ namespace ZalriVia.GraphicClasses.VariousForms
                 this.listBox.AddItem(this.mainMenuForm.allTextStrings.Project_HeightAdjusted);
                 this.listBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(Math.Round(-Convert.ToDouble(this.mainMenuForm.zalriViaProjectSettingsIO.ReadProjectHeightAdjusted(this.mainMenuForm.zalriViaProjectSettingsIO.CurrentProject)), 3).ToString(), 3) + this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
 
-                this.listBox.AddItem(ZalriVia.LanguageTextStrings.AllTextStrings_NotNeedingTranslation.ZalriViaOffice);
+                this.listBox.AddItem(TorlaLin.Text.AllTextStrings_NotNeedingTranslation.ZalriViaOffice);
                 this.listBox.AddItemSecondColum(this.mainMenuForm.ex.ReadDPOfficeUsername());
             }
 

@@ -16,6 +16,7 @@ using ZalriVia.MainMenu.Settings.Hardware.GPS;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 using ZalriVia.Sensor.SerialPortIO;
+using static TorlaLin.RotationSensorClass;
 
 namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
 {
@@ -44,11 +45,11 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
         {
             switch (access)
             {
-                case CellularNetworkRadioAccessTechnology.UMTS:
+                case CellularNetworkRadioAccessTechnology.Umts:
                     return "3G";
-                case CellularNetworkRadioAccessTechnology.LTE:
+                case CellularNetworkRadioAccessTechnology.Lte:
                     return "4G";
-                case CellularNetworkRadioAccessTechnology.GSM:
+                case CellularNetworkRadioAccessTechnology.Gsm:
                 default:
                     return "2G";
             }
@@ -85,20 +86,19 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
             {
                 case NtripClientStatus.Stopped:
                     return mainMenuForm.allTextStrings.Cellular_Stopped;
-                case NtripClientStatus.Streaming:
-                    // Streaming and the default case share the "logged" text and differ only by
+                case NtripClientStatus.LoggedOn:
+                    // Logged on and the default case share the "logged" text and differ only by
                     // the on/off suffix.
                     return mainMenuForm.allTextStrings.Cellular_Logged + " " + mainMenuForm.allTextStrings.Digging_On;
-                // Restreaming and reconnecting are both shown to the user as reconnecting.
-                case NtripClientStatus.ReStreaming:
-                case NtripClientStatus.ReConnecting:
+                // A delayed and a running reconnect are both shown to the user as reconnecting.
+                case NtripClientStatus.DelayedReconnect:
+                case NtripClientStatus.Reconnecting:
                     return mainMenuForm.allTextStrings.Cellular_ReConnecting;
-                // No Internet connection and an unreachable caster show the same "caster not
-                // found" text.
-                case NtripClientStatus.NotConnectedToInternet:
-                case NtripClientStatus.NoCasterFoundAtIpAndPort:
+                // An unreachable caster shows the "caster not found" text.
+                case NtripClientStatus.NoCaster:
                     return mainMenuForm.allTextStrings.Cellular_Caster + " " + mainMenuForm.allTextStrings.Cellular_NotFound;
-                case NtripClientStatus.SourceTableMaxConnectionsReached:
+                case NtripClientStatus.AuthenticationError:
+                case NtripClientStatus.UnknownMountpoint:
                     return mainMenuForm.allTextStrings.Cellular_MountpointUserNameOrPasswordWrong;
                 default:
                     return mainMenuForm.allTextStrings.Cellular_Logged + " " + mainMenuForm.allTextStrings.Digging_Off;
@@ -735,7 +735,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
         {
             switch (regularAngleSensorFilter)
             {
-                case RegularAngleSensorFilter.Averaging:
+                case RegularAngleSensorFilter.Normal:
                     return mainMenuForm.allTextStrings.Sensor_Averaging;
                 case RegularAngleSensorFilter.Westerman:
                     return mainMenuForm.allTextStrings.Sensor_SmartAtt;
@@ -762,16 +762,16 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
         }
 
         /// <summary>
-        /// UndefinedByUser and unknown values both read as an external SIM. Only the embedded
-        /// tablet SIM gets its own text.
+        /// A SIM in the holder and unknown values both read as an external SIM. Only the embedded
+        /// SIM gets its own text.
         /// </summary>
         public string GetString(SimLocation simLoc)
         {
             switch (simLoc)
             {
-                case SimLocation.UndefinedByUser:
+                case SimLocation.Holder:
                     return mainMenuForm.allTextStrings.GPS_ExternalSim;
-                case SimLocation.ZalriVia_Tablet_Embedded:
+                case SimLocation.Embedded:
                     return mainMenuForm.allTextStrings.GPS_EmbeddedSim;
                 default:
                     return mainMenuForm.allTextStrings.GPS_ExternalSim;
