@@ -5,6 +5,7 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using ZalriVia;
 using SingleCodeList = ZalriVia.Business.Entities.CodeList.SingleCodeList;
+using TypeOfDocumentation = ZalriVia.Business.Entities.CodeList.TypeOfDocumentation;
 
 namespace TorlaLin.Controls {
     public class ComboBoxDP : System.Windows.Forms.ComboBox

@@ -6,6 +6,7 @@ using TorlaLin.Enums;
 using ZalriVia.Business.Kinematics;
 using ZalriVia;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using static TorlaLin.HelpClasses.XML_Map_Info;
 
 namespace TorlaLin.Structs
 {

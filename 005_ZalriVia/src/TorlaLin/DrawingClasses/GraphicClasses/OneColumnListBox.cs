@@ -1371,7 +1371,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
 			{
 				// Upload times are shown in the machine's local time zone and formatted with the
 				// current culture.
-				filesTimes[ii] = fileInfo[ii].TimeUpLoaded.ToLocalTime().ToString();
+				filesTimes[ii] = fileInfo[ii].TimeUpLoaded.LocalDateTime.ToString();
 			}
 			AddItems(filesTimes);
 		}

@@ -1233,7 +1233,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
             {
                 this.itemTag.Add(fileInfo[i]);
                 this.AddItem(i.ToString(), skipItemTag: true);
-                this.AddItemSecondColum(fileInfo[i].TimeUpLoaded.ToLocalTime().ToString());
+                this.AddItemSecondColum(fileInfo[i].TimeUpLoaded.LocalDateTime.ToString());
             }
         }
 
