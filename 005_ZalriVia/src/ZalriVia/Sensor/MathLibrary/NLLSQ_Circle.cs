@@ -3,101 +3,258 @@ using System;
 namespace ZalriVia.Sensor.MathLibrary
 {
     /// <summary>
-    /// Non-linear least squares fit of a circle (Gauss-Newton on the distance of each point to
-    /// the circle), as the compass calibration uses it to find the centre (the hard-iron offset)
-    /// and radius of the measured compass values.
+    /// Non-linear least-squares circle fits (Levenberg-Marquardt on the geometric distances):
+    /// ComputeCircle fits a circle in the plane (compass calibration: the offsets are the centre),
+    /// Compute3Dcircle a circle in space (the GNSS antenna turning around the machine's swing
+    /// centre: centre, plane normal and radius). Both return whether the fit converged within the
+    /// given number of iterations; the ref values are written only then.
     /// </summary>
-    internal static class NLLSQ_Circle
+    public static class NLLSQ_Circle
     {
-        /// <summary>
-        /// Fits the circle to the points xFit/yFit, starting from the given centre and radius.
-        /// xAll/yAll are every measured point, outliers included; the fit uses only the points
-        /// left after the outliers were taken out. Returns true when the steps became negligible
-        /// within maxIterations; the ref values then hold the fitted centre and radius.
-        /// </summary>
-        internal static bool ComputeCircle(double[] xFit, double[] yFit, float[] xAll, float[] yAll,
-            double[] startCentre, double startRadius, ref double xCentre, ref double yCentre, ref double radius, int maxIterations)
-        {
-            if (xFit == null || yFit == null || xFit.Length != yFit.Length || xFit.Length < 3)
-                return false;
+        private const double dRelativeTolerance = 1e-12;
+        private const double dStepTolerance = 1e-10;
 
-            double a = startCentre[0], b = startCentre[1], r = startRadius;
-            for (int iteration = 0; iteration < maxIterations; iteration++)
+        /// <summary>
+        /// Fits a circle to the points (daX[i], daY[i]), starting from the centre daStart and
+        /// radius dStartRadius (a radius of 0 or less starts from the mean distance to the start
+        /// centre). The full sample sets faAllX/faAllY the callers hand in beside the outlier-free
+        /// points are not part of the fit.
+        /// </summary>
+        public static bool ComputeCircle(double[] daX, double[] daY, float[] faAllX, float[] faAllY, double[] daStart, double dStartRadius,
+            ref double dCentreX, ref double dCentreY, ref double dRadius, int iMaxIterations)
+        {
+            if (daX == null || daY == null || daX.Length != daY.Length || daX.Length < 3 || daStart == null || daStart.Length < 2)
             {
-                // Normal equations (J^T J) step = -J^T residual, J row = d(distance - r)/d(a, b, r).
-                double[,] n = new double[3, 3];
-                double[] g = new double[3];
-                for (int i = 0; i < xFit.Length; i++)
+                return false;
+            }
+            double[] p = { daStart[0], daStart[1], dStartRadius };
+            if (!(p[2] > 0))
+            {
+                p[2] = MeanDistance(daX, daY, null, p[0], p[1], 0);
+            }
+            Func<double[], double[]> residuals = q =>
+            {
+                double[] r = new double[daX.Length];
+                for (int i = 0; i < daX.Length; i++)
                 {
-                    double dx = xFit[i] - a, dy = yFit[i] - b;
-                    double d = Math.Sqrt(dx * dx + dy * dy);
-                    if (d == 0.0)
-                        continue;
-                    double[] j = { -dx / d, -dy / d, -1.0 };
-                    double residual = d - r;
-                    for (int p = 0; p < 3; p++)
+                    r[i] = Math.Sqrt((daX[i] - q[0]) * (daX[i] - q[0]) + (daY[i] - q[1]) * (daY[i] - q[1])) - q[2];
+                }
+                return r;
+            };
+            if (!LevenbergMarquardt(residuals, p, iMaxIterations))
+            {
+                return false;
+            }
+            dCentreX = p[0];
+            dCentreY = p[1];
+            dRadius = Math.Abs(p[2]);
+            return true;
+        }
+
+        /// <summary>
+        /// Fits a circle in space to the points (daX[i], daY[i], daZ[i]). daStart is the start
+        /// centre, daStartNormal the start direction of the circle's plane; with bRadiusKnown the
+        /// radius stays dRadiusIncoming, otherwise it is fitted from there (0 or less: from the mean
+        /// distance to the start centre). dPolarAngle is the angle of the fitted normal from +Z,
+        /// dAzimuth its direction in the X-Y plane from +X, both in radians.
+        /// </summary>
+        public static bool Compute3Dcircle(double[] daX, double[] daY, double[] daZ, double[] daStart, double dRadiusIncoming, bool bRadiusKnown,
+            double[] daStartNormal, ref double dCentreX, ref double dCentreY, ref double dCentreZ, ref double dPolarAngle, ref double dAzimuth,
+            ref double dRadius, int iMaxIterations)
+        {
+            if (daX == null || daY == null || daZ == null || daX.Length != daY.Length || daX.Length != daZ.Length || daStart == null || daStart.Length < 3)
+            {
+                return false;
+            }
+            int iUnknowns = bRadiusKnown ? 5 : 6;
+            if (2 * daX.Length < iUnknowns)
+            {
+                return false;
+            }
+            double nx = 0, ny = 0, nz = 1;
+            if (daStartNormal != null && daStartNormal.Length >= 3)
+            {
+                double dLength = Math.Sqrt(daStartNormal[0] * daStartNormal[0] + daStartNormal[1] * daStartNormal[1] + daStartNormal[2] * daStartNormal[2]);
+                if (dLength > 0)
+                {
+                    nx = daStartNormal[0] / dLength; ny = daStartNormal[1] / dLength; nz = daStartNormal[2] / dLength;
+                }
+            }
+            double dStartRadius = dRadiusIncoming;
+            if (!(dStartRadius > 0))
+            {
+                dStartRadius = MeanDistance(daX, daY, daZ, daStart[0], daStart[1], daStart[2]);
+            }
+            double[] p = bRadiusKnown
+                ? new[] { daStart[0], daStart[1], daStart[2], Math.Acos(Math.Max(-1, Math.Min(1, nz))), Math.Atan2(ny, nx) }
+                : new[] { daStart[0], daStart[1], daStart[2], Math.Acos(Math.Max(-1, Math.Min(1, nz))), Math.Atan2(ny, nx), dStartRadius };
+            // Two distances per point: out of the circle's plane, and in the plane from the circle.
+            Func<double[], double[]> residuals = q =>
+            {
+                double r = bRadiusKnown ? dRadiusIncoming : q[5];
+                double sinPolar = Math.Sin(q[3]);
+                double ux = sinPolar * Math.Cos(q[4]), uy = sinPolar * Math.Sin(q[4]), uz = Math.Cos(q[3]);
+                double[] e = new double[2 * daX.Length];
+                for (int i = 0; i < daX.Length; i++)
+                {
+                    double dx = daX[i] - q[0], dy = daY[i] - q[1], dz = daZ[i] - q[2];
+                    double dOut = dx * ux + dy * uy + dz * uz;
+                    double dIn = Math.Sqrt(Math.Max(0, dx * dx + dy * dy + dz * dz - dOut * dOut));
+                    e[2 * i] = dOut;
+                    e[2 * i + 1] = dIn - r;
+                }
+                return e;
+            };
+            if (!LevenbergMarquardt(residuals, p, iMaxIterations))
+            {
+                return false;
+            }
+            dCentreX = p[0];
+            dCentreY = p[1];
+            dCentreZ = p[2];
+            dPolarAngle = p[3];
+            dAzimuth = p[4];
+            dRadius = bRadiusKnown ? dRadiusIncoming : Math.Abs(p[5]);
+            return true;
+        }
+
+        private static double MeanDistance(double[] daX, double[] daY, double[] daZ, double cx, double cy, double cz)
+        {
+            double dSum = 0;
+            for (int i = 0; i < daX.Length; i++)
+            {
+                double dz = daZ == null ? 0 : daZ[i] - cz;
+                dSum += Math.Sqrt((daX[i] - cx) * (daX[i] - cx) + (daY[i] - cy) * (daY[i] - cy) + dz * dz);
+            }
+            return dSum / daX.Length;
+        }
+
+        private static double SumOfSquares(double[] e)
+        {
+            double s = 0;
+            foreach (double v in e) s += v * v;
+            return s;
+        }
+
+        /// <summary>
+        /// Minimises the sum of squared residuals over p (changed in place), with a forward
+        /// difference Jacobian. True when the cost or the step stops changing before
+        /// iMaxIterations.
+        /// </summary>
+        private static bool LevenbergMarquardt(Func<double[], double[]> residuals, double[] p, int iMaxIterations)
+        {
+            int n = p.Length;
+            double[] e = residuals(p);
+            double dCost = SumOfSquares(e);
+            if (double.IsNaN(dCost) || double.IsInfinity(dCost))
+            {
+                return false;
+            }
+            double dLambda = 1e-3;
+            for (int iteration = 0; iteration < iMaxIterations; iteration++)
+            {
+                int m = e.Length;
+                double[,] J = new double[m, n];
+                for (int j = 0; j < n; j++)
+                {
+                    double h = 1e-7 * Math.Max(1, Math.Abs(p[j]));
+                    double dKeep = p[j];
+                    p[j] = dKeep + h;
+                    double[] eh = residuals(p);
+                    p[j] = dKeep;
+                    for (int i = 0; i < m; i++) J[i, j] = (eh[i] - e[i]) / h;
+                }
+                double[,] A = new double[n, n];
+                double[] g = new double[n];
+                for (int a = 0; a < n; a++)
+                {
+                    for (int i = 0; i < m; i++) g[a] += J[i, a] * e[i];
+                    for (int b = 0; b < n; b++)
                     {
-                        g[p] -= j[p] * residual;
-                        for (int q = 0; q < 3; q++)
-                            n[p, q] += j[p] * j[q];
+                        double s = 0;
+                        for (int i = 0; i < m; i++) s += J[i, a] * J[i, b];
+                        A[a, b] = s;
                     }
                 }
-
-                double[] step;
-                if (!Solve3(n, g, out step))
-                    return false;
-                a += step[0];
-                b += step[1];
-                r += step[2];
-                if (double.IsNaN(a) || double.IsNaN(b) || double.IsNaN(r) || double.IsInfinity(r))
-                    return false;
-
-                if (Math.Abs(step[0]) + Math.Abs(step[1]) + Math.Abs(step[2]) < 1e-9 * (1.0 + Math.Abs(r)))
+                bool bStepTaken = false;
+                while (!bStepTaken)
                 {
-                    xCentre = a;
-                    yCentre = b;
-                    radius = Math.Abs(r);
-                    return true;
+                    double[,] M = (double[,])A.Clone();
+                    for (int a = 0; a < n; a++) M[a, a] += dLambda * Math.Max(A[a, a], 1e-12);
+                    double[] step = Solve(M, g);
+                    if (step == null)
+                    {
+                        dLambda *= 10;
+                        if (dLambda > 1e12) return false;
+                        continue;
+                    }
+                    double[] pNew = new double[n];
+                    double dStepNorm = 0, dParameterNorm = 0;
+                    for (int a = 0; a < n; a++)
+                    {
+                        pNew[a] = p[a] - step[a];
+                        dStepNorm += step[a] * step[a];
+                        dParameterNorm += p[a] * p[a];
+                    }
+                    double[] eNew = residuals(pNew);
+                    double dNewCost = SumOfSquares(eNew);
+                    if (!double.IsNaN(dNewCost) && dNewCost <= dCost)
+                    {
+                        bool bDone = dCost - dNewCost <= dRelativeTolerance * Math.Max(dCost, 1e-300)
+                                     || Math.Sqrt(dStepNorm) <= dStepTolerance * (Math.Sqrt(dParameterNorm) + dStepTolerance);
+                        Array.Copy(pNew, p, n);
+                        e = eNew;
+                        dCost = dNewCost;
+                        dLambda = Math.Max(dLambda / 10, 1e-15);
+                        bStepTaken = true;
+                        if (bDone) return true;
+                    }
+                    else
+                    {
+                        dLambda *= 10;
+                        if (dLambda > 1e12)
+                        {
+                            // No step lowers the cost any more: p is at the minimum.
+                            return true;
+                        }
+                    }
                 }
             }
             return false;
         }
 
-        /// <summary>Gaussian elimination with partial pivoting on a 3 x 3 system.</summary>
-        private static bool Solve3(double[,] m, double[] v, out double[] x)
+        /// <summary>
+        /// Gaussian elimination with partial pivoting; null when the system is singular.
+        /// </summary>
+        private static double[] Solve(double[,] M, double[] b)
         {
-            double[,] a = (double[,])m.Clone();
-            double[] b = (double[])v.Clone();
-            x = new double[3];
-            for (int col = 0; col < 3; col++)
+            int n = b.Length;
+            double[,] a = (double[,])M.Clone();
+            double[] x = (double[])b.Clone();
+            for (int c = 0; c < n; c++)
             {
-                int pivot = col;
-                for (int row = col + 1; row < 3; row++)
-                    if (Math.Abs(a[row, col]) > Math.Abs(a[pivot, col]))
-                        pivot = row;
-                if (Math.Abs(a[pivot, col]) < 1e-15)
-                    return false;
-                for (int k = 0; k < 3; k++)
+                int iPivot = c;
+                for (int r = c + 1; r < n; r++) if (Math.Abs(a[r, c]) > Math.Abs(a[iPivot, c])) iPivot = r;
+                if (Math.Abs(a[iPivot, c]) < 1e-300) return null;
+                if (iPivot != c)
                 {
-                    double t = a[col, k]; a[col, k] = a[pivot, k]; a[pivot, k] = t;
+                    for (int k = 0; k < n; k++) { double t = a[c, k]; a[c, k] = a[iPivot, k]; a[iPivot, k] = t; }
+                    double tb = x[c]; x[c] = x[iPivot]; x[iPivot] = tb;
                 }
-                double tb = b[col]; b[col] = b[pivot]; b[pivot] = tb;
-                for (int row = col + 1; row < 3; row++)
+                for (int r = c + 1; r < n; r++)
                 {
-                    double f = a[row, col] / a[col, col];
-                    for (int k = col; k < 3; k++)
-                        a[row, k] -= f * a[col, k];
-                    b[row] -= f * b[col];
+                    double f = a[r, c] / a[c, c];
+                    for (int k = c; k < n; k++) a[r, k] -= f * a[c, k];
+                    x[r] -= f * x[c];
                 }
             }
-            for (int row = 2; row >= 0; row--)
+            for (int r = n - 1; r >= 0; r--)
             {
-                double s = b[row];
-                for (int k = row + 1; k < 3; k++)
-                    s -= a[row, k] * x[k];
-                x[row] = s / a[row, row];
+                double s = x[r];
+                for (int k = r + 1; k < n; k++) s -= a[r, k] * x[k];
+                x[r] = s / a[r, r];
             }
-            return true;
+            return x;
         }
     }
 }
