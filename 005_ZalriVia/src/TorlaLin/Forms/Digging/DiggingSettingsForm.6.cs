@@ -151,7 +151,7 @@ namespace TorlaLin.Forms.Digging
                                     // line is still added.
                                     switch (refMode)
                                     {
-                                        case ReferenceMode.laser:
+                                        case ReferenceMode.Laser:
                                             this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_referenceHeightlaser);
                                             break;
 
@@ -182,7 +182,7 @@ namespace TorlaLin.Forms.Digging
                                 case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                                     switch (refMode)
                                     {
-                                        case ReferenceMode.laser:
+                                        case ReferenceMode.Laser:
                                             this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_referenceHeightlaser);
                                             break;
 
@@ -252,7 +252,7 @@ namespace TorlaLin.Forms.Digging
                                 case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                                     switch (refMode)
                                     {
-                                        case ReferenceMode.laser:
+                                        case ReferenceMode.Laser:
                                             this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_referenceHeightlaser);
                                             break;
 
@@ -287,7 +287,7 @@ namespace TorlaLin.Forms.Digging
                                 case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                                     switch (refMode)
                                     {
-                                        case ReferenceMode.laser:
+                                        case ReferenceMode.Laser:
                                             this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_referenceHeightlaser);
                                             break;
 
@@ -327,7 +327,7 @@ namespace TorlaLin.Forms.Digging
                                 case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                     switch (refMode)
                                     {
-                                        case ReferenceMode.laser:
+                                        case ReferenceMode.Laser:
                                             this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_referenceHeightlaser);
                                             break;
 
@@ -373,7 +373,7 @@ namespace TorlaLin.Forms.Digging
                                 case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                                     switch (refMode)
                                     {
-                                        case ReferenceMode.laser:
+                                        case ReferenceMode.Laser:
                                             this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_referenceHeightlaser);
                                             break;
 
@@ -410,7 +410,7 @@ namespace TorlaLin.Forms.Digging
                                 case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                                     switch (refMode)
                                     {
-                                        case ReferenceMode.laser:
+                                        case ReferenceMode.Laser:
                                             this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_referenceHeightlaser);
                                             break;
 
@@ -444,7 +444,7 @@ namespace TorlaLin.Forms.Digging
                                 case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                     switch (refMode)
                                     {
-                                        case ReferenceMode.laser:
+                                        case ReferenceMode.Laser:
                                             this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_referenceHeightlaser);
                                             break;
 
@@ -562,7 +562,7 @@ namespace TorlaLin.Forms.Digging
                                 // Bucket adds no label, while the value below is still added.
                                 switch (refMode)
                                 {
-                                    case ReferenceMode.laser:
+                                    case ReferenceMode.Laser:
                                         this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_referenceHeightlaser);
                                         break;
 
@@ -579,7 +579,7 @@ namespace TorlaLin.Forms.Digging
                             case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                                 switch (refMode)
                                 {
-                                    case ReferenceMode.laser:
+                                    case ReferenceMode.Laser:
                                         this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_referenceHeightlaser);
                                         break;
 
@@ -622,7 +622,7 @@ namespace TorlaLin.Forms.Digging
                             case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                                 switch (refMode)
                                 {
-                                    case ReferenceMode.laser:
+                                    case ReferenceMode.Laser:
                                         this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_referenceHeightlaser);
                                         break;
 
@@ -651,7 +651,7 @@ namespace TorlaLin.Forms.Digging
                             case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                                 switch (refMode)
                                 {
-                                    case ReferenceMode.laser:
+                                    case ReferenceMode.Laser:
                                         this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_referenceHeightlaser);
                                         break;
 
@@ -684,7 +684,7 @@ namespace TorlaLin.Forms.Digging
                             case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                 switch (refMode)
                                 {
-                                    case ReferenceMode.laser:
+                                    case ReferenceMode.Laser:
                                         this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_referenceHeightlaser);
                                         break;
 
@@ -715,7 +715,7 @@ namespace TorlaLin.Forms.Digging
                             case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                                 switch (refMode)
                                 {
-                                    case ReferenceMode.laser:
+                                    case ReferenceMode.Laser:
                                         this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_referenceHeightlaser);
                                         break;
 
@@ -744,7 +744,7 @@ namespace TorlaLin.Forms.Digging
                             case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                                 switch (refMode)
                                 {
-                                    case ReferenceMode.laser:
+                                    case ReferenceMode.Laser:
                                         this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_referenceHeightlaser);
                                         break;
 
@@ -775,7 +775,7 @@ namespace TorlaLin.Forms.Digging
                             case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                 switch (refMode)
                                 {
-                                    case ReferenceMode.laser:
+                                    case ReferenceMode.Laser:
                                         this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_referenceHeightlaser);
                                         break;
 

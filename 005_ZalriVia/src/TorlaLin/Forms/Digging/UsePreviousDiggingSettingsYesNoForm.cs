@@ -31,13 +31,12 @@ namespace TorlaLin.Forms.Digging
 
 
         /// <summary>
-        /// Sensor_Compass, Sensor and GPS are the reference modes refMode can hold.
+        /// Laser and Bucket are the reference modes refMode can hold.
         /// </summary>
         private enum ReferenceMode
         {
-           Sensor_Compass,
-           Sensor,
-           GPS 
+           Laser,
+           Bucket
         }
 
         // local variable bLaserSensorInSystem is read from register and used in several methods

@@ -253,7 +253,7 @@ namespace ZalriVia.MainMenu.Digging
         /// <summary>
         /// Adds controls, like buttons, labels, etc to this form. And it creates any objects it needs to.
         /// </summary>
-        internal override void AddControlsAndCreateObjects()
+        public override void AddControlsAndCreateObjects()
         {
             try
             {
@@ -408,7 +408,7 @@ namespace ZalriVia.MainMenu.Digging
             Enabled = true;
         }
 
-        internal override void ToDoWhenStorePoint()
+        public override void ToDoWhenStorePoint()
         {
             
         }
@@ -739,7 +739,7 @@ namespace ZalriVia.MainMenu.Digging
         /// so later taps go through SelectNearestPointForCreateLine. ShowPointListForm can call
         /// this through the base class as well.
         /// </summary>
-        internal override void ToDoWhenSelectFirstPointCreateLine()
+        public override void ToDoWhenSelectFirstPointCreateLine()
         {
             drawImageClass.gpsGetInfo.ReDrawGround();
             DrawToScreen();
@@ -972,7 +972,7 @@ namespace ZalriVia.MainMenu.Digging
         /// Method to "cast" the bitmap to the screen.
         /// This is the only method called to change the Zalrivia display.
         /// </summary>
-        internal override void DrawToScreen()
+        public override void DrawToScreen()
         {
             // This is the only path that puts a frame on screen. Exceptions thrown while the
             // bitmap is built or swapped during closing are dropped, so one bad frame does not
@@ -1771,7 +1771,7 @@ namespace ZalriVia.MainMenu.Digging
         /// logging are cleared and the sensor handler is attached. Control changes go through
         /// Invoke.
         /// </summary>
-        internal override void runDiggingForm()
+        public override void runDiggingForm()
         {
             this.drawImageClass.setDocumentationStruct();
             this.bDoNotLogOnAgain = false;
@@ -1850,7 +1850,7 @@ namespace ZalriVia.MainMenu.Digging
         /// Stores the coordinate in a folder for as-built documentation
         /// Is used when storing the point manually and when storing automatically
         /// </summary>
-        internal override void SetAndStoreDocumentationPoint(string sProjectNameIncoming, string sDocNameIncoming, bool startNewLine)
+        public override void SetAndStoreDocumentationPoint(string sProjectNameIncoming, string sDocNameIncoming, bool startNewLine)
         {
             this.drawImageClass.bShowPointStored = true;
             // A new struct for each point, so nothing is carried over from the previous point.
@@ -1923,7 +1923,7 @@ namespace ZalriVia.MainMenu.Digging
         /// to a closing form. After that, the handlers are removed and the controls and the drawing
         /// class are disposed.
         /// </summary>
-        internal override void DisposeAndClose()
+        public override void DisposeAndClose()
         {
             this.bDoNotLogOnAgain = true;
             if(mainMenuForm!= null )

@@ -1,3 +1,4 @@
+using TorlaLin.Forms.Digging.Harvester;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

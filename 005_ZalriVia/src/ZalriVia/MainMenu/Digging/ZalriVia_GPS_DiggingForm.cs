@@ -250,7 +250,7 @@ namespace ZalriVia.MainMenu.Digging {
 		/// feed is not attached here; the first Paint does that, so no draw runs before the picture
 		/// box exists on screen.
 		/// </summary>
-		internal override void AddControlsAndCreateObjects() {
+		public override void AddControlsAndCreateObjects() {
 			try {
 				SetSoundSettings();
 				typeOfDocumentation = mainMenuForm.zalriViaProjectSettingsIO.ReadTypeOfDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, mainMenuForm.zalriViaProjectSettingsIO.ReadCurrentDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject));
@@ -736,7 +736,7 @@ namespace ZalriVia.MainMenu.Digging {
 		/// <summary>
 		/// The next pick in line-creation mode chooses the second point instead of the first.
 		/// </summary>
-		internal override void ToDoWhenSelectFirstPointCreateLine() {
+		public override void ToDoWhenSelectFirstPointCreateLine() {
 			drawImageClass.gpsGetInfo.ReDrawGround();
 			DrawToScreen();
 			bFirstPointSelectedCreateLine = true;
@@ -1023,7 +1023,7 @@ namespace ZalriVia.MainMenu.Digging {
 		/// Called from both the UI thread and the sensor thread. Exceptions from a form that is
 		/// closing are swallowed.
 		/// </summary>
-		internal override void DrawToScreen() {
+		public override void DrawToScreen() {
 			try {
 				this.UpdateImage(drawImageClass.ReturnScreenBitmap());
 				Thread.Sleep(0);
@@ -1325,7 +1325,7 @@ namespace ZalriVia.MainMenu.Digging {
 		/// ValueToSubtractFromEverything and reordered to (Y, Z, X) for display, while the full
 		/// point goes to the project files.
 		/// </summary>
-		internal override void ToDoWhenStorePoint() {
+		public override void ToDoWhenStorePoint() {
 			drawImageClass.updateExcavator.EquateExcavator(ref drawImageClass.fBucketHeightComparedToDiggingHeight, ref drawImageClass.heightOfBucketEnum, true);
 			dVector3 bucketPos = drawImageClass.updateExcavator.GetRealBucketCoordinate(mainMenuForm.gpsInformation.GPS_Position_Vector3, 3);
 			float BucketHeight = drawImageClass.fBucketHeightComparedToDiggingHeight;
@@ -1908,7 +1908,7 @@ namespace ZalriVia.MainMenu.Digging {
 			Enabled = true;
 		}
 		#region extra methods
-		internal override void runDiggingForm() {
+		public override void runDiggingForm() {
 			drawImageClass.setDocumentationStruct();
 			bDoNotLogOnAgain = false;
 			drawImageClass.updateExcavator.bSkipSurfaceCheck = false;
@@ -1958,7 +1958,7 @@ namespace ZalriVia.MainMenu.Digging {
 		/// <summary>
 		/// The dummy argument is not read.
 		/// </summary>
-		internal override void SetAndStoreDocumentationPoint(string sProjectNameIncoming, string sDocNameIncoming, bool dummy) {
+		public override void SetAndStoreDocumentationPoint(string sProjectNameIncoming, string sDocNameIncoming, bool dummy) {
 			drawImageClass.bShowPointStored = true;
 			docStruct = new DocumentationStruct();
 			docStruct.sCode = mainMenuForm.zalriViaProjectSettingsIO.ReadDocumentationCode(sProjectNameIncoming, sDocNameIncoming);
@@ -2012,7 +2012,7 @@ namespace ZalriVia.MainMenu.Digging {
 		/// detach the sensor feed and handlers, then dispose the buttons, the bitmaps and the
 		/// drawer.
 		/// </summary>
-		internal override void DisposeAndClose(){
+		public override void DisposeAndClose(){
 			try {
 				if (readThread != null) { readThread.Abort();}
 			} catch { }

@@ -29,14 +29,14 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 		/// Owner form. Layer names and visibility flags are read from its gpsGetInfo and written
 		/// back to it.
 		/// </summary>
-		DiggingForm3D _diggingForm3D;
+		ZalriVia.Forms.DiggingFormBase _diggingForm3D;
 
 		/// <summary>
 		/// Required designer variable.
 		/// </summary>
 		private System.ComponentModel.IContainer components = null;
 
-		public DxfLayerForm(MainMenuForm mainMenuFormIncoming, DiggingForm3D diggingForm3D)
+		public DxfLayerForm(MainMenuForm mainMenuFormIncoming, ZalriVia.Forms.DiggingFormBase diggingForm3D)
 		{
 
 			InitializeComponent();

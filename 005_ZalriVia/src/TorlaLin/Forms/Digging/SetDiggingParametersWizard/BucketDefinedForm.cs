@@ -1,3 +1,4 @@
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.Verify_Wizard;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -201,17 +202,17 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                 }
             }
             mainMenuForm.bNewSensorData_ActionsFinished = true;
-            // A NaN result or no sensor data ends this step: the form is disabled, the help screen
-            // for that error is opened and this form is closed. NoError and any other value leave
-            // the step running.
+            // A bucket or tilt calculation error ends this step: the form is disabled, the help
+            // screen for that error is opened and this form is closed. None and any other value
+            // leave the step running.
             switch (drawImageClass.updateExcavator.errorCalculationPosition)
             {
 
-                case ZalriVia.DrawingClasses.ErrorCalculationPositon.NoError:
+                case ZalriVia.DrawingClasses.ErrorCalculationPositon.None:
                     
                     break;
-                case ZalriVia.DrawingClasses.ErrorCalculationPositon.NaNError:
-                case ZalriVia.DrawingClasses.ErrorCalculationPositon.NoSensorHasData:
+                case ZalriVia.DrawingClasses.ErrorCalculationPositon.BucketCalculation:
+                case ZalriVia.DrawingClasses.ErrorCalculationPositon.TiltCalculation:
                     this.Enabled = false;
                     ExplainWhatToDoWhenYouGetNaN ExplainWhatToDoWhenYouGetNaN = new ExplainWhatToDoWhenYouGetNaN(
                         mainMenuForm, drawImageClass.updateExcavator.errorCalculationPosition);

@@ -1,3 +1,4 @@
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;

@@ -53,7 +53,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 			
 			mainMenuForm.gmc.graphBitmapMet.DrawCalculatorPicture(ImageFileRetriever.Profile_LowVertDist_Illustration_340x250(), Graphics_ZalriViaForm);
 
-			if (previousForm == PreviousForm.mainMenu || previousForm == PreviousForm.diggingPreparationForm || previousForm == PreviousForm.newDiggingsSettingsWizard)
+			if (previousForm == PreviousForm.MainMenuFormWizard || previousForm == PreviousForm.DiggingSettingsWizard || previousForm == PreviousForm.newDiggingsSettingsWizard)
 			{
 				SaveButton = mainMenuForm.gmc.buttonMet.GetWizardNextButtonCalculator(mainMenuForm, this);
 				BackButton = mainMenuForm.gmc.buttonMet.GetWizardBackButton(mainMenuForm, this);
@@ -76,8 +76,8 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 
 			switch (previousForm)
 			{
-				case PreviousForm.mainMenu:
-				case PreviousForm.diggingPreparationForm:
+				case PreviousForm.MainMenuFormWizard:
+				case PreviousForm.DiggingSettingsWizard:
 				case PreviousForm.newDiggingsSettingsWizard:
 					setParametersTemporarilyClass.DistanceProfileStartToProfileFloor = calculator.Text;
 					TrenchOffsetOffsetForm trenchOffsetOffsetForm = new TrenchOffsetOffsetForm(mainMenuForm,possible_Projects_OneDTwoD, setParametersTemporarilyClass, previousForm);
@@ -104,8 +104,8 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 		{
 			switch (previousForm)
 			{
-				case PreviousForm.mainMenu:
-				case PreviousForm.diggingPreparationForm:
+				case PreviousForm.MainMenuFormWizard:
+				case PreviousForm.DiggingSettingsWizard:
 				case PreviousForm.newDiggingsSettingsWizard:
 					CompassDirection compassDirection = new CompassDirection(mainMenuForm, possible_Projects_OneDTwoD, setParametersTemporarilyClass, previousForm);
 					compassDirection.Visible = true;

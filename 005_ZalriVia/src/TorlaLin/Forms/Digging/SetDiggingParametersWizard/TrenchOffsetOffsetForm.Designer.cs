@@ -1,4 +1,4 @@
-using System;using System.Windows.Forms;using System.Drawing;using TorlaLin.Forms.MainMenu;using TorlaLin.ApplicationHelpers;using TorlaLin.DrawingClasses.GraphicClasses;using TorlaLin.Controls;using TorlaLin.Configs;using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;using TorlaLin.ApplicationHelpers.StaticMethods;using TorlaLin.DrawingClasses.MathClasses;using TorlaLin.Enums;
+using System;using System.Windows.Forms;using System.Drawing;using TorlaLin.Forms.MainMenu;using TorlaLin.DrawingClasses.GraphicClasses;using TorlaLin.Controls;using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;using TorlaLin.Enums;
 using ZalriVia;
 using ZalriVia.Presentation.Components;
 using TorlaLin.Forms.MainMenu;
@@ -48,7 +48,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 			mainMenuForm.gmc.drawStringMet.DrawToDoCalculatorText(mainMenuForm.allTextStrings.Digging_SidewaysOffsetFromReferencePoint, Graphics_ZalriViaForm);
 			DrawPicture(true);
 
-			if (previousForm == PreviousForm.mainMenu || previousForm == PreviousForm.diggingPreparationForm || previousForm == PreviousForm.newDiggingsSettingsWizard)
+			if (previousForm == PreviousForm.MainMenuFormWizard || previousForm == PreviousForm.DiggingSettingsWizard || previousForm == PreviousForm.newDiggingsSettingsWizard)
 			{
 				SaveButton = mainMenuForm.gmc.buttonMet.GetWizardNextButtonCalculator(mainMenuForm, this);
 				BackButton = mainMenuForm.gmc.buttonMet.GetWizardBackButton(mainMenuForm, this);
@@ -119,8 +119,8 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 		{
 			switch (previousForm)
 			{
-				case PreviousForm.mainMenu:
-				case PreviousForm.diggingPreparationForm:
+				case PreviousForm.MainMenuFormWizard:
+				case PreviousForm.DiggingSettingsWizard:
 				case PreviousForm.newDiggingsSettingsWizard:
 					if (calculator.EnteredNumberIsZero == true)
 						calculator.Text = "0";
@@ -170,8 +170,8 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
 		{
 			switch (previousForm)
 			{
-				case PreviousForm.mainMenu:
-				case PreviousForm.diggingPreparationForm:
+				case PreviousForm.MainMenuFormWizard:
+				case PreviousForm.DiggingSettingsWizard:
 				case PreviousForm.newDiggingsSettingsWizard:
 					TrenchOffsetHeightForm mainForm = new TrenchOffsetHeightForm(mainMenuForm, possible_Projects_OneDTwoD, setParametersTemporarilyClass, previousForm);
 					mainForm.Visible = true;

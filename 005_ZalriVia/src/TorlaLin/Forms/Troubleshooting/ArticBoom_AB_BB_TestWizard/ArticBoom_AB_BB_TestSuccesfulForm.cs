@@ -101,7 +101,7 @@ namespace TorlaLin.Forms.Troubleshooting.ArticBoom_AB_BB_TestWizard
             // Flag false: the text tells the operator to continue with bucket test one. Flag true:
             // the text points to the verify menu. OK reads the same flag, so the button goes where
             // the text says.
-            if (!(mainMenuForm.ex.DigSet_ReturnBoolValue(mainMenuForm.ex.ReturnPath_Verification_And_TroubleShoot((int)mainMenuForm.ex.ReturnPathVerificationAndTroubleshootingEnum.DigSetVerificationTroubleshootingDetails.TroubleShootingSuccesful, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), true)))
+            if (!(mainMenuForm.ex.DigSet_ReturnBoolValue(mainMenuForm.ex.ReturnPath_Verification_And_TroubleShoot((int)ReturnPathVerificationAndTroubleshootingEnum.DigSetVerificationTroubleshootingDetails.TroubleShootingSuccesful, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), true)))
             {
                 // The text box sits 65 below the tracking label and measures 500 by 400 before
                 // screen adjustment.
@@ -198,20 +198,20 @@ namespace TorlaLin.Forms.Troubleshooting.ArticBoom_AB_BB_TestWizard
             // Both branches store the same two values: NameOfLastVerifiedDone true and
             // ShowWarningOfWrongMachine false. Only the next screen differs. A change to either
             // stored value must be made in both branches.
-            if (!mainMenuForm.ex.DigSet_ReturnBoolValue(mainMenuForm.ex.ReturnPath_Verification_And_TroubleShoot((int)mainMenuForm.ex.ReturnPathVerificationAndTroubleshootingEnum.DigSetVerificationTroubleshootingDetails.TroubleShootingSuccesful, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), true))
+            if (!mainMenuForm.ex.DigSet_ReturnBoolValue(mainMenuForm.ex.ReturnPath_Verification_And_TroubleShoot((int)ReturnPathVerificationAndTroubleshootingEnum.DigSetVerificationTroubleshootingDetails.TroubleShootingSuccesful, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), true))
             {
-                mainMenuForm.ex.DigSet_StoreBoolValue(mainMenuForm.ex.ReturnPath_Verification_And_TroubleShoot((int)mainMenuForm.ex.ReturnPathVerificationAndTroubleshootingEnum.DigSetVerificationTroubleshootingDetails.NameOfLastVerifiedDone, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), true, true);
+                mainMenuForm.ex.DigSet_StoreBoolValue(mainMenuForm.ex.ReturnPath_Verification_And_TroubleShoot((int)ReturnPathVerificationAndTroubleshootingEnum.DigSetVerificationTroubleshootingDetails.NameOfLastVerifiedDone, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), true, true);
 
-                mainMenuForm.ex.DigSet_StoreBoolValue(mainMenuForm.ex.ReturnPath_Verification_And_TroubleShoot((int)mainMenuForm.ex.ReturnPathVerificationAndTroubleshootingEnum.DigSetVerificationTroubleshootingDetails.ShowWarningOfWrongMachine, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), false, true);
+                mainMenuForm.ex.DigSet_StoreBoolValue(mainMenuForm.ex.ReturnPath_Verification_And_TroubleShoot((int)ReturnPathVerificationAndTroubleshootingEnum.DigSetVerificationTroubleshootingDetails.ShowWarningOfWrongMachine, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), false, true);
 
                 // Flag false leads back to troubleshooting, matching the bucket test text.
                 new MainTroubleshoot_form(mainMenuForm) { Visible = true }.Activate();
             }
             else
             {
-                mainMenuForm.ex.DigSet_StoreBoolValue(mainMenuForm.ex.ReturnPath_Verification_And_TroubleShoot((int)mainMenuForm.ex.ReturnPathVerificationAndTroubleshootingEnum.DigSetVerificationTroubleshootingDetails.NameOfLastVerifiedDone, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), true, true);
+                mainMenuForm.ex.DigSet_StoreBoolValue(mainMenuForm.ex.ReturnPath_Verification_And_TroubleShoot((int)ReturnPathVerificationAndTroubleshootingEnum.DigSetVerificationTroubleshootingDetails.NameOfLastVerifiedDone, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), true, true);
 
-                mainMenuForm.ex.DigSet_StoreBoolValue(mainMenuForm.ex.ReturnPath_Verification_And_TroubleShoot((int)mainMenuForm.ex.ReturnPathVerificationAndTroubleshootingEnum.DigSetVerificationTroubleshootingDetails.ShowWarningOfWrongMachine, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), false, true);
+                mainMenuForm.ex.DigSet_StoreBoolValue(mainMenuForm.ex.ReturnPath_Verification_And_TroubleShoot((int)ReturnPathVerificationAndTroubleshootingEnum.DigSetVerificationTroubleshootingDetails.ShowWarningOfWrongMachine, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), false, true);
 
                 // Flag true leads to verification, matching the verify menu text.
                 new TorlaLin.Forms.Verification.MainVerificationWindow(mainMenuForm) { Visible = true }.Activate();

@@ -175,7 +175,7 @@ namespace TorlaLin.Forms.Troubleshooting.ArticBoom_BB_ABB_TestWizard
 
             // Writes true under the TroubleShootingSuccesful path. The call fills the two out
             // fields on ex, and they are not read here.
-            mainMenuForm.ex.DigSet_StoreBoolValue(mainMenuForm.ex.ReturnPath_Verification_And_TroubleShoot((int)mainMenuForm.ex.ReturnPathVerificationAndTroubleshootingEnum.DigSetVerificationTroubleshootingDetails.TroubleShootingSuccesful, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), true, true);
+            mainMenuForm.ex.DigSet_StoreBoolValue(mainMenuForm.ex.ReturnPath_Verification_And_TroubleShoot((int)ReturnPathVerificationAndTroubleshootingEnum.DigSetVerificationTroubleshootingDetails.TroubleShootingSuccesful, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), true, true);
 
             new MainTroubleshoot_form(mainMenuForm) { Visible = true }.Activate();
             DisposeAndClose();

@@ -1,3 +1,4 @@
+using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.GPSCoordinateCheck;
 using System;
 using System.Windows.Forms;
 using System.Drawing;

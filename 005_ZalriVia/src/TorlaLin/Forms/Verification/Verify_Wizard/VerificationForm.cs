@@ -261,14 +261,14 @@ namespace TorlaLin.Forms.Verification.Verify_Wizard
                 switch (enumError)
                 {
 
-                    case ErrorCalculationPositon.NaN:
+                    case ErrorCalculationPositon.BucketCalculation:
                         // Disabling stops Yes, No, Back and Next from acting while the wizard is
                         // being closed.
                         this.Enabled = false;
                         bCloseForm = true;
                         break;
 
-                    case ErrorCalculationPositon.NaN_Frozen_Time_Out:
+                    case ErrorCalculationPositon.TiltCalculation:
                         this.Enabled = false;
                         bCloseForm = true;
 

@@ -190,7 +190,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
             // The path value for a wrong result with the first laser test selects where the
             // verification flag is stored; the unused text and the length flag are written back
             // into the shared object.
-            byte b_Loc = mainMenuForm.ex.ReturnPath_Verification_And_TroubleShoot((int)PathToGetHere_VerifyAndTroubleShoot.WrongResultsWithLSR_TestOne, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement);
+            string b_Loc = mainMenuForm.ex.ReturnPath_Verification_And_TroubleShoot((int)PathToGetHere_VerifyAndTroubleShoot.WrongResultsWithLSR_TestOne, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement);
             // The flag is stored as true before the troubleshoot form opens, so that form sees the
             // updated state.
             mainMenuForm.ex.DigSet_StoreBoolValue(b_Loc, true, true);
