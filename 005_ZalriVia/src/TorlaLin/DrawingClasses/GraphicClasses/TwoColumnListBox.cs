@@ -9,6 +9,10 @@ using ZalriVia.Presentation.Components;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using FileInfoClass = ClassDefinitions.FileInfoClass;
+using FolderStructureClass = ClassDefinitions.FolderStructureClass;
+using PlanClass = ClassDefinitions.PlanClass;
+using SingleCodeList = ZalriVia.Business.Entities.CodeList.SingleCodeList;
 
 
 namespace TorlaLin.DrawingClasses.GraphicClasses

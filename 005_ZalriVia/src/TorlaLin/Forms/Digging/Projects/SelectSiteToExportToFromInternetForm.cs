@@ -13,6 +13,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses.VariousForms;
 using ZalriVia.DatabaseOperationsZalriViaCloud;
+using RemoteDatabaseStrings = ZalriVia.DatabaseOperationsZalriViaCloud.RemoteDatabaseStrings;
+using FolderStructureClass = ClassDefinitions.FolderStructureClass;
+using PlanClass = ClassDefinitions.PlanClass;
+using SiteClass = ClassDefinitions.SiteClass;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

@@ -1,5 +1,6 @@
 #region Using Directives
 
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using System;
 using System.Text;
 
@@ -13,6 +14,7 @@ using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Text;
+using ZalriVia.Enums;
 #endregion
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
@@ -37,7 +39,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
         Calculator calculator;
 
-        CPOS_OR_BASE cposOrBase;
+        CorrectionSignalSource cposOrBase;
         string sNavigationSetupName;
         bool bWizard;
         BaszenlaLorSettingsStruct baszenlaLorSettings;
@@ -80,7 +82,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             string sSelectNameIncong,
             
             int iSelectedIndexIncoming, 
-            CPOS_OR_BASE cposOrBaseIncoming,
+            CorrectionSignalSource cposOrBaseIncoming,
             bool bWizardIncoming,
             BaszenlaLorSettingsStruct baszenlaLorSettingsIncoming,
             bool bFromDiggingWarningsFormIncoming,
@@ -136,7 +138,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             //
             //Save button
             //
-            SaveButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ZalriVia.GraphicClasses.Calculator);
+            SaveButton = mainMenuForm.gmc.buttonMet.GetSaveButton(mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Calculator);
             SaveButton.Pressed += new EventHandler(SaveButton_Pressed);
 
             //
