@@ -18,7 +18,7 @@ namespace ZalriVia
         /// <summary>
         /// Closes and disposes given form.
         /// </summary>
-        public static void CloseAndDispose(TorlaLin.Forms.ZalriViaForm digIncoming)
+        public static void CloseAndDispose(this TorlaLin.Forms.ZalriViaForm digIncoming)
         {
             // Form members may only be touched on the thread that created the form, so a call from
             // a worker thread is marshalled there with a blocking Invoke and re-enters this

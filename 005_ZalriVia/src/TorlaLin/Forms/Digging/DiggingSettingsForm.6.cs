@@ -6,11 +6,8 @@ namespace TorlaLin.Forms.Digging
     using ZalriVia.Business.Entities;
     using ZalriVia.Common.Logging;
     using ZalriVia.Presentation.Components;
-    using global::ZalriVia.Presentation.Methods.Resources;
-    using global::TorlaLin.Components;
     using global::TorlaLin.Enums;
     using global::TorlaLin.Forms.MainMenu;
-    using global::TorlaLin.GlobalVariables;
     using global::TorlaLin.Text;
     using System;
     using System.Windows.Forms;

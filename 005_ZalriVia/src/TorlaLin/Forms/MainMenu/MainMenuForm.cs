@@ -322,7 +322,7 @@ namespace TorlaLin.Forms.MainMenu
             {
                 OpenScreen(new HarvesterForm(this));
             }
-            else if (UsefulBoolMethods.IsGPSMode(SelectedMode))
+            else if (UsefulBoolMethods.IsGPSMode(SelectedMode) || SelectedModeIsDrainPlow)
             {
                 StartGPSDiggingForm(isWaypointActive);
             }
@@ -332,7 +332,7 @@ namespace TorlaLin.Forms.MainMenu
             }
         }
 
-        public void StartGPSDiggingForm(bool isWaypointActive) => OpenScreen(new DiggingForm3D(this, isWaypointActive));
+        public void StartGPSDiggingForm(bool isWaypointActive) => OpenScreen(SelectedModeIsDrainPlow ? (Form)new DiggingFormDrainPlow(this, isWaypointActive) : new DiggingForm3D(this, isWaypointActive));
 
         public void EnterDiggingForm(bool bStartSensors)
         {

@@ -137,9 +137,9 @@ namespace TorlaLin.Forms.Troubleshooting.SecondBucketTestWizard
             // result or open the menu twice.
             this.Enabled = false;
 
-            int SelectedIndex;
+            string SelectedIndex;
             // The out arguments write straight into fields of mainMenuForm.ex, so this call
-            // overwrites them. The returned index is the one the next line marks.
+            // overwrites them. The returned path is the one the next line marks.
             SelectedIndex = mainMenuForm.ex.ReturnPath_Verification_And_TroubleShoot(10, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement);
 
             // Stores true for the index found above. Back skips this step, so only OK records the

@@ -204,9 +204,9 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS.GPSSystemsInfo
 					{
 						break;
 					}
-					// Row 9 shows UHF signal strength only for UHF correction. Otherwise it holds
+					// Row 9 shows UHF signal strength only for correction from a base over UHF radio. Otherwise it holds
 					// the caster name, which is set once in CreateListbox and never refreshed.
-					if (mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == BaszenlaLorReceiverSource.UHF)
+					if (mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == ZalriVia.Enums.CorrectionSignalSource.Base)
 					{
 						listBox.ChangeItemSecondColumn(9, mainMenuForm.GnssController.rover.GetUhfRadioReceivedSignalStrength().ToString() + " dBm");
 					}
@@ -237,7 +237,7 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS.GPSSystemsInfo
 					}
 					// Row 10 gets the first own phone number in both branches, only at different
 					// points in the pass.
-					if (mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == BaszenlaLorReceiverSource.UHF)
+					if (mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == ZalriVia.Enums.CorrectionSignalSource.Base)
 					{
 						listBox.ChangeItemSecondColumn(10, new List<string>(mainMenuForm.GnssController.rover.SimOwnPhoneNumbers)[0]);
 					}
@@ -251,7 +251,7 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS.GPSSystemsInfo
 					{
 						break;
 					}
-					if (mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == BaszenlaLorReceiverSource.UHF)
+					if (mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == ZalriVia.Enums.CorrectionSignalSource.Base)
 					{
 						listBox.ChangeItemSecondColumn(11, simNumberFirstPart);
 						listBox.ChangeItemSecondColumn(12, simNumberSecondPart);
@@ -329,7 +329,7 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS.GPSSystemsInfo
 			listBox.AddItemSecondColum("");
 			listBox.AddItem(mainMenuForm.allTextStrings.Sensor_SerialNumber);
 			listBox.AddItemSecondColum("");
-			if (mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == BaszenlaLorReceiverSource.UHF)
+			if (mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == ZalriVia.Enums.CorrectionSignalSource.Base)
 			{
 				listBox.AddItem("UHF " + mainMenuForm.allTextStrings.Sensor_SignalStrength);
 				listBox.AddItemSecondColum("");
