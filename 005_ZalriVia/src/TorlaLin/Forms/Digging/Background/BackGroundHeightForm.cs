@@ -91,7 +91,7 @@ namespace TorlaLin.Forms.Digging.Background
 				zalriViaBackGroundMap.dVectorArray[i].Z = num;
 			}
 			// The map is written with bCurrent false and with its images.
-			mainMenuForm.zalriViaProjectSettingsIO.WriteBackGroundMapStruct(sProjectName, zalriViaBackGroundMap, bCurrent: false, bWriteImages: true, mainMenuForm);
+			mainMenuForm.zalriViaProjectSettingsIO.WriteBackGroundMapStruct(sProjectName, zalriViaBackGroundMap, false, true, mainMenuForm);
 			new ImportedFileSettingsForm(mainMenuForm, toGoToWhenBackPushed, sProjectName, sBackGroundMapName, toReturnTo, zalriViaBackGroundMap, iSelectedIndexToStart)
 			{
 				Visible = true

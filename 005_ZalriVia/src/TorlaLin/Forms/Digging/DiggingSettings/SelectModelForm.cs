@@ -218,11 +218,11 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 				switch (currentExcavatorTypeEnum)
 				{
 					case CurrentExcavatorType.ExcavatorWithArticBoom:
-						fBoomLength = mainMenuForm.ex.ReadBoomLength(getCurrentExcavatorName, articBoomIncluded: false, mainMenuForm);
+						fBoomLength = mainMenuForm.ex.ReadBoomLength(getCurrentExcavatorName, false, mainMenuForm);
 
 						fArticBoomLength = mainMenuForm.ex.ReadArticBoomLength(getCurrentExcavatorName, mainMenuForm);
 
-						fArmLength = mainMenuForm.ex.ReadArmLength(getCurrentExcavatorName, articArmIncluded: false);
+						fArmLength = mainMenuForm.ex.ReadArmLength(getCurrentExcavatorName, false);
 
 						fBoomOff_Y = mainMenuForm.ex.ReadBoomOff_YLength(getCurrentExcavatorName);
 
@@ -230,9 +230,9 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 						break;
 
 					case CurrentExcavatorType.NormalExcavator:
-						fBoomLength = mainMenuForm.ex.ReadBoomLength(getCurrentExcavatorName, articBoomIncluded: false, mainMenuForm);
+						fBoomLength = mainMenuForm.ex.ReadBoomLength(getCurrentExcavatorName, false, mainMenuForm);
 
-						fArmLength = mainMenuForm.ex.ReadArmLength(getCurrentExcavatorName, articArmIncluded: false);
+						fArmLength = mainMenuForm.ex.ReadArmLength(getCurrentExcavatorName, false);
 
 						fBoomOff_Y = mainMenuForm.ex.ReadBoomOff_YLength(getCurrentExcavatorName);
 

@@ -170,7 +170,7 @@ namespace TorlaLin.Forms.Verification.DetailWindows
         this.TextBrush.Dispose();
       if (this.ConstantBackGroundToDrawOn != null)
         this.ConstantBackGroundToDrawOn.Dispose();
-      UseFulDisposeMethods.CloseAndDispose((Form) this);
+      UseFulDisposeMethods.CloseAndDispose(this);
     }
 
     private void BackButton_Pressed(object sender, EventArgs e)

@@ -184,7 +184,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
 
             // The settings form is built here but only passed on; the confirmation form decides
             // when it is shown.
-            Form diggingSettingsGPSForm = new TwoDGraphicSettingsForm(mainMenuForm, iFirstSelectedIndexDiggSett);
+            var diggingSettingsGPSForm = new TwoDGraphicSettingsForm(mainMenuForm, iFirstSelectedIndexDiggSett);
             // This form is not closed here; it is passed as the first argument to the confirmation
             // form.
             Form askForNewNameForm = new TellThingsHaveBeenChosenForm(this, diggingSettingsGPSForm, mainMenuForm, this.ExcavatorColorListBox.ItemName(this.ExcavatorColorListBox.SelectedIndex), mainMenuForm.allTextStrings.Navigation_Choose);          

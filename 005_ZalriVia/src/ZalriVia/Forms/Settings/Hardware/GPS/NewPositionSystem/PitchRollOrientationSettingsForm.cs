@@ -89,7 +89,7 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS.NewPositionSystem
 			// orientation as uncalibrated.
 			mainMenuForm.ex.StoreWiredSensorArrowDirection(mainMenuForm.ex.GetCurrentExcavatorName, directionsFacing);
 			mainMenuForm.serialPortSupervisor.WiredSensorLogic.PitchRollOrientation = directionsFacing;
-			mainMenuForm.ex.WriteBoolPitchRollCalibrated(mainMenuForm.ex.GetCurrentExcavatorName, bPitchRollCalibrated: false);
+			mainMenuForm.ex.WriteBoolPitchRollCalibrated(mainMenuForm.ex.GetCurrentExcavatorName, false);
 			GoToRightForm();
 			// Errors while showing the next form are swallowed so this form still closes.
 			try
