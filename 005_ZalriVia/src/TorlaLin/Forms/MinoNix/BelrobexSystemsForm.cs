@@ -154,7 +154,7 @@ namespace TorlaLin.Forms.MinoNix
 			{
 				listBox.Dispose();
 			}
-			CloseAndDispose(this);
+			ZalriVia.UseFulDisposeMethods.CloseAndDispose(this);
 		}
 		#endregion 
 

@@ -234,7 +234,7 @@ namespace TorlaLin.Forms.MinoNix
 			{
 				drawImageClass.Dispose();
 			}
-			CloseAndDispose(this);
+			ZalriVia.UseFulDisposeMethods.CloseAndDispose(this);
 		}
         #endregion
 

@@ -85,7 +85,7 @@ namespace TorlaLin.Forms.Digging.DetailWindows
         /// </summary>
         private void SetFontsPensAndBrushes()
         {
-            TextFont = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.
+            TextFont = ZalriVia.
                 SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_22f);
 
             TextBrush = new SolidBrush(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.
@@ -905,7 +905,7 @@ namespace TorlaLin.Forms.Digging.DetailWindows
             // The counter shows the one-based page against the total. Example: index 2 of a total
             // of 5 reads "3/5".
             Graphics_ZalriViaForm.DrawString(ZalriVia.ZalriVia_ConvertClass.ToString(iNumberToDisplay +1) + "/" +
-                iPicturesToDisplayTotal.ToString(), TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.
+                iPicturesToDisplayTotal.ToString(), ZalriVia.
                 SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),
                 new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),580, 30);
 

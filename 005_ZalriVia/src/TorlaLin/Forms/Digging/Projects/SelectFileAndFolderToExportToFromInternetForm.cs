@@ -232,7 +232,7 @@ namespace TorlaLin.Forms.Digging.Projects
                 // is given as zero.
                 PlanClass newProject = new PlanClass(siteClass.ID, 0, this.mainMenuForm.UserClass.ID);
                 // get the file-path
-                string projectPath = this.mainMenuForm.zalriViaProjectSettingsIO.GetProjectPath(zalriViaProjectsValues.sProjectName, this.mainMenuForm);
+                string[] projectPath = this.mainMenuForm.zalriViaProjectSettingsIO.GetProjectPath(zalriViaProjectsValues.sProjectName, this.mainMenuForm);
             }
         }
 
