@@ -167,7 +167,7 @@ namespace ZalriVia.ReadWriteClasses
         /// On first start this name is written as the current excavator and as slot 0 of the
         /// installed list, so a lookup by this name finds the default Excavator file.
         /// </summary>
-        private const string sTemporaryExcavatorNameString = "TemporaryExcavatorNameAlexTesterGLI678543";
+        internal const string sTemporaryExcavatorNameString = "TemporaryExcavatorNameAlexTesterGLI678543";
 
         private Hashtable settingsHash;
         private Hashtable hashtableForCurrentExvacator;

@@ -31,7 +31,7 @@ namespace ZalriVia.MainMenu.ShowWhenWaitingForms
         {
             // The first line stands for the initial connecting step. It receives its result once
             // the status first changes.
-            sText = Useful.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Cellular_Connecting + " " + mainMenuForm.allTextStrings.GPS_GPS);
+            sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Cellular_Connecting + " " + mainMenuForm.allTextStrings.GPS_GPS);
             mainMenuForm.gmc.drawStringMet.DrawStatusUpdateText(sText, "", Graphics_ZalriViaForm);
         }
 
@@ -157,88 +157,88 @@ namespace ZalriVia.MainMenu.ShowWhenWaitingForms
             switch (mainMenuForm.zalriViaGNSSController.status)
             {
                 case ZalriVia_GNSS_Controller.Status.RoverNotFound:
-                    sText = Useful.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_NoContact);
-                    sText = Useful.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_CheckCableConnection);
-                    sText = Useful.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_RestartGNSS);
+                    sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_NoContact);
+                    sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_CheckCableConnection);
+                    sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_RestartGNSS);
                     break;
                 case ZalriVia_GNSS_Controller.Status.SimError:
-                    sText = Useful.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_SimMalfuction);
+                    sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_SimMalfuction);
                     break;
                 case ZalriVia_GNSS_Controller.Status.SimRemoved:
-                    sText = Useful.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_SimMissing);
+                    sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_SimMissing);
                     break;
                 case ZalriVia_GNSS_Controller.Status.UnknownFirmware:
-                    sText = Useful.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GNSS_UpgradeZalriViaSoftwareNeeded);
+                    sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GNSS_UpgradeZalriViaSoftwareNeeded);
                     break;
                 case ZalriVia_GNSS_Controller.Status.UmtsSimNotLocked:
-                    sText = Useful.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_SimReaderNotLocked);
+                    sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_SimReaderNotLocked);
                     break;
                 case ZalriVia_GNSS_Controller.Status.CasterAutenthicationNotSuccesful:
-                    sText = Useful.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Cellular_MountpointUserNameOrPasswordWrong);
+                    sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Cellular_MountpointUserNameOrPasswordWrong);
                     break;
                 case ZalriVia_GNSS_Controller.Status.FailedToStartNtrip:
-                    sText = Useful.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Cellular_ThisFailed + ": " +
+                    sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Cellular_ThisFailed + ": " +
                         mainMenuForm.allTextStrings.Cellular_Caster);
                     break;
                 case ZalriVia_GNSS_Controller.Status.StartupFailed:
-                    sText = Useful.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_DPGNSS_HardwareFailure);
+                    sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_DPGNSS_HardwareFailure);
                     break;
                 case ZalriVia_GNSS_Controller.Status.RoverBoardFailed:
-                    sText = Useful.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_GPS +" "+mainMenuForm.allTextStrings.GPS_DPGNSS_HardwareFailure);
+                    sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_GPS +" "+mainMenuForm.allTextStrings.GPS_DPGNSS_HardwareFailure);
                     break;
                 case ZalriVia_GNSS_Controller.Status.CellPhoneFailed:
-                    sText = Useful.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Cellular_CellPhone + " " + mainMenuForm.allTextStrings.GPS_DPGNSS_HardwareFailure);
+                    sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Cellular_CellPhone + " " + mainMenuForm.allTextStrings.GPS_DPGNSS_HardwareFailure);
                     break;
                 case ZalriVia_GNSS_Controller.Status.ApnFailed:
-                    sText = Useful.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Cellular_APN + " " + mainMenuForm.allTextStrings.GPS_DPGNSS_HardwareFailure);
+                    sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Cellular_APN + " " + mainMenuForm.allTextStrings.GPS_DPGNSS_HardwareFailure);
                     break;
                 case ZalriVia_GNSS_Controller.Status.Default:
                     // Default has no text of its own. The raw key and value of the controller's
                     // InitialisationResult are shown on two lines.
-                    sText = Useful.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.zalriViaGNSSController.InitialisationResult.Key.ToString() + "\n" + mainMenuForm.zalriViaGNSSController.InitialisationResult.Value.ToString());
+                    sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.zalriViaGNSSController.InitialisationResult.Key.ToString() + "\n" + mainMenuForm.zalriViaGNSSController.InitialisationResult.Value.ToString());
                     break;
                 case ZalriVia_GNSS_Controller.Status.RadioFailed:
-                    sText = Useful.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_Radio+" "+mainMenuForm.allTextStrings.GPS_DPGNSS_HardwareFailure);
+                    sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_Radio+" "+mainMenuForm.allTextStrings.GPS_DPGNSS_HardwareFailure);
                     break;
                 case ZalriVia_GNSS_Controller.Status.PinError:
-                    sText = Useful.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Cellular_SIMPinWrong);
+                    sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Cellular_SIMPinWrong);
                     break;
                 case ZalriVia_GNSS_Controller.Status.NoInternetConnection:   
-                    sText = Useful.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Navigation_None + " " + mainMenuForm.allTextStrings.Cellular_Internet);
+                    sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Navigation_None + " " + mainMenuForm.allTextStrings.Cellular_Internet);
                     break;
                 case ZalriVia_GNSS_Controller.Status.SearchingForNetworkAfterFinish:
-                    sText = Useful.UsefulArrayMethods.ExpandArray(sText, 
+                    sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, 
                         mainMenuForm.allTextStrings.Project_Searching + " " + mainMenuForm.allTextStrings.Cellular_NetworkOperator);
                     break;
                 case ZalriVia_GNSS_Controller.Status.NotRegistredOnNetwork:
-                    sText = Useful.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Navigation_None + " " +
+                    sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Navigation_None + " " +
                         mainMenuForm.allTextStrings.Cellular_NetworkOperator);
                     break;
                 case ZalriVia_GNSS_Controller.Status.NetworkRegistrationDenied:
-                    sText = Useful.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Cellular_Network + " " +
+                    sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Cellular_Network + " " +
                         mainMenuForm.allTextStrings.Cellular_Denied);
                     break;
                 case ZalriVia_GNSS_Controller.Status.DriverError:
-                    sText = Useful.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_DriversMissing);
+                    sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_DriversMissing);
                     break;
                 case ZalriVia_GNSS_Controller.Status.ContactingNtrip:
-                    sText = Useful.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Cellular_Connecting + " " + mainMenuForm.allTextStrings.Cellular_Caster);
+                    sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Cellular_Connecting + " " + mainMenuForm.allTextStrings.Cellular_Caster);
                     break;
                 case ZalriVia_GNSS_Controller.Status.ConnectingDPOffice:
                     // The office name is a literal and is not taken from the translated strings.
-                    sText = Useful.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Cellular_Connecting + " " + "ZalriViaOffice");
+                    sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Cellular_Connecting + " " + "ZalriViaOffice");
                     break;
                 case ZalriVia_GNSS_Controller.Status.ContactWithGPSSettingSetting:
-                    sText = Useful.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_GPSSetup);
+                    sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_GPSSetup);
                     break;
                 case ZalriVia_GNSS_Controller.Status.EstalishingBaszenlaLorSettings:
-                    sText = Useful.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_BaszenlaLor + " "+mainMenuForm.allTextStrings.Navigation_Setup);
+                    sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_BaszenlaLor + " "+mainMenuForm.allTextStrings.Navigation_Setup);
                     break;
                 case ZalriVia_GNSS_Controller.Status.EstablishingInternet:
-                    sText = Useful.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Cellular_Connecting + " " + mainMenuForm.allTextStrings.Cellular_Internet);
+                    sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Cellular_Connecting + " " + mainMenuForm.allTextStrings.Cellular_Internet);
                     break;
                 case ZalriVia_GNSS_Controller.Status.SearchingForNetwork:
-                    sText = Useful.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Cellular_Connecting + " " + mainMenuForm.allTextStrings.Cellular_NetworkOperator);
+                    sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Cellular_Connecting + " " + mainMenuForm.allTextStrings.Cellular_NetworkOperator);
                     break;
             }
             mainMenuForm.gmc.drawStringMet.DrawStatusUpdateText(sText, "", Graphics_ZalriViaForm);
@@ -283,7 +283,7 @@ namespace ZalriVia.MainMenu.ShowWhenWaitingForms
 
                 case ZalriVia_GNSS_Controller.Status.FinishedSuccesfully:                
                     // This adds the closing line each time it is called with this status.
-                    sText = Useful.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Navigation_Setup +" "+
+                    sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Navigation_Setup +" "+
                             mainMenuForm.allTextStrings.Navigation_OK);
                     return true;
             }
