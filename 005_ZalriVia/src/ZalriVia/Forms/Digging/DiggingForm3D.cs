@@ -1,3 +1,4 @@
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 using ZalriVia.Business.Entities;
 using ZalriVia.Business.Kinematics;
 using ZalriVia.Common.ConfigurationManagement;
@@ -50,6 +51,8 @@ using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.NewDocumentation;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
+using DateTimeDP = RentaDex.TimeDP.DateTimeDP;
+using MessageOperations = ZalriVia.DatabaseOperationsZalriViaCloud.MessageOperations;
 
 namespace ZalriVia.Forms.Digging
 {
@@ -113,7 +116,7 @@ namespace ZalriVia.Forms.Digging
 				base.Enabled = false;
 				this.drawImageClass.AdjustCamera(e);
 				this.drawImageClass.gpsGetInfo.ReDrawGround();
-				base.DrawToScreen();
+				this.DrawToScreen();
 				base.Enabled = true;
 				return;
 			}
@@ -145,14 +148,14 @@ namespace ZalriVia.Forms.Digging
 					this.drawImageClass.gpsGetInfo.camClass.MoveTopView((float)Math.Atan2((double)this.pMouseDownPoint.X, (double)this.pMouseDownPoint.Y), (num2 + num) / 2f);
 					this.drawImageClass.SetCameraVectorsTopView();
 					this.drawImageClass.gpsGetInfo.ReDrawGround();
-					base.DrawToScreen();
+					this.DrawToScreen();
 				}
 				else if (typeOfViewEnumZalriViaGPSEnum == TypeOfViewEnumZalriViaGPSEnum.ThreeD)
 				{
 					this.drawImageClass.gpsGetInfo.camClass.MoveThreeD((float)Math.Atan2((double)this.pMouseDownPoint.X, (double)this.pMouseDownPoint.Y), (num2 + num) / 2f);
 					this.drawImageClass.SetCameraVectorsThreeD();
 					this.drawImageClass.gpsGetInfo.ReDrawGround();
-					base.DrawToScreen();
+					this.DrawToScreen();
 				}
 				else if (typeOfViewEnumZalriViaGPSEnum == TypeOfViewEnumZalriViaGPSEnum.TwoD)
 				{
@@ -228,13 +231,13 @@ namespace ZalriVia.Forms.Digging
 					this.drawImageClass.SetCurrentBackGroundMap();
 				}
 				this.drawImageClass.gpsGetInfo.ReDrawGround();
-				base.DrawToScreen();
+				this.DrawToScreen();
 			}
 			else if (this.bSelectPoint)
 			{
 				this.drawImageClass.SelectNearestPoint(e.X, e.Y);
 				this.drawImageClass.gpsGetInfo.ReDrawGround();
-				base.DrawToScreen();
+				this.DrawToScreen();
 			}
 			else if (this.bCreateLine)
 			{
@@ -247,7 +250,7 @@ namespace ZalriVia.Forms.Digging
 				{
 					this.drawImageClass.SelectNearestPointForCreateLine(e.X, e.Y);
 					this.drawImageClass.gpsGetInfo.ReDrawGround();
-					base.DrawToScreen();
+					this.DrawToScreen();
 				}
 			}
 			else if (UsefulBoolMethods.InsideRectangle(e.X, e.Y, this.drawImageClass.OriginalBucketViewSize))
@@ -270,7 +273,7 @@ namespace ZalriVia.Forms.Digging
 			// with the next sensor frame.
 			if (this.mainMenuForm.bjornsSensorWhenNotStartup == BjornsSensorStatusWhenNotStartup.NotRunning || this.mainMenuForm.bjornsSensorStartupStatus == BjornsSensorStartupStatusEnum.StartupVerificationRunning || this.mainMenuForm.bjornsSensorStartupStatus == BjornsSensorStartupStatusEnum.StartupVerificationSucceeded)
 			{
-				base.DrawToScreen();
+				this.DrawToScreen();
 			}
 			base.Enabled = true;
 		}
@@ -291,7 +294,7 @@ namespace ZalriVia.Forms.Digging
 		public override void ToDoWhenSelectFirstPointCreateLine()
 		{
 			this.drawImageClass.gpsGetInfo.ReDrawGround();
-			base.DrawToScreen();
+			this.DrawToScreen();
 			this.bFirstPointSelectedCreateLine = true;
 			this.drawImageClass.bSelectPoint = false;
 		}
@@ -1241,7 +1244,7 @@ namespace ZalriVia.Forms.Digging
 							this.SetTimerPictureBox();
 						}
 						this.bFinishedDrawing = false;
-						base.DrawToScreen();
+						this.DrawToScreen();
 						// The accuracy handler runs only after more than 70 consecutive drawn
 						// frames with insufficient accuracy. Setting the counter to 71 keeps it
 						// above the limit, so every further poor frame calls the handler until one
@@ -1557,7 +1560,7 @@ namespace ZalriVia.Forms.Digging
 			}
 			this.drawImageClass.ResetCameraVectors(true);
 			this.drawImageClass.gpsGetInfo.ReDrawGround();
-			base.DrawToScreen();
+			this.DrawToScreen();
 			base.Enabled = true;
 		}
 
@@ -1597,7 +1600,7 @@ namespace ZalriVia.Forms.Digging
 			if (this.bDoNotLogOnAgain)
 			{
 				this.drawImageClass.gpsGetInfo.ReDrawGround();
-				base.DrawToScreen();
+				this.DrawToScreen();
 			}
 			else
 			{
@@ -1639,7 +1642,7 @@ namespace ZalriVia.Forms.Digging
 			if (this.bDoNotLogOnAgain)
 			{
 				this.drawImageClass.gpsGetInfo.ReDrawGround();
-				base.DrawToScreen();
+				this.DrawToScreen();
 			}
 			else
 			{
@@ -1692,7 +1695,7 @@ namespace ZalriVia.Forms.Digging
 		{
 			switch (this.typeOfDocumentation)
 			{
-			case netDxf.Entities.Point:
+			case TypeOfDocumentation.Point:
 				this.mainMenuForm.AllowedToDeleteLastPoint = true;
 				this.ToDoWhenStorePoint();
 				return;
@@ -1739,7 +1742,7 @@ namespace ZalriVia.Forms.Digging
 					this.drawImageClass.SetCurrentBackGroundMap();
 				}
 				this.drawImageClass.gpsGetInfo.ReDrawGround();
-				base.DrawToScreen();
+				this.DrawToScreen();
 			}
 		}
 
@@ -1814,7 +1817,7 @@ namespace ZalriVia.Forms.Digging
 			}
 			this.drawImageClass.gpsGetInfo.MoveCurrentLine(num);
 			this.drawImageClass.gpsGetInfo.ReDrawGround();
-			base.DrawToScreen();
+			this.DrawToScreen();
 			base.Enabled = true;
 		}
 
@@ -2070,7 +2073,7 @@ namespace ZalriVia.Forms.Digging
 					this.drawImageClass.gpsGetInfo.camClass.fTopViewRotation = (float)fCompassAngle;
 					this.drawImageClass.SetCameraVectorsTopView();
 					this.drawImageClass.gpsGetInfo.ReDrawGround();
-					base.DrawToScreen();
+					this.DrawToScreen();
 				}
 				this.MenuButton_CloseButtons(true);
 				return;
@@ -2088,7 +2091,7 @@ namespace ZalriVia.Forms.Digging
 				this.ZoomMinusButton.Visible = true;
 				this.ZoomPlussButton.Visible = true;
 				this.FactorySettingsButton.Visible = true;
-				base.DrawToScreen();
+				this.DrawToScreen();
 			}
 		}
 
@@ -2195,7 +2198,7 @@ namespace ZalriVia.Forms.Digging
 				this.MenuButton.Visible = false;
 				this.drawImageClass.SetCameraVectorsTopView();
 				this.drawImageClass.gpsGetInfo.ReDrawGround();
-				base.DrawToScreen();
+				this.DrawToScreen();
 				if (this.digModeZalriViaGPS == DiggingModes_ZalriViaGPS.LandXML_LineAndPoints || this.digModeZalriViaGPS == DiggingModes_ZalriViaGPS.TypedInLineAndPoints)
 				{
 					this.DeselectLineButton.Visible = false;
@@ -2241,7 +2244,7 @@ namespace ZalriVia.Forms.Digging
 				this.MenuButton.Visible = false;
 				this.drawImageClass.bSelectPoint = true;
 				this.drawImageClass.gpsGetInfo.ReDrawGround();
-				base.DrawToScreen();
+				this.DrawToScreen();
 				this.ListButton.Visible = true;
 			}
 			base.Enabled = true;
@@ -2305,7 +2308,7 @@ namespace ZalriVia.Forms.Digging
 				this.ListButton.Visible = true;
 				this.drawImageClass.bSelectPoint = true;
 				this.drawImageClass.gpsGetInfo.ReDrawGround();
-				base.DrawToScreen();
+				this.DrawToScreen();
 			}
 			base.Enabled = true;
 		}

@@ -1,3 +1,4 @@
+using ToReturnTo = TorlaLin.HelpClasses.ZalriViaProjectsValues.ToReturnTo;
 using System;
 using System.Windows.Forms;
 using Microsoft.Extensions.Configuration;
@@ -12,6 +13,8 @@ using ZalriVia;
 using System.Data.SqlClient;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export;
 using ZalriVia.DatabaseOperationsZalriViaCloud;
+using RemoteDatabaseStrings = ZalriVia.DatabaseOperationsZalriViaCloud.RemoteDatabaseStrings;
+using SiteClass = ClassDefinitions.SiteClass;
 
 namespace TorlaLin.Forms.Digging.Documentation
 {

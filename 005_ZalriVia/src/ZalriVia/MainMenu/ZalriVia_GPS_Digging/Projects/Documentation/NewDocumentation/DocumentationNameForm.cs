@@ -1,3 +1,4 @@
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -7,7 +8,7 @@ using ClassDefinitions;
 using ZalriVia.GraphicClasses;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects;
 using System.Data.SqlClient;
-using IxraVo;
+using ZalriVia.Business.Kinematics;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
@@ -28,7 +29,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.NewDocum
     #region Global declarations
     private System.ComponentModel.IContainer components;
 
-    private ZalriVia_DiggingForm dummyGPSDig;
+    private global::ZalriVia.Forms.DiggingFormBase dummyGPSDig;
 
     private PictureBoxButton BackButton;
     private PictureBoxButton SaveButton;
@@ -47,7 +48,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.NewDocum
     #endregion
 
     #region Initialization
-    internal DocumentationNameForm(MainMenuForm mainMenuFormIncoming, ToGoToWhenBackPushed toGoWhenBackPushedIncoming, string sProjectNameIncoming, string sDocumentationNameIncoming, bool bFromEnterDocumentationIncoming, ZalriViaProjectsValues.ToReturnTo toReturnToIncoming, ZalriVia_DiggingForm dummyGPSDigIncoming, bool forcedNew)
+    internal DocumentationNameForm(MainMenuForm mainMenuFormIncoming, ToGoToWhenBackPushed toGoWhenBackPushedIncoming, string sProjectNameIncoming, string sDocumentationNameIncoming, bool bFromEnterDocumentationIncoming, ZalriViaProjectsValues.ToReturnTo toReturnToIncoming, global::ZalriVia.Forms.DiggingFormBase dummyGPSDigIncoming, bool forcedNew)
     {
       this.InitializeComponent();
 
