@@ -337,9 +337,9 @@ namespace ZalriVia
         /// <summary>
         /// The demo modes and the 1D/2D modes, which need no access code.
         /// </summary>
-        internal static bool IsDemoOr2D(GPS_Or_RegularMode gpsOrRegularMode)
+        internal static bool IsDemoOr2D(TorlaLin.Enums.GNSSMode gpsOrRegularMode)
         {
-            return gpsOrRegularMode == GPS_Or_RegularMode.OneDTwo_Excavator || gpsOrRegularMode == GPS_Or_RegularMode.OneDTwoD_BackHoe
+            return gpsOrRegularMode == TorlaLin.Enums.GNSSMode.Excavator2D || gpsOrRegularMode == TorlaLin.Enums.GNSSMode.BackHoe2D
                 || gpsOrRegularMode.ToString().Contains("Demo");
         }
 
@@ -483,7 +483,7 @@ namespace ZalriVia
         /// Every 3D machine type with its demo twin. Excavator2D is not included. A new GNSSMode
         /// must be added here as well as in the type-specific checks below.
         /// </summary>
-        public static bool IsGPSMode(TorlaLin.Enums.GNSSMode gpsOrReg)
+        public static bool IsGPSMode(this TorlaLin.Enums.GNSSMode gpsOrReg)
         {
             bool returnValue = false;
             if (gpsOrReg == TorlaLin.Enums.GNSSMode.Excavator3D)
@@ -541,7 +541,7 @@ namespace ZalriVia
         /// Demo modes plus Excavator2D. DoserWithAntennasOnBladeDemo is not listed, so a check for
         /// it here returns false.
         /// </summary>
-        public static bool DemoOr2DMode(TorlaLin.Enums.GNSSMode gpsOrReg)
+        public static bool DemoOr2DMode(this TorlaLin.Enums.GNSSMode gpsOrReg)
         {
             bool returnValue = false;
             if (gpsOrReg == TorlaLin.Enums.GNSSMode.Excavator2D)
@@ -569,7 +569,7 @@ namespace ZalriVia
                 returnValue = true;
             return returnValue;
         }
-        public static bool IsDoserWithAntennasOnBlade(TorlaLin.Enums.GNSSMode gpsOrReg)
+        public static bool IsDoserWithAntennasOnBlade(this TorlaLin.Enums.GNSSMode gpsOrReg)
         {
             bool returnValue = false;
             if (gpsOrReg == TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBlade)
@@ -624,7 +624,7 @@ namespace ZalriVia
 
             return returnValue;
         }
-        public static bool IsDredger(TorlaLin.Enums.GNSSMode gpsOrReg)
+        public static bool IsDredger(this TorlaLin.Enums.GNSSMode gpsOrReg)
         {
             bool returnValue = false;
             if (gpsOrReg == TorlaLin.Enums.GNSSMode.DredgerWithTwoAntennas)
@@ -634,7 +634,7 @@ namespace ZalriVia
 
             return returnValue;
         }
-        public static bool IsHarvester(TorlaLin.Enums.GNSSMode gpsOrReg)
+        public static bool IsHarvester(this TorlaLin.Enums.GNSSMode gpsOrReg)
         {
             bool returnValue = false;
             if (gpsOrReg == TorlaLin.Enums.GNSSMode.Harvester)
@@ -946,7 +946,7 @@ namespace ZalriVia
                 return true;
             return false;
         }
-        public static bool IsDoserWithAntennaOnBackTool(TorlaLin.Enums.GNSSMode gPS_Or_RegularMode)
+        public static bool IsDoserWithAntennaOnBackTool(this TorlaLin.Enums.GNSSMode gPS_Or_RegularMode)
         {
             if (gPS_Or_RegularMode == TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackToolDemo)
                 return true;

@@ -29,7 +29,22 @@ namespace TorlaLin.Enums
         DoserWithAntennasOnRoof,
         DoserWithAntennasOnRoofDemo,
         DoserWithAntennasOnRoofWithBackTool,
-        DoserWithAntennasOnRoofWithBackToolDemo
+        DoserWithAntennasOnRoofWithBackToolDemo,
+        // Modes the callers name that stood only in other versions of this enum (after the others, so
+        // the stored numbers of the modes above stay).
+        Zaltetro,
+        DemoBackHoe2D,
+        DrainPlow,
+        DemoDrainPlow,
+        DoserWithAntennasOnBlade,
+        DoserWithAntennasOnBladeDemo,
+        DredgerWithTwoAntennas,
+        TrackedExcavator_Boom1_Base2_Rotate3,
+        TrackedExcavator_Boom1_Base2_Rotate4,
+        TrackedEx_Reverse_Boom2,
+        TrackedEx_Reverse_Boom3,
+        TrackedEx_Reverse_Boom4,
+        OldCodeBL_Reverse_Boom5
     }
 
 }

@@ -54,55 +54,55 @@ namespace ZalriVia.License
 
 
 
-        static internal string sReturnSerialNumberToGiveToDealer(GPS_Or_RegularMode gpsOrRegModeIncoming,
+        static internal string sReturnSerialNumberToGiveToDealer(TorlaLin.Enums.GNSSMode gpsOrRegModeIncoming,
             string sCoordinatorSerial)
         {
             return sReturnRightTextFromMode(gpsOrRegModeIncoming) + sLicenseSplit + sCoordinatorSerial;
         }
 
-        static internal string sReturnRightTextFromMode(GPS_Or_RegularMode gpsOrRegModeIncoming)
+        static internal string sReturnRightTextFromMode(TorlaLin.Enums.GNSSMode gpsOrRegModeIncoming)
         {
             switch (gpsOrRegModeIncoming)
             {
-                case GPS_Or_RegularMode.OneDTwo_Excavator:
+                case TorlaLin.Enums.GNSSMode.Excavator2D:
                     return s2D_Excavator;
-                case GPS_Or_RegularMode.ZalriVia_GPS_Excavator: 
+                case TorlaLin.Enums.GNSSMode.Excavator3D: 
                     return s3D_Excavator;
-                case GPS_Or_RegularMode.Demo_GPS_Excavator:
+                case TorlaLin.Enums.GNSSMode.DemoExcavator3D:
                     return s3D_Excavator;
-                case GPS_Or_RegularMode.OneDTwoD_BackHoe:
+                case TorlaLin.Enums.GNSSMode.BackHoe2D:
                     return s2D_Backhoe;
-                case GPS_Or_RegularMode.Zaltetro_GPS_Excavator:
+                case TorlaLin.Enums.GNSSMode.Zaltetro:
                     return sZaltetro;
-                case GPS_Or_RegularMode.Belrobex_Excavator:
+                case TorlaLin.Enums.GNSSMode.Belrobex:
                     return sBelrobex;
-                case GPS_Or_RegularMode.Wheelloader_GPS:
+                case TorlaLin.Enums.GNSSMode.WheelLoader:
                     return sWheelLoader;
-                case GPS_Or_RegularMode.Demo_GPS_WheelLoader:
+                case TorlaLin.Enums.GNSSMode.DemoWheelLoader:
                     return sWheelLoader;
-                case GPS_Or_RegularMode.Dredger_GPS:
+                case TorlaLin.Enums.GNSSMode.Dredger:
                     return sDredger;
-                case GPS_Or_RegularMode.Demo_GPS_Dredger:
+                case TorlaLin.Enums.GNSSMode.DemoDredger:
                     return sDredger;
-                case GPS_Or_RegularMode.Demo_Doser_GPS:
+                case TorlaLin.Enums.GNSSMode.DemoDoser:
                     return sDoser;
-                case GPS_Or_RegularMode.Doser_GPS:
+                case TorlaLin.Enums.GNSSMode.Doser:
                     return sDoser;
-                case GPS_Or_RegularMode.DoserWithAntennasOnRoof:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoof:
                     return sDoser;
-                case GPS_Or_RegularMode.DoserWithAntennasOnRoofDemo:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofDemo:
                     return sDoser;
-                case GPS_Or_RegularMode.DoserWithAntennasOnBackTool:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackTool:
                     return sDrainPlow;
-                case GPS_Or_RegularMode.DoserWithAntennasOnBackToolDemo:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackToolDemo:
                     return sDrainPlow;
-                case GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackTool:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackTool:
                     return sDrainPlow;
-                case GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackToolDemo:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackToolDemo:
                     return sDrainPlow;
-                case GPS_Or_RegularMode.HarvesterGPS:
+                case TorlaLin.Enums.GNSSMode.Harvester:
                     return sHarvester;
-                case GPS_Or_RegularMode.HarvesterGPSDemo:
+                case TorlaLin.Enums.GNSSMode.DemoHarvester:
                     return sHarvester;
                 default:
                     return s2D_Excavator;
@@ -177,7 +177,7 @@ namespace ZalriVia.License
 
 
 
-        static internal bool bAccessCodeMatches(string[] sExistingAccessCodes, string sCoordinatorSerial, GPS_Or_RegularMode gpsOrRegularMode, MainMenuForm mainMenuForm)
+        static internal bool bAccessCodeMatches(string[] sExistingAccessCodes, string sCoordinatorSerial, TorlaLin.Enums.GNSSMode gpsOrRegularMode, MainMenuForm mainMenuForm)
         {
             try
             {

@@ -104,6 +104,10 @@ namespace TorlaLin.Forms.MainMenu
         public bool bLogSensorDataPacketLoss;
         public bool bBelrobexTestingOnly;
         public bool bExpand;
+        /// <summary>
+        /// Cleared by the digging windows each time they have drawn a frame.
+        /// </summary>
+        public bool bWrite;
         public bool bDEBUG_UseKeyBoardForAngles;
 
         // Sensors.

@@ -242,22 +242,22 @@ namespace ZalriVia.MainMenu.Digging
                     // only to drive the beeper through the RTS line.
                     switch (mainMenuForm.gpsOrRegularModeEnum)
                     {
-                        case GPS_Or_RegularMode.Zaltetro_GPS_Excavator:
-                        case GPS_Or_RegularMode.ZalriVia_GPS_Excavator:
-                        case GPS_Or_RegularMode.Belrobex_Excavator:
-                        case GPS_Or_RegularMode.Demo_GPS_Excavator:
-                        case GPS_Or_RegularMode.Wheelloader_GPS:
-                        case GPS_Or_RegularMode.Demo_GPS_WheelLoader:
-                        case GPS_Or_RegularMode.Demo_Doser_GPS:
-                        case GPS_Or_RegularMode.Doser_GPS:
-                        case GPS_Or_RegularMode.Dredger_GPS:
-                        case GPS_Or_RegularMode.Demo_GPS_Dredger:
-                        case GPS_Or_RegularMode.DoserWithAntennasOnBackTool:
-                        case GPS_Or_RegularMode.DoserWithAntennasOnBackToolDemo:
-                        case GPS_Or_RegularMode.DoserWithAntennasOnRoof:
-                        case GPS_Or_RegularMode.DoserWithAntennasOnRoofDemo:
-                        case GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackTool:
-                        case GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackToolDemo:
+                        case TorlaLin.Enums.GNSSMode.Zaltetro:
+                        case TorlaLin.Enums.GNSSMode.Excavator3D:
+                        case TorlaLin.Enums.GNSSMode.Belrobex:
+                        case TorlaLin.Enums.GNSSMode.DemoExcavator3D:
+                        case TorlaLin.Enums.GNSSMode.WheelLoader:
+                        case TorlaLin.Enums.GNSSMode.DemoWheelLoader:
+                        case TorlaLin.Enums.GNSSMode.DemoDoser:
+                        case TorlaLin.Enums.GNSSMode.Doser:
+                        case TorlaLin.Enums.GNSSMode.Dredger:
+                        case TorlaLin.Enums.GNSSMode.DemoDredger:
+                        case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackTool:
+                        case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackToolDemo:
+                        case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoof:
+                        case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofDemo:
+                        case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackTool:
+                        case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackToolDemo:
                             serialPort = new System.IO.Ports.SerialPort("COM2");
                             break;
                         default:

@@ -61,12 +61,12 @@ namespace ZalriVia.Sensor.SerialPortIO
                     fLastYawAngleMeasurements[fLastYawAngleMeasurements.GetLength(0) - iLocalCounter - 1];
             }
 
-            if (mainMenuForm.gpsOrRegularModeEnum == GPS_Or_RegularMode.ZalriVia_GPS_Excavator ||
-                mainMenuForm.gpsOrRegularModeEnum == GPS_Or_RegularMode.Wheelloader_GPS || 
-                mainMenuForm.gpsOrRegularModeEnum == GPS_Or_RegularMode.Dredger_GPS ||
-                (mainMenuForm.gpsOrRegularModeEnum == GPS_Or_RegularMode.HarvesterGPS) ||
-                (mainMenuForm.gpsOrRegularModeEnum == GPS_Or_RegularMode.DoserWithAntennasOnRoof) ||
-                (mainMenuForm.gpsOrRegularModeEnum == GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackTool))
+            if (mainMenuForm.gpsOrRegularModeEnum == TorlaLin.Enums.GNSSMode.Excavator3D ||
+                mainMenuForm.gpsOrRegularModeEnum == TorlaLin.Enums.GNSSMode.WheelLoader || 
+                mainMenuForm.gpsOrRegularModeEnum == TorlaLin.Enums.GNSSMode.Dredger ||
+                (mainMenuForm.gpsOrRegularModeEnum == TorlaLin.Enums.GNSSMode.Harvester) ||
+                (mainMenuForm.gpsOrRegularModeEnum == TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoof) ||
+                (mainMenuForm.gpsOrRegularModeEnum == TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackTool))
             {
                 if (mainMenuForm.gpsInformation != null)
                 {
@@ -79,8 +79,8 @@ namespace ZalriVia.Sensor.SerialPortIO
                     fLastYawAngleMeasurements[0] = 0f;
                 }
             }
-            else if (mainMenuForm.gpsOrRegularModeEnum == GPS_Or_RegularMode.ZalriVia || 
-                mainMenuForm.gpsOrRegularModeEnum == GPS_Or_RegularMode.OneDTwoD_BackHoe)
+            else if (mainMenuForm.gpsOrRegularModeEnum == TorlaLin.Enums.GNSSMode.Excavator2D || 
+                mainMenuForm.gpsOrRegularModeEnum == TorlaLin.Enums.GNSSMode.BackHoe2D)
             {
                 // In regular, non-GPS modes the history is fed from the filtered compass value of
                 // the previous call, since that value is only updated further down.
@@ -93,8 +93,8 @@ namespace ZalriVia.Sensor.SerialPortIO
             {
                 // First, determine if machine / sensor not moving, by looking at sensor angles
                 #region noMovement
-                case GPS_Or_RegularMode.OneDTwo_Excavator:
-                case GPS_Or_RegularMode.OneDTwoD_BackHoe:
+                case TorlaLin.Enums.GNSSMode.Excavator2D:
+                case TorlaLin.Enums.GNSSMode.BackHoe2D:
                     // Checks for "not moving" by comparing the new compass reading with the last
                     // filtered heading. The difference is also tested shifted by ±2π, because the
                     // heading is periodic.
@@ -124,12 +124,12 @@ namespace ZalriVia.Sensor.SerialPortIO
                         bNoYawAngleMovement = false;
                     }
                     break;
-                case GPS_Or_RegularMode.ZalriVia_GPS_Excavator:
-                case GPS_Or_RegularMode.Wheelloader_GPS:
-                case GPS_Or_RegularMode.Dredger_GPS:
-                case GPS_Or_RegularMode.HarvesterGPS:
-                case GPS_Or_RegularMode.DoserWithAntennasOnRoof:
-                case GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackTool:
+                case TorlaLin.Enums.GNSSMode.Excavator3D:
+                case TorlaLin.Enums.GNSSMode.WheelLoader:
+                case TorlaLin.Enums.GNSSMode.Dredger:
+                case TorlaLin.Enums.GNSSMode.Harvester:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoof:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackTool:
                     // In GPS modes, stillness is judged by the oldest and newest GPS directions in
                     // the history array rather than by the compass. The same ±2π shifts are used
                     // so that a heading crossing north is not taken for a turn.
@@ -153,8 +153,8 @@ namespace ZalriVia.Sensor.SerialPortIO
                         bNoYawAngleMovement = false;
                     }
                     break;
-                case GPS_Or_RegularMode.Zaltetro_GPS_Excavator:
-                case GPS_Or_RegularMode.Belrobex_Excavator:
+                case TorlaLin.Enums.GNSSMode.Zaltetro:
+                case TorlaLin.Enums.GNSSMode.Belrobex:
                     // This filter has very little to do at this stage
                     bNoYawAngleMovement = true;
                     break;

@@ -243,22 +243,22 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
                             // For this group the list adds bucket length and heights at rows 4 and
                             // 5. That pushes grade info, the arrow to the bucket and levelling
                             // grade to rows 6, 7 and 8.
-                            case ZalriVia.GPS_Or_RegularMode.OneDTwo_Excavator:
-                            case ZalriVia.GPS_Or_RegularMode.ZalriVia_GPS_Excavator:
-                            case ZalriVia.GPS_Or_RegularMode.OneDTwoD_BackHoe:
-                            case ZalriVia.GPS_Or_RegularMode.Demo_GPS_Excavator:
-                            case ZalriVia.GPS_Or_RegularMode.Wheelloader_GPS:
-                            case ZalriVia.GPS_Or_RegularMode.Demo_GPS_WheelLoader:
-                            case ZalriVia.GPS_Or_RegularMode.Demo_Doser_GPS:
-                            case ZalriVia.GPS_Or_RegularMode.Doser_GPS:
-                            case ZalriVia.GPS_Or_RegularMode.Dredger_GPS:
-                            case ZalriVia.GPS_Or_RegularMode.Demo_GPS_Dredger:
-                            case ZalriVia.GPS_Or_RegularMode.DoserWithAntennasOnBackTool:
-                            case ZalriVia.GPS_Or_RegularMode.DoserWithAntennasOnBackToolDemo:
-                            case ZalriVia.GPS_Or_RegularMode.DoserWithAntennasOnRoof:
-                            case ZalriVia.GPS_Or_RegularMode.DoserWithAntennasOnRoofDemo:
-                            case ZalriVia.GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackTool:
-                            case ZalriVia.GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackToolDemo:
+                            case TorlaLin.Enums.GNSSMode.Excavator2D:
+                            case TorlaLin.Enums.GNSSMode.Excavator3D:
+                            case TorlaLin.Enums.GNSSMode.BackHoe2D:
+                            case TorlaLin.Enums.GNSSMode.DemoExcavator3D:
+                            case TorlaLin.Enums.GNSSMode.WheelLoader:
+                            case TorlaLin.Enums.GNSSMode.DemoWheelLoader:
+                            case TorlaLin.Enums.GNSSMode.DemoDoser:
+                            case TorlaLin.Enums.GNSSMode.Doser:
+                            case TorlaLin.Enums.GNSSMode.Dredger:
+                            case TorlaLin.Enums.GNSSMode.DemoDredger:
+                            case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackTool:
+                            case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackToolDemo:
+                            case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoof:
+                            case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofDemo:
+                            case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackTool:
+                            case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackToolDemo:
                                 mainMenuForm.ex.DigSet_StoreBoolValue(
                                     mainMenuForm.ex.ReturnPath_SharedDiggingSettings(
                                         (int)SettingsIndexes.DigSet_ShowBucketLength,
@@ -269,8 +269,8 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
                             // These two modes add a single flake info row, so every later row sits
                             // one place higher. For example, grade info is row 5 here but row 6
                             // for the group above.
-                            case ZalriVia.GPS_Or_RegularMode.Zaltetro_GPS_Excavator:
-                            case ZalriVia.GPS_Or_RegularMode.Belrobex_Excavator:
+                            case TorlaLin.Enums.GNSSMode.Zaltetro:
+                            case TorlaLin.Enums.GNSSMode.Belrobex:
                                 mainMenuForm.ex.DigSet_StoreBoolValue(
                                     mainMenuForm.ex.ReturnPath_SharedDiggingSettings(
                                         (int)GPSZalriViaConfig.SettingsIndexes.DigSet_FlakeInfo,
@@ -286,22 +286,22 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
                     case 5:
                         switch (mainMenuForm.gpsOrRegularModeEnum)
                         {
-                            case ZalriVia.GPS_Or_RegularMode.OneDTwo_Excavator:
-                            case ZalriVia.GPS_Or_RegularMode.ZalriVia_GPS_Excavator:
-                            case ZalriVia.GPS_Or_RegularMode.OneDTwoD_BackHoe:
-                            case ZalriVia.GPS_Or_RegularMode.Demo_GPS_Excavator:
-                            case ZalriVia.GPS_Or_RegularMode.Wheelloader_GPS:
-                            case ZalriVia.GPS_Or_RegularMode.Demo_GPS_WheelLoader:
-                            case ZalriVia.GPS_Or_RegularMode.Demo_Doser_GPS:
-                            case ZalriVia.GPS_Or_RegularMode.Doser_GPS:
-                            case ZalriVia.GPS_Or_RegularMode.Dredger_GPS:
-                            case ZalriVia.GPS_Or_RegularMode.Demo_GPS_Dredger:
-                            case ZalriVia.GPS_Or_RegularMode.DoserWithAntennasOnBackTool:
-                            case ZalriVia.GPS_Or_RegularMode.DoserWithAntennasOnBackToolDemo:
-                            case ZalriVia.GPS_Or_RegularMode.DoserWithAntennasOnRoof:
-                            case ZalriVia.GPS_Or_RegularMode.DoserWithAntennasOnRoofDemo:
-                            case ZalriVia.GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackTool:
-                            case ZalriVia.GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackToolDemo:
+                            case TorlaLin.Enums.GNSSMode.Excavator2D:
+                            case TorlaLin.Enums.GNSSMode.Excavator3D:
+                            case TorlaLin.Enums.GNSSMode.BackHoe2D:
+                            case TorlaLin.Enums.GNSSMode.DemoExcavator3D:
+                            case TorlaLin.Enums.GNSSMode.WheelLoader:
+                            case TorlaLin.Enums.GNSSMode.DemoWheelLoader:
+                            case TorlaLin.Enums.GNSSMode.DemoDoser:
+                            case TorlaLin.Enums.GNSSMode.Doser:
+                            case TorlaLin.Enums.GNSSMode.Dredger:
+                            case TorlaLin.Enums.GNSSMode.DemoDredger:
+                            case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackTool:
+                            case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackToolDemo:
+                            case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoof:
+                            case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofDemo:
+                            case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackTool:
+                            case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackToolDemo:
                                 mainMenuForm.ex.DigSet_StoreBoolValue(
                                     mainMenuForm.ex.ReturnPath_SharedDiggingSettings(
                                         (int)SettingsIndexes.DigSet_ShowHeights,
@@ -309,8 +309,8 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
                                     yesNoLabelClass.ReturnItemBool(i), false);
                                 break;
 
-                            case ZalriVia.GPS_Or_RegularMode.Zaltetro_GPS_Excavator:
-                            case ZalriVia.GPS_Or_RegularMode.Belrobex_Excavator:
+                            case TorlaLin.Enums.GNSSMode.Zaltetro:
+                            case TorlaLin.Enums.GNSSMode.Belrobex:
                                 mainMenuForm.ex.DigSet_StoreBoolValue(
                                     mainMenuForm.ex.ReturnPath_SharedDiggingSettings(
                                         (int)GPSZalriViaConfig.SettingsIndexes.DigSet_GradeInfo,
@@ -326,22 +326,22 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
 
                         switch (mainMenuForm.gpsOrRegularModeEnum)
                         {
-                            case ZalriVia.GPS_Or_RegularMode.OneDTwo_Excavator:
-                            case ZalriVia.GPS_Or_RegularMode.ZalriVia_GPS_Excavator:
-                            case ZalriVia.GPS_Or_RegularMode.OneDTwoD_BackHoe:
-                            case ZalriVia.GPS_Or_RegularMode.Demo_GPS_Excavator:
-                            case ZalriVia.GPS_Or_RegularMode.Wheelloader_GPS:
-                            case ZalriVia.GPS_Or_RegularMode.Demo_GPS_WheelLoader:
-                            case ZalriVia.GPS_Or_RegularMode.Demo_Doser_GPS:
-                            case ZalriVia.GPS_Or_RegularMode.Doser_GPS:
-                            case ZalriVia.GPS_Or_RegularMode.Dredger_GPS:
-                            case ZalriVia.GPS_Or_RegularMode.Demo_GPS_Dredger:
-                            case ZalriVia.GPS_Or_RegularMode.DoserWithAntennasOnBackTool:
-                            case ZalriVia.GPS_Or_RegularMode.DoserWithAntennasOnBackToolDemo:
-                            case ZalriVia.GPS_Or_RegularMode.DoserWithAntennasOnRoof:
-                            case ZalriVia.GPS_Or_RegularMode.DoserWithAntennasOnRoofDemo:
-                            case ZalriVia.GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackTool:
-                            case ZalriVia.GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackToolDemo:
+                            case TorlaLin.Enums.GNSSMode.Excavator2D:
+                            case TorlaLin.Enums.GNSSMode.Excavator3D:
+                            case TorlaLin.Enums.GNSSMode.BackHoe2D:
+                            case TorlaLin.Enums.GNSSMode.DemoExcavator3D:
+                            case TorlaLin.Enums.GNSSMode.WheelLoader:
+                            case TorlaLin.Enums.GNSSMode.DemoWheelLoader:
+                            case TorlaLin.Enums.GNSSMode.DemoDoser:
+                            case TorlaLin.Enums.GNSSMode.Doser:
+                            case TorlaLin.Enums.GNSSMode.Dredger:
+                            case TorlaLin.Enums.GNSSMode.DemoDredger:
+                            case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackTool:
+                            case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackToolDemo:
+                            case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoof:
+                            case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofDemo:
+                            case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackTool:
+                            case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackToolDemo:
                                 mainMenuForm.ex.DigSet_StoreBoolValue(
                                     mainMenuForm.ex.ReturnPath_SharedDiggingSettings(
                                         (int)SettingsIndexes.DigSet_GradeInfo,
@@ -349,8 +349,8 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
                                     yesNoLabelClass.ReturnItemBool(i), false);
                                 break;
 
-                            case ZalriVia.GPS_Or_RegularMode.Zaltetro_GPS_Excavator:
-                            case ZalriVia.GPS_Or_RegularMode.Belrobex_Excavator:
+                            case TorlaLin.Enums.GNSSMode.Zaltetro:
+                            case TorlaLin.Enums.GNSSMode.Belrobex:
                                 mainMenuForm.ex.DigSet_StoreBoolValue(
                                     mainMenuForm.ex.ReturnPath_SharedDiggingSettings(
                                         (int)SettingsIndexes.DigSet_ShowArrowToBucket,
@@ -365,22 +365,22 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
                     case 7:
                         switch (mainMenuForm.gpsOrRegularModeEnum)
                         {
-                            case ZalriVia.GPS_Or_RegularMode.OneDTwo_Excavator:
-                            case ZalriVia.GPS_Or_RegularMode.ZalriVia_GPS_Excavator:
-                            case ZalriVia.GPS_Or_RegularMode.OneDTwoD_BackHoe:
-                            case ZalriVia.GPS_Or_RegularMode.Demo_GPS_Excavator:
-                            case ZalriVia.GPS_Or_RegularMode.Wheelloader_GPS:
-                            case ZalriVia.GPS_Or_RegularMode.Demo_GPS_WheelLoader:
-                            case ZalriVia.GPS_Or_RegularMode.Demo_Doser_GPS:
-                            case ZalriVia.GPS_Or_RegularMode.Doser_GPS:
-                            case ZalriVia.GPS_Or_RegularMode.Dredger_GPS:
-                            case ZalriVia.GPS_Or_RegularMode.Demo_GPS_Dredger:
-                            case ZalriVia.GPS_Or_RegularMode.DoserWithAntennasOnBackTool:
-                            case ZalriVia.GPS_Or_RegularMode.DoserWithAntennasOnBackToolDemo:
-                            case ZalriVia.GPS_Or_RegularMode.DoserWithAntennasOnRoof:
-                            case ZalriVia.GPS_Or_RegularMode.DoserWithAntennasOnRoofDemo:
-                            case ZalriVia.GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackTool:
-                            case ZalriVia.GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackToolDemo:
+                            case TorlaLin.Enums.GNSSMode.Excavator2D:
+                            case TorlaLin.Enums.GNSSMode.Excavator3D:
+                            case TorlaLin.Enums.GNSSMode.BackHoe2D:
+                            case TorlaLin.Enums.GNSSMode.DemoExcavator3D:
+                            case TorlaLin.Enums.GNSSMode.WheelLoader:
+                            case TorlaLin.Enums.GNSSMode.DemoWheelLoader:
+                            case TorlaLin.Enums.GNSSMode.DemoDoser:
+                            case TorlaLin.Enums.GNSSMode.Doser:
+                            case TorlaLin.Enums.GNSSMode.Dredger:
+                            case TorlaLin.Enums.GNSSMode.DemoDredger:
+                            case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackTool:
+                            case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackToolDemo:
+                            case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoof:
+                            case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofDemo:
+                            case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackTool:
+                            case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackToolDemo:
                                 mainMenuForm.ex.DigSet_StoreBoolValue(
                                     mainMenuForm.ex.ReturnPath_SharedDiggingSettings(
                                         (int)SettingsIndexes.DigSet_ShowArrowToBucket,
@@ -388,8 +388,8 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
                                     yesNoLabelClass.ReturnItemBool(i), false);
                                 break;
 
-                            case ZalriVia.GPS_Or_RegularMode.Zaltetro_GPS_Excavator:
-                            case ZalriVia.GPS_Or_RegularMode.Belrobex_Excavator:
+                            case TorlaLin.Enums.GNSSMode.Zaltetro:
+                            case TorlaLin.Enums.GNSSMode.Belrobex:
                                 mainMenuForm.ex.DigSet_StoreBoolValue(
                                     mainMenuForm.ex.ReturnPath_SharedDiggingSettings(
                                         (int)SettingsIndexes.DigSet_ShowLevellingGrade,
@@ -456,27 +456,27 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
             //that concerns levelling
             switch (mainMenuForm.gpsOrRegularModeEnum)
             {
-                case ZalriVia.GPS_Or_RegularMode.OneDTwo_Excavator:
-                case ZalriVia.GPS_Or_RegularMode.ZalriVia_GPS_Excavator:
-                case ZalriVia.GPS_Or_RegularMode.OneDTwoD_BackHoe:
-                case ZalriVia.GPS_Or_RegularMode.Demo_GPS_Excavator:
-                case ZalriVia.GPS_Or_RegularMode.Wheelloader_GPS:
-                case ZalriVia.GPS_Or_RegularMode.Demo_GPS_WheelLoader:
-                case ZalriVia.GPS_Or_RegularMode.Demo_Doser_GPS:
-                case ZalriVia.GPS_Or_RegularMode.Doser_GPS:
-                case ZalriVia.GPS_Or_RegularMode.Dredger_GPS:
-                case ZalriVia.GPS_Or_RegularMode.Demo_GPS_Dredger:
-                case ZalriVia.GPS_Or_RegularMode.DoserWithAntennasOnBackTool:
-                case ZalriVia.GPS_Or_RegularMode.DoserWithAntennasOnBackToolDemo:
-                case ZalriVia.GPS_Or_RegularMode.DoserWithAntennasOnRoof:
-                case ZalriVia.GPS_Or_RegularMode.DoserWithAntennasOnRoofDemo:
-                case ZalriVia.GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackTool:
-                case ZalriVia.GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackToolDemo:
+                case TorlaLin.Enums.GNSSMode.Excavator2D:
+                case TorlaLin.Enums.GNSSMode.Excavator3D:
+                case TorlaLin.Enums.GNSSMode.BackHoe2D:
+                case TorlaLin.Enums.GNSSMode.DemoExcavator3D:
+                case TorlaLin.Enums.GNSSMode.WheelLoader:
+                case TorlaLin.Enums.GNSSMode.DemoWheelLoader:
+                case TorlaLin.Enums.GNSSMode.DemoDoser:
+                case TorlaLin.Enums.GNSSMode.Doser:
+                case TorlaLin.Enums.GNSSMode.Dredger:
+                case TorlaLin.Enums.GNSSMode.DemoDredger:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackTool:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackToolDemo:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoof:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofDemo:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackTool:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackToolDemo:
                     yesNoLabelClass.AddItem(mainMenuForm.allTextStrings.Digging_BucketLength, mainMenuForm.ex.DigSet_ReturnBoolValue(mainMenuForm.ex.ReturnPath_SharedDiggingSettings((int)SettingsIndexes.DigSet_ShowBucketLength, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement));
                     yesNoLabelClass.AddItem(mainMenuForm.allTextStrings.Digging_HeightsBucket, mainMenuForm.ex.DigSet_ReturnBoolValue(mainMenuForm.ex.ReturnPath_SharedDiggingSettings((int)SettingsIndexes.DigSet_ShowHeights, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement));
                     break;
-                case ZalriVia.GPS_Or_RegularMode.Zaltetro_GPS_Excavator:
-                case ZalriVia.GPS_Or_RegularMode.Belrobex_Excavator:
+                case TorlaLin.Enums.GNSSMode.Zaltetro:
+                case TorlaLin.Enums.GNSSMode.Belrobex:
                     yesNoLabelClass.AddItem(mainMenuForm.allTextStrings.Digging_ShowFlakeInfo, mainMenuForm.ex.DigSet_ReturnBoolValue(mainMenuForm.ex.ReturnPath_SharedDiggingSettings((int)GPSZalriViaConfig.SettingsIndexes.DigSet_FlakeInfo, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement));
                     break;
             }

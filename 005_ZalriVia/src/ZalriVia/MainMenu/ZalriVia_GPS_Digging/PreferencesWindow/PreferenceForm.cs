@@ -98,8 +98,8 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
             // one-touch referencing, shift the positions of every row below them.
             switch (mainMenuForm.gpsOrRegularModeEnum)
             {
-                case GPS_Or_RegularMode.OneDTwo_Excavator:
-                case GPS_Or_RegularMode.OneDTwoD_BackHoe:
+                case TorlaLin.Enums.GNSSMode.Excavator2D:
+                case TorlaLin.Enums.GNSSMode.BackHoe2D:
                     {
                         listBox.AddItem(mainMenuForm.allTextStrings.Navigation_Dredge + "/" + mainMenuForm.allTextStrings.Navigation_Breaker);
                         listBox.AddItem(mainMenuForm.allTextStrings.Digging_MeasureSettings);
@@ -127,8 +127,8 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                         listBox.AddItem(mainMenuForm.allTextStrings.Digging_ReferenceLaser + " " + mainMenuForm.allTextStrings.Navigation_Settings.ToLower());
                         break;
                     }
-                case GPS_Or_RegularMode.Zaltetro_GPS_Excavator:
-                case GPS_Or_RegularMode.Belrobex_Excavator:
+                case TorlaLin.Enums.GNSSMode.Zaltetro:
+                case TorlaLin.Enums.GNSSMode.Belrobex:
                     {
                         listBox.AddItem(mainMenuForm.allTextStrings.Navigation_Dredge + "/" + mainMenuForm.allTextStrings.Navigation_Breaker);
                         listBox.AddItem(mainMenuForm.allTextStrings.Digging_MeasureSettings);
@@ -143,8 +143,8 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                         listBox.AddItem(mainMenuForm.allTextStrings.Digging_HeightAlarm);
                         break;
                     }
-                case GPS_Or_RegularMode.ZalriVia_GPS_Excavator:
-                case GPS_Or_RegularMode.Demo_GPS_Excavator:
+                case TorlaLin.Enums.GNSSMode.Excavator3D:
+                case TorlaLin.Enums.GNSSMode.DemoExcavator3D:
                     {
                         listBox.AddItem(mainMenuForm.allTextStrings.Navigation_Dredge + "/" + mainMenuForm.allTextStrings.Navigation_Breaker);
                         listBox.AddItem(mainMenuForm.allTextStrings.Digging_MeasureSettings);
@@ -163,18 +163,18 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                     }
                 // Wheel loaders, dozers and dredgers have no dredge/breaker row, so their index
                 // table starts with measure settings at 0.
-                case GPS_Or_RegularMode.Wheelloader_GPS:
-                case GPS_Or_RegularMode.Demo_GPS_WheelLoader:
-                case GPS_Or_RegularMode.Demo_Doser_GPS:
-                case GPS_Or_RegularMode.Doser_GPS:
-                case GPS_Or_RegularMode.Dredger_GPS:
-                case GPS_Or_RegularMode.Demo_GPS_Dredger:
-                case GPS_Or_RegularMode.DoserWithAntennasOnBackTool:
-                case GPS_Or_RegularMode.DoserWithAntennasOnBackToolDemo:
-                case GPS_Or_RegularMode.DoserWithAntennasOnRoof:
-                case GPS_Or_RegularMode.DoserWithAntennasOnRoofDemo:
-                case GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackTool:
-                case GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackToolDemo:
+                case TorlaLin.Enums.GNSSMode.WheelLoader:
+                case TorlaLin.Enums.GNSSMode.DemoWheelLoader:
+                case TorlaLin.Enums.GNSSMode.DemoDoser:
+                case TorlaLin.Enums.GNSSMode.Doser:
+                case TorlaLin.Enums.GNSSMode.Dredger:
+                case TorlaLin.Enums.GNSSMode.DemoDredger:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackTool:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackToolDemo:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoof:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofDemo:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackTool:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackToolDemo:
                     {
                         listBox.AddItem(mainMenuForm.allTextStrings.Digging_MeasureSettings);
                         listBox.AddItem(mainMenuForm.allTextStrings.Digging_Graphics2d);
@@ -251,8 +251,8 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
             // Machine types with no case here open nothing, and the form stays disabled.
             switch (mainMenuForm.gpsOrRegularModeEnum)
             {
-                case GPS_Or_RegularMode.OneDTwo_Excavator:
-                case GPS_Or_RegularMode.OneDTwoD_BackHoe:
+                case TorlaLin.Enums.GNSSMode.Excavator2D:
+                case TorlaLin.Enums.GNSSMode.BackHoe2D:
                     {
                         if (MainMenuForm.SETTINGS_bNightModeEnabled)
                         {
@@ -309,8 +309,8 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                         }
                         break;
                     }
-                case GPS_Or_RegularMode.Zaltetro_GPS_Excavator:
-                case GPS_Or_RegularMode.Belrobex_Excavator:
+                case TorlaLin.Enums.GNSSMode.Zaltetro:
+                case TorlaLin.Enums.GNSSMode.Belrobex:
                     {
                         if (MainMenuForm.SETTINGS_bNightModeEnabled)
                         {
@@ -356,8 +356,8 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                         }
                         break;
                     }
-                case GPS_Or_RegularMode.ZalriVia_GPS_Excavator:
-                case GPS_Or_RegularMode.Demo_GPS_Excavator:
+                case TorlaLin.Enums.GNSSMode.Excavator3D:
+                case TorlaLin.Enums.GNSSMode.DemoExcavator3D:
                     {
                         if (MainMenuForm.SETTINGS_bNightModeEnabled)
                         {
@@ -410,18 +410,18 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                         }
                         break;
                     }
-                case GPS_Or_RegularMode.Wheelloader_GPS:
-                case GPS_Or_RegularMode.Demo_GPS_WheelLoader:
-                case GPS_Or_RegularMode.Demo_Doser_GPS:
-                case GPS_Or_RegularMode.Doser_GPS:
-                case GPS_Or_RegularMode.Dredger_GPS:
-                case GPS_Or_RegularMode.Demo_GPS_Dredger:
-                case GPS_Or_RegularMode.DoserWithAntennasOnBackTool:
-                case GPS_Or_RegularMode.DoserWithAntennasOnBackToolDemo:
-                case GPS_Or_RegularMode.DoserWithAntennasOnRoof:
-                case GPS_Or_RegularMode.DoserWithAntennasOnRoofDemo:
-                case GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackTool:
-                case GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackToolDemo:
+                case TorlaLin.Enums.GNSSMode.WheelLoader:
+                case TorlaLin.Enums.GNSSMode.DemoWheelLoader:
+                case TorlaLin.Enums.GNSSMode.DemoDoser:
+                case TorlaLin.Enums.GNSSMode.Doser:
+                case TorlaLin.Enums.GNSSMode.Dredger:
+                case TorlaLin.Enums.GNSSMode.DemoDredger:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackTool:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackToolDemo:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoof:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofDemo:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackTool:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackToolDemo:
                     // These types add the same rows whether night mode is on or off, so one table
                     // serves both. Index 4 here is the visible-buttons row, which the name check
                     // above opens before this switch is reached.

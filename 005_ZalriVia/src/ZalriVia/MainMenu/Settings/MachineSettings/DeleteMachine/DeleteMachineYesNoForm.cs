@@ -260,7 +260,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.DeleteMachine
                     //
                     //Excavator
                     //
-                    case GPS_Or_RegularMode.OneDTwoD_BackHoe:
+                    case TorlaLin.Enums.GNSSMode.BackHoe2D:
 
 
                         mainMenuForm.ex.GetAllBackhoeNames(ref sAllMachineNames);
@@ -270,8 +270,8 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.DeleteMachine
                     //
                     //Wheel loader
                     //
-                    case GPS_Or_RegularMode.Wheelloader_GPS:
-                    case GPS_Or_RegularMode.Demo_GPS_WheelLoader:
+                    case TorlaLin.Enums.GNSSMode.WheelLoader:
+                    case TorlaLin.Enums.GNSSMode.DemoWheelLoader:
 
                         mainMenuForm.ex.GetAllWheelLoaderNames(ref sAllMachineNames);
                         break;
@@ -281,8 +281,8 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.DeleteMachine
                     //
                     //Dredger
                     //
-                    case GPS_Or_RegularMode.Dredger_GPS:
-                    case GPS_Or_RegularMode.Demo_GPS_Dredger:
+                    case TorlaLin.Enums.GNSSMode.Dredger:
+                    case TorlaLin.Enums.GNSSMode.DemoDredger:
 
                         mainMenuForm.ex.GetAllDredgerNames(ref sAllMachineNames);
                         break;
@@ -292,8 +292,8 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.DeleteMachine
                     //
                     //Harvester
                     //
-                    case GPS_Or_RegularMode.HarvesterGPS:
-                    case GPS_Or_RegularMode.HarvesterGPSDemo:
+                    case TorlaLin.Enums.GNSSMode.Harvester:
+                    case TorlaLin.Enums.GNSSMode.DemoHarvester:
 
                     mainMenuForm.ex.GetAllHarvesterNames(ref sAllMachineNames);
                         break;
@@ -302,10 +302,10 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.DeleteMachine
                     //
                     //Doser
                     //
-                    case GPS_Or_RegularMode.Demo_Doser_GPS:
-                    case GPS_Or_RegularMode.Doser_GPS:
-                    case GPS_Or_RegularMode.DoserWithAntennasOnRoof:
-                    case GPS_Or_RegularMode.DoserWithAntennasOnRoofDemo:
+                    case TorlaLin.Enums.GNSSMode.DemoDoser:
+                    case TorlaLin.Enums.GNSSMode.Doser:
+                    case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoof:
+                    case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofDemo:
 
                         mainMenuForm.ex.GetAllDoserNames(ref sAllMachineNames);
                         break;
@@ -314,10 +314,10 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.DeleteMachine
                     //
                     //Drain Plow
                     //
-                    case GPS_Or_RegularMode.DoserWithAntennasOnBackTool:
-                    case GPS_Or_RegularMode.DoserWithAntennasOnBackToolDemo:
-                    case GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackTool:
-                    case GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackToolDemo:
+                    case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackTool:
+                    case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackToolDemo:
+                    case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackTool:
+                    case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackToolDemo:
 
                         mainMenuForm.ex.GetAllDrainPlowNames(ref sAllMachineNames);
                         break;

@@ -89,15 +89,15 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
             // DisposeAndClose therefore checks each button for null.
             switch (mainMenuForm.gpsOrRegularModeEnum)
             {
-                case GPS_Or_RegularMode .Wheelloader_GPS:
-                case GPS_Or_RegularMode .Demo_GPS_WheelLoader:
+                case TorlaLin.Enums.GNSSMode.WheelLoader:
+                case TorlaLin.Enums.GNSSMode.DemoWheelLoader:
                     SetValuesWheelLoader();
 
                     GoToBoom();
                     break;
 
-                case GPS_Or_RegularMode .HarvesterGPS:
-                case GPS_Or_RegularMode.HarvesterGPSDemo:
+                case TorlaLin.Enums.GNSSMode.Harvester:
+                case TorlaLin.Enums.GNSSMode.DemoHarvester:
                     SetValuesHarvester();
 
                     GoToBoom();
@@ -362,22 +362,22 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
 
             switch (mainMenuForm.gpsOrRegularModeEnum)
             { 
-                case GPS_Or_RegularMode .Wheelloader_GPS:
-                case GPS_Or_RegularMode.Demo_GPS_WheelLoader:
+                case TorlaLin.Enums.GNSSMode.WheelLoader:
+                case TorlaLin.Enums.GNSSMode.DemoWheelLoader:
                     SetValuesWheelLoader();
 
                     GoToBoom();
                     break;
 
-                case GPS_Or_RegularMode.HarvesterGPS:
-                case GPS_Or_RegularMode.HarvesterGPSDemo:
+                case TorlaLin.Enums.GNSSMode.Harvester:
+                case TorlaLin.Enums.GNSSMode.DemoHarvester:
                     SetValuesHarvester();
 
                     GoToBoom();
                     break;
 
-                case GPS_Or_RegularMode.Demo_Doser_GPS:
-                case GPS_Or_RegularMode.Doser_GPS:
+                case TorlaLin.Enums.GNSSMode.DemoDoser:
+                case TorlaLin.Enums.GNSSMode.Doser:
                     SetValuesDoser();
 
                     GoToBoom();
@@ -385,8 +385,8 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
 
                 // Back-tool dozers get the drain plow defaults and keep their current mode. The
                 // roof or back-tool choice is not made on this path.
-                case GPS_Or_RegularMode.DoserWithAntennasOnBackTool:
-                case GPS_Or_RegularMode.DoserWithAntennasOnBackToolDemo:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackTool:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackToolDemo:
                     SetValuesDrainPlow();
 
                     GoToBoom();
@@ -421,30 +421,30 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
 
             switch (mainMenuForm.gpsOrRegularModeEnum)
             {
-                case GPS_Or_RegularMode.Wheelloader_GPS:
-                case GPS_Or_RegularMode.Demo_GPS_WheelLoader:
+                case TorlaLin.Enums.GNSSMode.WheelLoader:
+                case TorlaLin.Enums.GNSSMode.DemoWheelLoader:
                     SetValuesWheelLoader();
 
                     GoToBoom();
                     break;
 
 
-                case GPS_Or_RegularMode.HarvesterGPS:
-                case GPS_Or_RegularMode.HarvesterGPSDemo:
+                case TorlaLin.Enums.GNSSMode.Harvester:
+                case TorlaLin.Enums.GNSSMode.DemoHarvester:
                     SetValuesHarvester();
 
                     GoToBoom();
                     break;
 
-                case GPS_Or_RegularMode.Demo_Doser_GPS:
-                case GPS_Or_RegularMode.Doser_GPS:
+                case TorlaLin.Enums.GNSSMode.DemoDoser:
+                case TorlaLin.Enums.GNSSMode.Doser:
                     SetValuesDoser();
 
                     GoToBoom();
                     break;
 
-                case GPS_Or_RegularMode.DoserWithAntennasOnBackTool:
-                case GPS_Or_RegularMode.DoserWithAntennasOnBackToolDemo:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackTool:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackToolDemo:
                     SetValuesDrainPlow();
 
                     GoToBoom();
@@ -473,8 +473,8 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
             
             switch (mainMenuForm.gpsOrRegularModeEnum)
             {
-                case GPS_Or_RegularMode.Wheelloader_GPS:
-                case GPS_Or_RegularMode.Demo_GPS_WheelLoader:
+                case TorlaLin.Enums.GNSSMode.WheelLoader:
+                case TorlaLin.Enums.GNSSMode.DemoWheelLoader:
                     SetValuesWheelLoader();
 
                     GoToBoom();
@@ -483,29 +483,29 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
                 // Dredger modes are skipped only in Constructor3 and Constructor5. On the other
                 // paths the question screen is shown, and the dredger branches in the button
                 // handlers take over.
-                case GPS_Or_RegularMode.Dredger_GPS:
-                case GPS_Or_RegularMode.Demo_GPS_Dredger:
+                case TorlaLin.Enums.GNSSMode.Dredger:
+                case TorlaLin.Enums.GNSSMode.DemoDredger:
                     SetValuesDredger();
 
                     GoToBoom();
                     break;
 
-                case GPS_Or_RegularMode.HarvesterGPS:
-                case GPS_Or_RegularMode.HarvesterGPSDemo:
+                case TorlaLin.Enums.GNSSMode.Harvester:
+                case TorlaLin.Enums.GNSSMode.DemoHarvester:
                     SetValuesHarvester();
 
                     GoToBoom();
                     break;
 
-                case GPS_Or_RegularMode.Demo_Doser_GPS:
-                case GPS_Or_RegularMode.Doser_GPS:
+                case TorlaLin.Enums.GNSSMode.DemoDoser:
+                case TorlaLin.Enums.GNSSMode.Doser:
                     SetValuesDoser();
 
                     GoToBoom();
                     break;
 
-                case GPS_Or_RegularMode.DoserWithAntennasOnBackTool:
-                case GPS_Or_RegularMode.DoserWithAntennasOnBackToolDemo:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackTool:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackToolDemo:
                     SetValuesDrainPlow();
 
                     GoToBoom();
@@ -539,30 +539,30 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
 
             switch (mainMenuForm.gpsOrRegularModeEnum)
             {
-                case GPS_Or_RegularMode.Wheelloader_GPS:
-                case GPS_Or_RegularMode.Demo_GPS_WheelLoader:
+                case TorlaLin.Enums.GNSSMode.WheelLoader:
+                case TorlaLin.Enums.GNSSMode.DemoWheelLoader:
                     SetValuesWheelLoader();
 
                     GoToBoom();
                     break;
 
 
-                case GPS_Or_RegularMode.HarvesterGPS:
-                case GPS_Or_RegularMode.HarvesterGPSDemo:
+                case TorlaLin.Enums.GNSSMode.Harvester:
+                case TorlaLin.Enums.GNSSMode.DemoHarvester:
                     SetValuesHarvester();
 
                     GoToBoom();
                     break;
 
-                case GPS_Or_RegularMode.Demo_Doser_GPS:
-                case GPS_Or_RegularMode.Doser_GPS:
+                case TorlaLin.Enums.GNSSMode.DemoDoser:
+                case TorlaLin.Enums.GNSSMode.Doser:
                     SetValuesDoser();
 
                     GoToBoom();
                     break;
 
-                case GPS_Or_RegularMode.DoserWithAntennasOnBackTool:
-                case GPS_Or_RegularMode.DoserWithAntennasOnBackToolDemo:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackTool:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackToolDemo:
                     SetValuesDrainPlow();
 
                     GoToBoom();
@@ -591,37 +591,37 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
 
             switch (mainMenuForm.gpsOrRegularModeEnum)
             {
-                case GPS_Or_RegularMode.Wheelloader_GPS:
-                case GPS_Or_RegularMode.Demo_GPS_WheelLoader:
+                case TorlaLin.Enums.GNSSMode.WheelLoader:
+                case TorlaLin.Enums.GNSSMode.DemoWheelLoader:
                     SetValuesWheelLoader();
 
                     GoToBoom();
                     break;
 
-                case GPS_Or_RegularMode.Dredger_GPS:
-                case GPS_Or_RegularMode.Demo_GPS_Dredger:
+                case TorlaLin.Enums.GNSSMode.Dredger:
+                case TorlaLin.Enums.GNSSMode.DemoDredger:
                     SetValuesDredger();
 
                     GoToBoom();
                     break;
 
 
-                case GPS_Or_RegularMode.HarvesterGPS:
-                case GPS_Or_RegularMode.HarvesterGPSDemo:
+                case TorlaLin.Enums.GNSSMode.Harvester:
+                case TorlaLin.Enums.GNSSMode.DemoHarvester:
                     SetValuesHarvester();
 
                     GoToBoom();
                     break;
 
-                case GPS_Or_RegularMode.Demo_Doser_GPS:
-                case GPS_Or_RegularMode.Doser_GPS:
+                case TorlaLin.Enums.GNSSMode.DemoDoser:
+                case TorlaLin.Enums.GNSSMode.Doser:
                     SetValuesDoser();
 
                     GoToBoom();
                     break;
 
-                case GPS_Or_RegularMode.DoserWithAntennasOnBackTool:
-                case GPS_Or_RegularMode.DoserWithAntennasOnBackToolDemo:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackTool:
+                case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackToolDemo:
                     SetValuesDrainPlow();
 
                     GoToBoom();
@@ -1096,11 +1096,11 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
                 // variant, so a demo machine stays in demo mode.
                 if (UsefulBoolMethods.IsDemoOr2D(mainMenuForm.gpsOrRegularModeEnum))
                 {
-                    mainMenuForm.gpsOrRegularModeEnum = GPS_Or_RegularMode.DoserWithAntennasOnRoofDemo;
+                    mainMenuForm.gpsOrRegularModeEnum = TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofDemo;
                 }
                 else
                 {
-                    mainMenuForm.gpsOrRegularModeEnum = GPS_Or_RegularMode.DoserWithAntennasOnRoof;
+                    mainMenuForm.gpsOrRegularModeEnum = TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoof;
                 }
 
 
@@ -1120,11 +1120,11 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
             {
                 if (UsefulBoolMethods.IsDemoOr2D(mainMenuForm.gpsOrRegularModeEnum))
                 {
-                    mainMenuForm.gpsOrRegularModeEnum = GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackToolDemo;
+                    mainMenuForm.gpsOrRegularModeEnum = TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackToolDemo;
                 }
                 else
                 {
-                    mainMenuForm.gpsOrRegularModeEnum = GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackTool;
+                    mainMenuForm.gpsOrRegularModeEnum = TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackTool;
                 }
 
 
@@ -1258,11 +1258,11 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
             {
                 if (UsefulBoolMethods.IsDemoOr2D(mainMenuForm.gpsOrRegularModeEnum))
                 {
-                    mainMenuForm.gpsOrRegularModeEnum = GPS_Or_RegularMode.Demo_Doser_GPS;
+                    mainMenuForm.gpsOrRegularModeEnum = TorlaLin.Enums.GNSSMode.DemoDoser;
                 }
                 else
                 {
-                    mainMenuForm.gpsOrRegularModeEnum = GPS_Or_RegularMode.Doser_GPS;
+                    mainMenuForm.gpsOrRegularModeEnum = TorlaLin.Enums.GNSSMode.Doser;
                 }
 
 
@@ -1280,11 +1280,11 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
             {
                 if (UsefulBoolMethods.IsDemoOr2D(mainMenuForm.gpsOrRegularModeEnum))
                 {
-                    mainMenuForm.gpsOrRegularModeEnum = GPS_Or_RegularMode.DoserWithAntennasOnBackToolDemo;
+                    mainMenuForm.gpsOrRegularModeEnum = TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackToolDemo;
                 }
                 else
                 {
-                    mainMenuForm.gpsOrRegularModeEnum = GPS_Or_RegularMode.DoserWithAntennasOnBackTool;
+                    mainMenuForm.gpsOrRegularModeEnum = TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackTool;
                 }
 
 

@@ -587,15 +587,15 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 
 		private void DialVeltebex()
 		{
-			if (mainMenuForm.gpsOrRegularModeEnum == GPS_Or_RegularMode.ZalriVia_GPS_Excavator ||
-				mainMenuForm.gpsOrRegularModeEnum == GPS_Or_RegularMode.Wheelloader_GPS ||
-				mainMenuForm.gpsOrRegularModeEnum == GPS_Or_RegularMode.Dredger_GPS ||
-                mainMenuForm.gpsOrRegularModeEnum == GPS_Or_RegularMode.Doser_GPS ||
-                mainMenuForm.gpsOrRegularModeEnum == GPS_Or_RegularMode.DoserWithAntennasOnBackToolDemo ||
-                mainMenuForm.gpsOrRegularModeEnum == GPS_Or_RegularMode.DoserWithAntennasOnRoof ||
-                mainMenuForm.gpsOrRegularModeEnum == GPS_Or_RegularMode.DoserWithAntennasOnRoofDemo ||
-                mainMenuForm.gpsOrRegularModeEnum == GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackTool ||
-                mainMenuForm.gpsOrRegularModeEnum == GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackToolDemo)
+			if (mainMenuForm.gpsOrRegularModeEnum == TorlaLin.Enums.GNSSMode.Excavator3D ||
+				mainMenuForm.gpsOrRegularModeEnum == TorlaLin.Enums.GNSSMode.WheelLoader ||
+				mainMenuForm.gpsOrRegularModeEnum == TorlaLin.Enums.GNSSMode.Dredger ||
+                mainMenuForm.gpsOrRegularModeEnum == TorlaLin.Enums.GNSSMode.Doser ||
+                mainMenuForm.gpsOrRegularModeEnum == TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackToolDemo ||
+                mainMenuForm.gpsOrRegularModeEnum == TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoof ||
+                mainMenuForm.gpsOrRegularModeEnum == TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofDemo ||
+                mainMenuForm.gpsOrRegularModeEnum == TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackTool ||
+                mainMenuForm.gpsOrRegularModeEnum == TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackToolDemo)
 			{
 				bDialVeltebexFinished = false;
 

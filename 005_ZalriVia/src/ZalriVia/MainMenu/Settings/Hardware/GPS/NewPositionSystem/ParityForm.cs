@@ -135,7 +135,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             ZalriViaForm NextForm = new ZalriViaForm();
             // Belrobex excavator mode always returns to the Belrobex systems form, whatever
             // windowComeFrom is.
-            if (mainMenuForm.gpsOrRegularModeEnum == GPS_Or_RegularMode.Belrobex_Excavator)
+            if (mainMenuForm.gpsOrRegularModeEnum == TorlaLin.Enums.GNSSMode.Belrobex)
             {
                 NextForm = new ZalriVia.MainMenu.Belrobex.BelrobexSystemsForm(mainMenuForm, iSummaryEnterSelectedIndex, posStruct);
             }
@@ -166,7 +166,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         private void BackButton_Pressed(object sender, EventArgs e)
         {
 
-            if (mainMenuForm.gpsOrRegularModeEnum == GPS_Or_RegularMode.Belrobex_Excavator)
+            if (mainMenuForm.gpsOrRegularModeEnum == TorlaLin.Enums.GNSSMode.Belrobex)
             {
                 NextForm = new ZalriVia.MainMenu.Belrobex.BelrobexSystemsForm(mainMenuForm, iSummaryEnterSelectedIndex, posStruct);
             }
