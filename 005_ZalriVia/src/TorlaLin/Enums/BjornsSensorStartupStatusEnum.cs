@@ -10,6 +10,11 @@ namespace TorlaLin.Enums
     {
         StartupVerificationNotStarted,
         StartupVerificationRunning,
-        StartupverificationFinished
+        StartupverificationFinished,
+        // States the callers name that stood only in other versions of this enum.
+        WaitingToAskForSetup,
+        NoStartupVerification,
+        StartupVerificationSucceeded,
+        BjornEmulated
     }
 }

@@ -8,6 +8,7 @@ namespace TorlaLin.Enums
     [Obfuscation(Feature = "renaming", ApplyToMembers = true)]
     public enum HeadingStatusEnum
     {
+        None = 0,
         OK = 1,
         Invalid = 2
     }

@@ -239,6 +239,7 @@ namespace TorlaLin.Text {
 		/// interface is in a language they cannot read.
 		/// </summary>
 		public static string English { get { return "English"; } }
+		public static string CaptialD { get { return "D"; } }
 		public static string Russian { get { return "Pусский"; } }
 		public static string Turkish { get { return "Türk"; } }
 		public static string Polish { get { return "Polski"; } }

@@ -7,6 +7,7 @@ namespace ZalriVia.Enums
         /// Base is the first member, so it is also the default value.
         /// </summary>
         Base,
-        CPOS
+        CPOS,
+        BaseReference
     }
 }

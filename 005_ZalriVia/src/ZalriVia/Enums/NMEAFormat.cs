@@ -17,5 +17,15 @@ namespace ZalriVia.Enums
         GGA,
         HDT_and_GGA,
         PTPSR_And_GGA,
+        // Formats the callers name that stood only in other versions of this enum.
+        Ublox,
+        Ublox_and_Ublox,
+        HRP_as_RTK_Stream,
+        NtripNMEA,
+        NtripNMEAExtended,
+        TenEurope_Extended,
+        NOV_TRA,
+        NOV_TRB,
+        CSA,
     }
 }

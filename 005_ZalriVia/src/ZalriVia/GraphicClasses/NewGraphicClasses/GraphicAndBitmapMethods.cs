@@ -91,7 +91,7 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
 
             switch (mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase)
             {
-                case CPOS_OR_BASE.Base:
+                case ZalriVia.Enums.CorrectionSignalSource.Base:
 
                     mainMenuForm.gmc.drawStringMet.DrawStatusLine(mainMenuForm.allTextStrings.GPS_BaszenlaLor + " " + mainMenuForm.allTextStrings.GPS_ID, mainMenuForm.gpsInformation.extractGPSInfoCOM1.StationIdNumber, ref iPlace, mainMenuForm, graphics,  StatusLineCondition.OK);
 
@@ -102,7 +102,7 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
 
                     break;
 
-                case CPOS_OR_BASE.CPOS:
+                case ZalriVia.Enums.CorrectionSignalSource.CPOS:
 
                     if (UsefulBoolMethods.IsZalriViaGNSS(mainMenuForm))
                     {

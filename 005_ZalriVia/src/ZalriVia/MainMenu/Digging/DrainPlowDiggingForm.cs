@@ -426,7 +426,7 @@ namespace ZalriVia.MainMenu.Digging
             if(this.mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == ZalriVia.MainMenu.Settings.Hardware.GPS.GPSBrand.ZalriVia_GNSS)
             {
                 this.mainMenuForm.zalriViaGNSSController.SetSettingsGPS(true, true);
-                if(this.mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase == CPOS_OR_BASE.CPOS)
+                if(this.mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase == ZalriVia.Enums.CorrectionSignalSource.CPOS)
                 {
                     // In CPOS mode this polls once a second, for at most 30 seconds, until the
                     // NTRIP access attempt has finished. The wait result is positive only if the
@@ -879,7 +879,7 @@ namespace ZalriVia.MainMenu.Digging
                             // GNSS receiver in CPOS mode, when the NTRIP client is not connected
                             // and the button has not already been pressed on this form.
                             if (this.mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == ZalriVia.MainMenu.Settings.Hardware.GPS.GPSBrand.ZalriVia_GNSS && 
-                                this.mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase == ZalriVia.MainMenu.Settings.Hardware.GPS.CPOS_OR_BASE.CPOS && 
+                                this.mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase == ZalriVia.Enums.CorrectionSignalSource.CPOS && 
                                 this.ReconnectGPSNtripButtonPushed == false && 
                                 this.mainMenuForm.zalriViaGNSSController.ntripClientStatus != NtripClientStatus.NtripClientConnected)
                             {

@@ -499,7 +499,7 @@ namespace ZalriVia.MainMenu.Digging {
 			mainMenuForm.serialPortSupervisor.NewSensorData -= new SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
 			if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS) {
 				mainMenuForm.zalriViaGNSSController.SetSettingsGPS(true, true);
-				if (mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase == Settings.Hardware.GPS.CPOS_OR_BASE.CPOS) {
+				if (mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase == Settings.Hardware.GPS.ZalriVia.Enums.CorrectionSignalSource.CPOS) {
 					for (int index = 0;
 						!UsefulBoolMethods.NTRIPACCESSFINISHED(mainMenuForm.zalriViaGNSSController.rover.NtripClientStatus) && index < 30;
 						index++) {
@@ -944,7 +944,7 @@ namespace ZalriVia.MainMenu.Digging {
 							// The NTRIP reconnect button is offered only for a ZalriVia GNSS
 							// receiver on CPOS whose client is not connected, and only until the
 							// operator has pressed it once.
-							if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS && mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase == Settings.Hardware.GPS.CPOS_OR_BASE.CPOS && !ReconnectGPSNtripButtonPushed && mainMenuForm.zalriViaGNSSController.ntripClientStatus != NtripClientStatus.Connected)
+							if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS && mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase == Settings.Hardware.GPS.ZalriVia.Enums.CorrectionSignalSource.CPOS && !ReconnectGPSNtripButtonPushed && mainMenuForm.zalriViaGNSSController.ntripClientStatus != NtripClientStatus.Connected)
 							{
 					SetReconnectButtonVisible();
 							}

@@ -27,7 +27,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 		private PictureBoxButton DetailsButton;
 		private TwoColumnListBox listBox;
 
-		private CPOS_OR_BASE cposOrBase;
+		private ZalriVia.Enums.CorrectionSignalSource cposOrBase;
 		private string sNavigationSetupName;
 		private bool bWizard;
 		private BaszenlaLorSettingsStruct baszenlaLorSettings;
@@ -65,7 +65,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         /// <summary>
         /// The incoming selected index is not used. The list always opens on its first row.
         /// </summary>
-        internal BaszenlaLorSettingsForm(MainMenuForm mainMenuFormIncoming, string sSelectNameIncong, int iSelectedIndexIncoming, CPOS_OR_BASE cposOrBaseIncoming, bool bWizardIncoming, BaszenlaLorSettingsStruct baszenlaLorSettingsIncoming, bool bFromDiggingWarningsFormIncoming)
+        internal BaszenlaLorSettingsForm(MainMenuForm mainMenuFormIncoming, string sSelectNameIncong, int iSelectedIndexIncoming, ZalriVia.Enums.CorrectionSignalSource cposOrBaseIncoming, bool bWizardIncoming, BaszenlaLorSettingsStruct baszenlaLorSettingsIncoming, bool bFromDiggingWarningsFormIncoming)
 		{
 			//
 			// Required for Windows Form Designer support
@@ -158,7 +158,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             {
 				case 2:
 					{
-                        new SetBaszenlaLorIDForm(mainMenuForm, sNavigationSetupName, listBox.SelectedIndex, false, baszenlaLorSettings, CPOS_OR_BASE.Base, bFromDiggingWarningsForm) { Visible = true }.Activate();
+                        new SetBaszenlaLorIDForm(mainMenuForm, sNavigationSetupName, listBox.SelectedIndex, false, baszenlaLorSettings, ZalriVia.Enums.CorrectionSignalSource.Base, bFromDiggingWarningsForm) { Visible = true }.Activate();
 						DisposeAndClose();
 						break;
 					}

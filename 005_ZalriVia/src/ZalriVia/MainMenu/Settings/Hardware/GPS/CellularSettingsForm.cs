@@ -21,7 +21,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         private PictureBoxButton BackButton;
         private PictureBoxButton DetailsButton;
         private TwoColumnListBox listBox;
-        private CPOS_OR_BASE cposOrBase;
+        private ZalriVia.Enums.CorrectionSignalSource cposOrBase;
         private string sNavigationSetupName;
         private bool bWizard;
         private bool bFromDiggingWarning;
@@ -60,7 +60,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         /// </summary>
         internal CellularSettingsForm(MainMenuForm mainMenuFormIncoming,
             string sSelectNameIncong, int iSelectedIndexIncoming,
-            CPOS_OR_BASE cposOrBaseIncoming, bool bWizardIncoming,
+            ZalriVia.Enums.CorrectionSignalSource cposOrBaseIncoming, bool bWizardIncoming,
             CellularSettingsStruct cellSettingsIncoming,
             bool bFromDiggingWarningIncoming)
         {
@@ -168,7 +168,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                 case 7:
                     new ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.CorrectionFormatForm(mainMenuForm,
                         sNavigationSetupName, listBox.SelectedIndex, false, cellSettings,
-                        CPOS_OR_BASE.CPOS, bFromDiggingWarning)
+                        ZalriVia.Enums.CorrectionSignalSource.CPOS, bFromDiggingWarning)
                     {
                         Visible = true
                     }.Activate();

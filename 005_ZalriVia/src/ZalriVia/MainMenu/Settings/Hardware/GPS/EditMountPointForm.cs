@@ -26,7 +26,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         private PictureBoxButton SaveButton;
 
 
-        private CPOS_OR_BASE cposOrBase;
+        private ZalriVia.Enums.CorrectionSignalSource cposOrBase;
         private string sNavigationSetupName;
         private bool bWizard;
         private KeyBoard keyBoard;
@@ -40,7 +40,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         [Obfuscation(Feature = "renaming", ApplyToMembers = true)]
         internal enum ValueToChange {IP, Port }
 
-        internal EditMountPointForm(MainMenuForm mainMenuFormIncoming, string sSelectNameIncong, int iSelectedIndexIncoming, CPOS_OR_BASE cposOrBaseIncoming, bool bWizardIncoming, CellularSettingsStruct baszenlaLorSettingsIncoming, bool bFromDiggingWarningsFormIncoming, NTRIPCasterStruct casterStructIncoming, bool bCanBeChangedIncoming, ValueToChange valueToChangeIncoming)
+        internal EditMountPointForm(MainMenuForm mainMenuFormIncoming, string sSelectNameIncong, int iSelectedIndexIncoming, ZalriVia.Enums.CorrectionSignalSource cposOrBaseIncoming, bool bWizardIncoming, CellularSettingsStruct baszenlaLorSettingsIncoming, bool bFromDiggingWarningsFormIncoming, NTRIPCasterStruct casterStructIncoming, bool bCanBeChangedIncoming, ValueToChange valueToChangeIncoming)
         {
             InitializeComponent();
             bWizard = bWizardIncoming;
@@ -98,7 +98,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                     cellSettings.IpAdress = keyBoard.Text;
                     mountPointStruct.sIpOrWebAddress = keyBoard.Text;
                     mainMenuForm.ex.WriteCaster(mountPointStruct);
-                    ViewMountPointForm mountPointIP = new ViewMountPointForm(mainMenuForm, sNavigationSetupName, iSelectedIndexToReturn, CPOS_OR_BASE.CPOS, bWizard, cellSettings, bFromDiggingWarningsForm, mountPointStruct, bCanBeChanged);
+                    ViewMountPointForm mountPointIP = new ViewMountPointForm(mainMenuForm, sNavigationSetupName, iSelectedIndexToReturn, ZalriVia.Enums.CorrectionSignalSource.CPOS, bWizard, cellSettings, bFromDiggingWarningsForm, mountPointStruct, bCanBeChanged);
                     mountPointIP.Visible = true;
                     mountPointIP.Activate();
                     DisposeAndClose();
@@ -113,7 +113,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                         cellSettings.Port = keyBoard.Text;
                         mountPointStruct.portNumber = Convert.ToInt64(keyBoard.Text);
                         mainMenuForm.ex.WriteCaster(mountPointStruct);
-                        ViewMountPointForm mountPointPort = new ViewMountPointForm(mainMenuForm, sNavigationSetupName, iSelectedIndexToReturn, CPOS_OR_BASE.CPOS, bWizard, cellSettings, bFromDiggingWarningsForm, mountPointStruct, bCanBeChanged);
+                        ViewMountPointForm mountPointPort = new ViewMountPointForm(mainMenuForm, sNavigationSetupName, iSelectedIndexToReturn, ZalriVia.Enums.CorrectionSignalSource.CPOS, bWizard, cellSettings, bFromDiggingWarningsForm, mountPointStruct, bCanBeChanged);
                         mountPointPort.Visible = true;
                         mountPointPort.Activate();
                         DisposeAndClose();
@@ -134,7 +134,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         {
             // Back writes nothing, but the keyboard text is discarded. The structs are passed back
             // as they are.
-            ViewMountPointForm mountPoint = new ViewMountPointForm(mainMenuForm, sNavigationSetupName, iSelectedIndexToReturn, CPOS_OR_BASE.CPOS, bWizard, cellSettings, bFromDiggingWarningsForm, mountPointStruct, bCanBeChanged);
+            ViewMountPointForm mountPoint = new ViewMountPointForm(mainMenuForm, sNavigationSetupName, iSelectedIndexToReturn, ZalriVia.Enums.CorrectionSignalSource.CPOS, bWizard, cellSettings, bFromDiggingWarningsForm, mountPointStruct, bCanBeChanged);
             mountPoint.Visible = true;
             mountPoint.Activate();
             DisposeAndClose();

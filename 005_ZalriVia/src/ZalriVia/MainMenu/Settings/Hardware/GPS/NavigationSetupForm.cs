@@ -247,7 +247,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS)
             {
                 mainMenuForm.zalriViaGNSSController.SetSettingsGPS(false, true);
-                if (mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase == CPOS_OR_BASE.CPOS)
+                if (mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase == ZalriVia.Enums.CorrectionSignalSource.CPOS)
                 {
                     for (int i = 0; (!UsefulBoolMethods.NTRIPACCESSFINISHED(mainMenuForm.zalriViaGNSSController.rover.NtripClientStatus)) && (i < 30); i++)
                     {
@@ -346,7 +346,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                 // CPOS or Base opens no form, but this list still closes.
                 switch (mainMenuForm.ex.ReadCposOrBase(listBox.ItemName(listBox.SelectedIndex)))
                 {
-                    case CPOS_OR_BASE.CPOS:
+                    case ZalriVia.Enums.CorrectionSignalSource.CPOS:
                         zalriViaGNSSCellularSettingsForm = new ZalriViaGNSSCellularSettingsForm(
                             mainMenuForm,
                             listBox.ItemName(listBox.SelectedIndex),
@@ -364,14 +364,14 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                         {
                         }
                         break;
-                    case CPOS_OR_BASE.Base:
+                    case ZalriVia.Enums.CorrectionSignalSource.Base:
 
                         ZalriViaGNSSBaszenlaLorSettingsForm zalriViaGNSSBaszenlaLorSettingsForm = null;
                         zalriViaGNSSBaszenlaLorSettingsForm = new ZalriViaGNSSBaszenlaLorSettingsForm(
                             mainMenuForm,
                             listBox.ItemName(listBox.SelectedIndex),
                             0,
-                            CPOS_OR_BASE.Base,
+                            ZalriVia.Enums.CorrectionSignalSource.Base,
                             false,
                             mainMenuForm.ex.ReadBaszenlaLorSettings(listBox.ItemName(listBox.SelectedIndex)),
                         bFromDiggingWarningsForm);
@@ -393,7 +393,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
                 switch (mainMenuForm.ex.ReadCposOrBase(listBox.ItemName(listBox.SelectedIndex)))
                 {
-                    case CPOS_OR_BASE.CPOS:
+                    case ZalriVia.Enums.CorrectionSignalSource.CPOS:
                         chooseReferenczenlaLorOrMountPointForm = new CellularSettingsForm(
                             mainMenuForm,
                             listBox.ItemName(listBox.SelectedIndex),
@@ -410,13 +410,13 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                         {
                         }
                         break;
-                    case CPOS_OR_BASE.Base:
+                    case ZalriVia.Enums.CorrectionSignalSource.Base:
 
                         baszenlaLorSettingsForm = new BaszenlaLorSettingsForm(
                             mainMenuForm,
                             listBox.ItemName(listBox.SelectedIndex),
                             0,
-                            CPOS_OR_BASE.Base,
+                            ZalriVia.Enums.CorrectionSignalSource.Base,
                             false,
                             mainMenuForm.ex.ReadBaszenlaLorSettings(listBox.ItemName(listBox.SelectedIndex)),
                         bFromDiggingWarningsForm);
@@ -453,7 +453,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             }
             
 
-            if (mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase == CPOS_OR_BASE.CPOS)
+            if (mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase == ZalriVia.Enums.CorrectionSignalSource.CPOS)
             {
                 if (fromDiggingForm)
                 {

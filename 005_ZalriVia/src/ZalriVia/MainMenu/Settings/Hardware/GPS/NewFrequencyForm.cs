@@ -37,7 +37,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
         Calculator calculator;
 
-        CPOS_OR_BASE cposOrBase;
+        ZalriVia.Enums.CorrectionSignalSource cposOrBase;
         string sNavigationSetupName;
         bool bWizard;
         BaszenlaLorSettingsStruct baszenlaLorSettings;
@@ -80,7 +80,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             string sSelectNameIncong,
             
             int iSelectedIndexIncoming, 
-            CPOS_OR_BASE cposOrBaseIncoming,
+            ZalriVia.Enums.CorrectionSignalSource cposOrBaseIncoming,
             bool bWizardIncoming,
             BaszenlaLorSettingsStruct baszenlaLorSettingsIncoming,
             bool bFromDiggingWarningsFormIncoming,

@@ -28,7 +28,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         #endregion
 
         #region STRINGS
-        CPOS_OR_BASE cposOrBase;
+        ZalriVia.Enums.CorrectionSignalSource cposOrBase;
         string sNavigationSetupName;
         bool bWizard;
 
@@ -77,7 +77,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         /// Everything except the form handle and caster struct is only carried through, so the edit
         /// or choose form opened next can rebuild the same context.
         /// </summary>
-        internal ViewMountPointForm(MainMenuForm mainMenuFormIncoming, string sSelectNameIncong, int iSelectedIndexIncoming, CPOS_OR_BASE cposOrBaseIncoming, bool bWizardIncoming, CellularSettingsStruct baszenlaLorSettingsIncoming, bool bFromDiggingWarningsFormIncoming, NTRIPCasterStruct casterStructIncoming, bool bCanBeChangedIncoming)
+        internal ViewMountPointForm(MainMenuForm mainMenuFormIncoming, string sSelectNameIncong, int iSelectedIndexIncoming, ZalriVia.Enums.CorrectionSignalSource cposOrBaseIncoming, bool bWizardIncoming, CellularSettingsStruct baszenlaLorSettingsIncoming, bool bFromDiggingWarningsFormIncoming, NTRIPCasterStruct casterStructIncoming, bool bCanBeChangedIncoming)
         {
             InitializeComponent();
             bWizard = bWizardIncoming;
@@ -156,12 +156,12 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             {
                 case 0:
                     // CPOS is passed whatever cposOrBase held when this form was built.
-                    EditMountPointForm editMountPointForm = new EditMountPointForm(mainMenuForm, sNavigationSetupName, iSelectedIndexToReturn, CPOS_OR_BASE.CPOS, bWizard, cellSettings, bFromDiggingWarningsForm, mountPointStruct, bCanBeChanged, EditMountPointForm.ValueToChange.IP);
+                    EditMountPointForm editMountPointForm = new EditMountPointForm(mainMenuForm, sNavigationSetupName, iSelectedIndexToReturn, ZalriVia.Enums.CorrectionSignalSource.CPOS, bWizard, cellSettings, bFromDiggingWarningsForm, mountPointStruct, bCanBeChanged, EditMountPointForm.ValueToChange.IP);
                     editMountPointForm.Visible = true;
                     editMountPointForm.Activate();
                     break;
                 case 1:
-                    EditMountPointForm editMountPointForm1 = new EditMountPointForm(mainMenuForm, sNavigationSetupName, iSelectedIndexToReturn, CPOS_OR_BASE.CPOS, bWizard, cellSettings, bFromDiggingWarningsForm, mountPointStruct, bCanBeChanged, EditMountPointForm.ValueToChange.Port);
+                    EditMountPointForm editMountPointForm1 = new EditMountPointForm(mainMenuForm, sNavigationSetupName, iSelectedIndexToReturn, ZalriVia.Enums.CorrectionSignalSource.CPOS, bWizard, cellSettings, bFromDiggingWarningsForm, mountPointStruct, bCanBeChanged, EditMountPointForm.ValueToChange.Port);
                     editMountPointForm1.Visible = true;
                     editMountPointForm1.Activate();
                     break;

@@ -40,7 +40,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         TwoColumnListBox listBox;
 
 
-        private CPOS_OR_BASE cposOrBase;
+        private ZalriVia.Enums.CorrectionSignalSource cposOrBase;
         private string sNavigationSetupName;
         private bool bWizard;
 
@@ -84,7 +84,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         internal ZalriViaGNSSBaszenlaLorSettingsForm(MainMenuForm mainMenuFormIncoming, 
             string sSelectNameIncong, 
             int iSelectedIndexIncoming,
-            CPOS_OR_BASE cposOrBaseIncoming,
+            ZalriVia.Enums.CorrectionSignalSource cposOrBaseIncoming,
             bool bWizardIncoming,
             BaszenlaLorSettingsStruct baszenlaLorSettingsIncoming,
             bool bFromDiggingWarningsFormIncoming)
@@ -299,7 +299,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                 // Index 2 is the base station ID row and has its own editor. All other rows share
                 // one settings form that gets the row index.
                 case 2:
-                    new MainMenu.Settings.Hardware.GPS.NewPositionSystem.SetBaszenlaLorIDForm(mainMenuForm, sNavigationSetupName, listBox.SelectedIndex, false, baszenlaLorSettings, CPOS_OR_BASE.Base, bFromDiggingWarningsForm) { Visible = true }.Activate();
+                    new MainMenu.Settings.Hardware.GPS.NewPositionSystem.SetBaszenlaLorIDForm(mainMenuForm, sNavigationSetupName, listBox.SelectedIndex, false, baszenlaLorSettings, ZalriVia.Enums.CorrectionSignalSource.Base, bFromDiggingWarningsForm) { Visible = true }.Activate();
                     DisposeAndClose();
                     return;
 

@@ -41,7 +41,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms
             gpsInformation.Write("\r\n", 500);
             // A still-FailedNoContact status means the receiver gave no reply to the output
             // commands. In Base mode only logging is stopped and no connection is attempted.
-            if (gpsInformation.cellStatus != CellularConnectionStatus.FailedNoContact && gpsInformation.positionSystemStruct.cposOrBase == CPOS_OR_BASE.CPOS)
+            if (gpsInformation.cellStatus != CellularConnectionStatus.FailedNoContact && gpsInformation.positionSystemStruct.cposOrBase == ZalriVia.Enums.CorrectionSignalSource.CPOS)
             {
                 gpsInformation.cellStatus = CellularConnectionStatus.ConnectingToCellChip;
                 GPSScripts.DaisyChainToModem(gpsInformation);
@@ -600,7 +600,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms
             // Base mode.
             switch (gpsInformation.positionSystemStruct.cposOrBase)
             {
-                case CPOS_OR_BASE.CPOS:
+                case ZalriVia.Enums.CorrectionSignalSource.CPOS:
                     switch (gpsInformation.positionSystemStruct.cellSettings.correctionSignal)
                     {
                         case CorrectionSignal.RTCM_V2_3:
@@ -621,7 +621,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms
                     }
                     break;
 
-                case CPOS_OR_BASE.Base:
+                case ZalriVia.Enums.CorrectionSignalSource.Base:
                     switch (gpsInformation.positionSystemStruct.baseSettings.correctionSignal)
                     {
                         case CorrectionSignal.RTCM_V2_3:

@@ -276,11 +276,11 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes {
         private void SetStatusAfterConnecting(bool toConnect) {
             // In network-correction mode, a network or internet failure status set earlier is kept
             // as final and not overwritten.
-            if (UsefulBoolMethods.InternetOrNetworkProblem(status) && mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase == CPOS_OR_BASE.CPOS) {
+            if (UsefulBoolMethods.InternetOrNetworkProblem(status) && mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase == ZalriVia.Enums.CorrectionSignalSource.CPOS) {
                 //we cannot go any further, than an initialisation saying that there are problems with the network (see settingsPositionCoordinator.cs
             }
             else {
-                if (mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase == CPOS_OR_BASE.CPOS && mainMenuForm.ex.GetAllNavigationSetupNames().Length > 0) {
+                if (mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase == ZalriVia.Enums.CorrectionSignalSource.CPOS && mainMenuForm.ex.GetAllNavigationSetupNames().Length > 0) {
                     int iNtripSecond = 0;
                     // This waits up to 15 s, polling once per second, for the NTRIP client to
                     // reach a settled state before reading it.
@@ -354,7 +354,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes {
                 }
                 if (mainMenuForm.ex.GetAllNavigationSetupNames().Length > 0) {
                     switch (gpsInformationClass.positionSystemStruct.cposOrBase) {
-                        case CPOS_OR_BASE.CPOS:
+                        case ZalriVia.Enums.CorrectionSignalSource.CPOS:
                             if (UsefulBoolMethods.IsSelvatro(rover)) {
                                 mainMenuForm.zalriViaGNSSController.rover.SetGnssIgnoreReferenczenlaLorReceiverType(gpsInformationClass.positionSystemStruct.cellSettings.IgnoreGNSSReceiver);
                             }
@@ -364,7 +364,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes {
 
                             WaitWhileCellPhoneRegistersOnNetwork(bForceRestartInternet);
                             break;
-                        case CPOS_OR_BASE.Base:
+                        case ZalriVia.Enums.CorrectionSignalSource.Base:
                             if (UsefulBoolMethods.IsSelvatro(rover)) {
                                 mainMenuForm.zalriViaGNSSController.rover.SetGnssIgnoreReferenczenlaLorReceiverType(gpsInformationClass.positionSystemStruct.baseSettings.IgnoreGNSSReceiver);
                             }
@@ -628,7 +628,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes {
         #endregion RAS
 
         private void ToDoWhenInitalisedAndInternetEstablished(bool toConnect) {////Ntrip related stuff.
-            if (gpsInformationClass.positionSystemStruct.cposOrBase == CPOS_OR_BASE.CPOS) {
+            if (gpsInformationClass.positionSystemStruct.cposOrBase == ZalriVia.Enums.CorrectionSignalSource.CPOS) {
                 if (UsefulBoolMethods.IsInternetConnected()) {
                     if (toConnect) {
                         // A null mountpoint means NTRIP cannot be configured, so it is reported as

@@ -45,7 +45,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// </summary>
         private CellularSettingsStruct cellSettings;
 
-        private CPOS_OR_BASE cPOS_OR_BASE;
+        private ZalriVia.Enums.CorrectionSignalSource cPOS_OR_BASE;
 
         private bool bFromDiggingWarning;
 
@@ -88,7 +88,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             int iSummaryEnterSelectedIndexIncoming,
             bool bWizardIncoming,
             CellularSettingsStruct cellSettingsIncoming, 
-            CPOS_OR_BASE cposOrBaseIncoming,
+            ZalriVia.Enums.CorrectionSignalSource cposOrBaseIncoming,
             bool bFromDiggingWarningIncoming)
         {
 
@@ -309,7 +309,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                     sName,
                     iSummaryEnterSelectedIndex,
                     bWizard,
-                    CPOS_OR_BASE.CPOS,
+                    ZalriVia.Enums.CorrectionSignalSource.CPOS,
                     cellSettings,
                     bFromDiggingWarning);
 
@@ -328,7 +328,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                     mainMenuForm,
                     sName,
                     iSummaryEnterSelectedIndex,
-                    CPOS_OR_BASE.CPOS,
+                    ZalriVia.Enums.CorrectionSignalSource.CPOS,
                     bWizard,
                     cellSettings,
                     bFromDiggingWarning);

@@ -169,7 +169,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
                 CellularSettingsForm cellularSettingsForm = new CellularSettingsForm(
 
-                    mainMenuForm, this.sName, this.iSummaryEnterSelectedIndex ,  CPOS_OR_BASE.CPOS,
+                    mainMenuForm, this.sName, this.iSummaryEnterSelectedIndex ,  ZalriVia.Enums.CorrectionSignalSource.CPOS,
 
                     this.bWizard, this.cellSettings ,
 
@@ -213,7 +213,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
                     this.cellSettings ,
 
-                    CPOS_OR_BASE.CPOS  , bFromDiggingWarning);
+                    ZalriVia.Enums.CorrectionSignalSource.CPOS  , bFromDiggingWarning);
 
 
 
@@ -226,7 +226,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             {
                 CellularSettingsForm cellularSettingsForm = new CellularSettingsForm(
 
-                    mainMenuForm, this.sName, this.iSummaryEnterSelectedIndex , CPOS_OR_BASE.CPOS  ,
+                    mainMenuForm, this.sName, this.iSummaryEnterSelectedIndex , ZalriVia.Enums.CorrectionSignalSource.CPOS  ,
 
                     this.bWizard, this.cellSettings ,
 

@@ -29,7 +29,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// <param name="bFromDiggingWarningsFormIncoming">if set to <c>true</c> [b from digging warnings form incoming].</param>
         internal SetBaszenlaLorIDForm(MainMenuForm mainMenuFormIncoming, string sNameIncoming, int iSummaryEnterSelectedIndexIncoming, 
             bool bWizardIncoming,
-            BaszenlaLorSettingsStruct cellSettingsIncoming, CPOS_OR_BASE cposOrBaseIncoming, bool bFromDiggingWarningsFormIncoming)
+            BaszenlaLorSettingsStruct cellSettingsIncoming, ZalriVia.Enums.CorrectionSignalSource cposOrBaseIncoming, bool bFromDiggingWarningsFormIncoming)
         {
             this.InitializeComponent();
             this.mainMenuForm = mainMenuFormIncoming;
@@ -94,7 +94,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// <summary>
         /// The cpos or base.
         /// </summary>
-        private CPOS_OR_BASE cPOS_OR_BASE;
+        private ZalriVia.Enums.CorrectionSignalSource cPOS_OR_BASE;
         /// <summary>
         /// The b from digging warnings form.
         /// </summary>

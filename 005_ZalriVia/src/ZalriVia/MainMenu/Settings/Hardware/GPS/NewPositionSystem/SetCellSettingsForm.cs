@@ -30,7 +30,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         private string sName;
         private bool bWizard;
         private int iSummaryEnterSelectedIndex;
-        private CPOS_OR_BASE cposOrBase;
+        private ZalriVia.Enums.CorrectionSignalSource cposOrBase;
         private CellularSettingsStruct cellSettings;
         private bool bFromDiggingWarning;
 
@@ -42,7 +42,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// the buttons.
         /// </summary>
         internal SetCellSettingsForm(MainMenuForm mainMenuFormIncoming, string sNameIncoming, int iSummaryEnterSelectedIndexIncoming,
-            bool bWizardIncoming, CPOS_OR_BASE cposOrBaseIncoming, CellularSettingsStruct cellSettingsIncoming, bool bFromDiggingWarningIncoming)
+            bool bWizardIncoming, ZalriVia.Enums.CorrectionSignalSource cposOrBaseIncoming, CellularSettingsStruct cellSettingsIncoming, bool bFromDiggingWarningIncoming)
         {
             InitializeComponent();
             mainMenuForm = mainMenuFormIncoming;
@@ -65,7 +65,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             // NextButton_Pressed returns without saving.
             switch (cposOrBase)
             {
-                case CPOS_OR_BASE.CPOS:
+                case ZalriVia.Enums.CorrectionSignalSource.CPOS:
                     switch (iSummaryEnterSelectedIndex)
                     {
                         case 0: //APN
@@ -186,7 +186,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
             switch (cposOrBase)
             {
-                case CPOS_OR_BASE.CPOS:
+                case ZalriVia.Enums.CorrectionSignalSource.CPOS:
                     // Indexes 0 to 2 write straight into the live
                     // positionSystemStruct.cellConnection. Indexes 3 to 5 write into the local
                     // cellSettings copy, which is stored through WriteCelluarSettings.

@@ -33,7 +33,7 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 	bool bWizard;
 	int iSummaryEnterSelectedIndex;
 
-	CPOS_OR_BASE cposOrBase;
+	ZalriVia.Enums.CorrectionSignalSource cposOrBase;
 
 	CellularSettingsStruct cellSettings;
 
@@ -45,7 +45,7 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 
 	#endregion
 
-	internal SetCellZalriViaGNSSSettingsForm(MainMenuForm mainMenuFormIncoming, string sNameIncoming, int iSummaryEnterSelectedIndexIncoming, bool bWizardIncoming, CPOS_OR_BASE cposOrBaseIncoming, CellularSettingsStruct cellSettingsIncoming, bool bFromDiggingWarningIncoming, ZalriViaForm formMightNeededToBeClosedIncoming, bool bGoingForwardIncoming)
+	internal SetCellZalriViaGNSSSettingsForm(MainMenuForm mainMenuFormIncoming, string sNameIncoming, int iSummaryEnterSelectedIndexIncoming, bool bWizardIncoming, ZalriVia.Enums.CorrectionSignalSource cposOrBaseIncoming, CellularSettingsStruct cellSettingsIncoming, bool bFromDiggingWarningIncoming, ZalriViaForm formMightNeededToBeClosedIncoming, bool bGoingForwardIncoming)
 		{
 		InitializeComponent();
 		bGoingForward = bGoingForwardIncoming;
@@ -95,7 +95,7 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 		string strToUse = "";
 		switch (cposOrBase)
 			{
-			case CPOS_OR_BASE.CPOS:
+			case ZalriVia.Enums.CorrectionSignalSource.CPOS:
 			switch (iSummaryEnterSelectedIndex)
 				{
 				// In the wizard the keyboard shows a label for the field. When editing, it shows
@@ -143,7 +143,7 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 		this.Enabled = false;
 		switch (cposOrBase)
 			{
-			case CPOS_OR_BASE.CPOS:
+			case ZalriVia.Enums.CorrectionSignalSource.CPOS:
 			switch (iSummaryEnterSelectedIndex)
 				{
 				// The APN is pushed to the rover at once as well as stored, because the internet
@@ -209,7 +209,7 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 							// The setup is persisted and NMEA output enabled only after the caster
 							// has accepted the login. A failed login therefore leaves the stored
 							// configuration as it was.
-							mainMenuForm.ex.CreateNewNavigationSetup(sName, CPOS_OR_BASE.CPOS, mainMenuForm);
+							mainMenuForm.ex.CreateNewNavigationSetup(sName, ZalriVia.Enums.CorrectionSignalSource.CPOS, mainMenuForm);
 							mainMenuForm.ex.WriteCelluarSettings(sName, cellSettings);
 							mainMenuForm.gpsInformation.SetupSerialPort(mainMenuForm.zalriViaGNSSController.rover.GnssDataOutputPort);
 							mainMenuForm.zalriViaGNSSController.EnableNMEAOutput();

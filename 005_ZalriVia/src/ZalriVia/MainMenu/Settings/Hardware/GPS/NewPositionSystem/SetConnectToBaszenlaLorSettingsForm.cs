@@ -387,7 +387,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         private void NewButton_Pressed(object sender, System.EventArgs e)
         {
             //Open the correct window
-            new NewFrequencyForm(mainMenuForm, sName, iSummaryEnterSelectedIndex, CPOS_OR_BASE.Base,
+            new NewFrequencyForm(mainMenuForm, sName, iSummaryEnterSelectedIndex, ZalriVia.Enums.CorrectionSignalSource.Base,
                 bWizard, baszenlaLorSettings, bFromDiggingWarningsForm, true)
             {
                 Visible = true
@@ -486,7 +486,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                 if (iSummaryEnterSelectedIndex > 5)
                 {
                     //Lage ny system
-                    mainMenuForm.ex.CreateNewNavigationSetup(sName, CPOS_OR_BASE.Base, mainMenuForm);
+                    mainMenuForm.ex.CreateNewNavigationSetup(sName, ZalriVia.Enums.CorrectionSignalSource.Base, mainMenuForm);
                     //Lagre settings
                     mainMenuForm.ex.WriteBaseSettings(sName, baszenlaLorSettings);
 
@@ -523,7 +523,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                         if (iSummaryEnterSelectedIndex == 2)//Base id
                         {
                             new SetBaszenlaLorIDForm(mainMenuForm, sName, iSummaryEnterSelectedIndex, bWizard,
-                                    baszenlaLorSettings, CPOS_OR_BASE.Base,bFromDiggingWarningsForm)
+                                    baszenlaLorSettings, ZalriVia.Enums.CorrectionSignalSource.Base,bFromDiggingWarningsForm)
                             {
                                 Visible = true
                             }.Activate();
@@ -550,7 +550,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                 // reading the file again.
                 mainMenuForm.gpsInformation.positionSystemStruct.baseSettings = baszenlaLorSettings;
 
-                new BaszenlaLorSettingsForm(mainMenuForm, sName, iSummaryEnterSelectedIndex, CPOS_OR_BASE.Base, 
+                new BaszenlaLorSettingsForm(mainMenuForm, sName, iSummaryEnterSelectedIndex, ZalriVia.Enums.CorrectionSignalSource.Base, 
                     bWizard, baszenlaLorSettings, bFromDiggingWarningsForm)
                 {
                     Visible = true
@@ -597,7 +597,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             else
             {
                 // Unlike the save path, this passes CPOS rather than Base.
-                new BaszenlaLorSettingsForm(mainMenuForm, sName, iSummaryEnterSelectedIndex, CPOS_OR_BASE.CPOS,
+                new BaszenlaLorSettingsForm(mainMenuForm, sName, iSummaryEnterSelectedIndex, ZalriVia.Enums.CorrectionSignalSource.CPOS,
                     bWizard, baszenlaLorSettings, bFromDiggingWarningsForm)
                 {
                     Visible = true

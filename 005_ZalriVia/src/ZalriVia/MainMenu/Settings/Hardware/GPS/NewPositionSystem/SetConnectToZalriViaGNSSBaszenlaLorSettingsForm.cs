@@ -336,7 +336,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         private void NewButton_Pressed(object sender, EventArgs e)
         {
             new NewFrequencyForm(mainMenuForm, sName, iSummaryEnterSelectedIndex,
-                CPOS_OR_BASE.Base, bWizard, baszenlaLorSettings, bFromDiggingWarningsForm, false)
+                ZalriVia.Enums.CorrectionSignalSource.Base, bWizard, baszenlaLorSettings, bFromDiggingWarningsForm, false)
             {
                 Visible = true
             }.Activate();
@@ -411,7 +411,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                 // same settings.
                 if (iSummaryEnterSelectedIndex > 5)
                 {
-                    mainMenuForm.ex.CreateNewNavigationSetup(sName, CPOS_OR_BASE.Base, mainMenuForm);
+                    mainMenuForm.ex.CreateNewNavigationSetup(sName, ZalriVia.Enums.CorrectionSignalSource.Base, mainMenuForm);
                     mainMenuForm.ex.WriteBaseSettings(sName, baszenlaLorSettings);
                     mainMenuForm.gpsInformation.positionSystemStruct.baseSettings = baszenlaLorSettings;
 
@@ -426,7 +426,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                 else if (iSummaryEnterSelectedIndex == 2)
                 {
                     new SetBaszenlaLorIDForm(mainMenuForm, sName, iSummaryEnterSelectedIndex, bWizard,
-                        baszenlaLorSettings, CPOS_OR_BASE.Base, bFromDiggingWarningsForm)
+                        baszenlaLorSettings, ZalriVia.Enums.CorrectionSignalSource.Base, bFromDiggingWarningsForm)
                     {
                         Visible = true
                     }.Activate();
@@ -451,7 +451,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                 mainMenuForm.gpsInformation.positionSystemStruct.baseSettings = baszenlaLorSettings;
 
                 new ZalriViaGNSSBaszenlaLorSettingsForm(mainMenuForm, sName, iSummaryEnterSelectedIndex,
-                    CPOS_OR_BASE.Base, bWizard, baszenlaLorSettings, bFromDiggingWarningsForm)
+                    ZalriVia.Enums.CorrectionSignalSource.Base, bWizard, baszenlaLorSettings, bFromDiggingWarningsForm)
                 {
                     Visible = true
                 }.Activate();
@@ -481,7 +481,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                 else if (iSummaryEnterSelectedIndex == 2)
                 {
                     new SetBaszenlaLorIDForm(mainMenuForm, sName, iSummaryEnterSelectedIndex,
-                        bWizard, baszenlaLorSettings, CPOS_OR_BASE.Base, bFromDiggingWarningsForm)
+                        bWizard, baszenlaLorSettings, ZalriVia.Enums.CorrectionSignalSource.Base, bFromDiggingWarningsForm)
                     {
                         Visible = true
                     }.Activate();
@@ -504,7 +504,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                 // Edit-mode Back passes CPOS to ZalriViaGNSSBaszenlaLorSettingsForm, while Next
                 // passes Base.
                 new ZalriViaGNSSBaszenlaLorSettingsForm(mainMenuForm, sName, iSummaryEnterSelectedIndex,
-                    CPOS_OR_BASE.CPOS, bWizard, baszenlaLorSettings, bFromDiggingWarningsForm)
+                    ZalriVia.Enums.CorrectionSignalSource.CPOS, bWizard, baszenlaLorSettings, bFromDiggingWarningsForm)
                 {
                     Visible = true
                 }.Activate();
