@@ -30,12 +30,12 @@ namespace TorlaLin.Enums
         DoserWithAntennasOnRoofDemo,
         DoserWithAntennasOnRoofWithBackTool,
         DoserWithAntennasOnRoofWithBackToolDemo,
-        // Modes the callers name that stood only in other versions of this enum (after the others, so
-        // the stored numbers of the modes above stay).
-        Zaltetro,
         DemoBackHoe2D,
         DrainPlow,
         DemoDrainPlow,
+        // Modes the callers name that stood only in other versions of this enum (after the others, so
+        // the stored numbers of the modes above stay).
+        Zaltetro,
         DoserWithAntennasOnBlade,
         DoserWithAntennasOnBladeDemo,
         DredgerWithTwoAntennas,

@@ -12,6 +12,7 @@ using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using FileInfoClass = ClassDefinitions.FileInfoClass;
 using FolderStructureClass = ClassDefinitions.FolderStructureClass;
 using PlanClass = ClassDefinitions.PlanClass;
+using SingleCodeList = ZalriVia.Business.Entities.CodeList.SingleCodeList;
 
 
 namespace TorlaLin.DrawingClasses.GraphicClasses

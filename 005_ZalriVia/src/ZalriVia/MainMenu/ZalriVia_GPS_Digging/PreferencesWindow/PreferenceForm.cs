@@ -109,7 +109,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                         // Added only when night mode is on. This moves the height alarm and later
                         // rows down by one, which is why SelectButton_Pressed has a separate index
                         // table for each night-mode state.
-                        if (MainMenuForm.SETTINGS_bNightModeEnabled)
+                        if (mainMenuForm.SETTINGS_bNightModeEnabled)
                         {
                             listBox.AddItem(mainMenuForm.allTextStrings.Digging_ColorDiggingWindow);
                         }
@@ -127,7 +127,6 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                         listBox.AddItem(mainMenuForm.allTextStrings.Digging_ReferenceLaser + " " + mainMenuForm.allTextStrings.Navigation_Settings.ToLower());
                         break;
                     }
-                case TorlaLin.Enums.GNSSMode.Zaltetro:
                 case TorlaLin.Enums.GNSSMode.Belrobex:
                     {
                         listBox.AddItem(mainMenuForm.allTextStrings.Navigation_Dredge + "/" + mainMenuForm.allTextStrings.Navigation_Breaker);
@@ -135,7 +134,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                         listBox.AddItem(mainMenuForm.allTextStrings.Digging_Graphics2d);
                         listBox.AddItem(mainMenuForm.allTextStrings.Digging_SoundSettingsHeading);
                         
-                        if (MainMenuForm.SETTINGS_bNightModeEnabled)
+                        if (mainMenuForm.SETTINGS_bNightModeEnabled)
                         {
                             listBox.AddItem(mainMenuForm.allTextStrings.Digging_ColorDiggingWindow);
                         }
@@ -152,7 +151,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                         listBox.AddItem(mainMenuForm.allTextStrings.Project_Graphics3D);
                         listBox.AddItem(mainMenuForm.allTextStrings.Digging_SoundSettingsHeading);
 
-                        if (MainMenuForm.SETTINGS_bNightModeEnabled)
+                        if (mainMenuForm.SETTINGS_bNightModeEnabled)
                         {
                             listBox.AddItem(mainMenuForm.allTextStrings.Digging_ColorDiggingWindow);
                         }
@@ -254,7 +253,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                 case TorlaLin.Enums.GNSSMode.Excavator2D:
                 case TorlaLin.Enums.GNSSMode.BackHoe2D:
                     {
-                        if (MainMenuForm.SETTINGS_bNightModeEnabled)
+                        if (mainMenuForm.SETTINGS_bNightModeEnabled)
                         {
                             switch (listBox.SelectedIndex)
                             {
@@ -309,10 +308,9 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                         }
                         break;
                     }
-                case TorlaLin.Enums.GNSSMode.Zaltetro:
                 case TorlaLin.Enums.GNSSMode.Belrobex:
                     {
-                        if (MainMenuForm.SETTINGS_bNightModeEnabled)
+                        if (mainMenuForm.SETTINGS_bNightModeEnabled)
                         {
                             switch (listBox.SelectedIndex)
                             {
@@ -359,7 +357,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                 case TorlaLin.Enums.GNSSMode.Excavator3D:
                 case TorlaLin.Enums.GNSSMode.DemoExcavator3D:
                     {
-                        if (MainMenuForm.SETTINGS_bNightModeEnabled)
+                        if (mainMenuForm.SETTINGS_bNightModeEnabled)
                         {
                             switch (listBox.SelectedIndex)
                             {

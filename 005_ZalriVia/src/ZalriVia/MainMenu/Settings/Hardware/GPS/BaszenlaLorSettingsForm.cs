@@ -1,3 +1,4 @@
+using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -12,6 +13,7 @@ using ZalriViaIOMethods;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.MainMenu;
+using ZalriVia.Enums;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {
@@ -27,7 +29,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 		private PictureBoxButton DetailsButton;
 		private TwoColumnListBox listBox;
 
-		private ZalriVia.Enums.CorrectionSignalSource cposOrBase;
+		private CorrectionSignalSource cposOrBase;
 		private string sNavigationSetupName;
 		private bool bWizard;
 		private BaszenlaLorSettingsStruct baszenlaLorSettings;
@@ -65,7 +67,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         /// <summary>
         /// The incoming selected index is not used. The list always opens on its first row.
         /// </summary>
-        internal BaszenlaLorSettingsForm(MainMenuForm mainMenuFormIncoming, string sSelectNameIncong, int iSelectedIndexIncoming, ZalriVia.Enums.CorrectionSignalSource cposOrBaseIncoming, bool bWizardIncoming, BaszenlaLorSettingsStruct baszenlaLorSettingsIncoming, bool bFromDiggingWarningsFormIncoming)
+        internal BaszenlaLorSettingsForm(MainMenuForm mainMenuFormIncoming, string sSelectNameIncong, int iSelectedIndexIncoming, CorrectionSignalSource cposOrBaseIncoming, bool bWizardIncoming, BaszenlaLorSettingsStruct baszenlaLorSettingsIncoming, bool bFromDiggingWarningsFormIncoming)
 		{
 			//
 			// Required for Windows Form Designer support
@@ -158,7 +160,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             {
 				case 2:
 					{
-                        new SetBaszenlaLorIDForm(mainMenuForm, sNavigationSetupName, listBox.SelectedIndex, false, baszenlaLorSettings, ZalriVia.Enums.CorrectionSignalSource.Base, bFromDiggingWarningsForm) { Visible = true }.Activate();
+                        new SetBaszenlaLorIDForm(mainMenuForm, sNavigationSetupName, listBox.SelectedIndex, false, baszenlaLorSettings, CorrectionSignalSource.Base, bFromDiggingWarningsForm) { Visible = true }.Activate();
 						DisposeAndClose();
 						break;
 					}

@@ -7,6 +7,7 @@ using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
+using ZalriVia.Enums;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {
@@ -21,7 +22,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         private PictureBoxButton BackButton;
         private PictureBoxButton DetailsButton;
         private TwoColumnListBox listBox;
-        private ZalriVia.Enums.CorrectionSignalSource cposOrBase;
+        private CorrectionSignalSource cposOrBase;
         private string sNavigationSetupName;
         private bool bWizard;
         private bool bFromDiggingWarning;
@@ -60,7 +61,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         /// </summary>
         internal CellularSettingsForm(MainMenuForm mainMenuFormIncoming,
             string sSelectNameIncong, int iSelectedIndexIncoming,
-            ZalriVia.Enums.CorrectionSignalSource cposOrBaseIncoming, bool bWizardIncoming,
+            CorrectionSignalSource cposOrBaseIncoming, bool bWizardIncoming,
             CellularSettingsStruct cellSettingsIncoming,
             bool bFromDiggingWarningIncoming)
         {
@@ -82,7 +83,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             // what creates the setup.
             if (bWizard)
             {
-                BackButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, this, ZalriVia.GraphicClasses.NewGraphicClasses.ButtonSettingsMethods.SaveButtonTypes.Regular);
+                BackButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, this, TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.ButtonSettingsMethods.SaveButtonTypes.Regular);
             }
             else
             {
@@ -168,7 +169,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                 case 7:
                     new ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.CorrectionFormatForm(mainMenuForm,
                         sNavigationSetupName, listBox.SelectedIndex, false, cellSettings,
-                        ZalriVia.Enums.CorrectionSignalSource.CPOS, bFromDiggingWarning)
+                        CorrectionSignalSource.CPOS, bFromDiggingWarning)
                     {
                         Visible = true
                     }.Activate();

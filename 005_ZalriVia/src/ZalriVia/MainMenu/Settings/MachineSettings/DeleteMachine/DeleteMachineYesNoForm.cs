@@ -8,6 +8,7 @@ using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.MachineSettings;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using TorlaLin.Enums;
 
 /// <summary>
 /// Handles the "are you sure you want to delete?" form, shown as part of settings/machine settings/
@@ -260,7 +261,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.DeleteMachine
                     //
                     //Excavator
                     //
-                    case TorlaLin.Enums.GNSSMode.BackHoe2D:
+                    case GNSSMode.BackHoe2D:
 
 
                         mainMenuForm.ex.GetAllBackhoeNames(ref sAllMachineNames);
@@ -270,8 +271,8 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.DeleteMachine
                     //
                     //Wheel loader
                     //
-                    case TorlaLin.Enums.GNSSMode.WheelLoader:
-                    case TorlaLin.Enums.GNSSMode.DemoWheelLoader:
+                    case GNSSMode.WheelLoader:
+                    case GNSSMode.DemoWheelLoader:
 
                         mainMenuForm.ex.GetAllWheelLoaderNames(ref sAllMachineNames);
                         break;
@@ -281,8 +282,8 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.DeleteMachine
                     //
                     //Dredger
                     //
-                    case TorlaLin.Enums.GNSSMode.Dredger:
-                    case TorlaLin.Enums.GNSSMode.DemoDredger:
+                    case GNSSMode.Dredger:
+                    case GNSSMode.DemoDredger:
 
                         mainMenuForm.ex.GetAllDredgerNames(ref sAllMachineNames);
                         break;
@@ -292,8 +293,8 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.DeleteMachine
                     //
                     //Harvester
                     //
-                    case TorlaLin.Enums.GNSSMode.Harvester:
-                    case TorlaLin.Enums.GNSSMode.DemoHarvester:
+                    case GNSSMode.Harvester:
+                    case GNSSMode.DemoHarvester:
 
                     mainMenuForm.ex.GetAllHarvesterNames(ref sAllMachineNames);
                         break;
@@ -302,10 +303,10 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.DeleteMachine
                     //
                     //Doser
                     //
-                    case TorlaLin.Enums.GNSSMode.DemoDoser:
-                    case TorlaLin.Enums.GNSSMode.Doser:
-                    case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoof:
-                    case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofDemo:
+                    case GNSSMode.DemoDoser:
+                    case GNSSMode.Doser:
+                    case GNSSMode.DoserWithAntennasOnRoof:
+                    case GNSSMode.DoserWithAntennasOnRoofDemo:
 
                         mainMenuForm.ex.GetAllDoserNames(ref sAllMachineNames);
                         break;
@@ -314,10 +315,10 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.DeleteMachine
                     //
                     //Drain Plow
                     //
-                    case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackTool:
-                    case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnBackToolDemo:
-                    case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackTool:
-                    case TorlaLin.Enums.GNSSMode.DoserWithAntennasOnRoofWithBackToolDemo:
+                    case GNSSMode.DoserWithAntennasOnBackTool:
+                    case GNSSMode.DoserWithAntennasOnBackToolDemo:
+                    case GNSSMode.DoserWithAntennasOnRoofWithBackTool:
+                    case GNSSMode.DoserWithAntennasOnRoofWithBackToolDemo:
 
                         mainMenuForm.ex.GetAllDrainPlowNames(ref sAllMachineNames);
                         break;
