@@ -136,6 +136,7 @@ namespace ZalriVia.Geodesy
         ProjDoubleHornersMethodConversion = 20039,
         PseudoPlateCarree = 9825,
         QuasiStereographic = 20040,
+        RepresentationByGridInterpolation = 20065,
         ReversiblePolynomialOfDegree13 = 9654,
         ReversiblePolynomialOfDegree2 = 9649,
         ReversiblePolynomialOfDegree3 = 9650,

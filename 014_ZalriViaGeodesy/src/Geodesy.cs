@@ -515,7 +515,18 @@ namespace ZalriVia.Geodesy
 		GeocentricTranslationsSpatialReferenceId = 30006,
 		Normal = 30007,
 		Inverse = 30008,
-		Standard = 30009
+		Standard = 30009,
+
+		/// <summary>
+		/// The descriptive entries of an RTCM 3 topocentric residual grid (015): the origin and the
+		/// extension of the gridded area, its mean offsets and the epoch of its data record.
+		/// </summary>
+		GridTransformationOriginEastingParameter = 30010,
+		GridTransformationOriginNorthingParameter = 30011,
+		GridTransformationOriginExtensionEastingParameter = 30012,
+		GridTransformationOriginExtensionNorthingParameter = 30013,
+		GridTransformationMeanOffsetParameter = 30014,
+		OrganizationTimestampParameter = 30015
 
 		#endregion
 	}
@@ -664,7 +675,13 @@ namespace ZalriVia.Geodesy
 		/// </summary>
 		BicubicSpline,
 		OverhauserSpline,
-		InverseDistanceWeighting
+		InverseDistanceWeighting,
+
+		/// <summary>
+		/// The mean, or the median, of the grid values around a source unit.
+		/// </summary>
+		MeanValue,
+		MedianValue
 	}
 
 	#endregion
@@ -1359,7 +1376,17 @@ namespace ZalriVia.Geodesy
 		/// <summary>
 		/// Not defined in the CoordOps143 dataset (EPSG registry).
 		/// </summary>
-		Enumeration = 10
+		Enumeration = 10,
+
+		/// <summary>
+		/// A value that describes an operation without taking part in it (such as a grid's origin).
+		/// </summary>
+		Informal = 11,
+
+		/// <summary>
+		/// A value that qualifies an operation's data (such as its epoch).
+		/// </summary>
+		Qualifier = 12
 	}
 
 	#endregion

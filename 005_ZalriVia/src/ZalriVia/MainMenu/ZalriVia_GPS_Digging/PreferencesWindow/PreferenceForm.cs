@@ -109,7 +109,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                         // Added only when night mode is on. This moves the height alarm and later
                         // rows down by one, which is why SelectButton_Pressed has a separate index
                         // table for each night-mode state.
-                        if (mainMenuForm.SETTINGS_bNightModeEnabled)
+                        if (MainMenuForm.SETTINGS_bNightModeEnabled)
                         {
                             listBox.AddItem(mainMenuForm.allTextStrings.Digging_ColorDiggingWindow);
                         }
@@ -134,7 +134,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                         listBox.AddItem(mainMenuForm.allTextStrings.Digging_Graphics2d);
                         listBox.AddItem(mainMenuForm.allTextStrings.Digging_SoundSettingsHeading);
                         
-                        if (mainMenuForm.SETTINGS_bNightModeEnabled)
+                        if (MainMenuForm.SETTINGS_bNightModeEnabled)
                         {
                             listBox.AddItem(mainMenuForm.allTextStrings.Digging_ColorDiggingWindow);
                         }
@@ -151,7 +151,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                         listBox.AddItem(mainMenuForm.allTextStrings.Project_Graphics3D);
                         listBox.AddItem(mainMenuForm.allTextStrings.Digging_SoundSettingsHeading);
 
-                        if (mainMenuForm.SETTINGS_bNightModeEnabled)
+                        if (MainMenuForm.SETTINGS_bNightModeEnabled)
                         {
                             listBox.AddItem(mainMenuForm.allTextStrings.Digging_ColorDiggingWindow);
                         }
@@ -253,7 +253,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                 case TorlaLin.Enums.GNSSMode.Excavator2D:
                 case TorlaLin.Enums.GNSSMode.BackHoe2D:
                     {
-                        if (mainMenuForm.SETTINGS_bNightModeEnabled)
+                        if (MainMenuForm.SETTINGS_bNightModeEnabled)
                         {
                             switch (listBox.SelectedIndex)
                             {
@@ -310,7 +310,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                     }
                 case TorlaLin.Enums.GNSSMode.Belrobex:
                     {
-                        if (mainMenuForm.SETTINGS_bNightModeEnabled)
+                        if (MainMenuForm.SETTINGS_bNightModeEnabled)
                         {
                             switch (listBox.SelectedIndex)
                             {
@@ -357,7 +357,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                 case TorlaLin.Enums.GNSSMode.Excavator3D:
                 case TorlaLin.Enums.GNSSMode.DemoExcavator3D:
                     {
-                        if (mainMenuForm.SETTINGS_bNightModeEnabled)
+                        if (MainMenuForm.SETTINGS_bNightModeEnabled)
                         {
                             switch (listBox.SelectedIndex)
                             {
