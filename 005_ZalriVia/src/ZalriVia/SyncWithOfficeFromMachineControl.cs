@@ -43,6 +43,7 @@ using MessageClass = ClassDefinitions.MessageClass;
 using PositionSystemClass = ClassDefinitions.PositionSystemClass;
 using SiteClass = ClassDefinitions.SiteClass;
 using UserClass = ClassDefinitions.UserClass;
+using AdministratorOperations = ZalriVia.DatabaseOperationsZalriViaCloud.AdministratorOperations;
 
 namespace ZalriVia {
 	public class SyncWithOfficeFromMachineControl {
