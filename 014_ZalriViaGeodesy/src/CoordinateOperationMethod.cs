@@ -136,7 +136,6 @@ namespace ZalriVia.Geodesy
         ProjDoubleHornersMethodConversion = 20039,
         PseudoPlateCarree = 9825,
         QuasiStereographic = 20040,
-        RepresentationByGridInterpolation = 20065,
         ReversiblePolynomialOfDegree13 = 9654,
         ReversiblePolynomialOfDegree2 = 9649,
         ReversiblePolynomialOfDegree3 = 9650,
@@ -180,6 +179,7 @@ namespace ZalriVia.Geodesy
         VertoIgm95TransformationFileInterpolation = 20060,
         VertoItalgeoFileInterpolation = 20061,
         VertoRdn20082DTransformationFileInterpolation = 20062,
-        VertoRdn20083DTransformationFileInterpolation = 20063
+        VertoRdn20083DTransformationFileInterpolation = 20063,
+        RepresentationByGridInterpolation = 20065
     }
 }

@@ -516,11 +516,7 @@ namespace ZalriVia.Geodesy
 		Normal = 30007,
 		Inverse = 30008,
 		Standard = 30009,
-
-		/// <summary>
-		/// The descriptive entries of an RTCM 3 topocentric residual grid (015): the origin and the
-		/// extension of the gridded area, its mean offsets and the epoch of its data record.
-		/// </summary>
+		// The RTCM 3 grid residual and timestamp parameters.
 		GridTransformationOriginEastingParameter = 30010,
 		GridTransformationOriginNorthingParameter = 30011,
 		GridTransformationOriginExtensionEastingParameter = 30012,
@@ -675,13 +671,7 @@ namespace ZalriVia.Geodesy
 		/// </summary>
 		BicubicSpline,
 		OverhauserSpline,
-		InverseDistanceWeighting,
-
-		/// <summary>
-		/// The mean, or the median, of the grid values around a source unit.
-		/// </summary>
-		MeanValue,
-		MedianValue
+		InverseDistanceWeighting
 	}
 
 	#endregion
@@ -1377,15 +1367,7 @@ namespace ZalriVia.Geodesy
 		/// Not defined in the CoordOps143 dataset (EPSG registry).
 		/// </summary>
 		Enumeration = 10,
-
-		/// <summary>
-		/// A value that describes an operation without taking part in it (such as a grid's origin).
-		/// </summary>
 		Informal = 11,
-
-		/// <summary>
-		/// A value that qualifies an operation's data (such as its epoch).
-		/// </summary>
 		Qualifier = 12
 	}
 
