@@ -337,9 +337,9 @@ namespace ZalriVia
         /// <summary>
         /// The demo modes and the 1D/2D modes, which need no access code.
         /// </summary>
-        internal static bool IsDemoOr2D(GPS_Or_RegularMode gpsOrRegularMode)
+        internal static bool IsDemoOr2D(TorlaLin.Enums.GNSSMode gpsOrRegularMode)
         {
-            return gpsOrRegularMode == GPS_Or_RegularMode.OneDTwo_Excavator || gpsOrRegularMode == GPS_Or_RegularMode.OneDTwoD_BackHoe
+            return gpsOrRegularMode == TorlaLin.Enums.GNSSMode.Excavator2D || gpsOrRegularMode == TorlaLin.Enums.GNSSMode.BackHoe2D
                 || gpsOrRegularMode.ToString().Contains("Demo");
         }
 
@@ -541,7 +541,7 @@ namespace ZalriVia
         /// Demo modes plus Excavator2D. DoserWithAntennasOnBladeDemo is not listed, so a check for
         /// it here returns false.
         /// </summary>
-        public static bool DemoOr2DMode(TorlaLin.Enums.GNSSMode gpsOrReg)
+        public static bool DemoOr2DMode(this TorlaLin.Enums.GNSSMode gpsOrReg)
         {
             bool returnValue = false;
             if (gpsOrReg == TorlaLin.Enums.GNSSMode.Excavator2D)

@@ -33,12 +33,18 @@ namespace TorlaLin.Enums
         DemoBackHoe2D,
         DrainPlow,
         DemoDrainPlow,
+        // Modes the callers name that stood only in other versions of this enum (after the others, so
+        // the stored numbers of the modes above stay).
+        Zaltetro,
+        DoserWithAntennasOnBlade,
+        DoserWithAntennasOnBladeDemo,
+        DredgerWithTwoAntennas,
         TrackedExcavator_Boom1_Base2_Rotate3,
+        TrackedExcavator_Boom1_Base2_Rotate4,
+        TrackedEx_Reverse_Boom2,
         TrackedEx_Reverse_Boom3,
         TrackedEx_Reverse_Boom4,
-        OldCodeBL_Reverse_Boom5,
-        TrackedEx_Reverse_Boom2,
-        TrackedExcavator_Boom1_Base2_Rotate4
+        OldCodeBL_Reverse_Boom5
     }
 
 }
