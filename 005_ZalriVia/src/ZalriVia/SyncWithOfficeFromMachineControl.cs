@@ -150,7 +150,7 @@ namespace ZalriVia {
 					long siteID = 0;
 					if (SiteOperations.IsThereAnUpdatedPlan(projectToCheck.PlanID,
 						projectToCheck.TimeAssociatedWithFile, ref siteID, DpOfficeConnection,
-						ref planChecked)) {
+						out planChecked)) {
 						var toShow = mainMenuForm.mainMenuForm.zalriViaProjectSettingsIO.CurrentProject +
 						             " " +
 						             mainMenuForm.allTextStrings.Project_HasBeenUpdatedDownloadNew;
@@ -470,7 +470,7 @@ namespace ZalriVia {
 							var planChecked = false;
 							if (SiteOperations.IsThereAnUpdatedPlan(projectToCheck.PlanID,
 								projectToCheck.TimeAssociatedWithFile, ref siteID, dPOfficeConnection,
-								ref planChecked)) {
+								out planChecked)) {
 								toShow = mainMenuForm.mainMenuForm.zalriViaProjectSettingsIO.CurrentProject +
 								         " " +
 								         mainMenuForm.allTextStrings
@@ -1189,7 +1189,7 @@ namespace ZalriVia {
 				long siteID = 0;
 				SiteOperations.IsThereAnUpdatedPlan(projectToCheck.PlanID,
 					projectToCheck.TimeAssociatedWithFile, ref siteID, DpOfficeConnection,
-					ref planChecked);
+					out planChecked);
 				mainMenuForm.SiteFromDPOffice = SiteOperations.GetSiteWithNumberOfBenchmarks(siteID,
 					ref numberOfBenchmarksDPOffice, DpOfficeConnection);
 				SetNavClass(DpOfficeConnection);

@@ -510,8 +510,10 @@ namespace ZalriVia
 
         #region Names
         /// <summary>
-        /// The text as the operator sees it: the internal name of the temporary machine (stored
-        /// before any machine is made) is left out.
+        /// The text as the operator sees it: a stored machine name starts with the marker of its
+        /// machine type (FileInputOutputConstants.sDoserString and the others), and the internal
+        /// name of the temporary machine (stored before any machine is made) stands in for none;
+        /// both are left out, e.g. "sDoser#@¤StringD6" gives "D6".
         /// </summary>
         public static string GetOnlyMachineNames(this string sIncoming)
         {
@@ -519,7 +521,14 @@ namespace ZalriVia
             {
                 return string.Empty;
             }
-            return sIncoming.Replace(ExcavatorSettingsIO.sTemporaryExcavatorNameString, string.Empty);
+            foreach (string sMarker in new string[] { FileInputOutputConstants.sBackHoeString, FileInputOutputConstants.sWheelLoaderString,
+                                                      FileInputOutputConstants.sDredgerString, FileInputOutputConstants.sHarvesterString,
+                                                      FileInputOutputConstants.sDoserString, FileInputOutputConstants.sDrainPlowString,
+                                                      ExcavatorSettingsIO.sTemporaryExcavatorNameString })
+            {
+                sIncoming = sIncoming.Replace(sMarker, string.Empty);
+            }
+            return sIncoming;
         }
 
         /// <summary>

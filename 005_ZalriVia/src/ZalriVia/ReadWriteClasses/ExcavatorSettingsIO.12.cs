@@ -14,10 +14,10 @@ namespace ZalriVia.ReadWriteClasses
             {
                 object oCompassCalibrated = new object();
                 string sExcavatorFileName = "";
-                bOperationSuccessful = GetExcavatorFileNameAndIDnumber( sExcavatorNameIncoming, out sExcavatorFileName, out iExcavatorIDnumber);
+                bOperationSuccessful = GetExcavatorFileNameAndIDnumber( sExcavatorNameIncoming, ref sExcavatorFileName, ref iExcavatorIDnumber);
                 if (bOperationSuccessful)
                 {
-                    ReadSingleSetting("Sensors\\PitchRollCompassSensorBoolCompassCalibrated.txt", sExcavatorFileName, out oCompassCalibrated, out bOperationSuccessful);
+                    ReadSingleSetting("Sensors\\PitchRollCompassSensorBoolCompassCalibrated.txt", sExcavatorFileName, ref oCompassCalibrated, ref bOperationSuccessful);
                     if (bOperationSuccessful)
                     {
                         try
@@ -52,7 +52,7 @@ namespace ZalriVia.ReadWriteClasses
         public bool WriteBoolPitchRollCalibrated( string sExcavatorNameIncoming,  bool bPitchRollCalibratedIncoming)
         {
             string sExcavatorFileName = "";
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sExcavatorFileName, out iExcavatorIDnumber);
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sExcavatorFileName, ref iExcavatorIDnumber);
             if (bOperationSuccessful)
             {
                 object[] oaValue = new object[2];
@@ -61,7 +61,7 @@ namespace ZalriVia.ReadWriteClasses
                 oaValue[0] = bPitchRollCalibratedIncoming;
                 saSetting[1] = "Sensors\\PitchRollCompassSensorBoolRollOffsetSet.txt";
                 oaValue[1] = bPitchRollCalibratedIncoming;
-                StoreMultipleSettings(saSetting, oaValue, sExcavatorFileName, out bOperationSuccessful);
+                StoreMultipleSettings(saSetting, oaValue, sExcavatorFileName, ref bOperationSuccessful);
                 if (bOperationSuccessful)
                 {
                     bool bNameAlreadyStored = false;
@@ -109,7 +109,7 @@ namespace ZalriVia.ReadWriteClasses
 							this.saVALUE_DPS_NameOfAllInstalledSensors[ iIndexUpcoming ]							=	ExcavatorSettingsIO.sPitchRollCompassSensorString;
 
 							// Store name array.
-							StoreSingleSetting("NameOfAllInstalledSensors", this.saVALUE_DPS_NameOfAllInstalledSensors, "ZalriVia_Settings.dat", out bOperationSuccessful);
+							StoreSingleSetting("NameOfAllInstalledSensors", this.saVALUE_DPS_NameOfAllInstalledSensors, "ZalriVia_Settings.dat", ref bOperationSuccessful);
 							if (bOperationSuccessful)
 							{
 									if (TorlaLin.ReadWriteClasses.DebuggingToggler.bDEBUG)
@@ -150,7 +150,7 @@ namespace ZalriVia.ReadWriteClasses
         {
             string sExcavatorFileName = "";
             object[] oaCalibrationStatus = new object[0];
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sExcavatorFileName, out iExcavatorIDnumber);
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sExcavatorFileName, ref iExcavatorIDnumber);
             if (bOperationSuccessful)
             {
                 if (TorlaLin.ReadWriteClasses.DebuggingToggler.bDEBUG_PRC)
@@ -160,7 +160,7 @@ namespace ZalriVia.ReadWriteClasses
 
                 // Read calibration status.
                 string[] sCalibrationStatusToRead = { "Sensors\\PitchRollCompassSensorBoolPitchOffsetSet.txt", "Sensors\\PitchRollCompassSensorBoolRollOffsetSet.txt" };
-                ReadMultipleSettings( sCalibrationStatusToRead, sExcavatorFileName, out oaCalibrationStatus, out bOperationSuccessful);
+                ReadMultipleSettings( sCalibrationStatusToRead, sExcavatorFileName, ref oaCalibrationStatus, ref bOperationSuccessful);
                 if (bOperationSuccessful)
                 {
                     if (TorlaLin.ReadWriteClasses.DebuggingToggler.bDEBUG_PRC)
@@ -225,10 +225,10 @@ namespace ZalriVia.ReadWriteClasses
             // Converts to metres before the excavator lookup. A value that cannot be parsed throws
             // out of this method, since there is no try here.
             sLaserSensor_FirstDistanceIncoming = Return_Meter_From_All_MeasUnit_Before_Storage(ZalriVia_ConvertClass.ToSingle( sLaserSensor_FirstDistanceIncoming)).ToString();
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sExcavatorFileName, out iExcavatorIDnumber);
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sExcavatorFileName, ref iExcavatorIDnumber);
             if (bOperationSuccessful)
             {
-                StoreSingleSetting("LaserSensor_FirstDistance.txt", sLaserSensor_FirstDistanceIncoming, sExcavatorFileName, out bOperationSuccessful);
+                StoreSingleSetting("LaserSensor_FirstDistance.txt", sLaserSensor_FirstDistanceIncoming, sExcavatorFileName, ref bOperationSuccessful);
                 if (bOperationSuccessful) return true;
                 else return false;
             }
@@ -243,10 +243,10 @@ namespace ZalriVia.ReadWriteClasses
         {
             object sLaserSensor_FirstDistance = new object();
             string sExcavatorFileName = "";
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sExcavatorFileName, out iExcavatorIDnumber);
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sExcavatorFileName, ref iExcavatorIDnumber);
             if (bOperationSuccessful)
             {
-                ReadSingleSetting("LaserSensor_FirstDistance.txt", sExcavatorFileName, out sLaserSensor_FirstDistance, out bOperationSuccessful);
+                ReadSingleSetting("LaserSensor_FirstDistance.txt", sExcavatorFileName, ref sLaserSensor_FirstDistance, ref bOperationSuccessful);
                 if (bOperationSuccessful)
                 {
                     try
@@ -282,10 +282,10 @@ namespace ZalriVia.ReadWriteClasses
             string sExcavatorFileName = "";
             // Same conversion to metres as the first distance. Parse errors are not caught.
             sLaserSensor_SecondDistanceIncoming = Return_Meter_From_All_MeasUnit_Before_Storage( ZalriVia_ConvertClass.ToSingle( sLaserSensor_SecondDistanceIncoming)).ToString();
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sExcavatorFileName, out iExcavatorIDnumber);
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sExcavatorFileName, ref iExcavatorIDnumber);
             if (bOperationSuccessful)
             {
-                StoreSingleSetting("LaserSensor_SecondDistance.txt", sLaserSensor_SecondDistanceIncoming, sExcavatorFileName, out bOperationSuccessful);
+                StoreSingleSetting("LaserSensor_SecondDistance.txt", sLaserSensor_SecondDistanceIncoming, sExcavatorFileName, ref bOperationSuccessful);
                 if (bOperationSuccessful) return true;
                 else return false;
             }
@@ -298,10 +298,10 @@ namespace ZalriVia.ReadWriteClasses
         {
             object sLaserSensor_SecondDistance = new object();
             string sExcavatorFileName = "";
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sExcavatorFileName, out iExcavatorIDnumber);
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sExcavatorFileName, ref iExcavatorIDnumber);
             if (bOperationSuccessful)
             {
-                ReadSingleSetting("LaserSensor_SecondDistance.txt", sExcavatorFileName, out sLaserSensor_SecondDistance, out bOperationSuccessful);
+                ReadSingleSetting("LaserSensor_SecondDistance.txt", sExcavatorFileName, ref sLaserSensor_SecondDistance, ref bOperationSuccessful);
                 if (bOperationSuccessful)
                 {
                     try
@@ -333,10 +333,10 @@ namespace ZalriVia.ReadWriteClasses
         public bool WriteLaserSensor_FirstDistanceValuesStored(bool bLaserLengtSet)
         {
             string													sExcavatorFileName = "";
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(this.GetCurrentExcavatorName, out sExcavatorFileName, out iExcavatorIDnumber);
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(this.GetCurrentExcavatorName, ref sExcavatorFileName, ref iExcavatorIDnumber);
             if (bOperationSuccessful)
             {
-                StoreSingleSetting("FirstLaserSensor_DistancesSet.txt", bLaserLengtSet, sExcavatorFileName, out bOperationSuccessful);
+                StoreSingleSetting("FirstLaserSensor_DistancesSet.txt", bLaserLengtSet, sExcavatorFileName, ref bOperationSuccessful);
                 if (bOperationSuccessful) return true;
                 else return false;
             }
@@ -347,10 +347,10 @@ namespace ZalriVia.ReadWriteClasses
         {
             object													oFirstLaserSensorDistancesSet = new object();
             string													sExcavatorFileName				=	"";
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sExcavatorFileName, out iExcavatorIDnumber);
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sExcavatorFileName, ref iExcavatorIDnumber);
             if (bOperationSuccessful)
             {
-                ReadSingleSetting("FirstLaserSensor_DistancesSet.txt", sExcavatorFileName, out oFirstLaserSensorDistancesSet, out bOperationSuccessful);
+                ReadSingleSetting("FirstLaserSensor_DistancesSet.txt", sExcavatorFileName, ref oFirstLaserSensorDistancesSet, ref bOperationSuccessful);
                 if (bOperationSuccessful)
                 {
                     try
@@ -380,10 +380,10 @@ namespace ZalriVia.ReadWriteClasses
         public bool WritePitchAndRollOn(bool bLaserLengtSet)
         {
             string sExcavatorFileName = "";
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(this.GetCurrentExcavatorName, out sExcavatorFileName, out iExcavatorIDnumber);
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(this.GetCurrentExcavatorName, ref sExcavatorFileName, ref iExcavatorIDnumber);
             if (bOperationSuccessful)
             {
-                StoreSingleSetting("IgnorePitchAndRoll.txt", bLaserLengtSet, sExcavatorFileName, out bOperationSuccessful);
+                StoreSingleSetting("IgnorePitchAndRoll.txt", bLaserLengtSet, sExcavatorFileName, ref bOperationSuccessful);
                 if (bOperationSuccessful) return true;
                 else return false;
             }
@@ -399,10 +399,10 @@ namespace ZalriVia.ReadWriteClasses
         {
             object oIgnorePitchAndRoll = new object();
             string sExcavatorFileName = "";
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(this.GetCurrentExcavatorName, out sExcavatorFileName, out iExcavatorIDnumber);
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(this.GetCurrentExcavatorName, ref sExcavatorFileName, ref iExcavatorIDnumber);
             if (bOperationSuccessful)
             {
-                ReadSingleSetting("IgnorePitchAndRoll.txt", sExcavatorFileName, out oIgnorePitchAndRoll, out bOperationSuccessful);
+                ReadSingleSetting("IgnorePitchAndRoll.txt", sExcavatorFileName, ref oIgnorePitchAndRoll, ref bOperationSuccessful);
                 if (bOperationSuccessful)
                 {
                     try
@@ -431,10 +431,10 @@ namespace ZalriVia.ReadWriteClasses
         {
             // The initial value is overwritten by the out parameter of the call below.
             string													sExcavatorFileName = sExcavatorNameIncoming;
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sExcavatorFileName, out iExcavatorIDnumber);
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sExcavatorFileName, ref iExcavatorIDnumber);
             if (bOperationSuccessful)
             {
-                StoreSingleSetting("SecondLaserSensor_DistancesSet.txt", bLaserLengtSet, sExcavatorFileName, out bOperationSuccessful);
+                StoreSingleSetting("SecondLaserSensor_DistancesSet.txt", bLaserLengtSet, sExcavatorFileName, ref bOperationSuccessful);
                 if (bOperationSuccessful) return true;
                 else return false;
             }
@@ -447,10 +447,10 @@ namespace ZalriVia.ReadWriteClasses
         {
             object													oSecondLaserSensorDistancesSet = new object();
             string													sExcavatorFileName				=	"";
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sExcavatorFileName, out iExcavatorIDnumber);
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sExcavatorFileName, ref iExcavatorIDnumber);
             if (bOperationSuccessful)
             {
-                ReadSingleSetting("SecondLaserSensor_DistancesSet.txt", sExcavatorFileName, out oSecondLaserSensorDistancesSet, out bOperationSuccessful);
+                ReadSingleSetting("SecondLaserSensor_DistancesSet.txt", sExcavatorFileName, ref oSecondLaserSensorDistancesSet, ref bOperationSuccessful);
                 if (bOperationSuccessful)
                 {
                     try
@@ -492,15 +492,15 @@ namespace ZalriVia.ReadWriteClasses
             }
             
             // The result of this call is overwritten right away by the index lookup.
-            DeleteSingleSetting("\\ZalriVia\\" + sSensorNameIncoming + "SerialNumber.txt", "ZalriVia_Settings.dat", out bOperationSuccessful);
+            DeleteSingleSetting("\\ZalriVia\\" + sSensorNameIncoming + "SerialNumber.txt", "ZalriVia_Settings.dat", ref bOperationSuccessful);
 
-            bOperationSuccessful = GetSensor_DPS_ArrayIndexNumber(sSensorNameIncoming, out iSensor_DPS_ArrayIndexNumber);
+            bOperationSuccessful = GetSensor_DPS_ArrayIndexNumber(sSensorNameIncoming, ref iSensor_DPS_ArrayIndexNumber);
             if (bOperationSuccessful)
             {
 
                 // The slot is set to null so that WriteBoolPitchRollCalibrated can reuse it.
                 this.saVALUE_DPS_NameOfAllInstalledSensors[ iSensor_DPS_ArrayIndexNumber ] = null;
-                StoreSingleSetting("NameOfAllInstalledSensors", this.saVALUE_DPS_NameOfAllInstalledSensors, "ZalriVia_Settings.dat", out bOperationSuccessful);
+                StoreSingleSetting("NameOfAllInstalledSensors", this.saVALUE_DPS_NameOfAllInstalledSensors, "ZalriVia_Settings.dat", ref bOperationSuccessful);
                 if (bOperationSuccessful)
                 {
                     if (TorlaLin.ReadWriteClasses.DebuggingToggler.bDEBUG)
@@ -547,7 +547,7 @@ namespace ZalriVia.ReadWriteClasses
                 Console.WriteLine("\nSNofRecentlyDeletedSensors_READ() entered ");
             }
             
-            ReadMultipleSettings(new string[2] { "RecentlyDeleted_SensorSN", "RecentlyDeleted_SensorType" }, "ZalriVia_Settings.dat", out oaSensorDataRead, out bOperationSuccessful);
+            ReadMultipleSettings(new string[2] { "RecentlyDeleted_SensorSN", "RecentlyDeleted_SensorType" }, "ZalriVia_Settings.dat", ref oaSensorDataRead, ref bOperationSuccessful);
 			if (bOperationSuccessful)
             {
                 try
@@ -703,7 +703,7 @@ namespace ZalriVia.ReadWriteClasses
                 oaValue[1] = sTypeOfSensor_RecentlyDeleted_READ;
                 // Both settings are stored together, so the serial list and the type list stay
                 // parallel in ZalriVia_Settings.dat.
-                StoreMultipleSettings(saSettingName, oaValue, "ZalriVia_Settings.dat", out bOperationSuccessful);
+                StoreMultipleSettings(saSettingName, oaValue, "ZalriVia_Settings.dat", ref bOperationSuccessful);
                 if ( bOperationSuccessful ) return true;
                 else
                 {
@@ -957,10 +957,10 @@ namespace ZalriVia.ReadWriteClasses
         public bool WriteUseCompass(string sExcavatorNameIncoming, bool bUseCompasslIncoming)
         {
             string sExcavatorFileName = "";
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sExcavatorFileName, out iExcavatorIDnumber);
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sExcavatorFileName, ref iExcavatorIDnumber);
             if (bOperationSuccessful)
             {
-                StoreSingleSetting("CompassIncluded.txt", bUseCompasslIncoming, sExcavatorFileName, out bOperationSuccessful);
+                StoreSingleSetting("CompassIncluded.txt", bUseCompasslIncoming, sExcavatorFileName, ref bOperationSuccessful);
                 if (bOperationSuccessful) return true;
                 else return false;
             }
@@ -974,10 +974,10 @@ namespace ZalriVia.ReadWriteClasses
         {
             object oIfNotUseCompassSkipComparison = new object();
             string sExcavatorFileName = "";
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sExcavatorFileName, out iExcavatorIDnumber);
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sExcavatorFileName, ref iExcavatorIDnumber);
             if (bOperationSuccessful)
             {
-                ReadSingleSetting("CompassIncluded.txt", sExcavatorFileName, out oIfNotUseCompassSkipComparison, out bOperationSuccessful);
+                ReadSingleSetting("CompassIncluded.txt", sExcavatorFileName, ref oIfNotUseCompassSkipComparison, ref bOperationSuccessful);
                 if (bOperationSuccessful)
                 {
                     try

@@ -17,7 +17,7 @@ namespace ZalriVia.ReadWriteClasses
       object RefValueFromFile = new object();
       try
       {
-        ReadSingleSetting("sLastExcavatorCurrentFileName", "ZalriVia_Settings.dat", ref RefValueFromFile, out bOperationSuccessful);
+        ReadSingleSetting("sLastExcavatorCurrentFileName", "ZalriVia_Settings.dat", ref RefValueFromFile, ref bOperationSuccessful);
         // The cast to string throws if the stored value is of another type. The catch below then
         // turns that into the same error text.
         return !bOperationSuccessful ? "ErrorEventTriggered" : (string) RefValueFromFile;
@@ -38,10 +38,10 @@ namespace ZalriVia.ReadWriteClasses
       string FolderName = "";
       // The static bOperationSuccessful flag is shared by every call in this class. Each step
       // overwrites it, so read it right after the call you care about.
-      ExcavatorSettingsIO.bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out FolderName, out this.iExcavatorIDnumber);
+      ExcavatorSettingsIO.bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref FolderName, ref this.iExcavatorIDnumber);
       if (!ExcavatorSettingsIO.bOperationSuccessful)
         return false;
-      StoreSingleSetting("BoolDredgeActive.txt", bBoolDredgeActiveIncoming, FolderName, out ExcavatorSettingsIO.bOperationSuccessful);
+      StoreSingleSetting("BoolDredgeActive.txt", bBoolDredgeActiveIncoming, FolderName, ref ExcavatorSettingsIO.bOperationSuccessful);
       return ExcavatorSettingsIO.bOperationSuccessful;
     }
 
@@ -53,10 +53,10 @@ namespace ZalriVia.ReadWriteClasses
     {
       object RefValueFromFile = new object();
       string FolderName = "";
-      ExcavatorSettingsIO.bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out FolderName, out this.iExcavatorIDnumber);
+      ExcavatorSettingsIO.bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref FolderName, ref this.iExcavatorIDnumber);
       if (ExcavatorSettingsIO.bOperationSuccessful)
       {
-        ReadSingleSetting("BoolDredgeActive.txt", FolderName, ref RefValueFromFile, out ExcavatorSettingsIO.bOperationSuccessful);
+        ReadSingleSetting("BoolDredgeActive.txt", FolderName, ref RefValueFromFile, ref ExcavatorSettingsIO.bOperationSuccessful);
         if (ExcavatorSettingsIO.bOperationSuccessful)
         {
           try
@@ -86,7 +86,7 @@ namespace ZalriVia.ReadWriteClasses
     /// </summary>
     public void StoreMeasuringUnit(MeasuringUnit MeasuringUnitIncoming)
     {
-      StoreSingleSetting("DiggingMeasuringUnit.txt", MeasuringUnitIncoming, "ZalriVia_Settings.dat", out ExcavatorSettingsIO.bOperationSuccessful);
+      StoreSingleSetting("DiggingMeasuringUnit.txt", MeasuringUnitIncoming, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
       this.MeasuringUnit = MeasuringUnitIncoming;
     }
 
@@ -97,7 +97,7 @@ namespace ZalriVia.ReadWriteClasses
     private MeasuringUnit ReadMeasuringUnit()
     {
       object RefValueFromFile = new object();
-      ReadSingleSetting("DiggingMeasuringUnit.txt", "ZalriVia_Settings.dat", ref RefValueFromFile, out ExcavatorSettingsIO.bOperationSuccessful);
+      ReadSingleSetting("DiggingMeasuringUnit.txt", "ZalriVia_Settings.dat", ref RefValueFromFile, ref ExcavatorSettingsIO.bOperationSuccessful);
       if (ExcavatorSettingsIO.bOperationSuccessful)
       {
         try
@@ -125,7 +125,7 @@ namespace ZalriVia.ReadWriteClasses
     /// This method reports no result. The outcome is only left in the shared bOperationSuccessful
     /// flag.
     /// </summary>
-    public void StoreTiltCompensation(bool TiltCompensationIncoming) => StoreSingleSetting("sKEY_DPS_DiggingTiltCompensationFileName", TiltCompensationIncoming, "ZalriVia_Settings.dat", out ExcavatorSettingsIO.bOperationSuccessful);
+    public void StoreTiltCompensation(bool TiltCompensationIncoming) => StoreSingleSetting("sKEY_DPS_DiggingTiltCompensationFileName", TiltCompensationIncoming, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
 
     /// <summary>
     /// Returns false when the read fails or the value does not parse as a boolean. Tilt
@@ -134,7 +134,7 @@ namespace ZalriVia.ReadWriteClasses
     public bool ReadTiltCompensation()
     {
       object RefValueFromFile = new object();
-      ReadSingleSetting("sKEY_DPS_DiggingTiltCompensationFileName", "ZalriVia_Settings.dat", ref RefValueFromFile, out ExcavatorSettingsIO.bOperationSuccessful);
+      ReadSingleSetting("sKEY_DPS_DiggingTiltCompensationFileName", "ZalriVia_Settings.dat", ref RefValueFromFile, ref ExcavatorSettingsIO.bOperationSuccessful);
       if (ExcavatorSettingsIO.bOperationSuccessful)
       {
         try
@@ -379,7 +379,7 @@ namespace ZalriVia.ReadWriteClasses
       GPS_ScreenSettingsStruct gps_ScreenSettingsStruct = new GPS_ScreenSettingsStruct(false);
       try
       {
-        ReadSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowTargetArrow", "ZalriVia_Settings.dat", ref RefValueFromFile, out ExcavatorSettingsIO.bOperationSuccessful);
+        ReadSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowTargetArrow", "ZalriVia_Settings.dat", ref RefValueFromFile, ref ExcavatorSettingsIO.bOperationSuccessful);
         gps_ScreenSettingsStruct.bShowTargetArrow = GetBooleanFromObject(RefValueFromFile);
       }
       catch
@@ -387,7 +387,7 @@ namespace ZalriVia.ReadWriteClasses
       }
       try
       {
-        ReadSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowBucketHeight", "ZalriVia_Settings.dat", ref RefValueFromFile, out ExcavatorSettingsIO.bOperationSuccessful);
+        ReadSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowBucketHeight", "ZalriVia_Settings.dat", ref RefValueFromFile, ref ExcavatorSettingsIO.bOperationSuccessful);
         gps_ScreenSettingsStruct.bShowBucketHeight = GetBooleanFromObject(RefValueFromFile);
       }
       catch
@@ -395,7 +395,7 @@ namespace ZalriVia.ReadWriteClasses
       }
       try
       {
-        ReadSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowBucketView", "ZalriVia_Settings.dat", ref RefValueFromFile, out ExcavatorSettingsIO.bOperationSuccessful);
+        ReadSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowBucketView", "ZalriVia_Settings.dat", ref RefValueFromFile, ref ExcavatorSettingsIO.bOperationSuccessful);
         gps_ScreenSettingsStruct.bShowBucketView = GetBooleanFromObject(RefValueFromFile);
       }
       catch
@@ -403,7 +403,7 @@ namespace ZalriVia.ReadWriteClasses
       }
       try
       {
-        ReadSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowBucketLength", "ZalriVia_Settings.dat", ref RefValueFromFile, out ExcavatorSettingsIO.bOperationSuccessful);
+        ReadSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowBucketLength", "ZalriVia_Settings.dat", ref RefValueFromFile, ref ExcavatorSettingsIO.bOperationSuccessful);
         gps_ScreenSettingsStruct.bShowBucketLength = GetBooleanFromObject(RefValueFromFile);
       }
       catch
@@ -411,7 +411,7 @@ namespace ZalriVia.ReadWriteClasses
       }
       try
       {
-        ReadSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowHeightAboveSea", "ZalriVia_Settings.dat", ref RefValueFromFile, out ExcavatorSettingsIO.bOperationSuccessful);
+        ReadSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowHeightAboveSea", "ZalriVia_Settings.dat", ref RefValueFromFile, ref ExcavatorSettingsIO.bOperationSuccessful);
         gps_ScreenSettingsStruct.bShowHeightAboveSea = GetBooleanFromObject(RefValueFromFile);
       }
       catch
@@ -419,7 +419,7 @@ namespace ZalriVia.ReadWriteClasses
       }
       try
       {
-        ReadSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowFlakeInfo", "ZalriVia_Settings.dat", ref RefValueFromFile, out ExcavatorSettingsIO.bOperationSuccessful);
+        ReadSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowFlakeInfo", "ZalriVia_Settings.dat", ref RefValueFromFile, ref ExcavatorSettingsIO.bOperationSuccessful);
         gps_ScreenSettingsStruct.bShowFlakeInfo = GetBooleanFromObject(RefValueFromFile);
       }
       catch
@@ -427,7 +427,7 @@ namespace ZalriVia.ReadWriteClasses
       }
       try
       {
-        ReadSingleSetting("sSharedGPSDiggingSettingsFolderNamessAutomaticViewChange", "ZalriVia_Settings.dat", ref RefValueFromFile, out ExcavatorSettingsIO.bOperationSuccessful);
+        ReadSingleSetting("sSharedGPSDiggingSettingsFolderNamessAutomaticViewChange", "ZalriVia_Settings.dat", ref RefValueFromFile, ref ExcavatorSettingsIO.bOperationSuccessful);
         gps_ScreenSettingsStruct.bAutomaticViewChange = GetBooleanFromObject(RefValueFromFile);
       }
       catch
@@ -435,7 +435,7 @@ namespace ZalriVia.ReadWriteClasses
       }
       try
       {
-        ReadSingleSetting("sSharedGPSDiggingSettingsFolderNamessShowLineInfo2D", "ZalriVia_Settings.dat", ref RefValueFromFile, out ExcavatorSettingsIO.bOperationSuccessful);
+        ReadSingleSetting("sSharedGPSDiggingSettingsFolderNamessShowLineInfo2D", "ZalriVia_Settings.dat", ref RefValueFromFile, ref ExcavatorSettingsIO.bOperationSuccessful);
         gps_ScreenSettingsStruct.bShowLIneInfo2D = GetBooleanFromObject(RefValueFromFile);
       }
       catch
@@ -443,7 +443,7 @@ namespace ZalriVia.ReadWriteClasses
       }
       try
       {
-        ReadSingleSetting("sSharedGPSDiggingSettingsFolderNamessShowTriangleUnderExcavator", "ZalriVia_Settings.dat", ref RefValueFromFile, out ExcavatorSettingsIO.bOperationSuccessful);
+        ReadSingleSetting("sSharedGPSDiggingSettingsFolderNamessShowTriangleUnderExcavator", "ZalriVia_Settings.dat", ref RefValueFromFile, ref ExcavatorSettingsIO.bOperationSuccessful);
         // Only this option checks the read result. When the entry cannot be read, it defaults to
         // true, so the triangle shows on a fresh install.
         if (ExcavatorSettingsIO.bOperationSuccessful)
@@ -477,15 +477,15 @@ namespace ZalriVia.ReadWriteClasses
     /// </summary>
     public void Write_SharedGPSDiggingSettings(GPS_ScreenSettingsStruct gpsScreenIncoming)
     {
-      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowTargetArrow", (object) gpsScreenIncoming.bShowTargetArrow, "ZalriVia_Settings.dat", out ExcavatorSettingsIO.bOperationSuccessful);
-      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowHeightAboveSea", (object) gpsScreenIncoming.bShowHeightAboveSea, "ZalriVia_Settings.dat", out ExcavatorSettingsIO.bOperationSuccessful);
-      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowFlakeInfo", (object) gpsScreenIncoming.bShowFlakeInfo, "ZalriVia_Settings.dat", out ExcavatorSettingsIO.bOperationSuccessful);
-      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowBucketView", (object) gpsScreenIncoming.bShowBucketView, "ZalriVia_Settings.dat", out ExcavatorSettingsIO.bOperationSuccessful);
-      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowBucketLength", (object) gpsScreenIncoming.bShowBucketLength, "ZalriVia_Settings.dat", out ExcavatorSettingsIO.bOperationSuccessful);
-      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowBucketHeight", (object) gpsScreenIncoming.bShowBucketHeight, "ZalriVia_Settings.dat", out ExcavatorSettingsIO.bOperationSuccessful);
-      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessAutomaticViewChange", (object) gpsScreenIncoming.bAutomaticViewChange, "ZalriVia_Settings.dat", out ExcavatorSettingsIO.bOperationSuccessful);
-      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessShowLineInfo2D", (object) gpsScreenIncoming.bShowLIneInfo2D, "ZalriVia_Settings.dat", out ExcavatorSettingsIO.bOperationSuccessful);
-      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessShowTriangleUnderExcavator", (object) gpsScreenIncoming.bShowTriangleUnderExcavator, "ZalriVia_Settings.dat", out ExcavatorSettingsIO.bOperationSuccessful);
+      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowTargetArrow", (object) gpsScreenIncoming.bShowTargetArrow, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
+      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowHeightAboveSea", (object) gpsScreenIncoming.bShowHeightAboveSea, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
+      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowFlakeInfo", (object) gpsScreenIncoming.bShowFlakeInfo, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
+      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowBucketView", (object) gpsScreenIncoming.bShowBucketView, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
+      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowBucketLength", (object) gpsScreenIncoming.bShowBucketLength, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
+      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowBucketHeight", (object) gpsScreenIncoming.bShowBucketHeight, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
+      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessAutomaticViewChange", (object) gpsScreenIncoming.bAutomaticViewChange, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
+      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessShowLineInfo2D", (object) gpsScreenIncoming.bShowLIneInfo2D, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
+      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessShowTriangleUnderExcavator", (object) gpsScreenIncoming.bShowTriangleUnderExcavator, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
     }
 
     /// <summary>

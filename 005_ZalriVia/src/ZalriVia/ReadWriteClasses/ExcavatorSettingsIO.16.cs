@@ -577,10 +577,10 @@ namespace ZalriVia.ReadWriteClasses
             }
             // bOperationSuccessful and iExcavatorIDnumber are instance fields. Every call
             // overwrites them, so their values only reflect the most recent operation.
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sVALUE_DPS_CurrentExcavator, out sReturnedDESC_Of_CurrentExcavatorName, out iExcavatorIDnumber);
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sVALUE_DPS_CurrentExcavator, ref sReturnedDESC_Of_CurrentExcavatorName, ref iExcavatorIDnumber);
             if (bOperationSuccessful)
             {
-                StoreSingleSetting(sPathToStore, sValueToStore, sReturnedDESC_Of_CurrentExcavatorName, out bOperationSuccessful);
+                StoreSingleSetting(sPathToStore, sValueToStore, sReturnedDESC_Of_CurrentExcavatorName, ref bOperationSuccessful);
                 if (bOperationSuccessful == true)
                 {
                     return true;
@@ -598,10 +598,10 @@ namespace ZalriVia.ReadWriteClasses
             string sReturnedDESC_Of_CurrentExcavatorName = "";
              string sValueToStore = bValueToStore.ToString();
 
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sVALUE_DPS_CurrentExcavator, out sReturnedDESC_Of_CurrentExcavatorName, out iExcavatorIDnumber);
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sVALUE_DPS_CurrentExcavator, ref sReturnedDESC_Of_CurrentExcavatorName, ref iExcavatorIDnumber);
             if (bOperationSuccessful)
             {
-                StoreSingleSetting(sPathToStore, sValueToStore, sReturnedDESC_Of_CurrentExcavatorName, out bOperationSuccessful);
+                StoreSingleSetting(sPathToStore, sValueToStore, sReturnedDESC_Of_CurrentExcavatorName, ref bOperationSuccessful);
                 if (bOperationSuccessful == true)
                 {
                     return true;
@@ -626,10 +626,10 @@ namespace ZalriVia.ReadWriteClasses
             }
             string sValueToStore = (iValueToStore).ToString();
 
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sVALUE_DPS_CurrentExcavator, out sReturnedDESC_Of_CurrentExcavatorName, out iExcavatorIDnumber);
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sVALUE_DPS_CurrentExcavator, ref sReturnedDESC_Of_CurrentExcavatorName, ref iExcavatorIDnumber);
             if (bOperationSuccessful)
             {
-                StoreSingleSetting(sPathToStore, sValueToStore, sReturnedDESC_Of_CurrentExcavatorName, out bOperationSuccessful);
+                StoreSingleSetting(sPathToStore, sValueToStore, sReturnedDESC_Of_CurrentExcavatorName, ref bOperationSuccessful);
                 if (bOperationSuccessful == true)
                 {
                     return true;
@@ -647,10 +647,10 @@ namespace ZalriVia.ReadWriteClasses
         {
             Object sReturnedSettingValue = new Object();
 
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sVALUE_DPS_CurrentExcavator, out string sReturnedDESC_Of_CurrentExcavatorName, out iExcavatorIDnumber);
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sVALUE_DPS_CurrentExcavator, ref string sReturnedDESC_Of_CurrentExcavatorName, ref iExcavatorIDnumber);
             if (bOperationSuccessful)
             {
-                ReadSingleSetting(sPathToRead, sReturnedDESC_Of_CurrentExcavatorName, out sReturnedSettingValue, out bOperationSuccessful);
+                ReadSingleSetting(sPathToRead, sReturnedDESC_Of_CurrentExcavatorName, ref sReturnedSettingValue, ref bOperationSuccessful);
 
 
                 if (bOperationSuccessful == true)
@@ -701,10 +701,10 @@ namespace ZalriVia.ReadWriteClasses
         {
             Object sReturnedSettingValue = new Object();
 
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sVALUE_DPS_CurrentExcavator, out string sReturnedDESC_Of_CurrentExcavatorName, out iExcavatorIDnumber);
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sVALUE_DPS_CurrentExcavator, ref string sReturnedDESC_Of_CurrentExcavatorName, ref iExcavatorIDnumber);
             if (bOperationSuccessful)
             {
-                ReadSingleSetting(sPathToRead, sReturnedDESC_Of_CurrentExcavatorName, out sReturnedSettingValue, out bOperationSuccessful);
+                ReadSingleSetting(sPathToRead, sReturnedDESC_Of_CurrentExcavatorName, ref sReturnedSettingValue, ref bOperationSuccessful);
 
 
                 if (bOperationSuccessful == true)
@@ -753,10 +753,10 @@ namespace ZalriVia.ReadWriteClasses
         {
             Object sReturnedSettingValue = new Object();
 
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sVALUE_DPS_CurrentExcavator, out string sReturnedDESC_Of_CurrentExcavatorName, out iExcavatorIDnumber);
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sVALUE_DPS_CurrentExcavator, ref string sReturnedDESC_Of_CurrentExcavatorName, ref iExcavatorIDnumber);
             if (bOperationSuccessful)
             {
-                ReadSingleSetting(sPathToRead, sReturnedDESC_Of_CurrentExcavatorName, out sReturnedSettingValue, out bOperationSuccessful);
+                ReadSingleSetting(sPathToRead, sReturnedDESC_Of_CurrentExcavatorName, ref sReturnedSettingValue, ref bOperationSuccessful);
 
 
                 if (bOperationSuccessful == true)
@@ -804,10 +804,10 @@ namespace ZalriVia.ReadWriteClasses
             Object sReturnedSettingValue = new Object();
             bool bValueReturned;
 
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sVALUE_DPS_CurrentExcavator, out string sReturnedDESC_Of_CurrentExcavatorName, out iExcavatorIDnumber);
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sVALUE_DPS_CurrentExcavator, ref string sReturnedDESC_Of_CurrentExcavatorName, ref iExcavatorIDnumber);
             if (bOperationSuccessful)
             {
-                ReadSingleSetting(sPathToRead, sReturnedDESC_Of_CurrentExcavatorName, out sReturnedSettingValue, out bOperationSuccessful);
+                ReadSingleSetting(sPathToRead, sReturnedDESC_Of_CurrentExcavatorName, ref sReturnedSettingValue, ref bOperationSuccessful);
 
                 if (bOperationSuccessful == true)
                 {
@@ -866,10 +866,10 @@ namespace ZalriVia.ReadWriteClasses
             string sFileOfExcavatorToOperateOn = "";
 
             //This call will populate the above variable and the field relevant to the title of the dropdowned. 
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sFileOfExcavatorToOperateOn, out iExcavatorIDnumber);
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sFileOfExcavatorToOperateOn, ref iExcavatorIDnumber);
             if (bOperationSuccessful)
             {
-                StoreSingleSetting("sDiggingWindowColor_FileName.txt", ColorToShow_Incoming, sFileOfExcavatorToOperateOn, out bOperationSuccessful);
+                StoreSingleSetting("sDiggingWindowColor_FileName.txt", ColorToShow_Incoming, sFileOfExcavatorToOperateOn, ref bOperationSuccessful);
                 if (bOperationSuccessful == true)
                 {
                     return true;
@@ -894,10 +894,10 @@ namespace ZalriVia.ReadWriteClasses
             }
             string sFileOfExcavatorToOperateOn = "";
             //This call will populate the above variable and the field relevant to the title of the dropdowned. 
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sFileOfExcavatorToOperateOn, out iExcavatorIDnumber);
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sFileOfExcavatorToOperateOn, ref iExcavatorIDnumber);
             if (bOperationSuccessful == true)
             {
-                ReadSingleSetting("sDiggingWindowColor_FileName.txt", sFileOfExcavatorToOperateOn, out sReturnedSettingValue, out bOperationSuccessful);
+                ReadSingleSetting("sDiggingWindowColor_FileName.txt", sFileOfExcavatorToOperateOn, ref sReturnedSettingValue, ref bOperationSuccessful);
                 if (bOperationSuccessful == true)
                 {
                     try
@@ -934,10 +934,10 @@ namespace ZalriVia.ReadWriteClasses
             string sFileOfExcavatorToOperateOn = "";
 
             //This call will populate the above variable and the field relevant to the title of the dropdowned. 
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sFileOfExcavatorToOperateOn, out iExcavatorIDnumber);
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sFileOfExcavatorToOperateOn, ref iExcavatorIDnumber);
             if (bOperationSuccessful)
             {
-                StoreSingleSetting("sLengthReferencePoint_FileName.txt", vPosIncoming, sFileOfExcavatorToOperateOn, out bOperationSuccessful);
+                StoreSingleSetting("sLengthReferencePoint_FileName.txt", vPosIncoming, sFileOfExcavatorToOperateOn, ref bOperationSuccessful);
                 if (bOperationSuccessful == true)
                 {
                     return true;
@@ -957,10 +957,10 @@ namespace ZalriVia.ReadWriteClasses
 
             string sFileOfExcavatorToOperateOn = "";
             //This call will populate the above variable and the field relevant to the title of the dropdowned. 
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sFileOfExcavatorToOperateOn, out iExcavatorIDnumber);
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sFileOfExcavatorToOperateOn, ref iExcavatorIDnumber);
             if (bOperationSuccessful == true)
             {
-                ReadSingleSetting("sLengthReferencePoint_FileName.txt", sFileOfExcavatorToOperateOn, out sReturnedSettingValue, out bOperationSuccessful);
+                ReadSingleSetting("sLengthReferencePoint_FileName.txt", sFileOfExcavatorToOperateOn, ref sReturnedSettingValue, ref bOperationSuccessful);
                 if (bOperationSuccessful == true)
                 {
                     try
@@ -1005,11 +1005,11 @@ namespace ZalriVia.ReadWriteClasses
             string sFileOfExcavatorToOperateOn = "";
 
             //This call will populate the above variable and the field relevant to the title of the dropdowned. 
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sFileOfExcavatorToOperateOn, out iExcavatorIDnumber);
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sFileOfExcavatorToOperateOn, ref iExcavatorIDnumber);
             if (bOperationSuccessful)
             {
                 // The enum is stored as is, and Read_PartOfBucket unboxes it straight back.
-                StoreSingleSetting(s_PartOfBucket_FileName, PartOfBucketTipToUse_Incoming, sFileOfExcavatorToOperateOn, out bOperationSuccessful);
+                StoreSingleSetting(s_PartOfBucket_FileName, PartOfBucketTipToUse_Incoming, sFileOfExcavatorToOperateOn, ref bOperationSuccessful);
                 if (bOperationSuccessful == true)
                 {
                     return true;
@@ -1029,10 +1029,10 @@ namespace ZalriVia.ReadWriteClasses
             string sFileOfExcavatorToOperateOn = "";
 
             //This call will populate the above variable and the field relevant to the title of the dropdowned. 
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sFileOfExcavatorToOperateOn, out iExcavatorIDnumber);
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sFileOfExcavatorToOperateOn, ref iExcavatorIDnumber);
             if (bOperationSuccessful == true)
             {
-                ReadSingleSetting(s_PartOfBucket_FileName, sFileOfExcavatorToOperateOn, out sReturnedSettingValue, out bOperationSuccessful);
+                ReadSingleSetting(s_PartOfBucket_FileName, sFileOfExcavatorToOperateOn, ref sReturnedSettingValue, ref bOperationSuccessful);
                 if (bOperationSuccessful == true)
                 {
                     try
@@ -1074,10 +1074,10 @@ namespace ZalriVia.ReadWriteClasses
             string sFileOfExcavatorToOperateOn = "";
 
             //This call will populate the above variable and the field relevant to the title of the dropdowned. 
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sFileOfExcavatorToOperateOn, out iExcavatorIDnumber);
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sFileOfExcavatorToOperateOn, ref iExcavatorIDnumber);
             if (bOperationSuccessful)
             {
-                StoreSingleSetting(s_DistanceExcavator_FileName, DistanceExcavatorTipToUse_Incoming, sFileOfExcavatorToOperateOn, out bOperationSuccessful);
+                StoreSingleSetting(s_DistanceExcavator_FileName, DistanceExcavatorTipToUse_Incoming, sFileOfExcavatorToOperateOn, ref bOperationSuccessful);
                 if (bOperationSuccessful == true)
                 {
                     return true;
@@ -1097,10 +1097,10 @@ namespace ZalriVia.ReadWriteClasses
             string sFileOfExcavatorToOperateOn = "";
 
             //This call will populate the above variable and the field relevant to the title of the dropdowned. 
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sFileOfExcavatorToOperateOn, out iExcavatorIDnumber);
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sFileOfExcavatorToOperateOn, ref iExcavatorIDnumber);
             if (bOperationSuccessful == true)
             {
-                ReadSingleSetting(s_DistanceExcavator_FileName, sFileOfExcavatorToOperateOn, out sReturnedSettingValue, out bOperationSuccessful);
+                ReadSingleSetting(s_DistanceExcavator_FileName, sFileOfExcavatorToOperateOn, ref sReturnedSettingValue, ref bOperationSuccessful);
                 if (bOperationSuccessful == true)
                 {
                     try
@@ -1145,10 +1145,10 @@ namespace ZalriVia.ReadWriteClasses
             string sFileOfExcavatorToOperateOn = "";
 
             //This call will populate the above variable and the field relevant to the title of the dropdowned. 
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sFileOfExcavatorToOperateOn, out iExcavatorIDnumber);
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sFileOfExcavatorToOperateOn, ref iExcavatorIDnumber);
             if (bOperationSuccessful)
             {
-                StoreSingleSetting(sCalvezaOrZalriViaFormLocation, pointIncoming, sFileOfExcavatorToOperateOn, out bOperationSuccessful);
+                StoreSingleSetting(sCalvezaOrZalriViaFormLocation, pointIncoming, sFileOfExcavatorToOperateOn, ref bOperationSuccessful);
                 if (bOperationSuccessful == true)
                 {
                     return true;
@@ -1166,10 +1166,10 @@ namespace ZalriVia.ReadWriteClasses
 
             string sFileOfExcavatorToOperateOn = "";
             //This call will populate the above variable and the field relevant to the title of the dropdowned. 
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sFileOfExcavatorToOperateOn, out iExcavatorIDnumber);
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sFileOfExcavatorToOperateOn, ref iExcavatorIDnumber);
             if (bOperationSuccessful == true)
             {
-                ReadSingleSetting(sCalvezaOrZalriViaFormLocation, sFileOfExcavatorToOperateOn, out pointReturned, out bOperationSuccessful);
+                ReadSingleSetting(sCalvezaOrZalriViaFormLocation, sFileOfExcavatorToOperateOn, ref pointReturned, ref bOperationSuccessful);
                 if (bOperationSuccessful == true)
                 {
                     try
@@ -1219,7 +1219,7 @@ namespace ZalriVia.ReadWriteClasses
             desc[1] = bEnableOneTouchLengthReferencing;
 
             // bOperationSuccessful is set by this call but not checked here.
-            StoreMultipleSettings(sName, desc, "ZalriVia_Settings.dat", out bOperationSuccessful);
+            StoreMultipleSettings(sName, desc, "ZalriVia_Settings.dat", ref bOperationSuccessful);
 
         }
 
@@ -1238,7 +1238,7 @@ namespace ZalriVia.ReadWriteClasses
             desc[0] = "bOneTouchReferencing";
             desc[1] = "bOneTouchLengthReferencing";
 
-            ReadMultipleSettings(desc, "ZalriVia_Settings.dat", out iID, out bOperationSuccessful);
+            ReadMultipleSettings(desc, "ZalriVia_Settings.dat", ref iID, ref bOperationSuccessful);
             if (bOperationSuccessful == true)
             {
                 // These are direct unboxes. If either stored value is not a bool, or fewer than

@@ -38,10 +38,10 @@ namespace ZalriVia.ReadWriteClasses
             sBoomOff_YLength_Antenna1_Incoming = Return_Meter_From_All_MeasUnit_Before_Storage(ZalriVia_ConvertClass.ToSingle(sBoomOff_YLength_Antenna1_Incoming)).ToString();
             // The machine name is resolved to its own settings file, and its ID number is kept in
             // the class field. An unknown name stops the write and returns false.
-            bOperationSuccessful = (GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sExcavatorFileName, out iExcavatorIDnumber));
+            bOperationSuccessful = (GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sExcavatorFileName, ref iExcavatorIDnumber));
             if (bOperationSuccessful)
             {
-                StoreSingleSetting("BoomOff_YLength_GPS.txt", sBoomOff_YLength_Antenna1_Incoming, sExcavatorFileName, out bOperationSuccessful);
+                StoreSingleSetting("BoomOff_YLength_GPS.txt", sBoomOff_YLength_Antenna1_Incoming, sExcavatorFileName, ref bOperationSuccessful);
                 if (bOperationSuccessful)
                 {
                     return true;
@@ -61,10 +61,10 @@ namespace ZalriVia.ReadWriteClasses
             try
             {
                 string sExcavatorFileName = "";
-                bOperationSuccessful = (GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sExcavatorFileName, out iExcavatorIDnumber));
+                bOperationSuccessful = (GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sExcavatorFileName, ref iExcavatorIDnumber));
                 if (bOperationSuccessful)
                 {
-                    ReadSingleSetting("BoomOff_YLength_GPS.txt", sExcavatorFileName, out objHeightGPS, out bOperationSuccessful);
+                    ReadSingleSetting("BoomOff_YLength_GPS.txt", sExcavatorFileName, ref objHeightGPS, ref bOperationSuccessful);
                     if (bOperationSuccessful)
                     {
                         return Return_Right_MeasUnit(ZalriVia_ConvertClass.ToSingle(objHeightGPS));
@@ -90,10 +90,10 @@ namespace ZalriVia.ReadWriteClasses
         {
             string sExcavatorFileName = "";
             sBoomOff_ZLength_Antenna1_Incoming = Return_Meter_From_All_MeasUnit_Before_Storage(ZalriVia_ConvertClass.ToSingle(sBoomOff_ZLength_Antenna1_Incoming)).ToString();
-            bOperationSuccessful = (GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sExcavatorFileName, out iExcavatorIDnumber));
+            bOperationSuccessful = (GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sExcavatorFileName, ref iExcavatorIDnumber));
             if (bOperationSuccessful)
             {
-                StoreSingleSetting("BoomOff_ZLength_GPS.txt", sBoomOff_ZLength_Antenna1_Incoming, sExcavatorFileName, out bOperationSuccessful);
+                StoreSingleSetting("BoomOff_ZLength_GPS.txt", sBoomOff_ZLength_Antenna1_Incoming, sExcavatorFileName, ref bOperationSuccessful);
                 if (bOperationSuccessful)
                 {
                     return true;
@@ -111,10 +111,10 @@ namespace ZalriVia.ReadWriteClasses
             {
                 object objGrootheidGPS = new object();
                 string sExcavatorFileName = "";
-                bOperationSuccessful = (GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sExcavatorFileName, out iExcavatorIDnumber));
+                bOperationSuccessful = (GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sExcavatorFileName, ref iExcavatorIDnumber));
                 if (bOperationSuccessful)
                 {
-                    ReadSingleSetting("BoomOff_ZLength_GPS.txt", sExcavatorFileName, out objGrootheidGPS, out bOperationSuccessful);
+                    ReadSingleSetting("BoomOff_ZLength_GPS.txt", sExcavatorFileName, ref objGrootheidGPS, ref bOperationSuccessful);
                     if (bOperationSuccessful)
                     {
                         return Return_Right_MeasUnit(ZalriVia_ConvertClass.ToSingle(objGrootheidGPS));
@@ -140,10 +140,10 @@ namespace ZalriVia.ReadWriteClasses
         {
             string sExcavatorFileName = "";
             sBoomOff_XLength_Antenna2_Incoming = Return_Meter_From_All_MeasUnit_Before_Storage(ZalriVia_ConvertClass.ToSingle(sBoomOff_XLength_Antenna2_Incoming)).ToString();
-            bOperationSuccessful = (GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sExcavatorFileName, out iExcavatorIDnumber));
+            bOperationSuccessful = (GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sExcavatorFileName, ref iExcavatorIDnumber));
             if (bOperationSuccessful)
             {
-                StoreSingleSetting("BoomOff_XLength_Antenna2.txt", sBoomOff_XLength_Antenna2_Incoming, sExcavatorFileName, out bOperationSuccessful);
+                StoreSingleSetting("BoomOff_XLength_Antenna2.txt", sBoomOff_XLength_Antenna2_Incoming, sExcavatorFileName, ref bOperationSuccessful);
                 if (bOperationSuccessful)
                 {
                     return true;
@@ -161,10 +161,10 @@ namespace ZalriVia.ReadWriteClasses
             {
                 string sExcavatorFileName = "";
                 object objNaaldlengteAntenna2 = new object();
-                bOperationSuccessful = (GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sExcavatorFileName, out iExcavatorIDnumber));
+                bOperationSuccessful = (GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sExcavatorFileName, ref iExcavatorIDnumber));
                 if (bOperationSuccessful)
                 {
-                    ReadSingleSetting("BoomOff_XLength_Antenna2.txt", sExcavatorFileName, out objNaaldlengteAntenna2, out bOperationSuccessful);
+                    ReadSingleSetting("BoomOff_XLength_Antenna2.txt", sExcavatorFileName, ref objNaaldlengteAntenna2, ref bOperationSuccessful);
                     if (bOperationSuccessful)
                     {
                         return Return_Right_MeasUnit(ZalriVia_ConvertClass.ToSingle(objNaaldlengteAntenna2));
@@ -190,10 +190,10 @@ namespace ZalriVia.ReadWriteClasses
         {
             string sExcavatorFileName = "";
             sBoomOff_YLength_Antenna2_Incoming = Return_Meter_From_All_MeasUnit_Before_Storage(ZalriVia_ConvertClass.ToSingle(sBoomOff_YLength_Antenna2_Incoming)).ToString();
-            bOperationSuccessful = (GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sExcavatorFileName, out iExcavatorIDnumber));
+            bOperationSuccessful = (GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sExcavatorFileName, ref iExcavatorIDnumber));
             if (bOperationSuccessful)
             {
-                StoreSingleSetting("BoomOff_YLength_Antenna2.txt", sBoomOff_YLength_Antenna2_Incoming, sExcavatorFileName, out bOperationSuccessful);
+                StoreSingleSetting("BoomOff_YLength_Antenna2.txt", sBoomOff_YLength_Antenna2_Incoming, sExcavatorFileName, ref bOperationSuccessful);
                 if (bOperationSuccessful)
                 {
                     return true;
@@ -211,10 +211,10 @@ namespace ZalriVia.ReadWriteClasses
             try
             {
                 string sExcavatorFileName = "";
-                bOperationSuccessful = (GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sExcavatorFileName, out iExcavatorIDnumber));
+                bOperationSuccessful = (GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sExcavatorFileName, ref iExcavatorIDnumber));
                 if (bOperationSuccessful)
                 {
-                    ReadSingleSetting("BoomOff_YLength_Antenna2.txt", sExcavatorFileName, out objLuchtgewichtAntenna2, out bOperationSuccessful);
+                    ReadSingleSetting("BoomOff_YLength_Antenna2.txt", sExcavatorFileName, ref objLuchtgewichtAntenna2, ref bOperationSuccessful);
                     if (bOperationSuccessful)
                     {
                         return Return_Right_MeasUnit(ZalriVia_ConvertClass.ToSingle(objLuchtgewichtAntenna2));
@@ -244,10 +244,10 @@ namespace ZalriVia.ReadWriteClasses
         {
             string sExcavatorFileName = "";
             sBoomOff_ZLength_Antenna2_Incoming = Return_Meter_From_All_MeasUnit_Before_Storage(ZalriVia_ConvertClass.ToSingle(sBoomOff_ZLength_Antenna2_Incoming)).ToString();
-            bOperationSuccessful = (GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sExcavatorFileName, out iExcavatorIDnumber));
+            bOperationSuccessful = (GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sExcavatorFileName, ref iExcavatorIDnumber));
             if (bOperationSuccessful)
             {
-                StoreSingleSetting("BoomOff_ZLength_Antenna2.txt", sBoomOff_ZLength_Antenna2_Incoming, sExcavatorFileName, out bOperationSuccessful);
+                StoreSingleSetting("BoomOff_ZLength_Antenna2.txt", sBoomOff_ZLength_Antenna2_Incoming, sExcavatorFileName, ref bOperationSuccessful);
                 if (bOperationSuccessful)
                 {
                     return true;
@@ -265,10 +265,10 @@ namespace ZalriVia.ReadWriteClasses
             {
                 object objVolgnummerAntenna2 = new object();
                 string sExcavatorFileName = "";
-                bOperationSuccessful = (GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sExcavatorFileName, out iExcavatorIDnumber));
+                bOperationSuccessful = (GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sExcavatorFileName, ref iExcavatorIDnumber));
                 if (bOperationSuccessful)
                 {
-                    ReadSingleSetting("BoomOff_ZLength_Antenna2.txt", sExcavatorFileName, out objVolgnummerAntenna2, out bOperationSuccessful);
+                    ReadSingleSetting("BoomOff_ZLength_Antenna2.txt", sExcavatorFileName, ref objVolgnummerAntenna2, ref bOperationSuccessful);
                     if (bOperationSuccessful)
                     {
                         return Return_Right_MeasUnit(ZalriVia_ConvertClass.ToSingle(objVolgnummerAntenna2));
@@ -316,28 +316,28 @@ namespace ZalriVia.ReadWriteClasses
             // The eight core values go to the global settings file in one call. The remaining
             // options below are stored one key at a time, each with the "sPositionSystemFileName"
             // prefix plus the system name.
-            StoreMultipleSettings(objSpecificExcavatorGPSkeys, objSpecificExcavatorGPSvalue, "ZalriVia_Settings.dat", out bOperationSuccessful);
+            StoreMultipleSettings(objSpecificExcavatorGPSkeys, objSpecificExcavatorGPSvalue, "ZalriVia_Settings.dat", ref bOperationSuccessful);
 
             // Each call below overwrites bOperationSuccessful, so only the result of the last
             // store survives, and this method returns nothing either way.
-            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sGlonassOrGPSFileName"), posStructIncoming.gps_Or_Glonass, "ZalriVia_Settings.dat", out bOperationSuccessful);
-            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sGPSUpdateFrequencyFileName"), posStructIncoming.frequency, "ZalriVia_Settings.dat", out bOperationSuccessful);
-            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sTypeOfCorrection"), posStructIncoming.CorrectionSignalSource, "ZalriVia_Settings.dat", out bOperationSuccessful);
-            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sMaxAcceptable_HDOP"), posStructIncoming.fMaxAcceptable_HDOP, "ZalriVia_Settings.dat", out bOperationSuccessful);
-            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sMaxAcceptable_HeadingQualSec"), posStructIncoming.fMaxAcceptable_HeadingQualSec, "ZalriVia_Settings.dat", out bOperationSuccessful);
-            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sMaxAcceptable_PositionQuality"), posStructIncoming.fMaxAcceptable_PositionQuality, "ZalriVia_Settings.dat", out bOperationSuccessful);
-            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sProjection"), posStructIncoming.sProjection, "ZalriVia_Settings.dat", out bOperationSuccessful);
-            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sGeoid"), posStructIncoming.sGeoid, "ZalriVia_Settings.dat", out bOperationSuccessful);
-            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sAntennaTypeDatabasename"), posStructIncoming.AntennaDatabaseName, "ZalriVia_Settings.dat", out bOperationSuccessful);
+            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sGlonassOrGPSFileName"), posStructIncoming.gps_Or_Glonass, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sGPSUpdateFrequencyFileName"), posStructIncoming.frequency, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sTypeOfCorrection"), posStructIncoming.CorrectionSignalSource, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sMaxAcceptable_HDOP"), posStructIncoming.fMaxAcceptable_HDOP, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sMaxAcceptable_HeadingQualSec"), posStructIncoming.fMaxAcceptable_HeadingQualSec, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sMaxAcceptable_PositionQuality"), posStructIncoming.fMaxAcceptable_PositionQuality, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sProjection"), posStructIncoming.sProjection, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sGeoid"), posStructIncoming.sGeoid, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sAntennaTypeDatabasename"), posStructIncoming.AntennaDatabaseName, "ZalriVia_Settings.dat", ref bOperationSuccessful);
             // The antenna type is stored as its integer enum value, so the numbering of that enum
             // has to stay stable for values already on disk to read back correctly.
-            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + sAntennaTypeEnum), (int)posStructIncoming.GnssAntenna, "ZalriVia_Settings.dat", out bOperationSuccessful);
-            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sBelgianX"), (object)posStructIncoming.sBelgianX, "ZalriVia_Settings.dat", out bOperationSuccessful);
-            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sBelgianY"), (object)posStructIncoming.sBelgianY, "ZalriVia_Settings.dat", out bOperationSuccessful);
-            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sLocalTransformation"), (object)posStructIncoming.sHelmert, "ZalriVia_Settings.dat", out bOperationSuccessful);
-            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sComPortName"), posStructIncoming.serialPortSettings.sComPortName, "ZalriVia_Settings.dat", out bOperationSuccessful);
-            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sElevationMask"), posStructIncoming.iElevationMask, "ZalriVia_Settings.dat", out bOperationSuccessful);
-            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sAutoDial"), posStructIncoming.AutoDial, "ZalriVia_Settings.dat", out bOperationSuccessful);
+            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + sAntennaTypeEnum), (int)posStructIncoming.GnssAntenna, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sBelgianX"), (object)posStructIncoming.sBelgianX, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sBelgianY"), (object)posStructIncoming.sBelgianY, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sLocalTransformation"), (object)posStructIncoming.sHelmert, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sComPortName"), posStructIncoming.serialPortSettings.sComPortName, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sElevationMask"), posStructIncoming.iElevationMask, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sAutoDial"), posStructIncoming.AutoDial, "ZalriVia_Settings.dat", ref bOperationSuccessful);
 
             // The mobile data values (APN, its user name and password, and the SIM PIN) are
             // written through their own helpers, keyed by the same system name.
@@ -374,12 +374,12 @@ namespace ZalriVia.ReadWriteClasses
         public bool WriteLookAtVector(string sExcavatorNameIncoming, Microsoft.DirectX.Vector3 sLookAtVectorIncoming)
         {
             string sExcavatorFileName = "";
-            bOperationSuccessful = (GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sExcavatorFileName, out iExcavatorIDnumber));
+            bOperationSuccessful = (GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sExcavatorFileName, ref iExcavatorIDnumber));
             if (bOperationSuccessful)
             {
-                StoreSingleSetting("LookAtVectorX.txt", sLookAtVectorIncoming.X, sExcavatorFileName, out bOperationSuccessful);
-                StoreSingleSetting("LookAtVectorY.txt", sLookAtVectorIncoming.Y, sExcavatorFileName, out bOperationSuccessful);
-                StoreSingleSetting("LookAtVectorZ.txt", sLookAtVectorIncoming.Z, sExcavatorFileName, out bOperationSuccessful);
+                StoreSingleSetting("LookAtVectorX.txt", sLookAtVectorIncoming.X, sExcavatorFileName, ref bOperationSuccessful);
+                StoreSingleSetting("LookAtVectorY.txt", sLookAtVectorIncoming.Y, sExcavatorFileName, ref bOperationSuccessful);
+                StoreSingleSetting("LookAtVectorZ.txt", sLookAtVectorIncoming.Z, sExcavatorFileName, ref bOperationSuccessful);
                 if (bOperationSuccessful)
                 {
                     return true;
@@ -396,17 +396,17 @@ namespace ZalriVia.ReadWriteClasses
             object objLookAtVector = new object();
             string sExcavatorFileName = "";
             Microsoft.DirectX.Vector3 sLookAtVector = new Microsoft.DirectX.Vector3(0, 0, 0);
-            bOperationSuccessful = (GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sExcavatorFileName, out iExcavatorIDnumber));
+            bOperationSuccessful = (GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sExcavatorFileName, ref iExcavatorIDnumber));
             if (bOperationSuccessful)
             {
-                ReadSingleSetting("LookAtVectorX.txt", sExcavatorFileName, out objLookAtVector, out bOperationSuccessful);
+                ReadSingleSetting("LookAtVectorX.txt", sExcavatorFileName, ref objLookAtVector, ref bOperationSuccessful);
                 // Only the X read decides the early fallback. Y and Z are converted straight from
                 // whatever the read returned, and only the Z result decides the final fallback.
                 if (bOperationSuccessful) { sLookAtVector.X = Convert.ToSingle(objLookAtVector); }
                 else { return new Microsoft.DirectX.Vector3(0, 25, -40); }
-                ReadSingleSetting("LookAtVectorY.txt", sExcavatorFileName, out objLookAtVector, out bOperationSuccessful);
+                ReadSingleSetting("LookAtVectorY.txt", sExcavatorFileName, ref objLookAtVector, ref bOperationSuccessful);
                 sLookAtVector.Y = Convert.ToSingle(objLookAtVector);
-                ReadSingleSetting("LookAtVectorZ.txt", sExcavatorFileName, out objLookAtVector, out bOperationSuccessful);
+                ReadSingleSetting("LookAtVectorZ.txt", sExcavatorFileName, ref objLookAtVector, ref bOperationSuccessful);
                 sLookAtVector.Z = Convert.ToSingle(objLookAtVector);
                 if (bOperationSuccessful) 
                 {
@@ -437,10 +437,10 @@ namespace ZalriVia.ReadWriteClasses
         public bool WriteDistanceTopView3D(string sExcavatorNameIncoming, float fDistanceIncoming)
         {
             string sExcavatorFileName = "";
-            bOperationSuccessful = (GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sExcavatorFileName, out iExcavatorIDnumber));
+            bOperationSuccessful = (GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sExcavatorFileName, ref iExcavatorIDnumber));
             if (bOperationSuccessful)
             {
-                StoreSingleSetting("sDistanceTopViewThreeD", fDistanceIncoming, sExcavatorFileName, out bOperationSuccessful);
+                StoreSingleSetting("sDistanceTopViewThreeD", fDistanceIncoming, sExcavatorFileName, ref bOperationSuccessful);
                 if (bOperationSuccessful)
                 {
                     return true;
@@ -460,10 +460,10 @@ namespace ZalriVia.ReadWriteClasses
 
             try
             {
-                bOperationSuccessful = (GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sExcavatorFileName, out iExcavatorIDnumber));
+                bOperationSuccessful = (GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sExcavatorFileName, ref iExcavatorIDnumber));
                 if (bOperationSuccessful)
                 {
-                    ReadSingleSetting("sDistanceTopViewThreeD", sExcavatorFileName, out fDistance, out bOperationSuccessful);
+                    ReadSingleSetting("sDistanceTopViewThreeD", sExcavatorFileName, ref fDistance, ref bOperationSuccessful);
                     if (bOperationSuccessful)
                     {
                         return Convert.ToSingle(fDistance);
@@ -490,10 +490,10 @@ namespace ZalriVia.ReadWriteClasses
         public bool WriteTopViewRotation(string sExcavatorNameIncoming, float fDistanceIncoming)
         {
             string sExcavatorFileName = "";
-            bOperationSuccessful = (GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sExcavatorFileName, out iExcavatorIDnumber));
+            bOperationSuccessful = (GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sExcavatorFileName, ref iExcavatorIDnumber));
             if (bOperationSuccessful)
             {
-                StoreSingleSetting("sTopViewRotation", fDistanceIncoming, sExcavatorFileName, out bOperationSuccessful);
+                StoreSingleSetting("sTopViewRotation", fDistanceIncoming, sExcavatorFileName, ref bOperationSuccessful);
                 if (bOperationSuccessful)
                 {
                     return true;
@@ -512,10 +512,10 @@ namespace ZalriVia.ReadWriteClasses
 
             try
             {
-                bOperationSuccessful = (GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, out sExcavatorFileName, out iExcavatorIDnumber));
+                bOperationSuccessful = (GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sExcavatorFileName, ref iExcavatorIDnumber));
                 if (bOperationSuccessful)
                 {
-                    ReadSingleSetting("sTopViewRotation", sExcavatorFileName, out fDistance, out bOperationSuccessful);
+                    ReadSingleSetting("sTopViewRotation", sExcavatorFileName, ref fDistance, ref bOperationSuccessful);
                     if (bOperationSuccessful)
                     {
                         return Convert.ToSingle(fDistance);
@@ -583,7 +583,7 @@ namespace ZalriVia.ReadWriteClasses
             dArray[0] = vGNSSAntenna.X;
             dArray[1] = vGNSSAntenna.Y;
             dArray[2] = vGNSSAntenna.Z;
-            StoreSingleSetting(sSettingKeyName, dArray, "ZalriVia_Settings.dat", out bOperationSuccessful);
+            StoreSingleSetting(sSettingKeyName, dArray, "ZalriVia_Settings.dat", ref bOperationSuccessful);
             if (bOperationSuccessful) { return true; }
             else { return false; }
         }
@@ -602,7 +602,7 @@ namespace ZalriVia.ReadWriteClasses
             else if (iPointNumber == 3) { sSettingKeyName = "GNSSAntennaP04"; }
             else if (iPointNumber == 4) { sSettingKeyName = "GNSSAntennaP05"; }
             else { vGNSSAntenna = new dVector3(double.NaN, double.NaN, double.NaN); return false; }
-            ReadSingleSetting(sSettingKeyName, "ZalriVia_Settings.dat", out obj, out bOperationSuccessful);
+            ReadSingleSetting(sSettingKeyName, "ZalriVia_Settings.dat", ref obj, ref bOperationSuccessful);
             if (bOperationSuccessful)
             {
                 try
@@ -627,7 +627,7 @@ namespace ZalriVia.ReadWriteClasses
         /// </summary>
         public bool StoreNrOfRefPoints(int iNrOfRefPointsOnDisk)
         {
-            StoreSingleSetting("GNSSAntennaNr", iNrOfRefPointsOnDisk, "ZalriVia_Settings.dat", out bOperationSuccessful);
+            StoreSingleSetting("GNSSAntennaNr", iNrOfRefPointsOnDisk, "ZalriVia_Settings.dat", ref bOperationSuccessful);
             if (bOperationSuccessful) { return true; }
             else { return false; }
         }
@@ -637,7 +637,7 @@ namespace ZalriVia.ReadWriteClasses
         public int ReadNrOfRefPoints()
         {
             object obj = new object();
-            ReadSingleSetting("GNSSAntennaNr", "ZalriVia_Settings.dat", out obj, out bOperationSuccessful);
+            ReadSingleSetting("GNSSAntennaNr", "ZalriVia_Settings.dat", ref obj, ref bOperationSuccessful);
             if (bOperationSuccessful)
             {
                 try
@@ -671,7 +671,7 @@ namespace ZalriVia.ReadWriteClasses
                 else if (iPointNumber == 3) { sSettingKeyName = "BucketTipP04"; }
                 else if (iPointNumber == 4) { sSettingKeyName = "BucketTipP05"; }
                 else { return false; }
-                StoreSingleSetting(sSettingKeyName, dArray, "ZalriVia_Settings.dat", out bOperationSuccessful);
+                StoreSingleSetting(sSettingKeyName, dArray, "ZalriVia_Settings.dat", ref bOperationSuccessful);
                 if (bOperationSuccessful) { return true; }
                 else { return false; }
             }
@@ -691,7 +691,7 @@ namespace ZalriVia.ReadWriteClasses
             else if (iPointNumber == 3) { sSettingKeyName = "BucketTipP04"; }
             else if (iPointNumber == 4) { sSettingKeyName = "BucketTipP05"; }
             else { dArray = new double[5]; return false; }
-            ReadSingleSetting(sSettingKeyName, "ZalriVia_Settings.dat", out obj, out bOperationSuccessful);
+            ReadSingleSetting(sSettingKeyName, "ZalriVia_Settings.dat", ref obj, ref bOperationSuccessful);
             if (bOperationSuccessful)
             {
                 try
@@ -753,7 +753,7 @@ namespace ZalriVia.ReadWriteClasses
             objSpecificExcavatorGPSvalue[5] = posStructIncoming.serialPortSettings.parity;
             objSpecificExcavatorGPSvalue[6] = posStructIncoming.serialPortSettings.stopBits;
             objSpecificExcavatorGPSvalue[7] = posStructIncoming.typeOfPositionSystem;
-            StoreMultipleSettings(objSpecificExcavatorGPSkeys, objSpecificExcavatorGPSvalue, "ZalriVia_Settings.dat", out bOperationSuccessful);
+            StoreMultipleSettings(objSpecificExcavatorGPSkeys, objSpecificExcavatorGPSvalue, "ZalriVia_Settings.dat", ref bOperationSuccessful);
         }
     }
 }

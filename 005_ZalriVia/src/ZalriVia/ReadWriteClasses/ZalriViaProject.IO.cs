@@ -171,7 +171,7 @@ namespace ZalriVia.ReadWriteClasses
 
             #region Set Up IDnumber with given project name
             string sID_NUMBER_VALUE_str = "";
-            operationSuccessful = GetProjectFileNameAndIDnumber(projectName, out sID_NUMBER_VALUE_str);
+            operationSuccessful = GetProjectFileNameAndIDnumber(projectName, ref sID_NUMBER_VALUE_str);
             #endregion Set Up IDnumber with given project name
 
             // Indices of new objects start at the stored count, so earlier objects keep their
@@ -272,7 +272,7 @@ namespace ZalriVia.ReadWriteClasses
             }
             // All keys and values are written in one call, in the order they were added, with each
             // key matched to its value by position.
-            StoreMultipleSettings(tempObj.KeyArray, tempObj.ValueArray, sID_NUMBER_VALUE_str, out operationSuccessful);
+            StoreMultipleSettings(tempObj.KeyArray, tempObj.ValueArray, sID_NUMBER_VALUE_str, ref operationSuccessful);
         }//End StoreTriangleObjects
 
         /// <summary>
@@ -291,7 +291,7 @@ namespace ZalriVia.ReadWriteClasses
             #region Set Up IDnumber with given project name
 
             string sID_NUMBER_VALUE_str = "";
-            operationSuccessful = GetProjectFileNameAndIDnumber(projectName, out sID_NUMBER_VALUE_str);
+            operationSuccessful = GetProjectFileNameAndIDnumber(projectName, ref sID_NUMBER_VALUE_str);
             #endregion Set Up IDnumber with given project name
 
             Object RetSingleSettingValue_obj_out = new object();
@@ -300,7 +300,7 @@ namespace ZalriVia.ReadWriteClasses
             {
                 // If the layer key can't be read, this index is skipped, and its element stays as
                 // the array allocation left it.
-                ReadSingleSetting(dxfLayerIndexObject + ixC, sID_NUMBER_VALUE_str, out RetSingleSettingValue_obj_out, out operationSuccessful);
+                ReadSingleSetting(dxfLayerIndexObject + ixC, sID_NUMBER_VALUE_str, ref RetSingleSettingValue_obj_out, ref operationSuccessful);
                 if (operationSuccessful)
                 {
                     // After this point, later reads don't check operationSuccessful. Each cast
@@ -308,11 +308,11 @@ namespace ZalriVia.ReadWriteClasses
                     // StoreTriangleObjects wrote.
                     dxfObjectArray[ixC].DxfLayer = (int)RetSingleSettingValue_obj_out;
 
-                    ReadSingleSetting(ArrayXdxfLayerIndexObject + ixC, sID_NUMBER_VALUE_str, out RetSingleSettingValue_obj_out, out operationSuccessful);
+                    ReadSingleSetting(ArrayXdxfLayerIndexObject + ixC, sID_NUMBER_VALUE_str, ref RetSingleSettingValue_obj_out, ref operationSuccessful);
                     double[] xxxArray = (double[])RetSingleSettingValue_obj_out;
-                    ReadSingleSetting(ArrayYdxfLayerIndexObject + ixC, sID_NUMBER_VALUE_str, out RetSingleSettingValue_obj_out, out operationSuccessful);
+                    ReadSingleSetting(ArrayYdxfLayerIndexObject + ixC, sID_NUMBER_VALUE_str, ref RetSingleSettingValue_obj_out, ref operationSuccessful);
                     double[] yyyArray = (double[])RetSingleSettingValue_obj_out;
-                    ReadSingleSetting(ArrayZdxfLayerIndexObject + ixC, sID_NUMBER_VALUE_str, out RetSingleSettingValue_obj_out, out operationSuccessful);
+                    ReadSingleSetting(ArrayZdxfLayerIndexObject + ixC, sID_NUMBER_VALUE_str, ref RetSingleSettingValue_obj_out, ref operationSuccessful);
                     double[] zzzArray = (double[])RetSingleSettingValue_obj_out;
 
                     // The point count is taken from the Z array, so the X and Y arrays must be at
@@ -330,18 +330,18 @@ namespace ZalriVia.ReadWriteClasses
 
                     }
 
-                    ReadSingleSetting(xBarryArraydxfLayerIndexObject + ixC, sID_NUMBER_VALUE_str, out RetSingleSettingValue_obj_out, out operationSuccessful);
+                    ReadSingleSetting(xBarryArraydxfLayerIndexObject + ixC, sID_NUMBER_VALUE_str, ref RetSingleSettingValue_obj_out, ref operationSuccessful);
                     double[] xxxArrayBarry = (double[])RetSingleSettingValue_obj_out;
-                    ReadSingleSetting(yBarryArraydxfLayerIndexObject + ixC, sID_NUMBER_VALUE_str, out RetSingleSettingValue_obj_out, out operationSuccessful);
+                    ReadSingleSetting(yBarryArraydxfLayerIndexObject + ixC, sID_NUMBER_VALUE_str, ref RetSingleSettingValue_obj_out, ref operationSuccessful);
                     double[] yyyArrayBarry = (double[])RetSingleSettingValue_obj_out;
-                    ReadSingleSetting(zBarryArraydxfLayerIndexObject + ixC, sID_NUMBER_VALUE_str, out RetSingleSettingValue_obj_out, out operationSuccessful);
+                    ReadSingleSetting(zBarryArraydxfLayerIndexObject + ixC, sID_NUMBER_VALUE_str, ref RetSingleSettingValue_obj_out, ref operationSuccessful);
                     double[] zzzArrayBarry = (double[])RetSingleSettingValue_obj_out;
 
-                    ReadSingleSetting(firstPointArraydxfLayerIndexObject + ixC, sID_NUMBER_VALUE_str, out RetSingleSettingValue_obj_out, out operationSuccessful);
+                    ReadSingleSetting(firstPointArraydxfLayerIndexObject + ixC, sID_NUMBER_VALUE_str, ref RetSingleSettingValue_obj_out, ref operationSuccessful);
                     int[] apointArray = (int[])RetSingleSettingValue_obj_out;
-                    ReadSingleSetting(secondPointArraydxfLayerIndexObject + ixC, sID_NUMBER_VALUE_str, out RetSingleSettingValue_obj_out, out operationSuccessful);
+                    ReadSingleSetting(secondPointArraydxfLayerIndexObject + ixC, sID_NUMBER_VALUE_str, ref RetSingleSettingValue_obj_out, ref operationSuccessful);
                     int[] bpointArray = (int[])RetSingleSettingValue_obj_out;
-                    ReadSingleSetting(thirdPointArraydxfLayerIndexObject + ixC, sID_NUMBER_VALUE_str, out RetSingleSettingValue_obj_out, out operationSuccessful);
+                    ReadSingleSetting(thirdPointArraydxfLayerIndexObject + ixC, sID_NUMBER_VALUE_str, ref RetSingleSettingValue_obj_out, ref operationSuccessful);
                     int[] cpointArray = (int[])RetSingleSettingValue_obj_out;
 
                     // The triangle count comes from the third-corner array. The other corner,
@@ -367,11 +367,11 @@ namespace ZalriVia.ReadWriteClasses
                             (float)(zzzArrayBarry[ixV] - mainMenuForm.ValueToSubtractFromEverything.X));
                     }
 
-                    ReadSingleSetting(colorRArraydxfLayerIndexObject + ixC, sID_NUMBER_VALUE_str, out RetSingleSettingValue_obj_out, out operationSuccessful);
+                    ReadSingleSetting(colorRArraydxfLayerIndexObject + ixC, sID_NUMBER_VALUE_str, ref RetSingleSettingValue_obj_out, ref operationSuccessful);
                     byte[] colorRArray = (byte[])RetSingleSettingValue_obj_out;
-                    ReadSingleSetting(colorGArraydxfLayerIndexObject + ixC, sID_NUMBER_VALUE_str, out RetSingleSettingValue_obj_out, out operationSuccessful);
+                    ReadSingleSetting(colorGArraydxfLayerIndexObject + ixC, sID_NUMBER_VALUE_str, ref RetSingleSettingValue_obj_out, ref operationSuccessful);
                     byte[] colorGArray = (byte[])RetSingleSettingValue_obj_out;
-                    ReadSingleSetting(colorBArraydxfLayerIndexObject + ixC, sID_NUMBER_VALUE_str, out RetSingleSettingValue_obj_out, out operationSuccessful);
+                    ReadSingleSetting(colorBArraydxfLayerIndexObject + ixC, sID_NUMBER_VALUE_str, ref RetSingleSettingValue_obj_out, ref operationSuccessful);
                     byte[] colorBArray = (byte[])RetSingleSettingValue_obj_out;
 
                     for (int ixT = 0; ixT < colorRArray.Length; ixT++)

@@ -188,7 +188,7 @@ namespace ZalriVia.ReadWriteClasses
 
                     // Now change name in the file 'zalriViaProjectSettings.dps', where the 'sVALUE_DPS_CurrentProject'
                     // and the 'sKEY_DPS_CurrentProject' are stored:
-                    StoreSingleSetting(sKEY_DPS_CurrentProject, sProjectNameIncoming, projectSettingsFileName, out operationSuccessful);
+                    StoreSingleSetting(sKEY_DPS_CurrentProject, sProjectNameIncoming, projectSettingsFileName, ref operationSuccessful);
                     if (operationSuccessful == true)
                     {
                         #region Debug
@@ -362,7 +362,7 @@ namespace ZalriVia.ReadWriteClasses
                 hashtableForCreateNewProject.Add(sKEY_ProjectName_whose_VALUE_is_string, sProjectNameIncoming);
                 // The project file must exist before StoreCurrentProject loads it and before the
                 // Write* calls below add keys to it.
-                this.StoreHashtable(hashtableForCreateNewProject, sFileName, out operationSuccessful);
+                this.StoreHashtable(hashtableForCreateNewProject, sFileName, ref operationSuccessful);
 
                 // Then make project current:
                 StoreCurrentProject(sProjectNameIncoming, mainMenuFormIncoming, true);
@@ -405,7 +405,7 @@ namespace ZalriVia.ReadWriteClasses
             {
                 // Only the stored name value inside the file changes. The .dps file keeps its old
                 // file name, which is the name GetAllProjectNames reports.
-                this.StoreSingleSetting(sKEY_ProjectName_whose_VALUE_is_string, sNewProjectName, sFileName, out operationSuccessful);
+                this.StoreSingleSetting(sKEY_ProjectName_whose_VALUE_is_string, sNewProjectName, sFileName, ref operationSuccessful);
 
                 // Then, if all went well, lets update 'sVALUE_DPS_CurrentProject'.
                 if (operationSuccessful == true)
@@ -423,7 +423,7 @@ namespace ZalriVia.ReadWriteClasses
 
                         // Meaning that the project in view for the user should also be updated.
                         this.StoreSingleSetting(sKEY_DPS_CurrentProject, sNewProjectName, projectSettingsFileName,
-                            out operationSuccessful);
+                            ref operationSuccessful);
                         if (operationSuccessful == true)
                         {
                             #region Debug
@@ -497,7 +497,7 @@ namespace ZalriVia.ReadWriteClasses
             if (operationSuccessful == true)
             {
                 StoreSingleSetting(sCurrentLineToReadAgainstStringLine, stringLineLayerIncoming, sFileName,
-                    out operationSuccessful);
+                    ref operationSuccessful);
             }
         }
 
@@ -518,7 +518,7 @@ namespace ZalriVia.ReadWriteClasses
             {
                 // A missing key shows as operationSuccessful being false. The center-line fallback
                 // below handles that case.
-                ReadSingleSetting(sCurrentLineToReadAgainstStringLine, sFileName, out oRet, out operationSuccessful);
+                ReadSingleSetting(sCurrentLineToReadAgainstStringLine, sFileName, ref oRet, ref operationSuccessful);
 
                 if (operationSuccessful == true)
                 {
@@ -555,7 +555,7 @@ namespace ZalriVia.ReadWriteClasses
             if (operationSuccessful == true)
             {
                 StoreSingleSetting(sFlakeLockedStringLine, stringLineLayerIncoming, sFileName,
-                    out operationSuccessful);
+                    ref operationSuccessful);
             }
         }
 
@@ -572,7 +572,7 @@ namespace ZalriVia.ReadWriteClasses
 
             if (operationSuccessful == true)
             {
-                ReadSingleSetting(sFlakeLockedStringLine, sFileName, out oRet, out operationSuccessful);
+                ReadSingleSetting(sFlakeLockedStringLine, sFileName, ref oRet, ref operationSuccessful);
 
                 if (operationSuccessful == true)
                 {
@@ -623,7 +623,7 @@ namespace ZalriVia.ReadWriteClasses
                 // empty. They report no failure, and the result is left only in
                 // operationSuccessful.
                 StoreSingleSetting(sUseCreatedLinePointsAndLine, bUseCreatedLine, sFileName,
-                    out operationSuccessful);
+                    ref operationSuccessful);
             }
         }
         public bool ReadUseCreatedLinePointsAndLine(string sProjectNameIncoming, MainMenuForm mainMenuFormIncoming)
@@ -634,7 +634,7 @@ namespace ZalriVia.ReadWriteClasses
 
             if (operationSuccessful == true)
             {
-                ReadSingleSetting(sUseCreatedLinePointsAndLine, sFileName, out oRet, out operationSuccessful);
+                ReadSingleSetting(sUseCreatedLinePointsAndLine, sFileName, ref oRet, ref operationSuccessful);
 
                 if (operationSuccessful == true)
                 {
@@ -657,15 +657,15 @@ namespace ZalriVia.ReadWriteClasses
             {
                 // First point:
                 StoreSingleSetting(sPointsToReadPointsAndLineIFirstPoint, iIFirstPoint, sFileName,
-                    out operationSuccessful);
+                    ref operationSuccessful);
                 StoreSingleSetting(sPointsToReadPointsAndLineJFirstPoint, iJFirstPoint, sFileName,
-                    out operationSuccessful);
+                    ref operationSuccessful);
 
                 // Second point:
                 StoreSingleSetting(sPointsToReadPointsAndLineISecondPoint, iISecondPoint, sFileName,
-                    out operationSuccessful);
+                    ref operationSuccessful);
                 StoreSingleSetting(sPointsToReadPointsAndLineJSecondPoint, iJSecondPoint, sFileName,
-                    out operationSuccessful);
+                    ref operationSuccessful);
             }
         }
         public void ReadPointsToReadPointsAndLine(string sProjectNameIncoming, out int iIFirstPoint, out int iJFirstPoint,
@@ -680,17 +680,17 @@ namespace ZalriVia.ReadWriteClasses
                 if (operationSuccessful == true)
                 {
                     // First point:
-                    ReadSingleSetting(sPointsToReadPointsAndLineIFirstPoint, sFileName, out oRet, out operationSuccessful);
+                    ReadSingleSetting(sPointsToReadPointsAndLineIFirstPoint, sFileName, ref oRet, ref operationSuccessful);
                     iIFirstPoint = (int)oRet;
 
-                    ReadSingleSetting(sPointsToReadPointsAndLineJFirstPoint, sFileName, out oRet, out operationSuccessful);
+                    ReadSingleSetting(sPointsToReadPointsAndLineJFirstPoint, sFileName, ref oRet, ref operationSuccessful);
                     iJFirstPoint = (int)oRet;
 
                     // Second point:
-                    ReadSingleSetting(sPointsToReadPointsAndLineISecondPoint, sFileName, out oRet, out operationSuccessful);
+                    ReadSingleSetting(sPointsToReadPointsAndLineISecondPoint, sFileName, ref oRet, ref operationSuccessful);
                     iISecondPoint = (int)oRet;
 
-                    ReadSingleSetting(sPointsToReadPointsAndLineJSecondPoint, sFileName, out oRet, out operationSuccessful);
+                    ReadSingleSetting(sPointsToReadPointsAndLineJSecondPoint, sFileName, ref oRet, ref operationSuccessful);
                     iJSecondPoint = (int)oRet;
 
                 }
@@ -718,7 +718,7 @@ namespace ZalriVia.ReadWriteClasses
             if (operationSuccessful == true)
             {
                 StoreSingleSetting(sCurrentLinePointsAndLine, iLineToChooseIncoming, sFileName,
-                    out operationSuccessful);
+                    ref operationSuccessful);
             }
         }
         #endregion
@@ -730,7 +730,7 @@ namespace ZalriVia.ReadWriteClasses
 
             if (operationSuccessful == true)
             {
-                ReadSingleSetting(sCurrentLinePointsAndLine, sFileName, out oRet, out operationSuccessful);
+                ReadSingleSetting(sCurrentLinePointsAndLine, sFileName, ref oRet, ref operationSuccessful);
 
                 if (operationSuccessful == true)
                 {
@@ -936,7 +936,7 @@ namespace ZalriVia.ReadWriteClasses
                 // The mode is written to both the .dps and the .xmlmapinfo file. The read below
                 // chooses between them depending on whether the project is current.
                 StoreSingleSetting(sDiggingModeZalriViaGPSFileName, sDiggingModeZalriViaGPSIncoming, sFileName,
-                    out operationSuccessful);
+                    ref operationSuccessful);
                 if (operationSuccessful == true)
                 {
                     operationSuccessful = GetProjectFileNameAndIDnumberXMLMapInfo(sProjectNameIncoming, ref sFileName);
@@ -944,7 +944,7 @@ namespace ZalriVia.ReadWriteClasses
                     if (operationSuccessful == true)
                     {
                         StoreSingleSetting(sDiggingModeZalriViaGPSFileName, sDiggingModeZalriViaGPSIncoming, sFileName,
-                            out operationSuccessful);
+                            ref operationSuccessful);
                     }
 
                     // The result is true only if both files were written.
@@ -980,7 +980,7 @@ namespace ZalriVia.ReadWriteClasses
             if (operationSuccessful == true)
             {
                 ReadSingleSetting(sDiggingModeZalriViaGPSFileName, sFileName,
-                    out oRet, out operationSuccessful);
+                    ref oRet, ref operationSuccessful);
 
                 if (operationSuccessful == true)
                 {
@@ -1013,7 +1013,7 @@ namespace ZalriVia.ReadWriteClasses
                 // The value is stored as int. The read casts the boxed value straight to the enum,
                 // and a failed cast gives MadeInZalriVia.
                 StoreSingleSetting(sSourceOfProjectFileName, (int)sSourceOfProjectIncoming, sFileName,
-                    out operationSuccessful);
+                    ref operationSuccessful);
                 if (operationSuccessful == true)
                 {
                     return true;
@@ -1037,7 +1037,7 @@ namespace ZalriVia.ReadWriteClasses
             operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName);
             if (operationSuccessful == true)
             {
-                ReadSingleSetting(sSourceOfProjectFileName, sFileName, out oRet, out operationSuccessful);
+                ReadSingleSetting(sSourceOfProjectFileName, sFileName, ref oRet, ref operationSuccessful);
                 if (operationSuccessful == true)
                 {
                     try
@@ -1066,7 +1066,7 @@ namespace ZalriVia.ReadWriteClasses
             if (operationSuccessful == true)
             {
                 StoreSingleSetting(sProjectIDFileName, sProjectIDIncoming, sFileName,
-                    out operationSuccessful);
+                    ref operationSuccessful);
                 if (operationSuccessful == true)
                 {
                     return true;
@@ -1090,7 +1090,7 @@ namespace ZalriVia.ReadWriteClasses
             operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName);
             if (operationSuccessful == true)
             {
-                ReadSingleSetting(sProjectIDFileName, sFileName, out oRet, out operationSuccessful);
+                ReadSingleSetting(sProjectIDFileName, sFileName, ref oRet, ref operationSuccessful);
                 if (operationSuccessful == true)
                 {
                     try
@@ -1118,7 +1118,7 @@ namespace ZalriVia.ReadWriteClasses
             if (operationSuccessful == true)
             {
                 StoreSingleSetting(sSiteIDFileName, sSiteIDIncoming, sFileName,
-                    out operationSuccessful);
+                    ref operationSuccessful);
                 if (operationSuccessful == true)
                 {
                     return true;
@@ -1142,7 +1142,7 @@ namespace ZalriVia.ReadWriteClasses
             operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName);
             if (operationSuccessful == true)
             {
-                ReadSingleSetting(sSiteIDFileName, sFileName, out oRet, out operationSuccessful);
+                ReadSingleSetting(sSiteIDFileName, sFileName, ref oRet, ref operationSuccessful);
                 if (operationSuccessful == true)
                 {
                     try
@@ -1171,7 +1171,7 @@ namespace ZalriVia.ReadWriteClasses
             if (operationSuccessful == true)
             {
                 StoreSingleSetting(sLastCategoryFileName, sLastCategoryIncoming, sFileName,
-                    out operationSuccessful);
+                    ref operationSuccessful);
                 if (operationSuccessful == true)
                 {
                     return true;
@@ -1196,7 +1196,7 @@ namespace ZalriVia.ReadWriteClasses
 
             if (operationSuccessful == true)
             {
-                ReadSingleSetting(sLastCategoryFileName, sFileName, out oRet, out operationSuccessful);
+                ReadSingleSetting(sLastCategoryFileName, sFileName, ref oRet, ref operationSuccessful);
                 if (operationSuccessful == true)
                 {
                     try
@@ -1230,7 +1230,7 @@ namespace ZalriVia.ReadWriteClasses
             if (this.operationSuccessful == true)
             {
                 StoreSingleSetting(sLastCodeFileName, sLastCodeIncoming, sFileName,
-                    out operationSuccessful);
+                    ref operationSuccessful);
                 if (operationSuccessful == true)
                 {
                     return true;
@@ -1255,7 +1255,7 @@ namespace ZalriVia.ReadWriteClasses
 
             if (this.operationSuccessful == true)
             {
-                ReadSingleSetting(sLastCodeFileName, sFileName, out oRet, out operationSuccessful);
+                ReadSingleSetting(sLastCodeFileName, sFileName, ref oRet, ref operationSuccessful);
                 if (this.operationSuccessful == true)
                 {
                     try

@@ -36,7 +36,7 @@ namespace ZalriVia.ReadWriteClasses
 
             // All reads and writes go through the shared operationSuccessful field, so it reflects
             // the most recent storage call, not only this method.
-            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, out sFileName);
+            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName);
 
             if (operationSuccessful)
             {
@@ -44,7 +44,7 @@ namespace ZalriVia.ReadWriteClasses
                 object[] aKeys = GetProfilekeys();
                 object[] aValues = new object[aKeys.Length];
 
-                ReadMultipleSettings(aKeys, sFileName, out aValues, out operationSuccessful);
+                ReadMultipleSettings(aKeys, sFileName, ref aValues, ref operationSuccessful);
                 if (operationSuccessful)
                 {
                     try
@@ -72,7 +72,7 @@ namespace ZalriVia.ReadWriteClasses
                         {
                             // Older saves may lack this key. A failed read or a wrong stored type
                             // falls back to 2.0 so that a profile can still be loaded.
-                            ReadSingleSetting(sHeightToBottom, sFileName, out o, out operationSuccessful);
+                            ReadSingleSetting(sHeightToBottom, sFileName, ref o, ref operationSuccessful);
                             if (operationSuccessful) { profileStruct.HeightToBottom = (float)o; }
                             else { profileStruct.HeightToBottom = 2.0f; }
                         }
@@ -81,7 +81,7 @@ namespace ZalriVia.ReadWriteClasses
                         {
                             // A missing key or a failed cast means no extra length at either end
                             // (0.0).
-                            ReadSingleSetting(sToAddEachEnd, sFileName, out o, out operationSuccessful);
+                            ReadSingleSetting(sToAddEachEnd, sFileName, ref o, ref operationSuccessful);
                             if (operationSuccessful) { profileStruct.fMetersToAddEachEnd = (float)o; }
                             else { profileStruct.fMetersToAddEachEnd = 0.0f; }
                         }
@@ -118,13 +118,13 @@ namespace ZalriVia.ReadWriteClasses
             // when the lookup then fails and false is returned.
             WriteValueToSubtractEverything(sProjectNameIncoming, sDualGradeStructIncoming.FirstPoint, mainMenuForm);
 
-            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, out sFileName);
+            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName);
 
             if (operationSuccessful)
             {
                 // The setup type is also stored under its own key here, in addition to being
                 // element 0 of the multi-key write below.
-                StoreSingleSetting(stypeOfVectorSetupZalriViaProjects, sDualGradeStructIncoming.typeOfVectorSetup, sFileName, out operationSuccessful);
+                StoreSingleSetting(stypeOfVectorSetupZalriViaProjects, sDualGradeStructIncoming.typeOfVectorSetup, sFileName, ref operationSuccessful);
                 object[] aKeys = GetDualGradekeys();
                 object[] aValues = new object[aKeys.Length];
                 // Slots 0 to 9 must follow the order of GetDualGradekeys. ReadDualGradeStruct
@@ -140,7 +140,7 @@ namespace ZalriVia.ReadWriteClasses
                 aValues[8] = sDualGradeStructIncoming.Direction;
                 aValues[9] = sDualGradeStructIncoming.GradeSideWays;
 
-                StoreMultipleSettings(aKeys, aValues, sFileName, out operationSuccessful);
+                StoreMultipleSettings(aKeys, aValues, sFileName, ref operationSuccessful);
                 if (operationSuccessful) { return true; }
                 else { return false; }
             }
@@ -174,14 +174,14 @@ namespace ZalriVia.ReadWriteClasses
         {
             string sFileName = "";
             DualGradeStruct dualGradeStruct = new DualGradeStruct();
-            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, out sFileName);
+            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName);
 
             if (operationSuccessful)
             {
                 object[] aKeys = GetDualGradekeys();
                 object[] aValues = new object[aKeys.Length];
 
-                ReadMultipleSettings(aKeys, sFileName, out aValues, out operationSuccessful);
+                ReadMultipleSettings(aKeys, sFileName, ref aValues, ref operationSuccessful);
                 if (operationSuccessful)
                 {
                     try
@@ -232,11 +232,11 @@ namespace ZalriVia.ReadWriteClasses
             // The value to subtract is derived from FirstPoint and is written before the file
             // lookup, as in the dual grade write.
             WriteValueToSubtractEverything(sProjectNameIncoming, sSingleGradeStructIncoming.FirstPoint, mainMenuForm);
-            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, out sFileName);
+            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName);
 
             if (operationSuccessful)
             {
-                StoreSingleSetting(stypeOfVectorSetupZalriViaProjects, sSingleGradeStructIncoming.typeOfVectorSetup, sFileName, out operationSuccessful);
+                StoreSingleSetting(stypeOfVectorSetupZalriViaProjects, sSingleGradeStructIncoming.typeOfVectorSetup, sFileName, ref operationSuccessful);
 
                 object[] aKeys = GetSingleGradekeys();
                 object[] aValues = new object[aKeys.Length];
@@ -252,7 +252,7 @@ namespace ZalriVia.ReadWriteClasses
                 aValues[7] = sSingleGradeStructIncoming.Grade;
                 aValues[8] = sSingleGradeStructIncoming.Direction;
 
-                StoreMultipleSettings(aKeys, aValues, sFileName, out operationSuccessful);
+                StoreMultipleSettings(aKeys, aValues, sFileName, ref operationSuccessful);
 
                 if (operationSuccessful) { return true; }
                 else { return false; }
@@ -285,14 +285,14 @@ namespace ZalriVia.ReadWriteClasses
         {
             string sFileName = "";
             SingleGradeStruct singleGradeStruct = new SingleGradeStruct();
-            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, out sFileName);
+            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName);
 
             if (operationSuccessful)
             {
                 object[] aKeys = GetSingleGradekeys();
                 object[] aValues = new object[aKeys.Length];
 
-                ReadMultipleSettings(aKeys, sFileName, out aValues, out operationSuccessful);
+                ReadMultipleSettings(aKeys, sFileName, ref aValues, ref operationSuccessful);
                 if (operationSuccessful)
                 {
                     try
@@ -342,7 +342,7 @@ namespace ZalriVia.ReadWriteClasses
             // The plane is stored only as its first coordinate. The value to subtract is written
             // from that same point.
             WriteValueToSubtractEverything(sProjectNameIncoming, sPlaneStructIncoming.FirstCoordinate, mainMenuForm);
-            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, out sFileName);
+            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName);
 
             if (operationSuccessful)
             {
@@ -353,7 +353,7 @@ namespace ZalriVia.ReadWriteClasses
                 aValues[1] = sPlaneStructIncoming.FirstCoordinate.Y;
                 aValues[2] = sPlaneStructIncoming.FirstCoordinate.Z;
 
-                StoreMultipleSettings(aKeys, aValues, sFileName, out operationSuccessful);
+                StoreMultipleSettings(aKeys, aValues, sFileName, ref operationSuccessful);
 
                 if (operationSuccessful) { return true; }
                 else { return false; }
@@ -380,14 +380,14 @@ namespace ZalriVia.ReadWriteClasses
         {
             string sFileName = "";
             PlaneStruct planeStruct = new PlaneStruct();
-            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, out sFileName);
+            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName);
 
             if (operationSuccessful)
             {
                 object[] aKeys = GetPlanekeys();
                 object[] aValues = new object[aKeys.Length];
 
-                ReadMultipleSettings(aKeys, sFileName, out aValues, out operationSuccessful);
+                ReadMultipleSettings(aKeys, sFileName, ref aValues, ref operationSuccessful);
                 if (operationSuccessful)
                 {
                     try
@@ -436,7 +436,7 @@ namespace ZalriVia.ReadWriteClasses
             
             // Map info uses its own file name lookup, separate from the one used for the profile
             // and grade settings.
-            operationSuccessful = GetProjectFileNameAndIDnumberXMLMapInfo(sProjectNameIncoming, out sFileName); 
+            operationSuccessful = GetProjectFileNameAndIDnumberXMLMapInfo(sProjectNameIncoming, ref sFileName); 
             
 
             if (operationSuccessful)
@@ -447,7 +447,7 @@ namespace ZalriVia.ReadWriteClasses
                 object[] aValues = new object[aKeys.Length];
                 
 
-                ReadMultipleSettings(aKeys, sFileName, out aValues, out operationSuccessful);
+                ReadMultipleSettings(aKeys, sFileName, ref aValues, ref operationSuccessful);
                 if (operationSuccessful)
                 {
                     try {
@@ -472,7 +472,7 @@ namespace ZalriVia.ReadWriteClasses
                         // file.
                         xml_Map_info.stringLineLayerArray = ReadStringLineLayerArray(sProjectNameIncoming, sFileName);
 
-                        ReadSingleSetting(sSurfacesNamesFileName, sFileName, out o, out operationSuccessful);
+                        ReadSingleSetting(sSurfacesNamesFileName, sFileName, ref o, ref operationSuccessful);
                         // If the surface name list is missing, the cast gives null and reading its
                         // Length throws. The catch below then returns an empty XML_Map_Info
                         // instead of a partial map.
@@ -487,12 +487,12 @@ namespace ZalriVia.ReadWriteClasses
                             // The success flag from this per-surface read is overwritten by the
                             // next call without being checked. A missing surface key therefore
                             // shows up as a cast failure further down, not as an early return.
-                            ReadMultipleSettings(aKeys, sFileName, out aValues, out operationSuccessful);
+                            ReadMultipleSettings(aKeys, sFileName, ref aValues, ref operationSuccessful);
                             xml_Map_info.surfaceArray[i].Name = sSurfaces[i];
                             // The layer index key is the prefix followed by the surface name. When
                             // this read fails, dxfLayerIndex keeps its default value and loading
                             // goes on.
-                            ReadSingleSetting(dxfLayerIndex + xml_Map_info.surfaceArray[i].Name, sFileName, out o, out operationSuccessful);
+                            ReadSingleSetting(dxfLayerIndex + xml_Map_info.surfaceArray[i].Name, sFileName, ref o, ref operationSuccessful);
                             if (operationSuccessful) { xml_Map_info.surfaceArray[i].dxfLayerIndex = (int)o; }
 
                             xml_Map_info.surfaceArray[i].dEasternMostPoint = (double)aValues[0];
@@ -621,7 +621,7 @@ namespace ZalriVia.ReadWriteClasses
             XML_Map_Info xml_Map_info = new XML_Map_Info();
             string sFileName = "";
 
-            operationSuccessful = GetProjectFileNameAndIDnumberXMLMapInfo(sProjectNameIncoming, out sFileName);
+            operationSuccessful = GetProjectFileNameAndIDnumberXMLMapInfo(sProjectNameIncoming, ref sFileName);
 
 
             if (operationSuccessful)
@@ -630,7 +630,7 @@ namespace ZalriVia.ReadWriteClasses
                 object[] aValues = new object[aKeys.Length];
 
 
-                ReadMultipleSettings(aKeys, sFileName, out aValues, out operationSuccessful);
+                ReadMultipleSettings(aKeys, sFileName, ref aValues, ref operationSuccessful);
                 if (operationSuccessful)
                 {
                     try

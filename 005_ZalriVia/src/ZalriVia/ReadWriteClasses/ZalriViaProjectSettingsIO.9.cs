@@ -13,7 +13,7 @@ namespace ZalriVia.ReadWriteClasses
         /// </summary>
         private bool WriteBackGroundMapType(String sProjectNameIncoming, String sBackGroundMapNameIncoming, TypeOfBackGround sBackGroundMapTypeIncoming, bool bStore)
         {
-            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming, out sKEY_BackGroundMapName);
+            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming, ref sKEY_BackGroundMapName);
             if (operationSuccessful)
             {
                 // With bStore false the value is handed over without writing to disk, as
@@ -30,7 +30,7 @@ namespace ZalriVia.ReadWriteClasses
 
         private bool WriteBackGroundMapNameOfPoints(String sProjectNameIncoming, String sBackGroundMapNameIncoming, ZalriViaBackGroundMapStruct sBackGroundMapTypeIncoming, bool bStore)
         {
-            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming, out sKEY_BackGroundMapName);
+            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming, ref sKEY_BackGroundMapName);
             if (operationSuccessful)
             {
                 // Point names are stored only when there is exactly one per vertex; on a mismatch
@@ -57,10 +57,10 @@ namespace ZalriVia.ReadWriteClasses
         {
             Object sVegetationNameOfPoints = new Object();
             string sFileName = "";
-            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, out sFileName);
+            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName);
             // Only the map key lookup decides the outcome; the project lookup result just above is
             // overwritten and sFileName is not used.
-            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming.sName, out sKEY_BackGroundMapName);
+            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming.sName, ref sKEY_BackGroundMapName);
             if (operationSuccessful)
             {
                 // The read goes to currentProjectFileName, not to the file found for
@@ -87,7 +87,7 @@ namespace ZalriVia.ReadWriteClasses
 
         private bool WriteBackGroundDXFLayerIndex(String sProjectNameIncoming, String sBackGroundMapNameIncoming, ZalriViaBackGroundMapStruct sBackGroundMapTypeIncoming, bool bStore)
         {
-            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming, out sKEY_BackGroundMapName);
+            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming, ref sKEY_BackGroundMapName);
             if (operationSuccessful)
             {
                 // The layer index is written only when names and vertices have equal counts, even
@@ -114,8 +114,8 @@ namespace ZalriVia.ReadWriteClasses
         {
             Object sVegetationNameOfPoints = new Object();
             string sFileName = "";
-            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, out sFileName);
-            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming.sName, out sKEY_BackGroundMapName);
+            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName);
+            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming.sName, ref sKEY_BackGroundMapName);
             if (operationSuccessful)
             {
                 ReadSingleSetting(sBackGroundMapFolderName + sKEY_BackGroundMapName + sBackGroundDXFLayerIndexStartStop, currentProjectFileName, ref sVegetationNameOfPoints, ref operationSuccessful);
@@ -142,7 +142,7 @@ namespace ZalriVia.ReadWriteClasses
         /// </summary>
         private bool WriteBackGroundDXFLayerIndexStartStop(String sProjectNameIncoming, String sBackGroundMapNameIncoming, ZalriViaBackGroundMapStruct sBackGroundMapTypeIncoming, bool bStore)
         {
-            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming, out sKEY_BackGroundMapName);
+            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming, ref sKEY_BackGroundMapName);
             if (operationSuccessful)
             {
                 StoreSingleSetting(sBackGroundMapFolderName + sKEY_BackGroundMapName + sBackGroundDXFLayerIndexStartStop, sBackGroundMapTypeIncoming.indexDXFLayerStartStop, currentProjectFileName, ref operationSuccessful, bStore);
@@ -159,8 +159,8 @@ namespace ZalriVia.ReadWriteClasses
         {
             Object sVegetationNameOfPoints = new Object();
             string sFileName = "";
-            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, out sFileName);
-            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming.sName, out sKEY_BackGroundMapName);
+            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName);
+            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming.sName, ref sKEY_BackGroundMapName);
             if (operationSuccessful)
             {
                 ReadSingleSetting(sBackGroundMapFolderName + sKEY_BackGroundMapName + sBackGroundDXFLayerIndexSinglePoints, currentProjectFileName, ref sVegetationNameOfPoints, ref operationSuccessful);
@@ -183,7 +183,7 @@ namespace ZalriVia.ReadWriteClasses
 
         private bool WriteBackGroundDXFLayerIndexSinglePoints(String sProjectNameIncoming, String sBackGroundMapNameIncoming, ZalriViaBackGroundMapStruct sBackGroundMapTypeIncoming, bool bStore)
         {
-            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming, out sKEY_BackGroundMapName);
+            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming, ref sKEY_BackGroundMapName);
             if (operationSuccessful)
             {
                 // Uses the same name and vertex count check as the other background writers; a
@@ -209,8 +209,8 @@ namespace ZalriVia.ReadWriteClasses
         {
             Object sVegetationNameOfPoints = new Object();
             string sFileName = "";
-            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, out sFileName);
-            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming.sName, out sKEY_BackGroundMapName);
+            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName);
+            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming.sName, ref sKEY_BackGroundMapName);
             if (operationSuccessful)
             {
                 ReadSingleSetting(sBackGroundMapFolderName + sKEY_BackGroundMapName + sBackGroundWithDXFLayerIndex, currentProjectFileName, ref sVegetationNameOfPoints, ref operationSuccessful);
@@ -233,7 +233,7 @@ namespace ZalriVia.ReadWriteClasses
 
         private bool WriteBackGroundWithDXFLayerIndex(String sProjectNameIncoming, String sBackGroundMapNameIncoming, ZalriViaBackGroundMapStruct sBackGroundMapTypeIncoming, bool bStore)
         {
-            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming, out sKEY_BackGroundMapName);
+            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming, ref sKEY_BackGroundMapName);
             if (operationSuccessful)
             {
                 if (sBackGroundMapTypeIncoming.dVectorArray.Length == sBackGroundMapTypeIncoming.sNameOfPoints.Length)
@@ -254,8 +254,8 @@ namespace ZalriVia.ReadWriteClasses
         {
             Object sVegetationNameOfPoints = new Object();
             string sFileName = "";
-            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, out sFileName);
-            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming.sName, out sKEY_BackGroundMapName);
+            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName);
+            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming.sName, ref sKEY_BackGroundMapName);
             if (operationSuccessful)
             {
                 ReadSingleSetting(sBackGroundMapFolderName + sKEY_BackGroundMapName + sBackGroundWithDXFLayerIndexSinglePoints, currentProjectFileName, ref sVegetationNameOfPoints, ref operationSuccessful);
@@ -278,7 +278,7 @@ namespace ZalriVia.ReadWriteClasses
 
         private bool WriteBackGroundWithDXFLayerIndexSinglePoints(String sProjectNameIncoming, String sBackGroundMapNameIncoming, ZalriViaBackGroundMapStruct sBackGroundMapTypeIncoming, bool bStore)
         {
-            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming, out sKEY_BackGroundMapName);
+            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming, ref sKEY_BackGroundMapName);
             if (operationSuccessful)
             {
                 if (sBackGroundMapTypeIncoming.dVectorArray.Length == sBackGroundMapTypeIncoming.sNameOfPoints.Length)
@@ -299,8 +299,8 @@ namespace ZalriVia.ReadWriteClasses
         {
             Object sVegetationNameOfPoints = new Object();
             string sFileName = "";
-            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, out sFileName);
-            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming.sName, out sKEY_BackGroundMapName);
+            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName);
+            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming.sName, ref sKEY_BackGroundMapName);
             if (operationSuccessful)
             {
                 ReadSingleSetting(sBackGroundMapFolderName + sKEY_BackGroundMapName + sBackGroundWithDXFLayerIndexStartStop, currentProjectFileName, ref sVegetationNameOfPoints, ref operationSuccessful);
@@ -323,7 +323,7 @@ namespace ZalriVia.ReadWriteClasses
 
         private bool WriteBackGroundWithDXFLayerIndexStartStop(String sProjectNameIncoming, String sBackGroundMapNameIncoming, ZalriViaBackGroundMapStruct sBackGroundMapTypeIncoming, bool bStore)
         {
-            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming, out sKEY_BackGroundMapName);
+            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming, ref sKEY_BackGroundMapName);
             if (operationSuccessful)
             {
                 StoreSingleSetting(sBackGroundMapFolderName + sKEY_BackGroundMapName + sBackGroundWithDXFLayerIndexStartStop, sBackGroundMapTypeIncoming.withDXFLayerIndexStartStop, currentProjectFileName, ref operationSuccessful, bStore);
@@ -342,7 +342,7 @@ namespace ZalriVia.ReadWriteClasses
         /// </summary>
         private bool WriteBackGroundMapRGB(String sProjectNameIncoming, String sBackGroundMapNameIncoming, ZalriViaBackGroundMapStruct sBackGroundMapTypeIncoming, bool bStore)
         {
-            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming, out sKEY_BackGroundMapName);
+            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming, ref sKEY_BackGroundMapName);
             if (operationSuccessful)
             {
                 // RValues, GValues and BValues are converted to arrays so the stored setting holds
@@ -361,7 +361,7 @@ namespace ZalriVia.ReadWriteClasses
 
         private bool WriteBackGroundHeightInformationPresent(String sProjectNameIncoming, String sBackGroundMapNameIncoming, bool sBackGroundHeightInformationPresentIncoming, bool bStore)
         {
-            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming, out sKEY_BackGroundMapName);
+            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming, ref sKEY_BackGroundMapName);
             if (operationSuccessful)
             {
                 StoreSingleSetting(sBackGroundMapFolderName + sKEY_BackGroundMapName + sBackGroundHeightInformationPresentFileName, sBackGroundHeightInformationPresentIncoming, currentProjectFileName, ref operationSuccessful, bStore);
@@ -380,7 +380,7 @@ namespace ZalriVia.ReadWriteClasses
         /// </summary>
         private bool WriteStringLineHasClothoidLine(String sProjectNameIncoming, String sStringLineNameIncoming, bool dLengthIncoming, ref ToAddStruct toAddStructIncoming)
         {
-            operationSuccessful = GetStringLineKeyAndIDnumber(sStringLineNameIncoming, out sKEY_StringLineName);
+            operationSuccessful = GetStringLineKeyAndIDnumber(sStringLineNameIncoming, ref sKEY_StringLineName);
             if (operationSuccessful)
             {
                 toAddStructIncoming.Add(sStringLineFolderName + sKEY_StringLineName + sStringHasClothoidLineFileName, dLengthIncoming);
@@ -397,7 +397,7 @@ namespace ZalriVia.ReadWriteClasses
 
         private bool WriteStringLineLength(String sProjectNameIncoming, String sStringLineNameIncoming, double dLengthIncoming, ref ToAddStruct toAddStructIncoming)
         {
-            operationSuccessful = GetStringLineKeyAndIDnumber(sStringLineNameIncoming, out sKEY_StringLineName);
+            operationSuccessful = GetStringLineKeyAndIDnumber(sStringLineNameIncoming, ref sKEY_StringLineName);
             if (operationSuccessful)
             {
                 toAddStructIncoming.Add(sStringLineFolderName + sKEY_StringLineName + sStringLineLengthFileName, dLengthIncoming);
@@ -412,7 +412,7 @@ namespace ZalriVia.ReadWriteClasses
 
         private bool WriteStringLineCenterLine(String sProjectNameIncoming, String sStringLineNameIncoming, bool bCenterLineIncoming, ref ToAddStruct toAddStructIncoming)
         {
-            operationSuccessful = GetStringLineKeyAndIDnumber(sStringLineNameIncoming, out sKEY_StringLineName);
+            operationSuccessful = GetStringLineKeyAndIDnumber(sStringLineNameIncoming, ref sKEY_StringLineName);
             if (operationSuccessful)
             {
                 toAddStructIncoming.Add(sStringLineFolderName + sKEY_StringLineName + sStringLineCenterLineFileName, bCenterLineIncoming);
@@ -427,7 +427,7 @@ namespace ZalriVia.ReadWriteClasses
 
         private bool WriteStringLineStart(String sProjectNameIncoming, String sStringLineNameIncoming, double dStartIncoming, ref ToAddStruct toAddStructIncoming)
         {
-            operationSuccessful = GetStringLineKeyAndIDnumber(sStringLineNameIncoming, out sKEY_StringLineName);
+            operationSuccessful = GetStringLineKeyAndIDnumber(sStringLineNameIncoming, ref sKEY_StringLineName);
             if (operationSuccessful)
             {
                 toAddStructIncoming.Add(sStringLineFolderName + sKEY_StringLineName + sStringLineStartFileName, dStartIncoming);
@@ -442,7 +442,7 @@ namespace ZalriVia.ReadWriteClasses
 
         private bool WriteStringLineHeightInfo(String sProjectNameIncoming, String sStringLineNameIncoming, bool dStartIncoming, ref ToAddStruct toAddStructIncoming)
         {
-            operationSuccessful = GetStringLineKeyAndIDnumber(sStringLineNameIncoming, out sKEY_StringLineName);
+            operationSuccessful = GetStringLineKeyAndIDnumber(sStringLineNameIncoming, ref sKEY_StringLineName);
             if (operationSuccessful)
             {
                 toAddStructIncoming.Add(sStringLineFolderName + sKEY_StringLineName + sStringLineHeightInfoFileName, dStartIncoming);
@@ -458,7 +458,7 @@ namespace ZalriVia.ReadWriteClasses
         public bool DeleteBackGroundMap(String sProjectNameIncoming, String sBackGroundMapNameIncoming, bool storeToDisk)
         {            
             string sFileName = "";                        
-            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, out sFileName);
+            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName);
 
             // The list is read before any file check, so a failed project lookup does not stop the
             // removal loop from running.
@@ -490,7 +490,7 @@ namespace ZalriVia.ReadWriteClasses
             }
             // The file name is fetched again here, so only this second lookup decides whether the
             // shortened list is written.
-            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, out sFileName);
+            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName);
             if (operationSuccessful)
             {
                 // Only the list of map names is rewritten; the per-map settings stored under the
@@ -508,8 +508,8 @@ namespace ZalriVia.ReadWriteClasses
         {
             Object sBackGroundMapType = new Object();
             string sFileName = "";
-            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, out sFileName);
-            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming, out sKEY_BackGroundMapName);
+            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName);
+            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming, ref sKEY_BackGroundMapName);
             if (operationSuccessful)
             {
                 ReadSingleSetting(sBackGroundMapFolderName + sKEY_BackGroundMapName + sBackGroundMapTypeFileName, currentProjectFileName, ref sBackGroundMapType, ref operationSuccessful);
@@ -538,8 +538,8 @@ namespace ZalriVia.ReadWriteClasses
         {
             Object sVegetationNameOfPoints = new Object();
             string sFileName = "";
-            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, out sFileName);
-            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming.sName, out sKEY_BackGroundMapName);
+            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName);
+            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming.sName, ref sKEY_BackGroundMapName);
             if (operationSuccessful)
             {
                 ReadSingleSetting(sBackGroundMapFolderName + sKEY_BackGroundMapName + sBackGroundMapNameOfPoints, currentProjectFileName, ref sVegetationNameOfPoints, ref operationSuccessful);
@@ -567,8 +567,8 @@ namespace ZalriVia.ReadWriteClasses
         {
             Object sVegetationNameOfPoints = new Object();
             string sFileName = "";
-            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, out sFileName);
-            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming.sName, out sKEY_BackGroundMapName);
+            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName);
+            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming.sName, ref sKEY_BackGroundMapName);
             if (operationSuccessful)
             {
                 ReadSingleSetting(sBackGroundMapFolderName + sKEY_BackGroundMapName + sBackGroundMapR, currentProjectFileName, ref sVegetationNameOfPoints, ref operationSuccessful);
@@ -597,8 +597,8 @@ namespace ZalriVia.ReadWriteClasses
         {
             Object sVegetationNameOfPoints = new Object();
             string sFileName = "";
-            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, out sFileName);
-            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming.sName, out sKEY_BackGroundMapName);
+            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName);
+            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming.sName, ref sKEY_BackGroundMapName);
             if (operationSuccessful)
             {
                 ReadSingleSetting(sBackGroundMapFolderName + sKEY_BackGroundMapName + sBackGroundMapB, currentProjectFileName, ref sVegetationNameOfPoints, ref operationSuccessful);
@@ -623,8 +623,8 @@ namespace ZalriVia.ReadWriteClasses
         {
             Object sVegetationNameOfPoints = new Object();
             string sFileName = "";
-            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, out sFileName);
-            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming.sName, out sKEY_BackGroundMapName);
+            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName);
+            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming.sName, ref sKEY_BackGroundMapName);
             if (operationSuccessful)
             {
                 ReadSingleSetting(sBackGroundMapFolderName + sKEY_BackGroundMapName + sBackGroundMapG, currentProjectFileName, ref sVegetationNameOfPoints, ref operationSuccessful);
@@ -667,8 +667,8 @@ namespace ZalriVia.ReadWriteClasses
         {
             Object sVegetationNameOfPoints = new Object();
             string sFileName = "";
-            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, out sFileName);
-            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming, out sKEY_BackGroundMapName);
+            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName);
+            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming, ref sKEY_BackGroundMapName);
             if (operationSuccessful)
             {
                 ReadSingleSetting(sBackGroundMapFolderName + sKEY_BackGroundMapName + sBackGroundHeightInformationPresentFileName, currentProjectFileName, ref sVegetationNameOfPoints, ref operationSuccessful);
@@ -695,7 +695,7 @@ namespace ZalriVia.ReadWriteClasses
         /// </summary>
         private void ReadStringLineLength(String sStringLineNameIncoming, ref ToAddStruct toAddIncoming)
         {
-            operationSuccessful = GetStringLineKeyAndIDnumber(sStringLineNameIncoming, out sKEY_StringLineName);
+            operationSuccessful = GetStringLineKeyAndIDnumber(sStringLineNameIncoming, ref sKEY_StringLineName);
             if (operationSuccessful)
             {
                 toAddIncoming.Add(sStringLineFolderName + sKEY_StringLineName + sStringLineLengthFileName, 0);
@@ -726,7 +726,7 @@ namespace ZalriVia.ReadWriteClasses
         private bool ReadStringLineHasClothoidLine(String sStringLineNameIncoming, String sFileNameIncoming)
         {
             Object dClothoidLineExists = new Object();
-            operationSuccessful = GetStringLineKeyAndIDnumber(sStringLineNameIncoming, out sKEY_StringLineName);
+            operationSuccessful = GetStringLineKeyAndIDnumber(sStringLineNameIncoming, ref sKEY_StringLineName);
             if (operationSuccessful)
             {
                 ReadSingleSetting(sStringLineFolderName + sKEY_StringLineName + sStringHasClothoidLineFileName, sFileNameIncoming, ref dClothoidLineExists, ref operationSuccessful);
@@ -752,7 +752,7 @@ namespace ZalriVia.ReadWriteClasses
         /// </summary>
         private void ReadStringLineCenterLine(String sStringLineNameIncoming, ref ToAddStruct toAddStructIncoming)
         {
-            operationSuccessful = GetStringLineKeyAndIDnumber(sStringLineNameIncoming, out sKEY_StringLineName);
+            operationSuccessful = GetStringLineKeyAndIDnumber(sStringLineNameIncoming, ref sKEY_StringLineName);
             if (operationSuccessful)
             {
                 toAddStructIncoming.Add(sStringLineFolderName + sKEY_StringLineName + sStringLineCenterLineFileName, 0);
@@ -775,7 +775,7 @@ namespace ZalriVia.ReadWriteClasses
 
         private void ReadStringLineHeightInfo(String sStringLineNameIncoming, ref ToAddStruct toAddStructIncoming)
         {
-            operationSuccessful = GetStringLineKeyAndIDnumber(sStringLineNameIncoming, out sKEY_StringLineName);
+            operationSuccessful = GetStringLineKeyAndIDnumber(sStringLineNameIncoming, ref sKEY_StringLineName);
             if (operationSuccessful)
             {
                 toAddStructIncoming.Add(sStringLineFolderName + sKEY_StringLineName + sStringLineHeightInfoFileName, 0);
@@ -802,7 +802,7 @@ namespace ZalriVia.ReadWriteClasses
         /// </summary>
         private void ReadStringLineStart(String sStringLineNameIncoming, ref ToAddStruct toAddStructIncoming)
         {
-            operationSuccessful = GetStringLineKeyAndIDnumber(sStringLineNameIncoming, out sKEY_StringLineName);
+            operationSuccessful = GetStringLineKeyAndIDnumber(sStringLineNameIncoming, ref sKEY_StringLineName);
             if (operationSuccessful)
             {
                 toAddStructIncoming.Add(sStringLineFolderName + sKEY_StringLineName + sStringLineStartFileName, 0);
@@ -817,7 +817,7 @@ namespace ZalriVia.ReadWriteClasses
         /// </summary>
         private bool WriteBackGroundVectorArray(String sProjectNameIncoming, String sBackGroundMapNameIncoming, dVector3[] sBackGroundVectorArrayIncoming, bool bStore)
         {
-            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming, out sKEY_BackGroundMapName);
+            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming, ref sKEY_BackGroundMapName);
             if (operationSuccessful)
             {
                 double[] sVectorXArray = new double[sBackGroundVectorArrayIncoming.Length];
@@ -850,7 +850,7 @@ namespace ZalriVia.ReadWriteClasses
         /// </summary>
         private bool WriteBackGroundLineStartStop(String sProjectNameIncoming, String sBackGroundMapNameIncoming, int[][] sBackGroundVectorArrayIncoming, bool bStore)
         {
-            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming, out sKEY_BackGroundMapName);
+            operationSuccessful = GetBackGroundMapKeyAndIDnumber(sBackGroundMapNameIncoming, ref sKEY_BackGroundMapName);
 
             if (operationSuccessful)
             {

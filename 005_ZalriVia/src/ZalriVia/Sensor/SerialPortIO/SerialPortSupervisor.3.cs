@@ -143,9 +143,9 @@ namespace ZalriVia.Sensor.SerialPortIO
                         mainMenuForm.ex.ReadStandardAngleSensorValues(
                                 mainMenuForm.ex.GetCurrentExcavatorName, 
                                 mainMenuForm.ex.BoomSensorString,	 
-                               out bCalibrationOfSensorWasAborted,
-                               out fBoomOffset,
-                                out stSensorIsReverse);
+                               ref bCalibrationOfSensorWasAborted,
+                               ref fBoomOffset,
+                                ref stSensorIsReverse);
                         // Any stored string other than the reverse marker, including an empty one,
                         // is treated as forward, which gives 1.
                         if (stSensorIsReverse == mainMenuForm.ex.SensorDirectionReverse)
@@ -158,8 +158,8 @@ namespace ZalriVia.Sensor.SerialPortIO
                             //We are now calibrating a whole compass as well as Pitch and Roll.
                             mainMenuForm.ex.ReadPitchRollCompassSensorValues(
                             mainMenuForm.ex.GetCurrentExcavatorName,
-                          out bCalibrationOfSensorWasAborted, out bSensorIsReverse,
-                            out fPitchOffset, out fRollOffset, out bCompassCalibrated, out fCompassOffset_X, out fCompassOffset_Y, out fCompass_X_ScaleFactor, out fCompass_Y_ScaleFactor, out stSensorIsReverse);
+                          ref bCalibrationOfSensorWasAborted, ref bSensorIsReverse,
+                            ref fPitchOffset, ref fRollOffset, ref bCompassCalibrated, ref fCompassOffset_X, ref fCompassOffset_Y, ref fCompass_X_ScaleFactor, ref fCompass_Y_ScaleFactor, ref stSensorIsReverse);
 
 
                             // Roll and compass take the pitch direction. The pitch direction
@@ -174,11 +174,11 @@ namespace ZalriVia.Sensor.SerialPortIO
                           // values are the ones that stay in effect.
                           mainMenuForm.ex.ReadNewCompassValues(
                             mainMenuForm.ex.GetCurrentExcavatorName,
-                            out fCompassOffset_X,
-                            out fCompass_X_ScaleFactor,
-                            out fCompassOffset_Y, out fCompass_Y_ScaleFactor,
-                            out fCompassOffset_Z, out fCompass_Z_ScaleFactor,
-                            out vCompassMiddleCompensation);
+                            ref fCompassOffset_X,
+                            ref fCompass_X_ScaleFactor,
+                            ref fCompassOffset_Y, ref fCompass_Y_ScaleFactor,
+                            ref fCompassOffset_Z, ref fCompass_Z_ScaleFactor,
+                            ref vCompassMiddleCompensation);
                         }
 
 
@@ -195,17 +195,17 @@ namespace ZalriVia.Sensor.SerialPortIO
                         mainMenuForm.ex.ReadStandardAngleSensorValues(
                                 mainMenuForm.ex.GetCurrentExcavatorName,
                             mainMenuForm.ex.ArmLaserSensorString, 
-                              out bCalibrationOfSensorWasAborted,
-                              out fArmOffset,
-                                out stSensorIsReverse);
+                              ref bCalibrationOfSensorWasAborted,
+                              ref fArmOffset,
+                                ref stSensorIsReverse);
                         }
                             else
                             {
                         mainMenuForm.ex.ReadStandardAngleSensorValues(
                                 mainMenuForm.ex.GetCurrentExcavatorName,
                             mainMenuForm.ex.ArmSensorString, 
-                           out bCalibrationOfSensorWasAborted,
-                           out fArmOffset, out stSensorIsReverse);
+                           ref bCalibrationOfSensorWasAborted,
+                           ref fArmOffset, ref stSensorIsReverse);
                             }
 
                             if (stSensorIsReverse == mainMenuForm.ex.SensorDirectionReverse)
@@ -217,9 +217,9 @@ namespace ZalriVia.Sensor.SerialPortIO
                         mainMenuForm.ex.ReadStandardAngleSensorValues(
                                 mainMenuForm.ex.GetCurrentExcavatorName, 
                                 mainMenuForm.ex.BucketSensorString, 
-                                out bCalibrationOfSensorWasAborted,
-                                out fBucketOffset,
-                                out stSensorIsReverse);
+                                ref bCalibrationOfSensorWasAborted,
+                                ref fBucketOffset,
+                                ref stSensorIsReverse);
 
 
                 // This loads the new bucket calibration.
@@ -259,9 +259,9 @@ namespace ZalriVia.Sensor.SerialPortIO
                           mainMenuForm.ex.ReadStandardAngleSensorValues(
                                 mainMenuForm.ex.GetCurrentExcavatorName, 
                                 mainMenuForm.ex.BoomSensorString,	 
-                              out bCalibrationOfSensorWasAborted,
-                              out fBoomOffset,
-                              out stSensorIsReverse);
+                              ref bCalibrationOfSensorWasAborted,
+                              ref fBoomOffset,
+                              ref stSensorIsReverse);
 
                         if (stSensorIsReverse == mainMenuForm.ex.SensorDirectionReverse)
                         { fBoomDirection = -1F; }
@@ -272,12 +272,12 @@ namespace ZalriVia.Sensor.SerialPortIO
                         {
                             mainMenuForm.ex.ReadPitchRollCompassSensorValues(
                             mainMenuForm.ex.GetCurrentExcavatorName,
-                            out bCalibrationOfSensorWasAborted,
-                            out bSensorIsReverse,
-                            out fPitchOffset,
-                            out fRollOffset, out bCompassCalibrated, out fCompassOffset_X, out fCompassOffset_Y,
-                            out fCompass_X_ScaleFactor, out fCompass_Y_ScaleFactor,
-                            out stSensorIsReverse);
+                            ref bCalibrationOfSensorWasAborted,
+                            ref bSensorIsReverse,
+                            ref fPitchOffset,
+                            ref fRollOffset, ref bCompassCalibrated, ref fCompassOffset_X, ref fCompassOffset_Y,
+                            ref fCompass_X_ScaleFactor, ref fCompass_Y_ScaleFactor,
+                            ref stSensorIsReverse);
 
 
 
@@ -287,18 +287,18 @@ namespace ZalriVia.Sensor.SerialPortIO
 
                           mainMenuForm.ex.ReadNewCompassValues(
                             mainMenuForm.ex.GetCurrentExcavatorName,
-                            out fCompassOffset_X,
-                            out fCompass_X_ScaleFactor,
-                            out fCompassOffset_Y, out fCompass_Y_ScaleFactor,
-                            out fCompassOffset_Z, out fCompass_Z_ScaleFactor,
-                            out vCompassMiddleCompensation);
+                            ref fCompassOffset_X,
+                            ref fCompass_X_ScaleFactor,
+                            ref fCompassOffset_Y, ref fCompass_Y_ScaleFactor,
+                            ref fCompassOffset_Z, ref fCompass_Z_ScaleFactor,
+                            ref vCompassMiddleCompensation);
                         }
                         mainMenuForm.ex.ReadStandardAngleSensorValues( 
                             mainMenuForm.ex.GetCurrentExcavatorName, 
                             mainMenuForm.ex.ArticBoomSensorString, 
-                            out bCalibrationOfSensorWasAborted, 
-                            out fArticBoomOffset,
-                             out stSensorIsReverse);
+                            ref bCalibrationOfSensorWasAborted, 
+                            ref fArticBoomOffset,
+                             ref stSensorIsReverse);
 
                         if (stSensorIsReverse == mainMenuForm.ex.SensorDirectionReverse)
                         { fArticBoomDirection = -1F; }
@@ -310,18 +310,18 @@ namespace ZalriVia.Sensor.SerialPortIO
                         mainMenuForm.ex.ReadStandardAngleSensorValues(
                                 mainMenuForm.ex.GetCurrentExcavatorName,
                             mainMenuForm.ex.ArmLaserSensorString, 
-                           out bCalibrationOfSensorWasAborted,
-                           out fArmOffset,
-                                out stSensorIsReverse);
+                           ref bCalibrationOfSensorWasAborted,
+                           ref fArmOffset,
+                                ref stSensorIsReverse);
                         }
                         else
                         {
                         mainMenuForm.ex.ReadStandardAngleSensorValues(
                                 mainMenuForm.ex.GetCurrentExcavatorName,
                             mainMenuForm.ex.ArmSensorString, 
-                                out bCalibrationOfSensorWasAborted, 
-                                out fArmOffset,
-                                out stSensorIsReverse);
+                                ref bCalibrationOfSensorWasAborted, 
+                                ref fArmOffset,
+                                ref stSensorIsReverse);
                         }
 
                         if (stSensorIsReverse == mainMenuForm.ex.SensorDirectionReverse)
@@ -332,9 +332,9 @@ namespace ZalriVia.Sensor.SerialPortIO
                         mainMenuForm.ex.ReadStandardAngleSensorValues(
                                 mainMenuForm.ex.GetCurrentExcavatorName, 
                                 mainMenuForm.ex.BucketSensorString, 
-                                out bCalibrationOfSensorWasAborted, 
-                                out fBucketOffset,
-                                out stSensorIsReverse);
+                                ref bCalibrationOfSensorWasAborted, 
+                                ref fBucketOffset,
+                                ref stSensorIsReverse);
                 // This loads the new bucket calibration.
                 if (mainMenuForm.ex.NumberOfBuckets() > 0 && 
                     mainMenuForm.ex.ReadBucketSensorPlacement(mainMenuForm.ex.GetCurrentExcavatorName, true) == mainMenuForm.ex.BucketSensorPlacementDirectlyOnBucket)
@@ -911,7 +911,7 @@ namespace ZalriVia.Sensor.SerialPortIO
 
                 // A disabled sensor three or six keeps its previous type, so the new definition
                 // does not override a slot that has been switched off.
-                mainMenuForm.ex.ReadSensorDisabledOrEnabled( 3, out bSensor3_isDisabled );
+                mainMenuForm.ex.ReadSensorDisabledOrEnabled( 3, ref bSensor3_isDisabled );
                 if (!bSensor3_isDisabled)
                 {SensorThreeIs = s3;}
 
@@ -920,7 +920,7 @@ namespace ZalriVia.Sensor.SerialPortIO
                 SensorFiveIs = s5;
 
                 mainMenuForm.ex.
-                    ReadSensorDisabledOrEnabled( 6, out bSensor6_isDisabled );
+                    ReadSensorDisabledOrEnabled( 6, ref bSensor6_isDisabled );
                 if (!bSensor6_isDisabled)
                 {SensorSixIs = s6;}
             }

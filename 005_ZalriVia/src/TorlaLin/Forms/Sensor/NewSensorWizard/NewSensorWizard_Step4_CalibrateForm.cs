@@ -124,7 +124,13 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
             /// it in GPS mode.
             /// </summary>
             PITCHROLL_FOR_CALIBRATION_USE_ONLY,
-            PITCHROLL_COMPASS_SENSOR
+            PITCHROLL_COMPASS_SENSOR,
+            Illustration1,
+            Illustration2,
+            Illustration3,
+            Illustration4,
+            Illustration5,
+            EMPTY_CASE_FOR_SWITCH_LOOP_EXIT
         };
 
 
