@@ -16,5 +16,21 @@ namespace HardwareMethods
             TDSNomad = 3,
             TrimbleP = 4
         }
+
+        /// <summary>
+        /// The operating system image the computer info screen reports: Unknown when no image
+        /// (NK.bin) was found to judge, CurrentImage when the installed image is the one to keep,
+        /// as no other image is known for the computer.
+        /// </summary>
+        public enum RecomendedOs
+        {
+            Unknown,
+            CurrentImage
+        }
+
+        public static RecomendedOs GetRecomendedOS(string computerType, string osImageHash)
+        {
+            return string.IsNullOrEmpty(osImageHash) ? RecomendedOs.Unknown : RecomendedOs.CurrentImage;
+        }
     }
 }

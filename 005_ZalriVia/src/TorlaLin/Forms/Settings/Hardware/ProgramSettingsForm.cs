@@ -25,6 +25,7 @@ using System.Windows.Forms;
 using ZalriVia.MainMenu.Settings.ProgramSettings;
 using File = System.IO.File;
 using UserOperations = ZalriVia.DatabaseOperationsZalriViaCloud.UserOperations;
+using System.Security.Cryptography;
 
 namespace TorlaLin.Forms.Settings.Hardware
 {
@@ -446,7 +447,7 @@ namespace TorlaLin.Forms.Settings.Hardware
                                     long id = 0;
                                     // When the stored credentials pass, the user record is
                                     // reloaded by id before the download starts.
-                                    if (UserOperations.IsUsernameAndPasswordOK(this.mainMenuForm.UserClass.Username, this.mainMenuForm.UserClass.Password, out id, con))
+                                    if (UserOperations.IsUsernameAndPasswordOK(this.mainMenuForm.UserClass.Username, this.mainMenuForm.UserClass.Password, ref id, con))
                                     {
                                         this.mainMenuForm.UserClass = UserOperations.GetUserFromID(id, con);
                                         this.mainMenuForm.ZalriViaOfficeUserOK = true;
