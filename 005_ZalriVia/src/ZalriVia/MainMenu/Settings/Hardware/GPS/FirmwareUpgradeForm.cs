@@ -31,7 +31,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
 
 
-        FileStruct[] files;
+        ZalriVia.Common.Utilities.Files.FileMetaData[] files;
         GnssRoverComponent gnssRoverComponent;
 
         string[] fileNames;
@@ -69,7 +69,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
         internal FirmwareUpgradeForm(
             MainMenuForm mainMenuFormIncoming,
-            FileStruct[] files, GnssRoverComponent gnssRoverComponent)
+            ZalriVia.Common.Utilities.Files.FileMetaData[] files, GnssRoverComponent gnssRoverComponent)
             : base()
         {
             InitializeComponent();
@@ -267,7 +267,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         {
             // The firmware files are deleted only when the user acknowledges the result, whether
             // it succeeded or failed.
-            FileMethods.DeleteFiles(files);
+            ZalriVia.Common.Utilities.File.DeleteFiles(files);
             DialogResult = DialogResult.OK;
         }
 
