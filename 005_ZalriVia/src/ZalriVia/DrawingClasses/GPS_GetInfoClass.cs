@@ -1412,7 +1412,7 @@ namespace ZalriVia.DrawingClasses
         }
 
         //Called from nonthread
-        public void SetDrawBenchmark(ref Benchmark[] Benchmarks)
+        public void SetDrawBenchmark(ref BenchmarkClass[] Benchmarks)
         {
             // All other drawing is hidden before benchmarks are shown.
             drawImageClass.EverythingInvisible();

@@ -25,12 +25,14 @@ using ZalriVia.DatabaseOperationsZalriViaCloud;
 using DocumentationOperations = ZalriVia.DatabaseOperationsZalriViaCloud.DocumentationOperations;
 using RemoteDatabaseStrings = ZalriVia.DatabaseOperationsZalriViaCloud.RemoteDatabaseStrings;
 using SiteClass = ClassDefinitions.SiteClass;
+using BenchmarkClass = ClassDefinitions.BenchmarkClass;
+using BenchmarkTestClass = ClassDefinitions.BenchmarkTestClass;
 
 namespace TorlaLin.Forms.GNSS.StoreCoordinates
 {
     public class CoordinateControlFromOfficeForm : ZalriViaForm
     {
-        private Benchmark[] Benchmarks;
+        private BenchmarkClass[] Benchmarks;
         private CalledFromEnum calledFrom;
         private List<dVector3> bucketTipResults = new List<dVector3>();
         private PictureBoxButton CloseButton;
@@ -665,7 +667,7 @@ namespace TorlaLin.Forms.GNSS.StoreCoordinates
 
                     dVector3 position = drawImageClass.updateExcavator.GetRealBucketCoordinate();
 
-                    Benchmark BenchmarkToUse = new Benchmark();
+                    BenchmarkClass BenchmarkToUse = new BenchmarkClass();
                     double MinimumDistance = double.MaxValue;
                     // Picks the benchmark nearest to the real bucket tip. With a strict "<", the
                     // first benchmark wins a tie. With no benchmarks, BenchmarkToUse stays the
@@ -679,12 +681,12 @@ namespace TorlaLin.Forms.GNSS.StoreCoordinates
                         }
                     }
 
-                    BenchmarkTest BenchmarkTest = new BenchmarkTest
+                    BenchmarkTestClass BenchmarkTest = new BenchmarkTestClass
                     {
                         PositionSystemID = mainMenuForm.ex.ReadNavigationSystemIDOnDPOffice(mainMenuForm.ex.GetCurrentExcavatorName),
                         Benchmark = BenchmarkToUse,
-                        BenchmarkID = BenchmarkToUse.ID,
-                        BenchmarkAccuracy = DocumentationOperations.GetBenchmarkAccuracyFromMachineIDNameAndSiteID(mainMenuForm.ex.GetCurrentExcavatorName,mainMenuForm.SiteFromDPOffice, mainMenuForm.ex.ReadNavigationSystemIDOnDPOffice(mainMenuForm.ex.GetCurrentExcavatorName), mainMenuForm.allTextStrings.StandardMachineControl, connection),
+                        BenchMarkID = BenchmarkToUse.ID,
+                        BenchMarkAccuracy = DocumentationOperations.GetBenchmarkAccuracyFromMachineIDNameAndSiteID(mainMenuForm.ex.GetCurrentExcavatorName,mainMenuForm.SiteFromDPOffice, mainMenuForm.ex.ReadNavigationSystemIDOnDPOffice(mainMenuForm.ex.GetCurrentExcavatorName), mainMenuForm.allTextStrings.StandardMachineControl, connection),
                         MachineControlBucketName = mainMenuForm.ex.ReadCurrentBucket(),
                         MachineControlMachineName = mainMenuForm.ex.GetCurrentExcavatorName,
                         OffsetHorisontalInMeters = dVector3.DistanceFromXY(position, BenchmarkToUse.Northing, BenchmarkToUse.Easting, BenchmarkToUse.Height),
@@ -693,24 +695,24 @@ namespace TorlaLin.Forms.GNSS.StoreCoordinates
                     };
                     // The test row is inserted before SetAccuaryResult fills accuracyResult, and
                     // the message is chosen from that result.
-                    SiteOperations.InsertBenchmarkAccuracyTest(BenchmarkTest, connection);
+                    SiteOperations.InsertBenchMarkAccuracyTest(BenchmarkTest, connection);
                     BenchmarkTest.SetAccuaryResult();
-                    switch (BenchmarkTest.accuracyResult)
+                    switch (BenchmarkTest.AccuracyResult)
                     {
                         // Only an approved result marks the current bucket and machine as
                         // coordinate-controlled. Failed and questionable results leave those flags
                         // as they were.
-                        case AccuracyResult.Approved:
+                        case BenchmarkTestClass.AccuracyResultEnum.approved:
                             mainMenuForm.ex.StoreCoordinateControlledBucket(mainMenuForm.ex.ReadCurrentBucket(), true);
                             mainMenuForm.ex.StoreCoordinateControlledMachine(mainMenuForm.ex.GetCurrentExcavatorName, true);
                             MessageBoxDP messageBoxDP5 = new MessageBoxDP(mainMenuForm, mainMenuForm.allTextStrings.Project_CoordinateCheckApproved, MessageBoxDP.Buttons.OK, ColorDP.ZalriViaWhite);
                             messageBoxDP5.ShowDialog();
                             break;
-                        case AccuracyResult.Failed:
+                        case BenchmarkTestClass.AccuracyResultEnum.failed:
                             MessageBoxDP messageBoxDP3 = new MessageBoxDP(mainMenuForm, mainMenuForm.allTextStrings.Project_CoordinateCheckFailed, MessageBoxDP.Buttons.OK, ColorDP.BelowGroundColor);
                             messageBoxDP3.ShowDialog();
                             break;
-                        case AccuracyResult.Questionable:
+                        case BenchmarkTestClass.AccuracyResultEnum.questionable:
                             MessageBoxDP messageBoxDP4 = new MessageBoxDP(mainMenuForm, mainMenuForm.allTextStrings.Project_CoordinateCheckQuestionable, MessageBoxDP.Buttons.OK, ColorDP.ExcavatorColor);
                             messageBoxDP4.ShowDialog();
                             break;
