@@ -14,7 +14,7 @@ namespace ZalriVia
         /// <summary>
         /// A copy of the array with the item added at the end. A null array counts as empty.
         /// </summary>
-        public static T[] ExpandArray<T>(T[] arrayIncoming, T itemToAdd)
+        public static T[] ExpandArray<T>(this T[] arrayIncoming, T itemToAdd)
         {
             T[] expanded = new T[(arrayIncoming == null ? 0 : arrayIncoming.Length) + 1];
             if (arrayIncoming != null)
@@ -28,7 +28,7 @@ namespace ZalriVia
         /// <summary>
         /// A copy of the first array with the items of the second added at the end.
         /// </summary>
-        public static T[] ExpandArray<T>(T[] arrayIncoming, T[] itemsToAdd)
+        public static T[] ExpandArray<T>(this T[] arrayIncoming, T[] itemsToAdd)
         {
             return AddArray(arrayIncoming, itemsToAdd);
         }
@@ -55,7 +55,7 @@ namespace ZalriVia
         /// A copy of the array without the item at the index. An index outside the array gives an
         /// unchanged copy.
         /// </summary>
-        public static T[] RemoveItem<T>(T[] arrayIncoming, int iIndexToRemove)
+        public static T[] RemoveItem<T>(this T[] arrayIncoming, int iIndexToRemove)
         {
             List<T> list = new List<T>(arrayIncoming);
             if (iIndexToRemove >= 0 && iIndexToRemove < list.Count)

@@ -453,6 +453,14 @@ namespace ZalriVia
             int index = sIncoming.IndexOf(sToRemove, StringComparison.Ordinal);
             return index < 0 ? sIncoming : sIncoming.Substring(0, index);
         }
+
+        /// <summary>
+        /// The text without the blanks at its end, e.g. "KUM  " gives "KUM".
+        /// </summary>
+        public static string TrimBlanksFromEnd(this string sIncoming)
+        {
+            return sIncoming.TrimEnd(' ');
+        }
         #endregion
 
         #region Lengths and layout

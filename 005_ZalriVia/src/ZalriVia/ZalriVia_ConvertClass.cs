@@ -4,7 +4,7 @@ namespace ZalriVia
 {
     public static class ZalriVia_ConvertClass
     {
-        public static double ToDouble(string sIncoming)
+        public static double ToDouble(this string sIncoming)
         {
             try
             {
@@ -16,7 +16,7 @@ namespace ZalriVia
                 return 0;
             }
         }
-        public static double ToDoubleFull(string sIncoming)
+        public static double ToDoubleFull(this string sIncoming)
         {
             try
             {
@@ -88,7 +88,7 @@ namespace ZalriVia
         }
 
         #region toSingle
-        public static float ToSingle(string sIncoming)
+        public static float ToSingle(this string sIncoming)
         {
             try
             {
