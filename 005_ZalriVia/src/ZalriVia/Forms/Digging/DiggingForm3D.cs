@@ -1,3 +1,4 @@
+using TypeOfDocumentation = ZalriVia.Business.Entities.CodeList.TypeOfDocumentation;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 using ZalriVia.Business.Entities;
 using ZalriVia.Business.Kinematics;
@@ -1159,10 +1160,10 @@ namespace ZalriVia.Forms.Digging
 				}
 				DateTimeDP dateTimeDP = this.mainMenuForm.ex.ReadLastTimeBenchmarkReminded(this.mainMenuForm.ex.GetCurrentExcavatorName);
 				int days = (DateTime.Now - dateTimeDP.LocalDateTime).Days;
-				HowOftenToCheckBenchmarksEnum howOftenToCheckBenchmarks = this.mainMenuForm.SiteFromDPOffice.HowOftenToCheckBenchmarks;
-				if (howOftenToCheckBenchmarks != HowOftenToCheckBenchmarksEnum.OnceADay)
+				ClassDefinitions.SiteClass.HowOftenToCheckBenchmarksEnum howOftenToCheckBenchmarks = this.mainMenuForm.SiteFromDPOffice.HowOftenToCheckBenchmarks;
+				if (howOftenToCheckBenchmarks != ClassDefinitions.SiteClass.HowOftenToCheckBenchmarksEnum.daily)
 				{
-					if (howOftenToCheckBenchmarks == HowOftenToCheckBenchmarksEnum.OnceAWeek)
+					if (howOftenToCheckBenchmarks == ClassDefinitions.SiteClass.HowOftenToCheckBenchmarksEnum.weekly)
 					{
 						if (days > 7)
 						{
@@ -1677,7 +1678,7 @@ namespace ZalriVia.Forms.Digging
 			// without losing millimetres.
 			TorlaLin.Forms.MainMenu.shortDocumentationStruct item = new TorlaLin.Forms.MainMenu.shortDocumentationStruct
 			{
-				Line = (this.mainMenuForm.zalriViaProjectSettingsIO.ReadTypeOfDocumentation(this.mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, this.mainMenuForm.zalriViaProjectSettingsIO.ReadCurrentDocumentation(this.mainMenuForm.zalriViaProjectSettingsIO.CurrentProject)) == TypeOfDocumentation.Point_Landxml),
+				Line = (this.mainMenuForm.zalriViaProjectSettingsIO.ReadTypeOfDocumentation(this.mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, this.mainMenuForm.zalriViaProjectSettingsIO.ReadCurrentDocumentation(this.mainMenuForm.zalriViaProjectSettingsIO.CurrentProject)) == TypeOfDocumentation.Line),
 				LineNumber = this.mainMenuForm.zalriViaProjectSettingsIO.ReadLineNumberDocumentation(this.mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, this.mainMenuForm.zalriViaProjectSettingsIO.ReadCurrentDocumentation(this.mainMenuForm.zalriViaProjectSettingsIO.CurrentProject)),
 				Position = new Vector3((float)(realBucketCoordinate.Y - this.mainMenuForm.ValueToSubtractFromEverything.Y), (float)(realBucketCoordinate.Z - this.mainMenuForm.ValueToSubtractFromEverything.Z), (float)(realBucketCoordinate.X - this.mainMenuForm.ValueToSubtractFromEverything.X)),
 				HeightOfBucket = fBucketHeightComparedToDiggingHeight
@@ -1688,18 +1689,18 @@ namespace ZalriVia.Forms.Digging
 		}
 
 		/// <summary>
-		/// Point stores at once and allows undoing that point. Point_Landxml moves to the next line
+		/// SingleCoordinate stores at once and allows undoing that point. Line moves to the next line
 		/// number, suspends live updates and stores, then opens the form for more coordinates.
 		/// </summary>
 		private void LastInfoButton_Pressed(object sender, EventArgs e)
 		{
 			switch (this.typeOfDocumentation)
 			{
-			case TypeOfDocumentation.Point:
+			case TypeOfDocumentation.SingleCoordinate:
 				this.mainMenuForm.AllowedToDeleteLastPoint = true;
 				this.ToDoWhenStorePoint();
 				return;
-			case TypeOfDocumentation.Point_Landxml:
+			case TypeOfDocumentation.Line:
 				this.mainMenuForm.zalriViaProjectSettingsIO.WriteLineNumber(this.mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, this.mainMenuForm.zalriViaProjectSettingsIO.ReadCurrentDocumentation(this.mainMenuForm.zalriViaProjectSettingsIO.CurrentProject), this.mainMenuForm.zalriViaProjectSettingsIO.ReadLineNumberDocumentation(this.mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, this.mainMenuForm.zalriViaProjectSettingsIO.ReadCurrentDocumentation(this.mainMenuForm.zalriViaProjectSettingsIO.CurrentProject)) + 1);
 				this.ToDoBeforeGoingToDicumentWindow();
 				this.ToDoWhenStorePoint();

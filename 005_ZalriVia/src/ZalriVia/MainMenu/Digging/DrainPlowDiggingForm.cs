@@ -17,8 +17,6 @@ using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
 using ZalriVia.Sensor;
 using ZalriVia.Sensor.SerialPortIO;
 using CalriLio;
-using IxraVo;
-using IxraVo.Vector;
 using Microsoft.WindowsMobile.DirectX;
 using System;
 using System.ComponentModel;

@@ -43,7 +43,6 @@ namespace ZalriVia.MainMenu.Digging {
 	using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
 	using ZalriVia.Sensor.SerialPortIO;
 	using CalriLio;
-	using IxraVo.Vector;
 	using RentaDex.TimeDP;
 	using HardwareMethods;
 	using Microsoft.WindowsMobile.DirectX;

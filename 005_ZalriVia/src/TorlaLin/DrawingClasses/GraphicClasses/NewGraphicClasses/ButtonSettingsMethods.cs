@@ -335,9 +335,9 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
                 ImageFileRetriever.Navigate_minus_128x128(), "-");
         }
 
-        public PictureBoxButton GetRegularMoveLineButton(MainMenuForm mainMenuFormIncoming, Form zalriViaFormIncoming)
+        public MenuPictureBoxButton GetRegularMoveLineButton(MainMenuForm mainMenuFormIncoming, Form zalriViaFormIncoming)
         {
-            return ImageAndText(mainMenuFormIncoming, zalriViaFormIncoming, Rectangle_RegularButton_LeftBottom(zalriViaFormIncoming, 2, 3),
+            return GetMenuPictureBoxButtonWithTextAndImage(zalriViaFormIncoming, Rectangle_RegularButton_LeftBottom(zalriViaFormIncoming, 2, 3),
                 ImageFileRetriever.arrow_right_blue_128x128(), mainMenuFormIncoming.allTextStrings.Digging_MoveLine);
         }
 

@@ -8,7 +8,6 @@ using Microsoft.WindowsMobile.DirectX;
 using ZalriVia.DrawingClasses;
 
 
-using IxraVo.Vector;
 using Microsoft.Win32;
 using System.Net.NetworkInformation;
 
