@@ -92,7 +92,7 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
 
             switch (mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource)
             {
-                case CorrectionSignalSource.Base:
+                case ZalriVia.Enums.CorrectionSignalSource.Base:
 
                     mainMenuForm.gmc.drawStringMet.DrawStatusLine(mainMenuForm.allTextStrings.GPS_BaszenlaLor + " " + mainMenuForm.allTextStrings.GPS_ID, mainMenuForm.gpsInformation.extractGPSInfoCOM1.StationIdNumber, ref iPlace, mainMenuForm, graphics,  StatusLineCondition.OK);
 
@@ -103,7 +103,7 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
 
                     break;
 
-                case CorrectionSignalSource.CPOS:
+                case ZalriVia.Enums.CorrectionSignalSource.CPOS:
 
                     if (UsefulBoolMethods.IsZalriViaGNSS(mainMenuForm))
                     {
