@@ -13,6 +13,7 @@ using System.Runtime.Serialization.Formatters;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 using Vector3 = Microsoft.DirectX.Vector3;
+using Point = System.Drawing.Point;
 
 namespace ZalriVia
 {
@@ -76,13 +77,13 @@ namespace ZalriVia
                 case TorlaLin.Forms.Digging.Projects.ShowWhenImportingProjectForm.ReadStatus.DoneStoring:
                     return true;
 
-                case TorlaLin.Forms.Digging.Projects.ShowWhenImportingProjectForm.ReadStatus.ErrorInReading:
+                case TorlaLin.Forms.Digging.Projects.ShowWhenImportingProjectForm.ReadStatus.SomethingWrongWithFIle:
                     return true;
 
-                case TorlaLin.Forms.Digging.Projects.ShowWhenImportingProjectForm.ReadStatus.ExceptionCaught:
+                case TorlaLin.Forms.Digging.Projects.ShowWhenImportingProjectForm.ReadStatus.NoTrianglesFoundNoLinesFound:
                     return true;
 
-                case TorlaLin.Forms.Digging.Projects.ShowWhenImportingProjectForm.ReadStatus.ToBigVertexList:
+                case TorlaLin.Forms.Digging.Projects.ShowWhenImportingProjectForm.ReadStatus.NoTrianglesFoundOrNoLinesListed:
                     return true;
 
                 default:
@@ -144,7 +145,7 @@ namespace ZalriVia
         /// </summary>
         public static bool SendPin(ZalriVia.GnssPositioning.SimPinAuthentication pinStat)
         {
-            if ((pinStat == GnssPositioning.SimPinAuthentication.PinMissingAndNeeded) || (pinStat == GnssPositioning.SimPinAuthentication.PukMissingAndNeeded))
+            if ((pinStat == GnssPositioning.SimPinAuthentication.SimPin) || (pinStat == GnssPositioning.SimPinAuthentication.SimPuk))
                 return true;
             return false;
         }
@@ -238,7 +239,7 @@ namespace ZalriVia
         }
         public static bool ForPasswordEtc(TorlaLin.DrawingClasses.GraphicClasses.KeyBoard.TypeOfKeyBoard typeOfKeyBoard)
         {
-            if ((typeOfKeyBoard == TorlaLin.DrawingClasses.GraphicClasses.KeyBoard.TypeOfKeyBoard.password) || (typeOfKeyBoard == TorlaLin.DrawingClasses.GraphicClasses.KeyBoard.TypeOfKeyBoard.username))
+            if ((typeOfKeyBoard == TorlaLin.DrawingClasses.GraphicClasses.KeyBoard.TypeOfKeyBoard.PasswordWithCharactersHidden) || (typeOfKeyBoard == TorlaLin.DrawingClasses.GraphicClasses.KeyBoard.TypeOfKeyBoard.PasswordEtc))
                 return true;
             return false;
         }
@@ -364,15 +365,15 @@ namespace ZalriVia
         /// </summary>
         public static bool NTRIPACCESSFINISHED(ZalriVia.GnssPositioning.NtripClientStatus clientStatus)
         {
-            if (clientStatus == GnssPositioning.NtripClientStatus.DisconnectedFromPort)
+            if (clientStatus == GnssPositioning.NtripClientStatus.Disconnected)
                 return true;
-            else if (clientStatus == GnssPositioning.NtripClientStatus.NotAuthorized)
+            else if (clientStatus == GnssPositioning.NtripClientStatus.AuthenticationError)
                 return true;
-            else if (clientStatus == GnssPositioning.NtripClientStatus.WrongPassword)
+            else if (clientStatus == GnssPositioning.NtripClientStatus.UnknownMountpoint)
                 return true;
-            else if (clientStatus == GnssPositioning.NtripClientStatus.WrongUserName)
+            else if (clientStatus == GnssPositioning.NtripClientStatus.NoCaster)
                 return true;
-            else if (clientStatus == GnssPositioning.NtripClientStatus.Unknown)
+            else if (clientStatus == GnssPositioning.NtripClientStatus.Unconnected)
                 return true;
             return false;
         }
@@ -400,7 +401,7 @@ namespace ZalriVia
         /// </summary>
         public static bool IsPinOK(ZalriVia.GnssPositioning.SimPinAuthentication piAthentication)
         {
-            if (piAthentication == GnssPositioning.SimPinAuthentication.NotThere)
+            if (piAthentication == GnssPositioning.SimPinAuthentication.Ready)
                 return true;
             return false;
         }
@@ -449,7 +450,7 @@ namespace ZalriVia
         }
         public static bool SensorUsedToCalibrateCompass(TorlaLin.Sensor.enumTypeOfSensor sensorenumIncoming)
         {
-            if ((sensorenumIncoming == TorlaLin.Sensor.enumTypeOfSensor.PitchSensor) || (sensorenumIncoming == TorlaLin.Sensor.enumTypeOfSensor.PitchRollCompassSensor))
+            if ((sensorenumIncoming == TorlaLin.Sensor.enumTypeOfSensor.PitchRollSensor) || (sensorenumIncoming == TorlaLin.Sensor.enumTypeOfSensor.PitchRollCompassSensor))
                 return true;
             else
                 return false;
@@ -1090,7 +1091,7 @@ namespace ZalriVia
             }
             return true;
         }
-        public static bool IsSelvatro(ZalriVia.GnssPositioning.IGnssRover iGnssRover)
+        public static bool IsSelvatro(this ZalriVia.GnssPositioning.IGnssRover iGnssRover)
         {
             if (iGnssRover.Model == GnssPositioning.GnssRoverModel.SelvatroHiper)
                 return true;
@@ -1280,15 +1281,15 @@ namespace ZalriVia
             return false;
         }
         /// <summary>
-        /// The name says ten or greater, but FiveCentimeters also returns true.
+        /// Output intervals of 10 Hz or more: 100, 50 and 40 ms.
         /// </summary>
         public static bool IsTenOrGreater(ZalriVia.GnssPositioning.OutputInterval outputInterval)
         {
-            if (outputInterval == GnssPositioning.OutputInterval.FiveCentimeters)
+            if (outputInterval == GnssPositioning.OutputInterval.Milliseconds40)
                 return true;
-            if (outputInterval == GnssPositioning.OutputInterval.OneDecimeter)
+            if (outputInterval == GnssPositioning.OutputInterval.Milliseconds50)
                 return true;
-            if (outputInterval == GnssPositioning.OutputInterval.TwoDecimeters)
+            if (outputInterval == GnssPositioning.OutputInterval.Milliseconds100)
                 return true;
             return false;
         }
