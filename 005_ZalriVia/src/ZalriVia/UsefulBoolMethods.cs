@@ -338,9 +338,9 @@ namespace ZalriVia
         /// <summary>
         /// The demo modes and the 1D/2D modes, which need no access code.
         /// </summary>
-        internal static bool IsDemoOr2D(GPS_Or_RegularMode gpsOrRegularMode)
+        internal static bool IsDemoOr2D(TorlaLin.Enums.GNSSMode gpsOrRegularMode)
         {
-            return gpsOrRegularMode == GPS_Or_RegularMode.OneDTwo_Excavator || gpsOrRegularMode == GPS_Or_RegularMode.OneDTwoD_BackHoe
+            return gpsOrRegularMode == TorlaLin.Enums.GNSSMode.Excavator2D || gpsOrRegularMode == TorlaLin.Enums.GNSSMode.BackHoe2D
                 || gpsOrRegularMode.ToString().Contains("Demo");
         }
 
@@ -542,7 +542,7 @@ namespace ZalriVia
         /// Demo modes plus Excavator2D. DoserWithAntennasOnBladeDemo is not listed, so a check for
         /// it here returns false.
         /// </summary>
-        public static bool DemoOr2DMode(TorlaLin.Enums.GNSSMode gpsOrReg)
+        public static bool DemoOr2DMode(this TorlaLin.Enums.GNSSMode gpsOrReg)
         {
             bool returnValue = false;
             if (gpsOrReg == TorlaLin.Enums.GNSSMode.Excavator2D)
@@ -1048,6 +1048,14 @@ namespace ZalriVia
         /// The user opt-out and the timeout are checked before the internet probe, so the probe
         /// runs only when it could still matter.
         /// </summary>
+        public static bool IsInternetConnected()
+        {
+            return ZalriVia.GNSS.GNSSController.IsInternetConnected();
+        }
+        internal static bool IsInternetAndRasConnectedZalriViaGNSS(ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.ZalriVia_GNSS_Controller zalriViaGNSSController)
+        {
+            return IsInternetConnected();
+        }
         public static bool IsInternetConnectedAndZalriViaOfficeUsable(bool hasZalriViaOfficeConnectionTimedOut, bool hasUserSelectedNotToConnect)
         {
             if (hasUserSelectedNotToConnect)

@@ -27,7 +27,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using ZalriVia.MainMenu.Settings.Hardware.GPS;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
-using ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms;
 
 namespace TorlaLin.GPS_Classes
 {
@@ -2490,10 +2489,10 @@ namespace TorlaLin.GPS_Classes
             switch (mainMenuForm.ex.MeasuringUnit)
             {
                 case ZalriVia.MeasuringUnit.Decimalfeet:
-                    unit = LengthUnit.InternationalFoot;
+                    unit = LengthUnit.Foot;
                     break;
                 case ZalriVia.MeasuringUnit.USSurveyFeet:
-                    unit = LengthUnit.USFoot;
+                    unit = LengthUnit.USSurveyFoot;
                     break;
             }
 
@@ -2527,7 +2526,7 @@ namespace TorlaLin.GPS_Classes
             // If no localization is set, every position becomes the topocentric origin.
             TopocentricPoint topocentricPoint = localization?.ConvertForward(geographicPoint) ?? TopocentricPoint.Origin;
 
-            if (mainMenuForm.ex.MeasuringUnit != ZalriVia.MeasuringUnit.Meter)
+            if (mainMenuForm.ex.MeasuringUnit != ZalriVia.MeasuringUnit.Meters)
             {
                 topocentricPoint = ConvertLengthUnit(topocentricPoint);
             }

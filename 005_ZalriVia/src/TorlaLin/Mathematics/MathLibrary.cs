@@ -13,6 +13,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasses;
+using NLLSQ_Circle = ZalriVia.Sensor.MathLibrary.NLLSQ_Circle;
 
 namespace TorlaLin.Mathematics
 {
@@ -172,8 +173,8 @@ namespace TorlaLin.Mathematics
             short minSignalStrength;
             switch (technology)
             {
-                case ZalriVia.GnssPositioning.CellularPacketSwitchedStatusIndication.Lte:
-                case ZalriVia.GnssPositioning.CellularPacketSwitchedStatusIndication.LteNotAllocated:
+                case ZalriVia.GnssPositioning.CellularPacketSwitchedStatusIndication.LteAttached:
+                case ZalriVia.GnssPositioning.CellularPacketSwitchedStatusIndication.LteAvailable:
                     maxSignalStrength = rover.CellularModuleCapabilities.MaxReceivedLteSignalStrength;
                     minSignalStrength = rover.CellularModuleCapabilities.MinReceivedLteSignalStrength;
                     break;

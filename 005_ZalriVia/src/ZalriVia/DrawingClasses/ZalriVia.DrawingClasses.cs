@@ -21,7 +21,7 @@ namespace ZalriVia.DrawingClasses {
             // The whole bitmap is cleared each frame, so everything has to be redrawn in this
             // order: background, frames, rings, ball, then readouts on top.
             DrawImageGraphics.Clear(colBucketViewBackGroundColor);
-            if (mainMenuForm.colorToSHow == ColorToSHow.Green) {
+            if (mainMenuForm.colorToSHow == ZalriVia.ColorToShow.BlackWhiteContrast_Green) {
                 mainMenuForm.gmc.graphBitmapMet.ClearGraphicsGreenColor(DrawImageGraphics, mainMenuForm.HighContrast);
             }
             DrawDiggingHeight();
@@ -174,7 +174,7 @@ namespace ZalriVia.DrawingClasses {
              (int)Math.Round((double)(mainMenuForm.ComputerScreenResolution.Height * (float)Math.Cos(fScreenDirection) * fPercentageOfScreen / 100f), 0));
             // Only the focused reference point moves; other focus settings ignore the pan.
             switch (updateExcavator.focusSettingEnum) {
-                case FocusSetting.FocusBucket:
+                case FocusSetting.FocusBucketTip:
                     updateExcavator.pBucketTipPointWhenFocusBucket = new System.Drawing.Point(
                     (pMoveAdjustmentPixels.X + updateExcavator.pBucketTipPointWhenFocusBucket.X),
                      (pMoveAdjustmentPixels.Y + updateExcavator.pBucketTipPointWhenFocusBucket.Y));
@@ -237,7 +237,14 @@ namespace ZalriVia.DrawingClasses {
             DefineWithBucket,
             VariationCalibration,
             VariationCalibrationCompass,
-            MapScaleFactor
+            MapScaleFactor,
+            Default,
+            ExcavateLinear,
+            ExcavateFlat,
+            ExcavateISOXYZ,
+            ExcavateISOYXZ,
+            ExcavateConstantDip,
+            ExcavateConstantSlope
         }
 
         private enum InformationToDisplayTopView {

@@ -6,11 +6,8 @@ namespace TorlaLin.Forms.Digging
     using ZalriVia.Business.Entities;
     using ZalriVia.Common.Logging;
     using ZalriVia.Presentation.Components;
-    using global::ZalriVia.Presentation.Methods.Resources;
-    using global::TorlaLin.Components;
     using global::TorlaLin.Enums;
     using global::TorlaLin.Forms.MainMenu;
-    using global::TorlaLin.GlobalVariables;
     using global::TorlaLin.Text;
     using System;
     using System.Windows.Forms;
@@ -151,7 +148,7 @@ namespace TorlaLin.Forms.Digging
                                     // line is still added.
                                     switch (refMode)
                                     {
-                                        case ReferenceMode.laser:
+                                        case ReferenceMode.Laser:
                                             this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_referenceHeightlaser);
                                             break;
 
@@ -182,7 +179,7 @@ namespace TorlaLin.Forms.Digging
                                 case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                                     switch (refMode)
                                     {
-                                        case ReferenceMode.laser:
+                                        case ReferenceMode.Laser:
                                             this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_referenceHeightlaser);
                                             break;
 
@@ -252,7 +249,7 @@ namespace TorlaLin.Forms.Digging
                                 case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                                     switch (refMode)
                                     {
-                                        case ReferenceMode.laser:
+                                        case ReferenceMode.Laser:
                                             this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_referenceHeightlaser);
                                             break;
 
@@ -287,7 +284,7 @@ namespace TorlaLin.Forms.Digging
                                 case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                                     switch (refMode)
                                     {
-                                        case ReferenceMode.laser:
+                                        case ReferenceMode.Laser:
                                             this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_referenceHeightlaser);
                                             break;
 
@@ -327,7 +324,7 @@ namespace TorlaLin.Forms.Digging
                                 case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                     switch (refMode)
                                     {
-                                        case ReferenceMode.laser:
+                                        case ReferenceMode.Laser:
                                             this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_referenceHeightlaser);
                                             break;
 
@@ -373,7 +370,7 @@ namespace TorlaLin.Forms.Digging
                                 case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                                     switch (refMode)
                                     {
-                                        case ReferenceMode.laser:
+                                        case ReferenceMode.Laser:
                                             this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_referenceHeightlaser);
                                             break;
 
@@ -410,7 +407,7 @@ namespace TorlaLin.Forms.Digging
                                 case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                                     switch (refMode)
                                     {
-                                        case ReferenceMode.laser:
+                                        case ReferenceMode.Laser:
                                             this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_referenceHeightlaser);
                                             break;
 
@@ -444,7 +441,7 @@ namespace TorlaLin.Forms.Digging
                                 case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                     switch (refMode)
                                     {
-                                        case ReferenceMode.laser:
+                                        case ReferenceMode.Laser:
                                             this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_referenceHeightlaser);
                                             break;
 
@@ -562,7 +559,7 @@ namespace TorlaLin.Forms.Digging
                                 // Bucket adds no label, while the value below is still added.
                                 switch (refMode)
                                 {
-                                    case ReferenceMode.laser:
+                                    case ReferenceMode.Laser:
                                         this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_referenceHeightlaser);
                                         break;
 
@@ -579,7 +576,7 @@ namespace TorlaLin.Forms.Digging
                             case ZalriVia.Possible_Projects_OneDTwoD.SingleGradeDigging:
                                 switch (refMode)
                                 {
-                                    case ReferenceMode.laser:
+                                    case ReferenceMode.Laser:
                                         this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_referenceHeightlaser);
                                         break;
 
@@ -622,7 +619,7 @@ namespace TorlaLin.Forms.Digging
                             case ZalriVia.Possible_Projects_OneDTwoD.DualGradeDigging:
                                 switch (refMode)
                                 {
-                                    case ReferenceMode.laser:
+                                    case ReferenceMode.Laser:
                                         this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_referenceHeightlaser);
                                         break;
 
@@ -651,7 +648,7 @@ namespace TorlaLin.Forms.Digging
                             case ZalriVia.Possible_Projects_OneDTwoD.TrenchDigging:
                                 switch (refMode)
                                 {
-                                    case ReferenceMode.laser:
+                                    case ReferenceMode.Laser:
                                         this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_referenceHeightlaser);
                                         break;
 
@@ -684,7 +681,7 @@ namespace TorlaLin.Forms.Digging
                             case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                 switch (refMode)
                                 {
-                                    case ReferenceMode.laser:
+                                    case ReferenceMode.Laser:
                                         this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_referenceHeightlaser);
                                         break;
 
@@ -715,7 +712,7 @@ namespace TorlaLin.Forms.Digging
                             case ZalriVia.Possible_Projects_OneDTwoD.ProfileDigging:
                                 switch (refMode)
                                 {
-                                    case ReferenceMode.laser:
+                                    case ReferenceMode.Laser:
                                         this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_referenceHeightlaser);
                                         break;
 
@@ -744,7 +741,7 @@ namespace TorlaLin.Forms.Digging
                             case ZalriVia.Possible_Projects_OneDTwoD.CanalDigging:
                                 switch (refMode)
                                 {
-                                    case ReferenceMode.laser:
+                                    case ReferenceMode.Laser:
                                         this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_referenceHeightlaser);
                                         break;
 
@@ -775,7 +772,7 @@ namespace TorlaLin.Forms.Digging
                             case ZalriVia.Possible_Projects_OneDTwoD.WallDigging:
                                 switch (refMode)
                                 {
-                                    case ReferenceMode.laser:
+                                    case ReferenceMode.Laser:
                                         this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_referenceHeightlaser);
                                         break;
 

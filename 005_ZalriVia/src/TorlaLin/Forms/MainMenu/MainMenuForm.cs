@@ -104,6 +104,10 @@ namespace TorlaLin.Forms.MainMenu
         public bool bLogSensorDataPacketLoss;
         public bool bBelrobexTestingOnly;
         public bool bExpand;
+        /// <summary>
+        /// Cleared by the digging windows each time they have drawn a frame.
+        /// </summary>
+        public bool bWrite;
         public bool bDEBUG_UseKeyBoardForAngles;
 
         // Sensors.
@@ -322,7 +326,7 @@ namespace TorlaLin.Forms.MainMenu
             {
                 OpenScreen(new HarvesterForm(this));
             }
-            else if (UsefulBoolMethods.IsGPSMode(SelectedMode))
+            else if (UsefulBoolMethods.IsGPSMode(SelectedMode) || SelectedModeIsDrainPlow)
             {
                 StartGPSDiggingForm(isWaypointActive);
             }
@@ -332,7 +336,7 @@ namespace TorlaLin.Forms.MainMenu
             }
         }
 
-        public void StartGPSDiggingForm(bool isWaypointActive) => OpenScreen(new DiggingForm3D(this, isWaypointActive));
+        public void StartGPSDiggingForm(bool isWaypointActive) => OpenScreen(SelectedModeIsDrainPlow ? (Form)new DiggingFormDrainPlow(this, isWaypointActive) : new DiggingForm3D(this, isWaypointActive));
 
         public void EnterDiggingForm(bool bStartSensors)
         {

@@ -7,12 +7,12 @@ using Microsoft.WindowsMobile.DirectX;
 using Microsoft.WindowsMobile.DirectX.Direct3D;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
-using ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 using ZalriViaIOMethods;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.MainMenu;
+using TorlaLin.GPS_Classes;
 using ZalriVia.Enums;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
@@ -199,7 +199,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 		private void BackButton_Pressed(object sender, EventArgs e)
 		{
             //Wait until the mesage has been send.
-            while (mainMenuForm.gpsInformation.typeOfOperation != TypeOfGPSOperation.None)
+            while (mainMenuForm.gpsInformation.typeOfOperation != TorlaLin.GPS_Classes.GNSSInitializationParameters.TypeOfOperation.Regular)
             {
                 Thread.Sleep(500);
             }

@@ -7,13 +7,13 @@ using System.Windows.Forms;
 using ZalriVia.GnssPositioning;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
-using ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms;
 using CalriLio;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Text;
+using TorlaLin.GPS_Classes;
 using ZalriVia.Enums;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
@@ -76,7 +76,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             // The rover's radio capabilities supply the compatibility and channel width lists. The
             // list indexes saved in NextButton_Pressed refer to these same collections, so their
             // order must not change between the two calls.
-            radioCapabilities = mainMenuForm.zalriViaGNSSController.rover.UhfRadioCapabilities;
+            radioCapabilities = mainMenuForm.GnssController.rover.UhfRadioCapabilities;
 
             switch (iSummaryEnterSelectedIndex)
             {
