@@ -571,6 +571,15 @@ namespace ZalriVia.GnssPositioning
 
         RoverEr300,
 
+        // Models the main program names (UsefulBoolMethods): receivers it checks for by name.
+        S6S8DA2_Novatel,
+
+        S9,
+
+        PolarX5,
+
+        SelvatroHiper,
+
         Simulator = 0xFF
     }
 

@@ -433,9 +433,9 @@ namespace ZalriVia
         }
         public static bool CellPhoneConnected(ZalriVia.GnssPositioning.CellularNetworkRegistration netWorkSettings)
         {
-            if (netWorkSettings == GnssPositioning.CellularNetworkRegistration.RegisteredHome)
+            if (netWorkSettings == GnssPositioning.CellularNetworkRegistration.Registered)
                 return true;
-            else if (netWorkSettings == GnssPositioning.CellularNetworkRegistration.RegisteredRoaming)
+            else if (netWorkSettings == GnssPositioning.CellularNetworkRegistration.Roaming)
                 return true;
             else
                 return false;
@@ -901,13 +901,13 @@ namespace ZalriVia
         /// </summary>
         public static bool HasPosition(ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality fixQuality)
         {
-            if (fixQuality == ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.RTK)
+            if (fixQuality == ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.RealTimeKineMatic)
                 return true;
             if (fixQuality == ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.DGPS)
                 return true;
-            if (fixQuality == ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.RTKFIXED)
+            if (fixQuality == ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.RealTimeKineMatic)
                 return true;
-            if (fixQuality == ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.RTKFLOAT)
+            if (fixQuality == ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.Float_RTK)
                 return true;
             return false;
         }
@@ -1067,7 +1067,7 @@ namespace ZalriVia
         public static bool IsVeltebex(TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct posStruct)
         {
             if (posStruct.GNSSBrand == TorlaLin.Forms.Settings.Hardware.GPS.GNSSBrand.Veltebex ||
-                posStruct.GNSSBrand == TorlaLin.Forms.Settings.Hardware.GPS.GNSSBrand.GPS_FeedBack_)
+                posStruct.GNSSBrand == TorlaLin.Forms.Settings.Hardware.GPS.GNSSBrand.Veltebex_v1)
                     return true;
             return false;
         }
@@ -1179,13 +1179,13 @@ namespace ZalriVia
         }
         /// <summary>
         /// With no bucket configured the tilt sensor is treated as active. Only a current bucket
-        /// with NoSensor switches it off.
+        /// of the regular type (no tilt) switches it off.
         /// </summary>
         public static bool TiltSensorActive(TorlaLin.Forms.MainMenu.MainMenuForm mainMenuForm)
         {
             if (mainMenuForm.ex.NumberOfBuckets() == 0)
                 return true;
-            if (mainMenuForm.ex.ReadTypeOfBucket(mainMenuForm.ex.ReadCurrentBucket()) == TorlaLin.Sensor.enumTypeOfTilt.NoSensor)
+            if (mainMenuForm.ex.ReadTypeOfBucket(mainMenuForm.ex.ReadCurrentBucket()) == ZalriVia.TypeOfBucketEnum.Regular)
                 return false;
             return true;
         }
@@ -1282,9 +1282,9 @@ namespace ZalriVia
         public static bool IsGreaterThanFiveHertz(ZalriVia.Frequency frequency)
         {
 
-            if (frequency == ZalriVia.Frequency.TwentyHertz)
+            if (frequency == ZalriVia.Frequency.Twenty_Hertz)
                 return true;
-            if (frequency == ZalriVia.Frequency.TenHertz)
+            if (frequency == ZalriVia.Frequency.Ten_Hertz)
                 return true;
             return false;
         }
@@ -1305,7 +1305,7 @@ namespace ZalriVia
         {
             if (gPSBrand == TorlaLin.Forms.Settings.Hardware.GPS.GNSSBrand.Veltebex)
                 return true;
-            if (gPSBrand == TorlaLin.Forms.Settings.Hardware.GPS.GNSSBrand.GPS_FeedBack_)
+            if (gPSBrand == TorlaLin.Forms.Settings.Hardware.GPS.GNSSBrand.Veltebex_v1)
                 return true;
             if (gPSBrand == TorlaLin.Forms.Settings.Hardware.GPS.GNSSBrand.ZalriVia_GNSS)
                 return true;

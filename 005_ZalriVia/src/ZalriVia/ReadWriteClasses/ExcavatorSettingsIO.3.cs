@@ -122,13 +122,13 @@ namespace ZalriVia.ReadWriteClasses
             Object oTimeFromFileObject = new Object();
             string sFileName = "";
 
-            this.bOperationSuccessful = this.GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sFileName, ref this.iExcavatorIDnumber);
+            bOperationSuccessful = this.GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sFileName, ref this.iExcavatorIDnumber);
 
-            if (this.bOperationSuccessful)
+            if (bOperationSuccessful)
             {
-                this.ReadSingleSetting("sLastTimeDocumentationSyncedFileName", sFileName, ref oTimeFromFileObject, ref this.bOperationSuccessful);
+                this.ReadSingleSetting("sLastTimeDocumentationSyncedFileName", sFileName, ref oTimeFromFileObject, ref bOperationSuccessful);
 
-                if (this.bOperationSuccessful)
+                if (bOperationSuccessful)
                 {
                     try
                     {
@@ -178,12 +178,12 @@ namespace ZalriVia.ReadWriteClasses
             Object oTimeFromFileObject = new Object();
             string sFileName = "";
 
-            this.bOperationSuccessful = this.GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sFileName, ref this.iExcavatorIDnumber);
+            bOperationSuccessful = this.GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sFileName, ref this.iExcavatorIDnumber);
 
-            if (this.bOperationSuccessful)
+            if (bOperationSuccessful)
             {
-                this.StoreSingleSetting("sLastTimeDocumentationSyncedFileName", time.ToUniversalTime().ToString(), sFileName, ref this.bOperationSuccessful);
-                return this.bOperationSuccessful;
+                this.StoreSingleSetting("sLastTimeDocumentationSyncedFileName", time.ToUniversalTime().ToString(), sFileName, ref bOperationSuccessful);
+                return bOperationSuccessful;
             }
 
             return false;

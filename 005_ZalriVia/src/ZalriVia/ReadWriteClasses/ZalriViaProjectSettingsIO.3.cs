@@ -169,7 +169,7 @@ namespace ZalriVia.ReadWriteClasses
         {
             // The lock keeps the file write, the in-memory project name and the hashtable reload
             // together as one step for other callers holding readWriteLock.
-            lock (this.readWriteLock)
+            lock (readWriteLock)
             {
                 string sFileName = ""; // In order to use ref in method to come + setting of currentProjectFileName.
                 // operationSuccessful is a shared field. Every call in this class overwrites it,
@@ -207,7 +207,7 @@ namespace ZalriVia.ReadWriteClasses
                         currentProjectFileName = sFileName;
                         // The hashtable is reloaded only after currentProjectFileName points at
                         // the new project, so later reads of the current project see the new file.
-                        this.GetHashtable(currentProjectFileName, out this.hashtableForCurrentProject, out this.operationSuccessful);
+                        this.GetHashtable(currentProjectFileName, ref this.hashtableForCurrentProject, ref operationSuccessful);
 
                         // The GPS transformation is updated after the project switch so that it
                         // uses the newly current project's values.
@@ -313,7 +313,7 @@ namespace ZalriVia.ReadWriteClasses
             {
                 // Matching is on the bare name. Any file sharing the settings file's base name,
                 // whatever its extension, counts as the settings file.
-                if (sAllFilesInDirectory[i] != Path.GetFileNameWithoutExtension(this.projectSettingsFileName))
+                if (sAllFilesInDirectory[i] != Path.GetFileNameWithoutExtension(projectSettingsFileName))
                 {
                     if (bHasAlreadyBeenFound == false) ret[i] = sAllFilesInDirectory[i];
                     else ret[i - 1] = sAllFilesInDirectory[i];
@@ -760,17 +760,17 @@ namespace ZalriVia.ReadWriteClasses
             ret[0] = String.Empty;
             ret[1] = String.Empty;
 
-            this.operationSuccessful
+            operationSuccessful
                = this.GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName);
             // The first entry is filled only when the .dps file exists. Otherwise both entries
             // stay String.Empty.
-            if ((this.operationSuccessful) && (System.IO.File.Exists(topLevelFolderPath
+            if ((operationSuccessful) && (System.IO.File.Exists(topLevelFolderPath
                + sFileName)))
             {
                 ret[0] = topLevelFolderPath + sFileName;
                 // The .xmlmapinfo path is returned whether or not that file exists, so callers
                 // check existence themselves.
-                this.operationSuccessful = GetProjectFileNameAndIDnumberXMLMapInfo(sProjectNameIncoming, ref sFileName);
+                operationSuccessful = GetProjectFileNameAndIDnumberXMLMapInfo(sProjectNameIncoming, ref sFileName);
                 ret[1] = topLevelFolderPath + sFileName;
             }
 
@@ -795,9 +795,9 @@ namespace ZalriVia.ReadWriteClasses
                 }
                 #endregion
 
-                this.operationSuccessful
+                operationSuccessful
                     = this.GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName);
-                if (this.operationSuccessful == true)
+                if (operationSuccessful == true)
                 {
                     #region Debug
                     if (bDEBUG_DelEx == true)
@@ -948,7 +948,7 @@ namespace ZalriVia.ReadWriteClasses
                     }
 
                     // The result is true only if both files were written.
-                    return this.operationSuccessful;
+                    return operationSuccessful;
                 }
                 else
                 {
@@ -1226,8 +1226,8 @@ namespace ZalriVia.ReadWriteClasses
         {
             string sFileName = "";
 
-            this.operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName);
-            if (this.operationSuccessful == true)
+            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName);
+            if (operationSuccessful == true)
             {
                 StoreSingleSetting(sLastCodeFileName, sLastCodeIncoming, sFileName,
                     ref operationSuccessful);
@@ -1251,12 +1251,12 @@ namespace ZalriVia.ReadWriteClasses
             object oRet = new object();
             string sFileName = "";
 
-            this.operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName);
+            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName);
 
-            if (this.operationSuccessful == true)
+            if (operationSuccessful == true)
             {
                 ReadSingleSetting(sLastCodeFileName, sFileName, ref oRet, ref operationSuccessful);
-                if (this.operationSuccessful == true)
+                if (operationSuccessful == true)
                 {
                     try
                     {
@@ -1281,14 +1281,14 @@ namespace ZalriVia.ReadWriteClasses
         {
             string sFileName = "";
 
-            this.operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName);
+            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName);
 
-            if (this.operationSuccessful == true)
+            if (operationSuccessful == true)
             {
                 this.StoreSingleSetting(sTimeCorrespondingToFileFileName, sTimeCorrespondingToFileIncoming, 
-                    sFileName, out this.operationSuccessful);
+                    sFileName, ref operationSuccessful);
 
-                if (this.operationSuccessful == true)
+                if (operationSuccessful == true)
                 {
                     return true;
                 }
@@ -1309,10 +1309,10 @@ namespace ZalriVia.ReadWriteClasses
             string sFileName = "";
             object oRet = new object();
 
-            this.operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, 
+            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, 
                 ref sFileName);
 
-            if (this.operationSuccessful == true)
+            if (operationSuccessful == true)
             {
                 // The stored time is used only for these three sources. Other sources take the
                 // project's creation time instead.
@@ -1321,9 +1321,9 @@ namespace ZalriVia.ReadWriteClasses
                     || sourceOfProject == SourceOfProjectFile.LoadedViaUSBExchange)
                 {
                     this.ReadSingleSetting(sTimeCorrespondingToFileFileName, sFileName, 
-                        out oRet, out this.operationSuccessful);
+                        ref oRet, ref operationSuccessful);
 
-                    if (this.operationSuccessful == true)
+                    if (operationSuccessful == true)
                     {
                         try
                         {
@@ -1352,9 +1352,9 @@ namespace ZalriVia.ReadWriteClasses
         {
             // Line thickness is kept in the shared project settings file, so it applies to all
             // projects, not only the active one.
-            StoreSingleSetting(sLineThicknessFileName, lineThicknessStringLineIncoming, projectSettingsFileName, out this.operationSuccessful);
+            StoreSingleSetting(sLineThicknessFileName, lineThicknessStringLineIncoming, projectSettingsFileName, ref operationSuccessful);
 
-            if(this.operationSuccessful == true)
+            if(operationSuccessful == true)
             {
                 return true;
             }
@@ -1369,9 +1369,9 @@ namespace ZalriVia.ReadWriteClasses
             object oRet = new object();
 
             this.ReadSingleSetting(sLineThicknessFileName, projectSettingsFileName,
-                out oRet, out this.operationSuccessful);
+                ref oRet, ref operationSuccessful);
 
-            if(this.operationSuccessful == true)
+            if(operationSuccessful == true)
             {
                 try
                 {
@@ -1391,9 +1391,9 @@ namespace ZalriVia.ReadWriteClasses
         public bool WriteLineThicknessBackGroundMap(float lineThicknessBackGroundMapIncoming)
         {
             // This is stored in the shared settings file, like the string-line thickness.
-            StoreSingleSetting(sLineThicknessBackGroundMapFileName, lineThicknessBackGroundMapIncoming, projectSettingsFileName, out this.operationSuccessful);
+            StoreSingleSetting(sLineThicknessBackGroundMapFileName, lineThicknessBackGroundMapIncoming, projectSettingsFileName, ref operationSuccessful);
 
-            if (this.operationSuccessful == true)
+            if (operationSuccessful == true)
             {
                 return true;
             }
@@ -1408,9 +1408,9 @@ namespace ZalriVia.ReadWriteClasses
             object oRet = new object();
 
             this.ReadSingleSetting(sLineThicknessBackGroundMapFileName, projectSettingsFileName,
-                out oRet, out this.operationSuccessful);
+                ref oRet, ref operationSuccessful);
 
-            if (this.operationSuccessful == true)
+            if (operationSuccessful == true)
             {
                 try
                 {
@@ -1432,16 +1432,16 @@ namespace ZalriVia.ReadWriteClasses
         {
             string sFileName = "";
 
-            this.operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming,
+            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming,
                 ref sFileName);
 
-            if (this.operationSuccessful == true)
+            if (operationSuccessful == true)
             {
                 // The height adjustment is stored as text, not as a number.
                 this.StoreSingleSetting(sProjectHeightAdjustedFileName,
-                    sProjectHeightAdjustedIncoming, sFileName, out this.operationSuccessful);
+                    sProjectHeightAdjustedIncoming, sFileName, ref operationSuccessful);
 
-                if (this.operationSuccessful == true)
+                if (operationSuccessful == true)
                 {
                     return true;
                 }
@@ -1461,15 +1461,15 @@ namespace ZalriVia.ReadWriteClasses
             string sFileName = "";
             object oRet = new object();
 
-            this.operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming,
+            operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming,
                 ref sFileName);
 
-            if (this.operationSuccessful == true)
+            if (operationSuccessful == true)
             {
                 this.ReadSingleSetting(sProjectHeightAdjustedFileName, sFileName,
-                    out oRet, out this.operationSuccessful);
+                    ref oRet, ref operationSuccessful);
 
-                if (this.operationSuccessful == true)
+                if (operationSuccessful == true)
                 {
                     try
                     {
@@ -1497,9 +1497,9 @@ namespace ZalriVia.ReadWriteClasses
         {
             // The fill setting is global, stored in the shared settings file rather than per
             // project.
-            StoreSingleSetting(sFillRectanglesFileName, sFillRectanglesIncoming, projectSettingsFileName, out this.operationSuccessful);
+            StoreSingleSetting(sFillRectanglesFileName, sFillRectanglesIncoming, projectSettingsFileName, ref operationSuccessful);
 
-            if (this.operationSuccessful == true)
+            if (operationSuccessful == true)
             {
                 return true;
             }

@@ -184,7 +184,8 @@ namespace ZalriVia.Sensor
             Configuration = BuildConfiguration();
             SensorService = new SensorServiceImplementation(Configuration);
 
-            var portName = "COM1";
+            // The port of the wired sensor chain is a setting (App.config WiredSensorPort).
+            var portName = ConfigurationManager.AppSettings["WiredSensorPort"] ?? "COM1";
 
             await Task.Run(() => SensorService.StartCommunicationWithSensorsAsync(portName));
 
@@ -411,7 +412,7 @@ namespace ZalriVia.Sensor
                             // tiltrotator is not reported. Every other removal prompts the
                             // operator.
                             if ((_mainMenuForm.ex.ReadTypeOfBucket(_mainMenuForm.ex.ReadCurrentBucket()) !=
-                                 TypeOfBucket.Tiltrotator) ||
+                                 ZalriVia.TypeOfBucketEnum.rotortilt) ||
                                 !string.Equals(sensor.SensorTypeName,
                                     enumTypeOfSensor.TiltBucketSensor.ToString(),
                                     StringComparison.OrdinalIgnoreCase))
@@ -1528,7 +1529,7 @@ namespace ZalriVia.Sensor
             }
         }
 
-        private void SetPitchRollVariables(ICalculatedAnglesMessage angles)
+        private void SetPitchRollVariables(CalculatedAnglesMessage angles)
         {
             if (angles is null)
             {
@@ -1574,7 +1575,7 @@ namespace ZalriVia.Sensor
             serialportsupervisor.workerThreadReadProgress_SensorTwo.GetSetAcc_Z = fAcc_Z_SensorTwo;
         }
 
-        private void SetPitchRollVariables(ITiltMeasurementsMessage tilt)
+        private void SetPitchRollVariables(TiltMeasurementsMessage tilt)
         {
             if (tilt is null)
             {

@@ -25,7 +25,7 @@ namespace ZalriVia.Sensor.SerialPortIO
         // ------------------------------------------------------------------------
         // ----------------- Method DefineSensorChain -------------------
         // ------------------------------------------------------------------------
-        private void DefineSensorChain(bool bCalibrateASensor, enumTypeOfSensor TypeOfSensorToCalibrate) {
+        internal void DefineSensorChain(bool bCalibrateASensor, enumTypeOfSensor TypeOfSensorToCalibrate) {
 
             if (bDEBUG_DSC) {
                 System.Console.WriteLine("\nDefineSensorChain() entered.");

@@ -789,23 +789,23 @@ namespace ZalriVia.Sensor.SerialPortIO
                     SerialPortMethods.CloseSerialPort();
 
 
-                    // When the sensors stop responding, bl is raised. Every other listed failure
-                    // is reported through bm as a TimeoutException, whatever the actual cause was.
+                    // When the sensors stop responding, SensorsNotRespondingException is raised. Every other listed failure
+                    // is reported through SerialPortReadTimeOutException as a TimeoutException, whatever the actual cause was.
                     if (workerThreadException.SensorsNotRespondingException)
                     {
-                        if (bl != null)
+                        if (SensorsNotRespondingException != null)
                         {
 
-                            bl(this, EventArgs.Empty);
+                            SensorsNotRespondingException(this, EventArgs.Empty);
                         }
 
                     }
                     else
                     {
                         //Event handler for serial port read timeout
-                        if (bm != null)
+                        if (SerialPortReadTimeOutException != null)
                         {
-                            bm(EventArgs.Empty,
+                            SerialPortReadTimeOutException(EventArgs.Empty,
                                 new TimeoutException());
                         }
                     }
@@ -862,12 +862,12 @@ namespace ZalriVia.Sensor.SerialPortIO
                 if (bDEBUG_WT_EC)
                 { System.Console.WriteLine("\nSerialPortSupervisor.WorkerThread_ExitConfirmed() fires SafeToDispose event."); }
 
-                // The port is closed before ay is raised, so subscribers can dispose of this form
+                // The port is closed before SafeToDispose is raised, so subscribers can dispose of this form
                 // once the port is already released.
                 SerialPortMethods.CloseSerialPort();
-                if (ay != null)
+                if (SafeToDispose != null)
                 {
-                    ay(this, EventArgs.Empty);
+                    SafeToDispose(this, EventArgs.Empty);
                 }
             }
             else

@@ -451,20 +451,20 @@ namespace ZalriVia.Sensor.SerialPortIO
             {
                 // The null check comes first, so with no subscribers the sensor number is not
                 // examined at all.
-                if (NewSensorAnalyzedEvent != null)
+                if (NewSensorChecked != null)
                 {
                     if (iSensorNumber == 1)
-        	            NewSensorAnalyzedEvent(this, this.SensorOneIs, bSensorIsDead);
+        	            NewSensorChecked(this, this.SensorOneIs, bSensorIsDead);
                     else if (iSensorNumber ==2)
-                        NewSensorAnalyzedEvent(this, this.SensorTwoIs, bSensorIsDead);
+                        NewSensorChecked(this, this.SensorTwoIs, bSensorIsDead);
                     else if (iSensorNumber ==3)
-                        NewSensorAnalyzedEvent(this, this.SensorThreeIs, bSensorIsDead);
+                        NewSensorChecked(this, this.SensorThreeIs, bSensorIsDead);
                     else if (iSensorNumber ==4)
-                        NewSensorAnalyzedEvent(this, this.SensorFourIs, bSensorIsDead);
+                        NewSensorChecked(this, this.SensorFourIs, bSensorIsDead);
                     else if (iSensorNumber ==5)
-                        NewSensorAnalyzedEvent(this, this.SensorFiveIs, bSensorIsDead);
+                        NewSensorChecked(this, this.SensorFiveIs, bSensorIsDead);
                     else if (iSensorNumber ==6)
-                        NewSensorAnalyzedEvent(this, this.SensorSixIs, bSensorIsDead);
+                        NewSensorChecked(this, this.SensorSixIs, bSensorIsDead);
                 }
             }
             else
@@ -679,7 +679,7 @@ namespace ZalriVia.Sensor.SerialPortIO
 
 
         /// <summary>
-        /// VerifyingRadioEvent is raised for every reason. The MakeSure_VerifyingRadioForm_IsClosed
+        /// VerifyingRadioConnection is raised for every reason. The MakeSure_VerifyingRadioForm_IsClosed
         /// reason then raises an extra close event, and this always happens after the general
         /// event.
         /// </summary>
@@ -700,15 +700,15 @@ namespace ZalriVia.Sensor.SerialPortIO
                         System.Console.WriteLine("\n¤ ¤ SerialPortSupervisor.VerifyingRadio():  reason = " + reason.ToString());
 
 
-                        if (VerifyingRadioEvent != null)
-                            VerifyingRadioEvent( this, reason );
+                        if (VerifyingRadioConnection != null)
+                            VerifyingRadioConnection( this, reason );
 
 
 
                         if (reason == enumReasonForReconfiguringOrVerifyingSensorChain.MakeSure_VerifyingRadioForm_IsClosed)
                         {
-                            if (MakeSure_VerifyingRadioForm_IsClosed_Event != null)
-                                MakeSure_VerifyingRadioForm_IsClosed_Event(this, new EventArgs());
+                            if (CloseVerifyingRadioForm != null)
+                                CloseVerifyingRadioForm(this, new EventArgs());
 
                         }
 
@@ -888,9 +888,9 @@ namespace ZalriVia.Sensor.SerialPortIO
             if ( !this.InvokeRequired ) 
         	{ 
                 if ( bSensorChainSuccessfullyImported == true )
-                    ImportSensorChainSuccess( this);
+                    ResultOfImportingSensorChainEvent?.Invoke(this, true);
                 else
-                    ImportSensorChainFailure( this );
+                    ResultOfImportingSensorChainEvent?.Invoke(this, false);
 
 
     		} 

@@ -53,7 +53,7 @@ namespace ZalriVia.Sensor.SerialPortIO
 
         //COORDINATOR ALTERATION
         internal event NewSensorDataEventHandler NewSensorData;
-        private void OnNewSensorData(System.EventArgs e)
+        internal void OnNewSensorData(System.EventArgs e)
         {
             if (NewSensorData != null)
             {
@@ -223,6 +223,12 @@ namespace ZalriVia.Sensor.SerialPortIO
         }
 
         internal event NewSensorCheckedEventHandler NewSensorChecked;
+
+        /// <summary>
+        /// Raised on each data update and after the coordinator is connected again: the sensor
+        /// link is up.
+        /// </summary>
+        internal event EventHandler SensorCommunicationConnected;
         private void OnNewSensorChecked(enumTypeOfSensor sensor, bool bSensorIsDead)
         {
             if (NewSensorChecked != null)

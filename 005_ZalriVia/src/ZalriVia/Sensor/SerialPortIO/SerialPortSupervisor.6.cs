@@ -267,9 +267,9 @@ namespace ZalriVia.Sensor.SerialPortIO
         /// </summary>
         internal void Fire_ResultOfAddingSensor_Event(bool bSensorSuccessfullyAdded)
         {
-            if (ResultOfAddingSensor_Event != null)
+            if (ResultOfAddingSensor != null)
             {
-                ResultOfAddingSensor_Event(this, bSensorSuccessfullyAdded);
+                ResultOfAddingSensor(this, bSensorSuccessfullyAdded);
             }
         }
         #endregion FIRE = RESULT OF ADD SENSOR EVENT
@@ -738,40 +738,40 @@ namespace ZalriVia.Sensor.SerialPortIO
                             break;
                         #region *** TORRIVIO ***
                         // Impact filter. Two angles are compared: one from the average of the
-                        // newest N samples (N = iNumberOfItemsFirstImpactTorriVio) and one from
+                        // newest N samples (N = iNumberOfItemsFirstImpactWesterMan) and one from
                         // the average of the older sample range. A jump larger than
-                        // fDifferenceAllowedTorriVioFilter is taken as an impact, so the short
+                        // fDifferenceAllowedWesterManFilter is taken as an impact, so the short
                         // average is used and the window restarts at N. Otherwise the window grows
                         // by one sample per call. Example with N = 3: after an impact the counter
                         // is 3, so the next quiet call averages 6 samples and the one after
                         // averages 7. The growth stops once the counter exceeds the buffer's
                         // element count.
-                        case RegularAngleSensorFilter.Torrivio:
-                        case RegularAngleSensorFilter.TorrivioWithImpact:
+                        case RegularAngleSensorFilter.Westerman:
+                        case RegularAngleSensorFilter.WestermanWithImpact:
                             // Keep this algorithm separated for the time being.
 
-                            fX = fAcc_XSensorThree.GetAverageNewestItems(iNumberOfItemsFirstImpactTorriVio);
-                            fY = fAcc_YSensorThree.GetAverageNewestItems(iNumberOfItemsFirstImpactTorriVio);
+                            fX = fAcc_XSensorThree.GetAverageNewestItems(iNumberOfItemsFirstImpactWesterMan);
+                            fY = fAcc_YSensorThree.GetAverageNewestItems(iNumberOfItemsFirstImpactWesterMan);
                             //
                             fNewestAngle = (((CalculateAngleRegularWay_FirstStep(fX, fY, 3) -
                                                                         fArticBoomOffset) * fArticBoomDirection));
 
-                            // The older window runs from iFirstItemToCheckSecondImpactTorriVio to
-                            // iLastNumberToCheckSecondImpactTorrivio and is used only for the
+                            // The older window runs from iFirstItemToCheckSecondImpactWesterMan to
+                            // iLastNumberToCheckSecondImpactWesterman and is used only for the
                             // impact comparison.
-                            fX = fAcc_XSensorThree.GetAverageItems(iFirstItemToCheckSecondImpactTorriVio, iLastNumberToCheckSecondImpactTorrivio);
-                            fY = fAcc_YSensorThree.GetAverageItems(iFirstItemToCheckSecondImpactTorriVio, iLastNumberToCheckSecondImpactTorrivio);
+                            fX = fAcc_XSensorThree.GetAverageItems(iFirstItemToCheckSecondImpactWesterMan, iLastNumberToCheckSecondImpactWesterman);
+                            fY = fAcc_YSensorThree.GetAverageItems(iFirstItemToCheckSecondImpactWesterMan, iLastNumberToCheckSecondImpactWesterman);
                             //
                             fSecondNewestAngle = (((CalculateAngleRegularWay_FirstStep(fX, fY, 3) -
                                                                         fArticBoomOffset) * fArticBoomDirection));
                             //
-                            if (Math.Abs(fNewestAngle - fSecondNewestAngle) > fDifferenceAllowedTorriVioFilter)
+                            if (Math.Abs(fNewestAngle - fSecondNewestAngle) > fDifferenceAllowedWesterManFilter)
                             {
                                 //
                                 // I M P A C T ! ! !
                                 fArticBoomAngle = fNewestAngle;
                                 //
-                                iOkCOunterArticBoom = iNumberOfItemsFirstImpactTorriVio;
+                                iOkCOunterArticBoom = iNumberOfItemsFirstImpactWesterMan;
                                 //
                             }
                             else
@@ -780,8 +780,8 @@ namespace ZalriVia.Sensor.SerialPortIO
                                 // O R D I N A R Y - G O I N G
                                 //
                                 // Start with the new elements + 1
-                                fX = fAcc_XSensorThree.GetAverageNewestItems(iOkCOunterArticBoom + iNumberOfItemsFirstImpactTorriVio);
-                                fY = fAcc_YSensorThree.GetAverageNewestItems(iOkCOunterArticBoom + iNumberOfItemsFirstImpactTorriVio);
+                                fX = fAcc_XSensorThree.GetAverageNewestItems(iOkCOunterArticBoom + iNumberOfItemsFirstImpactWesterMan);
+                                fY = fAcc_YSensorThree.GetAverageNewestItems(iOkCOunterArticBoom + iNumberOfItemsFirstImpactWesterMan);
                                 //
                                 fArticBoomAngle = (((CalculateAngleRegularWay_FirstStep(fX, fY, 3) -
                                                                         fArticBoomOffset) * fArticBoomDirection));
@@ -852,29 +852,29 @@ namespace ZalriVia.Sensor.SerialPortIO
                                                                         fBoomOffset) * fBoomDirection));
                             break;
                         #region *** TORRIVIO ***
-                        case RegularAngleSensorFilter.Torrivio:
-                        case RegularAngleSensorFilter.TorrivioWithImpact:
+                        case RegularAngleSensorFilter.Westerman:
+                        case RegularAngleSensorFilter.WestermanWithImpact:
                             // Keep this algorithm separated for the time being.
 
-                            fX = fAcc_XSensorOne.GetAverageNewestItems(iNumberOfItemsFirstImpactTorriVio);
-                            fY = fAcc_YSensorOne.GetAverageNewestItems(iNumberOfItemsFirstImpactTorriVio);
+                            fX = fAcc_XSensorOne.GetAverageNewestItems(iNumberOfItemsFirstImpactWesterMan);
+                            fY = fAcc_YSensorOne.GetAverageNewestItems(iNumberOfItemsFirstImpactWesterMan);
                             //
                             fNewestAngle = (((CalculateAngleRegularWay_FirstStep(fX, fY, 1) -
                                                                         fBoomOffset) * fBoomDirection));
 
-                            fX = fAcc_XSensorOne.GetAverageItems(iFirstItemToCheckSecondImpactTorriVio, iLastNumberToCheckSecondImpactTorrivio);
-                            fY = fAcc_YSensorOne.GetAverageItems(iFirstItemToCheckSecondImpactTorriVio, iLastNumberToCheckSecondImpactTorrivio);
+                            fX = fAcc_XSensorOne.GetAverageItems(iFirstItemToCheckSecondImpactWesterMan, iLastNumberToCheckSecondImpactWesterman);
+                            fY = fAcc_YSensorOne.GetAverageItems(iFirstItemToCheckSecondImpactWesterMan, iLastNumberToCheckSecondImpactWesterman);
                             //
                             fSecondNewestAngle = (((CalculateAngleRegularWay_FirstStep(fX, fY, 1) -
                                                                         fBoomOffset) * fBoomDirection));
                             //
-                            if (Math.Abs(fNewestAngle - fSecondNewestAngle) > fDifferenceAllowedTorriVioFilter)
+                            if (Math.Abs(fNewestAngle - fSecondNewestAngle) > fDifferenceAllowedWesterManFilter)
                             {
                                 //
                                 // I M P A C T ! ! !
                                 fBoomAngle = fNewestAngle;
                                 //
-                                iOkCOunterBoom = iNumberOfItemsFirstImpactTorriVio;
+                                iOkCOunterBoom = iNumberOfItemsFirstImpactWesterMan;
                                 //
                             }
                             else
@@ -883,8 +883,8 @@ namespace ZalriVia.Sensor.SerialPortIO
                                 // O R D I N A R Y - G O I N G
                                 //
                                 // Start with the new elements + 1
-                                fX = fAcc_XSensorOne.GetAverageNewestItems(iOkCOunterBoom + iNumberOfItemsFirstImpactTorriVio);
-                                fY = fAcc_YSensorOne.GetAverageNewestItems(iOkCOunterBoom + iNumberOfItemsFirstImpactTorriVio);
+                                fX = fAcc_XSensorOne.GetAverageNewestItems(iOkCOunterBoom + iNumberOfItemsFirstImpactWesterMan);
+                                fY = fAcc_YSensorOne.GetAverageNewestItems(iOkCOunterBoom + iNumberOfItemsFirstImpactWesterMan);
                                 //
                                 fBoomAngle = (((CalculateAngleRegularWay_FirstStep(fX, fY, 1) -
                                                                         fBoomOffset) * fBoomDirection));
@@ -954,29 +954,29 @@ namespace ZalriVia.Sensor.SerialPortIO
                                                                         fArmOffset) * fArmDirection));
                             break;
                         #region *** TORRIVIO ***
-                        case RegularAngleSensorFilter.Torrivio:
-                        case RegularAngleSensorFilter.TorrivioWithImpact:
+                        case RegularAngleSensorFilter.Westerman:
+                        case RegularAngleSensorFilter.WestermanWithImpact:
                             // Keep this algorithm separated for the time being.
 
-                            fX = fAcc_XSensorFour.GetAverageNewestItems(iNumberOfItemsFirstImpactTorriVio);
-                            fY = fAcc_YSensorFour.GetAverageNewestItems(iNumberOfItemsFirstImpactTorriVio);
+                            fX = fAcc_XSensorFour.GetAverageNewestItems(iNumberOfItemsFirstImpactWesterMan);
+                            fY = fAcc_YSensorFour.GetAverageNewestItems(iNumberOfItemsFirstImpactWesterMan);
                             //
                             fNewestAngle = (((CalculateAngleRegularWay_FirstStep(fX, fY, 4) -
                                                                         fArmOffset) * fArmDirection));
 
-                            fX = fAcc_XSensorFour.GetAverageItems(iFirstItemToCheckSecondImpactTorriVio, iLastNumberToCheckSecondImpactTorrivio);
-                            fY = fAcc_YSensorFour.GetAverageItems(iFirstItemToCheckSecondImpactTorriVio, iLastNumberToCheckSecondImpactTorrivio);
+                            fX = fAcc_XSensorFour.GetAverageItems(iFirstItemToCheckSecondImpactWesterMan, iLastNumberToCheckSecondImpactWesterman);
+                            fY = fAcc_YSensorFour.GetAverageItems(iFirstItemToCheckSecondImpactWesterMan, iLastNumberToCheckSecondImpactWesterman);
                             //
                             fSecondNewestAngle = (((CalculateAngleRegularWay_FirstStep(fX, fY, 4) -
                                                                         fArmOffset) * fArmDirection));
                             //
-                            if (Math.Abs(fNewestAngle - fSecondNewestAngle) > fDifferenceAllowedTorriVioFilter)
+                            if (Math.Abs(fNewestAngle - fSecondNewestAngle) > fDifferenceAllowedWesterManFilter)
                             {
                                 //
                                 // I M P A C T ! ! !
                                 fArmAngle = fNewestAngle;
                                 //
-                                iOkCOunterArm = iNumberOfItemsFirstImpactTorriVio;
+                                iOkCOunterArm = iNumberOfItemsFirstImpactWesterMan;
                                 //
                             }
                             else
@@ -985,8 +985,8 @@ namespace ZalriVia.Sensor.SerialPortIO
                                 // O R D I N A R Y - G O I N G
                                 //
                                 // Start with the new elements + 1
-                                fX = fAcc_XSensorFour.GetAverageNewestItems(iOkCOunterArm + iNumberOfItemsFirstImpactTorriVio);
-                                fY = fAcc_YSensorFour.GetAverageNewestItems(iOkCOunterArm + iNumberOfItemsFirstImpactTorriVio);
+                                fX = fAcc_XSensorFour.GetAverageNewestItems(iOkCOunterArm + iNumberOfItemsFirstImpactWesterMan);
+                                fY = fAcc_YSensorFour.GetAverageNewestItems(iOkCOunterArm + iNumberOfItemsFirstImpactWesterMan);
                                 //
                                 fArmAngle = (((CalculateAngleRegularWay_FirstStep(fX, fY, 4) -
                                                                         fArmOffset) * fArmDirection));

@@ -794,11 +794,11 @@ namespace ZalriVia.Sensor.SerialPortIO
             }
             catch (Exception e)
             {
-                // Hands the exception to the bk handler if one is attached and then returns 0, the
+                // Hands the exception to the WorkerThreadReadProgressException handler if one is attached and then returns 0, the
                 // same as for a missing sensor.
-                if (bk != null)
+                if (WorkerThreadReadProgressException != null)
                 {
-                    bk(EventArgs.Empty, e);
+                    WorkerThreadReadProgressException(EventArgs.Empty, e);
                 }
                 return 0;
             }
@@ -834,9 +834,9 @@ namespace ZalriVia.Sensor.SerialPortIO
             }
             catch (Exception e)
             {
-                if (bk != null)
+                if (WorkerThreadReadProgressException != null)
                 {
-                    bk(EventArgs.Empty, e);
+                    WorkerThreadReadProgressException(EventArgs.Empty, e);
                 }
                 return 0;
             }
@@ -899,9 +899,9 @@ namespace ZalriVia.Sensor.SerialPortIO
             }
             catch (Exception e)
             {
-                if (bk != null)
+                if (WorkerThreadReadProgressException != null)
                 {
-                    bk(EventArgs.Empty, e);
+                    WorkerThreadReadProgressException(EventArgs.Empty, e);
                 }
                 if ((bDEBUG_TemperatureReading || bDEBUG_ExOnly) && iDEBUG_CounterTemperature > 10)
                 {

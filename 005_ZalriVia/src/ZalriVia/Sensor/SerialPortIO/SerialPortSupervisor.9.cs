@@ -141,9 +141,9 @@ namespace ZalriVia.Sensor.SerialPortIO
             {
                 // Forwards the exception to the handler if one is attached; with none attached,
                 // the error is only visible as the 0 return.
-                if (bk != null)
+                if (WorkerThreadReadProgressException != null)
                 {
-                    bk(EventArgs.Empty, exc);
+                    WorkerThreadReadProgressException(EventArgs.Empty, exc);
                 }
                 if (bDEBUG_TemperatureReading || bDEBUG_ExOnly) { if (iDEBUG_CounterTemperature > 10) { System.Console.WriteLine("\nSerialPortSupervisor.GetTiltBucketSensorTemperature():  Exception."); iDEBUG_CounterTemperature = 0; } }
                 return 0.0F; // Due to exception.
@@ -182,9 +182,9 @@ namespace ZalriVia.Sensor.SerialPortIO
             }
             catch (Exception exc)
             {
-                if (bk != null)
+                if (WorkerThreadReadProgressException != null)
                 {
-                    bk(EventArgs.Empty, exc);
+                    WorkerThreadReadProgressException(EventArgs.Empty, exc);
                 }
                 return 0.0F; // Due to exception.
             }
@@ -222,9 +222,9 @@ namespace ZalriVia.Sensor.SerialPortIO
             }
             catch (Exception exc)
             {
-                if (bk != null)
+                if (WorkerThreadReadProgressException != null)
                 {
-                    bk(EventArgs.Empty, exc);
+                    WorkerThreadReadProgressException(EventArgs.Empty, exc);
                 }
                 return 0.0F; // Due to exception.
             }
@@ -268,9 +268,9 @@ namespace ZalriVia.Sensor.SerialPortIO
             }
             catch (Exception exc)
             {
-                if (bk != null)
+                if (WorkerThreadReadProgressException != null)
                 {
-                    bk(EventArgs.Empty, exc);
+                    WorkerThreadReadProgressException(EventArgs.Empty, exc);
                 }
                 LQIValueIncoming = LQI_Value(0);
                 return 0.0F; // Due to exception.
@@ -358,9 +358,9 @@ namespace ZalriVia.Sensor.SerialPortIO
             }
             catch (Exception exc)
             {
-                if (bk != null)
+                if (WorkerThreadReadProgressException != null)
                 {
-                    bk(EventArgs.Empty, exc);
+                    WorkerThreadReadProgressException(EventArgs.Empty, exc);
                 }
                 LQIValueIncoming = LQI_Value(0);
                 return 0.0F; // Due to exception.
@@ -442,9 +442,9 @@ namespace ZalriVia.Sensor.SerialPortIO
             }
             catch (Exception exc)
             {
-                if (bk != null)
+                if (WorkerThreadReadProgressException != null)
                 {
-                    bk(EventArgs.Empty, exc);
+                    WorkerThreadReadProgressException(EventArgs.Empty, exc);
                 }
                 LQIValueIncoming = LQI_Value(0);
                 return 0.0F; // Due to exception.
@@ -525,9 +525,9 @@ namespace ZalriVia.Sensor.SerialPortIO
             }
             catch (Exception exc)
             {
-                if (bk != null)
+                if (WorkerThreadReadProgressException != null)
                 {
-                    bk(EventArgs.Empty, exc);
+                    WorkerThreadReadProgressException(EventArgs.Empty, exc);
                 }
                 LQIValueIncoming = LQI_Value(0);
                 return 0.0F; // Due to exception.
@@ -610,9 +610,9 @@ namespace ZalriVia.Sensor.SerialPortIO
             }
             catch (Exception exc)
             {
-                if (bk != null)
+                if (WorkerThreadReadProgressException != null)
                 {
-                    bk(EventArgs.Empty, exc);
+                    WorkerThreadReadProgressException(EventArgs.Empty, exc);
                 }
                 LQIValueIncoming = LQI_Value(0);
                 return 0.0F; // Due to exception.
@@ -694,9 +694,9 @@ namespace ZalriVia.Sensor.SerialPortIO
             }
             catch (Exception exc)
             {
-                if (bk != null)
+                if (WorkerThreadReadProgressException != null)
                 {
-                    bk(EventArgs.Empty, exc);
+                    WorkerThreadReadProgressException(EventArgs.Empty, exc);
                 }
                 LQIValueIncoming = LQI_Value(0);
                 return 0.0F; // Due to exception.
@@ -772,9 +772,9 @@ namespace ZalriVia.Sensor.SerialPortIO
             }
             catch (Exception exc)
             {
-                if (bk != null)
+                if (WorkerThreadReadProgressException != null)
                 {
-                    bk(EventArgs.Empty, exc);
+                    WorkerThreadReadProgressException(EventArgs.Empty, exc);
                 }
                 return 0.0F; // Due to exception.
             }

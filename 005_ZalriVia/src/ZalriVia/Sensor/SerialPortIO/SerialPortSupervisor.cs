@@ -373,11 +373,11 @@ namespace ZalriVia.Sensor.SerialPortIO
         private int iOkCOunterArm = 3;
         private int iOkCOunterBucket = 3;
 
-        private enumTypeOfSensor SensorOneIs = enumTypeOfSensor.NOT_INSTALLED_SO_EXIT;
+        internal enumTypeOfSensor SensorOneIs = enumTypeOfSensor.NOT_INSTALLED_SO_EXIT;
         internal enumTypeOfSensor SensorTwoIs = enumTypeOfSensor.NOT_INSTALLED_SO_EXIT;
-        private enumTypeOfSensor SensorThreeIs = enumTypeOfSensor.NOT_INSTALLED_SO_EXIT;
-        private enumTypeOfSensor SensorFourIs = enumTypeOfSensor.NOT_INSTALLED_SO_EXIT;
-        private enumTypeOfSensor SensorFiveIs = enumTypeOfSensor.NOT_INSTALLED_SO_EXIT;
+        internal enumTypeOfSensor SensorThreeIs = enumTypeOfSensor.NOT_INSTALLED_SO_EXIT;
+        internal enumTypeOfSensor SensorFourIs = enumTypeOfSensor.NOT_INSTALLED_SO_EXIT;
+        internal enumTypeOfSensor SensorFiveIs = enumTypeOfSensor.NOT_INSTALLED_SO_EXIT;
         internal enumTypeOfSensor SensorSixIs = enumTypeOfSensor.NOT_INSTALLED_SO_EXIT;
 
         /// <summary>
@@ -533,27 +533,27 @@ namespace ZalriVia.Sensor.SerialPortIO
         /// Calibration tables of X acceleration at eight orientations 45 degrees apart, with one
         /// entry per sensor for up to six sensors.
         /// </summary>
-        private float[] AccX_When_0deg = new float[6];
-        private float[] AccX_When_45deg = new float[6];
-        private float[] AccX_When_90deg = new float[6];
-        private float[] AccX_When_135deg = new float[6];
-        private float[] AccX_When_180deg = new float[6];
-        private float[] AccX_When_225deg = new float[6];
-        private float[] AccX_When_270deg = new float[6];
-        private float[] AccX_When_315deg = new float[6];
+        internal float[] AccX_When_0deg = new float[6];
+        internal float[] AccX_When_45deg = new float[6];
+        internal float[] AccX_When_90deg = new float[6];
+        internal float[] AccX_When_135deg = new float[6];
+        internal float[] AccX_When_180deg = new float[6];
+        internal float[] AccX_When_225deg = new float[6];
+        internal float[] AccX_When_270deg = new float[6];
+        internal float[] AccX_When_315deg = new float[6];
 
         /// <summary>
         /// Y acceleration counterpart of the tables above, same eight orientations and six sensor
         /// slots.
         /// </summary>
-        private float[] AccY_When_0deg = new float[6];
-        private float[] AccY_When_45deg = new float[6];
-        private float[] AccY_When_90deg = new float[6];
-        private float[] AccY_When_135deg = new float[6];
-        private float[] AccY_When_180deg = new float[6];
-        private float[] AccY_When_225deg = new float[6];
-        private float[] AccY_When_270deg = new float[6];
-        private float[] AccY_When_315deg = new float[6];
+        internal float[] AccY_When_0deg = new float[6];
+        internal float[] AccY_When_45deg = new float[6];
+        internal float[] AccY_When_90deg = new float[6];
+        internal float[] AccY_When_135deg = new float[6];
+        internal float[] AccY_When_180deg = new float[6];
+        internal float[] AccY_When_225deg = new float[6];
+        internal float[] AccY_When_270deg = new float[6];
+        internal float[] AccY_When_315deg = new float[6];
 
         #endregion
 

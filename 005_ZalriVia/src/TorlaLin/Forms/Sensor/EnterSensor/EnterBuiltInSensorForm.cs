@@ -117,7 +117,7 @@ namespace TorlaLin.Forms.Sensor.EnterSensor
 			this.listBox.AddItemSecondColum(this.mainMenuForm.gmc.getStringsMethods.GetYesNo(this.mainMenuForm.ex.ReadUseBuiltInPitchAndRoll(this.mainMenuForm.ex.GetCurrentExcavatorName, this.mainMenuForm)));
 			// Side effect of building the list: the serial port supervisor's flag is overwritten
 			// with the stored value, so it matches the row shown.
-			this.mainMenuForm.serialPortSupervisor.usepublicPitchAndRoll = this.mainMenuForm.ex.ReadUseBuiltInPitchAndRoll(this.mainMenuForm.ex.GetCurrentExcavatorName, this.mainMenuForm);
+			this.mainMenuForm.serialPortSupervisor.useInternalPitchAndRoll = this.mainMenuForm.ex.ReadUseBuiltInPitchAndRoll(this.mainMenuForm.ex.GetCurrentExcavatorName, this.mainMenuForm);
 			this.listBox.SelectedIndex = 0;
 		}
 
