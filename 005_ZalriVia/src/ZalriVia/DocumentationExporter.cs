@@ -56,10 +56,10 @@ namespace ZalriVia
                     TimeSpan sLastSaved = lastSynced.LocalDateTime.Subtract(dtChanged);
                     if (sLastSaved.TotalSeconds < 0)
                     {
-                        // BOTH currently exports nothing, so only KOF or CSV produce files.
+                        // Only the kof and csv formats produce files here.
                         switch (site.DocumentationFormatToExport)
                         {
-                            case SiteClass.DocumentationFormatToExportEnum.KOF:
+                            case SiteClass.DocumentationFormatToExportEnum.kof:
                                 // The KOF file name combines documentation name, excavator name
                                 // and username to keep exports from different machines apart.
                                 mainMenuForm.zalriViaProjectSettingsIO.ExportDocumenationFileToKof(allDocumentationNames[i],
@@ -69,14 +69,12 @@ namespace ZalriVia
                                     allProjectNames, mainMenuForm),
                                     mainMenuForm, allDocumentationNames[i] + "_" + mainMenuForm.ex.GetCurrentExcavatorName + "_" + mainMenuForm.UserClass.Username);
                                 break;
-                            case SiteClass.DocumentationFormatToExportEnum.CSV:
+                            case SiteClass.DocumentationFormatToExportEnum.csv:
                                 mainMenuForm.zalriViaProjectSettingsIO.ExportDocumenationFileToCSV(allDocumentationNames[i],
                                     Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase).Replace("file:\\", ""),
                                     mainMenuForm.ex.GetCurrentExcavatorName,
                                     getProjectString(allDocumentationNames[i], allDocumentationNames, allProjectNames, mainMenuForm),
                                     mainMenuForm);
-                                break;
-                            case SiteClass.DocumentationFormatToExportEnum.BOTH:
                                 break;
                         }
                     }

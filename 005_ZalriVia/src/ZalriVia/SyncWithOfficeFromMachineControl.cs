@@ -230,15 +230,15 @@ namespace ZalriVia {
 						mainMenuForm.ex.ReadLastTimeBenchmarkReminded(
 							mainMenuForm.ex.GetCurrentExcavatorName);
 					switch (mainMenuForm.SiteFromDPOffice.HowOftenToCheckBenchmarks) {
-					case SiteClass.HowOftenToCheckBenchmarksEnum.EveryDay:
-						// EveryDay reminds once per calendar day. It fires on the first sync after
+					case SiteClass.HowOftenToCheckBenchmarksEnum.daily:
+						// A daily check reminds once per calendar day. It fires on the first sync after
 						// midnight, whatever the number of hours since the last reminder.
 						if (lastTimeBenchmarkReminded.NewDay()) {
 							remindBenchmark = true;
 						}
 
 						break;
-					case SiteClass.HowOftenToCheckBenchmarksEnum.EveryWeek:
+					case SiteClass.HowOftenToCheckBenchmarksEnum.weekly:
 						// "> 6" means seven or more days. For example, a reminder six days ago
 						// does not fire again, but one seven days ago does.
 						if (lastTimeBenchmarkReminded.NumberOfDaysSince() > 6) {
@@ -257,10 +257,10 @@ namespace ZalriVia {
 						}
 						else {
 							// A machine or bucket that is not coordinate controlled is reminded
-							// daily, even on an EveryWeek site. Only OnlyIfNotPerformed turns this
+							// daily, even on a weekly site. Only a site that never checks turns this
 							// off.
 							if (mainMenuForm.SiteFromDPOffice.HowOftenToCheckBenchmarks !=
-							    SiteClass.HowOftenToCheckBenchmarksEnum.OnlyIfNotPerformed) {
+							    SiteClass.HowOftenToCheckBenchmarksEnum.never) {
 								if (lastTimeBenchmarkReminded.NewDay())
 									//No check this day for non-coordinate controlled machine
 								{
@@ -295,13 +295,13 @@ namespace ZalriVia {
 
 						//Need to have this as a reminder from the coordinator as well
 						switch (mainMenuForm.SiteFromDPOffice.HowOftenToCheckBenchmarks) {
-						case SiteClass.HowOftenToCheckBenchmarksEnum.EveryDay:
+						case SiteClass.HowOftenToCheckBenchmarksEnum.daily:
 							if (lastTimeBenchmarkReminded.NumberOfDaysSince() > 1) {
 								SendNoAccuracyReport(DpOfficeConnection);
 							}
 
 							break;
-						case SiteClass.HowOftenToCheckBenchmarksEnum.EveryWeek:
+						case SiteClass.HowOftenToCheckBenchmarksEnum.weekly:
 							if (lastTimeBenchmarkReminded.NumberOfDaysSince() > 7) {
 								SendNoAccuracyReport(DpOfficeConnection);
 							}
@@ -315,7 +315,7 @@ namespace ZalriVia {
 						mainMenuForm.ex.ReadLastTimeDocumentationSynced(
 							mainMenuForm.ex.GetCurrentExcavatorName);
 					switch (mainMenuForm.SiteFromDPOffice.HowOftenToAutoSyncDocumentation) {
-					case SiteClass.HowOftenToAutoSyncDocumentationEnum.EveryDay:
+					case SiteClass.HowOftenToAutoSyncDocumentationEnum.daily:
 						// Same day and week rules as the benchmark reminder. Documentation sync
 						// runs in the background.
 						if (lastTimeDocumentationSynced.NewDay()) {
@@ -323,7 +323,7 @@ namespace ZalriVia {
 						}
 
 						break;
-					case SiteClass.HowOftenToAutoSyncDocumentationEnum.EveryWeek:
+					case SiteClass.HowOftenToAutoSyncDocumentationEnum.weekly:
 						if (lastTimeDocumentationSynced.NumberOfDaysSince() > 6) {
 							autoSyncDocumentation = true;
 						}
@@ -350,7 +350,7 @@ namespace ZalriVia {
 							mainMenuForm.mainMenuForm.zalriViaProjectSettingsIO.ReadLastUpdatedCodeList(
 								siteID), DpOfficeConnection)) {
 							mainMenuForm.mainMenuForm.zalriViaProjectSettingsIO.StoreCodeList(
-								DocumentationOperations.GetCodeListFromSite(siteID, DpOfficeConnection));
+								ZalriVia.Data.RemoteStorage.DocumentationOperations.GetCodeListFromSite(siteID, DpOfficeConnection));
 							mainMenuForm.mainMenuForm.zalriViaProjectSettingsIO.StoreLastUpdatedCodeList(
 								GeneralOperations.GetSystemUTCTime(), siteID);
 						}
@@ -549,7 +549,7 @@ namespace ZalriVia {
 									mainMenuForm.mainMenuForm.zalriViaProjectSettingsIO
 										.ReadLastUpdatedCodeList(siteID), dPOfficeConnection)) {
 									mainMenuForm.mainMenuForm.zalriViaProjectSettingsIO.StoreCodeList(
-										DocumentationOperations.GetCodeListFromSite(siteID,
+										ZalriVia.Data.RemoteStorage.DocumentationOperations.GetCodeListFromSite(siteID,
 											dPOfficeConnection));
 									mainMenuForm.mainMenuForm.zalriViaProjectSettingsIO
 										.StoreLastUpdatedCodeList(GeneralOperations.GetSystemUTCTime(),
@@ -581,13 +581,13 @@ namespace ZalriVia {
 								mainMenuForm.ex.ReadLastTimeBenchmarkReminded(
 									mainMenuForm.ex.GetCurrentExcavatorName);
 							switch (mainMenuForm.SiteFromDPOffice.HowOftenToCheckBenchmarks) {
-							case SiteClass.HowOftenToCheckBenchmarksEnum.EveryDay:
+							case SiteClass.HowOftenToCheckBenchmarksEnum.daily:
 								if (lastTimeBenchmarkReminded.NewDay()) {
 									remindBenchmark = true;
 								}
 
 								break;
-							case SiteClass.HowOftenToCheckBenchmarksEnum.EveryWeek:
+							case SiteClass.HowOftenToCheckBenchmarksEnum.weekly:
 								if (lastTimeBenchmarkReminded.NumberOfDaysSince() > 6) {
 									remindBenchmark = true;
 								}
@@ -606,7 +606,7 @@ namespace ZalriVia {
 								}
 								else {
 									if (mainMenuForm.SiteFromDPOffice.HowOftenToCheckBenchmarks !=
-									    SiteClass.HowOftenToCheckBenchmarksEnum.OnlyIfNotPerformed) {
+									    SiteClass.HowOftenToCheckBenchmarksEnum.never) {
 										if (lastTimeBenchmarkReminded.NewDay()) {
 											remindBenchmark = true;
 										}
@@ -625,13 +625,13 @@ namespace ZalriVia {
 								mainMenuForm.ex.ReadLastTimeDocumentationSynced(
 									mainMenuForm.ex.GetCurrentExcavatorName);
 							switch (mainMenuForm.SiteFromDPOffice.HowOftenToAutoSyncDocumentation) {
-							case SiteClass.HowOftenToAutoSyncDocumentationEnum.EveryDay:
+							case SiteClass.HowOftenToAutoSyncDocumentationEnum.daily:
 								if (lastTimeDocumentationSynced.NewDay()) {
 									autoSyncDocumentation = true;
 								}
 
 								break;
-							case SiteClass.HowOftenToAutoSyncDocumentationEnum.EveryWeek:
+							case SiteClass.HowOftenToAutoSyncDocumentationEnum.weekly:
 								if (lastTimeDocumentationSynced.NumberOfDaysSince() > 6) {
 									autoSyncDocumentation = true;
 								}
@@ -679,13 +679,13 @@ namespace ZalriVia {
 				navClass.CurrentSiteID = mainMenuForm.SiteFromDPOffice.ID;
 			}
 
-			navClass.SoftwareVersion = mainMenuForm.ThisVersion;
+			navClass.SoftwareVersion = new Version(mainMenuForm.ThisVersion);
 			navClass.GnssType =
 				UsefulEnumConverter.GetGNSSType(mainMenuForm.gpsInformation.positionSystemStruct
 					.GNSSBrand);
 			// LastUnitID is the coordinator ID as a long.
 			navClass.LastUnitID = mainMenuForm.GetCoordinatorIDlong();
-			navClass.TypeOfPositionSystem = PositionSystemClass.TypeOfPositionSystemEnum.Excavator;
+			navClass.TypeOfPositionSystem = PositionSystemClass.TypeOfPositionSystemEnum.ZalriViaMachineControl;
 			// InsertOrUpdateMeasuringDevice returns the office ID, which is kept under the current
 			// excavator name.
 			mainMenuForm.ex.StoreNavigationSystemIDOnDPOffice(mainMenuForm.ex.GetCurrentExcavatorName,
@@ -989,13 +989,13 @@ namespace ZalriVia {
 				accuracyReportSent = true;
 				var benchmark =
 					SiteOperations.GetOneBenchmark(mainMenuForm.SiteFromDPOffice.ID, DpOfficeConnection);
-				SiteOperations.InsertBenchmarkAccuracyTest((new BenchmarkTest {
+				SiteOperations.InsertBenchMarkAccuracyTest((new ClassDefinitions.BenchmarkTestClass {
 					PositionSystemID =
 						mainMenuForm.ex.ReadNavigationSystemIDOnDPOffice(mainMenuForm.ex
 							.GetCurrentExcavatorName),
 					Benchmark = benchmark,
-					BenchmarkID = benchmark.ID,
-					BenchmarkAccuracy = DocumentationOperations
+					BenchMarkID = benchmark.ID,
+					BenchMarkAccuracy = DocumentationOperations
 						.GetBenchmarkAccuracyFromMachineIDNameAndSiteID(mainMenuForm.ex
 								.GetCurrentExcavatorName, mainMenuForm.mainMenuForm.SiteFromDPOffice,
 							mainMenuForm.ex.ReadNavigationSystemIDOnDPOffice(
@@ -1003,8 +1003,8 @@ namespace ZalriVia {
 							mainMenuForm.allTextStrings.StandardMachineControl, DpOfficeConnection),
 					MachineControlBucketName = "",
 					MachineControlMachineName = mainMenuForm.ex.GetCurrentExcavatorName,
-					OffsetHorisontalInMeters = BenchmarkTest.NoAccuracyPerformed,
-					OffsetVerticalInMeters = BenchmarkTest.NoAccuracyPerformed,
+					OffsetHorisontalInMeters = ClassDefinitions.BenchmarkTestClass.NoAccuracyPerformed,
+					OffsetVerticalInMeters = ClassDefinitions.BenchmarkTestClass.NoAccuracyPerformed,
 					UserID = mainMenuForm.UserClass.ID
 				}), DpOfficeConnection);
 			}
@@ -1233,8 +1233,8 @@ namespace ZalriVia {
 				ComputerOfficeLicense = HardwareOperations.GetComputerLicenseFromFieldComputer(
 					Computer.MacAddress,
 					Computer.IsAvalueComputer()
-						? ComputerType.MachineAvalueComputer
-						: ComputerType.MachineStandardComputer, dPOfficeConnection, new ZalriVia.Business.Entities.UserClass(userClass.CompanyID, userClass.ID),
+						? ComputerType.AvalueComputer
+						: ComputerType.AdvantechOriginal, dPOfficeConnection, new ZalriVia.Business.Entities.UserClass(userClass.CompanyID, userClass.ID),
 					mainMenuForm.GetCoordinatorIDlong(), ref hardwareID);
 			}
 		}
@@ -1251,8 +1251,8 @@ namespace ZalriVia {
 				ComputerOfficeLicense = HardwareOperations.GetComputerLicenseFromFieldComputer(
 					Computer.MacAddress,
 					Computer.IsAvalueComputer()
-						? ComputerType.MachineAvalueComputer
-						: ComputerType.MachineStandardComputer, DpOfficeConnection, new ZalriVia.Business.Entities.UserClass(userClass.CompanyID, userClass.ID),
+						? ComputerType.AvalueComputer
+						: ComputerType.AdvantechOriginal, DpOfficeConnection, new ZalriVia.Business.Entities.UserClass(userClass.CompanyID, userClass.ID),
 					mainMenuForm.GetCoordinatorIDlong(), ref hardwareID);
 			}
 		}
@@ -1268,7 +1268,7 @@ namespace ZalriVia {
 				mainMenuForm.GetCoordinatorIDlong(),
 				noNMEA,
 				mainMenuForm.VersionNumber,
-				mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Navigation]
+				mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver]
 					.SerialNumber);
 		}
 	}

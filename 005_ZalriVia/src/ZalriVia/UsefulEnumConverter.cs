@@ -12,6 +12,8 @@ using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasses;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations;
+using FixTypeEnum = ClassDefinitions.PositionSystemClass.FixTypeEnum;
+using GNSSTypeEnum = ClassDefinitions.PositionSystemClass.GNSSTypeEnum;
 
 namespace ZalriVia
 {
@@ -77,25 +79,25 @@ namespace ZalriVia
             {
                 case ChannelSpacing.TwentyFivekHz:
                     {
-                        return UhfRadioChannelWidth.Width25kHz;
+                        return UhfRadioChannelWidth.HZ25000;
                     }
                 case ChannelSpacing.TwelwePointFivekHz:
                     {
-                        return UhfRadioChannelWidth.Width12500Hz;
+                        return UhfRadioChannelWidth.HZ12500;
                     }
                 case ChannelSpacing.TwentykHz:
                     {
-                        return UhfRadioChannelWidth.Width20kHz;
+                        return UhfRadioChannelWidth.HZ20000;
                     }
                 // The Six350kHz member is paired with 6250 Hz here and in the reverse mapping, so
                 // a round trip keeps it.
                 case ChannelSpacing.Six350kHz:
                     {
-                        return UhfRadioChannelWidth.Width6250Hz;
+                        return UhfRadioChannelWidth.HZ6250;
                     }
                 default:
                     {
-                        return UhfRadioChannelWidth.Width25kHz;
+                        return UhfRadioChannelWidth.HZ25000;
                     }
             }
         }
@@ -108,19 +110,19 @@ namespace ZalriVia
             // Inverse of the overload above; an unlisted width falls back to 25 kHz spacing.
             switch (chanelSpacing)
             {
-                case UhfRadioChannelWidth.Width6250Hz:
+                case UhfRadioChannelWidth.HZ6250:
                     {
                         return ChannelSpacing.Six350kHz;
                     }
-                case UhfRadioChannelWidth.Width12500Hz:
+                case UhfRadioChannelWidth.HZ12500:
                     {
                         return ChannelSpacing.TwelwePointFivekHz;
                     }
-                case UhfRadioChannelWidth.Width20kHz:
+                case UhfRadioChannelWidth.HZ20000:
                     {
                         return ChannelSpacing.TwentykHz;
                     }
-                case UhfRadioChannelWidth.Width25kHz:
+                case UhfRadioChannelWidth.HZ25000:
                     {
                         return ChannelSpacing.TwentyFivekHz;
                     }
@@ -141,27 +143,27 @@ namespace ZalriVia
             {
                 case Frequency.Twenty_Hertz:
                     {
-                        return OutputInterval._20Hz;
+                        return OutputInterval.Milliseconds50;
                     }
                 case Frequency.Ten_Hertz:
                     {
-                        return OutputInterval._10Hz;
+                        return OutputInterval.Milliseconds100;
                     }
                 case Frequency.Five_Hertz:
                     {
-                        return OutputInterval._5Hz;
+                        return OutputInterval.Milliseconds200;
                     }
                 case Frequency.Two_Hertz:
                     {
-                        return OutputInterval._2Hz;
+                        return OutputInterval.Milliseconds500;
                     }
                 case Frequency.One_Hertz:
                     {
-                        return OutputInterval._1Hz;
+                        return OutputInterval.Second1;
                     }
                 default:
                     {
-                        return OutputInterval._10Hz;
+                        return OutputInterval.Milliseconds100;
                     }
             }
         }
@@ -174,15 +176,15 @@ namespace ZalriVia
             // Any format not listed falls back to RTCM v3.
             switch (diffIncoming)
             {
-                case DifferentialCorrectionsFormat.RTCM_V3:
+                case DifferentialCorrectionsFormat.Rtcm3:
                     {
                         return CorrectionSignal.RTCM_V3;
                     }
-                case DifferentialCorrectionsFormat.RTCM_V2_3:
+                case DifferentialCorrectionsFormat.Rtcm2:
                     {
                         return CorrectionSignal.RTCM_V2_3;
                     }
-                case DifferentialCorrectionsFormat.CMR:
+                case DifferentialCorrectionsFormat.Cmr:
                     {
                         return CorrectionSignal.CMR;
                     }
@@ -204,19 +206,19 @@ namespace ZalriVia
             {
                 case RadioProtocol.PDL4FSK:
                     {
-                        return UhfRadioCompatibility.PDL4FSK;
+                        return UhfRadioCompatibility.Pdl4Fsk;
                     }
                 case RadioProtocol.PDLGmsk:
                     {
-                        return UhfRadioCompatibility.PDLGmsk;
+                        return UhfRadioCompatibility.PdlGmsk;
                     }
                 case RadioProtocol.Satel3AS:
                     {
-                        return UhfRadioCompatibility.Satel3AS;
+                        return UhfRadioCompatibility.Satelline3AS;
                     }
                 case RadioProtocol.SatelEasy:
                     {
-                        return UhfRadioCompatibility.SatelEasy;
+                        return UhfRadioCompatibility.SatellineEasy;
                     }
                 case RadioProtocol.Simplex:
                     {
@@ -225,7 +227,7 @@ namespace ZalriVia
                 case RadioProtocol.TrimtalkP:
                 case RadioProtocol.Trimtalk:
                     {
-                        return UhfRadioCompatibility.Trimtalk;
+                        return UhfRadioCompatibility.TrimTalk;
                     }
                 default:
                     {
@@ -243,19 +245,19 @@ namespace ZalriVia
         {
             switch (radioIncoming)
             {
-                case UhfRadioCompatibility.PDL4FSK:
+                case UhfRadioCompatibility.Pdl4Fsk:
                     {
                         return RadioProtocol.PDL4FSK;
                     }
-                case UhfRadioCompatibility.PDLGmsk:
+                case UhfRadioCompatibility.PdlGmsk:
                     {
                         return RadioProtocol.PDLGmsk;
                     }
-                case UhfRadioCompatibility.Satel3AS:
+                case UhfRadioCompatibility.Satelline3AS:
                     {
                         return RadioProtocol.Satel3AS;
                     }
-                case UhfRadioCompatibility.SatelEasy:
+                case UhfRadioCompatibility.SatellineEasy:
                     {
                         return RadioProtocol.SatelEasy;
                     }
@@ -263,7 +265,7 @@ namespace ZalriVia
                     {
                         return RadioProtocol.Simplex;
                     }
-                case UhfRadioCompatibility.Trimtalk:
+                case UhfRadioCompatibility.TrimTalk:
                     {
                         return RadioProtocol.Trimtalk;
                     }
@@ -285,21 +287,21 @@ namespace ZalriVia
             {
                 case CorrectionSignal.RTCM_V3:
                     {
-                        return DifferentialCorrectionsFormat.RTCM_V3;
+                        return DifferentialCorrectionsFormat.Rtcm3;
                     }
                 case CorrectionSignal.RTCM_V2_3:
                     {
-                        return DifferentialCorrectionsFormat.RTCM_V2_3;
+                        return DifferentialCorrectionsFormat.Rtcm2;
                     }
                 case CorrectionSignal.CMR:
                 case CorrectionSignal.CMRpluss:
                     {
-                        return DifferentialCorrectionsFormat.CMR;
+                        return DifferentialCorrectionsFormat.Cmr;
                     }
                 default:
                     {
                         //Default.
-                        return DifferentialCorrectionsFormat.RTCM_V3;
+                        return DifferentialCorrectionsFormat.Rtcm3;
                     }
             }
         }
@@ -368,23 +370,23 @@ namespace ZalriVia
             // defaults do not round-trip.
             switch (outputInterval)
             {
-                case OutputInterval._10Hz:
+                case OutputInterval.Milliseconds100:
                     {
                         return Frequency.Ten_Hertz;
                     }
-                case OutputInterval._5Hz:
+                case OutputInterval.Milliseconds200:
                     {
                         return Frequency.Five_Hertz;
                     }
-                case OutputInterval._20Hz:
+                case OutputInterval.Milliseconds50:
                     {
                         return Frequency.Twenty_Hertz;
                     }
-                case OutputInterval._2Hz:
+                case OutputInterval.Milliseconds500:
                     {
                         return Frequency.Two_Hertz;
                     }
-                case OutputInterval._1Hz:
+                case OutputInterval.Second1:
                     {
                         return Frequency.One_Hertz;
                     }
@@ -471,7 +473,7 @@ namespace ZalriVia
                     }
                 case GNSSBrand.ZalriVia_GNSS:
                     {
-                        return GNSSTypeEnum.ZalriVia;
+                        return GNSSTypeEnum.ZalriViaGNSS;
                     }
                 case GNSSBrand.Alrinor:
                     {
@@ -479,7 +481,7 @@ namespace ZalriVia
                     }
                 case GNSSBrand.Other:
                     {
-                        return GNSSTypeEnum.Other;
+                        return GNSSTypeEnum.UnKnown;
                     }
                 case GNSSBrand.Septentrio:
                     {
@@ -495,7 +497,7 @@ namespace ZalriVia
                     }
                 default:
                     {
-                        return GNSSTypeEnum.Other;
+                        return GNSSTypeEnum.UnKnown;
                     }
             }
         }
@@ -510,19 +512,19 @@ namespace ZalriVia
             {
                 case FixQuality.RealTimeKineMatic:
                     {
-                        return FixTypeEnum.FixedRTK;
+                        return FixTypeEnum.RealTimeKinematic;
                     }
                 case FixQuality.DGPS:
                     {
-                        return FixTypeEnum.DifferentialGPS;
+                        return FixTypeEnum.DGPS;
                     }
                 case FixQuality.Float_RTK:
                     {
-                        return FixTypeEnum.FloatRTK;
+                        return FixTypeEnum.Float_RTK;
                     }
                 case FixQuality.Invalid:
                     {
-                        return FixTypeEnum.No_Solution;
+                        return FixTypeEnum.Invalid;
                     }
                 case FixQuality.Standalone:
                     {
@@ -530,7 +532,7 @@ namespace ZalriVia
                     }
                 default:
                     {
-                        return FixTypeEnum.No_Solution;
+                        return FixTypeEnum.Invalid;
                     }
             }
         }

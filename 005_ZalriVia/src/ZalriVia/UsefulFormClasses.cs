@@ -6,6 +6,7 @@ using TorlaLin.Forms.Settings.Hardware;
 using TorlaLin.Forms.Settings.Hardware.GPS;
 using TorlaLin.HelpClasses;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
+using PlanClass = ClassDefinitions.PlanClass;
 
 namespace ZalriVia
 {

@@ -27,8 +27,8 @@ namespace ZalriVia
                     return StatusLineCondition.OK;
 
                 case NtripClientStatus.Connecting:
-                case NtripClientStatus.ConnectionSuccess:
-                case NtripClientStatus.WaitingDataIncomming:
+                case NtripClientStatus.LoggingOn:
+                case NtripClientStatus.LoggedOn:
                     return StatusLineCondition.Questionable;
 
                 default:

@@ -20,9 +20,9 @@ namespace ZalriVia
         /// </summary>
         public static void GoToRightGeneralErrorForm(ZalriViaForm dpForm, NtripClientStatus clientStatus)
         {
-            // Only AccessDenied is reported as bad credentials; every other status, including
+            // Only an authentication error is reported as bad credentials; every other status, including
             // unexpected ones, is reported as a mountpoint connection failure.
-            if (clientStatus == NtripClientStatus.AccessDenied)
+            if (clientStatus == NtripClientStatus.AuthenticationError)
             {
                 GeneralErrorForm generalErrorForm = new GeneralErrorForm(dpForm, ErrorState.USerNameOrPasswordNotValid);
                 generalErrorForm.Visible = true;

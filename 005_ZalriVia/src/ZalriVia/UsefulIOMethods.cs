@@ -1,5 +1,7 @@
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 using ZalriVia.DatabaseOperationsZalriViaCloud;
+using PlanClass = ClassDefinitions.PlanClass;
+using CoordinateControlClass = ClassDefinitions.CoordinateControlClass;
 namespace ZalriVia
 {
     using System;

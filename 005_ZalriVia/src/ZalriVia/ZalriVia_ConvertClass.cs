@@ -88,7 +88,7 @@ namespace ZalriVia
         }
 
         #region toSingle
-        public static float ToSingle(string sIncoming)
+        public static float ToSingle(this string sIncoming)
         {
             try
             {
@@ -103,7 +103,7 @@ namespace ZalriVia
             }
         }
 
-        public static float ToSingle(object oIncoming)
+        public static float ToSingle(this object oIncoming)
         {
             try
             {

@@ -192,8 +192,8 @@ namespace ZalriVia.DataMigration
                     writer.WriteElementString(MachineName, coordinateChecks[i].MachineName);
                     // The human-readable time uses the current culture. TimeTakenFileTime is
                     // written alongside it as a culture-independent value for parsing back.
-                    writer.WriteElementString(TimeTaken, coordinateChecks[i].TimeTaken.ToString());
-                    writer.WriteElementString(TimeTakenFileTime, coordinateChecks[i].TimeTaken.ToFileTime().ToString());
+                    writer.WriteElementString(TimeTaken, coordinateChecks[i].TimeTaken.LocalDateTime.ToString());
+                    writer.WriteElementString(TimeTakenFileTime, coordinateChecks[i].TimeTaken.LocalDateTime.ToFileTime().ToString());
                     writer.WriteElementString(UserName, coordinateChecks[i].User.Username);
                     writer.WriteElementString(UserID, coordinateChecks[i].User.ID.ToString());
                     // The loop is bounded by XDifference.Length only, so YDifference and

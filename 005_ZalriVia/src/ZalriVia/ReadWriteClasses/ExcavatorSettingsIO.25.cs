@@ -383,7 +383,7 @@ namespace ZalriVia.ReadWriteClasses
                     listReadValue[i].MachineName = splittedText[0];
                     // FromFileTime converts the stored UTC file time to local time. It reverses
                     // ToFileTime in AddToCoordinateCheck.
-                    listReadValue[i].TimeTaken = DateTime.FromFileTime(Convert.ToInt64(splittedText[1]));
+                    listReadValue[i].TimeTaken = new RentaDex.TimeDP.DateTimeDP(DateTime.FromFileTime(Convert.ToInt64(splittedText[1])).ToUniversalTime());
                     // The constructor gets field 4, the company ID, first and field 2, the user
                     // ID, second. This matches the order AddToCoordinateCheck writes them in.
                     listReadValue[i].User = new UserClass(Convert.ToInt64(splittedText[4]), Convert.ToInt64(splittedText[2]));
@@ -435,7 +435,7 @@ namespace ZalriVia.ReadWriteClasses
             sb.Append(";");
             // ToFileTime converts local time to UTC ticks. GetAllCoordinateChecks turns them back
             // into local time.
-            sb.Append(coordinateControl.TimeTaken.ToFileTime());
+            sb.Append(coordinateControl.TimeTaken.LocalDateTime.ToFileTime());
             sb.Append(";");
             sb.Append(coordinateControl.User.ID.ToString());
             sb.Append(";");

@@ -1314,11 +1314,10 @@ namespace ZalriVia.ReadWriteClasses
 
             if (operationSuccessful == true)
             {
-                // The stored time is used only for these three sources. Other sources take the
+                // The stored time is used only for the projects made here or brought on a USB drive. Other sources take the
                 // project's creation time instead.
                 if (sourceOfProject == SourceOfProjectFile.MadeInZalriVia
-                    || sourceOfProject == SourceOfProjectFile.CreateNewProject
-                    || sourceOfProject == SourceOfProjectFile.LoadedViaUSBExchange)
+                    || sourceOfProject == SourceOfProjectFile.USBPen)
                 {
                     this.ReadSingleSetting(sTimeCorrespondingToFileFileName, sFileName, 
                         ref oRet, ref operationSuccessful);

@@ -555,7 +555,7 @@ namespace ZalriVia.ReadWriteClasses
                         //Both adding the key values and making the keyvalues ready for when the file is saved. 
                         toAddStruct.Add(keyValuePairNames_XMLMapInfo, keyValuePairValues_XMLMapInfo);
 
-                        int[] dxf = XMLMapInfoIncoming.surfaceArray[surfacesIndex].dxfLayerIndex;
+                        int dxf = XMLMapInfoIncoming.surfaceArray[surfacesIndex].dxfLayerIndex;
                         // The key is built from the surface name, so two surfaces with the same
                         // name map to the same key.
                         toAddStruct.Add(dxfLayerIndex + XMLMapInfoIncoming.surfaceArray[surfacesIndex].Name, dxf);

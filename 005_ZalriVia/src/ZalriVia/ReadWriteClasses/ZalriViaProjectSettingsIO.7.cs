@@ -495,13 +495,13 @@ namespace ZalriVia.ReadWriteClasses
                         // Project_North text, are skipped. They still update iKeyOfLastLine below.
                         if (sArray.Length > 12 && sArray[0] != mainMenuFormIncoming.allTextStrings.Project_North)
                         {
-                            CodeList.TypeOfDocumentation typeOfDocumentationOfList = DocumentationClass.GetTypeOfDocumentation(sLine,ref iKeyOfActuelLine);
+                            ClassDefinitions.CodeListClass.TypeOfDocumentation typeOfDocumentationOfList = DocumentationClass.GetTypeOfDocumentation(sLine,ref iKeyOfActuelLine);
                             // A pending string line is closed when a point arrives or when the key
                             // changes. This has to run before the check below, so the old block
                             // ends before a new one starts.
                             if (bStringLineMovedUpDown==true)
                             {
-                                if (typeOfDocumentationOfList == CodeList.TypeOfDocumentation.Point ||
+                                if (typeOfDocumentationOfList == ClassDefinitions.CodeListClass.TypeOfDocumentation.SingleCoordinate ||
                                     iKeyOfActuelLine != iKeyOfLastLine)
                                 {
                                     writerKOF.WriteLineEnd();
@@ -511,7 +511,7 @@ namespace ZalriVia.ReadWriteClasses
                             // A new block starts only for a moved string line whose key differs
                             // from the previous line's key. Consecutive lines with the same key
                             // stay in one block.
-                            if (typeOfDocumentationOfList == CodeList.TypeOfDocumentation.StringLineMovedUpDown &&
+                            if (typeOfDocumentationOfList == ClassDefinitions.CodeListClass.TypeOfDocumentation.Line &&
                                 iKeyOfActuelLine != iKeyOfLastLine)
                             {
                                 writerKOF.AddLineStart();
@@ -1194,8 +1194,8 @@ namespace ZalriVia.ReadWriteClasses
 					}
 				}
 			}
-			// Anything missing or unreadable falls back to Point.
-			return CodeList.TypeOfDocumentation.Point;
+			// Anything missing or unreadable falls back to a single coordinate.
+			return CodeList.TypeOfDocumentation.SingleCoordinate;
 
 		}
 

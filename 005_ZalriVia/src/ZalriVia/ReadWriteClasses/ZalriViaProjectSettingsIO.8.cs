@@ -411,7 +411,7 @@ namespace ZalriVia.ReadWriteClasses {
                 // Extra line points are only inserted for display loads of imported DXF maps; when
                 // loading for the settings screen the stored points are kept as they are so saving
                 // them back does not add points.
-                if (!bForChangeInSettings && backGroundMapStruct.typeOfBackGound == TypeOfBackGround.ImportedDXF) {
+                if (!bForChangeInSettings && backGroundMapStruct.typeOfBackGound == TypeOfBackGround.LinesReadFromXMLFile) {
                     MathLibrary.AddNewLinesIfDistanceToLongd(ref backGroundMapStruct);
                 }
 

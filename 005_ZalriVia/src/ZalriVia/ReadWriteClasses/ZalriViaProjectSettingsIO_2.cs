@@ -606,7 +606,7 @@ namespace ZalriVia.ReadWriteClasses
                         int lineNumber = 0;
                         
 
-                            docStruct.Line = DocumentationClass.GetTypeOfDocumentation(content, ref lineNumber) == CodeList.TypeOfDocumentation.Line;
+                            docStruct.Line = DocumentationClass.GetTypeOfDocumentation(content, ref lineNumber) == ClassDefinitions.CodeListClass.TypeOfDocumentation.Line;
                             docStruct.LineNumber = lineNumber;
                             docStruct.HeightOfBucket = Convert.ToSingle(temp[15]);
                             // File order is (X, Y, Z) in fields 0-2; the render vector is (field1,

@@ -93,9 +93,9 @@ public class ViewMessageForm : ZalriViaForm
             labelDPUser.SelectionLength = 0;
             //labelDPTime
             labelDPTime = new LabelDPText(this);
-            // ToLocalTime treats a DateTime of Unspecified kind as UTC. The string uses the
+            // The time sent is shown in local time. The string uses the
             // current culture's default format.
-            labelDPTime.Text = message.TimeSent.ToLocalTime().ToString();
+            labelDPTime.Text = message.TimeSent.LocalDateTime.ToString();
             labelDPTime.Font = SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_14f);
             // The time starts a scaled 10 px right of the middle, on the sender's row, and is
             // right-aligned below.
