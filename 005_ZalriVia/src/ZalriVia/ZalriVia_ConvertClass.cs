@@ -103,7 +103,7 @@ namespace ZalriVia
             }
         }
 
-        public static float ToSingle(object oIncoming)
+        public static float ToSingle(this object oIncoming)
         {
             try
             {
