@@ -765,5 +765,32 @@ namespace ZalriVia
             }
             return (bNegative ? "-" : string.Empty) + sWhole.PadLeft(iDigits, '0');
         }
+
+        /// <summary>
+        /// Fills the SIM's APN, user name and password from the APN table shipped beside the
+        /// program (ApnSettings.csv: country;service provider;APN;user name;password), for the
+        /// row of the given country whose provider name the SIM's provider name contains, case
+        /// ignored. False when the table holds no such row; the APN is then entered by hand.
+        /// </summary>
+        public static bool GetAPNFromServiceProvider(ref TorlaLin.Structs.SIMInfo sim, AvailableCountrys country, string serviceProviderName)
+        {
+            string table = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ApnSettings.csv");
+            if (string.IsNullOrEmpty(serviceProviderName) || !System.IO.File.Exists(table))
+                return false;
+            foreach (string line in System.IO.File.ReadAllLines(table))
+            {
+                string[] columns = line.Split(';');
+                if (columns.Length < 5 || columns[0].Trim() != country.ToString() || columns[1].Trim().Length == 0)
+                    continue;
+                if (serviceProviderName.IndexOf(columns[1].Trim(), StringComparison.OrdinalIgnoreCase) >= 0)
+                {
+                    sim.Apn = columns[2].Trim();
+                    sim.ApnUserName = columns[3].Trim();
+                    sim.ApnPassword = columns[4].Trim();
+                    return true;
+                }
+            }
+            return false;
+        }
     }
 }

@@ -47,7 +47,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 			// The starting index comes from the current direction, so the preview opens on the
 			// value already chosen. It must be set before AddControlsAndCreateObjects, because
 			// DrawPicture indexes the array with it.
-			numberSelected = this.directionsFacing.GetSelectedIndex(currentDirection);
+			numberSelected = UsefulArrayMethods.GetSelectedIndex(this.directionsFacing, currentDirection);
 			mainMenuForm = mainMenuFormIncoming;
 			AddControlsAndCreateObjects();
 		}

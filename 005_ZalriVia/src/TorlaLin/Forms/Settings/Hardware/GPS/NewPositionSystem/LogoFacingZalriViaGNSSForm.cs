@@ -75,7 +75,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 			int num = 0;
 			// Preselects the stored lid direction for the current excavator, so Next without any
 			// change re-saves the same value.
-			num = listbox.ItemsAdded.GetSelectedIndex(mainMenuForm.ex.ReadLogoFacingpublicSensor(mainMenuForm.ex.GetCurrentExcavatorName));
+			num = UsefulArrayMethods.GetSelectedIndex(listbox.ItemsAdded, (object)mainMenuForm.ex.ReadLogoFacingpublicSensor(mainMenuForm.ex.GetCurrentExcavatorName));
 			listbox.ChosenItem = num;
 			listbox.SelectedIndex = num;
 		}
@@ -84,7 +84,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 		{
 			// The preview opens on the current list selection. Its result is applied only on OK,
 			// and Cancel leaves the list unchanged.
-			DirectionInfoForm directionInfoForm = new DirectionInfoForm(mainMenuForm, listbox.ItemsAdded.GetDirectionsFacing(), (DirectionsFacing)listbox.ItemsAdded[listbox.SelectedIndex], mainMenuForm.allTextStrings.GNSS_GreenLidDirectionQuestion);
+			DirectionInfoForm directionInfoForm = new DirectionInfoForm(mainMenuForm, UsefulEnumConverter.GetDirectionsFacing(listbox.ItemsAdded), (DirectionsFacing)listbox.ItemsAdded[listbox.SelectedIndex], mainMenuForm.allTextStrings.GNSS_GreenLidDirectionQuestion);
 			if (directionInfoForm.ShowDialog() == DialogResult.OK)
 			{
 				listbox.SelectedIndex = directionInfoForm.numberSelected;
@@ -118,7 +118,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 			// If the stored connector direction is still possible for the new lid direction, the
 			// connector screen is skipped. Otherwise that flag is cleared and the user must set
 			// the connector direction again.
-			if (mainMenuForm.GnssController.GetPossibleDirectionsConnectors(mainMenuForm.gpsInformation.positionSystemStruct.LogoForward).Exists(mainMenuForm.ex.ReadConnectorsFacingpublicSensor(mainMenuForm.ex.GetCurrentExcavatorName)))
+			if (UsefulArrayMethods.Exists(mainMenuForm.GnssController.GetPossibleDirectionsConnectors(mainMenuForm.gpsInformation.positionSystemStruct.LogoForward), mainMenuForm.ex.ReadConnectorsFacingpublicSensor(mainMenuForm.ex.GetCurrentExcavatorName)))
 			{
 				switch (windowComeFrom)
 				{
