@@ -1052,7 +1052,7 @@ namespace ZalriVia
         {
             return ZalriVia.GNSS.GNSSController.IsInternetConnected();
         }
-        internal static bool IsInternetAndRasConnectedZalriViaGNSS(ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.ZalriVia_GNSS_Controller zalriViaGNSSController)
+        internal static bool IsInternetAndRasConnectedZalriViaGNSS(ZalriVia.GNSS.GNSSController zalriViaGNSSController)
         {
             return IsInternetConnected();
         }

@@ -46,7 +46,6 @@ namespace TorlaLin.Forms.MainMenu
         public SerialPortSupervisor serialPortSupervisor;
         public GNSSInitializationParameters gpsInformation;
         public GNSSController GnssController;
-        internal ZalriVia_GNSS_Controller zalriViaGNSSController;
         public GPS_simulatorClass gps_simulator;
         public SyncWithOfficeFromMachineControl syncWithOffice;
         public LogRunningClass LogRunningClass;

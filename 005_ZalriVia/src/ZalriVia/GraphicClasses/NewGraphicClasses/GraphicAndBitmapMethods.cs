@@ -110,7 +110,7 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
                         mainMenuForm.gmc.drawStringMet.DrawStatusLine(mainMenuForm.allTextStrings.GPS_CorrectionFormat, mainMenuForm.gmc.getStringsMethods.GetCorrectionFormat(mainMenuForm.gpsInformation.positionSystemStruct.cellSettings.correctionSignal, mainMenuForm), ref iPlace, mainMenuForm, graphics, StatusLineCondition.OK);
 
                         
-                        mainMenuForm.gmc.drawStringMet.DrawStatusLine(mainMenuForm.allTextStrings.GPS_NTRIP, mainMenuForm.gmc.getStringsMethods.GetNtripStatus(mainMenuForm.zalriViaGNSSController.rover.NtripClientStatus), ref iPlace, mainMenuForm, graphics, UsefulGPSMethods.GetStatusLineConditionNtripStatus(mainMenuForm.zalriViaGNSSController.rover.NtripClientStatus));
+                        mainMenuForm.gmc.drawStringMet.DrawStatusLine(mainMenuForm.allTextStrings.GPS_NTRIP, mainMenuForm.gmc.getStringsMethods.GetNtripStatus(mainMenuForm.GnssController.rover.NtripClientStatus), ref iPlace, mainMenuForm, graphics, UsefulGPSMethods.GetStatusLineConditionNtripStatus(mainMenuForm.GnssController.rover.NtripClientStatus));
                     }
 
                     break;

@@ -424,18 +424,18 @@ namespace ZalriVia.MainMenu.Digging
 
             if(this.mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == ZalriVia.MainMenu.Settings.Hardware.GPS.GPSBrand.ZalriVia_GNSS)
             {
-                this.mainMenuForm.zalriViaGNSSController.SetSettingsGPS(true, true);
+                this.mainMenuForm.GnssController.SetSettingsGPS(true, true);
                 if(this.mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase == ZalriVia.Enums.CorrectionSignalSource.CPOS)
                 {
                     // In CPOS mode this polls once a second, for at most 30 seconds, until the
                     // NTRIP access attempt has finished. The wait result is positive only if the
                     // client is then connected.
-                    for (int i = 0; !UsefulBoolMethods.NTRIPACCESSFINISHED(mainMenuForm.zalriViaGNSSController.rover.NtripClientStatus) && (i < 30); i++)
+                    for (int i = 0; !UsefulBoolMethods.NTRIPACCESSFINISHED(mainMenuForm.GnssController.rover.NtripClientStatus) && (i < 30); i++)
                     {
                         Thread.Sleep(1000);
                     }
 
-                    if(mainMenuForm.zalriViaGNSSController.rover.NtripClientStatus == NtripClientStatus.NtripClientConnected)
+                    if(mainMenuForm.GnssController.rover.NtripClientStatus == NtripClientStatus.NtripClientConnected)
                     {
                         StopWait(true, mainMenuForm.allTextStrings.Navigation_Setup + " " + mainMenuForm.allTextStrings.Navigation_OK);
                     }
@@ -880,7 +880,7 @@ namespace ZalriVia.MainMenu.Digging
                             if (this.mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == ZalriVia.MainMenu.Settings.Hardware.GPS.GPSBrand.ZalriVia_GNSS && 
                                 this.mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase == ZalriVia.Enums.CorrectionSignalSource.CPOS && 
                                 this.ReconnectGPSNtripButtonPushed == false && 
-                                this.mainMenuForm.zalriViaGNSSController.ntripClientStatus != NtripClientStatus.NtripClientConnected)
+                                this.mainMenuForm.GnssController.ntripClientStatus != NtripClientStatus.NtripClientConnected)
                             {
                                 this.SetReconnectButtonVisible();
                             }

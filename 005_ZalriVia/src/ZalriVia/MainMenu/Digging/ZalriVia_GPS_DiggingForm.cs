@@ -497,14 +497,14 @@ namespace ZalriVia.MainMenu.Digging {
 			bDoNotLogOnAgain = true;
 			mainMenuForm.serialPortSupervisor.NewSensorData -= new SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
 			if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS) {
-				mainMenuForm.zalriViaGNSSController.SetSettingsGPS(true, true);
+				mainMenuForm.GnssController.SetSettingsGPS(true, true);
 				if (mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase == Settings.Hardware.GPS.ZalriVia.Enums.CorrectionSignalSource.CPOS) {
 					for (int index = 0;
-						!UsefulBoolMethods.NTRIPACCESSFINISHED(mainMenuForm.zalriViaGNSSController.rover.NtripClientStatus) && index < 30;
+						!UsefulBoolMethods.NTRIPACCESSFINISHED(mainMenuForm.GnssController.rover.NtripClientStatus) && index < 30;
 						index++) {
 						Thread.Sleep(1000);
 					}
-					StopWait(mainMenuForm.zalriViaGNSSController.rover.NtripClientStatus == NtripClientStatus.Connected, mainMenuForm.allTextStrings.Navigation_Setup + " " + mainMenuForm.allTextStrings.Navigation_OK);
+					StopWait(mainMenuForm.GnssController.rover.NtripClientStatus == NtripClientStatus.Connected, mainMenuForm.allTextStrings.Navigation_Setup + " " + mainMenuForm.allTextStrings.Navigation_OK);
 				} else{
 					StopWait(true, mainMenuForm.allTextStrings.Navigation_Setup + " " + mainMenuForm.allTextStrings.Navigation_OK);
 				}
@@ -943,7 +943,7 @@ namespace ZalriVia.MainMenu.Digging {
 							// The NTRIP reconnect button is offered only for a ZalriVia GNSS
 							// receiver on CPOS whose client is not connected, and only until the
 							// operator has pressed it once.
-							if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS && mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase == Settings.Hardware.GPS.ZalriVia.Enums.CorrectionSignalSource.CPOS && !ReconnectGPSNtripButtonPushed && mainMenuForm.zalriViaGNSSController.ntripClientStatus != NtripClientStatus.Connected)
+							if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS && mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase == Settings.Hardware.GPS.ZalriVia.Enums.CorrectionSignalSource.CPOS && !ReconnectGPSNtripButtonPushed && mainMenuForm.GnssController.ntripClientStatus != NtripClientStatus.Connected)
 							{
 					SetReconnectButtonVisible();
 							}

@@ -17,7 +17,7 @@ namespace ZalriVia.MainMenu.ShowWhenWaitingForms
         /// Starts at the enum's zero value. The first tick counts as a change unless the controller
         /// already reports that value.
         /// </summary>
-        private Settings.Hardware.GPS.GPS_Classes.ZalriVia_GNSS_Controller.Status previousStatus;
+        private ZalriVia.GNSS.GNSSController.Status previousStatus;
         private int iOkCOunter;
         private int iSameCounter = 0;
         private System.ComponentModel.IContainer components;
@@ -44,9 +44,9 @@ namespace ZalriVia.MainMenu.ShowWhenWaitingForms
                 // A step counts as finished only when the controller status differs from the one
                 // seen on the last tick. While it stays the same, the current line just gets an
                 // animated row of dots.
-                if (previousStatus == mainMenuForm.zalriViaGNSSController.status)
+                if (previousStatus == mainMenuForm.GnssController.status)
                 {
-                    if (previousStatus == ZalriVia_GNSS_Controller.Status.FinishedSuccesfully)
+                    if (previousStatus == ZalriVia.GNSS.GNSSController.Status.FinishedSuccesfully)
                     {
                         mainMenuForm.gmc.graphBitmapMet.DrawBackGroundPicture(Graphics_ZalriViaForm);
                         // The counter rises by two per tick, so with the check below the form
@@ -90,12 +90,12 @@ namespace ZalriVia.MainMenu.ShowWhenWaitingForms
                     // it.
                     if (sText.Length > 0)
                     {
-                        if (previousStatus == ZalriVia_GNSS_Controller.Status.ConnectingDPOffice)
+                        if (previousStatus == ZalriVia.GNSS.GNSSController.Status.ConnectingDPOffice)
                         {
                             // The office step is marked from the controller's ConnectedDPOffice
                             // flag rather than from the new status, so the line can show a result
                             // other than OK.
-                            if (mainMenuForm.zalriViaGNSSController.ConnectedDPOffice)
+                            if (mainMenuForm.GnssController.IsConnectedToZalriViaOffice)
                             {                      
                                 sText[sText.Length - 1] += " " + mainMenuForm.allTextStrings.Navigation_OK;
                             }
@@ -104,7 +104,7 @@ namespace ZalriVia.MainMenu.ShowWhenWaitingForms
                                 sText[sText.Length - 1] += " " + mainMenuForm.allTextStrings.Digging_DoNotChangeColor+" "+mainMenuForm.allTextStrings.Navigation_No;
                             }
                         }
-                        else if (previousStatus == ZalriVia_GNSS_Controller.Status.EstablishingInternet)
+                        else if (previousStatus == ZalriVia.GNSS.GNSSController.Status.EstablishingInternet)
                         {                   
                             // The internet step is judged by a live connectivity check at the
                             // moment of the change.
@@ -135,7 +135,7 @@ namespace ZalriVia.MainMenu.ShowWhenWaitingForms
                 }
                 // Stored after drawing, so the next tick compares against the status this tick
                 // handled.
-                previousStatus = mainMenuForm.zalriViaGNSSController.status;
+                previousStatus = mainMenuForm.GnssController.status;
 
                 PictureBox_ZalriViaForm.Refresh();
                 // _bDrawingFinished is cleared while a tick draws, so a tick that arrives during
@@ -154,90 +154,90 @@ namespace ZalriVia.MainMenu.ShowWhenWaitingForms
         /// </summary>
         private void UpdateStrings()
         {
-            switch (mainMenuForm.zalriViaGNSSController.status)
+            switch (mainMenuForm.GnssController.status)
             {
-                case ZalriVia_GNSS_Controller.Status.RoverNotFound:
+                case ZalriVia.GNSS.GNSSController.Status.RoverNotFound:
                     sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_NoContact);
                     sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_CheckCableConnection);
                     sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_RestartGNSS);
                     break;
-                case ZalriVia_GNSS_Controller.Status.SimError:
+                case ZalriVia.GNSS.GNSSController.Status.SimError:
                     sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_SimMalfuction);
                     break;
-                case ZalriVia_GNSS_Controller.Status.SimRemoved:
+                case ZalriVia.GNSS.GNSSController.Status.SimRemoved:
                     sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_SimMissing);
                     break;
-                case ZalriVia_GNSS_Controller.Status.UnknownFirmware:
+                case ZalriVia.GNSS.GNSSController.Status.UnknownFirmware:
                     sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GNSS_UpgradeZalriViaSoftwareNeeded);
                     break;
-                case ZalriVia_GNSS_Controller.Status.UmtsSimNotLocked:
+                case ZalriVia.GNSS.GNSSController.Status.UmtsSimNotLocked:
                     sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_SimReaderNotLocked);
                     break;
-                case ZalriVia_GNSS_Controller.Status.CasterAutenthicationNotSuccesful:
+                case ZalriVia.GNSS.GNSSController.Status.CasterAutenthicationNotSuccesful:
                     sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Cellular_MountpointUserNameOrPasswordWrong);
                     break;
-                case ZalriVia_GNSS_Controller.Status.FailedToStartNtrip:
+                case ZalriVia.GNSS.GNSSController.Status.FailedToStartNtrip:
                     sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Cellular_ThisFailed + ": " +
                         mainMenuForm.allTextStrings.Cellular_Caster);
                     break;
-                case ZalriVia_GNSS_Controller.Status.StartupFailed:
+                case ZalriVia.GNSS.GNSSController.Status.StartupFailed:
                     sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_DPGNSS_HardwareFailure);
                     break;
-                case ZalriVia_GNSS_Controller.Status.RoverBoardFailed:
+                case ZalriVia.GNSS.GNSSController.Status.RoverBoardFailed:
                     sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_GPS +" "+mainMenuForm.allTextStrings.GPS_DPGNSS_HardwareFailure);
                     break;
-                case ZalriVia_GNSS_Controller.Status.CellPhoneFailed:
+                case ZalriVia.GNSS.GNSSController.Status.CellPhoneFailed:
                     sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Cellular_CellPhone + " " + mainMenuForm.allTextStrings.GPS_DPGNSS_HardwareFailure);
                     break;
-                case ZalriVia_GNSS_Controller.Status.ApnFailed:
+                case ZalriVia.GNSS.GNSSController.Status.ApnFailed:
                     sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Cellular_APN + " " + mainMenuForm.allTextStrings.GPS_DPGNSS_HardwareFailure);
                     break;
-                case ZalriVia_GNSS_Controller.Status.Default:
+                case ZalriVia.GNSS.GNSSController.Status.Default:
                     // Default has no text of its own. The raw key and value of the controller's
                     // InitialisationResult are shown on two lines.
-                    sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.zalriViaGNSSController.InitialisationResult.Key.ToString() + "\n" + mainMenuForm.zalriViaGNSSController.InitialisationResult.Value.ToString());
+                    sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.GnssController.InitializationResult.Key.ToString() + "\n" + mainMenuForm.GnssController.InitializationResult.Value.ToString());
                     break;
-                case ZalriVia_GNSS_Controller.Status.RadioFailed:
+                case ZalriVia.GNSS.GNSSController.Status.RadioFailed:
                     sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_Radio+" "+mainMenuForm.allTextStrings.GPS_DPGNSS_HardwareFailure);
                     break;
-                case ZalriVia_GNSS_Controller.Status.PinError:
+                case ZalriVia.GNSS.GNSSController.Status.PinError:
                     sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Cellular_SIMPinWrong);
                     break;
-                case ZalriVia_GNSS_Controller.Status.NoInternetConnection:   
+                case ZalriVia.GNSS.GNSSController.Status.NoInternetConnection:   
                     sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Navigation_None + " " + mainMenuForm.allTextStrings.Cellular_Internet);
                     break;
-                case ZalriVia_GNSS_Controller.Status.SearchingForNetworkAfterFinish:
+                case ZalriVia.GNSS.GNSSController.Status.SearchingForNetworkAfterFinish:
                     sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, 
                         mainMenuForm.allTextStrings.Project_Searching + " " + mainMenuForm.allTextStrings.Cellular_NetworkOperator);
                     break;
-                case ZalriVia_GNSS_Controller.Status.NotRegistredOnNetwork:
+                case ZalriVia.GNSS.GNSSController.Status.NotRegistredOnNetwork:
                     sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Navigation_None + " " +
                         mainMenuForm.allTextStrings.Cellular_NetworkOperator);
                     break;
-                case ZalriVia_GNSS_Controller.Status.NetworkRegistrationDenied:
+                case ZalriVia.GNSS.GNSSController.Status.NetworkRegistrationDenied:
                     sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Cellular_Network + " " +
                         mainMenuForm.allTextStrings.Cellular_Denied);
                     break;
-                case ZalriVia_GNSS_Controller.Status.DriverError:
+                case ZalriVia.GNSS.GNSSController.Status.DriverError:
                     sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_DriversMissing);
                     break;
-                case ZalriVia_GNSS_Controller.Status.ContactingNtrip:
+                case ZalriVia.GNSS.GNSSController.Status.ContactingNtrip:
                     sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Cellular_Connecting + " " + mainMenuForm.allTextStrings.Cellular_Caster);
                     break;
-                case ZalriVia_GNSS_Controller.Status.ConnectingDPOffice:
+                case ZalriVia.GNSS.GNSSController.Status.ConnectingDPOffice:
                     // The office name is a literal and is not taken from the translated strings.
                     sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Cellular_Connecting + " " + "ZalriViaOffice");
                     break;
-                case ZalriVia_GNSS_Controller.Status.ContactWithGPSSettingSetting:
+                case ZalriVia.GNSS.GNSSController.Status.ContactWithGPSSettingSetting:
                     sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_GPSSetup);
                     break;
-                case ZalriVia_GNSS_Controller.Status.EstalishingBaszenlaLorSettings:
+                case ZalriVia.GNSS.GNSSController.Status.EstalishingBaszenlaLorSettings:
                     sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.GPS_BaszenlaLor + " "+mainMenuForm.allTextStrings.Navigation_Setup);
                     break;
-                case ZalriVia_GNSS_Controller.Status.EstablishingInternet:
+                case ZalriVia.GNSS.GNSSController.Status.EstablishingInternet:
                     sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Cellular_Connecting + " " + mainMenuForm.allTextStrings.Cellular_Internet);
                     break;
-                case ZalriVia_GNSS_Controller.Status.SearchingForNetwork:
+                case ZalriVia.GNSS.GNSSController.Status.SearchingForNetwork:
                     sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Cellular_Connecting + " " + mainMenuForm.allTextStrings.Cellular_NetworkOperator);
                     break;
             }
@@ -250,29 +250,29 @@ namespace ZalriVia.MainMenu.ShowWhenWaitingForms
         /// </summary>
         private bool CheckIfSettingsValid()
         {
-            switch (mainMenuForm.zalriViaGNSSController.status)
+            switch (mainMenuForm.GnssController.status)
             {
-                case ZalriVia_GNSS_Controller.Status.NoInternetConnection:              
-                case ZalriVia_GNSS_Controller.Status.StartupFailed:
-                case ZalriVia_GNSS_Controller.Status.SimError:
-                case ZalriVia_GNSS_Controller.Status.PinError:
-                case ZalriVia_GNSS_Controller.Status.DriverError:
-                case ZalriVia_GNSS_Controller.Status.RoverNotFound:
-                case ZalriVia_GNSS_Controller.Status.CasterAutenthicationNotSuccesful:
-                case ZalriVia_GNSS_Controller.Status.FailedToStartNtrip:
-                case ZalriVia_GNSS_Controller.Status.RoverBoardFailed:
-                case ZalriVia_GNSS_Controller.Status.RadioFailed:
-                case ZalriVia_GNSS_Controller.Status.CellPhoneFailed:
+                case ZalriVia.GNSS.GNSSController.Status.NoInternetConnection:              
+                case ZalriVia.GNSS.GNSSController.Status.StartupFailed:
+                case ZalriVia.GNSS.GNSSController.Status.SimError:
+                case ZalriVia.GNSS.GNSSController.Status.PinError:
+                case ZalriVia.GNSS.GNSSController.Status.DriverError:
+                case ZalriVia.GNSS.GNSSController.Status.RoverNotFound:
+                case ZalriVia.GNSS.GNSSController.Status.CasterAutenthicationNotSuccesful:
+                case ZalriVia.GNSS.GNSSController.Status.FailedToStartNtrip:
+                case ZalriVia.GNSS.GNSSController.Status.RoverBoardFailed:
+                case ZalriVia.GNSS.GNSSController.Status.RadioFailed:
+                case ZalriVia.GNSS.GNSSController.Status.CellPhoneFailed:
 
-                case ZalriVia_GNSS_Controller.Status.SearchingForNetworkAfterFinish:
-                case ZalriVia_GNSS_Controller.Status.NotRegistredOnNetwork:
-                case ZalriVia_GNSS_Controller.Status.NetworkRegistrationDenied:
+                case ZalriVia.GNSS.GNSSController.Status.SearchingForNetworkAfterFinish:
+                case ZalriVia.GNSS.GNSSController.Status.NotRegistredOnNetwork:
+                case ZalriVia.GNSS.GNSSController.Status.NetworkRegistrationDenied:
 
-                case ZalriVia_GNSS_Controller.Status.UmtsSimNotLocked:
-                case ZalriVia_GNSS_Controller.Status.Default:
-                case ZalriVia_GNSS_Controller.Status.UnknownFirmware:
-                case ZalriVia_GNSS_Controller.Status.SimRemoved:
-                case ZalriVia_GNSS_Controller.Status.ApnFailed:
+                case ZalriVia.GNSS.GNSSController.Status.UmtsSimNotLocked:
+                case ZalriVia.GNSS.GNSSController.Status.Default:
+                case ZalriVia.GNSS.GNSSController.Status.UnknownFirmware:
+                case ZalriVia.GNSS.GNSSController.Status.SimRemoved:
+                case ZalriVia.GNSS.GNSSController.Status.ApnFailed:
                     // With the timer stopped, no further ticks run. The user leaves the form
                     // through the OK button.
                     SetOkButtonVisibleAndStopTimer();
@@ -281,7 +281,7 @@ namespace ZalriVia.MainMenu.ShowWhenWaitingForms
                     sText = new string[] { };                   
                     return false;
 
-                case ZalriVia_GNSS_Controller.Status.FinishedSuccesfully:                
+                case ZalriVia.GNSS.GNSSController.Status.FinishedSuccesfully:                
                     // This adds the closing line each time it is called with this status.
                     sText = ZalriVia.UsefulArrayMethods.ExpandArray(sText, mainMenuForm.allTextStrings.Navigation_Setup +" "+
                             mainMenuForm.allTextStrings.Navigation_OK);
@@ -296,7 +296,7 @@ namespace ZalriVia.MainMenu.ShowWhenWaitingForms
         {
             // A wrong SIM PIN is handled by opening the PIN entry form in place of the form this
             // screen would normally go to. The main menu is hidden while that form is shown.
-            if (mainMenuForm.zalriViaGNSSController.status == ZalriVia_GNSS_Controller.Status.PinError)
+            if (mainMenuForm.GnssController.status == ZalriVia.GNSS.GNSSController.Status.PinError)
             {
                 // This keeps DisposeAndClose from also activating the usual next form.
                 bSkipActivatingNewForm = true;

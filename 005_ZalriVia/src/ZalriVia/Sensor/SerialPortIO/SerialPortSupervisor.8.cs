@@ -28,8 +28,8 @@ namespace ZalriVia.Sensor.SerialPortIO
             // board sensors; everything below uses the values chosen here.
             if (useInternalPitchAndRoll)
             {
-                fPitchAngle_UpdatedFromGetPitchAngle = mainMenuForm.zalriViaGNSSController.zalriViaGNSSAccelrometer.GetPitchAngle();
-                fRollAngle_UpdatedFromGetRollAngle = mainMenuForm.zalriViaGNSSController.zalriViaGNSSAccelrometer.GetRollAngle();
+                fPitchAngle_UpdatedFromGetPitchAngle = mainMenuForm.GnssController.gnssAccelerometer.GetPitchAngle();
+                fRollAngle_UpdatedFromGetRollAngle = mainMenuForm.GnssController.gnssAccelerometer.GetRollAngle();
             }
             else
             {

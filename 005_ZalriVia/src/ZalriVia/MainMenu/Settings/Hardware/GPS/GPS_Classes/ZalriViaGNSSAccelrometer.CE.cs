@@ -93,15 +93,15 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
             // The stored-axis setup runs only when the sensor direction has been calibrated and
             // the connector direction has not yet been set. SetGNSSDirectionsNewWay stores that
             // flag as true, so for each excavator this runs once.
-            if (mainMenuForm.ex.ReadBuiltInSensorDirectionCalibrated(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.InternalImu].SerialNumber) && (!mainMenuForm.ex.ReadGNSSConnectorDirectionSet(mainMenuForm.ex.GetCurrentExcavatorName)))
+            if (mainMenuForm.ex.ReadBuiltInSensorDirectionCalibrated(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber) && (!mainMenuForm.ex.ReadGNSSConnectorDirectionSet(mainMenuForm.ex.GetCurrentExcavatorName)))
                 SetGNSSDirectionsNewWay();
 
             // Resized here so that a changed averaging count takes effect without a new instance.
             SetAccStructs();
 
-            gyroXCal = mainMenuForm.ex.ReadGyroXpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.InternalImu].SerialNumber);
-            gyroYCal = mainMenuForm.ex.ReadGyroYpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.InternalImu].SerialNumber);
-            gyroZCal = mainMenuForm.ex.ReadGyroZpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.InternalImu].SerialNumber);
+            gyroXCal = mainMenuForm.ex.ReadGyroXpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
+            gyroYCal = mainMenuForm.ex.ReadGyroYpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
+            gyroZCal = mainMenuForm.ex.ReadGyroZpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
 
             // This mapping runs after the stored-axis setup and overwrites its axes whenever the
             // logo and connector combination matches a case below. Unmatched combinations leave
@@ -420,11 +420,11 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
         {
             #region
 
-            pitchAccelrometer = mainMenuForm.ex.ReadPitchAxispublicSensor(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.InternalImu].SerialNumber);
-            rollAccelrometer = mainMenuForm.ex.ReadRollAxispublicSensor(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.InternalImu].SerialNumber);
+            pitchAccelrometer = mainMenuForm.ex.ReadPitchAxispublicSensor(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
+            rollAccelrometer = mainMenuForm.ex.ReadRollAxispublicSensor(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
 
-            bool pitchNormal = mainMenuForm.ex.ReadDirectionNormalpublicSensorPitch(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.InternalImu].SerialNumber);
-            bool rollNormal = mainMenuForm.ex.ReadDirectionNormalpublicSensorRoll(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.InternalImu].SerialNumber);
+            bool pitchNormal = mainMenuForm.ex.ReadDirectionNormalpublicSensorPitch(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
+            bool rollNormal = mainMenuForm.ex.ReadDirectionNormalpublicSensorRoll(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
 
             // These defaults are stored when the axis pair matches no case, for example when pitch
             // and roll share the same axis.
@@ -788,22 +788,22 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
             {
                 case AxisEnum.X:
 
-                    angleOne = mainMenuForm.ex.ReadFirstAccXpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.InternalImu].SerialNumber);
-                    angleTwo = mainMenuForm.ex.ReadSecondAccXpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.InternalImu].SerialNumber);
+                    angleOne = mainMenuForm.ex.ReadFirstAccXpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
+                    angleTwo = mainMenuForm.ex.ReadSecondAccXpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
 
                     break;
 
                 case AxisEnum.Y:
 
-                    angleOne = mainMenuForm.ex.ReadFirstAccYpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.InternalImu].SerialNumber);
-                    angleTwo = mainMenuForm.ex.ReadSecondAccYpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.InternalImu].SerialNumber);
+                    angleOne = mainMenuForm.ex.ReadFirstAccYpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
+                    angleTwo = mainMenuForm.ex.ReadSecondAccYpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
 
                     break;
 
                 case AxisEnum.Z:
 
-                    angleOne = mainMenuForm.ex.ReadFirstAccZpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.InternalImu].SerialNumber);
-                    angleTwo = mainMenuForm.ex.ReadSecondAccZpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.InternalImu].SerialNumber);
+                    angleOne = mainMenuForm.ex.ReadFirstAccZpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
+                    angleTwo = mainMenuForm.ex.ReadSecondAccZpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
 
                     break;
 
@@ -827,22 +827,22 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
             {
                 case AxisEnum.X:
 
-                    angleOne = mainMenuForm.ex.ReadFirstAccXpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.InternalImu].SerialNumber);
-                    angleTwo = mainMenuForm.ex.ReadSecondAccXpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.InternalImu].SerialNumber);
+                    angleOne = mainMenuForm.ex.ReadFirstAccXpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
+                    angleTwo = mainMenuForm.ex.ReadSecondAccXpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
 
                     break;
 
                 case AxisEnum.Y:
 
-                    angleOne = mainMenuForm.ex.ReadFirstAccYpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.InternalImu].SerialNumber);
-                    angleTwo = mainMenuForm.ex.ReadSecondAccYpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.InternalImu].SerialNumber);
+                    angleOne = mainMenuForm.ex.ReadFirstAccYpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
+                    angleTwo = mainMenuForm.ex.ReadSecondAccYpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
 
                     break;
 
                 case AxisEnum.Z:
 
-                    angleOne = mainMenuForm.ex.ReadFirstAccZpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.InternalImu].SerialNumber);
-                    angleTwo = mainMenuForm.ex.ReadSecondAccZpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.InternalImu].SerialNumber);
+                    angleOne = mainMenuForm.ex.ReadFirstAccZpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
+                    angleTwo = mainMenuForm.ex.ReadSecondAccZpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
 
                     break;
 

@@ -100,7 +100,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes {
                 // runs instead of the settings step.
                 if (initialisationResult.Value == GnssRoverInitializeResult.RoverFound) {//when it has checked PIN
                     //first validate the PIN properly.
-                    if (rover.UmtsPinAuthentication != UmtsPinAuthentication.ValidatedProperly) {
+                    if (rover.SimPinAuthentication != SimPinAuthentication.Ready) {
                         try {
                             // AsyncState is the PIN passed to BeginInitialize. When no usable PIN
                             // was stored it is null rather than empty, so this comparison is false
@@ -111,10 +111,10 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes {
                                 initialisationResult = new KeyValuePair<GnssRoverComponent, GnssRoverInitializeResult>(initialisationResult.Key, GnssRoverInitializeResult.Error);//so that we stop here
                             }
                             else {
-                                rover.SetUmtsPinAuthentication((string)ar.AsyncState);
+                                rover.SetSimPinAuthentication((string)ar.AsyncState);
                             }
                         }
-                        catch (UmtsPinAuthenticationException) {
+                        catch (SimPinAuthenticationException) {
                             status = Status.PinError;
                             initialisationResult = new KeyValuePair<GnssRoverComponent, GnssRoverInitializeResult>(initialisationResult.Key, GnssRoverInitializeResult.Error);//so that we stop here
                         }
@@ -165,7 +165,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes {
                                     case GnssRoverComponent.UhfRadio:
                                         status = Status.RadioFailed;
                                         break;
-                                    case GnssRoverComponent.UmtsModem:
+                                    case GnssRoverComponent.CellularModule:
                                         status = Status.CellPhoneFailed;
                                         break;
                                     default:
@@ -297,11 +297,11 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes {
                     }
                     else {
                         switch (rover.NtripClientStatus) {
-                            case NtripClientStatus.Started://it has started up properly
-                            case NtripClientStatus.ConnectingToCaster://it has started up properly
+                            case NtripClientStatus.Connecting://it has started up properly
+                            case NtripClientStatus.Connecting://it has started up properly
                                 status = Status.FinishedSuccesfully;
                                 break;
-                            case NtripClientStatus.CasterAuthenticationFailed:
+                            case NtripClientStatus.AuthenticationError:
                                 status = Status.CasterAutenthicationNotSuccesful;
                                 break;
                             default:
@@ -361,7 +361,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes {
                             }
                             // Network corrections come from one mountpoint, so the reference
                             // station ID filter is turned off.
-                            rover.DisableReferenczenlaLorIdFilter();
+                            rover.DisableGnssReferenczenlaLorIdFilter();
 
                             WaitWhileCellPhoneRegistersOnNetwork(bForceRestartInternet);
                             break;
@@ -377,10 +377,10 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes {
                             // filters on that ID. Convert.ToInt16 throws if the ID is outside the
                             // short range.
                             if (mainMenuForm.gpsInformation.positionSystemStruct.baseSettings.ID == 0) {
-                                rover.DisableReferenczenlaLorIdFilter();
+                                rover.DisableGnssReferenczenlaLorIdFilter();
                             }
                             else {
-                                rover.EnableReferenczenlaLorIdFilter(Convert.ToInt16(mainMenuForm.gpsInformation.positionSystemStruct.baseSettings.ID));
+                                rover.EnableGnssReferenczenlaLorIdFilter(Convert.ToInt16(mainMenuForm.gpsInformation.positionSystemStruct.baseSettings.ID));
                             }
 
                             rover.SetGnssDifferentialCorrectionsDecoder(UsefulEnumConverter.GetCorrSignal(mainMenuForm.gpsInformation.positionSystemStruct.baseSettings.correctionSignal));
@@ -480,13 +480,13 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes {
                 UmtsNetworkRegistration umtsNetworkRegistration;
                 // This polls registration up to 10 times, 5 s apart, so it waits at most about 50
                 // s while the modem is searching or not registered.
-                for (umtsNetworkRegistration = rover.GetUmtsNetworkRegistration(); (umtsNetworkRegistration == UmtsNetworkRegistration.RegisteredWhileSearching || umtsNetworkRegistration == UmtsNetworkRegistration.NotRegistered) && iINdex < 10; iINdex++) {
+                for (umtsNetworkRegistration = rover.GetCellularNetworkRegistration(); (umtsNetworkRegistration == CellularNetworkRegistration.Searching || umtsNetworkRegistration == CellularNetworkRegistration.NotRegistered) && iINdex < 10; iINdex++) {
                     status = Status.SearchingForNetwork;
                     Thread.Sleep(5000);
-                    umtsNetworkRegistration = rover.GetUmtsNetworkRegistration();
+                    umtsNetworkRegistration = rover.GetCellularNetworkRegistration();
                 }
-                UmtsNetworkRegistration umtsNetworkRegistration2 = rover.GetUmtsNetworkRegistration();
-                if (umtsNetworkRegistration2 == UmtsNetworkRegistration.RegisteredHomeNetwork || umtsNetworkRegistration2 == UmtsNetworkRegistration.RegisteredRoaming) {//then we can go on
+                UmtsNetworkRegistration umtsNetworkRegistration2 = rover.GetCellularNetworkRegistration();
+                if (umtsNetworkRegistration2 == CellularNetworkRegistration.Registered || umtsNetworkRegistration2 == CellularNetworkRegistration.Roaming) {//then we can go on
                     MakeInternetConnection(gpsInformationClass.positionSystemStruct.Name, gpsInformationClass.positionSystemStruct.cellConnection.Apn, gpsInformationClass.positionSystemStruct.cellConnection.ApnUserName, gpsInformationClass.positionSystemStruct.cellConnection.ApnPassword, false, bForceRestartInternet);
                 }
             }
@@ -528,8 +528,8 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes {
                 // The APN is written only while the modem has no internet registration. An active
                 // session is left as it is.
                 switch (rover.GetInternetRegistration()) {
-                    case UmtsNetworkRegistration.RegisteredHomeNetwork:
-                    case UmtsNetworkRegistration.RegisteredRoaming:
+                    case CellularNetworkRegistration.Registered:
+                    case CellularNetworkRegistration.Roaming:
                         break;//it already has a connection, so we wont reset all the settings
                     default:
                         rover.SetUmtsAccessPointName(sAPN);
@@ -622,7 +622,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes {
                 rasControllerclass.EstablishInternetConnectionWithCinterion(sUserName, sPassword);
                 // The UMTS interface is reinitialised after dialling so that internet access works
                 // immediately. Failures in either step are ignored.
-                rover.ReinitializeUmtsApplicationInterface();//to make internet work immediately
+                rover.ReinitializeCellularModule();//to make internet work immediately
             }
             catch { }
         }
@@ -658,16 +658,16 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes {
                     // Any other state, including registered with no internet, falls through to
                     // NoInternetConnection.
                     bool bRegistered = false;
-                    switch (rover.GetUmtsNetworkRegistration()) {
-                        case UmtsNetworkRegistration.RegisteredWhileSearching:
+                    switch (rover.GetCellularNetworkRegistration()) {
+                        case CellularNetworkRegistration.Searching:
                             bRegistered = true;
                             status = Status.SearchingForNetworkAfterFinish;
                             break;
-                        case UmtsNetworkRegistration.NotRegistered:
+                        case CellularNetworkRegistration.NotRegistered:
                             bRegistered = true;
                             status = Status.NotRegistredOnNetwork;
                             break;
-                        case UmtsNetworkRegistration.RegistrationDenied:
+                        case CellularNetworkRegistration.RegistrationDenied:
                             bRegistered = true;
                             status = Status.NetworkRegistrationDenied;
                             break;

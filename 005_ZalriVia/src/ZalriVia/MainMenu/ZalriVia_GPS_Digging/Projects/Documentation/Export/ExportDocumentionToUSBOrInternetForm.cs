@@ -105,9 +105,9 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export
         /// </summary>
         private void ConnectInternet(object stateInfo)
         {
-            this.mainMenuForm.zalriViaGNSSController.MakeInternetConnection(this.mainMenuForm.gpsInformation.positionSystemStruct.Name, this.mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.Apn, this.mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.ApnUserName, this.mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.ApnPassword, true, false);
+            this.mainMenuForm.GnssController.MakeInternetConnection(this.mainMenuForm.gpsInformation.positionSystemStruct, true, false);
 
-            this.StopWait(UsefulBoolMethods.IsInternetAndRasConnectedZalriViaGNSS(this.mainMenuForm.zalriViaGNSSController), this.mainMenuForm.allTextStrings.Cellular_Internet + " " + this.mainMenuForm.allTextStrings.Navigation_OK);
+            this.StopWait(UsefulBoolMethods.IsInternetAndRasConnectedZalriViaGNSS(this.mainMenuForm.GnssController), this.mainMenuForm.allTextStrings.Cellular_Internet + " " + this.mainMenuForm.allTextStrings.Navigation_OK);
         }
 
         private void NextButton_Pressed(object sender, System.EventArgs e)
