@@ -139,7 +139,9 @@ namespace ClassDefinitions
         public enum TypeOfDocumentation
         {
             SingleCoordinate = 1,
-            Line = 2
+            Line = 2,
+            // Points the digging window stores by itself as the bucket moves.
+            AutoPoint = 3
         }
 
 

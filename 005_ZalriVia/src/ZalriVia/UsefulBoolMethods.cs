@@ -539,6 +539,15 @@ namespace ZalriVia
             return returnValue;
         }
         /// <summary>
+        /// True on desktop Windows builds of the program, false on Windows CE: the office hands out
+        /// the update files for the kind of system asking.
+        /// </summary>
+        public static bool IsRegularWindows()
+        {
+            return Environment.OSVersion.Platform != PlatformID.WinCE;
+        }
+
+        /// <summary>
         /// Demo modes plus Excavator2D. DoserWithAntennasOnBladeDemo is not listed, so a check for
         /// it here returns false.
         /// </summary>

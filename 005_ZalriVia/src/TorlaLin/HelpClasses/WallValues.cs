@@ -364,10 +364,10 @@ namespace TorlaLin.HelpClasses
 			case PossibleForms.WallSideGrade:
 			case PossibleForms.WallGrade:
 			case PossibleForms.WallHeightWallBottom:
-				projectSetupForm = new AnyTypeOfCalculatorForm(zalriViaProjectValues, useDirectionCalculator: false);
+				projectSetupForm = new AnyTypeOfCalculatorForm(zalriViaProjectValues, getDirectionFromExcavatorPossible: false);
 				break;
 			case PossibleForms.WallDirection:
-				projectSetupForm = new AnyTypeOfCalculatorForm(zalriViaProjectValues, useDirectionCalculator: true);
+				projectSetupForm = new AnyTypeOfCalculatorForm(zalriViaProjectValues, getDirectionFromExcavatorPossible: true);
 				break;
 			case PossibleForms.Summary:
 				projectSetupForm = new SummaryForm(zalriViaProjectValues);
@@ -391,22 +391,22 @@ namespace TorlaLin.HelpClasses
 				projectSetupForm = new CoordinateForm(mainMenuForm, zalriViaProjectValues, gps_Wall.SecondCoordinate.X.ToString(), gps_Wall.SecondCoordinate.Y.ToString(), gps_Wall.SecondCoordinate.Z.ToString(), CoordinateCalculatorForm.TextBoxFocus.ZTextBox, CoordinateCalculatorForm.CoordinateCalcFormMode.RegCoordinate);
 				break;
 			case PossibleForms.EnterWallDirection:
-				projectSetupForm = new AnyTypeOfCalculatorForm(zalriViaProjectValues, UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(gps_Wall.Direction.ToString(), 3), useDirectionCalculator: true);
+				projectSetupForm = new AnyTypeOfCalculatorForm(zalriViaProjectValues, UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(gps_Wall.Direction.ToString(), 3), getDirectionFromExcavatorPossible: true);
 				break;
 			case PossibleForms.EnterWallGrade:
-				projectSetupForm = new AnyTypeOfCalculatorForm(zalriViaProjectValues, UsefulStringMethods.ReturnStringWithThreeDecimals(gps_Wall.Grade.ToString()), useDirectionCalculator: false);
+				projectSetupForm = new AnyTypeOfCalculatorForm(zalriViaProjectValues, UsefulStringMethods.ReturnStringWithThreeDecimals(gps_Wall.Grade.ToString()), getDirectionFromExcavatorPossible: false);
 				break;
 			case PossibleForms.EnterWallSideGrade:
-				projectSetupForm = new AnyTypeOfCalculatorForm(zalriViaProjectValues, UsefulStringMethods.ReturnStringWithThreeDecimals(gps_Wall.WallGrade.ToString()), useDirectionCalculator: false);
+				projectSetupForm = new AnyTypeOfCalculatorForm(zalriViaProjectValues, UsefulStringMethods.ReturnStringWithThreeDecimals(gps_Wall.WallGrade.ToString()), getDirectionFromExcavatorPossible: false);
 				break;
 			case PossibleForms.EnterWallAddLengthEachEnd:
-				projectSetupForm = new AnyTypeOfCalculatorForm(zalriViaProjectValues, UsefulStringMethods.ReturnStringWithThreeDecimals(gps_Wall.fMetersToAddEachEnd.ToString()), useDirectionCalculator: false);
+				projectSetupForm = new AnyTypeOfCalculatorForm(zalriViaProjectValues, UsefulStringMethods.ReturnStringWithThreeDecimals(gps_Wall.fMetersToAddEachEnd.ToString()), getDirectionFromExcavatorPossible: false);
 				break;
 			case PossibleForms.EnterWallWidth:
-				projectSetupForm = new AnyTypeOfCalculatorForm(zalriViaProjectValues, UsefulStringMethods.ReturnStringWithThreeDecimals(gps_Wall.BottomWidth.ToString()), useDirectionCalculator: false);
+				projectSetupForm = new AnyTypeOfCalculatorForm(zalriViaProjectValues, UsefulStringMethods.ReturnStringWithThreeDecimals(gps_Wall.BottomWidth.ToString()), getDirectionFromExcavatorPossible: false);
 				break;
 			case PossibleForms.EnterWallHeightWallBottom:
-				projectSetupForm = new AnyTypeOfCalculatorForm(zalriViaProjectValues, UsefulStringMethods.ReturnStringWithThreeDecimals(gps_Wall.HeightToBottom.ToString()), useDirectionCalculator: false);
+				projectSetupForm = new AnyTypeOfCalculatorForm(zalriViaProjectValues, UsefulStringMethods.ReturnStringWithThreeDecimals(gps_Wall.HeightToBottom.ToString()), getDirectionFromExcavatorPossible: false);
 				break;
 			case PossibleForms.EnterProject:
 				// Only forward arrival saves; backing into this step leaves the stored project as
@@ -988,7 +988,7 @@ namespace TorlaLin.HelpClasses
 				// written under the same name, so the name must not change between these calls.
 				mainMenuForm.zalriViaProjectSettingsIO.CreateNewProject(zalriViaProjectValues.sProjectName, zalriViaProjectValues.diggingModes_ZalriViaGPS, gps_Wall.FirstPoint, mainMenuForm, false, SourceOfProjectFile.MadeInZalriVia, 0L, DateTime.Now);
 				mainMenuForm.zalriViaProjectSettingsIO.WriteDiggingModeZalriViaGPS(zalriViaProjectValues.sProjectName, DiggingModes_ZalriViaGPS.Wall);
-				mainMenuForm.zalriViaProjectSettingsIO.WriteTrenchStruct(zalriViaProjectValues.sProjectName, gps_Wall, mainMenuForm, bForceIt: true);
+				mainMenuForm.zalriViaProjectSettingsIO.WriteTrenchStruct(zalriViaProjectValues.sProjectName, gps_Wall, mainMenuForm, isWall: true);
 				return true;
 			}
 			return false;
@@ -1000,7 +1000,7 @@ namespace TorlaLin.HelpClasses
 		/// </summary>
 		public bool StoreValuesToDisk()
 		{
-			return mainMenuForm.zalriViaProjectSettingsIO.WriteTrenchStruct(zalriViaProjectValues.sProjectName, gps_Wall, mainMenuForm, bForceIt: true);
+			return mainMenuForm.zalriViaProjectSettingsIO.WriteTrenchStruct(zalriViaProjectValues.sProjectName, gps_Wall, mainMenuForm, isWall: true);
 		}
 	}
 }

@@ -70,7 +70,7 @@ namespace ZalriVia.DrawingClasses
 			docStructWhenAuto.Longitude = mainMenuForm.gpsInformation.Longitude;
 			docStructWhenAuto.Latitude = mainMenuForm.gpsInformation.Latitude;
 			docStructWhenAuto.NumberOfSatellites = mainMenuForm.gpsInformation.NumberOfSatellites;
-			docStructWhenAuto.TypeOfDocumentation = Business.Entities.CodeList.TypeOfDocumentation.AutoPoint;
+			docStructWhenAuto.TypeOfDocumentation = ClassDefinitions.CodeListClass.TypeOfDocumentation.AutoPoint;
 			// Auto points are not tied to a line, so the line number is always 0.
 			docStructWhenAuto.LineNumber = 0;
 			docStructWhenAuto.Dop = mainMenuForm.gpsInformation.extractGPSInfoCOM1.fHDOP;
@@ -100,7 +100,7 @@ namespace ZalriVia.DrawingClasses
 			docStructWhenNormal.Longitude = mainMenuForm.gpsInformation.Longitude;
 			docStructWhenNormal.Latitude = mainMenuForm.gpsInformation.Latitude;
 			docStructWhenNormal.NumberOfSatellites = mainMenuForm.gpsInformation.NumberOfSatellites;
-			docStructWhenNormal.TypeOfDocumentation = mainMenuForm.zalriViaProjectSettingsIO.ReadTypeOfDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, sCurrentDocumentation);
+			docStructWhenNormal.TypeOfDocumentation = (ClassDefinitions.CodeListClass.TypeOfDocumentation)mainMenuForm.zalriViaProjectSettingsIO.ReadTypeOfDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, sCurrentDocumentation);
 			docStructWhenNormal.LineNumber = mainMenuForm.zalriViaProjectSettingsIO.ReadLineNumberDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, sCurrentDocumentation);
 			docStructWhenNormal.Dop = mainMenuForm.gpsInformation.extractGPSInfoCOM1.fHDOP;
 			docStructWhenNormal.EllipsoidalHeight = mainMenuForm.gpsInformation.HeightAboveWGS84.ToString();

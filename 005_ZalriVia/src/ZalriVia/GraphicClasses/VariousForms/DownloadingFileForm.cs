@@ -158,7 +158,7 @@ namespace ZalriVia.GraphicClasses.VariousForms
             try
             {
                 files = DatabaseOperationsZalriViaCloud.AdministratorOperations.GetZalriViaSoftwareUpdateFiles(zalriViaSoftwareID
-                    ,mainMenuForm.GetCoordinatorID()
+                    ,(int)mainMenuForm.GetCoordinatorIDlong()
                     ,myObj
                     ,ZalriVia.UsefulBoolMethods.IsRegularWindows());
                 myObj.OnOperationFinished(new ZalriViaIOMethods.ProgressbarHelper.OperationFinishedEventArgs(ZalriViaIOMethods.ProgressbarHelper.OperationFinishedEventArgs.ResultEnum.OperationSuccess)); //// Hide the progressbar and refresh the gui
