@@ -66,7 +66,17 @@ namespace ZalriVia
         Regular,
         Dark,
         Darker,
-        BlackWhiteContrast_Green
+        BlackWhiteContrast_Green,
+        // Colour schemes the digging windows name that stood only in other versions of this enum.
+        Day,
+        Night,
+        White,
+        Black,
+        Inverse,
+        InverseWithBackgroundImage,
+        RedBlackWhite,
+        Fluorescent,
+        ColorBlind
     };
 
     [System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]

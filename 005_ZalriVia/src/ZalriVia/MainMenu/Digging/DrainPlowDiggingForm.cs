@@ -1,3 +1,5 @@
+using NMEAFormat = ZalriVia.Enums.NMEAFormat;
+using GNSSBrand = TorlaLin.Forms.Settings.Hardware.GPS.GNSSBrand;
 using static ZalriVia.DrawingClasses.DrawImageClass;
 using ClassDefinitions;
 using ZalriVia.DrawingClasses;
@@ -422,10 +424,10 @@ namespace ZalriVia.MainMenu.Digging
             bDoNotLogOnAgain = true;
             mainMenuForm.serialPortSupervisor.NewSensorData -= new SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
 
-            if(this.mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == ZalriVia.MainMenu.Settings.Hardware.GPS.GPSBrand.ZalriVia_GNSS)
+            if(this.mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand == GNSSBrand.ZalriVia_GNSS)
             {
                 this.mainMenuForm.zalriViaGNSSController.SetSettingsGPS(true, true);
-                if(this.mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase == ZalriVia.Enums.CorrectionSignalSource.CPOS)
+                if(this.mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == ZalriVia.Enums.CorrectionSignalSource.CPOS)
                 {
                     // In CPOS mode this polls once a second, for at most 30 seconds, until the
                     // NTRIP access attempt has finished. The wait result is positive only if the
@@ -877,8 +879,8 @@ namespace ZalriVia.MainMenu.Digging
                             // The correction reconnect button is offered only for the ZalriVia
                             // GNSS receiver in CPOS mode, when the NTRIP client is not connected
                             // and the button has not already been pressed on this form.
-                            if (this.mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == ZalriVia.MainMenu.Settings.Hardware.GPS.GPSBrand.ZalriVia_GNSS && 
-                                this.mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase == ZalriVia.Enums.CorrectionSignalSource.CPOS && 
+                            if (this.mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand == GNSSBrand.ZalriVia_GNSS && 
+                                this.mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == ZalriVia.Enums.CorrectionSignalSource.CPOS && 
                                 this.ReconnectGPSNtripButtonPushed == false && 
                                 this.mainMenuForm.zalriViaGNSSController.ntripClientStatus != NtripClientStatus.NtripClientConnected)
                             {
@@ -1140,7 +1142,7 @@ namespace ZalriVia.MainMenu.Digging
             this.ShortCutCorrectionSourceButton.Pressed += new EventHandler(this.ShortCutCorrectionSourceButton_Pressed);
             // The correction source shortcut is only for the ZalriVia GNSS receiver.
             // MenuButton_OpenButtons applies the same rule.
-            if (this.mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand != ZalriVia.MainMenu.Settings.Hardware.GPS.GPSBrand.ZalriVia_GNSS)
+            if (this.mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand != GNSSBrand.ZalriVia_GNSS)
             {
                 this.ShortCutCorrectionSourceButton.Visible = false;
             }
@@ -1859,7 +1861,7 @@ namespace ZalriVia.MainMenu.Digging
             this.docStruct.sCalculationCode = string.Empty;
             this.docStruct.sRemark = string.Empty;
 
-            this.docStruct.sTypeOfNmea = mainMenuForm.gmc.getStringsMethods.GetNMEAString(mainMenuForm.gpsInformation.GetNMEA_Type); //To show the user
+            this.docStruct.sTypeOfNmea = mainMenuForm.gmc.getStringsMethods.GetNMEAString(mainMenuForm.gpsInformation.GetNmeaFormat); //To show the user
             this.docStruct.sMachineUsed = mainMenuForm.ex.GetCurrentExcavatorName; //This is set when changing excavator
             this.docStruct.sBucketUsed = this.mainMenuForm.ex.ReadCurrentBucket(); //This is set when changing the bucket
             this.docStruct.sProjection = mainMenuForm.gpsInformation.positionSystemStruct.sProjection;
@@ -1889,9 +1891,9 @@ namespace ZalriVia.MainMenu.Digging
             }
 
             // ORP receivers report GDOP from antenna 1. Other NMEA types use the HDOP from COM1.
-            switch (mainMenuForm.gpsInformation.positionSystemStruct.nmea_Type)
+            switch (mainMenuForm.gpsInformation.positionSystemStruct.NmeaFormat)
             {
-                case NMEA_Type.ORP:
+                case NMEAFormat.ORP:
                     this.docStruct.Dop = mainMenuForm.gpsInformation.GDOPAnt1;
                     break;
 
@@ -2136,7 +2138,7 @@ namespace ZalriVia.MainMenu.Digging
             this.AlignMapButton.Visible = true;
 
             this.ShortCutProjectsButton.Visible = true;
-            if (this.mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == ZalriVia.MainMenu.Settings.Hardware.GPS.GPSBrand.ZalriVia_GNSS)
+            if (this.mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand == GNSSBrand.ZalriVia_GNSS)
             {
                 this.ShortCutCorrectionSourceButton.Visible = true;
             }

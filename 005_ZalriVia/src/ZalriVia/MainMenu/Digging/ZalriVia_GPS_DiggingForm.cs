@@ -1,3 +1,5 @@
+using NMEAFormat = ZalriVia.Enums.NMEAFormat;
+using GNSSBrand = TorlaLin.Forms.Settings.Hardware.GPS.GNSSBrand;
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms;
@@ -496,9 +498,9 @@ namespace ZalriVia.MainMenu.Digging {
 		private void SetSettingsGPS(object obj) {
 			bDoNotLogOnAgain = true;
 			mainMenuForm.serialPortSupervisor.NewSensorData -= new SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
-			if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS) {
+			if (mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand == GNSSBrand.ZalriVia_GNSS) {
 				mainMenuForm.zalriViaGNSSController.SetSettingsGPS(true, true);
-				if (mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase == Settings.Hardware.GPS.ZalriVia.Enums.CorrectionSignalSource.CPOS) {
+				if (mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == global::ZalriVia.Enums.CorrectionSignalSource.CPOS) {
 					for (int index = 0;
 						!UsefulBoolMethods.NTRIPACCESSFINISHED(mainMenuForm.zalriViaGNSSController.rover.NtripClientStatus) && index < 30;
 						index++) {
@@ -943,7 +945,7 @@ namespace ZalriVia.MainMenu.Digging {
 							// The NTRIP reconnect button is offered only for a ZalriVia GNSS
 							// receiver on CPOS whose client is not connected, and only until the
 							// operator has pressed it once.
-							if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS && mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase == Settings.Hardware.GPS.ZalriVia.Enums.CorrectionSignalSource.CPOS && !ReconnectGPSNtripButtonPushed && mainMenuForm.zalriViaGNSSController.ntripClientStatus != NtripClientStatus.Connected)
+							if (mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand == GNSSBrand.ZalriVia_GNSS && mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == global::ZalriVia.Enums.CorrectionSignalSource.CPOS && !ReconnectGPSNtripButtonPushed && mainMenuForm.zalriViaGNSSController.ntripClientStatus != NtripClientStatus.Connected)
 							{
 					SetReconnectButtonVisible();
 							}
@@ -1172,7 +1174,7 @@ namespace ZalriVia.MainMenu.Digging {
 
 			ShortCutCorrectionSourceButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 2, 2), ZalriVia.Presentation.Components.ImageFileRetriever.GPS_128x128(), mainMenuForm.allTextStrings.Navigation_Setup);
 			ShortCutCorrectionSourceButton.Pressed += new EventHandler(ShortCutCorrectionSourceButton_Pressed);
-			if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand != GPSBrand.ZalriVia_GNSS) {
+			if (mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand != GNSSBrand.ZalriVia_GNSS) {
 				ShortCutCorrectionSourceButton.Visible = false;
 			}
 			QuickBucketButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_LeftBottom(this, 1, 3), UsefulBitmapMethods.GetBitmaipInSize(UsefulBitmapMethods.GetBucketSeenFromAbove(mainMenuForm), new Size(128, 128)), UsefulStringMethods.GetBucketText(mainMenuForm));
@@ -1965,7 +1967,7 @@ namespace ZalriVia.MainMenu.Digging {
 			docStruct.Category = mainMenuForm.zalriViaProjectSettingsIO.ReadLastCategory(sProjectNameIncoming);
 			docStruct.sCalculationCode = mainMenuForm.zalriViaProjectSettingsIO.ReadDocumentationCalculationCode(sProjectNameIncoming, sDocNameIncoming);
 			docStruct.sRemark = mainMenuForm.zalriViaProjectSettingsIO.ReadDocumentationRemark(sProjectNameIncoming, sDocNameIncoming);
-			docStruct.sTypeOfNmea = mainMenuForm.gmc.getStringsMethods.GetNMEAString(mainMenuForm.gpsInformation.GetNMEA_Type);
+			docStruct.sTypeOfNmea = mainMenuForm.gmc.getStringsMethods.GetNMEAString(mainMenuForm.gpsInformation.GetNmeaFormat);
 			docStruct.sMachineUsed = mainMenuForm.ex.GetCurrentExcavatorName;
 			docStruct.sBucketUsed = mainMenuForm.ex.ReadCurrentBucket();
 			docStruct.sProjection = mainMenuForm.gpsInformation.positionSystemStruct.sProjection;
@@ -1983,8 +1985,8 @@ namespace ZalriVia.MainMenu.Digging {
 			docStruct.TypeOfDocumentation = mainMenuForm.zalriViaProjectSettingsIO.ReadTypeOfDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, sDocNameIncoming);
 			docStruct.LineNumber = mainMenuForm.zalriViaProjectSettingsIO.ReadLineNumberDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, sDocNameIncoming);
 
-			switch (mainMenuForm.gpsInformation.positionSystemStruct.nmea_Type) {
-				case NMEA_Type.ORP:
+			switch (mainMenuForm.gpsInformation.positionSystemStruct.NmeaFormat) {
+				case NMEAFormat.ORP:
 					docStruct.Dop = mainMenuForm.gpsInformation.GDOPAnt1;
 					break;
 				default:
@@ -2310,7 +2312,7 @@ namespace ZalriVia.MainMenu.Digging {
 			ZoomPlussButton.Visible = false;
 			FactorySettingsButton.Visible = false;
 			ShortCutProjectsButton.Visible = true;
-			if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS) {
+			if (mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand == GNSSBrand.ZalriVia_GNSS) {
 				ShortCutCorrectionSourceButton.Visible = true;
 			}
 			QuickBucketButton.Visible = true;

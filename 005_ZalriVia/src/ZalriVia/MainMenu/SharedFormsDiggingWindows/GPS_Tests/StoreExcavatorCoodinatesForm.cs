@@ -1,3 +1,4 @@
+using NMEAFormat = ZalriVia.Enums.NMEAFormat;
 using System;
 using System.ComponentModel;
 using System.Threading;
@@ -204,10 +205,10 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
 
             // HDOP is only shown for NMEA types that include GGA. Heading lines are shown only for
             // a Double_GPS setup.
-            if (this.mainMenuForm.gpsInformation.positionSystemStruct.nmea_Type == NMEA_Type.HRP_and_GGA ||
-                this.mainMenuForm.gpsInformation.positionSystemStruct.nmea_Type == NMEA_Type.HDT_and_GGA ||
-                this.mainMenuForm.gpsInformation.positionSystemStruct.nmea_Type == NMEA_Type.GGA ||
-                this.mainMenuForm.gpsInformation.positionSystemStruct.nmea_Type == NMEA_Type.PTPSR_And_GGA)
+            if (this.mainMenuForm.gpsInformation.positionSystemStruct.NmeaFormat == NMEAFormat.HRP_and_GGA ||
+                this.mainMenuForm.gpsInformation.positionSystemStruct.NmeaFormat == NMEAFormat.HDT_and_GGA ||
+                this.mainMenuForm.gpsInformation.positionSystemStruct.NmeaFormat == NMEAFormat.GGA ||
+                this.mainMenuForm.gpsInformation.positionSystemStruct.NmeaFormat == NMEAFormat.PTPSR_And_GGA)
             {
                 this.mainMenuForm.gmc.drawStringMet.DrawStatusLine("HDOP", this.mainMenuForm.gpsInformation.extractGPSInfoCOM1.fHDOP.ToString(), ref statusLineDistance, this.mainMenuForm, this.Graphics_ZalriViaForm, UsefulGPSMethods.GetStatusLineConditionHDOP( this.mainMenuForm.gpsInformation.extractGPSInfoCOM1.fHDOP, this.mainMenuForm.gpsInformation.positionSystemStruct.fMaxAcceptable_HDOP) );
 
@@ -380,10 +381,10 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
                                                     SizeAndLocationClass.AdjustToScreenSize(300, false));
 
            
-            if(  this.mainMenuForm.gpsInformation.positionSystemStruct.nmea_Type == NMEA_Type.HRP_and_GGA ||
-                this.mainMenuForm.gpsInformation.positionSystemStruct.nmea_Type == NMEA_Type.HDT_and_GGA ||
-                this.mainMenuForm.gpsInformation.positionSystemStruct.nmea_Type == NMEA_Type.GGA ||
-                this.mainMenuForm.gpsInformation.positionSystemStruct.nmea_Type == NMEA_Type.PTPSR_And_GGA)
+            if(  this.mainMenuForm.gpsInformation.positionSystemStruct.NmeaFormat == NMEAFormat.HRP_and_GGA ||
+                this.mainMenuForm.gpsInformation.positionSystemStruct.NmeaFormat == NMEAFormat.HDT_and_GGA ||
+                this.mainMenuForm.gpsInformation.positionSystemStruct.NmeaFormat == NMEAFormat.GGA ||
+                this.mainMenuForm.gpsInformation.positionSystemStruct.NmeaFormat == NMEAFormat.PTPSR_And_GGA)
             {
                 this.Graphics_ZalriViaForm.DrawString("HDOP " + this.mainMenuForm.gpsInformation.extractGPSInfoCOM1.fHDOP.ToString(), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_20f), new SolidBrush(ColorDP.ZalriViaWhite), SizeAndLocationClass.AdjustToScreenSize(30, false), SizeAndLocationClass.AdjustToScreenSize(350, false));
                 if (this.mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem == TypeOfPositionSystem.Double_GPS)
