@@ -11,6 +11,14 @@ namespace ZalriVia.Geodesy
         private readonly DataSizeFormat _format;
         private System.Globalization.CultureInfo _culture;
 
+        /// <summary>
+        /// Base-ten units (kB, MB, ...), as the localization forms show download sizes.
+        /// </summary>
+        public DataSizeFormatInfo(System.Globalization.CultureInfo culture)
+            : this(DataSizeFormat.SizeBaseTen, culture)
+        {
+        }
+
         public DataSizeFormatInfo(DataSizeFormat format, System.Globalization.CultureInfo culture)
         {
             _format = format;

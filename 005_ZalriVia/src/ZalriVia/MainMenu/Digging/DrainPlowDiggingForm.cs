@@ -281,12 +281,12 @@ namespace ZalriVia.MainMenu.Digging
                 // Waypoint mode always starts in top view. Otherwise the form starts in 2D.
                 if (this.bWayPointActive)
                 {
-                    this.drawImageClass.bWayPoint = true;
+                    this.drawImageClass.isWaypointActive = true;
                     drawImageClass.typeOfViewEnumZalriViaGPSEnum = TypeOfViewEnumZalriViaGPSEnum.TopView;
                 }
                 else
                 {
-                    drawImageClass.bWayPoint = false;
+                    drawImageClass.isWaypointActive = false;
                     drawImageClass.typeOfViewEnumZalriViaGPSEnum = TypeOfViewEnumZalriViaGPSEnum.TwoD;
                 }
 
@@ -437,7 +437,7 @@ namespace ZalriVia.MainMenu.Digging
                         Thread.Sleep(1000);
                     }
 
-                    if(mainMenuForm.zalriViaGNSSController.rover.NtripClientStatus == NtripClientStatus.NtripClientConnected)
+                    if(mainMenuForm.zalriViaGNSSController.rover.NtripClientStatus == NtripClientStatus.Connected)
                     {
                         StopWait(true, mainMenuForm.allTextStrings.Navigation_Setup + " " + mainMenuForm.allTextStrings.Navigation_OK);
                     }
@@ -882,7 +882,7 @@ namespace ZalriVia.MainMenu.Digging
                             if (this.mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand == GNSSBrand.ZalriVia_GNSS && 
                                 this.mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == ZalriVia.Enums.CorrectionSignalSource.CPOS && 
                                 this.ReconnectGPSNtripButtonPushed == false && 
-                                this.mainMenuForm.zalriViaGNSSController.ntripClientStatus != NtripClientStatus.NtripClientConnected)
+                                this.mainMenuForm.zalriViaGNSSController.ntripClientStatus != NtripClientStatus.Connected)
                             {
                                 this.SetReconnectButtonVisible();
                             }
@@ -1346,7 +1346,7 @@ namespace ZalriVia.MainMenu.Digging
         private void OKButton_Pressed(object sender, EventArgs e)
         {
             this.MenuButton_CloseButtons(true);
-            drawImageClass.bWayPoint = false;
+            drawImageClass.isWaypointActive = false;
         }
 
         private void windowsFormsTimer_Tick(object sender, EventArgs e)

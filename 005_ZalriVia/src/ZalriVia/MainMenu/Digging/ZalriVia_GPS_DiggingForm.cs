@@ -280,10 +280,10 @@ namespace ZalriVia.MainMenu.Digging {
 				}
 
 				if (bWayPointActive) {
-					drawImageClass.bWayPoint = true;
+					drawImageClass.isWaypointActive = true;
 					drawImageClass.typeOfViewEnumZalriViaGPSEnum = DrawImageClass.TypeOfViewEnumZalriViaGPSEnum.MapView;
 				} else {
-					drawImageClass.bWayPoint = false;
+					drawImageClass.isWaypointActive = false;
 					drawImageClass.typeOfViewEnumZalriViaGPSEnum = DrawImageClass.TypeOfViewEnumZalriViaGPSEnum.TwoD;
 				}
 	
@@ -855,14 +855,14 @@ namespace ZalriVia.MainMenu.Digging {
 				} else {
 					DateTimeDP tidp = mainMenuForm.ex.ReadLastTimeBenchmarkReminded(mainMenuForm.ex.GetCurrentExcavatorName);
 					switch (mainMenuForm.SiteFromDPOffice.HowOftenToCheckBenchmarks) {
-						case ClassDefinitions.SiteClass.HowOftenToCheckBenchmarksEnum.Off:
+						case ClassDefinitions.SiteClass.HowOftenToCheckBenchmarksEnum.never:
 							break;
-						case ClassDefinitions.SiteClass.HowOftenToCheckBenchmarksEnum.AcceptableDeviationOrMoreThanADay:
+						case ClassDefinitions.SiteClass.HowOftenToCheckBenchmarksEnum.daily:
 							if (tidp.NumberOfDaysSince() > 0) {
 								mainMenuForm.syncWithOffice.SendNoAccuracyReport();
 							}
 							break;
-						case ClassDefinitions.SiteClass.HowOftenToCheckBenchmarksEnum.MoreThenOnceEveryWeek:
+						case ClassDefinitions.SiteClass.HowOftenToCheckBenchmarksEnum.weekly:
 							if (tidp.NumberOfDaysSince() > 7) {
 								mainMenuForm.syncWithOffice.SendNoAccuracyReport();
 							}
@@ -1512,7 +1512,7 @@ namespace ZalriVia.MainMenu.Digging {
 
 		private void OKButton_Pressed(object sender, EventArgs e) {
 			MenuButton_CloseButtons(true);
-			drawImageClass.bWayPoint = false;
+			drawImageClass.isWaypointActive = false;
 		}
 		#endregion
 		/// <summary>
