@@ -1387,7 +1387,7 @@ namespace TorlaLin.Forms.Digging
 						if (this.mainMenuForm.ZalriViaOfficeUserOK)
 						{
 							var numOfMess =
-								ZalriVia.Data.RemoteStorage.MessageOperations.GetNumberOfNewMessagesForUsers(
+								ZalriVia.DatabaseOperationsZalriViaCloud.MessageOperations.GetNumberOfNewMessagesForUsers(
 									this.mainMenuForm.UserClass);
 							using (SqlConnection sqlConnOfficeServerDb = new SqlConnection(ZalriVia.Data.RemoteStorage.RemoteDatabaseStrings.ConnectionStringZalriViaOfficeDatabase))
 							{
