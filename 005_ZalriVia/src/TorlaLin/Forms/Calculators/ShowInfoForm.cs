@@ -1,3 +1,4 @@
+using ZalriVia;
 using ZalriVia.Common.Utilities;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;

@@ -242,7 +242,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 
 				// Reads the pixels-per-meter scale from setting 7 and adjusts it to the screen
 				// size. Horizontal width-ratio adjustment is switched off.
-				fMeterEqualsPixels = SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage(mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage(mainMenuForm.ex.DigSet_ReturnIntValue(mainMenuForm.ex.ReturnPath_SharedDiggingSettings(7, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement))), AdjustHorizontallyBasedOnWidthRatio: false);
+				fMeterEqualsPixels = SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage(mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage(mainMenuForm.ex.DigSet_ReturnIntValue(mainMenuForm.ex.ReturnPath_SharedDiggingSettings(7, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement))), false);
 				ReadArrays();
 				DrawMachine();
 			}
@@ -265,10 +265,10 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 			switch (modelNumberEnum)
 			{
 				case ModelNumber.zero:
-					Graphics_ZalriViaForm.DrawString("1/2", SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), mainMenuForm.ComputerScreenResolution.Width - SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, AdjustHorizontallyBasedOnWidthRatio: false), mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
+					Graphics_ZalriViaForm.DrawString("1/2", SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), mainMenuForm.ComputerScreenResolution.Width - SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false), mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
 					break;
 				case ModelNumber.one:
-					Graphics_ZalriViaForm.DrawString("2/2", SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), mainMenuForm.ComputerScreenResolution.Width - SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, AdjustHorizontallyBasedOnWidthRatio: false), mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
+					Graphics_ZalriViaForm.DrawString("2/2", SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), mainMenuForm.ComputerScreenResolution.Width - SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false), mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
 					break;
 			}
 		}

@@ -120,9 +120,9 @@ namespace TorlaLin.Forms.Digging.Documentation
 
         private void BackButton_Pressed(object sender, EventArgs e)
         {
-            // Back returns to the step the wizard came from: the day-count form for UntilDate,
+            // Back returns to the step the wizard came from: the day-count form for NumberOfDays,
             // otherwise the export overview.
-            if (exportDocSettings.wayToChooseExportDoc == WayToChooseExportDoc.UntilDate)
+            if (exportDocSettings.wayToChooseExportDoc == WayToChooseExportDoc.NumberOfDays)
             {
                 NumberOfDaysForm estd = new NumberOfDaysForm(mainMenuForm, sProjectName, exportDocSettings, toReturnTo);
                 estd.Visible = true;

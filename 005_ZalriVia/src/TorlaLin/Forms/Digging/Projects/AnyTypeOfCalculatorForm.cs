@@ -183,7 +183,7 @@ namespace TorlaLin.Forms.Digging.Projects
                 calculator.Text = "0";
             }
             ErrorState valueIsCorrect = zalriViaProjectsValues.IsValueOk(calculator.Text);
-            if (valueIsCorrect == ErrorState.NoError)
+            if (valueIsCorrect == ErrorState.OK)
             {                        
 				zalriViaProjectsValues.TemporarySetRightValue(Convert.ToDouble(calculator.Text));
                 zalriViaProjectsValues.GoToRightForm(this, true, false, "");

@@ -102,7 +102,7 @@ namespace TorlaLin.Forms.Digging.Projects
             // this form is still closed.
             switch(toGoToWhenBackPushed)
             {
-                case ToGoToWhenBackPushed.Menu:
+                case ToGoToWhenBackPushed.ProjectsForm:
                     ProjectsForm tempProjectsForm = new ProjectsForm(mainMenuForm,toReturnTo);
                     tempProjectsForm.Visible=true;
                     tempProjectsForm.Activate();

@@ -82,7 +82,7 @@ namespace TorlaLin.Forms.Digging.Projects
         {
             switch(toGoToWhenBackPushed)
             {
-                case ToGoToWhenBackPushed.Menu:
+                case ToGoToWhenBackPushed.ProjectsForm:
                     // The return target held by zalriViaProjectsValues is used when it exists.
                     // With no projects, the constructor's value is used.
                     ProjectsForm tempProjectsForm = new ProjectsForm(mainMenuForm,zalriViaProjectsValues!=null ? zalriViaProjectsValues.toReturnTo : toReturnTo);
