@@ -122,7 +122,7 @@ namespace ZalriVia.MainMenu.Digging {
 
 		private bool bDoNotLogOnAgain;
 		TimerClass timerClass;
-		private ClassDefinitions.CodeListClass.TypeOfDocumentation typeOfDocumentation;
+		private ZalriVia.Business.Entities.CodeList.TypeOfDocumentation typeOfDocumentation;
 		private bool showDXFLayerButton;
 		private TimerClass checkIfNewFileAvailable = new TimerClass();
 
@@ -1334,7 +1334,7 @@ namespace ZalriVia.MainMenu.Digging {
 
 			shortDocumentationStruct temp1 = new shortDocumentationStruct();
 
-			temp1.Line = mainMenuForm.zalriViaProjectSettingsIO.ReadTypeOfDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, mainMenuForm.zalriViaProjectSettingsIO.ReadCurrentDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject)) == ClassDefinitions.CodeListClass.TypeOfDocumentation.Line;
+			temp1.Line = mainMenuForm.zalriViaProjectSettingsIO.ReadTypeOfDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, mainMenuForm.zalriViaProjectSettingsIO.ReadCurrentDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject)) == ZalriVia.Business.Entities.CodeList.TypeOfDocumentation.Line;
 			temp1.LineNumber = mainMenuForm.zalriViaProjectSettingsIO.ReadLineNumberDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, mainMenuForm.zalriViaProjectSettingsIO.ReadCurrentDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject));
 			temp1.Position = new Vector3((float) (bucketPos.Y - (double) mainMenuForm.ValueToSubtractFromEverything.Y), 
 				(float) (bucketPos.Z - (double) mainMenuForm.ValueToSubtractFromEverything.Z), 
@@ -1346,17 +1346,17 @@ namespace ZalriVia.MainMenu.Digging {
 		}
 
 		/// <summary>
-		/// For Spec documentation the point is stored at once, and deleting it is allowed. For Line
+		/// For SingleCoordinate documentation the point is stored at once, and deleting it is allowed. For Line
 		/// documentation the line number is raised by one first, and the feed is paused before the
 		/// store-more form opens. Other types do nothing.
 		/// </summary>
 		private void LastInfoButton_Pressed(object sender, EventArgs e) {
 			switch (typeOfDocumentation) {
-				case ClassDefinitions.CodeListClass.TypeOfDocumentation.Spec:
+				case ZalriVia.Business.Entities.CodeList.TypeOfDocumentation.SingleCoordinate:
 					mainMenuForm.AllowedToDeleteLastPoint = true;
 					ToDoWhenStorePoint();
 					break;
-				case ClassDefinitions.CodeListClass.TypeOfDocumentation.Line:
+				case ZalriVia.Business.Entities.CodeList.TypeOfDocumentation.Line:
 					mainMenuForm.zalriViaProjectSettingsIO.WriteLineNumber(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, mainMenuForm.zalriViaProjectSettingsIO.ReadCurrentDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject), mainMenuForm.zalriViaProjectSettingsIO.ReadLineNumberDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, mainMenuForm.zalriViaProjectSettingsIO.ReadCurrentDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject)) + 1);
 					ToDoBeforeGoingToDicumentWindow();
 					ToDoWhenStorePoint();

@@ -421,7 +421,7 @@ namespace TorlaLin.Forms.Digging.Documentation
 
             // Only the multi-coordinate type moves the documentation to the next line number. The
             // increment is written before the type and before the point is stored.
-            if (singleCodeListUsed.TypeOfDocumentation == CodeList.TypeOfDocumentation.MoreThanOneCordinateWithSameCode)
+            if (singleCodeListUsed.TypeOfDocumentation == CodeList.TypeOfDocumentation.Line)
             {
                 mainMenuForm.zalriViaProjectSettingsIO.WriteLineNumber(sProjectName, sDocumentationName,
                 mainMenuForm.zalriViaProjectSettingsIO.ReadLineNumberDocumentation(sProjectName, sDocumentationName) + 1);
@@ -434,11 +434,11 @@ namespace TorlaLin.Forms.Digging.Documentation
             // here opens no follow-up screen and the form just closes.
             switch (singleCodeListUsed.TypeOfDocumentation)
             {
-                case CodeList.TypeOfDocumentation.OnlyStoreOneCoordinate:
+                case CodeList.TypeOfDocumentation.SingleCoordinate:
                     mainMenuForm.AllowedToDeleteLastPoint = true;
                     dummyGPSDig.runDiggingForm();
                     break;
-                case CodeList.TypeOfDocumentation.MoreThanOneCordinateWithSameCode:
+                case CodeList.TypeOfDocumentation.Line:
                     StoreMoreCoordinatesForm storeMoreCoordinatesForm = new StoreMoreCoordinatesForm(mainMenuForm, dummyGPSDig);
                     storeMoreCoordinatesForm.Visible = true;
                     storeMoreCoordinatesForm.Activate();
