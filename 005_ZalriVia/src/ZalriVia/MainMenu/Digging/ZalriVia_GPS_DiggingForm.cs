@@ -1,3 +1,5 @@
+using NMEAFormat = ZalriVia.Enums.NMEAFormat;
+using GNSSBrand = TorlaLin.Forms.Settings.Hardware.GPS.GNSSBrand;
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms;
@@ -120,7 +122,7 @@ namespace ZalriVia.MainMenu.Digging {
 
 		private bool bDoNotLogOnAgain;
 		TimerClass timerClass;
-		private ClassDefinitions.CodeListClass.TypeOfDocumentation typeOfDocumentation;
+		private ZalriVia.Business.Entities.CodeList.TypeOfDocumentation typeOfDocumentation;
 		private bool showDXFLayerButton;
 		private TimerClass checkIfNewFileAvailable = new TimerClass();
 
@@ -278,10 +280,10 @@ namespace ZalriVia.MainMenu.Digging {
 				}
 
 				if (bWayPointActive) {
-					drawImageClass.bWayPoint = true;
+					drawImageClass.isWaypointActive = true;
 					drawImageClass.typeOfViewEnumZalriViaGPSEnum = DrawImageClass.TypeOfViewEnumZalriViaGPSEnum.MapView;
 				} else {
-					drawImageClass.bWayPoint = false;
+					drawImageClass.isWaypointActive = false;
 					drawImageClass.typeOfViewEnumZalriViaGPSEnum = DrawImageClass.TypeOfViewEnumZalriViaGPSEnum.TwoD;
 				}
 	
@@ -496,9 +498,9 @@ namespace ZalriVia.MainMenu.Digging {
 		private void SetSettingsGPS(object obj) {
 			bDoNotLogOnAgain = true;
 			mainMenuForm.serialPortSupervisor.NewSensorData -= new SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
-			if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS) {
+			if (mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand == GNSSBrand.ZalriVia_GNSS) {
 				mainMenuForm.GnssController.SetSettingsGPS(true, true);
-				if (mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase == Settings.Hardware.GPS.ZalriVia.Enums.CorrectionSignalSource.CPOS) {
+				if (mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == global::ZalriVia.Enums.CorrectionSignalSource.CPOS) {
 					for (int index = 0;
 						!UsefulBoolMethods.NTRIPACCESSFINISHED(mainMenuForm.GnssController.rover.NtripClientStatus) && index < 30;
 						index++) {
@@ -853,14 +855,14 @@ namespace ZalriVia.MainMenu.Digging {
 				} else {
 					DateTimeDP tidp = mainMenuForm.ex.ReadLastTimeBenchmarkReminded(mainMenuForm.ex.GetCurrentExcavatorName);
 					switch (mainMenuForm.SiteFromDPOffice.HowOftenToCheckBenchmarks) {
-						case ClassDefinitions.SiteClass.HowOftenToCheckBenchmarksEnum.Off:
+						case ClassDefinitions.SiteClass.HowOftenToCheckBenchmarksEnum.never:
 							break;
-						case ClassDefinitions.SiteClass.HowOftenToCheckBenchmarksEnum.AcceptableDeviationOrMoreThanADay:
+						case ClassDefinitions.SiteClass.HowOftenToCheckBenchmarksEnum.daily:
 							if (tidp.NumberOfDaysSince() > 0) {
 								mainMenuForm.syncWithOffice.SendNoAccuracyReport();
 							}
 							break;
-						case ClassDefinitions.SiteClass.HowOftenToCheckBenchmarksEnum.MoreThenOnceEveryWeek:
+						case ClassDefinitions.SiteClass.HowOftenToCheckBenchmarksEnum.weekly:
 							if (tidp.NumberOfDaysSince() > 7) {
 								mainMenuForm.syncWithOffice.SendNoAccuracyReport();
 							}
@@ -943,7 +945,7 @@ namespace ZalriVia.MainMenu.Digging {
 							// The NTRIP reconnect button is offered only for a ZalriVia GNSS
 							// receiver on CPOS whose client is not connected, and only until the
 							// operator has pressed it once.
-							if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS && mainMenuForm.gpsInformation.positionSystemStruct.cposOrBase == Settings.Hardware.GPS.ZalriVia.Enums.CorrectionSignalSource.CPOS && !ReconnectGPSNtripButtonPushed && mainMenuForm.GnssController.ntripClientStatus != NtripClientStatus.Connected)
+							if (mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand == GNSSBrand.ZalriVia_GNSS && mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == global::ZalriVia.Enums.CorrectionSignalSource.CPOS && !ReconnectGPSNtripButtonPushed && mainMenuForm.GnssController.ntripClientStatus != NtripClientStatus.Connected)
 							{
 					SetReconnectButtonVisible();
 							}
@@ -1172,7 +1174,7 @@ namespace ZalriVia.MainMenu.Digging {
 
 			ShortCutCorrectionSourceButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 2, 2), ZalriVia.Presentation.Components.ImageFileRetriever.GPS_128x128(), mainMenuForm.allTextStrings.Navigation_Setup);
 			ShortCutCorrectionSourceButton.Pressed += new EventHandler(ShortCutCorrectionSourceButton_Pressed);
-			if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand != GPSBrand.ZalriVia_GNSS) {
+			if (mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand != GNSSBrand.ZalriVia_GNSS) {
 				ShortCutCorrectionSourceButton.Visible = false;
 			}
 			QuickBucketButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_LeftBottom(this, 1, 3), UsefulBitmapMethods.GetBitmaipInSize(UsefulBitmapMethods.GetBucketSeenFromAbove(mainMenuForm), new Size(128, 128)), UsefulStringMethods.GetBucketText(mainMenuForm));
@@ -1332,7 +1334,7 @@ namespace ZalriVia.MainMenu.Digging {
 
 			shortDocumentationStruct temp1 = new shortDocumentationStruct();
 
-			temp1.Line = mainMenuForm.zalriViaProjectSettingsIO.ReadTypeOfDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, mainMenuForm.zalriViaProjectSettingsIO.ReadCurrentDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject)) == ClassDefinitions.CodeListClass.TypeOfDocumentation.Line;
+			temp1.Line = mainMenuForm.zalriViaProjectSettingsIO.ReadTypeOfDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, mainMenuForm.zalriViaProjectSettingsIO.ReadCurrentDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject)) == ZalriVia.Business.Entities.CodeList.TypeOfDocumentation.Line;
 			temp1.LineNumber = mainMenuForm.zalriViaProjectSettingsIO.ReadLineNumberDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, mainMenuForm.zalriViaProjectSettingsIO.ReadCurrentDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject));
 			temp1.Position = new Vector3((float) (bucketPos.Y - (double) mainMenuForm.ValueToSubtractFromEverything.Y), 
 				(float) (bucketPos.Z - (double) mainMenuForm.ValueToSubtractFromEverything.Z), 
@@ -1344,17 +1346,17 @@ namespace ZalriVia.MainMenu.Digging {
 		}
 
 		/// <summary>
-		/// For Spec documentation the point is stored at once, and deleting it is allowed. For Line
+		/// For SingleCoordinate documentation the point is stored at once, and deleting it is allowed. For Line
 		/// documentation the line number is raised by one first, and the feed is paused before the
 		/// store-more form opens. Other types do nothing.
 		/// </summary>
 		private void LastInfoButton_Pressed(object sender, EventArgs e) {
 			switch (typeOfDocumentation) {
-				case ClassDefinitions.CodeListClass.TypeOfDocumentation.Spec:
+				case ZalriVia.Business.Entities.CodeList.TypeOfDocumentation.SingleCoordinate:
 					mainMenuForm.AllowedToDeleteLastPoint = true;
 					ToDoWhenStorePoint();
 					break;
-				case ClassDefinitions.CodeListClass.TypeOfDocumentation.Line:
+				case ZalriVia.Business.Entities.CodeList.TypeOfDocumentation.Line:
 					mainMenuForm.zalriViaProjectSettingsIO.WriteLineNumber(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, mainMenuForm.zalriViaProjectSettingsIO.ReadCurrentDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject), mainMenuForm.zalriViaProjectSettingsIO.ReadLineNumberDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, mainMenuForm.zalriViaProjectSettingsIO.ReadCurrentDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject)) + 1);
 					ToDoBeforeGoingToDicumentWindow();
 					ToDoWhenStorePoint();
@@ -1510,7 +1512,7 @@ namespace ZalriVia.MainMenu.Digging {
 
 		private void OKButton_Pressed(object sender, EventArgs e) {
 			MenuButton_CloseButtons(true);
-			drawImageClass.bWayPoint = false;
+			drawImageClass.isWaypointActive = false;
 		}
 		#endregion
 		/// <summary>
@@ -1965,7 +1967,7 @@ namespace ZalriVia.MainMenu.Digging {
 			docStruct.Category = mainMenuForm.zalriViaProjectSettingsIO.ReadLastCategory(sProjectNameIncoming);
 			docStruct.sCalculationCode = mainMenuForm.zalriViaProjectSettingsIO.ReadDocumentationCalculationCode(sProjectNameIncoming, sDocNameIncoming);
 			docStruct.sRemark = mainMenuForm.zalriViaProjectSettingsIO.ReadDocumentationRemark(sProjectNameIncoming, sDocNameIncoming);
-			docStruct.sTypeOfNmea = mainMenuForm.gmc.getStringsMethods.GetNMEAString(mainMenuForm.gpsInformation.GetNMEA_Type);
+			docStruct.sTypeOfNmea = mainMenuForm.gmc.getStringsMethods.GetNMEAString(mainMenuForm.gpsInformation.GetNmeaFormat);
 			docStruct.sMachineUsed = mainMenuForm.ex.GetCurrentExcavatorName;
 			docStruct.sBucketUsed = mainMenuForm.ex.ReadCurrentBucket();
 			docStruct.sProjection = mainMenuForm.gpsInformation.positionSystemStruct.sProjection;
@@ -1983,8 +1985,8 @@ namespace ZalriVia.MainMenu.Digging {
 			docStruct.TypeOfDocumentation = mainMenuForm.zalriViaProjectSettingsIO.ReadTypeOfDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, sDocNameIncoming);
 			docStruct.LineNumber = mainMenuForm.zalriViaProjectSettingsIO.ReadLineNumberDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, sDocNameIncoming);
 
-			switch (mainMenuForm.gpsInformation.positionSystemStruct.nmea_Type) {
-				case NMEA_Type.ORP:
+			switch (mainMenuForm.gpsInformation.positionSystemStruct.NmeaFormat) {
+				case NMEAFormat.ORP:
 					docStruct.Dop = mainMenuForm.gpsInformation.GDOPAnt1;
 					break;
 				default:
@@ -2310,7 +2312,7 @@ namespace ZalriVia.MainMenu.Digging {
 			ZoomPlussButton.Visible = false;
 			FactorySettingsButton.Visible = false;
 			ShortCutProjectsButton.Visible = true;
-			if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand == GPSBrand.ZalriVia_GNSS) {
+			if (mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand == GNSSBrand.ZalriVia_GNSS) {
 				ShortCutCorrectionSourceButton.Visible = true;
 			}
 			QuickBucketButton.Visible = true;
