@@ -334,6 +334,9 @@ namespace ZalriVia.GnssPositioning
         UhfRadio,
 
         Motherboard,
+
+        // The built-in inclinometer (accelerometer and gyro) of the rover, as the main program names it.
+        BuiltInSensor,
     }
 
     /// <summary>

@@ -4,13 +4,13 @@ using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasses;
 using System.Drawing;
 using ZalriVia.Sensor.MathLibrary;
 using ZalriVia.Sensor;
-using IxraVo.Vector;
 using Microsoft.WindowsMobile.DirectX;
 using System.Windows.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.HelpClasses;
 using TorlaLin.Structs;
 using ZalriVia.Business.Kinematics;
+using Matrix = Microsoft.WindowsMobile.DirectX.Matrix;
 
 namespace ZalriVia
 {

@@ -647,7 +647,8 @@ namespace ZalriVia.ReadWriteClasses
         {
             Object sReturnedSettingValue = new Object();
 
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sVALUE_DPS_CurrentExcavator, ref string sReturnedDESC_Of_CurrentExcavatorName, ref iExcavatorIDnumber);
+            string sReturnedDESC_Of_CurrentExcavatorName = "";
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sVALUE_DPS_CurrentExcavator, ref sReturnedDESC_Of_CurrentExcavatorName, ref iExcavatorIDnumber);
             if (bOperationSuccessful)
             {
                 ReadSingleSetting(sPathToRead, sReturnedDESC_Of_CurrentExcavatorName, ref sReturnedSettingValue, ref bOperationSuccessful);
@@ -701,7 +702,8 @@ namespace ZalriVia.ReadWriteClasses
         {
             Object sReturnedSettingValue = new Object();
 
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sVALUE_DPS_CurrentExcavator, ref string sReturnedDESC_Of_CurrentExcavatorName, ref iExcavatorIDnumber);
+            string sReturnedDESC_Of_CurrentExcavatorName = "";
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sVALUE_DPS_CurrentExcavator, ref sReturnedDESC_Of_CurrentExcavatorName, ref iExcavatorIDnumber);
             if (bOperationSuccessful)
             {
                 ReadSingleSetting(sPathToRead, sReturnedDESC_Of_CurrentExcavatorName, ref sReturnedSettingValue, ref bOperationSuccessful);
@@ -753,7 +755,8 @@ namespace ZalriVia.ReadWriteClasses
         {
             Object sReturnedSettingValue = new Object();
 
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sVALUE_DPS_CurrentExcavator, ref string sReturnedDESC_Of_CurrentExcavatorName, ref iExcavatorIDnumber);
+            string sReturnedDESC_Of_CurrentExcavatorName = "";
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sVALUE_DPS_CurrentExcavator, ref sReturnedDESC_Of_CurrentExcavatorName, ref iExcavatorIDnumber);
             if (bOperationSuccessful)
             {
                 ReadSingleSetting(sPathToRead, sReturnedDESC_Of_CurrentExcavatorName, ref sReturnedSettingValue, ref bOperationSuccessful);
@@ -804,7 +807,8 @@ namespace ZalriVia.ReadWriteClasses
             Object sReturnedSettingValue = new Object();
             bool bValueReturned;
 
-            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sVALUE_DPS_CurrentExcavator, ref string sReturnedDESC_Of_CurrentExcavatorName, ref iExcavatorIDnumber);
+            string sReturnedDESC_Of_CurrentExcavatorName = "";
+            bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sVALUE_DPS_CurrentExcavator, ref sReturnedDESC_Of_CurrentExcavatorName, ref iExcavatorIDnumber);
             if (bOperationSuccessful)
             {
                 ReadSingleSetting(sPathToRead, sReturnedDESC_Of_CurrentExcavatorName, ref sReturnedSettingValue, ref bOperationSuccessful);

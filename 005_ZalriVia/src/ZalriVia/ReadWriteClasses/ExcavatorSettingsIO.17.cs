@@ -450,7 +450,7 @@ namespace ZalriVia.ReadWriteClasses
             // The height alarm lengths are required only while the height alarm digging setting is
             // on.
             if (DigSet_ReturnBoolValue(ReturnPath_SharedDiggingSettings(
-                                   (int)ZalriVia.Forms.IN_DIGGING_ENUM.HeightAlarm, out stringThatHasNoUse, out bLengthMeasurement),
+                                   20 /* height alarm */, out stringThatHasNoUse, out bLengthMeasurement),
                                booleanReadFromMethod))
             {
                 // Read Height Alarm setting from ConfigurationEditForm and check if correct.
@@ -558,7 +558,7 @@ namespace ZalriVia.ReadWriteClasses
             // Both conditions must hold. A stored distance is not demanded while the height alarm
             // is off.
             if (DigSet_ReturnBoolValue(ReturnPath_SharedDiggingSettings(
-                            (int)ZalriVia.Forms.IN_DIGGING_ENUM.HeightAlarm, out stringThatHasNoUse, out bLengthMeasurement),
+                            20 /* height alarm */, out stringThatHasNoUse, out bLengthMeasurement),
                          booleanReadFromMethod)
                   && ReadDistanceFromBucketHeightAlarmLength(ReadCurrentBucket(), out readValueDFBHAL) == false)
             {
@@ -661,7 +661,7 @@ namespace ZalriVia.ReadWriteClasses
             }
             // Hvis bøtta er av typen tilt eller standard.
             if (ReadTypeOfBucket(ReadCurrentBucket()) == ZalriVia.TypeOfBucketEnum.tilt
-                || ReadTypeOfBucket(ReadCurrentBucket()) == ZalriVia.TypeOfBucketEnum.standard)
+                || ReadTypeOfBucket(ReadCurrentBucket()) == ZalriVia.TypeOfBucketEnum.Regular)
             {
                 // Kun Excavator-type gravemaskiner for å utvide kompatibiliteten av sensorer.
                 bool IsExcavator = UsefulBoolMethods.IsExcavator(Read_Mode(sExcavatorNameIncoming));

@@ -432,7 +432,7 @@ namespace ZalriVia.ReadWriteClasses
                     return;
                 }
                 //if the built-in inclinometer has not been calibrated
-                else if (!mainMenuForm.ex.ReadBuiltInSensorCalibrated(sExcavatorNameIncoming, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.SAR01_InternalInclinometer].SerialNumber))
+                else if (!mainMenuForm.ex.ReadBuiltInSensorCalibrated(sExcavatorNameIncoming, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber))
                 {
                     //add a string to the suve way of not close the system before claird of sensor and this serial port for this one
                     //VERY IMPORTANT TO CALIBRATED CTS90 PITCHROLL FIRST TIME (LIGHT) SENSOR

@@ -1011,7 +1011,7 @@ namespace ZalriVia.ReadWriteClasses
                 if (tempIntArray[i2] > 0)
                 {
                     tempIntArrayToUsePlsDontAddZeros =
-                        AddToIntArray(tempIntArrayToUsePlsDontAddZeros, tempIntArray[i2]);
+                        UsefulArrayMethods.ExpandArray(tempIntArrayToUsePlsDontAddZeros, tempIntArray[i2]);
                 }
             }
 

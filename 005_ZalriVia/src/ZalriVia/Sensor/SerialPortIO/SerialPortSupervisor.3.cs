@@ -113,7 +113,7 @@ namespace ZalriVia.Sensor.SerialPortIO
                 fCompassOffset_Y = 0.0F;
                 fCompassOffset_Z = 0.0F;
                 
-                vCompassMiddleCompensation = new Vector3( 0.0f, 0.0f, 0.0f );
+                vCompassMiddleCompensation = new Microsoft.DirectX.Vector3( 0.0f, 0.0f, 0.0f );
 
             }
             else //We want to read all the sensor values.

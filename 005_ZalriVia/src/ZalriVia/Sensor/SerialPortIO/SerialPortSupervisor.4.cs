@@ -779,7 +779,7 @@ namespace ZalriVia.Sensor.SerialPortIO
             if ( !this.InvokeRequired ) 
         	{
                 if ( NewCoordinatorWarning != null ) 
-                    NewCoordinatorWarning( new object() );
+                    NewCoordinatorWarning( EventArgs.Empty );
     		} 
         	else 
         	{ 

@@ -77,7 +77,7 @@ namespace ZalriVia.Sensor.SerialPortIO
         #endregion
         #region Enums
 
-        private enumAddressOfLastSensorInChain AddressOfLastSensorInChain = enumAddressOfLastSensorInChain.NO_ANSWER;
+        private enumAddressOfLastSensorInChain AddressOfLastSensorInChain = enumAddressOfLastSensorInChain.None;
         private enumTypeOfSensorMode typeOfSensorMode = enumTypeOfSensorMode.NO_ANSWER;
 		
         #endregion
@@ -101,7 +101,7 @@ namespace ZalriVia.Sensor.SerialPortIO
         #endregion
         #region CurrentExcavatorType
 
-        private CurrentExcavatorType currentExcavatorTypeEnum = CurrentExcavatorType.STANDARD;
+        private CurrentExcavatorType currentExcavatorTypeEnum = CurrentExcavatorType.NormalExcavator;
 
         private bool bPitchRollSensorIncluded = false;
 
@@ -335,7 +335,7 @@ namespace ZalriVia.Sensor.SerialPortIO
             get { return bCompassCalibrated; }
             set { bCompassCalibrated = value; }
         }
-        private Vector3 vCompassMiddleCompensation = new Vector3(0.0f, 0.0f, 0.0f);
+        private Microsoft.DirectX.Vector3 vCompassMiddleCompensation = new Microsoft.DirectX.Vector3(0.0f, 0.0f, 0.0f);
 
         private bool bCompassCalibrated = false;
 

@@ -54,10 +54,10 @@ namespace TorlaLin.Forms.Sensor.BuiltInSensor {
 				listBox.AddItem("X");
 				listBox.AddItem("Y");
 				listBox.AddItem("Z");
-				// Keyed by the current excavator name and the AntennaLowerJoint serial number,
+				// Keyed by the current excavator name and the built-in sensor's serial number,
 				// matching the store call. A stored value outside X, Y and Z leaves nothing
 				// preselected.
-				switch (mainMenuForm.ex.ReadRollAxisPublicSensor(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.AntennaLowerJoint].SerialNumber)) {
+				switch (mainMenuForm.ex.ReadRollAxisPublicSensor(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber)) {
 					case AxisEnum.X:
 						listBox.ChosenItem = 0;
 						listBox.SelectedIndex = 0;
@@ -154,7 +154,7 @@ namespace TorlaLin.Forms.Sensor.BuiltInSensor {
 			}
 			// Stored separately from the pitch axis. If both name the same axis,
 			// SensorDirectionBuiltInSensorForm writes that axis's direction as pitch.
-			mainMenuForm.ex.StoreRollAxisPublicSensor(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.AntennaLowerJoint].SerialNumber, axis);
+			mainMenuForm.ex.StoreRollAxisPublicSensor(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber, axis);
 			new EnterBuiltInSensorForm(mainMenuForm) {Visible = true}.Activate();
 			DisposeAndClose();
 			return;

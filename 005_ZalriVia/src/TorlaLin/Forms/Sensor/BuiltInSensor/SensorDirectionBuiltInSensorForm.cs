@@ -134,16 +134,16 @@ namespace TorlaLin.Forms.Sensor.BuiltInSensor {
 			// axis writes the roll direction, whether or not it is the stored roll axis, and if
 			// pitch and roll share an axis, pitch is written.
 			if (mainMenuForm.ex.ReadPitchAxispublicSensor(mainMenuForm.ex.GetCurrentExcavatorName,
-					mainMenuForm.GnssController.rover.Components[GnssRoverComponent.AntennaLowerJoint].SerialNumber)
+					mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber)
 				== axis) {
 				// true means normal direction; ReverseButton_Pressed stores false through the same
 				// branches.
 				mainMenuForm.ex.StoreDirectionNormalpublicSensorPitch(mainMenuForm.ex.GetCurrentExcavatorName,
-					mainMenuForm.GnssController.rover.Components[GnssRoverComponent.AntennaLowerJoint].SerialNumber,
+					mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber,
 					true);
 			} else {
 				mainMenuForm.ex.StoreDirectionNormalpublicSensorRoll(mainMenuForm.ex.GetCurrentExcavatorName,
-					mainMenuForm.GnssController.rover.Components[GnssRoverComponent.AntennaLowerJoint].SerialNumber,
+					mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber,
 					true);
 			}
 			new EnterBuiltInSensorForm(mainMenuForm) {Visible = true}.Activate();
@@ -160,14 +160,14 @@ namespace TorlaLin.Forms.Sensor.BuiltInSensor {
 		private void ReverseButton_Pressed(object sender, EventArgs e) {
 			// Same pitch-or-roll decision as NormalButton_Pressed; keep the two handlers in step.
 			if (mainMenuForm.ex.ReadPitchAxispublicSensor(mainMenuForm.ex.GetCurrentExcavatorName,
-					mainMenuForm.GnssController.rover.Components[GnssRoverComponent.AntennaLowerJoint].SerialNumber)
+					mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber)
 				== axis) {
 				mainMenuForm.ex.StoreDirectionNormalpublicSensorPitch(mainMenuForm.ex.GetCurrentExcavatorName,
-					mainMenuForm.GnssController.rover.Components[GnssRoverComponent.AntennaLowerJoint].SerialNumber,
+					mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber,
 					false);
 			} else {
 				mainMenuForm.ex.StoreDirectionNormalpublicSensorRoll(mainMenuForm.ex.GetCurrentExcavatorName,
-					mainMenuForm.GnssController.rover.Components[GnssRoverComponent.AntennaLowerJoint].SerialNumber,
+					mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber,
 					false);
 			}
 			new EnterBuiltInSensorForm(mainMenuForm) {Visible = true}.Activate();

@@ -108,7 +108,7 @@ namespace TorlaLin.Forms.Sensor.EnterSensor
 			this.listBox.AddItem(this.mainMenuForm.allTextStrings.Sensor_Calibrated);
 			// The calibrated flag is looked up by excavator name plus the serial number of the
 			// accelerometer and gyrocompass rover component, not by excavator alone.
-			this.listBox.AddItemSecondColum(this.mainMenuForm.gmc.getStringsMethods.GetYesNo(this.mainMenuForm.ex.ReadBuiltInSensorCalibrated(this.mainMenuForm.ex.GetCurrentExcavatorName, this.mainMenuForm.GnssController.rover.Components[GnssRoverComponent.AccelerometerAndGirocompass].SerialNumber)));
+			this.listBox.AddItemSecondColum(this.mainMenuForm.gmc.getStringsMethods.GetYesNo(this.mainMenuForm.ex.ReadBuiltInSensorCalibrated(this.mainMenuForm.ex.GetCurrentExcavatorName, this.mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber)));
 			this.listBox.AddItem(this.mainMenuForm.allTextStrings.GNSS_GreenLidDirection);
 			this.listBox.AddItemSecondColum(this.mainMenuForm.gmc.getStringsMethods.GetString(this.mainMenuForm.ex.ReadLogoFacingpublicSensor(this.mainMenuForm.ex.GetCurrentExcavatorName)));
 			this.listBox.AddItem(this.mainMenuForm.allTextStrings.GNSS_ConnectorsDirection);

@@ -16,6 +16,9 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
             DataGrid,
             Veltebex,
             Veltebex_v1,
-            ZalriVia_GNSS
+            ZalriVia_GNSS,
+            // Brands the settings reader names (their correction source follows the navigation setup).
+            CSLogic,
+            Vexxis
     }
 }
