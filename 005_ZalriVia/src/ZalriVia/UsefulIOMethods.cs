@@ -1,7 +1,5 @@
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 using ZalriVia.DatabaseOperationsZalriViaCloud;
-using PlanClass = ClassDefinitions.PlanClass;
-using CoordinateControlClass = ClassDefinitions.CoordinateControlClass;
 namespace ZalriVia
 {
     using System;
@@ -14,6 +12,8 @@ namespace ZalriVia
     using System.Text;
     using System.Threading;
     using ZalriVia.Business.Entities;
+    using PlanClass = ClassDefinitions.PlanClass;
+    using CoordinateControlClass = ClassDefinitions.CoordinateControlClass;
     using ZalriVia.Business.Kinematics;
     using ZalriVia.GNSS;
     using TorlaLin;
@@ -31,6 +31,7 @@ namespace ZalriVia
     using ZalriVia.Data.RemoteStorage;
     using ZalriVia.Common.ConfigurationManagement;
     using ZalriVia.Common.Logging;
+    using FontClass = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass;
     using File = System.IO.File;
 
     public class UseFulIOMethods
@@ -87,7 +88,11 @@ namespace ZalriVia
         public static void WriteProjectFileToLocalStoreFromInternet(string fileName, string fileExtension, long projectID, ProgressWatcher progressWatcher)
         {
             var outputfile = UseFulIOMethods.GetTemporaryStorePathDPOffice(fileName, fileExtension);
-            var data = SiteOperations.GetPlanFileByteArray(projectID, progressWatcher);
+            // The office read reports on its own watcher (022); its progress is passed on to the one
+            // the wait box shows.
+            var officeWatcher = new ZalriViaIOMethods.ProgressbarHelper.ProgressWatcher();
+            officeWatcher.ProgressChanged += (sender, e) => progressWatcher?.OnProgressChanged(new ProgressWatcherEventArgs(e.PercentageDoneCurrentSequence, e.CurrentSequence, 0, e.TextToAdd, (ProgressWatcherEventArgs.TypeOfSequenceEnum)(int)e.TypeOfSequence));
+            var data = SiteOperations.GetPlanFileByteArray(projectID, officeWatcher);
             ZalriVia.Common.Utilities.File.WriteToFile(outputfile, data);
         }
 
@@ -848,7 +853,7 @@ namespace ZalriVia
                         int numOfStringsAtPoint = 0;
                         // GetTypeOfDocumentation inspects the last line and reports, through the
                         // ref parameter, how many lines belong to that entry.
-                        if (DocumentationClass.GetTypeOfDocumentation(list, list.Count - 1, ref numOfStringsAtPoint) == ZalriVia.Business.Entities.CodeList.TypeOfDocumentation._Point)
+                        if (DocumentationClass.GetTypeOfDocumentation(list, list.Count - 1, ref numOfStringsAtPoint) == ZalriVia.Business.Entities.CodeList.TypeOfDocumentation.SingleCoordinate)
                         {
                             if (list.Count > 0)
                             {

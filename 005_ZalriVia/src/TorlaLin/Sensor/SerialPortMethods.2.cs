@@ -51,7 +51,7 @@ namespace TorlaLin.Sensor
                 int iFirmware = -1;
                 // The Coordinator has no calibration EEPROM of its own, so it goes straight to the
                 // failure branch.
-                if (SensorNumberIncoming != enumSensorNumber.Coordinator)
+                if (SensorNumberIncoming != enumSensorNumber.ZeroMeaningCoordinator)
                 {
                     bMethodSuccessful = true;
 
@@ -844,7 +844,7 @@ namespace TorlaLin.Sensor
                             bMethodSuccessful = false;
                         }
                     }
-                } // if (SensorNumberIncoming != enumSensorNumber.Coordinator)
+                } // if (SensorNumberIncoming != enumSensorNumber.ZeroMeaningCoordinator)
 
                 else
                 {

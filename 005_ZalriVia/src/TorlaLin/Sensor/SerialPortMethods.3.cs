@@ -68,7 +68,7 @@ namespace TorlaLin.Sensor
                         _serialPort.Open();
                         // The Active status is raised only after Open succeeds.
                         if (coordinatorStatusEvent != null)
-                            coordinatorStatusEvent(CoordinatorStatus.Active);
+                            coordinatorStatusEvent(CoordinatorStatus.Opened);
                         serialPortInitializing = false;
                         coordinatorOpenedOK = true;
                         Computer.ComPortSemaphore.Release();

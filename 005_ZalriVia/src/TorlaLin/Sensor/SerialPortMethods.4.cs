@@ -13,7 +13,7 @@ namespace TorlaLin.Sensor
         /// Opens the serial port if needed and synchronizes the coordinator. On success it reads
         /// the coordinator's firmware, serial number and radio channel, and refreshes the sensor
         /// chain in demandAllSensorData_Input. The outcome goes to bMethodSuccessful. Any failure,
-        /// including an exception, raises CoordinatorStatus.Disconnected to coordinatorStatusEvent
+        /// including an exception, raises CoordinatorStatus.NotYetOpened to coordinatorStatusEvent
         /// subscribers.
         /// </summary>
         private static void TryToOpenPortAndSynchCoordinator(ref DemandAllSensorData_Input demandAllSensorData_Input, ref WorkerThreadReadProgress workerThreadReadProgress_SensorOne, ref object sender, ref Boolean bMethodSuccessful)
@@ -575,7 +575,7 @@ namespace TorlaLin.Sensor
                 // subscriber. Success raises no status event here.
                 if (!bMethodSuccessful && coordinatorStatusEvent != null)
                 {
-                    coordinatorStatusEvent(CoordinatorStatus.Disconnected);
+                    coordinatorStatusEvent(CoordinatorStatus.NotYetOpened);
                 }
             }
             catch (System.Exception ex)
@@ -595,7 +595,7 @@ namespace TorlaLin.Sensor
                 // 180614
                 if (coordinatorStatusEvent != null)
                 {
-                    coordinatorStatusEvent(CoordinatorStatus.Disconnected);
+                    coordinatorStatusEvent(CoordinatorStatus.NotYetOpened);
                 }
             }
         }

@@ -394,7 +394,7 @@ namespace TorlaLin.Sensor
 									// answering is dropped. The decision made here replaces it.
 									workerThreadReadProgress_SensorOne.ChangeRadioChannel = false;
 
-									if(workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == enumRF_Switch_Failed_UserDecidedTo.Back_To_Original_Channel)
+									if(workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == enumRF_Switch_Failed_UserDecidedTo.Abort)
 									{
 										// The radio is switched back to the channel held in
 										// RadioChannelValue. The six false flags are the same ones
@@ -1164,7 +1164,7 @@ namespace TorlaLin.Sensor
 
 									workerThreadReadProgress_SensorOne.ChangeRadioChannel = false;
 
-									if(workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == enumRF_Switch_Failed_UserDecidedTo.Back_To_Original_Channel)
+									if(workerThreadReadProgress_SensorOne.RF_Switch_Failed_UserDecidedTo == enumRF_Switch_Failed_UserDecidedTo.Abort)
 									{
 										ChangeRadioChannel(workerThreadReadProgress_SensorOne.RadioChannelValue
 																	, false

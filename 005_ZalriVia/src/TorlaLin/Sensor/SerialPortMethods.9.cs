@@ -600,7 +600,7 @@ namespace TorlaLin.Sensor
                                         {
                                             workerThreadReadProgress_SensorOne.Continue_DASD = false;
                                         }
-                                        else if (enumTypeOfExceptionCausingDisconnect_Temp == enumTypeOfExceptionCausingDisconnect.ReadTimeOut)
+                                        else if (enumTypeOfExceptionCausingDisconnect_Temp == enumTypeOfExceptionCausingDisconnect.ReadTimeOutException)
                                         {
                                             if (SerialPortMethods.bDEBUG_ExOnly)
                                             {

@@ -1393,7 +1393,7 @@ namespace TorlaLin.Sensor
 					{
 						// With no radio channel chosen the chain is not rebuilt, and the method
 						// still reports success.
-						if(RADIO_CHANNEL != enumRadioChannelNumber.None)
+						if(RADIO_CHANNEL != enumRadioChannelNumber.NONE_EXIT)
 						{
 							//+++++++++++++
 							// Debug message.

@@ -73,6 +73,13 @@ namespace TorlaLin.Sensor
         /// <summary>
         /// Cutter head rotation.
         /// </summary>
-        CutterHeadRotation
+        CutterHeadRotation,
+        // Sensor choices the calibration wizard also names: the GNSS compass, the MEMS comparisons,
+        // the calibration check, and none chosen yet.
+        GpsCompass,
+        MEMSvsPendulum,
+        MEMSvsMEMS,
+        CheckCalibration_TestComparison,
+        NONE
     }
 }

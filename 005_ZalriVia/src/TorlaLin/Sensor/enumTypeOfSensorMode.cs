@@ -45,6 +45,10 @@ namespace TorlaLin.Sensor
         /// <summary>
         /// Exit_ loop.
         /// </summary>
-        EXIT_LOOP
+        EXIT_LOOP,
+        /// <summary>
+        /// No mode set yet (the supervisor's start value).
+        /// </summary>
+        NO_ANSWER
     }
 }

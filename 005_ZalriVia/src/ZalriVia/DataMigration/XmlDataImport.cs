@@ -79,13 +79,14 @@ namespace ZalriVia.DataMigration
             
             foreach (var machineName in machineNames)
             {
-                ZalriVia.Data.RemoteStorage.XMLBackupImportClass.GetMachineAndBuckets(body,
-                    ref arm,
-                    ref buc,
-                    ref armOffset,
-                    ref bucketOffset,
-                    ref other,
-                    ref attachment,
+                // the machine's measurements, calibration values and buckets (022 reads them from the backup document)
+                ZalriViaIOMethods.XMLBackupImportClass.GetMachineAndBuckets(body,
+                    out arm,
+                    out buc,
+                    out armOffset,
+                    out bucketOffset,
+                    out other,
+                    out attachment,
                     machineName);
             
                 _mainMenuForm.ex.GetAllMachinesNames(ref localMachineNames);

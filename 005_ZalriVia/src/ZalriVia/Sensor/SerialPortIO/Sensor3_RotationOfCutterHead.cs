@@ -28,7 +28,6 @@ namespace ZalriVia.Sensor.SerialPortIO
       /// This value of 9 sits above every real mode, so it can end a loop over the modes.
       /// </summary>
       EXIT_LOOP=9,//CommandToSensor
-      NO_ANSWER=10,//no mode set yet
       }//enum
    
    //SensorTypes:

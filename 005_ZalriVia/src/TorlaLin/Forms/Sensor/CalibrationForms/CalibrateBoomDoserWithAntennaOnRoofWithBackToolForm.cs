@@ -128,7 +128,7 @@ namespace TorlaLin.Forms.Sensor.CalibrationForms
 
                     int ii = 0;
                     // Live reading, converted from radians to degrees and shown with two decimals.
-                    mainMenuForm.gmc.drawStringMet.DrawSensorInfoWhenCalibratingLine(mainMenuForm.allTextStrings.Sensor_Angle + ": " + (mainMenuForm.serialPortSupervisor.fBoomAngle_UpdatedFromGetBoomAngle * MathLibrary.RadianToDegree).ToString("F2"), ref ii, mainMenuForm, Graphics_ZalriViaForm, rectangle);
+                    mainMenuForm.gmc.drawStringMet.DrawSensorInfoWhenCalibratingLine(mainMenuForm.allTextStrings.Sensor_Angle + ": " + (mainMenuForm.serialPortSupervisor.fBoomAngle_UpdatedFromGetBoomAngle * Intro.radtodeg).ToString("F2"), ref ii, mainMenuForm, Graphics_ZalriViaForm, rectangle);
 
                     PictureBox_ZalriViaForm.Refresh();
 

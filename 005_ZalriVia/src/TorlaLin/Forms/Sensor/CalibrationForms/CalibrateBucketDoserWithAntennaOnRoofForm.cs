@@ -135,7 +135,7 @@ namespace TorlaLin.Forms.Sensor.CalibrationForms
                     mainMenuForm.gmc.graphBitmapMet.DrawGreenFrame(Graphics_ZalriViaForm, rectangle, true);
 
                     int ii = 0;
-                    mainMenuForm.gmc.drawStringMet.DrawSensorInfoWhenCalibratingLine(mainMenuForm.allTextStrings.Sensor_Angle + ": " + (mainMenuForm.serialPortSupervisor.BucketAngle_UpdatedFromGetBucketAngle * MathLibrary.RadianToDegree).ToString("F2"), ref ii, mainMenuForm, Graphics_ZalriViaForm, rectangle);
+                    mainMenuForm.gmc.drawStringMet.DrawSensorInfoWhenCalibratingLine(mainMenuForm.allTextStrings.Sensor_Angle + ": " + (mainMenuForm.serialPortSupervisor.BucketAngle_UpdatedFromGetBucketAngle * Intro.radtodeg).ToString("F2"), ref ii, mainMenuForm, Graphics_ZalriViaForm, rectangle);
 
                     PictureBox_ZalriViaForm.Refresh();
 

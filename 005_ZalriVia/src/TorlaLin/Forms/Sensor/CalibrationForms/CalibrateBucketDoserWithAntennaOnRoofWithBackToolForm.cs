@@ -158,16 +158,16 @@ namespace TorlaLin.Forms.Sensor.CalibrationForms
                 newBucket.BucketCalibration_Successful = true;
                 switch (windowComeFrom)
                 {
-                    case NewSensorWizard.NewSensorWizard_Step4_CalibrateForm.enumClassCreatedBySensorCalibrationWindow.Constructor1_NewBucketWizard_Step4_WidthForm:
-                        Forms.Settings.BucketSettings.NewBucket.NewBucketWizard_Summary frm1 = new Forms.Settings.BucketSettings.NewBucket.NewBucketWizard_Summary(mainMenuForm, newBucket, (int)Forms.Settings.BucketSettings.NewBucket.NewBucketWizard_Summary.CouldComeFrom.NewBucketWizard_Step4_WidthForm);
+                    case NewSensorWizard.NewSensorWizard_Step4_CalibrateForm.enumClassCreatedBySensorCalibrationWindow.Constructor51_NewBucketWizard_Step4_WidthForm:
+                        Forms.Settings.BucketSettings.NewBucket.NewBucketWizard_Summary frm1 = new Forms.Settings.BucketSettings.NewBucket.NewBucketWizard_Summary(mainMenuForm, newBucket, 0);
                         frm1.Visible = true;
                         frm1.Activate();
                         break;
 
                     // Other origins use the overload that takes the bucket first and an empty
-                    // string. Both overloads report the width step as the origin.
+                    // string. Both open the summary at its first row.
                     default:
-                        Forms.Settings.BucketSettings.NewBucket.NewBucketWizard_Summary frm2 = new NewBucketWizard_Summary(newBucket, string.Empty, (int)Forms.Settings.BucketSettings.NewBucket.NewBucketWizard_Summary.CouldComeFrom.NewBucketWizard_Step4_WidthForm, mainMenuForm);
+                        Forms.Settings.BucketSettings.NewBucket.NewBucketWizard_Summary frm2 = new NewBucketWizard_Summary(newBucket, string.Empty, 0, mainMenuForm);
                         frm2.Visible = true;
                         frm2.Activate();
                         break;
@@ -216,7 +216,7 @@ namespace TorlaLin.Forms.Sensor.CalibrationForms
                     frm.Activate();
                     break;
                 case NewSensorWizard.NewSensorWizard_Step4_CalibrateForm.enumClassCreatedBySensorCalibrationWindow.Constructor53_EnterBucketForm:
-                    EnterBucketForm frmeb = new EnterBucketForm(mainMenuForm, mainMenuForm.ex.GetCurrentExcavatorName, newBucket.BucketName, (int)EnterBucketForm.CouldBeComingFrom.NewBucket, (int)EnterBucketForm.AlreadyUsingSensor.No);
+                    EnterBucketForm frmeb = new EnterBucketForm(mainMenuForm, mainMenuForm.ex.GetCurrentExcavatorName, newBucket.BucketName, 0, 0);
                     frmeb.Visible = true;
                     frmeb.Activate();
                     break;

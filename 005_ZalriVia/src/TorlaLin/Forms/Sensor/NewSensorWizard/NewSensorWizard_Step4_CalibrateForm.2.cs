@@ -132,11 +132,11 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
 
                     Compass_AndPitchRollWhenNeededCalibrateForm.WhereDidIGetCallFromEnum whereDidIGetCallFrom = Compass_AndPitchRollWhenNeededCalibrateForm.WhereDidIGetCallFromEnum.EnterSensor;
 
-                    // Both direct-access callers count as DiggingWarning, and every other caller
+                    // Both digging-warning callers count as DiggingWarning, and every other caller
                     // counts as EnterSensor.
                     switch (ClassCreatedBy)
                     {
-                        case enumClassCreatedBySensorCalibrationWindow.Constructor3_DirectlyAccessedFrom_EnterSensorForm:
+                        case enumClassCreatedBySensorCalibrationWindow.Constructor3_DiggingWarningsForm_SensorNotAdded:
                         case enumClassCreatedBySensorCalibrationWindow.Constructor4_DirectlyAccessedFrom_DiggingWarningsForm:
                             whereDidIGetCallFrom = Compass_AndPitchRollWhenNeededCalibrateForm.WhereDidIGetCallFromEnum.DiggingWarning;
                             break;

@@ -258,8 +258,8 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
                 case enumClassCreatedBySensorCalibrationWindow.Constructor53_EnterBucketForm:
                     {
                         // EnterBucketForm gets back its owning excavator, bucket name and list
-                        // index, and is told which form returned to it.
-                        EnterBucketForm ebf = new EnterBucketForm(mainMenuForm, sExcavatorOwningBucket, sNameOfSelectedBucket, EnterBucketForm.SourceCalledByEnum.NewSensorWizard_Step4_CalibrateForm, iAvailableBucketsListBoxSelectedIndex);
+                        // index; its details list opens at the first row.
+                        EnterBucketForm ebf = new EnterBucketForm(mainMenuForm, sExcavatorOwningBucket, sNameOfSelectedBucket, 0, iAvailableBucketsListBoxSelectedIndex);
                         ebf.Visible = true;
                         ebf.Activate();
                         DisposeAndClose();

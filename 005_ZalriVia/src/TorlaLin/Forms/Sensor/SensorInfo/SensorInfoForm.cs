@@ -424,7 +424,7 @@ namespace TorlaLin.Forms.Sensor.SensorInfo
 
                         // The channel is shown only when ListBoxSettings found an existing
                         // channel. Otherwise "..." is shown instead of iRadioChannel's -1.
-                        if (bRadioSignalOK == true && Current_RadioChannel != enumRadioChannelNumber.ThisRadioChannelDoesNotExist)
+                        if (bRadioSignalOK == true && Current_RadioChannel != enumRadioChannelNumber.NONE_EXIT)
                         { SensorDataListBox.ChangeItemSecondColumn(2, iRadioChannel.ToString()); }
                         else
                         { SensorDataListBox.ChangeItemSecondColumn(2, "..."); }
