@@ -4,13 +4,14 @@ using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasses;
 using System.Drawing;
 using ZalriVia.Sensor.MathLibrary;
 using ZalriVia.Sensor;
-using Microsoft.WindowsMobile.DirectX;
+using ZalriVia.Business.Kinematics;
+using Microsoft.DirectX;
+using Matrix = Microsoft.DirectX.Matrix;
 using System.Windows.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.HelpClasses;
 using TorlaLin.Structs;
 using ZalriVia.Business.Kinematics;
-using Matrix = Microsoft.WindowsMobile.DirectX.Matrix;
 
 namespace ZalriVia
 {
