@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
+using ZalriVia.MainMenu.Settings.Hardware.ProgramSettings.Regional.SystemTime;
 
 namespace TorlaLin
 {
@@ -10,17 +11,17 @@ namespace TorlaLin
     /// (a SYSTEMTIME each, eight 16-bit words). The zone names are not in it; TimeZoneClass reads
     /// them from the key's "Std" and "Dlt" values.
     /// </summary>
-    public class RegistryTimeZoneInformation
+    internal class RegistryTimeZoneInformation
     {
         public const int Size = 3 * 4 + 2 * 16;
 
         public int Bias;
         public int StandardBias;
         public int DaylightBias;
-        public SystemTime StandardDate;
-        public SystemTime DaylightDate;
+        internal SystemTime StandardDate;
+        internal SystemTime DaylightDate;
 
-        public RegistryTimeZoneInformation(byte[] bytes)
+        internal RegistryTimeZoneInformation(byte[] bytes)
         {
             if (bytes == null)
                 throw new ArgumentNullException(nameof(bytes));

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using TorlaLin.Forms.MainMenu;
 
 using ZalriVia.Business.Kinematics;
+using ZalriVia.Sensor.MathLibrary;
 
 namespace TorlaLin
 {

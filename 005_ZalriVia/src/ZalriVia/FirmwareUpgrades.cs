@@ -53,7 +53,8 @@ namespace ZalriVia
 
         static bool FirmwareIsNever(GnssRoverComponentId hardwareModel, string currentVersion, string newVersion)
         {
-            if (hardwareModel == GnssRoverComponentId.Npos)
+            // the Septentrio receivers among the rover's components (016)
+            if (hardwareModel == GnssRoverComponentId.SeptentrioAsteRX2EH || hardwareModel == GnssRoverComponentId.SeptentrioAsteRX4)
             {
                 if (UsefulBoolMethods.IsNewSeptentrioFirmwareVersionsNewer(currentVersion, newVersion))
                 {

@@ -14,6 +14,7 @@ namespace ZalriVia
     using ZalriVia.Business.Entities;
     using PlanClass = ClassDefinitions.PlanClass;
     using CoordinateControlClass = ClassDefinitions.CoordinateControlClass;
+    using UserClass = ClassDefinitions.UserClass;
     using ZalriVia.Business.Kinematics;
     using ZalriVia.GNSS;
     using TorlaLin;
@@ -282,7 +283,7 @@ namespace ZalriVia
                         ZalriViaProjectsValues zalriViaProjectValuesLocal = new ZalriViaProjectsValues(fileNameWithoutExtension, zalriViaForm.mainMenuForm, ZalriViaProjectsValues.ToReturnTo.DiggingForm, ToGoToWhenBackPushed.DiggingWindow);
                         zalriViaProjectValuesLocal.UseAsBackGroundMap = true;
                         zalriViaProjectValuesLocal.NameBackGroundMap = Path.GetFileNameWithoutExtension(stringToUse);
-                        new ShowWhenImportingProjectForm(zalriViaForm.mainMenuForm, stringToUse, zalriViaProjectValuesLocal, Directory.GetFiles(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + "FilesFromInternet"), SourceOfProjectFile.ZalriViaOffice, projects[selectedProject].ID, projects[selectedProject].TimeUploaded, zalriViaForm.mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, false) { Visible = true }.Activate();
+                        new ShowWhenImportingProjectForm(zalriViaForm.mainMenuForm, stringToUse, zalriViaProjectValuesLocal, Directory.GetFiles(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + "FilesFromInternet"), SourceOfProjectFile.ZalriViaOffice, projects[selectedProject].ID, projects[selectedProject].TimeUploaded.LocalDateTime, zalriViaForm.mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, false) { Visible = true }.Activate();
                     }
                     else
                     {
@@ -291,7 +292,7 @@ namespace ZalriVia
                 }
                 else
                 {
-                    ImportZalriViaFiles(GetTemporaryStorePathDPOffice(projects[selectedProject].Name, projects[selectedProject].FileExtension), Path.GetFileNameWithoutExtension(GetTemporaryStorePathDPOffice(projects[selectedProject].Name, projects[selectedProject].FileExtension)), zalriViaForm.mainMenuForm, zalriViaProjectValues, zalriViaForm, Directory.GetFiles(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + "FilesFromInternet"), SourceOfProjectFile.ZalriViaOffice, projects[selectedProject].ID, projects[selectedProject].TimeUploaded, toExchange);
+                    ImportZalriViaFiles(GetTemporaryStorePathDPOffice(projects[selectedProject].Name, projects[selectedProject].FileExtension), Path.GetFileNameWithoutExtension(GetTemporaryStorePathDPOffice(projects[selectedProject].Name, projects[selectedProject].FileExtension)), zalriViaForm.mainMenuForm, zalriViaProjectValues, zalriViaForm, Directory.GetFiles(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + "FilesFromInternet"), SourceOfProjectFile.ZalriViaOffice, projects[selectedProject].ID, projects[selectedProject].TimeUploaded.LocalDateTime, toExchange);
                 }
             }
             catch (SqlException sqlException)
@@ -677,7 +678,7 @@ namespace ZalriVia
             {
                 CoordinateControlClass coordinateControlClass = new CoordinateControlClass();
                 coordinateControlClass.MachineName = mainMenuForm.ex.GetCurrentExcavatorName;
-                coordinateControlClass.TimeTaken = System.DateTime.Now.ToUniversalTime();
+                coordinateControlClass.TimeTaken = new RentaDex.TimeDP.DateTimeDP(System.DateTime.Now.ToUniversalTime());
                 coordinateControlClass.XDifference = new double[errorArray.Length];
                 coordinateControlClass.YDifference = new double[errorArray.Length];
                 coordinateControlClass.ZDifference = new double[errorArray.Length];

@@ -198,7 +198,7 @@ namespace TorlaLin.Forms.Sensor
             {
                 // The Contains check above finds this button only if GetLargeButtonWithImage adds
                 // it to this form's Controls.
-                SearchButton = this.mainMenuForm.gmc.buttonMet.GetLargeButtonWithImage(this, NewGraphicClasses.ButtonSettingsMethods.LargeButtonType.Search, ZalriVia.Presentation.Components.ImageFileRetriever.find_128x128());
+                SearchButton = this.mainMenuForm.gmc.buttonMet.GetLargeButtonWithImage(this, TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.ButtonSettingsMethods.LargeButtonType.Search, ZalriVia.Presentation.Components.ImageFileRetriever.find_128x128());
 
                 SearchButton.Pressed += new System.EventHandler(SearchButton_Pressed);
 

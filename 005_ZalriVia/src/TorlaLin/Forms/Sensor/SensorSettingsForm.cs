@@ -1592,10 +1592,11 @@ namespace TorlaLin.Forms.Sensor
             // dredger.
             if (iNumberOfInstalledSensors <= 5)
             {
-                if (mainMenuForm.ex.GetCurrentExcavatorType(mainMenuForm) !=
-                    CurrentExcavatorType.ExcavatorWithArticBoom &&
-                    mainMenuForm.ex.GetCurrentExcavatorType(mainMenuForm) !=
-                    CurrentExcavatorType.ExcavatorWithStraightBoom)
+                // (machine types with an artic boom or artic arm still take a sensor more)
+                CurrentExcavatorType currentExcavatorType = mainMenuForm.ex.GetCurrentExcavatorType(mainMenuForm);
+                if (currentExcavatorType != CurrentExcavatorType.ExcavatorWithArticBoom &&
+                    currentExcavatorType != CurrentExcavatorType.ExcavatorWithArticArm &&
+                    currentExcavatorType != CurrentExcavatorType.ExcavatorWithArticBoomAndArm)
                 {
                     if (bPitchRollCompassSensor || bPitchRollSensor)
                     {

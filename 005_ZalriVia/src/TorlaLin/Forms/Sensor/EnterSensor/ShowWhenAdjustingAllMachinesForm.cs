@@ -134,7 +134,7 @@ public class ShowWhenAdjustingAllMachinesForm : ZalriViaForm
 	/// </summary>
 	private void AdjustSensorOffsets(string sSensorName)
 	{
-		mainMenuForm.ex.WriteStandardAngleAdjustedBecauseOfSlewWheel(mainMenuForm.ex.GetCurrentExcavatorName, sSensorName, isAdjusted: true);
+		mainMenuForm.ex.WriteStandardAngleAdjustedBecauseOfSlewWheel(mainMenuForm.ex.GetCurrentExcavatorName, sSensorName, adjusted: true);
 		switch (currentSensorEnum)
 		{
 		case enumTypeOfSensor.BoomSensor:

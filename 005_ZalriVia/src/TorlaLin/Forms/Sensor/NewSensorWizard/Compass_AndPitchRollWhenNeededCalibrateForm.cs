@@ -198,11 +198,11 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
             {
                 case WhereDidIGetCallFromEnum.DiggingWarning:
                     {
-                        // The result tells the warnings form whether the excavator settings pass
-                        // the pre-digging check.
-                        bool bCalibratingFinished = mainMenuForm.ex.CheckExcavatorSettingsOKBeforeDigging(mainMenuForm);
+                        // The warnings the excavator settings give (none when they pass)
+                        // in the pre-digging check go to the warnings form.
+                        string[] settingsWarnings = mainMenuForm.ex.CheckExcavatorSettingsOKBeforeDigging(mainMenuForm);
 
-                        DiggingWarningsForm diggingWarningsForm = new DiggingWarningsForm(mainMenuForm, bCalibratingFinished, "");
+                        DiggingWarningsForm diggingWarningsForm = new DiggingWarningsForm(mainMenuForm, settingsWarnings, "");
 
                         try
                         {
@@ -391,8 +391,8 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
                     {
                         case WhereDidIGetCallFromEnum.DiggingWarning:
                             {
-                                bool bCalibratingFinished = mainMenuForm.ex.CheckExcavatorSettingsOKBeforeDigging(mainMenuForm);
-                                DiggingWarningsForm diggingWarningsForm = new DiggingWarningsForm(mainMenuForm, bCalibratingFinished, "");
+                                string[] settingsWarnings = mainMenuForm.ex.CheckExcavatorSettingsOKBeforeDigging(mainMenuForm);
+                                DiggingWarningsForm diggingWarningsForm = new DiggingWarningsForm(mainMenuForm, settingsWarnings, "");
 
                                 try
                                 {

@@ -296,7 +296,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
 			// A 200 x 50 box in the bottom-right corner, scaled to the screen, where raw
 			// accelerometer values are shown.
 			Rectangle rect2 = new Rectangle(base.Width - SizeAndLocationClass.AdjustToScreenSize(200), base.Height - SizeAndLocationClass.AdjustToScreenSize(50), SizeAndLocationClass.AdjustToScreenSize(200), SizeAndLocationClass.AdjustToScreenSize(50));
-			mainMenuForm.gmc.graphBitmapMet.DrawGreenFrame(Graphics_ZalriViaForm, rect2);
+			mainMenuForm.gmc.graphBitmapMet.DrawGreenFrame(Graphics_ZalriViaForm, rect2, true);
 			int line = 0;
 			// Each sensor type reads raw X/Y from its own argument to GetRawAccX/GetRawAccY. Types
 			// not listed show an empty frame.

@@ -43,7 +43,11 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
             Constructor6_PrepareCompassVerificationForm,
             Constructor7_TroubleShootWizard,
             Constructor54_NewBucketWizard_Step4_WidthForm_via_DiggingWarning,
-            AdjustableBucketSettingsForm
+            AdjustableBucketSettingsForm,
+            /// <summary>
+            /// Opened from the main menu (LengthBoomBladeSideDoserWithRoof goes on to the new-bucket summary from there).
+            /// </summary>
+            Constructor0_MainMenuForm
         };
 
         private bool bDEBUG;

@@ -431,7 +431,7 @@ namespace TorlaLin.Forms.Sensor.SensorInfo
 
                         // NaN means no packet-loss percentage is available yet, and "..." is shown
                         // instead of "NaN".
-                        if (float.IsNaN(mainMenuForm.fPercentagePackageThorugh))
+                        if (double.IsNaN(mainMenuForm.fPercentagePackageThorugh))
                         { SensorDataListBox.ChangeItemSecondColumn(3, "..."); }
                         else
                         { SensorDataListBox.ChangeItemSecondColumn(3, System.Convert.ToString(System.Math.Round(mainMenuForm.fPercentagePackageThorugh, 0))); }

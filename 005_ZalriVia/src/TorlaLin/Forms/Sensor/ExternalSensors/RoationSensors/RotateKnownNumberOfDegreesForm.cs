@@ -101,7 +101,7 @@ namespace TorlaLin.Forms.Sensor.ExternalSensors.RoationSensors
                 // example, first 10.0 and now 55.5 shows 45.5.
                 mainMenuForm.gmc.drawStringMet.DrawStatusLine(mainMenuForm.allTextStrings.Sensor_NotCalibrated + " " + mainMenuForm.allTextStrings.Sensor_Angle.ToLower(), (rotationSensor.RawAngle - firstAngle).ToString(), ref iCountY, mainMenuForm, Graphics_ZalriViaForm, StatusLineCondition.OK);
 
-                if (rotationSensor.ConnectionStatus != Enums.ConnectionStatus.OK)
+                if (rotationSensor.ConnectionStatus != RotationSensorClass.ConnectionStatusEnum.OK)
                 {
                     mainMenuForm.gmc.drawStringMet.DrawStatusLine(mainMenuForm.allTextStrings.Sensor_Status, mainMenuForm.gmc.getStringsMethods.GetString(rotationSensor.ConnectionStatus), ref iCountY, mainMenuForm, Graphics_ZalriViaForm, StatusLineCondition.NotOK);
                 }

@@ -128,7 +128,7 @@ namespace TorlaLin.Forms.Sensor.ExternalSensors.RoationSensors
                 {
                     mainMenuForm.gmc.graphBitmapMet.DrawBackGroundPicture(Graphics_ZalriViaForm);
                     // The fraction is counter / maxCounts, so 50 of 100 draws half the bar.
-                    mainMenuForm.gmc.graphBitmapMet.DrawProgressBar(Graphics_ZalriViaForm,(float)counter / maxCounts, mainMenuForm.allTextStrings.Sensor_Calibrating_StandStill, mainMenuForm.allTextStrings.Sensor_Status+" "+ mainMenuForm.gmc.getStringsMethods.GetString(rotationSensor.ConnectionStatus),counter,maxCounts, true);
+                    mainMenuForm.gmc.graphBitmapMet.DrawProgressBar(Graphics_ZalriViaForm,(float)counter / maxCounts, mainMenuForm.allTextStrings.Sensor_Calibrating_StandStill, mainMenuForm.allTextStrings.Sensor_Status+" "+ mainMenuForm.gmc.getStringsMethods.GetString(rotationSensor.ConnectionStatus),counter,maxCounts, true, false);
                 }
                 this.finishedDrawing = true;
             }
