@@ -1,7 +1,5 @@
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 using ZalriVia.DatabaseOperationsZalriViaCloud;
-using PlanClass = ClassDefinitions.PlanClass;
-using CoordinateControlClass = ClassDefinitions.CoordinateControlClass;
 namespace ZalriVia
 {
     using System;
@@ -14,6 +12,9 @@ namespace ZalriVia
     using System.Text;
     using System.Threading;
     using ZalriVia.Business.Entities;
+    using PlanClass = ClassDefinitions.PlanClass;
+    using CoordinateControlClass = ClassDefinitions.CoordinateControlClass;
+    using UserClass = ClassDefinitions.UserClass;
     using ZalriVia.Business.Kinematics;
     using ZalriVia.GNSS;
     using TorlaLin;
@@ -31,6 +32,7 @@ namespace ZalriVia
     using ZalriVia.Data.RemoteStorage;
     using ZalriVia.Common.ConfigurationManagement;
     using ZalriVia.Common.Logging;
+    using FontClass = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass;
     using File = System.IO.File;
 
     public class UseFulIOMethods
@@ -87,7 +89,11 @@ namespace ZalriVia
         public static void WriteProjectFileToLocalStoreFromInternet(string fileName, string fileExtension, long projectID, ProgressWatcher progressWatcher)
         {
             var outputfile = UseFulIOMethods.GetTemporaryStorePathDPOffice(fileName, fileExtension);
-            var data = SiteOperations.GetPlanFileByteArray(projectID, progressWatcher);
+            // The office read reports on its own watcher (022); its progress is passed on to the one
+            // the wait box shows.
+            var officeWatcher = new ZalriViaIOMethods.ProgressbarHelper.ProgressWatcher();
+            officeWatcher.ProgressChanged += (sender, e) => progressWatcher?.OnProgressChanged(new ProgressWatcherEventArgs(e.PercentageDoneCurrentSequence, e.CurrentSequence, 0, e.TextToAdd, (ProgressWatcherEventArgs.TypeOfSequenceEnum)(int)e.TypeOfSequence));
+            var data = SiteOperations.GetPlanFileByteArray(projectID, officeWatcher);
             ZalriVia.Common.Utilities.File.WriteToFile(outputfile, data);
         }
 
@@ -277,7 +283,7 @@ namespace ZalriVia
                         ZalriViaProjectsValues zalriViaProjectValuesLocal = new ZalriViaProjectsValues(fileNameWithoutExtension, zalriViaForm.mainMenuForm, ZalriViaProjectsValues.ToReturnTo.DiggingForm, ToGoToWhenBackPushed.DiggingWindow);
                         zalriViaProjectValuesLocal.UseAsBackGroundMap = true;
                         zalriViaProjectValuesLocal.NameBackGroundMap = Path.GetFileNameWithoutExtension(stringToUse);
-                        new ShowWhenImportingProjectForm(zalriViaForm.mainMenuForm, stringToUse, zalriViaProjectValuesLocal, Directory.GetFiles(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + "FilesFromInternet"), SourceOfProjectFile.ZalriViaOffice, projects[selectedProject].ID, projects[selectedProject].TimeUploaded, zalriViaForm.mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, false) { Visible = true }.Activate();
+                        new ShowWhenImportingProjectForm(zalriViaForm.mainMenuForm, stringToUse, zalriViaProjectValuesLocal, Directory.GetFiles(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + "FilesFromInternet"), SourceOfProjectFile.ZalriViaOffice, projects[selectedProject].ID, projects[selectedProject].TimeUploaded.LocalDateTime, zalriViaForm.mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, false) { Visible = true }.Activate();
                     }
                     else
                     {
@@ -286,7 +292,7 @@ namespace ZalriVia
                 }
                 else
                 {
-                    ImportZalriViaFiles(GetTemporaryStorePathDPOffice(projects[selectedProject].Name, projects[selectedProject].FileExtension), Path.GetFileNameWithoutExtension(GetTemporaryStorePathDPOffice(projects[selectedProject].Name, projects[selectedProject].FileExtension)), zalriViaForm.mainMenuForm, zalriViaProjectValues, zalriViaForm, Directory.GetFiles(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + "FilesFromInternet"), SourceOfProjectFile.ZalriViaOffice, projects[selectedProject].ID, projects[selectedProject].TimeUploaded, toExchange);
+                    ImportZalriViaFiles(GetTemporaryStorePathDPOffice(projects[selectedProject].Name, projects[selectedProject].FileExtension), Path.GetFileNameWithoutExtension(GetTemporaryStorePathDPOffice(projects[selectedProject].Name, projects[selectedProject].FileExtension)), zalriViaForm.mainMenuForm, zalriViaProjectValues, zalriViaForm, Directory.GetFiles(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + "FilesFromInternet"), SourceOfProjectFile.ZalriViaOffice, projects[selectedProject].ID, projects[selectedProject].TimeUploaded.LocalDateTime, toExchange);
                 }
             }
             catch (SqlException sqlException)
@@ -672,7 +678,7 @@ namespace ZalriVia
             {
                 CoordinateControlClass coordinateControlClass = new CoordinateControlClass();
                 coordinateControlClass.MachineName = mainMenuForm.ex.GetCurrentExcavatorName;
-                coordinateControlClass.TimeTaken = System.DateTime.Now.ToUniversalTime();
+                coordinateControlClass.TimeTaken = new RentaDex.TimeDP.DateTimeDP(System.DateTime.Now.ToUniversalTime());
                 coordinateControlClass.XDifference = new double[errorArray.Length];
                 coordinateControlClass.YDifference = new double[errorArray.Length];
                 coordinateControlClass.ZDifference = new double[errorArray.Length];
@@ -848,7 +854,7 @@ namespace ZalriVia
                         int numOfStringsAtPoint = 0;
                         // GetTypeOfDocumentation inspects the last line and reports, through the
                         // ref parameter, how many lines belong to that entry.
-                        if (DocumentationClass.GetTypeOfDocumentation(list, list.Count - 1, ref numOfStringsAtPoint) == ZalriVia.Business.Entities.CodeList.TypeOfDocumentation._Point)
+                        if (DocumentationClass.GetTypeOfDocumentation(list, list.Count - 1, ref numOfStringsAtPoint) == ZalriVia.Business.Entities.CodeList.TypeOfDocumentation.SingleCoordinate)
                         {
                             if (list.Count > 0)
                             {

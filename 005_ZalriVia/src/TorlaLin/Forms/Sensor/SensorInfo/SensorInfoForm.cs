@@ -424,14 +424,14 @@ namespace TorlaLin.Forms.Sensor.SensorInfo
 
                         // The channel is shown only when ListBoxSettings found an existing
                         // channel. Otherwise "..." is shown instead of iRadioChannel's -1.
-                        if (bRadioSignalOK == true && Current_RadioChannel != enumRadioChannelNumber.ThisRadioChannelDoesNotExist)
+                        if (bRadioSignalOK == true && Current_RadioChannel != enumRadioChannelNumber.NONE_EXIT)
                         { SensorDataListBox.ChangeItemSecondColumn(2, iRadioChannel.ToString()); }
                         else
                         { SensorDataListBox.ChangeItemSecondColumn(2, "..."); }
 
                         // NaN means no packet-loss percentage is available yet, and "..." is shown
                         // instead of "NaN".
-                        if (float.IsNaN(mainMenuForm.fPercentagePackageThorugh))
+                        if (double.IsNaN(mainMenuForm.fPercentagePackageThorugh))
                         { SensorDataListBox.ChangeItemSecondColumn(3, "..."); }
                         else
                         { SensorDataListBox.ChangeItemSecondColumn(3, System.Convert.ToString(System.Math.Round(mainMenuForm.fPercentagePackageThorugh, 0))); }
