@@ -246,6 +246,8 @@ namespace ClassDefinitions
         public enum TypeOfPositionSystemEnum : int
         {
             ZalriViaMachineControl = 1,
+            // The main program's name for it.
+            Excavator = ZalriViaMachineControl,
         }
     }
 }

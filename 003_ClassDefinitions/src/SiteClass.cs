@@ -139,9 +139,15 @@ namespace ClassDefinitions
   /// <summary>
   /// All values start at 1, so a value of 0 always means the setting was never assigned.
   /// </summary>
-  public enum DocumentationFormatToExportEnum : byte { kof = 1, csv = 2, dxf = 3, LandXml = 4, ExportClassesOnly = 5 };
-  public enum HowOftenToCheckBenchmarksEnum : byte { never = 1, daily = 2, weekly = 3 };
-  public enum HowOftenToAutoSyncDocumentationEnum : byte { never = 1, daily = 2, weekly = 3, Each10Minutes = 4 };
+  // The main program (005) names these values as its own version of the office classes does; where
+  // it names the same setting, the name stands for the same value.
+  public enum DocumentationFormatToExportEnum : byte { kof = 1, csv = 2, dxf = 3, LandXml = 4, ExportClassesOnly = 5,
+   KOF = kof, CSV = csv, BOTH = 6 };
+  public enum HowOftenToCheckBenchmarksEnum : byte { never = 1, daily = 2, weekly = 3,
+   Off = never, EveryDay = daily, OnceADay = daily, EveryWeek = weekly, OnceAWeek = weekly,
+   AcceptableDeviationOrMoreThanADay = 4, MoreThenOnceEveryWeek = 5, OnlyIfNotPerformed = 6 };
+  public enum HowOftenToAutoSyncDocumentationEnum : byte { never = 1, daily = 2, weekly = 3, Each10Minutes = 4,
+   EveryDay = daily, EveryWeek = weekly };
 
   /// <summary>
   /// Returns null when Name is unset, for example when the site is shown in list controls.

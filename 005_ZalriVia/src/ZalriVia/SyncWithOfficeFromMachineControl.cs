@@ -350,7 +350,7 @@ namespace ZalriVia {
 							mainMenuForm.mainMenuForm.zalriViaProjectSettingsIO.ReadLastUpdatedCodeList(
 								siteID), DpOfficeConnection)) {
 							mainMenuForm.mainMenuForm.zalriViaProjectSettingsIO.StoreCodeList(
-								DocumentationOperations.GetCodeListFromSite(siteID, DpOfficeConnection));
+								ZalriVia.Data.RemoteStorage.DocumentationOperations.GetCodeListFromSite(siteID, DpOfficeConnection));
 							mainMenuForm.mainMenuForm.zalriViaProjectSettingsIO.StoreLastUpdatedCodeList(
 								GeneralOperations.GetSystemUTCTime(), siteID);
 						}
@@ -549,7 +549,7 @@ namespace ZalriVia {
 									mainMenuForm.mainMenuForm.zalriViaProjectSettingsIO
 										.ReadLastUpdatedCodeList(siteID), dPOfficeConnection)) {
 									mainMenuForm.mainMenuForm.zalriViaProjectSettingsIO.StoreCodeList(
-										DocumentationOperations.GetCodeListFromSite(siteID,
+										ZalriVia.Data.RemoteStorage.DocumentationOperations.GetCodeListFromSite(siteID,
 											dPOfficeConnection));
 									mainMenuForm.mainMenuForm.zalriViaProjectSettingsIO
 										.StoreLastUpdatedCodeList(GeneralOperations.GetSystemUTCTime(),

@@ -13,6 +13,7 @@ using System.Runtime.Serialization.Formatters;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 using Vector3 = Microsoft.DirectX.Vector3;
+using Point = System.Drawing.Point;
 
 namespace ZalriVia
 {

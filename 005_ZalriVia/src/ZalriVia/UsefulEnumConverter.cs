@@ -12,6 +12,7 @@ using ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasses;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations;
+using static ClassDefinitions.PositionSystemClass;
 
 namespace ZalriVia
 {

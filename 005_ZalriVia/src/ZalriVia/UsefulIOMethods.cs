@@ -30,6 +30,11 @@ namespace ZalriVia
     using ZalriVia.Common.ConfigurationManagement;
     using ZalriVia.Common.Logging;
     using File = System.IO.File;
+    using CoordinateControlClass = ClassDefinitions.CoordinateControlClass;
+    using DocumentationClass = ClassDefinitions.DocumentationClass;
+    using PlanClass = ClassDefinitions.PlanClass;
+    using UserClass = ClassDefinitions.UserClass;
+    using BackupOperations = ZalriVia.DatabaseOperationsZalriViaCloud.BackupOperations;
 
     public class UseFulIOMethods
     {

@@ -11,6 +11,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.HelpClasses;
 using TorlaLin.Structs;
 using ZalriVia.Business.Kinematics;
+using Matrix = Microsoft.WindowsMobile.DirectX.Matrix;
 
 namespace ZalriVia
 {

@@ -6,6 +6,7 @@ using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using ZalriVia;
 using SingleCodeList = ZalriVia.Business.Entities.CodeList.SingleCodeList;
 using TypeOfDocumentation = ZalriVia.Business.Entities.CodeList.TypeOfDocumentation;
+using static ZalriVia.Business.Entities.CodeList;
 
 namespace TorlaLin.Controls {
     public class ComboBoxDP : System.Windows.Forms.ComboBox

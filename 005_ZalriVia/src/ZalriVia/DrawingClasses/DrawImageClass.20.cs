@@ -11,6 +11,7 @@ namespace ZalriVia.DrawingClasses {
   using System;
   using System.Drawing;
   using System.Drawing.Imaging;
+  using static TorlaLin.Belrobex.BelrobexClass;
 
   public partial class DrawImageClass {
     #region Methods

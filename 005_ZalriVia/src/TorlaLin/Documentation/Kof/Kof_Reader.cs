@@ -5,6 +5,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Structs;
 using ZalriVia;
 using ZalriVia.Business.Kinematics;
+using static ZalriVia.Business.Entities.CodeList;
 
 namespace TorlaLin.Documentation.Kof
 {

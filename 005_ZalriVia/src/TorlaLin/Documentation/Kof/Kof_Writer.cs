@@ -2,6 +2,7 @@ using System.IO;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Structs;
 using ZalriVia;
+using static ZalriVia.Business.Entities.CodeList;
 
 namespace TorlaLin.Documentation.Kof{
     public class Kof_Writer{

@@ -13,6 +13,7 @@ using FileInfoClass = ClassDefinitions.FileInfoClass;
 using FolderStructureClass = ClassDefinitions.FolderStructureClass;
 using PlanClass = ClassDefinitions.PlanClass;
 using SingleCodeList = ZalriVia.Business.Entities.CodeList.SingleCodeList;
+using static ZalriVia.Business.Entities.CodeList;
 
 
 namespace TorlaLin.DrawingClasses.GraphicClasses

@@ -5,6 +5,7 @@ using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms.MainMenu;
 using ZalriVia;
+using MessageClass = ClassDefinitions.MessageClass;
 
 namespace TorlaLin.Forms.Messages
 {

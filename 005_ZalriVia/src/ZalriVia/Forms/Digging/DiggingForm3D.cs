@@ -53,6 +53,8 @@ using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.NewDocumenta
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 using DateTimeDP = RentaDex.TimeDP.DateTimeDP;
 using MessageOperations = ZalriVia.DatabaseOperationsZalriViaCloud.MessageOperations;
+using static ZalriVia.Business.Entities.CodeList;
+using static ClassDefinitions.SiteClass;
 
 namespace ZalriVia.Forms.Digging
 {

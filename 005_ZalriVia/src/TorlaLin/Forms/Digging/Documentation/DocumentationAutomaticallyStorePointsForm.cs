@@ -9,6 +9,7 @@ using TorlaLin.Forms.MainMenu;
 using ZalriVia;
 using ZalriVia.Forms;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
+using static TorlaLin.HelpClasses.ZalriViaProjectsValues;
 
 
 namespace TorlaLin.Forms.Digging.Documentation

@@ -11,6 +11,7 @@ using ZalriVia;
 using ZalriVia.Forms.Digging;
 using Microsoft.DirectX;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
+using static TorlaLin.HelpClasses.ZalriViaProjectsValues;
 
 namespace TorlaLin.Forms.Digging.Documentation
 {

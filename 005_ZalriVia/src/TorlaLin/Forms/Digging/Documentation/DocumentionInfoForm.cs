@@ -13,6 +13,7 @@ using ZalriVia.Forms;
 using ZalriVia.Forms.Digging;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation;
+using static TorlaLin.HelpClasses.ZalriViaProjectsValues;
 
 namespace TorlaLin.Forms.Digging.Documentation
 {

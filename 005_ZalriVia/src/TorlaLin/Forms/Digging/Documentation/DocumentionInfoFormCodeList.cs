@@ -10,6 +10,8 @@ using ZalriVia;
 using ZalriVia.Forms;
 using ZalriVia.Forms.Digging;
 using SingleCodeList = ZalriVia.Business.Entities.CodeList.SingleCodeList;
+using static ZalriVia.Business.Entities.CodeList;
+using static TorlaLin.HelpClasses.ZalriViaProjectsValues;
 
 namespace TorlaLin.Forms.Digging.Documentation
 {

@@ -14,6 +14,7 @@ using System.Windows.Forms;
 using System.IO;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation;
+using static TorlaLin.HelpClasses.ZalriViaProjectsValues;
 
 namespace TorlaLin.Forms.Digging.Documentation
 {

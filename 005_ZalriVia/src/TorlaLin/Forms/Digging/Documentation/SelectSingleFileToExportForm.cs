@@ -9,6 +9,7 @@ using ZalriVia.Common.Utilities.FileUtilities;
 using System;
 using System.Windows.Forms;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export;
+using static TorlaLin.HelpClasses.ZalriViaProjectsValues;
 
 namespace TorlaLin.Forms.Digging.Documentation
 {

@@ -15,6 +15,7 @@ using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export;
 using ZalriVia.DatabaseOperationsZalriViaCloud;
 using RemoteDatabaseStrings = ZalriVia.DatabaseOperationsZalriViaCloud.RemoteDatabaseStrings;
 using SiteClass = ClassDefinitions.SiteClass;
+using static TorlaLin.HelpClasses.ZalriViaProjectsValues;
 
 namespace TorlaLin.Forms.Digging.Documentation
 {

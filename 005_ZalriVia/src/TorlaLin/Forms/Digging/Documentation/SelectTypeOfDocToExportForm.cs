@@ -10,6 +10,7 @@ using TorlaLin.Text;
 using System;
 using System.ComponentModel;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export;
+using static TorlaLin.HelpClasses.ZalriViaProjectsValues;
 
 namespace TorlaLin.Forms.Digging.Documentation
 {

@@ -12,6 +12,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
+using static TorlaLin.HelpClasses.ZalriViaProjectsValues;
 
 namespace TorlaLin.Forms.Digging.Projects
 {

@@ -11,6 +11,7 @@ using TorlaLin.Forms.Settings.BucketSettings.NewBucket;
 using TorlaLin.Sensor;
 using ZalriVia.GraphicClasses;
 using ZalriVia.MainMenu.Settings.BucketSettings.NewBucket;
+using static TorlaLin.Forms.Sensor.NewSensorWizard.NewSensorWizard_Step4_CalibrateForm;
 
 namespace TorlaLin.Forms.Sensor.CalibrationForms {
 	/// <summary>

@@ -10,6 +10,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.BucketSettings.NewBucket;
 using ZalriVia.GraphicClasses;
 using ZalriVia.MainMenu.Settings.BucketSettings.NewBucket;
+using static TorlaLin.Forms.Sensor.NewSensorWizard.NewSensorWizard_Step4_CalibrateForm;
 
 namespace TorlaLin.Forms.Sensor.CalibrationForms {
 	/// <summary>

@@ -18,6 +18,8 @@ using ZalriVia;
 using Helmert3DParameters = TorlaLin.Mathematics.LocalTransformations.HelmertTransformation.Helmert3DParameters;
 using EllipsoidParameters = ZalriVia.Data.Components.EllipsoidParameters;
 using ProjectionParameters = TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm.NewProjection.ProjectionValuesForm.ProjectionParameters;
+using static TorlaLin.Mathematics.LocalTransformations.HelmertTransformation;
+using static TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm.NewProjection.ProjectionValuesForm;
 
 namespace TorlaLin.Forms.Settings.Hardware
 {

@@ -10,6 +10,7 @@ using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
+using static ZalriVia.ReadWriteClasses.ExcavatorSettingsIO;
 
 
 

@@ -3,6 +3,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.XYZSettings.NewXYZ;
 using ZalriVia.MainMenu.Settings.Hardware.GPS;
 using XYZParameters = TorlaLin.Mathematics.LocalTransformations.XYZTransformation.XYZParameters;
+using static TorlaLin.Mathematics.LocalTransformations.XYZTransformation;
 
 namespace TorlaLin.Forms.Settings.Hardware.XYZSettings
 {

@@ -8,6 +8,7 @@ using System.ComponentModel;
 using System.Drawing;
 using ZalriVia.GraphicClasses;
 using XYZParameters = TorlaLin.Mathematics.LocalTransformations.XYZTransformation.XYZParameters;
+using static TorlaLin.Mathematics.LocalTransformations.XYZTransformation;
 
 namespace ZalriVia.Forms.Settings.Hardware.GPS
 {

@@ -13,6 +13,7 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS
     using System.ComponentModel;
     using System.Drawing;
     using XYZParameters = TorlaLin.Mathematics.LocalTransformations.XYZTransformation.XYZParameters;
+    using static TorlaLin.Mathematics.LocalTransformations.XYZTransformation;
 
     #endregion
 

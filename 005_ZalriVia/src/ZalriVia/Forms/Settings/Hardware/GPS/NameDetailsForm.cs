@@ -9,6 +9,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.GPS;
 using System;
 using XYZParameters = TorlaLin.Mathematics.LocalTransformations.XYZTransformation.XYZParameters;
+using static TorlaLin.Mathematics.LocalTransformations.XYZTransformation;
 
 namespace ZalriVia.Forms.Settings.Hardware.GPS
 {

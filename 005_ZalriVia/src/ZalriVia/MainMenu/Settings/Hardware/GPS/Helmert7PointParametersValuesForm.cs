@@ -11,6 +11,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.HelmertSettings;
 using TorlaLin.Forms.Settings.Hardware.HelmertSettings.NewHelmert;
 using Helmert3DParameters = TorlaLin.Mathematics.LocalTransformations.HelmertTransformation.Helmert3DParameters;
+using static ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.HelmertSevenPointTransformation;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {

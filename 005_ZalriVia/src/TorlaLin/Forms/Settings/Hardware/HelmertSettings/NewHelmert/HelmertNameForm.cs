@@ -15,6 +15,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm.NewProjection;
 using ZalriVia.MainMenu.Settings.Hardware.GPS;
+using static TorlaLin.Mathematics.LocalTransformations.HelmertTransformation;
+using static TorlaLin.Mathematics.LocalTransformations.Helmert2DTransformation;
 
 namespace TorlaLin.Forms.Settings.Hardware.HelmertSettings.NewHelmert
 {

@@ -17,6 +17,8 @@ using TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm.NewProjection
 using ZalriVia.MainMenu.Settings.Hardware.GPS;
 using Helmert2DParameters = TorlaLin.Mathematics.LocalTransformations.Helmert2DTransformation.Helmert2DParameters;
 using Helmert3DParameters = TorlaLin.Mathematics.LocalTransformations.HelmertTransformation.Helmert3DParameters;
+using static TorlaLin.Mathematics.LocalTransformations.HelmertTransformation;
+using static TorlaLin.Mathematics.LocalTransformations.Helmert2DTransformation;
 
 namespace TorlaLin.Forms.Settings.Hardware.HelmertSettings.NewHelmert
 {

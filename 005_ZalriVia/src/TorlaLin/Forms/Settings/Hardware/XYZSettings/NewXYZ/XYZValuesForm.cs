@@ -2,6 +2,7 @@ using System;
 using System.Reflection;
 using TorlaLin.Forms.MainMenu;
 using XYZParameters = TorlaLin.Mathematics.LocalTransformations.XYZTransformation.XYZParameters;
+using static TorlaLin.Mathematics.LocalTransformations.XYZTransformation;
 
 namespace TorlaLin.Forms.Settings.Hardware.XYZSettings.NewXYZ
 {
