@@ -1,7 +1,7 @@
 using System;
 using Microsoft.WindowsMobile.DirectX;
 using System.IO.Ports;
-using IxraVo.Vector;
+using ZalriVia.Business.Kinematics;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations;
 using TorlaLin.Structs;
 using ZalriVia.Business.Kinematics;

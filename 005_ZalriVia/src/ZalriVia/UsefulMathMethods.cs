@@ -4,7 +4,7 @@ using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasses;
 using System.Drawing;
 using ZalriVia.Sensor.MathLibrary;
 using ZalriVia.Sensor;
-using IxraVo.Vector;
+using ZalriVia.Business.Kinematics;
 using Microsoft.WindowsMobile.DirectX;
 using System.Windows.Forms;
 using TorlaLin.Forms.MainMenu;

@@ -64,8 +64,8 @@ namespace ZalriVia
         internal WayToChoosePoint wayToChooseFirstPoint;
         internal WayToChoosePoint wayTooChooseSecondPoint;
         internal TypeOfVectorSetup typeOfVectorSetup;
-        internal IxraVo.Vector.dVector3 FirstPoint;
-        internal IxraVo.Vector.dVector3 SecondCoordinate;
+        internal ZalriVia.Business.Kinematics.dVector3 FirstPoint;
+        internal ZalriVia.Business.Kinematics.dVector3 SecondCoordinate;
         /// <summary>
         /// Grade and Direction are only meaningful when typeOfVectorSetup is
         /// Point_Direction_AndGrade; with TwoPoints the second coordinate defines the line.
@@ -82,15 +82,15 @@ namespace ZalriVia
         internal WayToChoosePoint wayToChooseFirstPoint;
         internal WayToChoosePoint wayTooChooseSecondPoint;
         internal TypeOfVectorSetup typeOfVectorSetup;
-        internal IxraVo.Vector.dVector3 FirstPoint;
-        internal IxraVo.Vector.dVector3 SecondCoordinate;
+        internal ZalriVia.Business.Kinematics.dVector3 FirstPoint;
+        internal ZalriVia.Business.Kinematics.dVector3 SecondCoordinate;
         internal float Grade;
         internal float Direction;
     }
 
     public struct PlaneStruct
     {
-        internal IxraVo.Vector.dVector3 FirstCoordinate;
+        internal ZalriVia.Business.Kinematics.dVector3 FirstCoordinate;
         internal WayToChoosePoint wayToChooseFirstPoint;
     }
 
@@ -103,8 +103,8 @@ namespace ZalriVia
         internal WayToChoosePoint wayToChooseFirstPoint;
         internal WayToChoosePoint wayTooChooseSecondPoint;
         internal TypeOfVectorSetup typeOfVectorSetup;
-        internal IxraVo.Vector.dVector3 FirstPoint;
-        internal IxraVo.Vector.dVector3 SecondCoordinate;
+        internal ZalriVia.Business.Kinematics.dVector3 FirstPoint;
+        internal ZalriVia.Business.Kinematics.dVector3 SecondCoordinate;
         internal float Grade;
         internal float Direction;
         internal float BottomWidth;

@@ -28,7 +28,7 @@ namespace ZalriVia
 			}
 		}
 
-		internal IxraVo.Vector.dVector3 dBucketPos;
+		internal ZalriVia.Business.Kinematics.dVector3 dBucketPos;
 		internal System.DateTime dateTimePointStored;
 		internal System.String sMachineUsed;
 		internal System.String sBucketUsed;

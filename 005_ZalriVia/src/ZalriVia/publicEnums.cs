@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-using IxraVo;
+using ZalriVia.Business.Kinematics;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 using ClassDefinitions;

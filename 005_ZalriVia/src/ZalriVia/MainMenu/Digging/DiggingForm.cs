@@ -12,7 +12,7 @@ using ZalriVia.MainMenu.Settings.BucketSettings;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.NewDocumentation;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
-using IxraVo;
+using ZalriVia.Business.Kinematics;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Digging;
 using TorlaLin.Forms.Digging.DiggingSettings.ExtendableARm;

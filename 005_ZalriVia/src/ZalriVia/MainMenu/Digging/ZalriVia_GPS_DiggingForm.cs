@@ -43,7 +43,7 @@ namespace ZalriVia.MainMenu.Digging {
 	using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
 	using ZalriVia.Sensor.SerialPortIO;
 	using CalriLio;
-	using IxraVo.Vector;
+	using ZalriVia.Business.Kinematics;
 	using RentaDex.TimeDP;
 	using HardwareMethods;
 	using Microsoft.WindowsMobile.DirectX;

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 using CalriLio;
-using IxraVo.Vector;
+using ZalriVia.Business.Kinematics;
 using TorlaLin.Controls;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;

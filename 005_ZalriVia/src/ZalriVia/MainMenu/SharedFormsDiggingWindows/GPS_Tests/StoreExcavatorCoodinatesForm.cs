@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Threading;
 using System.Windows.Forms;
 using System.Drawing;
-using IxraVo.Vector;
+using ZalriVia.Business.Kinematics;
 using ZalriVia.GraphicClasses;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 using ZalriVia.DrawingClasses;

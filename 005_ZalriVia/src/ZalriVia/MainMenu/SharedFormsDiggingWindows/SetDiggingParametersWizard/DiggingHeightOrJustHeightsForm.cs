@@ -4,7 +4,7 @@ using System.Drawing.Drawing2D;
 using System.Drawing;
 using ZalriVia.GraphicClasses;
 using ClassDefinitions;
-using IxraVo;
+using ZalriVia.Business.Kinematics;
 using TorlaLin;
 using TorlaLin.Controls;
 using TorlaLin.DrawingClasses.GraphicClasses;

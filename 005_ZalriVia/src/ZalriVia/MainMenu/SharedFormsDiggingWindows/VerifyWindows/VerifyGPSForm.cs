@@ -8,7 +8,7 @@ using Microsoft.WindowsMobile.DirectX;
 using ZalriVia.DrawingClasses;
 
 
-using IxraVo.Vector;
+using ZalriVia.Business.Kinematics;
 using Microsoft.Win32;
 using System.Net.NetworkInformation;
 

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ClassDefinitions;
 using ZalriVia.GraphicClasses;
-using IxraVo;
+using ZalriVia.Business.Kinematics;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations;
 using TorlaLin.Controls;
 using TorlaLin.Forms;

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 
-using IxraVo;
+using ZalriVia.Business.Kinematics;
 using ZalriVia.GraphicClasses;
 using ZalriVia.MainMenu;
 using ZalriVia.GraphicClasses.NewGraphicClasses;

@@ -9,7 +9,7 @@ using ZalriViaIOMethods;
 using ZalriVia;
 using ZalriVia.GraphicClasses.NewGraphicClasses;
 
-using IxraVo;
+using ZalriVia.Business.Kinematics;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.MachineSettings.NewMachine;
 using TorlaLin.Forms.Settings.BucketSettings.NewBucket;

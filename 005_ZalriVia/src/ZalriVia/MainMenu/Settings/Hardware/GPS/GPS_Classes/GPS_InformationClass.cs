@@ -10,7 +10,7 @@ using ZalriVia.GnssPositioning;
 using ZalriVia.MainMenu;
 using ZalriVia.MainMenu.Settings.Hardware.GPS;
 using ZalriVia.Sensor.SerialPortIO;
-using IxraVo;
+using ZalriVia.Business.Kinematics;
 using RentaDex;
 using Microsoft.WindowsMobile.DirectX;
 using Microsoft.WindowsMobile.DirectX.Direct3D;
@@ -445,7 +445,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
         /// </summary>
 		object timerLock = new object();
 		
-		internal IxraVo.Vector.dVector3 demoMoveGps = new dVector3();
+		internal ZalriVia.Business.Kinematics.dVector3 demoMoveGps = new dVector3();
 
 		internal string[] lastTwentyNMEAs
 		{

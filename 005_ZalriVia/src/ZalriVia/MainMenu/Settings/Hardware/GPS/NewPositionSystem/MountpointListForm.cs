@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 
 
 
-using IxraVo;
+using ZalriVia.Business.Kinematics;
 using ZalriVia.GraphicClasses;
 using ZalriVia.MainMenu.Settings.Hardware.GPS;
 using TorlaLin.Controls;

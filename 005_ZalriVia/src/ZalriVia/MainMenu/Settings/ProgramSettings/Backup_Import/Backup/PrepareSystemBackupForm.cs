@@ -203,7 +203,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Backup
         {
             // Backup to USB if connected. Don´t show global progress bar.
             this.backUpResult = UseFulIOMethods.TakeBackupUSBIfConnectedAndLocalMachine(this.mainMenuForm, mainMenuForm.UserClass,
-                                                                                                                                        new IxraVo.Vector.dVector3[0]);
+                                                                                                                                        new ZalriVia.Business.Kinematics.dVector3[0]);
 
             this.StopWait(true, string.Empty);
         }

@@ -5,7 +5,7 @@ using System.Data.SqlTypes;
 using System.Xml.Serialization;
 using System.Data.SqlClient;
 
-using IxraVo;
+using ZalriVia.Business.Kinematics;
 using BribeNia;
 using ZalriVia.GraphicClasses;
 using ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Import;
