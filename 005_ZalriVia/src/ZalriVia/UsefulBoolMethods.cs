@@ -77,13 +77,13 @@ namespace ZalriVia
                 case TorlaLin.Forms.Digging.Projects.ShowWhenImportingProjectForm.ReadStatus.DoneStoring:
                     return true;
 
-                case TorlaLin.Forms.Digging.Projects.ShowWhenImportingProjectForm.ReadStatus.ErrorInReading:
+                case TorlaLin.Forms.Digging.Projects.ShowWhenImportingProjectForm.ReadStatus.SomethingWrongWithFIle:
                     return true;
 
-                case TorlaLin.Forms.Digging.Projects.ShowWhenImportingProjectForm.ReadStatus.ExceptionCaught:
+                case TorlaLin.Forms.Digging.Projects.ShowWhenImportingProjectForm.ReadStatus.NoTrianglesFoundNoLinesFound:
                     return true;
 
-                case TorlaLin.Forms.Digging.Projects.ShowWhenImportingProjectForm.ReadStatus.ToBigVertexList:
+                case TorlaLin.Forms.Digging.Projects.ShowWhenImportingProjectForm.ReadStatus.NoTrianglesFoundOrNoLinesListed:
                     return true;
 
                 default:
@@ -145,7 +145,7 @@ namespace ZalriVia
         /// </summary>
         public static bool SendPin(ZalriVia.GnssPositioning.SimPinAuthentication pinStat)
         {
-            if ((pinStat == GnssPositioning.SimPinAuthentication.PinMissingAndNeeded) || (pinStat == GnssPositioning.SimPinAuthentication.PukMissingAndNeeded))
+            if ((pinStat == GnssPositioning.SimPinAuthentication.SimPin) || (pinStat == GnssPositioning.SimPinAuthentication.SimPuk))
                 return true;
             return false;
         }
@@ -239,7 +239,7 @@ namespace ZalriVia
         }
         public static bool ForPasswordEtc(TorlaLin.DrawingClasses.GraphicClasses.KeyBoard.TypeOfKeyBoard typeOfKeyBoard)
         {
-            if ((typeOfKeyBoard == TorlaLin.DrawingClasses.GraphicClasses.KeyBoard.TypeOfKeyBoard.password) || (typeOfKeyBoard == TorlaLin.DrawingClasses.GraphicClasses.KeyBoard.TypeOfKeyBoard.username))
+            if ((typeOfKeyBoard == TorlaLin.DrawingClasses.GraphicClasses.KeyBoard.TypeOfKeyBoard.PasswordWithCharactersHidden) || (typeOfKeyBoard == TorlaLin.DrawingClasses.GraphicClasses.KeyBoard.TypeOfKeyBoard.PasswordEtc))
                 return true;
             return false;
         }
@@ -365,15 +365,15 @@ namespace ZalriVia
         /// </summary>
         public static bool NTRIPACCESSFINISHED(ZalriVia.GnssPositioning.NtripClientStatus clientStatus)
         {
-            if (clientStatus == GnssPositioning.NtripClientStatus.DisconnectedFromPort)
+            if (clientStatus == GnssPositioning.NtripClientStatus.Disconnected)
                 return true;
-            else if (clientStatus == GnssPositioning.NtripClientStatus.NotAuthorized)
+            else if (clientStatus == GnssPositioning.NtripClientStatus.AuthenticationError)
                 return true;
-            else if (clientStatus == GnssPositioning.NtripClientStatus.WrongPassword)
+            else if (clientStatus == GnssPositioning.NtripClientStatus.UnknownMountpoint)
                 return true;
-            else if (clientStatus == GnssPositioning.NtripClientStatus.WrongUserName)
+            else if (clientStatus == GnssPositioning.NtripClientStatus.NoCaster)
                 return true;
-            else if (clientStatus == GnssPositioning.NtripClientStatus.Unknown)
+            else if (clientStatus == GnssPositioning.NtripClientStatus.Unconnected)
                 return true;
             return false;
         }
@@ -401,7 +401,7 @@ namespace ZalriVia
         /// </summary>
         public static bool IsPinOK(ZalriVia.GnssPositioning.SimPinAuthentication piAthentication)
         {
-            if (piAthentication == GnssPositioning.SimPinAuthentication.NotThere)
+            if (piAthentication == GnssPositioning.SimPinAuthentication.Ready)
                 return true;
             return false;
         }
@@ -433,9 +433,9 @@ namespace ZalriVia
         }
         public static bool CellPhoneConnected(ZalriVia.GnssPositioning.CellularNetworkRegistration netWorkSettings)
         {
-            if (netWorkSettings == GnssPositioning.CellularNetworkRegistration.RegisteredHome)
+            if (netWorkSettings == GnssPositioning.CellularNetworkRegistration.Registered)
                 return true;
-            else if (netWorkSettings == GnssPositioning.CellularNetworkRegistration.RegisteredRoaming)
+            else if (netWorkSettings == GnssPositioning.CellularNetworkRegistration.Roaming)
                 return true;
             else
                 return false;
@@ -450,7 +450,7 @@ namespace ZalriVia
         }
         public static bool SensorUsedToCalibrateCompass(TorlaLin.Sensor.enumTypeOfSensor sensorenumIncoming)
         {
-            if ((sensorenumIncoming == TorlaLin.Sensor.enumTypeOfSensor.PitchSensor) || (sensorenumIncoming == TorlaLin.Sensor.enumTypeOfSensor.PitchRollCompassSensor))
+            if ((sensorenumIncoming == TorlaLin.Sensor.enumTypeOfSensor.PitchRollSensor) || (sensorenumIncoming == TorlaLin.Sensor.enumTypeOfSensor.PitchRollCompassSensor))
                 return true;
             else
                 return false;
@@ -901,13 +901,13 @@ namespace ZalriVia
         /// </summary>
         public static bool HasPosition(ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality fixQuality)
         {
-            if (fixQuality == ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.RTK)
+            if (fixQuality == ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.RealTimeKineMatic)
                 return true;
             if (fixQuality == ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.DGPS)
                 return true;
-            if (fixQuality == ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.RTKFIXED)
+            if (fixQuality == ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.RealTimeKineMatic)
                 return true;
-            if (fixQuality == ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.RTKFLOAT)
+            if (fixQuality == ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.Float_RTK)
                 return true;
             return false;
         }
@@ -1067,7 +1067,7 @@ namespace ZalriVia
         public static bool IsVeltebex(TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct posStruct)
         {
             if (posStruct.GNSSBrand == TorlaLin.Forms.Settings.Hardware.GPS.GNSSBrand.Veltebex ||
-                posStruct.GNSSBrand == TorlaLin.Forms.Settings.Hardware.GPS.GNSSBrand.GPS_FeedBack_)
+                posStruct.GNSSBrand == TorlaLin.Forms.Settings.Hardware.GPS.GNSSBrand.Veltebex_v1)
                     return true;
             return false;
         }
@@ -1099,7 +1099,7 @@ namespace ZalriVia
             }
             return true;
         }
-        public static bool IsSelvatro(ZalriVia.GnssPositioning.IGnssRover iGnssRover)
+        public static bool IsSelvatro(this ZalriVia.GnssPositioning.IGnssRover iGnssRover)
         {
             if (iGnssRover.Model == GnssPositioning.GnssRoverModel.SelvatroHiper)
                 return true;
@@ -1179,13 +1179,13 @@ namespace ZalriVia
         }
         /// <summary>
         /// With no bucket configured the tilt sensor is treated as active. Only a current bucket
-        /// with NoSensor switches it off.
+        /// of the regular type (no tilt) switches it off.
         /// </summary>
         public static bool TiltSensorActive(TorlaLin.Forms.MainMenu.MainMenuForm mainMenuForm)
         {
             if (mainMenuForm.ex.NumberOfBuckets() == 0)
                 return true;
-            if (mainMenuForm.ex.ReadTypeOfBucket(mainMenuForm.ex.ReadCurrentBucket()) == TorlaLin.Sensor.enumTypeOfTilt.NoSensor)
+            if (mainMenuForm.ex.ReadTypeOfBucket(mainMenuForm.ex.ReadCurrentBucket()) == ZalriVia.TypeOfBucketEnum.Regular)
                 return false;
             return true;
         }
@@ -1282,22 +1282,22 @@ namespace ZalriVia
         public static bool IsGreaterThanFiveHertz(ZalriVia.Frequency frequency)
         {
 
-            if (frequency == ZalriVia.Frequency.TwentyHertz)
+            if (frequency == ZalriVia.Frequency.Twenty_Hertz)
                 return true;
-            if (frequency == ZalriVia.Frequency.TenHertz)
+            if (frequency == ZalriVia.Frequency.Ten_Hertz)
                 return true;
             return false;
         }
         /// <summary>
-        /// The name says ten or greater, but FiveCentimeters also returns true.
+        /// Output intervals of 10 Hz or more: 100, 50 and 40 ms.
         /// </summary>
         public static bool IsTenOrGreater(ZalriVia.GnssPositioning.OutputInterval outputInterval)
         {
-            if (outputInterval == GnssPositioning.OutputInterval.FiveCentimeters)
+            if (outputInterval == GnssPositioning.OutputInterval.Milliseconds40)
                 return true;
-            if (outputInterval == GnssPositioning.OutputInterval.OneDecimeter)
+            if (outputInterval == GnssPositioning.OutputInterval.Milliseconds50)
                 return true;
-            if (outputInterval == GnssPositioning.OutputInterval.TwoDecimeters)
+            if (outputInterval == GnssPositioning.OutputInterval.Milliseconds100)
                 return true;
             return false;
         }
@@ -1305,7 +1305,7 @@ namespace ZalriVia
         {
             if (gPSBrand == TorlaLin.Forms.Settings.Hardware.GPS.GNSSBrand.Veltebex)
                 return true;
-            if (gPSBrand == TorlaLin.Forms.Settings.Hardware.GPS.GNSSBrand.GPS_FeedBack_)
+            if (gPSBrand == TorlaLin.Forms.Settings.Hardware.GPS.GNSSBrand.Veltebex_v1)
                 return true;
             if (gPSBrand == TorlaLin.Forms.Settings.Hardware.GPS.GNSSBrand.ZalriVia_GNSS)
                 return true;

@@ -5,13 +5,13 @@ using System.Drawing;
 using ZalriVia.Sensor.MathLibrary;
 using ZalriVia.Sensor;
 using ZalriVia.Business.Kinematics;
-using Microsoft.WindowsMobile.DirectX;
+using Microsoft.DirectX;
+using Matrix = Microsoft.DirectX.Matrix;
 using System.Windows.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.HelpClasses;
 using TorlaLin.Structs;
 using ZalriVia.Business.Kinematics;
-using Matrix = Microsoft.WindowsMobile.DirectX.Matrix;
 
 namespace ZalriVia
 {

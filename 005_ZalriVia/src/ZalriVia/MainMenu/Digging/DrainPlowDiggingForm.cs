@@ -17,8 +17,6 @@ using ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows;
 using ZalriVia.Sensor;
 using ZalriVia.Sensor.SerialPortIO;
 using CalriLio;
-using ZalriVia.Business.Kinematics;
-using ZalriVia.Business.Kinematics;
 using Microsoft.WindowsMobile.DirectX;
 using System;
 using System.ComponentModel;
