@@ -31,7 +31,7 @@ namespace ZalriVia
         /// <summary>
         /// Shows comments if necessary.
         /// </summary>
-        public static void ShowCommentsIfNecessary(Business.Entities.PlanClass planClass, MainMenuForm mainMenuForm)
+        public static void ShowCommentsIfNecessary(ClassDefinitions.PlanClass planClass, MainMenuForm mainMenuForm)
         {
             // Comment, Body and Subject must all be non-null before either length is read. A
             // comment with only a subject or only a body is still shown.

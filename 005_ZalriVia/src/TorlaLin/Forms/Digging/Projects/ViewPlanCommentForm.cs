@@ -22,12 +22,12 @@ namespace TorlaLin.Forms.Digging.Projects
         private PictureBoxButton NextButton;
         private TorlaLin.Controls.LabelDPText labelDPBody;
         private TorlaLin.Controls.LabelDPText labelDPSubject;
-        private ZalriVia.Business.Entities.PlanClass planClass;
+        private ClassDefinitions.PlanClass planClass;
         private System.ComponentModel.IContainer components;
         #endregion
 
         #region constructor
-        public ViewPlanCommentForm(MainMenuForm mainMenuFormIncoming, ZalriVia.Business.Entities.PlanClass planClass)
+        public ViewPlanCommentForm(MainMenuForm mainMenuFormIncoming, ClassDefinitions.PlanClass planClass)
         {
             InitializeComponent();
 

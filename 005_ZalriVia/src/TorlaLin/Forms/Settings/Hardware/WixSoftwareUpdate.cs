@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using ZalriVia.Common.Logging;
 using ZalriVia.Common.Utilities.FileUtilities;
 using ZalriVia.Data.RemoteStorage;
+using SoftwareUpdateOperationsZalriViaMachines = ZalriVia.DatabaseOperationsZalriViaCloud.SoftwareUpdateOperationsZalriViaMachines;
 
 namespace TorlaLin.Forms.Settings.Hardware
 {
