@@ -328,7 +328,7 @@ namespace TorlaLin.HelpClasses
                     windowToGoTo = new AnyTypeOfCalculatorForm(zalriViaProjectValues, true);
                     break;
                 case PossibleForms.Summary:
-                    windowToGoTo = new SummaryForm(zalriViaProjectValues);
+                    windowToGoTo = new TorlaLin.Forms.Digging.Projects.SummaryForm(zalriViaProjectValues);
                     break;
                 case PossibleForms.EnterCoordinateForm_1_X:
                     // Each Enter… coordinate step opens with the stored point already filled in

@@ -185,7 +185,7 @@ namespace TorlaLin.HelpClasses
                     zalriViaGPSSetupFormToOpen = new UseBucketForm(zalriViaProjectValues);
                     break;
                 case PossibleForms.Summary:
-                    zalriViaGPSSetupFormToOpen = new SummaryForm(zalriViaProjectValues);
+                    zalriViaGPSSetupFormToOpen = new TorlaLin.Forms.Digging.Projects.SummaryForm(zalriViaProjectValues);
                     break;
                 case PossibleForms.EnterCoordinateForm_1_Z:
                     zalriViaGPSSetupFormToOpen = new CoordinateForm(mainMenuForm, zalriViaProjectValues,

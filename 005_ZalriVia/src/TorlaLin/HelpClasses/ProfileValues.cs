@@ -339,7 +339,7 @@ namespace TorlaLin.HelpClasses
 					zalriViaGPSSetupFormToOpen = new AnyTypeOfCalculatorForm(zalriViaProjectValues, true);
 					break;
 				case PossibleForms.Summary:
-					zalriViaGPSSetupFormToOpen = new SummaryForm(zalriViaProjectValues);
+					zalriViaGPSSetupFormToOpen = new TorlaLin.Forms.Digging.Projects.SummaryForm(zalriViaProjectValues);
 					break;
 				case PossibleForms.EnterCoordinateForm_1_X:
 					zalriViaGPSSetupFormToOpen = new CoordinateForm(mainMenuForm, zalriViaProjectValues,

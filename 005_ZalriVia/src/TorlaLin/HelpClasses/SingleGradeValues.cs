@@ -427,7 +427,7 @@ namespace TorlaLin.HelpClasses
                     formToOpen = new AnyTypeOfCalculatorForm(this.zalriViaProjectValues, false); 
                     break;
                 case PossibleForms.Summary:
-                    formToOpen = new SummaryForm(this.zalriViaProjectValues);
+                    formToOpen = new TorlaLin.Forms.Digging.Projects.SummaryForm(this.zalriViaProjectValues);
                     break;
                 case PossibleForms.EnterCoordinateForm_1_X:
                     formToOpen = new CoordinateForm(

@@ -430,7 +430,7 @@ namespace TorlaLin.HelpClasses
                     break;
 
                 case PossibleForms.Summary:
-                    zalriViaGPSSetupFormToOpen = new TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem.SummaryForm(zalriViaProjectValues);
+                    zalriViaGPSSetupFormToOpen = new TorlaLin.Forms.Digging.Projects.SummaryForm(zalriViaProjectValues);
                     break;
 
                 case PossibleForms.EnterCoordinateForm_1_X:

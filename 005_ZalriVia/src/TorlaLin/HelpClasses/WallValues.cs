@@ -370,7 +370,7 @@ namespace TorlaLin.HelpClasses
 				projectSetupForm = new AnyTypeOfCalculatorForm(zalriViaProjectValues, getDirectionFromExcavatorPossible: true);
 				break;
 			case PossibleForms.Summary:
-				projectSetupForm = new SummaryForm(zalriViaProjectValues);
+				projectSetupForm = new TorlaLin.Forms.Digging.Projects.SummaryForm(zalriViaProjectValues);
 				break;
 			case PossibleForms.EnterCoordinateForm_1_X:
 				projectSetupForm = new CoordinateForm(mainMenuForm, zalriViaProjectValues, gps_Wall.FirstPoint.X.ToString(), gps_Wall.FirstPoint.Y.ToString(), gps_Wall.FirstPoint.Z.ToString(), CoordinateCalculatorForm.TextBoxFocus.XTextBox, CoordinateCalculatorForm.CoordinateCalcFormMode.RegCoordinate);
