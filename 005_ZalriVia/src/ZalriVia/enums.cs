@@ -125,6 +125,9 @@ namespace ZalriVia
         MapViewAndGrade3D,
         MapViewAndGrade2D,
         Baugrubenteil,
-        Rigid
+        Rigid,
+        // Pile modes the background-map form names, which stood only in other versions.
+        Pile_SingleWP,
+        Pile_SingleWP_Negative
     }
 }

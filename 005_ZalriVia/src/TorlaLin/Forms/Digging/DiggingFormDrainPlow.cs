@@ -2973,7 +2973,7 @@ namespace TorlaLin.Forms.Digging
 			this.docStruct.NumberOfSatellites =
 				this.mainMenuForm.gpsInformation.NumberOfSatellites;
 
-			this.docStruct.TypeOfDocumentation = CodeList.TypeOfDocumentation.ExcavatorCompatible;
+			this.docStruct.TypeOfDocumentation = ClassDefinitions.CodeListClass.TypeOfDocumentation.Line;
 
 			// If first in logg, use next number and save
 			if (startNewLine)

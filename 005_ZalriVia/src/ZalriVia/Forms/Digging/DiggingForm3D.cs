@@ -2471,7 +2471,7 @@ namespace ZalriVia.Forms.Digging
 			this.docStruct.Latitude = this.mainMenuForm.gpsInformation.Latitude;
 			this.docStruct.EllipsoidalHeight = this.mainMenuForm.gpsInformation.HeightAboveWGS84.ToString();
 			this.docStruct.NumberOfSatellites = this.mainMenuForm.gpsInformation.NumberOfSatellites;
-			this.docStruct.TypeOfDocumentation = this.mainMenuForm.zalriViaProjectSettingsIO.ReadTypeOfDocumentation(this.mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, sDocNameIncoming);
+			this.docStruct.TypeOfDocumentation = (ClassDefinitions.CodeListClass.TypeOfDocumentation)this.mainMenuForm.zalriViaProjectSettingsIO.ReadTypeOfDocumentation(this.mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, sDocNameIncoming);
 			this.docStruct.LineNumber = this.mainMenuForm.zalriViaProjectSettingsIO.ReadLineNumberDocumentation(this.mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, sDocNameIncoming);
 			// With ORP NMEA, the DOP comes from antenna 1's GDOP. With other formats it comes from
 			// the HDOP on COM1.

@@ -273,7 +273,7 @@ namespace ZalriVia.Forms.Sensor
                         // unchanged.
                         if (enumTypeOfSensor.ToString().ToLower() == enumTypeOfSensor.BucketSensor.ToString().ToLower())
                         {
-                            await sensor.SetDataFormatAsync(DataFormat.Calculation);
+                            await sensor.SetDataFormatAsync(DataFormat.CalculatedAngles);
                         }
                         else if (enumTypeOfSensor.ToString().ToLower() == enumTypeOfSensor.TiltBucketSensor.ToString().ToLower())
                         {

@@ -29,14 +29,14 @@ namespace ZalriVia.Forms.Sensor
     {
         /// <summary>
         /// File-name prefixes mapped to the sensor type the firmware file is for. Matching ignores
-        /// case, so "ws17_fw.bin" selects PitchRoll.
+        /// case, so "ws17_fw.bin" selects ws17.
         /// </summary>
         internal static readonly Dictionary<string, SensorType>
             ValidFirmwareFileNameConventions = new Dictionary<string, SensorType>()
             {
-                { "WS17", SensorType.PitchRoll },
-                { "XKFirmware", SensorType.PitchRoll },
-                { "CS21", SensorType.Arm },
+                { "WS17", SensorType.ws17 },
+                { "XKFirmware", SensorType.ws17 },
+                { "CS21", SensorType.cs21 },
             };
 
         private readonly WiredSensorFirmwareUpdate firmwareUpdate;
@@ -162,7 +162,7 @@ namespace ZalriVia.Forms.Sensor
 
                         // A sensor gets N/A both when the file matches no convention and when it
                         // targets another sensor type.
-                        if (!nameConventionUsed.IsNull())
+                        if (nameConventionUsed.Key != null)
                             if (nameConventionUsed.Value != sensor.SensorType) nameConventionNoMatch = true;
                             else { }
                         else { nameConventionNoMatch = true; }
@@ -313,7 +313,7 @@ namespace ZalriVia.Forms.Sensor
         /// Progress below 1 % is ignored. The row is found by serial number, so a different sensor
         /// instance with the same serial still updates its row.
         /// </summary>
-        private void SensorService_NewFirmwareProgressReported(object sender, IFirmwareUpdateProgressEventArgs e)
+        private void SensorService_NewFirmwareProgressReported(object sender, FirmwareUpdateProgressEventArgs e)
         {
             ISensor sensor = sender as ISensor;
             if (sensor != null && e != null && e.CurrentProgressPercentage >= 1)

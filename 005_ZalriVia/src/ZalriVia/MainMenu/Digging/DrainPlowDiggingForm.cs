@@ -1876,7 +1876,7 @@ namespace ZalriVia.MainMenu.Digging
             this.docStruct.Latitude = mainMenuForm.gpsInformation.Latitude;
             this.docStruct.EllipsoidalHeight = mainMenuForm.gpsInformation.HeightAboveWGS84.ToString();
             this.docStruct.NumberOfSatellites = mainMenuForm.gpsInformation.NumberOfSatellites;
-            this.docStruct.TypeOfDocumentation = ClassDefinitions.CodeListClass.TypeOfDocumentation.Details;
+            this.docStruct.TypeOfDocumentation = ClassDefinitions.CodeListClass.TypeOfDocumentation.Line;
 
             // A new line reads the stored line number, adds 1, and saves it. Later points reuse
             // that number until the next start.

@@ -1982,7 +1982,7 @@ namespace ZalriVia.MainMenu.Digging {
 			docStruct.EllipsoidalHeight = mainMenuForm.gpsInformation.HeightAboveWGS84.ToString();
 			docStruct.NumberOfSatellites = mainMenuForm.gpsInformation.NumberOfSatellites;
 
-			docStruct.TypeOfDocumentation = mainMenuForm.zalriViaProjectSettingsIO.ReadTypeOfDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, sDocNameIncoming);
+			docStruct.TypeOfDocumentation = (ClassDefinitions.CodeListClass.TypeOfDocumentation)mainMenuForm.zalriViaProjectSettingsIO.ReadTypeOfDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, sDocNameIncoming);
 			docStruct.LineNumber = mainMenuForm.zalriViaProjectSettingsIO.ReadLineNumberDocumentation(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, sDocNameIncoming);
 
 			switch (mainMenuForm.gpsInformation.positionSystemStruct.NmeaFormat) {

@@ -65,7 +65,7 @@ namespace TorlaLin.Forms.Digging.Background
 		{
 			mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 			mainMenuForm.gmc.drawStringMet.DrawFormTracking(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), Graphics_ZalriViaForm, mainMenuForm);
-			calculator = new Calculator(this, Positive: true, bNorth: false, 1, 3, mainMenuForm);
+			calculator = new Calculator(this, true, false, 1, 3, mainMenuForm);
 			// The first point's height is the initial value, so the map needs at least one point
 			// or this index throws.
 			calculator.Text = zalriViaBackGroundMap.dVectorArray[0].Z.ToString();

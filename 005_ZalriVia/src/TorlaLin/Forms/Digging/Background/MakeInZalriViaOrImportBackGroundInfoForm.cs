@@ -276,7 +276,7 @@ namespace TorlaLin.Forms.Digging.Background
 							{
 								// The user record is loaded over the same open connection, so this
 								// call must stay inside the using block.
-								this.mainMenuForm.UserClass = ZalriVia.Data.RemoteStorage.UserOperations.GetUserFromID(num, sqlConnection);
+								this.mainMenuForm.UserClass = ZalriVia.DatabaseOperationsZalriViaCloud.UserOperations.GetUserFromID(num, sqlConnection);
 								this.mainMenuForm.ZalriViaOfficeUserOK = true;
 								this.GoToImportFiles();
 								this.DisposeAndClose();

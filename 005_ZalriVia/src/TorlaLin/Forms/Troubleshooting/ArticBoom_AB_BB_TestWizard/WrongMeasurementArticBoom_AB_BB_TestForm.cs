@@ -140,8 +140,8 @@ namespace TorlaLin.Forms.Troubleshooting.ArticBoom_AB_BB_TestWizard
                     break;
 
                 case 1:
-                    // Opens calibration for the boom sensor at the standard boom install position.
-                    new Sensor.NewSensorWizard.NewSensorWizard_Step4_CalibrateForm(mainMenuForm, ValuesToCheckListBox.SelectedIndex, enumTypeOfSensor.BoomSensor, false, (Int32)SensorSettings.enumInstallPosition.StdBoomPosition)
+                    // Opens calibration for the boom sensor; test number 5 brings the calibration back here.
+                    new Sensor.NewSensorWizard.NewSensorWizard_Step4_CalibrateForm(mainMenuForm, ValuesToCheckListBox.SelectedIndex, enumTypeOfSensor.BoomSensor, false, 5)
                     {
                         Visible = true
                     }.Activate();

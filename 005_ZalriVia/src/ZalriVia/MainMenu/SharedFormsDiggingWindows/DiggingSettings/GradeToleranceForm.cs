@@ -183,7 +183,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
                 dMinValueBeforeWarning = mainMenuForm.ex.Return_Right_MeasUnit((float)dMinValueBeforeWarning);
 
                 calculator =
-                    new Calculator(this, Calculator.LabelBoxSize.big,
+                    new Calculator(this, 4,
                                    mainMenuForm.graphicParameters.
                                            CalculatorTextBox_MaxNumberOfItemsBeforeComma_BoomOffset,
                                    mainMenuForm);

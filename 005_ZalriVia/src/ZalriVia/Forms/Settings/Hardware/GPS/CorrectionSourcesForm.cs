@@ -313,7 +313,7 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS
                             DisposeAndClose();
                             break;
                             
-                        case NtripClientStatus.EntryDenied:
+                        case NtripClientStatus.AuthenticationError:
                             // On failure an error form is shown and this form is hidden, not
                             // disposed.
                             new GeneralErrorForm(this, ErrorState.USerNameOrPasswordNotValid) { Visible = true }.Activate();
@@ -350,10 +350,10 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS
         public void StartNtrip(object stateInfo)
         {
             int i = 0;
-            // Polls once a second for at most 60 seconds. Before 20 polls, a ConnectionInitiated
+            // Polls once a second for at most 60 seconds. Before 20 polls, a Connecting
             // status keeps it waiting even if NTRIPACCESSFINISHED reports that status as finished.
             // From 20 polls on, only an unfinished status keeps it going.
-            while ((!UsefulBoolMethods.NTRIPACCESSFINISHED(mainMenuForm.GnssController.rover.NtripClientStatus) && i < 60) || (mainMenuForm.GnssController.rover.NtripClientStatus == NtripClientStatus.ConnectionInitiated && i < 20))
+            while ((!UsefulBoolMethods.NTRIPACCESSFINISHED(mainMenuForm.GnssController.rover.NtripClientStatus) && i < 60) || (mainMenuForm.GnssController.rover.NtripClientStatus == NtripClientStatus.Connecting && i < 20))
             {
                 i++;
                 System.Threading.Thread.Sleep(1000);

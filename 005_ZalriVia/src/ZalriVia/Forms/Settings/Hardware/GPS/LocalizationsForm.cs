@@ -459,8 +459,8 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS
                     listBox.SetHeading(mainMenuForm.allTextStrings.Localizations + " (" + country + ")");
                 }
 
-                // Delete is offered only inside collections of kind Local.
-                deleteButton.Visible = collection.Kind == LocalizationKind.Local;
+                // Delete is offered only inside collections of kind Custom.
+                deleteButton.Visible = collection.Kind == LocalizationKind.Custom;
 
                 // Set back to default culture
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo("nb-NO");

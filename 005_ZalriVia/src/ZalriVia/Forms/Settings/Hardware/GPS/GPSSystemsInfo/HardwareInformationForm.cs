@@ -198,7 +198,7 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS.GPSSystemsInfo
 					{
 						break;
 					}
-					listBox.ChangeItemSecondColumn(8, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Rover].SerialNumber);
+					listBox.ChangeItemSecondColumn(8, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
 					worker.ReportProgress(1);
 					if (worker.CancellationPending)
 					{
