@@ -40,6 +40,8 @@ namespace ZalriVia
                 try
                 {
                     AppDomain.CurrentDomain.UnhandledException += OnUnhandledException;
+                    // an exception of the window thread takes the same path (not the framework's dialog)
+                    Application.ThreadException += (sender, e) => UnhandledExceptionReport.Report(e.Exception, mainMenuForm);
 
                     // nb-NO makes comma the default decimal separator for every new thread, which
                     // the converters depend on.
@@ -95,24 +97,9 @@ namespace ZalriVia
                 // The semaphore serializes handlers, so overlapping crashes report one at a time.
                 await semaphoreOnHandledExceptions.WaitAsync();
 
-                var ex = e.ExceptionObject as Exception;
-                // A non-Exception throw object makes ex null and this line throws.
-                var stackTrace = ex.StackTrace;
-                var fileInfo = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location);
-                var excceptionVersion = fileInfo.FileVersion;
-
-                ExceptionLogger.LogExceptionToZalriViaOffice(ex, excceptionVersion, mainMenuForm.CoordinatorId);
-
-                if (UsefulStringMethods.Contains(stackTrace, "ZalriVia.GnssPositioning"))
-                {
-                    new TorlaLin.Forms.Digging.Projects.GeneralErrorForm(mainMenuForm, ZalriVia.ErrorState.ZalriViaGNSSShutDownWhileOperating) { Visible = true }.Activate();
-                }
-                else
-                {
-                    new TorlaLin.Forms.Digging.Projects.GeneralErrorForm(mainMenuForm, ZalriVia.ErrorState.ZalriViaBug) { Visible = true }.Activate();
-                }
-                mainMenuForm.GnssController?.Dispose();
-                mainMenuForm.serialPortSupervisor.WiredSensorLogic?.Dispose();
+                // Logged to file and for the office, the error window shown, the receiver and the
+                // wired sensors let go (UnhandledExceptionReport).
+                UnhandledExceptionReport.Report(e.ExceptionObject, mainMenuForm);
 
                 // The delay holds the semaphore for five seconds so the error form stays up before
                 // the next report.

@@ -824,14 +824,7 @@ namespace ZalriVia {
 					UsefulBoolMethods.IsInternetConnectedAndZalriViaOfficeUsable(
 						mainMenuForm.HasZalriViaOfficeServerConnectionFailed,
 						mainMenuForm.UserHasSelectedNotToConnectToZalriViaOffice);
-				if (isConnected) {
-					if (UsefulBoolMethods.BackupLicensed(mainMenuForm)) {
-						TakeBackupToDPOfficeIfApplicable();
-					}
-
-					WarnOfCoordinatorChangeIfApplicable();
-				}
-
+				// (one backup and one coordinator report a sync)
 				if (isConnected) {
 					if (BackupLicensed(mainMenuForm)) {
 						TakeBackupToDPOfficeIfApplicable();
@@ -1011,72 +1004,101 @@ namespace ZalriVia {
 		}
 
 		/// <summary>
-		/// The file is a series of StartX and EndX marker lines. A Start marker clears the buffer.
-		/// The lines in between are joined with no separator. The matching End marker assigns the
-		/// buffer to a field, and EndLog submits the record. The same errorLogClass is reused, so a
-		/// field missing from a later log keeps the value from the log before it.
+		/// The file is a series of records in StartX and EndX marker lines (as
+		/// UseFulIOMethods.WriteExceptionLogToDisk writes them), each closed by EndLog. A Start
+		/// marker clears the buffer, the lines in between are joined with line breaks and the
+		/// matching End marker assigns the buffer to a field; EndLog submits the record. Each record
+		/// starts from an empty ErrorLogClass. The records the office did not take (no connection)
+		/// stay in the file for the next run; the others are removed.
 		/// </summary>
 		public void CheckErrorLogAndSendIfNeeded() {
-			if (UseFulIOMethods.ErrorLogToServerOnStartupExists()) {
-				var lines = UseFulIOMethods.GetAllInfoFromErrorLogToServerOnStartup();
-				var errorLogClass = new ErrorLogClass();
-				var sb = new StringBuilder();
-				for (var i = 0; i < lines.Length; i++) {
-					if (lines[i] == "StartType" || lines[i] == "StartMessage" ||
-					    lines[i] == "StartStackTrace" || lines[i] == "StartInnerExceptionType" ||
-					    lines[i] == "StartInnerExceptionMessage" ||
-					    lines[i] == "StartInnerExceptionStackTrace" || lines[i] == "StartVersion" ||
-					    lines[i] == "StartCoordinatorSerial") {
-						sb = new StringBuilder();
+			CheckErrorLogAndSendIfNeeded(BackupOperations.AddErrorLogMachineControl);
+		}
+
+		/// <summary>
+		/// The same with the sender of one record given (the office's stored procedure in the
+		/// program); returns how many records were sent.
+		/// </summary>
+		public static int CheckErrorLogAndSendIfNeeded(Action<ErrorLogClass> sendRecord) {
+			if (!UseFulIOMethods.ErrorLogToServerOnStartupExists()) {
+				return 0;
+			}
+			var lines = UseFulIOMethods.GetAllInfoFromErrorLogToServerOnStartup();
+			var notSent = new List<string>();
+			var recordLines = new List<string>();
+			var errorLogClass = new ErrorLogClass();
+			var sb = new StringBuilder();
+			var sent = 0;
+			foreach (var line in lines) {
+				recordLines.Add(line);
+				switch (line) {
+				case "StartType":
+				case "StartMessage":
+				case "StartStackTrace":
+				case "StartInnerExceptionType":
+				case "StartInnerExceptionMessage":
+				case "StartInnerExceptionStackTrace":
+				case "StartVersion":
+				case "StartCoordinatorSerial":
+					sb = new StringBuilder();
+					break;
+				case "EndType":
+					errorLogClass.Type = sb.ToString();
+					break;
+				case "EndMessage":
+					errorLogClass.Message = sb.ToString();
+					break;
+				case "EndStackTrace":
+					errorLogClass.StackTrace = sb.ToString();
+					break;
+				case "EndInnerExceptionType":
+					errorLogClass.InnerExceptionType = sb.ToString();
+					break;
+				case "EndInnerExceptionMessage":
+					errorLogClass.InnerExceptionMessage = sb.ToString();
+					break;
+				case "EndInnerExceptionStackTrace":
+					errorLogClass.InnerExceptionStackTrace = sb.ToString();
+					break;
+				case "EndVersion":
+					errorLogClass.Version = sb.ToString();
+					break;
+				case "EndCoordinatorSerial":
+					// A serial that is not numeric, or does not fit in an int, is stored as the
+					// fixed fallback value.
+					int serial;
+					errorLogClass.CoordinatorSerial = int.TryParse(sb.ToString().Trim(), out serial) ? serial : 11111111;
+					break;
+				case "EndLog":
+					try {
+						sendRecord(errorLogClass);
+						sent++;
 					}
-					else if (lines[i] == "EndType") {
-						errorLogClass.Type = sb.ToString();
+					catch (Exception) {
+						// not taken (no office): kept for the next run
+						notSent.AddRange(recordLines);
 					}
-					else if (lines[i] == "EndMessage") {
-						errorLogClass.Message = sb.ToString();
+					recordLines = new List<string>();
+					errorLogClass = new ErrorLogClass();
+					break;
+				default:
+					if (sb.Length > 0) {
+						sb.Append(Environment.NewLine);
 					}
-					else if (lines[i] == "EndStackTrace") {
-						errorLogClass.StackTrace = sb.ToString();
-					}
-					else if (lines[i] == "EndInnerExceptionType") {
-						errorLogClass.InnerExceptionType = sb.ToString();
-					}
-					else if (lines[i] == "EndInnerExceptionMessage") {
-						errorLogClass.InnerExceptionMessage = sb.ToString();
-					}
-					else if (lines[i] == "EndInnerExceptionStackTrace") {
-						errorLogClass.InnerExceptionStackTrace = sb.ToString();
-					}
-					else if (lines[i] == "EndVersion") {
-						errorLogClass.Version = sb.ToString();
-					}
-					else if (lines[i] == "EndCoordinatorSerial") {
-						try {
-							// A serial that is not numeric, or does not fit in an int, is stored
-							// as the fixed fallback value.
-							errorLogClass.CoordinatorSerial = Convert.ToInt32(sb.ToString());
-						}
-						catch {
-							errorLogClass.CoordinatorSerial = 11111111;
-						}
-					}
-					else if (lines[i] == "EndLog") {
-						try {
-							BackupOperations.AddErrorLogMachineControl(errorLogClass);
-						}
-						catch (SqlException exception) {
-							exception.ToString();
-						}
-					}
-					else {
-						sb.Append(lines[i]);
-					}
+					// WriteExceptionLogToDisk puts a blank before a line that would read as a marker
+					sb.Append(line.StartsWith(" Start") || line.StartsWith(" End") ? line.Substring(1) : line);
+					break;
 				}
 			}
-
-			// The file is cleared and created again after every run, even if an upload failed and
-			// the SqlException was swallowed.
-			UseFulIOMethods.DeleteAndCreateErrorLogToServerOnStartup();
+			// lines after the last EndLog are an unfinished record (the program stopped while writing)
+			notSent.AddRange(recordLines);
+			if (notSent.Count == 0) {
+				UseFulIOMethods.DeleteAndCreateErrorLogToServerOnStartup();
+			}
+			else {
+				UseFulIOMethods.ReplaceErrorLogToServerOnStartup(notSent);
+			}
+			return sent;
 		}
 
 		private void CheckIfDebugLogExists() {

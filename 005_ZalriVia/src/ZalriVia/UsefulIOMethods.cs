@@ -385,37 +385,40 @@ namespace ZalriVia
             return list.ToArray();
         }
 
+        /// <summary>
+        /// The error log queued for the office: SyncWithOfficeFromMachineControl.CheckErrorLogAndSendIfNeeded
+        /// sends its records the next time the office is reached.
+        /// </summary>
+        public static string ErrorLogToServerOnStartupPath
+        {
+            get { return Path.Combine(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder, "ZalriVia", "ErrorLogToBeSentToServer.txt"); }
+        }
+
+        /// <summary>The plain error log (a time, the version and the error, then two blank lines, per entry).</summary>
+        public static string ErrorLogPath
+        {
+            get { return Path.Combine(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder, "ZalriVia", "ErrorLog.txt"); }
+        }
+
         public static bool ErrorLogToServerOnStartupExists()
         {
-            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
-            {
-                throw new InvalidEnumArgumentException("Unexpected operating system detected.");
-            }
-            return File.Exists(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + @"\ZalriVia\" + "ErrorLogToBeSentToServer.txt");
+            return File.Exists(ErrorLogToServerOnStartupPath);
         }
 
         public static string[] GetAllInfoFromErrorLogToServerOnStartup()
         {
-            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
-            {
-                throw new InvalidEnumArgumentException("Unexpected operating system detected.");
-            }
-            return GetAllTextFromFile(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + @"\ZalriVia\" + "ErrorLogToBeSentToServer.txt");
+            return GetAllTextFromFile(ErrorLogToServerOnStartupPath);
         }
 
         /// <summary>
-        /// Resets the server error log to an empty file. All failures, including the platform
-        /// check, are swallowed.
+        /// Resets the server error log to an empty file. All failures are swallowed.
         /// </summary>
         public static void DeleteAndCreateErrorLogToServerOnStartup()
         {
             try
             {
-                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
-                {
-                    throw new InvalidEnumArgumentException("Unexpected operating system detected.");
-                }
-                string sFilePath = ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + @"\ZalriVia\" + "ErrorLogToBeSentToServer.txt";
+                string sFilePath = ErrorLogToServerOnStartupPath;
+                Directory.CreateDirectory(Path.GetDirectoryName(sFilePath));
                 if (File.Exists(sFilePath))
                 {
                     File.Delete(sFilePath);
@@ -428,40 +431,104 @@ namespace ZalriVia
         }
 
         /// <summary>
-        /// Writes the exception to two files. The first is a marker-delimited block
-        /// (StartErrorLog...EndErrorLog) queued for the server; the second is a plain ErrorLog.txt
-        /// with a timestamp and two blank lines after each entry. Throws on non-NT platforms.
+        /// Writes the lines back as the whole server error log (the records an upload did not take).
+        /// </summary>
+        public static void ReplaceErrorLogToServerOnStartup(IEnumerable<string> lines)
+        {
+            string sFilePath = ErrorLogToServerOnStartupPath;
+            Directory.CreateDirectory(Path.GetDirectoryName(sFilePath));
+            File.WriteAllLines(sFilePath, lines);
+        }
+
+        private static readonly object errorLogLock = new object();
+
+        /// <summary>
+        /// Writes an error to two files. The first queues a record for the office in the marker
+        /// lines CheckErrorLogAndSendIfNeeded reads (StartType..EndType, StartMessage..EndMessage,
+        /// StartStackTrace..EndStackTrace, the inner exception's three, StartVersion..EndVersion,
+        /// StartCoordinatorSerial..EndCoordinatorSerial, then EndLog); the second is the plain
+        /// ErrorLog.txt. A text error has the type "Message" and no stack.
         /// </summary>
         public static void WriteExceptionLogToDisk(string sException, string sFullAssemblyVersion, string coordinatorSerial)
         {
-            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            WriteErrorLogRecord("Message", sException, string.Empty, null, sFullAssemblyVersion, coordinatorSerial, sException);
+        }
+
+        /// <summary>The same for an exception: its type, message and stack, and those of its inner exception.</summary>
+        public static void WriteExceptionLogToDisk(Exception exception, string sFullAssemblyVersion, string coordinatorSerial)
+        {
+            if (exception == null)
             {
-                throw new InvalidEnumArgumentException("Unexpected operating system detected.");
+                WriteExceptionLogToDisk("(no exception)", sFullAssemblyVersion, coordinatorSerial);
+                return;
             }
-            string path = ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder + @"\ZalriVia\";
-            if (!Directory.Exists(path))
+            WriteErrorLogRecord(exception.GetType().ToString(), exception.Message, exception.StackTrace, exception.InnerException,
+                sFullAssemblyVersion, coordinatorSerial, exception.ToString());
+        }
+
+        private static void WriteErrorLogRecord(string type, string message, string stackTrace, Exception inner,
+            string version, string coordinatorSerial, string plainText)
+        {
+            var record = new List<string>();
+            Action<string, string> field = (name, value) =>
             {
-                Directory.CreateDirectory(path);
-            }
-            using (StreamWriter writer = File.AppendText(path + "ErrorLogToBeSentToServer.txt"))
+                record.Add("Start" + name);
+                // a line that reads as a marker would end the field early
+                foreach (string line in (value ?? string.Empty).Replace("\r\n", "\n").Split('\n'))
+                {
+                    record.Add(line.StartsWith("Start") || line.StartsWith("End") ? " " + line : line);
+                }
+                record.Add("End" + name);
+            };
+            field("Type", type);
+            field("Message", message);
+            field("StackTrace", stackTrace);
+            if (inner != null)
             {
-                writer.WriteLine("StartErrorLog");
-                writer.WriteLine(coordinatorSerial);
-                writer.WriteLine(sFullAssemblyVersion);
-                writer.WriteLine(sException);
-                writer.WriteLine(sException);
-                writer.WriteLine("EndErrorLog");
-                writer.Flush();
+                field("InnerExceptionType", inner.GetType().ToString());
+                field("InnerExceptionMessage", inner.Message);
+                field("InnerExceptionStackTrace", inner.StackTrace);
             }
-            using (StreamWriter writer2 = File.AppendText(path + @"ErrorLog.txt"))
+            field("Version", version);
+            field("CoordinatorSerial", coordinatorSerial);
+            record.Add("EndLog");
+
+            lock (errorLogLock)
             {
-                writer2.WriteLine(sFullAssemblyVersion + " " + DateTime.Now.ToString());
-                writer2.WriteLine(sException);
-                writer2.WriteLine();
-                writer2.WriteLine();
-                writer2.Flush();
+                Directory.CreateDirectory(Path.GetDirectoryName(ErrorLogToServerOnStartupPath));
+                File.AppendAllLines(ErrorLogToServerOnStartupPath, record);
+                using (StreamWriter writer2 = File.AppendText(ErrorLogPath))
+                {
+                    writer2.WriteLine(version + " " + DateTime.Now.ToString());
+                    writer2.WriteLine(plainText);
+                    writer2.WriteLine();
+                    writer2.WriteLine();
+                    writer2.Flush();
+                }
             }
-            
+        }
+
+        /// <summary>
+        /// A short beep of the computer's own speaker (the digging windows beep each timer tick near
+        /// the target, besides the external beeper on the serial port's RTS line). computerType names
+        /// the computer the program runs on; every type beeps alike. Where there is no speaker or
+        /// console (not Windows, a service) nothing sounds.
+        /// </summary>
+        public static void InternalComputerMessageBeep(int durationMilliseconds, string computerType)
+        {
+            const int frequencyHertz = 2000;
+            if (durationMilliseconds <= 0 || Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                return;
+            }
+            try
+            {
+                Console.Beep(frequencyHertz, durationMilliseconds);
+            }
+            catch (Exception)
+            {
+                // no speaker: the beep is left out
+            }
         }
 
         public static void WriteDebugLogToDisk(string message)

@@ -1004,5 +1004,249 @@ namespace ZalriVia.DataMigration
             }
             writer.WriteEndElement();
         }
-    }
+    
+        // ------------------------------------------------------------------
+        // Import: the machines of a kit written by WriteMachines
+        // ------------------------------------------------------------------
+
+        /// <summary>What ReadMachines took from a kit.</summary>
+        public sealed class KitImportResult
+        {
+            /// <summary>Machines made from the kit (their names without the type marker).</summary>
+            public readonly System.Collections.Generic.List<string> Imported = new System.Collections.Generic.List<string>();
+
+            /// <summary>Machines of the kit this computer has already (left as they are).</summary>
+            public readonly System.Collections.Generic.List<string> AlreadyInstalled = new System.Collections.Generic.List<string>();
+
+            /// <summary>Machines not taken: a type the import does not make, no name, or the store refused it.</summary>
+            public readonly System.Collections.Generic.List<string> NotImported = new System.Collections.Generic.List<string>();
+
+            /// <summary>Buckets made for the imported machines.</summary>
+            public int BucketsImported;
+
+            /// <summary>Sensor serial numbers stored (those this computer had none of).</summary>
+            public int SensorSerialNumbersStored;
+        }
+
+        /// <summary>
+        /// Reads a kit written by WriteMachines and makes its excavators and backhoes that this
+        /// computer has not got: measurements (in the length unit the kit names, which must be the
+        /// one in use), antenna offsets, the calibrations of boom, artic boom, arm, artic arm and
+        /// bucket sensors and of pitch and roll, and their buckets; it stores the serial numbers of
+        /// the kit's sensors this computer has none of. A machine already installed is left as it
+        /// is (importing a kit twice changes nothing). Dosers and wheel loaders are listed as not
+        /// imported. The current machine is the same after as before. A file that is not a kit
+        /// throws InvalidDataException (XmlException when it is no XML).
+        /// </summary>
+        public static KitImportResult ReadMachines(TorlaLin.Forms.MainMenu.MainMenuForm mainMenuForm, string xmlPath)
+        {
+            var result = new KitImportResult();
+            var document = new XmlDocument();
+            document.Load(xmlPath);
+            XmlElement root = document.DocumentElement;
+            if (root == null || root.Name != ZalriViaInfo)
+            {
+                throw new InvalidDataException(xmlPath + " is not a kit (no " + ZalriViaInfo + " element).");
+            }
+            string kitUnit = ElementText(root, LengthUnit);
+            if (kitUnit.Length != 0 && kitUnit != mainMenuForm.ex.MeasuringUnit.ToString())
+            {
+                throw new InvalidDataException("The kit's lengths are in " + kitUnit + ", this computer's in " + mainMenuForm.ex.MeasuringUnit + ".");
+            }
+
+            string currentName = mainMenuForm.ex.GetCurrentExcavatorName;
+            TorlaLin.Enums.GNSSMode currentMode = mainMenuForm.SelectedMode;
+            try
+            {
+                XmlNodeList machines = root.SelectNodes(Machines + "/" + Machine);
+                foreach (XmlElement machine in machines)
+                {
+                    ImportMachine(mainMenuForm, machine, result);
+                }
+                XmlNodeList sensors = root.SelectNodes(Sensors + "/" + Sensor);
+                foreach (XmlElement sensor in sensors)
+                {
+                    string sensorType = ElementText(sensor, Type);
+                    string serialNumber = ElementText(sensor, SerialNumber);
+                    if (sensorType.Length == 0 || sensorType == Coordinator || serialNumber.Length == 0)
+                    {
+                        continue;
+                    }
+                    if (string.IsNullOrEmpty(mainMenuForm.ex.ReadSensorSerialNumber(sensorType))
+                        && mainMenuForm.ex.StoreSensorSerialNumber(sensorType, serialNumber))
+                    {
+                        result.SensorSerialNumbersStored++;
+                    }
+                }
+            }
+            finally
+            {
+                mainMenuForm.ex.StoreCurrentExcavator(currentName, currentMode);
+            }
+            return result;
+        }
+
+        private static void ImportMachine(TorlaLin.Forms.MainMenu.MainMenuForm mainMenuForm, XmlElement machine, KitImportResult result)
+        {
+            string name = ElementText(machine, Name);
+            string type = ElementText(machine, Type);
+            if (name.Length == 0 || (type != Excavator && type != Backhoe))
+            {
+                result.NotImported.Add(name + " (" + type + ")");
+                return;
+            }
+            bool backhoe = type == Backhoe;
+            string storedName = backhoe ? ZalriVia.ReadWriteClasses.FileInputOutputConstants.sBackHoeString + name : name;
+            if (mainMenuForm.ex.DoesExcavatorAlreadyExist(storedName))
+            {
+                result.AlreadyInstalled.Add(name);
+                return;
+            }
+
+            XmlElement measurements = machine[Measurements];
+            Func<string, string> length = tag => ElementText(measurements, tag);
+            if (!mainMenuForm.ex.CreateNewExcavator(storedName, length(BoomLength), ElementBool(measurements, ArticBoom),
+                    length(ArticBoomLength), length(ArmLength), ElementBool(measurements, ArticArm), length(ArticArmLength),
+                    length(ControlArmLength), length(BucketBoltControlArmBoltLength), length(ArmAxisControlArmBoltLength),
+                    length(LinkLength), length(RollLength), length(HeightToBoomPin), length(PitchLength)))
+            {
+                result.NotImported.Add(name + " (" + type + ")");
+                return;
+            }
+
+            TorlaLin.Enums.GNSSMode mode = backhoe ? TorlaLin.Enums.GNSSMode.BackHoe2D : TorlaLin.Enums.GNSSMode.Excavator3D;
+            mainMenuForm.ex.WriteMode(storedName, mode);
+            mainMenuForm.ex.StoreCurrentExcavator(storedName, mode);
+
+            if (length(BucketSensorPlacement).Length != 0)
+            {
+                mainMenuForm.ex.WriteBucketSensorPlacement(storedName, length(BucketSensorPlacement));
+            }
+            // the antenna offsets as MachineImport pairs them with the values the export reads
+            WriteIfGiven(length(MainAntennaRollLength), v => mainMenuForm.ex.WriteBoomOff_XLength_Antenna1(storedName, v));
+            WriteIfGiven(length(MainAntennaHeight), v => mainMenuForm.ex.WriteBoomOff_YLength_Antenna1(storedName, v));
+            WriteIfGiven(length(MainAntennaPitchLength), v => mainMenuForm.ex.WriteBoomOff_ZLength_Antenna1(storedName, v));
+            WriteIfGiven(length(AuxAntennaRollLength), v => mainMenuForm.ex.WriteBoomOff_XLength_Antenna2(storedName, v));
+            WriteIfGiven(length(AuxAntennaHeight), v => mainMenuForm.ex.WriteBoomOff_YLength_Antenna2(storedName, v));
+            WriteIfGiven(length(AuxAntennaPitchLength), v => mainMenuForm.ex.WritePitchLengthAuxAntenna(storedName, v));
+
+            XmlElement calibrations = machine[CalibrationValues];
+            if (calibrations != null)
+            {
+                // (the arm's calibration is exported from the arm laser sensor's values)
+                ImportSensorCalibration(mainMenuForm, storedName, calibrations, mainMenuForm.ex.BoomSensorString, BoomSensorCalibrated, BoomSensorCalibrationAngle, BoomSensorDirection);
+                ImportSensorCalibration(mainMenuForm, storedName, calibrations, mainMenuForm.ex.ArticBoomSensorString, ArticBoomSensorCalibrated, ArticBoomSensorCalibrationAngle, ArticBoomSensorDirection);
+                ImportSensorCalibration(mainMenuForm, storedName, calibrations, mainMenuForm.ex.ArmLaserSensorString, ArmSensorCalibrated, ArmSensorCalibrationAngle, ArmSensorDirection);
+                ImportSensorCalibration(mainMenuForm, storedName, calibrations, mainMenuForm.ex.ArticArmSensorString, ArticArmSensorCalibrated, ArticArmSensorCalibrationAngle, ArticArmSensorDirection);
+                ImportSensorCalibration(mainMenuForm, storedName, calibrations, mainMenuForm.ex.BucketSensorString, BucketSensorCalibrated, BucketSensorCalibrationAngle, BucketSensorDirection);
+                if (ElementBool(calibrations, PitchRollSensorCalibrated))
+                {
+                    mainMenuForm.ex.WritePitchOffset(storedName, Radians(ElementText(calibrations, PitchOffset)));
+                    mainMenuForm.ex.WriteRollOffset(storedName, Radians(ElementText(calibrations, RollOffset)));
+                }
+            }
+
+            XmlNodeList buckets = machine.SelectNodes(Buckets + "/" + Bucket);
+            foreach (XmlElement bucket in buckets)
+            {
+                if (ImportBucket(mainMenuForm, storedName, bucket))
+                {
+                    result.BucketsImported++;
+                }
+            }
+            result.Imported.Add(name);
+        }
+
+        private static void ImportSensorCalibration(TorlaLin.Forms.MainMenu.MainMenuForm mainMenuForm, string storedName, XmlElement calibrations,
+            string sensorName, string calibratedTag, string angleTag, string directionTag)
+        {
+            if (!ElementBool(calibrations, calibratedTag))
+            {
+                return;
+            }
+            string direction = ElementText(calibrations, directionTag);
+            mainMenuForm.ex.StoreStandardAngleSensorValues(storedName, sensorName, true, Radians(ElementText(calibrations, angleTag)),
+                direction.Length != 0, direction);
+            mainMenuForm.ex.WriteStandardAngleSensorCalibrated(storedName, sensorName, true);
+        }
+
+        private static bool ImportBucket(TorlaLin.Forms.MainMenu.MainMenuForm mainMenuForm, string storedName, XmlElement bucket)
+        {
+            string bucketName = ElementText(bucket, Name);
+            if (bucketName.Length == 0 || mainMenuForm.ex.DoesBucketAlreadyExist(bucketName))
+            {
+                return false;
+            }
+            XmlElement measurements = bucket[Measurements];
+            XmlElement calibrations = bucket[CalibrationValues];
+            bool bottomCalibrated = calibrations != null && ElementBool(calibrations, BucketBottomCalibrated);
+            if (!mainMenuForm.ex.CreateNewBucket(bucketName, ElementText(measurements, WebLength), ElementText(measurements, BucketFrontLength),
+                    ElementText(measurements, BucketWidth), false, 0f, 0f))
+            {
+                return false;
+            }
+            ZalriVia.TypeOfBucketEnum bucketType;
+            if (Enum.TryParse(ElementText(measurements, Type), out bucketType))
+            {
+                mainMenuForm.ex.WriteTypeOfBucket(bucketName, bucketType);
+            }
+            WriteIfGiven(ElementText(measurements, BucketTiltToBucketBoltLength), v => mainMenuForm.ex.WriteLengthBucketTiltToBucketBolt(bucketName, KitNumber(v)));
+            WriteIfGiven(ElementText(measurements, BucketTiltToBucketTipLength), v => mainMenuForm.ex.WriteLengthBucketTiltToBucketTip(bucketName, KitNumber(v)));
+            if (calibrations != null)
+            {
+                WriteIfGiven(ElementText(calibrations, ArmSensorAngleBucketCalibration), v => mainMenuForm.ex.WriteBucketCalibration_ArmAngle(bucketName, Radians(v)));
+                WriteIfGiven(ElementText(calibrations, BucketSensorAngleBucketCalibration), v => mainMenuForm.ex.WriteBucketCalibration_BucketAngle(bucketName, Radians(v)));
+                WriteIfGiven(ElementText(calibrations, ArmSensorAngleBucketTiltAxisCalibration), v => mainMenuForm.ex.WriteArmSensorAngleBucketTilt(bucketName, Radians(v)));
+                WriteIfGiven(ElementText(calibrations, BucketSensorAngleBucketTiltAxisCalibration), v => mainMenuForm.ex.WriteBucketSensorAngleBucketTilt(bucketName, Radians(v)));
+                ZalriVia.PlacementTiltSensor placement;
+                if (Enum.TryParse(ElementText(calibrations, TiltSensorPlacement), out placement))
+                {
+                    mainMenuForm.ex.WritePlacementTiltSensor(bucketName, placement);
+                }
+                if (bottomCalibrated)
+                {
+                    mainMenuForm.ex.WriteBoolBucketBottomCalibrated(bucketName, true);
+                    WriteIfGiven(ElementText(calibrations, ArmSensorAngleBucketBottomCalibration), v => mainMenuForm.ex.WriteBucketBottomCalibration_ArmAngle(bucketName, Radians(v)));
+                    WriteIfGiven(ElementText(calibrations, BucketSensorAngleBucketBottomCalibration), v => mainMenuForm.ex.WriteBucketBottomCalibration_BucketAngle(bucketName, Radians(v)));
+                }
+                // the tilt sensor's calibration is the machine's (repeated under each bucket)
+                ImportSensorCalibration(mainMenuForm, storedName, calibrations, mainMenuForm.ex.TiltBucketSensorString, TiltSensorCalibrated, TiltSensorCalibrationAngle, TiltSensorDirection);
+            }
+            return true;
+        }
+
+        private static string ElementText(XmlElement parent, string tag)
+        {
+            XmlElement element = parent?[tag];
+            return element == null ? string.Empty : element.InnerText.Trim();
+        }
+
+        private static bool ElementBool(XmlElement parent, string tag)
+        {
+            bool value;
+            return bool.TryParse(ElementText(parent, tag), out value) && value;
+        }
+
+        private static void WriteIfGiven(string value, Func<string, bool> write)
+        {
+            if (!string.IsNullOrEmpty(value))
+            {
+                write(value);
+            }
+        }
+
+        /// <summary>A number as the export writes it (the decimal comma or point of the culture it ran in).</summary>
+        private static float KitNumber(string text)
+        {
+            float value;
+            text = (text ?? string.Empty).Trim().Replace(',', '.');
+            return float.TryParse(text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value) ? value : 0f;
+        }
+
+        /// <summary>The export writes angles in degrees (AngleUnit); the settings hold radians.</summary>
+        private static float Radians(string degrees)
+        {
+            return KitNumber(degrees) / 57.29578f;
+        }
+}
 }

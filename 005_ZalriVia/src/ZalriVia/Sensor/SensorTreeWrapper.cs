@@ -184,8 +184,9 @@ namespace ZalriVia.Sensor
             Configuration = BuildConfiguration();
             SensorService = new SensorServiceImplementation(Configuration);
 
-            // The port of the wired sensor chain is a setting (App.config WiredSensorPort).
-            var portName = ConfigurationManager.AppSettings["WiredSensorPort"] ?? "COM1";
+            // The port of the wired sensor chain is a setting (App.config WiredSensorPort), which
+            // the supervisor may override.
+            var portName = SerialPortSupervisor?.WiredSensorPortName ?? ConfigurationManager.AppSettings[SerialPortSupervisor.WiredSensorPortSetting] ?? "COM1";
 
             await Task.Run(() => SensorService.StartCommunicationWithSensorsAsync(portName));
 

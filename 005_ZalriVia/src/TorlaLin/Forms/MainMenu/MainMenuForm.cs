@@ -204,6 +204,8 @@ namespace TorlaLin.Forms.MainMenu
             MiddleOfScreen = new Point(ComputerScreenResolution.Width / 2, ComputerScreenResolution.Height / 2);
             MiddleOfDownwardScreen = new Point(ComputerScreenResolution.Width / 2, ComputerScreenResolution.Height * 3 / 4);
             gmc = new GMC(this, allTextStrings);
+            // The office sync of this machine (sign-in, projects, documentation, messages, logs).
+            syncWithOffice = new SyncWithOfficeFromMachineControl(this);
             SelectedMode = ex.Read_Mode(ex.GetCurrentExcavatorName);
             // A mode runs only with its access code (LicenseManager); without one the demo runs.
             if (!LicenseManager.IsModeLicensed(ex.ReadLicenseCode(), SelectedMode))
@@ -234,6 +236,8 @@ namespace TorlaLin.Forms.MainMenu
 
         private void MainMenuForm_Shown(object sender, EventArgs e)
         {
+            // The sensors are read from the start (the supervisor passes each reading to this window).
+            _ = SerialPortSupervisor.StartSensorsAsync(this);
             // The first start asks for the language before anything else.
             if (bPromptUserToSelectLanguage)
             {

@@ -38,6 +38,24 @@ namespace ZalriVia.DataMigration.Serialization
             return typeToDeserialize;
         }
 
+        /// <summary>
+        /// Told of each type of a legacy file that neither this program nor the legacy map knows
+        /// (its setting is then dropped and must be set again); shows a warning unless replaced.
+        /// </summary>
+        internal static Action<string> ReportUnknownType = typeName =>
+            MessageBox.Show("We were unable to identify the following type in the legacy file: " + typeName +
+                            ". This setting will need to be set manually on the next run. Please inform your dealer about this type, so that we can add it for future conversions.",
+                "Invalid type", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+
+        /// <summary>
+        /// The type a legacy name maps to. One copy of each type is built: where the map's target
+        /// (a TorlaLin name) is not built, the type keeps its legacy (ZalriVia) name in this program.
+        /// </summary>
+        private static Type MappedOrLegacy(string target, string typeName, string assemblyName)
+        {
+            return Type.GetType(target + ", " + assemblyName) ?? Type.GetType(typeName + ", " + assemblyName);
+        }
+
         // Maps legacy types
         private Type BindToLegacyType(string assemblyName, string typeName)
         {
@@ -46,92 +64,92 @@ namespace ZalriVia.DataMigration.Serialization
             switch (typeName)
             {
                 case "ZalriVia.MainMenu.Settings.Hardware.GPS.CPOS_OR_BASE":
-                    type = Type.GetType("ZalriVia.Enums.CorrectionSignalSource, " + assemblyName);
+                    type = MappedOrLegacy("ZalriVia.Enums.CorrectionSignalSource", typeName, assemblyName);
                     break;
                 case "ZalriVia.CorrectionSignal":
-                    type = Type.GetType("TorlaLin.Enums.CorrectionSignal, " + assemblyName);
+                    type = MappedOrLegacy("TorlaLin.Enums.CorrectionSignal", typeName, assemblyName);
                     break;
                 case "ZalriVia.RadioProtocol":
-                    type = Type.GetType("TorlaLin.Enums.RadioProtocol, " + assemblyName);
+                    type = MappedOrLegacy("TorlaLin.Enums.RadioProtocol", typeName, assemblyName);
                     break;
                 case "System.IO.Ports.Parity":
                     type = Type.GetType(typeof(System.IO.Ports.Parity).AssemblyQualifiedName);
                     break;
                 case "ZalriVia.Frequency":
-                    type = Type.GetType("TorlaLin.Enums.Frequency, " + assemblyName);
+                    type = MappedOrLegacy("TorlaLin.Enums.Frequency", typeName, assemblyName);
                     break;
                 case "ZalriVia.MainMenu.Settings.Hardware.GPS.GPSBrand":
-                    type = Type.GetType("TorlaLin.Forms.Settings.Hardware.GPS.GNSSBrand, " + assemblyName);
+                    type = MappedOrLegacy("TorlaLin.Forms.Settings.Hardware.GPS.GNSSBrand", typeName, assemblyName);
                     break;
                 case "ZalriVia.ChannelSpacing":
-                    type = Type.GetType("TorlaLin.Enums.ChannelSpacing, " + assemblyName);
+                    type = MappedOrLegacy("TorlaLin.Enums.ChannelSpacing", typeName, assemblyName);
                     break;
                 case "ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Or_Glonass":
-                    type = Type.GetType("ZalriVia.Enums.GNSS_Source, " + assemblyName);
+                    type = MappedOrLegacy("ZalriVia.Enums.GNSS_Source", typeName, assemblyName);
                     break;
                 case "System.IO.Ports.StopBits":
                     type = Type.GetType(typeof(System.IO.Ports.StopBits).AssemblyQualifiedName);
                     break;
                 case "ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests.RodOrExcavator":
-                    type = Type.GetType("TorlaLin.Forms.Verification.GPSCoordinateCheck.RodOrExcavator, " +
-                                        assemblyName);
+                    type = MappedOrLegacy("TorlaLin.Forms.Verification.GPSCoordinateCheck.RodOrExcavator", typeName, assemblyName);
                     break;
                 case "ZalriVia.MeasuringUnit":
-                    type = Type.GetType("TorlaLin.Enums.MeasuringUnit, " + assemblyName);
+                    type = MappedOrLegacy("TorlaLin.Enums.MeasuringUnit", typeName, assemblyName);
                     break;
                 case "ZalriVia.Sensor.SerialPortIO.enumTypeOfSensor":
-                    type = Type.GetType("TorlaLin.Sensor.enumTypeOfSensor, " + assemblyName);
+                    type = MappedOrLegacy("TorlaLin.Sensor.enumTypeOfSensor", typeName, assemblyName);
                     break;
                 case "ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem":
-                    type = Type.GetType("TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem, " +
-                                        assemblyName);
+                    type = MappedOrLegacy("TorlaLin.Forms.Settings.Hardware.GPS.TypeOfPositionSystem", typeName, assemblyName);
                     break;
                 case "ZalriVia.MainMenu.Settings.Hardware.GPS.NMEA_Type":
-                    type = Type.GetType("ZalriVia.Enums.NMEAFormat, " + assemblyName);
+                    type = MappedOrLegacy("ZalriVia.Enums.NMEAFormat", typeName, assemblyName);
                     break;
                 case "ZalriVia.PlacementTiltSensor":
-                    type = Type.GetType("TorlaLin.Enums.PlacementTiltSensor, " + assemblyName);
+                    type = MappedOrLegacy("TorlaLin.Enums.PlacementTiltSensor", typeName, assemblyName);
                     break;
                 case "ZalriVia.TypeOfBucketEnum":
-                    type = Type.GetType("TorlaLin.Enums.TypeOfBucketEnum, " + assemblyName);
+                    type = MappedOrLegacy("TorlaLin.Enums.TypeOfBucketEnum", typeName, assemblyName);
                     break;
                 case "ZalriVia.GPS_Or_RegularMode":
-                    type = Type.GetType("TorlaLin.Enums.GNSSMode, " + assemblyName);
+                    type = MappedOrLegacy("TorlaLin.Enums.GNSSMode", typeName, assemblyName);
                     break;
                 case "ZalriVia.Sensor.SerialPortIO.RegularAngleSensorFilter":
-                    type = Type.GetType("TorlaLin.Sensor.RegularAngleSensorFilter, " + assemblyName);
+                    type = MappedOrLegacy("TorlaLin.Sensor.RegularAngleSensorFilter", typeName, assemblyName);
                     break;
                 case "ZalriVia.SoundSetting":
-                    type = Type.GetType("TorlaLin.Enums.SoundSetting, " + assemblyName);
+                    type = MappedOrLegacy("TorlaLin.Enums.SoundSetting", typeName, assemblyName);
                     break;
                 case "ZalriVia.PartOfBucketTipToUse":
-                    type = Type.GetType("TorlaLin.Enums.PartOfBucketTipToUse, " + assemblyName);
+                    type = MappedOrLegacy("TorlaLin.Enums.PartOfBucketTipToUse", typeName, assemblyName);
                     break;
                 case "ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber":
-                    type = Type.GetType("TorlaLin.Sensor.enumRadioChannelNumber, " + assemblyName);
+                    type = MappedOrLegacy("TorlaLin.Sensor.enumRadioChannelNumber", typeName, assemblyName);
                     break;
                 case "ZalriVia.PitchRollFilter":
-                    type = Type.GetType("TorlaLin.Enums.PitchRollFilter, " + assemblyName);
+                    type = MappedOrLegacy("TorlaLin.Enums.PitchRollFilter", typeName, assemblyName);
                     break;
                 case "ZalriVia.MainMenu.Settings.Hardware.GPS.ComPortsUsed":
-                    type = Type.GetType("TorlaLin.Forms.Settings.Hardware.GPS.ComPortsUsed, " + assemblyName);
+                    type = MappedOrLegacy("TorlaLin.Forms.Settings.Hardware.GPS.ComPortsUsed", typeName, assemblyName);
                     break;
                 case "ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid":
-                    type = Type.GetType("TorlaLin.Mathematics.Ellipsoid, " + assemblyName);
+                    type = MappedOrLegacy("TorlaLin.Mathematics.Ellipsoid", typeName, assemblyName);
                     break;
                 case "ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.TypeOfHelmert":
-                    type = Type.GetType("TorlaLin.Mathematics.LocalTransformations.TypeOfHelmert, " +
-                                        assemblyName);
+                    type = MappedOrLegacy("TorlaLin.Mathematics.LocalTransformations.TypeOfHelmert", typeName, assemblyName);
                     break;
                 case "ZalriVia.TYpeOfProjection":
-                    type = Type.GetType("TorlaLin.Enums.TYpeOfProjection, " + assemblyName);
+                    type = MappedOrLegacy("TorlaLin.Enums.TYpeOfProjection", typeName, assemblyName);
                     break;
                 default:
-                    MessageBox.Show("We were unable to identify the following type in the legacy file: " + typeName +
-                                    ". This setting will need to be set manually on the next run. Please inform your dealer about this type, so that we can add it for future conversions.",
-                        "Invalid type", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    type = typeof(object); // no type found
+                    type = null;
                     break;
+            }
+
+            if (type == null)
+            {
+                ReportUnknownType?.Invoke(typeName);
+                type = typeof(object); // no type found
             }
 
             return type;

@@ -45,7 +45,8 @@ namespace ZalriVia.DataMigration.Serialization
             {
                 try
                 {
-                    File.Copy(file, destination + Path.GetFileName(file), true);
+                    // (the destination is a folder; ZalriViaFolder has no separator at its end)
+                    File.Copy(file, Path.Combine(destination, Path.GetFileName(file)), true);
                     File.Delete(file);
                 }
                 catch (Exception e)
