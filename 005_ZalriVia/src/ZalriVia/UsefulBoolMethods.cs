@@ -539,6 +539,15 @@ namespace ZalriVia
             return returnValue;
         }
         /// <summary>
+        /// True on desktop Windows builds of the program, false on Windows CE: the office hands out
+        /// the update files for the kind of system asking.
+        /// </summary>
+        public static bool IsRegularWindows()
+        {
+            return Environment.OSVersion.Platform != PlatformID.WinCE;
+        }
+
+        /// <summary>
         /// Demo modes plus Excavator2D. DoserWithAntennasOnBladeDemo is not listed, so a check for
         /// it here returns false.
         /// </summary>
@@ -1052,7 +1061,7 @@ namespace ZalriVia
         {
             return ZalriVia.GNSS.GNSSController.IsInternetConnected();
         }
-        internal static bool IsInternetAndRasConnectedZalriViaGNSS(ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.ZalriVia_GNSS_Controller zalriViaGNSSController)
+        internal static bool IsInternetAndRasConnectedZalriViaGNSS(ZalriVia.GNSS.GNSSController zalriViaGNSSController)
         {
             return IsInternetConnected();
         }

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ClassDefinitions;
 using ZalriVia.GraphicClasses;
-using IxraVo;
+using ZalriVia.Business.Kinematics;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations;
 using TorlaLin.Controls;
 using TorlaLin.Forms;
@@ -11,6 +11,7 @@ using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware.HelmertSettings;
 using TorlaLin.Forms.Settings.Hardware.HelmertSettings.NewHelmert;
 using Helmert3DParameters = TorlaLin.Mathematics.LocalTransformations.HelmertTransformation.Helmert3DParameters;
+using static ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.HelmertSevenPointTransformation;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 {
