@@ -12,9 +12,6 @@ namespace ZalriVia
     using System.Text;
     using System.Threading;
     using ZalriVia.Business.Entities;
-    using PlanClass = ClassDefinitions.PlanClass;
-    using CoordinateControlClass = ClassDefinitions.CoordinateControlClass;
-    using UserClass = ClassDefinitions.UserClass;
     using ZalriVia.Business.Kinematics;
     using ZalriVia.GNSS;
     using TorlaLin;
@@ -724,6 +721,16 @@ namespace ZalriVia
         }
 
         /// <summary>
+        /// The same for a user as the business entities hold it (company and user ID are what the
+        /// backup uses).
+        /// </summary>
+        public static BackupResult TakeBackupUSBIfConnectedAndLocalMachine(MainMenuForm mainMenuForm, ZalriVia.Business.Entities.UserClass userToUse, dVector3[] errorArray)
+        {
+            UserClass user = userToUse == null ? null : new UserClass { CompanyID = userToUse.CompanyID, ID = userToUse.ID };
+            return TakeBackupUSBIfConnectedAndLocalMachine(mainMenuForm, user, errorArray);
+        }
+
+        /// <summary>
         /// Runs a coordinate check record (only when errorArray is non-empty), an optional USB
         /// backup, a fresh local backup, and an office-server upload of that local backup. The
         /// returned value reports which targets succeeded. A null user, or a zero CompanyID or ID,
@@ -926,7 +933,7 @@ namespace ZalriVia
                         int numOfStringsAtPoint = 0;
                         // GetTypeOfDocumentation inspects the last line and reports, through the
                         // ref parameter, how many lines belong to that entry.
-                        if (DocumentationClass.GetTypeOfDocumentation(list, list.Count - 1, ref numOfStringsAtPoint) == ZalriVia.Business.Entities.CodeList.TypeOfDocumentation.SingleCoordinate)
+                        if (DocumentationClass.GetTypeOfDocumentation(list, list.Count - 1, ref numOfStringsAtPoint) == ClassDefinitions.CodeListClass.TypeOfDocumentation.SingleCoordinate)
                         {
                             if (list.Count > 0)
                             {
