@@ -34,10 +34,7 @@ namespace ZalriVia
     using ZalriVia.Common.Logging;
     using FontClass = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass;
     using File = System.IO.File;
-    using CoordinateControlClass = ClassDefinitions.CoordinateControlClass;
     using DocumentationClass = ClassDefinitions.DocumentationClass;
-    using PlanClass = ClassDefinitions.PlanClass;
-    using UserClass = ClassDefinitions.UserClass;
     using BackupOperations = ZalriVia.DatabaseOperationsZalriViaCloud.BackupOperations;
 
     public class UseFulIOMethods

@@ -250,7 +250,7 @@ namespace TorlaLin.Forms.Digging.Background
 							// Receives the user ID from the credential check. The ID is logged
 							// and, on success, used to load the user record.
 							long num = 0L;
-							bool flag = ZalriVia.Data.RemoteStorage.UserOperations.IsUsernameAndPasswordOK(this.mainMenuForm.UserClass.Username, this.mainMenuForm.UserClass.Password, ref num, sqlConnection);
+							bool flag = ZalriVia.DatabaseOperationsZalriViaCloud.UserOperations.IsUsernameAndPasswordOK(this.mainMenuForm.UserClass.Username, this.mainMenuForm.UserClass.Password, ref num, sqlConnection);
 							string str = AllTextStrings_NotNeedingTranslation.CaptialD;
 							object[] objArray = new object[] { num };
 							TorlaLin.Controls.Logging.LoggingGenericMessage(TorlaLin.Controls.Logging.ControlType.Button, TorlaLin.Controls.Logging.Name.NONE, string.Format(str, objArray), this.mainMenuForm);
@@ -276,7 +276,7 @@ namespace TorlaLin.Forms.Digging.Background
 							{
 								// The user record is loaded over the same open connection, so this
 								// call must stay inside the using block.
-								this.mainMenuForm.UserClass = ZalriVia.Data.RemoteStorage.UserOperations.GetUserFromID(num, sqlConnection);
+								this.mainMenuForm.UserClass = ZalriVia.DatabaseOperationsZalriViaCloud.UserOperations.GetUserFromID(num, sqlConnection);
 								this.mainMenuForm.ZalriViaOfficeUserOK = true;
 								this.GoToImportFiles();
 								this.DisposeAndClose();

@@ -202,7 +202,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Backup
         private void BackingUp(object obj)
         {
             // Backup to USB if connected. Don´t show global progress bar.
-            this.backUpResult = UseFulIOMethods.TakeBackupUSBIfConnectedAndLocalMachine(this.mainMenuForm, mainMenuForm.UserClass == null ? null : new ZalriVia.Business.Entities.UserClass(mainMenuForm.UserClass.CompanyID, mainMenuForm.UserClass.ID),
+            this.backUpResult = UseFulIOMethods.TakeBackupUSBIfConnectedAndLocalMachine(this.mainMenuForm, mainMenuForm.UserClass,
                                                                                                                                         new ZalriVia.Business.Kinematics.dVector3[0]);
 
             this.StopWait(true, string.Empty);
