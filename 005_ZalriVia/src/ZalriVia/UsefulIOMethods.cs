@@ -32,6 +32,9 @@ namespace ZalriVia
     using FontClass = TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass;
     using File = System.IO.File;
     using DocumentationClass = ClassDefinitions.DocumentationClass;
+    using CoordinateControlClass = ClassDefinitions.CoordinateControlClass;
+    using PlanClass = ClassDefinitions.PlanClass;
+    using UserClass = ClassDefinitions.UserClass;
     using BackupOperations = ZalriVia.DatabaseOperationsZalriViaCloud.BackupOperations;
 
     public class UseFulIOMethods
