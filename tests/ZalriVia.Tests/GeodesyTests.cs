@@ -14,6 +14,9 @@ using Xunit;
 
 namespace ZalriVia.Tests
 {
+    // (the main program, which the tests reference too, has a namespace ZalriVia.License)
+    using License = ZalriVia.Geodesy.License;
+
     public class GeodesyTests
     {
         private static readonly EllipsoidParameters Grs80 = new EllipsoidParameters(6378137d, 298.257222101d);
