@@ -1,0 +1,53 @@
+// Stand-in for the Windows host of the main program (Windows itself cannot be had here).
+// ZalriVia.exe is a Windows program and refuses another platform (StartupPaths.InitializeBackupFolders
+// throws "Used only on Windows"), while Mono on this machine reports Unix. This launcher first lets
+// Mono's Windows Forms and GDI+ pick their X11 drivers, then reports Windows NT as the platform and
+// runs the program in an application domain of its own, with the program's folder and config file.
+// Mono's SerialPort asks the same platform, so serial ports do not open in a run through this host.
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+
+namespace WindowsHost
+{
+    public static class Program
+    {
+        // Usage: WindowsHost.exe path\to\ZalriVia.exe [arguments of the program]
+        static int Main(string[] args)
+        {
+            if (args.Length == 0)
+            {
+                Console.Error.WriteLine("usage: WindowsHost.exe <program.exe> [arguments]");
+                return 2;
+            }
+            string program = Path.GetFullPath(args[0]);
+            var setup = new AppDomainSetup
+            {
+                ApplicationBase = Path.GetDirectoryName(program),
+                ConfigurationFile = program + ".config",
+            };
+            AppDomain domain = AppDomain.CreateDomain(Path.GetFileNameWithoutExtension(program), null, setup);
+            var host = (Host)domain.CreateInstanceFromAndUnwrap(typeof(Host).Assembly.Location, typeof(Host).FullName);
+            string[] programArgs = new string[args.Length - 1];
+            Array.Copy(args, 1, programArgs, 0, programArgs.Length);
+            return host.Run(program, programArgs);
+        }
+    }
+
+    public class Host : MarshalByRefObject
+    {
+        public int Run(string program, string[] args)
+        {
+            // The drivers are chosen once, from the platform Mono reports.
+            RuntimeHelpers.RunClassConstructor(typeof(System.Windows.Forms.Form).Assembly.GetType("System.Windows.Forms.XplatUI").TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(System.Drawing.Bitmap).Assembly.GetType("System.Drawing.GDIPlus").TypeHandle);
+
+            // Environment.OSVersion keeps the value it reports in a static field of this domain.
+            FieldInfo os = typeof(Environment).GetField("os", BindingFlags.NonPublic | BindingFlags.Static);
+            os.SetValue(null, new OperatingSystem(PlatformID.Win32NT, new Version(10, 0)));
+
+            return AppDomain.CurrentDomain.ExecuteAssembly(program, args);
+        }
+    }
+}
