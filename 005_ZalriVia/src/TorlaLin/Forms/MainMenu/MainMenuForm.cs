@@ -214,6 +214,9 @@ namespace TorlaLin.Forms.MainMenu
             gpsOrRegularModeEnum = SelectedMode;
             TopViewBitmap = new Bitmap(ComputerScreenResolution.Width, ComputerScreenResolution.Height);
             WarningBitmap = new Bitmap(ComputerScreenResolution.Width, ComputerScreenResolution.Height);
+            // The plain window background the screens draw first (in the menu window's colour).
+            UnDisturbed_BackGroundBitmap = new Bitmap(ComputerScreenResolution.Width, ComputerScreenResolution.Height);
+            using (Graphics background = Graphics.FromImage(UnDisturbed_BackGroundBitmap)) background.Clear(graphicParameters.MenuWindowBackGroundColor);
             // The projects of the GPS modes are read only in a GPS mode (ChangeModeForm sets them up
             // on a change of mode).
             if (UsefulBoolMethods.IsGPSMode(SelectedMode))

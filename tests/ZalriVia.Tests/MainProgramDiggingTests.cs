@@ -1,0 +1,262 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using TorlaLin;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Enums;
+using ZalriVia.MainMenu.SharedFormsDiggingWindows;
+using TorlaLin.Forms.Digging.SetDiggingParametersWizard;
+using TorlaLin.Forms.MainMenu;
+using Xunit;
+using ZalriVia.Business.Kinematics;
+using ZalriVia.DrawingClasses;
+using ZalriVia.MainMenu;
+using ZalriVia.ReadWriteClasses;
+using ZalriVia.Sensor.SerialPortIO;
+
+namespace ZalriVia.Tests
+{
+    /// <summary>
+    /// The digging jobs of the main program (005): the bucket tip from the machine, bucket and sensor
+    /// settings and the angles of the keyboard-angle path, the depth against the reference the
+    /// set-digging-parameters wizard stores, the side view drawn with GDI+, and the percent and
+    /// centimetre calculators. The licence leaves the demo (DemoExcavator3D), so the tip is that of
+    /// a GNSS machine: antenna position plus the boom, arm and bucket chain. Each test has its own
+    /// settings folder (Mono takes LocalApplicationData from XDG_DATA_HOME).
+    /// </summary>
+    public class MainProgramDiggingTests : IDisposable
+    {
+        private const string Machine = "Test 320";
+        private const string Bucket = "Ditch 1200";
+        private const float Deg = (float)(Math.PI / 180);
+
+        private readonly string dataHome = Path.Combine(Path.GetTempPath(), "ZalriViaDigging_" + Guid.NewGuid().ToString("N"));
+        private readonly string previousDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+        private static readonly FieldInfo ReportedSystem = typeof(Environment).GetField("os", BindingFlags.NonPublic | BindingFlags.Static);
+        private readonly object previousSystem;
+        private readonly MainMenuForm menu;
+
+        public MainProgramDiggingTests()
+        {
+            // Folders the libraries fix once per process are fixed under the test run's own folder,
+            // not under this class's (which is deleted after each test).
+            RuntimeHelpers.RunClassConstructor(typeof(ZalriVia.Common.Utilities.FileUtilities.StartupPaths).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(ZalriVia.Presentation.Components.ImageFileRetriever).TypeHandle);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
+            // As the host stand-in (stubs/WindowsHost) does for a run: the drivers of Windows Forms and GDI+
+            // are chosen first, then Windows NT is reported, which the program's project store asks for.
+            RuntimeHelpers.RunClassConstructor(typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Bitmap).Assembly.GetType("System.Drawing.GDIPlus").TypeHandle);
+            previousSystem = ReportedSystem.GetValue(null);
+            ReportedSystem.SetValue(null, new OperatingSystem(PlatformID.Win32NT, new Version(10, 0)));
+            var settings = new ExcavatorSettingsIO();
+            menu = new MainMenuForm(settings.ReadLanguage(), new GraphicParameters(), false, settings);
+            settings.mainMenuForm = menu;
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                form.Dispose();
+            menu.Dispose();
+            ReportedSystem.SetValue(null, previousSystem);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", previousDataHome);
+            try { Directory.Delete(dataHome, true); } catch (IOException) { }
+        }
+
+        private static object Field(object owner, string name)
+        {
+            return owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        /// <summary>A finger lifted on a screen button (PictureBoxButton raises Pressed on the mouse-up).</summary>
+        private static void Press(object screen, string button)
+        {
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(Field(screen, button), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+        }
+
+        /// <summary>Keys typed on a calculator screen: digits, '.' and ':'.</summary>
+        private static void Type(object screen, string keys)
+        {
+            string[] digits = { "Zero", "One", "Two", "Three", "Four", "Five", "Six", "Seven", "Eight", "Nine" };
+            foreach (char key in keys)
+                Press(screen, key == '.' ? "CommaButton" : key == ':' ? "DividedButton" : digits[key - '0'] + "Button");
+        }
+
+        /// <summary>
+        /// A machine and bucket as the new-machine and new-bucket wizards store them, made current, with
+        /// the main antenna straight above the boom bolt and the bucket sensor on the bucket.
+        /// Boom offsets left empty are lengths the wizard did not ask for.
+        /// </summary>
+        private void SetUpMachine(string boom, string arm, string bucketFront, string antennaHeight, string boomOffsets)
+        {
+            Assert.True(menu.ex.CreateNewExcavator(Machine, boom, false, "", arm, false, "", "0.55", "0.45", "0.35", "0.65",
+                boomOffsets, boomOffsets, boomOffsets));
+            Assert.True(menu.ex.StoreCurrentExcavator(Machine, menu.SelectedMode));
+            menu.ex.WriteBoomOff_XLength_Antenna1(Machine, "0");
+            menu.ex.WriteBoomOff_YLength_Antenna1(Machine, antennaHeight);
+            menu.ex.WriteBoomOff_ZLength_Antenna1(Machine, "0");
+            menu.ex.WriteBucketSensorPlacement(Machine, menu.ex.BucketSensorPlacementDirectlyOnBucket);
+            Assert.True(menu.ex.CreateNewBucket(Bucket, "0.3", bucketFront, "1.2", false, 0, 0));
+            Assert.True(menu.ex.StoreCurrentBucket(Bucket));
+            // The digging settings' first values, as the screens before a digging window store them.
+            menu.ex.DiggingSettingsCheck();
+        }
+
+        /// <summary>The sensor angles of the keyboard-angle path (the digging windows' debug keys), in degrees.</summary>
+        private void SetAngles(float boom, float arm, float bucket, float compass)
+        {
+            SerialPortSupervisor supervisor = menu.serialPortSupervisor ?? SerialPortSupervisor.CreateForMainMenu(menu);
+            menu.bDEBUG_UseKeyBoardForAngles = true;
+            supervisor.BoomAngle = boom * Deg;
+            supervisor.ArmAngle = arm * Deg;
+            supervisor.BucketAngle = bucket * Deg;
+            supervisor.CompassAngle = compass * Deg;
+        }
+
+        /// <summary>The bucket as the use-bucket screens compute it: the pose only, no design surface.</summary>
+        private UpdateExcavator Excavator()
+        {
+            var excavator = new UpdateExcavator(menu.ex.GetCurrentExcavatorType(menu), FocusSetting.FocusExcavatorRotationPoint,
+                Possible_Projects_OneDTwoD.PlaneDigging, menu, enumReferenceMode.RefBucket);
+            excavator.bSkipSurfaceCheck = true;
+            float height = 0;
+            HeightOfBucket heightOfBucket = HeightOfBucket.BelowTarget;
+            excavator.EquateExcavator(ref height, ref heightOfBucket, true);
+            return excavator;
+        }
+
+        // Boom 5 m, arm 3 m, bucket front 1 m, antenna 2 m above the boom bolt at east 100, height 50,
+        // north 200 (Y up, Z forward; a boom angle lifts the arm bolt, arm and bucket angles swing
+        // forward from straight down; the heading turns forward (north) towards east).
+        // 0/0/0, heading 0: arm bolt 5 ahead at -2, bucket bolt 3 lower (-5), tip 1 lower (-6):
+        //   north 205, east 100, height 44.
+        // boom 30, arm 0, bucket 90: arm bolt 5*cos30 = 4.330 ahead, -2 + 5*sin30 = 0.5; bucket bolt at
+        //   0.5 - 3 = -2.5; the bucket points forward: tip 5.330 ahead at -2.5: north 205.330, height 47.5.
+        // the same with heading 90: the 5.330 m point east: north 200, east 105.330.
+        // Boom offsets not entered ("", stored as the error value) count as 0, like "0".
+        [Theory]
+        [InlineData(0, 0, 0, 0, "0", 205.0, 100.0, 44.0)]
+        [InlineData(30, 0, 90, 0, "0", 205.330, 100.0, 47.5)]
+        [InlineData(30, 0, 90, 90, "0", 200.0, 105.330, 47.5)]
+        [InlineData(30, 0, 90, 0, "", 205.330, 100.0, 47.5)]
+        public void TheBucketTipFollowsTheMachineTheBucketAndTheAngles(float boom, float arm, float bucket, float heading,
+            string boomOffsets, double north, double east, double height)
+        {
+            SetUpMachine("5", "3", "1", "2", boomOffsets);
+            SetAngles(boom, arm, bucket, heading);
+
+            dVector3 tip = Excavator().GetRealBucketCoordinate(new dVector3(100, 50, 200), 3);
+
+            Assert.Equal(north, tip.X, 3);
+            Assert.Equal(east, tip.Y, 3);
+            Assert.Equal(height, tip.Z, 3);
+        }
+
+        /// <summary>The side view drawn with GDI+ from the pose: the bucket ends at the tip the pose puts it.</summary>
+        [Fact]
+        public void TheSideViewIsDrawnWithTheBucketAtTheTip()
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            SetAngles(30, 0, 90, 0);
+            UpdateExcavator excavator = Excavator();
+
+            using (var bitmap = new Bitmap(menu.ComputerScreenResolution.Width, menu.ComputerScreenResolution.Height))
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            {
+                graphics.Clear(Color.White);
+                graphics.FillPolygon(Brushes.Black, excavator.ReturnUpdatedBoomArrays());
+                graphics.FillPolygon(Brushes.Black, excavator.ReturnUpdatedArmArrays());
+                graphics.FillPolygon(Brushes.Black, excavator.ReturnUpdatedBucketArrays());
+                Point tip = excavator.GetBucketTipPoint();
+                Assert.InRange(tip.X, 0, bitmap.Width - 1);
+                Assert.InRange(tip.Y, 0, bitmap.Height - 1);
+                Rectangle bucket = Bounds(excavator.ReturnUpdatedBucketArrays());
+                bucket.Inflate(2, 2);
+                Assert.True(bucket.Contains(tip), bucket + " " + tip);
+            }
+        }
+
+        private static Rectangle Bounds(Point[] points)
+        {
+            int left = points.Min(p => p.X), top = points.Min(p => p.Y);
+            return new Rectangle(left, top, points.Max(p => p.X) - left, points.Max(p => p.Y) - top);
+        }
+
+        /// <summary>
+        /// The set-digging-parameters wizard for a plane "just heights": the reference height from the
+        /// screen before and the digging height typed here are stored on Next; the digging window takes
+        /// the depth below the reference as their difference. Heights off: the stored depth stays.
+        /// </summary>
+        [Theory]
+        [InlineData("12.50", "10.00", 2.5)]
+        [InlineData("3.00", "4.25", -1.25)]
+        public void TheWizardsHeightsGiveTheDepthBelowTheReference(string referenceHeight, string diggingHeight, float depth)
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            var values = new SetParametersTemporarilyClass
+            {
+                UseHeights = true,
+                ReferenceHeightWhenJustHeights = referenceHeight,
+                DiggingMode = menu.ex.DiggingModeLevelDigging,
+                ReferenceMode = menu.ex.DiggingReferenceModeBucket
+            };
+            var screen = new DiggingHeightWhenJustHeightsForm(menu, Possible_Projects_OneDTwoD.PlaneDigging, values, PreviousForm.MainMenuFormWizard);
+            ((ZalriVia.GraphicClasses.Calculator)Field(screen, "calculator")).Text = diggingHeight;
+            Press(screen, "NextButton");
+
+            SetAngles(0, 0, 0, 0);
+            Assert.Equal(depth, Excavator().DiggingDepthToReferenceHeight, 3);
+        }
+
+        /// <summary>
+        /// The percent calculator of the slope fields: degrees to percent (tan), a ratio a:b to percent;
+        /// Next writes the result into the field that opened it. Next on an empty entry tells that the
+        /// number is not valid and writes nothing.
+        /// </summary>
+        [Theory]
+        [InlineData("45", "DegToPercentButton", "100")]
+        [InlineData("1:2", "RatioToPercentButton", "50")]
+        [InlineData("", null, "7")]
+        public void ThePercentCalculatorWritesTheConvertedValue(string keys, string conversion, string written)
+        {
+            var screen = new DiggingHeightWhenJustHeightsForm(menu, Possible_Projects_OneDTwoD.PlaneDigging,
+                new SetParametersTemporarilyClass(), PreviousForm.MainMenuFormWizard);
+            var field = (ZalriVia.GraphicClasses.Calculator)Field(screen, "calculator");
+            field.Text = "7";
+            var calculator = new ConvertToPercentCalculator(menu, screen, field, false, ConvertToPercentCalculator.TypeOfValue.SlopeZ);
+            Type(calculator, keys);
+            if (conversion != null)
+                Press(calculator, conversion);
+            Press(calculator, "NextButton");
+
+            Assert.Equal(written, field.Text);
+            Assert.Equal(keys == "", Application.OpenForms.OfType<TorlaLin.Forms.TellThingsHaveBeenChosenForm>().Any());
+        }
+
+        /// <summary>Centimetres to metres: 250 cm is 2.5 m; Next before the conversion writes nothing.</summary>
+        [Theory]
+        [InlineData("250", true, "2.5")]
+        [InlineData("1234.5", true, "12.345")]
+        [InlineData("250", false, "7")]
+        public void TheCentimetreCalculatorWritesMetres(string keys, bool convert, string written)
+        {
+            var screen = new DiggingHeightWhenJustHeightsForm(menu, Possible_Projects_OneDTwoD.PlaneDigging,
+                new SetParametersTemporarilyClass(), PreviousForm.MainMenuFormWizard);
+            var field = (ZalriVia.GraphicClasses.Calculator)Field(screen, "calculator");
+            field.Text = "7";
+            var calculator = new TorlaLin.Forms.Calculators.ConvertCentimeterToMeterCalculatorForm(menu, screen, field);
+            Type(calculator, keys);
+            if (convert)
+                Press(calculator, "RatioToPercentButton");
+            Press(calculator, "NextButton");
+
+            Assert.Equal(written, field.Text);
+        }
+    }
+}
