@@ -3,11 +3,13 @@
 // throws "Used only on Windows"), while Mono on this machine reports Unix. This launcher first lets
 // Mono's Windows Forms and GDI+ pick their X11 drivers, then reports Windows NT as the platform and
 // runs the program in an application domain of its own, with the program's folder and config file.
-// Mono's SerialPort asks the same platform, so serial ports do not open in a run through this host.
+// Mono's SerialPort asks the same platform to choose its driver: it keeps its Unix driver, the serial
+// ports of this machine (a patch through Harmony).
 using System;
 using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using HarmonyLib;
 
 namespace WindowsHost
 {
@@ -47,7 +49,17 @@ namespace WindowsHost
             FieldInfo os = typeof(Environment).GetField("os", BindingFlags.NonPublic | BindingFlags.Static);
             os.SetValue(null, new OperatingSystem(PlatformID.Win32NT, new Version(10, 0)));
 
+            new HarmonyLib.Harmony("WindowsHost").Patch(
+                AccessTools.PropertyGetter(typeof(System.IO.Ports.SerialPort), "IsWindows"),
+                prefix: new HarmonyMethod(typeof(Host), nameof(SerialPortOnThisMachine)));
+
             return AppDomain.CurrentDomain.ExecuteAssembly(program, args);
+        }
+
+        private static bool SerialPortOnThisMachine(ref bool __result)
+        {
+            __result = false;
+            return false;
         }
     }
 }

@@ -214,6 +214,8 @@ namespace TorlaLin.Forms.MainMenu
             gpsOrRegularModeEnum = SelectedMode;
             TopViewBitmap = new Bitmap(ComputerScreenResolution.Width, ComputerScreenResolution.Height);
             WarningBitmap = new Bitmap(ComputerScreenResolution.Width, ComputerScreenResolution.Height);
+            // The plain background the screens draw themselves on (WindowSettingsMethods).
+            UnDisturbed_BackGroundBitmap = new Bitmap(ComputerScreenResolution.Width, ComputerScreenResolution.Height);
             // The projects of the GPS modes are read only in a GPS mode (ChangeModeForm sets them up
             // on a change of mode).
             if (UsefulBoolMethods.IsGPSMode(SelectedMode))
