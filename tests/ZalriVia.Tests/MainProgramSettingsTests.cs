@@ -1,0 +1,204 @@
+using System;
+using System.IO;
+using TorlaLin;
+using TorlaLin.Enums;
+using TorlaLin.Forms.Settings.MachineSettings.NewMachine;
+using Xunit;
+using ZalriVia.MainMenu.Settings.BucketSettings.NewBucket;
+using ZalriVia.ReadWriteClasses;
+
+namespace ZalriVia.Tests
+{
+    /// <summary>
+    /// The settings screens of the main program (005): what their wizards and screens hand to
+    /// ExcavatorSettingsIO is read back by a new ExcavatorSettingsIO, as on the next start. The
+    /// screens themselves need the main menu, which refuses anything but Windows (its GPS project
+    /// store), so the tests take the path their Save/Next buttons take, from the wizards' own stores.
+    /// Each test has its own settings folder (Mono takes LocalApplicationData from XDG_DATA_HOME).
+    /// </summary>
+    public class MainProgramSettingsTests : IDisposable
+    {
+        private const string WheelLoader = "sWheelLoader#@¤StringL90";
+        private readonly string dataHome = Path.Combine(Path.GetTempPath(), "ZalriViaSettings_" + Guid.NewGuid().ToString("N"));
+        private readonly string previousDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+
+        public MainProgramSettingsTests()
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", previousDataHome);
+            try { Directory.Delete(dataHome, true); } catch (IOException) { }
+        }
+
+        /// <summary>What NewMachineWizard_Summary's Save does with the wizard's store.</summary>
+        private static bool SaveMachine(ExcavatorSettingsIO ex, string name, string boom, string arm, GNSSMode mode)
+        {
+            var store = new NewMachineWizard_TemporaryStore
+            {
+                MachineName = name, BoomLength = boom, ArmLength = arm, LengthCtrl = "0.55",
+                LengthLowerArmBoltToCtrlArm = "0.45", LengthControlX = "0.35", LengthLink = "0.65",
+                BoomOff_X_Length = "", BoomOff_Y_Length = "1.2", BoomOff_Z_Length = ""
+            };
+            bool made = ex.CreateNewExcavator(store.MachineName, store.BoomLength, store.MachineHasArticBoom, store.ArticBoomLength,
+                store.ArmLength, store.MachineHasArticArm, store.ArticArmLength, store.LengthCtrl, store.LengthLowerArmBoltToCtrlArm,
+                store.LengthControlX, store.LengthLink, store.BoomOff_X_Length, store.BoomOff_Y_Length, store.BoomOff_Z_Length);
+            ex.StoreCurrentExcavator(store.MachineName, mode);
+            ex.WriteMode(store.MachineName, mode);
+            return made;
+        }
+
+        /// <summary>What NewBucketWizard_Summary's Next does with the wizard's store.</summary>
+        private static void SaveBucket(ExcavatorSettingsIO ex, string name, string web, string front, string width)
+        {
+            var store = new NewBucketWizard_TemporaryStore { BucketName = name, LengthWeb = web, LengthFront = front, BucketWidth = width, BucketType = TypeOfBucketEnum.Regular };
+            ex.CreateNewBucket(store.BucketName, store.LengthWeb, store.LengthFront, store.BucketWidth,
+                store.BucketCalibration_Successful, store.BucketCalibration_BucketAngle, store.BucketCalibration_ArmAngle);
+            ex.WriteTypeOfBucket(store.BucketName, store.BucketType);
+            ex.StoreCurrentBucket(store.BucketName);
+        }
+
+        [Fact]
+        public void MachinesMadeByTheWizardAreReadBackOnTheNextStart()
+        {
+            var ex = new ExcavatorSettingsIO();
+            Assert.True(SaveMachine(ex, "Cat 320", "5.7", "2.9", GNSSMode.Excavator2D));
+            Assert.True(SaveMachine(ex, WheelLoader, "3.1", "", GNSSMode.WheelLoader));
+
+            var nextStart = new ExcavatorSettingsIO();
+            string[] excavators = new string[0], wheelLoaders = new string[0];
+            nextStart.GetAllExcavatorNames(ref excavators);
+            nextStart.GetAllWheelLoaderNames(ref wheelLoaders);
+            Assert.Equal(new[] { "Cat 320" }, excavators);
+            Assert.Equal(new[] { WheelLoader }, wheelLoaders);
+            Assert.Equal(WheelLoader, nextStart.GetCurrentExcavatorName);
+            Assert.Equal("Cat 320", nextStart.ReadLastExcavatorCurrent());
+            Assert.Equal(GNSSMode.WheelLoader, nextStart.Read_Mode(WheelLoader));
+            Assert.Equal(5.7f, nextStart.ReadBoomLength("Cat 320", true, null), 3);
+            Assert.Equal(2.9f, nextStart.ReadArmLength("Cat 320", true), 3);
+            Assert.Equal(0.65f, nextStart.ReadLinkLength("Cat 320"), 3);
+            Assert.Equal(3.1f, nextStart.ReadBoomLength(WheelLoader, true, null), 3);
+        }
+
+        [Fact]
+        public void DeletingMachinesLeavesTheOthersAndAtLastThePlaceholder()
+        {
+            var ex = new ExcavatorSettingsIO();
+            SaveMachine(ex, "Cat 320", "5.7", "2.9", GNSSMode.Excavator2D);
+            SaveMachine(ex, "Volvo EC220", "5.9", "2.8", GNSSMode.Excavator2D);
+
+            Assert.True(ex.DeleteExcavator("Cat 320"));
+            var nextStart = new ExcavatorSettingsIO();
+            string[] names = new string[0];
+            nextStart.GetAllMachinesNames(ref names);
+            Assert.Equal(new[] { "Volvo EC220" }, names);
+            Assert.Equal(5.9f, nextStart.ReadBoomLength("Volvo EC220", true, null), 3);
+
+            Assert.True(nextStart.DeleteExcavator("Volvo EC220"));
+            var afterLast = new ExcavatorSettingsIO();
+            Assert.Equal(0, afterLast.NumberOfMachines());
+            Assert.Equal(afterLast.TemporaryExcavatorNameString, afterLast.GetCurrentExcavatorName);
+        }
+
+        [Fact]
+        public void BucketsMadeByTheWizardAreReadBackForTheirMachine()
+        {
+            var ex = new ExcavatorSettingsIO();
+            SaveMachine(ex, "Cat 320", "5.7", "2.9", GNSSMode.Excavator2D);
+            SaveBucket(ex, "Ditch 2000", "0.5", "1.2", "2.0");
+            SaveBucket(ex, "Digging 900", "0.4", "1.0", "0.9");
+
+            var nextStart = new ExcavatorSettingsIO();
+            string[] buckets = new string[0];
+            nextStart.GetAllBucketNames(ref buckets);
+            Assert.Equal(new[] { "Ditch 2000", "Digging 900" }, buckets);
+            Assert.Equal("Digging 900", nextStart.ReadCurrentBucket());
+            Assert.Equal(0.5f, nextStart.ReadWebLength("Ditch 2000"), 3);
+            Assert.Equal(1.0f, nextStart.ReadBuFrontLength("Digging 900"), 3);
+            Assert.Equal(0.9f, nextStart.ReadBuWidthLength("Digging 900"), 3);
+        }
+
+        [Fact]
+        public void ASensorOffsetIsKeptForItsMachine()
+        {
+            var ex = new ExcavatorSettingsIO();
+            SaveMachine(ex, "Cat 320", "5.7", "2.9", GNSSMode.Excavator2D);
+            SaveMachine(ex, "Volvo EC220", "5.9", "2.8", GNSSMode.Excavator2D);
+            // SensorOffsetForm stores the degrees typed as radians.
+            Assert.True(ex.WriteStandardAngleSensorOffset("Cat 320", ex.BoomSensorString, 1.5f * 0.0174532925f));
+            Assert.True(ex.WriteStandardAngleSensorOffset("Volvo EC220", ex.BoomSensorString, -2f * 0.0174532925f));
+
+            var nextStart = new ExcavatorSettingsIO();
+            Assert.Equal(1.5f * 0.0174532925f, nextStart.ReadStandardAngleSensorOffset("Cat 320", nextStart.BoomSensorString), 5);
+            Assert.Equal(-2f * 0.0174532925f, nextStart.ReadStandardAngleSensorOffset("Volvo EC220", nextStart.BoomSensorString), 5);
+        }
+
+        [Fact]
+        public void TheMeasuringUnitIsKeptAndLengthsTypedInItAreStoredInMetres()
+        {
+            var ex = new ExcavatorSettingsIO();
+            ex.StoreMeasuringUnit(MeasuringUnit.Decimalfeet);
+            SaveMachine(ex, "Cat 320", "10", "5", GNSSMode.Excavator2D);
+
+            var nextStart = new ExcavatorSettingsIO();
+            Assert.Equal(MeasuringUnit.Decimalfeet, nextStart.MeasuringUnit);
+            Assert.Equal(10f, nextStart.ReadBoomLength("Cat 320", true, null), 3);
+            nextStart.StoreMeasuringUnit(MeasuringUnit.Meters);
+            Assert.Equal(3.048f, nextStart.ReadBoomLength("Cat 320", true, null), 3);
+        }
+
+        [Theory]
+        [InlineData("", false)]
+        [InlineData("cat 320", false)]
+        [InlineData("Cat 330", true)]
+        public void TheMachineWizardTakesNoEmptyOrExistingName(string name, bool made)
+        {
+            var ex = new ExcavatorSettingsIO();
+            SaveMachine(ex, "Cat 320", "5.7", "2.9", GNSSMode.Excavator2D);
+            Assert.Equal(!made, ex.DoesExcavatorAlreadyExist(name) || name == "");
+            Assert.Equal(made, SaveMachine(ex, name, "5.0", "2.5", GNSSMode.Excavator2D));
+            Assert.Equal(made ? 2 : 1, new ExcavatorSettingsIO().NumberOfMachines());
+        }
+
+        [Theory]
+        [InlineData("DITCH 2000", true)]
+        [InlineData("Ditch 1500", false)]
+        public void TheBucketWizardSendsAnExistingNameBack(string name, bool exists)
+        {
+            var ex = new ExcavatorSettingsIO();
+            SaveMachine(ex, "Cat 320", "5.7", "2.9", GNSSMode.Excavator2D);
+            SaveBucket(ex, "Ditch 2000", "0.5", "1.2", "2.0");
+            Assert.Equal(exists, ex.DoesBucketAlreadyExist(name));
+        }
+
+        [Fact]
+        public void AChangeOfModeTakesTheLastMachineOfItsTypeAndIsKept()
+        {
+            var ex = new ExcavatorSettingsIO();
+            SaveMachine(ex, WheelLoader, "3.1", "", GNSSMode.WheelLoader);
+            SaveMachine(ex, "Cat 320", "5.7", "2.9", GNSSMode.Excavator2D);
+
+            // ChangeModeForm: the last machine of the mode's type becomes current and keeps the mode.
+            GNSSMode chosen = GNSSMode.DemoWheelLoader;
+            Assert.True(ex.StoreCurrentExcavator(ex.ReadLastWheelLoaderCurrent(), chosen));
+            Assert.True(ex.WriteMode(ex.GetCurrentExcavatorName, ref chosen));
+
+            var nextStart = new ExcavatorSettingsIO();
+            Assert.Equal(WheelLoader, nextStart.GetCurrentExcavatorName);
+            Assert.Equal(GNSSMode.DemoWheelLoader, nextStart.Read_Mode(nextStart.GetCurrentExcavatorName));
+        }
+
+        [Theory]
+        [InlineData(GNSSMode.DemoExcavator3D, true)]
+        [InlineData(GNSSMode.Excavator2D, false)]
+        [InlineData(GNSSMode.Excavator3D, false)]
+        [InlineData(GNSSMode.WheelLoader, false)]
+        public void WithoutAnAccessCodeOnlyTheDemoModeCanBeChosen(GNSSMode mode, bool licensed)
+        {
+            LicenseManager.ShouldLicenseAllModes = false; // no rover attached
+            Assert.Equal(licensed, LicenseManager.IsModeLicensed(new ExcavatorSettingsIO().ReadLicenseCode(), mode));
+        }
+    }
+}
