@@ -119,25 +119,29 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
-        /// Stops a running client and waits until its loop has saved its data and ended.
+        /// Stops a running client once its pass has reached the wait between passes, and waits
+        /// until its loop has saved its data and ended. Mono's HttpWebRequest turns an abort that
+        /// comes during a request into a WebException, which the pass catches as a failed request:
+        /// the abort is lost and the loop waits five minutes. An abort in that wait ends the loop.
         /// </summary>
         private void StopClient()
         {
             CyrerexClient.errorcodes status = CyrerexClient.GetStatus();
             if (status == CyrerexClient.errorcodes.CLIENT_OFF || status == CyrerexClient.errorcodes.CLIENT_CRASHED)
                 return;
-            int stops = Stops();
+            int stops = LogCount("Client thread closed.");
+            Assert.True(WaitFor(() => LogCount("Waiting 5 minutes.") > stops), "the pass did not reach its wait");
             CyrerexClient.Dispose();
-            Assert.True(WaitFor(() => Stops() > stops), "the client did not stop");
+            Assert.True(WaitFor(() => LogCount("Client thread closed.") > stops), "the client did not stop");
         }
 
-        private int Stops()
+        private int LogCount(string line)
         {
             if (!File.Exists(OutputLog))
                 return 0;
             string log = File.ReadAllText(OutputLog);
             int count = 0;
-            for (int at = log.IndexOf("Client thread closed."); at >= 0; at = log.IndexOf("Client thread closed.", at + 1))
+            for (int at = log.IndexOf(line); at >= 0; at = log.IndexOf(line, at + 1))
                 count++;
             return count;
         }
