@@ -1,0 +1,281 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms.MainMenu;
+using Xunit;
+using Xunit.Abstractions;
+using TorlaLin.Enums;
+using ZalriVia.ReadWriteClasses;
+using ZalriVia.Sensor.SerialPortIO;
+
+namespace ZalriVia.Tests
+{
+    /// <summary>
+    /// The jobs of issue 13 through the main program's own classes: the wired sensors read through
+    /// the serial-port supervisor, the office sync with no office server, the migration of an older
+    /// settings file, a kit exported and read back, and the unhandled-exception path. Each test class
+    /// run has its own settings folder (Mono takes LocalApplicationData from XDG_DATA_HOME).
+    /// </summary>
+    [Collection(ZalriViaFolderCollection.Name)]
+    public class MainProgramSensorsOfficeTests : IDisposable
+    {
+        private readonly string dataHome = Path.Combine(Path.GetTempPath(), "ZalriViaSensorsOffice_" + Guid.NewGuid().ToString("N"));
+        private readonly string previousDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+        private readonly ITestOutputHelper output;
+
+        public MainProgramSensorsOfficeTests(ITestOutputHelper output)
+        {
+            this.output = output;
+            // The folders the program fixes once per process (StartupPaths' migration, backup and
+            // isolation folders) stay those of the process's own settings folder.
+            RuntimeHelpers.RunClassConstructor(typeof(ZalriVia.Common.Utilities.FileUtilities.StartupPaths).TypeHandle);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", previousDataHome);
+            try { Directory.Delete(dataHome, true); } catch (IOException) { }
+        }
+
+        /// <summary>
+        /// The main window as Program.Main makes it. The program is a Windows program and its settings
+        /// refuse another platform; as the Windows host stand-in (stubs/WindowsHost) does, the window
+        /// drivers are chosen first and Windows NT is reported while the window is made, then the
+        /// platform Mono reports is restored (serial ports then open on their Unix path).
+        /// </summary>
+        private static MainMenuForm MakeMainWindow()
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(System.Windows.Forms.Form).Assembly.GetType("System.Windows.Forms.XplatUI").TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(System.Drawing.Bitmap).Assembly.GetType("System.Drawing.GDIPlus").TypeHandle);
+            FieldInfo os = typeof(Environment).GetField("os", BindingFlags.NonPublic | BindingFlags.Static);
+            object reported = os.GetValue(null);
+            os.SetValue(null, new OperatingSystem(PlatformID.Win32NT, new Version(10, 0)));
+            try
+            {
+                var settings = new ExcavatorSettingsIO();
+                var window = new MainMenuForm(settings.ReadLanguage(), new GraphicParameters(), false, settings);
+                settings.mainMenuForm = window;
+                return window;
+            }
+            finally
+            {
+                os.SetValue(null, reported);
+            }
+        }
+
+        /// <summary>Runs the window thread's messages until the condition holds or the time is up; tells which.</summary>
+        private static bool PumpUntil(Func<bool> condition, int timeoutMilliseconds)
+        {
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.ElapsedMilliseconds > timeoutMilliseconds)
+                {
+                    return false;
+                }
+                System.Windows.Forms.Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return true;
+        }
+
+        [Fact]
+        public void AnglesOfTheWiredSensorsReachTheMainWindowThroughTheSupervisor()
+        {
+            // The sensor service's settings (appsettings_dp_core.json) take the environment over the
+            // file: the stand-in's chain is detected with a polling time of one second.
+            Environment.SetEnvironmentVariable("CoreConfigSettings__PollingTimeout", "1000");
+            try
+            {
+                using (var window = MakeMainWindow())
+                using (var bus = new SensorBusStandIn("mainprogram", 60))
+                {
+                    var supervisor = SerialPortSupervisor.CreateForMainMenu(window, bus.HostPort);
+                    try
+                    {
+                        var start = supervisor.StartReadingSensorsAsync(false);
+                        Assert.True(PumpUntil(() => start.IsCompleted, 20000), "the start of reading did not end");
+                        Assert.True(start.Result, "start failed: " + supervisor.SensorStartException);
+                        var read = PumpUntil(() => supervisor.MainMenuReadingsTaken > 3, 30000);
+                        output.WriteLine("readings " + supervisor.MainMenuReadingsTaken + ", " + window.bjornsSensorStartupStatus + ", " + supervisor.WiredSensorLogic?.DetectedSensorEntities?.Count + " sensors");
+                        output.WriteLine(supervisor.SensorAnglesLine());
+                        Assert.True(read, "no readings reached the main window");
+                        // the boom sensor (the first of the chain, tilted 20 degrees) hands its accelerations on
+                        var boom = supervisor.workerThreadReadProgress_SensorOne;
+                        Assert.True(PumpUntil(() => boom.GetSetAcc_X != 0f || boom.GetSetAcc_Y != 0f, 10000), "no accelerations of the boom sensor");
+                    }
+                    finally
+                    {
+                        supervisor.WiredSensorLogic?.Dispose();
+                    }
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("CoreConfigSettings__PollingTimeout", null);
+            }
+        }
+
+        [Fact]
+        public void WithNoOfficeServerTheSyncFailsCleanlyAndTheOfficeIsLeftAlone()
+        {
+            using (var window = MakeMainWindow())
+            {
+                bool remindBenchmark = false;
+                // as the digging window's sync thread calls it (which catches what it throws)
+                try
+                {
+                    window.syncWithOffice.SyncWithZalriViaOfficeWhileInDiggingWindow(window.ProjectInformation, null, ref remindBenchmark);
+                }
+                catch (InvalidOperationException)
+                {
+                    // the office's command on a connection that did not open
+                }
+                Assert.True(window.HasZalriViaOfficeServerConnectionFailed);
+                Assert.False(remindBenchmark);
+                // the later office work of the program checks this first and asks no server
+                Assert.False(UsefulBoolMethods.IsInternetConnectedAndZalriViaOfficeUsable(window.HasZalriViaOfficeServerConnectionFailed, window.UserHasSelectedNotToConnectToZalriViaOffice));
+            }
+        }
+
+        [Fact]
+        public void AKitIsExportedAndImportedBackOnAnotherComputer()
+        {
+            string kit = Path.Combine(Path.GetTempPath(), "ZalriVia_Machines_" + Guid.NewGuid().ToString("N") + ".xml");
+            try
+            {
+                using (var window = MakeMainWindow())
+                {
+                    // two machines, made as the new-machine window makes them (lengths as typed)
+                    Assert.True(window.ex.CreateNewExcavator("Kit 14t", "5.2", false, "0", "2.6", false, "0", "0.5", "0.4", "0.3", "0.45", "0.1", "1.6", "0.2"));
+                    Assert.True(window.ex.CreateNewExcavator("Kit 25t", "6.1", false, "0", "3.1", false, "0", "0.6", "0.5", "0.35", "0.5", "0.1", "1.9", "0.3"));
+                    ZalriVia.DataMigration.KitsXMLExportImport.WriteMachines(window, kit);
+                }
+
+                // another computer: a settings folder of its own
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(dataHome, "other"));
+                using (var window = MakeMainWindow())
+                {
+                    var result = ZalriVia.DataMigration.KitsXMLExportImport.ReadMachines(window, kit);
+                    output.WriteLine("imported " + string.Join(", ", result.Imported) + "; not " + string.Join(", ", result.NotImported));
+                    Assert.Equal(new[] { "Kit 14t", "Kit 25t" }, result.Imported.OrderBy(n => n).ToArray());
+                    string[] machines = new string[0];
+                    window.ex.GetAllMachinesNames(ref machines);
+                    Assert.Equal(2, machines.Length);
+
+                    // a second import of the same kit leaves the machines as they are
+                    var again = ZalriVia.DataMigration.KitsXMLExportImport.ReadMachines(window, kit);
+                    Assert.Empty(again.Imported);
+                    Assert.Equal(2, again.AlreadyInstalled.Count);
+                }
+            }
+            finally
+            {
+                File.Delete(kit);
+            }
+        }
+
+        [Fact]
+        public void AFileThatIsNoKitIsRefused()
+        {
+            string notAKit = Path.Combine(Path.GetTempPath(), "notakit_" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(notAKit, "<Projects><Project>Road</Project></Projects>");
+            try
+            {
+                using (var window = MakeMainWindow())
+                {
+                    Assert.Throws<InvalidDataException>(() => ZalriVia.DataMigration.KitsXMLExportImport.ReadMachines(window, notAKit));
+                }
+            }
+            finally
+            {
+                File.Delete(notAKit);
+            }
+        }
+
+        /// <summary>Writes types under the names an older program gave them.</summary>
+        private sealed class OlderProgramNames : System.Runtime.Serialization.SerializationBinder
+        {
+            public override void BindToName(Type serializedType, out string assemblyName, out string typeName)
+            {
+                assemblyName = null;
+                typeName = null;
+                if (serializedType == typeof(SoundSetting))
+                {
+                    assemblyName = "ZalriVia, Version=3.1.0.0, Culture=neutral, PublicKeyToken=null";
+                    typeName = "ZalriVia.SettingNoLongerKnown";
+                }
+            }
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                return null;
+            }
+        }
+
+        [Fact]
+        public void AnOlderSettingsFileIsMigratedAndReadByTheProgram()
+        {
+            string folder = ZalriVia.Common.Utilities.FileUtilities.StartupPaths.ZalriViaFolder;
+            string older = Path.Combine(dataHome, "older", "ZalriVia_Settings.dat");
+            Directory.CreateDirectory(Path.GetDirectoryName(older));
+            Directory.CreateDirectory(folder);
+            var settings = new Hashtable
+            {
+                ["DiggingLanguage.txt"] = AvailableLanguages.Norwegian,
+                ["DiggingSound.txt"] = SoundSetting.NoSound,
+            };
+            using (var stream = File.Create(older))
+            {
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new OlderProgramNames() }.Serialize(stream, settings);
+            }
+
+            var unknown = new System.Collections.Generic.List<string>();
+            var report = ZalriVia.DataMigration.Serialization.TalraZoBinder.ReportUnknownType;
+            ZalriVia.DataMigration.Serialization.TalraZoBinder.ReportUnknownType = unknown.Add;
+            try
+            {
+                var migration = new ZalriVia.DataMigration.Serialization.TalraZoDataMigration();
+                migration.Migrate(older);
+                migration.Import(folder);
+            }
+            finally
+            {
+                ZalriVia.DataMigration.Serialization.TalraZoBinder.ReportUnknownType = report;
+            }
+
+            output.WriteLine("unknown: " + string.Join(", ", unknown) + "; files " + string.Join(", ", Directory.GetFiles(folder)));
+            var read = new ExcavatorSettingsIO();
+            Assert.Equal(AvailableLanguages.Norwegian, read.ReadLanguage());
+            Assert.Equal(new[] { "ZalriVia.SettingNoLongerKnown" }, unknown.ToArray());
+        }
+
+        [Fact]
+        public void AnUnhandledExceptionIsLoggedToFile()
+        {
+            // (the program's exception folder is made once per process, at its start)
+            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "ZalriVia", "Exceptions");
+            Directory.CreateDirectory(folder);
+            var result = UnhandledExceptionReport.Report(new InvalidOperationException("digging stopped 4711"), null, false);
+            Assert.True(result.LoggedToFile);
+            Assert.Contains(Directory.GetFiles(folder), f => File.ReadAllText(f).Contains("digging stopped 4711"));
+            Assert.Equal(ZalriVia.ErrorState.ZalriViaBug, result.ErrorState);
+        }
+
+        [Fact]
+        public void SomethingThrownThatIsNoExceptionIsReportedAsOne()
+        {
+            Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "ZalriVia", "Exceptions"));
+            var result = UnhandledExceptionReport.Report("a string thrown", null, false);
+            Assert.IsType<InvalidOperationException>(result.Exception);
+            Assert.Contains("a string thrown", result.Exception.Message);
+            Assert.True(result.LoggedToFile);
+        }
+    }
+}
