@@ -1229,9 +1229,11 @@ namespace ZalriVia.Geodesy
 			{
 				fileNames.AddRange(Directory.GetFiles(ResourcesPath, "*.xml"));
 			}
-			// The user file path is always listed, even when the file does not exist. Readers that
-			// open every entry will throw FileNotFoundException in that case.
-			fileNames.Add(LocalizationPresetFilePath());
+			// The user file is listed once it exists (the readers open every entry).
+			if (File.Exists(LocalizationPresetFilePath()))
+			{
+				fileNames.Add(LocalizationPresetFilePath());
+			}
 
 			if (countryCode == null || countryCode.Length != 2)
 			{

@@ -643,7 +643,8 @@ namespace TorlaLin.GPS_Classes
             if (UsefulBoolMethods.DemoOr2DMode(mainMenuForm.SelectedMode))
                 positionSystemStruct.gps_Or_Glonass = GNSS_Source.GPS;
 
-            mainMenuForm.serialPortSupervisor.NewSensorData += serialPortSupervisor_NewSensorData;
+            // The main menu reads its position system before it is shown, when its supervisor is made: it is made here then.
+            (mainMenuForm.serialPortSupervisor ?? ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.CreateForMainMenu(mainMenuForm)).NewSensorData += serialPortSupervisor_NewSensorData;
 
             // The known radius is the horizontal distance from the main antenna to the slew
             // centre. Example: a roll length of 3 and a pitch of 4 give 5.
@@ -1556,9 +1557,9 @@ namespace TorlaLin.GPS_Classes
                     if (mainMenuForm != null)
                     {
                         bHookedToSimulator = true;
-                        // This assumes that gps_simulator exists in demo mode.
-                        // HookEventsAfterDebug creates it when it is missing, but this path does
-                        // not.
+                        // As in HookEventsAfterDebug, the demo's simulator is made when it is missing.
+                        if (mainMenuForm.gps_simulator == null)
+                            mainMenuForm.gps_simulator = new GPS_simulatorClass(mainMenuForm, positionSystemStruct.NmeaFormat);
                         mainMenuForm.gps_simulator.windowsFormsTimer.Tick += windowsFormsTimer_Tick;
                     }
 

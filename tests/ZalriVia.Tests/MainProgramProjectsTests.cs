@@ -1,0 +1,226 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Enums;
+using TorlaLin.Forms.Digging.Projects;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.HelpClasses;
+using TorlaLin.Documentation;
+using Xunit;
+using ZalriVia.Business.Kinematics;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export;
+using ZalriVia.ReadWriteClasses;
+
+namespace ZalriVia.Tests
+{
+    /// <summary>
+    /// The project jobs of the main program (005) as the import, documentation and settings screens join them:
+    /// LandXML and DXF files read into projects, documentation exported as KOF, the project's coordinate system,
+    /// and the mistakes those screens check for. Each test has its own settings folder (Mono takes
+    /// LocalApplicationData from XDG_DATA_HOME).
+    /// </summary>
+    public class MainProgramProjectsTests : IDisposable
+    {
+        private readonly string dataHome = Path.Combine(Path.GetTempPath(), "ZalriViaProjects_" + Guid.NewGuid().ToString("N"));
+        private readonly string previousDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+
+        private static readonly FieldInfo ReportedSystem = typeof(Environment).GetField("os", BindingFlags.NonPublic | BindingFlags.Static);
+
+        public MainProgramProjectsTests()
+        {
+            // The image folder of 018 is fixed at first use: it is fixed before the profile moves.
+            RuntimeHelpers.RunClassConstructor(typeof(ZalriVia.Presentation.Components.ImageFileRetriever).TypeHandle);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", previousDataHome);
+            try { Directory.Delete(dataHome, true); } catch (IOException) { }
+        }
+
+        private static string ProjectFile(string name)
+        {
+            var directory = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (directory != null && !Directory.Exists(Path.Combine(directory.FullName, "tests", "ZalriVia.Tests", "Projects")))
+            {
+                directory = directory.Parent;
+            }
+            return Path.Combine(directory.FullName, "tests", "ZalriVia.Tests", "Projects", name);
+        }
+
+        /// <summary>
+        /// The main menu as Program.Main makes it. Its project store (ZalriViaProjectSettingsIO) refuses any system but
+        /// Windows NT, so while the menu is made Windows NT is reported, as the host stand-in (stubs/WindowsHost) does
+        /// for a run: the drivers of Windows Forms and GDI+ are chosen first, and the system is reported again after.
+        /// </summary>
+        private static MainMenuForm MainMenu()
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Bitmap).Assembly.GetType("System.Drawing.GDIPlus").TypeHandle);
+            object system = ReportedSystem.GetValue(null);
+            ReportedSystem.SetValue(null, new OperatingSystem(PlatformID.Win32NT, new Version(10, 0)));
+            try
+            {
+                var settings = new ExcavatorSettingsIO();
+                return new MainMenuForm(settings.ReadLanguage(), new GraphicParameters(), false, settings);
+            }
+            finally
+            {
+                ReportedSystem.SetValue(null, system);
+            }
+        }
+
+        private static ZalriViaProjectsValues NewProjectValues(MainMenuForm menu) =>
+            new ZalriViaProjectsValues(ZalriViaProjectsValues.ToReturnTo.EnterProject, ToGoToWhenBackPushed.ProjectsForm, menu);
+
+        private static ReadXMLFromFile.ProjectToLoadStruct FileToLoad(MainMenuForm menu, string file, string projectName) =>
+            ReadXMLFromFile.SetProjectToLoad(ProjectFile(file), projectName, menu, new string[0], NewProjectValues(menu), SourceOfProjectFile.USBPen, 0L, DateTime.Now);
+
+        [Fact]
+        public void ALandXmlFileIsReadIntoAProject()
+        {
+            using (var menu = MainMenu())
+            {
+                var reader = new ReadXMLFromFile(FileToLoad(menu, "surface.xml", "Roadside"));
+                reader.ReadXMLFileNow(null);
+
+                Assert.Equal(ShowWhenImportingProjectForm.ReadStatus.DoneStoring, reader.readStatus);
+                var io = menu.zalriViaProjectSettingsIO;
+                Assert.Contains("Roadside", io.GetAllProjectNames());
+                Assert.Equal(DiggingModes_ZalriViaGPS.LandXML_Triangles, io.ReadDiggingModeZalriViaGPS("Roadside"));
+                var surfaces = io.ReadXML_Map_Info("Roadside").surfaceArray;
+                Assert.Equal(new[] { "Ground1", "Subgrade2" }, surfaces.Select(surface => surface.Name).ToArray());
+                Assert.Equal(new[] { 4, 1 }, surfaces.Select(surface => surface.zalriViaTriangels.Length).ToArray());
+            }
+        }
+
+        [Fact]
+        public void ADxfFileIsReadIntoItsLines()
+        {
+            using (var menu = MainMenu())
+            {
+                var reader = new ReadDXFFromFile(FileToLoad(menu, "lines.dxf", "Kerbside"));
+                reader.ReadFile(null);
+
+                Assert.Equal(ShowWhenImportingProjectForm.ReadStatus.DoneStoring, reader.readStatus);
+                var io = menu.zalriViaProjectSettingsIO;
+                Assert.Equal(DiggingModes_ZalriViaGPS.LandXML_LineAndPoints, io.ReadDiggingModeZalriViaGPS("Kerbside"));
+                Assert.Equal(new[] { "0", "Kerb" }, io.ReadDXFLayer("Kerbside"));
+                var lines = io.ReadBackGroundMapStruct("Kerbside", io.ReadAllBackGroundMapNames("Kerbside").Single(), menu, true);
+                // the LINE (two points) and the LWPOLYLINE (three points), north before east
+                Assert.Equal(new[] { 0, 2 }, lines.iStart_StopLinesArray[0]);
+                Assert.Equal(new[] { 1, 4 }, lines.iStart_StopLinesArray[1]);
+                Assert.Equal(6643400.0, lines.dVectorArray[1].X);
+                Assert.Equal(607520.0, lines.dVectorArray[1].Y);
+                Assert.Equal(6643415.0, lines.dVectorArray[3].X);
+                Assert.Equal(245.2, lines.dVectorArray[3].Z, 6);
+            }
+        }
+
+        [Fact]
+        public void DocumentationPointsAreExportedAsKof()
+        {
+            using (var menu = MainMenu())
+            {
+                var rover = new TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct(true) { Name = "Rover" };
+                menu.ex.CreateNewPositionSystemOrStoreExisting(rover, menu, true);
+                menu.InitialiseGPSInformation();
+                var io = menu.zalriViaProjectSettingsIO;
+                io.CreateNewProject("Roadside", DiggingModes_ZalriViaGPS.LandXML_LineAndPoints, new dVector3(), menu, true, SourceOfProjectFile.USBPen, 0L, DateTime.Now);
+                io.CreateNewDocumentation("Roadside", "Kerbline", menu);
+                var point = new DocumentationStruct { sCode = "KERB", ProjectName = "Roadside" };
+                point.dBucketPos = new dVector3(6643400.5, 607500.25, 245.1);
+                io.WritePointDocumentation("Roadside", "Kerbline", point, 0.5f, menu);
+                point.dBucketPos = new dVector3(6643401.5, 607501.25, 245.2);
+                io.WritePointDocumentation("Roadside", "Kerbline", point, 0.5f, menu);
+
+                string usb = Path.Combine(dataHome, "usb");
+                var export = new ExportClass(new ExportDocSettings
+                {
+                    wayToChooseExportDoc = WayToChooseExportDoc.Single,
+                    typesOfDocToExport = TypesOfDocToExport.Kof,
+                    whereToTransfer = WhereToTransfer.USBStick,
+                    sFileNameWhenSingle = "Kerbline",
+                    sProjectName = "Roadside",
+                    sUSBPath = usb,
+                }, menu);
+                export.StartExport(null);
+
+                Assert.Equal(ExportClass.StatusForExport.Finished, export.statusForExport);
+                string[] points = File.ReadAllLines(Directory.GetFiles(usb, "Kerbline*", SearchOption.AllDirectories).Single())
+                    .Where(line => line.StartsWith(" 05")).ToArray();
+                Assert.Equal(2, points.Length);
+                Assert.Contains("KERB", points[0]);
+                Assert.Contains("6643400.500  607500.250  245.100", points[0]);
+                Assert.Contains("6643401.500  607501.250  245.200", points[1]);
+            }
+        }
+
+        /// <summary>
+        /// The project's coordinate system is the localisation preset stored in the settings. On a machine whose
+        /// preset catalogues do not hold it, no localisation is made and positions are not projected.
+        /// </summary>
+        [Fact]
+        public void APresetNoCatalogueHoldsLeavesTheProjectWithoutProjection()
+        {
+            using (var menu = MainMenu())
+            {
+                menu.ex.StoreLocalizerSpatialReferenceId("EPSG:25832");
+                menu.ex.StoreLocalizerCountryCode("NO");
+                menu.InitializeLocalizer();
+                Assert.Null(menu.localization);
+            }
+        }
+
+        [Theory]
+        [InlineData("notaproject.xml")]
+        [InlineData("notaproject.dxf")]
+        public void AFileThatIsNotAProjectMakesNoProject(string file)
+        {
+            using (var menu = MainMenu())
+            {
+                ShowWhenImportingProjectForm.ReadStatus status;
+                if (file.EndsWith("dxf"))
+                {
+                    var reader = new ReadDXFFromFile(FileToLoad(menu, file, "Shopping"));
+                    reader.ReadFile(null);
+                    status = reader.readStatus;
+                }
+                else
+                {
+                    var reader = new ReadXMLFromFile(FileToLoad(menu, file, "Shopping"));
+                    reader.ReadXMLFileNow(null);
+                    status = reader.readStatus;
+                }
+                Assert.Equal(ShowWhenImportingProjectForm.ReadStatus.SomethingWrongWithFIle, status);
+                Assert.DoesNotContain("Shopping", menu.zalriViaProjectSettingsIO.GetAllProjectNames());
+            }
+        }
+
+        [Theory]
+        [InlineData("")]
+        [InlineData("roadside")]
+        public void AnEmptyOrTakenProjectNameIsNotTaken(string typed)
+        {
+            using (var menu = MainMenu())
+            {
+                menu.zalriViaProjectSettingsIO.CreateNewProject("Roadside", DiggingModes_ZalriViaGPS.LandXML_LineAndPoints, new dVector3(), menu, true, SourceOfProjectFile.USBPen, 0L, DateTime.Now);
+                var values = NewProjectValues(menu);
+                values.ZalriViaProjectChoosen(DiggingModes_ZalriViaGPS.Plane);
+                using (var form = new ProjectNameForm(values))
+                {
+                    ((KeyBoard)typeof(ProjectNameForm).GetField("keyBoard", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text = typed;
+                    typeof(ProjectNameForm).GetMethod("NextButton_Pressed", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+                    Assert.Null(values.sProjectName);
+                }
+            }
+        }
+    }
+}
