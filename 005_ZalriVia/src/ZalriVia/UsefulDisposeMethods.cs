@@ -40,6 +40,9 @@ namespace ZalriVia
                 Dispose(digIncoming.Graphics_ZalriViaForm);
                 Dispose(digIncoming.Bitmap_ZalriViaForm);
                 Dispose(digIncoming.PictureBox_ZalriViaForm);
+                // Most screens disable themselves before they close; Mono's Form.Close leaves a
+                // disabled form open (Windows closes it), so the form is enabled again first.
+                digIncoming.Enabled = true;
                 digIncoming.Close();
             }
         }

@@ -214,6 +214,8 @@ namespace TorlaLin.Forms.MainMenu
             gpsOrRegularModeEnum = SelectedMode;
             TopViewBitmap = new Bitmap(ComputerScreenResolution.Width, ComputerScreenResolution.Height);
             WarningBitmap = new Bitmap(ComputerScreenResolution.Width, ComputerScreenResolution.Height);
+            // The background every screen copies onto its own bitmap (WindowSettingsMethods).
+            UnDisturbed_BackGroundBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.BackGroundImage();
             // The projects of the GPS modes are read only in a GPS mode (ChangeModeForm sets them up
             // on a change of mode).
             if (UsefulBoolMethods.IsGPSMode(SelectedMode))
@@ -312,7 +314,18 @@ namespace TorlaLin.Forms.MainMenu
             Visible = false;
         }
 
-        private void DiggingButton_Click(object sender, EventArgs e) => StartRightDiggingFrom(false);
+        /// <summary>
+        /// Digging starts behind the check of the machine's settings: DiggingWarningsForm lists what
+        /// is missing, or, with nothing missing, opens the digging screen of the mode and closes.
+        /// </summary>
+        private void DiggingButton_Click(object sender, EventArgs e)
+        {
+            var diggingWarningsForm = new DiggingWarningsForm(this, ex.CheckExcavatorSettingsOKBeforeDigging(this), string.Empty);
+            if (!diggingWarningsForm.IsDisposed)
+            {
+                OpenScreen(diggingWarningsForm);
+            }
+        }
 
         private void SettingsButton_Click(object sender, EventArgs e) => OpenScreen(new SettingsForm(this));
 

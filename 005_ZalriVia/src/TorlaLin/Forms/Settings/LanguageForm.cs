@@ -178,10 +178,16 @@ namespace TorlaLin.Forms.Settings
             // SelectedIndex is used directly as the enum index, which is only valid because of the
             // paired sort above. This screen is passed along so the confirmation screen can act on
             // it.
-            new LanguageYesNoForm(this.AvailabeLanguageEnumArray[this.AvailableLanguagesListBox.SelectedIndex], this.mainMenuForm, this)
-            {
-                Visible = true
-            }.Activate();
+            // At the first start (no language chosen yet) the confirmation takes its first-run path,
+            // which goes on to the main menu; this list then closes.
+            bool bFirstTimeEver = this.mainMenuForm.ex.ReadFirstTimeEver();
+            LanguageYesNoForm languageYesNoForm = bFirstTimeEver
+                ? new LanguageYesNoForm(this.AvailabeLanguageEnumArray[this.AvailableLanguagesListBox.SelectedIndex], this.mainMenuForm)
+                : new LanguageYesNoForm(this.AvailabeLanguageEnumArray[this.AvailableLanguagesListBox.SelectedIndex], this.mainMenuForm, this);
+            languageYesNoForm.Visible = true;
+            languageYesNoForm.Activate();
+            if (bFirstTimeEver)
+                this.DisposeAndClose();
         }
 
         private void BackButton_Pressed(object sender, EventArgs e)

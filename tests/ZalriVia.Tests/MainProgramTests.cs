@@ -1,0 +1,175 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using TorlaLin;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Enums;
+using TorlaLin.Forms.MainMenu;
+using Xunit;
+using ZalriVia.ReadWriteClasses;
+
+namespace ZalriVia.Tests
+{
+    /// <summary>
+    /// The start of the main program (005) and its main window: the settings Program.Main reads on a
+    /// fresh machine, the language and first-time flags as ExcavatorSettingsIO writes and reads them,
+    /// the change of language and the screens the main menu opens. Each test has its own settings
+    /// folder (Mono takes LocalApplicationData from XDG_DATA_HOME).
+    /// </summary>
+    public class MainProgramTests : IDisposable
+    {
+        private readonly string dataHome = Path.Combine(Path.GetTempPath(), "ZalriViaStart_" + Guid.NewGuid().ToString("N"));
+        private readonly string previousDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+
+        public MainProgramTests()
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                form.Dispose();
+            }
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", previousDataHome);
+            try { Directory.Delete(dataHome, true); } catch (IOException) { }
+        }
+
+        /// <summary>
+        /// The main window as Program.Main makes it. The program is a Windows program and its project
+        /// settings refuse another platform, so, as the host stand-in (stubs/WindowsHost) does for a
+        /// run, Windows NT is reported while the window is made (after Windows Forms and GDI+ have
+        /// chosen their X11 drivers), and the platform is given back once it is made.
+        /// </summary>
+        private static MainMenuForm StartMainMenu(ExcavatorSettingsIO settings)
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(System.Drawing.Bitmap).Assembly.GetType("System.Drawing.GDIPlus").TypeHandle);
+            FieldInfo os = typeof(Environment).GetField("os", BindingFlags.NonPublic | BindingFlags.Static);
+            object platform = os.GetValue(null);
+            os.SetValue(null, new OperatingSystem(PlatformID.Win32NT, new Version(10, 0)));
+            MainMenuForm menu;
+            try
+            {
+                menu = new MainMenuForm(settings.ReadLanguage(), new GraphicParameters(), settings.ReadFirstTimeEver(), settings);
+            }
+            finally
+            {
+                os.SetValue(null, platform);
+            }
+            // Shown as Application.Run shows it: the sensors start (no port here) and a first start
+            // asks for the language.
+            menu.Visible = true;
+            Application.DoEvents();
+            return menu;
+        }
+
+        private static T Field<T>(object owner, string name) =>
+            (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+
+        /// <summary>A touch on a control: its own click or release handler runs.</summary>
+        private static void Touch(Control control)
+        {
+            if (control is Button)
+            {
+                typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+            }
+            else
+            {
+                typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+            }
+            Application.DoEvents();
+        }
+
+        private static Form Shown(string typeName) =>
+            Application.OpenForms.Cast<Form>().LastOrDefault(form => form.GetType().Name == typeName && form.Visible && !form.IsDisposed);
+
+        /// <summary>Chooses a language in the language list on screen and confirms it.</summary>
+        private static void ChooseLanguage(AvailableLanguages language)
+        {
+            Form languages = Shown("LanguageForm");
+            Assert.NotNull(languages);
+            Field<OneColumnListBox>(languages, "AvailableLanguagesListBox").SelectedIndex = Array.IndexOf(Field<AvailableLanguages[]>(languages, "AvailabeLanguageEnumArray"), language);
+            Touch(Field<Control>(languages, "SelectButton"));
+            Form confirm = Shown("LanguageYesNoForm");
+            Assert.NotNull(confirm);
+            Touch(Field<Control>(confirm, "YesButton"));
+            Assert.Null(Shown("LanguageYesNoForm"));
+        }
+
+        [Fact]
+        public void AFreshMachineAsksForTheLanguageThenShowsTheMainMenuInItInTheDemo()
+        {
+            var settings = new ExcavatorSettingsIO();
+            Assert.Equal(AvailableLanguages.English, settings.ReadLanguage());
+            Assert.True(settings.ReadFirstTimeEver());
+
+            using (var menu = StartMainMenu(settings))
+            {
+                // No access code is stored: the licence check leaves the stored 2D mode and runs the demo.
+                Assert.Equal(GNSSMode.Excavator2D, settings.Read_Mode(settings.GetCurrentExcavatorName));
+                Assert.Equal(GNSSMode.DemoExcavator3D, menu.SelectedMode);
+
+                ChooseLanguage(AvailableLanguages.Deutsch);
+
+                Assert.Null(Shown("LanguageForm"));
+                Assert.True(menu.Visible && menu.Enabled);
+                Assert.Equal("Einstellungen", Field<Button>(menu, "SettingsButton").Text);
+                var atNextStart = new ExcavatorSettingsIO();
+                Assert.Equal(AvailableLanguages.Deutsch, atNextStart.ReadLanguage());
+                Assert.False(atNextStart.ReadFirstTimeEver());
+            }
+        }
+
+        [Fact]
+        public void AChosenLanguageIsKeptAndEndsTheFirstTime()
+        {
+            new ExcavatorSettingsIO().StoreLanguage(AvailableLanguages.Norwegian);
+
+            var atNextStart = new ExcavatorSettingsIO();
+            Assert.Equal(AvailableLanguages.Norwegian, atNextStart.ReadLanguage());
+            Assert.False(atNextStart.ReadFirstTimeEver());
+        }
+
+        [Fact]
+        public void ALanguageChosenFromTheMenuChangesItsTexts()
+        {
+            var settings = new ExcavatorSettingsIO();
+            settings.StoreLanguage(AvailableLanguages.English);
+            using (var menu = StartMainMenu(settings))
+            {
+                Touch(Field<Button>(menu, "LanguageButton"));
+                ChooseLanguage(AvailableLanguages.Norwegian);
+
+                Assert.Equal(AvailableLanguages.Norwegian, menu.LanguageOfAvailable);
+                Assert.Equal("Innstillinger", Field<Button>(menu, "SettingsButton").Text);
+                Assert.NotNull(Shown("LanguageForm"));
+            }
+        }
+
+        [Theory]
+        [InlineData("SettingsButton", "SettingsForm")]
+        [InlineData("ModeButton", "ChangeModeForm")]
+        [InlineData("DiggingButton", "DiggingWarningsForm")]
+        public void EachScreenOfTheMainMenuOpensAndReturnsToIt(string menuButton, string screen)
+        {
+            var settings = new ExcavatorSettingsIO();
+            settings.StoreLanguage(AvailableLanguages.English);
+            using (var menu = StartMainMenu(settings))
+            {
+                Touch(Field<Button>(menu, menuButton));
+                Form opened = Shown(screen);
+                Assert.NotNull(opened);
+                Assert.False(menu.Visible);
+
+                Touch(Field<Control>(opened, "BackButton"));
+                Assert.True(opened.IsDisposed);
+                Assert.True(menu.Visible && menu.Enabled);
+            }
+        }
+    }
+}
