@@ -34,8 +34,6 @@ namespace ZalriVia.Tests
 
         public MainProgramProjectsTests()
         {
-            // The image folder of 018 is fixed at first use: it is fixed before the profile moves.
-            RuntimeHelpers.RunClassConstructor(typeof(ZalriVia.Presentation.Components.ImageFileRetriever).TypeHandle);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
         }
 
@@ -220,7 +218,77 @@ namespace ZalriVia.Tests
                     typeof(ProjectNameForm).GetMethod("NextButton_Pressed", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
                     Assert.Null(values.sProjectName);
                 }
+                CloseScreensBut(menu);
             }
+        }
+
+        /// <summary>
+        /// The Cyrerex screen: switched on, Back starts the client (031), which reports to the server stand-in its
+        /// config names; switched off, Back stops it.
+        /// </summary>
+        [Fact]
+        public void TheCyrerexScreenStartsAndStopsTheClient()
+        {
+            string shared = Path.Combine(dataHome, "Cyrerex", "shared");
+            string serverFolder = Path.Combine(dataHome, "server");
+            Directory.CreateDirectory(shared);
+            Directory.CreateDirectory(serverFolder);
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            File.WriteAllText(Path.Combine(shared, "cyrerex_config.txt"), "server_address=http://127.0.0.1:" + port + "/\r\n");
+            string log = Path.Combine(shared, "cyrerexclient_output.txt");
+            Func<string, int> logCount = line => File.Exists(log) ? File.ReadAllText(log).Split('\n').Count(l => l.Contains(line)) : 0;
+
+            using (var server = new CyrerexServer.Server(port, serverFolder))
+            using (var menu = MainMenu())
+            {
+                server.Start();
+                Assert.False(menu.ex.ReadCyrerexClient());
+                SwitchCyrerex(menu, true);
+                Assert.True(WaitFor(() => File.Exists(Path.Combine(serverFolder, "reports.txt"))), "the client sent no report");
+                Assert.True(menu.ex.ReadCyrerexClient());
+
+                Assert.True(WaitFor(() => logCount("Waiting 5 minutes.") > 0), "the pass did not reach its wait");
+                SwitchCyrerex(menu, false);
+                Assert.True(WaitFor(() => logCount("Client thread closed.") > 0), "the client did not stop");
+                Assert.Equal(Cyrerex.CyrerexClient.errorcodes.CLIENT_OFF, Cyrerex.CyrerexClient.GetStatus());
+                Assert.False(menu.ex.ReadCyrerexClient());
+            }
+        }
+
+        private static void SwitchCyrerex(MainMenuForm menu, bool on)
+        {
+            var form = new CyrerexOnOffForm(menu);
+            ((YesNoTabelClass)typeof(CyrerexOnOffForm).GetField("listBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).SetAllItems(on);
+            typeof(CyrerexOnOffForm).GetMethod("BackButton_Pressed", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+            CloseScreensBut(menu);
+        }
+
+        private static void CloseScreensBut(MainMenuForm menu)
+        {
+            foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
+            {
+                if (open != menu)
+                {
+                    open.Dispose();
+                }
+            }
+        }
+
+        private static bool WaitFor(Func<bool> condition)
+        {
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.Elapsed > TimeSpan.FromSeconds(60))
+                {
+                    return false;
+                }
+                System.Threading.Thread.Sleep(100);
+            }
+            return true;
         }
     }
 }
