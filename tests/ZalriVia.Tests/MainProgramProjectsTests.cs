@@ -93,9 +93,11 @@ namespace ZalriVia.Tests
                 var io = menu.zalriViaProjectSettingsIO;
                 Assert.Contains("Roadside", io.GetAllProjectNames());
                 Assert.Equal(DiggingModes_ZalriViaGPS.LandXML_Triangles, io.ReadDiggingModeZalriViaGPS("Roadside"));
+                // the surface without faces between them is left out
                 var surfaces = io.ReadXML_Map_Info("Roadside").surfaceArray;
-                Assert.Equal(new[] { "Ground1", "Subgrade2" }, surfaces.Select(surface => surface.Name).ToArray());
+                Assert.Equal(new[] { "Ground1", "Subgrade3" }, surfaces.Select(surface => surface.Name).ToArray());
                 Assert.Equal(new[] { 4, 1 }, surfaces.Select(surface => surface.zalriViaTriangels.Length).ToArray());
+                Assert.Equal(new[] { "Ground", "Subgrade" }, io.ReadDXFLayer("Roadside"));
             }
         }
 

@@ -160,9 +160,9 @@ namespace TorlaLin.HelpClasses
 				List<string> sTemp2 = new List<string>();
 				for (int k = 0; k < iSaCount.Count; k++)
 				{
-					xmlMapInfo.surfaceArray[k].dxfLayerIndex = k;
-					sTemp.Add(xmlMapInfo.surfaceArray[k]);
-					sTemp2.Add(xmlMapInfo.dxfLayers[k]);
+					xmlMapInfo.surfaceArray[iSaCount[k]].dxfLayerIndex = k;
+					sTemp.Add(xmlMapInfo.surfaceArray[iSaCount[k]]);
+					sTemp2.Add(xmlMapInfo.dxfLayers[iSaCount[k]]);
 
 				}
 				xmlMapInfo.surfaceArray = sTemp.ToArray();
