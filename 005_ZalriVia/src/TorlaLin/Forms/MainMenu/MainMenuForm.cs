@@ -282,7 +282,7 @@ namespace TorlaLin.Forms.MainMenu
             SettingsButton.Text = allTextStrings.Navigation_Settings;
             LanguageButton.Text = allTextStrings.Navigation_Language;
             ModeButton.Text = allTextStrings.Navigation_Mode;
-            ModeLabel.Text = allTextStrings.Navigation_Mode + ": " + SelectedMode;
+            ModeLabel.Text = allTextStrings.Navigation_Mode + ": " + gmc.getStringsMethods.GetModeText(this);
         }
 
         /// <summary>
