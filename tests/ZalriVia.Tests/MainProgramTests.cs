@@ -26,8 +26,9 @@ namespace ZalriVia.Tests
 
         public MainProgramTests()
         {
-            // The image retriever fixes its folder once, from the profile of its first use: the
-            // user's, as for the other tests, not this test's temporary one.
+            // The program's folders and the image retriever's are fixed once, from the profile of
+            // their first use: the user's, as for the other tests, not this test's temporary one.
+            RuntimeHelpers.RunClassConstructor(typeof(ZalriVia.Common.Utilities.FileUtilities.StartupPaths).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(ZalriVia.Presentation.Components.ImageFileRetriever).TypeHandle);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
         }
