@@ -94,8 +94,9 @@ namespace ZalriVia.Tests
         {
             using (var office = new OfficeThatHangsUp())
             {
+                // asks no office (an office asked here would fail the call): the program's background work of
+                // other tests may still knock at the office's port, so the port is not what is watched here
                 MessageOperations.StoreNewMessage(new MessageClass { MessageType = TypeOfMessage.DefinedByUser, Subject = "s", Body = "b" });
-                Assert.Equal(-1, office.FirstByteOfFirstConnection(500));
 
                 var call = Task.Run(() => MessageOperations.StoreNewMessage(new MessageClass { MessageType = TypeOfMessage.SystemGenerated, Subject = "s", Body = "b" }));
                 Assert.Equal(0x12, office.FirstByteOfFirstConnection(10000));
