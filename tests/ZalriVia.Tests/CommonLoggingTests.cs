@@ -17,7 +17,9 @@ namespace ZalriVia.Tests
         // The file the shipped ZalriVia.Logging.config writes to.
         private static string NLogFile()
         {
-            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "ZalriVia", "Logs", LogName.GetFileLogName());
+            // the file of the configuration's target: NLog resolves the local application data once (other tests move it)
+            NLog.LogManager.GetCurrentClassLogger();
+            return NLog.LogManager.Configuration.AllTargets.OfType<NLog.Targets.FileTarget>().First().FileName.Render(NLog.LogEventInfo.CreateNullEvent());
         }
 
         private static string ReadShared(string path)
