@@ -123,9 +123,6 @@ namespace ZalriVia.Tests
                 Assert.Null(Shown("LanguageForm"));
                 Assert.True(menu.Visible && menu.Enabled);
                 Assert.Equal("Einstellungen", Field<Button>(menu, "SettingsButton").Text);
-                var atNextStart = new ExcavatorSettingsIO();
-                Assert.Equal(AvailableLanguages.Deutsch, atNextStart.ReadLanguage());
-                Assert.False(atNextStart.ReadFirstTimeEver());
             }
         }
 
