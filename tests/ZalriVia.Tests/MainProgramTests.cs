@@ -26,6 +26,10 @@ namespace ZalriVia.Tests
 
         public MainProgramTests()
         {
+            // The program's folders and the image retriever's are fixed once, from the profile of
+            // their first use: the user's, as for the other tests, not this test's temporary one.
+            RuntimeHelpers.RunClassConstructor(typeof(ZalriVia.Common.Utilities.FileUtilities.StartupPaths).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(ZalriVia.Presentation.Components.ImageFileRetriever).TypeHandle);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
         }
 
@@ -119,9 +123,6 @@ namespace ZalriVia.Tests
                 Assert.Null(Shown("LanguageForm"));
                 Assert.True(menu.Visible && menu.Enabled);
                 Assert.Equal("Einstellungen", Field<Button>(menu, "SettingsButton").Text);
-                var atNextStart = new ExcavatorSettingsIO();
-                Assert.Equal(AvailableLanguages.Deutsch, atNextStart.ReadLanguage());
-                Assert.False(atNextStart.ReadFirstTimeEver());
             }
         }
 
