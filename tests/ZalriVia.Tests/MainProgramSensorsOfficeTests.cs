@@ -32,8 +32,9 @@ namespace ZalriVia.Tests
         {
             this.output = output;
             // The folders the program fixes once per process (StartupPaths' migration, backup and
-            // isolation folders) stay those of the process's own settings folder.
+            // isolation folders, the images' folder) stay those of the process's own settings folder.
             RuntimeHelpers.RunClassConstructor(typeof(ZalriVia.Common.Utilities.FileUtilities.StartupPaths).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(ZalriVia.Presentation.Components.ImageFileRetriever).TypeHandle);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
         }
 
