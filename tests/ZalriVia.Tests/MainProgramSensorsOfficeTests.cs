@@ -13,8 +13,32 @@ using TorlaLin.Enums;
 using ZalriVia.ReadWriteClasses;
 using ZalriVia.Sensor.SerialPortIO;
 
+namespace System.Runtime.CompilerServices
+{
+    /// <summary>Marks a method the runtime calls when the test assembly is loaded (C# 9; net48 lacks the type).</summary>
+    [AttributeUsage(AttributeTargets.Method, Inherited = false)]
+    internal sealed class ModuleInitializerAttribute : Attribute
+    {
+    }
+}
+
 namespace ZalriVia.Tests
 {
+    internal static class ProcessFolders
+    {
+        /// <summary>
+        /// The folders the program fixes once per process (StartupPaths' migration, backup and
+        /// isolation folders, the images' folder) are those of the process's own settings folder,
+        /// whichever test first uses them (some tests give the settings a folder of their own).
+        /// </summary>
+        [ModuleInitializer]
+        internal static void FixThemBeforeAnyTest()
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(ZalriVia.Common.Utilities.FileUtilities.StartupPaths).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(ZalriVia.Presentation.Components.ImageFileRetriever).TypeHandle);
+        }
+    }
+
     /// <summary>
     /// The jobs of issue 13 through the main program's own classes: the wired sensors read through
     /// the serial-port supervisor, the office sync with no office server, the migration of an older
@@ -31,10 +55,6 @@ namespace ZalriVia.Tests
         public MainProgramSensorsOfficeTests(ITestOutputHelper output)
         {
             this.output = output;
-            // The folders the program fixes once per process (StartupPaths' migration, backup and
-            // isolation folders, the images' folder) stay those of the process's own settings folder.
-            RuntimeHelpers.RunClassConstructor(typeof(ZalriVia.Common.Utilities.FileUtilities.StartupPaths).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(ZalriVia.Presentation.Components.ImageFileRetriever).TypeHandle);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
         }
 
@@ -103,13 +123,19 @@ namespace ZalriVia.Tests
                         var start = supervisor.StartReadingSensorsAsync(false);
                         Assert.True(PumpUntil(() => start.IsCompleted, 20000), "the start of reading did not end");
                         Assert.True(start.Result, "start failed: " + supervisor.SensorStartException);
-                        var read = PumpUntil(() => supervisor.MainMenuReadingsTaken > 3, 30000);
-                        output.WriteLine("readings " + supervisor.MainMenuReadingsTaken + ", " + window.bjornsSensorStartupStatus + ", " + supervisor.WiredSensorLogic?.DetectedSensorEntities?.Count + " sensors");
-                        output.WriteLine(supervisor.SensorAnglesLine());
-                        Assert.True(read, "no readings reached the main window");
-                        // the boom sensor (the first of the chain, tilted 20 degrees) hands its accelerations on
+
+                        // the five sensors are found and stored with their places on the chain (App.config)
+                        bool stored = PumpUntil(() => supervisor.MainMenuReadingsTaken > 3
+                            && window.ex.ReadWiredSensorPositionType(TorlaLin.Sensor.enumTypeOfSensor.TiltBucketSensor) == "3:1", 30000);
+                        output.WriteLine("readings " + supervisor.MainMenuReadingsTaken + ", " + supervisor.WiredSensorLogic?.DetectedSensorEntities?.Count + " sensors; " + supervisor.SensorAnglesLine());
+                        Assert.True(stored, "the chain was not read");
+                        Assert.Equal("1:0", window.ex.ReadWiredSensorPositionType(TorlaLin.Sensor.enumTypeOfSensor.BoomSensor));
+
+                        // the boom sensor (tilted 20 degrees) is sensor one of the main window's chain
+                        Assert.Equal(TorlaLin.Sensor.enumTypeOfSensor.BoomSensor.ToString(), supervisor.SensorOneIs.ToString());
                         var boom = supervisor.workerThreadReadProgress_SensorOne;
-                        Assert.True(PumpUntil(() => boom.GetSetAcc_X != 0f || boom.GetSetAcc_Y != 0f, 10000), "no accelerations of the boom sensor");
+                        Assert.True(PumpUntil(() => boom.GetSetAcc_X != 0f, 10000), "no accelerations of the boom sensor");
+                        Assert.Equal(Math.Sin(20 * Math.PI / 180), boom.GetSetAcc_X, 2);
                     }
                     finally
                     {
@@ -220,6 +246,34 @@ namespace ZalriVia.Tests
             }
         }
 
+        [Theory]
+        [InlineData(true, false)]
+        [InlineData(false, true)]
+        [InlineData(true, true)]
+        public void AFailedOfficeConnectionOrTheUsersNoKeepsTheOfficeOff(bool connectionFailed, bool userSaidNo)
+        {
+            // decided before any attempt to reach the internet or the office
+            Assert.False(UsefulBoolMethods.IsInternetConnectedAndZalriViaOfficeUsable(connectionFailed, userSaidNo));
+        }
+
+        [Fact]
+        public void ReportsQueuedForTheOfficeStayUntilTheOfficeTakesThem()
+        {
+            Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "ZalriVia", "Exceptions"));
+            Assert.True(UnhandledExceptionReport.Report(new InvalidOperationException("first"), null, false).QueuedForOffice);
+            Assert.True(UnhandledExceptionReport.Report(new ArgumentException("second", new IOException("inner")), null, false).QueuedForOffice);
+
+            // no office: nothing is sent and both records are kept for the next sync
+            Assert.Equal(0, SyncWithOfficeFromMachineControl.CheckErrorLogAndSendIfNeeded(record => throw new InvalidOperationException("no office server")));
+            var taken = new System.Collections.Generic.List<ClassDefinitions.ErrorLogClass>();
+            Assert.Equal(2, SyncWithOfficeFromMachineControl.CheckErrorLogAndSendIfNeeded(taken.Add));
+            Assert.Equal(new[] { "first", "second" }, taken.Select(r => r.Message).ToArray());
+            Assert.Equal("System.ArgumentException", taken[1].Type);
+            Assert.Equal("inner", taken[1].InnerExceptionMessage);
+            // what the office took is gone
+            Assert.Equal(0, SyncWithOfficeFromMachineControl.CheckErrorLogAndSendIfNeeded(taken.Add));
+        }
+
         [Fact]
         public void AnOlderSettingsFileIsMigratedAndReadByTheProgram()
         {
@@ -266,7 +320,17 @@ namespace ZalriVia.Tests
             var result = UnhandledExceptionReport.Report(new InvalidOperationException("digging stopped 4711"), null, false);
             Assert.True(result.LoggedToFile);
             Assert.Contains(Directory.GetFiles(folder), f => File.ReadAllText(f).Contains("digging stopped 4711"));
-            Assert.Equal(ZalriVia.ErrorState.ZalriViaBug, result.ErrorState);
+            // and in the exception log that goes to the office with the backups
+            Assert.True(result.LoggedForOffice);
+        }
+
+        [Fact]
+        public void AnExceptionOfTheGnssReceiversCodeShowsItsOwnError()
+        {
+            Exception ofTheReceiver = Assert.ThrowsAny<ArgumentException>(() => ZalriVia.GnssPositioning.NtripClient.GetNtripCasters((string)null));
+            Assert.Equal(ZalriVia.ErrorState.ZalriViaGNSSShutDownWhileOperating, UnhandledExceptionReport.ErrorStateFor(ofTheReceiver));
+            Exception ofTheProgram = Assert.ThrowsAny<ArgumentException>(() => ZalriVia.DataMigration.KitsXMLExportImport.ReadMachines(null, null));
+            Assert.Equal(ZalriVia.ErrorState.ZalriViaBug, UnhandledExceptionReport.ErrorStateFor(ofTheProgram));
         }
 
         [Fact]
