@@ -42,8 +42,8 @@ namespace ZalriVia.Tests
     /// <summary>
     /// The jobs of issue 13 through the main program's own classes: the wired sensors read through
     /// the serial-port supervisor, the office sync with no office server, the migration of an older
-    /// settings file, a kit exported and read back, and the unhandled-exception path. Each test class
-    /// run has its own settings folder (Mono takes LocalApplicationData from XDG_DATA_HOME).
+    /// settings file, a kit exported and read back, and the unhandled-exception path. Each test
+    /// has its own settings folder (Mono takes LocalApplicationData from XDG_DATA_HOME).
     /// </summary>
     [Collection(ZalriViaFolderCollection.Name)]
     public class MainProgramSensorsOfficeTests : IDisposable
@@ -107,7 +107,7 @@ namespace ZalriVia.Tests
         }
 
         [Fact]
-        public void AnglesOfTheWiredSensorsReachTheMainWindowThroughTheSupervisor()
+        public void TheWiredSensorChainIsReadThroughTheSupervisorForTheMainWindow()
         {
             // The sensor service's settings (appsettings_dp_core.json) take the environment over the
             // file: the stand-in's chain is detected with a polling time of one second.
