@@ -37,7 +37,6 @@ namespace ZalriVia.Tests
         private readonly string dataHome = Path.Combine(Path.GetTempPath(), "ZalriViaDigging_" + Guid.NewGuid().ToString("N"));
         private readonly string previousDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
         private static readonly FieldInfo ReportedSystem = typeof(Environment).GetField("os", BindingFlags.NonPublic | BindingFlags.Static);
-        private readonly object previousSystem;
         private readonly MainMenuForm menu;
 
         public MainProgramDiggingTests()
@@ -48,14 +47,23 @@ namespace ZalriVia.Tests
             RuntimeHelpers.RunClassConstructor(typeof(ZalriVia.Presentation.Components.ImageFileRetriever).TypeHandle);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
             // As the host stand-in (stubs/WindowsHost) does for a run: the drivers of Windows Forms and GDI+
-            // are chosen first, then Windows NT is reported, which the program's project store asks for.
+            // are chosen first, then Windows NT is reported while the main window is made (its project
+            // store asks for it).
             RuntimeHelpers.RunClassConstructor(typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Bitmap).Assembly.GetType("System.Drawing.GDIPlus").TypeHandle);
-            previousSystem = ReportedSystem.GetValue(null);
+            object reported = ReportedSystem.GetValue(null);
             ReportedSystem.SetValue(null, new OperatingSystem(PlatformID.Win32NT, new Version(10, 0)));
-            var settings = new ExcavatorSettingsIO();
-            menu = new MainMenuForm(settings.ReadLanguage(), new GraphicParameters(), false, settings);
-            settings.mainMenuForm = menu;
+            try
+            {
+                var settings = new ExcavatorSettingsIO();
+                menu = new MainMenuForm(settings.ReadLanguage(), new GraphicParameters(), false, settings);
+                settings.mainMenuForm = menu;
+            }
+            finally
+            {
+                // Serial ports then open on their Unix path.
+                ReportedSystem.SetValue(null, reported);
+            }
         }
 
         public void Dispose()
@@ -63,7 +71,6 @@ namespace ZalriVia.Tests
             foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
                 form.Dispose();
             menu.Dispose();
-            ReportedSystem.SetValue(null, previousSystem);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", previousDataHome);
             try { Directory.Delete(dataHome, true); } catch (IOException) { }
         }
@@ -257,6 +264,38 @@ namespace ZalriVia.Tests
             Press(calculator, "NextButton");
 
             Assert.Equal(written, field.Text);
+        }
+
+        /// <summary>
+        /// The digging window of the demo, opened from the main menu with a machine, a bucket, a position
+        /// system and a plane project set up, draws a frame and tells the tip's height against the plane.
+        /// The simulated antenna stands at the plane (the project's offset takes the plane's coordinate),
+        /// so the height is the tip's height below the antenna: boom, arm and bucket as in the tip test,
+        /// antenna 2 m above the boom bolt: 30/0/90 gives -2.5, 0/0/0 gives -6.
+        /// </summary>
+        [Theory]
+        [InlineData(30, 0, 90, -2.5)]
+        [InlineData(0, 0, 0, -6.0)]
+        public void TheDiggingWindowOpensFromTheMainMenuAndTellsTheHeightToThePlane(float boom, float arm, float bucket, float height)
+        {
+            // The project store's backslash paths (the README's test command sets this).
+            Assert.Equal("all", Environment.GetEnvironmentVariable("MONO_IOMAP"));
+            SetUpMachine("5", "3", "1", "2", "0");
+            SetAngles(boom, arm, bucket, 0);
+            var rover = new TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct(true) { Name = "Rover" };
+            menu.ex.CreateNewPositionSystemOrStoreExisting(rover, menu, true);
+            menu.ex.StoreCurrentPositionSystem("Rover", menu);
+            menu.InitialiseGPSInformation();
+            var io = menu.zalriViaProjectSettingsIO;
+            io.CreateNewProject("Site", DiggingModes_ZalriViaGPS.Plane, new dVector3(), menu, true, SourceOfProjectFile.USBPen, 0L, DateTime.Now);
+            io.WritePlaneStruct("Site", new PlaneStruct { FirstCoordinate = new dVector3(6643400, 607500, 45) }, menu);
+            io.StoreCurrentProject("Site", menu, true);
+
+            menu.StartRightDiggingFrom(false);
+            var window = Application.OpenForms.OfType<ZalriVia.Forms.Digging.DiggingForm3D>().Single();
+            window.DrawToScreen();
+
+            Assert.Equal(height, ((DrawImageClass)Field(window, "drawImageClass")).fBucketHeightComparedToDiggingHeight, 3);
         }
     }
 }

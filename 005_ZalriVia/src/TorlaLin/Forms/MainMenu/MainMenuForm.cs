@@ -216,6 +216,8 @@ namespace TorlaLin.Forms.MainMenu
             WarningBitmap = new Bitmap(ComputerScreenResolution.Width, ComputerScreenResolution.Height);
             // The background every screen copies onto its own bitmap (WindowSettingsMethods).
             UnDisturbed_BackGroundBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.BackGroundImage();
+            // The target ball the digging windows draw (its green background is keyed out when drawn).
+            TargetBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.Plain_Orange_BallWBackGround_48x48();
             // The projects of the GPS modes are read only in a GPS mode (ChangeModeForm sets them up
             // on a change of mode).
             if (UsefulBoolMethods.IsGPSMode(SelectedMode))
