@@ -125,6 +125,24 @@ namespace ZalriVia.Tests
         }
 
         [Fact]
+        public void ADxfTinIsReadIntoASurface()
+        {
+            using (var menu = MainMenu())
+            {
+                var reader = new ReadDXFFromFile(FileToLoad(menu, "tin.dxf", "Pit"));
+                reader.ReadFile(null);
+
+                Assert.Equal(ShowWhenImportingProjectForm.ReadStatus.DoneStoring, reader.readStatus);
+                var io = menu.zalriViaProjectSettingsIO;
+                Assert.Equal(DiggingModes_ZalriViaGPS.LandXML_Triangles, io.ReadDiggingModeZalriViaGPS("Pit"));
+                var surfaces = io.ReadXML_Map_Info("Pit").surfaceArray;
+                // the two 3D faces of layer Ground
+                Assert.Equal("Ground", Assert.Single(surfaces).Name);
+                Assert.Equal(2, surfaces[0].zalriViaTriangels.Length);
+            }
+        }
+
+        [Fact]
         public void DocumentationPointsAreExportedAsKof()
         {
             using (var menu = MainMenu())
