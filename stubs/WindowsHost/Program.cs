@@ -45,9 +45,10 @@ namespace WindowsHost
             RuntimeHelpers.RunClassConstructor(typeof(System.Windows.Forms.Form).Assembly.GetType("System.Windows.Forms.XplatUI").TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(System.Drawing.Bitmap).Assembly.GetType("System.Drawing.GDIPlus").TypeHandle);
 
-            // Environment.OSVersion keeps the value it reports in a static field of this domain.
+            // Environment.OSVersion keeps the value it reports in a static field of this domain. Windows 7
+            // (6.1): from Windows 8 on, Mono's XmlSerializer asks kernel32 whether the process is packaged.
             FieldInfo os = typeof(Environment).GetField("os", BindingFlags.NonPublic | BindingFlags.Static);
-            os.SetValue(null, new OperatingSystem(PlatformID.Win32NT, new Version(10, 0)));
+            os.SetValue(null, new OperatingSystem(PlatformID.Win32NT, new Version(6, 1)));
 
             new HarmonyLib.Harmony("WindowsHost").Patch(
                 AccessTools.PropertyGetter(typeof(System.IO.Ports.SerialPort), "IsWindows"),

@@ -139,6 +139,9 @@ namespace ZalriVia.Tests
                     }
                     finally
                     {
+                        // the tree's status timer runs on (the program keeps its tree while it runs): emptied, it drops
+                        // no sensor later, which would ask the user about it from the timer's thread during later tests
+                        supervisor.WiredSensorLogic?.SensorTree?.Sensors.Clear();
                         supervisor.WiredSensorLogic?.Dispose();
                     }
                 }
