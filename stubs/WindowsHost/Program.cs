@@ -3,8 +3,8 @@
 // throws "Used only on Windows"), while Mono on this machine reports Unix. This launcher first lets
 // Mono's Windows Forms and GDI+ pick their X11 drivers, then reports Windows NT as the platform and
 // runs the program in an application domain of its own, with the program's folder and config file.
-// Mono's SerialPort asks the same platform to choose its driver: it keeps its Unix driver, the serial
-// ports of this machine (a patch through Harmony).
+// Mono's SerialPort and Windows Forms ask the same platform to choose their paths: patches through
+// Harmony keep them on those of this machine (the serial ports, X11).
 using System;
 using System.IO;
 using System.Reflection;
@@ -44,6 +44,8 @@ namespace WindowsHost
             // The drivers are chosen once, from the platform Mono reports.
             RuntimeHelpers.RunClassConstructor(typeof(System.Windows.Forms.Form).Assembly.GetType("System.Windows.Forms.XplatUI").TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(System.Drawing.Bitmap).Assembly.GetType("System.Drawing.GDIPlus").TypeHandle);
+            // The tool strips ask once for visual styles (uxtheme on Windows).
+            RuntimeHelpers.RunClassConstructor(typeof(System.Windows.Forms.ToolStripManager).TypeHandle);
 
             // Environment.OSVersion keeps the value it reports in a static field of this domain. Windows 7
             // (6.1): from Windows 8 on, Mono's XmlSerializer asks kernel32 whether the process is packaged.
@@ -54,7 +56,18 @@ namespace WindowsHost
                 AccessTools.PropertyGetter(typeof(System.IO.Ports.SerialPort), "IsWindows"),
                 prefix: new HarmonyMethod(typeof(Host), nameof(SerialPortOnThisMachine)));
 
+            // Windows Forms asks on each call (text rendering, themes): it keeps its X11 paths.
+            new HarmonyLib.Harmony("WindowsHost").Patch(
+                AccessTools.PropertyGetter(typeof(System.Windows.Forms.Form).Assembly.GetType("System.Windows.Forms.XplatUI"), "RunningOnUnix"),
+                prefix: new HarmonyMethod(typeof(Host), nameof(FormsOnThisMachine)));
+
             return AppDomain.CurrentDomain.ExecuteAssembly(program, args);
+        }
+
+        private static bool FormsOnThisMachine(ref bool __result)
+        {
+            __result = true;
+            return false;
         }
 
         private static bool SerialPortOnThisMachine(ref bool __result)
