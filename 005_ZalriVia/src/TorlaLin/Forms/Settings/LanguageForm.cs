@@ -177,7 +177,14 @@ namespace TorlaLin.Forms.Settings
         {
             // SelectedIndex is used directly as the enum index, which is only valid because of the
             // paired sort above. This screen is passed along so the confirmation screen can act on
-            // it.
+            // it. On the first start (MainMenuForm_Shown) there is no settings screen behind this
+            // list: the question takes its first-run path and this list closes.
+            if (this.mainMenuForm.ex.ReadFirstTimeEver())
+            {
+                new LanguageYesNoForm(this.AvailabeLanguageEnumArray[this.AvailableLanguagesListBox.SelectedIndex], this.mainMenuForm) { Visible = true }.Activate();
+                this.DisposeAndClose();
+                return;
+            }
             new LanguageYesNoForm(this.AvailabeLanguageEnumArray[this.AvailableLanguagesListBox.SelectedIndex], this.mainMenuForm, this)
             {
                 Visible = true

@@ -49,6 +49,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
             zalriViaFormIncoming.Font = FontClass.GetZalriViaFont(FontFamily.GenericSansSerif, 10, FontStyle.Regular);
 			zalriViaFormIncoming.ForeColor = Color.Black;
 			zalriViaFormIncoming.KeyPreview = false;
+			zalriViaFormIncoming.StartPosition = FormStartPosition.Manual;
 			zalriViaFormIncoming.Location = new Point(0, 0);
 			zalriViaFormIncoming.MaximizeBox = false;
 			zalriViaFormIncoming.MinimizeBox = false;
@@ -269,6 +270,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
             zalriViaFormIncoming.ForeColor = Color.Black;
             zalriViaFormIncoming.FormBorderStyle = FormBorderStyle.None;
             zalriViaFormIncoming.KeyPreview = false;
+            zalriViaFormIncoming.StartPosition = FormStartPosition.Manual;
             zalriViaFormIncoming.Location = new Point(0, 0);
             zalriViaFormIncoming.MaximizeBox = false;
             zalriViaFormIncoming.MinimizeBox = false;
@@ -326,6 +328,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
 			zalriViaFormIncoming.ForeColor = Color.Black;
 			zalriViaFormIncoming.FormBorderStyle = FormBorderStyle.None ;
 			zalriViaFormIncoming.KeyPreview = false;
+			zalriViaFormIncoming.StartPosition = FormStartPosition.Manual;
 			zalriViaFormIncoming.Location = new Point(SizeAndLocation.X, SizeAndLocation.Y);
 			zalriViaFormIncoming.MaximizeBox = false;
 			zalriViaFormIncoming.MinimizeBox = false;
