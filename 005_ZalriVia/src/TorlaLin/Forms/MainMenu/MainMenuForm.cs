@@ -71,7 +71,9 @@ namespace TorlaLin.Forms.MainMenu
         public bool HighContrast;
         public static bool SETTINGS_bNightModeEnabled;
         public bool SETTINGS_bEnableOneTouchRefButtons;
-        public bool SETTINGS_bGPSAndZaltetroActivated;
+        // The GNSS screens (position systems, projects, the GNSS modes): the start mode (the demo,
+        // the one mode without an access code) is a GNSS mode.
+        public bool SETTINGS_bGPSAndZaltetroActivated = true;
         public bool SETTINGS_DEBUG_UseRegularCoordinates;
         public bool bWideScreen;
 
