@@ -36,34 +36,14 @@ namespace ZalriVia.Tests
 
         private readonly string dataHome = Path.Combine(Path.GetTempPath(), "ZalriViaDigging_" + Guid.NewGuid().ToString("N"));
         private readonly string previousDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-        private static readonly FieldInfo ReportedSystem = typeof(Environment).GetField("os", BindingFlags.NonPublic | BindingFlags.Static);
         private readonly MainMenuForm menu;
 
         public MainProgramDiggingTests()
         {
-            // Folders the libraries fix once per process are fixed under the test run's own folder,
-            // not under this class's (which is deleted after each test).
-            RuntimeHelpers.RunClassConstructor(typeof(ZalriVia.Common.Utilities.FileUtilities.StartupPaths).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(ZalriVia.Presentation.Components.ImageFileRetriever).TypeHandle);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
-            // As the host stand-in (stubs/WindowsHost) does for a run: the drivers of Windows Forms and GDI+
-            // are chosen first, then Windows NT is reported while the main window is made (its project
-            // store asks for it).
-            RuntimeHelpers.RunClassConstructor(typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Bitmap).Assembly.GetType("System.Drawing.GDIPlus").TypeHandle);
-            object reported = ReportedSystem.GetValue(null);
-            ReportedSystem.SetValue(null, new OperatingSystem(PlatformID.Win32NT, new Version(10, 0)));
-            try
-            {
-                var settings = new ExcavatorSettingsIO();
-                menu = new MainMenuForm(settings.ReadLanguage(), new GraphicParameters(), false, settings);
-                settings.mainMenuForm = menu;
-            }
-            finally
-            {
-                // Serial ports then open on their Unix path.
-                ReportedSystem.SetValue(null, reported);
-            }
+            var settings = new ExcavatorSettingsIO();
+            menu = MainProgramWindow.Make(settings, false);
+            settings.mainMenuForm = menu;
         }
 
         public void Dispose()

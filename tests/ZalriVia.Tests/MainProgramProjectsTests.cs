@@ -30,7 +30,6 @@ namespace ZalriVia.Tests
         private readonly string dataHome = Path.Combine(Path.GetTempPath(), "ZalriViaProjects_" + Guid.NewGuid().ToString("N"));
         private readonly string previousDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
 
-        private static readonly FieldInfo ReportedSystem = typeof(Environment).GetField("os", BindingFlags.NonPublic | BindingFlags.Static);
 
         public MainProgramProjectsTests()
         {
@@ -53,27 +52,7 @@ namespace ZalriVia.Tests
             return Path.Combine(directory.FullName, "tests", "ZalriVia.Tests", "Projects", name);
         }
 
-        /// <summary>
-        /// The main menu as Program.Main makes it. Its project store (ZalriViaProjectSettingsIO) refuses any system but
-        /// Windows NT, so while the menu is made Windows NT is reported, as the host stand-in (stubs/WindowsHost) does
-        /// for a run: the drivers of Windows Forms and GDI+ are chosen first, and the system is reported again after.
-        /// </summary>
-        private static MainMenuForm MainMenu()
-        {
-            RuntimeHelpers.RunClassConstructor(typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Bitmap).Assembly.GetType("System.Drawing.GDIPlus").TypeHandle);
-            object system = ReportedSystem.GetValue(null);
-            ReportedSystem.SetValue(null, new OperatingSystem(PlatformID.Win32NT, new Version(10, 0)));
-            try
-            {
-                var settings = new ExcavatorSettingsIO();
-                return new MainMenuForm(settings.ReadLanguage(), new GraphicParameters(), false, settings);
-            }
-            finally
-            {
-                ReportedSystem.SetValue(null, system);
-            }
-        }
+        private static MainMenuForm MainMenu() => MainProgramWindow.Make(new ExcavatorSettingsIO(), false);
 
         private static ZalriViaProjectsValues NewProjectValues(MainMenuForm menu) =>
             new ZalriViaProjectsValues(ZalriViaProjectsValues.ToReturnTo.EnterProject, ToGoToWhenBackPushed.ProjectsForm, menu);

@@ -13,32 +13,8 @@ using TorlaLin.Enums;
 using ZalriVia.ReadWriteClasses;
 using ZalriVia.Sensor.SerialPortIO;
 
-namespace System.Runtime.CompilerServices
-{
-    /// <summary>Marks a method the runtime calls when the test assembly is loaded (C# 9; net48 lacks the type).</summary>
-    [AttributeUsage(AttributeTargets.Method, Inherited = false)]
-    internal sealed class ModuleInitializerAttribute : Attribute
-    {
-    }
-}
-
 namespace ZalriVia.Tests
 {
-    internal static class ProcessFolders
-    {
-        /// <summary>
-        /// The folders the program fixes once per process (StartupPaths' migration, backup and
-        /// isolation folders, the images' folder) are those of the process's own settings folder,
-        /// whichever test first uses them (some tests give the settings a folder of their own).
-        /// </summary>
-        [ModuleInitializer]
-        internal static void FixThemBeforeAnyTest()
-        {
-            RuntimeHelpers.RunClassConstructor(typeof(ZalriVia.Common.Utilities.FileUtilities.StartupPaths).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(ZalriVia.Presentation.Components.ImageFileRetriever).TypeHandle);
-        }
-    }
-
     /// <summary>
     /// The jobs of issue 13 through the main program's own classes: the wired sensors read through
     /// the serial-port supervisor, the office sync with no office server, the migration of an older
@@ -64,30 +40,12 @@ namespace ZalriVia.Tests
             try { Directory.Delete(dataHome, true); } catch (IOException) { }
         }
 
-        /// <summary>
-        /// The main window as Program.Main makes it. The program is a Windows program and its settings
-        /// refuse another platform; as the Windows host stand-in (stubs/WindowsHost) does, the window
-        /// drivers are chosen first and Windows NT is reported while the window is made, then the
-        /// platform Mono reports is restored (serial ports then open on their Unix path).
-        /// </summary>
         private static MainMenuForm MakeMainWindow()
         {
-            RuntimeHelpers.RunClassConstructor(typeof(System.Windows.Forms.Form).Assembly.GetType("System.Windows.Forms.XplatUI").TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(System.Drawing.Bitmap).Assembly.GetType("System.Drawing.GDIPlus").TypeHandle);
-            FieldInfo os = typeof(Environment).GetField("os", BindingFlags.NonPublic | BindingFlags.Static);
-            object reported = os.GetValue(null);
-            os.SetValue(null, new OperatingSystem(PlatformID.Win32NT, new Version(10, 0)));
-            try
-            {
-                var settings = new ExcavatorSettingsIO();
-                var window = new MainMenuForm(settings.ReadLanguage(), new GraphicParameters(), false, settings);
-                settings.mainMenuForm = window;
-                return window;
-            }
-            finally
-            {
-                os.SetValue(null, reported);
-            }
+            var settings = new ExcavatorSettingsIO();
+            var window = MainProgramWindow.Make(settings, false);
+            settings.mainMenuForm = window;
+            return window;
         }
 
         /// <summary>Runs the window thread's messages until the condition holds or the time is up; tells which.</summary>

@@ -43,28 +43,9 @@ namespace ZalriVia.Tests
             try { Directory.Delete(dataHome, true); } catch (IOException) { }
         }
 
-        /// <summary>
-        /// The main window as Program.Main makes it. The program is a Windows program and its project
-        /// settings refuse another platform, so, as the host stand-in (stubs/WindowsHost) does for a
-        /// run, Windows NT is reported while the window is made (after Windows Forms and GDI+ have
-        /// chosen their X11 drivers), and the platform is given back once it is made.
-        /// </summary>
         private static MainMenuForm StartMainMenu(ExcavatorSettingsIO settings)
         {
-            RuntimeHelpers.RunClassConstructor(typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(System.Drawing.Bitmap).Assembly.GetType("System.Drawing.GDIPlus").TypeHandle);
-            FieldInfo os = typeof(Environment).GetField("os", BindingFlags.NonPublic | BindingFlags.Static);
-            object platform = os.GetValue(null);
-            os.SetValue(null, new OperatingSystem(PlatformID.Win32NT, new Version(10, 0)));
-            MainMenuForm menu;
-            try
-            {
-                menu = new MainMenuForm(settings.ReadLanguage(), new GraphicParameters(), settings.ReadFirstTimeEver(), settings);
-            }
-            finally
-            {
-                os.SetValue(null, platform);
-            }
+            MainMenuForm menu = MainProgramWindow.Make(settings, settings.ReadFirstTimeEver());
             // Shown as Application.Run shows it: the sensors start (no port here) and a first start
             // asks for the language.
             menu.Visible = true;

@@ -1,0 +1,59 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using TorlaLin.DrawingClasses.GraphicClasses;
+using TorlaLin.Forms.MainMenu;
+using ZalriVia.ReadWriteClasses;
+
+namespace System.Runtime.CompilerServices
+{
+    /// <summary>Marks a method the runtime calls when the test assembly is loaded (C# 9; net48 lacks the type).</summary>
+    [AttributeUsage(AttributeTargets.Method, Inherited = false)]
+    internal sealed class ModuleInitializerAttribute : Attribute
+    {
+    }
+}
+
+namespace ZalriVia.Tests
+{
+    internal static class MainProgramWindow
+    {
+        /// <summary>
+        /// The folders the program fixes once per process (StartupPaths' migration, backup and
+        /// isolation folders, the images' folder) are those of the process's own settings folder,
+        /// whichever test first uses them (some tests give the settings a folder of their own).
+        /// </summary>
+        [ModuleInitializer]
+        internal static void FixTheProcessFoldersBeforeAnyTest()
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(ZalriVia.Common.Utilities.FileUtilities.StartupPaths).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(ZalriVia.Presentation.Components.ImageFileRetriever).TypeHandle);
+        }
+
+        /// <summary>
+        /// The main window as Program.Main makes it. The program is a Windows program and its project
+        /// settings refuse another platform, so, as the host stand-in (stubs/WindowsHost) does for a
+        /// run, Windows NT is reported while the window is made (after Windows Forms and GDI+ have
+        /// chosen their X11 drivers), and the platform is given back once it is made (serial ports
+        /// then open on their Unix path).
+        /// </summary>
+        internal static MainMenuForm Make(ExcavatorSettingsIO settings, bool promptUserToSelectLanguage)
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Bitmap).Assembly.GetType("System.Drawing.GDIPlus").TypeHandle);
+            FieldInfo os = typeof(Environment).GetField("os", BindingFlags.NonPublic | BindingFlags.Static);
+            object reported = os.GetValue(null);
+            os.SetValue(null, new OperatingSystem(PlatformID.Win32NT, new Version(6, 1)));
+            try
+            {
+                return new MainMenuForm(settings.ReadLanguage(), new GraphicParameters(), promptUserToSelectLanguage, settings);
+            }
+            finally
+            {
+                os.SetValue(null, reported);
+            }
+        }
+    }
+}
