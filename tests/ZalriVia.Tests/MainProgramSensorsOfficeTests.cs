@@ -109,46 +109,36 @@ namespace ZalriVia.Tests
         [Fact]
         public void TheWiredSensorChainIsReadThroughTheSupervisorForTheMainWindow()
         {
-            // The sensor service's settings (appsettings_dp_core.json) take the environment over the
-            // file: the stand-in's chain is detected with a polling time of one second.
-            Environment.SetEnvironmentVariable("CoreConfigSettings__PollingTimeout", "1000");
-            try
+            using (var window = MakeMainWindow())
+            using (var bus = new SensorBusStandIn("mainprogram", 60))
             {
-                using (var window = MakeMainWindow())
-                using (var bus = new SensorBusStandIn("mainprogram", 60))
+                var supervisor = SerialPortSupervisor.CreateForMainMenu(window, bus.HostPort);
+                try
                 {
-                    var supervisor = SerialPortSupervisor.CreateForMainMenu(window, bus.HostPort);
-                    try
-                    {
-                        var start = supervisor.StartReadingSensorsAsync(false);
-                        Assert.True(PumpUntil(() => start.IsCompleted, 20000), "the start of reading did not end");
-                        Assert.True(start.Result, "start failed: " + supervisor.SensorStartException);
+                    var start = supervisor.StartReadingSensorsAsync(false);
+                    Assert.True(PumpUntil(() => start.IsCompleted, 20000), "the start of reading did not end");
+                    Assert.True(start.Result, "start failed: " + supervisor.SensorStartException);
 
-                        // the five sensors are found and stored with their places on the chain (App.config)
-                        bool stored = PumpUntil(() => supervisor.MainMenuReadingsTaken > 3
-                            && window.ex.ReadWiredSensorPositionType(TorlaLin.Sensor.enumTypeOfSensor.TiltBucketSensor) == "3:1", 30000);
-                        output.WriteLine("readings " + supervisor.MainMenuReadingsTaken + ", " + supervisor.WiredSensorLogic?.DetectedSensorEntities?.Count + " sensors; " + supervisor.SensorAnglesLine());
-                        Assert.True(stored, "the chain was not read");
-                        Assert.Equal("1:0", window.ex.ReadWiredSensorPositionType(TorlaLin.Sensor.enumTypeOfSensor.BoomSensor));
+                    // the five sensors are found and stored with their places on the chain (App.config)
+                    bool stored = PumpUntil(() => supervisor.MainMenuReadingsTaken > 3
+                        && window.ex.ReadWiredSensorPositionType(TorlaLin.Sensor.enumTypeOfSensor.TiltBucketSensor) == "3:1", 30000);
+                    output.WriteLine("readings " + supervisor.MainMenuReadingsTaken + ", " + supervisor.WiredSensorLogic?.DetectedSensorEntities?.Count + " sensors; " + supervisor.SensorAnglesLine());
+                    Assert.True(stored, "the chain was not read");
+                    Assert.Equal("1:0", window.ex.ReadWiredSensorPositionType(TorlaLin.Sensor.enumTypeOfSensor.BoomSensor));
 
-                        // the boom sensor (tilted 20 degrees) is sensor one of the main window's chain
-                        Assert.Equal(TorlaLin.Sensor.enumTypeOfSensor.BoomSensor.ToString(), supervisor.SensorOneIs.ToString());
-                        var boom = supervisor.workerThreadReadProgress_SensorOne;
-                        Assert.True(PumpUntil(() => boom.GetSetAcc_X != 0f, 10000), "no accelerations of the boom sensor");
-                        Assert.Equal(Math.Sin(20 * Math.PI / 180), boom.GetSetAcc_X, 2);
-                    }
-                    finally
-                    {
-                        // the tree's status timer runs on (the program keeps its tree while it runs): emptied, it drops
-                        // no sensor later, which would ask the user about it from the timer's thread during later tests
-                        supervisor.WiredSensorLogic?.SensorTree?.Sensors.Clear();
-                        supervisor.WiredSensorLogic?.Dispose();
-                    }
+                    // the boom sensor (tilted 20 degrees) is sensor one of the main window's chain
+                    Assert.Equal(TorlaLin.Sensor.enumTypeOfSensor.BoomSensor.ToString(), supervisor.SensorOneIs.ToString());
+                    var boom = supervisor.workerThreadReadProgress_SensorOne;
+                    Assert.True(PumpUntil(() => boom.GetSetAcc_X != 0f, 10000), "no accelerations of the boom sensor");
+                    Assert.Equal(Math.Sin(20 * Math.PI / 180), boom.GetSetAcc_X, 2);
                 }
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("CoreConfigSettings__PollingTimeout", null);
+                finally
+                {
+                    // the tree's status timer runs on (the program keeps its tree while it runs): emptied, it drops
+                    // no sensor later, which would ask the user about it from the timer's thread during later tests
+                    supervisor.WiredSensorLogic?.SensorTree?.Sensors.Clear();
+                    supervisor.WiredSensorLogic?.Dispose();
+                }
             }
         }
 

@@ -43,7 +43,8 @@ namespace ZalriVia.MachineSensors.AngleSensors
 
         public SensorIdentifier SensorIdentifier => (SensorIdentifier)BitConverter.ToUInt16(Message, 4);
 
-        public SensorMessageType Id => SensorMessageType.Unknown;
+        /// <summary>The type the frame carried where the enum names it (such as the chain identification), else Unknown.</summary>
+        public SensorMessageType Id => System.Enum.IsDefined(typeof(SensorMessageType), MessageType) ? (SensorMessageType)MessageType : SensorMessageType.Unknown;
 
         /// <summary>The type number the frame carried, bytes 1 to 3.</summary>
         public int MessageType => Message[1] | (Message[2] << 8) | (Message[3] << 16);
