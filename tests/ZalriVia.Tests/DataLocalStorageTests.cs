@@ -14,12 +14,8 @@ namespace ZalriVia.Tests
         public void ABackupIsTakenOfTheProgramFolderAndRestoredFromIt()
         {
             var name = "Test" + Guid.NewGuid().ToString("N");
-            string backup = null, isolated = null;
-            // StartupPaths keeps the backup and isolation folders it resolved first (other tests move the
-            // profile through XDG_DATA_HOME): the program folder is taken where those stand.
-            var previousDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.GetDirectoryName(Path.GetDirectoryName(StartupPaths.BackupFolder)));
             var settings = Path.Combine(StartupPaths.ZalriViaFolder, name + ".txt");
+            string backup = null, isolated = null;
             try
             {
                 Directory.CreateDirectory(StartupPaths.ZalriViaFolder);
@@ -41,7 +37,6 @@ namespace ZalriVia.Tests
             }
             finally
             {
-                Environment.SetEnvironmentVariable("XDG_DATA_HOME", previousDataHome);
                 System.IO.File.Delete(settings);
                 if (backup != null) Directory.Delete(backup, true);
                 if (isolated != null) Directory.Delete(isolated, true);

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Runtime.CompilerServices;
 using TorlaLin;
 using TorlaLin.Enums;
 using TorlaLin.Forms.Settings.MachineSettings.NewMachine;
@@ -26,9 +25,6 @@ namespace ZalriVia.Tests
 
         public MainProgramSettingsTests()
         {
-            // StartupPaths keeps the backup folders of its first use for the whole run: they are
-            // taken from the profile the other test classes use before this one points it elsewhere.
-            RuntimeHelpers.RunClassConstructor(typeof(StartupPaths).TypeHandle);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
         }
 

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using TorlaLin;
 using TorlaLin.DrawingClasses.GraphicClasses;
@@ -26,10 +25,6 @@ namespace ZalriVia.Tests
 
         public MainProgramTests()
         {
-            // The program's folders and the image retriever's are fixed once, from the profile of
-            // their first use: the user's, as for the other tests, not this test's temporary one.
-            RuntimeHelpers.RunClassConstructor(typeof(ZalriVia.Common.Utilities.FileUtilities.StartupPaths).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(ZalriVia.Presentation.Components.ImageFileRetriever).TypeHandle);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
         }
 

@@ -12,9 +12,12 @@ namespace ZalriVia.Tests
         [Fact]
         public void ImagesComeFromTheDataFilesFolderAndAMissingOneIsBlank()
         {
-            // The folder the retriever chose when it was first used (DataFiles under the working directory, else under
-            // the local application data of that moment: other tests move the profile).
-            var folder = (string)typeof(ImageFileRetriever).GetField("ImageFolderPath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            // The folder the retriever reads: DataFiles under the working directory, else under the local application data.
+            var folder = Path.Combine(Path.GetFullPath(Environment.CurrentDirectory), "DataFiles");
+            if (!Directory.Exists(folder))
+            {
+                folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "ZalriViaApp", "DataFiles");
+            }
 
             var image = Path.Combine(folder, "signpost.png");
             var kept = System.IO.File.Exists(image) ? System.IO.File.ReadAllBytes(image) : null;
