@@ -4,9 +4,11 @@
 // Mono's Windows Forms and GDI+ pick their X11 drivers, then reports Windows NT as the platform and
 // runs the program in an application domain of its own, with the program's folder and config file.
 // Mono's SerialPort and Windows Forms ask the same platform to choose their paths: patches through
-// Harmony keep them on those of this machine (the serial ports, X11).
+// Harmony keep them on those of this machine (the serial ports, X11). The machine's USB stick: a folder named
+// in WINDOWSHOST_USB_DRIVE is listed as a ready removable drive, as Windows lists a stick ("E:\").
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using HarmonyLib;
@@ -61,7 +63,32 @@ namespace WindowsHost
                 AccessTools.PropertyGetter(typeof(System.Windows.Forms.Form).Assembly.GetType("System.Windows.Forms.XplatUI"), "RunningOnUnix"),
                 prefix: new HarmonyMethod(typeof(Host), nameof(FormsOnThisMachine)));
 
+            string usb = Environment.GetEnvironmentVariable("WINDOWSHOST_USB_DRIVE");
+            if (!string.IsNullOrEmpty(usb) && Directory.Exists(usb))
+            {
+                usbDrive = Path.GetFullPath(usb).TrimEnd('/') + "/";
+                new HarmonyLib.Harmony("WindowsHost").Patch(AccessTools.Method(typeof(DriveInfo), nameof(DriveInfo.GetDrives)),
+                    postfix: new HarmonyMethod(typeof(Host), nameof(UsbStickListed)));
+                new HarmonyLib.Harmony("WindowsHost").Patch(AccessTools.Method(typeof(DriveInfo), "GetDriveTypeInternal", new[] { typeof(string) }),
+                    prefix: new HarmonyMethod(typeof(Host), nameof(UsbStickRemovable)));
+            }
+
             return AppDomain.CurrentDomain.ExecuteAssembly(program, args);
+        }
+
+        private static string usbDrive;
+
+        private static void UsbStickListed(ref DriveInfo[] __result)
+        {
+            var stick = (DriveInfo)Activator.CreateInstance(typeof(DriveInfo), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { usbDrive, "vfat" }, null);
+            __result = __result.Concat(new[] { stick }).ToArray();
+        }
+
+        private static bool UsbStickRemovable(string __0, ref uint __result)
+        {
+            if (__0 != usbDrive) return true;
+            __result = (uint)DriveType.Removable;
+            return false;
         }
 
         private static bool FormsOnThisMachine(ref bool __result)

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using TorlaLin;
 using TorlaLin.Enums;
+using TorlaLin.Forms.Settings.Hardware;
 using TorlaLin.Forms.Settings.MachineSettings.NewMachine;
 using Xunit;
 using ZalriVia.Common.Utilities.FileUtilities;
@@ -200,6 +201,148 @@ namespace ZalriVia.Tests
         {
             LicenseManager.ShouldLicenseAllModes = false; // no rover attached
             Assert.Equal(licensed, LicenseManager.IsModeLicensed(new ExcavatorSettingsIO().ReadLicenseCode(), mode));
+        }
+
+        // The other settings jobs: change and delete from their screens, the bucket bottom, backup and
+        // import, and the program update (the screens' own calls, in the order their buttons make them).
+
+        [Fact]
+        public void AMachineChangedOnItsScreenKeepsTheNewLengthAndItsNameRowMakesACopy()
+        {
+            var ex = new ExcavatorSettingsIO();
+            SaveMachine(ex, "Cat 320", "5.7", "2.9", GNSSMode.Excavator2D);
+            SaveMachine(ex, "Volvo EC220", "5.9", "2.8", GNSSMode.Excavator2D);
+
+            // EnterMachineForm, Boom: the length form saves the typed text.
+            Assert.True(ex.WriteBoomLength("Cat 320", "6.1"));
+            // EnterMachineForm, Name: the name form copies the machine under the new name and makes it current.
+            Assert.True(ex.CopyExcavatorFromCurrentToNew("Cat 325", "Cat 320"));
+            Assert.True(ex.StoreCurrentExcavator("Cat 325", GNSSMode.Excavator2D));
+
+            var nextStart = new ExcavatorSettingsIO();
+            string[] names = new string[0];
+            nextStart.GetAllMachinesNames(ref names);
+            Assert.Equal(new[] { "Cat 320", "Volvo EC220", "Cat 325" }, names);
+            Assert.Equal("Cat 325", nextStart.GetCurrentExcavatorName);
+            Assert.Equal(6.1f, nextStart.ReadBoomLength("Cat 320", true, null), 3);
+            Assert.Equal(6.1f, nextStart.ReadBoomLength("Cat 325", true, null), 3);
+            Assert.Equal(2.9f, nextStart.ReadArmLength("Cat 325", true), 3);
+            Assert.Equal(5.9f, nextStart.ReadBoomLength("Volvo EC220", true, null), 3);
+            Assert.False(nextStart.CopyExcavatorFromCurrentToNew("volvo ec220", "Cat 320"));
+            Assert.False(nextStart.CopyExcavatorFromCurrentToNew("Cat 326", "Komatsu PC210"));
+        }
+
+        [Fact]
+        public void ADeletedBucketIsGoneOnTheNextStartAndItsNameFreeAgain()
+        {
+            var ex = new ExcavatorSettingsIO();
+            SaveMachine(ex, "Cat 320", "5.7", "2.9", GNSSMode.Excavator2D);
+            SaveBucket(ex, "Ditch 2000", "0.5", "1.2", "2.0");
+            SaveBucket(ex, "Digging 900", "0.4", "1.0", "0.9");
+
+            Assert.True(ex.DeleteBucket("Ditch 2000"));
+
+            var nextStart = new ExcavatorSettingsIO();
+            string[] buckets = new string[0];
+            nextStart.GetAllBucketNames(ref buckets);
+            Assert.Equal(new[] { "Digging 900" }, buckets);
+            Assert.Equal(0.9f, nextStart.ReadBuWidthLength("Digging 900"), 3);
+            Assert.False(nextStart.DoesBucketAlreadyExist("Ditch 2000"));
+            Assert.False(nextStart.DeleteBucket("Ditch 2000"));
+        }
+
+        [Fact]
+        public void TheBucketBottomCalibrationIsKeptForItsBucketOnly()
+        {
+            var ex = new ExcavatorSettingsIO();
+            SaveMachine(ex, "Cat 320", "5.7", "2.9", GNSSMode.Excavator2D);
+            SaveBucket(ex, "Ditch 2000", "0.5", "1.2", "2.0");
+            SaveBucket(ex, "Digging 900", "0.4", "1.0", "0.9");
+
+            // CalibrateBucketBottomForm's OK: the arm and bucket angles of the moment, then the flag.
+            Assert.True(ex.WriteBucketBottomCalibration_ArmAngle("Digging 900", -0.8f));
+            Assert.True(ex.WriteBucketBottomCalibration_BucketAngle("Digging 900", 1.9f));
+            Assert.True(ex.WriteBoolBucketBottomCalibrated("Digging 900", true));
+
+            var nextStart = new ExcavatorSettingsIO();
+            Assert.True(nextStart.ReadBoolBucketBottomCalibrated("Digging 900"));
+            Assert.Equal(-0.8f, nextStart.ReadBucketBottomCalibration_ArmAngle("Digging 900"), 4);
+            Assert.Equal(1.9f, nextStart.ReadBucketBottomCalibration_BucketAngle("Digging 900"), 4);
+            Assert.False(nextStart.ReadBoolBucketBottomCalibrated("Ditch 2000"));
+        }
+
+        [Fact]
+        public void ABackupOfTwoMachinesIsImportedBackAfterTheyAreDeleted()
+        {
+            var ex = new ExcavatorSettingsIO();
+            SaveMachine(ex, "Cat 320", "5.7", "2.9", GNSSMode.Excavator2D);
+            SaveBucket(ex, "Ditch 2000", "0.5", "1.2", "2.0");
+            SaveMachine(ex, "Volvo EC220", "5.9", "2.8", GNSSMode.Excavator2D);
+            string stick = Path.Combine(dataHome, "stick") + "/";
+            Directory.CreateDirectory(stick);
+            var menu = MainProgramWindow.Make(ex, false);
+            string backup;
+            try
+            {
+                // PrepareSystemBackupForm: the backup to the stick.
+                backup = UseFulIOMethods.TakeBackupToFolder(stick, menu, false);
+            }
+            finally
+            {
+                menu.Dispose();
+            }
+            Assert.True(ex.DeleteExcavator("Cat 320"));
+            Assert.True(ex.DeleteExcavator("Volvo EC220"));
+
+            // ExcavatorImportForm's Use, for each machine file the search finds in the backup folder: the
+            // imported machine becomes current.
+            Assert.True(ex.ImportExcavatorFromUSB("Volvo EC220", backup, Path.Combine(backup, "Excavator2.dat")));
+            Assert.True(ex.StoreCurrentExcavator("Volvo EC220", GNSSMode.Excavator2D));
+            Assert.True(ex.ImportExcavatorFromUSB("Cat 320", backup, Path.Combine(backup, "Excavator1.dat")));
+            Assert.True(ex.StoreCurrentExcavator("Cat 320", GNSSMode.Excavator2D));
+            Assert.False(ex.ImportExcavatorFromUSB("Komatsu PC210", backup, Path.Combine(backup, "Excavator3.dat")));
+
+            var nextStart = new ExcavatorSettingsIO();
+            string[] names = new string[0];
+            nextStart.GetAllMachinesNames(ref names);
+            Assert.Equal(new[] { "Volvo EC220", "Cat 320" }, names);
+            Assert.Equal(5.9f, nextStart.ReadBoomLength("Volvo EC220", true, null), 3);
+            string[] buckets = new string[0];
+            nextStart.GetAllBucketNames(ref buckets);
+            Assert.Equal(new[] { "Ditch 2000" }, buckets);
+            Assert.Equal(1.2f, nextStart.ReadBuFrontLength("Ditch 2000"), 3);
+        }
+
+        [Fact]
+        public void ANewerProgramOnTheStickIsHandedToTheUpdatersFolder()
+        {
+            string stick = Path.Combine(dataHome, "stick") + "/";
+            // Where WixSoftwareUpdate.CheckForUpdate looks for it (a newer version than the running one).
+            string newer = StartupPaths.ZalriViaNormalExePathOnUsb(stick);
+            Directory.CreateDirectory(Path.GetDirectoryName(newer));
+            File.Copy(typeof(FactAttribute).Assembly.Location, newer);
+
+            string workingFolder = Directory.GetCurrentDirectory();
+            Directory.CreateDirectory(Path.Combine(dataHome, "program"));
+            Directory.SetCurrentDirectory(Path.Combine(dataHome, "program"));
+            try
+            {
+                var update = new WixSoftwareUpdate { UsbFilePath = Path.GetDirectoryName(newer), IsNewVersionNotAvailableinUsb = false };
+                Assert.True(update.SoftwareUpdateAsync(null, System.Threading.CancellationToken.None).Wait(TimeSpan.FromSeconds(30)));
+                Assert.True(File.Exists(Path.Combine(BribeNia.PathsNeededForStartup.SoftwareUpdateFolder, "ZalriVia.exe")));
+                Assert.True(File.Exists(BribeNia.PathsNeededForStartup.AllFilesCopiedAndReadyForUpdate));
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(workingFolder);
+            }
+        }
+
+        [Fact]
+        public void WithoutANewerVersionOnTheStickNothingIsHandedToTheUpdater()
+        {
+            var update = new WixSoftwareUpdate();
+            Assert.Throws<AggregateException>(() => update.SoftwareUpdateAsync(null, System.Threading.CancellationToken.None).Wait(TimeSpan.FromSeconds(30)));
         }
     }
 }

@@ -105,7 +105,7 @@ namespace ZalriVia.Common.Utilities.FileUtilities
 		{
 			// Joins the drive path and the folder name directly, so usbPath must be given in the
 			// form the folder name expects to follow.
-			return PathToZalriViaProgramsOnDrive(usbPath) + zalriViaNormalExeName;
+			return PathToZalriViaProgramsOnDrive(usbPath) + @"\" + zalriViaNormalExeName;
 		}
 
 		private static string PathToZalriViaProgramsOnDrive(string pathToDrive)

@@ -353,6 +353,9 @@ namespace ZalriVia.ReadWriteClasses
                 string sTargetFilePath = HashTableHandler.ZalriViaFolderPath + sFileName;
                 if (Path.GetFullPath(sSourceFilePath) != Path.GetFullPath(sTargetFilePath))
                     File.Copy(sSourceFilePath, sTargetFilePath, true);
+                // The placeholder's slot is the file in memory: the copy is read before its name is stored.
+                if (sFileName == sVALUE_DPS_CurrentExcavatorFileName)
+                    ReLoad();
                 return WriteExcavatorNameAndBucketList(sExcavatorNameIncoming, sFileName);
             }
             catch (Exception ex)
