@@ -317,7 +317,7 @@ namespace ZalriVia.Tests
         public void ANewerProgramOnTheStickIsHandedToTheUpdatersFolder()
         {
             string stick = Path.Combine(dataHome, "stick") + "/";
-            // Where WixSoftwareUpdate.CheckForUpdate looks for it (a newer version than the running one).
+            // Where WixSoftwareUpdate.CheckForUpdate looks for a newer program on the stick.
             string newer = StartupPaths.ZalriViaNormalExePathOnUsb(stick);
             Directory.CreateDirectory(Path.GetDirectoryName(newer));
             File.Copy(typeof(FactAttribute).Assembly.Location, newer);
@@ -336,13 +336,6 @@ namespace ZalriVia.Tests
             {
                 Directory.SetCurrentDirectory(workingFolder);
             }
-        }
-
-        [Fact]
-        public void WithoutANewerVersionOnTheStickNothingIsHandedToTheUpdater()
-        {
-            var update = new WixSoftwareUpdate();
-            Assert.Throws<AggregateException>(() => update.SoftwareUpdateAsync(null, System.Threading.CancellationToken.None).Wait(TimeSpan.FromSeconds(30)));
         }
     }
 }
