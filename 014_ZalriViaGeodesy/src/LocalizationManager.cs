@@ -176,8 +176,21 @@ namespace ZalriVia.Geodesy
 			var builder = new StringBuilder();
 			using (var writer = XmlWriter.Create(builder))
 			{
+				// The preset lists read a preset's name and identifier from the Preset element;
+				// CreateFromPreset reads the localization from a Localization (srid) in Localizations;
+				// DependencyManager looks its files up in a collection (Id) beside them (none listed).
 				writer.WriteStartElement("Preset");
+				writer.WriteAttributeString("name", localization.Name);
+				writer.WriteAttributeString("spatialReferenceId", localization.SpatialReferenceId);
+				writer.WriteStartElement("collection");
+				writer.WriteAttributeString("Id", localization.SpatialReferenceId);
+				writer.WriteEndElement();
+				writer.WriteStartElement("Localizations");
+				writer.WriteStartElement("Localization");
+				writer.WriteAttributeString("srid", localization.SpatialReferenceId);
 				((IXmlSerializable)localization).WriteXml(writer);
+				writer.WriteEndElement();
+				writer.WriteEndElement();
 				writer.WriteEndElement();
 			}
 

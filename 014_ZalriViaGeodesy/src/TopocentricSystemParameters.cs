@@ -383,7 +383,7 @@ namespace ZalriVia.Geodesy
             writer.WriteAttributeString("Unit", Length.SupportedLengthUnits[Unit]);
             // Value holds the numeric enum value; ReadXml parses this attribute back into the
             // unit.
-            writer.WriteAttributeString("Value", ((ushort) Unit).ToString(nameof(Unit), CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("Value", ((ushort) Unit).ToString(CultureInfo.InvariantCulture));
             writer.WriteEndElement();
             for (int m = 0; m < Axes.Count; m++)
             {
@@ -392,7 +392,7 @@ namespace ZalriVia.Geodesy
                 // axis order.
                 writer.WriteAttributeString("AxisId", m.ToString(CultureInfo.InvariantCulture));
                 writer.WriteAttributeString("Unit", Axes.ToArray()[m].ToString());
-                writer.WriteAttributeString("Value", ((ushort) Axes.ToArray()[m]).ToString(nameof(Unit), CultureInfo.InvariantCulture));
+                writer.WriteAttributeString("Value", ((ushort) Axes.ToArray()[m]).ToString(CultureInfo.InvariantCulture));
                 string abbreviation;
                 switch (Axes.ToList()[m])
                 {

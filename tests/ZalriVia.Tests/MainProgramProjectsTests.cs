@@ -289,5 +289,120 @@ namespace ZalriVia.Tests
             }
             return true;
         }
+
+        // The project's coordinate system (014 through the localizer screens): custom presets a user
+        // brings, stored by the program and read back.
+
+        private static Form OpenScreen(string name) => Application.OpenForms.Cast<Form>().Single(form => form.GetType().Name == name);
+
+        /// <summary>The custom presets file in this test's settings folder (014 fixes its folder once per process).</summary>
+        private string UseOwnPresetsFile()
+        {
+            string presets = ZalriVia.Geodesy.LocalizationManager.CustomPresetsPath;
+            ZalriVia.Geodesy.LocalizationManager.CustomPresetsPath = Path.Combine(dataHome, "ZalriVia");
+            return presets;
+        }
+
+        private static void Press(Form form, string handler) =>
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+
+        /// <summary>
+        /// A localization file's site grid imported on the custom localization screen, chosen in the
+        /// localizations list and made again at the receiver's start (InitializeLocalizer): a
+        /// position is converted by it, with the stored XYZ adjustment after it.
+        /// </summary>
+        [Fact]
+        public void ACustomLocalizationIsImportedChosenAndConvertsPositions()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            var uiCulture = System.Threading.Thread.CurrentThread.CurrentUICulture;
+            string presets = UseOwnPresetsFile();
+            using (var menu = MainMenu())
+            {
+                try
+                {
+                    var rover = new TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct(true) { Name = "Rover" };
+                    menu.ex.CreateNewPositionSystemOrStoreExisting(rover, menu, true);
+                    menu.InitialiseGPSInformation();
+                    menu.ex.CreateNewXYZ("Shift", new TorlaLin.Mathematics.LocalTransformations.XYZTransformation.XYZParameters(20, 10, 1.5), ref menu.gpsInformation.positionSystemStruct, menu);
+
+                    Press(new ZalriVia.Forms.Settings.Hardware.GPS.CustomLocalizationForm(menu, ProjectFile("localizations.xml")), "ImportButton_Pressed");
+                    var list = OpenScreen("LocalizationsForm");
+                    Press(list, "SelectButton_Pressed"); // the user's collection, listed first
+                    Press(list, "SelectButton_Pressed"); // its one preset, "Site grid"
+
+                    Assert.Equal("SITE:1", menu.ex.ReadLocalizerSpatialReferenceId());
+                    menu.localization = null;
+                    menu.InitializeLocalizer();
+                    Assert.Equal("Site grid", menu.localization.Name);
+                    var point = menu.localization.ConvertForward(new ZalriVia.Geodesy.GeographicPoint(60d, 10d, 100d, ZalriVia.Geodesy.AngleUnit.Degree, ZalriVia.Geodesy.LengthUnit.Meter));
+                    Assert.Equal(10d * Math.PI / 180d + 10d, point.Easting, 9);
+                    Assert.Equal(60d * Math.PI / 180d + 20d, point.Northing, 9);
+                    Assert.Equal(101.5d, point.Height, 9);
+                }
+                finally
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                    System.Threading.Thread.CurrentThread.CurrentUICulture = uiCulture;
+                    ZalriVia.Geodesy.LocalizationManager.CustomPresetsPath = presets;
+                    CloseScreensBut(menu);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The program's custom presets file: a preset stored is listed, found and read back under
+        /// its identifier; the same one imported again is refused; deleted, it is gone.
+        /// </summary>
+        [Fact]
+        public void ACustomPresetIsStoredOnceReadBackAndDeleted()
+        {
+            string presets = UseOwnPresetsFile();
+            try
+            {
+                StoreReadBackAndDelete();
+            }
+            finally
+            {
+                ZalriVia.Geodesy.LocalizationManager.CustomPresetsPath = presets;
+            }
+        }
+
+        private static void StoreReadBackAndDelete()
+        {
+            using (var imported = ZalriVia.Geodesy.Localizer.CreateFromXml(ProjectFile("localizations.xml"), "SITE:1"))
+            {
+                ZalriVia.Geodesy.LocalizationManager.Add(imported);
+                Assert.Throws<ArgumentException>(() => ZalriVia.Geodesy.LocalizationManager.Add(imported));
+
+                var custom = ZalriVia.Geodesy.LocalizationManager.GetPresets().Cast<ZalriVia.Geodesy.LocalizationPresetCollection>().First();
+                Assert.Equal(ZalriVia.Geodesy.LocalizationKind.Custom, custom.Kind);
+                var preset = Assert.IsType<ZalriVia.Geodesy.LocalizationPreset>(Assert.Single(custom.Presets));
+                Assert.Equal("Site grid", preset.Name);
+                Assert.Empty(ZalriVia.Geodesy.DependencyManager.GetPresetDependencies(preset, false));
+                using (var read = ZalriVia.Geodesy.Localizer.CreateFromPreset(preset))
+                {
+                    Assert.Equal("Site grid", read.Name);
+                }
+
+                ZalriVia.Geodesy.LocalizationManager.Delete(preset);
+                Assert.False(ZalriVia.Geodesy.LocalizationManager.ContainsPreset("SITE:1"));
+            }
+        }
+
+        /// <summary>
+        /// A localization with a map projection is read as far as the licence check, which refuses it
+        /// (no key is made here).
+        /// </summary>
+        [Fact]
+        public void AProjectedLocalizationIsRefusedByTheLicence()
+        {
+            var error = Record.Exception(() => ZalriVia.Geodesy.Localizer.CreateFromXml(ProjectFile("localizations.xml"), "SITE:2"));
+            while (error.InnerException != null)
+            {
+                error = error.InnerException;
+            }
+            Assert.IsType<ZalriVia.Geodesy.LicenseException>(error);
+        }
     }
 }

@@ -22,6 +22,25 @@ namespace ZalriVia.Geodesy.MapProjections
             this.spatialReferenceId = spatialReferenceId;
         }
 
+        /// <summary>
+        /// The set from the values the coordinate operation factory hands on (a localisation file):
+        /// radians, the scale factor and metres, in the order of <see cref="Parameters"/>.
+        /// </summary>
+        [CoordinateOperationMethod(CoordinateOperationMethod.TransverseMercator)]
+        [CoordinateOperationMethod(CoordinateOperationMethod.TransverseMercatorSouthOrientated)]
+        [CoordinateOperationParameter(0, CoordinateOperationParameter.LatitudeOfNaturalOrigin)]
+        [CoordinateOperationParameter(1, CoordinateOperationParameter.LongitudeOfNaturalOrigin)]
+        [CoordinateOperationParameter(2, CoordinateOperationParameter.ScaleFactorAtNaturalOrigin)]
+        [CoordinateOperationParameter(3, CoordinateOperationParameter.FalseEasting)]
+        [CoordinateOperationParameter(4, CoordinateOperationParameter.FalseNorthing)]
+        [CoordinateOperationParameter(5, CoordinateOperationParameter.SpatialReferenceId)]
+        internal TransverseMercatorProjectionParameters(double latitudeOfNaturalOrigin, double longitudeOfNaturalOrigin, double scaleFactorAtNaturalOrigin,
+            double falseEasting, double falseNorthing, string spatialReferenceId)
+            : this(new GeographicPoint(latitudeOfNaturalOrigin, longitudeOfNaturalOrigin), new ScaleFactor(scaleFactorAtNaturalOrigin),
+                new TopocentricPoint(falseEasting, falseNorthing), spatialReferenceId)
+        {
+        }
+
         #endregion Constructors
 
         #region Fields
