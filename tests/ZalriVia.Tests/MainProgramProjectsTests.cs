@@ -290,6 +290,46 @@ namespace ZalriVia.Tests
             return true;
         }
 
+        /// <summary>
+        /// Of two projects made on the machine, the one the delete screen is answered Yes for goes;
+        /// the other stays.
+        /// </summary>
+        [Fact]
+        public void AProjectIsDeletedOnItsYesScreen()
+        {
+            using (var menu = MainMenu())
+            {
+                var io = menu.zalriViaProjectSettingsIO;
+                io.CreateNewProject("Pit", DiggingModes_ZalriViaGPS.Plane, new dVector3(), menu, true, SourceOfProjectFile.USBPen, 0L, DateTime.Now);
+                io.CreateNewProject("Road", DiggingModes_ZalriViaGPS.Plane, new dVector3(), menu, true, SourceOfProjectFile.USBPen, 0L, DateTime.Now);
+
+                Press(new DeleteProjectYesNoForm(menu, "Road", ZalriViaProjectsValues.ToReturnTo.ProjectsFormSetupMenu), "YesButton_Pressed");
+
+                Assert.Equal(new[] { "Pit" }, io.GetAllProjectNames());
+                CloseScreensBut(menu);
+            }
+        }
+
+        /// <summary>
+        /// Documentation info of a documentation made on the machine: its record file comes with the
+        /// first point, so before it the screen shows no coordinates (it failed on the missing file).
+        /// </summary>
+        [Fact]
+        public void ANewDocumentationShowsItsInfoBeforeItsFirstPoint()
+        {
+            using (var menu = MainMenu())
+            {
+                var io = menu.zalriViaProjectSettingsIO;
+                io.CreateNewProject("Roadside", DiggingModes_ZalriViaGPS.LandXML_LineAndPoints, new dVector3(), menu, true, SourceOfProjectFile.USBPen, 0L, DateTime.Now);
+                io.CreateNewDocumentation("Roadside", "Kerbline", menu);
+                using (new TorlaLin.Forms.Digging.Documentation.DocumentionInfoForm(menu, ToGoToWhenBackPushed.DiggingWindow, "Roadside", "Kerbline", false, ZalriViaProjectsValues.ToReturnTo.EnterProject, null))
+                {
+                    Assert.Equal(0, io.ReadNumberOfPointsDocumetation("Roadside", "Kerbline"));
+                }
+                CloseScreensBut(menu);
+            }
+        }
+
         // The project's coordinate system (014 through the localizer screens): custom presets a user
         // brings, stored by the program and read back.
 

@@ -643,6 +643,11 @@ namespace ZalriVia.ReadWriteClasses
 
             GetDocumentationKeyAndIDnumber(sDocumentationNameIncoming, ref filenameStorage);
 			int iCounter = 0;
+            // The record file is made with the first point (WriteDocToFile): a new documentation has none.
+            if (!File.Exists(sDocumentationFolderPath + filenameStorage))
+            {
+                return iCounter;
+            }
 
             using (StreamReader readerDocumentation = new StreamReader(sDocumentationFolderPath + filenameStorage))
             {
