@@ -1,12 +1,23 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using TorlaLin;
+using TorlaLin.DrawingClasses.GraphicClasses;
 using TorlaLin.Enums;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Sensor;
+using TorlaLin.Forms.Sensor.DeleteSensor;
+using SensorDirectionForm = TorlaLin.Forms.Sensor.EnterSensor.SensorDirection.SensorDirectionForm;
+using SensorOffsetForm = TorlaLin.Forms.Sensor.EnterSensor.SensorOffset.SensorOffsetForm;
+using TorlaLin.Sensor;
 using TorlaLin.Forms.Settings.MachineSettings.NewMachine;
 using Xunit;
 using ZalriVia.Common.Utilities.FileUtilities;
 using ZalriVia.MainMenu.Settings.BucketSettings.NewBucket;
 using ZalriVia.ReadWriteClasses;
+using ZalriVia.Sensor.SerialPortIO;
 
 namespace ZalriVia.Tests
 {
@@ -14,7 +25,9 @@ namespace ZalriVia.Tests
     /// The settings screens of the main program (005): what their wizards and screens hand to
     /// ExcavatorSettingsIO is read back by a new ExcavatorSettingsIO, as on the next start. The
     /// screens themselves need the main menu, which refuses anything but Windows (its GPS project
-    /// store), so the tests take the path their Save/Next buttons take, from the wizards' own stores.
+    /// store), so the tests take the path their Save/Next buttons take, from the wizards' own stores;
+    /// the sensor screens are made on the main window as the host makes it (MainProgramWindow) and
+    /// their buttons pressed.
     /// Each test has its own settings folder (Mono takes LocalApplicationData from XDG_DATA_HOME).
     /// </summary>
     public class MainProgramSettingsTests : IDisposable
@@ -200,6 +213,185 @@ namespace ZalriVia.Tests
         {
             LicenseManager.ShouldLicenseAllModes = false; // no rover attached
             Assert.Equal(licensed, LicenseManager.IsModeLicensed(new ExcavatorSettingsIO().ReadLicenseCode(), mode));
+        }
+            /// <summary>
+        /// The main window as the host makes it, with the machine "Cat 320" current and the sensor
+        /// supervisor of a wired chain (port given) or of the radio (no port); reading is not started.
+        /// </summary>
+        private static MainMenuForm MakeMainWindow(string wiredSensorPort)
+        {
+            var settings = new ExcavatorSettingsIO();
+            MainMenuForm window = MainProgramWindow.Make(settings, false);
+            settings.mainMenuForm = window;
+            SaveMachine(settings, "Cat 320", "5.7", "2.9", GNSSMode.Excavator2D);
+            SerialPortSupervisor supervisor = SerialPortSupervisor.CreateForMainMenu(window, wiredSensorPort);
+            if (wiredSensorPort.Length != 0)
+            {
+                // the main window starts the chain (MainMenuForm), which makes the sensors' readings; no
+                // chain is on this port, so it finds no sensor
+                // (started off the window thread: its continuations need no window message loop)
+                var start = System.Threading.Tasks.Task.Run(() => supervisor.StartReadingSensorsAsync(false));
+                Assert.True(start.Wait(10000), "the start of the chain did not end");
+            }
+            return window;
+        }
+
+        /// <summary>Closes the screens a test opened, the chain's service and timers and the main window.</summary>
+        private static void CloseAll(MainMenuForm window)
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != window).ToArray())
+                form.Dispose();
+            ((System.Windows.Forms.Timer)Field(window.serialPortSupervisor, "windowsFormsTimer"))?.Stop();
+            var chain = window.serialPortSupervisor.WiredSensorLogic;
+            if (chain != null)
+            {
+                chain.SensorTree?.Sensors.Clear();
+                chain.Dispose();
+                ((System.Timers.Timer)Field(chain, "sensorDataTimer")).Stop();
+                ((System.Timers.Timer)Field(chain, "sensorEnsureConfigTimer")).Stop();
+            }
+            window.Dispose();
+        }
+
+        private static object Field(object owner, string name)
+        {
+            return owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        /// <summary>A finger lifted on a screen button (PictureBoxButton raises Pressed on the mouse-up).</summary>
+        private static void Press(object screen, string button)
+        {
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(Field(screen, button), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+        }
+
+        /// <summary>An offset typed on SensorOffsetForm's calculator (digits and '-'; its comma is the Windows one) and saved.</summary>
+        private static void EnterOffset(MainMenuForm window, enumTypeOfSensor sensor, SensorOffset offset, string keys)
+        {
+            var screen = new SensorOffsetForm(window, sensor, offset, null);
+            object calculator = Field(screen, "calculator");
+            string[] digits = { "Zero", "One", "Two", "Three", "Four", "Five", "Six", "Seven", "Eight", "Nine" };
+            foreach (char key in keys)
+                Press(calculator, key == '-' ? "MinusButton" : digits[key - '0'] + "Button");
+            Press(screen, "NextButton");
+        }
+
+        private const float Degree = 0.0174532925f;
+
+        [Fact]
+        public void SensorsOfTheChainKeepTheirDirectionAndOffsetWhenTheChainIsRegisteredAgain()
+        {
+            MainMenuForm window = MakeMainWindow("/tmp/ttySensorNone");
+            try
+            {
+                // the wired chain's registration stores each sensor it finds (SensorTreeWrapper)
+                window.StoreUncalibratedSensorToHardDisk(enumTypeOfSensor.BoomSensor);
+                window.StoreUncalibratedSensorToHardDisk(enumTypeOfSensor.ArmSensor);
+                Press(new SensorDirectionForm(window, enumTypeOfSensor.BoomSensor, SensorDirection.BoomDirection, null), "ReverseButton");
+                EnterOffset(window, enumTypeOfSensor.BoomSensor, SensorOffset.BoomOffset, "3");
+                EnterOffset(window, enumTypeOfSensor.ArmSensor, SensorOffset.ArmOffset, "-2");
+
+                // the next start registers the chain again
+                window.StoreUncalibratedSensorToHardDisk(enumTypeOfSensor.BoomSensor);
+                window.StoreUncalibratedSensorToHardDisk(enumTypeOfSensor.ArmSensor);
+                var nextStart = new ExcavatorSettingsIO();
+                Assert.Equal(nextStart.SensorDirectionReverse, nextStart.ReadSensorDirection("Cat 320", nextStart.BoomSensorString));
+                Assert.Equal(3f * Degree, nextStart.ReadStandardAngleSensorOffset("Cat 320", nextStart.BoomSensorString), 5);
+                Assert.Equal(-2f * Degree, nextStart.ReadStandardAngleSensorOffset("Cat 320", nextStart.ArmSensorString), 5);
+                Assert.True(nextStart.ReadStandardAngleSensorCalibrated("Cat 320", nextStart.BoomSensorString));
+                Assert.True(nextStart.ReadStandardAngleSensorCalibrated("Cat 320", nextStart.ArmSensorString));
+            }
+            finally
+            {
+                CloseAll(window);
+            }
+        }
+
+        [Fact]
+        public void AnEmptyOffsetIsNotSavedAndASensorNewToTheMachineStaysUncalibrated()
+        {
+            MainMenuForm window = MakeMainWindow("/tmp/ttySensorNone");
+            try
+            {
+                window.StoreUncalibratedSensorToHardDisk(enumTypeOfSensor.BucketSensor);
+                var screen = new SensorOffsetForm(window, enumTypeOfSensor.BoomSensor, SensorOffset.BoomOffset, null);
+                window.StoreUncalibratedSensorToHardDisk(enumTypeOfSensor.BoomSensor);
+                Press(screen, "NextButton");
+
+                var nextStart = new ExcavatorSettingsIO();
+                Assert.False(screen.IsDisposed);
+                Assert.False(nextStart.ReadStandardAngleSensorCalibrated("Cat 320", nextStart.BoomSensorString));
+                Assert.False(nextStart.ReadStandardAngleSensorCalibrated("Cat 320", nextStart.BucketSensorString));
+                Assert.Contains(nextStart.BucketSensorString, nextStart.GetAllSensorNamesSystem());
+            }
+            finally
+            {
+                CloseAll(window);
+            }
+        }
+
+        [Fact]
+        public void ASensorDeletedOnlyAfterYesLeavesTheOthersInstalled()
+        {
+            MainMenuForm window = MakeMainWindow("/tmp/ttySensorNone");
+            try
+            {
+                foreach (var sensor in new[] { enumTypeOfSensor.BoomSensor, enumTypeOfSensor.ArmSensor, enumTypeOfSensor.BucketSensor })
+                    window.StoreUncalibratedSensorToHardDisk(sensor);
+                window.serialPortSupervisor.DefineSensorChain(false, enumTypeOfSensor.NOT_INSTALLED_SO_EXIT);
+                Assert.Equal(enumTypeOfSensor.ArmSensor, window.serialPortSupervisor.SensorFourIs);
+
+                Press(new DeleteSensorYesNoForm(window, window.ex.ArmSensorString), "NoButton");
+                Assert.Contains(window.ex.ArmSensorString, new ExcavatorSettingsIO().GetAllSensorNamesSystem());
+
+                Press(new DeleteSensorYesNoForm(window, window.ex.ArmSensorString), "YesButton");
+                string[] installed = new ExcavatorSettingsIO().GetAllSensorNamesSystem();
+                Assert.DoesNotContain(window.ex.ArmSensorString, installed);
+                Assert.Contains(window.ex.BoomSensorString, installed);
+                Assert.Contains(window.ex.BucketSensorString, installed);
+                Assert.Equal(enumTypeOfSensor.NOT_INSTALLED_SO_EXIT, window.serialPortSupervisor.SensorFourIs);
+            }
+            finally
+            {
+                CloseAll(window);
+            }
+        }
+
+        // The channel the sensor list and the advanced settings show: the one all sensors of the radio
+        // chain were last set to; sensors on different channels are a mismatch.
+        [Theory]
+        [InlineData(5, ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.CH5_0x16)]
+        [InlineData(7, ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber.ERROR_RF_Mismatch_Btw_Sensors)]
+        public void TheRadioChannelOfTheSensorsIsKept(int bucketChannel, ZalriVia.Sensor.SerialPortIO.enumRadioChannelNumber shown)
+        {
+            var ex = new ExcavatorSettingsIO();
+            Assert.True(ex.Store_RF_States(1, true, 5, false, -1));
+            Assert.True(ex.Store_RF_States(4, true, 5, false, -1));
+            Assert.True(ex.Store_RF_States(5, true, bucketChannel, false, -1));
+
+            var nextStart = new ExcavatorSettingsIO();
+            Assert.Equal(shown, nextStart.ReadCurrentRFchannel(enumTypeOfSensor.BoomSensor, enumTypeOfSensor.NOT_INSTALLED_SO_EXIT,
+                enumTypeOfSensor.NOT_INSTALLED_SO_EXIT, enumTypeOfSensor.ArmSensor, enumTypeOfSensor.BucketSensor, enumTypeOfSensor.NOT_INSTALLED_SO_EXIT));
+        }
+
+        // The wired chain's sensors are found, not added by the new-sensor wizard (which waits for the
+        // radio coordinator's answer): the sensor list offers New only with the radio.
+        [Theory]
+        [InlineData("/tmp/ttySensorNone", false)]
+        [InlineData("", true)]
+        public void TheSensorListOffersTheNewSensorWizardOnlyForTheRadio(string wiredSensorPort, bool offered)
+        {
+            MainMenuForm window = MakeMainWindow(wiredSensorPort);
+            try
+            {
+                window.StoreUncalibratedSensorToHardDisk(enumTypeOfSensor.BoomSensor);
+                var list = new SensorSettingsForm(window) { Visible = true };
+                Assert.Equal(offered, ((Control)Field(list, "NewSensorButton")).Visible);
+            }
+            finally
+            {
+                CloseAll(window);
+            }
         }
     }
 }

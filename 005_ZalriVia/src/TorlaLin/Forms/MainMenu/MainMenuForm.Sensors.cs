@@ -114,25 +114,34 @@ namespace TorlaLin.Forms.MainMenu
             ex.DoesSensorAlreadyExistInExcavator(sSensorName) ? typeOfSensor : enumTypeOfSensor.NOT_INSTALLED_SO_EXIT;
 
         /// <summary>
-        /// Writes a sensor into the current machine as installed and not calibrated, so that its
-        /// calibration is asked for before digging.
+        /// Writes a sensor into the current machine as installed; one the machine does not hold yet
+        /// as not calibrated, so that its calibration is asked for before digging.
         /// </summary>
         public void StoreUncalibratedSensorToHardDisk(enumTypeOfSensor typeOfSensor)
         {
             string sSensorName = string.Empty;
             Convert_enumTypeOfSensor_to_SensorCheckString(typeOfSensor, ref sSensorName);
             string sExcavatorName = ex.GetCurrentExcavatorName;
-            if (typeOfSensor == enumTypeOfSensor.PitchRollCompassSensor || typeOfSensor == enumTypeOfSensor.PitchRollSensor)
+            bool bPitchRoll = typeOfSensor == enumTypeOfSensor.PitchRollCompassSensor || typeOfSensor == enumTypeOfSensor.PitchRollSensor;
+            // the wired chain is registered again on every start: a sensor the machine already holds keeps its calibration
+            bool bOnMachine = ex.DoesSensorAlreadyExistInExcavator(bPitchRoll ? ex.PitchRollCompassSensorString : sSensorName);
+            if (bPitchRoll)
             {
                 ex.StorePitchRollCompassSensorValues(sExcavatorName, false, 0f, 0f, false, 0f, 0f, 1f, 1f, false, string.Empty,
                     typeOfSensor == enumTypeOfSensor.PitchRollCompassSensor);
-                ex.WriteBoolPitchRollCalibrated(sExcavatorName, false);
-                ex.WriteCompassCalibratedNewMethod(sExcavatorName, false);
+                if (!bOnMachine)
+                {
+                    ex.WriteBoolPitchRollCalibrated(sExcavatorName, false);
+                    ex.WriteCompassCalibratedNewMethod(sExcavatorName, false);
+                }
             }
             else if (sSensorName.Length != 0)
             {
                 ex.StoreStandardAngleSensorValues(sExcavatorName, sSensorName, false, 0f, false, string.Empty);
-                ex.WriteStandardAngleSensorCalibrated(sExcavatorName, sSensorName, false);
+                if (!bOnMachine)
+                {
+                    ex.WriteStandardAngleSensorCalibrated(sExcavatorName, sSensorName, false);
+                }
             }
         }
 

@@ -63,6 +63,8 @@ namespace ZalriVia.Sensor.SerialPortIO
                 supervisor.WiredSensorPortName = wiredSensorPortName;
             }
             supervisor.IsWiredSensorConfiguration = !string.IsNullOrWhiteSpace(supervisor.WiredSensorPortName);
+            // the sensor screens ask the main window whether the chain is wired (no radio coordinator)
+            mainMenuForm.WiredSensorsConnected = supervisor.IsWiredSensorConfiguration;
             // the main window's handler comes before those of the windows opened later
             supervisor.NewSensorData += supervisor.MainMenuForm_NewSensorData;
             // no reading is being taken yet (windows that wait for the main window's part go on)
