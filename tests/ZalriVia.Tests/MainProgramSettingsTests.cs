@@ -393,5 +393,31 @@ namespace ZalriVia.Tests
                 CloseAll(window);
             }
         }
+            // The wired chain's own advanced settings, its angle algorithm and sensitivity, follow the
+        // radio chain's rows; Edit on the first opens the algorithm's screen.
+        [Theory]
+        [InlineData("/tmp/ttySensorNone", 8)]
+        [InlineData("", 6)]
+        public void TheAdvancedSensorSettingsOfferTheWiredChainsAngleAlgorithm(string wiredSensorPort, int rows)
+        {
+            MainMenuForm window = MakeMainWindow(wiredSensorPort);
+            try
+            {
+                var advanced = new ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings.AdvancedSensorSettingsForm(window, 0) { Visible = true };
+                var list = (TwoColumnListBox)Field(advanced, "AdvSensorSettingsListBox");
+                Assert.Equal(rows, list.NumberOfItems);
+                if (rows == 8)
+                {
+                    Assert.Equal(window.allTextStrings.SensorMode, list.ItemName(6));
+                    list.SelectedIndex = 6;
+                    Press(advanced, "SelectButton");
+                    Assert.Contains(Application.OpenForms.Cast<Form>(), form => form is ZalriVia.Forms.Sensor.AdvancedSettings.UseLegacyAngleAlgorithmForm);
+                }
+            }
+            finally
+            {
+                CloseAll(window);
+            }
+        }
     }
 }

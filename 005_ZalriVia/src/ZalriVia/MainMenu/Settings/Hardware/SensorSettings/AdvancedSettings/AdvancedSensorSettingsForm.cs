@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using ZalriVia.GraphicClasses;
@@ -213,6 +214,15 @@ namespace ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings
                     mainMenuForm));
             }
 
+            // The wired chain's angle algorithm and sensitivity (rows 6 and 7, as in the TorlaLin copy of this screen).
+            if (this.mainMenuForm.serialPortSupervisor.IsWiredSensorConfiguration && WiredSensorsTakeAngleSettings())
+            {
+                this.AdvSensorSettingsListBox.AddItem(mainMenuForm.allTextStrings.SensorMode);
+                this.AdvSensorSettingsListBox.AddItemSecondColum(mainMenuForm.ex.ReadUseLegacyAlgorithm() ? mainMenuForm.allTextStrings.LegacyAlgorithm : mainMenuForm.allTextStrings.PerformanceAlgorithm);
+                this.AdvSensorSettingsListBox.AddItem("Sensitivity scaling");
+                this.AdvSensorSettingsListBox.AddItemSecondColum((mainMenuForm.ex.ReadMadgwickBeta() / 10).ToString());
+            }
+
             // If the selected list index is known when we construct the form, then select it in the list.
             if ((this.iSelectedListIndex >= 0) && (this.iSelectedListIndex <= 4))
             {
@@ -333,6 +343,11 @@ namespace ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings
 
                 case 6: // RF channel operation.
                     {
+                        if (this.mainMenuForm.serialPortSupervisor.IsWiredSensorConfiguration && WiredSensorsTakeAngleSettings())
+                        {
+                            new ZalriVia.Forms.Sensor.AdvancedSettings.UseLegacyAngleAlgorithmForm(this.mainMenuForm) { Visible = true }.Activate();
+                            break;
+                        }
                         // Repeats the list condition; with no channel switch (None) the list has no row 6, so
                         // the else branch is reached only if the index is 6 anyway.
                         if (MainMenuForm.typeOfRadioChannel != TorlaLin.Enums.TypeOfRadioChannelSwitch.None)
@@ -355,6 +370,11 @@ namespace ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings
 
                 case 7: // Connection sensor (Reinitialization).
                     {
+                        if (this.mainMenuForm.serialPortSupervisor.IsWiredSensorConfiguration && WiredSensorsTakeAngleSettings())
+                        {
+                            new ZalriVia.Forms.Sensor.AdvancedSettings.MadgwickBetaControlForm(this.mainMenuForm) { Visible = true }.Activate();
+                            break;
+                        }
                         SensorSoftwareForm sensorSoftwareForm = new SensorSoftwareForm(this.mainMenuForm);
                         sensorSoftwareForm.Visible = true;
 
@@ -369,5 +389,12 @@ namespace ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings
             DisposeAndClose();
         }
         #endregion
+
+        /// <summary>No sensor of the chain has firmware 1.0 (a CS21 aside).</summary>
+        private bool WiredSensorsTakeAngleSettings()
+        {
+            return !this.mainMenuForm.serialPortSupervisor.WiredSensorLogic.SensorTree.Sensors.Any(s => s.FirmwareVersion == new Version(1, 0) &&
+                !(s is ZalriVia.MachineSensors.AngleSensors.CS21Sensor));
+        }
     }
 }
