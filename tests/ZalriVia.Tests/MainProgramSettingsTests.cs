@@ -419,5 +419,38 @@ namespace ZalriVia.Tests
                 CloseAll(window);
             }
         }
+            // The new-sensor wizard's serial number (radio sensors): at least 7 characters and not the
+        // serial of an installed sensor, or it tells so; a right one is asked to be confirmed.
+        [Theory]
+        [InlineData("123456", false)]
+        [InlineData("1234567", false)]
+        [InlineData("7654321", true)]
+        public void TheNewSensorWizardTakesOnlyALongEnoughSerialNotInUse(string serial, bool confirmationAsked)
+        {
+            MainMenuForm window = MakeMainWindow("");
+            try
+            {
+                window.StoreUncalibratedSensorToHardDisk(enumTypeOfSensor.BoomSensor);
+                window.ex.StoreSensorSerialNumber(window.ex.BoomSensorString, window.ConvertDecimalSerialNumberToHex("1234567"));
+                var store = new ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard.NewSensorWizard_TemporaryStore
+                {
+                    SensorName = window.ex.ArmLaserSensorString, SensorType = enumTypeOfSensor.ArmLaserSensor
+                };
+                var step = new TorlaLin.Forms.Sensor.NewSensorWizard.NewSensorWizard_SensorSerialNumber(window, store) { Visible = true };
+                object keyboard = Field(step, "keyboard");
+                string[] digits = { "Zero", "One", "Two", "Three", "Four", "Five", "Six", "Seven", "Eight", "Nine" };
+                foreach (char key in serial)
+                    Press(keyboard, digits[key - '0'] + "Button");
+                Press(step, "NextButton");
+
+                Form[] open = Application.OpenForms.Cast<Form>().ToArray();
+                Assert.Equal(confirmationAsked, open.Any(form => form is TorlaLin.Forms.Sensor.NewSensorWizard.SensorSerialCorrectYesNoForm));
+                Assert.Equal(!confirmationAsked, open.Any(form => form is TorlaLin.Forms.TellThingsHaveBeenChosenForm));
+            }
+            finally
+            {
+                CloseAll(window);
+            }
+        }
     }
 }
