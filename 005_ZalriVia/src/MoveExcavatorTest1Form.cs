@@ -192,6 +192,8 @@ namespace
             // this test.
             updateExcavator.bIgnoreCompass = true;
             updateExcavator.bIgnorePitchAndRoll = true;
+            // Only the pose is read here; the GNSS modes' surface check needs the digging window's project surface.
+            updateExcavator.bSkipSurfaceCheck = true;
 
             ButtonSettings();
             LabelSettings();

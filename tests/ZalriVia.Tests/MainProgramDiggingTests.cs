@@ -277,5 +277,278 @@ namespace ZalriVia.Tests
 
             Assert.Equal(height, ((DrawImageClass)Field(window, "drawImageClass")).fBucketHeightComparedToDiggingHeight, 3);
         }
+
+        // ---- Verification, troubleshooting and calculators (s4-trouble) ----
+
+        /// <summary>A field of the form or of one of the classes it derives from.</summary>
+        private static object Member(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (field != null)
+                    return field.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        /// <summary>A finger lifted on a button the form or its base class holds.</summary>
+        private static void Tap(object screen, string button)
+        {
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(Member(screen, button), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+        }
+
+        private static T Open<T>() where T : Form
+        {
+            return Application.OpenForms.OfType<T>().Last(form => !form.IsDisposed);
+        }
+
+        /// <summary>A position system and a plane project, as the settings screens store them.</summary>
+        private void SetUpSite()
+        {
+            var rover = new TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct(true) { Name = "Rover" };
+            menu.ex.CreateNewPositionSystemOrStoreExisting(rover, menu, true);
+            menu.ex.StoreCurrentPositionSystem("Rover", menu);
+            menu.InitialiseGPSInformation();
+            var io = menu.zalriViaProjectSettingsIO;
+            io.CreateNewProject("Site", DiggingModes_ZalriViaGPS.Plane, new dVector3(), menu, true, SourceOfProjectFile.USBPen, 0L, DateTime.Now);
+            io.WritePlaneStruct("Site", new PlaneStruct { FirstCoordinate = new dVector3(6643400, 607500, 45) }, menu);
+            io.StoreCurrentProject("Site", menu, true);
+        }
+
+        private bool TroubleshootFlag(int index)
+        {
+            return menu.ex.DigSet_ReturnBoolValue(menu.ex.ReturnPath_Verification_And_TroubleShoot(index, out menu.ex.sStringThatHasNoUse, out menu.ex.bLengthMeasurement), menu.ex.bLengthMeasurement);
+        }
+
+        /// <summary>
+        /// Troubleshooting test one, chosen in the troubleshooting list the verification menu opens
+        /// (after the sensor direction test has passed): the distance from the boom bolt to the
+        /// bucket bolt is measured at three arm positions from the sensor angles, the operator
+        /// agrees each time, and OK stores the test as passed; the list shows it OK.
+        /// Boom 5 m, arm 3 m: boom level and arm straight down, 5 m ahead and 3 m down (5.83);
+        /// arm swung 90 degrees forward, 5 + 3 = 8 m.
+        /// </summary>
+        [Theory]
+        [InlineData(0, 5.83)]
+        [InlineData(90, 8.0)]
+        public void TroubleshootingTestOneIsStoredAndShownInTheList(float arm, double distance)
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            SetUpSite();
+            SetAngles(0, arm, 0, 0);
+            menu.ex.DigSet_StoreBoolValue(menu.ex.ReturnPath_Verification_And_TroubleShoot(1, out menu.ex.sStringThatHasNoUse, out menu.ex.bLengthMeasurement), true, true);
+            var verification = new TorlaLin.Forms.Verification.MainVerificationWindow(menu);
+            ((TorlaLin.DrawingClasses.GraphicClasses.OneColumnListBox)Member(verification, "listBox")).SelectedIndex = 1;
+            Tap(verification, "SelectButton");
+            Tap(Open<TorlaLin.Forms.Troubleshooting.MainTroubleshoot_form>(), "SelectButton");
+
+            for (int part = 0; part < 3; part++)
+            {
+                menu.serialPortSupervisor.OnNewSensorData(EventArgs.Empty);
+                Tap(Open<TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard.MoveExcavatorTestOneForm>(), "NextButton");
+                var check = Open<TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard.IsMeasurementTestOne>();
+                Assert.Equal(distance, (float)Member(check, "fMeasuredDistance"), 2);
+                Tap(check, "YesButton");
+            }
+            Tap(Open<TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard.TestOneSuccesfulForm>(), "OKButton");
+
+            Assert.True(TroubleshootFlag(2));
+            var list = (TorlaLin.DrawingClasses.GraphicClasses.TwoColumnListBox)Member(Open<TorlaLin.Forms.Troubleshooting.MainTroubleshoot_form>(), "testListBox");
+            Assert.Equal(menu.allTextStrings.Navigation_OK, list.GetItemNameSecondColumn(1));
+            Assert.Equal(3, list.NumberOfItems);
+        }
+
+        /// <summary>
+        /// The sensor direction test of the troubleshooting list: No for the boom turns its stored
+        /// direction round, Yes for the arm and the bucket keeps theirs; at the end the test is
+        /// stored as passed and the list shows it OK with test one next.
+        /// </summary>
+        [Fact]
+        public void TheSensorDirectionTestTurnsTheSensorTheOperatorSaysIsWrong()
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            SetUpSite();
+            SetAngles(20, 30, 40, 0);
+            string boom = menu.ex.ReadSensorDirection(Machine, menu.ex.BoomSensorString);
+            string arm = menu.ex.ReadSensorDirection(Machine, menu.ex.ArmSensorString);
+            string bucket = menu.ex.ReadSensorDirection(Machine, menu.ex.BucketSensorString);
+            var verification = new TorlaLin.Forms.Verification.MainVerificationWindow(menu);
+            ((TorlaLin.DrawingClasses.GraphicClasses.OneColumnListBox)Member(verification, "listBox")).SelectedIndex = 1;
+            Tap(verification, "SelectButton");
+            Tap(Open<TorlaLin.Forms.Troubleshooting.MainTroubleshoot_form>(), "SelectButton");
+            menu.bNewSensorData_ActionsFinished = true;
+            var wizard = Open<TorlaLin.Forms.Troubleshooting.SensorDirectionWizard.SensorDirectionWizardForm>();
+
+            Tap(wizard, "NoButton");
+            Tap(wizard, "YesButton");
+            Tap(wizard, "YesButton");
+            // The last answer's message goes on to the success screen.
+            Tap(Member(Open<TorlaLin.Forms.TellThingsHaveBeenChosenForm>(), "NextForm"), "OKButton");
+
+            Assert.NotEqual(boom, menu.ex.ReadSensorDirection(Machine, menu.ex.BoomSensorString));
+            Assert.Equal(arm, menu.ex.ReadSensorDirection(Machine, menu.ex.ArmSensorString));
+            Assert.Equal(bucket, menu.ex.ReadSensorDirection(Machine, menu.ex.BucketSensorString));
+            Assert.True(TroubleshootFlag(1));
+            var list = (TorlaLin.DrawingClasses.GraphicClasses.TwoColumnListBox)Member(Open<TorlaLin.Forms.Troubleshooting.MainTroubleshoot_form>(), "testListBox");
+            Assert.Equal(menu.allTextStrings.Navigation_OK, list.GetItemNameSecondColumn(0));
+            Assert.Equal("-", list.GetItemNameSecondColumn(1));
+        }
+
+        /// <summary>
+        /// The verify wizard from the verification menu: the tip is marked where it stands when the
+        /// wizard starts (boom, arm and bucket level and down: 5 m ahead, 4 m below the boom bolt),
+        /// and the wizard tells how far it has moved from the mark: boom up 30 and bucket forward
+        /// (tip 5.33 m ahead, 0.5 m below): 3.5 m up, 0.33 m out.
+        /// </summary>
+        [Theory]
+        [InlineData(30, 0, 90, 3.5, 0.33)]
+        [InlineData(0, 0, 0, 0.0, 0.0)]
+        public void TheVerifyWizardTellsHowFarTheTipIsFromTheMark(float boom, float arm, float bucket, double up, double forward)
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            SetUpSite();
+            SetAngles(0, 0, 0, 0);
+            Tap(new TorlaLin.Forms.Verification.MainVerificationWindow(menu), "SelectButton");
+            var mark = Open<TorlaLin.Forms.Verification.Verify_Wizard.SetBuckettipOnGroundForm>();
+            mark.windowsFormsTimer.Enabled = false;
+            Tap(mark, "NextButton");
+
+            SetAngles(boom, arm, bucket, 0);
+            menu.serialPortSupervisor.OnNewSensorData(EventArgs.Empty);
+            var drawing = (DrawImageClass)Member(Open<TorlaLin.Forms.Verification.Verify_Wizard.VerificationForm>(), "drawImageClass");
+
+            Assert.Equal(up, (float)Member(drawing, "fMeasureModeHeightDiff"), 2);
+            Assert.Equal(forward, (float)Member(drawing, "fMeasureModeLengthDiff"), 2);
+        }
+
+        /// <summary>
+        /// The antenna radius check (verify GPS antenna): the RTK-fixed positions logged while the
+        /// machine turns are fitted with a circle; fewer than ten usable positions, or positions
+        /// without an RTK fix, are refused.
+        /// </summary>
+        [Theory]
+        [InlineData(36, ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.RealTimeKineMatic, 2.5, "OK")]
+        [InlineData(36, ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.RealTimeKineMatic, 0.8, "OK")]
+        [InlineData(6, ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.RealTimeKineMatic, 2.5, "TooFewValidPoints")]
+        [InlineData(36, ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.Float_RTK, 2.5, "TooFewValidPoints")]
+        public void TheAntennaRadiusCheckFitsTheCircleTheAntennaTurnedOn(int points, ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality fix, double radius, string result)
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            menu.InitialiseGPSInformation();
+            var centre = new dVector3(6643400, 607500, 45);
+            var log = new System.Collections.Generic.List<TorlaLin.GPS_Classes.GNSSInitializationParameters.LogForRadiusCheckStruct>();
+            for (int i = 0; i < points; i++)
+            {
+                double angle = 2 * Math.PI * i / points;
+                log.Add(new TorlaLin.GPS_Classes.GNSSInitializationParameters.LogForRadiusCheckStruct(
+                    new dVector3(centre.X + radius * Math.Cos(angle), centre.Y + radius * Math.Sin(angle), centre.Z), fix));
+            }
+
+            var outcome = TorlaLin.VerifyGPSAccuracyHelpClass.FilterAndCheckvalidityOfValues(menu, out double fitted, log, false,
+                out int withoutFix, out int _, out dVector3 found);
+
+            Assert.Equal(result, outcome.ToString());
+            Assert.Equal(fix == ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.RealTimeKineMatic ? 0 : points, withoutFix);
+            if (result == "OK")
+            {
+                Assert.Equal(radius, fitted, 3);
+                Assert.Equal(centre.X, found.X, 3);
+                Assert.Equal(centre.Y, found.Y, 3);
+            }
+        }
+
+        /// <summary>
+        /// The degrees calculator of the direction and side-grade fields: a ratio a:b to degrees
+        /// (atan a/b), a percent slope to degrees; Next writes the result into the field that opened
+        /// it. A value above the field's maximum (1000) is refused and writes nothing.
+        /// </summary>
+        [Theory]
+        [InlineData("1:2", "RatioToDegreesButton", "26.57")]
+        [InlineData("100", "PercentToDegButton", "45")]
+        [InlineData("2000", null, "7")]
+        public void TheDegreesCalculatorWritesTheConvertedValue(string keys, string conversion, string written)
+        {
+            var screen = new DiggingHeightWhenJustHeightsForm(menu, Possible_Projects_OneDTwoD.PlaneDigging,
+                new SetParametersTemporarilyClass(), PreviousForm.MainMenuFormWizard);
+            var field = (ZalriVia.GraphicClasses.Calculator)Field(screen, "calculator");
+            field.Text = "7";
+            var calculator = new TorlaLin.Forms.Calculators.ConvertToDegreesCalculatorForm(menu, screen, field, false,
+                TorlaLin.Forms.Calculators.ConvertToDegreesCalculatorForm.TypeOfValue.Direction);
+            Type(calculator, keys);
+            if (conversion != null)
+                Press(calculator, conversion);
+            Press(calculator, "NextButton");
+
+            Assert.Equal(written, field.Text);
+            Assert.Equal(conversion == null, Application.OpenForms.OfType<TorlaLin.Forms.TellThingsHaveBeenChosenForm>().Any());
+        }
+
+        /// <summary>
+        /// The GPS coordinate check (verify window, check coordinates, new): a named check whose
+        /// reference point is typed in the coordinate calculator (north, east and height fields; a
+        /// third decimal is the last one a field takes) is stored on Save and listed. A name that is
+        /// already stored is refused and no calculator opens.
+        /// </summary>
+        [Theory]
+        [InlineData("6643405.5", "607510", "45.25", 6643405.5, 607510.0, 45.25)]
+        [InlineData("12.34567", "0.5", "3", 12.345, 0.5, 3.0)]
+        public void TheCoordinateCheckStoresTheTypedReferencePoint(string north, string east, string height, double x, double y, double z)
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            SetUpSite();
+            Tap(new ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.VerifyGPSForm(menu, false), "LogRefPointsButton");
+            Tap(Open<TorlaLin.Forms.GNSS.CoordinateSetsForm>(), "NewButton");
+            ((KeyBoard)Member(Open<TorlaLin.Forms.GNSS.StoreCoordinates.CoordinateStoreNameForm>(), "keyBoard")).Text = "Bench";
+            Tap(Open<TorlaLin.Forms.GNSS.StoreCoordinates.CoordinateStoreNameForm>(), "NextButton");
+            Tap(Open<ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests.ExcavatorOrRodForm>(), "NextButton");
+            var calculator = (ZalriVia.MainMenu.CoordinateCalculatorForm)Member(Open<TorlaLin.Forms.TellThingsHaveBeenChosenForm>(), "NextForm");
+            foreach (var field in new[] { Tuple.Create("TextPictureBox_X", north), Tuple.Create("TextPictureBox_Y", east), Tuple.Create("TextPictureBox_Z", height) })
+            {
+                typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(Member(calculator, field.Item1), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+                TypeOn(calculator, field.Item2);
+            }
+            Tap(calculator, "SaveButton");
+
+            Assert.Contains("Bench", menu.ex.GetAllCoordinateCheckNames());
+            dVector3 point = menu.ex.ReadCoordinateCheck("Bench").dCoordinates.Single();
+            bool swapped = UsefulBoolMethods.SwapCoordinatesXY(menu.ex.ReadCountry());
+            Assert.Equal(swapped ? y : x, point.X, 3);
+            Assert.Equal(swapped ? x : y, point.Y, 3);
+            Assert.Equal(z, point.Z, 3);
+            Assert.True(Application.OpenForms.OfType<TorlaLin.Forms.GNSS.CoordinateSetsForm>().Any(form => !form.IsDisposed));
+
+            // The same name again: refused.
+            var again = new TorlaLin.Forms.GNSS.StoreCoordinates.CoordinateStoreNameForm(menu, false);
+            ((KeyBoard)Member(again, "keyBoard")).Text = "Bench";
+            Tap(again, "NextButton");
+            Assert.True(Application.OpenForms.OfType<TorlaLin.Forms.Digging.Projects.GeneralErrorForm>().Any());
+        }
+
+        private static void TypeOn(object screen, string keys)
+        {
+            string[] digits = { "Zero", "One", "Two", "Three", "Four", "Five", "Six", "Seven", "Eight", "Nine" };
+            foreach (char key in keys)
+                Tap(screen, key == '.' ? "CommaButton" : digits[key - '0'] + "Button");
+        }
+
+        /// <summary>
+        /// The time calculator the digging warnings open when the date and time are not set: a
+        /// month 13 is refused with a message and the date stays unset (setting the computer's clock
+        /// itself is Windows' SetLocalTime, which this host does not offer).
+        /// </summary>
+        [Fact]
+        public void TheTimeCalculatorRefusesAMonthThatDoesNotExist()
+        {
+            var form = new TorlaLin.Forms.Settings.SystemTimeForm(menu, TorlaLin.Forms.Settings.SystemTimeForm.ComeFrom.RegionalSet);
+            Assert.Equal(DateTime.Now.Year.ToString(), form.sText_Year);
+            form.sText_Month = "13";
+            Tap(form, "SaveButton");
+
+            Assert.False(menu.ex.ReadDateTimeSet());
+            Assert.True(Application.OpenForms.OfType<TorlaLin.Forms.TellThingsHaveBeenChosenForm>().Any());
+        }
     }
 }

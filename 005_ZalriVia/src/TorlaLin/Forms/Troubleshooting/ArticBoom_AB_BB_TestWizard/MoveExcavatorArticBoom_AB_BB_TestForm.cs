@@ -229,6 +229,8 @@ namespace TorlaLin.Forms.Troubleshooting.ArticBoom_AB_BB_TestWizard
             // unchanged.
             updateExcavator.bIgnoreCompass = true;
             updateExcavator.bIgnorePitchAndRoll = true;
+            // Only the pose is read here; the GNSS modes' surface check needs the digging window's project surface.
+            updateExcavator.bSkipSurfaceCheck = true;
 
             ButtonSettings();
 

@@ -107,6 +107,8 @@ namespace TorlaLin.Forms.Troubleshooting.ArticBoom_BB_ABB_TestWizard
             // two bolt positions from the model.
             updateExcavator.bIgnoreCompass = true;
             updateExcavator.bIgnorePitchAndRoll = true;
+            // Only the pose is read here; the GNSS modes' surface check needs the digging window's project surface.
+            updateExcavator.bSkipSurfaceCheck = true;
 
             ButtonSettings();
             LabelSettings();

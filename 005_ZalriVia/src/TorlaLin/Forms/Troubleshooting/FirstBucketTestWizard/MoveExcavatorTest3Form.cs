@@ -131,6 +131,8 @@ namespace TorlaLin.Forms.Troubleshooting.FirstBucketTestWizard
             updateExcavator = new UpdateExcavator(currentExcavatorTypeEnum,focus,possibleOneD,mainMenuForm,enumReferenceMode.RefBucket); //makes a new object of the class but with no references
             updateExcavator.bIgnoreCompass = true; //needed because we do not measure with magnetic sensor when pitch and roll is 0
             updateExcavator.bIgnorePitchAndRoll = true; //for making sure that only buckets are visible
+            // Only the pose is read here; the GNSS modes' surface check needs the digging window's project surface.
+            updateExcavator.bSkipSurfaceCheck = true;
 
 
             //adds all the buttons to the form

@@ -146,6 +146,8 @@ namespace TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard
             // ignored.
             updateExcavator.bIgnoreCompass = true;
             updateExcavator.bIgnorePitchAndRoll = true;
+            // Only the pose is read here; the GNSS modes' surface check needs the digging window's project surface.
+            updateExcavator.bSkipSurfaceCheck = true;
 
             ButtonSettings();
             LabelSettings();
