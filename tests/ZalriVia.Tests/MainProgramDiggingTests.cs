@@ -550,5 +550,59 @@ namespace ZalriVia.Tests
             Assert.False(menu.ex.ReadDateTimeSet());
             Assert.True(Application.OpenForms.OfType<TorlaLin.Forms.TellThingsHaveBeenChosenForm>().Any());
         }
+    
+
+        /// <summary>
+        /// The troubleshooting list grows by one test for each test passed, in the order the
+        /// program asks for them (sensor direction, the excavator tests, the articulated-boom test
+        /// where the machine has one, the two bucket tests): each test, chosen as the list's last
+        /// row and passed, shows OK in its row, the next test appears below it.
+        /// </summary>
+        [Theory]
+        [InlineData(false, 5)]
+        [InlineData(true, 6)]
+        public void EachTroubleshootingTestPassedOpensTheNext(bool articBoom, int tests)
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            if (articBoom)
+            {
+                menu.ex.WriteArticBoomBool(Machine, true);
+                menu.ex.WriteArticBoomLength(Machine, "2");
+            }
+            SetUpSite();
+            SetAngles(10, 20, 0, 0);
+            menu.bNewSensorData_ActionsFinished = true;
+            menu.ex.DigSet_StoreBoolValue(menu.ex.ReturnPath_Verification_And_TroubleShoot(1, out menu.ex.sStringThatHasNoUse, out menu.ex.bLengthMeasurement), true, true);
+            var verification = new TorlaLin.Forms.Verification.MainVerificationWindow(menu);
+            ((TorlaLin.DrawingClasses.GraphicClasses.OneColumnListBox)Member(verification, "listBox")).SelectedIndex = 1;
+            Tap(verification, "SelectButton");
+
+            for (int passed = 1; passed < tests; passed++)
+            {
+                var list = Open<TorlaLin.Forms.Troubleshooting.MainTroubleshoot_form>();
+                var rows = (TorlaLin.DrawingClasses.GraphicClasses.TwoColumnListBox)Member(list, "testListBox");
+                Assert.Equal(passed + 1, rows.NumberOfItems);
+                Assert.Equal("-", rows.GetItemNameSecondColumn(passed));
+                Tap(list, "SelectButton");
+                for (int step = 0; step < 30 && !(Application.OpenForms.Cast<Form>().Last(f => !f.IsDisposed) is TorlaLin.Forms.Troubleshooting.MainTroubleshoot_form); step++)
+                {
+                    Form screen = Application.OpenForms.Cast<Form>().Last(f => !f.IsDisposed);
+                    string name = screen.GetType().Name;
+                    if (name.StartsWith("MoveExcavator"))
+                    {
+                        menu.serialPortSupervisor.OnNewSensorData(EventArgs.Empty);
+                        Tap(screen, "NextButton");
+                    }
+                    else if (name.StartsWith("IsMeasurement"))
+                        Tap(screen, "YesButton");
+                    else if (name.EndsWith("SuccesfulForm"))
+                        Tap(screen, "OKButton");
+                    else
+                        Assert.True(false, name);
+                }
+                rows = (TorlaLin.DrawingClasses.GraphicClasses.TwoColumnListBox)Member(Open<TorlaLin.Forms.Troubleshooting.MainTroubleshoot_form>(), "testListBox");
+                Assert.Equal(menu.allTextStrings.Navigation_OK, rows.GetItemNameSecondColumn(passed));
+            }
+        }
     }
 }
