@@ -462,7 +462,8 @@ namespace ZalriVia.Tests
         /// <summary>
         /// The degrees calculator of the direction and side-grade fields: a ratio a:b to degrees
         /// (atan a/b), a percent slope to degrees; Next writes the result into the field that opened
-        /// it. A value above the field's maximum (1000) is refused and writes nothing.
+        /// it (the two conversions are separate buttons). A value above the field's maximum (1000) is
+        /// refused and writes nothing.
         /// </summary>
         [Theory]
         [InlineData("1:2", "RatioToDegreesButton", "26.57")]
@@ -476,6 +477,8 @@ namespace ZalriVia.Tests
             field.Text = "7";
             var calculator = new TorlaLin.Forms.Calculators.ConvertToDegreesCalculatorForm(menu, screen, field, false,
                 TorlaLin.Forms.Calculators.ConvertToDegreesCalculatorForm.TypeOfValue.Direction);
+            // Both conversions can be pressed: neither button lies on the other.
+            Assert.False(((Control)Field(calculator, "RatioToDegreesButton")).Bounds.IntersectsWith(((Control)Field(calculator, "PercentToDegButton")).Bounds));
             Type(calculator, keys);
             if (conversion != null)
                 Press(calculator, conversion);

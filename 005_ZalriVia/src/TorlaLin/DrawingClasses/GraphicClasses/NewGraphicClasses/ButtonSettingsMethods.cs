@@ -604,7 +604,10 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
                 default: sText = "1:x > %"; break;
             }
             RegularButtonColors gp = new RegularButtonColors(mainMenuFormIncoming);
-            return Text(mainMenuFormIncoming, zalriViaFormIncoming, Rectangle_RegularButton_LeftBottom(zalriViaFormIncoming, 2, 1), sText, FontClass.Font_Regular_16f, gp.Back, gp.Pressed, gp.Fore);
+            // The degrees and percent calculators hold two of these (a ratio and a degree/percent
+            // conversion): the degree/percent one stands beside the other, not on top of it.
+            int column = typeOfButton == TypeOfRatioToPercentButton.percenttodeg || typeOfButton == TypeOfRatioToPercentButton.degtopercent ? 3 : 2;
+            return Text(mainMenuFormIncoming, zalriViaFormIncoming, Rectangle_RegularButton_LeftBottom(zalriViaFormIncoming, column, 1), sText, FontClass.Font_Regular_16f, gp.Back, gp.Pressed, gp.Fore);
         }
 
         /// <summary>
