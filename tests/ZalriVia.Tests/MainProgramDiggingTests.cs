@@ -400,7 +400,8 @@ namespace ZalriVia.Tests
         /// The verify wizard from the verification menu: the tip is marked where it stands when the
         /// wizard starts (boom, arm and bucket level and down: 5 m ahead, 4 m below the boom bolt),
         /// and the wizard tells how far it has moved from the mark: boom up 30 and bucket forward
-        /// (tip 5.33 m ahead, 0.5 m below): 3.5 m up, 0.33 m out.
+        /// (tip 5.33 m ahead, 0.5 m below): 3.5 m up, 0.33 m out. Agreeing to every step stores
+        /// the machine as verified.
         /// </summary>
         [Theory]
         [InlineData(30, 0, 90, 3.5, 0.33)]
@@ -421,6 +422,16 @@ namespace ZalriVia.Tests
 
             Assert.Equal(up, (float)Member(drawing, "fMeasureModeHeightDiff"), 2);
             Assert.Equal(forward, (float)Member(drawing, "fMeasureModeLengthDiff"), 2);
+
+            // The operator agrees through the eight steps left: the machine is stored as verified
+            // and the verification menu it came from opens again.
+            Assert.False(TroubleshootFlag(3));
+            var wizard = Open<TorlaLin.Forms.Verification.Verify_Wizard.VerificationForm>();
+            for (int step = 0; step < 8; step++)
+                Tap(wizard, "NextButton");
+            Assert.True(TroubleshootFlag(3));
+            Tap(Open<ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.Verify_Wizard.VerificationSuccesful>(), "OKButton");
+            Assert.IsType<TorlaLin.Forms.Verification.MainVerificationWindow>(Application.OpenForms.Cast<Form>().Last(form => !form.IsDisposed));
         }
 
         /// <summary>
