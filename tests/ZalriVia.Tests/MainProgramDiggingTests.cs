@@ -277,5 +277,122 @@ namespace ZalriVia.Tests
 
             Assert.Equal(height, ((DrawImageClass)Field(window, "drawImageClass")).fBucketHeightComparedToDiggingHeight, 3);
         }
+
+        // ---- s4-digging: the digging window's views with a surface (TIN) and string-line project, the
+        // wizard's grade and compass direction, the previous digging settings ----
+
+        private static string ProjectFile(string name)
+        {
+            var directory = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!Directory.Exists(Path.Combine(directory.FullName, "tests", "ZalriVia.Tests", "Projects")))
+                directory = directory.Parent;
+            return Path.Combine(directory.FullName, "tests", "ZalriVia.Tests", "Projects", name);
+        }
+
+        /// <summary>A rover position system; the demo's GNSS simulator plays its sentences (HRP and LLQ of a Septentrio).</summary>
+        private void UseRover()
+        {
+            var rover = new TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct(true)
+            {
+                Name = "Rover",
+                NmeaFormat = ZalriVia.Enums.NMEAFormat.HRP_and_LLQ,
+                GNSSBrand = TorlaLin.Forms.Settings.Hardware.GPS.GNSSBrand.Septentrio
+            };
+            menu.ex.CreateNewPositionSystemOrStoreExisting(rover, menu, true);
+            menu.ex.StoreCurrentPositionSystem("Rover", menu);
+            menu.InitialiseGPSInformation();
+        }
+
+        /// <summary>A LandXML file read into the current project as the project-import screen reads it.</summary>
+        private void ImportCurrentProject(string file, string name)
+        {
+            UseRover();
+            var values = new TorlaLin.HelpClasses.ZalriViaProjectsValues(TorlaLin.HelpClasses.ZalriViaProjectsValues.ToReturnTo.EnterProject,
+                ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.ToGoToWhenBackPushed.ProjectsForm, menu);
+            var reader = new TorlaLin.HelpClasses.ReadXMLFromFile(TorlaLin.HelpClasses.ReadXMLFromFile.SetProjectToLoad(ProjectFile(file), name, menu,
+                new string[0], values, SourceOfProjectFile.USBPen, 0L, DateTime.Now));
+            reader.ReadXMLFileNow(null);
+            Assert.True(menu.zalriViaProjectSettingsIO.StoreCurrentProject(name, menu, true));
+        }
+
+        /// <summary>
+        /// The program started again with a surface project current: the digging window opened from the
+        /// main menu draws the surface and tells the tip's height above it. The demo antenna stands at the
+        /// project's first point (north 6643400, east 607500, 245.0), moved 10 m east with the demo's arrow
+        /// buttons; boom 30, arm 0, bucket 90 put the tip 5.33 m north, 2.5 m below the antenna:
+        /// (6643405.33, 607510, 242.5). The triangle of points 1, 2 and 5 of Ground lies there at
+        /// 245.0 + 0.025 * 10 = 245.25, so the tip is 2.75 below it.
+        /// </summary>
+        [Fact]
+        public void ASurfaceProjectIsDrawnInTheDiggingWindowAfterAStart()
+        {
+            Assert.Equal("all", Environment.GetEnvironmentVariable("MONO_IOMAP"));
+            SetUpMachine("5", "3", "1", "2", "0");
+            ImportCurrentProject("surface.xml", "Roadside");
+            using (MainMenuForm started = MainProgramWindow.Make(new ExcavatorSettingsIO(), false))
+            {
+                started.ex.mainMenuForm = started;
+                SerialPortSupervisor supervisor = started.serialPortSupervisor ?? SerialPortSupervisor.CreateForMainMenu(started);
+                started.bDEBUG_UseKeyBoardForAngles = true;
+                supervisor.BoomAngle = 30 * Deg;
+                supervisor.BucketAngle = 90 * Deg;
+                started.StartRightDiggingFrom(false);
+                var window = Application.OpenForms.OfType<ZalriVia.Forms.Digging.DiggingForm3D>().Single();
+                started.gpsInformation.demoMoveGps.X = -18;
+                var drawing = (DrawImageClass)Field(window, "drawImageClass");
+                // The simulator's sentences arrive on its timer: the first position is awaited.
+                for (int i = 0; i < 200 && started.gpsInformation.GPS_Position_Vector3.Length() == 0; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+                // The frame drawn on opening, before the first position, found no surface below the
+                // tip: the next ten frames skip the search, as the class does to save time.
+                for (int i = 0; i < 12; i++)
+                    drawing.ReturnScreenBitmap();
+                dVector3 tip = drawing.updateExcavator.GetRealBucketCoordinate(started.gpsInformation.GPS_Position_Vector3, 3);
+                Assert.Equal(6643404.0, tip.X, 2);
+                Assert.Equal(607510.0, tip.Y, 2);
+                Assert.Equal(245.25, tip.Z - drawing.fBucketHeightComparedToDiggingHeight, 3);
+
+                // The plan view, the machine in the middle heading up: the 20 m square of the surface
+                // in the ground colour, the triangle below the tip (points 1, 2 and 5, south of the
+                // middle) marked in another, the grass beside it in a third.
+                drawing.typeOfViewEnumZalriViaGPSEnum = DrawImageClass.TypeOfViewEnumZalriViaGPSEnum.TopView;
+                using (var plan = new Bitmap(drawing.ReturnScreenBitmap()))
+                {
+                    Color below = plan.GetPixel(plan.Width / 2, plan.Height / 2 + 16);
+                    Color surface = plan.GetPixel(plan.Width / 2, plan.Height / 2 - 100);
+                    Color beside = plan.GetPixel(plan.Width / 2 - 200, plan.Height / 2);
+                    Assert.Equal(3, new[] { below, surface, beside }.Distinct().Count());
+                }
+            }
+        }
+
+        /// <summary>
+        /// The profile view of the digging window: the side view with the machine is drawn onto the screen,
+        /// the bucket where the pose puts it (the side view's place on the screen was left empty before).
+        /// </summary>
+        [Fact]
+        public void TheProfileViewShowsTheBucketOnTheScreen()
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            SetAngles(30, 0, 90, 0);
+            UseRover();
+            var io = menu.zalriViaProjectSettingsIO;
+            io.CreateNewProject("Site", DiggingModes_ZalriViaGPS.Plane, new dVector3(), menu, true, SourceOfProjectFile.USBPen, 0L, DateTime.Now);
+            io.WritePlaneStruct("Site", new PlaneStruct { FirstCoordinate = new dVector3(6643400, 607500, 45) }, menu);
+            io.StoreCurrentProject("Site", menu, true);
+            menu.StartRightDiggingFrom(false);
+            var drawing = (DrawImageClass)Field(Application.OpenForms.OfType<ZalriVia.Forms.Digging.DiggingForm3D>().Single(), "drawImageClass");
+
+            using (var screen = new Bitmap(drawing.ReturnScreenBitmap()))
+            {
+                Rectangle bucket = Bounds(drawing.updateExcavator.ReturnUpdatedBucketArrays());
+                Color inside = screen.GetPixel(bucket.Left + bucket.Width / 2, bucket.Top + bucket.Height / 2);
+                Assert.Equal(255, inside.A);
+                Assert.NotEqual(screen.GetPixel(bucket.Left + bucket.Width / 2, 5), inside);
+            }
+        }
     }
 }

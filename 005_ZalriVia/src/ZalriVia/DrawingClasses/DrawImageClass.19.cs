@@ -234,8 +234,7 @@ namespace ZalriVia.DrawingClasses
         }
         /// <summary>
         /// This sets the side view area for the current mode. The side view screen in Default mode
-        /// gets the full screen width but a fixed height of 240 px. Modes not listed leave the
-        /// rectangle unchanged.
+        /// gets the full screen width but a fixed height of 240 px.
         /// </summary>
         public void SetRectangles()
         {
@@ -264,6 +263,9 @@ namespace ZalriVia.DrawingClasses
                     SetTooFullScreen();
                     return;
                 default:
+                    // The digging, measuring and calibration modes show the side view bitmap as
+                    // SetGraphicsObjects made it for the screen type (split screen: a 240 px strip).
+                    SideViewBitmapRectangle = new Rectangle(0, 0, SideWiewBitmap.Width, SideWiewBitmap.Height);
                     return;
             }
         }

@@ -225,6 +225,13 @@ namespace TorlaLin.Forms.MainMenu
             if (UsefulBoolMethods.IsGPSMode(SelectedMode))
             {
                 InitialiseGPSSettingsIO();
+                // A surface or string-line project's map info is read as ChangeModeForm reads it
+                // when the mode starts (the digging window draws from it).
+                DiggingModes_ZalriViaGPS projectMode = zalriViaProjectSettingsIO.ReadDiggingModeZalriViaGPS(zalriViaProjectSettingsIO.CurrentProject);
+                if (zalriViaProjectSettingsIO.NumberOfProjects > 0 && (projectMode == DiggingModes_ZalriViaGPS.LandXML_Triangles || projectMode == DiggingModes_ZalriViaGPS.Land_XML_StringLines))
+                {
+                    SetXMLMapInfo();
+                }
                 if (ex.GetAllPositionSystemNames().Length != 0)
                 {
                     InitialiseGPSInformation();
