@@ -394,5 +394,61 @@ namespace ZalriVia.Tests
                 Assert.NotEqual(screen.GetPixel(bucket.Left + bucket.Width / 2, 5), inside);
             }
         }
+
+        /// <summary>
+        /// The wizard's grade step for a single grade: the grade typed on its screen (percent) is stored
+        /// on Next with the digging height of the screen before and the digging mode, where the 2D digging
+        /// window reads its slope along the boom and its depth below the reference (the GNSS demo takes a
+        /// plane; the 1D/2D mode is behind the licence). An empty entry is taken as 0.
+        /// </summary>
+        [Theory]
+        [InlineData("10", "1.00", 0.1, 1.0)]
+        [InlineData("-2.5", "0.40", -0.025, 0.4)]
+        [InlineData("", "1.00", 0.0, 1.0)]
+        public void TheWizardsGradeIsTheSlopeOfTheReference(string grade, string height, float slope, float depth)
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            var values = new SetParametersTemporarilyClass
+            {
+                DiggingHeightValue = height,
+                DiggingMode = menu.ex.DiggingModeSingleGradeDigging,
+                ReferenceMode = menu.ex.DiggingReferenceModeBucket
+            };
+            var screen = new SetGradeZForm(menu, Possible_Projects_OneDTwoD.SingleGradeDigging, values, PreviousForm.MainMenuFormWizard);
+            ((ZalriVia.GraphicClasses.Calculator)Field(screen, "calculator")).Text = grade;
+            Press(screen, "NextButton");
+
+            // Read as UpdateExcavator reads them for the 2D single-grade window (percent to a ratio).
+            ExcavatorSettingsIO ex = menu.ex;
+            Assert.Equal(slope, ex.DigSet_ReturnFloatValue(ex.ReturnPath_SingleGradeDigging(7, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), ex.bLengthMeasurement) / 100, 4);
+            Assert.Equal(depth, ex.DigSet_ReturnFloatValue(ex.ReturnPath_SingleGradeDigging(0, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), ex.bLengthMeasurement), 3);
+            Assert.Equal(ex.DiggingModeSingleGradeDigging, ex.DigSet_ReturnStringValue(ex.ReturnPath_SharedDiggingSettings(0, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), ex.bLengthMeasurement));
+        }
+
+        /// <summary>
+        /// Using the previous digging settings: Yes, on a machine whose plane settings have been made before,
+        /// switches the plane digging on and opens the digging window (the demo's, with the design map);
+        /// the first time ever, Yes leads to the choice of digging mode instead, as nothing is stored.
+        /// </summary>
+        [Theory]
+        [InlineData(false, typeof(ZalriVia.Forms.Digging.DiggingForm3D))]
+        [InlineData(true, typeof(ChangeDiggingModeForm))]
+        public void UsingThePreviousDiggingSettings(bool firstTimeEver, Type opened)
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            SetAngles(0, 0, 0, 0);
+            UseRover();
+            var io = menu.zalriViaProjectSettingsIO;
+            io.CreateNewProject("Site", DiggingModes_ZalriViaGPS.Plane, new dVector3(), menu, true, SourceOfProjectFile.USBPen, 0L, DateTime.Now);
+            io.StoreCurrentProject("Site", menu, true);
+            ExcavatorSettingsIO ex = menu.ex;
+            ex.DigSet_StoreBoolValue(ex.ReturnPath_LevelDigging(5, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), firstTimeEver, firstTimeEver);
+            var screen = new TorlaLin.Forms.Digging.UsePreviousDiggingSettingsYesNoForm(menu, Possible_Projects_OneDTwoD.PlaneDigging,
+                new SetParametersTemporarilyClass(), PreviousForm.MainMenuFormWizard);
+            Press(screen, "YesButton");
+
+            Assert.Single(Application.OpenForms.Cast<Form>(), form => form.GetType() == opened);
+            Assert.Equal(!firstTimeEver, ex.DigSet_ReturnBoolValue(ex.ReturnPath_LevelDigging(6, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), ex.bLengthMeasurement));
+        }
     }
 }
