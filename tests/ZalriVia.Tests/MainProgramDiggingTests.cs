@@ -450,5 +450,61 @@ namespace ZalriVia.Tests
             Assert.Single(Application.OpenForms.Cast<Form>(), form => form.GetType() == opened);
             Assert.Equal(!firstTimeEver, ex.DigSet_ReturnBoolValue(ex.ReturnPath_LevelDigging(6, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), ex.bLengthMeasurement));
         }
+
+        /// <summary>
+        /// A string-line project (lines Kerb and Ditch along north, 10 m apart, in a layer with Kerb as the
+        /// centre line): the line chosen on the choose-line screen is handed on to the digging window as the
+        /// line the tip's offset is measured against; the window opens with the project and draws.
+        /// </summary>
+        [Theory]
+        [InlineData("Kerb", 0)]
+        [InlineData("Ditch", 1)]
+        public void TheChosenStringLineIsTheOneTheDiggingWindowMeasuresAgainst(string line, int index)
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            SetAngles(30, 0, 90, 0);
+            ImportCurrentProject("stringlines.xml", "Road");
+            Assert.Equal(DiggingModes_ZalriViaGPS.Land_XML_StringLines, menu.zalriViaProjectSettingsIO.ReadDiggingModeZalriViaGPS("Road"));
+            var choose = new TorlaLin.Forms.Digging.Projects.ChooseLineStringLineForm(menu, "Road");
+            object list = Field(choose, "listBox");
+            list.GetType().GetProperty("SelectedIndex").SetValue(list, index);
+            Press(choose, "UseButton");
+            Assert.Single(Application.OpenForms.OfType<TorlaLin.Forms.TellThingsHaveBeenChosenForm>());
+
+            menu.StartRightDiggingFrom(false);
+            var drawing = (DrawImageClass)Field(Application.OpenForms.OfType<ZalriVia.Forms.Digging.DiggingForm3D>().Single(), "drawImageClass");
+            using (drawing.ReturnScreenBitmap().Clone() as Bitmap)
+            {
+                Assert.Equal(new[] { index }, (int[])Field(drawing.gpsGetInfo.getStringLineInfo, "iLinesToMeasureAgainst"));
+            }
+        }
+
+        /// <summary>
+        /// The wizard's compass-direction step (a machine with a compass): OK stores the grade of the step
+        /// before together with the heading the compass reads at that moment, the direction the grade
+        /// runs in, where the 2D single-grade window reads it.
+        /// </summary>
+        [Theory]
+        [InlineData("2", 123.5f)]
+        [InlineData("-1.5", -35.25f)]
+        public void TheWizardsCompassStepStoresTheHeadingOfTheGrade(string grade, float heading)
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            SerialPortSupervisor supervisor = menu.serialPortSupervisor ?? SerialPortSupervisor.CreateForMainMenu(menu);
+            supervisor.fCompassAngle_UpdatedFromGetCompassAngle = heading;
+            var values = new SetParametersTemporarilyClass
+            {
+                GradeZValue = grade,
+                DiggingHeightValue = "1.00",
+                DiggingMode = menu.ex.DiggingModeSingleGradeDigging,
+                ReferenceMode = menu.ex.DiggingReferenceModeBucket
+            };
+            var screen = new CompassDirection(menu, Possible_Projects_OneDTwoD.SingleGradeDigging, values, PreviousForm.MainMenuFormWizard);
+            Press(screen, "OKButton");
+
+            ExcavatorSettingsIO ex = menu.ex;
+            Assert.Equal(heading, ex.DigSet_ReturnFloatValue(ex.ReturnPath_SingleGradeDigging(8, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), ex.bLengthMeasurement), 3);
+            Assert.Equal(float.Parse(grade, System.Globalization.CultureInfo.InvariantCulture), ex.DigSet_ReturnFloatValue(ex.ReturnPath_SingleGradeDigging(7, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), ex.bLengthMeasurement), 3);
+        }
     }
 }
