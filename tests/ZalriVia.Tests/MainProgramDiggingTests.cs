@@ -618,5 +618,234 @@ namespace ZalriVia.Tests
                 Assert.Equal(menu.allTextStrings.Navigation_OK, rows.GetItemNameSecondColumn(passed));
             }
         }
+
+        // ---- s4-digging: the digging window's views with a surface (TIN) and string-line project, the
+        // wizard's grade and compass direction, the previous digging settings ----
+
+        private static string ProjectFile(string name)
+        {
+            var directory = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!Directory.Exists(Path.Combine(directory.FullName, "tests", "ZalriVia.Tests", "Projects")))
+                directory = directory.Parent;
+            return Path.Combine(directory.FullName, "tests", "ZalriVia.Tests", "Projects", name);
+        }
+
+        /// <summary>A rover position system; the demo's GNSS simulator plays its sentences (HRP and LLQ of a Septentrio).</summary>
+        private void UseRover()
+        {
+            var rover = new TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct(true)
+            {
+                Name = "Rover",
+                NmeaFormat = ZalriVia.Enums.NMEAFormat.HRP_and_LLQ,
+                GNSSBrand = TorlaLin.Forms.Settings.Hardware.GPS.GNSSBrand.Septentrio
+            };
+            menu.ex.CreateNewPositionSystemOrStoreExisting(rover, menu, true);
+            menu.ex.StoreCurrentPositionSystem("Rover", menu);
+            menu.InitialiseGPSInformation();
+        }
+
+        /// <summary>A LandXML file read into the current project as the project-import screen reads it.</summary>
+        private void ImportCurrentProject(string file, string name)
+        {
+            UseRover();
+            var values = new TorlaLin.HelpClasses.ZalriViaProjectsValues(TorlaLin.HelpClasses.ZalriViaProjectsValues.ToReturnTo.EnterProject,
+                ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.ToGoToWhenBackPushed.ProjectsForm, menu);
+            var reader = new TorlaLin.HelpClasses.ReadXMLFromFile(TorlaLin.HelpClasses.ReadXMLFromFile.SetProjectToLoad(ProjectFile(file), name, menu,
+                new string[0], values, SourceOfProjectFile.USBPen, 0L, DateTime.Now));
+            reader.ReadXMLFileNow(null);
+            Assert.True(menu.zalriViaProjectSettingsIO.StoreCurrentProject(name, menu, true));
+        }
+
+        /// <summary>
+        /// The program started again with a surface project current: the digging window opened from the
+        /// main menu draws the surface and tells the tip's height above it. The demo antenna stands at the
+        /// project's first point (north 6643400, east 607500, 245.0), moved 10 m east with the demo's arrow
+        /// buttons; boom 30, arm 0, bucket 90 put the tip 5.33 m north, 2.5 m below the antenna:
+        /// (6643405.33, 607510, 242.5). The triangle of points 1, 2 and 5 of Ground lies there at
+        /// 245.0 + 0.025 * 10 = 245.25, so the tip is 2.75 below it.
+        /// </summary>
+        [Fact]
+        public void ASurfaceProjectIsDrawnInTheDiggingWindowAfterAStart()
+        {
+            Assert.Equal("all", Environment.GetEnvironmentVariable("MONO_IOMAP"));
+            SetUpMachine("5", "3", "1", "2", "0");
+            ImportCurrentProject("surface.xml", "Roadside");
+            using (MainMenuForm started = MainProgramWindow.Make(new ExcavatorSettingsIO(), false))
+            {
+                started.ex.mainMenuForm = started;
+                SerialPortSupervisor supervisor = started.serialPortSupervisor ?? SerialPortSupervisor.CreateForMainMenu(started);
+                started.bDEBUG_UseKeyBoardForAngles = true;
+                supervisor.BoomAngle = 30 * Deg;
+                supervisor.BucketAngle = 90 * Deg;
+                started.StartRightDiggingFrom(false);
+                var window = Application.OpenForms.OfType<ZalriVia.Forms.Digging.DiggingForm3D>().Single();
+                started.gpsInformation.demoMoveGps.X = -18;
+                var drawing = (DrawImageClass)Field(window, "drawImageClass");
+                // The simulator's sentences arrive on its timer: the first position is awaited.
+                for (int i = 0; i < 200 && started.gpsInformation.GPS_Position_Vector3.Length() == 0; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+                // The frame drawn on opening, before the first position, found no surface below the
+                // tip: the next ten frames skip the search, as the class does to save time.
+                for (int i = 0; i < 12; i++)
+                    drawing.ReturnScreenBitmap();
+                dVector3 tip = drawing.updateExcavator.GetRealBucketCoordinate(started.gpsInformation.GPS_Position_Vector3, 3);
+                Assert.Equal(6643404.0, tip.X, 2);
+                Assert.Equal(607510.0, tip.Y, 2);
+                Assert.Equal(245.25, tip.Z - drawing.fBucketHeightComparedToDiggingHeight, 3);
+
+                // The plan view, the machine in the middle heading up: the 20 m square of the surface
+                // in the ground colour, the triangle below the tip (points 1, 2 and 5, south of the
+                // middle) marked in another, the grass beside it in a third.
+                drawing.typeOfViewEnumZalriViaGPSEnum = DrawImageClass.TypeOfViewEnumZalriViaGPSEnum.TopView;
+                using (var plan = new Bitmap(drawing.ReturnScreenBitmap()))
+                {
+                    Color below = plan.GetPixel(plan.Width / 2, plan.Height / 2 + 16);
+                    Color surface = plan.GetPixel(plan.Width / 2, plan.Height / 2 - 100);
+                    Color beside = plan.GetPixel(plan.Width / 2 - 200, plan.Height / 2);
+                    Assert.Equal(3, new[] { below, surface, beside }.Distinct().Count());
+                }
+            }
+        }
+
+        /// <summary>
+        /// The profile view of the digging window: the side view with the machine is drawn onto the screen,
+        /// the bucket where the pose puts it (the side view's place on the screen was left empty before).
+        /// </summary>
+        [Fact]
+        public void TheProfileViewShowsTheBucketOnTheScreen()
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            SetAngles(30, 0, 90, 0);
+            UseRover();
+            var io = menu.zalriViaProjectSettingsIO;
+            io.CreateNewProject("Site", DiggingModes_ZalriViaGPS.Plane, new dVector3(), menu, true, SourceOfProjectFile.USBPen, 0L, DateTime.Now);
+            io.WritePlaneStruct("Site", new PlaneStruct { FirstCoordinate = new dVector3(6643400, 607500, 45) }, menu);
+            io.StoreCurrentProject("Site", menu, true);
+            menu.StartRightDiggingFrom(false);
+            var drawing = (DrawImageClass)Field(Application.OpenForms.OfType<ZalriVia.Forms.Digging.DiggingForm3D>().Single(), "drawImageClass");
+
+            using (var screen = new Bitmap(drawing.ReturnScreenBitmap()))
+            {
+                Rectangle bucket = Bounds(drawing.updateExcavator.ReturnUpdatedBucketArrays());
+                Color inside = screen.GetPixel(bucket.Left + bucket.Width / 2, bucket.Top + bucket.Height / 2);
+                Assert.Equal(255, inside.A);
+                Assert.NotEqual(screen.GetPixel(bucket.Left + bucket.Width / 2, 5), inside);
+            }
+        }
+
+        /// <summary>
+        /// The wizard's grade step for a single grade: the grade typed on its screen (percent) is stored
+        /// on Next with the digging height of the screen before and the digging mode, where the 2D digging
+        /// window reads its slope along the boom and its depth below the reference (the GNSS demo takes a
+        /// plane; the 1D/2D mode is behind the licence). An empty entry is taken as 0.
+        /// </summary>
+        [Theory]
+        [InlineData("10", "1.00", 0.1, 1.0)]
+        [InlineData("-2.5", "0.40", -0.025, 0.4)]
+        [InlineData("", "1.00", 0.0, 1.0)]
+        public void TheWizardsGradeIsTheSlopeOfTheReference(string grade, string height, float slope, float depth)
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            var values = new SetParametersTemporarilyClass
+            {
+                DiggingHeightValue = height,
+                DiggingMode = menu.ex.DiggingModeSingleGradeDigging,
+                ReferenceMode = menu.ex.DiggingReferenceModeBucket
+            };
+            var screen = new SetGradeZForm(menu, Possible_Projects_OneDTwoD.SingleGradeDigging, values, PreviousForm.MainMenuFormWizard);
+            ((ZalriVia.GraphicClasses.Calculator)Field(screen, "calculator")).Text = grade;
+            Press(screen, "NextButton");
+
+            // Read as UpdateExcavator reads them for the 2D single-grade window (percent to a ratio).
+            ExcavatorSettingsIO ex = menu.ex;
+            Assert.Equal(slope, ex.DigSet_ReturnFloatValue(ex.ReturnPath_SingleGradeDigging(7, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), ex.bLengthMeasurement) / 100, 4);
+            Assert.Equal(depth, ex.DigSet_ReturnFloatValue(ex.ReturnPath_SingleGradeDigging(0, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), ex.bLengthMeasurement), 3);
+            Assert.Equal(ex.DiggingModeSingleGradeDigging, ex.DigSet_ReturnStringValue(ex.ReturnPath_SharedDiggingSettings(0, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), ex.bLengthMeasurement));
+        }
+
+        /// <summary>
+        /// Using the previous digging settings: Yes, on a machine whose plane settings have been made before,
+        /// switches the plane digging on and opens the digging window (the demo's, with the design map);
+        /// the first time ever, Yes leads to the choice of digging mode instead, as nothing is stored.
+        /// </summary>
+        [Theory]
+        [InlineData(false, typeof(ZalriVia.Forms.Digging.DiggingForm3D))]
+        [InlineData(true, typeof(ChangeDiggingModeForm))]
+        public void UsingThePreviousDiggingSettings(bool firstTimeEver, Type opened)
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            SetAngles(0, 0, 0, 0);
+            UseRover();
+            var io = menu.zalriViaProjectSettingsIO;
+            io.CreateNewProject("Site", DiggingModes_ZalriViaGPS.Plane, new dVector3(), menu, true, SourceOfProjectFile.USBPen, 0L, DateTime.Now);
+            io.StoreCurrentProject("Site", menu, true);
+            ExcavatorSettingsIO ex = menu.ex;
+            ex.DigSet_StoreBoolValue(ex.ReturnPath_LevelDigging(5, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), firstTimeEver, firstTimeEver);
+            var screen = new TorlaLin.Forms.Digging.UsePreviousDiggingSettingsYesNoForm(menu, Possible_Projects_OneDTwoD.PlaneDigging,
+                new SetParametersTemporarilyClass(), PreviousForm.MainMenuFormWizard);
+            Press(screen, "YesButton");
+
+            Assert.Single(Application.OpenForms.Cast<Form>(), form => form.GetType() == opened);
+            Assert.Equal(!firstTimeEver, ex.DigSet_ReturnBoolValue(ex.ReturnPath_LevelDigging(6, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), ex.bLengthMeasurement));
+        }
+
+        /// <summary>
+        /// A string-line project (lines Kerb and Ditch along north, 10 m apart, in a layer with Kerb as the
+        /// centre line): the line chosen on the choose-line screen is handed on to the digging window as the
+        /// line the tip's offset is measured against; the window opens with the project and draws.
+        /// </summary>
+        [Theory]
+        [InlineData("Kerb", 0)]
+        [InlineData("Ditch", 1)]
+        public void TheChosenStringLineIsTheOneTheDiggingWindowMeasuresAgainst(string line, int index)
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            SetAngles(30, 0, 90, 0);
+            ImportCurrentProject("stringlines.xml", "Road");
+            Assert.Equal(DiggingModes_ZalriViaGPS.Land_XML_StringLines, menu.zalriViaProjectSettingsIO.ReadDiggingModeZalriViaGPS("Road"));
+            var choose = new TorlaLin.Forms.Digging.Projects.ChooseLineStringLineForm(menu, "Road");
+            object list = Field(choose, "listBox");
+            list.GetType().GetProperty("SelectedIndex").SetValue(list, index);
+            Press(choose, "UseButton");
+            Assert.Single(Application.OpenForms.OfType<TorlaLin.Forms.TellThingsHaveBeenChosenForm>());
+
+            menu.StartRightDiggingFrom(false);
+            var drawing = (DrawImageClass)Field(Application.OpenForms.OfType<ZalriVia.Forms.Digging.DiggingForm3D>().Single(), "drawImageClass");
+            using (drawing.ReturnScreenBitmap().Clone() as Bitmap)
+            {
+                Assert.Equal(new[] { index }, (int[])Field(drawing.gpsGetInfo.getStringLineInfo, "iLinesToMeasureAgainst"));
+            }
+        }
+
+        /// <summary>
+        /// The wizard's compass-direction step (a machine with a compass): OK stores the grade of the step
+        /// before together with the heading the compass reads at that moment, the direction the grade
+        /// runs in, where the 2D single-grade window reads it.
+        /// </summary>
+        [Theory]
+        [InlineData("2", 123.5f)]
+        [InlineData("-1.5", -35.25f)]
+        public void TheWizardsCompassStepStoresTheHeadingOfTheGrade(string grade, float heading)
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            SerialPortSupervisor supervisor = menu.serialPortSupervisor ?? SerialPortSupervisor.CreateForMainMenu(menu);
+            supervisor.fCompassAngle_UpdatedFromGetCompassAngle = heading;
+            var values = new SetParametersTemporarilyClass
+            {
+                GradeZValue = grade,
+                DiggingHeightValue = "1.00",
+                DiggingMode = menu.ex.DiggingModeSingleGradeDigging,
+                ReferenceMode = menu.ex.DiggingReferenceModeBucket
+            };
+            var screen = new CompassDirection(menu, Possible_Projects_OneDTwoD.SingleGradeDigging, values, PreviousForm.MainMenuFormWizard);
+            Press(screen, "OKButton");
+
+            ExcavatorSettingsIO ex = menu.ex;
+            Assert.Equal(heading, ex.DigSet_ReturnFloatValue(ex.ReturnPath_SingleGradeDigging(8, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), ex.bLengthMeasurement), 3);
+            Assert.Equal(float.Parse(grade, System.Globalization.CultureInfo.InvariantCulture), ex.DigSet_ReturnFloatValue(ex.ReturnPath_SingleGradeDigging(7, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), ex.bLengthMeasurement), 3);
+        }
     }
 }
