@@ -700,7 +700,10 @@ namespace TorlaLin.GPS_Classes
                 // have no controller.
                 mainMenuForm.gnssRoverInitializedEvent.Set();
                 if (mainMenuForm.bZalriViaGNNSInitialiesed)
+                {
                     mainMenuForm.GnssController.Dispose();
+                    mainMenuForm.bZalriViaGNNSInitialiesed = false;
+                }
                 SetupSerialPort(posStructIncoming.serialPortSettings.iBaudRate,
                     posStructIncoming.serialPortSettings.iDataBits,
                     posStructIncoming.serialPortSettings.parity,

@@ -1,0 +1,262 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Text;
+using System.Windows.Forms;
+using TorlaLin.Enums;
+using TorlaLin.Forms.MainMenu;
+using TorlaLin.Forms.Settings.Hardware.GPS;
+using TorlaLin.GPS_Classes;
+using Xunit;
+using ZalriVia.Business.Kinematics;
+using ZalriVia.Enums;
+using ZalriVia.GNSS;
+using ZalriVia.GnssPositioning;
+using ZalriVia.MainMenu.Settings.Hardware.GPS;
+using ZalriVia.ReadWriteClasses;
+
+namespace ZalriVia.Tests
+{
+    /// <summary>
+    /// Positioning from the main menu of the main program (005): the position systems the new-system
+    /// wizard stores, the main window's GNSS controller on the rover the demo allows (the simulated
+    /// rover of 016: the licence leaves the demo only), the program's own GPS simulator feeding the
+    /// demo, the sentences of the receiver stand-in's data port read by the main window, the
+    /// navigation setup's mountpoints from the NTRIP caster stand-in, and waypoints kept per project.
+    /// Each test has its own settings folder (Mono takes LocalApplicationData from XDG_DATA_HOME).
+    /// </summary>
+    public class MainProgramPositioningTests : IDisposable
+    {
+        private const double Degree = Math.PI / 180;
+        private readonly string dataHome = Path.Combine(Path.GetTempPath(), "ZalriViaPositioning_" + Guid.NewGuid().ToString("N"));
+        private readonly string previousDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+        private readonly MainMenuForm menu;
+
+        public MainProgramPositioningTests()
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
+            var settings = new ExcavatorSettingsIO();
+            menu = MainProgramWindow.Make(settings, false);
+            settings.mainMenuForm = menu;
+        }
+
+        public void Dispose()
+        {
+            // What the test started: the GNSS controller (its rover), the demo's simulator timer, the port readers.
+            if (menu.bZalriViaGNNSInitialiesed)
+                menu.GnssController.Dispose();
+            menu.gps_simulator?.DisposeAndClose();
+            menu.gpsInformation?.ReleaseSerialPorts();
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                form.Dispose();
+            menu.Dispose();
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", previousDataHome);
+            try { Directory.Delete(dataHome, true); } catch (IOException) { }
+        }
+
+        /// <summary>
+        /// A position system as the new-position-system wizard's summary saves it, made current: the
+        /// ZalriVia GNSS receiver with two antennas (heading and position sentences), another brand
+        /// with one antenna and GGA.
+        /// </summary>
+        private PositionSystemStruct Store(string name, GNSSBrand brand, bool current = true)
+        {
+            bool zalriVia = brand == GNSSBrand.ZalriVia_GNSS;
+            var system = new PositionSystemStruct(true)
+            {
+                Name = name, GNSSBrand = brand, NmeaFormat = zalriVia ? NMEAFormat.HRP_and_GGA : NMEAFormat.GGA,
+                typeOfPositionSystem = zalriVia ? TypeOfPositionSystem.Double_GPS : TypeOfPositionSystem.Single_GPS
+            };
+            menu.ex.CreateNewPositionSystemOrStoreExisting(system, menu, true);
+            if (current)
+                menu.ex.StoreCurrentPositionSystem(name, menu);
+            return system;
+        }
+
+        private static bool WaitFor(Func<bool> condition, int milliseconds)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.ElapsedMilliseconds > milliseconds)
+                    return false;
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            return true;
+        }
+
+        /// <summary>Starts a stand-in on a loopback port it chooses (printed first); it stops by itself.</summary>
+        private static Process StandIn(string script, string arguments, out int port)
+        {
+            var process = Process.Start(new ProcessStartInfo("python3", $"\"{GnssTestData.Stub(script)}\" {arguments} --port 0 --seconds 30")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            });
+            port = int.Parse(process.StandardOutput.ReadLine());
+            return process;
+        }
+
+        /// <summary>
+        /// Two position systems made by the wizard are read back on the next start with their brand
+        /// and sentence format; the wizard's name check refuses a name that is taken.
+        /// </summary>
+        [Fact]
+        public void PositionSystemsMadeByTheWizardAreKeptAndATakenNameIsRefused()
+        {
+            Store("Rover", GNSSBrand.ZalriVia_GNSS, current: false);
+            Store("Second", GNSSBrand.Other);
+
+            var nextStart = new ExcavatorSettingsIO { mainMenuForm = menu };
+            Assert.Equal(new[] { "Rover", "Second" }, nextStart.GetAllPositionSystemNames().OrderBy(n => n));
+            Assert.Equal("Second", nextStart.ReadCurrentPositioningSystem());
+            PositionSystemStruct rover = nextStart.ReadPositionSystemStruct("Rover", menu);
+            Assert.Equal(GNSSBrand.ZalriVia_GNSS, rover.GNSSBrand);
+            Assert.Equal(NMEAFormat.HRP_and_GGA, rover.NmeaFormat);
+            Assert.Equal(TypeOfPositionSystem.Single_GPS, nextStart.ReadPositionSystemStruct("Second", menu).typeOfPositionSystem);
+            Assert.Equal(GNSSBrand.Other, nextStart.ReadPositionSystemStruct("Second", menu).GNSSBrand);
+
+            Assert.True(UsefulBoolMethods.DoesPositionSystemAlreadyExist(menu, "Rover"));
+            Assert.False(UsefulBoolMethods.DoesPositionSystemAlreadyExist(menu, "Rover2"));
+        }
+
+        /// <summary>
+        /// The main window's GNSS controller, made for a ZalriVia GNSS position system in the demo,
+        /// starts on the simulated rover and finishes its start-up; the program's GPS simulator then
+        /// feeds the demo's sentences to the main window.
+        /// </summary>
+        [Fact]
+        public void TheMainWindowsGnssControllerStartsInTheDemoAndTheSimulatorFeedsIt()
+        {
+            Store("Rover", GNSSBrand.ZalriVia_GNSS);
+            menu.InitialiseGPSInformation();
+
+            GNSSController controller = menu.GnssController;
+            Assert.NotNull(controller);
+            Assert.Equal(GnssRoverModel.Simulator, controller.rover.Model);
+            Assert.True(WaitFor(() => controller.InitializationCompleted, 60000), "the controller did not finish its start-up");
+            Assert.True(controller.InitializationCompletedSuccessfully);
+            Assert.True(WaitFor(() => controller.status == GNSSController.Status.FinishedSuccesfully, 20000), controller.status.ToString());
+
+            Assert.True(WaitFor(() => menu.gpsInformation.NumberOfSatellites > 0, 10000), "no sentence of the simulator reached the main window");
+            Assert.StartsWith("$", menu.gps_simulator.sSendtNMEA);
+            Assert.True(menu.gpsInformation.DataReceivedLastFiveSeconds());
+        }
+
+        /// <summary>
+        /// A change of position system to another brand and back to the ZalriVia GNSS receiver gives
+        /// the main window a working controller again (the controller of the first was let go).
+        /// </summary>
+        [Fact]
+        public void BackOnTheZalriViaReceiverTheMainWindowGetsANewController()
+        {
+            Store("Rover", GNSSBrand.ZalriVia_GNSS);
+            menu.InitialiseGPSInformation();
+            GNSSController first = menu.GnssController;
+
+            Store("Other", GNSSBrand.Other);
+            menu.InitialiseGPSInformation();
+            menu.ex.StoreCurrentPositionSystem("Rover", menu);
+            menu.InitialiseGPSInformation();
+
+            Assert.NotSame(first, menu.GnssController);
+            menu.GnssController.rover.EnableGnssDataParser(GnssDataFormat.Nmea);
+            menu.GnssController.rover.DisableGnssDataParser();
+        }
+
+        /// <summary>
+        /// The sentences of the receiver stand-in's data port (a TCP port on this machine), handed to
+        /// the main window as its receiver port hands them on, give it the receiver's position, fix and
+        /// satellites; a sentence with a wrong checksum leaves them as they were.
+        /// </summary>
+        [Fact]
+        public void ThePositionOfTheReceiverStandInReachesTheMainWindow()
+        {
+            Store("Receiver", GNSSBrand.Other);
+            menu.InitialiseGPSInformation();
+            GNSSInitializationParameters gps = menu.gpsInformation;
+
+            Process receiver = StandIn("GnssReceiver/gnss_receiver.py", "--format nmea", out int port);
+            try
+            {
+                string gga = null;
+                using (var client = new TcpClient("127.0.0.1", port))
+                using (var reader = new StreamReader(client.GetStream(), Encoding.ASCII))
+                {
+                    client.ReceiveTimeout = 10000;
+                    while (gga == null)
+                    {
+                        string line = reader.ReadLine();
+                        if (line.StartsWith("$GPGGA"))
+                            gga = line;
+                    }
+                }
+                gps.ToDoWhenDataReceivedCom1(true, gga + "\r\n");
+            }
+            finally
+            {
+                GnssTestData.End(receiver);
+            }
+
+            Assert.Equal(47.3769, gps.dLatitude / Degree, 4);
+            Assert.Equal(8.5417, gps.dLongitude / Degree, 4);
+            Assert.Equal(ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.RealTimeKineMatic, gps.GetFixQuality);
+            Assert.Equal(14, gps.NumberOfSatellites);
+
+            gps.ToDoWhenDataReceivedCom1(true, "$GPGGA,100005.00,4822.614000,N,00832.502000,E,1,05,0.8,408.000,M,47.500,M,1.0,0512*00\r\n");
+            Assert.Equal(47.3769, gps.dLatitude / Degree, 4);
+            Assert.Equal(14, gps.NumberOfSatellites);
+        }
+
+        /// <summary>
+        /// The navigation setup's mountpoint list comes from the caster the user typed in (the NTRIP
+        /// caster stand-in on this machine); a caster that does not answer gives no mountpoints.
+        /// </summary>
+        [Fact]
+        public void TheNavigationSetupListsTheMountpointsOfTheCaster()
+        {
+            Store("Rover", GNSSBrand.ZalriVia_GNSS);
+            menu.InitialiseGPSInformation();
+
+            Process caster = StandIn("NtripCaster/ntrip_caster.py", "--mountpoint TEST --user user --password secret", out int port);
+            try
+            {
+                var cell = new CellularSettingsStruct { IpAdress = "127.0.0.1", Port = port.ToString() };
+                Assert.Equal(ErrorState.OK, menu.GnssController.GetMountPoints(out string[] mountPoints, out _, out _, cell));
+                Assert.Equal(new[] { "TEST" }, mountPoints);
+
+                cell.MountPoint = mountPoints[0];
+                menu.ex.WriteCelluarSettings("Net", cell);
+                Assert.Equal("TEST", new ExcavatorSettingsIO().ReadCelluarSettings("Net").MountPoint);
+            }
+            finally
+            {
+                GnssTestData.End(caster);
+            }
+
+            var silent = new CellularSettingsStruct { IpAdress = "127.0.0.1", Port = port.ToString() };
+            Assert.Equal(ErrorState.CouldNotConnectMountPoint, menu.GnssController.GetMountPoints(out string[] none, out _, out _, silent));
+            Assert.Empty(none);
+        }
+
+        /// <summary>A waypoint is kept with its project: two projects, each with its own.</summary>
+        [Fact]
+        public void AWaypointIsKeptWithItsProject()
+        {
+            var io = menu.zalriViaProjectSettingsIO;
+            io.CreateNewProject("North", DiggingModes_ZalriViaGPS.Plane, new dVector3(), menu, true, SourceOfProjectFile.USBPen, 0L, DateTime.Now);
+            io.CreateNewProject("South", DiggingModes_ZalriViaGPS.Plane, new dVector3(), menu, true, SourceOfProjectFile.USBPen, 0L, DateTime.Now);
+
+            Assert.True(io.WriteWayPoint("North", new dVector3(6643400.5, 607500.25, 0)));
+            Assert.True(io.WriteWayPoint("South", new dVector3(6600000, 600000, 0)));
+
+            dVector3 north = io.ReadWayPoint("North");
+            Assert.Equal(6643400.5, north.X, 3);
+            Assert.Equal(607500.25, north.Y, 3);
+            Assert.Equal(6600000, io.ReadWayPoint("South").X, 3);
+        }
+    }
+}
