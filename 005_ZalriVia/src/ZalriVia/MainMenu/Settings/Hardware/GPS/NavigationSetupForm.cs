@@ -253,7 +253,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                     {
                         System.Threading.Thread.Sleep(1 * 1000);
                     }
-                    StopWait(mainMenuForm.GnssController.rover.NtripClientStatus == NtripClientStatus.Connected, mainMenuForm.allTextStrings.Navigation_Setup + " " + mainMenuForm.allTextStrings.Navigation_OK);
+                    StopWait(mainMenuForm.GnssController.rover.NtripClientStatus == NtripClientStatus.LoggedOn, mainMenuForm.allTextStrings.Navigation_Setup + " " + mainMenuForm.allTextStrings.Navigation_OK);
                 }
                 else
                 {
@@ -469,7 +469,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                     
                     // Checked right after queueing, so the NTRIP status may still be from before
                     // the new settings were applied.
-                    if(mainMenuForm.GnssController.rover.NtripClientStatus != NtripClientStatus.Connected)
+                    if(mainMenuForm.GnssController.rover.NtripClientStatus != NtripClientStatus.LoggedOn)
                     {
                         // On a non-operative NTRIP status this form is not closed, and the error
                         // form is given the menu form instead.

@@ -185,13 +185,13 @@ namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriV
 			mainMenuForm.GnssController.SetSettingsGPS(false, true);
 			for (int i = 0; i < 20; i++)
 			{
-				if (mainMenuForm.GnssController.rover.NtripClientStatus == NtripClientStatus.Connected)
+				if (mainMenuForm.GnssController.rover.NtripClientStatus == NtripClientStatus.LoggedOn)
 				{
 					break;
 				}
 				Thread.Sleep(1000);
 			}
-			StopWait(mainMenuForm.GnssController.rover.NtripClientStatus == NtripClientStatus.Connected, mainMenuForm.allTextStrings.Cellular_Caster + " " + mainMenuForm.allTextStrings.Navigation_OK);
+			StopWait(mainMenuForm.GnssController.rover.NtripClientStatus == NtripClientStatus.LoggedOn, mainMenuForm.allTextStrings.Cellular_Caster + " " + mainMenuForm.allTextStrings.Navigation_OK);
 		}
 
 		private void BackButton_Pressed(object sender, EventArgs e)
@@ -220,11 +220,11 @@ namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriV
 			ThreadPool.QueueUserWorkItem(new WaitCallback(SetSettingsGPS));
 			StartWait(mainMenuForm.allTextStrings.Cellular_Connecting + " " + mainMenuForm.allTextStrings.Cellular_Caster);
 			NavigationSetupForm navigationSetupForm = new NavigationSetupForm(this.mainMenuForm, this.bFromDiggingWarning, false, false);
-			// The status read here decides the next form. Connected goes to the setup list, a 401
+			// The status read here decides the next form. LoggedOn goes to the setup list, a 401
 			// reply goes to the user name or password error, and any other status goes to the
 			// mount point error. Each error form is built on the setup list form.
 			NtripClientStatus ntripClientStatus = mainMenuForm.GnssController.rover.NtripClientStatus;
-			if (ntripClientStatus != NtripClientStatus.Connected)
+			if (ntripClientStatus != NtripClientStatus.LoggedOn)
 			{
 				if (ntripClientStatus == NtripClientStatus.AuthenticationError)
 				{

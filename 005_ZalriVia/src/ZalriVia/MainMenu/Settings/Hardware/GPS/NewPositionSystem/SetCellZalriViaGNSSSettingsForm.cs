@@ -203,7 +203,7 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 
 				switch (mainMenuForm.GnssController.rover.NtripClientStatus)
 					{
-					case NtripClientStatus.Connected:
+					case NtripClientStatus.LoggedOn:
 						{
 						if (bWizard)
 							{
@@ -266,7 +266,7 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 				setCellZalriViaGNSSSettingsForm.Visible = true;
 				setCellZalriViaGNSSSettingsForm.Activate();
 				}
-			// This runs on every wizard path, including after the Running branch already closed
+			// This runs on every wizard path, including after the LoggedOn branch already closed
 			// the form, so DisposeAndClose can run twice.
 			DisposeAndClose();
 			}
@@ -325,9 +325,9 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 			System.Threading.Thread.Sleep(1000);
 			}
 
-		// The wait is reported as successful only when the client is Running. Any other status
+		// The wait is reported as successful only when the client is LoggedOn (logged on to the caster). Any other status
 		// after the timeout counts as a failure.
-		StopWait((mainMenuForm.GnssController.rover.NtripClientStatus == NtripClientStatus.Connected), (mainMenuForm.allTextStrings.Cellular_Caster + " " + mainMenuForm.allTextStrings.Navigation_OK));
+		StopWait((mainMenuForm.GnssController.rover.NtripClientStatus == NtripClientStatus.LoggedOn), (mainMenuForm.allTextStrings.Cellular_Caster + " " + mainMenuForm.allTextStrings.Navigation_OK));
 		
 		}
 
