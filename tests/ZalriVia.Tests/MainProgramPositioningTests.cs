@@ -242,7 +242,10 @@ namespace ZalriVia.Tests
             Assert.Empty(none);
         }
 
-        /// <summary>A waypoint is kept with its project: two projects, each with its own.</summary>
+        /// <summary>
+        /// A waypoint, as the waypoint screen stores it for the current project, is kept with its
+        /// project: two projects, each with its own.
+        /// </summary>
         [Fact]
         public void AWaypointIsKeptWithItsProject()
         {

@@ -116,7 +116,7 @@ namespace TorlaLin.Forms.Calculators
                 (mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, saveVector);            
 
             mainMenuForm.serialPortSupervisor.START_SENSOR_CHAIN();
-            mainMenuForm.EnterDiggingForm(true);
+            mainMenuForm.StartGPSDiggingForm(true);
 			DisposeAndClose();
 		}
 

@@ -62,7 +62,7 @@ namespace TorlaLin.Forms.Digging
 
         private void BackButton_Pressed(object sender, EventArgs e)
         {
-            this.mainMenuForm.EnterDiggingForm(false);
+            this.mainMenuForm.StartRightDiggingFrom(false);
             this.DisposeAndClose();
         }
 
