@@ -277,5 +277,575 @@ namespace ZalriVia.Tests
 
             Assert.Equal(height, ((DrawImageClass)Field(window, "drawImageClass")).fBucketHeightComparedToDiggingHeight, 3);
         }
+
+        // ---- Verification, troubleshooting and calculators (s4-trouble) ----
+
+        /// <summary>A field of the form or of one of the classes it derives from.</summary>
+        private static object Member(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (field != null)
+                    return field.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        /// <summary>A finger lifted on a button the form or its base class holds.</summary>
+        private static void Tap(object screen, string button)
+        {
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(Member(screen, button), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+        }
+
+        private static T Open<T>() where T : Form
+        {
+            return Application.OpenForms.OfType<T>().Last(form => !form.IsDisposed);
+        }
+
+        /// <summary>A position system and a plane project, as the settings screens store them.</summary>
+        private void SetUpSite()
+        {
+            var rover = new TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct(true) { Name = "Rover" };
+            menu.ex.CreateNewPositionSystemOrStoreExisting(rover, menu, true);
+            menu.ex.StoreCurrentPositionSystem("Rover", menu);
+            menu.InitialiseGPSInformation();
+            var io = menu.zalriViaProjectSettingsIO;
+            io.CreateNewProject("Site", DiggingModes_ZalriViaGPS.Plane, new dVector3(), menu, true, SourceOfProjectFile.USBPen, 0L, DateTime.Now);
+            io.WritePlaneStruct("Site", new PlaneStruct { FirstCoordinate = new dVector3(6643400, 607500, 45) }, menu);
+            io.StoreCurrentProject("Site", menu, true);
+        }
+
+        private bool TroubleshootFlag(int index)
+        {
+            return menu.ex.DigSet_ReturnBoolValue(menu.ex.ReturnPath_Verification_And_TroubleShoot(index, out menu.ex.sStringThatHasNoUse, out menu.ex.bLengthMeasurement), menu.ex.bLengthMeasurement);
+        }
+
+        /// <summary>
+        /// Troubleshooting test one, chosen in the troubleshooting list the verification menu opens
+        /// (after the sensor direction test has passed): the distance from the boom bolt to the
+        /// bucket bolt is measured at three arm positions from the sensor angles, the operator
+        /// agrees each time, and OK stores the test as passed; the list shows it OK.
+        /// Boom 5 m, arm 3 m: boom level and arm straight down, 5 m ahead and 3 m down (5.83);
+        /// arm swung 90 degrees forward, 5 + 3 = 8 m.
+        /// </summary>
+        [Theory]
+        [InlineData(0, 5.83)]
+        [InlineData(90, 8.0)]
+        public void TroubleshootingTestOneIsStoredAndShownInTheList(float arm, double distance)
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            SetUpSite();
+            SetAngles(0, arm, 0, 0);
+            menu.ex.DigSet_StoreBoolValue(menu.ex.ReturnPath_Verification_And_TroubleShoot(1, out menu.ex.sStringThatHasNoUse, out menu.ex.bLengthMeasurement), true, true);
+            var verification = new TorlaLin.Forms.Verification.MainVerificationWindow(menu);
+            ((TorlaLin.DrawingClasses.GraphicClasses.OneColumnListBox)Member(verification, "listBox")).SelectedIndex = 1;
+            Tap(verification, "SelectButton");
+            Tap(Open<TorlaLin.Forms.Troubleshooting.MainTroubleshoot_form>(), "SelectButton");
+
+            for (int part = 0; part < 3; part++)
+            {
+                menu.serialPortSupervisor.OnNewSensorData(EventArgs.Empty);
+                Tap(Open<TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard.MoveExcavatorTestOneForm>(), "NextButton");
+                var check = Open<TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard.IsMeasurementTestOne>();
+                Assert.Equal(distance, (float)Member(check, "fMeasuredDistance"), 2);
+                Tap(check, "YesButton");
+            }
+            Tap(Open<TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard.TestOneSuccesfulForm>(), "OKButton");
+
+            Assert.True(TroubleshootFlag(2));
+            var list = (TorlaLin.DrawingClasses.GraphicClasses.TwoColumnListBox)Member(Open<TorlaLin.Forms.Troubleshooting.MainTroubleshoot_form>(), "testListBox");
+            Assert.Equal(menu.allTextStrings.Navigation_OK, list.GetItemNameSecondColumn(1));
+            Assert.Equal(3, list.NumberOfItems);
+        }
+
+        /// <summary>
+        /// The sensor direction test of the troubleshooting list: No for the boom turns its stored
+        /// direction round, Yes for the arm and the bucket keeps theirs; at the end the test is
+        /// stored as passed and the list shows it OK with test one next.
+        /// </summary>
+        [Fact]
+        public void TheSensorDirectionTestTurnsTheSensorTheOperatorSaysIsWrong()
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            SetUpSite();
+            SetAngles(20, 30, 40, 0);
+            string boom = menu.ex.ReadSensorDirection(Machine, menu.ex.BoomSensorString);
+            string arm = menu.ex.ReadSensorDirection(Machine, menu.ex.ArmSensorString);
+            string bucket = menu.ex.ReadSensorDirection(Machine, menu.ex.BucketSensorString);
+            var verification = new TorlaLin.Forms.Verification.MainVerificationWindow(menu);
+            ((TorlaLin.DrawingClasses.GraphicClasses.OneColumnListBox)Member(verification, "listBox")).SelectedIndex = 1;
+            Tap(verification, "SelectButton");
+            Tap(Open<TorlaLin.Forms.Troubleshooting.MainTroubleshoot_form>(), "SelectButton");
+            menu.bNewSensorData_ActionsFinished = true;
+            var wizard = Open<TorlaLin.Forms.Troubleshooting.SensorDirectionWizard.SensorDirectionWizardForm>();
+
+            Tap(wizard, "NoButton");
+            Tap(wizard, "YesButton");
+            Tap(wizard, "YesButton");
+            // The last answer's message goes on to the success screen.
+            Tap(Member(Open<TorlaLin.Forms.TellThingsHaveBeenChosenForm>(), "NextForm"), "OKButton");
+
+            Assert.NotEqual(boom, menu.ex.ReadSensorDirection(Machine, menu.ex.BoomSensorString));
+            Assert.Equal(arm, menu.ex.ReadSensorDirection(Machine, menu.ex.ArmSensorString));
+            Assert.Equal(bucket, menu.ex.ReadSensorDirection(Machine, menu.ex.BucketSensorString));
+            Assert.True(TroubleshootFlag(1));
+            var list = (TorlaLin.DrawingClasses.GraphicClasses.TwoColumnListBox)Member(Open<TorlaLin.Forms.Troubleshooting.MainTroubleshoot_form>(), "testListBox");
+            Assert.Equal(menu.allTextStrings.Navigation_OK, list.GetItemNameSecondColumn(0));
+            Assert.Equal("-", list.GetItemNameSecondColumn(1));
+        }
+
+        /// <summary>
+        /// The verify wizard from the verification menu: the tip is marked where it stands when the
+        /// wizard starts (boom, arm and bucket level and down: 5 m ahead, 4 m below the boom bolt),
+        /// and the wizard tells how far it has moved from the mark: boom up 30 and bucket forward
+        /// (tip 5.33 m ahead, 0.5 m below): 3.5 m up, 0.33 m out. Agreeing to every step stores
+        /// the machine as verified.
+        /// </summary>
+        [Theory]
+        [InlineData(30, 0, 90, 3.5, 0.33)]
+        [InlineData(0, 0, 0, 0.0, 0.0)]
+        public void TheVerifyWizardTellsHowFarTheTipIsFromTheMark(float boom, float arm, float bucket, double up, double forward)
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            SetUpSite();
+            SetAngles(0, 0, 0, 0);
+            Tap(new TorlaLin.Forms.Verification.MainVerificationWindow(menu), "SelectButton");
+            var mark = Open<TorlaLin.Forms.Verification.Verify_Wizard.SetBuckettipOnGroundForm>();
+            mark.windowsFormsTimer.Enabled = false;
+            Tap(mark, "NextButton");
+
+            SetAngles(boom, arm, bucket, 0);
+            menu.serialPortSupervisor.OnNewSensorData(EventArgs.Empty);
+            var drawing = (DrawImageClass)Member(Open<TorlaLin.Forms.Verification.Verify_Wizard.VerificationForm>(), "drawImageClass");
+
+            Assert.Equal(up, (float)Member(drawing, "fMeasureModeHeightDiff"), 2);
+            Assert.Equal(forward, (float)Member(drawing, "fMeasureModeLengthDiff"), 2);
+
+            // The operator agrees through the eight steps left: the machine is stored as verified
+            // and the verification menu it came from opens again.
+            Assert.False(TroubleshootFlag(3));
+            var wizard = Open<TorlaLin.Forms.Verification.Verify_Wizard.VerificationForm>();
+            for (int step = 0; step < 8; step++)
+                Tap(wizard, "NextButton");
+            Assert.True(TroubleshootFlag(3));
+            Tap(Open<ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.Verify_Wizard.VerificationSuccesful>(), "OKButton");
+            Assert.IsType<TorlaLin.Forms.Verification.MainVerificationWindow>(Application.OpenForms.Cast<Form>().Last(form => !form.IsDisposed));
+        }
+
+        /// <summary>
+        /// The antenna radius check (verify GPS antenna): the RTK-fixed positions logged while the
+        /// machine turns are fitted with a circle; fewer than ten usable positions, or positions
+        /// without an RTK fix, are refused.
+        /// </summary>
+        [Theory]
+        [InlineData(36, ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.RealTimeKineMatic, 2.5, "OK")]
+        [InlineData(36, ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.RealTimeKineMatic, 0.8, "OK")]
+        [InlineData(6, ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.RealTimeKineMatic, 2.5, "TooFewValidPoints")]
+        [InlineData(36, ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.Float_RTK, 2.5, "TooFewValidPoints")]
+        public void TheAntennaRadiusCheckFitsTheCircleTheAntennaTurnedOn(int points, ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality fix, double radius, string result)
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            menu.InitialiseGPSInformation();
+            var centre = new dVector3(6643400, 607500, 45);
+            var log = new System.Collections.Generic.List<TorlaLin.GPS_Classes.GNSSInitializationParameters.LogForRadiusCheckStruct>();
+            for (int i = 0; i < points; i++)
+            {
+                double angle = 2 * Math.PI * i / points;
+                log.Add(new TorlaLin.GPS_Classes.GNSSInitializationParameters.LogForRadiusCheckStruct(
+                    new dVector3(centre.X + radius * Math.Cos(angle), centre.Y + radius * Math.Sin(angle), centre.Z), fix));
+            }
+
+            var outcome = TorlaLin.VerifyGPSAccuracyHelpClass.FilterAndCheckvalidityOfValues(menu, out double fitted, log, false,
+                out int withoutFix, out int _, out dVector3 found);
+
+            Assert.Equal(result, outcome.ToString());
+            Assert.Equal(fix == ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.RealTimeKineMatic ? 0 : points, withoutFix);
+            if (result == "OK")
+            {
+                Assert.Equal(radius, fitted, 3);
+                Assert.Equal(centre.X, found.X, 3);
+                Assert.Equal(centre.Y, found.Y, 3);
+            }
+        }
+
+        /// <summary>
+        /// The degrees calculator of the direction and side-grade fields: a ratio a:b to degrees
+        /// (atan a/b), a percent slope to degrees; Next writes the result into the field that opened
+        /// it (the two conversions are separate buttons). A value above the field's maximum (1000) is
+        /// refused and writes nothing.
+        /// </summary>
+        [Theory]
+        [InlineData("1:2", "RatioToDegreesButton", "26.57")]
+        [InlineData("100", "PercentToDegButton", "45")]
+        [InlineData("2000", null, "7")]
+        public void TheDegreesCalculatorWritesTheConvertedValue(string keys, string conversion, string written)
+        {
+            var screen = new DiggingHeightWhenJustHeightsForm(menu, Possible_Projects_OneDTwoD.PlaneDigging,
+                new SetParametersTemporarilyClass(), PreviousForm.MainMenuFormWizard);
+            var field = (ZalriVia.GraphicClasses.Calculator)Field(screen, "calculator");
+            field.Text = "7";
+            var calculator = new TorlaLin.Forms.Calculators.ConvertToDegreesCalculatorForm(menu, screen, field, false,
+                TorlaLin.Forms.Calculators.ConvertToDegreesCalculatorForm.TypeOfValue.Direction);
+            // Both conversions can be pressed: neither button lies on the other.
+            Assert.False(((Control)Field(calculator, "RatioToDegreesButton")).Bounds.IntersectsWith(((Control)Field(calculator, "PercentToDegButton")).Bounds));
+            Type(calculator, keys);
+            if (conversion != null)
+                Press(calculator, conversion);
+            Press(calculator, "NextButton");
+
+            Assert.Equal(written, field.Text);
+            Assert.Equal(conversion == null, Application.OpenForms.OfType<TorlaLin.Forms.TellThingsHaveBeenChosenForm>().Any());
+        }
+
+        /// <summary>
+        /// The GPS coordinate check (verify window, check coordinates, new): a named check whose
+        /// reference point is typed in the coordinate calculator (north, east and height fields; a
+        /// third decimal is the last one a field takes) is stored on Save and listed. A name that is
+        /// already stored is refused and no calculator opens.
+        /// </summary>
+        [Theory]
+        [InlineData("6643405.5", "607510", "45.25", 6643405.5, 607510.0, 45.25)]
+        [InlineData("12.34567", "0.5", "3", 12.345, 0.5, 3.0)]
+        public void TheCoordinateCheckStoresTheTypedReferencePoint(string north, string east, string height, double x, double y, double z)
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            SetUpSite();
+            Tap(new ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.VerifyGPSForm(menu, false), "LogRefPointsButton");
+            Tap(Open<TorlaLin.Forms.GNSS.CoordinateSetsForm>(), "NewButton");
+            ((KeyBoard)Member(Open<TorlaLin.Forms.GNSS.StoreCoordinates.CoordinateStoreNameForm>(), "keyBoard")).Text = "Bench";
+            Tap(Open<TorlaLin.Forms.GNSS.StoreCoordinates.CoordinateStoreNameForm>(), "NextButton");
+            Tap(Open<ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests.ExcavatorOrRodForm>(), "NextButton");
+            var calculator = (ZalriVia.MainMenu.CoordinateCalculatorForm)Member(Open<TorlaLin.Forms.TellThingsHaveBeenChosenForm>(), "NextForm");
+            foreach (var field in new[] { Tuple.Create("TextPictureBox_X", north), Tuple.Create("TextPictureBox_Y", east), Tuple.Create("TextPictureBox_Z", height) })
+            {
+                typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(Member(calculator, field.Item1), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+                TypeOn(calculator, field.Item2);
+            }
+            Tap(calculator, "SaveButton");
+
+            Assert.Contains("Bench", menu.ex.GetAllCoordinateCheckNames());
+            dVector3 point = menu.ex.ReadCoordinateCheck("Bench").dCoordinates.Single();
+            bool swapped = UsefulBoolMethods.SwapCoordinatesXY(menu.ex.ReadCountry());
+            Assert.Equal(swapped ? y : x, point.X, 3);
+            Assert.Equal(swapped ? x : y, point.Y, 3);
+            Assert.Equal(z, point.Z, 3);
+            Assert.True(Application.OpenForms.OfType<TorlaLin.Forms.GNSS.CoordinateSetsForm>().Any(form => !form.IsDisposed));
+
+            // The same name again: refused.
+            var again = new TorlaLin.Forms.GNSS.StoreCoordinates.CoordinateStoreNameForm(menu, false);
+            ((KeyBoard)Member(again, "keyBoard")).Text = "Bench";
+            Tap(again, "NextButton");
+            Assert.True(Application.OpenForms.OfType<TorlaLin.Forms.Digging.Projects.GeneralErrorForm>().Any());
+        }
+
+        private static void TypeOn(object screen, string keys)
+        {
+            string[] digits = { "Zero", "One", "Two", "Three", "Four", "Five", "Six", "Seven", "Eight", "Nine" };
+            foreach (char key in keys)
+                Tap(screen, key == '.' ? "CommaButton" : digits[key - '0'] + "Button");
+        }
+
+        /// <summary>
+        /// The time calculator the digging warnings open when the date and time are not set: a
+        /// month 13 is refused with a message and the date stays unset (setting the computer's clock
+        /// itself is Windows' SetLocalTime, which this host does not offer).
+        /// </summary>
+        [Fact]
+        public void TheTimeCalculatorRefusesAMonthThatDoesNotExist()
+        {
+            var form = new TorlaLin.Forms.Settings.SystemTimeForm(menu, TorlaLin.Forms.Settings.SystemTimeForm.ComeFrom.RegionalSet);
+            Assert.Equal(DateTime.Now.Year.ToString(), form.sText_Year);
+            form.sText_Month = "13";
+            Tap(form, "SaveButton");
+
+            Assert.False(menu.ex.ReadDateTimeSet());
+            Assert.True(Application.OpenForms.OfType<TorlaLin.Forms.TellThingsHaveBeenChosenForm>().Any());
+        }
+    
+
+        /// <summary>
+        /// The troubleshooting list grows by one test for each test passed, in the order the
+        /// program asks for them (sensor direction, the excavator tests, the articulated-boom test
+        /// where the machine has one, the two bucket tests): each test, chosen as the list's last
+        /// row and passed, shows OK in its row, the next test appears below it.
+        /// </summary>
+        [Theory]
+        [InlineData(false, 5)]
+        [InlineData(true, 6)]
+        public void EachTroubleshootingTestPassedOpensTheNext(bool articBoom, int tests)
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            if (articBoom)
+            {
+                menu.ex.WriteArticBoomBool(Machine, true);
+                menu.ex.WriteArticBoomLength(Machine, "2");
+            }
+            SetUpSite();
+            SetAngles(10, 20, 0, 0);
+            menu.bNewSensorData_ActionsFinished = true;
+            menu.ex.DigSet_StoreBoolValue(menu.ex.ReturnPath_Verification_And_TroubleShoot(1, out menu.ex.sStringThatHasNoUse, out menu.ex.bLengthMeasurement), true, true);
+            var verification = new TorlaLin.Forms.Verification.MainVerificationWindow(menu);
+            ((TorlaLin.DrawingClasses.GraphicClasses.OneColumnListBox)Member(verification, "listBox")).SelectedIndex = 1;
+            Tap(verification, "SelectButton");
+
+            for (int passed = 1; passed < tests; passed++)
+            {
+                var list = Open<TorlaLin.Forms.Troubleshooting.MainTroubleshoot_form>();
+                var rows = (TorlaLin.DrawingClasses.GraphicClasses.TwoColumnListBox)Member(list, "testListBox");
+                Assert.Equal(passed + 1, rows.NumberOfItems);
+                Assert.Equal("-", rows.GetItemNameSecondColumn(passed));
+                Tap(list, "SelectButton");
+                for (int step = 0; step < 30 && !(Application.OpenForms.Cast<Form>().Last(f => !f.IsDisposed) is TorlaLin.Forms.Troubleshooting.MainTroubleshoot_form); step++)
+                {
+                    Form screen = Application.OpenForms.Cast<Form>().Last(f => !f.IsDisposed);
+                    string name = screen.GetType().Name;
+                    if (name.StartsWith("MoveExcavator"))
+                    {
+                        menu.serialPortSupervisor.OnNewSensorData(EventArgs.Empty);
+                        Tap(screen, "NextButton");
+                    }
+                    else if (name.StartsWith("IsMeasurement"))
+                        Tap(screen, "YesButton");
+                    else if (name.EndsWith("SuccesfulForm"))
+                        Tap(screen, "OKButton");
+                    else
+                        Assert.True(false, name);
+                }
+                rows = (TorlaLin.DrawingClasses.GraphicClasses.TwoColumnListBox)Member(Open<TorlaLin.Forms.Troubleshooting.MainTroubleshoot_form>(), "testListBox");
+                Assert.Equal(menu.allTextStrings.Navigation_OK, rows.GetItemNameSecondColumn(passed));
+            }
+        }
+
+        // ---- s4-digging: the digging window's views with a surface (TIN) and string-line project, the
+        // wizard's grade and compass direction, the previous digging settings ----
+
+        private static string ProjectFile(string name)
+        {
+            var directory = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!Directory.Exists(Path.Combine(directory.FullName, "tests", "ZalriVia.Tests", "Projects")))
+                directory = directory.Parent;
+            return Path.Combine(directory.FullName, "tests", "ZalriVia.Tests", "Projects", name);
+        }
+
+        /// <summary>A rover position system; the demo's GNSS simulator plays its sentences (HRP and LLQ of a Septentrio).</summary>
+        private void UseRover()
+        {
+            var rover = new TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct(true)
+            {
+                Name = "Rover",
+                NmeaFormat = ZalriVia.Enums.NMEAFormat.HRP_and_LLQ,
+                GNSSBrand = TorlaLin.Forms.Settings.Hardware.GPS.GNSSBrand.Septentrio
+            };
+            menu.ex.CreateNewPositionSystemOrStoreExisting(rover, menu, true);
+            menu.ex.StoreCurrentPositionSystem("Rover", menu);
+            menu.InitialiseGPSInformation();
+        }
+
+        /// <summary>A LandXML file read into the current project as the project-import screen reads it.</summary>
+        private void ImportCurrentProject(string file, string name)
+        {
+            UseRover();
+            var values = new TorlaLin.HelpClasses.ZalriViaProjectsValues(TorlaLin.HelpClasses.ZalriViaProjectsValues.ToReturnTo.EnterProject,
+                ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.ToGoToWhenBackPushed.ProjectsForm, menu);
+            var reader = new TorlaLin.HelpClasses.ReadXMLFromFile(TorlaLin.HelpClasses.ReadXMLFromFile.SetProjectToLoad(ProjectFile(file), name, menu,
+                new string[0], values, SourceOfProjectFile.USBPen, 0L, DateTime.Now));
+            reader.ReadXMLFileNow(null);
+            Assert.True(menu.zalriViaProjectSettingsIO.StoreCurrentProject(name, menu, true));
+        }
+
+        /// <summary>
+        /// The program started again with a surface project current: the digging window opened from the
+        /// main menu draws the surface and tells the tip's height above it. The demo antenna stands at the
+        /// project's first point (north 6643400, east 607500, 245.0), moved 10 m east with the demo's arrow
+        /// buttons; boom 30, arm 0, bucket 90 put the tip 5.33 m north, 2.5 m below the antenna:
+        /// (6643405.33, 607510, 242.5). The triangle of points 1, 2 and 5 of Ground lies there at
+        /// 245.0 + 0.025 * 10 = 245.25, so the tip is 2.75 below it.
+        /// </summary>
+        [Fact]
+        public void ASurfaceProjectIsDrawnInTheDiggingWindowAfterAStart()
+        {
+            Assert.Equal("all", Environment.GetEnvironmentVariable("MONO_IOMAP"));
+            SetUpMachine("5", "3", "1", "2", "0");
+            ImportCurrentProject("surface.xml", "Roadside");
+            using (MainMenuForm started = MainProgramWindow.Make(new ExcavatorSettingsIO(), false))
+            {
+                started.ex.mainMenuForm = started;
+                SerialPortSupervisor supervisor = started.serialPortSupervisor ?? SerialPortSupervisor.CreateForMainMenu(started);
+                started.bDEBUG_UseKeyBoardForAngles = true;
+                supervisor.BoomAngle = 30 * Deg;
+                supervisor.BucketAngle = 90 * Deg;
+                started.StartRightDiggingFrom(false);
+                var window = Application.OpenForms.OfType<ZalriVia.Forms.Digging.DiggingForm3D>().Single();
+                started.gpsInformation.demoMoveGps.X = -18;
+                var drawing = (DrawImageClass)Field(window, "drawImageClass");
+                // The simulator's sentences arrive on its timer: the first position is awaited.
+                for (int i = 0; i < 200 && started.gpsInformation.GPS_Position_Vector3.Length() == 0; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+                // The frame drawn on opening, before the first position, found no surface below the
+                // tip: the next ten frames skip the search, as the class does to save time.
+                for (int i = 0; i < 12; i++)
+                    drawing.ReturnScreenBitmap();
+                dVector3 tip = drawing.updateExcavator.GetRealBucketCoordinate(started.gpsInformation.GPS_Position_Vector3, 3);
+                Assert.Equal(6643404.0, tip.X, 2);
+                Assert.Equal(607510.0, tip.Y, 2);
+                Assert.Equal(245.25, tip.Z - drawing.fBucketHeightComparedToDiggingHeight, 3);
+
+                // The plan view, the machine in the middle heading up: the 20 m square of the surface
+                // in the ground colour, the triangle below the tip (points 1, 2 and 5, south of the
+                // middle) marked in another, the grass beside it in a third.
+                drawing.typeOfViewEnumZalriViaGPSEnum = DrawImageClass.TypeOfViewEnumZalriViaGPSEnum.TopView;
+                using (var plan = new Bitmap(drawing.ReturnScreenBitmap()))
+                {
+                    Color below = plan.GetPixel(plan.Width / 2, plan.Height / 2 + 16);
+                    Color surface = plan.GetPixel(plan.Width / 2, plan.Height / 2 - 100);
+                    Color beside = plan.GetPixel(plan.Width / 2 - 200, plan.Height / 2);
+                    Assert.Equal(3, new[] { below, surface, beside }.Distinct().Count());
+                }
+            }
+        }
+
+        /// <summary>
+        /// The profile view of the digging window: the side view with the machine is drawn onto the screen,
+        /// the bucket where the pose puts it (the side view's place on the screen was left empty before).
+        /// </summary>
+        [Fact]
+        public void TheProfileViewShowsTheBucketOnTheScreen()
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            SetAngles(30, 0, 90, 0);
+            UseRover();
+            var io = menu.zalriViaProjectSettingsIO;
+            io.CreateNewProject("Site", DiggingModes_ZalriViaGPS.Plane, new dVector3(), menu, true, SourceOfProjectFile.USBPen, 0L, DateTime.Now);
+            io.WritePlaneStruct("Site", new PlaneStruct { FirstCoordinate = new dVector3(6643400, 607500, 45) }, menu);
+            io.StoreCurrentProject("Site", menu, true);
+            menu.StartRightDiggingFrom(false);
+            var drawing = (DrawImageClass)Field(Application.OpenForms.OfType<ZalriVia.Forms.Digging.DiggingForm3D>().Single(), "drawImageClass");
+
+            using (var screen = new Bitmap(drawing.ReturnScreenBitmap()))
+            {
+                Rectangle bucket = Bounds(drawing.updateExcavator.ReturnUpdatedBucketArrays());
+                Color inside = screen.GetPixel(bucket.Left + bucket.Width / 2, bucket.Top + bucket.Height / 2);
+                Assert.Equal(255, inside.A);
+                Assert.NotEqual(screen.GetPixel(bucket.Left + bucket.Width / 2, 5), inside);
+            }
+        }
+
+        /// <summary>
+        /// The wizard's grade step for a single grade: the grade typed on its screen (percent) is stored
+        /// on Next with the digging height of the screen before and the digging mode, where the 2D digging
+        /// window reads its slope along the boom and its depth below the reference (the GNSS demo takes a
+        /// plane; the 1D/2D mode is behind the licence). An empty entry is taken as 0.
+        /// </summary>
+        [Theory]
+        [InlineData("10", "1.00", 0.1, 1.0)]
+        [InlineData("-2.5", "0.40", -0.025, 0.4)]
+        [InlineData("", "1.00", 0.0, 1.0)]
+        public void TheWizardsGradeIsTheSlopeOfTheReference(string grade, string height, float slope, float depth)
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            var values = new SetParametersTemporarilyClass
+            {
+                DiggingHeightValue = height,
+                DiggingMode = menu.ex.DiggingModeSingleGradeDigging,
+                ReferenceMode = menu.ex.DiggingReferenceModeBucket
+            };
+            var screen = new SetGradeZForm(menu, Possible_Projects_OneDTwoD.SingleGradeDigging, values, PreviousForm.MainMenuFormWizard);
+            ((ZalriVia.GraphicClasses.Calculator)Field(screen, "calculator")).Text = grade;
+            Press(screen, "NextButton");
+
+            // Read as UpdateExcavator reads them for the 2D single-grade window (percent to a ratio).
+            ExcavatorSettingsIO ex = menu.ex;
+            Assert.Equal(slope, ex.DigSet_ReturnFloatValue(ex.ReturnPath_SingleGradeDigging(7, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), ex.bLengthMeasurement) / 100, 4);
+            Assert.Equal(depth, ex.DigSet_ReturnFloatValue(ex.ReturnPath_SingleGradeDigging(0, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), ex.bLengthMeasurement), 3);
+            Assert.Equal(ex.DiggingModeSingleGradeDigging, ex.DigSet_ReturnStringValue(ex.ReturnPath_SharedDiggingSettings(0, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), ex.bLengthMeasurement));
+        }
+
+        /// <summary>
+        /// Using the previous digging settings: Yes, on a machine whose plane settings have been made before,
+        /// switches the plane digging on and opens the digging window (the demo's, with the design map);
+        /// the first time ever, Yes leads to the choice of digging mode instead, as nothing is stored.
+        /// </summary>
+        [Theory]
+        [InlineData(false, typeof(ZalriVia.Forms.Digging.DiggingForm3D))]
+        [InlineData(true, typeof(ChangeDiggingModeForm))]
+        public void UsingThePreviousDiggingSettings(bool firstTimeEver, Type opened)
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            SetAngles(0, 0, 0, 0);
+            UseRover();
+            var io = menu.zalriViaProjectSettingsIO;
+            io.CreateNewProject("Site", DiggingModes_ZalriViaGPS.Plane, new dVector3(), menu, true, SourceOfProjectFile.USBPen, 0L, DateTime.Now);
+            io.StoreCurrentProject("Site", menu, true);
+            ExcavatorSettingsIO ex = menu.ex;
+            ex.DigSet_StoreBoolValue(ex.ReturnPath_LevelDigging(5, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), firstTimeEver, firstTimeEver);
+            var screen = new TorlaLin.Forms.Digging.UsePreviousDiggingSettingsYesNoForm(menu, Possible_Projects_OneDTwoD.PlaneDigging,
+                new SetParametersTemporarilyClass(), PreviousForm.MainMenuFormWizard);
+            Press(screen, "YesButton");
+
+            Assert.Single(Application.OpenForms.Cast<Form>(), form => form.GetType() == opened);
+            Assert.Equal(!firstTimeEver, ex.DigSet_ReturnBoolValue(ex.ReturnPath_LevelDigging(6, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), ex.bLengthMeasurement));
+        }
+
+        /// <summary>
+        /// A string-line project (lines Kerb and Ditch along north, 10 m apart, in a layer with Kerb as the
+        /// centre line): the line chosen on the choose-line screen is handed on to the digging window as the
+        /// line the tip's offset is measured against; the window opens with the project and draws.
+        /// </summary>
+        [Theory]
+        [InlineData("Kerb", 0)]
+        [InlineData("Ditch", 1)]
+        public void TheChosenStringLineIsTheOneTheDiggingWindowMeasuresAgainst(string line, int index)
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            SetAngles(30, 0, 90, 0);
+            ImportCurrentProject("stringlines.xml", "Road");
+            Assert.Equal(DiggingModes_ZalriViaGPS.Land_XML_StringLines, menu.zalriViaProjectSettingsIO.ReadDiggingModeZalriViaGPS("Road"));
+            var choose = new TorlaLin.Forms.Digging.Projects.ChooseLineStringLineForm(menu, "Road");
+            object list = Field(choose, "listBox");
+            list.GetType().GetProperty("SelectedIndex").SetValue(list, index);
+            Press(choose, "UseButton");
+            Assert.Single(Application.OpenForms.OfType<TorlaLin.Forms.TellThingsHaveBeenChosenForm>());
+
+            menu.StartRightDiggingFrom(false);
+            var drawing = (DrawImageClass)Field(Application.OpenForms.OfType<ZalriVia.Forms.Digging.DiggingForm3D>().Single(), "drawImageClass");
+            using (drawing.ReturnScreenBitmap().Clone() as Bitmap)
+            {
+                Assert.Equal(new[] { index }, (int[])Field(drawing.gpsGetInfo.getStringLineInfo, "iLinesToMeasureAgainst"));
+            }
+        }
+
+        /// <summary>
+        /// The wizard's compass-direction step (a machine with a compass): OK stores the grade of the step
+        /// before together with the heading the compass reads at that moment, the direction the grade
+        /// runs in, where the 2D single-grade window reads it.
+        /// </summary>
+        [Theory]
+        [InlineData("2", 123.5f)]
+        [InlineData("-1.5", -35.25f)]
+        public void TheWizardsCompassStepStoresTheHeadingOfTheGrade(string grade, float heading)
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            SerialPortSupervisor supervisor = menu.serialPortSupervisor ?? SerialPortSupervisor.CreateForMainMenu(menu);
+            supervisor.fCompassAngle_UpdatedFromGetCompassAngle = heading;
+            var values = new SetParametersTemporarilyClass
+            {
+                GradeZValue = grade,
+                DiggingHeightValue = "1.00",
+                DiggingMode = menu.ex.DiggingModeSingleGradeDigging,
+                ReferenceMode = menu.ex.DiggingReferenceModeBucket
+            };
+            var screen = new CompassDirection(menu, Possible_Projects_OneDTwoD.SingleGradeDigging, values, PreviousForm.MainMenuFormWizard);
+            Press(screen, "OKButton");
+
+            ExcavatorSettingsIO ex = menu.ex;
+            Assert.Equal(heading, ex.DigSet_ReturnFloatValue(ex.ReturnPath_SingleGradeDigging(8, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), ex.bLengthMeasurement), 3);
+            Assert.Equal(float.Parse(grade, System.Globalization.CultureInfo.InvariantCulture), ex.DigSet_ReturnFloatValue(ex.ReturnPath_SingleGradeDigging(7, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), ex.bLengthMeasurement), 3);
+        }
     }
 }
