@@ -140,6 +140,8 @@ namespace ZalriVia.Tests
             Assert.True(WaitFor(() => controller.InitializationCompleted, 60000), "the controller did not finish its start-up");
             Assert.True(controller.InitializationCompletedSuccessfully);
             Assert.True(WaitFor(() => controller.status == GNSSController.Status.FinishedSuccesfully, 20000), controller.status.ToString());
+            // a simulated rover licenses no mode (only a connected rover does)
+            Assert.False(controller.IsConnectedToZalriViaRover);
 
             Assert.True(WaitFor(() => menu.gpsInformation.NumberOfSatellites > 0, 10000), "no sentence of the simulator reached the main window");
             Assert.StartsWith("$", menu.gps_simulator.sSendtNMEA);

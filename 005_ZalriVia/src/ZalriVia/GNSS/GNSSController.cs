@@ -142,7 +142,8 @@ namespace ZalriVia.GNSS
 				if (!IsInitializing && !IsInitialized)
 					return EnumerateRovers() > 0;
 
-				if (rover.Model == GnssRoverModel.Unknown)
+				// The demo's simulated rover is no rover connected: the answer comes from the enumeration too.
+				if (rover.Model == GnssRoverModel.Unknown || rover.Model == GnssRoverModel.Simulator)
 					return EnumerateRovers() > 0;
 
 				return _isConnectedToZalriViaRover;
