@@ -214,6 +214,21 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// In the demo the program's GPS simulator feeds a GGA position system its GGA sentences
+        /// (quality 4): the main window gets an RTK fix and the sentence's satellites.
+        /// </summary>
+        [Fact]
+        public void TheSimulatorsGgaSentencesGiveTheDemoAnRtkFix()
+        {
+            Store("Receiver", GNSSBrand.Other);
+            menu.InitialiseGPSInformation();
+
+            Assert.True(WaitFor(() => menu.gpsInformation.NumberOfSatellites > 0, 5000), "no GGA sentence of the simulator was read");
+            Assert.Equal(ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.RealTimeKineMatic, menu.gpsInformation.GetFixQuality);
+            Assert.Equal(14, menu.gpsInformation.NumberOfSatellites);
+        }
+
+        /// <summary>
         /// The navigation setup's mountpoint list comes from the caster the user typed in (the NTRIP
         /// caster stand-in on this machine); a caster that does not answer gives no mountpoints.
         /// </summary>
