@@ -130,8 +130,11 @@ def ideal_point(index):
 
 
 class Sensor:
-    def __init__(self, node, branch, identifier, serial, firmware, pitch, roll):
+    def __init__(self, node, branch, identifier, serial, firmware, pitch, roll, side=False):
         self.position = (branch << 4) | node
+        # a sensor on the side of the boom, arm or bucket turns with its joint in its X-Y plane:
+        # pitch is then the joint's angle, which it streams as roll (the angle the program reads)
+        self.side = side
         self.identifier = identifier
         self.serial = serial
         self.firmware = firmware
@@ -148,6 +151,9 @@ class Sensor:
         return frame(self.position, message_type, self.identifier, payload)
 
     def tilt(self):
+        if self.side:
+            # as axis 1 of the calibration table: x = sin, y = cos of the angle
+            return math.sin(self.pitch), math.cos(self.pitch), 0.0
         x = math.sin(self.pitch)
         y = math.sin(self.roll) * math.cos(self.pitch)
         z = math.cos(self.roll) * math.cos(self.pitch)
@@ -158,7 +164,8 @@ class Sensor:
         if self.format in (FORMAT_TILT, FORMAT_MIXED) or self.format not in (FORMAT_ANGLES,):
             out += self.send(TILT, struct.pack("<hhh", *(int(round(v * 10000)) for v in self.tilt())))
         if self.format in (FORMAT_ANGLES, FORMAT_MIXED):
-            out += self.send(CALCULATED_ANGLES, struct.pack("<hh", int(round(self.pitch / 9.587e-05)), int(round(self.roll / 9.587e-05))))
+            pitch, roll = (0.0, self.pitch) if self.side else (self.pitch, self.roll)
+            out += self.send(CALCULATED_ANGLES, struct.pack("<hh", int(round(pitch / 9.587e-05)), int(round(roll / 9.587e-05))))
         return out
 
     def information(self):
@@ -228,9 +235,9 @@ class Sensor:
 def default_sensors():
     return [
         Sensor(0, 0, 805, 1001, (2, 1), 1.5, -0.5),
-        Sensor(1, 0, 31525, 1002, (2, 1), 20.0, 0.0),
-        Sensor(2, 0, 31525, 1003, (2, 1), -35.0, 0.0),
-        Sensor(3, 0, 31525, 1004, (2, 1), 60.0, 0.0),
+        Sensor(1, 0, 31525, 1002, (2, 1), 20.0, 0.0, side=True),
+        Sensor(2, 0, 31525, 1003, (2, 1), -35.0, 0.0, side=True),
+        Sensor(3, 0, 31525, 1004, (2, 1), 60.0, 0.0, side=True),
         Sensor(3, 1, 31525, 1005, (2, 1), 10.0, 5.0),
     ]
 

@@ -89,6 +89,12 @@ namespace ZalriVia.Tests
                     var boom = supervisor.workerThreadReadProgress_SensorOne;
                     Assert.True(PumpUntil(() => boom.GetSetAcc_X != 0f, 10000), "no accelerations of the boom sensor");
                     Assert.Equal(Math.Sin(20 * Math.PI / 180), boom.GetSetAcc_X, 2);
+
+                    // the chain is told again to send the sensors' own angles (every 20 s); the main window's readings
+                    // take them (MapReceivedAngles): the boom's 20 degrees and the arm's -35 as the screens read them
+                    bool angles = PumpUntil(() => Math.Abs(supervisor.fBoomAngle_UpdatedFromGetBoomAngle - 20 * Math.PI / 180) < 0.001
+                        && Math.Abs(supervisor.fArmAngle_UpdatedFromGetArmAngle + 35 * Math.PI / 180) < 0.001, 35000);
+                    Assert.True(angles, "the sensors' angles did not reach the main window: " + supervisor.SensorAnglesLine());
                 }
                 finally
                 {

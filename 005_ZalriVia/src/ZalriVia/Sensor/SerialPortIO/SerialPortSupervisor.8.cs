@@ -37,6 +37,21 @@ namespace ZalriVia.Sensor.SerialPortIO
                 fRollAngle_UpdatedFromGetRollAngle = GetRollAngle();
             }
 
+            IntermediateAngleMathematics();
+
+            fBoomAngle_UpdatedFromGetBoomAngle = GetBoomAngle();
+            fArticBoomAngle_UpdatedFromGetArticBoomAngle = GetArticBoomAngle();
+            fArmAngle_UpdatedFromGetArmAngle = GetArmAngle();
+            fBucketAngle_UpdatedFromGetBucketAngle = GetBucketAngle();
+            fTiltBucketAngle_UpdatedFromGetTiltBucketAngle = GetTiltBucketAngle();
+        }
+
+        /// <summary>
+        /// The compass angle, the yaw-movement check and the filter constants of a new reading, taken
+        /// after pitch and roll are set. Returns true once the sensor startup verification has finished.
+        /// </summary>
+        private bool IntermediateAngleMathematics()
+        {
             // Pitch and roll must already be set here, because the cosine is taken of the freshly
             // updated roll angle.
             fCosRollAngle = (float)System.Math.Cos(fRollAngle_UpdatedFromGetRollAngle);
@@ -233,11 +248,7 @@ namespace ZalriVia.Sensor.SerialPortIO
                 bStopPitchRollFilter_AverageInstead = true;
             }
 
-            fBoomAngle_UpdatedFromGetBoomAngle = GetBoomAngle();
-            fArticBoomAngle_UpdatedFromGetArticBoomAngle = GetArticBoomAngle();
-            fArmAngle_UpdatedFromGetArmAngle = GetArmAngle();
-            fBucketAngle_UpdatedFromGetBucketAngle = GetBucketAngle();
-            fTiltBucketAngle_UpdatedFromGetTiltBucketAngle = GetTiltBucketAngle();
+            return mainMenuForm.bjornsSensorStartupStatus == TorlaLin.Enums.BjornsSensorStartupStatusEnum.StartupverificationFinished;
         }
 
         /// <summary>

@@ -10,7 +10,7 @@ namespace ZalriVia.Sensor.SerialPortIO
     /// <summary>
     /// The start of the sensors for the main window: the supervisor is made, told whether the chain
     /// is wired (a port is set for it) and hooked to the main window first of all listeners, so that
-    /// each new reading sets the angles (SetAngles), writes them to the sensor log while the main
+    /// each new reading sets the angles (MapReceivedAngles), writes them to the sensor log while the main
     /// window logs sensor data, and marks the main window's part done (bNewSensorData_ActionsFinished)
     /// before the open windows draw. Reading then starts on the port; a port that cannot be opened
     /// shows the serial-port error window (retry, or go on without sensors).
@@ -44,7 +44,7 @@ namespace ZalriVia.Sensor.SerialPortIO
         /// <summary>The exception of the last failed start of reading.</summary>
         public Exception SensorStartException { get; private set; }
 
-        /// <summary>How many readings the main window has taken (SetAngles done).</summary>
+        /// <summary>How many readings the main window has taken (MapReceivedAngles done).</summary>
         public long MainMenuReadingsTaken { get; private set; }
 
         /// <summary>
@@ -57,7 +57,9 @@ namespace ZalriVia.Sensor.SerialPortIO
             {
                 throw new ArgumentNullException(nameof(mainMenuForm));
             }
-            var supervisor = new SerialPortSupervisor(mainMenuForm);
+            // a wired chain reads its sensors; without one the keyboard-test constructor gives the keyboard angles
+            string portName = wiredSensorPortName ?? ConfigurationManager.AppSettings[WiredSensorPortSetting];
+            var supervisor = string.IsNullOrWhiteSpace(portName) ? new SerialPortSupervisor(mainMenuForm) : new SerialPortSupervisor(false, false, mainMenuForm);
             if (wiredSensorPortName != null)
             {
                 supervisor.WiredSensorPortName = wiredSensorPortName;
@@ -158,7 +160,7 @@ namespace ZalriVia.Sensor.SerialPortIO
                 {
                     lock (setAnglesLock)
                     {
-                        SetAngles();
+                        MapReceivedAngles();
                         MainMenuReadingsTaken++;
                     }
                 }
