@@ -12,7 +12,9 @@ end of a socat pseudo-terminal pair and point the program at the other end:
 Each simulated sensor announces itself, sends its bus voltage, answers information requests with
 its information and its stored calibration table, streams tilt or angles in the format it was set
 to, acknowledges orientation changes, takes calibration points and receives firmware images
-window by window. It stops after --seconds.
+window by window. The boom, arm and bucket sensors sit on their joint's side: their tilt lies in
+the X-Y plane (as axis 1 of the calibration table) and their angles carry the joint's angle as
+roll. It stops after --seconds.
 """
 import argparse
 import math
