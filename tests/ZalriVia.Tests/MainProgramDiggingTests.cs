@@ -847,5 +847,40 @@ namespace ZalriVia.Tests
             Assert.Equal(heading, ex.DigSet_ReturnFloatValue(ex.ReturnPath_SingleGradeDigging(8, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), ex.bLengthMeasurement), 3);
             Assert.Equal(float.Parse(grade, System.Globalization.CultureInfo.InvariantCulture), ex.DigSet_ReturnFloatValue(ex.ReturnPath_SingleGradeDigging(7, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), ex.bLengthMeasurement), 3);
         }
+
+        /// <summary>
+        /// The tip's offset to the string line in the digging window of the string-line project (Kerb
+        /// along east 607505, 3.0 to 4.0 m over stations 0 to 20, Ditch 10 m east of it, 0.5 m lower).
+        /// No line chosen: the layer's centre line Kerb is measured against. The demo antenna stands on
+        /// the middle point of the middle line (Ditch, station 10), moved 4 m west with the demo's arrow
+        /// buttons; boom 30, arm 0, bucket 90 put the tip 5.33 m north: (6643415.33, 607511), 6 m from
+        /// Kerb. The surface between the lines at station 15.33 falls from 3.7665 at Kerb to 3.2665 at
+        /// Ditch: 3.4665 at 6/10 of the way. (Lines read without a profile held only their two ends, too
+        /// few for the centre-line search: "Outside project", offset left at its 10000 placeholder.)
+        /// </summary>
+        [Fact]
+        public void TheDiggingWindowTellsTheTipsOffsetToTheStringLine()
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            SetAngles(30, 0, 90, 0);
+            ImportCurrentProject("stringlines.xml", "Road");
+            menu.gpsInformation.demoMoveGps.Y = -4;
+            menu.StartRightDiggingFrom(false);
+            var drawing = (DrawImageClass)Field(Application.OpenForms.OfType<ZalriVia.Forms.Digging.DiggingForm3D>().Single(), "drawImageClass");
+            dVector3 tip = new dVector3();
+            for (int i = 0; i < 100 && Math.Abs(tip.Y - 607511) > 0.01; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+                drawing.ReturnScreenBitmap();
+                tip = drawing.updateExcavator.GetRealBucketCoordinate(menu.gpsInformation.GPS_Position_Vector3, 3);
+            }
+            Assert.Equal(6643415.33, tip.X, 2);
+            Assert.Equal(607511.0, tip.Y, 2);
+            GetStringLineInfoClass lines = drawing.gpsGetInfo.getStringLineInfo;
+            Assert.Equal("Kerb", lines.sLineToMeasureAgainst);
+            Assert.Equal(6.0, lines.fDistanceFromLineToMeasureAgainst, 2);
+            Assert.Equal(3.46651, tip.Z - drawing.fBucketHeightComparedToDiggingHeight, 3);
+        }
     }
 }
