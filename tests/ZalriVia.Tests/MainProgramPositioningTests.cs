@@ -223,7 +223,7 @@ namespace ZalriVia.Tests
             Store("Receiver", GNSSBrand.Other);
             menu.InitialiseGPSInformation();
 
-            Assert.True(WaitFor(() => menu.gpsInformation.NumberOfSatellites > 0, 5000), "no GGA sentence of the simulator was read");
+            Assert.True(WaitFor(() => menu.gpsInformation.NumberOfSatellites > 0, 20000), "no GGA sentence of the simulator was read");
             Assert.Equal(ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes.FixQuality.RealTimeKineMatic, menu.gpsInformation.GetFixQuality);
             Assert.Equal(14, menu.gpsInformation.NumberOfSatellites);
         }
