@@ -55,9 +55,16 @@ namespace ZalriVia.Tests
             try { Directory.Delete(dataHome, true); } catch (IOException) { }
         }
 
+        /// <summary>A field of the form or of one of the classes it derives from.</summary>
         private static object Field(object owner, string name)
         {
-            return owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (field != null)
+                    return field.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
         }
 
         /// <summary>A finger lifted on a screen button (PictureBoxButton raises Pressed on the mouse-up).</summary>
@@ -280,25 +287,6 @@ namespace ZalriVia.Tests
 
         // ---- Verification, troubleshooting and calculators (s4-trouble) ----
 
-        /// <summary>A field of the form or of one of the classes it derives from.</summary>
-        private static object Member(object owner, string name)
-        {
-            for (Type type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-                if (field != null)
-                    return field.GetValue(owner);
-            }
-            throw new MissingFieldException(owner.GetType().Name, name);
-        }
-
-        /// <summary>A finger lifted on a button the form or its base class holds.</summary>
-        private static void Tap(object screen, string button)
-        {
-            typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(Member(screen, button), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
-        }
-
         private static T Open<T>() where T : Form
         {
             return Application.OpenForms.OfType<T>().Last(form => !form.IsDisposed);
@@ -340,22 +328,22 @@ namespace ZalriVia.Tests
             SetAngles(0, arm, 0, 0);
             menu.ex.DigSet_StoreBoolValue(menu.ex.ReturnPath_Verification_And_TroubleShoot(1, out menu.ex.sStringThatHasNoUse, out menu.ex.bLengthMeasurement), true, true);
             var verification = new TorlaLin.Forms.Verification.MainVerificationWindow(menu);
-            ((TorlaLin.DrawingClasses.GraphicClasses.OneColumnListBox)Member(verification, "listBox")).SelectedIndex = 1;
-            Tap(verification, "SelectButton");
-            Tap(Open<TorlaLin.Forms.Troubleshooting.MainTroubleshoot_form>(), "SelectButton");
+            ((TorlaLin.DrawingClasses.GraphicClasses.OneColumnListBox)Field(verification, "listBox")).SelectedIndex = 1;
+            Press(verification, "SelectButton");
+            Press(Open<TorlaLin.Forms.Troubleshooting.MainTroubleshoot_form>(), "SelectButton");
 
             for (int part = 0; part < 3; part++)
             {
                 menu.serialPortSupervisor.OnNewSensorData(EventArgs.Empty);
-                Tap(Open<TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard.MoveExcavatorTestOneForm>(), "NextButton");
+                Press(Open<TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard.MoveExcavatorTestOneForm>(), "NextButton");
                 var check = Open<TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard.IsMeasurementTestOne>();
-                Assert.Equal(distance, (float)Member(check, "fMeasuredDistance"), 2);
-                Tap(check, "YesButton");
+                Assert.Equal(distance, (float)Field(check, "fMeasuredDistance"), 2);
+                Press(check, "YesButton");
             }
-            Tap(Open<TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard.TestOneSuccesfulForm>(), "OKButton");
+            Press(Open<TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard.TestOneSuccesfulForm>(), "OKButton");
 
             Assert.True(TroubleshootFlag(2));
-            var list = (TorlaLin.DrawingClasses.GraphicClasses.TwoColumnListBox)Member(Open<TorlaLin.Forms.Troubleshooting.MainTroubleshoot_form>(), "testListBox");
+            var list = (TorlaLin.DrawingClasses.GraphicClasses.TwoColumnListBox)Field(Open<TorlaLin.Forms.Troubleshooting.MainTroubleshoot_form>(), "testListBox");
             Assert.Equal(menu.allTextStrings.Navigation_OK, list.GetItemNameSecondColumn(1));
             Assert.Equal(3, list.NumberOfItems);
         }
@@ -375,23 +363,23 @@ namespace ZalriVia.Tests
             string arm = menu.ex.ReadSensorDirection(Machine, menu.ex.ArmSensorString);
             string bucket = menu.ex.ReadSensorDirection(Machine, menu.ex.BucketSensorString);
             var verification = new TorlaLin.Forms.Verification.MainVerificationWindow(menu);
-            ((TorlaLin.DrawingClasses.GraphicClasses.OneColumnListBox)Member(verification, "listBox")).SelectedIndex = 1;
-            Tap(verification, "SelectButton");
-            Tap(Open<TorlaLin.Forms.Troubleshooting.MainTroubleshoot_form>(), "SelectButton");
+            ((TorlaLin.DrawingClasses.GraphicClasses.OneColumnListBox)Field(verification, "listBox")).SelectedIndex = 1;
+            Press(verification, "SelectButton");
+            Press(Open<TorlaLin.Forms.Troubleshooting.MainTroubleshoot_form>(), "SelectButton");
             menu.bNewSensorData_ActionsFinished = true;
             var wizard = Open<TorlaLin.Forms.Troubleshooting.SensorDirectionWizard.SensorDirectionWizardForm>();
 
-            Tap(wizard, "NoButton");
-            Tap(wizard, "YesButton");
-            Tap(wizard, "YesButton");
+            Press(wizard, "NoButton");
+            Press(wizard, "YesButton");
+            Press(wizard, "YesButton");
             // The last answer's message goes on to the success screen.
-            Tap(Member(Open<TorlaLin.Forms.TellThingsHaveBeenChosenForm>(), "NextForm"), "OKButton");
+            Press(Field(Open<TorlaLin.Forms.TellThingsHaveBeenChosenForm>(), "NextForm"), "OKButton");
 
             Assert.NotEqual(boom, menu.ex.ReadSensorDirection(Machine, menu.ex.BoomSensorString));
             Assert.Equal(arm, menu.ex.ReadSensorDirection(Machine, menu.ex.ArmSensorString));
             Assert.Equal(bucket, menu.ex.ReadSensorDirection(Machine, menu.ex.BucketSensorString));
             Assert.True(TroubleshootFlag(1));
-            var list = (TorlaLin.DrawingClasses.GraphicClasses.TwoColumnListBox)Member(Open<TorlaLin.Forms.Troubleshooting.MainTroubleshoot_form>(), "testListBox");
+            var list = (TorlaLin.DrawingClasses.GraphicClasses.TwoColumnListBox)Field(Open<TorlaLin.Forms.Troubleshooting.MainTroubleshoot_form>(), "testListBox");
             Assert.Equal(menu.allTextStrings.Navigation_OK, list.GetItemNameSecondColumn(0));
             Assert.Equal("-", list.GetItemNameSecondColumn(1));
         }
@@ -411,26 +399,26 @@ namespace ZalriVia.Tests
             SetUpMachine("5", "3", "1", "2", "0");
             SetUpSite();
             SetAngles(0, 0, 0, 0);
-            Tap(new TorlaLin.Forms.Verification.MainVerificationWindow(menu), "SelectButton");
+            Press(new TorlaLin.Forms.Verification.MainVerificationWindow(menu), "SelectButton");
             var mark = Open<TorlaLin.Forms.Verification.Verify_Wizard.SetBuckettipOnGroundForm>();
             mark.windowsFormsTimer.Enabled = false;
-            Tap(mark, "NextButton");
+            Press(mark, "NextButton");
 
             SetAngles(boom, arm, bucket, 0);
             menu.serialPortSupervisor.OnNewSensorData(EventArgs.Empty);
-            var drawing = (DrawImageClass)Member(Open<TorlaLin.Forms.Verification.Verify_Wizard.VerificationForm>(), "drawImageClass");
+            var drawing = (DrawImageClass)Field(Open<TorlaLin.Forms.Verification.Verify_Wizard.VerificationForm>(), "drawImageClass");
 
-            Assert.Equal(up, (float)Member(drawing, "fMeasureModeHeightDiff"), 2);
-            Assert.Equal(forward, (float)Member(drawing, "fMeasureModeLengthDiff"), 2);
+            Assert.Equal(up, (float)Field(drawing, "fMeasureModeHeightDiff"), 2);
+            Assert.Equal(forward, (float)Field(drawing, "fMeasureModeLengthDiff"), 2);
 
             // The operator agrees through the eight steps left: the machine is stored as verified
             // and the verification menu it came from opens again.
             Assert.False(TroubleshootFlag(3));
             var wizard = Open<TorlaLin.Forms.Verification.Verify_Wizard.VerificationForm>();
             for (int step = 0; step < 8; step++)
-                Tap(wizard, "NextButton");
+                Press(wizard, "NextButton");
             Assert.True(TroubleshootFlag(3));
-            Tap(Open<ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.Verify_Wizard.VerificationSuccesful>(), "OKButton");
+            Press(Open<ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.Verify_Wizard.VerificationSuccesful>(), "OKButton");
             Assert.IsType<TorlaLin.Forms.Verification.MainVerificationWindow>(Application.OpenForms.Cast<Form>().Last(form => !form.IsDisposed));
         }
 
@@ -512,19 +500,19 @@ namespace ZalriVia.Tests
         {
             SetUpMachine("5", "3", "1", "2", "0");
             SetUpSite();
-            Tap(new ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.VerifyGPSForm(menu, false), "LogRefPointsButton");
-            Tap(Open<TorlaLin.Forms.GNSS.CoordinateSetsForm>(), "NewButton");
-            ((KeyBoard)Member(Open<TorlaLin.Forms.GNSS.StoreCoordinates.CoordinateStoreNameForm>(), "keyBoard")).Text = "Bench";
-            Tap(Open<TorlaLin.Forms.GNSS.StoreCoordinates.CoordinateStoreNameForm>(), "NextButton");
-            Tap(Open<ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests.ExcavatorOrRodForm>(), "NextButton");
-            var calculator = (ZalriVia.MainMenu.CoordinateCalculatorForm)Member(Open<TorlaLin.Forms.TellThingsHaveBeenChosenForm>(), "NextForm");
+            Press(new ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.VerifyGPSForm(menu, false), "LogRefPointsButton");
+            Press(Open<TorlaLin.Forms.GNSS.CoordinateSetsForm>(), "NewButton");
+            ((KeyBoard)Field(Open<TorlaLin.Forms.GNSS.StoreCoordinates.CoordinateStoreNameForm>(), "keyBoard")).Text = "Bench";
+            Press(Open<TorlaLin.Forms.GNSS.StoreCoordinates.CoordinateStoreNameForm>(), "NextButton");
+            Press(Open<ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests.ExcavatorOrRodForm>(), "NextButton");
+            var calculator = (ZalriVia.MainMenu.CoordinateCalculatorForm)Field(Open<TorlaLin.Forms.TellThingsHaveBeenChosenForm>(), "NextForm");
             foreach (var field in new[] { Tuple.Create("TextPictureBox_X", north), Tuple.Create("TextPictureBox_Y", east), Tuple.Create("TextPictureBox_Z", height) })
             {
                 typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(Member(calculator, field.Item1), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+                    .Invoke(Field(calculator, field.Item1), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
                 TypeOn(calculator, field.Item2);
             }
-            Tap(calculator, "SaveButton");
+            Press(calculator, "SaveButton");
 
             Assert.Contains("Bench", menu.ex.GetAllCoordinateCheckNames());
             dVector3 point = menu.ex.ReadCoordinateCheck("Bench").dCoordinates.Single();
@@ -536,8 +524,8 @@ namespace ZalriVia.Tests
 
             // The same name again: refused.
             var again = new TorlaLin.Forms.GNSS.StoreCoordinates.CoordinateStoreNameForm(menu, false);
-            ((KeyBoard)Member(again, "keyBoard")).Text = "Bench";
-            Tap(again, "NextButton");
+            ((KeyBoard)Field(again, "keyBoard")).Text = "Bench";
+            Press(again, "NextButton");
             Assert.True(Application.OpenForms.OfType<TorlaLin.Forms.Digging.Projects.GeneralErrorForm>().Any());
         }
 
@@ -545,7 +533,7 @@ namespace ZalriVia.Tests
         {
             string[] digits = { "Zero", "One", "Two", "Three", "Four", "Five", "Six", "Seven", "Eight", "Nine" };
             foreach (char key in keys)
-                Tap(screen, key == '.' ? "CommaButton" : digits[key - '0'] + "Button");
+                Press(screen, key == '.' ? "CommaButton" : digits[key - '0'] + "Button");
         }
 
         /// <summary>
@@ -559,7 +547,7 @@ namespace ZalriVia.Tests
             var form = new TorlaLin.Forms.Settings.SystemTimeForm(menu, TorlaLin.Forms.Settings.SystemTimeForm.ComeFrom.RegionalSet);
             Assert.Equal(DateTime.Now.Year.ToString(), form.sText_Year);
             form.sText_Month = "13";
-            Tap(form, "SaveButton");
+            Press(form, "SaveButton");
 
             Assert.False(menu.ex.ReadDateTimeSet());
             Assert.True(Application.OpenForms.OfType<TorlaLin.Forms.TellThingsHaveBeenChosenForm>().Any());
@@ -588,16 +576,16 @@ namespace ZalriVia.Tests
             menu.bNewSensorData_ActionsFinished = true;
             menu.ex.DigSet_StoreBoolValue(menu.ex.ReturnPath_Verification_And_TroubleShoot(1, out menu.ex.sStringThatHasNoUse, out menu.ex.bLengthMeasurement), true, true);
             var verification = new TorlaLin.Forms.Verification.MainVerificationWindow(menu);
-            ((TorlaLin.DrawingClasses.GraphicClasses.OneColumnListBox)Member(verification, "listBox")).SelectedIndex = 1;
-            Tap(verification, "SelectButton");
+            ((TorlaLin.DrawingClasses.GraphicClasses.OneColumnListBox)Field(verification, "listBox")).SelectedIndex = 1;
+            Press(verification, "SelectButton");
 
             for (int passed = 1; passed < tests; passed++)
             {
                 var list = Open<TorlaLin.Forms.Troubleshooting.MainTroubleshoot_form>();
-                var rows = (TorlaLin.DrawingClasses.GraphicClasses.TwoColumnListBox)Member(list, "testListBox");
+                var rows = (TorlaLin.DrawingClasses.GraphicClasses.TwoColumnListBox)Field(list, "testListBox");
                 Assert.Equal(passed + 1, rows.NumberOfItems);
                 Assert.Equal("-", rows.GetItemNameSecondColumn(passed));
-                Tap(list, "SelectButton");
+                Press(list, "SelectButton");
                 for (int step = 0; step < 30 && !(Application.OpenForms.Cast<Form>().Last(f => !f.IsDisposed) is TorlaLin.Forms.Troubleshooting.MainTroubleshoot_form); step++)
                 {
                     Form screen = Application.OpenForms.Cast<Form>().Last(f => !f.IsDisposed);
@@ -605,16 +593,16 @@ namespace ZalriVia.Tests
                     if (name.StartsWith("MoveExcavator"))
                     {
                         menu.serialPortSupervisor.OnNewSensorData(EventArgs.Empty);
-                        Tap(screen, "NextButton");
+                        Press(screen, "NextButton");
                     }
                     else if (name.StartsWith("IsMeasurement"))
-                        Tap(screen, "YesButton");
+                        Press(screen, "YesButton");
                     else if (name.EndsWith("SuccesfulForm"))
-                        Tap(screen, "OKButton");
+                        Press(screen, "OKButton");
                     else
                         Assert.True(false, name);
                 }
-                rows = (TorlaLin.DrawingClasses.GraphicClasses.TwoColumnListBox)Member(Open<TorlaLin.Forms.Troubleshooting.MainTroubleshoot_form>(), "testListBox");
+                rows = (TorlaLin.DrawingClasses.GraphicClasses.TwoColumnListBox)Field(Open<TorlaLin.Forms.Troubleshooting.MainTroubleshoot_form>(), "testListBox");
                 Assert.Equal(menu.allTextStrings.Navigation_OK, rows.GetItemNameSecondColumn(passed));
             }
         }
