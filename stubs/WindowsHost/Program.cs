@@ -54,12 +54,13 @@ namespace WindowsHost
             FieldInfo os = typeof(Environment).GetField("os", BindingFlags.NonPublic | BindingFlags.Static);
             os.SetValue(null, new OperatingSystem(PlatformID.Win32NT, new Version(6, 1)));
 
-            new HarmonyLib.Harmony("WindowsHost").Patch(
+            var harmony = new HarmonyLib.Harmony("WindowsHost");
+            harmony.Patch(
                 AccessTools.PropertyGetter(typeof(System.IO.Ports.SerialPort), "IsWindows"),
                 prefix: new HarmonyMethod(typeof(Host), nameof(SerialPortOnThisMachine)));
 
             // Windows Forms asks on each call (text rendering, themes): it keeps its X11 paths.
-            new HarmonyLib.Harmony("WindowsHost").Patch(
+            harmony.Patch(
                 AccessTools.PropertyGetter(typeof(System.Windows.Forms.Form).Assembly.GetType("System.Windows.Forms.XplatUI"), "RunningOnUnix"),
                 prefix: new HarmonyMethod(typeof(Host), nameof(FormsOnThisMachine)));
 
@@ -67,9 +68,9 @@ namespace WindowsHost
             if (!string.IsNullOrEmpty(usb) && Directory.Exists(usb))
             {
                 usbDrive = Path.GetFullPath(usb).TrimEnd('/') + "/";
-                new HarmonyLib.Harmony("WindowsHost").Patch(AccessTools.Method(typeof(DriveInfo), nameof(DriveInfo.GetDrives)),
+                harmony.Patch(AccessTools.Method(typeof(DriveInfo), nameof(DriveInfo.GetDrives)),
                     postfix: new HarmonyMethod(typeof(Host), nameof(UsbStickListed)));
-                new HarmonyLib.Harmony("WindowsHost").Patch(AccessTools.Method(typeof(DriveInfo), "GetDriveTypeInternal", new[] { typeof(string) }),
+                harmony.Patch(AccessTools.Method(typeof(DriveInfo), "GetDriveTypeInternal", new[] { typeof(string) }),
                     prefix: new HarmonyMethod(typeof(Host), nameof(UsbStickRemovable)));
             }
 

@@ -12,6 +12,7 @@ using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 using TorlaLin.Forms.Digging.SetDiggingParametersWizard;
 using TorlaLin.Forms.MainMenu;
 using Xunit;
+using static ZalriVia.Tests.MainProgramWindow;
 using ZalriVia.Business.Kinematics;
 using ZalriVia.DrawingClasses;
 using ZalriVia.MainMenu;
@@ -53,25 +54,6 @@ namespace ZalriVia.Tests
             menu.Dispose();
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", previousDataHome);
             try { Directory.Delete(dataHome, true); } catch (IOException) { }
-        }
-
-        /// <summary>A field of the form or of one of the classes it derives from.</summary>
-        private static object Field(object owner, string name)
-        {
-            for (Type type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-                if (field != null)
-                    return field.GetValue(owner);
-            }
-            throw new MissingFieldException(owner.GetType().Name, name);
-        }
-
-        /// <summary>A finger lifted on a screen button (PictureBoxButton raises Pressed on the mouse-up).</summary>
-        private static void Press(object screen, string button)
-        {
-            typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(Field(screen, button), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
         }
 
         /// <summary>Keys typed on a calculator screen: digits, '.' and ':'.</summary>

@@ -15,6 +15,7 @@ using TorlaLin.Sensor;
 using TorlaLin.Forms.Settings.Hardware;
 using TorlaLin.Forms.Settings.MachineSettings.NewMachine;
 using Xunit;
+using static ZalriVia.Tests.MainProgramWindow;
 using ZalriVia.Common.Utilities.FileUtilities;
 using ZalriVia.MainMenu.Settings.BucketSettings.NewBucket;
 using ZalriVia.ReadWriteClasses;
@@ -252,18 +253,6 @@ namespace ZalriVia.Tests
                 ((System.Timers.Timer)Field(chain, "sensorEnsureConfigTimer")).Stop();
             }
             window.Dispose();
-        }
-
-        private static object Field(object owner, string name)
-        {
-            return owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-        }
-
-        /// <summary>A finger lifted on a screen button (PictureBoxButton raises Pressed on the mouse-up).</summary>
-        private static void Press(object screen, string button)
-        {
-            typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(Field(screen, button), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
         }
 
         /// <summary>An offset typed on SensorOffsetForm's calculator (digits and '-'; its comma is the Windows one) and saved.</summary>

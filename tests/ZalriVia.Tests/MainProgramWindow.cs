@@ -55,5 +55,24 @@ namespace ZalriVia.Tests
                 os.SetValue(null, reported);
             }
         }
+
+        /// <summary>A field of the form or of one of the classes it derives from.</summary>
+        internal static object Field(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (field != null)
+                    return field.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        /// <summary>A finger lifted on a screen button (PictureBoxButton raises Pressed on the mouse-up).</summary>
+        internal static void Press(object screen, string button)
+        {
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(Field(screen, button), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+        }
     }
 }

@@ -58,13 +58,13 @@ namespace ZalriVia.Sensor.SerialPortIO
                 throw new ArgumentNullException(nameof(mainMenuForm));
             }
             // a wired chain reads its sensors; without one the keyboard-test constructor gives the keyboard angles
-            string portName = wiredSensorPortName ?? ConfigurationManager.AppSettings[WiredSensorPortSetting];
-            var supervisor = string.IsNullOrWhiteSpace(portName) ? new SerialPortSupervisor(mainMenuForm) : new SerialPortSupervisor(false, false, mainMenuForm);
+            bool wired = !string.IsNullOrWhiteSpace(wiredSensorPortName ?? ConfigurationManager.AppSettings[WiredSensorPortSetting]);
+            var supervisor = wired ? new SerialPortSupervisor(false, false, mainMenuForm) : new SerialPortSupervisor(mainMenuForm);
             if (wiredSensorPortName != null)
             {
                 supervisor.WiredSensorPortName = wiredSensorPortName;
             }
-            supervisor.IsWiredSensorConfiguration = !string.IsNullOrWhiteSpace(supervisor.WiredSensorPortName);
+            supervisor.IsWiredSensorConfiguration = wired;
             // the sensor screens ask the main window whether the chain is wired (no radio coordinator)
             mainMenuForm.WiredSensorsConnected = supervisor.IsWiredSensorConfiguration;
             // the main window's handler comes before those of the windows opened later

@@ -215,7 +215,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings
             }
 
             // The wired chain's angle algorithm and sensitivity (rows 6 and 7, as in the TorlaLin copy of this screen).
-            if (this.mainMenuForm.serialPortSupervisor.IsWiredSensorConfiguration && WiredSensorsTakeAngleSettings())
+            if (WiredSensorsTakeAngleSettings())
             {
                 this.AdvSensorSettingsListBox.AddItem(mainMenuForm.allTextStrings.SensorMode);
                 this.AdvSensorSettingsListBox.AddItemSecondColum(mainMenuForm.ex.ReadUseLegacyAlgorithm() ? mainMenuForm.allTextStrings.LegacyAlgorithm : mainMenuForm.allTextStrings.PerformanceAlgorithm);
@@ -343,7 +343,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings
 
                 case 6: // RF channel operation.
                     {
-                        if (this.mainMenuForm.serialPortSupervisor.IsWiredSensorConfiguration && WiredSensorsTakeAngleSettings())
+                        if (WiredSensorsTakeAngleSettings())
                         {
                             new ZalriVia.Forms.Sensor.AdvancedSettings.UseLegacyAngleAlgorithmForm(this.mainMenuForm) { Visible = true }.Activate();
                             break;
@@ -370,7 +370,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings
 
                 case 7: // Connection sensor (Reinitialization).
                     {
-                        if (this.mainMenuForm.serialPortSupervisor.IsWiredSensorConfiguration && WiredSensorsTakeAngleSettings())
+                        if (WiredSensorsTakeAngleSettings())
                         {
                             new ZalriVia.Forms.Sensor.AdvancedSettings.MadgwickBetaControlForm(this.mainMenuForm) { Visible = true }.Activate();
                             break;
@@ -390,10 +390,11 @@ namespace ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings
         }
         #endregion
 
-        /// <summary>No sensor of the chain has firmware 1.0 (a CS21 aside).</summary>
+        /// <summary>A wired chain, and no sensor of it has firmware 1.0 (a CS21 aside).</summary>
         private bool WiredSensorsTakeAngleSettings()
         {
-            return !this.mainMenuForm.serialPortSupervisor.WiredSensorLogic.SensorTree.Sensors.Any(s => s.FirmwareVersion == new Version(1, 0) &&
+            return this.mainMenuForm.serialPortSupervisor.IsWiredSensorConfiguration &&
+                !this.mainMenuForm.serialPortSupervisor.WiredSensorLogic.SensorTree.Sensors.Any(s => s.FirmwareVersion == new Version(1, 0) &&
                 !(s is ZalriVia.MachineSensors.AngleSensors.CS21Sensor));
         }
     }
