@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using Cyrerex;
 using CyrerexServer;
@@ -22,6 +23,12 @@ namespace ZalriVia.Tests
         private readonly string shared;
         private readonly string serverFolder;
         private readonly int port = FreePort();
+
+        /// <summary>
+        /// The client appends each log line under this lock. Mono refuses an append (sharing violation) while
+        /// the same process has the file open for reading, and the client then writes the line to the console.
+        /// </summary>
+        private static readonly object ClientLogLock = typeof(CyrerexClient).GetField("consoleLock", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 
         public CyrerexTests()
         {
@@ -53,7 +60,7 @@ namespace ZalriVia.Tests
                 server.Start();
                 CyrerexClient.NewLogPoint(6170000.5, 720000.25, 12.5, DateTime.Now, "Road", "EDGE", 0);
                 CyrerexClient.Run("M1", cyrerexPath);
-                Assert.True(WaitFor(() => ServerLines("reports.txt").Length == 1), "no report reached the server");
+                Assert.True(WaitFor(() => ServerLines("reports.txt", server).Length == 1), "no report reached the server");
                 StopClient();
             }
 
@@ -87,11 +94,11 @@ namespace ZalriVia.Tests
             {
                 server.Start();
                 CyrerexClient.Run("M2", cyrerexPath);
-                Assert.True(WaitFor(() => ServerLines("reports.txt").Length == 2), "the pending report was not sent");
+                Assert.True(WaitFor(() => ServerLines("reports.txt", server).Length == 2), "the pending report was not sent");
                 StopClient();
 
                 CyrerexClient.Run("M2", cyrerexPath);
-                Assert.True(WaitFor(() => ServerLines("reports.txt").Length == 3), "the second start sent no report");
+                Assert.True(WaitFor(() => ServerLines("reports.txt", server).Length == 3), "the second start sent no report");
                 StopClient();
             }
 
@@ -106,7 +113,7 @@ namespace ZalriVia.Tests
             WriteFile(config, "machine=digger\r\n");
 
             CyrerexClient.Run("M3", cyrerexPath);
-            Assert.True(WaitFor(() => File.Exists(OutputLog) && File.ReadAllText(OutputLog).Contains("Started CyreRex")));
+            Assert.True(WaitFor(() => LogCount("Started CyreRex") > 0));
             StopClient();
 
             Assert.Equal(new[] { "machine=digger", "server_address=http://127.0.0.1:8311/" },
@@ -119,10 +126,8 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
-        /// Stops a running client once its pass has reached the wait between passes, and waits
-        /// until its loop has saved its data and ended. Mono's HttpWebRequest turns an abort that
-        /// comes during a request into a WebException, which the pass catches as a failed request:
-        /// the abort is lost and the loop waits five minutes. An abort in that wait ends the loop.
+        /// Stops a running client once its pass has reached the wait between passes (so the pass's
+        /// results are known), and waits until its loop has saved its data and ended.
         /// </summary>
         private void StopClient()
         {
@@ -137,19 +142,24 @@ namespace ZalriVia.Tests
 
         private int LogCount(string line)
         {
-            if (!File.Exists(OutputLog))
-                return 0;
-            string log = File.ReadAllText(OutputLog);
+            string log;
+            lock (ClientLogLock)
+                log = File.Exists(OutputLog) ? File.ReadAllText(OutputLog) : "";
             int count = 0;
             for (int at = log.IndexOf(line); at >= 0; at = log.IndexOf(line, at + 1))
                 count++;
             return count;
         }
 
-        private string[] ServerLines(string fileName)
+        /// <summary>
+        /// The lines of one of the server's files; while it runs, read under the lock it appends under (the
+        /// server itself), for the same reason as the client's log.
+        /// </summary>
+        private string[] ServerLines(string fileName, Server running = null)
         {
             string path = Path.Combine(serverFolder, fileName);
-            return File.Exists(path) ? File.ReadAllLines(path) : new string[0];
+            lock (running ?? new object())
+                return File.Exists(path) ? File.ReadAllLines(path) : new string[0];
         }
 
         private static bool WaitFor(Func<bool> condition)

@@ -238,7 +238,9 @@ namespace ZalriVia.Tests
             listener.Stop();
             File.WriteAllText(Path.Combine(shared, "cyrerex_config.txt"), "server_address=http://127.0.0.1:" + port + "/\r\n");
             string log = Path.Combine(shared, "cyrerexclient_output.txt");
-            Func<string, int> logCount = line => File.Exists(log) ? File.ReadAllText(log).Split('\n').Count(l => l.Contains(line)) : 0;
+            // read under the lock the client appends its log under: Mono refuses the append while the file is open for reading
+            object logLock = typeof(Cyrerex.CyrerexClient).GetField("consoleLock", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Func<string, int> logCount = line => { lock (logLock) return File.Exists(log) ? File.ReadAllText(log).Split('\n').Count(l => l.Contains(line)) : 0; };
 
             using (var server = new CyrerexServer.Server(port, serverFolder))
             using (var menu = MainMenu())
