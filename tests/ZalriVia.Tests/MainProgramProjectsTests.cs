@@ -223,7 +223,8 @@ namespace ZalriVia.Tests
 
         /// <summary>
         /// The Cyrerex screen: switched on, Back starts the client (031), which reports to the server stand-in its
-        /// config names; switched off, Back stops it.
+        /// config names; a main window shown again (the next start of the program) starts it from the stored
+        /// choice; switched off, Back stops it.
         /// </summary>
         [Fact]
         public void TheCyrerexScreenStartsAndStopsTheClient()
@@ -243,19 +244,30 @@ namespace ZalriVia.Tests
             Func<string, int> logCount = line => { lock (logLock) return File.Exists(log) ? File.ReadAllText(log).Split('\n').Count(l => l.Contains(line)) : 0; };
 
             using (var server = new CyrerexServer.Server(port, serverFolder))
-            using (var menu = MainMenu())
             {
                 server.Start();
-                Assert.False(menu.ex.ReadCyrerexClient());
-                SwitchCyrerex(menu, true);
-                Assert.True(WaitFor(() => File.Exists(Path.Combine(serverFolder, "reports.txt"))), "the client sent no report");
-                Assert.True(menu.ex.ReadCyrerexClient());
+                using (var menu = MainMenu())
+                {
+                    Assert.False(menu.ex.ReadCyrerexClient());
+                    SwitchCyrerex(menu, true);
+                    Assert.True(WaitFor(() => File.Exists(Path.Combine(serverFolder, "reports.txt"))), "the client sent no report");
+                    Assert.True(menu.ex.ReadCyrerexClient());
 
-                Assert.True(WaitFor(() => logCount("Waiting 5 minutes.") > 0), "the pass did not reach its wait");
-                SwitchCyrerex(menu, false);
-                Assert.True(WaitFor(() => logCount("Client thread closed.") > 0), "the client did not stop");
-                Assert.Equal(Cyrerex.CyrerexClient.errorcodes.CLIENT_OFF, Cyrerex.CyrerexClient.GetStatus());
-                Assert.False(menu.ex.ReadCyrerexClient());
+                    Assert.True(WaitFor(() => logCount("Waiting 5 minutes.") > 0), "the pass did not reach its wait");
+                    Cyrerex.CyrerexClient.Dispose();
+                    Assert.True(WaitFor(() => logCount("Client thread closed.") > 0), "the client did not stop");
+                }
+                using (var menu = MainMenu())
+                {
+                    menu.Visible = true;
+                    Application.DoEvents();
+                    Assert.True(menu.CyrerexClient);
+                    Assert.True(WaitFor(() => logCount("Waiting 5 minutes.") > 1), "the next start did not start the client");
+                    SwitchCyrerex(menu, false);
+                    Assert.True(WaitFor(() => logCount("Client thread closed.") > 1), "the client did not stop");
+                    Assert.Equal(Cyrerex.CyrerexClient.errorcodes.CLIENT_OFF, Cyrerex.CyrerexClient.GetStatus());
+                    Assert.False(menu.ex.ReadCyrerexClient());
+                }
             }
         }
 

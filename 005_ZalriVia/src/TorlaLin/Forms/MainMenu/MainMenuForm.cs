@@ -250,6 +250,13 @@ namespace TorlaLin.Forms.MainMenu
         {
             // The sensors are read from the start (the supervisor passes each reading to this window).
             _ = SerialPortSupervisor.StartSensorsAsync(this);
+            // The Cyrerex client runs from the start when it was switched on (CyrerexOnOffForm stores the choice),
+            // with the machine ID as that screen gives it.
+            CyrerexClient = ex.ReadCyrerexClient();
+            if (CyrerexClient)
+            {
+                Cyrerex.CyrerexClient.Run(WiredSensorsConnected ? ZalriVia.Common.ConfigurationManagement.Computer.MacAddress : CoordinatorId, ZalriVia.Common.Utilities.FileUtilities.StartupPaths.CyrerexFolder);
+            }
             // The first start asks for the language before anything else.
             if (bPromptUserToSelectLanguage)
             {
