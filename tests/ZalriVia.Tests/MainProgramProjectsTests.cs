@@ -431,13 +431,32 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
-        /// A localization with a map projection is read as far as the licence check, which refuses it
-        /// (no key is made here).
+        /// A localization with a map projection, or with a horizontal or vertical adjustment, is read
+        /// as far as the licence check, which refuses it (no key is made here).
         /// </summary>
-        [Fact]
-        public void AProjectedLocalizationIsRefusedByTheLicence()
+        [Theory]
+        [InlineData("localizations.xml", "SITE:2")] // transverse Mercator
+        [InlineData("other-localizations.xml", "SITE:11")] // Lambert conic conformal (1SP)
+        [InlineData("other-localizations.xml", "SITE:12")] // Lambert conic conformal (2SP)
+        [InlineData("other-localizations.xml", "SITE:13")] // oblique stereographic
+        [InlineData("other-localizations.xml", "SITE:14")] // polar stereographic (A)
+        [InlineData("other-localizations.xml", "SITE:15")] // Cassini-Soldner
+        [InlineData("other-localizations.xml", "SITE:16")] // Swiss oblique cylindrical
+        [InlineData("other-localizations.xml", "SITE:17")] // Krovak
+        [InlineData("other-localizations.xml", "SITE:18")] // Albers equal area
+        [InlineData("other-localizations.xml", "SITE:19")] // Mercator (A)
+        [InlineData("other-localizations.xml", "SITE:20")] // New Zealand map grid
+        [InlineData("other-localizations.xml", "SITE:21")] // Hotine oblique Mercator (A)
+        [InlineData("other-localizations.xml", "SITE:22")] // Hotine oblique Mercator (B)
+        [InlineData("other-localizations.xml", "SITE:23")] // Lambert azimuthal equal area
+        [InlineData("other-localizations.xml", "SITE:31")] // site calibration horizontal adjustment
+        [InlineData("other-localizations.xml", "SITE:32")] // site calibration vertical adjustment
+        [InlineData("other-localizations.xml", "SITE:33")] // inclined plane
+        [InlineData("other-localizations.xml", "SITE:34")] // similarity transformation
+        [InlineData("other-localizations.xml", "SITE:35")] // vertical offset
+        public void AProjectedOrAdjustedLocalizationIsRefusedByTheLicence(string file, string spatialReferenceId)
         {
-            var error = Record.Exception(() => ZalriVia.Geodesy.Localizer.CreateFromXml(ProjectFile("localizations.xml"), "SITE:2"));
+            var error = Record.Exception(() => ZalriVia.Geodesy.Localizer.CreateFromXml(ProjectFile(file), spatialReferenceId));
             while (error.InnerException != null)
             {
                 error = error.InnerException;

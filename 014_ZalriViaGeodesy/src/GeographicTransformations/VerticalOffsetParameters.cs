@@ -18,6 +18,18 @@ namespace ZalriVia.Geodesy.GeographicTransformations
             this.spatialReferenceId = spatialReferenceId;
         }
 
+        /// <summary>
+        /// The set from the values the coordinate operation factory hands on (a localisation file):
+        /// metres, in the order of <see cref="Parameters"/>.
+        /// </summary>
+        [CoordinateOperationMethod(CoordinateOperationMethod.VerticalOffset)]
+        [CoordinateOperationParameter(0, CoordinateOperationParameter.VerticalOffset)]
+        [CoordinateOperationParameter(1, CoordinateOperationParameter.SpatialReferenceId)]
+        internal VerticalOffsetParameters(double verticalOffset, string spatialReferenceId)
+            : this((Length)verticalOffset, spatialReferenceId)
+        {
+        }
+
         #endregion // Construction
 
         #region Properties

@@ -29,6 +29,23 @@ namespace ZalriVia.Geodesy.MapProjections
             this.mSpatialReferenceId = spatialReferenceId;
         }
 
+        /// <summary>
+        /// The set from the values the coordinate operation factory hands on (a localisation file):
+        /// radians and metres, in the order of <see cref="Parameters"/>.
+        /// </summary>
+        [CoordinateOperationMethod(CoordinateOperationMethod.AlbersEqualArea)]
+        [CoordinateOperationParameter(0, CoordinateOperationParameter.LatitudeOfFalseOrigin)]
+        [CoordinateOperationParameter(1, CoordinateOperationParameter.LongitudeOfFalseOrigin)]
+        [CoordinateOperationParameter(2, CoordinateOperationParameter.LatitudeOfFirstStandardParallel)]
+        [CoordinateOperationParameter(3, CoordinateOperationParameter.LatitudeOfSecondStandardParallel)]
+        [CoordinateOperationParameter(4, CoordinateOperationParameter.EastingAtFalseOrigin)]
+        [CoordinateOperationParameter(5, CoordinateOperationParameter.NorthingAtFalseOrigin)]
+        [CoordinateOperationParameter(6, CoordinateOperationParameter.SpatialReferenceId)]
+        internal AlbersEqualAreaProjectionParameters(double latitudeOfFalseOrigin, double longitudeOfFalseOrigin, double latitudeOfFirstStandardParallel, double latitudeOfSecondStandardParallel, double eastingAtFalseOrigin, double northingAtFalseOrigin, string spatialReferenceId)
+            : this(new GeographicPoint(latitudeOfFalseOrigin, longitudeOfFalseOrigin), latitudeOfFirstStandardParallel, latitudeOfSecondStandardParallel, new TopocentricPoint(eastingAtFalseOrigin, northingAtFalseOrigin), spatialReferenceId)
+        {
+        }
+
         #endregion
 
         #region Public Properties

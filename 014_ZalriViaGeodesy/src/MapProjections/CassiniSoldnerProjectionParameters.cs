@@ -31,6 +31,22 @@ namespace ZalriVia.Geodesy.MapProjections
         }
 
         /// <summary>
+        /// The set from the values the coordinate operation factory hands on (a localisation file):
+        /// radians and metres, in the order of <see cref="Parameters"/>.
+        /// </summary>
+        [CoordinateOperationMethod(CoordinateOperationMethod.CassiniSoldner)]
+        [CoordinateOperationMethod(CoordinateOperationMethod.HyperbolicCassiniSoldner)]
+        [CoordinateOperationParameter(0, CoordinateOperationParameter.LatitudeOfNaturalOrigin)]
+        [CoordinateOperationParameter(1, CoordinateOperationParameter.LongitudeOfNaturalOrigin)]
+        [CoordinateOperationParameter(2, CoordinateOperationParameter.FalseEasting)]
+        [CoordinateOperationParameter(3, CoordinateOperationParameter.FalseNorthing)]
+        [CoordinateOperationParameter(4, CoordinateOperationParameter.SpatialReferenceId)]
+        internal CassiniSoldnerProjectionParameters(double latitudeOfNaturalOrigin, double longitudeOfNaturalOrigin, double falseEasting, double falseNorthing, string spatialReferenceId)
+            : this(new GeographicPoint(latitudeOfNaturalOrigin, longitudeOfNaturalOrigin), new TopocentricPoint(falseEasting, falseNorthing), spatialReferenceId)
+        {
+        }
+
+        /// <summary>
         /// Gets the spatial reference ID associated with these parameters.
         /// </summary>
         public string SpatialReferenceId => this.spatialReferenceId;

@@ -64,6 +64,24 @@ namespace ZalriVia.Geodesy.MapProjections
 		}
 
 		/// <summary>
+		/// The set from the values the coordinate operation factory hands on (a localisation file):
+		/// radians, the scale factor and metres, in the order of <see cref="Parameters"/>.
+		/// </summary>
+		[CoordinateOperationMethod(CoordinateOperationMethod.HotineObliqueMercatorA)]
+		[CoordinateOperationParameter(0, CoordinateOperationParameter.LatitudeOfProjectionCenter)]
+		[CoordinateOperationParameter(1, CoordinateOperationParameter.LongitudeOfProjectionCenter)]
+		[CoordinateOperationParameter(2, CoordinateOperationParameter.AzimuthOfInitialLine)]
+		[CoordinateOperationParameter(3, CoordinateOperationParameter.AngleFromRectifiedToSkewGrid)]
+		[CoordinateOperationParameter(4, CoordinateOperationParameter.ScaleFactorOnInitialLine)]
+		[CoordinateOperationParameter(5, CoordinateOperationParameter.FalseEasting)]
+		[CoordinateOperationParameter(6, CoordinateOperationParameter.FalseNorthing)]
+		[CoordinateOperationParameter(7, CoordinateOperationParameter.SpatialReferenceId)]
+		internal HotineObliqueMercatorAProjectionParameters(double latitudeOfProjectionCenter, double longitudeOfProjectionCenter, double azimuthOfInitialLine, double angleFromRectifiedToSkewGrid, double scaleFactorOnInitialLine, double falseEasting, double falseNorthing, string spatialReferenceId)
+			: this(new GeographicPoint(latitudeOfProjectionCenter, longitudeOfProjectionCenter), azimuthOfInitialLine, angleFromRectifiedToSkewGrid, scaleFactorOnInitialLine, new TopocentricPoint(falseEasting, falseNorthing), spatialReferenceId)
+		{
+		}
+
+		/// <summary>
 		/// A set whose angle from the rectified to the skew grid equals the azimuth of the initial line.
 		/// </summary>
 		public HotineObliqueMercatorAProjectionParameters(GeographicPoint projectionCenter, Angle azimuthOfInitialLine, ScaleFactor scaleFactorOnInitialLine, TopocentricPoint offset, string spatialReferenceId = "")

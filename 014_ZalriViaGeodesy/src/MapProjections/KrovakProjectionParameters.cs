@@ -101,6 +101,25 @@ namespace ZalriVia.Geodesy.MapProjections
         }
 
         /// <summary>
+        /// The set from the values the coordinate operation factory hands on (a localisation file):
+        /// radians, the scale factor and metres, in the order of <see cref="Parameters"/>.
+        /// </summary>
+        [CoordinateOperationMethod(CoordinateOperationMethod.Krovak)]
+        [CoordinateOperationMethod(CoordinateOperationMethod.KrovakNorthOrientated)]
+        [CoordinateOperationParameter(0, CoordinateOperationParameter.LatitudeOfProjectionCenter)]
+        [CoordinateOperationParameter(1, CoordinateOperationParameter.LongitudeOfOrigin)]
+        [CoordinateOperationParameter(2, CoordinateOperationParameter.ColatitudeOfConeAxis)]
+        [CoordinateOperationParameter(3, CoordinateOperationParameter.LatitudeOfPseudoStandardParallel)]
+        [CoordinateOperationParameter(4, CoordinateOperationParameter.ScaleFactorOnPseudoStandardParallel)]
+        [CoordinateOperationParameter(5, CoordinateOperationParameter.FalseEasting)]
+        [CoordinateOperationParameter(6, CoordinateOperationParameter.FalseNorthing)]
+        [CoordinateOperationParameter(7, CoordinateOperationParameter.SpatialReferenceId)]
+        internal KrovakProjectionParameters(double latitudeOfProjectionCenter, double longitudeOfOrigin, double colatitudeOfConeAxis, double latitudeOfPseudoStandardParallel, double scaleFactorOnPseudoStandardParallel, double falseEasting, double falseNorthing, string spatialReferenceId)
+            : this(new GeographicPoint(latitudeOfProjectionCenter, longitudeOfOrigin), colatitudeOfConeAxis, latitudeOfPseudoStandardParallel, scaleFactorOnPseudoStandardParallel, new TopocentricPoint(falseEasting, falseNorthing), spatialReferenceId)
+        {
+        }
+
+        /// <summary>
         /// Gets the spatial reference identifier parameter.
         /// </summary>
         /// <value>

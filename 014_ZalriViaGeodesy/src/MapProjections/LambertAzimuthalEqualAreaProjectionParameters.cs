@@ -32,6 +32,22 @@ namespace ZalriVia.Geodesy.MapProjections
 			this.spatialReferenceId = spatialReferenceId;
 		}
 
+		/// <summary>
+		/// The set from the values the coordinate operation factory hands on (a localisation file):
+		/// radians and metres, in the order of <see cref="Parameters"/>.
+		/// </summary>
+		[CoordinateOperationMethod(CoordinateOperationMethod.LambertAzimuthalEqualArea)]
+		[CoordinateOperationMethod(CoordinateOperationMethod.LambertAzimuthalEqualAreaSpherical)]
+		[CoordinateOperationParameter(0, CoordinateOperationParameter.LatitudeOfNaturalOrigin)]
+		[CoordinateOperationParameter(1, CoordinateOperationParameter.LongitudeOfNaturalOrigin)]
+		[CoordinateOperationParameter(2, CoordinateOperationParameter.FalseEasting)]
+		[CoordinateOperationParameter(3, CoordinateOperationParameter.FalseNorthing)]
+		[CoordinateOperationParameter(4, CoordinateOperationParameter.SpatialReferenceId)]
+		internal LambertAzimuthalEqualAreaProjectionParameters(double latitudeOfNaturalOrigin, double longitudeOfNaturalOrigin, double falseEasting, double falseNorthing, string spatialReferenceId)
+			: this(new GeographicPoint(latitudeOfNaturalOrigin, longitudeOfNaturalOrigin), new TopocentricPoint(falseEasting, falseNorthing), spatialReferenceId)
+		{
+		}
+
 		/// <inheritdoc />
 		public string SpatialReferenceId => spatialReferenceId;
 

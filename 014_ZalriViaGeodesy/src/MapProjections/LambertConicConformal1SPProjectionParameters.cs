@@ -43,6 +43,24 @@ namespace ZalriVia.Geodesy.MapProjections
 			this.spatialReferenceId = spatialReferenceId;
 		}
 
+		/// <summary>
+		/// The set from the values the coordinate operation factory hands on (a localisation file):
+		/// radians, the scale factor and metres, in the order of <see cref="Parameters"/>.
+		/// </summary>
+		[CoordinateOperationMethod(CoordinateOperationMethod.LambertConicConformal1SP)]
+		[CoordinateOperationMethod(CoordinateOperationMethod.LambertConicConformalWestOrientated)]
+		[CoordinateOperationParameter(0, LatitudeOfNaturalOrigin)]
+		[CoordinateOperationParameter(1, LongitudeOfNaturalOrigin)]
+		[CoordinateOperationParameter(2, ScaleFactorAtNaturalOrigin)]
+		[CoordinateOperationParameter(3, FalseEasting)]
+		[CoordinateOperationParameter(4, FalseNorthing)]
+		[CoordinateOperationParameter(5, CoordinateOperationParameter.SpatialReferenceId)]
+		internal LambertConicConformal1SPProjectionParameters(double latitudeOfNaturalOrigin, double longitudeOfNaturalOrigin, double scaleFactorAtNaturalOrigin,
+			double falseEasting, double falseNorthing, string spatialReferenceId)
+			: this(new GeographicPoint(latitudeOfNaturalOrigin, longitudeOfNaturalOrigin), scaleFactorAtNaturalOrigin, new TopocentricPoint(falseEasting, falseNorthing), spatialReferenceId)
+		{
+		}
+
 		/// <inheritdoc />
 		public string SpatialReferenceId => spatialReferenceId;
 

@@ -37,10 +37,28 @@ namespace ZalriVia.Geodesy.MapProjections
         }
 
         /// <summary>
-        /// A set without ellipsoid scaling (factor 1).
+        /// A set without ellipsoid scaling (NaN: the plain and Belgian variants).
         /// </summary>
         public LambertConicConformal2SPProjectionParameters(GeographicPoint falseOrigin, Angle latitudeOfFirstStandardParallel, Angle latitudeOfSecondStandardParallel, TopocentricPoint offset, String spatialReferenceId = "")
-            : this(falseOrigin, latitudeOfFirstStandardParallel, latitudeOfSecondStandardParallel, offset, ScaleFactor.Unity, spatialReferenceId)
+            : this(falseOrigin, latitudeOfFirstStandardParallel, latitudeOfSecondStandardParallel, offset, new ScaleFactor(Double.NaN), spatialReferenceId)
+        {
+        }
+
+        /// <summary>
+        /// The set from the values the coordinate operation factory hands on (a localisation file):
+        /// radians and metres, in the order of <see cref="Parameters"/>.
+        /// </summary>
+        [CoordinateOperationMethod(CoordinateOperationMethod.LambertConicConformal2SP)]
+        [CoordinateOperationMethod(CoordinateOperationMethod.LambertConicConformal2SPBelgium)]
+        [CoordinateOperationParameter(0, CoordinateOperationParameter.LatitudeOfFalseOrigin)]
+        [CoordinateOperationParameter(1, CoordinateOperationParameter.LongitudeOfFalseOrigin)]
+        [CoordinateOperationParameter(2, CoordinateOperationParameter.LatitudeOfFirstStandardParallel)]
+        [CoordinateOperationParameter(3, CoordinateOperationParameter.LatitudeOfSecondStandardParallel)]
+        [CoordinateOperationParameter(4, CoordinateOperationParameter.EastingAtFalseOrigin)]
+        [CoordinateOperationParameter(5, CoordinateOperationParameter.NorthingAtFalseOrigin)]
+        [CoordinateOperationParameter(6, CoordinateOperationParameter.SpatialReferenceId)]
+        internal LambertConicConformal2SPProjectionParameters(double latitudeOfFalseOrigin, double longitudeOfFalseOrigin, double latitudeOfFirstStandardParallel, double latitudeOfSecondStandardParallel, double eastingAtFalseOrigin, double northingAtFalseOrigin, string spatialReferenceId)
+            : this(new GeographicPoint(latitudeOfFalseOrigin, longitudeOfFalseOrigin), latitudeOfFirstStandardParallel, latitudeOfSecondStandardParallel, new TopocentricPoint(eastingAtFalseOrigin, northingAtFalseOrigin), spatialReferenceId)
         {
         }
 

@@ -61,6 +61,22 @@ namespace ZalriVia.Geodesy.MapProjections {
     }
 
     /// <summary>
+    /// The set from the values the coordinate operation factory hands on (a localisation file):
+    /// radians, the scale factor and metres, in the order of <see cref="Parameters"/>.
+    /// </summary>
+    [CoordinateOperationMethod(CoordinateOperationMethod.ObliqueStereographic)]
+    [CoordinateOperationParameter(0, CoordinateOperationParameter.LatitudeOfNaturalOrigin)]
+    [CoordinateOperationParameter(1, CoordinateOperationParameter.LongitudeOfNaturalOrigin)]
+    [CoordinateOperationParameter(2, CoordinateOperationParameter.ScaleFactorAtNaturalOrigin)]
+    [CoordinateOperationParameter(3, CoordinateOperationParameter.FalseEasting)]
+    [CoordinateOperationParameter(4, CoordinateOperationParameter.FalseNorthing)]
+    [CoordinateOperationParameter(5, CoordinateOperationParameter.SpatialReferenceId)]
+    internal ObliqueStereographicProjectionParameters(double latitudeOfNaturalOrigin, double longitudeOfNaturalOrigin, double scaleFactorAtNaturalOrigin, double falseEasting, double falseNorthing, string spatialReferenceId)
+      : this(new GeographicPoint(latitudeOfNaturalOrigin, longitudeOfNaturalOrigin), scaleFactorAtNaturalOrigin, new TopocentricPoint(falseEasting, falseNorthing), spatialReferenceId)
+    {
+    }
+
+    /// <summary>
     /// Gets the spatial reference system identifier.
     /// </summary>
     /// <value>

@@ -31,6 +31,22 @@ namespace ZalriVia.Geodesy.MapProjections
             this.spatialReferenceId = spatialReferenceId;
         }
 
+        /// <summary>
+        /// The set from the values the coordinate operation factory hands on (a localisation file):
+        /// radians, the scale factor and metres, in the order of <see cref="Parameters"/>.
+        /// </summary>
+        [CoordinateOperationMethod(CoordinateOperationMethod.SwissObliqueCylindrical)]
+        [CoordinateOperationParameter(0, CoordinateOperationParameter.LatitudeOfProjectionCenter)]
+        [CoordinateOperationParameter(1, CoordinateOperationParameter.LongitudeOfProjectionCenter)]
+        [CoordinateOperationParameter(2, CoordinateOperationParameter.ScaleFactorOnInitialLine)]
+        [CoordinateOperationParameter(3, CoordinateOperationParameter.EastingAtProjectionCenter)]
+        [CoordinateOperationParameter(4, CoordinateOperationParameter.NorthingAtProjectionCenter)]
+        [CoordinateOperationParameter(5, CoordinateOperationParameter.SpatialReferenceId)]
+        internal SwissObliqueCylindricalProjectionParameters(double latitudeOfProjectionCenter, double longitudeOfProjectionCenter, double scaleFactorOnInitialLine, double eastingAtProjectionCenter, double northingAtProjectionCenter, string spatialReferenceId)
+            : this(new GeographicPoint(latitudeOfProjectionCenter, longitudeOfProjectionCenter), scaleFactorOnInitialLine, new TopocentricPoint(eastingAtProjectionCenter, northingAtProjectionCenter), spatialReferenceId)
+        {
+        }
+
         /// <inheritdoc/>
         public string SpatialReferenceId => this.spatialReferenceId;
 

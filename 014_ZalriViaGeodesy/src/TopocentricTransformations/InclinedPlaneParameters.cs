@@ -66,6 +66,22 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
         }
 
         /// <summary>
+        /// The set from the values the coordinate operation factory hands on (a localisation file):
+        /// metres and the inclinations (as scale factors), in the order of <see cref="Parameters"/>.
+        /// </summary>
+        [CoordinateOperationMethod(CoordinateOperationMethod.InclinedPlane)]
+        [CoordinateOperationParameter(0, CoordinateOperationParameter.EastingOrigin)]
+        [CoordinateOperationParameter(1, CoordinateOperationParameter.NorthingOrigin)]
+        [CoordinateOperationParameter(2, CoordinateOperationParameter.VerticalOffset)]
+        [CoordinateOperationParameter(3, CoordinateOperationParameter.InclinationInEasting)]
+        [CoordinateOperationParameter(4, CoordinateOperationParameter.InclinationInNorthing)]
+        [CoordinateOperationParameter(5, CoordinateOperationParameter.SpatialReferenceId)]
+        internal InclinedPlaneParameters(double eastingOrigin, double northingOrigin, double verticalOffset, double inclinationInEasting, double inclinationInNorthing, string spatialReferenceId)
+            : this(new TopocentricPoint(eastingOrigin, northingOrigin), verticalOffset, inclinationInEasting, inclinationInNorthing, spatialReferenceId)
+        {
+        }
+
+        /// <summary>
         /// Gets the parameters.
         /// </summary>
         /// <value>

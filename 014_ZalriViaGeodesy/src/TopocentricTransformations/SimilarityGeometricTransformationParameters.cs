@@ -58,6 +58,21 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
         }
 
         /// <summary>
+        /// The set from the values the coordinate operation factory hands on (a localisation file):
+        /// metres, the scale and radians, in the order of <see cref="Parameters"/>.
+        /// </summary>
+        [CoordinateOperationMethod(CoordinateOperationMethod.SimilarityGeometricTransformation)]
+        [CoordinateOperationParameter(0, CoordinateOperationParameter.XAxisTranslation)]
+        [CoordinateOperationParameter(1, CoordinateOperationParameter.YAxisTranslation)]
+        [CoordinateOperationParameter(2, CoordinateOperationParameter.ScaleDifference)]
+        [CoordinateOperationParameter(3, CoordinateOperationParameter.RotationAngleOfSourceCoordinateReferenceSystemAxes)]
+        [CoordinateOperationParameter(4, CoordinateOperationParameter.SpatialReferenceId)]
+        internal SimilarityGeometricTransformationParameters(double xAxisTranslation, double yAxisTranslation, double scaleDifference, double rotationAngleOfSourceCoordinateReferenceSystemAxes, string spatialReferenceId)
+            : this(new TopocentricPoint(xAxisTranslation, yAxisTranslation), scaleDifference, rotationAngleOfSourceCoordinateReferenceSystemAxes, spatialReferenceId)
+        {
+        }
+
+        /// <summary>
         /// Gets the spatial reference identifier for the set of parameters.
         /// </summary>
         /// <value>

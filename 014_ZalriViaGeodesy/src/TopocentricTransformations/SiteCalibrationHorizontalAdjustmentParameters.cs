@@ -75,6 +75,23 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
 			this.spatialReferenceId = spatialReferenceId;
 		}
 
+		/// <summary>
+		/// The set from the values the coordinate operation factory hands on (a localisation file):
+		/// metres, radians and the scale factor, in the order of <see cref="Parameters"/>.
+		/// </summary>
+		[CoordinateOperationMethod(CoordinateOperationMethod.SiteCalibrationHorizontalAdjustment)]
+		[CoordinateOperationParameter(0, CoordinateOperationParameter.EastingOrigin)]
+		[CoordinateOperationParameter(1, CoordinateOperationParameter.NorthingOrigin)]
+		[CoordinateOperationParameter(2, CoordinateOperationParameter.EastingOffset)]
+		[CoordinateOperationParameter(3, CoordinateOperationParameter.NorthingOffset)]
+		[CoordinateOperationParameter(4, CoordinateOperationParameter.HorizontalRotation)]
+		[CoordinateOperationParameter(5, CoordinateOperationParameter.ScaleDifference)]
+		[CoordinateOperationParameter(6, CoordinateOperationParameter.SpatialReferenceId)]
+		internal SiteCalibrationHorizontalAdjustmentParameters(double eastingOrigin, double northingOrigin, double eastingOffset, double northingOffset, double horizontalRotation, double scaleDifference, string spatialReferenceId)
+			: this(new TopocentricPoint(eastingOrigin, northingOrigin), new TopocentricPoint(eastingOffset, northingOffset), horizontalRotation, scaleDifference, spatialReferenceId)
+		{
+		}
+
 		/// <summary>Gets the origin.</summary>
 		internal TopocentricPoint Origin()
 		{

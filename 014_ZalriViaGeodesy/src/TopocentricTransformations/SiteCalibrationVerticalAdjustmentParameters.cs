@@ -68,6 +68,22 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
             this.spatialReferenceId = spatialReferenceId;
         }
 
+        /// <summary>
+        /// The set from the values the coordinate operation factory hands on (a localisation file):
+        /// metres and the inclinations, in the order of <see cref="Parameters"/>.
+        /// </summary>
+        [CoordinateOperationMethod(CoordinateOperationMethod.SiteCalibrationVerticalAdjustment)]
+        [CoordinateOperationParameter(0, CoordinateOperationParameter.EastingOrigin)]
+        [CoordinateOperationParameter(1, CoordinateOperationParameter.NorthingOrigin)]
+        [CoordinateOperationParameter(2, CoordinateOperationParameter.VerticalOffset)]
+        [CoordinateOperationParameter(3, CoordinateOperationParameter.InclinationInEasting)]
+        [CoordinateOperationParameter(4, CoordinateOperationParameter.InclinationInNorthing)]
+        [CoordinateOperationParameter(5, CoordinateOperationParameter.SpatialReferenceId)]
+        internal SiteCalibrationVerticalAdjustmentParameters(double eastingOrigin, double northingOrigin, double verticalOffset, double inclinationInEasting, double inclinationInNorthing, string spatialReferenceId)
+            : this(new TopocentricPoint(eastingOrigin, northingOrigin), verticalOffset, inclinationInEasting, inclinationInNorthing, spatialReferenceId)
+        {
+        }
+
         /// <inheritdoc />
         public CoordinateOperationParameterCollection Parameters
         {
