@@ -1,8 +1,9 @@
 // Stand-in for OpenNETCF.IO.DriveInfo (OpenNETCF Smart Device Framework, Windows CE; not served by
-// the package registry). It hands on to System.IO.DriveInfo and names each drive the way the
-// callers expect a device to: "\" for the root and "\Folder" for a mounted store, so that a
-// drive's name can be joined with a backslash path.
+// the package registry). It hands on to System.IO.DriveInfo, lists the root and the removable
+// drives only, and names each drive the way the callers expect a device to: "\" for the root and
+// "\Folder" for a mounted store, so that a drive's name can be joined with a backslash path.
 using System;
+using System.Collections.Generic;
 
 namespace OpenNETCF.IO
 {
@@ -15,13 +16,15 @@ namespace OpenNETCF.IO
             this.drive = drive;
         }
 
+        // A device lists its root and its removable stores (storage cards, USB sticks), not the
+        // machine's other mounts.
         public static DriveInfo[] GetDrives()
         {
-            System.IO.DriveInfo[] drives = System.IO.DriveInfo.GetDrives();
-            DriveInfo[] result = new DriveInfo[drives.Length];
-            for (int i = 0; i < drives.Length; i++)
-                result[i] = new DriveInfo(drives[i]);
-            return result;
+            List<DriveInfo> result = new List<DriveInfo>();
+            foreach (System.IO.DriveInfo drive in System.IO.DriveInfo.GetDrives())
+                if (drive.Name == "/" || drive.DriveType == System.IO.DriveType.Removable)
+                    result.Add(new DriveInfo(drive));
+            return result.ToArray();
         }
 
         public System.IO.DirectoryInfo RootDirectory
