@@ -121,6 +121,34 @@ namespace ZalriVia.Tests
             }
         }
 
+        /// <summary>
+        /// From the USB stick the import screen hands on every project file the stick holds (in any folder); a
+        /// surface chosen there takes its lines file along, read as background maps of the one project.
+        /// </summary>
+        [Fact]
+        public void ASurfaceOnTheStickTakesItsLinesAlong()
+        {
+            string stick = Path.Combine(dataHome, "stick");
+            Directory.CreateDirectory(Path.Combine(stick, "Models"));
+            File.Copy(ProjectFile("surface.xml"), Path.Combine(stick, "RoadSurface.xml"));
+            File.Copy(ProjectFile("stringlines.xml"), Path.Combine(stick, "RoadLines.xml"));
+            File.Copy(ProjectFile("tin.dxf"), Path.Combine(stick, "Models", "Quarry.dxf"));
+            using (var menu = MainMenu())
+            {
+                string[] onStick = UseFulIOMethods.RemoveUnwantedFilesZalriViaProjects(UseFulIOMethods.GetAllFilesPathOnUSB(stick));
+                Assert.Equal(3, onStick.Length);
+                var reader = new ReadXMLFromFile(ReadXMLFromFile.SetProjectToLoad(Path.Combine(stick, "RoadSurface.xml"), "RoadSurface", menu, onStick,
+                    NewProjectValues(menu), SourceOfProjectFile.USBPen, 0L, DateTime.Now));
+                reader.ReadXMLFileNow(null);
+
+                Assert.Equal(ShowWhenImportingProjectForm.ReadStatus.DoneStoring, reader.readStatus);
+                var io = menu.zalriViaProjectSettingsIO;
+                Assert.Equal(DiggingModes_ZalriViaGPS.LandXML_Triangles, io.ReadDiggingModeZalriViaGPS("RoadSurface"));
+                Assert.Equal(new[] { "Ditch", "Kerb" }, io.ReadAllBackGroundMapNames("RoadSurface").OrderBy(name => name).ToArray());
+                Assert.DoesNotContain("RoadLines", io.GetAllProjectNames());
+            }
+        }
+
         [Fact]
         public void DocumentationPointsAreExportedAsKof()
         {
