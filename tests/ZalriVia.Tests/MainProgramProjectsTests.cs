@@ -312,13 +312,17 @@ namespace ZalriVia.Tests
 
         /// <summary>
         /// Documentation info of a documentation made on the machine: its record file comes with the
-        /// first point, so before it the screen shows no coordinates (it failed on the missing file).
+        /// first point, so before it the screen shows no coordinates (it failed on the missing file);
+        /// after two points it shows two (the file's header row was counted as a third).
         /// </summary>
         [Fact]
-        public void ANewDocumentationShowsItsInfoBeforeItsFirstPoint()
+        public void ANewDocumentationShowsItsInfoBeforeAndAfterItsPoints()
         {
             using (var menu = MainMenu())
             {
+                var rover = new TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct(true) { Name = "Rover" };
+                menu.ex.CreateNewPositionSystemOrStoreExisting(rover, menu, true);
+                menu.InitialiseGPSInformation();
                 var io = menu.zalriViaProjectSettingsIO;
                 io.CreateNewProject("Roadside", DiggingModes_ZalriViaGPS.LandXML_LineAndPoints, new dVector3(), menu, true, SourceOfProjectFile.USBPen, 0L, DateTime.Now);
                 io.CreateNewDocumentation("Roadside", "Kerbline", menu);
@@ -326,7 +330,67 @@ namespace ZalriVia.Tests
                 {
                     Assert.Equal(0, io.ReadNumberOfPointsDocumetation("Roadside", "Kerbline"));
                 }
+                var point = new DocumentationStruct { ProjectName = "Roadside" };
+                point.dBucketPos = new dVector3(6643400.5, 607500.25, 245.1);
+                io.WritePointDocumentation("Roadside", "Kerbline", point, 0.5f, menu);
+                point.dBucketPos = new dVector3(6643401.5, 607501.25, 245.2);
+                io.WritePointDocumentation("Roadside", "Kerbline", point, 0.5f, menu);
+                Assert.Equal(2, io.ReadNumberOfPointsDocumetation("Roadside", "Kerbline"));
                 CloseScreensBut(menu);
+            }
+        }
+
+        /// <summary>
+        /// Storing a point from the digging window (the demo's keyboard angles, a plane project): the
+        /// documentation entry screen draws the bucket's live position until Measure stores it (its
+        /// drawing thread started before the window had a handle, so its first Invoke ended it).
+        /// </summary>
+        [Fact]
+        public void TheDocumentationEntryScreenDrawsThePositionAndStoresThePoint()
+        {
+            using (var menu = MainMenu())
+            {
+                menu.ex.mainMenuForm = menu;
+                menu.ex.CreateNewExcavator("Test 320", "5", false, "", "3", false, "", "0.55", "0.45", "0.35", "0.65", "0", "0", "0");
+                menu.ex.StoreCurrentExcavator("Test 320", menu.SelectedMode);
+                menu.ex.CreateNewBucket("Ditch 1200", "0.3", "1", "1.2", false, 0, 0);
+                menu.ex.StoreCurrentBucket("Ditch 1200");
+                menu.ex.DiggingSettingsCheck();
+                if (menu.serialPortSupervisor == null)
+                    ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.CreateForMainMenu(menu);
+                menu.bDEBUG_UseKeyBoardForAngles = true;
+                var rover = new TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct(true) { Name = "Rover" };
+                menu.ex.CreateNewPositionSystemOrStoreExisting(rover, menu, true);
+                menu.ex.StoreCurrentPositionSystem("Rover", menu);
+                menu.InitialiseGPSInformation();
+                var io = menu.zalriViaProjectSettingsIO;
+                io.CreateNewProject("Site", DiggingModes_ZalriViaGPS.Plane, new dVector3(), menu, true, SourceOfProjectFile.USBPen, 0L, DateTime.Now);
+                io.WritePlaneStruct("Site", new PlaneStruct { FirstCoordinate = new dVector3(6643400, 607500, 45) }, menu);
+                io.StoreCurrentProject("Site", menu, true);
+                try
+                {
+                    menu.StartRightDiggingFrom(false);
+                    var window = Application.OpenForms.OfType<ZalriVia.Forms.Digging.DiggingForm3D>().Single();
+                    io.CreateNewDocumentation("Site", "Kerb", menu);
+                    var entry = new TorlaLin.Forms.Digging.Documentation.EnterDocumentionFormIfUseCodeList(menu, ToGoToWhenBackPushed.DiggingWindow, "Site", "Kerb", ZalriViaProjectsValues.ToReturnTo.EnterProject, window);
+                    var drawing = (System.Threading.Thread)MainProgramWindow.Field(entry, "DrawToScreenThread");
+                    System.Threading.Thread.Sleep(300); // a window shown a moment after it is made
+                    entry.Visible = true;
+                    for (int frame = 0; frame < 10; frame++)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(100);
+                    }
+                    Assert.True(drawing.IsAlive, "the entry screen stopped drawing the position");
+
+                    MainProgramWindow.Press(entry, "SaveButton");
+                    Assert.True(drawing.Join(TimeSpan.FromSeconds(10)));
+                    Assert.Equal(1, io.ReadNumberOfPointsDocumetation("Site", "Kerb"));
+                }
+                finally
+                {
+                    CloseScreensBut(menu);
+                }
             }
         }
 

@@ -633,7 +633,7 @@ namespace ZalriVia.ReadWriteClasses
         }
 
         /// <summary>
-        /// This counts every line in the record file, header lines included, not only the points.
+        /// Counts the points of the record file: its lines after the header row.
         /// </summary>
         public int ReadNumberOfPointsDocumetation(string sProjectNameIncoming, string sDocumentationNameIncoming)
         {
@@ -651,6 +651,7 @@ namespace ZalriVia.ReadWriteClasses
 
             using (StreamReader readerDocumentation = new StreamReader(sDocumentationFolderPath + filenameStorage))
             {
+                readerDocumentation.ReadLine(); // the header row WriteDocToFile writes first
                 while (readerDocumentation.ReadLine() != null)
                 {
                     iCounter++;

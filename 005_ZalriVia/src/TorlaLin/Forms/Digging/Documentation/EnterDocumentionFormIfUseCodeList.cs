@@ -186,10 +186,11 @@ namespace TorlaLin.Forms.Digging.Documentation
             SettingsButton.Pressed += SettingsButton_Pressed;
 
             // The drawing thread is started only after every control exists, because each frame
-            // reads labelDPCategory's location and size.
+            // reads labelDPCategory's location and size, and once the window has its handle,
+            // because its first Invoke ends the loop without one.
             ThreadStart newThreadStart = DrawToScreen;
             DrawToScreenThread = new Thread(newThreadStart);
-            DrawToScreenThread.Start();
+            HandleCreated += (sender, e) => DrawToScreenThread.Start();
  
 
             textBoxDPRemark.GotFocus += textBoxDPRemark_GotFocus;
