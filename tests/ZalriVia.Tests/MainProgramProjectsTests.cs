@@ -121,6 +121,34 @@ namespace ZalriVia.Tests
             }
         }
 
+        /// <summary>
+        /// From the USB stick the import screen hands on every project file the stick holds (in any folder); a
+        /// surface chosen there takes its lines file along, read as background maps of the one project.
+        /// </summary>
+        [Fact]
+        public void ASurfaceOnTheStickTakesItsLinesAlong()
+        {
+            string stick = Path.Combine(dataHome, "stick");
+            Directory.CreateDirectory(Path.Combine(stick, "Models"));
+            File.Copy(ProjectFile("surface.xml"), Path.Combine(stick, "RoadSurface.xml"));
+            File.Copy(ProjectFile("stringlines.xml"), Path.Combine(stick, "RoadLines.xml"));
+            File.Copy(ProjectFile("tin.dxf"), Path.Combine(stick, "Models", "Quarry.dxf"));
+            using (var menu = MainMenu())
+            {
+                string[] onStick = UseFulIOMethods.RemoveUnwantedFilesZalriViaProjects(UseFulIOMethods.GetAllFilesPathOnUSB(stick));
+                Assert.Equal(3, onStick.Length);
+                var reader = new ReadXMLFromFile(ReadXMLFromFile.SetProjectToLoad(Path.Combine(stick, "RoadSurface.xml"), "RoadSurface", menu, onStick,
+                    NewProjectValues(menu), SourceOfProjectFile.USBPen, 0L, DateTime.Now));
+                reader.ReadXMLFileNow(null);
+
+                Assert.Equal(ShowWhenImportingProjectForm.ReadStatus.DoneStoring, reader.readStatus);
+                var io = menu.zalriViaProjectSettingsIO;
+                Assert.Equal(DiggingModes_ZalriViaGPS.LandXML_Triangles, io.ReadDiggingModeZalriViaGPS("RoadSurface"));
+                Assert.Equal(new[] { "Ditch", "Kerb" }, io.ReadAllBackGroundMapNames("RoadSurface").OrderBy(name => name).ToArray());
+                Assert.DoesNotContain("RoadLines", io.GetAllProjectNames());
+            }
+        }
+
         [Fact]
         public void DocumentationPointsAreExportedAsKof()
         {
@@ -326,13 +354,17 @@ namespace ZalriVia.Tests
 
         /// <summary>
         /// Documentation info of a documentation made on the machine: its record file comes with the
-        /// first point, so before it the screen shows no coordinates (it failed on the missing file).
+        /// first point, so before it the screen shows no coordinates (it failed on the missing file);
+        /// after two points it shows two (the file's header row was counted as a third).
         /// </summary>
         [Fact]
-        public void ANewDocumentationShowsItsInfoBeforeItsFirstPoint()
+        public void ANewDocumentationShowsItsInfoBeforeAndAfterItsPoints()
         {
             using (var menu = MainMenu())
             {
+                var rover = new TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct(true) { Name = "Rover" };
+                menu.ex.CreateNewPositionSystemOrStoreExisting(rover, menu, true);
+                menu.InitialiseGPSInformation();
                 var io = menu.zalriViaProjectSettingsIO;
                 io.CreateNewProject("Roadside", DiggingModes_ZalriViaGPS.LandXML_LineAndPoints, new dVector3(), menu, true, SourceOfProjectFile.USBPen, 0L, DateTime.Now);
                 io.CreateNewDocumentation("Roadside", "Kerbline", menu);
@@ -340,7 +372,67 @@ namespace ZalriVia.Tests
                 {
                     Assert.Equal(0, io.ReadNumberOfPointsDocumetation("Roadside", "Kerbline"));
                 }
+                var point = new DocumentationStruct { ProjectName = "Roadside" };
+                point.dBucketPos = new dVector3(6643400.5, 607500.25, 245.1);
+                io.WritePointDocumentation("Roadside", "Kerbline", point, 0.5f, menu);
+                point.dBucketPos = new dVector3(6643401.5, 607501.25, 245.2);
+                io.WritePointDocumentation("Roadside", "Kerbline", point, 0.5f, menu);
+                Assert.Equal(2, io.ReadNumberOfPointsDocumetation("Roadside", "Kerbline"));
                 CloseScreensBut(menu);
+            }
+        }
+
+        /// <summary>
+        /// Storing a point from the digging window (the demo's keyboard angles, a plane project): the
+        /// documentation entry screen draws the bucket's live position until Measure stores it (its
+        /// drawing thread started before the window had a handle, so its first Invoke ended it).
+        /// </summary>
+        [Fact]
+        public void TheDocumentationEntryScreenDrawsThePositionAndStoresThePoint()
+        {
+            using (var menu = MainMenu())
+            {
+                menu.ex.mainMenuForm = menu;
+                menu.ex.CreateNewExcavator("Test 320", "5", false, "", "3", false, "", "0.55", "0.45", "0.35", "0.65", "0", "0", "0");
+                menu.ex.StoreCurrentExcavator("Test 320", menu.SelectedMode);
+                menu.ex.CreateNewBucket("Ditch 1200", "0.3", "1", "1.2", false, 0, 0);
+                menu.ex.StoreCurrentBucket("Ditch 1200");
+                menu.ex.DiggingSettingsCheck();
+                if (menu.serialPortSupervisor == null)
+                    ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.CreateForMainMenu(menu);
+                menu.bDEBUG_UseKeyBoardForAngles = true;
+                var rover = new TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct(true) { Name = "Rover" };
+                menu.ex.CreateNewPositionSystemOrStoreExisting(rover, menu, true);
+                menu.ex.StoreCurrentPositionSystem("Rover", menu);
+                menu.InitialiseGPSInformation();
+                var io = menu.zalriViaProjectSettingsIO;
+                io.CreateNewProject("Site", DiggingModes_ZalriViaGPS.Plane, new dVector3(), menu, true, SourceOfProjectFile.USBPen, 0L, DateTime.Now);
+                io.WritePlaneStruct("Site", new PlaneStruct { FirstCoordinate = new dVector3(6643400, 607500, 45) }, menu);
+                io.StoreCurrentProject("Site", menu, true);
+                try
+                {
+                    menu.StartRightDiggingFrom(false);
+                    var window = Application.OpenForms.OfType<ZalriVia.Forms.Digging.DiggingForm3D>().Single();
+                    io.CreateNewDocumentation("Site", "Kerb", menu);
+                    var entry = new TorlaLin.Forms.Digging.Documentation.EnterDocumentionFormIfUseCodeList(menu, ToGoToWhenBackPushed.DiggingWindow, "Site", "Kerb", ZalriViaProjectsValues.ToReturnTo.EnterProject, window);
+                    var drawing = (System.Threading.Thread)MainProgramWindow.Field(entry, "DrawToScreenThread");
+                    System.Threading.Thread.Sleep(300); // a window shown a moment after it is made
+                    entry.Visible = true;
+                    for (int frame = 0; frame < 10; frame++)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(100);
+                    }
+                    Assert.True(drawing.IsAlive, "the entry screen stopped drawing the position");
+
+                    MainProgramWindow.Press(entry, "SaveButton");
+                    Assert.True(drawing.Join(TimeSpan.FromSeconds(10)));
+                    Assert.Equal(1, io.ReadNumberOfPointsDocumetation("Site", "Kerb"));
+                }
+                finally
+                {
+                    CloseScreensBut(menu);
+                }
             }
         }
 
@@ -445,13 +537,32 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
-        /// A localization with a map projection is read as far as the licence check, which refuses it
-        /// (no key is made here).
+        /// A localization with a map projection, or with a horizontal or vertical adjustment, is read
+        /// as far as the licence check, which refuses it (no key is made here).
         /// </summary>
-        [Fact]
-        public void AProjectedLocalizationIsRefusedByTheLicence()
+        [Theory]
+        [InlineData("localizations.xml", "SITE:2")] // transverse Mercator
+        [InlineData("other-localizations.xml", "SITE:11")] // Lambert conic conformal (1SP)
+        [InlineData("other-localizations.xml", "SITE:12")] // Lambert conic conformal (2SP)
+        [InlineData("other-localizations.xml", "SITE:13")] // oblique stereographic
+        [InlineData("other-localizations.xml", "SITE:14")] // polar stereographic (A)
+        [InlineData("other-localizations.xml", "SITE:15")] // Cassini-Soldner
+        [InlineData("other-localizations.xml", "SITE:16")] // Swiss oblique cylindrical
+        [InlineData("other-localizations.xml", "SITE:17")] // Krovak
+        [InlineData("other-localizations.xml", "SITE:18")] // Albers equal area
+        [InlineData("other-localizations.xml", "SITE:19")] // Mercator (A)
+        [InlineData("other-localizations.xml", "SITE:20")] // New Zealand map grid
+        [InlineData("other-localizations.xml", "SITE:21")] // Hotine oblique Mercator (A)
+        [InlineData("other-localizations.xml", "SITE:22")] // Hotine oblique Mercator (B)
+        [InlineData("other-localizations.xml", "SITE:23")] // Lambert azimuthal equal area
+        [InlineData("other-localizations.xml", "SITE:31")] // site calibration horizontal adjustment
+        [InlineData("other-localizations.xml", "SITE:32")] // site calibration vertical adjustment
+        [InlineData("other-localizations.xml", "SITE:33")] // inclined plane
+        [InlineData("other-localizations.xml", "SITE:34")] // similarity transformation
+        [InlineData("other-localizations.xml", "SITE:35")] // vertical offset
+        public void AProjectedOrAdjustedLocalizationIsRefusedByTheLicence(string file, string spatialReferenceId)
         {
-            var error = Record.Exception(() => ZalriVia.Geodesy.Localizer.CreateFromXml(ProjectFile("localizations.xml"), "SITE:2"));
+            var error = Record.Exception(() => ZalriVia.Geodesy.Localizer.CreateFromXml(ProjectFile(file), spatialReferenceId));
             while (error.InnerException != null)
             {
                 error = error.InnerException;
