@@ -37,11 +37,6 @@ namespace ZalriVia.Tests
         public MainProgramPositioningTests()
         {
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
-            // Mono's Windows Forms ticks a timer in the message queue of the thread that started it; a
-            // thread gets its queue when it first pumps. A timer started before (xunit may run a test on
-            // a new pool thread) waits for a window to be activated, never here: the demo's GPS simulator
-            // would not tick. Pumping once gives this thread its queue before the tests start the simulator.
-            Application.DoEvents();
             var settings = new ExcavatorSettingsIO();
             menu = MainProgramWindow.Make(settings, false);
             settings.mainMenuForm = menu;

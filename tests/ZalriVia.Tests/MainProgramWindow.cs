@@ -43,6 +43,12 @@ namespace ZalriVia.Tests
         {
             RuntimeHelpers.RunClassConstructor(typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Bitmap).Assembly.GetType("System.Drawing.GDIPlus").TypeHandle);
+            // Mono's Windows Forms ticks a timer in the message queue of the thread that started it; a
+            // thread gets its queue when it first pumps. A timer started before (xunit may run a test on
+            // a new pool thread) waits for a window to be activated, which a test may never do: the demo's
+            // GPS simulator would not tick. Pumping once gives this thread its queue before the window's
+            // timers start.
+            Application.DoEvents();
             FieldInfo os = typeof(Environment).GetField("os", BindingFlags.NonPublic | BindingFlags.Static);
             object reported = os.GetValue(null);
             os.SetValue(null, new OperatingSystem(PlatformID.Win32NT, new Version(6, 1)));
