@@ -28,7 +28,7 @@ namespace ZalriVia.Tests
         /// The client appends each log line under this lock. Mono refuses an append (sharing violation) while
         /// the same process has the file open for reading, and the client then writes the line to the console.
         /// </summary>
-        private static readonly object ClientLogLock = typeof(CyrerexClient).GetField("consoleLock", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        internal static readonly object ClientLogLock = typeof(CyrerexClient).GetField("consoleLock", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 
         public CyrerexTests()
         {

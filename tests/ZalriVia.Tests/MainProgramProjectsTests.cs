@@ -268,8 +268,7 @@ namespace ZalriVia.Tests
             File.WriteAllText(Path.Combine(shared, "cyrerex_config.txt"), "server_address=http://127.0.0.1:" + port + "/\r\n");
             string log = Path.Combine(shared, "cyrerexclient_output.txt");
             // read under the lock the client appends its log under: Mono refuses the append while the file is open for reading
-            object logLock = typeof(Cyrerex.CyrerexClient).GetField("consoleLock", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            Func<string, int> logCount = line => { lock (logLock) return File.Exists(log) ? File.ReadAllText(log).Split('\n').Count(l => l.Contains(line)) : 0; };
+            Func<string, int> logCount = line => { lock (CyrerexTests.ClientLogLock) return File.Exists(log) ? File.ReadAllText(log).Split('\n').Count(l => l.Contains(line)) : 0; };
 
             using (var server = new CyrerexServer.Server(port, serverFolder))
             {

@@ -250,12 +250,11 @@ namespace TorlaLin.Forms.MainMenu
         {
             // The sensors are read from the start (the supervisor passes each reading to this window).
             _ = SerialPortSupervisor.StartSensorsAsync(this);
-            // The Cyrerex client runs from the start when it was switched on (CyrerexOnOffForm stores the choice),
-            // with the machine ID as that screen gives it.
+            // The Cyrerex client runs from the start when it was switched on (CyrerexOnOffForm stores the choice).
             CyrerexClient = ex.ReadCyrerexClient();
             if (CyrerexClient)
             {
-                Cyrerex.CyrerexClient.Run(WiredSensorsConnected ? ZalriVia.Common.ConfigurationManagement.Computer.MacAddress : CoordinatorId, ZalriVia.Common.Utilities.FileUtilities.StartupPaths.CyrerexFolder);
+                StartCyrerexClient();
             }
             // The first start asks for the language before anything else.
             if (bPromptUserToSelectLanguage)
@@ -369,6 +368,12 @@ namespace TorlaLin.Forms.MainMenu
                 EnterDiggingForm(isWaypointActive);
             }
         }
+
+        /// <summary>
+        /// Starts the Cyrerex client in the program's Cyrerex folder under the machine ID the Cyrerex screen
+        /// shows: the computer's MAC address with a wired sensor chain, else the coordinator's ID.
+        /// </summary>
+        public void StartCyrerexClient() => Cyrerex.CyrerexClient.Run(WiredSensorsConnected ? ZalriVia.Common.ConfigurationManagement.Computer.MacAddress : CoordinatorId, ZalriVia.Common.Utilities.FileUtilities.StartupPaths.CyrerexFolder);
 
         public void StartGPSDiggingForm(bool isWaypointActive) => OpenScreen(SelectedModeIsDrainPlow ? (Form)new DiggingFormDrainPlow(this, isWaypointActive) : new DiggingForm3D(this, isWaypointActive));
 

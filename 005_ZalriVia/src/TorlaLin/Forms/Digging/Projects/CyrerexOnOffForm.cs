@@ -41,10 +41,10 @@ namespace TorlaLin.Forms.Digging.Projects
         {
             this.mainMenuForm.CyrerexClient = this.listBox.ReturnItemBool(0);
             this.mainMenuForm.ex.StoreCyrerexClient(this.listBox.ReturnItemBool(0));
-            // Switching the client on starts it (machine ID as the settings screen shows it); off stops it.
+            // Switching the client on starts it; off stops it.
             if (this.mainMenuForm.CyrerexClient)
             {
-                Cyrerex.CyrerexClient.Run(this.mainMenuForm.WiredSensorsConnected ? ZalriVia.Common.ConfigurationManagement.Computer.MacAddress : this.mainMenuForm.CoordinatorId, ZalriVia.Common.Utilities.FileUtilities.StartupPaths.CyrerexFolder);
+                this.mainMenuForm.StartCyrerexClient();
             }
             else
             {

@@ -95,7 +95,7 @@ namespace TorlaLin.Forms.Digging.Projects
                 generalErrorForm2.Visible = true;
                 generalErrorForm2.Activate();
             }
-            Cyrerex.CyrerexClient.Run(this.mainMenuForm.WiredSensorsConnected ? Computer.MacAddress : this.mainMenuForm.CoordinatorId, ZalriVia.Common.Utilities.FileUtilities.StartupPaths.CyrerexFolder);
+            this.mainMenuForm.StartCyrerexClient();
         }
 
         /// <summary>
