@@ -251,14 +251,7 @@ namespace ZalriVia.Tests
             Assert.Equal("all", Environment.GetEnvironmentVariable("MONO_IOMAP"));
             SetUpMachine("5", "3", "1", "2", "0");
             SetAngles(boom, arm, bucket, 0);
-            var rover = new TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct(true) { Name = "Rover" };
-            menu.ex.CreateNewPositionSystemOrStoreExisting(rover, menu, true);
-            menu.ex.StoreCurrentPositionSystem("Rover", menu);
-            menu.InitialiseGPSInformation();
-            var io = menu.zalriViaProjectSettingsIO;
-            io.CreateNewProject("Site", DiggingModes_ZalriViaGPS.Plane, new dVector3(), menu, true, SourceOfProjectFile.USBPen, 0L, DateTime.Now);
-            io.WritePlaneStruct("Site", new PlaneStruct { FirstCoordinate = new dVector3(6643400, 607500, 45) }, menu);
-            io.StoreCurrentProject("Site", menu, true);
+            SetUpSite(menu);
 
             menu.StartRightDiggingFrom(false);
             var window = Application.OpenForms.OfType<ZalriVia.Forms.Digging.DiggingForm3D>().Single();
@@ -272,19 +265,6 @@ namespace ZalriVia.Tests
         private static T Open<T>() where T : Form
         {
             return Application.OpenForms.OfType<T>().Last(form => !form.IsDisposed);
-        }
-
-        /// <summary>A position system and a plane project, as the settings screens store them.</summary>
-        private void SetUpSite()
-        {
-            var rover = new TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct(true) { Name = "Rover" };
-            menu.ex.CreateNewPositionSystemOrStoreExisting(rover, menu, true);
-            menu.ex.StoreCurrentPositionSystem("Rover", menu);
-            menu.InitialiseGPSInformation();
-            var io = menu.zalriViaProjectSettingsIO;
-            io.CreateNewProject("Site", DiggingModes_ZalriViaGPS.Plane, new dVector3(), menu, true, SourceOfProjectFile.USBPen, 0L, DateTime.Now);
-            io.WritePlaneStruct("Site", new PlaneStruct { FirstCoordinate = new dVector3(6643400, 607500, 45) }, menu);
-            io.StoreCurrentProject("Site", menu, true);
         }
 
         private bool TroubleshootFlag(int index)
@@ -306,7 +286,7 @@ namespace ZalriVia.Tests
         public void TroubleshootingTestOneIsStoredAndShownInTheList(float arm, double distance)
         {
             SetUpMachine("5", "3", "1", "2", "0");
-            SetUpSite();
+            SetUpSite(menu);
             SetAngles(0, arm, 0, 0);
             menu.ex.DigSet_StoreBoolValue(menu.ex.ReturnPath_Verification_And_TroubleShoot(1, out menu.ex.sStringThatHasNoUse, out menu.ex.bLengthMeasurement), true, true);
             var verification = new TorlaLin.Forms.Verification.MainVerificationWindow(menu);
@@ -339,7 +319,7 @@ namespace ZalriVia.Tests
         public void TheSensorDirectionTestTurnsTheSensorTheOperatorSaysIsWrong()
         {
             SetUpMachine("5", "3", "1", "2", "0");
-            SetUpSite();
+            SetUpSite(menu);
             SetAngles(20, 30, 40, 0);
             string boom = menu.ex.ReadSensorDirection(Machine, menu.ex.BoomSensorString);
             string arm = menu.ex.ReadSensorDirection(Machine, menu.ex.ArmSensorString);
@@ -379,7 +359,7 @@ namespace ZalriVia.Tests
         public void TheVerifyWizardTellsHowFarTheTipIsFromTheMark(float boom, float arm, float bucket, double up, double forward)
         {
             SetUpMachine("5", "3", "1", "2", "0");
-            SetUpSite();
+            SetUpSite(menu);
             SetAngles(0, 0, 0, 0);
             Press(new TorlaLin.Forms.Verification.MainVerificationWindow(menu), "SelectButton");
             var mark = Open<TorlaLin.Forms.Verification.Verify_Wizard.SetBuckettipOnGroundForm>();
@@ -481,7 +461,7 @@ namespace ZalriVia.Tests
         public void TheCoordinateCheckStoresTheTypedReferencePoint(string north, string east, string height, double x, double y, double z)
         {
             SetUpMachine("5", "3", "1", "2", "0");
-            SetUpSite();
+            SetUpSite(menu);
             Press(new ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.VerifyGPSForm(menu, false), "LogRefPointsButton");
             Press(Open<TorlaLin.Forms.GNSS.CoordinateSetsForm>(), "NewButton");
             ((KeyBoard)Field(Open<TorlaLin.Forms.GNSS.StoreCoordinates.CoordinateStoreNameForm>(), "keyBoard")).Text = "Bench";
@@ -553,7 +533,7 @@ namespace ZalriVia.Tests
                 menu.ex.WriteArticBoomBool(Machine, true);
                 menu.ex.WriteArticBoomLength(Machine, "2");
             }
-            SetUpSite();
+            SetUpSite(menu);
             SetAngles(10, 20, 0, 0);
             menu.bNewSensorData_ActionsFinished = true;
             menu.ex.DigSet_StoreBoolValue(menu.ex.ReturnPath_Verification_And_TroubleShoot(1, out menu.ex.sStringThatHasNoUse, out menu.ex.bLengthMeasurement), true, true);

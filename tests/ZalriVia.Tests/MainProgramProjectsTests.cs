@@ -400,14 +400,8 @@ namespace ZalriVia.Tests
                 if (menu.serialPortSupervisor == null)
                     ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.CreateForMainMenu(menu);
                 menu.bDEBUG_UseKeyBoardForAngles = true;
-                var rover = new TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct(true) { Name = "Rover" };
-                menu.ex.CreateNewPositionSystemOrStoreExisting(rover, menu, true);
-                menu.ex.StoreCurrentPositionSystem("Rover", menu);
-                menu.InitialiseGPSInformation();
+                MainProgramWindow.SetUpSite(menu);
                 var io = menu.zalriViaProjectSettingsIO;
-                io.CreateNewProject("Site", DiggingModes_ZalriViaGPS.Plane, new dVector3(), menu, true, SourceOfProjectFile.USBPen, 0L, DateTime.Now);
-                io.WritePlaneStruct("Site", new PlaneStruct { FirstCoordinate = new dVector3(6643400, 607500, 45) }, menu);
-                io.StoreCurrentProject("Site", menu, true);
                 try
                 {
                     menu.StartRightDiggingFrom(false);

@@ -62,6 +62,19 @@ namespace ZalriVia.Tests
             }
         }
 
+        /// <summary>A position system and a plane project, as the settings screens store them.</summary>
+        internal static void SetUpSite(MainMenuForm menu)
+        {
+            var rover = new TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct(true) { Name = "Rover" };
+            menu.ex.CreateNewPositionSystemOrStoreExisting(rover, menu, true);
+            menu.ex.StoreCurrentPositionSystem("Rover", menu);
+            menu.InitialiseGPSInformation();
+            var io = menu.zalriViaProjectSettingsIO;
+            io.CreateNewProject("Site", DiggingModes_ZalriViaGPS.Plane, new Business.Kinematics.dVector3(), menu, true, SourceOfProjectFile.USBPen, 0L, DateTime.Now);
+            io.WritePlaneStruct("Site", new PlaneStruct { FirstCoordinate = new Business.Kinematics.dVector3(6643400, 607500, 45) }, menu);
+            io.StoreCurrentProject("Site", menu, true);
+        }
+
         /// <summary>A field of the form or of one of the classes it derives from.</summary>
         internal static object Field(object owner, string name)
         {
