@@ -22,7 +22,7 @@ namespace ZalriVia.Tests
     {
         /// <summary>
         /// The folders the program fixes once per process (StartupPaths' migration, backup and
-        /// isolation folders, the images' folder) are those of the process's own settings folder,
+        /// isolation folders, the images' folder, the exception reports' folder) are those of the process's own settings folder,
         /// whichever test first uses them (some tests give the settings a folder of their own).
         /// </summary>
         [ModuleInitializer]
@@ -30,6 +30,7 @@ namespace ZalriVia.Tests
         {
             RuntimeHelpers.RunClassConstructor(typeof(ZalriVia.Common.Utilities.FileUtilities.StartupPaths).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(ZalriVia.Presentation.Components.ImageFileRetriever).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(ZalriVia.Common.Logging.ExceptionLogger).TypeHandle);
         }
 
         /// <summary>
