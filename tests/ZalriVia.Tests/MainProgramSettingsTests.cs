@@ -443,6 +443,29 @@ namespace ZalriVia.Tests
             }
         }
 
+        // Set date and time: the clock is the Windows host's (stubs/kernel32's SetLocalTime, which the test build
+        // puts beside the program); month 13 is named, a valid date is taken and recorded.
+        [Fact]
+        public void TheDateAndTimeScreenNamesMonth13AndTakesAValidDate()
+        {
+            MainMenuForm window = MakeMainWindow("");
+            try
+            {
+                var screen = new TorlaLin.Forms.Settings.SystemTimeForm(window, TorlaLin.Forms.Settings.SystemTimeForm.ComeFrom.RegionalSet) { Visible = true, sText_Month = "13" };
+                Press(screen, "SaveButton");
+                Assert.Equal(window.allTextStrings.ProgramSettings_Month + " " + window.allTextStrings.Navigation_NotAValidFirstPart,
+                    Field(Application.OpenForms.OfType<TorlaLin.Forms.TellThingsHaveBeenChosenForm>().Single(), "sFirstLine"));
+                screen.sText_Month = "12";
+                Press(screen, "SaveButton");
+                Assert.True(new ExcavatorSettingsIO().ReadDateTimeSet());
+                Assert.Contains(Application.OpenForms.Cast<Form>(), form => form is TorlaLin.Forms.Settings.RegionalSettingsForm);
+            }
+            finally
+            {
+                CloseAll(window);
+            }
+        }
+
         // The other settings jobs: change and delete from their screens, the bucket bottom, backup and
         // import, and the program update (the screens' own calls, in the order their buttons make them).
 
