@@ -486,7 +486,7 @@ namespace ZalriVia.Geodesy
                                 throw new FormatException(Resources.ExceptionIncorrectFileFormat);
                             }
 
-                            values[(CoordinateOperationParameter)parameter] = reader.ReadElementContentAsString();
+                            values[(CoordinateOperationParameter)parameter] = reader.ReadString();
                             break;
                         case "Source":
                         case "Base":

@@ -111,6 +111,25 @@ namespace ZalriVia.Tests
             Assert.Equal(CoordinateOperationMethod.Unknown, read.GeographicTransformation.Method);
         }
 
+        /// <summary>
+        /// A localization as the program reads it back, its elements one after another without
+        /// whitespace (as WriteXml writes them), is read parameter by parameter: a value that cannot
+        /// be read, here the second, refuses the file before the licence check is reached.
+        /// </summary>
+        [Fact]
+        public void LocalizationWithoutWhitespaceIsReadParameterByParameter()
+        {
+            var xml = "<Presets><Localization srid=\"SITE:2\"><MapProjection Name=\"Transverse Mercator\" Code=\"9807\">" +
+                "<Parameter Code=\"8801\">0</Parameter><Parameter Code=\"8802\">9 E</Parameter><Parameter Code=\"8805\">0.9996</Parameter></MapProjection></Localization></Presets>";
+
+            var error = Record.Exception(() => Localizer.CreateFromXml(XmlReader.Create(new StringReader(xml)), "SITE:2"));
+            while (error.InnerException != null)
+            {
+                error = error.InnerException;
+            }
+            Assert.IsType<FormatException>(error);
+        }
+
         [Fact]
         public void EllipsoidGivesThePublishedGrs80Lengths()
         {
