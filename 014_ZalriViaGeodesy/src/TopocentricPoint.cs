@@ -74,20 +74,15 @@ namespace ZalriVia.Geodesy
         }
 
 		/// <summary>
-		/// A point with default axes whose values are given, and kept, in <paramref name="unit"/>.
+		/// A point with default axes whose values are given in <paramref name="unit"/> and kept in meters.
 		/// </summary>
 		public TopocentricPoint(double easting, double northing, double height, LengthUnit unit)
+			: this(new Length(easting, unit), new Length(northing, unit), new Length(height, unit))
 		{
-			this.easting = easting;
-			this.northing = northing;
-			this.height = height;
-			this.unit = unit;
-			_axes = new List<TopocentricAxis>(new[] { TopocentricAxis.Easting, TopocentricAxis.Northing, TopocentricAxis.Height });
-			_abbreviations = new List<string>(new[] { Messages.E, Messages.N, Messages.H });
 		}
 
 		/// <summary>
-		/// A 2D point whose values are given, and kept, in <paramref name="unit"/>: the height stays NaN.
+		/// A 2D point whose values are given in <paramref name="unit"/> and kept in meters: the height stays NaN.
 		/// </summary>
 		public TopocentricPoint(double easting, double northing, LengthUnit unit) : this(easting, northing, double.NaN, unit)
 		{

@@ -181,6 +181,22 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// Message 1025 (transverse Mercator, false easting 600 000 m sent in millimetres): the
+        /// parameters the controller hands to the operation factory are in metres.
+        /// </summary>
+        [Fact]
+        public void ProjectionMessage_GivesItsFalseEastingInMetres()
+        {
+            var message = Assert.IsType<Rtcm3ProjectionParameters>(Assert.Single(GnssTestData.PlayRtcm3(GnssTestData.Rtcm3Frame(new GnssTestData.BitWriter()
+                .Put(1025, 12).Put(7, 8).Put(1, 6)                   // system 7, transverse Mercator
+                .Put(0, 34).Put(300000000, 35).Put(660000000, 30)    // origin 0, 3.3 E (1.1e-8 degrees); scale 0.9996
+                .Put(600000000, 36).Put(0, 35).ToArray())).Messages)); // false easting and northing in millimetres
+            var parameters = message.ProjectionParameters.Parameters.ToDictionary(p => p.Parameter, p => p.Value);
+
+            Assert.Equal(600000, parameters[CoordinateOperationParameter.FalseEasting], 6);
+        }
+
+        /// <summary>
         /// The computation indicator picks the method family, the height indicator its 3D or 2D form.
         /// </summary>
         [Theory]
