@@ -352,6 +352,31 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// Info on the projects list and on the documentation list is the button the operator finds in
+        /// its place (Use and Export lay over it), and it opens the project's or the documentation's info.
+        /// </summary>
+        [Fact]
+        public void InfoOnTheProjectAndDocumentationListsOpensTheirInfo()
+        {
+            using (var menu = MainMenu())
+            {
+                var io = menu.zalriViaProjectSettingsIO;
+                io.CreateNewProject("Road", DiggingModes_ZalriViaGPS.LandXML_LineAndPoints, new dVector3(), menu, true, SourceOfProjectFile.USBPen, 0L, DateTime.Now);
+                io.CreateNewDocumentation("Road", "Kerb", menu);
+                io.WritePointDocumentation("Road", "Kerb", new DocumentationStruct { ProjectName = "Road" }, 0.5f, menu);
+                foreach (Form list in new Form[] { new ProjectsForm(menu, ZalriViaProjectsValues.ToReturnTo.ProjectsFormSetupMenu), new ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.AllDocumenationsForm(menu) })
+                {
+                    var info = (Control)MainProgramWindow.Field(list, "DetailsButton");
+                    Assert.Same(info, list.GetChildAtPoint(new Point(info.Left + info.Width / 2, info.Top + info.Height / 2)));
+                    MainProgramWindow.Press(list, "DetailsButton");
+                }
+                Assert.Single(Application.OpenForms.OfType<ProjectInfoForm>());
+                Assert.Single(Application.OpenForms.OfType<TorlaLin.Forms.Digging.Documentation.DocumentionInfoForm>());
+                CloseScreensBut(menu);
+            }
+        }
+
+        /// <summary>
         /// Documentation info of a documentation made on the machine: its record file comes with the
         /// first point, so before it the screen shows no coordinates (it failed on the missing file);
         /// after two points it shows two (the file's header row was counted as a third).

@@ -244,15 +244,19 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
                 ImageFileRetriever.add_128x128(), mainMenuFormIncoming.allTextStrings.Navigation_New);
         }
 
+        /// <summary>
+        /// Slot 3 from the right: the lists keep the bottom right slots for Info (slot 1 or 2).
+        /// </summary>
         public PictureBoxButton GetRegularUseButton(MainMenuForm mainMenuFormIncoming, Form zalriViaFormIncoming)
         {
-            return ImageAndText(mainMenuFormIncoming, zalriViaFormIncoming, Rectangle_RegularButton_RightBottom(zalriViaFormIncoming, 1, 1),
+            return ImageAndText(mainMenuFormIncoming, zalriViaFormIncoming, Rectangle_RegularButton_RightBottom(zalriViaFormIncoming, 3, 1),
                 ImageFileRetriever.check_128x128(), mainMenuFormIncoming.allTextStrings.Navigation_Use);
         }
 
         public PictureBoxButton GetRegularUseButtonAtRight(MainMenuForm mainMenuFormIncoming, Form zalriViaFormIncoming)
         {
-            return GetRegularUseButton(mainMenuFormIncoming, zalriViaFormIncoming);
+            return ImageAndText(mainMenuFormIncoming, zalriViaFormIncoming, Rectangle_RegularButton_RightBottom(zalriViaFormIncoming, 1, 1),
+                ImageFileRetriever.check_128x128(), mainMenuFormIncoming.allTextStrings.Navigation_Use);
         }
 
         public PictureBoxButton GetRegularUseButtonatDifferentPosition(MainMenuForm mainMenuFormIncoming, Form zalriViaFormIncoming)
@@ -281,9 +285,13 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
                 ImageFileRetriever.find_128x128(), mainMenuFormIncoming.allTextStrings.Navigation_Select);
         }
 
+        /// <summary>
+        /// iSlotFromRight: counted from the slot left of the bottom right one, which its lists keep
+        /// for Info or Next.
+        /// </summary>
         public PictureBoxButton GetExportButton(MainMenuForm mainMenuFormIncoming, Form zalriViaFormIncoming, int iSlotFromRight)
         {
-            return ImageAndText(mainMenuFormIncoming, zalriViaFormIncoming, Rectangle_RegularButton_RightBottom(zalriViaFormIncoming, iSlotFromRight, 1),
+            return ImageAndText(mainMenuFormIncoming, zalriViaFormIncoming, Rectangle_RegularButton_RightBottom(zalriViaFormIncoming, iSlotFromRight + 1, 1),
                 ImageFileRetriever.export1(), mainMenuFormIncoming.allTextStrings.Documentation_Export);
         }
 
