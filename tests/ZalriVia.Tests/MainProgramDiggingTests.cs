@@ -260,6 +260,38 @@ namespace ZalriVia.Tests
             Assert.Equal(height, ((DrawImageClass)Field(window, "drawImageClass")).fBucketHeightComparedToDiggingHeight, 3);
         }
 
+        /// <summary>
+        /// Entering the digging window from the main menu runs the office check first (office login, new
+        /// messages, backup and error-log upload, the project compared with the office): it has run once
+        /// when the window is not there yet; with no internet here it sends nothing and the window opens.
+        /// </summary>
+        [Fact]
+        public void TheOfficeCheckRunsBeforeTheDiggingWindowOpens()
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            SetAngles(0, 0, 0, 0);
+            SetUpSite(menu);
+            var harmony = new HarmonyLib.Harmony(nameof(TheOfficeCheckRunsBeforeTheDiggingWindowOpens));
+            harmony.Patch(typeof(SyncWithOfficeFromMachineControl).GetMethod(nameof(SyncWithOfficeFromMachineControl.SettingsToCheckBeforeDiggingWindow), BindingFlags.Instance | BindingFlags.NonPublic),
+                postfix: new HarmonyLib.HarmonyMethod(typeof(MainProgramDiggingTests), nameof(OfficeChecked)));
+            try
+            {
+                menu.StartRightDiggingFrom(false);
+            }
+            finally
+            {
+                harmony.UnpatchAll(harmony.Id);
+            }
+
+            Assert.Equal(new[] { false }, officeChecksWithTheDiggingWindowOpen);
+            Assert.Single(Application.OpenForms.OfType<ZalriVia.Forms.Digging.DiggingForm3D>());
+            Assert.False(menu.ZalriViaOfficeUserOK || menu.HasZalriViaOfficeServerConnectionFailed);
+        }
+
+        private static readonly System.Collections.Generic.List<bool> officeChecksWithTheDiggingWindowOpen = new System.Collections.Generic.List<bool>();
+
+        private static void OfficeChecked() => officeChecksWithTheDiggingWindowOpen.Add(Application.OpenForms.OfType<ZalriVia.Forms.Digging.DiggingForm3D>().Any());
+
         // ---- Verification, troubleshooting and calculators (s4-trouble) ----
 
         private static T Open<T>() where T : Form

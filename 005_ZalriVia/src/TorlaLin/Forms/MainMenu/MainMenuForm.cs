@@ -375,7 +375,14 @@ namespace TorlaLin.Forms.MainMenu
         /// </summary>
         public void StartCyrerexClient() => Cyrerex.CyrerexClient.Run(WiredSensorsConnected ? ZalriVia.Common.ConfigurationManagement.Computer.MacAddress : CoordinatorId, ZalriVia.Common.Utilities.FileUtilities.StartupPaths.CyrerexFolder);
 
-        public void StartGPSDiggingForm(bool isWaypointActive) => OpenScreen(SelectedModeIsDrainPlow ? (Form)new DiggingFormDrainPlow(this, isWaypointActive) : new DiggingForm3D(this, isWaypointActive));
+        /// <summary>
+        /// Opens the GNSS digging screen after the office check of the project (SettingsToCheckBeforeDiggingWindow).
+        /// </summary>
+        public void StartGPSDiggingForm(bool isWaypointActive)
+        {
+            syncWithOffice.SettingsToCheckBeforeDiggingWindow();
+            OpenScreen(SelectedModeIsDrainPlow ? (Form)new DiggingFormDrainPlow(this, isWaypointActive) : new DiggingForm3D(this, isWaypointActive));
+        }
 
         public void EnterDiggingForm(bool bStartSensors)
         {
