@@ -864,5 +864,33 @@ namespace ZalriVia.Tests
             Assert.Equal(6.0, lines.fDistanceFromLineToMeasureAgainst, 2);
             Assert.Equal(3.46651, tip.Z - drawing.fBucketHeightComparedToDiggingHeight, 3);
         }
+
+        /// <summary>
+        /// The band above the profile in the digging window of the string-line project: the line chosen
+        /// on the choose-line screen (Ditch) is its last row, with the tip's offset to it, and the screen
+        /// shows that row as the band draws it (the band lay under the height boxes at the left).
+        /// </summary>
+        [Fact]
+        public void TheOffsetToTheChosenStringLineIsShownAboveTheProfile()
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            SetAngles(30, 0, 90, 0);
+            ImportCurrentProject("stringlines.xml", "Road");
+            var choose = new TorlaLin.Forms.Digging.Projects.ChooseLineStringLineForm(menu, "Road");
+            object list = Field(choose, "listBox");
+            list.GetType().GetProperty("SelectedIndex").SetValue(list, 1);
+            Press(choose, "UseButton");
+            menu.StartRightDiggingFrom(false);
+            var drawing = (DrawImageClass)Field(Application.OpenForms.OfType<ZalriVia.Forms.Digging.DiggingForm3D>().Single(), "drawImageClass");
+            using (var screen = new Bitmap(drawing.ReturnScreenBitmap()))
+            {
+                Assert.Equal("Ditch", Field(((Array)Field(drawing, "InformationToDisplayTopViewArray")).GetValue(4), "sTringToDisplayFirstItem"));
+                var band = (Rectangle)Field(drawing, "recWhereToDrawTopView");
+                var drawn = (Bitmap)Field(drawing, "TopViewBitmap");
+                for (int x = 5; x < band.Width - 5; x++)
+                    for (int y = 120; y < 150; y++)
+                        Assert.Equal(drawn.GetPixel(x, y), screen.GetPixel(band.X + x, band.Y + y));
+            }
+        }
     }
 }

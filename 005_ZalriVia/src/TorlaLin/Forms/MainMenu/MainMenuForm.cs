@@ -214,7 +214,9 @@ namespace TorlaLin.Forms.MainMenu
                 SelectedMode = GNSSMode.DemoExcavator3D;
             }
             gpsOrRegularModeEnum = SelectedMode;
-            TopViewBitmap = new Bitmap(ComputerScreenResolution.Width, ComputerScreenResolution.Height);
+            // The top view: 200 x 200 around the machine's turning point at 100,100 (GetOriginalExcavatorArrays),
+            // drawn at the top right; the string-line band's rows fill its top.
+            TopViewBitmap = new Bitmap(200.AdjustToScreenSize(), 200.AdjustToScreenSize());
             WarningBitmap = new Bitmap(ComputerScreenResolution.Width, ComputerScreenResolution.Height);
             // The background every screen copies onto its own bitmap (WindowSettingsMethods).
             UnDisturbed_BackGroundBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.BackGroundImage();
