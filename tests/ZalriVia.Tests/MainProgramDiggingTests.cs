@@ -260,6 +260,38 @@ namespace ZalriVia.Tests
             Assert.Equal(height, ((DrawImageClass)Field(window, "drawImageClass")).fBucketHeightComparedToDiggingHeight, 3);
         }
 
+        /// <summary>
+        /// Entering the digging window from the main menu runs the office check first (office login, new
+        /// messages, backup and error-log upload, the project compared with the office): it has run once
+        /// when the window is not there yet; with no internet here it sends nothing and the window opens.
+        /// </summary>
+        [Fact]
+        public void TheOfficeCheckRunsBeforeTheDiggingWindowOpens()
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            SetAngles(0, 0, 0, 0);
+            SetUpSite(menu);
+            var harmony = new HarmonyLib.Harmony(nameof(TheOfficeCheckRunsBeforeTheDiggingWindowOpens));
+            harmony.Patch(typeof(SyncWithOfficeFromMachineControl).GetMethod(nameof(SyncWithOfficeFromMachineControl.SettingsToCheckBeforeDiggingWindow), BindingFlags.Instance | BindingFlags.NonPublic),
+                postfix: new HarmonyLib.HarmonyMethod(typeof(MainProgramDiggingTests), nameof(OfficeChecked)));
+            try
+            {
+                menu.StartRightDiggingFrom(false);
+            }
+            finally
+            {
+                harmony.UnpatchAll(harmony.Id);
+            }
+
+            Assert.Equal(new[] { false }, officeChecksWithTheDiggingWindowOpen);
+            Assert.Single(Application.OpenForms.OfType<ZalriVia.Forms.Digging.DiggingForm3D>());
+            Assert.False(menu.ZalriViaOfficeUserOK || menu.HasZalriViaOfficeServerConnectionFailed);
+        }
+
+        private static readonly System.Collections.Generic.List<bool> officeChecksWithTheDiggingWindowOpen = new System.Collections.Generic.List<bool>();
+
+        private static void OfficeChecked() => officeChecksWithTheDiggingWindowOpen.Add(Application.OpenForms.OfType<ZalriVia.Forms.Digging.DiggingForm3D>().Any());
+
         // ---- Verification, troubleshooting and calculators (s4-trouble) ----
 
         private static T Open<T>() where T : Form
@@ -831,6 +863,34 @@ namespace ZalriVia.Tests
             Assert.Equal("Kerb", lines.sLineToMeasureAgainst);
             Assert.Equal(6.0, lines.fDistanceFromLineToMeasureAgainst, 2);
             Assert.Equal(3.46651, tip.Z - drawing.fBucketHeightComparedToDiggingHeight, 3);
+        }
+
+        /// <summary>
+        /// The band above the profile in the digging window of the string-line project: the line chosen
+        /// on the choose-line screen (Ditch) is its last row, with the tip's offset to it, and the screen
+        /// shows that row as the band draws it (the band lay under the height boxes at the left).
+        /// </summary>
+        [Fact]
+        public void TheOffsetToTheChosenStringLineIsShownAboveTheProfile()
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            SetAngles(30, 0, 90, 0);
+            ImportCurrentProject("stringlines.xml", "Road");
+            var choose = new TorlaLin.Forms.Digging.Projects.ChooseLineStringLineForm(menu, "Road");
+            object list = Field(choose, "listBox");
+            list.GetType().GetProperty("SelectedIndex").SetValue(list, 1);
+            Press(choose, "UseButton");
+            menu.StartRightDiggingFrom(false);
+            var drawing = (DrawImageClass)Field(Application.OpenForms.OfType<ZalriVia.Forms.Digging.DiggingForm3D>().Single(), "drawImageClass");
+            using (var screen = new Bitmap(drawing.ReturnScreenBitmap()))
+            {
+                Assert.Equal("Ditch", Field(((Array)Field(drawing, "InformationToDisplayTopViewArray")).GetValue(4), "sTringToDisplayFirstItem"));
+                var band = (Rectangle)Field(drawing, "recWhereToDrawTopView");
+                var drawn = (Bitmap)Field(drawing, "TopViewBitmap");
+                for (int x = 5; x < band.Width - 5; x++)
+                    for (int y = 120; y < 150; y++)
+                        Assert.Equal(drawn.GetPixel(x, y), screen.GetPixel(band.X + x, band.Y + y));
+            }
         }
     }
 }

@@ -214,7 +214,9 @@ namespace TorlaLin.Forms.MainMenu
                 SelectedMode = GNSSMode.DemoExcavator3D;
             }
             gpsOrRegularModeEnum = SelectedMode;
-            TopViewBitmap = new Bitmap(ComputerScreenResolution.Width, ComputerScreenResolution.Height);
+            // The top view: 200 x 200 around the machine's turning point at 100,100 (GetOriginalExcavatorArrays),
+            // drawn at the top right; the string-line band's rows fill its top.
+            TopViewBitmap = new Bitmap(200.AdjustToScreenSize(), 200.AdjustToScreenSize());
             WarningBitmap = new Bitmap(ComputerScreenResolution.Width, ComputerScreenResolution.Height);
             // The background every screen copies onto its own bitmap (WindowSettingsMethods).
             UnDisturbed_BackGroundBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.BackGroundImage();
@@ -375,7 +377,14 @@ namespace TorlaLin.Forms.MainMenu
         /// </summary>
         public void StartCyrerexClient() => Cyrerex.CyrerexClient.Run(WiredSensorsConnected ? ZalriVia.Common.ConfigurationManagement.Computer.MacAddress : CoordinatorId, ZalriVia.Common.Utilities.FileUtilities.StartupPaths.CyrerexFolder);
 
-        public void StartGPSDiggingForm(bool isWaypointActive) => OpenScreen(SelectedModeIsDrainPlow ? (Form)new DiggingFormDrainPlow(this, isWaypointActive) : new DiggingForm3D(this, isWaypointActive));
+        /// <summary>
+        /// Opens the GNSS digging screen after the office check of the project (SettingsToCheckBeforeDiggingWindow).
+        /// </summary>
+        public void StartGPSDiggingForm(bool isWaypointActive)
+        {
+            syncWithOffice.SettingsToCheckBeforeDiggingWindow();
+            OpenScreen(SelectedModeIsDrainPlow ? (Form)new DiggingFormDrainPlow(this, isWaypointActive) : new DiggingForm3D(this, isWaypointActive));
+        }
 
         public void EnterDiggingForm(bool bStartSensors)
         {
