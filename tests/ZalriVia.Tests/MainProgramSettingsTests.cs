@@ -11,6 +11,7 @@ using TorlaLin.Forms.Sensor;
 using TorlaLin.Forms.Sensor.DeleteSensor;
 using SensorDirectionForm = TorlaLin.Forms.Sensor.EnterSensor.SensorDirection.SensorDirectionForm;
 using SensorOffsetForm = TorlaLin.Forms.Sensor.EnterSensor.SensorOffset.SensorOffsetForm;
+using BucketSensorPlacementForm = TorlaLin.Forms.Settings.BucketSettings.NewBucket.BucketSensorDireclyOnBucketForm;
 using TorlaLin.Sensor;
 using TorlaLin.Forms.Settings.Hardware;
 using TorlaLin.Forms.Settings.MachineSettings.NewMachine;
@@ -176,6 +177,48 @@ namespace ZalriVia.Tests
             Assert.Equal(!made, ex.DoesExcavatorAlreadyExist(name) || name == "");
             Assert.Equal(made, SaveMachine(ex, name, "5.0", "2.5", GNSSMode.Excavator2D));
             Assert.Equal(made ? 2 : 1, new ExcavatorSettingsIO().NumberOfMachines());
+        }
+
+        // The new-machine wizard through its own pages, from the bucket sensor's place to Save (1 typed
+        // on each length page). A page that does not apply hands on and closes itself as it is made:
+        // steps 9-11 without a pitch/roll sensor (after step 8's Next), steps 5-8 with the sensor on the
+        // bucket (also on Back from step 9, pressed once there). Only the machine list stays open.
+        [Theory]
+        [InlineData("ControlArmButton", false)]
+        [InlineData("BucketButton", true)]
+        public void TheMachineWizardRunsToItsEndPastThePagesThatDoNotApply(string placement, bool pitchRollSensor)
+        {
+            MainMenuForm window = MakeMainWindow("");
+            try
+            {
+                if (pitchRollSensor)
+                    window.StoreUncalibratedSensorToHardDisk(enumTypeOfSensor.PitchRollSensor);
+                Press(new BucketSensorPlacementForm(window, new NewMachineWizard_TemporaryStore { MachineName = "Volvo EC220" }) { Visible = true }, placement);
+                bool back = pitchRollSensor;
+                for (Form page; !((page = Application.OpenForms.Cast<Form>().Last()) is NewMachineWizard_Summary);)
+                {
+                    if (back && page is NewMachineWizard_Step9A_TypeBoomOff_X_LengthForm)
+                    {
+                        back = false;
+                        Press(page, "BackButton");
+                        continue;
+                    }
+                    Press(Field(page, "calculator"), "OneButton");
+                    Press(page, "NextButton");
+                }
+                Press(Application.OpenForms.Cast<Form>().Last(), "SaveButton");
+
+                Assert.Equal("MachineSettingsForm", Application.OpenForms.Cast<Form>().Single(form => form != window).GetType().Name);
+                var nextStart = new ExcavatorSettingsIO();
+                float[] typed = pitchRollSensor
+                    ? new[] { nextStart.ReadBoomOff_XLength("Volvo EC220"), nextStart.ReadBoomOff_YLength("Volvo EC220"), nextStart.ReadBoomOff_ZLength("Volvo EC220") }
+                    : new[] { nextStart.ReadLinkLength("Volvo EC220") };
+                Assert.All(typed, length => Assert.Equal(1f, length, 3));
+            }
+            finally
+            {
+                CloseAll(window);
+            }
         }
 
         [Theory]

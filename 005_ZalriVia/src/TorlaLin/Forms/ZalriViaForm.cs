@@ -124,6 +124,16 @@ namespace TorlaLin.Forms
         }
 
         /// <summary>
+        /// A wizard step that does not apply hands on and closes itself in its constructor
+        /// (GoForwardFromStart), before the step that made it shows it; that closed step is not shown.
+        /// </summary>
+        protected override void SetVisibleCore(bool value)
+        {
+            if (!IsDisposed)
+                base.SetVisibleCore(value);
+        }
+
+        /// <summary>
         /// Blocks, checking every 100 ms, until the StartWait loop has ended and set bWaitStopped.
         /// That can take up to about one second because of its sleep.
         /// </summary>

@@ -692,9 +692,9 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
             else
             {
                 GoForward();
-                // Showing the next form throws ObjectDisposedException when that form has already
-                // closed itself during construction, as this form does on the skip path. That
-                // exception is ignored so this form still closes.
+                // The next form may already have closed itself during construction, as this form
+                // does on the skip path; it is then not shown (ZalriViaForm.SetVisibleCore), and
+                // this form still closes.
                 try
                 {
                     NextForm.Visible = true;

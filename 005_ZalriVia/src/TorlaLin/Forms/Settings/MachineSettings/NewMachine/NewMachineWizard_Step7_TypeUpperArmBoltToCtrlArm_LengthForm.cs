@@ -774,7 +774,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 			try
 			{
 				// GoForward does not show NextForm while bGoForwardFromStart is set, so it is
-				// shown here. A form that is already disposed is only logged.
+				// shown here. A form that is already disposed is not shown.
 				NextForm.Visible=true;
 				NextForm.Activate();
 			}

@@ -695,8 +695,8 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 
 			GoForward();
 
-			// If the next form has already been disposed by the time it is shown, the exception is
-			// swallowed and this form still closes.
+			// If the next form has already been disposed by the time it is shown, it is not shown
+			// and this form still closes.
 			try
 			{
 				NextForm.Visible = true;

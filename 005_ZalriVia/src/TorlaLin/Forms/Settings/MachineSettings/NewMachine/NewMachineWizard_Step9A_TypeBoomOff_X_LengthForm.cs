@@ -536,8 +536,8 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                 return;
             }
             GoForward();
-            // NextForm may already be disposed when it is shown; in that case the exception is
-            // ignored and this form still closes.
+            // NextForm may already be disposed when it is shown; in that case it is not shown
+            // and this form still closes.
             try
             {
                 NextForm.Visible = true;

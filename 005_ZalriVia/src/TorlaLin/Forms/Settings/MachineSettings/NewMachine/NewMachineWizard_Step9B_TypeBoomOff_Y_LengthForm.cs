@@ -535,8 +535,8 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                 try
                 {
                     // NextForm may already have closed itself during construction, as this form
-                    // does when it skips. Setting Visible on a disposed form throws
-                    // ObjectDisposedException, which is swallowed.
+                    // does when it skips. A disposed form is then not shown
+                    // (ZalriViaForm.SetVisibleCore).
                     NextForm.Visible = true;
                     NextForm.Activate();
                 }
