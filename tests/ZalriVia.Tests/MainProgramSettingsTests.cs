@@ -297,6 +297,25 @@ namespace ZalriVia.Tests
             }
         }
 
+        // "Calibrate the pitch & roll sensor" of the to-do list: the calibration screen starts at its
+        // first step, with Start (it started at the kept enum's first member, NOTHING, no step at all).
+        [Fact]
+        public void ThePitchAndRollCalibrationOfTheToDoListOffersStart()
+        {
+            MainMenuForm window = MakeMainWindow("/tmp/ttySensorNone");
+            try
+            {
+                var toDo = new TorlaLin.Forms.Digging.DiggingWarningsForm(window, new[] { window.ex.PitchRollSensorNotCalibrated }, "") { Visible = true };
+                Press(toDo, "FixButton");
+                var calibration = Application.OpenForms.OfType<TorlaLin.Forms.Sensor.NewSensorWizard.NewSensorWizard_Step4_CalibrateForm>().Single();
+                Assert.NotNull(Field(calibration, "CalibrateButton"));
+            }
+            finally
+            {
+                CloseAll(window);
+            }
+        }
+
         [Fact]
         public void AnEmptyOffsetIsNotSavedAndASensorNewToTheMachineStaysUncalibrated()
         {

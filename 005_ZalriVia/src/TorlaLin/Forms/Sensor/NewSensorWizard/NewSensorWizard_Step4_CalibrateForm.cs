@@ -114,6 +114,13 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
         /// </summary>
         enum enumIllustrationDisplayedIs
         {
+            // The steps come first: a new form starts at Illustration1, as the pieces that step through them expect.
+            Illustration1,
+            Illustration2,
+            Illustration3,
+            Illustration4,
+            Illustration5,
+            EMPTY_CASE_FOR_SWITCH_LOOP_EXIT,
             NOTHING,
             ARM_SENSOR,
             ARMLASER_SENSOR,
@@ -128,13 +135,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
             /// it in GPS mode.
             /// </summary>
             PITCHROLL_FOR_CALIBRATION_USE_ONLY,
-            PITCHROLL_COMPASS_SENSOR,
-            Illustration1,
-            Illustration2,
-            Illustration3,
-            Illustration4,
-            Illustration5,
-            EMPTY_CASE_FOR_SWITCH_LOOP_EXIT
+            PITCHROLL_COMPASS_SENSOR
         };
 
 
