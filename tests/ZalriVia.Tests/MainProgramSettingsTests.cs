@@ -316,6 +316,27 @@ namespace ZalriVia.Tests
             }
         }
 
+        // Settings, the pitch & roll sensor, Calibrated, Edit: the calibration form hands the sensor on
+        // to the compass and pitch/roll calibration and closes itself; that one opens (the closed form
+        // was shown, which threw).
+        [Fact]
+        public void CalibratingThePitchAndRollSensorFromItsScreenOpensItsCalibration()
+        {
+            MainMenuForm window = MakeMainWindow("/tmp/ttySensorNone");
+            try
+            {
+                window.StoreUncalibratedSensorToHardDisk(enumTypeOfSensor.PitchRollSensor);
+                var screen = new TorlaLin.Forms.Sensor.EnterSensor.EnterSensorForm(window, enumTypeOfSensor.PitchRollSensor) { Visible = true };
+                ((TwoColumnListBox)Field(screen, "SensorSettingsListBox")).SelectedIndex = 1;
+                Press(screen, "EditButton");
+                Assert.Contains(Application.OpenForms.Cast<Form>(), form => form is TorlaLin.Forms.Sensor.NewSensorWizard.Compass_AndPitchRollWhenNeededCalibrateForm);
+            }
+            finally
+            {
+                CloseAll(window);
+            }
+        }
+
         [Fact]
         public void AnEmptyOffsetIsNotSavedAndASensorNewToTheMachineStaysUncalibrated()
         {
