@@ -128,6 +128,24 @@ namespace ZalriVia.Tests
             }
         }
 
+        // Start digging with a demo machine and no position system yet, after a first start in Deutsch
+        // (country Germany, where a receiver that can dial NTRIP is asked about it): the to-do list
+        // opens (the check read the main window's position system, made only with one stored).
+        [Fact]
+        public void StartDiggingInGermanyWithoutAPositionSystemOpensTheToDoList()
+        {
+            var settings = new ExcavatorSettingsIO();
+            settings.CreateNewExcavator("Test 320", "5", false, "", "3", false, "", "0.55", "0.45", "0.35", "0.65", "0", "0", "0");
+            settings.StoreCurrentExcavator("Test 320", GNSSMode.DemoExcavator3D);
+            settings.WriteMode("Test 320", GNSSMode.DemoExcavator3D);
+            using (var menu = StartMainMenu(settings))
+            {
+                ChooseLanguage(AvailableLanguages.Deutsch);
+                Touch(Field<Button>(menu, "DiggingButton"));
+                Assert.NotNull(Shown("DiggingWarningsForm"));
+            }
+        }
+
         [Theory]
         [InlineData("SettingsButton", "SettingsForm")]
         [InlineData("ModeButton", "ChangeModeForm")]

@@ -232,10 +232,9 @@ namespace TorlaLin.Forms.MainMenu
                 {
                     SetXMLMapInfo();
                 }
-                if (ex.GetAllPositionSystemNames().Length != 0)
-                {
-                    InitialiseGPSInformation();
-                }
+                // In every GPS mode, a position system stored or not (then its empty settings): the
+                // check before digging reads its brand (ExcavatorSettingsIO.CheckExcavatorSettingsOKBeforeDigging).
+                InitialiseGPSInformation();
             }
             Text = Application.ProductName;
             FormBorderStyle = FormBorderStyle.None;
