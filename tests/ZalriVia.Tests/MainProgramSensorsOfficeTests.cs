@@ -106,6 +106,40 @@ namespace ZalriVia.Tests
             }
         }
 
+        /// <summary>
+        /// "Calibrate arm sensor" of the to-do list while the chain streams: the calibration screen takes
+        /// the sensor data once its window exists, on the window's thread (made before, its handler drew
+        /// from the chain's timer thread, which aborted the program in the drawing library now and then).
+        /// </summary>
+        [Fact]
+        public void TheArmCalibrationTakesTheSensorDataOnceItsWindowExists()
+        {
+            using (var window = MakeMainWindow())
+            using (var bus = new SensorBusStandIn("armcalibration", 60))
+            {
+                var supervisor = SerialPortSupervisor.CreateForMainMenu(window, bus.HostPort);
+                TorlaLin.Forms.Sensor.NewSensorWizard.NewSensorWizard_Step4_CalibrateForm screen = null;
+                try
+                {
+                    var start = supervisor.StartReadingSensorsAsync(false);
+                    Assert.True(PumpUntil(() => start.IsCompleted && supervisor.MainMenuReadingsTaken > 3, 30000), "the chain was not read");
+
+                    // as the to-do list makes it (DiggingWarningsForm.GoToSensorCalibrateForm), shown a moment later
+                    screen = new TorlaLin.Forms.Sensor.NewSensorWizard.NewSensorWizard_Step4_CalibrateForm(window, window.ex.ArmSensorNotCalibrated, "", false);
+                    Thread.Sleep(1000);
+                    Assert.Equal(0, (int)MainProgramWindow.Field(screen, "iNewSensorDataCounter"));
+                    screen.Visible = true;
+                    Assert.True(PumpUntil(() => (int)MainProgramWindow.Field(screen, "iNewSensorDataCounter") > 0, 5000), "the shown screen took no sensor data");
+                }
+                finally
+                {
+                    screen?.DisposeAndClose();
+                    supervisor.WiredSensorLogic?.SensorTree?.Sensors.Clear();
+                    supervisor.WiredSensorLogic?.Dispose();
+                }
+            }
+        }
+
         [Fact]
         public void WithNoOfficeServerTheSyncFailsCleanlyAndTheOfficeIsLeftAlone()
         {

@@ -166,7 +166,9 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
                 }
                 // These handlers must be removed in DisposeAndClose, or the supervisor would keep
                 // calling into a closed form.
-                mainMenuForm.serialPortSupervisor.NewSensorData += new SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
+                // The sensor data is taken once the window has its handle: before it, the handler
+                // would draw from the supervisor's timer thread.
+                HandleCreated += (sender, e) => mainMenuForm.serialPortSupervisor.NewSensorData += new SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
                 mainMenuForm.serialPortSupervisor.RadioError += new SerialPortSupervisor.RadioErrorEventHandler(serialPortSupervisor_RadioError);
                 MessageBitmap = new Bitmap(10, 10);
 
