@@ -340,6 +340,46 @@ namespace ZalriVia.Tests
             }
         }
 
+        // "Calibrate the pitch & roll sensor" of the to-do list: the calibration screen starts at its
+        // first step, with Start (it started at the kept enum's first member, NOTHING, no step at all).
+        [Fact]
+        public void ThePitchAndRollCalibrationOfTheToDoListOffersStart()
+        {
+            MainMenuForm window = MakeMainWindow("/tmp/ttySensorNone");
+            try
+            {
+                var toDo = new TorlaLin.Forms.Digging.DiggingWarningsForm(window, new[] { window.ex.PitchRollSensorNotCalibrated }, "") { Visible = true };
+                Press(toDo, "FixButton");
+                var calibration = Application.OpenForms.OfType<TorlaLin.Forms.Sensor.NewSensorWizard.NewSensorWizard_Step4_CalibrateForm>().Single();
+                Assert.NotNull(Field(calibration, "CalibrateButton"));
+            }
+            finally
+            {
+                CloseAll(window);
+            }
+        }
+
+        // Settings, the pitch & roll sensor, Calibrated, Edit: the calibration form hands the sensor on
+        // to the compass and pitch/roll calibration and closes itself; that one opens (the closed form
+        // was shown, which threw).
+        [Fact]
+        public void CalibratingThePitchAndRollSensorFromItsScreenOpensItsCalibration()
+        {
+            MainMenuForm window = MakeMainWindow("/tmp/ttySensorNone");
+            try
+            {
+                window.StoreUncalibratedSensorToHardDisk(enumTypeOfSensor.PitchRollSensor);
+                var screen = new TorlaLin.Forms.Sensor.EnterSensor.EnterSensorForm(window, enumTypeOfSensor.PitchRollSensor) { Visible = true };
+                ((TwoColumnListBox)Field(screen, "SensorSettingsListBox")).SelectedIndex = 1;
+                Press(screen, "EditButton");
+                Assert.Contains(Application.OpenForms.Cast<Form>(), form => form is TorlaLin.Forms.Sensor.NewSensorWizard.Compass_AndPitchRollWhenNeededCalibrateForm);
+            }
+            finally
+            {
+                CloseAll(window);
+            }
+        }
+
         [Fact]
         public void AnEmptyOffsetIsNotSavedAndASensorNewToTheMachineStaysUncalibrated()
         {
