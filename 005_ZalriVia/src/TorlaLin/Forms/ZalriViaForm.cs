@@ -124,8 +124,9 @@ namespace TorlaLin.Forms
         }
 
         /// <summary>
-        /// A wizard step that does not apply hands on and closes itself in its constructor
-        /// (GoForwardFromStart), before the step that made it shows it; that closed step is not shown.
+        /// A screen that hands on and closes itself in its constructor (a wizard step that does not
+        /// apply, GoForwardFromStart; the pitch/roll calibration handing its sensor to the compass
+        /// calibration) before the screen that made it shows it: that closed screen is not shown.
         /// </summary>
         protected override void SetVisibleCore(bool value)
         {

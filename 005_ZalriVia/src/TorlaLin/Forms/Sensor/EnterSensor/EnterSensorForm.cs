@@ -1289,10 +1289,6 @@ namespace TorlaLin.Forms.Sensor.EnterSensor
                             NewSensorWizard_Step4_CalibrateForm newSensorWizard_Step4_CalibrateForm =
                             new NewSensorWizard_Step4_CalibrateForm(mainMenuForm, enumTypeOfSensor.PitchRollSensor, this, false);
 
-                            // Opened from here, the calibration form hands the sensor on to the compass and
-                            // pitch/roll calibration form and closes itself; a closed form is not shown.
-                            if (newSensorWizard_Step4_CalibrateForm.IsDisposed)
-                                break;
                             newSensorWizard_Step4_CalibrateForm.Visible = true;
                             newSensorWizard_Step4_CalibrateForm.Activate();
                         }
