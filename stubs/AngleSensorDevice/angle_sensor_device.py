@@ -14,7 +14,9 @@ its information and its stored calibration table, streams tilt or angles in the 
 to, acknowledges orientation changes, takes calibration points and receives firmware images
 window by window. The boom, arm and bucket sensors sit on their joint's side: their tilt lies in
 the X-Y plane (as axis 1 of the calibration table) and their angles carry the joint's angle as
-roll. It stops after --seconds.
+roll. Each tilt frame is followed by a gyro frame with the sensor's rates (0: the sensors stand
+still), which the program pairs with the tilt for its pitch, roll and tilt bucket angles. It stops
+after --seconds.
 """
 import argparse
 import math
@@ -28,6 +30,7 @@ import tty
 # Message types (SensorMessageType.cs)
 TILT = 0xFF00
 CHAIN_IDENTIFICATION = 0xFF01
+GYRO = 0xFF02
 SHOCK = 0xFF04
 ENVIRONMENTAL = 0xFF03
 BUS_VOLTAGE = 0xFF0B
@@ -165,6 +168,7 @@ class Sensor:
         out = b""
         if self.format in (FORMAT_TILT, FORMAT_MIXED) or self.format not in (FORMAT_ANGLES,):
             out += self.send(TILT, struct.pack("<hhh", *(int(round(v * 10000)) for v in self.tilt())))
+            out += self.send(GYRO, struct.pack("<hhh", 0, 0, 0))
         if self.format in (FORMAT_ANGLES, FORMAT_MIXED):
             pitch, roll = (0.0, self.pitch) if self.side else (self.pitch, self.roll)
             out += self.send(CALCULATED_ANGLES, struct.pack("<hh", int(round(pitch / 9.587e-05)), int(round(roll / 9.587e-05))))

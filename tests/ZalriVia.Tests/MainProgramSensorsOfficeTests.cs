@@ -95,6 +95,16 @@ namespace ZalriVia.Tests
                     bool angles = PumpUntil(() => Math.Abs(supervisor.fBoomAngle_UpdatedFromGetBoomAngle - 20 * Math.PI / 180) < 0.001
                         && Math.Abs(supervisor.fArmAngle_UpdatedFromGetArmAngle + 35 * Math.PI / 180) < 0.001, 35000);
                     Assert.True(angles, "the sensors' angles did not reach the main window: " + supervisor.SensorAnglesLine());
+
+                    // the base sensor streams its tilt and gyro rates (tilt format): its status screen shows the
+                    // stand-in's 1.5 and -0.5 degrees (pitch in the program's sense), calibrated and raw
+                    using (var status = new TorlaLin.Forms.Sensor.SensorInfo.SensorInfoForm(window, TorlaLin.Sensor.enumTypeOfSensor.PitchRollSensor, false, false) { Visible = true })
+                    {
+                        Func<string, float> shown = name => (float)MainProgramWindow.Field(status, name);
+                        Assert.True(PumpUntil(() => new[] { "fAngle", "fRawAngle" }.All(f => Math.Abs(shown(f) + 1.5f) < 0.1f)
+                            && new[] { "fRollAngle", "fRawRollAngle" }.All(f => Math.Abs(shown(f) + 0.5f) < 0.1f), 20000),
+                            $"status screen: pitch {shown("fAngle")}, roll {shown("fRollAngle")}, raw {shown("fRawAngle")}, {shown("fRawRollAngle")}");
+                    }
                 }
                 finally
                 {

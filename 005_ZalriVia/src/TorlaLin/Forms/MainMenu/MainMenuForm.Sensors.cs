@@ -95,7 +95,10 @@ namespace TorlaLin.Forms.MainMenu
             ex.ReadSensorDisabledOrEnabled(6, ref bSensor6Disabled);
 
             sensorOneIs = Installed(ex.BoomSensorString, enumTypeOfSensor.BoomSensor);
-            sensorTwoIs = Installed(ex.PitchRollCompassSensorString, enumTypeOfSensor.PitchRollCompassSensor);
+            // a pitch-roll sensor is stored as PitchRollCompassSensor; with its compass off it is a PitchRollSensor
+            bool bCompassEnabled = false, bRead = false;
+            ex.ReadCompassEnabeled(ex.GetCurrentExcavatorName, ref bCompassEnabled, ref bRead);
+            sensorTwoIs = Installed(ex.PitchRollCompassSensorString, bCompassEnabled ? enumTypeOfSensor.PitchRollCompassSensor : enumTypeOfSensor.PitchRollSensor);
             if (sensorTwoIs == enumTypeOfSensor.NOT_INSTALLED_SO_EXIT)
             {
                 sensorTwoIs = Installed(ex.PitchRollSensorString, enumTypeOfSensor.PitchRollSensor);

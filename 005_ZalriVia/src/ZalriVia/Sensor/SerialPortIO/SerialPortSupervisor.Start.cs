@@ -65,6 +65,11 @@ namespace ZalriVia.Sensor.SerialPortIO
                 supervisor.WiredSensorPortName = wiredSensorPortName;
             }
             supervisor.IsWiredSensorConfiguration = wired;
+            if (wired)
+            {
+                // the wired sensors' tilt is in g (as their calibration table), not in the radio sensors' counts
+                fSensorSensitivity = 1;
+            }
             // the sensor screens ask the main window whether the chain is wired (no radio coordinator)
             mainMenuForm.WiredSensorsConnected = supervisor.IsWiredSensorConfiguration;
             // the main window's handler comes before those of the windows opened later
