@@ -14,9 +14,14 @@ its information and its stored calibration table, streams tilt or angles in the 
 to, acknowledges orientation changes, takes calibration points and receives firmware images
 window by window. The boom, arm and bucket sensors sit on their joint's side: their tilt lies in
 the X-Y plane (as axis 1 of the calibration table) and their angles carry the joint's angle as
-roll. Each tilt frame is followed by a gyro frame with the sensor's rates (0: the sensors stand
-still), which the program pairs with the tilt for its pitch, roll and tilt bucket angles. It stops
-after --seconds.
+roll. Each tilt frame is followed by a gyro frame with the sensor's rates since the last one
+(0 while it stands still), which the program pairs with the tilt for its pitch, roll and tilt
+bucket angles. It stops after --seconds.
+
+With --angles FILE it takes the angles it sends from FILE, read again before each stream (ten
+times a second) while it runs: a line "NAME DEGREES" each, NAME one of pitch, roll (the base
+sensor), boom, arm, bucket (the joints' angles) and tilt (the tilt bucket sensor's pitch), e.g.
+"boom 12.5"; other lines, and a missing file, leave the angles as they are.
 """
 import argparse
 import math
@@ -55,6 +60,10 @@ UPDATE_DATA_FORMAT = 3
 FORMAT_TILT = 1
 FORMAT_ANGLES = 2
 FORMAT_MIXED = 3
+
+# --angles: a name of the file's lines, the sensor (index in default_sensors) and its angle
+ANGLE_NAMES = {"pitch": (0, "pitch"), "roll": (0, "roll"), "boom": (1, "pitch"), "arm": (2, "pitch"),
+               "bucket": (3, "pitch"), "tilt": (4, "pitch")}
 
 # UpdateStatus.cs
 STATUS_IN_PROGRESS = 1
@@ -151,6 +160,7 @@ class Sensor:
         self.firmware_sum = 0
         self.firmware_words = {}
         self.window = 0
+        self.previous = (self.pitch, self.roll, time.time())
 
     def send(self, message_type, payload=b""):
         return frame(self.position, message_type, self.identifier, payload)
@@ -168,11 +178,21 @@ class Sensor:
         out = b""
         if self.format in (FORMAT_TILT, FORMAT_MIXED) or self.format not in (FORMAT_ANGLES,):
             out += self.send(TILT, struct.pack("<hhh", *(int(round(v * 10000)) for v in self.tilt())))
-            out += self.send(GYRO, struct.pack("<hhh", 0, 0, 0))
+            out += self.send(GYRO, self.gyro())
         if self.format in (FORMAT_ANGLES, FORMAT_MIXED):
             pitch, roll = (0.0, self.pitch) if self.side else (self.pitch, self.roll)
             out += self.send(CALCULATED_ANGLES, struct.pack("<hh", int(round(pitch / 9.587e-05)), int(round(roll / 9.587e-05))))
         return out
+
+    def gyro(self):
+        """The rates since the last stream, in degrees a second, in the steps of GyroMeasurementsMessage."""
+        pitch, roll, before = self.previous
+        self.previous = (self.pitch, self.roll, time.time())
+        seconds = max(self.previous[2] - before, 0.001)
+        pitch_rate, roll_rate = (math.degrees(now - then) / seconds for now, then in ((self.pitch, pitch), (self.roll, roll)))
+        rates = (0.0, 0.0, pitch_rate) if self.side else (roll_rate, -pitch_rate, 0.0)
+        step = 0.0038 if self.firmware[0] == 1 else 0.0076
+        return struct.pack("<hhh", *(max(-32767, min(32767, int(round(rate / step)))) for rate in rates))
 
     def information(self):
         out = self.send(SENSOR_INFO, bytes([self.firmware[0], self.firmware[1]]) + struct.pack("<i", self.serial))
@@ -248,11 +268,26 @@ def default_sensors():
     ]
 
 
+def read_angles(path, sensors):
+    """Sets the angles the lines "NAME DEGREES" of the file give (ANGLE_NAMES)."""
+    try:
+        with open(path) as lines:
+            for words in (line.split() for line in lines):
+                try:
+                    index, angle = ANGLE_NAMES[words[0]]
+                    setattr(sensors[index], angle, math.radians(float(words[1])))
+                except (IndexError, KeyError, ValueError):
+                    pass
+    except OSError:
+        pass
+
+
 def main():
     parser = argparse.ArgumentParser(description=__doc__.splitlines()[0])
     parser.add_argument("port", help="the device end of the pseudo-terminal pair")
     parser.add_argument("--seconds", type=float, default=60.0, help="how long to run")
     parser.add_argument("--sensors", type=int, default=5, help="how many of the default sensors to simulate")
+    parser.add_argument("--angles", help="a file of lines 'NAME DEGREES' (pitch, roll, boom, arm, bucket, tilt), read again while it runs")
     args = parser.parse_args()
 
     fd = os.open(args.port, os.O_RDWR | os.O_NOCTTY)
@@ -270,6 +305,8 @@ def main():
                 out += sensor.send(CHAIN_IDENTIFICATION) + sensor.send(BUS_VOLTAGE, struct.pack("<H", 24100))
             next_announce = now + 1.0
         if now >= next_stream:
+            if args.angles:
+                read_angles(args.angles, sensors)
             for sensor in sensors:
                 if not sensor.firmware_size:
                     out += sensor.stream()
