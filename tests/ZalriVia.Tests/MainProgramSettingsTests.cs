@@ -221,6 +221,26 @@ namespace ZalriVia.Tests
             }
         }
 
+        // A step with a calculator (the wizard's boom length) has its Next in the bottom row with Back, left of
+        // the calculator, as the steps that place it themselves do; not over the step's title.
+        [Fact]
+        public void TheNextOfACalculatorStepStandsBesideBackLeftOfTheCalculator()
+        {
+            MainMenuForm window = MakeMainWindow("");
+            try
+            {
+                Press(new BucketSensorPlacementForm(window, new NewMachineWizard_TemporaryStore { MachineName = "Volvo EC220" }) { Visible = true }, "ControlArmButton");
+                Form page = Application.OpenForms.Cast<Form>().Last();
+                var next = (Control)Field(page, "NextButton");
+                Assert.Equal(((Control)Field(page, "BackButton")).Top, next.Top);
+                Assert.True(next.Right < ((Control)Field(Field(page, "calculator"), "OneButton")).Left);
+            }
+            finally
+            {
+                CloseAll(window);
+            }
+        }
+
         [Theory]
         [InlineData("DITCH 2000", true)]
         [InlineData("Ditch 1500", false)]

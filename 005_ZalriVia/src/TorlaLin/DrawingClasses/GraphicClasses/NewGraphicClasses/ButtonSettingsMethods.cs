@@ -384,12 +384,11 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
 
         #region Next, save and OK
         /// <summary>
-        /// Next of a wizard step with a calculator: at the top of the column left of the
-        /// calculator's keys, beside its text box.
+        /// Next of a wizard step with a calculator: in the bottom row, left of the calculator.
         /// </summary>
         public PictureBoxButton GetWizardNextButtonCalculator(MainMenuForm mainMenuFormIncoming, Form zalriViaFormIncoming)
         {
-            return ImageAndText(mainMenuFormIncoming, zalriViaFormIncoming, NextToCalculatorRectangle(0),
+            return ImageAndText(mainMenuFormIncoming, zalriViaFormIncoming, NextToCalculatorRectangle(zalriViaFormIncoming, 0),
                 ImageFileRetriever.arrow_right_blue_128x128(), mainMenuFormIncoming.allTextStrings.Navigation_Next);
         }
 
@@ -413,10 +412,10 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
             switch (saveButtonType)
             {
                 case SaveButtonTypes.Calculator:
-                    rectangle = NextToCalculatorRectangle(0);
+                    rectangle = NextToCalculatorRectangle(zalriViaFormIncoming, 0);
                     break;
                 case SaveButtonTypes.CalculatorNextToNext:
-                    rectangle = NextToCalculatorRectangle(1);
+                    rectangle = NextToCalculatorRectangle(zalriViaFormIncoming, 1);
                     break;
                 default:
                     rectangle = Rectangle_RegularButton_RightBottom(zalriViaFormIncoming, 1, 1);
@@ -427,15 +426,16 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
         }
 
         /// <summary>
-        /// iColumnsFurtherLeft = 0: the column left of the calculator keys; 1: one more to the
-        /// left. Top aligned with the calculator's text box.
+        /// iColumnsFurtherLeft = 0: a select button's width and distance left of the calculator;
+        /// 1: one more to the left. In the bottom row, as the steps that place their Next
+        /// themselves put it (SelectButtonDistanceFromCalculator, SelectButtonDistanceFromBottom).
         /// </summary>
-        private Rectangle NextToCalculatorRectangle(int iColumnsFurtherLeft)
+        private Rectangle NextToCalculatorRectangle(Form form, int iColumnsFurtherLeft)
         {
             Point calculator = CalculatorOrigin();
             TorlaLin.DrawingClasses.GraphicClasses.GraphicParameters gp = mainMenuForm.graphicParameters;
-            int iPitch = gp.CalculatorButtonWidth + gp.CalculatorButtonHorizontalDistanceBeetweenButtons;
-            return new Rectangle(calculator.X - (iColumnsFurtherLeft + 1) * iPitch, calculator.Y, gp.CalculatorButtonWidth, gp.CalculatorButtonHeight);
+            int iPitch = gp.SelectButtonWidth + gp.SelectButtonDistanceFromCalculator;
+            return new Rectangle(calculator.X - (iColumnsFurtherLeft + 1) * iPitch, DesignSize(form).Height - gp.SelectButtonHeight - gp.SelectButtonDistanceFromBottom, gp.SelectButtonWidth, gp.SelectButtonHeight);
         }
 
         public PictureBoxButton GetOKButton(MainMenuForm mainMenuFormIncoming, Form zalriViaFormIncoming, string sText)
