@@ -252,6 +252,24 @@ namespace ZalriVia.Tests
             Assert.Equal(exists, ex.DoesBucketAlreadyExist(name));
         }
 
+        // The bucket wizard's calibration step ("Calibrate bucket now?", Yes) writes its instruction for a regular
+        // bucket on the line under the mode line (from 30 down, 5 from the side).
+        [Fact]
+        public void TheBucketWizardsCalibrationStepTellsHowToPlaceARegularBucket()
+        {
+            MainMenuForm window = MakeMainWindow("");
+            try
+            {
+                var store = new NewBucketWizard_TemporaryStore { BucketName = "Ditch 2000", BucketType = TypeOfBucketEnum.Regular };
+                var screen = new TorlaLin.Forms.Sensor.NewSensorWizard.NewSensorWizard_Step4_CalibrateForm(window, enumTypeOfSensor.BucketSensor_BucketCalibration, store, false) { Visible = true }.Bitmap_ZalriViaForm;
+                Assert.Contains(Enumerable.Range(30, 30).SelectMany(y => Enumerable.Range(5, 400).Select(x => screen.GetPixel(x, y))), pixel => pixel.A != 0);
+            }
+            finally
+            {
+                CloseAll(window);
+            }
+        }
+
         [Fact]
         public void AChangeOfModeTakesTheLastMachineOfItsTypeAndIsKept()
         {

@@ -6,12 +6,12 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard {
 		/// Depending on bucket type and machine mode, determines which calibration instructions to show.
 		/// </summary>
 		void SetCalibrationInstrucionsDrillOrBucketStraightDown(out string sCaliInstrucionsIncoming) {
-			// Tilt and rotor-tilt buckets share one instruction set. Within it, dozer and
+			// Regular and tilt buckets share one instruction set. Within it, dozer and
 			// dredger modes get their own wording. Drills use the straight-down drill text. Any
 			// other type gets an empty string.
 			switch (typeOfBucketEnum) {
+				case ZalriVia.TypeOfBucketEnum.Regular:
 				case ZalriVia.TypeOfBucketEnum.tilt:
-				case ZalriVia.TypeOfBucketEnum.rotortilt:
 
 					// Both dozer antenna layouts show the same blade-straight-down text.
 					if (ZalriVia.UsefulBoolMethods.IsDoserWithAntennasOnBlade(mainMenuForm.SelectedMode)) {
@@ -37,12 +37,12 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard {
 		/// Depending on bucket type, determines which calibration instructions to show.
 		/// </summary>
 		void SetCalibrationInstrucionsDrillOrTilt(out string sCaliInstrucionsIncoming) {
-			// Tilt and rotor-tilt buckets are told to calibrate the tilt rotation axis
+			// Regular and tilt buckets are told to calibrate the tilt rotation axis
 			// direction, and drills to set the drill pitch straight. Other bucket types get an
 			// empty string.
 			switch (typeOfBucketEnum) {
+				case ZalriVia.TypeOfBucketEnum.Regular:
 				case ZalriVia.TypeOfBucketEnum.tilt:
-				case ZalriVia.TypeOfBucketEnum.rotortilt:
 					sCaliInstrucionsIncoming = mainMenuForm.allTextStrings.Bucket_TellToCalibrateTiltRotationAxisDirection;
 					break;
 				case ZalriVia.TypeOfBucketEnum.drill:
