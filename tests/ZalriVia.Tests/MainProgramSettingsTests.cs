@@ -379,9 +379,10 @@ namespace ZalriVia.Tests
         }
 
         // "Calibrate the pitch & roll sensor" of the to-do list: the calibration screen starts at its
-        // first step, with Start (it started at the kept enum's first member, NOTHING, no step at all).
+        // first step, with Start (it started at the kept enum's first member, NOTHING, no step at all),
+        // and stores the means of its readings at 0° and 180° as the offsets (it stored 0).
         [Fact]
-        public void ThePitchAndRollCalibrationOfTheToDoListOffersStart()
+        public void ThePitchAndRollCalibrationOfTheToDoListOffersStartAndStoresTheMeasuredOffsets()
         {
             MainMenuForm window = MakeMainWindow("/tmp/ttySensorNone");
             try
@@ -390,6 +391,25 @@ namespace ZalriVia.Tests
                 Press(toDo, "FixButton");
                 var calibration = Application.OpenForms.OfType<TorlaLin.Forms.Sensor.NewSensorWizard.NewSensorWizard_Step4_CalibrateForm>().Single();
                 Assert.NotNull(Field(calibration, "CalibrateButton"));
+
+                // Start at 0°, the screen's timer shows the machine turned, Reference at 180°: no chain is on the
+                // port, so the supervisor's readings give the keyboard's angles (its keyboard-angle mode)
+                typeof(SerialPortSupervisor).GetField("bTast", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(window.serialPortSupervisor, true);
+                foreach (float[] pitchRoll in new[] { new[] { 3f, 1f }, new[] { -1f, 0f } })
+                {
+                    window.serialPortSupervisor.PitchAngle = pitchRoll[0] * Degree;
+                    window.serialPortSupervisor.RollAngle = pitchRoll[1] * Degree;
+                    Press(calibration, "CalibrateButton");
+                    for (int reading = 0; reading < 120; reading++)
+                        window.serialPortSupervisor.OnNewSensorData(EventArgs.Empty);
+                    typeof(Timer).GetMethod("OnTick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Field(calibration, "windowsFormsTimer"), new object[] { EventArgs.Empty });
+                }
+                Press(calibration, "CalibrateButton");
+
+                var nextStart = new ExcavatorSettingsIO();
+                Assert.Equal(1f * Degree, nextStart.ReadPitchOffset("Cat 320"), 5);
+                Assert.Equal(0.5f * Degree, nextStart.ReadRollOffset("Cat 320"), 5);
+                Assert.True(calibration.IsDisposed);
             }
             finally
             {

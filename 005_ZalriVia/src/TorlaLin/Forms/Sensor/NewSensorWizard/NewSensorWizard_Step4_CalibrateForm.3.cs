@@ -29,14 +29,14 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
                     if (bDEBUG == true) { Console.WriteLine("CalibrateForm: _SafeToDispose entered. ClassCreatedBy = " + ClassCreatedBy.ToString() + ",and  selectedTypeOfSensor = " + selectedTypeOfSensor.ToString()); }
 
                     bSerialPortSupervisorIsDisposed = true;
-                    // Both stay 0 unless the sensor type has a pitch/roll pair below, so other
-                    // sensor types store and pass zero pitch and roll.
+                    // Both stay 0 unless the sensor type takes pitch/roll readings at 0° and 180°
+                    // (the types below), so other sensor types store and pass zero pitch and roll.
                     float fPitch_Mean = 0, fRoll_Mean = 0;
 
                     switch (TypeOfButtonPressed)
                     {
                          case enumTypeOfButtonPressed.CalibrateButton_Pressed:
-                              if (selectedTypeOfSensor == enumTypeOfSensor.MEMSvsPendulum || selectedTypeOfSensor == enumTypeOfSensor.MEMSvsMEMS || selectedTypeOfSensor == enumTypeOfSensor.PitchRollCompassSensor)
+                              if (selectedTypeOfSensor == enumTypeOfSensor.MEMSvsPendulum || selectedTypeOfSensor == enumTypeOfSensor.MEMSvsMEMS || selectedTypeOfSensor == enumTypeOfSensor.PitchRollCompassSensor || selectedTypeOfSensor == enumTypeOfSensor.PitchRollSensor || selectedTypeOfSensor == enumTypeOfSensor.PitchRoll_FOR_CALIBRATION_USE_ONLY)
                               {
                                    // Averaging readings taken at 0° and 180° cancels the mounting
                                    // error, which flips sign when the sensor is turned. Example:
