@@ -169,7 +169,8 @@ class Sensor:
         if self.side:
             # as axis 1 of the calibration table: x = sin, y = cos of the angle
             return math.sin(self.pitch), math.cos(self.pitch), 0.0
-        x = math.sin(self.pitch)
+        # the program reads the base sensor's pitch as -asin(x), the tilt bucket sensor's as asin(x)
+        x = math.sin(self.pitch) * (-1 if self.position == 0 else 1)
         y = math.sin(self.roll) * math.cos(self.pitch)
         z = math.cos(self.roll) * math.cos(self.pitch)
         return x, y, z
@@ -190,7 +191,7 @@ class Sensor:
         self.previous = (self.pitch, self.roll, time.time())
         seconds = max(self.previous[2] - before, 0.001)
         pitch_rate, roll_rate = (math.degrees(now - then) / seconds for now, then in ((self.pitch, pitch), (self.roll, roll)))
-        rates = (0.0, 0.0, pitch_rate) if self.side else (roll_rate, -pitch_rate, 0.0)
+        rates = (0.0, 0.0, pitch_rate) if self.side else (roll_rate, pitch_rate if self.position == 0 else -pitch_rate, 0.0)
         step = 0.0038 if self.firmware[0] == 1 else 0.0076
         return struct.pack("<hhh", *(max(-32767, min(32767, int(round(rate / step)))) for rate in rates))
 

@@ -101,7 +101,7 @@ namespace ZalriVia.Tests
                     using (var status = new TorlaLin.Forms.Sensor.SensorInfo.SensorInfoForm(window, TorlaLin.Sensor.enumTypeOfSensor.PitchRollSensor, false, false) { Visible = true })
                     {
                         Func<string, float> shown = name => (float)MainProgramWindow.Field(status, name);
-                        Assert.True(PumpUntil(() => new[] { "fAngle", "fRawAngle" }.All(f => Math.Abs(shown(f) + 1.5f) < 0.1f)
+                        Assert.True(PumpUntil(() => new[] { "fAngle", "fRawAngle" }.All(f => Math.Abs(shown(f) - 1.5f) < 0.1f)
                             && new[] { "fRollAngle", "fRawRollAngle" }.All(f => Math.Abs(shown(f) + 0.5f) < 0.1f), 20000),
                             $"status screen: pitch {shown("fAngle")}, roll {shown("fRollAngle")}, raw {shown("fRawAngle")}, {shown("fRawRollAngle")}");
                     }
