@@ -149,6 +149,8 @@ class Sensor:
         # a sensor on the side of the boom, arm or bucket turns with its joint in its X-Y plane:
         # pitch is then the joint's angle, which it streams as roll (the angle the program reads)
         self.side = side
+        # the program reads the base sensor's pitch as -asin(x), the tilt bucket sensor's as asin(x)
+        self.x_sign = -1 if self.position == 0 else 1
         self.identifier = identifier
         self.serial = serial
         self.firmware = firmware
@@ -169,8 +171,7 @@ class Sensor:
         if self.side:
             # as axis 1 of the calibration table: x = sin, y = cos of the angle
             return math.sin(self.pitch), math.cos(self.pitch), 0.0
-        # the program reads the base sensor's pitch as -asin(x), the tilt bucket sensor's as asin(x)
-        x = math.sin(self.pitch) * (-1 if self.position == 0 else 1)
+        x = self.x_sign * math.sin(self.pitch)
         y = math.sin(self.roll) * math.cos(self.pitch)
         z = math.cos(self.roll) * math.cos(self.pitch)
         return x, y, z
@@ -191,7 +192,7 @@ class Sensor:
         self.previous = (self.pitch, self.roll, time.time())
         seconds = max(self.previous[2] - before, 0.001)
         pitch_rate, roll_rate = (math.degrees(now - then) / seconds for now, then in ((self.pitch, pitch), (self.roll, roll)))
-        rates = (0.0, 0.0, pitch_rate) if self.side else (roll_rate, pitch_rate if self.position == 0 else -pitch_rate, 0.0)
+        rates = (0.0, 0.0, pitch_rate) if self.side else (roll_rate, -self.x_sign * pitch_rate, 0.0)
         step = 0.0038 if self.firmware[0] == 1 else 0.0076
         return struct.pack("<hhh", *(max(-32767, min(32767, int(round(rate / step)))) for rate in rates))
 
