@@ -241,9 +241,9 @@ namespace TalraZo.System.Runtime.Serialization.Surrogates.Binary
 				CopyProperties(ds.ExtendedProperties, extendedProperties);
 
 
-			// The schema mode is read from the data set being filled, not from the stored value,
-			// so both sides must agree for tables, schema, relations and columns to be read.
-			if (ds.SchemaSerializationMode == SchemaSerializationMode.IncludeSchema)
+			// The schema mode is read from the stored value, so tables, schema, relations and
+			// columns are read only when they were written.
+			if ((SchemaSerializationMode)info.GetValue("SchemaSerializationMode.DataSet", typeof(SchemaSerializationMode)) == SchemaSerializationMode.IncludeSchema)
 			{
 				StreamingContext newContext = new StreamingContext(context.State,false);
 
