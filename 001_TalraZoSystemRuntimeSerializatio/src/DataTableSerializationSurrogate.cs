@@ -257,7 +257,7 @@ namespace TalraZo.System.Runtime.Serialization.Surrogates.Binary
                             BitArray nullbit = (BitArray)nullBits[i];
                             // The row is first added with the original values, or with the only
                             // values for rows that are not Modified.
-                            buffer[i] = nullbit[len] ? null : ((Array)records[i]).GetValue(len);
+                            buffer[i] = nullbit[len] ? DBNull.Value : ((Array)records[i]).GetValue(len);
                         }
                         DataRowState rowstate = ConvertToRowState(rowStates, rowIndex * 3);
                         DataRow dr = dt.Rows.Add(buffer);
