@@ -24,7 +24,14 @@ namespace TalraZo.System.Runtime.Serialization.Surrogates.Binary
         {
             if (e.Type.IsGenericType)
             {
-                e.Result = e.Type.GetGenericTypeDefinition().IsSubclassOf(typeof(EqualityComparer<>));
+                for (Type t = e.Type.BaseType; t != null; t = t.BaseType)
+                {
+                    if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(EqualityComparer<>))
+                    {
+                        e.Result = true;
+                        break;
+                    }
+                }
             }
         }
 
