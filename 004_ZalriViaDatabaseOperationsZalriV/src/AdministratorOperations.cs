@@ -74,6 +74,8 @@ namespace ZalriVia.DatabaseOperationsZalriViaCloud
                     AddNewFirmwareUpgradeCommand.Parameters.Add(output);
 
                     getCoordinatorTimeConnection.Open();
+                    SqlTransaction addNewFirmwareTransaction = getCoordinatorTimeConnection.BeginTransaction();
+                    AddNewFirmwareUpgradeCommand.Transaction = addNewFirmwareTransaction;
 
                     AddNewFirmwareUpgradeCommand.ExecuteNonQuery();
 
@@ -101,6 +103,7 @@ namespace ZalriVia.DatabaseOperationsZalriViaCloud
                         AddNewFirmwareUpgradeCommand.Parameters.Add("@VALPhysicalFile", SqlDbType.Image).Value = FileMethods.ReadAllBytes(files[i].FullPath);                        
                         AddNewFirmwareUpgradeCommand.ExecuteNonQuery();
                     }
+                    addNewFirmwareTransaction.Commit();
                 }
             }
         }
