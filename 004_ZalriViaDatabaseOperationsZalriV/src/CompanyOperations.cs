@@ -416,10 +416,9 @@ namespace ZalriVia.DatabaseOperationsZalriViaCloud
 
                         while (oReader.Read())
                         {
-                            // All spaces are stripped from the name, so "North Site" comes back as
-                            // "NorthSite"; writing this object back with UpdateCompany stores the
-                            // stripped name.
-                            companyClass.Name = oReader.GetString(0).Replace(" ",string.Empty);
+                            // The name is returned as stored, so writing this object back with
+                            // UpdateCompany keeps the stored name.
+                            companyClass.Name = oReader.GetString(0);
                             companyClass.AddressLineOne = oReader.GetString(1);
                             companyClass.AddressLineTwo = oReader.GetString(2);
                             companyClass.AddressLineThree = oReader.GetString(3);

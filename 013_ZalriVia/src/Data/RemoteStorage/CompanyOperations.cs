@@ -439,10 +439,7 @@ namespace ZalriVia.Data.RemoteStorage
                     {
                         while (dr.Read())
                         {
-                            // Every space is removed from the stored name, so "North Site" comes
-                            // back as "NorthSite"; only this lookup does that, and the list
-                            // methods keep names as stored.
-                            companyClass.Name = dr.GetString(0).Replace(" ", string.Empty);
+                            companyClass.Name = dr.GetString(0);
                             companyClass.AddressLineOne = dr.GetString(1);
                             companyClass.AddressLineTwo = dr.GetString(2);
                             companyClass.AddressLineThree = dr.GetString(3);
