@@ -1644,16 +1644,14 @@ namespace ZalriVia.DatabaseOperationsZalriViaCloud
 
                 //First add the export folderpath
                 sb.Append(folderPath);
-                // Every name in ids is appended to the same builder, so each one is nested under
-                // the previous name. Example: ids [A, B] creates folderPath\A\ and then
-                // folderPath\A\B\.
+                // Each folder's path is built relative to the selected top folder, the same way
+                // as the plan paths above, so sibling folders are created side by side.
                 for (int j = 0; j < ids.Count; j++)
                 {
-                    sb.Append(folderStructureClass.GetNameFromID(ids[j]));
-                    sb.Append("\\");
-                    if (!Directory.Exists(sb.ToString()))
+                    string path = sb.ToString() + folderStructureClass.GetPathWhenExportingOneFolder(ids[j], folders[i].ID);
+                    if (!Directory.Exists(path))
                     {
-                        Directory.CreateDirectory(sb.ToString());
+                        Directory.CreateDirectory(path);
                     }
                 }
             }
