@@ -783,13 +783,13 @@ using System; using System.Drawing; using System.Collections; using System.Windo
         #region NextButton_Pressed
         private void NextButton_Pressed(object sender, System.EventArgs e)
         {
-            // Stays 0 when the text is too short, so the range check below then sees 0.
+            // Stays 0 when the text is too short; such an entry is not accepted below.
             double dNumber = 0;
 
             // Turns a zero entry into the text "0" so it passes the length check and parses.
             if (calculator.EnteredNumberIsZero) calculator.Text = "0";
 
-            if (!bMinusButtonPressed)
+            if (!bMinusButtonPressed || calculator.EnteredNumberIsZero)
             {
                 // With a positive sign one character is enough, for example "5".
                 if (calculator.Text.Length >= 1)
@@ -838,6 +838,8 @@ using System; using System.Drawing; using System.Collections; using System.Windo
 
                 }
             }
+
+            if (calculator.Text.Length < (bMinusButtonPressed && !calculator.EnteredNumberIsZero ? 2 : 1)) return;
 
             // Both limits compare magnitudes, so left (negative) and right offsets get the same
             // range. With a max of 1 and a min of 0, -0.8 passes and 1.2 or -1.2 asks for
