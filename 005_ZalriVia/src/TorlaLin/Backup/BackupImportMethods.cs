@@ -66,7 +66,7 @@ namespace TorlaLin.Backup
 
                     if (Directory.Exists(CyrerexClient.SharedFolder))
                     {
-                        bResult = CopyFolder(CyrerexClient.SharedFolder, sFullBackUpPath + "Shared" + @"\");
+                        bResult = CopyFolder(CyrerexClient.SharedFolder, sFullBackUpPath + "Shared" + @"\") && bResult;
                     }
 
                     if (bResult)
@@ -141,8 +141,12 @@ namespace TorlaLin.Backup
                         oBackupImportInput.GetMainMenuForm.ex.ZalriViaSettingsFileName))
                     {
                         // just to test if we catch if computer os is full, we rename the folder instead of deleting it with all its contents
+                        if (Directory.Exists(oBackupImportInput.GetMainMenuForm.ex.GetTopLevelFolderPath.TrimEnd('\\') + "eriksTest"))
+                        {
+                            Directory.Delete(oBackupImportInput.GetMainMenuForm.ex.GetTopLevelFolderPath.TrimEnd('\\') + "eriksTest", true);
+                        }
                         Directory.Move(oBackupImportInput.GetMainMenuForm.ex.GetTopLevelFolderPath,
-                            oBackupImportInput.GetMainMenuForm.ex.GetTopLevelFolderPath + "eriksTest");
+                            oBackupImportInput.GetMainMenuForm.ex.GetTopLevelFolderPath.TrimEnd('\\') + "eriksTest");
 
                         if (CopyFolder(sUSBpath + "\\ZalriVia_Backup\\",
                             oBackupImportInput.GetMainMenuForm.ex.GetTopLevelFolderPath))
@@ -231,7 +235,10 @@ namespace TorlaLin.Backup
                     {
                         string name = Path.GetFileName(folder);
                         string dest = Path.Combine(destFolder, name);
-                        CopyFolder(folder, dest);
+                        if (!CopyFolder(folder, dest))
+                        {
+                            return false;
+                        }
                     }
                 }
 
@@ -278,6 +285,10 @@ namespace TorlaLin.Backup
         {
             try
             {
+                if (ZalriViaProgramUpdateAssistantProcessID == 0)
+                {
+                    return false;
+                }
                 Process.GetProcessById(ZalriViaProgramUpdateAssistantProcessID);
                 return true;
             }

@@ -79,7 +79,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.WorkerThread_
                     if (Directory.Exists(CyrerexClient.SharedFolder))
                     {
                         bCopyToBackUpSuccessful = CopyFolder(CyrerexClient.SharedFolder,
-                                                              sZalriViaBackupFolder + @"Shared\");
+                                                              sZalriViaBackupFolder + @"Shared\") && bCopyToBackUpSuccessful;
                     }
 
                     if (bCopyToBackUpSuccessful)
@@ -191,8 +191,12 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.WorkerThread_
                             bool bOverWriteOldFilesSuccessfull = false;
 
                             //Rename the current program folder before it is replaced
+                            if (Directory.Exists(backupImport_Input.GetMainMenuForm.ex.GetTopLevelFolderPath.TrimEnd('\\') + "samsTest"))
+                            {
+                                Directory.Delete(backupImport_Input.GetMainMenuForm.ex.GetTopLevelFolderPath.TrimEnd('\\') + "samsTest", true);
+                            }
                             Directory.Move(backupImport_Input.GetMainMenuForm.ex.GetTopLevelFolderPath,
-                            backupImport_Input.GetMainMenuForm.ex.GetTopLevelFolderPath + "samsTest");
+                            backupImport_Input.GetMainMenuForm.ex.GetTopLevelFolderPath.TrimEnd('\\') + "samsTest");
 
                             bOverWriteOldFilesSuccessfull = CopyFolder(sUSBDriveLetter + @"\ZalriVia_Backup\", 
                                                                         backupImport_Input.GetMainMenuForm.ex.GetTopLevelFolderPath);
@@ -295,7 +299,10 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.WorkerThread_
                     {
                         string name = Path.GetFileName(folder);
                         string dest = Path.Combine(destFolder, name);
-                        CopyFolder(folder, dest);
+                        if (!CopyFolder(folder, dest))
+                        {
+                            return false;
+                        }
                     }
                 }
                 return true;
@@ -592,6 +599,10 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.WorkerThread_
         {
             try
             {
+                if (ZalriViaProgramUpdateAssistantProcessID == 0)
+                {
+                    return false;
+                }
                 System.Diagnostics.Process.GetProcessById(ZalriViaProgramUpdateAssistantProcessID);
 
                 return true;
