@@ -7,6 +7,7 @@ using TorlaLin.Forms.Settings.Hardware.GPS;
 using TorlaLin.Enums;
 using ZalriVia;
 using System.Reflection;
+using System.Globalization;
 
 namespace TorlaLin.Belrobex
 {
@@ -129,7 +130,13 @@ namespace TorlaLin.Belrobex
             {
                 if (SerialPort.GetPortNames().Length > 0)
                 {
-                    serialPort1.Open();
+                    try
+                    {
+                        serialPort1.Open();
+                    }
+                    catch (Exception)
+                    {
+                    }
                 }
             }
             serialPort1.DataReceived += new SerialDataReceivedEventHandler(serialPort1_DataReceived);
@@ -138,15 +145,21 @@ namespace TorlaLin.Belrobex
 
 
         /// <summary>
-        /// SerialPort raises DataReceived on a worker thread. ReadExisting returns whatever has
-        /// arrived, so each chunk is parsed on its own.
+        /// SerialPort raises DataReceived on a worker thread. Arriving data is buffered, and each
+        /// complete line is parsed on its own.
         /// </summary>
         private void serialPort1_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             bValuesReceivedCom = true;
-            bStartedDoing = true;
-            sLatestIncomingMessageCom = serialPort1.ReadExisting();
-            ExtractBelrobexInfo(sLatestIncomingMessageCom);
+            sLatestIncomingMessageCom += serialPort1.ReadExisting();
+            int iLineEnd;
+            while ((iLineEnd = sLatestIncomingMessageCom.IndexOf('\n')) >= 0)
+            {
+                string sLine = sLatestIncomingMessageCom.Substring(0, iLineEnd + 1);
+                sLatestIncomingMessageCom = sLatestIncomingMessageCom.Substring(iLineEnd + 1);
+                bStartedDoing = true;
+                ExtractBelrobexInfo(sLine);
+            }
         }
 
         private void ExtractBelrobexInfo(string sLatestMessageIncoming)
@@ -180,28 +193,28 @@ namespace TorlaLin.Belrobex
                         // Each field is parsed on its own, so one bad value becomes 0 without
                         // rejecting the others.
                         try
-                        { fDeltaZ = Convert.ToSingle(sMessages[2]); }
+                        { fDeltaZ = Convert.ToSingle(sMessages[2], CultureInfo.InvariantCulture); }
                         catch { fDeltaZ = 0; }
 
                         try
-                        { fGradeForwardRegular = Convert.ToSingle(sMessages[3]) / 100; }
+                        { fGradeForwardRegular = Convert.ToSingle(sMessages[3], CultureInfo.InvariantCulture) / 100; }
                         catch { fGradeForwardRegular = 0; }
 
                         try
-                        { fGradeSideWays = -Convert.ToSingle(sMessages[4]) / 100; }
+                        { fGradeSideWays = -Convert.ToSingle(sMessages[4], CultureInfo.InvariantCulture) / 100; }
                         catch { fGradeSideWays = 0; }
 
                         try
-                        { fDistanceToLeftLimit = Convert.ToSingle(sMessages[5]);}
+                        { fDistanceToLeftLimit = Convert.ToSingle(sMessages[5], CultureInfo.InvariantCulture);}
                         catch { fDistanceToLeftLimit = 0; }
 
                         try
-                        { fDistanceToRightLimit = Convert.ToSingle(sMessages[6]);}
+                        { fDistanceToRightLimit = Convert.ToSingle(sMessages[6], CultureInfo.InvariantCulture);}
                         catch { fDistanceToRightLimit = 0; }
 
                         // 0.0174532925 is pi/180, so 90 becomes 1.5708 rad.
                         try
-                        { fBelrobexBearing = Convert.ToSingle(sMessages[7]) * 0.0174532925f; }
+                        { fBelrobexBearing = Convert.ToSingle(sMessages[7], CultureInfo.InvariantCulture) * 0.0174532925f; }
                         catch { fBelrobexBearing = 0; }
 
                         sInfoDisplayed = sMessages[8];
@@ -304,11 +317,11 @@ namespace TorlaLin.Belrobex
             dincoming = Math.Round(dincoming, 3);
             if (dincoming >= 0)
             {
-                return "+" + UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(dincoming.ToString(), 3);
+                return "+" + UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(dincoming.ToString(), 3).Replace(',', '.');
             }
             else
             {
-                return UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(dincoming.ToString(), 3);
+                return UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(dincoming.ToString(), 3).Replace(',', '.');
             }
         }
 

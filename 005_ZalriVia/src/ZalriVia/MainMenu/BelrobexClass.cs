@@ -2,6 +2,7 @@ using System;
 
 
 using System.IO.Ports;
+using System.Globalization;
 
 
 using ZalriVia.MainMenu.Settings.Hardware.GPS;
@@ -195,8 +196,13 @@ namespace ZalriVia.MainMenu
             // closed and SendBelrobexMessage skips writing.
             if ((this.serialPort1.IsOpen == false) && (SerialPort.GetPortNames().Length > 0))
             {
-                this.serialPort1.Open();
-
+                try
+                {
+                    this.serialPort1.Open();
+                }
+                catch (Exception)
+                {
+                }
             }
 
 
@@ -209,13 +215,17 @@ namespace ZalriVia.MainMenu
         {
 
             this.bValuesReceivedCom = true;
-            bStartedDoing = true;
 
-            sLatestIncomingMessageCom = this.serialPort1.ReadExisting();
+            sLatestIncomingMessageCom += this.serialPort1.ReadExisting();
 
-
-            
-            ExtractBelrobexInfo(sLatestIncomingMessageCom);
+            int iLineEnd;
+            while ((iLineEnd = sLatestIncomingMessageCom.IndexOf('\n')) >= 0)
+            {
+                string sLine = sLatestIncomingMessageCom.Substring(0, iLineEnd + 1);
+                sLatestIncomingMessageCom = sLatestIncomingMessageCom.Substring(iLineEnd + 1);
+                bStartedDoing = true;
+                ExtractBelrobexInfo(sLine);
+            }
 
         }
 
@@ -266,7 +276,7 @@ namespace ZalriVia.MainMenu
                         // one bad field does not stop the rest being read.
                         try
                         {
-                            fDeltaZ = Convert.ToSingle(sMessages[2]);
+                            fDeltaZ = Convert.ToSingle(sMessages[2], CultureInfo.InvariantCulture);
                         }
                         catch { fDeltaZ = 0F; }
 
@@ -275,7 +285,7 @@ namespace ZalriVia.MainMenu
                         {
 
                             // Grades arrive scaled by 100, e.g. "250" becomes 2.5.
-                            fGradeForwardRegular = Convert.ToSingle(sMessages[3]) / 100F;
+                            fGradeForwardRegular = Convert.ToSingle(sMessages[3], CultureInfo.InvariantCulture) / 100F;
                         }
                         catch { fGradeForwardRegular = 0F; }
 
@@ -284,7 +294,7 @@ namespace ZalriVia.MainMenu
 
 
                             // The sideways grade is sign-flipped on arrival before it is rotated.
-                            fGradeSideWays = -Convert.ToSingle(sMessages[4]) / 100F;
+                            fGradeSideWays = -Convert.ToSingle(sMessages[4], CultureInfo.InvariantCulture) / 100F;
                         }
                         catch { fGradeSideWays = 0F; }
 
@@ -292,12 +302,12 @@ namespace ZalriVia.MainMenu
                         try
                         {
 
-                            fDistanceToLeftLimit = Convert.ToSingle(sMessages[5]);
+                            fDistanceToLeftLimit = Convert.ToSingle(sMessages[5], CultureInfo.InvariantCulture);
                         }
                         catch { fDistanceToLeftLimit = 0F; }
                         try
                         {
-                            fDistanceToRightLimit = Convert.ToSingle(sMessages[6]);
+                            fDistanceToRightLimit = Convert.ToSingle(sMessages[6], CultureInfo.InvariantCulture);
                         }
                         catch { fDistanceToRightLimit = 0; }
 
@@ -307,7 +317,7 @@ namespace ZalriVia.MainMenu
                         {
                             // The bearing arrives in degrees and is kept in radians, e.g. 90
                             // becomes about 1.571.
-                            fBelrobexBearing = Convert.ToSingle(sMessages[7]) * (float)Math.PI / 180F;
+                            fBelrobexBearing = Convert.ToSingle(sMessages[7], CultureInfo.InvariantCulture) * (float)Math.PI / 180F;
                         }
                         catch { fBelrobexBearing = 0F; }
 
@@ -477,11 +487,11 @@ namespace ZalriVia.MainMenu
             dincoming = Math.Round(dincoming, 3);
             if (dincoming >= 0.0)
             {
-                return "+" + UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(dincoming.ToString(), 3);
+                return "+" + UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(dincoming.ToString(), 3).Replace(',', '.');
             }
             else
             {
-                return UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(dincoming.ToString(), 3);
+                return UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(dincoming.ToString(), 3).Replace(',', '.');
             }
 
 
