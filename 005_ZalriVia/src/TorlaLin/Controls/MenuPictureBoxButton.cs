@@ -179,8 +179,6 @@ namespace TorlaLin.Controls
            fXTextPosition = fXTextPositionIncoming;
            fYTextPosition = fYTextPositionIncoming;
            TextColor = TextColorIncoming;
-            fXTextPosition = 5;
-            fYTextPosition = 67;
 
 
 

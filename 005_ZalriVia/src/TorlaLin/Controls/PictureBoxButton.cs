@@ -179,7 +179,7 @@ namespace TorlaLin.Controls
 
 
         /// <summary>
-        /// Builds a button with text at a fixed spot, normal and pressed back colours, and
+        /// Builds a button with text at the given spot, normal and pressed back colours, and
         /// day/night bevel colours taken from the menu form.
         /// </summary>
         public PictureBoxButton(MainMenuForm mainMenuFormIncoming,
@@ -204,10 +204,8 @@ namespace TorlaLin.Controls
             sb = new SolidBrush(colButtonBackColorWhenPressed);
             sTextString = sTextStringIncoming;
             TextFont = TextFontIncoming;
-            // The incoming text position arguments are not used here; the label is always placed
-            // at 5, 67 whatever the caller passes.
-            fXTextPosition = 5.0f;
-            fYTextPosition = 67.0f;
+            fXTextPosition = fXTextPositionIncoming;
+            fYTextPosition = fYTextPositionIncoming;
             TextColor = TextColorIncoming;
 
             // Size and location are taken from rectImage before AdjustToScreenSize runs, so the

@@ -182,8 +182,6 @@ namespace ZalriVia.GraphicClasses
             this.fXTextPosition = fXTextPositionIncoming;
             this.fYTextPosition = fYTextPositionIncoming;
             this.TextColor = TextColorIncoming;
-            this.fXTextPosition = 5;
-            this.fYTextPosition = 67;
             // The button takes exactly the width and height of rectImage.
             this.Size = new System.Drawing.Size(this.rectImage.Width, this.rectImage.Height);
             // rectImage's X and Y become the button's location, so they are in the parent's

@@ -268,8 +268,8 @@ namespace ZalriVia.GraphicClasses
 
             sTextString = sTextStringIncoming;
             TextFont = TextFontIncoming;
-            fXTextPosition = 5;
-            fYTextPosition = 67;
+            fXTextPosition = fXTextPositionIncoming;
+            fYTextPosition = fYTextPositionIncoming;
             TextColor = TextColorIncoming;
 
             // Size and Location are copied from rectImage only here. rectImage is therefore in the
