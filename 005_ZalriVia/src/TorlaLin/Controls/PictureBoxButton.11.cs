@@ -15,6 +15,7 @@ namespace TorlaLin.Controls
         private bool useTimeLimit = false;
         private bool skipTimeLimit = false;
         private bool ignoreNext = false;
+        private int pressGeneration;
         private bool bKeepBottonDown;
 
 
@@ -44,8 +45,12 @@ namespace TorlaLin.Controls
                     Thread.Sleep(100);
                 }
 
-                // Set by a release that came before the hold time ran out, so a short tap that
-                // already raised Pressed does not raise it a second time.
+                // A newer press has taken over; only its own worker may raise Pressed.
+                if ((int)obj != Thread.VolatileRead(ref pressGeneration))
+                    return;
+
+                // Set by any release that came before the hold time ran out, so a short tap or a
+                // cancelled press does not raise Pressed from here.
                 if (skipTimeLimit)
                 {
                     skipTimeLimit = false;
@@ -54,12 +59,22 @@ namespace TorlaLin.Controls
 
                 // The worker runs on a thread-pool thread, so the event must be marshalled to the
                 // UI thread before handlers touch controls.
-                this.Invoke(new ThreadStart(() =>
+                try
                 {
-                    if (Pressed != null)
-                        Pressed(this, EventArgs.Empty);
+                    this.Invoke(new ThreadStart(() =>
+                    {
+                        if (Pressed != null)
+                            Pressed(this, EventArgs.Empty);
                     
-                }));
+                    }));
+                }
+                catch (InvalidOperationException)
+                {
+                    // The control was closed while the button was held.
+                    if (!this.IsDisposed && this.IsHandleCreated)
+                        throw;
+                    return;
+                }
                 // Set after the timed press so the release that follows does not raise Pressed
                 // again.
                 ignoreNext = true;
@@ -71,7 +86,8 @@ namespace TorlaLin.Controls
             // Restart the timer before queuing the worker, otherwise the worker would measure from
             // an older start and could fire at once.
             timeWhenDown.ResetStartTime();
-            ThreadPool.QueueUserWorkItem(new WaitCallback(CheckIfTimeLimitExceeded));
+            skipTimeLimit = false;
+            ThreadPool.QueueUserWorkItem(new WaitCallback(CheckIfTimeLimitExceeded), Interlocked.Increment(ref pressGeneration));
 
             //Dette er software, hvor eneste oömål er at vise knappen nedtrykt
             if (iButtonType_Constructor7 != (int)enumClassCreatedBy.Constructor2_OnlyImage && iButtonType_Constructor7 != (int)enumClassCreatedBy.Constructor3_OnlyText)
@@ -114,9 +130,10 @@ namespace TorlaLin.Controls
                 }
 
 
-                // if we passed the time limit we want to skip the usual behaviour above.. ONLY for test version this is important
-                skipTimeLimit = true;
             }
+
+            // if we passed the time limit we want to skip the usual behaviour above.. ONLY for test version this is important
+            skipTimeLimit = true;
         }
 
         /// <summary>

@@ -8,6 +8,8 @@ namespace ZalriVia.GraphicClasses
 
     internal partial class PictureBoxButton : PictureBox
     {
+        private int pressGeneration;
+
         /// <summary>
         /// Handlers are kept in cd, which the long-hold check and the release both raise, so a
         /// subscriber can be called from either path.
@@ -104,6 +106,11 @@ namespace ZalriVia.GraphicClasses
                 {
                     Thread.Sleep(100);
                 }
+                // A newer press has taken over; only its own worker may raise Pressed.
+                if ((int)obj != Thread.VolatileRead(ref pressGeneration))
+                {
+                    return;
+                }
                 if (skipTimeLimit)
                 {
                     skipTimeLimit = false;
@@ -111,13 +118,25 @@ namespace ZalriVia.GraphicClasses
                 else
                 {
                     // Subscribers run on the UI thread through Invoke, not on this pool thread.
-                    Invoke(new ThreadStart(delegate
+                    try
                     {
-                        if (cd != null)
+                        Invoke(new ThreadStart(delegate
                         {
-                            cd(this, EventArgs.Empty);
+                            if (cd != null)
+                            {
+                                cd(this, EventArgs.Empty);
+                            }
+                        }));
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        // The control was closed while the button was held.
+                        if (!IsDisposed && IsHandleCreated)
+                        {
+                            throw;
                         }
-                    }));
+                        return;
+                    }
                     // Makes the following release skip its own Pressed, so one touch raises the
                     // event only once.
                     ignoreNext = true;
@@ -132,7 +151,8 @@ namespace ZalriVia.GraphicClasses
         protected override void OnMouseDown(MouseEventArgs e)
         {
             timeWhenDown.ResetStartTime();
-            ThreadPool.QueueUserWorkItem(CheckIfTimeLimitExceeded);
+            skipTimeLimit = false;
+            ThreadPool.QueueUserWorkItem(CheckIfTimeLimitExceeded, Interlocked.Increment(ref pressGeneration));
             // Types 1 and 2 are moved only by the pair handlers, so a touch does not sink them
             // here.
             if (iButtonType_Constructor7 != 1)
@@ -170,7 +190,7 @@ namespace ZalriVia.GraphicClasses
 
         protected override void OnMouseUp(MouseEventArgs e)
         {
-            // A release outside the client area raises nothing and does not set skipTimeLimit.
+            // A release outside the client area raises nothing.
             if (((e.X >= 0) && (e.Y >= 0)) && ((e.X <= ClientRectangle.Width) && (e.Y <= ClientRectangle.Height)))
             {
                 // Paired buttons and buttons kept down stay sunk after release.
@@ -188,10 +208,10 @@ namespace ZalriVia.GraphicClasses
                 {
                     cd(this, EventArgs.Empty);
                 }
-                // Tells a still-waiting long-hold check not to fire, because this release has
-                // already been handled.
-                skipTimeLimit = true;
             }
+            // Tells a still-waiting long-hold check not to fire, because this release has
+            // already been handled.
+            skipTimeLimit = true;
         }
 
         protected virtual void OnPressed(EventArgs e)
