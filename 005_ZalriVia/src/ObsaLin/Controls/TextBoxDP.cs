@@ -43,6 +43,7 @@ namespace ObsaLin.Controls
       Font font)
     {
       SetColors();
+      EnabledChanged += TextBoxDP_EnabledChanged;
 
       // control must not be null. The box is parented before its bounds and font are applied.
       control.Controls.Add(this);

@@ -17,6 +17,7 @@ namespace TorlaLin.Controls
         public TextBoxDP(Control control, Rectangle rectangle, Font font)
         {
             SetColors();
+            EnabledChanged += TextBoxDP_EnabledChanged;
 
             control.Controls.Add(this);
             Location = rectangle.Location;
