@@ -47,7 +47,7 @@ namespace ZalriVia.GraphicClasses
 
         internal AnchorStyles TellWhatToDoLabelAnchorStylesGet { get { return AnchorStyles.Top | AnchorStyles.Left; } }
         internal bool TellWhatToDoLabelEnabled { get { return true; } }
-        internal Color TellWhatToDoLabelBackColor { get { return ColorDP.ZalriViaWhite; } }
+        internal Color TellWhatToDoLabelBackColor { get { return Color.Black; } }
         internal Color TellWhatToDoLabelForeColor { get { return ColorDP.ZalriViaWhite; } }
         internal bool TellWhatToDoLabelGenerateMemberGet { get { return true; } }
         internal int TellWhatToDoLabelWidth { get { return 365; } }

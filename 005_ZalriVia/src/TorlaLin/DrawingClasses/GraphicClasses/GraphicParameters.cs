@@ -64,7 +64,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
 
         public AnchorStyles TellWhatToDoLabelAnchorStylesGet => AnchorStyles.Top | AnchorStyles.Left;
         public bool TellWhatToDoLabelEnabled => true;
-        public Color TellWhatToDoLabelBackColor => ColorDP.ZalriViaWhite;
+        public Color TellWhatToDoLabelBackColor => Color.Black;
         public Color TellWhatToDoLabelForeColor => ColorDP.ZalriViaWhite;
         public bool TellWhatToDoLabelGenerateMemberGet => true;
         public int TellWhatToDoLabelWidth => 365;
