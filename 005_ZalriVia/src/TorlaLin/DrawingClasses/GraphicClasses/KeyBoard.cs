@@ -220,6 +220,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
                     return;
                 }
 
+                string previousText = sText;
                 sText = value;
                 // Only the first time: removes every occurrence of the label text. For example,
                 // with label "Name", the value "NameA" becomes "A".
@@ -230,7 +231,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
                 }
                 // Only the last character is lowered, because each key press appends one
                 // character. Earlier characters keep the case they were typed in.
-                if (LowerCase && sText != InitialLabelText && sText.Length>0)
+                if (LowerCase && sText != InitialLabelText && sText.Length>0 && !(previousText.Length == sText.Length + 1 && previousText.StartsWith(sText, StringComparison.Ordinal)))
                 {
                     string upd = sText.Substring(sText.Length - 1, 1);
                     upd = upd.ToLower();
