@@ -1791,8 +1791,9 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
                 }
                 else
                 {
-                    // A point that is not part of a line ends any run, and nothing collected is
+                    // A point that is not part of a line ends any run, and the collected run is
                     // drawn.
+                    DrawDocumentationLine(lineList, camClass, updateExcavator, graphics);
                     lineList.Clear(); inALine = false;
 
                 }
@@ -1845,6 +1846,7 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
                 }
                 else
                 {
+                    DrawDocumentationLineMapView(lineList, camClass, updateExcavator, graphics);
                     lineList.Clear(); inALine = false;
 
                 }

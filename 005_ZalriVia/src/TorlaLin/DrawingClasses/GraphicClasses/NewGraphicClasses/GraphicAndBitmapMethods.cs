@@ -412,6 +412,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
                 }
                 else
                 {
+                    DrawDocumentationLine(lineList, camClass, updateExcavator, graphics);
                     lineList.Clear();
                     bInitiated = false;
                 }
@@ -464,6 +465,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
                 }
                 else
                 {
+                    DrawDocumentationLineMapView(lineList, camClass, updateExcavator, graphics);
                     lineList.Clear();
                     bInitiated = false;
                 }
