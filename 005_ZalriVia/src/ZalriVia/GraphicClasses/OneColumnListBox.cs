@@ -338,6 +338,10 @@ namespace ZalriVia.GraphicClasses
         {
             this.ItemArray = new string[0];
             iNumberOfItems = 0;
+            saFadedItems = new string[0];
+            bBiggerThanList = false;
+            iFirstShown = 0;
+            iLastShown = 0;
         }
 
         //Funksjon pga DBLenes struktur
@@ -1062,6 +1066,7 @@ namespace ZalriVia.GraphicClasses
         /// </summary>
         internal void RemoveItemSelected()
         {
+            saFadedItems = UsefulArrayMethods.RemoveItem(saFadedItems, SelectedIndex);
             ItemArray = UsefulArrayMethods.RemoveItem(ItemArray, SelectedIndex);
             iNumberOfItems = ItemArray.Length;
 
@@ -1253,7 +1258,7 @@ namespace ZalriVia.GraphicClasses
             {
                 bBiggerThanList = true;
 
-                for (int i = 0; i < this.iNumberOfItems; i++)
+                for (int i = 0; i <= this.iNumberOfItems; i++)
                 {
                     if (iHeight < i * iTextHeight + (i - 1) * iDistanceBetweenItems)
                     {
@@ -1264,6 +1269,12 @@ namespace ZalriVia.GraphicClasses
                         break;
                     }
                 }
+            }
+            if (bBiggerThanList)
+            {
+                this.iFirstShown = 0;
+                iLastShown = Math.Min(iNumberVisible, iNumberOfItems);
+                iSecondToLast = iLastShown - 1;
             }
 
             if (!bBiggerThanList)

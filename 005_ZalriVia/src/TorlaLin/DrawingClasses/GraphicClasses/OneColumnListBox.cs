@@ -394,6 +394,10 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
 		{
 			ItemArray = new String[0];
 			iNumberOfItems = 0;
+			saFadedItems = new String[0];
+			bBiggerThanList = false;
+			iFirstShown = 0;
+			iLastShown = 0;
 		}
 
 		/// <summary>
@@ -1146,6 +1150,8 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
 		{
 			// The selected item is removed. Setting SelectedIndex to 0 raises the change event,
 			// which redraws. An empty list cannot take any index, so it is drawn directly.
+			saFadedItems = 
+				UsefulArrayMethods.RemoveItem(saFadedItems,SelectedIndex);
 			ItemArray = 
 				UsefulArrayMethods.RemoveItem(ItemArray,SelectedIndex);
 			iNumberOfItems = ItemArray.Length;
@@ -1339,7 +1345,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
 				!bBiggerThanList)
 			{
 				bBiggerThanList = true;
-				for (int ii = 0; ii < iNumberOfItems; ii++)
+				for (int ii = 0; ii <= iNumberOfItems; ii++)
 				{
 					// This finds the first row count that no longer fits. Rows take ii*iTextHeight
 					// plus (ii-1) gaps. With iHeight 230, a text height of 30 and a gap of 5,
@@ -1353,6 +1359,12 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
 							break;
 					}
 				}
+			}
+			if (bBiggerThanList)
+			{
+				iFirstShown = 0;
+				iLastShown = Math.Min(iNumberVisible, iNumberOfItems);
+				iSecondToLast = iLastShown - 1;
 			}
 			if (!bBiggerThanList)
 			{
