@@ -81,11 +81,11 @@ namespace ZalriVia {
                 case ColorToShow.Regular:
                     return colorIncoming;
                 case ColorToShow.Dark:
-                    // Color.FromArgb with three values sets alpha to 255, so any transparency in
-                    // colorIncoming is lost for Dark and Darker.
-                    return Color.FromArgb(ReturnDarkIntColorValue((int)colorIncoming.R), ReturnDarkIntColorValue((int)colorIncoming.G), ReturnDarkIntColorValue((int)colorIncoming.B));
+                    // The original alpha is passed on, so dimmed colours keep their
+                    // transparency, as Regular does.
+                    return Color.FromArgb(colorIncoming.A, ReturnDarkIntColorValue((int)colorIncoming.R), ReturnDarkIntColorValue((int)colorIncoming.G), ReturnDarkIntColorValue((int)colorIncoming.B));
                 case ColorToShow.Darker:
-                    return Color.FromArgb(ReturnDarkerIntColorValue((int)colorIncoming.R), ReturnDarkerIntColorValue((int)colorIncoming.G), ReturnDarkerIntColorValue((int)colorIncoming.B));
+                    return Color.FromArgb(colorIncoming.A, ReturnDarkerIntColorValue((int)colorIncoming.R), ReturnDarkerIntColorValue((int)colorIncoming.G), ReturnDarkerIntColorValue((int)colorIncoming.B));
                 default:
                     return colorIncoming;
             }

@@ -53,13 +53,13 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
             }
             else if (colorToShowIncoming == ColorToShow.Dark)
             {
-                // The three-value FromArgb sets alpha to 255, so dimmed colours lose any
-                // transparency, while Regular keeps the original alpha.
-                return Color.FromArgb(ReturnDarkIntColorValue(colorIncoming.R), ReturnDarkIntColorValue(colorIncoming.G), ReturnDarkIntColorValue(colorIncoming.B));
+                // The original alpha is passed on, so dimmed colours keep their
+                // transparency, as Regular does.
+                return Color.FromArgb(colorIncoming.A, ReturnDarkIntColorValue(colorIncoming.R), ReturnDarkIntColorValue(colorIncoming.G), ReturnDarkIntColorValue(colorIncoming.B));
             }
             else if (colorToShowIncoming == ColorToShow.Darker)
             {
-                return Color.FromArgb(ReturnDarkerIntColorValue(colorIncoming.R), ReturnDarkerIntColorValue(colorIncoming.G), ReturnDarkerIntColorValue(colorIncoming.B));
+                return Color.FromArgb(colorIncoming.A, ReturnDarkerIntColorValue(colorIncoming.R), ReturnDarkerIntColorValue(colorIncoming.G), ReturnDarkerIntColorValue(colorIncoming.B));
             }
             else
             {
