@@ -377,6 +377,11 @@ namespace ZalriVia.GraphicClasses
             SecondColumnItemArray = new string[0];
             iNumberOfItems = 0;
             iNumberOfItemsSecondColumn = 0;
+            bBiggerThanList = false;
+            iNumberVisible = 0;
+            iFirstShown = 0;
+            iLastShown = 0;
+            iSecondToLast = 0;
         }
 
         internal int FirstShown

@@ -347,6 +347,11 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
             this.SecondColumnItemArray = new string[0];
             this.NumberOfItems = 0;
             this.iNumberOfItemsSecondColumn = 0;
+            this.bBiggerThanList = false;
+            this.iNumberVisible = 0;
+            this.FirstShown = 0;
+            this.iLastShown = 0;
+            this.iSecondToLast = 0;
         }
 
 
