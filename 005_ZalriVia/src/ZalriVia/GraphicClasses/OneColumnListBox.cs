@@ -487,7 +487,7 @@ namespace ZalriVia.GraphicClasses
             //Valg i selve listeboksen
             if (e.X > pLocation.X && e.X < pLocation.X + iWidth && e.Y > pLocation.Y && e.Y < pLocation.Y + iHeight)
             {
-                for (int iVAC = iFirstShown; iVAC < NumberOfItems; iVAC++)
+                for (int iVAC = iFirstShown; iVAC < NumberOfItems && iVAC < iFirstShown + iNumberVisible; iVAC++)
                 {
                     // This is the bottom edge of display row k: (k+1)*textHeight + k*gap + top.
                     // The first visible item whose bottom lies below the tap is the row that was

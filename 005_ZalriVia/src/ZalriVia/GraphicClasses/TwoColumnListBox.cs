@@ -564,7 +564,7 @@ namespace ZalriVia.GraphicClasses
             if (e.X > pLocation.X && e.X < pLocation.X + iWidth &&
                 e.Y > pLocation.Y && e.Y < pLocation.Y + iHeight)
             {
-                for (int iC = iFirstShown; iC < NumberOfItems; iC++)
+                for (int iC = iFirstShown; iC < NumberOfItems && iC < iFirstShown + iNumberVisible; iC++)
                 {
                     // Row k on the current page has its bottom edge at (k+1)*iTextHeight +
                     // k*iDistanceBetweenItems below pLocation.Y. The first row whose bottom is

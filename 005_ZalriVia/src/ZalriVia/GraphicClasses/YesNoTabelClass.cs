@@ -301,7 +301,7 @@ namespace ZalriVia.GraphicClasses
             {
                 // Rows are counted from the first shown item, so on later pages the hit index is
                 // relative to iFirstShown.
-                for(int a = iFirstShown; a<NumberOfItems; a++)
+                for(int a = iFirstShown; a<NumberOfItems && a<iFirstShown + iNumberVisible; a++)
                 {
                     // Row a spans from its top to (a - iFirstShown + 1) text heights plus one gap
                     // per earlier row below pLocation.Y. The first row whose bottom lies below the
@@ -332,8 +332,8 @@ namespace ZalriVia.GraphicClasses
         }
 
         /// <summary>
-        /// Disposes drawing resources and the picture box, and detaches the tap handler. After this
-        /// the object must not be drawn or used.
+        /// Disposes drawing resources, clears the picture box image and detaches the tap handler.
+        /// After this the object must not be drawn or used.
         /// </summary>
         internal void Dispose()
         {
@@ -341,7 +341,7 @@ namespace ZalriVia.GraphicClasses
 
             if (BackGroundPictureBox != null)
             {
-                BackGroundPictureBox.Dispose();
+                BackGroundPictureBox.Image = null;
             }
 
             if (DrawingGraphics != null)
@@ -401,7 +401,7 @@ namespace ZalriVia.GraphicClasses
             }
             if (BackGroundPictureBox != null)
             {
-                BackGroundPictureBox.Dispose();
+                BackGroundPictureBox.Image = null;
             }
             if (DrawingGraphics != null)
             {

@@ -522,7 +522,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
 			if (e.X > pLocation.X && e.X < (pLocation.X + iWidth) &&
 				e.Y > pLocation.Y && e.Y < (pLocation.Y + iHeight))
 			{
-				for (int ii = iFirstShown; ii < NumberOfItems; ii++)
+				for (int ii = iFirstShown; ii < NumberOfItems && ii < iFirstShown + iNumberVisible; ii++)
 				{
 					// Row k of the page ends at (k+1) text heights plus k gaps below pLocation.Y.
 					// The first row whose bottom is below the tap is the row that was tapped.

@@ -499,7 +499,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
             // tap can both page the list and select an item.
             if (e.X > pLocation.X && e.X < pLocation.X + this.iWidth && e.Y > pLocation.Y && e.Y < pLocation.Y + iHeight)
             {
-                for (int i = this.FirstShown; i < this.NumberOfItems; i++)
+                for (int i = this.FirstShown; i < this.NumberOfItems && i < this.FirstShown + this.iNumberVisible; i++)
                 {
                     // Row k on the page ends at (k+1)*iTextHeight + k*gap + pLocation.Y. The first
                     // row whose bottom edge lies below the tap is taken, so a tap on a gap line

@@ -254,7 +254,7 @@ public class YesNoTabelClass
             // k*iDistanceBetweenItems below pLocation.Y, so the first row whose bottom lies below
             // the tap is the row that was hit. A tap in the gap under a row counts for the next
             // row.
-            for (int iSearcher = iFirstShown; iSearcher < NumberOfItems; iSearcher++)
+            for (int iSearcher = iFirstShown; iSearcher < NumberOfItems && iSearcher < iFirstShown + iNumberVisible; iSearcher++)
             {
                 if ((((iSearcher - iFirstShown) + 1) * iTextHeight) + ((iSearcher - iFirstShown) * iDistanceBetweenItems) + pLocation.Y > e.Y)
                 {
@@ -281,7 +281,7 @@ public class YesNoTabelClass
     {
         if (BackGroundPictureBox != null)
         {
-            BackGroundPictureBox.Dispose();
+            BackGroundPictureBox.Image = null;
         }
 
         if (DrawingGraphics != null)
@@ -337,7 +337,7 @@ public class YesNoTabelClass
         }
         if (BackGroundPictureBox != null)
         {
-            BackGroundPictureBox.Dispose();
+            BackGroundPictureBox.Image = null;
         }
         if (DrawingGraphics != null)
         {
