@@ -795,11 +795,12 @@ namespace ZalriVia.MainMenu
 			{
 				if(bConverted == false)
 				{
-					bConverted = true;
 					// Convert.ToSingle parses with the current culture, so the separator the
 					// keypad typed must match that culture. If it does not, the catch below shows
-					// the "not valid" message and bConverted stays true.
-					CalculatorText = Convert.ToString(Math.Round(Convert.ToSingle(CalculatorText)/100,3));
+					// the "not valid" message and bConverted stays false.
+					var convertedValue = Math.Round(Convert.ToSingle(CalculatorText)/100,3);
+					bConverted = true;
+					CalculatorText = Convert.ToString(convertedValue);
 				}
 			}
 			catch

@@ -1137,8 +1137,9 @@ namespace TorlaLin.Forms.Calculators
 			{
 				if (!bConverted)
 				{
+					var convertedValue = Math.Round(Convert.ToSingle(CalculatorText) / 100, 3);
 					bConverted = true;
-					CalculatorText = Convert.ToString(Math.Round(Convert.ToSingle(CalculatorText) / 100, 3));
+					CalculatorText = Convert.ToString(convertedValue);
 				}
 			}
 			catch
