@@ -378,7 +378,7 @@ namespace ZalriVia.MainMenu
       {
         try
         {
-          float valueToTest = Convert.ToSingle(this.CalculatorText);
+          float valueToTest = Convert.ToSingle(this.CalculatorText.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
 
           // Zero is accepted even when a positive value is required, because only values below 0
           // are rejected.
@@ -427,7 +427,7 @@ namespace ZalriVia.MainMenu
       {
         // The limit applies after the sign check. On this path the form stays disabled after the
         // warning because Enabled was set false above and is not restored here.
-        if (Convert.ToSingle(this.CalculatorText) > this.fMaximumValue)
+        if (Convert.ToSingle(this.CalculatorText.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture) > this.fMaximumValue)
         {
           new TellThingsHaveBeenChosenForm(this, this.mainMenuForm, this.mainMenuForm.allTextStrings.Navigation_TooBigFirstPart, this.mainMenuForm.allTextStrings.Navigation_TooBigSecondPart) { Visible = true }.Activate();
           return;

@@ -431,10 +431,10 @@ namespace TorlaLin.Forms.Calculators
 			{
 				try
 				{
-					// Parsed with the current culture, unlike the conversion buttons, which use
-					// the invariant culture. Any parse failure lands in the catch and shows the
-					// not-valid message, including text still in "a:b" form.
-					float fCalculatorText = Convert.ToSingle(CalculatorText);
+					// Parsed with the invariant culture after turning ',' into '.', so either
+					// separator reads as the decimal point. Any parse failure lands in the catch
+					// and shows the not-valid message, including text still in "a:b" form.
+					float fCalculatorText = Convert.ToSingle(CalculatorText.Replace(',', '.'), CultureInfo.InvariantCulture);
 
 					// Zero passes. Only values below zero are refused, and only when the opener
 					// asked for positive values.
@@ -473,7 +473,7 @@ namespace TorlaLin.Forms.Calculators
 			if (OKToGoToCalc())
 			{
 				// OKToGoToCalc has already shown that this same text parses.
-				if (Convert.ToSingle(CalculatorText) > fMaximumValue)
+				if (Convert.ToSingle(CalculatorText.Replace(',', '.'), CultureInfo.InvariantCulture) > fMaximumValue)
 				{
 					new TellThingsHaveBeenChosenForm(this, mainMenuForm, mainMenuForm.allTextStrings.Navigation_TooBigFirstPart, mainMenuForm.allTextStrings.Navigation_TooBigSecondPart) { Visible = true }.Activate();
 					return;
