@@ -976,7 +976,8 @@ namespace TorlaLin.Forms.Calculators
 
         /// <summary>
         /// Comma key. When the field is InFocus, it starts a new value as "0." so the value never
-        /// begins with a bare separator. Otherwise a dot is appended, subject to OKToWrite. A dot
+        /// begins with a bare separator. Otherwise a dot is appended when the value has no
+        /// separator yet and OKToWrite allows it. A dot
         /// is always written even though commas are also recognised as the separator.
         /// </summary>
         private void CommaButton_Pressed(object sender, EventArgs e)
@@ -988,7 +989,7 @@ namespace TorlaLin.Forms.Calculators
                     CalculatorText = "0.";
                     break;
                 case TextPanelMode.NotInFocus:
-                    if (OKToWrite()) { CalculatorText = CalculatorText + "."; }
+                    if (OKToWrite() && !CommaOrDotInText(CalculatorText)) { CalculatorText = CalculatorText + "."; }
                     break;
             }
         }
