@@ -353,6 +353,7 @@ namespace TorlaLin.Forms.Calculators
             {
                 try
                 {
+                    CalculatorText = CalculatorText.Replace(',', '.');
                     Double DoubleValue = Convert.ToDouble(CalculatorText, CultureInfo.InvariantCulture);
                     if (bMustBePositive == true)
                     {
