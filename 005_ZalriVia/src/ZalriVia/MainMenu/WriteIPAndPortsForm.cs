@@ -853,10 +853,8 @@ namespace ZalriVia.MainMenu
         #region RemoveSign
         /// <summary>
         /// Deletes from the end of the text, and the decimal separator differs by platform: '.' on
-        /// WinCE and ',' on Win32NT. A trailing separator is removed together with the character
-        /// before it, so "12." becomes "1" on WinCE. A lone "." becomes empty through the
-        /// one-character branch. On NotSupportedOS nothing is removed, and empty text is left
-        /// unchanged.
+        /// WinCE and ',' on Win32NT. A trailing separator is removed on its own, so "12." becomes
+        /// "12" on WinCE. On NotSupportedOS nothing is removed, and empty text is left unchanged.
         /// </summary>
         internal void RemoveSign()
         {
@@ -869,11 +867,9 @@ namespace ZalriVia.MainMenu
                         // out of range.
                         if (CalculatorText.Substring(CalculatorText.Length - 1, 1) == ".")
                         {
-                            // A one-character text would make Remove(Length - 2, 2) start at -1,
-                            // so that case only drops one character.
                             if (CalculatorText.Length >= 2)
                             {
-                                CalculatorText = CalculatorText.Remove(CalculatorText.Length - 2, 2);
+                                CalculatorText = CalculatorText.Remove(CalculatorText.Length - 1, 1);
                             }
                             else
                             {
@@ -890,7 +886,7 @@ namespace ZalriVia.MainMenu
                         {
                             if (CalculatorText.Length >= 2)
                             {
-                                CalculatorText = CalculatorText.Remove(CalculatorText.Length - 2, 2);
+                                CalculatorText = CalculatorText.Remove(CalculatorText.Length - 1, 1);
                             }
                             else
                             {

@@ -771,7 +771,7 @@ namespace TorlaLin.Forms.Calculators
                         {
                             if (CalculatorText.Length >= 2)
                             {
-                                CalculatorText = CalculatorText.Remove(CalculatorText.Length - 2, 2);
+                                CalculatorText = CalculatorText.Remove(CalculatorText.Length - 1, 1);
                             }
                             else
                             {
@@ -788,7 +788,7 @@ namespace TorlaLin.Forms.Calculators
                         {
                             if (CalculatorText.Length >= 2)
                             {
-                                CalculatorText = CalculatorText.Remove(CalculatorText.Length - 2, 2);
+                                CalculatorText = CalculatorText.Remove(CalculatorText.Length - 1, 1);
                             }
                             else
                             {
