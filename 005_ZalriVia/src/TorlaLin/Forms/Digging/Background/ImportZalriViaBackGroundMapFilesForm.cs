@@ -105,6 +105,8 @@ namespace TorlaLin.Forms.Digging.Background
         {
             // The form is disabled first, so a second press cannot start another import while the
             // next form opens.
+            if (listBox.SelectedIndex < 0 || listBox.SelectedIndex >= ProjectFilesOnUSBWithFileEnding.Length)
+                return;
             Enabled = false;
             var tempFileUsedName = ProjectFilesOnUSBWithFileEnding[listBox.SelectedIndex];
             var tempFileName = listBox.ItemName(listBox.SelectedIndex);

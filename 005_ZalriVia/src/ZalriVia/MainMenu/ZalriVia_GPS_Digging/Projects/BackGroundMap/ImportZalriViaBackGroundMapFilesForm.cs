@@ -163,12 +163,12 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.BackGroundMap
 		
 		private void SelectButton_Pressed(object sender, EventArgs e)
 		{
+			if (this.listBox.SelectedIndex < 0 || this.listBox.SelectedIndex >= this.ProjectFilesOnUSBWithFileEnding.Length)
+				return;
 			// The form is disabled first, so a second press cannot open a second dialog while the
 			// next form is being created.
 			this.Enabled = false;
 
-			// This assumes at least one row is selected. When the USB list was empty, no index was
-			// set in AddControlsAndCreateObjects.
 			string sSelectedBackGroundMapToRead = 
 				this.ProjectFilesOnUSBWithFileEnding[this.listBox.SelectedIndex];
 
