@@ -237,6 +237,7 @@ namespace TorlaLin.Forms.Digging.DetailWindows
 
             // The picture is picked after the text is drawn, and that order is kept. Each page
             // replaces FirstBitmap with the image for that page.
+            if (FirstBitmap != null) { FirstBitmap.Dispose(); }
             switch (messageToDisplayEnum)
             {
                 case MessageToDisplay.FirstMessage:

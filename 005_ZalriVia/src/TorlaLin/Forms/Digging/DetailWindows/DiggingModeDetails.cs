@@ -496,6 +496,7 @@ private void BackButton_Pressed(object sender, System.EventArgs e)
         Graphics_ZalriViaForm.Clear(Color.Green);
         Graphics_ZalriViaForm.DrawImage(ConstantBackGroundToDrawOn, 0, 0);
 
+        if (MessageBitmap != null) { MessageBitmap.Dispose(); }
         switch (messageToDisplayEnum)
         {
             case MessageToDisplay.BucketDefinedMessage:

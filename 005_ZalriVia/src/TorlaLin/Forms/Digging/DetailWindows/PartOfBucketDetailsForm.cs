@@ -236,7 +236,8 @@ namespace TorlaLin.Forms.Digging.DetailWindows
             Graphics_ZalriViaForm.DrawImage(ConstantBackGroundToDrawOn, 0, 0);
 
             // Each case sets both the picture and its caption. An index without a case would leave
-            // the previous page's values in place.
+            // the previous page's caption in place; the previous picture is disposed first.
+            if (MessageBitmap != null) MessageBitmap.Dispose();
             switch (iNumberToDisplay)
             {
                 case 0:

@@ -282,7 +282,8 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DetailWindows
                     break;
             }
             // The picture is chosen after the text and drawn last, so it is drawn over anything it
-            // overlaps. FirstBitmap is reassigned on every redraw.
+            // overlaps. FirstBitmap is reassigned on every redraw; the previous one is disposed.
+            if (this.FirstBitmap != null) { this.FirstBitmap.Dispose(); }
             switch (this.messageToDisplayEnum)
             {
                 case MessageToDisplay.FirstMessage:
