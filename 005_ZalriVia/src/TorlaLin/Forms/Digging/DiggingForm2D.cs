@@ -533,6 +533,7 @@ namespace TorlaLin.Forms.Digging
                     }
 
                     serialPort.RtsEnable = false;
+                    serialPort.Open();
                 }
                 catch
                 {
