@@ -258,10 +258,12 @@ namespace TorlaLin.Forms.Digging
 		private void PictureBox_ZalriViaForm_MouseUp(object sender, MouseEventArgs e)
 		{
 			// The first release after a mode button turned its mode off is swallowed, and the flag
-			// is cleared here. Nothing else in this handler runs for that release.
+			// is cleared here. Only the press state and the hint are reset for that release.
 			if (this.deselectJustPressedIgonore)
 			{
 				this.deselectJustPressedIgonore = false;
+				this.downLast = false;
+				this.timerPictureBox.Visible = false;
 				return;
 			}
 
@@ -1230,7 +1232,8 @@ namespace TorlaLin.Forms.Digging
 
 		/// <summary>
 		/// Runs on the thread pool. Sensor re-arming is blocked and the handler removed while the
-		/// receiver is configured. Then the handler is added back once, whatever the GNSS brand.
+		/// receiver is configured. Then the handler is added back once, whatever the GNSS brand,
+		/// unless the form has closed meanwhile.
 		/// </summary>
 		private void SetSettingsGPS(object obj)
 		{
@@ -1273,10 +1276,13 @@ namespace TorlaLin.Forms.Digging
 				}
 			}
 
-			this.bDoNotLogOnAgain = false;
+			if (!this.IsDisposed && !this.Disposing)
+			{
+				this.bDoNotLogOnAgain = false;
 
-			this.mainMenuForm.serialPortSupervisor.NewSensorData +=
-				this.serialPortSupervisor_NewSensorData;
+				this.mainMenuForm.serialPortSupervisor.NewSensorData +=
+					this.serialPortSupervisor_NewSensorData;
+			}
 		}
 
 		#endregion
@@ -1554,6 +1560,7 @@ namespace TorlaLin.Forms.Digging
 						{
 							// Reset to zero
 							this.insufficientAccuracyCounter = 0;
+							this.previousInsufficient = false;
 						}
 
 						#endregion
@@ -1565,8 +1572,10 @@ namespace TorlaLin.Forms.Digging
 				this.mainMenuForm.bNewSensorData_ActionsFinished = true;
 
 				// No re-arming while closing or during GPS setup (bDoNotLogOnAgain), or while
-				// picking a line or point. Those modes subscribe again themselves when they end.
-				if (!this.bDoNotLogOnAgain && !this.bSelectLine && !this.bSelectPoint)
+				// picking a line or point, or creating a line. Those modes subscribe again
+				// themselves when they end.
+				if (!this.bDoNotLogOnAgain && !this.bSelectLine && !this.bSelectPoint &&
+					!this.bCreateLine)
 				{
 					Thread.Sleep(0);
 					this.mainMenuForm.serialPortSupervisor.NewSensorData +=

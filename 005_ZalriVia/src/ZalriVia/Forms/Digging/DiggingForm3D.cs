@@ -128,6 +128,8 @@ namespace ZalriVia.Forms.Digging
 			if (this.deselectJustPressedIgonore)
 			{
 				this.deselectJustPressedIgonore = false;
+				this.downLast = false;
+				this.timerPictureBox.Visible = false;
 				return;
 			}
 			this.downLast = false;
@@ -1001,8 +1003,11 @@ namespace ZalriVia.Forms.Digging
 					base.StopWait(true, this.mainMenuForm.allTextStrings.Navigation_Setup + " " + this.mainMenuForm.allTextStrings.Navigation_OK);
 				}
 			}
-			this.bDoNotLogOnAgain = false;
-			this.mainMenuForm.serialPortSupervisor.NewSensorData += this.serialPortSupervisor_NewSensorData;
+			if (!base.IsDisposed && !base.Disposing)
+			{
+				this.bDoNotLogOnAgain = false;
+				this.mainMenuForm.serialPortSupervisor.NewSensorData += this.serialPortSupervisor_NewSensorData;
+			}
 		}
 
 		/// <summary>
@@ -1271,11 +1276,12 @@ namespace ZalriVia.Forms.Digging
 						else
 						{
 							this.insufficientAccuracyCounter = 0;
+							this.previousInsufficient = false;
 						}
 					}
 				}
 				this.mainMenuForm.bNewSensorData_ActionsFinished = true;
-				if (!this.bDoNotLogOnAgain && !this.bSelectLine && !this.bSelectPoint)
+				if (!this.bDoNotLogOnAgain && !this.bSelectLine && !this.bSelectPoint && !this.bCreateLine)
 				{
 					// Thread.Sleep(0) gives up the rest of the time slice before the handler is
 					// attached again for the next sensor event.

@@ -452,9 +452,12 @@ namespace ZalriVia.MainMenu.Digging
                 }
             }
             // The handler is attached again even when the receiver is not the ZalriVia GNSS type
-            // and nothing was configured.
-            bDoNotLogOnAgain = false;
-            mainMenuForm.serialPortSupervisor.NewSensorData += new SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
+            // and nothing was configured, unless the form has closed meanwhile.
+            if (!this.IsDisposed && !this.Disposing)
+            {
+                bDoNotLogOnAgain = false;
+                mainMenuForm.serialPortSupervisor.NewSensorData += new SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
+            }
         }
 
         private void PictureBox_ZalriViaForm_Paint(object sender, PaintEventArgs e)
@@ -491,6 +494,8 @@ namespace ZalriVia.MainMenu.Digging
             if(this.deselectJustPressedIgonore) 
             {
                 this.deselectJustPressedIgonore = false;
+                downLast = false;
+                this.timerPictureBox.Visible = false;
                 return;
             }
 
@@ -894,6 +899,7 @@ namespace ZalriVia.MainMenu.Digging
                         else
                         {
                             this.insufficientAccuracyCounter = 0;
+                            this.previousInsufficient = false;
                         }
                     }
                 }
@@ -902,9 +908,9 @@ namespace ZalriVia.MainMenu.Digging
                 mainMenuForm.bNewSensorData_ActionsFinished = true;
 
                 // No new subscription is made while GPS setup or closing has set bDoNotLogOnAgain,
-                // or while selecting a line or point. In those cases the map stays frozen until
-                // the mode exits and attaches the handler itself.
-                if (!this.bDoNotLogOnAgain && !bSelectLine && !bSelectPoint)
+                // or while selecting a line or point or creating a line. In those cases the map stays
+                // frozen until the mode exits and attaches the handler itself.
+                if (!this.bDoNotLogOnAgain && !bSelectLine && !bSelectPoint && !bCreateLine)
                 {
                     // Yields the rest of the time slice to other threads, such as the UI thread,
                     // before attaching the handler again.
@@ -946,9 +952,9 @@ namespace ZalriVia.MainMenu.Digging
         }
 
         /// <summary>
-        /// Switches to the GPS status view the first time accuracy becomes insufficient.
-        /// previousInsufficient is set here and is not cleared anywhere in this form, so later
-        /// accuracy losses only make the status button visible again.
+        /// Acts at the start of each insufficient period: switches to the GPS status view, or
+        /// shows its button if that view is open. previousInsufficient is set here and cleared
+        /// when accuracy is sufficient again.
         /// </summary>
         private void ToDoWhenInsufficientAccuracy()
         {

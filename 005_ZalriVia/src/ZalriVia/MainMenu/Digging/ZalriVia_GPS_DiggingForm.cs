@@ -512,9 +512,11 @@ namespace ZalriVia.MainMenu.Digging {
 				}
 			}
 			// Sensor updates are resumed even for receivers other than ZalriVia GNSS, in which
-			// case StopWait is never called.
-			bDoNotLogOnAgain = false;
-			mainMenuForm.serialPortSupervisor.NewSensorData += new SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
+			// case StopWait is never called, unless the form has closed meanwhile.
+			if (!IsDisposed && !Disposing) {
+				bDoNotLogOnAgain = false;
+				mainMenuForm.serialPortSupervisor.NewSensorData += new SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
+			}
 		}
 		bool paintCalled;
 		/// <summary>
@@ -570,6 +572,8 @@ namespace ZalriVia.MainMenu.Digging {
 			// also reaches here; that one release is swallowed.
 			if (deselectJustPressedIgonore) {
 				deselectJustPressedIgonore = false;
+				downLast = false;
+				timerPictureBox.Visible = false;
 				return;
 			}
 			downLast = false;
@@ -953,13 +957,14 @@ namespace ZalriVia.MainMenu.Digging {
 							insufficientAccuracyCounter++;
 						} else {
 							insufficientAccuracyCounter = 0;
+							previousInsufficient = false;
 						}
 					}
 				}
 				mainMenuForm.bNewSensorData_ActionsFinished = true;
 				// Selection modes take the sensor feed off while the operator picks lines or
-				// points, so the handler must not re-add itself during those modes.
-				if (!bDoNotLogOnAgain && !bSelectLine && !bSelectPoint) {
+				// points or creates a line, so the handler must not re-add itself during those modes.
+				if (!bDoNotLogOnAgain && !bSelectLine && !bSelectPoint && !bCreateLine) {
 					// Sleep(0) yields the time slice so the UI thread can run before the next
 					// sensor event is accepted.
 					Thread.Sleep(0);
@@ -992,8 +997,8 @@ namespace ZalriVia.MainMenu.Digging {
 		}
 
 		/// <summary>
-		/// Switches to the GPS status view only once per form. previousInsufficient is never
-		/// cleared, so later spells of bad accuracy do not force the view again.
+		/// Switches to the GPS status view at the start of each spell of bad accuracy.
+		/// previousInsufficient is cleared when accuracy is sufficient again.
 		/// </summary>
 		private void ToDoWhenInsufficientAccuracy() {
 			ThreadStart action = null;
