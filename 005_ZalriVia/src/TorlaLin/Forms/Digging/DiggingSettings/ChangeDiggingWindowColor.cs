@@ -106,10 +106,11 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 				bool flag2 = e.Y >= this.pVariationCalibrationLocation.Y && e.Y <= this.pVariationCalibrationLocation.Y + this.VariationCalibrationSize.Height;
 				if (flag2)
 				{
-					// The click's offset from the frame's left edge, as a fraction of the frame
-					// width, is scaled to 0..255. For example, with a width of 350, a click 175 px
-					// in gives 127.5, and Math.Round (round half to even) turns that into 128.
-					this.examp.setBrightnesLevel((int)Math.Round((double)(e.X - this.pVariationCalibrationLocation.X) / (double)this.VariationCalibrationSize.Width * 255.0, 0));
+					// The click's offset from the inner line's start, as a fraction of the line
+					// length, is scaled to 0..255; setBrightnesLevel clamps clicks beyond the line's
+					// ends. For example, with a length of 310, a click 155 px past the start gives
+					// 127.5, and Math.Round (round half to even) turns that into 128.
+					this.examp.setBrightnesLevel((int)Math.Round((double)(e.X - this.pVariationCalibrationStartLine.X) / (double)this.iVarianCalibrationLineLength * 255.0, 0));
 				}
 			}
 			// This redraw happens on every mouse-up, even outside the frame. The marker shows the

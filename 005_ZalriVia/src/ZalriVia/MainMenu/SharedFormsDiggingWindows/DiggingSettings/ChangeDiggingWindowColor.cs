@@ -118,10 +118,10 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
             if (e.X >= pVariationCalibrationLocation.X && e.X <= pVariationCalibrationLocation.X + VariationCalibrationSize.Width && e.Y >= pVariationCalibrationLocation.Y &&
                 e.Y <= pVariationCalibrationLocation.Y + VariationCalibrationSize.Height)
             {
-                // Maps the tap position to the range 0 to 255 across the whole box width, not just
-                // the drawn line. For example, with a 350-pixel box, a tap 175 pixels in gives
-                // 175/350*255 = 127.5, which rounds to 128 (ties go to the even number).
-                examp.setBrightnesLevel((int)System.Math.Round((((double)e.X - (double)pVariationCalibrationLocation.X) / (double)VariationCalibrationSize.Width * 255), 0));
+                // Maps the tap position to the range 0 to 255 along the drawn line, as the marker
+                // does. For example, with a 310-pixel line, a tap 155 pixels past its start gives
+                // 155/310*255 = 127.5, which rounds to 128 (ties go to the even number).
+                examp.setBrightnesLevel((int)System.Math.Round((((double)e.X - (double)pVariationCalibrationStartLine.X) / (double)iVarianCalibrationLineLength * 255), 0));
             }
             DrawVariationCalibrationScale();
         }
