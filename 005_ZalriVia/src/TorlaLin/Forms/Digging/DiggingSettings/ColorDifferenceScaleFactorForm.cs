@@ -201,11 +201,11 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
             Enabled = false;
 
             // Only the value before the step is compared with zero. For example, 0.1 passes and is
-            // written as -0.1.
+            // written as 0, since the result is not allowed below zero.
             if (mainMenuForm.zalriViaProjectSettingsIO.ReadDifferenceScale(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject) > 0)
             {
                 
-                mainMenuForm.zalriViaProjectSettingsIO.WriteDifferenceScale(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, mainMenuForm.zalriViaProjectSettingsIO.ReadDifferenceScale(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject) - valueToAdd);
+                mainMenuForm.zalriViaProjectSettingsIO.WriteDifferenceScale(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, Math.Max(0f, mainMenuForm.zalriViaProjectSettingsIO.ReadDifferenceScale(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject) - valueToAdd));
 
                 SetDrawImageValuesFilter();
                 Draw();

@@ -203,11 +203,11 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
         private void MinusButton_Pressed(object sender, EventArgs e)
         { 
             this.Enabled = false;
-            // Only values above zero are lowered. A value of 0.1 therefore becomes -0.1, and the
-            // same limit message is shown after that.
+            // Only values above zero are lowered, and not below zero. A value of 0.1 therefore
+            // becomes 0, and the limit message is shown after that.
             if (mainMenuForm.zalriViaProjectSettingsIO.ReadDifferenceScale(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject) > 0)
             {
-                mainMenuForm.zalriViaProjectSettingsIO.WriteDifferenceScale(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, mainMenuForm.zalriViaProjectSettingsIO.ReadDifferenceScale(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject) - valueToAdd);
+                mainMenuForm.zalriViaProjectSettingsIO.WriteDifferenceScale(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject, Math.Max(0f, mainMenuForm.zalriViaProjectSettingsIO.ReadDifferenceScale(mainMenuForm.zalriViaProjectSettingsIO.CurrentProject) - valueToAdd));
                 SetDrawImageValuesFilter();
                 Draw();
 
