@@ -253,9 +253,9 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
 			// Marks the row as chosen before saving so the list shows the new choice while the
 			// confirmation form is open.
 			listBox.ChosenItem = listBox.SelectedIndex;
-			// Saves the displayed row text, so for the measured-arm row the translated label is
-			// written, not the stored name.
-			this.mainMenuForm.ex.WriteCurrentArmExtensionName(mainMenuForm.ex.GetCurrentExcavatorName, listBox.ItemName(listBox.SelectedIndex));
+			// Saves the stored name of the selected row, also for the measured-arm row, which is
+			// shown under a translated label.
+			this.mainMenuForm.ex.WriteCurrentArmExtensionName(mainMenuForm.ex.GetCurrentExcavatorName, armExtenstion[listBox.SelectedIndex].ExtensionName);
 
 			// This form stays open behind the confirmation form; it is not closed here.
 			TellThingsHaveBeenChosenForm  tellThingsHaveBeenChosenForm = new TellThingsHaveBeenChosenForm(this,

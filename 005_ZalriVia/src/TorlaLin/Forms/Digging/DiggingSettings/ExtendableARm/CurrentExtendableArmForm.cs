@@ -213,13 +213,13 @@ namespace TorlaLin.Forms.Digging.DiggingSettings.ExtendableARm
         }
 
         /// <summary>
-        /// The name written as current is the text shown in the selected row. Unlike the other
+        /// The name written as current is the stored name of the selected row. Unlike the other
         /// buttons, this one leaves the form open and hands it to the confirmation form.
         /// </summary>
         private void UseButton_Pressed(object sender, EventArgs e)
         {
             this.listBox.ChosenItem = this.listBox.SelectedIndex;
-            base.mainMenuForm.ex.WriteCurrentArmExtensionName(base.mainMenuForm.ex.GetCurrentExcavatorName, this.listBox.ItemName(this.listBox.SelectedIndex));
+            base.mainMenuForm.ex.WriteCurrentArmExtensionName(base.mainMenuForm.ex.GetCurrentExcavatorName, this.armExtenstion[this.listBox.SelectedIndex].ExtensionName);
             TellThingsHaveBeenChosenForm form = new TellThingsHaveBeenChosenForm(this, base.mainMenuForm, this.listBox.ItemName(this.listBox.SelectedIndex), base.mainMenuForm.allTextStrings.Navigation_Choose) {
                 Visible = true
             };
