@@ -150,6 +150,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
                 // The offset is stored first, then the drawing object is rebuilt. If the enlarged
                 // view was on, it is switched back on and marked for recalculation.
                 mainMenuForm.ex.StoreZoomAdjustMent(mainMenuForm.ex.ReadCurrentBucket(), iScreenAdjustPixel);
+                if (drawImageClass != null) { drawImageClass.Dispose(); }
                drawImageClass = new ZalriVia.DrawingClasses.DrawImageClass(new System.Drawing.Size(mainMenuForm.ComputerScreenResolution.Width, mainMenuForm.ComputerScreenResolution.Height), mainMenuForm, enumReferenceMode.RefBucket);
                 if (bBigBucketView)
                 {
@@ -177,6 +178,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
                 else
                 {
                     mainMenuForm.ex.StoreZoomAdjustMent(mainMenuForm.ex.ReadCurrentBucket(), iScreenAdjustPixel);
+                    if (drawImageClass != null) { drawImageClass.Dispose(); }
                     drawImageClass = new ZalriVia.DrawingClasses.DrawImageClass(new System.Drawing.Size(mainMenuForm.ComputerScreenResolution.Width, mainMenuForm.ComputerScreenResolution.Height), mainMenuForm, enumReferenceMode.RefBucket);
                     if (bBigBucketView)
                     {

@@ -159,6 +159,8 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
 				// The offset is stored before the rebuild because the new drawing object is not
 				// given the value directly.
 				mainMenuForm.ex.StoreZoomAdjustMent(mainMenuForm.ex.ReadCurrentBucket(),iScreenAdjustPixel);
+				if(this.drawImageClass!=null)
+					drawImageClass.Dispose();
 				drawImageClass=new ZalriVia.DrawingClasses.DrawImageClass(new Size(mainMenuForm.ComputerScreenResolution.Width*1,mainMenuForm.ComputerScreenResolution.Height*1),mainMenuForm,enumReferenceMode.RefBucket);
 				if(bBigBucketView)
 				{
@@ -182,6 +184,8 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
 					return;
 				}
 				mainMenuForm.ex.StoreZoomAdjustMent(mainMenuForm.ex.ReadCurrentBucket(),iScreenAdjustPixel);
+				if(this.drawImageClass!=null)
+					drawImageClass.Dispose();
 				drawImageClass=new ZalriVia.DrawingClasses.DrawImageClass(new Size(mainMenuForm.ComputerScreenResolution.Width*1,mainMenuForm.ComputerScreenResolution.Height*1),mainMenuForm,enumReferenceMode.RefBucket);
 				// A rebuilt drawing object starts in the small view, so the big view is set again
 				// and recalculated.
