@@ -758,9 +758,9 @@ namespace TorlaLin.Forms.Digging
 			}
 			else if (sIncomingErrorMessage == mainMenuForm.ex.NoArmSensorInSystem)
 			{
-				// The arm entry sets up the arm laser sensor type and the arm laser sensor name.
-				newSensorWizard_TemporaryStore.SensorType = enumTypeOfSensor.ArmLaserSensor;
-				newSensorWizard_TemporaryStore.SensorName = mainMenuForm.ex.ArmLaserSensorString;
+				// The arm entry sets up the arm sensor type and the arm sensor name.
+				newSensorWizard_TemporaryStore.SensorType = enumTypeOfSensor.ArmSensor;
+				newSensorWizard_TemporaryStore.SensorName = mainMenuForm.ex.ArmSensorString;
 				NewSensorWizard_SensorSerialNumber newSensorWizard_SensorSerialNumber;
 				newSensorWizard_SensorSerialNumber = new NewSensorWizard_SensorSerialNumber(mainMenuForm, newSensorWizard_TemporaryStore, "");
 				newSensorWizard_SensorSerialNumber.Visible = true;

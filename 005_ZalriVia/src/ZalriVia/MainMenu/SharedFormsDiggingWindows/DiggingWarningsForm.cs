@@ -904,10 +904,9 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows
 
             else if (sIncomingErrorMessage == this.mainMenuForm.ex.NoArmSensorInSystem)
             {
-                // The arm sensor is added as an arm laser sensor type, using the arm laser sensor
-                // name.
-                newSensorWizard_TemporaryStore.SensorType = enumTypeOfSensor.ArmLaserSensor;
-                newSensorWizard_TemporaryStore.SensorName = this.mainMenuForm.ex.ArmLaserSensorString;
+                // The arm sensor is added as an arm sensor type, using the arm sensor name.
+                newSensorWizard_TemporaryStore.SensorType = enumTypeOfSensor.ArmSensor;
+                newSensorWizard_TemporaryStore.SensorName = this.mainMenuForm.ex.ArmSensorString;
                 NewSensorWizard_SensorSerialNumber newSensorWizard_SensorSerialNumber =
                     new NewSensorWizard_SensorSerialNumber(this.mainMenuForm, newSensorWizard_TemporaryStore, "");
 
