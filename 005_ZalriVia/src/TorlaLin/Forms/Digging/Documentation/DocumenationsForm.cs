@@ -68,11 +68,12 @@ namespace TorlaLin.Forms.Digging.Documentation
 				// With no names, the list is still drawn so the empty list box appears.
 				this.listBox.DrawListBox();
 			}
-			// Details reads the selected name, so the button is hidden when there is nothing to
-			// select.
+			// Details and Use read the selected name, so the buttons are hidden when there is
+			// nothing to select.
 			if (array.Length < 1)
 			{
 				this.DetailsButton.Visible = false;
+				this.UseButton.Visible = false;
 			}
 		}
 

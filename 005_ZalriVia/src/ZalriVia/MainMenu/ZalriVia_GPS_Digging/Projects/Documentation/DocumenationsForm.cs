@@ -98,10 +98,11 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
                 this.listBox.DrawListBox();
             }
 
-            // Details needs a selected entry, so the button is hidden when the list is empty.
+            // Details and Use need a selected entry, so both are hidden when the list is empty.
             if (ast.Length < 1)
             {
                 this.DetailsButton.Visible = false;
+                this.UseButton.Visible = false;
             }
         }
 
