@@ -105,6 +105,13 @@ namespace TorlaLin.Forms.Digging.Documentation
                     }
                     else
                     {
+                        // A connection attempt is made only on ZalriVia GNSS; ConnectInternet ends
+                        // the wait with StopWait.
+                        if (UsefulBoolMethods.IsZalriViaGNSS(mainMenuForm))
+                        {
+                            System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(ConnectInternet));
+                            StartWait(mainMenuForm.allTextStrings.Cellular_Connecting + " " + mainMenuForm.allTextStrings.Cellular_Internet);
+                        }
                         if (GNSSController.IsInternetConnected())
                         {
                             WhenInternetIsEstablished();
