@@ -162,6 +162,11 @@ namespace TorlaLin.Forms.Digging.Documentation
         /// </summary>
         private void SelectButton_Pressed(System.Object sender, System.EventArgs e)
         {
+            if (listBox.SelectedIndex < 0 || listBox.SelectedIndex >= siteClasses.Length)
+            {
+                return;
+            }
+
             this.Enabled = false;
 
             exportDocSettings.Site = siteClasses[listBox.SelectedIndex];

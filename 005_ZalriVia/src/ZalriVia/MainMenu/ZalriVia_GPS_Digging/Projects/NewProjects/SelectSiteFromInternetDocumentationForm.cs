@@ -145,6 +145,11 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
         /// </summary>
         private void SelectButton_Pressed(object sender, EventArgs e)
         {
+            if (this.listBox.SelectedIndex < 0 || this.listBox.SelectedIndex >= this.siteClasses.Length)
+            {
+                return;
+            }
+
             // Disabled first so a double press cannot open the next step twice.
             base.Enabled = false;
             // Index into siteClasses matches the list position because the list was filled from
