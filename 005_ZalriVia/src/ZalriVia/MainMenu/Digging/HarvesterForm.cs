@@ -490,6 +490,8 @@ namespace ZalriVia.MainMenu.Digging
             {
                 // At least three bytes must be waiting before reading, so single stray bytes are
                 // not parsed. Polling runs every 100 ms.
+                try
+                {
                 if ( serialPortNewArmSensor != null && serialPortNewArmSensor.IsOpen && serialPortNewArmSensor.BytesToRead > 2 )
                 {
                     fromArmSensor += serialPortNewArmSensor.ReadExisting( );
@@ -498,6 +500,10 @@ namespace ZalriVia.MainMenu.Digging
                     if ( ReadValueOK( fromArmSensor ) )
                         fromArmSensor = string.Empty;
 
+                }
+                }
+                catch
+                {
                 }
                 System.Threading.Thread.Sleep( 100 );
             }
@@ -919,13 +925,13 @@ namespace ZalriVia.MainMenu.Digging
         {
             // The pitch is the arcsine of the accelerometer reading divided by the sensitivity,
             // negated and corrected by the stored offset. A reading of half the sensitivity gives
-            // -0.524 rad before the offset. A ratio beyond ±1 gives NaN.
-            return (-(float)Math.Asin(mainMenuForm.serialPortSupervisor.GetAccX(5) / SerialPortSupervisor.fSensorSensitivity)) - hutPitchOffset;
+            // -0.524 rad before the offset. A ratio beyond ±1 is limited to ±1.
+            return (-(float)Math.Asin(Math.Max(-1f, Math.Min(1f, mainMenuForm.serialPortSupervisor.GetAccX(5) / SerialPortSupervisor.fSensorSensitivity)))) - hutPitchOffset;
         }
 
         private float GetHutRollAngle()
         {
-            return (-(float)Math.Asin(mainMenuForm.serialPortSupervisor.GetAccY(5) / SerialPortSupervisor.fSensorSensitivity)) - hutRollOffset;
+            return (-(float)Math.Asin(Math.Max(-1f, Math.Min(1f, mainMenuForm.serialPortSupervisor.GetAccY(5) / SerialPortSupervisor.fSensorSensitivity)))) - hutRollOffset;
         }
         #endregion
 

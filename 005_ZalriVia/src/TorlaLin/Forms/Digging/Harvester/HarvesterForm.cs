@@ -685,6 +685,8 @@ namespace TorlaLin.Forms.Digging.Harvester
 					{
 					while (!leaveWindow)
 					{
+						try
+						{
 						if (serialPortNewArmSensor != null && serialPortNewArmSensor.IsOpen && serialPortNewArmSensor.BytesToRead > 2)
 						{
 							fromArmSensor += serialPortNewArmSensor.ReadExisting();
@@ -693,6 +695,9 @@ namespace TorlaLin.Forms.Digging.Harvester
 								fromArmSensor = string.Empty;
 							}
 						}				
+
+						}
+						catch { }
 
 						Thread.Sleep(100);
 					}
@@ -1065,12 +1070,12 @@ namespace TorlaLin.Forms.Digging.Harvester
 
 							// The detail pages read allInfo as "label ;value;" pairs split on ';'.
 							// Page one shows entries 0 to 17, page two 18 to 35 and page three 36
-							// to 47, each read as label then value. They need at least 48 entries
-							// from one tick.
+							// to 47, each read as label then value. They are complete only with at
+							// least 48 entries from one tick.
 							help = allInfo.ToString().Replace("\\r\\n", ";").Split(new char[] { ';' });
 							if (help.Length > 1)
 							{
-								for (int i = 0; i < 18; i += 2)
+								for (int i = 0; i < 18 && i + 1 < help.Length; i += 2)
 								{
 									mainMenuForm.gmc.drawStringMet.DrawStatusLine(help[i], help[i + 1],
 										ref counter, mainMenuForm, Graphics_ZalriViaForm, StatusLineCondition.OK);
@@ -1082,7 +1087,7 @@ namespace TorlaLin.Forms.Digging.Harvester
 							help = allInfo.ToString().Replace("\\r\\n", ";").Split(new char[] { ';' });
 							if (help.Length > 1)
 							{
-								for (int i = 18; i < 36; i += 2)
+								for (int i = 18; i < 36 && i + 1 < help.Length; i += 2)
 								{
 									mainMenuForm.gmc.drawStringMet.DrawStatusLine(help[i], help[i + 1],
 										ref counter, mainMenuForm, Graphics_ZalriViaForm, StatusLineCondition.OK);
@@ -1094,7 +1099,7 @@ namespace TorlaLin.Forms.Digging.Harvester
 							help = allInfo.ToString().Replace("\\r\\n", ";").Split(new char[] { ';' });
 							if (help.Length > 1)
 							{
-								for (int i = 36; i < 48; i += 2)
+								for (int i = 36; i < 48 && i + 1 < help.Length; i += 2)
 								{
 									mainMenuForm.gmc.drawStringMet.DrawStatusLine(help[i], help[i + 1],
 										ref counter, mainMenuForm, Graphics_ZalriViaForm, StatusLineCondition.OK);
@@ -1234,22 +1239,22 @@ namespace TorlaLin.Forms.Digging.Harvester
 					/// <summary>
 					/// Hut tilt from one accelerometer axis: asin of the acceleration over the
 					/// sensitivity, minus the calibration offset. A reading larger in size than the
-					/// sensitivity makes Math.Asin return NaN, and that NaN goes on into the hut
-					/// angles.
+					/// sensitivity is limited to the sensitivity, so Math.Asin stays within its
+					/// range.
 					/// </summary>
 					float GetHutPitchAngle()
 					{
 						return - (float)Math.Asin(
-									mainMenuForm.serialPortSupervisor.GetAccX(5) / 
-																SerialPortSupervisor.fSensorSensitivity
+									Math.Max(-1f, Math.Min(1f, mainMenuForm.serialPortSupervisor.GetAccX(5) / 
+																SerialPortSupervisor.fSensorSensitivity))
 																) - hutPitchOffset;
 					}
 
 					float GetHutRollAngle()
 					{
 						return  - (float)Math.Asin(
-									mainMenuForm.serialPortSupervisor.GetAccY(5) / 
-																SerialPortSupervisor.fSensorSensitivity
+									Math.Max(-1f, Math.Min(1f, mainMenuForm.serialPortSupervisor.GetAccY(5) / 
+																SerialPortSupervisor.fSensorSensitivity))
 																) -
 									hutRollOffset;
 					}
@@ -1783,9 +1788,6 @@ namespace TorlaLin.Forms.Digging.Harvester
 			/// </summary>
 			public override void DisposeAndClose()
 			{
-				UseFulDisposeMethods.Dispose(excavatorPen);
-				UseFulDisposeMethods.Dispose(pointBrush);
-
 				leaveWindow = true;
 
 				try
@@ -1821,6 +1823,9 @@ namespace TorlaLin.Forms.Digging.Harvester
 					counter++;
 					Thread.Sleep(100);
 				}
+
+				UseFulDisposeMethods.Dispose(excavatorPen);
+				UseFulDisposeMethods.Dispose(pointBrush);
 
 				#region Åpen rutine
 
