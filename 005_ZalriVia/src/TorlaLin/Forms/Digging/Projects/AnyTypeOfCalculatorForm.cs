@@ -185,7 +185,7 @@ namespace TorlaLin.Forms.Digging.Projects
             ErrorState valueIsCorrect = zalriViaProjectsValues.IsValueOk(calculator.Text);
             if (valueIsCorrect == ErrorState.OK)
             {                        
-				zalriViaProjectsValues.TemporarySetRightValue(Convert.ToDouble(calculator.Text));
+				zalriViaProjectsValues.TemporarySetRightValue(ZalriVia.ZalriVia_ConvertClass.ToDoubleFull(calculator.Text));
                 zalriViaProjectsValues.GoToRightForm(this, true, false, "");
             }
             else

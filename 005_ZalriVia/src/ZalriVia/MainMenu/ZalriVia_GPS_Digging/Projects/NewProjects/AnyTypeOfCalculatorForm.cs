@@ -189,7 +189,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
             // for that state is shown.
             if (errorState == ErrorState.Error_NoError )
             {
-                ((NewZalriViaProjectInterface)zalriViaProjectsValues).TemporarySetRightValue(Convert.ToDouble(calculator.Text));
+                ((NewZalriViaProjectInterface)zalriViaProjectsValues).TemporarySetRightValue(ZalriVia_ConvertClass.ToDoubleFull(calculator.Text));
                 zalriViaProjectsValues.GoToRightForm(this, true, false, "");
             }
             else
