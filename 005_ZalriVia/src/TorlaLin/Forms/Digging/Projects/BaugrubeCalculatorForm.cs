@@ -124,12 +124,13 @@ namespace TorlaLin.Forms.Digging.Projects
         }
 
         /// <summary>
-        /// Removes the current step through BaugrubeClass. This handler itself does not call
-        /// DisposeAndClose.
+        /// Removes the current step through BaugrubeClass. The form closes only after
+        /// StepBackWardAndRemove has run.
         /// </summary>
         private void BackButton_Pressed(object sender, EventArgs e)
         {
 			bauGrubeClass.StepBackWardAndRemove(zalriViaProjectsValues, true, bWizard);
+			DisposeAndClose();
         }
 
 

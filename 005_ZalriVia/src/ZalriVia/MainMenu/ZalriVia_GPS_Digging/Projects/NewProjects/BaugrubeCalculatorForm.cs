@@ -143,9 +143,10 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
         }
         void BackButton_Pressed(object sender, EventArgs e)
         {
-            // Stepping back also removes the value of the current step; this form is not closed
-            // here.
+            // Stepping back also removes the value of the current step; the previous step is
+            // started before this form is disposed.
             bauGrubeClass.StepBackWardAndRemove(zalriViaProjectsValues, true, bWizard);
+            DisposeAndClose();
         }
         #endregion Event handlers
         #region Dispose and close
