@@ -109,6 +109,10 @@ namespace TorlaLin.Forms.Digging.Projects
 
 		private void UseButton_Pressed(object sender, EventArgs e)
 		{
+			if (this.listBox.NumberOfItems <= 0)
+			{
+				return;
+			}
 			// The layer is stored before the string line call below, so that call runs after the
 			// new layer has been written.
 			this.mainMenuForm.zalriViaProjectSettingsIO.StoreCurrentLayer(this.sProjectName, this.listBox.ItemName(this.listBox.SelectedIndex));

@@ -137,6 +137,10 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.ProjectInfo
         /// </summary>
         void UseButton_Pressed(object sender, EventArgs e)
         {
+            if (listBox.NumberOfItems <= 0)
+            {
+                return;
+            }
             this.mainMenuForm.zalriViaProjectSettingsIO.StoreCurrentLayer(sProjectName, listBox.ItemName(listBox.SelectedIndex));
 
 
