@@ -183,13 +183,12 @@ namespace TorlaLin.Forms.Digging.Projects
                 if (toUpdatePlan)
                 {
                     bool found = false;
-                    for (int i = 0; i < projects.Length; i++)
+                    for (int i = 0; i < this.listBox.NumberOfItems; i++)
                     {
-                        if (projects[i].ID == projectIDToUpdate)
+                        if (this.listBox.itemTag[i] is PlanClass && ((PlanClass)this.listBox.itemTag[i]).ID == projectIDToUpdate)
                         {
-                            // The index i counts across all plans of the site, while the list
-                            // holds only the entries of this folder; the two match only when no
-                            // folders or other plans come before it.
+                            // The index i counts the entries of this folder as they are shown in
+                            // the list, folders included.
                             this.listBox.SelectedIndex = i;
                             found = true;
                             break;

@@ -189,11 +189,11 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
                 {
                     //Update plan, find the plan that is already in project.
                     bool PlanFound = false;
-                    // The loop index ii is an index into projects, not into the list box, and is
-                    // used as the list box selection.
-                    for (int ii = 0; ii < projects.Length; ii++)
+                    // The loop index ii counts the entries of this folder as they are shown in the
+                    // list, folders included.
+                    for (int ii = 0; ii < listBox.NumberOfItems; ii++)
                     {
-                        if (projects[ii].ID == this.projectIDToUpdate)
+                        if (listBox.itemTag[ii] is PlanClass && ((PlanClass)listBox.itemTag[ii]).ID == this.projectIDToUpdate)
                         {
                             listBox.SelectedIndex = ii;
                             PlanFound = true;
