@@ -147,13 +147,24 @@ namespace TorlaLin.Forms.Digging.Projects
 
         void SelectButton_Pressed(object sender, EventArgs e)
         {
+            if (listBox.SelectedIndex < 0 || listBox.SelectedIndex >= siteClasses.Length)
+            {
+                return;
+            }
             // The form is disabled while the site is read, so a second press cannot start another
             // query.
             this.Enabled = false;
             int numberOfBenchmarks = 0;
+            try
+            {
             using (SqlConnection zalriViaConnection = new SqlConnection(RemoteDatabaseStrings.ConnectionStringZalriViaOfficeDatabase))
             {
                 mainMenuForm.HasZalriViaOfficeServerConnectionFailed = !UseFulIOMethods.OpenSQLOfficeConnectionSuccess(zalriViaConnection);
+                if (mainMenuForm.HasZalriViaOfficeServerConnectionFailed)
+                {
+                    this.Enabled = true;
+                    return;
+                }
                 // The site is read again so its details, such as whether it uses folders and its
                 // folder structure ID, are up to date. The result replaces the entry in the array.
                 siteClasses[listBox.SelectedIndex] = SiteOperations.GetSiteWithNumberOfBenchmarks(siteClasses[listBox.SelectedIndex].ID, ref numberOfBenchmarks, zalriViaConnection);
@@ -172,6 +183,13 @@ namespace TorlaLin.Forms.Digging.Projects
                     new SelectFileFromInternetForm(this.mainMenuForm, zalriViaProjectsValues, siteClasses[listBox.SelectedIndex], this.fromBackGroundMap) 
                         { Visible = true }.Activate();
                 }
+            }
+            }
+            catch (SqlException ex)
+            {
+                UseFulIOMethods.HandleSqlException(ex, this.mainMenuForm);
+                this.Enabled = true;
+                return;
             }
             this.DisposeAndClose();
         }

@@ -146,13 +146,24 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
         /// </summary>
         private void SelectButton_Pressed(object sender, EventArgs e)
         {
+            if (listBox.SelectedIndex < 0 || listBox.SelectedIndex >= siteClasses.Length)
+            {
+                return;
+            }
             // Disabling the form blocks a second press while the database calls run.
             Enabled = false;
             int numberOfBenchmarks = 0;
 
+            try
+            {
             using (SqlConnection conn = new SqlConnection(RemoteDatabaseStrings.ConnectionStringZalriViaOfficeDatabase))
             {
                 mainMenuForm.HasZalriViaOfficeServerConnectionFailed = !UseFulIOMethods.OpenSQLOfficeConnectionSuccess(conn);
+                if (mainMenuForm.HasZalriViaOfficeServerConnectionFailed)
+                {
+                    Enabled = true;
+                    return;
+                }
 
                 // Replaces the cached entry with a fresh copy from the database, so
                 // UseFolderStructure and FolderStructureID below come from that reload.
@@ -181,6 +192,13 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
                         fromBackGroundMap)
                     { Visible = true }.Activate();
                 }
+            }
+            }
+            catch (SqlException ex)
+            {
+                UseFulIOMethods.HandleSqlException(ex, mainMenuForm);
+                Enabled = true;
+                return;
             }
            
             // The next form is shown first, then this one is closed.
