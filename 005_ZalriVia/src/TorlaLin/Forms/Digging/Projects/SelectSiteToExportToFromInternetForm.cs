@@ -133,12 +133,23 @@ namespace TorlaLin.Forms.Digging.Projects
         /// </summary>
         private void SelectButton_Pressed(object sender, EventArgs e)
         {
+            if (listBox.SelectedIndex < 0 || listBox.SelectedIndex >= siteClasses.Length)
+            {
+                return;
+            }
             // Disabled first so further presses are ignored while the database calls run.
             base.Enabled = false;
             int numberOfBenchmarks = 0;
+            try
+            {
             using (SqlConnection sqlConnection = new SqlConnection(RemoteDatabaseStrings.ConnectionStringZalriViaOfficeDatabase))
             {
                 mainMenuForm.HasZalriViaOfficeServerConnectionFailed = !ZalriVia.UseFulIOMethods.OpenSQLOfficeConnectionSuccess(sqlConnection);
+                if (mainMenuForm.HasZalriViaOfficeServerConnectionFailed)
+                {
+                    base.Enabled = true;
+                    return;
+                }
                 // The cached entry at the same index is replaced by the freshly loaded site, so
                 // UseFolderStructure and FolderStructureID below are current.
                 siteClasses[listBox.SelectedIndex] = SiteOperations.GetSiteWithNumberOfBenchmarks(siteClasses[listBox.SelectedIndex].ID, ref numberOfBenchmarks, sqlConnection);
@@ -156,7 +167,14 @@ namespace TorlaLin.Forms.Digging.Projects
                     mainMenuForm.zalriViaProjectSettingsIO.GetProjectPath(base.zalriViaProjectsValues.sProjectName, mainMenuForm);
                 }
             }
-            // This form closes in every branch; any next screen is already visible by then.
+            }
+            catch (SqlException ex)
+            {
+                ZalriVia.UseFulIOMethods.HandleSqlException(ex, mainMenuForm);
+                base.Enabled = true;
+                return;
+            }
+            // This form closes once the site is read; any next screen is already visible by then.
             DisposeAndClose();
         }
 
