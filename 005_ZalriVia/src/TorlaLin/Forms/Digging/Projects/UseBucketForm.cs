@@ -102,7 +102,7 @@ namespace TorlaLin.Forms.Digging.Projects
 
             // DisposeAndClose spins until this flag is true again, so every path below has to
             // reach the final assignment.
-            if (this.bFinishedDrawing)
+            if (this.bFinishedDrawing && !this.bTimeTCLose)
             {
                 this.bFinishedDrawing = false; // prevent this method from running several times at the same time
                 if (this.mainMenuForm != null)
