@@ -36,6 +36,7 @@ namespace ZalriVia.MainMenu.Messages
         #endregion
 
         private PlanClass planClass;
+        private bool retryingAfterOutOfMemory;
 
         #endregion
 
@@ -146,12 +147,13 @@ namespace ZalriVia.MainMenu.Messages
 
             catch (OutOfMemoryException ex)
             {
+                if (retryingAfterOutOfMemory) { throw; }
                 MessageBox.Show(
                     "OutOfMemoryException caught! Attempting to collect garbage and restart AddControlsAndCreateObjects().");
                 MessageBox.Show("TotalMemory usage [bytes] prior to GC.Collect() =" + GC.GetTotalMemory(false));
 
                 // Controls already created are released before the retry, which recreates them;
-                // the retry recurses, so repeated failures nest further calls.
+                // a failure in the retry is passed on rather than retried again.
                 PictureBox_ZalriViaForm.Dispose();
                 if (NextButton != null)
                 {
@@ -160,7 +162,9 @@ namespace ZalriVia.MainMenu.Messages
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
                 ex.ToString();
-                AddControlsAndCreateObjects();
+                retryingAfterOutOfMemory = true;
+                try { AddControlsAndCreateObjects(); }
+                finally { retryingAfterOutOfMemory = false; }
             }
 
             #endregion

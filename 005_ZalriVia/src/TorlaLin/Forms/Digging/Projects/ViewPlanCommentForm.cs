@@ -24,6 +24,7 @@ namespace TorlaLin.Forms.Digging.Projects
         private TorlaLin.Controls.LabelDPText labelDPSubject;
         private ClassDefinitions.PlanClass planClass;
         private System.ComponentModel.IContainer components;
+        private bool retryingAfterOutOfMemory;
         #endregion
 
         #region constructor
@@ -83,6 +84,7 @@ namespace TorlaLin.Forms.Digging.Projects
             }
             catch (OutOfMemoryException)
             {
+                if (this.retryingAfterOutOfMemory) { throw; }
                 // Frees the picture box and button, forces a full collection, then rebuilds the
                 // whole form by calling this method again.
                 MessageBox.Show("OutOfMemoryException caught! Attempting to collect garbage and restart AddControlsAndCreateObjects().");
@@ -94,7 +96,9 @@ namespace TorlaLin.Forms.Digging.Projects
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
 
-                AddControlsAndCreateObjects();
+                this.retryingAfterOutOfMemory = true;
+                try { AddControlsAndCreateObjects(); }
+                finally { this.retryingAfterOutOfMemory = false; }
             }
         }
         #endregion
