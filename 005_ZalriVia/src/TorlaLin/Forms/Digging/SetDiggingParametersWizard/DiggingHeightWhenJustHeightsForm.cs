@@ -349,9 +349,15 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     // settings.
                     fOldDiggingControlPointOnReferenceHeight = 0f; fDiggingDepth = 0f;
 
-                    // Convert.ToSingle throws FormatException on empty or non-numeric text. It
-                    // runs after the reads and before any store, so a bad entry leaves both stored
-                    // values untouched. The text is parsed with the current culture.
+                    // Empty or non-numeric text is rejected here, before any read or store, so a
+                    // bad entry leaves both stored values untouched and the form stays open behind
+                    // the message. The text is parsed with the current culture.
+                    float fEnteredValue;
+                    if (!float.TryParse(calculator.Text, out fEnteredValue))
+                    {
+                        new TorlaLin.Forms.Digging.Projects.GeneralErrorForm(this, ZalriVia.ErrorState.CouldNotConvertToNumber) { Visible = true }.Activate();
+                        return;
+                    }
                     switch (topLevelDiggingModeEnum)
                     {
                         case ZalriVia.Possible_Projects_OneDTwoD.PlaneDigging:

@@ -416,6 +416,14 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
                     // used to prefill the calculator in AddControlsAndCreateObjects.
                     float fDigDepth;
                     float fReferenceHeightInMeters;
+                    // Empty or non-numeric text is refused with a message before anything is read
+                    // or stored.
+                    float fEnteredValue;
+                    if (!float.TryParse(this.calculator.Text, out fEnteredValue))
+                    {
+                        new GeneralErrorForm(this, ErrorState.CouldNotConvertToNumber) { Visible = true }.Activate();
+                        return;
+                    }
                     switch (this.topLevelDiggingModeEnum)
                     {
                         case Possible_Projects_OneDTwoD.PlaneDigging:
@@ -427,9 +435,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
                             fReferenceHeightInMeters = this.mainMenuForm.ex.DigSet_ReturnFloatValue(this.mainMenuForm.ex.ReturnPath_LevelDigging(4, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement);
                             // The stored reference height moves by the change in dig depth, so the
                             // two stay in step. Example: reference 100.00, stored depth 1.50, new
-                            // entry 2.00 gives 100.00 + (2.00 - 1.50) = 100.50. Convert.ToSingle
-                            // throws on empty or non-numeric calculator text, so that text must
-                            // parse as a number here.
+                            // entry 2.00 gives 100.00 + (2.00 - 1.50) = 100.50.
                             fReferenceHeightInMeters += Convert.ToSingle(this.calculator.Text) - fDigDepth;
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_LevelDigging(4, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, fReferenceHeightInMeters.ToString());
                             this.mainMenuForm.ex.DigSet_StoreStringValue(this.mainMenuForm.ex.ReturnPath_LevelDigging(10, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement, this.calculator.Text);
