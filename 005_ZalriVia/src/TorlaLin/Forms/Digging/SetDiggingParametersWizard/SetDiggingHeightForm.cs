@@ -2534,6 +2534,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard {
                             break;
 
                         case Possible_Projects_OneDTwoD.WallDigging:
+                            MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.Canal_DepthFromLaser_540x395();
                             break;
 
                         default:

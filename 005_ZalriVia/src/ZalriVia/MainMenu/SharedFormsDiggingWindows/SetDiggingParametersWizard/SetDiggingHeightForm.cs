@@ -2569,6 +2569,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
                             this.MessageBitmap = CalriLio.PNGImageNamed.Canal_DepthFromLaser_540x395();
                             break;
                         case Possible_Projects_OneDTwoD.WallDigging:
+                            this.MessageBitmap = CalriLio.PNGImageNamed.Canal_DepthFromLaser_540x395();
                             break;
                     }
                     break;
