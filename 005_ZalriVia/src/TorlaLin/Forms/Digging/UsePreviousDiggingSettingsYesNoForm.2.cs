@@ -1400,6 +1400,9 @@ namespace TorlaLin.Forms.Digging {
 									ArrayListFirstColumn.Add(mainMenuForm.allTextStrings.Digging_TrenchWallGrade + ":");
 									arrayListSecondColumn = ArrayListSecondColumn;
 									arrayListSecondColumn.Add(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(11, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString().ReturnStringWithTwoDecimals() + " " + AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres);
+									ArrayListFirstColumn.Add(mainMenuForm.allTextStrings.Digging_GradeCompassDirection + ":");
+									float num13 = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(9, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement) * 180f / 3.141593f;
+									ArrayListSecondColumn.Add(num13.ToString().ReturnStringWithTwoDecimals() + " " + AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres);
 								}
 							} else if (this.bLaserSensorInSystem) {
 								// Laser sensor but no compass: 9 rows.
