@@ -51,6 +51,9 @@ namespace TorlaLin.Forms.Digging
         /// </summary>
         bool bFirstTimeEver;
 
+        // True while AddControlsAndCreateObjects is being run again after an out-of-memory error.
+        private bool bOutOfMemoryRetryRunning;
+
         /// <summary>
         /// The first column holds the labels and the second holds their values. Each is paired by
         /// index when the list is built.
@@ -430,6 +433,11 @@ namespace TorlaLin.Forms.Digging
             } // end of try
             catch (OutOfMemoryException ex)
             {                    
+                if (bOutOfMemoryRetryRunning)
+                {
+                    throw;
+                }
+
                 // The memory figure is taken before collection so it shows usage at the moment of
                 // failure. Each message box blocks until the operator closes it.
                 System.Windows.Forms.MessageBox.Show("OutOfMemoryException caught! Attempting to collect garbage and restart AddControlsAndCreateObjects().");
@@ -438,11 +446,19 @@ namespace TorlaLin.Forms.Digging
                 // by finalizers is available to it.
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
-                // A further OutOfMemoryException in the new call enters this handler again.
+                // A further OutOfMemoryException in the new call is passed on by this handler.
                 ex.ToString();
 
                 // restart the AddControlsAndCreateObjects() method
-                AddControlsAndCreateObjects();
+                bOutOfMemoryRetryRunning = true;
+                try
+                {
+                    AddControlsAndCreateObjects();
+                }
+                finally
+                {
+                    bOutOfMemoryRetryRunning = false;
+                }
             }
         }        
     }
