@@ -117,23 +117,27 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
             double di=100000;
             dVector3[] dPositionReturn = new dVector3[dPositionError.Length];
             int iMiddle = MathLibrary.GetHalf(iValuesToGo);
+            float fStartX = updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X;
+            float fStartAnt2Z = vOriginalAntenna2.Z;
+            float fSignZ = updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.Z < 0 ? -1f : 1f;
             for (int i = 0; i < iValuesToGo; i++)
             {
                 // Steps of 1 mm scaled by the distance of i from iMiddle. They are added to the
-                // current X, not to a fixed start value.
-                updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X = updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X + 0.001f * (i-iMiddle);
-                // Keeps X² + Z² equal to fRadius². Example: fRadius 1.0, X 0.601 gives Z ≈ 0.7992.
-                // A real Z needs |X| ≤ fRadius.
-                updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.Z = (float)Math.Sqrt(Math.Pow(fRadius, 2) - Math.Pow(updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X, 2));
-                // Antenna 2 is varied only with two antennas. Otherwise no candidate is evaluated
-                // and dPositionReturn keeps its default vectors.
-                if (mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem ==
-                    TypeOfPositionSystem.Double_GPS)
+                // fixed start X.
+                updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X = fStartX + 0.001f * (i-iMiddle);
+                // Keeps X² + Z² equal to fRadius², with the sign of the start Z. Example: fRadius
+                // 1.0, X 0.601 gives Z ≈ 0.7992. A real Z needs |X| ≤ fRadius.
+                updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.Z = fSignZ * (float)Math.Sqrt(Math.Pow(fRadius, 2) - Math.Pow(updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X, 2));
+                // Antenna 2 is varied only with two antennas. Otherwise each antenna 1 candidate
+                // is evaluated once.
+                bool bDoubleGps = mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem ==
+                    TypeOfPositionSystem.Double_GPS;
                 {
-                    for (int j = 0; j < iValuesToGo; j++)
+                    for (int j = 0; j < (bDoubleGps ? iValuesToGo : 1); j++)
                     {
-                        // Also accumulates across iterations, including across outer-loop passes.
-                        vOriginalAntenna2.Z = vOriginalAntenna2.Z + 0.001f*(j-iMiddle);
+                        // Steps are added to the fixed start value of antenna 2's Z.
+                        if (bDoubleGps)
+                            vOriginalAntenna2.Z = fStartAnt2Z + 0.001f*(j-iMiddle);
 
                         CalculateErrorPosition(exPosStruct, ref dPositionError);
                         double diTemp = 0;

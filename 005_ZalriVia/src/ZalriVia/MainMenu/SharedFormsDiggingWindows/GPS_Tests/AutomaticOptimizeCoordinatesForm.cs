@@ -330,24 +330,24 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
             // default values and those are what gets shown.
             dVector3[] vectorArray = new dVector3[this.dPositionError.Length];
             int num2 = UsefulMathMethods.GetHalf(this.iValuesToGo);
+            float num5 = this.updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X;
+            float num6 = this.vOriginalAntenna2.Z;
+            float num7 = this.updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.Z < 0 ? -1f : 1f;
             for (int i = 0; i < this.iValuesToGo; i++)
             {
-                // Each step adds (i - half) × 0.001 to the value left by the previous step rather
-                // than to a fixed base, so the shifts accumulate across iterations.
-                this.updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X = this.updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X + (0.001f * (i - num2));
+                // Each step adds (i - half) × 0.001 to the fixed start value.
+                this.updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X = num5 + (0.001f * (i - num2));
                 // Z is recomputed so the horizontal distance to the swing centre stays equal to
-                // fRadius. Because Sqrt is used, Z is never negative, and it becomes NaN if |X|
-                // exceeds the radius.
-                this.updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.Z = (float) Math.Sqrt(Math.Pow((double) this.fRadius, 2.0) - Math.Pow((double) this.updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X, 2.0));
-                // With a single antenna, X is moved but no error is evaluated, so the best array
-                // stays unchanged.
-                if (this.mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem == TypeOfPositionSystem.Double_GPS)
+                // fRadius, with the sign of the start Z. It becomes NaN if |X| exceeds the radius.
+                this.updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.Z = num7 * (float) Math.Sqrt(Math.Pow((double) this.fRadius, 2.0) - Math.Pow((double) this.updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X, 2.0));
+                // With a single antenna, antenna 2 is not varied and each X is evaluated once.
+                bool flag2 = this.mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem == TypeOfPositionSystem.Double_GPS;
                 {
-                    for (int j = 0; j < this.iValuesToGo; j++)
+                    for (int j = 0; j < (flag2 ? this.iValuesToGo : 1); j++)
                     {
-                        // The step is added to the current Z, so the antenna 2 offset also keeps
-                        // the shifts from earlier iterations.
-                        this.vOriginalAntenna2.Z = this.vOriginalAntenna2.Z + (0.001f * (j - num2));
+                        // The step is added to the fixed start value of antenna 2's Z.
+                        if (flag2)
+                            this.vOriginalAntenna2.Z = num6 + (0.001f * (j - num2));
                         this.CalculateErrorPosition(this.exPosStruct, ref this.dPositionError);
                         double num4 = 0.0;
                         bool flag = true;
