@@ -232,11 +232,8 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
 				this.dHeightError [i]	=	this.dPositionError[i].Z;
 
 				this.dReachError[i]	=	
-					ZalriVia.Business.Kinematics.dVector3.Subtract (
-						this.dVectorsToSwingCentreExcavator[i], 
-						ZalriVia.Business.Kinematics.dVector3.Subtract (
-							this.ReferenceInfo.dCoordinates[i], 
-							this.dSwingCentre[i])).LengthXY ();
+					this.dVectorsToSwingCentreExcavator[i].LengthXY () - 
+					this.dVectorsToSwingCentreReference[i].LengthXY ();
 
 				dSideError[i]	=	
 					TorlaLin.Mathematics.MathLibrary.CalculateDistanceFromVector (

@@ -119,10 +119,9 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
 				dVectorsToSwingCentreExcavator[i] = dVector3.Subtract(dExcavatorPosition[i], dSwingCentre[i]);
 				dVectorsToSwingCentreReference[i] = dVector3.Subtract(ReferenceInfo.dCoordinates[i], dSwingCentre[i]);
 				dHeightError[i] = dPositionError[i].Z;
-				// Horizontal length of (excavator minus swing centre) minus (reference minus swing
-				// centre), which equals the XY length of the position error. It is not the
-				// difference of the two radii.
-				dReachError[i] = dVector3.Subtract(dVectorsToSwingCentreExcavator[i], dVector3.Subtract(ReferenceInfo.dCoordinates[i], dSwingCentre[i])).LengthXY();
+				// Difference of the horizontal distances of the tip and of the reference point from
+				// the swing centre.
+				dReachError[i] = dVectorsToSwingCentreExcavator[i].LengthXY() - dVectorsToSwingCentreReference[i].LengthXY();
 				// The sideways error is the distance of the computed tip from the line through the
 				// swing centre and the reference point, so it is the part of the error across the
 				// reach direction.
