@@ -199,6 +199,11 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
 		/// <param name="e">Any additional event data</param>
 		private void UseButton_Pressed(object sender, EventArgs e)
 		{
+			if (this.listBox.NumberOfItems == 0 || this.listBox.SelectedIndex < 0)
+			{
+				return;
+			}
+
 			// The chosen excavator set's name goes to the reference selection, together with the
 			// same fromDigWarn flag. The new form is shown before this one is disposed.
 			ReferenceSetsForm form	=	new ReferenceSetsForm (this.mainMenuForm, this.listBox.ItemName (this.listBox.SelectedIndex), this.fromDigWarn);

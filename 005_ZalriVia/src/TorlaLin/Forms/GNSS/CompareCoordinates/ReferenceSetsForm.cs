@@ -99,6 +99,11 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
 
 		private void UseButton_Pressed(object sender, EventArgs e)
 		{
+			if (listBox.NumberOfItems == 0 || listBox.SelectedIndex < 0)
+			{
+				return;
+			}
+
 			// The error array is empty here, so ShowErrorInfoForm keeps its backup button hidden.
 			ShowErrorInfoForm sForm = new ShowErrorInfoForm(mainMenuForm, sNameOfExcavatorSet, listBox.ItemName(listBox.SelectedIndex), fromDigWarn, new ZalriVia.Business.Kinematics.dVector3[0]);
 			sForm.Visible = true;

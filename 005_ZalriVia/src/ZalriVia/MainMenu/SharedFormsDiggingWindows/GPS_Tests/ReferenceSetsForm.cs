@@ -154,6 +154,11 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
 
         private void UseButton_Pressed(object sender, EventArgs e)
         {
+            if (listBox.NumberOfItems == 0 || listBox.SelectedIndex < 0)
+            {
+                return;
+            }
+
             // The excavator set passed into the constructor is handed on together with the
             // selected reference name and an empty point array.
             new ShowErrorInfoForm(mainMenuForm,sNameOfExcavatorSet,
