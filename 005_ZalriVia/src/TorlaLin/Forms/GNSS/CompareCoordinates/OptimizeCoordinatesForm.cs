@@ -82,6 +82,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
         string sGreekCapitalDelta = Convert.ToChar(916).ToString();
         float fLengthStep = 0.01f;
         private float fRadius;
+        private float fSignZAntenna1 = 1f;
 
         bool bFinishedDrawing = true;
 
@@ -293,6 +294,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
             // 0.6, Z = 0.8 gives 1.0. On an excavator, stepping X recomputes Z from this radius,
             // so antenna 1 stays on the same circle around the swing centre.
             fRadius = (float)Math.Sqrt(Math.Pow(updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X, 2) + Math.Pow(updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.Z, 2));
+            fSignZAntenna1 = updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.Z < 0 ? -1f : 1f;
 
             updateExcavator.bSkipSurfaceCheck = true;
 
@@ -401,10 +403,10 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
 
                     if (UsefulBoolMethods.IsExcavator(mainMenuForm.SelectedMode))
                     {
-                        // Z is taken as the non-negative root of fRadius² − X². Example: r = 1.0
-                        // and X = 0.61 gives Z = 0.7924. Once |X| exceeds fRadius the argument is
-                        // negative and Math.Sqrt returns NaN.
-                        updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.Z = (float) (Math.Sqrt(Math.Pow(fRadius, 2) - Math.Pow(updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X, 2)));
+                        // Z is taken as the root of fRadius² − X², with the sign Z had at load.
+                        // Example: r = 1.0 and X = 0.61 gives Z = 0.7924. X is kept within
+                        // ±fRadius.
+                        SetAntenna1ZOnRadius();
                     }
                  break;
                 // Antenna 1 Z is shown and saved without negation, so Minus simply lowers it.
@@ -521,7 +523,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
                     updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X = (updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X - fLengthStep);
                     if (UsefulBoolMethods.IsExcavator(mainMenuForm.SelectedMode))
                     {
-                        updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.Z = (float)(Math.Sqrt(Math.Pow(fRadius, 2) - Math.Pow(updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X, 2)));
+                        SetAntenna1ZOnRadius();
                     }
                     break;
 
@@ -555,6 +557,12 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
             DrawEverything();
         }
         #endregion
+
+        private void SetAntenna1ZOnRadius()
+        {
+            updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X = Math.Max(-fRadius, Math.Min(fRadius, updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X));
+            updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.Z = fSignZAntenna1 * (float)Math.Sqrt(Math.Max(0.0, Math.Pow(fRadius, 2) - Math.Pow(updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X, 2)));
+        }
 
         #region private void DrawEverything()
         private void DrawEverything()

@@ -37,6 +37,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
         ExcavatorPositionStruct[] exPosStruct;
         PictureBoxButton AntennaXPluss, AntennaXMinus;
         float fRadius;
+        float fSignZAntenna1 = 1f;
         Brush ChosenBackGroundBrush, ChosenTextBrush;
         
 
@@ -210,6 +211,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
             // so the antenna stays on this circle. For example, X = 0.6 and Z = 0.8 give a radius
             // of 1.0, and X stepped to 0.61 gives Z = sqrt(1 - 0.3721), about 0.7925.
             fRadius = Convert.ToSingle(Math.Sqrt(Math.Pow(updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X, 2) + Math.Pow(updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.Z, 2)));
+            fSignZAntenna1 = updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.Z < 0 ? -1f : 1f;
             // Surface checks are switched off so the bucket tip is computed against the stored
             // positions only, whatever the current design surface is.
             updateExcavator.bSkipSurfaceCheck = true;
@@ -331,10 +333,9 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
 
                     if (UsefulBoolMethods.IsExcavator(mainMenuForm.gpsOrRegularModeEnum))
                     {
-                        // The new Z keeps the antenna on the circle of radius fRadius. If |X|
-                        // exceeds fRadius after enough steps, the square root of a negative number
-                        // gives NaN, and that NaN flows into the error results.
-                        updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.Z = Convert.ToSingle(Math.Sqrt(Math.Pow(fRadius, 2) - Math.Pow(updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X, 2)));
+                        // The new Z keeps the antenna on the circle of radius fRadius, with the
+                        // sign Z had at load. X is kept within ±fRadius.
+                        SetAntenna1ZOnRadius();
                     }
                     break;
 
@@ -467,7 +468,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
 
                     if (UsefulBoolMethods.IsExcavator(mainMenuForm.gpsOrRegularModeEnum))
                     {
-                        updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.Z = Convert.ToSingle(Math.Sqrt(Math.Pow(fRadius, 2) - Math.Pow(updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X, 2)));
+                        SetAntenna1ZOnRadius();
                     }
                     break;
 
@@ -502,6 +503,12 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
 
             CalculateErrorPosition(this.exPosStruct, ref dPositionError);
             DrawEverything();
+        }
+
+        void SetAntenna1ZOnRadius()
+        {
+            updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X = Math.Max(-fRadius, Math.Min(fRadius, updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X));
+            updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.Z = fSignZAntenna1 * Convert.ToSingle(Math.Sqrt(Math.Max(0.0, Math.Pow(fRadius, 2) - Math.Pow(updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X, 2))));
         }
 
         /// <summary>
