@@ -51,6 +51,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
         //values        
         float fRadius;
         float fLengthStep = 0.01f;
+        float fZSign = 1f;
 
         // for changing color in textbox
         private Brush
@@ -278,6 +279,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
             // Horizontal distance from the swing center to antenna 1, taken once from the offsets
             // at open; Y is ignored. Example: X 1.5 and Z 2.0 give 2.5.
             fRadius = (float)Math.Sqrt(Math.Pow(updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X, 2) + Math.Pow(updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.Z, 2));
+            fZSign = updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.Z < 0 ? -1f : 1f;
 
             //setting up text
             updateExcavator.bSkipSurfaceCheck = true;
@@ -392,9 +394,9 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
                     if (UsefulBoolMethods.IsExcavator(mainMenuForm.SelectedMode))
                     {
                         // In excavator mode Z is solved again so that X² + Z² stays fRadius²,
-                        // keeping the antenna on that circle as X moves. Z always comes out
-                        // non-negative. Example: fRadius 2.5 and X −1.5 give Z 2.0.
-                        updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.Z = (float)Math.Sqrt(Math.Pow(fRadius, 2) - Math.Pow(updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X, 2));
+                        // keeping the antenna on that circle as X moves. Z keeps the sign it had
+                        // at open. Example: fRadius 2.5 and X −1.5 give Z 2.0.
+                        updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.Z = fZSign * (float)Math.Sqrt(Math.Max(0, Math.Pow(fRadius, 2) - Math.Pow(updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X, 2)));
                     }
                     break;
                 case TextBoxFocus.ZAntTextBox:
@@ -511,7 +513,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
                     if (UsefulBoolMethods.IsExcavator(mainMenuForm.SelectedMode))
                     {
                         // Same circle rule as the minus button, so Z follows X in excavator mode.
-                        updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.Z = (float)Math.Sqrt(Math.Pow(fRadius, 2) - Math.Pow(updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X, 2));
+                        updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.Z = fZSign * (float)Math.Sqrt(Math.Max(0, Math.Pow(fRadius, 2) - Math.Pow(updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X, 2)));
                     }
                     break;
                 case TextBoxFocus.ZAntTextBox:

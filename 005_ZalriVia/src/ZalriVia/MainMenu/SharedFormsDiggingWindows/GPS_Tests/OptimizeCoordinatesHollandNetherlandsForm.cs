@@ -35,6 +35,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
         private float fLengthStep = 0.01f;
         private string sGreekCapitalDelta = Convert.ToChar(916).ToString();
         private float fRadius;
+        private float fZSign = 1f;
         private Brush ChosenBackGroundBrush;
         private Brush ChosenTextBrush;
         private bool bFinishedDrawing = true;
@@ -208,6 +209,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
             // 0.6 and Z = 0.8 give a radius of 1.0.
             fRadius = (float)Math.Sqrt(Math.Pow(updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X, 2) +
                                         Math.Pow(updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.Z, 2));
+            fZSign = updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.Z < 0 ? -1f : 1f;
             // Set before the first calculation, so the error is computed without the surface
             // check.
             updateExcavator.bSkipSurfaceCheck = true;
@@ -313,11 +315,10 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
                     if (UsefulBoolMethods.IsExcavator(mainMenuForm.gpsOrRegularModeEnum))
                     {
                         // Keeps X and Z on the circle of radius fRadius. Example: r = 1.0 and X
-                        // goes from 0.60 to 0.61, so Z = sqrt(1 - 0.3721) ≈ 0.792. The result is
-                        // never negative. If |X| grows past r, the root is of a negative number
-                        // and Z becomes NaN.
-                        updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.Z = (float)Math.Sqrt(Math.Pow(fRadius, 2) -
-                            Math.Pow(updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X, 2));
+                        // goes from 0.60 to 0.61, so Z = sqrt(1 - 0.3721) ≈ 0.792. Z keeps the
+                        // sign it had at open.
+                        updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.Z = fZSign * (float)Math.Sqrt(Math.Max(0, Math.Pow(fRadius, 2) -
+                            Math.Pow(updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X, 2)));
                     }
                     break;
                 case TextBoxFocus.ZAntTextBox:
@@ -430,8 +431,8 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
                     updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X = updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X - fLengthStep;
                     if (UsefulBoolMethods.IsExcavator(mainMenuForm.gpsOrRegularModeEnum))
                     {
-                        updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.Z = (float)Math.Sqrt(Math.Pow(fRadius, 2) -
-                            Math.Pow(updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X, 2));
+                        updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.Z = fZSign * (float)Math.Sqrt(Math.Max(0, Math.Pow(fRadius, 2) -
+                            Math.Pow(updateExcavator.vAnt1SwingCenter_ConstantStartPoint_GPS.X, 2)));
                     }
                     break;
                 case TextBoxFocus.ZAntTextBox:
