@@ -36,6 +36,7 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
         readonly string sReferenceSet;
         PictureBoxButton TakeOfficialBackUpToDPOfficeButton;
         UserClass userToBackUp;
+        volatile bool backupRan;
         PictureBoxButton ViewButton;
         private System.ComponentModel.IContainer components = null;
 
@@ -107,12 +108,16 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
                 }
             }
             // The backup runs on a thread-pool thread while StartWait shows the waiting screen.
-            // ToBackUp ends it with StopWait on both paths. The result message is then built from
-            // the backupResult field.
+            // ToBackUp ends it with StopWait on both paths. When a backup ran, the result message is
+            // then built from the backupResult field.
+            backupRan = false;
             ThreadPool.QueueUserWorkItem(ToBackUp);
             StartWait(mainMenuForm.allTextStrings.Navigation_Backup);
-            MessageBoxDP s = new MessageBoxDP(mainMenuForm, mainMenuForm.gmc.getStringsMethods.GetString(backupResult), MessageBoxDP.Buttons.OK);
-            s.ShowDialog();
+            if (backupRan)
+            {
+                MessageBoxDP s = new MessageBoxDP(mainMenuForm, mainMenuForm.gmc.getStringsMethods.GetString(backupResult), MessageBoxDP.Buttons.OK);
+                s.ShowDialog();
+            }
 
             // The result dialog is modal, so the form is re-enabled and brought forward only after
             // it closes.
@@ -131,13 +136,20 @@ namespace TorlaLin.Forms.GNSS.CompareCoordinates
             {
                 // The result is stored in a field so the UI thread can read it after waiting.
                 backupResult = TakeBackupUSBIfConnectedAndLocalMachine(mainMenuForm, userToBackUp, errorArray);
+                backupRan = true;
             }
             else
             {
-                GeneralErrorForm sForm = new GeneralErrorForm(this, ErrorState.NoInternetConnection);
-                sForm.Visible = true;
-                sForm.Activate();
+                BeginInvoke(new Action(() =>
+                {
+                    GeneralErrorForm sForm = new GeneralErrorForm(this, ErrorState.NoInternetConnection);
+                    sForm.Visible = true;
+                    sForm.Activate();
+                }));
             }
+            // StartWait disables the form once its wait has begun; stopping earlier would be undone.
+            while (Enabled)
+            { Thread.Sleep(100); }
             StopWait(true, mainMenuForm.allTextStrings.Navigation_Imported);
         }
 

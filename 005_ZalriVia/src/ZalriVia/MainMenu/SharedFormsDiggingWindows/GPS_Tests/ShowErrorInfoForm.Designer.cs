@@ -30,6 +30,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
         private ClassDefinitions.UserClass userToBackUp;
 
         private UseFulIOMethods.BackupResult backupResult;
+        private volatile bool backupRan;
 
         #endregion Private fields
 
@@ -116,12 +117,16 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
                 }
             }
 
+            this.backupRan = false;
             System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(this.ToBackUp), null);
             this.StartWait(this.mainMenuForm.allTextStrings.Navigation_Backup);
 
             {
-                MessageBoxDP mbdp = new MessageBoxDP(this.mainMenuForm, this.mainMenuForm.gmc.getStringsMethods.GetString(this.backupResult), MessageBoxDP.Buttons.OK);
-                mbdp.ShowDialog();
+                if (this.backupRan)
+                {
+                    MessageBoxDP mbdp = new MessageBoxDP(this.mainMenuForm, this.mainMenuForm.gmc.getStringsMethods.GetString(this.backupResult), MessageBoxDP.Buttons.OK);
+                    mbdp.ShowDialog();
+                }
 
                 this.Enabled = true;
                 this.BringToFront();
@@ -134,13 +139,20 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
             if (UsefulBoolMethods.IsInternetConnected())
             {
                 this.backupResult = UseFulIOMethods.TakeBackupUSBIfConnectedAndLocalMachine(this.mainMenuForm, this, this.userToBackUp, this.errorArray);
+                this.backupRan = true;
             }
             else
             {
-                GeneralErrorForm generalErrorForm = new GeneralErrorForm(this, ErrorState.NoInternetConnection);
-                generalErrorForm.Visible = true;
-                generalErrorForm.Activate();
+                this.BeginInvoke(new Action(() =>
+                {
+                    GeneralErrorForm generalErrorForm = new GeneralErrorForm(this, ErrorState.NoInternetConnection);
+                    generalErrorForm.Visible = true;
+                    generalErrorForm.Activate();
+                }));
             }
+            // StartWait disables the form once its wait has begun; stopping earlier would be undone.
+            while (this.Enabled)
+            { System.Threading.Thread.Sleep(100); }
             this.StopWait(true, this.mainMenuForm.allTextStrings.Navigation_Imported);
         }
 
