@@ -260,7 +260,7 @@ namespace TorlaLin.Forms.GNSS.StoreCoordinates
 
                 try
                 {
-                    x_double = Convert.ToDouble(sText_X);
+                    x_double = Convert.ToDouble(sText_X, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -269,7 +269,7 @@ namespace TorlaLin.Forms.GNSS.StoreCoordinates
 
                 try
                 {
-                    y_double = Convert.ToDouble(sText_Y);
+                    y_double = Convert.ToDouble(sText_Y, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -278,7 +278,7 @@ namespace TorlaLin.Forms.GNSS.StoreCoordinates
 
                 try
                 {
-                    z_double = Convert.ToDouble(sText_Z);
+                    z_double = Convert.ToDouble(sText_Z, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -343,7 +343,7 @@ namespace TorlaLin.Forms.GNSS.StoreCoordinates
 
                 try
                 {
-                    x_double = Convert.ToDouble(sText_X);
+                    x_double = Convert.ToDouble(sText_X, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -352,7 +352,7 @@ namespace TorlaLin.Forms.GNSS.StoreCoordinates
 
                 try
                 {
-                    y_double = Convert.ToDouble(sText_Y);
+                    y_double = Convert.ToDouble(sText_Y, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -361,7 +361,7 @@ namespace TorlaLin.Forms.GNSS.StoreCoordinates
 
                 try
                 {
-                    z_double = Convert.ToDouble(sText_Z);
+                    z_double = Convert.ToDouble(sText_Z, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
