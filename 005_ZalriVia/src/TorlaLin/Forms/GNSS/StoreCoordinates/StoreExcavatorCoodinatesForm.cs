@@ -50,8 +50,8 @@ namespace TorlaLin.Forms.GNSS.StoreCoordinates
 		private ZalriVia.DrawingClasses.DrawImageClass drawImageClass;
 		private bool fromDigWarn;
 		/// <summary>
-		/// Starts empty and gains one entry each time a point is appended to dCoordinates in this
-		/// form.
+		/// Starts empty, or with the poses handed over by Back, and gains one entry each time a
+		/// point is appended to dCoordinates in this form.
 		/// </summary>
 		private ExcavatorPositionStruct[] excavatorPosStructArray = new ExcavatorPositionStruct[0];
 		private System.ComponentModel.IContainer components;
@@ -279,7 +279,7 @@ namespace TorlaLin.Forms.GNSS.StoreCoordinates
 		{
             // The coordinate check is created before the poses are stored under the same sName.
             this.mainMenuForm.ex.CreateNewCoordinateCheck(this.infoToStoreCoordinate);
-			this.excavatorPosStructArray[0].StoreExcavatorPosStruct(this.excavatorPosStructArray, this.infoToStoreCoordinate.sName, this.mainMenuForm);
+			(this.excavatorPosStructArray.Length > 0 ? this.excavatorPosStructArray[0] : new ExcavatorPositionStruct(false)).StoreExcavatorPosStruct(this.excavatorPosStructArray, this.infoToStoreCoordinate.sName, this.mainMenuForm);
 			CoordinateSetsForm coordinateSetsForm = new CoordinateSetsForm(this.mainMenuForm, this.fromDigWarn);
 			coordinateSetsForm.Visible = true;
 			coordinateSetsForm.Activate();
@@ -565,6 +565,7 @@ namespace TorlaLin.Forms.GNSS.StoreCoordinates
 			if (this.mainMenuForm.gpsInformation.GetFixQuality !=
 			    FixQuality.RealTimeKineMatic)
 			{
+				this.whatToDraw = WhatToDraw.Coordinates;
 				GeneralErrorForm generalErrorForm = new GeneralErrorForm(
 					this,
 					ErrorState.NoRTKFIX);
@@ -617,11 +618,14 @@ namespace TorlaLin.Forms.GNSS.StoreCoordinates
 			}
 			else
 			{
-				// Only the last coordinate is removed. The new form starts with its own empty pose
-				// array.
+				// Only the last coordinate is removed. The new form gets the remaining poses
+				// without the last one.
 				this.infoToStoreCoordinate.dCoordinates =
                     UsefulArrayMethods.RemoveLastElement(this.infoToStoreCoordinate.dCoordinates);
 				StoreExcavatorCoodinatesForm coodinatesForm = new StoreExcavatorCoodinatesForm(this.mainMenuForm, this.infoToStoreCoordinate, this.fromDigWarn);
+				ExcavatorPositionStruct[] keptPoses = this.excavatorPosStructArray;
+				Array.Resize(ref keptPoses, Math.Max(0, keptPoses.Length - 1));
+				coodinatesForm.excavatorPosStructArray = keptPoses;
 				coodinatesForm.Visible = true;
 				coodinatesForm.Activate();
 				this.DisposeAndClose();

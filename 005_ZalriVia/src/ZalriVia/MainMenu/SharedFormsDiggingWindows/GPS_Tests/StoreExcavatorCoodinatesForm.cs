@@ -231,7 +231,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
         private void SaveButton_Pressed( object sender, EventArgs e)
         {
             this.mainMenuForm.ex.CreateNewCoordinateCheck(this.infoToStoreCoordinate);
-            this.excavatorPosStructArray[0].StoreExcavatorPosStruct( this.excavatorPosStructArray, this.infoToStoreCoordinate.sName, this.mainMenuForm );
+            (this.excavatorPosStructArray.Length > 0 ? this.excavatorPosStructArray[0] : new ExcavatorPositionStruct(false)).StoreExcavatorPosStruct( this.excavatorPosStructArray, this.infoToStoreCoordinate.sName, this.mainMenuForm );
             new CoordinateSetsForm( this.mainMenuForm, fromDigWarn ) { Visible = true }.Activate();
             this.DisposeAndClose();
         }
@@ -427,6 +427,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
 
             if (this.mainMenuForm.gpsInformation.GetFixQuality != FixQuality.RealTimeKineMatic)
             {                
+                this.whatToDraw = WhatToDraw.Coordinates;
                 new GeneralErrorForm( this, ErrorState.NoRTKFIX ) { Visible = true }.Activate();
                 return;
             }
@@ -464,8 +465,8 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
             else
             {
                 // After Next, Back only redisplays the last result. After a measurement, Back
-                // drops that point and reopens a fresh form. excavatorPosStructArray is not
-                // trimmed, because the new form starts with an empty array.
+                // drops that point and reopens a fresh form, which gets the remaining poses
+                // without the last one.
                 if (this.lastButtonPushed == LastButtonPushed.Next)
                 {
                     this.windowsFormsTimer.Enabled = false;
@@ -476,7 +477,9 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
                 else
                 {
                     this.infoToStoreCoordinate.dCoordinates = UsefulArrayMethods.RemoveLastElement(this.infoToStoreCoordinate.dCoordinates);
-                    new StoreExcavatorCoodinatesForm(this.mainMenuForm, this.infoToStoreCoordinate, fromDigWarn) { Visible = true }.Activate();
+                    ExcavatorPositionStruct[] keptPoses = this.excavatorPosStructArray;
+                    Array.Resize(ref keptPoses, Math.Max(0, keptPoses.Length - 1));
+                    new StoreExcavatorCoodinatesForm(this.mainMenuForm, this.infoToStoreCoordinate, fromDigWarn) { Visible = true, excavatorPosStructArray = keptPoses }.Activate();
                     this.DisposeAndClose();
                 }
             }
