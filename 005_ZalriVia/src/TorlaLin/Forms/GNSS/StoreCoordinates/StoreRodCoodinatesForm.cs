@@ -362,6 +362,7 @@ namespace TorlaLin.Forms.GNSS.StoreCoordinates
                 }
                 else
                 {
+                    whatToDraw = WhatToDraw.Coordinates;
                     new TorlaLin.Forms.Digging.Projects.GeneralErrorForm(this, ErrorState.NoRTKFIX) { Visible = true }.Activate();
                 }
         }

@@ -407,8 +407,8 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
         /// </summary>
         private void LogButton_Pressed(object sender, EventArgs e)
         {
-            // The mode and the last button are set before the fix check, so they are in place even
-            // when the error form opens.
+            // The mode and the last button are set before the fix check; without a fix the mode
+            // goes back to Coordinates when the error form opens.
             this.whatToDraw = WhatToDraw.Logging;
 
             this.lastButtonPushed = LastButtonPushed.Log;
@@ -431,6 +431,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
 
             } else
             {
+                this.whatToDraw = WhatToDraw.Coordinates;
                 new GeneralErrorForm(this, ErrorState.NoRTKFIX) { Visible = true }.Activate();
             }
         }
