@@ -18,6 +18,10 @@ namespace Microsoft.DirectX.DirectInput
             get { return new JoystickState(); }
         }
 
+        public void SetDataFormat(DeviceDataFormat format)
+        {
+        }
+
         public void SetCooperativeLevel(Control parent, CooperativeLevelFlags flags)
         {
         }
@@ -29,6 +33,11 @@ namespace Microsoft.DirectX.DirectInput
         public void Poll()
         {
         }
+    }
+
+    public enum DeviceDataFormat
+    {
+        Joystick
     }
 
     [Flags]

@@ -58,6 +58,7 @@ namespace TorlaLin.Forms.Joystick
                     devicelist.MoveNext();
                     deviceInstance[i] = (DeviceInstance)devicelist.Current;
                     devices[i] = new Device(deviceInstance[i].InstanceGuid);
+                    devices[i].SetDataFormat(DeviceDataFormat.Joystick);
                     // NonExclusive and Background let the form read a controller without taking it
                     // from other programs, even while the form has no focus.
                     devices[i].SetCooperativeLevel(this, CooperativeLevelFlags.NonExclusive | CooperativeLevelFlags.Background);

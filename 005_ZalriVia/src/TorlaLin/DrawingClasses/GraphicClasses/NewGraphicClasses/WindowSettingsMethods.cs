@@ -139,6 +139,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
                             {
                                 // create the device
                                 zalriViaFormIncoming.joystickDevice1 = new Microsoft.DirectX.DirectInput.Device(deviceInstance.InstanceGuid);
+                                zalriViaFormIncoming.joystickDevice1.SetDataFormat(Microsoft.DirectX.DirectInput.DeviceDataFormat.Joystick);
                                 // Exclusive plus Background lets this form own the device and read
                                 // it even when it lacks focus.
                                 zalriViaFormIncoming.joystickDevice1.SetCooperativeLevel(zalriViaFormIncoming, Microsoft.DirectX.DirectInput.CooperativeLevelFlags.Exclusive | Microsoft.DirectX.DirectInput.CooperativeLevelFlags.Background);
@@ -148,6 +149,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
                             {
                                 bHavegetSecondJoyStick = true;
                                 zalriViaFormIncoming.joystickDevice2 = new Microsoft.DirectX.DirectInput.Device(deviceInstance.InstanceGuid);
+                                zalriViaFormIncoming.joystickDevice2.SetDataFormat(Microsoft.DirectX.DirectInput.DeviceDataFormat.Joystick);
                                 zalriViaFormIncoming.joystickDevice2.SetCooperativeLevel(zalriViaFormIncoming, Microsoft.DirectX.DirectInput.CooperativeLevelFlags.Exclusive | Microsoft.DirectX.DirectInput.CooperativeLevelFlags.Background);
                                 zalriViaFormIncoming.joystickDevice2.Acquire();
                             }
