@@ -132,6 +132,7 @@ public class NewMessagesForm : ZalriViaForm
 
     private void DetailsButton_Pressed(object sender, EventArgs e)
     {
+        if (listBox.SelectedIndex < 0 || listBox.SelectedIndex >= newMessages.Length) return;
         Enabled = false;
         // Only the ID is passed; ViewMessageForm loads the full message itself.
         var viewMessageForm = new ViewMessageForm(mainMenuForm, newMessages[listBox.SelectedIndex].ID, useShowDialog);

@@ -205,6 +205,7 @@ namespace ZalriVia.MainMenu.Messages
 
         private void DetailsButton_Pressed(object sender, EventArgs e)
         {
+            if (listBox.SelectedIndex < 0 || listBox.SelectedIndex >= this.newMessages.Length) return;
             this.Enabled = false;
             // The list index matches the array index because subjects were added in array order.
             ViewMessageForm NewF = new ViewMessageForm(mainMenuForm, this.newMessages[listBox.SelectedIndex].ID, this.useShowDialog);
