@@ -328,6 +328,18 @@ namespace TorlaLin.Forms.MinoNix
 		{
 			// Disabled so no further presses are handled while switching screens.
 			Enabled = false;
+			if (mainMenuForm != null)
+			{
+				mainMenuForm.serialPortSupervisor.NewSensorData -= serialPortSupervisor_NewSensorData;
+			}
+			HighPerformanceTimer hpTimer = new HighPerformanceTimer();
+			while (!mainMenuForm.bNewSensorData_ActionsFinished)
+			{
+				if (hpTimer.TimeElapsed() > 10)
+				{
+					break;
+				}
+			}
 			ZaltetroSettingsForm sForm = new ZaltetroSettingsForm(mainMenuForm, 0, 0);
 			sForm.Visible = true;
 			sForm.Activate();

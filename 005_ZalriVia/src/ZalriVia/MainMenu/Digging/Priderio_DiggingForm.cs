@@ -253,6 +253,16 @@ namespace ZalriVia.MainMenu.Digging
         private void DiggingSettingsButton_Pressed(object sender, EventArgs e)
         {
             this.Enabled = false;
+            if (mainMenuForm != null) mainMenuForm.serialPortSupervisor.NewSensorData -= 
+                new SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
+            TimerClass timerClass = new TimerClass();
+            while (!mainMenuForm.bNewSensorData_ActionsFinished)
+            {
+                if (timerClass.TimeElapsed() > 10)
+                {
+                    break;
+                }
+            }
             new ZaltetroSettingsForm(mainMenuForm, 0, (byte)0) { Visible = true }.Activate();
             DisposeAndClose();
         }
