@@ -418,10 +418,11 @@ namespace TorlaLin.Forms.Sensor.BuiltInSensor
 			// current one.
 			mainMenuForm.GnssController.rover.MemsDataReceived -= rover_MemsDataReceived;
 
-			// Blocks until a redraw already queued by the sensor handler has completed, before the
-			// controls it draws on are disposed.
+			// Pumps messages until a redraw already queued by the sensor handler has completed,
+			// before the controls it draws on are disposed.
 			while (!finishedDrawing)
 			{
+				Application.DoEvents();
 				System.Threading.Thread.Sleep(100);
 			}
 

@@ -397,8 +397,9 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         }
 
         /// <summary>
-        /// The handler is detached first, so no new redraw can start. The wait loop then lets any
-        /// Invoke already in progress finish before the controls it draws on are disposed.
+        /// The handler is detached first, so no new redraw can start. The wait loop then pumps
+        /// messages so any Invoke already in progress finishes before the controls it draws on are
+        /// disposed.
         /// </summary>
         public override void DisposeAndClose()
         {
@@ -406,6 +407,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
             while (!finishedDrawing)
             {
+                System.Windows.Forms.Application.DoEvents();
                 Thread.Sleep(100);
             }
 
