@@ -102,6 +102,8 @@ namespace ZalriVia.MainMenu.Digging
                     // The mean raw angle plus the height angle, both in radians, becomes the
                     // stored offset. Neither is wrapped into a range.
                     float currentOffsetFromHeightDiff = calibrationOffset + measuredHeight;
+                    // An offset that is not a number is neither saved nor shown as successful.
+                    if (float.IsNaN(currentOffsetFromHeightDiff)) { return; }
 
                     mainMenuForm.ex.WriteStandardAngleSensorOffset(mainMenuForm.ex.GetCurrentExcavatorName,
                         mainMenuForm.ex.BoomSensorString, currentOffsetFromHeightDiff);

@@ -111,6 +111,8 @@ namespace ZalriVia.MainMenu.Digging
 
                     // Add the angle given by the height difference and the boom length
                     float angle = avarageFloat + (float)(Math.Asin(heightDifference / mainMenuForm.ex.ReadBoomLength(mainMenuForm.ex.GetCurrentExcavatorName, true, mainMenuForm)));
+                    // An offset that is not a number is neither saved nor shown as successful.
+                    if (float.IsNaN(angle)) { return; }
 
                     // The offset is stored under the current machine's name and the boom sensor
                     // key, so other machines keep their own offsets.

@@ -70,6 +70,8 @@ namespace TorlaLin.Forms.Sensor.CalibrationForms
                     // Example: 0.5 over 5 gives Asin(0.1) ≈ 0.1002 rad (about 5.74°), added to the
                     // average.
                     float fBoomOffset = Mathematics.MathLibrary.GetAverage(angleValuesList.ToArray()) + (float)Math.Asin((heightDifference / mainMenuForm.ex.ReadBoomLength(mainMenuForm.ex.GetCurrentExcavatorName, true, mainMenuForm)));
+                    // An offset that is not a number is neither saved nor shown as successful.
+                    if (float.IsNaN(fBoomOffset)) { return; }
 
                     mainMenuForm.ex.WriteStandardAngleSensorOffset(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.ex.BoomSensorString, fBoomOffset);
 

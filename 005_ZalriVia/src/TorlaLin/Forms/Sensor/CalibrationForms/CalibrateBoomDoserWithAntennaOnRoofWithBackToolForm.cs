@@ -94,6 +94,8 @@ namespace TorlaLin.Forms.Sensor.CalibrationForms
                     // lengths must use one unit, and |heightDifference| must not exceed the boom
                     // length, or Math.Asin returns NaN.
                     float fVal = (float)MathLibrary.GetAverage(angleValuesList.ToArray()) + (float)Math.Asin(heightDifference / mainMenuForm.ex.ReadBoomLength(mainMenuForm.ex.GetCurrentExcavatorName, true, mainMenuForm));
+                    // An offset that is not a number is neither saved nor shown as successful.
+                    if (float.IsNaN(fVal)) { return; }
                     // Written here, before OK is pressed, so leaving with the back button
                     // afterwards keeps the new offset.
                     mainMenuForm.ex.WriteStandardAngleSensorOffset(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.ex.BoomSensorString, fVal);
