@@ -154,6 +154,7 @@ namespace ZalriVia.MainMenu.Digging
             {
                 newBucket.BucketCalibration_BucketAngle = fBucketOffsetToBucketTip;
                 newBucket.BucketCalibration_Successful = true;
+                mainMenuForm.serialPortSupervisor.StopSensorCalibration();
 
                 if (windowComeFrom == NewSensorWizard_Step4_CalibrateForm.enumClassCreatedBySensorCalibrationWindow.Constructor1_NewSensorWizard_Step4_WidthForm)
                 {
@@ -163,6 +164,7 @@ namespace ZalriVia.MainMenu.Digging
                 {
                     new NewBucketWizard_Summary(newBucket, string.Empty, 0, mainMenuForm) { Visible = true }.Activate();
                 }
+                DisposeAndClose();
             }
             else
             {

@@ -156,6 +156,7 @@ namespace TorlaLin.Forms.Sensor.CalibrationForms
             {
                 newBucket.BucketCalibration_BucketAngle = fBucketOffsetToBucketTip;
                 newBucket.BucketCalibration_Successful = true;
+                mainMenuForm.serialPortSupervisor.StopSensorCalibration();
                 switch (windowComeFrom)
                 {
                     case NewSensorWizard.NewSensorWizard_Step4_CalibrateForm.enumClassCreatedBySensorCalibrationWindow.Constructor51_NewBucketWizard_Step4_WidthForm:
@@ -172,6 +173,7 @@ namespace TorlaLin.Forms.Sensor.CalibrationForms
                         frm2.Activate();
                         break;
                 }
+                DisposeAndClose();
             }
             else
             {
