@@ -243,9 +243,9 @@ namespace ZalriVia.MainMenu.Digging
                     break;
 
                 case NewSensorWizard_Step4_CalibrateForm.enumClassCreatedBySensorCalibrationWindow.Constructor2_EnterSensorForm:
-                    // This form goes back to the sensor entry screen for the boom sensor. The
-                    // calibration form returns with the bucket sensor instead.
-                    Form enterSensorForm = new EnterSensorForm(mainMenuForm, Sensor.SerialPortIO.enumTypeOfSensor.BoomSensor);
+                    // This form goes back to the sensor entry screen for the bucket sensor, as the
+                    // calibration form does.
+                    Form enterSensorForm = new EnterSensorForm(mainMenuForm, Sensor.SerialPortIO.enumTypeOfSensor.BucketSensor);
                     enterSensorForm.Visible = true;
                     enterSensorForm.Activate();
                     break;

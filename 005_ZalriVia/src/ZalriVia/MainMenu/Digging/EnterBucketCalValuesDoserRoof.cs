@@ -151,7 +151,7 @@ namespace ZalriVia.MainMenu.Digging
 					break;
 				}
 				case NewSensorWizard_Step4_CalibrateForm.enumClassCreatedBySensorCalibrationWindow.Constructor2_EnterSensorForm:
-					new EnterSensorForm(mainMenuForm, enumTypeOfSensor.BoomSensor) { Visible = true }.Activate();
+					new EnterSensorForm(mainMenuForm, enumTypeOfSensor.BucketSensor) { Visible = true }.Activate();
 					break;
 				case NewSensorWizard_Step4_CalibrateForm.enumClassCreatedBySensorCalibrationWindow.Constructor522_NewBucketWizard_Summary_via_DiggingWarning:
 					{

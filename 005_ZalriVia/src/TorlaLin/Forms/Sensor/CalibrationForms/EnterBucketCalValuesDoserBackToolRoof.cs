@@ -171,7 +171,7 @@ namespace TorlaLin.Forms.Sensor.CalibrationForms
                     catch { }
                     break;
                 case NewSensorWizard_Step4_CalibrateForm.enumClassCreatedBySensorCalibrationWindow.Constructor2_EnterSensorForm:
-                    EnterSensor.EnterSensorForm sensWind = new EnterSensor.EnterSensorForm(mainMenuForm, TorlaLin.Sensor.enumTypeOfSensor.BoomSensor);
+                    EnterSensor.EnterSensorForm sensWind = new EnterSensor.EnterSensorForm(mainMenuForm, TorlaLin.Sensor.enumTypeOfSensor.BucketSensor);
                     sensWind.Visible = true;
                     sensWind.Activate();
                     break;

@@ -129,7 +129,7 @@ namespace TorlaLin.Forms.Sensor.CalibrationForms {
 					} catch { }
 					break;
 				case enumClassCreatedBySensorCalibrationWindow.Constructor2_EnterSensorForm:
-					new TorlaLin.Forms.Sensor.EnterSensor.EnterSensorForm(this.mainMenuForm, enumTypeOfSensor.BoomSensor) { Visible = true }.Activate();
+					new TorlaLin.Forms.Sensor.EnterSensor.EnterSensorForm(this.mainMenuForm, enumTypeOfSensor.BucketSensor) { Visible = true }.Activate();
 					break;
 			}
 			DisposeAndClose();
