@@ -24,8 +24,8 @@ namespace ZalriVia.MainMenu.Digging
 		{
 			this.mainMenuForm = mainMenuFormIncoming;
 			this.angleOnGround = angleOnGround;
-			// Bucket-sensor calibration starts here and is stopped only on the Next path; Back
-			// leaves without calling StopSensorCalibration.
+			// Bucket-sensor calibration starts here and is stopped on the Next path and on the Back
+			// paths that leave the calibration.
 			this.mainMenuForm.serialPortSupervisor.StartSensorCalibration (ZalriVia.Sensor.SerialPortIO.enumTypeOfSensor.BucketSensor);
 			InitializeComponent();
 			this.windowComeFrom = windowComeFrom;
@@ -91,12 +91,14 @@ namespace ZalriVia.MainMenu.Digging
 					diggingWarningsForm_1.Activate ();
 				}
 				catch {}
+				this.mainMenuForm.serialPortSupervisor.StopSensorCalibration();
 				break;
 
 			case ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard.NewSensorWizard_Step4_CalibrateForm.enumClassCreatedBySensorCalibrationWindow.Constructor53_EnterBucketForm:
 				ZalriVia.MainMenu.Settings.BucketSettings.EnterBucket.EnterBucketForm enterBucketform = new ZalriVia.MainMenu.Settings.BucketSettings.EnterBucket.EnterBucketForm(this.mainMenuForm, this.mainMenuForm.ex.GetCurrentExcavatorName, newBucket.BucketName, 0, 0);
 				enterBucketform.Visible = true;
 				enterBucketform.Activate ();
+				this.mainMenuForm.serialPortSupervisor.StopSensorCalibration();
 				break;
 
 			default:

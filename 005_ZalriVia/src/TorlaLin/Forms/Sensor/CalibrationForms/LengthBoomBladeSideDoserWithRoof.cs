@@ -82,9 +82,11 @@ namespace TorlaLin.Forms.Sensor.CalibrationForms {
 						warningsForm.Visible = true;
 						warningsForm.Activate();
 					} catch { }
+					mainMenuForm.serialPortSupervisor.StopSensorCalibration();
 					break;
 				case enumClassCreatedBySensorCalibrationWindow.Constructor53_EnterBucketForm:
 					new Settings.BucketSettings.EnterBucket.EnterBucketForm(this.mainMenuForm, this.mainMenuForm.ex.GetCurrentExcavatorName, this.newBucket.BucketName, 0, 0) { Visible = true }.Activate();
+					mainMenuForm.serialPortSupervisor.StopSensorCalibration();
 					break;
 				default:
 					new CalibrateBucketDoserWithAntennaOnRoofForm(this.mainMenuForm, this.windowComeFrom, this.angleOnGround, this.newBucket, this.fromNewBucket) { Visible = true }.Activate();
