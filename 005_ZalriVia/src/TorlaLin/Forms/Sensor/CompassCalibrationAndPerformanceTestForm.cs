@@ -1318,6 +1318,8 @@ namespace TorlaLin.Forms.Sensor
                                                                                    TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_22f, 
                                                                                    mainMenuForm.graphicParameters.SelectButtonForeColor);
 
+                    this.Controls.Add(ViewResultsButton);
+
                     ViewResultsButton.Anchor = this.mainMenuForm.graphicParameters.SelectButtonAnchorStylesGet;
                     ViewResultsButton.Enabled = this.mainMenuForm.graphicParameters.SelectButtonEnabled;
                     ViewResultsButton.Visible = this.mainMenuForm.graphicParameters.SelectButtonVisible;

@@ -1703,6 +1703,8 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
                     // Created directly here for this class
                     this.ViewResultsButton = new PictureBoxButton(mainMenuForm, rectangleViewReportButton, mainMenuForm.graphicParameters.SelectButtonBackColor, mainMenuForm.graphicParameters.SelectButtonBackColorSelected, "View results", FontClass.Font_Regular_22f, mainMenuForm.graphicParameters.SelectButtonForeColor);
 
+                    Controls.Add(this.ViewResultsButton);
+
                     this.ViewResultsButton.Anchor = mainMenuForm.graphicParameters.SelectButtonAnchorStylesGet;
                     this.ViewResultsButton.Enabled = mainMenuForm.graphicParameters.SelectButtonEnabled;
                     this.ViewResultsButton.Visible = mainMenuForm.graphicParameters.SelectButtonVisible;
