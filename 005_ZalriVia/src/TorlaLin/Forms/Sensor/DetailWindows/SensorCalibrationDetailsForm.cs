@@ -447,6 +447,8 @@ namespace TorlaLin.Forms.Sensor.DetailWindows
                     break;
             }//end of switch for Sensor Direction details
 
+            Bitmap previousMessageBitmap = MessageBitmap;
+
             switch (TypeOfSensorEnum)
             {
                 case enumTypeOfSensor.BoomSensor:
@@ -572,6 +574,11 @@ namespace TorlaLin.Forms.Sensor.DetailWindows
 
             }//end switch for sensor direction detail
 
+
+            if (previousMessageBitmap != null && previousMessageBitmap != MessageBitmap)
+            {
+                previousMessageBitmap.Dispose();
+            }
 
             // The picture is drawn last, so it covers the text and counter wherever they overlap.
             mainMenuForm.gmc.graphBitmapMet.DrawDetailWindowPicture(MessageBitmap, Graphics_ZalriViaForm);

@@ -318,6 +318,8 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.DetailWindows
                     }
             }
 
+            Bitmap previousMessageBitmap = MessageBitmap;
+
             switch (TypeOfSensorEnum)
             {
                 case enumTypeOfSensor.BoomSensor:
@@ -434,6 +436,12 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.DetailWindows
                     }
                     break;
             }
+
+            if (previousMessageBitmap != null && previousMessageBitmap != MessageBitmap)
+            {
+                previousMessageBitmap.Dispose();
+            }
+
             // The picture is drawn after the text, onto the same Graphics.
             this.mainMenuForm.gmc.graphBitmapMet.DrawDetailWindowPicture(this.MessageBitmap, this.Graphics_ZalriViaForm);
             this.PictureBox_ZalriViaForm.Refresh(); 
