@@ -143,6 +143,7 @@ namespace TorlaLin.Forms.Sensor.DetailWindows
 
             // Pictures 0 and 1 share the forward message and 2 and 3 share the sideways one. Only
             // the picture differs between them.
+            Bitmap previousBitmap = this.MessageBitmap;
             switch (iNumberToDisplay)
             {
                 //forward
@@ -164,6 +165,7 @@ namespace TorlaLin.Forms.Sensor.DetailWindows
                     sMessage = mainMenuForm.allTextStrings.Sensor_Sideways;
                     break;
             }
+            if (previousBitmap != null && !ReferenceEquals(previousBitmap, this.MessageBitmap)) { previousBitmap.Dispose(); }
             Graphics_ZalriViaForm.DrawString(this.sMessage, TextFont, TextBrush, mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40);
             // The page counter is one-based: index 0 shows as "1/4".
             Graphics_ZalriViaForm.DrawString(ZalriVia.ZalriVia_ConvertClass.ToString(this.iNumberToDisplay+1) + "/" + iPicturesToDisplayTotal.ToString(), ZalriVia.SizeAndLocationClass.AdjustToScreenSize(TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses.FontClass.Font_Regular_16f),

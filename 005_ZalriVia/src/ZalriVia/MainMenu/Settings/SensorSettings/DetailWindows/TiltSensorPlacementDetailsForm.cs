@@ -332,6 +332,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.DetailWindows
             //draw image.
             Graphics_ZalriViaForm.DrawImage(ConstantBackGroundToDrawOn, 0, 0);
 
+            Bitmap previousBitmap = MessageBitmap;
             switch (iNumberToDisplay)
             {
                 case 0:
@@ -354,6 +355,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.DetailWindows
                     sMessage = mainMenuForm.allTextStrings.Sensor_Sideways;
                     break;
             }
+            if (previousBitmap != null && !ReferenceEquals(previousBitmap, MessageBitmap)) { previousBitmap.Dispose(); }
 
             //Draw the label
             Graphics_ZalriViaForm.DrawString(sMessage, TextFont, TextBrush, mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40);
