@@ -189,6 +189,13 @@ namespace TorlaLin.Forms.Sensor.ExternalSensors.RoationSensors
             // Pairs with StartReadingAngles in AddControlsAndCreateObjects.
             rotationSensor.StopReadingAngles();
 
+            if (timer != null)
+            {
+                timer.Enabled = false;
+                timer.Tick -= new System.EventHandler(this.timer_Tick);
+                timer.Dispose();
+            }
+
             if (BackButton != null)
             {
                 BackButton.Pressed -= new System.EventHandler(this.BackButton_Pressed);

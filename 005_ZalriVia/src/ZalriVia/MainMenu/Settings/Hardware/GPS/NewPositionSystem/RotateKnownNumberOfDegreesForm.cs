@@ -217,6 +217,13 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             // Stops the sensor readings that AddControlsAndCreateObjects started.
             rotationSensor.StopReadingAngles();
 
+            if (timer != null)
+            {
+                timer.Enabled = false;
+                timer.Tick -= new EventHandler(timer_Tick);
+                timer.Dispose();
+            }
+
             if (BackButton != null)
             {
                 BackButton.Pressed -= new System.EventHandler(BackButton_Pressed);
