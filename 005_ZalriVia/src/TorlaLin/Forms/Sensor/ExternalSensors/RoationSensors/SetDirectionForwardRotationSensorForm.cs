@@ -150,12 +150,21 @@ namespace TorlaLin.Forms.Sensor.ExternalSensors.RoationSensors
         {
             // Enabling the timer before queuing the work means progress shows from the first tick
             // and completion is polled.
+            if (timer.Enabled)
+            {
+                return;
+            }
             timer.Enabled = true;
             ThreadPool.QueueUserWorkItem(CalibrateSensor);
         }
 
         private void BackButton_Pressed(object sender, System.EventArgs e)
         {
+            // While a calibration is running the timer handles leaving this screen.
+            if (timer.Enabled && !calibrationFinished)
+            {
+                return;
+            }
             switch (windowComeFrom)
             {
                 // Back does not store anything, so the sensor keeps whatever calibration state it

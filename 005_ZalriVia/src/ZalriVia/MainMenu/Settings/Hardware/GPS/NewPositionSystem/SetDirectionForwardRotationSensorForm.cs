@@ -191,11 +191,20 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 		private void CalibrateButton_Pressed(object sender, System.EventArgs e)
 		{	
 			// The timer starts before the work is queued so progress is drawn from the first tick.
+			if (this.timer.Enabled)
+			{
+				return;
+			}
 			this.timer.Enabled=true;
 			System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(this.CalibrateSensor));	
 		}
 		private void BackButton_Pressed(object sender, System.EventArgs e)
 		{
+			// While a calibration is running the timer handles leaving this screen.
+			if (this.timer.Enabled && !this.calibrationFinished)
+			{
+				return;
+			}
 			switch (this.windowComeFrom)
 			{
 				case WindowComeFromEnum.EnterSensor:
