@@ -325,9 +325,7 @@ namespace TorlaLin.Forms.Sensor.ImportSensorChain
                 bCalibrateSensorsForTesting = false;
             }
 
-            // On the UI thread the settings screen opens and this form closes. In the Invoke
-            // branch only the settings screen is opened, and DisposeAndClose is not called from
-            // here.
+            // In both branches the settings screen opens on the UI thread and this form closes.
             if (this.InvokeRequired)
             {
                 this.Invoke((MethodInvoker)(() => {
@@ -335,6 +333,8 @@ namespace TorlaLin.Forms.Sensor.ImportSensorChain
                     SensorSettingsForm sensorSettingsForm = new SensorSettingsForm(mainMenuForm);
                     sensorSettingsForm.Visible = true;
                     sensorSettingsForm.Activate();
+
+                    DisposeAndClose();
 
                 }));
             }
@@ -383,6 +383,7 @@ namespace TorlaLin.Forms.Sensor.ImportSensorChain
 
         private void BackButton_Pressed(object sender, EventArgs e)
         {
+            mainMenuForm.serialPortSupervisor.ResultOfImportingSensorChainEvent -= serialPortSupervisor_ResultOfImportingSensorChainEvent;
             SensorSettingsForm sensorSettingsForm = new SensorSettingsForm(mainMenuForm);
             sensorSettingsForm.Visible = true;
             sensorSettingsForm.Activate();

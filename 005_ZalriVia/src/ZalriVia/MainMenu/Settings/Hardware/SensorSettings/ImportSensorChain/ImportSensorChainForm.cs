@@ -363,7 +363,9 @@ namespace ZalriVia.MainMenu.Settings.Hardware.SensorSettings.ImportSensorChain
         /// </summary>
         private void BackButton_Pressed(object sender, System.EventArgs e)
         {
-            // Back stores nothing and leaves the result subscription and the timer as they are.
+            // Back stores nothing; the result subscription is dropped so a later import does not
+            // reach this closed form.
+            mainMenuForm.serialPortSupervisor.ResultOfImportingSensorChainEvent -= serialPortSupervisor_ResultOfImportingSensorChainEvent;
             SensorSettingsForm sensorSettingsForm = new SensorSettingsForm(mainMenuForm);
 
             sensorSettingsForm.Visible = true;
