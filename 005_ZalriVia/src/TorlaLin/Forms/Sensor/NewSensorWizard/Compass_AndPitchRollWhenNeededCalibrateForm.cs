@@ -615,10 +615,10 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
             // button handler calls this before changing state.
             switch (whereInCalibrationSequence)
             {
-                case WhereInCalibrationSequence.TopOfBracketNormal:
+                case WhereInCalibrationSequence.TopOfBracketUpsideDown:
                     mainMenuForm.ex.WriteTopOfBracketNormalCalValues(mainMenuForm.ex.GetCurrentExcavatorName, (float[])ArrayListCompX.ToArray(typeof(float)), (float[])ArrayListCompY.ToArray(typeof(float)), (float[])ArrayListCompZ.ToArray(typeof(float)), (float[])ArrayListPitch.ToArray(typeof(float)), (float[])ArrayListRoll.ToArray(typeof(float)));
                     break;
-                case WhereInCalibrationSequence.TopOfBracketUpsideDown:
+                case WhereInCalibrationSequence.TurnSensor360Deegres:
                     mainMenuForm.ex.WriteTopOfBracketUpsideDownCalValues(mainMenuForm.ex.GetCurrentExcavatorName, (float[])ArrayListCompX.ToArray(typeof(float)), (float[])ArrayListCompY.ToArray(typeof(float)), (float[])ArrayListCompZ.ToArray(typeof(float)), (float[])ArrayListPitch.ToArray(typeof(float)), (float[])ArrayListRoll.ToArray(typeof(float)));
                     break;
                 case WhereInCalibrationSequence.TurningSensor360Deegres:
