@@ -598,11 +598,13 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
         // else if serial port not successfully added.
       else
       {
-        // On failure, constructor 1 returns to sensor settings and constructor 2 to the digging
-        // warnings. Constructors 3 and 4 do nothing here.
+        // On failure, constructors 1, 3 and 4 return to sensor settings and constructor 2 to the
+        // digging warnings.
         switch (ClassCreatedBy)
         {
           case enumClassCreatedBy.Constructor1://First constructor.__________________________________________________
+          case enumClassCreatedBy.Constructor3_ReplaceArmSensor:
+          case enumClassCreatedBy.Constructor4_ReplacePRCSensor:
             new SensorSettingsForm(mainMenuForm) { Visible = true }.Activate();
             DisposeAndClose();
             break;
@@ -611,6 +613,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
             try
             { diggingWarningsForm.Visible = true; diggingWarningsForm.Activate(); }
             catch { } //skip 
+            DisposeAndClose();
             break;
         }//end of switch (ClassCreatedBy)
       }//end of else // if serila port not successfullt added.

@@ -831,6 +831,8 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard
             switch (ClassCreatedBy)
             {
                 case enumClassCreatedBy.Constructor1:
+                case enumClassCreatedBy.Constructor3_ReplaceArmSensor:
+                case enumClassCreatedBy.Constructor4_ReplacePRCSensor:
                     SensorSettingsForm SensorSettingsForm =
                         new SensorSettingsForm(mainMenuForm);
                     SensorSettingsForm.Visible = true;
@@ -849,7 +851,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard
                         DiggingWarningsForm.Activate();
                     }
                     catch { }
-
+                    DisposeAndClose();
                     break;
             }
         }
