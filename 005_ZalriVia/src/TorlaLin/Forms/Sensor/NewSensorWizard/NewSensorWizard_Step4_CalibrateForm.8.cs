@@ -326,7 +326,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
                                             lengthBucketTiltToBucketTip.Activate();
                                             break;
                                         case TypeOfBucketEnum.drill:
-                                            if (mainMenuForm.ex.ReadBucketSensorPlacement(mainMenuForm.ex.GetCurrentExcavatorName, (true)) == mainMenuForm.ex.BucketSensorPlacementDirectlyOnBucket)
+                                            if (mainMenuForm.ex.ReadBucketSensorPlacement(mainMenuForm.ex.GetCurrentExcavatorName, (true)) == mainMenuForm.ex.BucketSensorPlacementControlArm)
                                             {
                                                 bSkipSetStopSensor = true;
                                                 NewSensorWizard_Step4_CalibrateForm nssf_new = new NewSensorWizard_Step4_CalibrateForm(mainMenuForm, enumTypeOfSensor.BucketSensor_BucketCalibration, newBucketWizard_TemporaryStore, false, sDiggingWindowToEnter, false);
