@@ -431,6 +431,7 @@ namespace TorlaLin.Forms.Sensor
             //We need the sSensorNames String{}, so we can put the information from it into bPitchRollCompass.. etc.
             if (sSensorNames != null)
             {
+                var bArticArmSensor = false;
                 for (var i = 0; i < sSensorNames.Length; i++)
                 {
                     if (sSensorNames[i] == mainMenuForm.ex.PitchRollCompassSensorString)
@@ -467,12 +468,17 @@ namespace TorlaLin.Forms.Sensor
                     {
                         bTiltBucketSensor = true;
                     }
+                    else if (sSensorNames[i] == mainMenuForm.ex.ArticArmSensorString)
+                    {
+                        bArticArmSensor = true;
+                    }
                 }
 
                 // GetSensors orders this array, and ListBoxSettings places the battery icons by
                 // that order, so the two must stay in step. Whatever order the stored names came
                 // in, this loop writes the installed types to the front in one fixed order: Boom,
-                // PitchRollCompass, PitchRoll, ArticBoom, Arm, ArmLaser, Bucket, TiltBucket. Rows
+                // PitchRollCompass, PitchRoll, ArticBoom, Arm, ArmLaser, Bucket, TiltBucket,
+                // ArticArm, and sets the remaining slots to null. Rows
                 // are added to the list box in array order, and each icon's row is computed
                 // assuming this same sequence. Changing the order here without changing the icon
                 // point logic puts icons beside the wrong rows.
@@ -533,6 +539,16 @@ namespace TorlaLin.Forms.Sensor
                         sSensorNames[i] = mainMenuForm.ex.TiltBucketSensorString;
                         boomno++;
                         bTiltBucketSensor = false;
+                    }
+                    else if (bArticArmSensor)
+                    {
+                        sSensorNames[i] = mainMenuForm.ex.ArticArmSensorString;
+                        boomno++;
+                        bArticArmSensor = false;
+                    }
+                    else
+                    {
+                        sSensorNames[i] = null;
                     }
                 }
 
@@ -1198,7 +1214,7 @@ namespace TorlaLin.Forms.Sensor
                     // it always becomes the last sensor row and has no battery icon. From here on
                     // sSensorNames includes this extra entry, and the Length checks in
                     // ButtonSettings and in the button handlers see it.
-                    var list = new List<string>(sSensorNames);
+                    var list = sSensorNames == null ? new List<string>() : new List<string>(sSensorNames);
                     list.Add(mainMenuForm.allTextStrings.GNSS_BuiltInSensor);
                     sSensorNames = list.ToArray();
                 }
@@ -1549,6 +1565,11 @@ namespace TorlaLin.Forms.Sensor
         /// </summary>
         private void ButtonSettings()
         {
+            if (sSensorNames == null)
+            {
+                sSensorNames = new string[0];
+            }
+
             //Used in starting SensorInfo button.
             for (var i = 0; i < sSensorNames.Length; i++)
             {
@@ -1991,6 +2012,11 @@ namespace TorlaLin.Forms.Sensor
                         switch (mainMenuForm.ex.ReadTypeOfBucket(mainMenuForm.ex.ReadCurrentBucket()))
                         {
                             case TypeOfBucketEnum.rotortilt:
+                                Enabled = true;
+                                mainMenuForm.serialPortSupervisor.NewSensorData +=
+                                    serialPortSupervisor_NewSensorData;
+                                mainMenuForm.serialPortSupervisor.SerialPortReadTimeOutException +=
+                                    serialPortSupervisor_SerialPortReadTimeOutException;
                                 break;
 
                             case TypeOfBucketEnum.tilt:

@@ -359,8 +359,8 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
         {
             sSensorNames = mainMenuForm.ex.GetAllSensorNamesSystem();
 
-            // A null result counts as zero sensors. Later code still reads sSensorNames.Length, so
-            // this path depends on the list never being null there.
+            // A null result counts as zero sensors. The list box and button setup treat a null list
+            // as empty.
             if (sSensorNames == null)
             {
                 iNumberOfInstalledSensors = 0;
@@ -381,6 +381,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
             // same flag once, and names matching no known string set none.
             if (sSensorNames != null)
             {
+                bool bArticArmSensor = false;
                 for (Int32 i = 0; i < sSensorNames.Length; i++)
                 {
                     if (sSensorNames[i] == mainMenuForm.ex.PitchRollCompassSensorString)
@@ -415,15 +416,19 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
                     {
                         bTiltBucketSensor = true;
                     }
+                    else if (sSensorNames[i] == mainMenuForm.ex.ArticArmSensorString)
+                    {
+                        bArticArmSensor = true;
+                    }
                 }
 
 
                
                 // Rewrites sSensorNames in a fixed display order: boom, pitch-roll-compass,
-                // pitch-roll, articulated boom, arm, arm laser, bucket, tilt bucket. Each flag is
-                // cleared once its name is written, so each type fills one slot. Example: stored
-                // order {Bucket, Boom, Arm} becomes {Boom, Arm, Bucket}. Slots past the number of
-                // flags set keep whatever they held before.
+                // pitch-roll, articulated boom, arm, arm laser, bucket, tilt bucket, articulated
+                // arm. Each flag is cleared once its name is written, so each type fills one slot.
+                // Example: stored order {Bucket, Boom, Arm} becomes {Boom, Arm, Bucket}. Slots past
+                // the number of flags set are set to null.
                 Int32 count = 0;
                 for (Int32 i = 0; i < sSensorNames.Length; i++)
                 {
@@ -474,6 +479,16 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
                         sSensorNames[i] = mainMenuForm.ex.TiltBucketSensorString;
                         count++;
                         bTiltBucketSensor = false;
+                    }
+                    else if (bArticArmSensor == true)
+                    {
+                        sSensorNames[i] = mainMenuForm.ex.ArticArmSensorString;
+                        count++;
+                        bArticArmSensor = false;
+                    }
+                    else
+                    {
+                        sSensorNames[i] = null;
                     }
                 }
 
@@ -1070,7 +1085,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
                 // the last entry. Its name is display text, not a configuration string.
                 if (UsefulBoolMethods.HasBuiltInAccelrometerGyro(mainMenuForm))
                 {
-                    List<string> li = new List<string>(sSensorNames);
+                    List<string> li = sSensorNames == null ? new List<string>() : new List<string>(sSensorNames);
                     li.Add(mainMenuForm.allTextStrings.GNSS_BuiltInSensor);
                     sSensorNames = li.ToArray();
                 }
@@ -1382,6 +1397,11 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
         /// </summary>
         private void ButtonSettings()
         {
+            if (sSensorNames == null)
+            {
+                sSensorNames = new string[0];
+            }
+
             // Arm and arm laser both count as the arm being included.
             for (Int32 i = 0; i < sSensorNames.Length; i++)
             {
