@@ -99,9 +99,9 @@ namespace TorlaLin.Forms.Sensor {
 
 					if (this.bPitchRollSensorIncluded) {
 						this.mainMenuForm.ex.ReadPitchRollCompassSensorValues(this.mainMenuForm.ex.GetCurrentExcavatorName, ref bDontDisplayMessageboxes, ref bMachineCurrentlyCalibrating, ref this.fPitchOffset, ref this.fRollOffset, ref this.bCompassCalibrated, ref this.fCompassOffset_X, ref this.fCompassOffset_Y, ref this.fCompass_X_ScaleFactor, ref this.fCompass_Y_ScaleFactor, ref sSensorDirection);
-						// Roll and compass copy fPitchDirection, which is not read from storage
-						// here. The value in sSensorDirection from the pitch/roll read is left
-						// unused.
+						// Roll and compass copy fPitchDirection, which is taken from the value in
+						// sSensorDirection returned by the pitch/roll read.
+						this.fPitchDirection = (sSensorDirection == this.mainMenuForm.ex.SensorDirectionReverse) ? -1.0f : 1.0f;
 						this.fRollDirection = this.fPitchDirection;
 						this.fCompassDirection = this.fPitchDirection;
 						// A failure here is logged and then ignored, so the X/Y compass values
@@ -149,6 +149,7 @@ namespace TorlaLin.Forms.Sensor {
 
 					if (this.bPitchRollSensorIncluded) {
 						this.mainMenuForm.ex.ReadPitchRollCompassSensorValues(this.mainMenuForm.ex.GetCurrentExcavatorName, ref bDontDisplayMessageboxes, ref bMachineCurrentlyCalibrating, ref this.fPitchOffset, ref this.fRollOffset, ref this.bCompassCalibrated, ref this.fCompassOffset_X, ref this.fCompassOffset_Y, ref this.fCompass_X_ScaleFactor, ref this.fCompass_Y_ScaleFactor, ref sSensorDirection);
+						this.fPitchDirection = (sSensorDirection == this.mainMenuForm.ex.SensorDirectionReverse) ? -1.0f : 1.0f;
 						this.fRollDirection = this.fPitchDirection;
 						this.fCompassDirection = this.fPitchDirection;
 						this.mainMenuForm.ex.ReadNewCompassValues(this.mainMenuForm.ex.GetCurrentExcavatorName, ref this.fCompassOffset_X, ref this.fCompass_X_ScaleFactor, ref this.fCompassOffset_Y, ref this.fCompass_Y_ScaleFactor, ref this.fCompassOffset_Z, ref this.fCompass_Z_ScaleFactor, ref this.vCompassMiddleCompensation);

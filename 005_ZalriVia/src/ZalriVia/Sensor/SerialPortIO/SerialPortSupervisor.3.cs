@@ -162,9 +162,12 @@ namespace ZalriVia.Sensor.SerialPortIO
                             ref fPitchOffset, ref fRollOffset, ref bCompassCalibrated, ref fCompassOffset_X, ref fCompassOffset_Y, ref fCompass_X_ScaleFactor, ref fCompass_Y_ScaleFactor, ref stSensorIsReverse);
 
 
-                            // Roll and compass take the pitch direction. The pitch direction
-                            // itself is not set in this branch, so it keeps its earlier value,
-                            // which is 1 after a calibration reset.
+                            // Roll and compass take the pitch direction, which is read from the
+                            // stored pitch/roll sensor direction.
+                            if (stSensorIsReverse == mainMenuForm.ex.SensorDirectionReverse)
+                            { fPitchDirection = -1; }
+                            else
+                            { fPitchDirection = 1; }
                             fRollDirection = fPitchDirection;
                             fCompassDirection = fPitchDirection;
 
@@ -279,7 +282,10 @@ namespace ZalriVia.Sensor.SerialPortIO
                             ref fCompass_X_ScaleFactor, ref fCompass_Y_ScaleFactor,
                             ref stSensorIsReverse);
 
-
+                            if (stSensorIsReverse == mainMenuForm.ex.SensorDirectionReverse)
+                            { fPitchDirection = -1F; }
+                            else
+                            { fPitchDirection = 1F; }
 
                             fRollDirection = fPitchDirection;
                             fCompassDirection = fPitchDirection;
