@@ -253,6 +253,7 @@ namespace TorlaLin.Forms.Sensor.VariationCalibration
                     break;
             }
             Enabled = true;
+            mainMenuForm.serialPortSupervisor.SetVariationAndFilterConstants();
         }
 
         private void MinusButton_Pressed(object sender, System.EventArgs e)

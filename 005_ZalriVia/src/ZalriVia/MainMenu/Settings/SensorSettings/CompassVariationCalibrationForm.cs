@@ -189,8 +189,8 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
             this.drawImageClass.fVarianCalibrationValue = 1.0f - this.mainMenuForm.ex.ReadCompassMinimumNewValueFilterConstant(this.mainMenuForm.ex.GetCurrentExcavatorName);
         }
         /// <summary>
-        /// Writes the machine's initial value back for the active setting only. Unlike Plus and
-        /// Minus, it does not call SetVariationAndFilterConstants.
+        /// Writes the machine's initial value back for the active setting only and, like Plus and
+        /// Minus, pushes it to the serial port supervisor.
         /// </summary>
         private void FactorySettingsButton_Pressed(object sender, EventArgs e) {
             this.Enabled = false;
@@ -205,6 +205,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
                     break;
             }
             this.Enabled = true;
+            this.mainMenuForm.serialPortSupervisor.SetVariationAndFilterConstants();
         }
         private void MinusButton_Pressed(object sender, EventArgs e) {
             this.Enabled = false;
