@@ -196,9 +196,17 @@ namespace TorlaLin.Forms.Settings.Backup_Import.Import
 				"ZalriVia_Settings.dat";
 
 			// Overwrite is true, so an existing file at the destination is replaced. If the source
-			// file is missing, File.Copy throws and nothing here catches it, so neither the
+			// file is missing, File.Copy throws; the message is shown and neither the
 			// success form nor the close is reached.
-			File.Copy(sFileToReplace, sFileTo_Destination, true);
+			try
+			{
+				File.Copy(sFileToReplace, sFileTo_Destination, true);
+			}
+			catch (IOException ex)
+			{
+				MessageBox.Show(ex.Message);
+				return;
+			}
 
 			SystemImportSuccessfulForm systemImportSuccessfulForm
 				= new SystemImportSuccessfulForm(mainMenuForm);

@@ -136,8 +136,16 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Import
             string fromDatDirectory = sToCopyFrom + "ZalriVia_Settings.dat";
             string toDatDirectory = BribeNia.PathsNeededForStartup.ZalriViaFolder + "ZalriVia_Settings.dat";
             // The true argument overwrites the current settings file; if the backup has no such
-            // file, Copy throws and the success screen is never shown.
-            File.Copy(fromDatDirectory, toDatDirectory, true);
+            // file, Copy throws, the message is shown and the success screen is never shown.
+            try
+            {
+                File.Copy(fromDatDirectory, toDatDirectory, true);
+            }
+            catch (IOException ex)
+            {
+                MessageBox.Show(ex.Message);
+                return;
+            }
 
             SystemImportSuccessfulForm successfulForm = new SystemImportSuccessfulForm(mainMenuForm);
             successfulForm.Visible = true;
