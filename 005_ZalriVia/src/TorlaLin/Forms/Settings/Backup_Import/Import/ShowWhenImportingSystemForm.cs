@@ -3,6 +3,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using System.Windows.Forms;
@@ -162,7 +163,7 @@ namespace TorlaLin.Forms.Settings.Backup_Import.Import
 					using (FileStream s = new FileStream(path, FileMode.Open))
 					{
 						var formatter = new BinaryFormatter()
-						{ Binder = new AllowAllAssemblyVersionsDeserializationBinder() };
+						{ Binder = new SettingsTableOnlyBinder() };
 						Hashtable obj = (Hashtable)formatter.Deserialize(s);
 					}
 				}
@@ -179,6 +180,34 @@ namespace TorlaLin.Forms.Settings.Backup_Import.Import
 			}
 
 			return isLegacy;
+		}
+
+		/// <summary>
+		/// Finds types as AllowAllAssemblyVersionsDeserializationBinder does (legacy names included),
+		/// and lets through only what settings are made of: values, enums, strings, arrays, lists and
+		/// tables of them, and the program's own types. Other framework types are refused.
+		/// </summary>
+		private sealed class SettingsTableOnlyBinder : SerializationBinder
+		{
+			private readonly SerializationBinder typeFinder = new AllowAllAssemblyVersionsDeserializationBinder();
+
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				Type t = typeFinder.BindToType(assemblyName, typeName);
+				if (t == null || IsSettingsData(t))
+					return t;
+				throw new SerializationException("Type not permitted: " + typeName);
+			}
+
+			private static bool IsSettingsData(Type t)
+			{
+				if (t.IsArray)
+					return IsSettingsData(t.GetElementType());
+				if (t.IsGenericType)
+					return t.GetGenericTypeDefinition() == typeof(System.Collections.Generic.List<>) && IsSettingsData(t.GetGenericArguments()[0]);
+				return t.IsValueType || t == typeof(object) || t == typeof(string) || t == typeof(Hashtable) || t == typeof(ArrayList)
+					|| (t.Assembly != typeof(object).Assembly && !t.Assembly.GlobalAssemblyCache);
+			}
 		}
 
 		protected override void Dispose(bool disposing)
