@@ -161,6 +161,9 @@ namespace TorlaLin.Forms.Settings.Backup_Import.Import
         /// </summary>
         private void UseButton_Pressed(object sender, EventArgs e)
         {
+            if (listBox.SelectedIndex < 0 || listBox.SelectedIndex >= sToCopyFrom.Length)
+                return;
+
             AreYouSureImportForm AreYouSureImportFormToOpen = new AreYouSureImportForm(mainMenuForm, sToCopyFrom[listBox.SelectedIndex]);
             AreYouSureImportFormToOpen.Visible = true;
             AreYouSureImportFormToOpen.Activate();

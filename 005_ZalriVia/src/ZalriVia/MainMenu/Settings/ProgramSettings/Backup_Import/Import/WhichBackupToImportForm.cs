@@ -161,6 +161,9 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.Import
         /// </summary>
         private void UseButton_Pressed(object sender, EventArgs e)
         {
+            if (listBox.SelectedIndex < 0 || listBox.SelectedIndex >= sToCopyFrom.Length)
+                return;
+
             AreYouSureImportForm areYouSureForm = new AreYouSureImportForm(mainMenuForm, sToCopyFrom[listBox.SelectedIndex]);
             areYouSureForm.Visible = true;
             areYouSureForm.Activate();
