@@ -111,8 +111,9 @@ namespace TorlaLin.Forms.Settings.BucketSettings.EnterBucket
             try
             {
                 this.calculator = new Calculator(this, 2, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaDiggingSensorOffset, this.mainMenuForm);
-                // Prefills the calculator with the stored offset, shown with two decimals.
-                this.calculator.Text = this.mainMenuForm.ex.ReadBuBucketCalibrationOffsetLength(this.sBucketName).ToString().ReturnStringWithTwoDecimals();
+                // Prefills the calculator with the stored offset, converted from radians to degrees
+                // and shown with two decimals.
+                this.calculator.Text = ZalriVia.ZalriVia_ConvertClass.ToString(this.mainMenuForm.ex.ReadBuBucketCalibrationOffsetLength(this.sBucketName) / 0.017453292f).ReturnStringWithTwoDecimals();
 
                 this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 

@@ -50,10 +50,9 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.EnterBucket
             {
                 // The argument 2 matches the two decimals used for the start text below.
                 calculator = new Calculator(this, 2, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaDiggingSensorOffset, mainMenuForm);
-                // Shows the stored value with two decimals. The value is read back without
-                // converting from radians, while NextButton_Pressed stores the typed number times
-                // pi/180, so a stored 0.5 shows as "0.50".
-                calculator.Text = UsefulStringMethods.ReturnStringWithTwoDecimals((mainMenuForm.ex.ReadBuBucketCalibrationOffsetLength(sBucketName)).ToString());
+                // Shows the stored value in degrees with two decimals. NextButton_Pressed stores the
+                // typed number times pi/180, so the stored radians are converted back here.
+                calculator.Text = UsefulStringMethods.ReturnStringWithTwoDecimals((mainMenuForm.ex.ReadBuBucketCalibrationOffsetLength(sBucketName) * (float)(180.0 / Math.PI)).ToString());
                 mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
                 ButtonSettings();
                 LabelSettings();
