@@ -281,7 +281,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.EnterBucket
 					BucketDetailsListBox.AddItem(mainMenuForm.allTextStrings.Bucket_BladeHeight);
 					BucketDetailsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithThreeDecimals(mainMenuForm.ex.ReadBuFrontLength(sNameOfSelectedBucket) + "") + mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
 				}
-				if (UsefulBoolMethods.IsDoserWithAntennaOnBackTool(mainMenuForm.SelectedMode))
+				else if (UsefulBoolMethods.IsDoserWithAntennaOnBackTool(mainMenuForm.SelectedMode))
 				{
 					BucketDetailsListBox.AddItem(mainMenuForm.allTextStrings.Bucket_BladeHeight);
 					BucketDetailsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithThreeDecimals(mainMenuForm.ex.ReadBuFrontLength(sNameOfSelectedBucket) + "") + mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
@@ -542,9 +542,9 @@ namespace TorlaLin.Forms.Settings.BucketSettings.EnterBucket
 					// 5, the same cases the rows of a machine with a web row reach.
 					iBucketDetailsListBoxSelectedIndexCorrected++;
 				}
-				// Stored after the shift; the next instance of this form reads it back in its
+				// The row on screen is stored; the next instance of this form reads it back in its
 				// constructor as the row to select.
-				mainMenuForm.iSelectedIndexThatCountsBucket = iBucketDetailsListBoxSelectedIndexCorrected;
+				mainMenuForm.iSelectedIndexThatCountsBucket = BucketDetailsListBox.SelectedIndex;
 
 				if (mainMenuForm.ex.ReadTiltSensorIncluded() == true)
 				{

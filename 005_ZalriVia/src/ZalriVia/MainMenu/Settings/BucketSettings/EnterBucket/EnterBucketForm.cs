@@ -348,18 +348,15 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.EnterBucket
                 #endregion
 
                 #region Bucket length front
-                // This is a separate if, not part of the chain below. For a doser with antennas on
-                // the blade, both this blade height row and the front length row from the final
-                // else are added.
+                // Start of the chain: blade doser, back-tool doser, dredger, or every other mode.
+                // Each adds exactly one row from the front length value under a different label.
                 if (
                     UsefulBoolMethods.IsDoserWithAntennasOnBlade(mainMenuForm.gpsOrRegularModeEnum))
                 {
                     BucketDetailsListBox.AddItem(mainMenuForm.allTextStrings.Bucket_BladeHeight);
                     BucketDetailsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithThreeDecimals(mainMenuForm.ex.ReadBuFrontLength(sNameOfSelectedBucket).ToString()) + mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
                 }
-                // Start of the chain: back-tool doser, dredger, or every other mode. Each adds
-                // exactly one row from the front length value under a different label.
-                if (UsefulBoolMethods.IsDoserWithAntennaOnBackTool(mainMenuForm.gpsOrRegularModeEnum))
+                else if (UsefulBoolMethods.IsDoserWithAntennaOnBackTool(mainMenuForm.gpsOrRegularModeEnum))
                 {
                     BucketDetailsListBox.AddItem(mainMenuForm.allTextStrings.Bucket_BladeHeight);
                     BucketDetailsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithThreeDecimals(mainMenuForm.ex.ReadBuFrontLength(sNameOfSelectedBucket).ToString()) + mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
@@ -650,9 +647,9 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.EnterBucket
                 #endregion
 
                 #region Global selected index
-                // Stored globally so the row can be selected again when this screen is rebuilt
-                // after the step closes.
-                mainMenuForm.iSelectedIndexThatCountsBucket = iTemp;
+                // The row on screen is stored globally so it can be selected again when this
+                // screen is rebuilt after the step closes.
+                mainMenuForm.iSelectedIndexThatCountsBucket = BucketDetailsListBox.SelectedIndex;
                 #endregion
 
                 // With a tilt sensor the type row exists, so cases follow the tilt, drill or
