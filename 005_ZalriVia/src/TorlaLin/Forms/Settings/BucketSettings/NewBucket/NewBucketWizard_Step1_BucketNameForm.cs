@@ -786,6 +786,18 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
                             // wizard store is used on this path.
                             if (sCurrentBucketName != keyBoard.Text)
                             {
+                                if (mainMenuForm.ex.DoesBucketAlreadyExist(keyBoard.Text) && !ZalriVia.UsefulBoolMethods.stringEqualLowerCase(sCurrentBucketName, keyBoard.Text))
+                                {
+                                    NewBucketWizard_Step1b_BucketNameAlreadyExistsForm newBucketWizard_Step1b_WinXP = new NewBucketWizard_Step1b_BucketNameAlreadyExistsForm(
+                                    mainMenuForm, sExcavatorOwningBucket, sCurrentBucketName, 0, keyBoard.Text);
+
+                                    newBucketWizard_Step1b_WinXP.Visible = true;
+                                    newBucketWizard_Step1b_WinXP.Activate();
+
+                                    DisposeAndClose();
+                                    return;
+                                }
+
                                 mainMenuForm.ex.ChangeBucketName(sCurrentBucketName, keyBoard.Text);
 
                                 // sCurrentBucketName still holds the old name here, so this

@@ -810,12 +810,21 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucket
 
                     #region case enumClassCreatedBy.Constructor3_AccessedFromEnterBucketForm:
 
-                    // Rename path: there is no duplicate check here, and no change is written when
-                    // the text equals the old name.
+                    // Rename path: a name another bucket already uses is refused, and no change is
+                    // written when the text equals the old name.
                     case enumClassCreatedBy.Constructor3_AccessedFromEnterBucketForm:
                         {
                             if (sCurrentBucketName != keyBoard.Text)
                             {
+                                if (mainMenuForm.ex.DoesBucketAlreadyExist(keyBoard.Text) && !UsefulBoolMethods.stringEqualLowerCase(sCurrentBucketName, keyBoard.Text))
+                                {
+                                    NewBucketWizard_Step1b_BucketNameAlreadyExistsForm newBucketWizard_Step1b_BucketNameAlreadyExistsForm = new NewBucketWizard_Step1b_BucketNameAlreadyExistsForm(mainMenuForm, sExcavatorOwningBucket, sCurrentBucketName, 0, keyBoard.Text);
+                                    newBucketWizard_Step1b_BucketNameAlreadyExistsForm.Visible = true;
+                                    newBucketWizard_Step1b_BucketNameAlreadyExistsForm.Activate();
+                                    this.DisposeAndClose();
+                                    return;
+                                }
+
                                 // The bucket is renamed in storage first, and then the
                                 // current-bucket setting is checked separately.
                                 mainMenuForm.ex.ChangeBucketName(sCurrentBucketName, keyBoard.Text);
