@@ -97,8 +97,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
         }
 
         /// <summary>
-        /// The excavator name is not copied out of the store here, so sExcavatorOwningBucket stays
-        /// unset on this path. The message text is still built from it.
+        /// The excavator name is copied out of the store here, and the message text is built from it.
         /// </summary>
         public NewBucketWizard_Step1b_BucketNameAlreadyExistsForm(NewBucketWizard_TemporaryStore newBucketWizard_TemporaryStoreIncoming, string sDiggingWindowToEnterIncoming, string sBucketNameWhichAlreadyExitsIncoming, MainMenu.MainMenuForm mainMenuFormIncoming)
         {
@@ -109,6 +108,8 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
             mainMenuForm = mainMenuFormIncoming;
 
             newBucketWizard_TemporaryStore = newBucketWizard_TemporaryStoreIncoming;
+
+            sExcavatorOwningBucket = newBucketWizard_TemporaryStore.NameOfExcavatorOwningBucket;
 
             sDiggingWindowToEnter = sDiggingWindowToEnterIncoming;
 

@@ -153,8 +153,6 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucket
             string sDiggingWindowToEnterIncoming, string sBucketNameWhichAlreadyExitsIncoming, MainMenuForm mainMenuFormIncoming)
         {
 
-            // This route keeps sExcavatorOwningBucket null, so the message text is built from a
-            // null owner.
             ClassCreatedBy = enumClassCreatedBy.Constructor22_AccessedFromNewBucketWizard_SummaryLengths_via_DiggingWarningsForm;
 
             InitializeComponent();
@@ -162,6 +160,7 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucket
             mainMenuForm = mainMenuFormIncoming;
 
             newBucketWizard_TemporaryStore = newBucketWizard_TemporaryStoreIncoming;
+            sExcavatorOwningBucket = newBucketWizard_TemporaryStore.NameOfExcavatorOwningBucket;
             sDiggingWindowToEnter = sDiggingWindowToEnterIncoming;
 
             sBucketNameWhichAlreadyExits = sBucketNameWhichAlreadyExitsIncoming;
