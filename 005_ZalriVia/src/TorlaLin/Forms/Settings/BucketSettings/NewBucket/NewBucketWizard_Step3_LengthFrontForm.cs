@@ -618,10 +618,10 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 			// warning form is opened instead; it receives this form.
 			if (!this.calculator.EnteredNumberIsZero)
 			{
-				// On a harvester the range check is skipped. The entry is kept, the other lengths,
+				// On a harvester with a temporary store the range check is skipped. The entry is kept, the other lengths,
 				// angles and the width are reset to zero, the tool is forced to Regular with
 				// calibration marked failed, and the wizard goes straight to the summary.
-				if (UsefulBoolMethods.IsHarvester(mainMenuForm.SelectedMode))
+				if (UsefulBoolMethods.IsHarvester(mainMenuForm.SelectedMode) && this.newBucketWizard_TemporaryStore != null)
 				{
 					this.newBucketWizard_TemporaryStore.LengthFront = this.calculator.Text;
 					this.newBucketWizard_TemporaryStore.LengthWeb = "0";

@@ -675,10 +675,10 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucket
             // in its place.
             if (calculator.EnteredNumberIsZero == false)
             {
-                // Harvester modes accept any non-zero value without the range check. They fill the
+                // Harvester modes with a temporary store accept any non-zero value without the range check. They fill the
                 // other bucket fields with fixed defaults (zeros, Regular type, tilt calibration
                 // marked successful, bucket calibration not) and always go to the summary.
-                if (UsefulBoolMethods.IsHarvester(mainMenuForm.gpsOrRegularModeEnum))
+                if (UsefulBoolMethods.IsHarvester(mainMenuForm.gpsOrRegularModeEnum) && newBucketWizard_TemporaryStore != null)
                 {
                     newBucketWizard_TemporaryStore.LengthFront = calculator.Text; 
                     newBucketWizard_TemporaryStore.LengthWeb = "0";
