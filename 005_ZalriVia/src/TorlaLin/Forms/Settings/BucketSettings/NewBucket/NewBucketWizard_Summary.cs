@@ -791,7 +791,9 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
                                 // Rows 0 to 4 here match what ListBoxSettings adds for a regular
                                 // bucket in these modes: name, type, front length, width,
                                 // calibration.
-                                switch (BucketDetailsListBox.SelectedIndex)
+                                // A drill bucket has no width row, so its rows from 3 on are
+                                // shifted by one: 4 calibration, 5 drill straight-down calibration.
+                                switch (newBucketWizard_TemporaryStore.BucketType == TypeOfBucketEnum.drill && BucketDetailsListBox.SelectedIndex >= 3 ? BucketDetailsListBox.SelectedIndex + 1 : BucketDetailsListBox.SelectedIndex)
                                 {
                                     case 0: //name
                                         NewBucketWizard_Step1_BucketNameForm bucketNameForm = new NewBucketWizard_Step1_BucketNameForm(mainMenuForm, newBucketWizard_TemporaryStore);
@@ -841,6 +843,13 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
                                             bucketSensorMustBeAddedForm.Visible = true;
                                             bucketSensorMustBeAddedForm.Activate();
                                         }
+                                        break;
+                                    case 5: //Calibration of drill straight down [DRILL BUCKET]
+                                        NewSensorWizard_Step4_CalibrateForm newSensorWizard_TiltCalibrateForm = new NewSensorWizard_Step4_CalibrateForm(mainMenuForm, TorlaLin.Sensor.enumTypeOfSensor.TiltBucketSensor_CalibrateTiltRotationAxisDirection, newBucketWizard_TemporaryStore, false, false, BucketDetailsListBox.SelectedIndex);
+                                        newSensorWizard_TiltCalibrateForm.Visible = true;
+                                        newSensorWizard_TiltCalibrateForm.Activate();
+
+                                        DisposeAndClose();
                                         break;
                                 }//switch (BucketDetailsListBox.SelectedIndex)
                             }
@@ -982,7 +991,9 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
                             {
                                 // Regular-bucket rows on the digging warnings path: 0 name, 1
                                 // type, 2 front length, 3 width, 4 calibration.
-                                switch (BucketDetailsListBox.SelectedIndex)
+                                // A drill bucket has no width row, so its rows from 3 on are
+                                // shifted by one: 4 calibration, 5 drill straight-down calibration.
+                                switch (newBucketWizard_TemporaryStore.BucketType == TypeOfBucketEnum.drill && BucketDetailsListBox.SelectedIndex >= 3 ? BucketDetailsListBox.SelectedIndex + 1 : BucketDetailsListBox.SelectedIndex)
                                 {
                                     case 0: //name
                                         NewBucketWizard_Step1_BucketNameForm bucketNameForm = new NewBucketWizard_Step1_BucketNameForm(mainMenuForm, newBucketWizard_TemporaryStore, sDiggingWindowToEnter);
@@ -1023,6 +1034,13 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
                                             bucketSensorMustBeAddedForm.Visible = true;
                                             bucketSensorMustBeAddedForm.Activate();
                                         }
+                                        break;
+                                    case 5: //Calibration of drill straight down [DRILL BUCKET]
+                                        NewSensorWizard_Step4_CalibrateForm newSensorWizard_TiltCalibrateForm = new NewSensorWizard_Step4_CalibrateForm(mainMenuForm, TorlaLin.Sensor.enumTypeOfSensor.TiltBucketSensor_CalibrateTiltRotationAxisDirection, newBucketWizard_TemporaryStore, sDiggingWindowToEnter, false, BucketDetailsListBox.SelectedIndex);
+                                        newSensorWizard_TiltCalibrateForm.Visible = true;
+                                        newSensorWizard_TiltCalibrateForm.Activate();
+
+                                        DisposeAndClose();
                                         break;
                                 }//switch (BucketDetailsListBox.SelectedIndex)
                             }

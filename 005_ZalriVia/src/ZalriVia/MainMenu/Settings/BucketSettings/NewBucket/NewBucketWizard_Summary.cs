@@ -885,10 +885,11 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucket
                                                         }
                                                         else
                                                         {
-                                                                // Regular buckets and drills with a tilt sensor use
-                                                                // this layout, where index 3 opens the width step
-                                                                // and index 4 opens calibration.
-                                                                switch (this.BucketDetailsListBox.SelectedIndex)
+                                                                // Regular buckets with a tilt sensor use this layout,
+                                                                // where index 3 opens the width step and index 4
+                                                                // opens calibration. A drill has no width row, so
+                                                                // its rows from 3 on are shifted by one.
+                                                                switch (this.newBucketWizard_TemporaryStore.BucketType == TypeOfBucketEnum.drill && this.BucketDetailsListBox.SelectedIndex >= 3 ? this.BucketDetailsListBox.SelectedIndex + 1 : this.BucketDetailsListBox.SelectedIndex)
                                                                 {
                                                                         case 0:
                                                                                 NewBucketWizard_Step1_BucketNameForm newBucketWizard_Step1_Form_0 = new NewBucketWizard_Step1_BucketNameForm(mainMenuForm, newBucketWizard_TemporaryStore);
@@ -941,6 +942,13 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucket
                                                                                         bucketSensorMustBeAddedForm.Visible = true;
                                                                                         bucketSensorMustBeAddedForm.Activate();
                                                                                 }
+                                                                                break;
+                                                                        case 5://drill straight-down calibration
+                                                                                ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard.NewSensorWizard_Step4_CalibrateForm newSensorWizard_Step4_Form_drill = new ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard.NewSensorWizard_Step4_CalibrateForm(mainMenuForm, ZalriVia.Sensor.SerialPortIO.enumTypeOfSensor.TiltBucketSensor_CalibrateTiltRotationAxisDirection, newBucketWizard_TemporaryStore, false, false, BucketDetailsListBox.SelectedIndex);
+                                                                                newSensorWizard_Step4_Form_drill.Visible = true;
+                                                                                newSensorWizard_Step4_Form_drill.Activate();
+                                                                                // Close this view (always do this)
+                                                                                DisposeAndClose();
                                                                                 break;
                                                                         default:
                                                                                 break;
@@ -1087,7 +1095,7 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucket
                                                         }
                                                         else
                                                         {
-                                                                switch (this.BucketDetailsListBox.SelectedIndex)
+                                                                switch (this.newBucketWizard_TemporaryStore.BucketType == TypeOfBucketEnum.drill && this.BucketDetailsListBox.SelectedIndex >= 3 ? this.BucketDetailsListBox.SelectedIndex + 1 : this.BucketDetailsListBox.SelectedIndex)
                                                                 {
                                                                         case 0:
                                                                                 NewBucketWizard_Step1_BucketNameForm newBucketWizard_Step1_Form_0 = new NewBucketWizard_Step1_BucketNameForm(mainMenuForm, newBucketWizard_TemporaryStore, sDiggingWindowToEnter);
@@ -1129,6 +1137,13 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucket
                                                                                         bucketSensorMustBeAddedForm.Visible = true;
                                                                                         bucketSensorMustBeAddedForm.Activate();
                                                                                 }
+                                                                                break;
+                                                                        case 5://drill straight-down calibration
+                                                                                ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard.NewSensorWizard_Step4_CalibrateForm newSensorWizard_Step4_Form_drill = new ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard.NewSensorWizard_Step4_CalibrateForm(mainMenuForm, ZalriVia.Sensor.SerialPortIO.enumTypeOfSensor.TiltBucketSensor_CalibrateTiltRotationAxisDirection, newBucketWizard_TemporaryStore, sDiggingWindowToEnter, false, BucketDetailsListBox.SelectedIndex);
+                                                                                newSensorWizard_Step4_Form_drill.Visible = true;
+                                                                                newSensorWizard_Step4_Form_drill.Activate();
+                                                                                // Close this view (always do this)
+                                                                                DisposeAndClose();
                                                                                 break;
                                                                         default:
                                                                                 break;
