@@ -279,10 +279,12 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucketDetails
             switch (iNumberToDisplay)
             {
                 case 0:
+                    if (MessageBitmap != null) { MessageBitmap.Dispose(); }
                     MessageBitmap = ImageFileRetriever.LengthBu_TiltAxis_BucketBoltCenterAxis_496x400();
                     sMessage = mainMenuForm.allTextStrings.Bucket_LengthBucketTiltToBucketBoltWLength;
                     break;
                 case 1:
+                    if (MessageBitmap != null) { MessageBitmap.Dispose(); }
                     MessageBitmap = ImageFileRetriever.Length_TiltAxis_BucketBolt_Perspective_Minus_516x400();
                     sMessage = mainMenuForm.allTextStrings.Bucket_LengthBucketTiltToBucketBoltWLength;
                     break;

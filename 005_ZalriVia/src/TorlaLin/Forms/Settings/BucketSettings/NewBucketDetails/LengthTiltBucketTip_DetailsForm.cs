@@ -280,10 +280,12 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucketDetails
             switch (iNumberToDisplay)
             {
                 case 0:
+                    if (MessageBitmap != null) { MessageBitmap.Dispose(); }
                     MessageBitmap = ImageFileRetriever.Length_TiltAxis_BucketTip_Profile_Pluss_384x400();
                     sMessage = mainMenuForm.allTextStrings.Bucket_LengthBucketTiltToBucketTipWLength;
                     break;
                 case 1:
+                    if (MessageBitmap != null) { MessageBitmap.Dispose(); }
                     MessageBitmap = ImageFileRetriever.Length_TiltAxis_BucketTip_Perspective_Pluss_437x400();
                     sMessage = mainMenuForm.allTextStrings.Bucket_LengthBucketTiltToBucketTipWLength;
                     break;

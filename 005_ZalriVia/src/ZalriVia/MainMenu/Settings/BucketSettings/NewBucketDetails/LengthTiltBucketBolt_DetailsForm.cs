@@ -276,15 +276,17 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucketDetails
 
 
 
-                // Each case loads a new bitmap into MessageBitmap, and the bitmap it replaces is
-                // not disposed here. Both pages show the same message text.
+                // Each case disposes the bitmap it replaces and loads a new one into
+                // MessageBitmap. Both pages show the same message text.
                 switch (iNumberToDisplay)
                 {
                     case 0:
+                        if (MessageBitmap != null) { MessageBitmap.Dispose(); }
                         MessageBitmap = CalriLio.PNGImageNamed.LengthBu_TiltAxis_BucketBoltCenterAxis_496x400();
                         sMessage = mainMenuForm.allTextStrings.Bucket_LengthBucketTiltToBucketBoltWLength;
                         break;
                     case 1:
+                        if (MessageBitmap != null) { MessageBitmap.Dispose(); }
                         MessageBitmap = CalriLio.PNGImageNamed.Length_TiltAxis_BucketBolt_Perspective_Minus_516x400();
                         sMessage = mainMenuForm.allTextStrings.Bucket_LengthBucketTiltToBucketBoltWLength;
                         break;

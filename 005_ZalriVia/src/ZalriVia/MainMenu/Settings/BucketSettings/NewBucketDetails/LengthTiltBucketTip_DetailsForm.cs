@@ -248,12 +248,12 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucketDetails
             switch (iNumberToDisplay)
             {
                 case 0:
-                    // Each page change replaces MessageBitmap with a new image without disposing
-                    // the one it held.
+                    if (MessageBitmap != null) { MessageBitmap.Dispose(); }
                     MessageBitmap = CalriLio.PNGImageNamed.Length_TiltAxis_BucketTip_Profile_Pluss_384x400();
                     sMessage = mainMenuForm.allTextStrings.Bucket_LengthBucketTiltToBucketTipWLength;
                     break;
                 case 1:
+                    if (MessageBitmap != null) { MessageBitmap.Dispose(); }
                     MessageBitmap = CalriLio.PNGImageNamed.Length_TiltAxis_BucketTip_Perspective_Pluss_437x400();
                     sMessage = mainMenuForm.allTextStrings.Bucket_LengthBucketTiltToBucketTipWLength;
                     break;
