@@ -269,6 +269,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucketDetails
         /// </summary>
         private void DrawText()
         {
+            Bitmap PreviousMessageBitmap = MessageBitmap;
             // The background copy drawn next covers this colour wherever it is opaque.
             Graphics_ZalriViaForm.Clear(Color.Green);
 
@@ -361,6 +362,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucketDetails
                                              new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580F, 30F);
 
             // Draw image
+            if (PreviousMessageBitmap != null && PreviousMessageBitmap != MessageBitmap) { PreviousMessageBitmap.Dispose(); }
             mainMenuForm.gmc.graphBitmapMet.DrawDetailWindowPicture(MessageBitmap, Graphics_ZalriViaForm);
 
             // Refresh repaints the picture box so the page drawn above becomes visible.

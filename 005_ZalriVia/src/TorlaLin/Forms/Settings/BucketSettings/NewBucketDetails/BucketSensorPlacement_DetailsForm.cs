@@ -250,6 +250,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucketDetails
         /// </summary>
         private void DrawText()
         {
+            Bitmap PreviousMessageBitmap = MessageBitmap;
             Graphics_ZalriViaForm.Clear(Color.Green);
 
             Graphics_ZalriViaForm.DrawImage(ConstantBackGroundToDrawOn, 0, 0);
@@ -286,6 +287,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucketDetails
                                              new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580F, 30F);
 
             // Draw image
+            if (PreviousMessageBitmap != null && PreviousMessageBitmap != MessageBitmap) { PreviousMessageBitmap.Dispose(); }
             mainMenuForm.gmc.graphBitmapMet.DrawDetailWindowPicture(MessageBitmap, Graphics_ZalriViaForm);
 
             PictureBox_ZalriViaForm.Refresh();

@@ -267,6 +267,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucketDetails
         /// </summary>
         private void DrawText()
         {
+            Bitmap PreviousMessageBitmap = MessageBitmap;
             Graphics_ZalriViaForm.Clear(Color.Green);
 
             Graphics_ZalriViaForm.DrawImage(ConstantBackGroundToDrawOn, 0, 0);
@@ -406,6 +407,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucketDetails
 
 
             // Draw image
+            if (PreviousMessageBitmap != null && PreviousMessageBitmap != MessageBitmap) { PreviousMessageBitmap.Dispose(); }
             mainMenuForm.gmc.graphBitmapMet.DrawDetailWindowPicture(MessageBitmap, Graphics_ZalriViaForm);
 
             // Refresh repaints the picture box so the page drawn above becomes visible.

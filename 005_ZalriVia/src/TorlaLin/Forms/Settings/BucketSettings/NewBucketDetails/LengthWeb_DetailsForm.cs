@@ -40,6 +40,8 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucketDetails
 
         private string sMessage;
 
+        private bool bSetupRetried;  //true once setup has been run again after an OutOfMemoryException
+
         private Font TextFont;
         private Brush TextBrush;
 
@@ -125,13 +127,20 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucketDetails
             catch (OutOfMemoryException e)
             {
                 // On OutOfMemoryException the user is shown the heap size, a full collection runs
-                // and pending finalizers finish, then the whole setup starts again.
+                // and pending finalizers finish, then the whole setup starts again once; a second
+                // OutOfMemoryException is passed on.
                 MessageBox.Show("OutOfMemoryException caught! Attempting to collect garbage and restart AddControlsAndCreateObjects().");
                 MessageBox.Show("TotalMemory usage [bytes] prior to GC.Collect() =" + GC.GetTotalMemory(false).ToString());
 
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
                 e.ToString();
+
+                if (bSetupRetried) { throw; }
+                bSetupRetried = true;
+                if (BackButton != null) { BackButton.Dispose(); BackButton = null; }
+                if (UpButton != null) { UpButton.Dispose(); UpButton = null; }
+                if (DownButton != null) { DownButton.Dispose(); DownButton = null; }
 
                 AddControlsAndCreateObjects();
 
@@ -279,6 +288,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucketDetails
 
             // All four cases use the same instruction text and only the picture changes. An index
             // without a case keeps the previous picture and text.
+            Bitmap PreviousMessageBitmap = MessageBitmap;
             switch (iNumberToDisplay)
             {
                 case 0:
@@ -298,6 +308,8 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucketDetails
                     sMessage = mainMenuForm.allTextStrings.Bucket_LengthWebWLength;
                     break;
              }
+
+            if (PreviousMessageBitmap != null && PreviousMessageBitmap != MessageBitmap) { PreviousMessageBitmap.Dispose(); }
 
             Graphics_ZalriViaForm.DrawString(sMessage, TextFont, TextBrush, (float)mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40);
 

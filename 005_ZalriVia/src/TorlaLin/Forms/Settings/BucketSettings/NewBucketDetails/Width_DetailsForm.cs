@@ -345,6 +345,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucketDetails
 
         private void DrawText()
         {
+            Bitmap PreviousMessageBitmap = MessageBitmap;
             // Cleared and repainted from the saved background each time, so nothing from the
             // previous page remains.
             Graphics_ZalriViaForm.Clear(Color.Green);
@@ -373,6 +374,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucketDetails
             // The counter is 1-based: index 0 shows "1/3".
             Graphics_ZalriViaForm.DrawString(ZalriVia.ZalriVia_ConvertClass.ToString(iNumberToDisplay + 1) + "/" + iPicturesToDisplayTotal, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), SizeAndLocationClass.AdjustToScreenSize(580f), SizeAndLocationClass.AdjustToScreenSize(30));
 
+            if (PreviousMessageBitmap != null && PreviousMessageBitmap != MessageBitmap) { PreviousMessageBitmap.Dispose(); }
             this.mainMenuForm.gmc.graphBitmapMet.DrawDetailWindowPicture(MessageBitmap, Graphics_ZalriViaForm);
 
             // Refresh makes the page change visible at once instead of on the next paint.

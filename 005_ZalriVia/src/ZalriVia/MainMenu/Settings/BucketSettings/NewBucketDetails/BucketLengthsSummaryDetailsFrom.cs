@@ -201,6 +201,7 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucketDetails
 		}
 		private void DrawText()
 		{
+			Bitmap PreviousMessageBitmap = MessageBitmap;
 			// Green shows only where the background snapshot does not cover the surface.
 			Graphics_ZalriViaForm.Clear(System.Drawing.Color.Green);
 			Graphics_ZalriViaForm.DrawImage(ConstantBackGroundToDrawOn, 0, 0);
@@ -208,8 +209,6 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucketDetails
 			switch(iNumberToDisplay)
 			{
 				case 0:
-					// A new bitmap is loaded on every redraw. The one it replaces is not disposed,
-					// and only the last one is freed in DisposeAndClose.
 					MessageBitmap = PNGImageNamed.WebLength_Illustration_263x270();
 					sMessage = mainMenuForm.allTextStrings.Bucket_LengthWebWLength;
 					break;
@@ -271,6 +270,7 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucketDetails
 			// created on each draw and never disposed.
 			Graphics_ZalriViaForm.DrawString(ZalriVia_ConvertClass.ToString(iNumberToDisplay + 1) + "/" + iPicturesToDisplayTotal.ToString(), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580f, 30f);
 
+			if (PreviousMessageBitmap != null && PreviousMessageBitmap != MessageBitmap) { PreviousMessageBitmap.Dispose(); }
 			mainMenuForm.gmc.graphBitmapMet.DrawDetailWindowPicture(MessageBitmap, Graphics_ZalriViaForm);
 			PictureBox_ZalriViaForm.Refresh();
 

@@ -182,6 +182,7 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucketDetails
 
         private void DrawText()
         {
+            Bitmap PreviousMessageBitmap = MessageBitmap;
             // The clear color is fully covered by the background image drawn next.
             Graphics_ZalriViaForm.Clear(Color.Green);
             Graphics_ZalriViaForm.DrawImage(ConstantBackGroundToDrawOn, 0, 0);
@@ -217,6 +218,7 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucketDetails
                 30);
 
 
+            if (PreviousMessageBitmap != null && PreviousMessageBitmap != MessageBitmap) { PreviousMessageBitmap.Dispose(); }
             mainMenuForm.gmc.graphBitmapMet.DrawDetailWindowPicture(MessageBitmap,
                 Graphics_ZalriViaForm);
             this.PictureBox_ZalriViaForm.Refresh();

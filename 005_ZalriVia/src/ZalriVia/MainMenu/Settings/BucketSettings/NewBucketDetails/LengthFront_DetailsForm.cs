@@ -245,6 +245,7 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucketDetails
         /// </summary>
         private void DrawText()
         {
+            Bitmap PreviousMessageBitmap = MessageBitmap;
             // Clear before drawing the stored background so nothing from the previous page shows
             // through.
             Graphics_ZalriViaForm.Clear(Color.Green);
@@ -428,6 +429,7 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucketDetails
                 SizeAndLocationClass.AdjustToScreenSize(580f, true),
                 SizeAndLocationClass.AdjustToScreenSize(30f));
 
+            if (PreviousMessageBitmap != null && PreviousMessageBitmap != MessageBitmap) { PreviousMessageBitmap.Dispose(); }
             mainMenuForm.gmc.graphBitmapMet.DrawDetailWindowPicture(MessageBitmap,
                 Graphics_ZalriViaForm);
 

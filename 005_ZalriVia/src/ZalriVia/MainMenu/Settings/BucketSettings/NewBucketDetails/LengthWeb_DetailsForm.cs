@@ -23,6 +23,7 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucketDetails
 		Bitmap MessageBitmap;
 		ZalriViaForm CallingZalriViaForm;
 		string sMessage;
+		bool bSetupRetried;  //true once setup has been run again after an OutOfMemoryException
 		Font TextFont;
 		Brush TextBrush;
 		Bitmap ConstantBackGroundToDrawOn;
@@ -69,8 +70,12 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucketDetails
 				GC.Collect();
 				GC.WaitForPendingFinalizers();
 				memExcept.ToString();
-				// The retry is recursive and has no limit, so memory that stays short keeps it
-				// retrying.
+				// The setup is retried once; a second OutOfMemoryException is passed on.
+				if (bSetupRetried) { throw; }
+				bSetupRetried = true;
+				if (BackButton != null) { BackButton.Dispose(); BackButton = null; }
+				if (UpButton != null) { UpButton.Dispose(); UpButton = null; }
+				if (DownButton != null) { DownButton.Dispose(); DownButton = null; }
 				AddControlsAndCreateObjects();
 				}
 			}
@@ -150,11 +155,10 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucketDetails
 			Graphics_ZalriViaForm.Clear(Color.Green);
 			Graphics_ZalriViaForm.DrawImage(ConstantBackGroundToDrawOn, 0, 0);
 
+			Bitmap PreviousMessageBitmap = MessageBitmap;
 			switch (iNumberToDisplay)
 				{
 				case 0:
-				// Each page replaces MessageBitmap with a new image, and the earlier one is not
-				// disposed. DisposeAndClose releases only the last one.
 				MessageBitmap = CalriLio.PNGImageNamed.WebLength_Illustration_263x270();
 				sMessage = mainMenuForm.allTextStrings.Bucket_LengthWebWLength;
 					break;
@@ -175,6 +179,8 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucketDetails
 				break;
 
 				}
+
+			if (PreviousMessageBitmap != null && PreviousMessageBitmap != MessageBitmap) { PreviousMessageBitmap.Dispose(); }
 
 			Graphics_ZalriViaForm.DrawString(sMessage, TextFont, TextBrush, mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40);
 			// The counter is 1-based for display, for example index 2 of 4 shows "3/4".

@@ -319,6 +319,7 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucketDetails
         /// </summary>
         private void DrawText()
         {
+            Bitmap PreviousMessageBitmap = MessageBitmap;
 
             //clear 
             this.Graphics_ZalriViaForm.Clear(Color.Green);
@@ -351,6 +352,7 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucketDetails
                 SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                 SizeAndLocationClass.AdjustToScreenSize(580f), SizeAndLocationClass.AdjustToScreenSize(30f));
 
+            if (PreviousMessageBitmap != null && PreviousMessageBitmap != MessageBitmap) { PreviousMessageBitmap.Dispose(); }
             mainMenuForm.gmc.graphBitmapMet.DrawDetailWindowPicture(MessageBitmap, this.Graphics_ZalriViaForm);
 
             //display
