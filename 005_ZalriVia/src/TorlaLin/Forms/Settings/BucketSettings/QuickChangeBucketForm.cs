@@ -296,7 +296,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings
           this.mainMenuForm.allTextStrings.Bucket_NoBucketsText,
           this.mainMenuForm);
       }
-      else if ((this.sBucketNames.Length >= 1)
+      else if ((this.sBucketNames.Length >= 0)
         && (this.sExcavatorOwningBucket == this.mainMenuForm.ex.TemporaryExcavatorNameString))
       {
         this.listBox = new OneColumnListBox(
@@ -306,7 +306,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings
           this.mainMenuForm.allTextStrings.Bucket_NoBucketsText,
           this.mainMenuForm);
       }
-      else if ((this.sBucketNames.Length >= 1)
+      else if ((this.sBucketNames.Length >= 0)
         && (this.sExcavatorOwningBucket != this.mainMenuForm.ex.TemporaryExcavatorNameString))
       {
         this.listBox = new OneColumnListBox(
@@ -421,6 +421,11 @@ namespace TorlaLin.Forms.Settings.BucketSettings
     private void adjustBucketButton_Pressed(object sender, EventArgs e)
     {
       // Opens the adjustment view for the highlighted bucket, then closes this form.
+      if (this.sBucketNames == null || this.listBox.SelectedIndex < 0)
+      {
+        return;
+      }
+
       new AdjustAbleButtonSettingsForm(
         this.mainMenuForm,
         this.sBucketNames[this.listBox.SelectedIndex]) { Visible = true }.Activate();

@@ -247,9 +247,9 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings
             //Instantiation of listbox:
             if (sBucketNames == null || sCurrentBucket == null)
                 listBox = new OneColumnListBox(this, "", mainMenuForm.allTextStrings.Bucket_NoBucketsText, mainMenuForm);
-            else if (sBucketNames.Length >= 1 && sExcavatorOwningBucket == mainMenuForm.ex.TemporaryExcavatorNameString)
+            else if (sBucketNames.Length >= 0 && sExcavatorOwningBucket == mainMenuForm.ex.TemporaryExcavatorNameString)
                 listBox = new OneColumnListBox(this, UsefulStringMethods.GetBucketText(mainMenuForm) + ":", mainMenuForm.allTextStrings.Bucket_NoBucketsText, mainMenuForm);
-            else if (sBucketNames.Length >= 1 && sExcavatorOwningBucket != mainMenuForm.ex.TemporaryExcavatorNameString)
+            else if (sBucketNames.Length >= 0 && sExcavatorOwningBucket != mainMenuForm.ex.TemporaryExcavatorNameString)
                 listBox = new OneColumnListBox(this, UsefulStringMethods.GetBucketOfText(mainMenuForm) + " '" + sExcavatorOwningBucket + "':", mainMenuForm.allTextStrings.Bucket_NoBucketsText, mainMenuForm);
 
             // When the names or the current bucket are null, no items are added and only the empty
