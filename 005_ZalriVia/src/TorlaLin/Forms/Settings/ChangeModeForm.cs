@@ -246,8 +246,8 @@ namespace TorlaLin.Forms.Settings
                 {
                     ModeListBox.ChosenItem = i;
                 }
-                else if (gpsOrRegMode == GNSSMode.DoserWithAntennasOnBackTool &&
-                         _modeArray[i] == GNSSMode.DoserWithAntennasOnRoofWithBackTool)
+                else if (gpsOrRegMode == GNSSMode.DoserWithAntennasOnRoofWithBackTool &&
+                         _modeArray[i] == GNSSMode.DoserWithAntennasOnBackTool)
                 {
                     ModeListBox.ChosenItem = i;
                 }

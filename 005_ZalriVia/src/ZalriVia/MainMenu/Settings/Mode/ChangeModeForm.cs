@@ -554,8 +554,8 @@ namespace ZalriVia.MainMenu.Settings.Mode
                 else if (currentModeStoredInMachine == GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackToolDemo 
                     && this.modeArray[index] == GPS_Or_RegularMode.DoserWithAntennasOnBackToolDemo) 
                     this.ModeListBox.ChosenItem = index;
-                else if (currentModeStoredInMachine == GPS_Or_RegularMode.DoserWithAntennasOnBackTool 
-                    && this.modeArray[index] == GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackTool) 
+                else if (currentModeStoredInMachine == GPS_Or_RegularMode.DoserWithAntennasOnRoofWithBackTool 
+                    && this.modeArray[index] == GPS_Or_RegularMode.DoserWithAntennasOnBackTool) 
                     this.ModeListBox.ChosenItem = index;
             }                           
         }
