@@ -414,6 +414,14 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
                     case 4:
                         switch (this.mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand)
                         {
+                            case GNSSBrand.DataGrid:
+                                if (this.mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem != TypeOfPositionSystem.Single_GPS)
+                                    openTheseWindow = new EnterMeterPlussMinusCalculalorForm(this.mainMenuForm, EnterMeterPlussMinusCalculalorForm.TypeOfValue.HeadingQuality, listBoxbjorn.SelectedIndex);
+                                else if (this.mainMenuForm.gpsInformation.positionSystemStruct.NmeaFormat == NMEAFormat.GGA || this.mainMenuForm.gpsInformation.positionSystemStruct.NmeaFormat == NMEAFormat.GGA_Local)
+                                    openTheseWindow = new EnterMeterPlussMinusCalculalorForm(this.mainMenuForm, EnterMeterPlussMinusCalculalorForm.TypeOfValue.DopValue, listBoxbjorn.SelectedIndex);
+                                else
+                                    openTheseWindow = new EnterMeterPlussMinusCalculalorForm(this.mainMenuForm, EnterMeterPlussMinusCalculalorForm.TypeOfValue.PositionQuality, listBoxbjorn.SelectedIndex);
+                                break;
 
                             case GNSSBrand.Alrinor:
                                 openTheseWindow = new NewPositionSystem.CPOSBaszenlaLorForm(this.mainMenuForm, PositionSystemSetupForm.WindowComeFrom.Enter, listBoxbjorn.SelectedIndex, mainMenuForm.gpsInformation.positionSystemStruct);
@@ -635,8 +643,9 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
                                 try
                                 {
                                     // This form is hidden while the upgrade dialog runs and shown
-                                    // again afterwards. If an exception is thrown, it is caught
-                                    // here and the form stays hidden.
+                                    // again afterwards. If an exception is thrown, the form is
+                                    // shown again, the error is reported and no further
+                                    // components are processed.
                                     Visible = false;
                                     firmwareUpgradeForm.ShowDialog();
                                     updateform.DisposeAndClose();
@@ -645,7 +654,9 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
                                 }
                                 catch (Exception ex)
                                 {
-                                    ex.ToString();
+                                    Visible = true;
+                                    new MessageBoxDP(mainMenuForm, ex.Message, MessageBoxDP.Buttons.OK).ShowDialog();
+                                    break;
                                 }
                             }
                         }

@@ -163,7 +163,9 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 								try
 								{
 									// This form is hidden while the upgrade runs and shown again
-									// only once both dialogs are closed.
+									// once both dialogs are closed. If an exception is thrown, it is
+									// shown again, the error is reported and no further components
+									// are processed.
 									Visible = false;
 									firmwareUpgradeForm.ShowDialog();
 									downloadingFileForm.DisposeAndClose();
@@ -172,7 +174,9 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 								}
 								catch (Exception ex)
 								{
-									ex.ToString();
+									Visible = true;
+									new MessageBoxDP(mainMenuForm, ex.Message, MessageBoxDP.Buttons.OK).ShowDialog();
+									break;
 								}
 							}
 						}
@@ -584,6 +588,14 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 					case 4:
 						switch (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand)
 						{
+							case GPSBrand.DataGrid:
+								if (mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem != TypeOfPositionSystem.Single_GPS)
+									formToGoTo = new EnterMeterPlussMinusCalculalorForm(mainMenuForm, EnterMeterPlussMinusCalculalorForm.TypeOfValue.HeadingQuality, listBoxbjorn.SelectedIndex);
+								else if (mainMenuForm.gpsInformation.positionSystemStruct.nmea_Type == NMEA_Type.GGA || mainMenuForm.gpsInformation.positionSystemStruct.nmea_Type == NMEA_Type.GGA_Local)
+									formToGoTo = new EnterMeterPlussMinusCalculalorForm(mainMenuForm, EnterMeterPlussMinusCalculalorForm.TypeOfValue.DopValue, listBoxbjorn.SelectedIndex);
+								else
+									formToGoTo = new EnterMeterPlussMinusCalculalorForm(mainMenuForm, EnterMeterPlussMinusCalculalorForm.TypeOfValue.PositionQuality, listBoxbjorn.SelectedIndex);
+								break;
 							case GPSBrand.Alrinor:
 								formToGoTo = new ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.CPOSBaszenlaLorForm(mainMenuForm, PositionSystemSetupForm.WindowComeFrom.Enter, listBoxbjorn.SelectedIndex, mainMenuForm.gpsInformation.positionSystemStruct);
 								break;
