@@ -174,13 +174,13 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.EnterPositionSystemForms
                 // Steps the summary index back one row before returning to the previous wizard
                 // step, e.g. 7 becomes 6.
                 iSummaryEnterSelectedIndex--;
-                SetCellSettingsForm setCellSettingsForm = new SetCellSettingsForm(mainMenuForm, sName, iSummaryEnterSelectedIndex, bWizard, Enums.CorrectionSignalSource.CPOS, cellSettings, bFromDiggingWarning);
+                SetCellSettingsForm setCellSettingsForm = new SetCellSettingsForm(mainMenuForm, sName, iSummaryEnterSelectedIndex, bWizard, cPOS_OR_BASE, cellSettings, bFromDiggingWarning);
                 setCellSettingsForm.Visible = true;
                 setCellSettingsForm.Activate();
             }
             else
             {
-                CellularSettingsForm cellularSettingsForm = new CellularSettingsForm(mainMenuForm, sName, iSummaryEnterSelectedIndex, Enums.CorrectionSignalSource.CPOS, bWizard, cellSettings, bFromDiggingWarning);
+                CellularSettingsForm cellularSettingsForm = new CellularSettingsForm(mainMenuForm, sName, iSummaryEnterSelectedIndex, cPOS_OR_BASE, bWizard, cellSettings, bFromDiggingWarning);
                 cellularSettingsForm.Visible = true;
                 cellularSettingsForm.Activate();
             }

@@ -292,9 +292,6 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         }
 
 
-        /// <summary>
-        /// Back always passes CPOS to the previous form, whatever cPOS_OR_BASE this form received.
-        /// </summary>
         private void BackButton_Pressed(object sender, EventArgs e)
         {
 
@@ -311,7 +308,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                     sName,
                     iSummaryEnterSelectedIndex,
                     bWizard,
-                    CorrectionSignalSource.CPOS,
+                    cPOS_OR_BASE,
                     cellSettings,
                     bFromDiggingWarning);
 
@@ -330,7 +327,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                     mainMenuForm,
                     sName,
                     iSummaryEnterSelectedIndex,
-                    CorrectionSignalSource.CPOS,
+                    cPOS_OR_BASE,
                     bWizard,
                     cellSettings,
                     bFromDiggingWarning);
