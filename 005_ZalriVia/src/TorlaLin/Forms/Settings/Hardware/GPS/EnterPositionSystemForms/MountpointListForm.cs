@@ -110,6 +110,10 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.EnterPositionSystemForms
 		{
 			if (bContinue)
 			{
+				if (listBox.SelectedIndex < 0 || listBox.SelectedIndex >= sMountPoints.Length)
+				{
+					return;
+				}
 				// The form is disabled first so that a second press cannot start another write and
 				// open another form.
 				Enabled = false;

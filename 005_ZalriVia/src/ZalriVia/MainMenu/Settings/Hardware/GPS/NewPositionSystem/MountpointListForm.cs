@@ -152,7 +152,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         }
 
         /// <summary>
-        /// Reads both arrays at SelectedIndex, which assumes the list has at least one item.
+        /// Reads both arrays at SelectedIndex; with no row selected (an empty list) nothing happens.
         /// bContinue is never cleared here. Disabling the form is what stops a second press while
         /// the next screen opens.
         /// </summary>
@@ -160,6 +160,10 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         {
             if (bContinue == true)
             {
+                if (listBox.SelectedIndex < 0 || listBox.SelectedIndex >= sMountPoints.Length)
+                {
+                    return;
+                }
                 this.Enabled = false;
 
                 cellSettings.MountPoint = sMountPoints[listBox.SelectedIndex];
