@@ -355,8 +355,11 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.EnterPositionSystemForms
 			case 5:
 				// The frequency string and its row index are saved together. sAvailableChannels is
 				// filled in the same order as the list rows.
-				this.baszenlaLorSettings.sChannelFrequency = this.sAvailableChannels[this.listBox.SelectedIndex];
-				this.baszenlaLorSettings.iChannelNumber = this.listBox.SelectedIndex;
+				if (this.sAvailableChannels != null && this.listBox.SelectedIndex >= 0 && this.listBox.SelectedIndex < this.sAvailableChannels.Length)
+				{
+					this.baszenlaLorSettings.sChannelFrequency = this.sAvailableChannels[this.listBox.SelectedIndex];
+					this.baszenlaLorSettings.iChannelNumber = this.listBox.SelectedIndex;
+				}
 				break;
 			}
 			if (this.bWizard)
@@ -446,7 +449,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.EnterPositionSystemForms
 			{
 				// Outside the wizard, Back returns to the summary without writing the edited
 				// settings.
-				new BaszenlaLorSettingsForm(this.mainMenuForm, this.sName, this.iSummaryEnterSelectedIndex, CorrectionSignalSource.CPOS, this.bWizard, this.baszenlaLorSettings, this.bFromDiggingWarningsForm)
+				new BaszenlaLorSettingsForm(this.mainMenuForm, this.sName, this.iSummaryEnterSelectedIndex, CorrectionSignalSource.Base, this.bWizard, this.baszenlaLorSettings, this.bFromDiggingWarningsForm)
 				{
 					Visible = true
 				}.Activate();

@@ -474,8 +474,11 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                 case (5):
                     // Stores the frequency string and the zero-based row index. Display numbers
                     // start at 1, so row 0 is shown as channel 1.
-                    baszenlaLorSettings.sChannelFrequency = sAvailableChannels[listBox.SelectedIndex];
-                    baszenlaLorSettings.iChannelNumber = listBox.SelectedIndex;
+                    if (sAvailableChannels != null && listBox.SelectedIndex >= 0 && listBox.SelectedIndex < sAvailableChannels.Length)
+                    {
+                        baszenlaLorSettings.sChannelFrequency = sAvailableChannels[listBox.SelectedIndex];
+                        baszenlaLorSettings.iChannelNumber = listBox.SelectedIndex;
+                    }
                     break;
             }
 
@@ -597,8 +600,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             }
             else
             {
-                // Unlike the save path, this passes CPOS rather than Base.
-                new BaszenlaLorSettingsForm(mainMenuForm, sName, iSummaryEnterSelectedIndex, CorrectionSignalSource.CPOS,
+                new BaszenlaLorSettingsForm(mainMenuForm, sName, iSummaryEnterSelectedIndex, CorrectionSignalSource.Base,
                     bWizard, baszenlaLorSettings, bFromDiggingWarningsForm)
                 {
                     Visible = true
