@@ -102,9 +102,11 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.GPSSystemsInfo
         this.posInfo = (CmrReferenczenlaLorCoordinates) e.Message;
       string strRecievedID = string.Empty;
       UsefulBoolMethods.IsMessageWithBaseID(e.Message, ref strRecievedID);
+      // Until a reference coordinates message has arrived, rows carry no antenna position.
+      var arp = this.posInfo != null ? this.posInfo.ReferenceAntennaPhaseCenter : null;
       // Message number, base id and antenna position together identify a row. A second base, or a
       // base with new coordinates, gets its own row.
-      if (!ShowRTCMCorrectionsForm.MessageReceived.Contains(this.messageReceived, ID, strRecievedID, this.posInfo.ReferenceAntennaPhaseCenter))
+      if (!ShowRTCMCorrectionsForm.MessageReceived.Contains(this.messageReceived, ID, strRecievedID, arp))
       {
         this.messageReceived = UsefulArrayMethods.ExpandArray(this.messageReceived, new ShowRTCMCorrectionsForm.MessageReceived());
         this.messageReceived[this.messageReceived.Length - 1].iMessageNumber = ID;
@@ -113,20 +115,20 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.GPSSystemsInfo
         this.messageReceived[this.messageReceived.Length - 1].TimeSinceLast = "-";
         this.messageReceived[this.messageReceived.Length - 1].Message = e.MessageName;
         this.messageReceived[this.messageReceived.Length - 1].iReferenczenlaLorID = strRecievedID;
-        this.messageReceived[this.messageReceived.Length - 1].ARP = this.posInfo.ReferenceAntennaPhaseCenter;
+        this.messageReceived[this.messageReceived.Length - 1].ARP = arp;
         this.messageReceived[this.messageReceived.Length - 1].iMessageCounter = this.messageReceived[this.messageReceived.Length - 1].iMessageCounter + 1;
         this.messageReceived[this.messageReceived.Length - 1].NumberOfSatellites = this.numberOfSatellites;
       }
       else
       {
-        int Number = ShowRTCMCorrectionsForm.MessageReceived.GetNumber(this.messageReceived, ID, strRecievedID, this.posInfo.ReferenceAntennaPhaseCenter);
+        int Number = ShowRTCMCorrectionsForm.MessageReceived.GetNumber(this.messageReceived, ID, strRecievedID, arp);
         DateTime now = DateTime.Now;
         // Interval since this row's previous message, to one decimal. For example, a gap of 1.04 s
         // is shown as "1.0s".
         this.messageReceived[Number].TimeSinceLast = UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(Math.Round(now.Subtract(this.messageReceived[Number].LastTimeReceived).TotalSeconds, 1).ToString(), 1) + "s";
         this.messageReceived[Number].LastTimeReceived = now;
         this.messageReceived[Number].Message = e.MessageName;
-        this.messageReceived[Number].ARP = this.posInfo.ReferenceAntennaPhaseCenter;
+        this.messageReceived[Number].ARP = arp;
         this.messageReceived[Number].iMessageCounter = this.messageReceived[Number].iMessageCounter + 1;
         this.messageReceived[Number].NumberOfSatellites = this.numberOfSatellites;
       }
