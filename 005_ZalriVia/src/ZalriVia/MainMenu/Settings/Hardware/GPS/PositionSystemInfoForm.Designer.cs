@@ -115,8 +115,6 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                 }
             }
 
-            logSBFButton.Visible = false;
-
 			this.ZalriViaGPSInfoButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this,
 				mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 2, 1), CalriLio.PNGImageNamed.modem_earth(), mainMenuForm.allTextStrings.Navigation_Hardware);
 			this.ZalriViaGPSInfoButton.Pressed += new EventHandler(ZalriViaGPSInfoButton_Pressed);

@@ -114,8 +114,6 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.GPSSystemsInfo
                 this.logSBFButton.Visible = true;
             }
 
-            this.logSBFButton.Visible = false;
-
             // ZalriVia-information button
             ZalriViaGPSInfoButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 2, 1), ImageFileRetriever.modem_earth(), mainMenuForm.allTextStrings.Navigation_Hardware);
             ZalriViaGPSInfoButton.Pressed += new EventHandler(ZalriViaGPSInfoButton_Pressed);
