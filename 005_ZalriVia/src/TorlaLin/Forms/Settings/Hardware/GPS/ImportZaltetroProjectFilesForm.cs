@@ -263,13 +263,13 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
                         bIdenticalName = CheckIfIdenticalName(saProjectFilesOnThisTPC, saProjectFilesOnUSB[i]);
                         if (bIdenticalName == true)
                         {
-                            ProjectFilesListBox.TagItemAsFaded(i);
+                            ProjectFilesListBox.TagItemAsFaded(iNumberOfProjectFilesOnUSB - 1);
                         }
                         else
                         {
                             if (bProjectFileWithDifferentNameDetected == false)
                             {
-                                iIndexOfFirstProjectFileWithDifferentName = i;
+                                iIndexOfFirstProjectFileWithDifferentName = iNumberOfProjectFilesOnUSB - 1;
                                 bProjectFileWithDifferentNameDetected = true;
                             }
                         }
@@ -287,8 +287,8 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
                     }
                     else
                     {
-                        // The recorded index is an array position, so it can exceed the listed
-                        // count when null slots precede it. In that case the first row is chosen.
+                        // The recorded index is a list row, so it stays below the listed
+                        // count. Otherwise the first row is chosen.
                         if (iIndexOfFirstProjectFileWithDifferentName < iNumberOfProjectFilesOnUSB)
                         {
                             ProjectFilesListBox.SelectedIndex = iIndexOfFirstProjectFileWithDifferentName;

@@ -263,13 +263,13 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.ImportProjects
                         bIdenticalName = CheckIfIdenticalName(saProjectFilesOnThisTPC, saProjectFilesOnUSB[i]);
                         if (bIdenticalName)
                         {
-                            ProjectFilesListBox.TagItemAsFaded(i);
+                            ProjectFilesListBox.TagItemAsFaded(iNumberOfProjectFilesOnUSB - 1);
                         }
                         else
                         {
                             if (!bProjectFileWithDifferentNameDetected)
                             {
-                                iIndexOfFirstProjectFileWithDifferentName = i;
+                                iIndexOfFirstProjectFileWithDifferentName = iNumberOfProjectFilesOnUSB - 1;
                                 bProjectFileWithDifferentNameDetected = true;
                             }
                         }
