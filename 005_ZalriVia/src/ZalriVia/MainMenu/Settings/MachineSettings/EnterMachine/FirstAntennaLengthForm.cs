@@ -541,6 +541,10 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.EnterMachine
 
             LabelSettings();
 
+            if (MessageBitmap != null)
+            {
+                MessageBitmap.Dispose();
+            }
 
             if (ZalriVia.Utilities.UsefulBoolMethods.IsWheelLoader(mainMenuForm.gpsOrRegularModeEnum))
             {

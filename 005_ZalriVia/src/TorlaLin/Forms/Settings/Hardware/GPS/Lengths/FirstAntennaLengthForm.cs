@@ -509,6 +509,11 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.Lengths
                 // The labels are drawn again because the background just covered them.
                 LabelSettings();
 
+                if (MessageBitmap != null)
+                {
+                    MessageBitmap.Dispose();
+                }
+
 
                 // Wheel loaders and both roof-antenna dozer types share the wheel loader pictures.
                 if (UsefulBoolMethods.IsWheelLoader(mainMenuForm.SelectedMode))

@@ -177,6 +177,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.Lengths
 		#region Event calculator_MinusButtonPressed
 		private void calculator_MinusButtonPressed(object sender, EventArgs e)
 		{
+            if (MessageBitmap != null) { MessageBitmap.Dispose(); }
             if (UsefulBoolMethods.IsWheelLoader(mainMenuForm.SelectedMode))
                 MessageBitmap = ImageFileRetriever.Antenna_Neg_Pitch_WheelLoader();
             else if (ZalriVia.UsefulBoolMethods.IsDoserWithAntennaOnRoof(mainMenuForm.SelectedMode))
@@ -195,6 +196,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.Lengths
         #region Event calculator_PlussButtonPressed
         private void calculator_PlussButtonPressed(object sender, EventArgs e)
 		{
+            if (MessageBitmap != null) { MessageBitmap.Dispose(); }
 
             if (UsefulBoolMethods.IsWheelLoader(mainMenuForm.SelectedMode))
 				MessageBitmap = ImageFileRetriever.Antenna_Pos_Pitch_WheelLoader();
