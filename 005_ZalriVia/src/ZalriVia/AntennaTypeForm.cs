@@ -90,9 +90,9 @@ namespace ZalriVia
                     listBox.AddItem(ant.Value.Name);
                     if (mainMenuForm.zalriViaGNSSController != null)
                     {
-                        // The comparison is made only when a GNSS controller exists, though the
-                        // stored antenna itself is read from gpsInformation.
-                        if (ant.Key == mainMenuForm.gpsInformation.positionSystemStruct.GnssAntenna)
+                        // The comparison is made only when a GNSS controller exists, against the
+                        // antenna of the edited position system.
+                        if (ant.Key == positionSystemStruct.GnssAntenna)
                         {
                             iIndextoSelect = iAntennaCounter;
                             currentGNSSAntenna = ant.Key;

@@ -84,14 +84,14 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 			// SelectedIndex back by enumerating the same dictionary, so it must not change while
 			// the form is open.
 			this.gnssAntennaInformation = new Dictionary<GnssAntenna, GnssAntennaInformation>(GnssRover.GnssAntennaCalibrationDatabase);
-			// -3 marks "no match". The stored antenna is only preselected when a GnssController
-			// exists; otherwise the first row is selected.
+			// -3 marks "no match". The antenna stored in the edited position system is
+			// preselected; otherwise the first row is selected.
 			int chosenItem = -3;
 			int index = 0;
 			foreach (KeyValuePair<GnssAntenna, GnssAntennaInformation> numant in this.gnssAntennaInformation)
 			{
 				this.listBox.AddItem(numant.Value.Name);
-				if (this.mainMenuForm.GnssController != null && numant.Key == this.mainMenuForm.gpsInformation.positionSystemStruct.GnssAntenna)
+				if (numant.Key == this.positionSystemStruct.GnssAntenna)
 				{
 					chosenItem = index;
 					this.currentGNSSAntenna = numant.Key;
