@@ -110,6 +110,8 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
                         form = new DataBitsForm(mainMenuForm, windowComeFrom, iSummaryEnterSelectedIndex, posStruct);
                         break;
                     case WindowComeFrom.Enter:
+                        mainMenuForm.ex.CreateNewPositionSystemOrStoreExisting(posStruct, mainMenuForm, false);
+
                         form = new SerialPortSettingsForm(mainMenuForm, iSummaryEnterSelectedIndex);
                         break;
                 }

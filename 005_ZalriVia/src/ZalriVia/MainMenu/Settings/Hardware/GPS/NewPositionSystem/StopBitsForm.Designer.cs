@@ -131,6 +131,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                         }
                     case (WindowComeFrom.Enter):
                         {
+                            mainMenuForm.ex.CreateNewPositionSystemOrStoreExisting(posStruct, mainMenuForm, false);
                             NextForm = new SerialPortSettingsForm(mainMenuForm, iSummaryEnterSelectedIndex);
                             break;
                         }
