@@ -262,16 +262,17 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
         }
 
         /// <summary>
-        /// The brand tested here belongs to the gpsInformation in use before the switch, because
-        /// the object is only rebuilt further down. A system that was already ZalriVia_GNSS only
-        /// has its settings re-sent, and gpsInformation is not replaced.
+        /// Both the brand of the gpsInformation in use before the switch and the brand of the newly
+        /// chosen system are tested. Only when both are ZalriVia_GNSS are the settings re-sent
+        /// without replacing gpsInformation.
         /// </summary>
         private void ActivateCurrentPositionSystem()
         {
             if (mainMenuForm.gpsInformation == null)
                 return;
 
-            if (mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand != GNSSBrand.ZalriVia_GNSS)
+            PositionSystemStruct newSystemStruct = mainMenuForm.ex.ReadPositionSystemStruct(mainMenuForm.ex.ReadCurrentPositioningSystem(), mainMenuForm);
+            if (mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand != GNSSBrand.ZalriVia_GNSS || newSystemStruct.GNSSBrand != GNSSBrand.ZalriVia_GNSS)
             {
                 // Serial ports are released before the replacement GNSSInitializationParameters is
                 // created below. Keep this order when changing the switch.
@@ -288,7 +289,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
                     }
                 }
                 catch { }
-                mainMenuForm.gpsInformation = new GPS_Classes.GNSSInitializationParameters(mainMenuForm, mainMenuForm.ex.ReadPositionSystemStruct(mainMenuForm.ex.ReadCurrentPositioningSystem(), mainMenuForm));
+                mainMenuForm.gpsInformation = new GPS_Classes.GNSSInitializationParameters(mainMenuForm, newSystemStruct);
             }
             else
             {

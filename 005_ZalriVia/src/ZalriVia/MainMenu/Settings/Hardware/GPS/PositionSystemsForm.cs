@@ -318,14 +318,15 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         }
 
         /// <summary>
-        /// Nothing happens when gpsInformation is null. The brand test uses the struct held before
-        /// the switch.
+        /// Nothing happens when gpsInformation is null. The settings are only re-sent when both the
+        /// struct held before the switch and the newly chosen one are ZalriVia_GNSS.
         /// </summary>
         private void ActivateCurrentPositionSystem()
         {
             if (mainMenuForm.gpsInformation != null)
             {
-                if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand != GPSBrand.ZalriVia_GNSS)
+                PositionSystemStruct newSystemStruct = mainMenuForm.ex.ReadPositionSystemStruct(mainMenuForm.ex.ReadCurrentPositionSystem(), mainMenuForm);
+                if (mainMenuForm.gpsInformation.positionSystemStruct.gpsBrand != GPSBrand.ZalriVia_GNSS || newSystemStruct.gpsBrand != GPSBrand.ZalriVia_GNSS)
                 {
                     // Serial ports are released before a new information object is built so the
                     // new one can open them.
@@ -342,7 +343,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                         }
                     }
                     catch { }
-                    mainMenuForm.gpsInformation = new GPS.GPS_Classes.GPS_InformationClass(mainMenuForm, mainMenuForm.ex.ReadPositionSystemStruct(mainMenuForm.ex.ReadCurrentPositionSystem(), mainMenuForm));
+                    mainMenuForm.gpsInformation = new GPS.GPS_Classes.GPS_InformationClass(mainMenuForm, newSystemStruct);
 
                 }
                 else
