@@ -174,6 +174,8 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
         /// </summary>
         private void SelectButton_Pressed(object sender, EventArgs e)
         {
+            if (listBox.SelectedIndex < 0 || listBox.SelectedIndex >= ProjectFilesOnUSBWithFileEnding.Length)
+            { return; }
             Enabled = false;
 
             string FileToCopyOffUSBFullPath =

@@ -113,6 +113,8 @@ namespace TorlaLin.Forms.Settings.Hardware.GeoideSettings.NewGeoide
 
     void SelectButton_Pressed(object sender, EventArgs e)
     {
+      if (listBox.SelectedIndex < 0 || listBox.SelectedIndex >= ProjectFilesOnUSBWithFileEnding.Length)
+      { return; }
       // Disabled so another press cannot open a second dialog. The overwrite dialog's No button
       // enables it again.
       this.Enabled = false;
