@@ -76,6 +76,10 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
             double dSWLongitudeInside = 0.0;
             double dLongitudeSpacingInside = 0.0;
             bool bCreated = false;
+            // A copy or conversion that throws (stick removed, file locked) ends the import, and
+            // completion is still signalled below.
+            try
+            {
             // A Surfer .grd file is only validated through its header and then copied as it is;
             // the Great Britain type never takes this branch.
             if ((ex.ToLower() == ".grd") && (this.typeGrid != GeoideFormGrid.TypeGrid.GreatBritain))
@@ -200,6 +204,11 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
                     base.mainMenuForm.ex.StoreGridArrayGreatBritain(this.sGeoideName, ref base.mainMenuForm.gpsInformation.positionSystemStruct, base.mainMenuForm);
                 }
             }
+            }
+            catch (Exception)
+            {
+            }
+
             // Set on every path, so the timer always moves on to the list screen even when nothing
             // was imported.
             this.bDisposeAndClose = true;

@@ -104,6 +104,10 @@ namespace TorlaLin.Forms.Settings.Hardware.GeoideSettings.NewGeoide
             double dBoxHeight = 0;
             bool bResult = false;
 
+            // A copy or conversion that throws (stick removed, file locked) ends the import, and
+            // completion is still signalled below.
+            try
+            {
             // The Surfer header is read only to accept the file; its values are not passed on.
             // GreatBritain is excluded here and in the .dat branch, so a British grid is imported
             // only from a .txt file.
@@ -243,6 +247,10 @@ namespace TorlaLin.Forms.Settings.Hardware.GeoideSettings.NewGeoide
 
                     mainMenuForm.ex.StoreGridArrayGreatBritain(sGeoideName, ref mainMenuForm.gpsInformation.positionSystemStruct, mainMenuForm);
                 }
+            }
+            }
+            catch (Exception)
+            {
             }
 
             // necessary for the timer
