@@ -112,6 +112,8 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
 
         void SelectButton_Pressed(object sender, EventArgs e)
         {
+            if (listBox.NumberOfItems == 0) { return; }
+
             Enabled = false;
 
             // This relies on the list and the file array sharing one order, set by the sort above.

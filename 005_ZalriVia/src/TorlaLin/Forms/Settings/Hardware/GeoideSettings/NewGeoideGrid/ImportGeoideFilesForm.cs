@@ -94,6 +94,8 @@ namespace TorlaLin.Forms.Settings.Hardware.GeoideSettings.NewGeoideGrid
 
         private void SelectButton_Pressed(object sender, EventArgs e)
         {
+            if (listBox.NumberOfItems == 0) { return; }
+
             // Disabled so a second press cannot start another import while the next form opens.
             this.Enabled = false;
 
