@@ -137,6 +137,10 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
             bool bSuccededCreatingGeoidGridFile = false;
             // Only the Norwegian header reader sets this. Every other format passes 0.
             int iRotationAngleForGeoidInRadian = 0;
+            // A copy or conversion that throws (stick removed, file locked) ends the import, and
+            // completion is still signalled below.
+            try
+            {
 
 
             if (sExtension.ToLower() == ".dat")
@@ -253,6 +257,10 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
                         File.Copy(sPath, mainMenuForm.ex.GetGeoidFilePath(sGeoideName), true);
                     }
                 }
+            }
+            }
+            catch (Exception)
+            {
             }
 
             // Set last so the timer only closes the form after all storing and copying is done.

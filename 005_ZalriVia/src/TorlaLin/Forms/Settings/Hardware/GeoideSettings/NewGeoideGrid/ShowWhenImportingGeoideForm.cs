@@ -63,6 +63,8 @@ namespace TorlaLin.Forms.Settings.Hardware.GeoideSettings.NewGeoideGrid
 			int iGridFormat = 0;
 			// Extensions are compared lower-cased, so ".DAT" and ".dat" take the same path. A file
 			// without an extension matches no branch.
+			try
+			{
 			if (sExtension.ToLower() == ".dat")
 			{
 				// Belgian ".dat" files need their own text reader; other countries use the generic
@@ -166,6 +168,10 @@ namespace TorlaLin.Forms.Settings.Hardware.GeoideSettings.NewGeoideGrid
 						File.Copy(sSourceFile, this.mainMenuForm.ex.GetGeoidFilePath(this.sGeoideName), true);
 					}
 				}
+			}
+			}
+			catch (Exception)
+			{
 			}
 			// This is set on every path, including failed conversions and unrecognised extensions,
 			// so the screen always returns to geoide settings whether or not a geoid was
