@@ -159,10 +159,12 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             // forms are opening and closing.
             this.Enabled = false;
 
-            // When the calculator reports zero, nothing is stored or opened and the form is
-            // enabled again, so the operator stays on this step.
-            if (calculator.EnteredNumberIsZero == false)
+            // A zero entry is accepted for the translations and the rotation. For a zero scale
+            // factor nothing is stored or opened and the form is enabled again, so the operator
+            // stays on this step.
+            if (calculator.EnteredNumberIsZero == false || valueToSet != ValueToSet.ScaleFactor)
             {
+                if (calculator.EnteredNumberIsZero) calculator.Text = "0";
                 //Depending on the value to Set, feed the
                 //transformation with the values. 
 

@@ -216,10 +216,11 @@ namespace TorlaLin.Forms.Settings.Hardware.HelmertSettings.NewHelmert
             // Disabled so that a second press cannot build another step before this one closes. It
             // is re-enabled only when the entry is refused.
             this.Enabled = false;
-            // A zero entry is never accepted on this form. Nothing is stored and the user stays on
-            // this step.
-            if (!calculator.EnteredNumberIsZero)
+            // A zero entry is accepted only for the translations and the rotation. For a zero scale
+            // factor nothing is stored and the user stays on this step.
+            if (!calculator.EnteredNumberIsZero || valueToSet != Helmert2DValuesForm.ValueToSet.ScaleFactor)
             {
+                if (calculator.EnteredNumberIsZero) calculator.Text = "0";
                 switch (valueToSet)
                 {
                     case Helmert2DValuesForm.ValueToSet.Northing:
