@@ -103,6 +103,7 @@ namespace TorlaLin.Forms.Settings.Hardware.HorizontalAdjustmentSettings
                 // The handler is attached after the starting selection is set, so that initial
                 // assignment does not trigger it.
                 this.listBox.SelectedIndexChanged += new EventHandler(this.listBox_SelectedIndexChanged);
+                this.listBox_SelectedIndexChanged(this.listBox, EventArgs.Empty);
             }
             // With nothing stored, only New and Back stay visible.
             if (allHorizontalAdjustmentNames.Length < 1)

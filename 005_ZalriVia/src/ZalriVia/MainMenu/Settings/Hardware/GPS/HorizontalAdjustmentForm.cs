@@ -114,6 +114,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                     listBox.SelectedIndex = 0;
                 }
                 listBox.SelectedIndexChanged += new EventHandler( listBox_SelectedIndexChanged );
+                listBox_SelectedIndexChanged( listBox, EventArgs.Empty );
             }
             else
             {
