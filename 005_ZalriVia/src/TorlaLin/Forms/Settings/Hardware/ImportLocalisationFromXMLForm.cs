@@ -151,7 +151,7 @@ namespace TorlaLin.Forms.Settings.Hardware
                 HorizontalAdjustmentParameters horizontalAdjustmentParameters = default(HorizontalAdjustmentParameters);
                 horizontalAdjustmentParameters.OriginEast = horizontalAdjustementParameters.OriginEast;
                 horizontalAdjustmentParameters.OriginNorth = horizontalAdjustementParameters.OriginNorth;
-                horizontalAdjustmentParameters.RotationAboutOrigin = horizontalAdjustementParameters.RotationAboutOrigin;
+                horizontalAdjustmentParameters.RotationAboutOrigin = horizontalAdjustementParameters.RotationAboutOrigin * 57.29577951308232;
                 horizontalAdjustmentParameters.RotationAboutOriginRad = horizontalAdjustementParameters.RotationAboutOrigin;
                 horizontalAdjustmentParameters.ScaleFactor = horizontalAdjustementParameters.ScaleFactor;
                 horizontalAdjustmentParameters.TranslationEast = horizontalAdjustementParameters.TranslationEast;

@@ -200,9 +200,8 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                 HorizontalAdjustmentParameters horAdjust = new HorizontalAdjustmentParameters();
                 horAdjust.OriginEast = hor.OriginEast;
                 horAdjust.OriginNorth = hor.OriginNorth;
-                horAdjust.RotationAboutOrigin = hor.RotationAboutOrigin;
-                // The same value goes into both the plain and the radian rotation field, with no
-                // conversion between them.
+                // The file gives radians; the plain rotation field takes degrees.
+                horAdjust.RotationAboutOrigin = hor.RotationAboutOrigin * 180.0 / Math.PI;
                 horAdjust.RotationAboutOriginRad = hor.RotationAboutOrigin;
                 horAdjust.ScaleFactor = hor.ScaleFactor;
                 horAdjust.TranslationEast = hor.TranslationEast;
