@@ -108,7 +108,7 @@ namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup
         /// </summary>
         private void listBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (this.listBox.ChosenItem == this.listBox.SelectedIndex)
+            if (this.listBox.ChosenItem == this.listBox.SelectedIndex && !this.fromDiggingForm)
             {
                 this.ViewButton.Visible = true;
                 return;

@@ -226,7 +226,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         /// </summary>
         private void listBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (listBox.ChosenItem == listBox.SelectedIndex)
+            if (listBox.ChosenItem == listBox.SelectedIndex && !this.fromDiggingForm)
             {
                 ViewButton.Visible = true;
             }
