@@ -174,6 +174,9 @@ namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriV
             // removed, so repeated presses cannot act on the selection mid-change.
             this.Enabled = false;
             this.mainMenuForm.ex.DeleteCaster(this.sAvailableMountPoints[this.listBox.SelectedIndex], this.mainMenuForm);
+            System.Collections.Generic.List<NTRIPCasterStruct> remainingMountPoints = new System.Collections.Generic.List<NTRIPCasterStruct>(this.sAvailableMountPoints);
+            remainingMountPoints.RemoveAt(this.listBox.SelectedIndex);
+            this.sAvailableMountPoints = remainingMountPoints.ToArray();
             this.listBox.RemoveItemSelected();
             this.CheckDeleteButton();
             this.Enabled = true;

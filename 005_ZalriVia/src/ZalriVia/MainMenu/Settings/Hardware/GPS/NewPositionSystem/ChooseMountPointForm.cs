@@ -155,8 +155,11 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             // cannot act on a shifted selection.
             Enabled = false; 
             mainMenuForm.ex.DeleteCaster(sAvailableMountPoints[listBox.SelectedIndex], mainMenuForm);
-            // The item is removed from the list box only; sAvailableMountPoints is not shrunk, so
-            // later indices into it are taken from this array as it was built.
+            // The entry is removed from sAvailableMountPoints as well, so row indices keep
+            // matching the array.
+            System.Collections.Generic.List<NTRIPCasterStruct> remainingMountPoints = new System.Collections.Generic.List<NTRIPCasterStruct>(sAvailableMountPoints);
+            remainingMountPoints.RemoveAt(listBox.SelectedIndex);
+            sAvailableMountPoints = remainingMountPoints.ToArray();
             listBox.RemoveItemSelected(); 
             CheckDeleteButton();
             Enabled = true; 
