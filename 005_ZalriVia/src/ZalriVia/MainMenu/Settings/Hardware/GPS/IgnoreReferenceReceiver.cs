@@ -107,7 +107,8 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                 case WindowComeFrom.basesettings:
 
                     // The base variant updates and writes the shared baseSettings. The struct
-                    // passed into the constructor is handed back to the next form unchanged.
+                    // passed into the constructor is handed back to the next form with the new value.
+                    baszenlaLorSettings.IgnoreGNSSReceiver = yesNoTabelClass.ReturnItemBool(0);
                     mainMenuForm.gpsInformation.positionSystemStruct.baseSettings.IgnoreGNSSReceiver = yesNoTabelClass.ReturnItemBool(0);
                     mainMenuForm.ex.WriteBaseSettings(sNavigationSetupName, mainMenuForm.gpsInformation.positionSystemStruct.baseSettings);
                     ZalriViaGNSSBaszenlaLorSettingsForm baszenlaLorSettingsForm =

@@ -113,7 +113,8 @@ namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriV
 				if (windowComeFrom == IgnoreReferenceReceiver.WindowComeFrom.basesettings)
 				{
 					// For the base origin, the live base settings are changed and saved. The base
-					// form still receives the struct this form was opened with.
+					// form receives the struct this form was opened with, carrying the new value.
+					baszenlaLorSettings.IgnoreGNSSReceiver = yesNoTabelClass.ReturnItemBool(0);
 					mainMenuForm.gpsInformation.positionSystemStruct.baseSettings.IgnoreGNSSReceiver = yesNoTabelClass.ReturnItemBool(0);
 					mainMenuForm.ex.WriteBaseSettings(sNavigationSetupName, mainMenuForm.gpsInformation.positionSystemStruct.baseSettings);
 					new ZalriViaGNSSBaszenlaLorSettingsForm(mainMenuForm, sNavigationSetupName, iSelectedIndexToReturn, _correctionSignalSource, bWizard, baszenlaLorSettings, bFromDiggingWarningsForm)
