@@ -271,7 +271,7 @@ namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriV
         /// </summary>
         private void NextButton_Pressed(object sender, EventArgs e)
         {
-            if (bContinue)
+            if (bContinue && listBox.SelectedIndex >= 0)
             {
                 this.Enabled = false;
 
@@ -279,7 +279,10 @@ namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriV
                 cellSettings.MountPointDesription = sMountPointDescriptions[listBox.SelectedIndex];
                 
                 
-                cellSettings.correctionSignal = corrArray[listBox.SelectedIndex];
+                if (corrArray != null && corrArray.Length == sMountPoints.Length)
+                {
+                    cellSettings.correctionSignal = corrArray[listBox.SelectedIndex];
+                }
 
                 if (bWizard)
                 {

@@ -86,8 +86,8 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             }
             else
             {
-                // In this branch corrArray is not filled by this call, while Next still reads
-                // corrArray by the selected index.
+                // In this branch corrArray is not filled by this call, so Next keeps the stored
+                // correction signal.
                 UsefulStringMethods.GetMountpoints(mainMenuForm.gpsInformation.sMountpointList, out sMountPoints, out sMountPointDescriptions);
             }
 
@@ -263,7 +263,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
 		private void NextButton_Pressed(object sender, System.EventArgs e)
 		{
-            if (bContinue)
+            if (bContinue && listBox.SelectedIndex >= 0)
             {
                 this.Enabled = false;
 
@@ -271,7 +271,10 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                 // this to stay in range.
                 cellSettings.MountPoint = sMountPoints[listBox.SelectedIndex];
                 cellSettings.MountPointDesription = sMountPointDescriptions[listBox.SelectedIndex];
-                cellSettings.correctionSignal = corrArray[listBox.SelectedIndex];
+                if (corrArray != null && corrArray.Length == sMountPoints.Length)
+                {
+                    cellSettings.correctionSignal = corrArray[listBox.SelectedIndex];
+                }
 
                 if (bWizard)
                 {
