@@ -138,6 +138,8 @@ namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriV
 							CellularInternetParameters cellularInternetParameters = new CellularInternetParameters(mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.Apn, network, CellularInternetAuthenticationMethod.Pap);
 							mainMenuForm.GnssController.rover.SetCellularInternetParameters(cellularInternetParameters);
 							ToDoAfterApnOK();
+							if (!Visible)
+								return;
 						}
 						break;
 					case 3:

@@ -155,9 +155,9 @@ internal class SetCellZalriViaGNSSSettingsForm : ZalriViaForm
 				case 1: mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.ApnUserName = keyboard.Text; break;
 				case 2: mainMenuForm.gpsInformation.positionSystemStruct.cellConnection.ApnPassword = keyboard.Text;
 				// Step 2 completes the APN triple, so the cell registration and internet connect
-				// are attempted here. On failure an error form is shown, but RestOfSetup still
-				// runs afterwards.
-				ToDoAfterApnOK();  break;
+				// are attempted here. On failure an error form is shown and this form stays, hidden,
+				// on this step.
+				ToDoAfterApnOK();  if (!this.Visible) return; break;
 				case 3: cellSettings.Mountpoint_UserName = keyboard.Text; break;
 				case 4: cellSettings.Mountpoint_Password  = keyboard.Text; break;
 				}
