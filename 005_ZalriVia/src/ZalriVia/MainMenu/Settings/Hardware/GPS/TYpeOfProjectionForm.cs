@@ -136,12 +136,20 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         }
 
         /// <summary>
-        /// Back always returns to the projection name form, in wizard mode and outside it.
+        /// Back returns to the projection name form in wizard mode and to the edit screen outside it.
         /// </summary>
         private void BackButton_Pressed(object sender, System.EventArgs e)
         {
-            var form = new ProjectionNameForm(this.mainMenuForm) { Visible = true };
-            form.Activate();
+            if (this.bWizard)
+            {
+                var form = new ProjectionNameForm(this.mainMenuForm) { Visible = true };
+                form.Activate();
+            }
+            else
+            {
+                var form = new EnterProjectionForm(this.mainMenuForm, sHelmertName, false) { Visible = true };
+                form.Activate();
+            }
             this.DisposeAndClose();
         }
 

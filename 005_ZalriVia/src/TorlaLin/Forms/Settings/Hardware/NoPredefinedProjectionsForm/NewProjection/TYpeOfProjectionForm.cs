@@ -54,8 +54,8 @@ namespace TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm.NewProjec
 
             mainMenuForm.gmc.drawStringMet.DrawFormTracking(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), Graphics_ZalriViaForm, mainMenuForm);
             
-            // The wizard-style Back button is used even when editing, and Back always leads to
-            // ProjectionNameForm.
+            // The wizard-style Back button is used even when editing; Back leads to
+            // ProjectionNameForm in the wizard and to EnterProjectionForm otherwise.
             BackButton = mainMenuForm.gmc.buttonMet.GetWizardBackButton(mainMenuForm, this);
             
             BackButton.Pressed += new EventHandler(BackButton_Pressed);
@@ -126,14 +126,23 @@ namespace TorlaLin.Forms.Settings.Hardware.NoPredefinedProjectionsForm.NewProjec
 
         #region BackButton_Pressed
         /// <summary>
-        /// Back ignores bWizard and drops any type chosen here.
+        /// Back follows bWizard and drops any type chosen here.
         /// </summary>
         void BackButton_Pressed(object sender, EventArgs e)
         {
-            ProjectionNameForm getProjectionNameForm = new ProjectionNameForm(mainMenuForm);
+            if (bWizard == true)
+            {
+                ProjectionNameForm getProjectionNameForm = new ProjectionNameForm(mainMenuForm);
 
-            getProjectionNameForm.Visible = true;
-            getProjectionNameForm.Activate();
+                getProjectionNameForm.Visible = true;
+                getProjectionNameForm.Activate();
+            }
+            else
+            {
+                EnterProjectionForm enterProjectionForm = new EnterProjectionForm(mainMenuForm, sHelmertName, false);
+                enterProjectionForm.Visible = true;
+                enterProjectionForm.Activate();
+            }
 
             DisposeAndClose();
         }
