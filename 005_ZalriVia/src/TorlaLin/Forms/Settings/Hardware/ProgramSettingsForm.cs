@@ -41,7 +41,7 @@ namespace TorlaLin.Forms.Settings.Hardware
         private PictureBoxButton BackButton;
         /// <summary>
         /// One source serves every download started from this form. CancelBtn_Pressed cancels it,
-        /// and a cancelled source stays cancelled.
+        /// and StartDownloadFiles replaces a cancelled source before the next download.
         /// </summary>
         private CancellationTokenSource cancellationToken = new CancellationTokenSource();
         /// <summary>
@@ -287,6 +287,8 @@ namespace TorlaLin.Forms.Settings.Hardware
         private void Gethash(object obj)
         {
             var ourTimer = new HighPerformanceTimer();
+            try
+            {
             // Only the Windows NT platform is accepted here.
             if (Environment.OSVersion.Platform != PlatformID.Win32NT)
                 throw new InvalidEnumArgumentException("Unexpected operating system detected.");
@@ -317,7 +319,12 @@ namespace TorlaLin.Forms.Settings.Hardware
                     outputFile.WriteLine(i.ToString());
             }
             timeToWrite = ourTimer.TimeElapsed();
-            // Reached only if nothing above threw, since there is no catch or finally here.
+            }
+            catch (Exception ex)
+            {
+                ExceptionLogger.LogToFile(ex);
+            }
+            // Reached whether or not the work above threw, so the wait always ends.
             StopWait(true, string.Empty);
         }
 
@@ -551,6 +558,8 @@ namespace TorlaLin.Forms.Settings.Hardware
             // runs under Task.Run, so ProgressChanged handlers run on pool threads, not the UI
             // thread.
             var progress = new Progress<ProgressWatcherEventArgs>();
+            if (this.cancellationToken.IsCancellationRequested)
+                this.cancellationToken = new CancellationTokenSource();
 
             try
             {
@@ -564,11 +573,19 @@ namespace TorlaLin.Forms.Settings.Hardware
                                 () =>
                                     softwareUpdate.SoftwareUpdateAsync(
                                         progress, this.cancellationToken.Token)
-                        , TaskCreationOptions.LongRunning);
+                        , TaskCreationOptions.LongRunning).Unwrap();
 
                 // When Cancel is pressed, this wait throws OperationCanceledException. The catch
-                // below then reports Canceled and rethrows.
-                task.Wait(this.cancellationToken.Token);
+                // below then reports Canceled and rethrows. A failed download is logged here and
+                // reported by the status test below.
+                try
+                {
+                    task.Wait(this.cancellationToken.Token);
+                }
+                catch (AggregateException ex) when (!this.cancellationToken.IsCancellationRequested)
+                {
+                    ExceptionLogger.LogToFile(ex);
+                }
 
                 // Any status other than RanToCompletion is reported as Canceled, and the user is
                 // pointed to a USB update.

@@ -208,6 +208,8 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings
 		{
 			
 			TimerClass timer = new TimerClass();
+			try
+			{
 			string fileName = PathsNeededForStartup.GetRootDriveDirectory() + "NK.bin";
 			if (File.Exists(fileName))
 			{
@@ -227,7 +229,10 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings
 				}
 			}
 			timeToWrite = timer.TimeElapsed();
+			}
+			catch {}
 
+			// Reached whether or not the work above threw, so the wait always ends.
 			StopWait(true, string.Empty);
 		}
 
