@@ -128,6 +128,7 @@ namespace TorlaLin.Forms.Settings.Hardware.VerticalAdjustmentSettings
             // Subscribed only when rows exist, and only after the initial selection above has been
             // made.
             listBox.SelectedIndexChanged += new System.EventHandler(listBox_SelectedIndexChanged);
+            listBox_SelectedIndexChanged(listBox, EventArgs.Empty);
         }
         else
         {

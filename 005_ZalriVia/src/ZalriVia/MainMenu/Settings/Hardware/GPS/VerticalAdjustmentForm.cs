@@ -130,9 +130,10 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                     listBox.SelectedIndex = 0;
                 }
 
-                // The handler is attached after the first selection is made, so the initial
-                // selection does not change the button visibility.
+                // The handler is attached after the first selection is made and then run once for
+                // it, so the buttons match the initial selection.
                 listBox.SelectedIndexChanged += new EventHandler(listBox_SelectedIndexChanged);
+                listBox_SelectedIndexChanged(listBox, EventArgs.Empty);
             }
             else
                 listBox.DrawListBox();
