@@ -95,6 +95,11 @@ namespace TorlaLin.Forms.Settings.Hardware.XYZSettings
                     listBox.ChosenItem = 0;
                     listBox.SelectedIndex = 0;
                 }
+                if (listBox.SelectedIndex == 0)
+                {
+                    DetailsButton.Visible = false;
+                    DeleteButton.Visible = false;
+                }
                 // Subscribed only after the initial selection is set, so that selection does not
                 // pass through the handler. With no stored shifts it is never subscribed.
                 listBox.SelectedIndexChanged += listBox_SelectedIndexChanged;

@@ -79,9 +79,9 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                     this.listBox.SelectedIndex = 0;
                 }
                 // Hooked only after the initial selection is set, so preselecting does not fire
-                // the handler; as a result the buttons keep their default visibility until the
-                // user changes the selection.
+                // the handler; it is run once here so the buttons match the initial selection.
                 this.listBox.SelectedIndexChanged += new EventHandler(this.listBox_SelectedIndexChanged);
+                this.listBox_SelectedIndexChanged(this.listBox, EventArgs.Empty);
             }
             else
             {
