@@ -367,8 +367,8 @@ public class EnterMachineForm : ZalriViaForm
                 MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_LengthBoomOff_Z);
                 MachineSettingsListBox.AddItemSecondColum(mainMenuForm.ex.ReadBoomOff_ZLength(sNameOfSelectedMachine).ToString().ReturnStringWithThreeDecimals(mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit));
                 break;
-            // Harvester rows reuse the boom offset X/Y/Z captions for control-arm and link values.
-            // Selecting them opens the boom offset steps.
+            // Harvester rows show the control lengths under their own captions, as the default
+            // list does, so selecting a row opens the step for the value shown.
             case GNSSMode.Harvester:
             case GNSSMode.DemoHarvester:
                 MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.String_Name);
@@ -410,19 +410,19 @@ public class EnterMachineForm : ZalriViaForm
                 MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_Arm);
                 MachineSettingsListBox.AddItemSecondColum(mainMenuForm.ex.ReadArmLength(sNameOfSelectedMachine, true).ToString().ReturnStringWithThreeDecimals(mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit));
 
-                MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_LengthBoomOff_Z);
+                MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_ControlArm);
                 MachineSettingsListBox.AddItemSecondColum(mainMenuForm.ex.ReadCtrlLength(sNameOfSelectedMachine).ToString().ReturnStringWithThreeDecimals(mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit));
 
-                MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_LengthBoomOff_Y);
+                MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_LowerArmBoltToCtrlArm);
                 MachineSettingsListBox.AddItemSecondColum(mainMenuForm.ex.ReadLowerArmBoltToCtrlArm_Length(sNameOfSelectedMachine).ToString().ReturnStringWithThreeDecimals(mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit));
 
-                MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_LengthBoomOff_X);
+                MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_UpperArmBoltToCtrlArm);
                 MachineSettingsListBox.AddItemSecondColum(mainMenuForm.ex.ReadControl_X(sNameOfSelectedMachine).ToString().ReturnStringWithThreeDecimals(mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit));
 
-                MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_LengthBoomOff_Y);
+                MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_Link);
                 MachineSettingsListBox.AddItemSecondColum(mainMenuForm.ex.ReadLinkLength(sNameOfSelectedMachine).ToString().ReturnStringWithThreeDecimals(mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit));
 
-                MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_LengthBoomOff_Z);
+                MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_LengthBoomOff_X);
                 MachineSettingsListBox.AddItemSecondColum(mainMenuForm.ex.ReadBoomOff_XLength(sNameOfSelectedMachine).ToString().ReturnStringWithThreeDecimals(mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit));
 
                 MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_LengthBoomOff_Y);

@@ -419,9 +419,8 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.EnterMachine
 				}
 					break;
 
-				// Harvester rows reuse the BoomOff X, Y and Z labels for control, link and offset
-				// values. Selecting one of these rows opens the BoomOff editor that matches its
-				// label, not one for the value shown.
+				// Harvester rows show the control lengths under their own labels, as the default
+				// list does, so selecting a row opens the editor for the value shown.
 				case GPS_Or_RegularMode.HarvesterGPS:
 				case GPS_Or_RegularMode.HarvesterGPSDemo:
 				{
@@ -469,23 +468,23 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.EnterMachine
 					MachineSettingsListBox.AddItemSecondColum
 					(UsefulStringMethods.ReturnStringWithThreeDecimals(mainMenuForm.ex.ReadArmLength(sNameOfSelectedMachine,true).ToString(),
                     mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit));
-				MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_LengthBoomOff_Z);
+				MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_ControlArm);
 					MachineSettingsListBox.AddItemSecondColum
 					(UsefulStringMethods.ReturnStringWithThreeDecimals(mainMenuForm.ex.ReadCtrlLength(sNameOfSelectedMachine).ToString(),
                     mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit));
-				MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_LengthBoomOff_Y);
+				MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_LowerArmBoltToCtrlArm);
 					MachineSettingsListBox.AddItemSecondColum
 					(UsefulStringMethods.ReturnStringWithThreeDecimals(mainMenuForm.ex.ReadLowerArmBoltToCtrlArm_Length(sNameOfSelectedMachine).ToString(),
                     mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit));
-				MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_LengthBoomOff_X);
+				MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_UpperArmBoltToCtrlArm);
 					MachineSettingsListBox.AddItemSecondColum
 					(UsefulStringMethods.ReturnStringWithThreeDecimals(mainMenuForm.ex.ReadControl_X(sNameOfSelectedMachine).ToString(),
                     mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit));
-				MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_LengthBoomOff_Y);
+				MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_Link);
 					MachineSettingsListBox.AddItemSecondColum
 					(UsefulStringMethods.ReturnStringWithThreeDecimals(mainMenuForm.ex.ReadLinkLength(sNameOfSelectedMachine).ToString(),
                     mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit));
-				MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_LengthBoomOff_Z);
+				MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_LengthBoomOff_X);
 					MachineSettingsListBox.AddItemSecondColum
 					(UsefulStringMethods.ReturnStringWithThreeDecimals(mainMenuForm.ex.ReadBoomOff_XLength(sNameOfSelectedMachine).ToString(),
                     mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit));
