@@ -366,11 +366,13 @@ namespace TorlaLin.Forms.Settings.MachineSettings
       }
       else
       {
+        System.Collections.Generic.List<string> listedNames = new System.Collections.Generic.List<string>();
         for (int iExcavator = 0; iExcavator < sExcavatorNames.Length; ++iExcavator)
         {
           // Entries with the temporary name are never listed.
           if (sExcavatorNames[iExcavator] != mainMenuForm.ex.TemporaryExcavatorNameString)
           {
+            listedNames.Add(sExcavatorNames[iExcavator]);
             // Only the displayed text gets the ApprovedCoordinateControl suffix. sExcavatorNames
             // keeps the plain name, which is why the handlers look names up there and not in the
             // list text.
@@ -380,6 +382,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings
               AvailableMachinesListBox.AddItem(sExcavatorNames[iExcavator]);
           }
         }
+        sExcavatorNames = listedNames.ToArray();
         if (sExcavatorNames.Length != 0)
         {
           if (AvailableMachinesListBox.NumberOfItems > 1)

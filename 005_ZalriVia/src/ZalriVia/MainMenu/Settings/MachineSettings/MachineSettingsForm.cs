@@ -518,10 +518,12 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings
 			{
 				// The temporary machine name is never listed. Machines under coordinate control
 				// get a fixed suffix on their displayed name.
+				System.Collections.Generic.List<string> listedNames = new System.Collections.Generic.List<string>();
 				for (int i = 0; i < sExcavatorNames.Length; i++)
 				{
 					if(sExcavatorNames[i] != mainMenuForm.ex.TemporaryExcavatorNameString)
 					{
+						listedNames.Add(sExcavatorNames[i]);
 						if(mainMenuForm.ex.ReadCoordinateControlledMachine(sExcavatorNames[i]))
 						{
 							this.AvailableMachinesListBox.AddItem(sExcavatorNames[i] + AllTextStrings_NotNeedingTranslation.ApprovedCoordinateControl);	
@@ -532,6 +534,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings
 						}
 					}
 				}
+				sExcavatorNames = listedNames.ToArray();
 
 				// Chooses which row is highlighted. When the stored current machine is not among
 				// the names, the first name is stored as current. Opening this screen can
