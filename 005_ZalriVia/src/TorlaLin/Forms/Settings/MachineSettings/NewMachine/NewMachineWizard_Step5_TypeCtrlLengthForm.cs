@@ -1075,6 +1075,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 			{
                 #region enumClassCreatedBy.Constructor1a_Default_NoArticArm
                 case enumClassCreatedBy.Constructor1a_Default_NoArticArm:
+				case enumClassCreatedBy.Constructor1b_Default_ArticArm:
 					// When the boom is articulated, the previous step is opened through its
 					// overload with an extra bool; otherwise the plain overload is used. Case 4a
 					// makes the same choice with sDiggingWindowToEnter added.
@@ -1138,6 +1139,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 
                 #region enumClassCreatedBy.Constructor4a_AccessedFromDiggingWarningsFormWizard_NoArticArm
                 case enumClassCreatedBy.Constructor4a_AccessedFromDiggingWarningsFormWizard_NoArticArm:
+				case enumClassCreatedBy.Constructor4b_AccessedFromDiggingWarningsFormWizard_ArticArm:
 					if(newMachineWizard_TemporaryStore.MachineHasArticBoom == true)
 					{
 						NewMachineWizard_Step4a_TypeArmLengthForm form4a = new NewMachineWizard_Step4a_TypeArmLengthForm(mainMenuForm, newMachineWizard_TemporaryStore, false,sDiggingWindowToEnter);

@@ -847,6 +847,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
 																							switch (ClassCreatedBy)
 																							{
 																								case enumClassCreatedBy.Constructor1a_Default_NoArticArm:
+																								case enumClassCreatedBy.Constructor1b_Default_ArticArm:
 																									// If the machine has an articulated boom, the
 																									// previous step is opened through its overload with
 																									// a bool.
@@ -902,6 +903,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
 																									break;
 
 																								case enumClassCreatedBy.Constructor4a_AccessedFromDiggingWarningsFormWizard_NoArticArm:
+																								case enumClassCreatedBy.Constructor4b_AccessedFromDiggingWarningsFormWizard_ArticArm:
 
 																									if (newMachineWizard_TemporaryStore.MachineHasArticBoom)
 																									{
