@@ -650,10 +650,10 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
             {
                 calculator.Text = "0";
             }
-            // With plus selected, one character is enough and GoForward both stores the text and
-            // builds NextForm. With minus selected, at least two characters are needed before the
-            // value is read. Below that length the value stays 0 and NextForm is not rebuilt here.
-            if (!bMinusButtonPressed)
+            // With plus selected or a zero entry, one character is enough and GoForward both stores
+            // the text and builds NextForm. With minus selected, at least two characters are needed
+            // before the value is read. Below that length nothing happens and the form stays open.
+            if (!bMinusButtonPressed || calculator.EnteredNumberIsZero)
             {
                 if (calculator.Text.Length >= 1)
                 {
@@ -700,6 +700,10 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                         NextForm = new DiggingWarningsForm(mainMenuForm, mainMenuForm.ex.CheckExcavatorSettingsOKBeforeDigging(mainMenuForm), sDiggingWindowToEnter);
                         break;
                 }
+            }
+            else
+            {
+                return;
             }
             // The range test compares magnitudes only, so a left offset and a right offset of the
             // same size are judged alike. For example, with limits of 0 and 1 after unit
