@@ -764,12 +764,12 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
             }
             else
             {
-                // The minus branch needs at least two characters of text, where the plus branch
-                // needs one. With fewer, nothing is parsed, dCalculatorValue stays 0 and NextForm
+                // The minus branch needs at least two characters of text or a zero entry, where
+                // the plus branch needs one. With fewer, nothing is parsed, dCalculatorValue stays 0 and NextForm
                 // is not assigned in this call. This branch assigns NextForm through its own
                 // switch instead of GoForward, so it skips GoForward's dozer reset and the
                 // bGoingBack reset.
-                if (calculator.Text.Length >= 2)
+                if (calculator.Text.Length >= 2 || calculator.EnteredNumberIsZero)
                 {
                     dCalculatorValue = ZalriVia.ZalriVia_ConvertClass.ToDouble(calculator.Text);
                     switch (ClassCreatedBy)
