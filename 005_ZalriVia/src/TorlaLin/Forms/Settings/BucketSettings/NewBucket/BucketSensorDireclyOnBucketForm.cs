@@ -60,6 +60,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 
         int iAvailableBucketsListBoxSelectedIndex;
         string sExcavatorName;
+        string sDiggingWindowToEnter = "";
 
         ZalriViaForm NextForm;
 
@@ -111,6 +112,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 
             InitializeComponent();
             mainMenuForm = mainMenuFormIncoming;
+            sDiggingWindowToEnter = sDiggingWindowToEnterIncoming;
             newBucketWizard_TemporaryStore = newBucketWizard_TemporaryStoreIncoming;
             sExcavatorName = newBucketWizard_TemporaryStore.MachineName;
             AddControlsAndCreateObjects();
@@ -359,7 +361,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
                     newBucketWizard_TemporaryStore.BucketSensorPlaceMent = sStringToSendIncoming;
                     NextForm = new NewMachineWizard_Summary(
                         newBucketWizard_TemporaryStore,
-                        "",
+                        sDiggingWindowToEnter,
                         11,
                         mainMenuForm);
 
@@ -511,7 +513,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
                     // Unlike the Constructor1 and Constructor2 branches, these navigations are not
                     // wrapped in try/catch, so an exception while showing the next form propagates
                     // to the button handler.
-                    var newMachineWizard_Summary_DiggingWarnings = new NewMachineWizard_Summary(newBucketWizard_TemporaryStore, "", 1, mainMenuForm);
+                    var newMachineWizard_Summary_DiggingWarnings = new NewMachineWizard_Summary(newBucketWizard_TemporaryStore, sDiggingWindowToEnter, 1, mainMenuForm);
 
                     newMachineWizard_Summary_DiggingWarnings.Visible = true;
                     newMachineWizard_Summary_DiggingWarnings.Activate();

@@ -302,19 +302,18 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
           }
           this.MachineSettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Machine_Arm);
           this.MachineSettingsListBox.AddItemSecondColum(ZalriVia.UsefulStringMethods.ReturnStringWithThreeDecimals(this.newMachineWizard_TemporaryStore.ArmLength, this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit));
-          // In the harvester list the control lengths are shown under boom offset labels: Z for
-          // LengthCtrl, Y for LengthLowerArmBoltToCtrlArm, X for LengthControlX, then Z again for
-          // BoomOff_X_Length. Selecting any of these rows opens the offset step that matches its
+          // In the harvester list the control lengths are shown under their own labels, the same
+          // as in the default list. Selecting any of these rows opens the step that matches its
           // label.
-          this.MachineSettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Machine_LengthBoomOff_Z);
+          this.MachineSettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Machine_ControlArm);
           this.MachineSettingsListBox.AddItemSecondColum(ZalriVia.UsefulStringMethods.ReturnStringWithThreeDecimals(this.newMachineWizard_TemporaryStore.LengthCtrl, this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit));
-          this.MachineSettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Machine_LengthBoomOff_Y);
+          this.MachineSettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Machine_LowerArmBoltToCtrlArm);
           this.MachineSettingsListBox.AddItemSecondColum(ZalriVia.UsefulStringMethods.ReturnStringWithThreeDecimals(this.newMachineWizard_TemporaryStore.LengthLowerArmBoltToCtrlArm, this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit));
-          this.MachineSettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Machine_LengthBoomOff_X);
+          this.MachineSettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Machine_UpperArmBoltToCtrlArm);
           this.MachineSettingsListBox.AddItemSecondColum(ZalriVia.UsefulStringMethods.ReturnStringWithThreeDecimals(this.newMachineWizard_TemporaryStore.LengthControlX, this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit));
           this.MachineSettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Machine_Link);
           this.MachineSettingsListBox.AddItemSecondColum(ZalriVia.UsefulStringMethods.ReturnStringWithThreeDecimals(this.newMachineWizard_TemporaryStore.LengthLink, this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit));
-          this.MachineSettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Machine_LengthBoomOff_Z);
+          this.MachineSettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Machine_LengthBoomOff_X);
           this.MachineSettingsListBox.AddItemSecondColum(ZalriVia.UsefulStringMethods.ReturnStringWithThreeDecimals(this.newMachineWizard_TemporaryStore.BoomOff_X_Length, this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit));
           this.MachineSettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Machine_LengthBoomOff_Y);
           this.MachineSettingsListBox.AddItemSecondColum(ZalriVia.UsefulStringMethods.ReturnStringWithThreeDecimals(this.newMachineWizard_TemporaryStore.BoomOff_Y_Length, this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit));
@@ -805,7 +804,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
           }
           if (itemName == this.mainMenuForm.allTextStrings.Digging_BucketSensorPlacement)
           {
-            new BucketSensorDireclyOnBucketForm(this.newMachineWizard_TemporaryStore, "", this.mainMenuForm)
+            new BucketSensorDireclyOnBucketForm(this.newMachineWizard_TemporaryStore, this.sDiggingWindowToEnter, this.mainMenuForm)
             {
               Visible = true
             }.Activate();

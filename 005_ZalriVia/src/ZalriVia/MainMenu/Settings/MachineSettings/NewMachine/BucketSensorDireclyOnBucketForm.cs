@@ -37,6 +37,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
         /// </summary>
         int iAvailableBucketsListBoxSelectedIndex;
         string sExcavatorName;
+        string sDiggingWindowToEnter = "";
         ZalriViaForm NextForm;
         BucketSensorDireclyOnBucketForm.enumClassCreatedBy ClassCreatedBy;
 
@@ -86,8 +87,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
 
 
         /// <summary>
-        /// The string parameter is not kept. The Summary form is rebuilt later with "" no matter
-        /// what was passed.
+        /// The string parameter is kept, so the Summary form is rebuilt with the same digging window.
         /// </summary>
         internal BucketSensorDireclyOnBucketForm(NewMachineWizard_TemporaryStore newBucketWizard_TemporaryStoreIncoming, string sDiggingWindowToEnterIncoming, MainMenuForm mainMenuFormIncoming)
         {
@@ -95,6 +95,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
 
             InitializeComponent();
             mainMenuForm = mainMenuFormIncoming;
+            sDiggingWindowToEnter = sDiggingWindowToEnterIncoming;
 
             newBucketWizard_TemporaryStore = newBucketWizard_TemporaryStoreIncoming;
             sExcavatorName = newBucketWizard_TemporaryStore.MachineName;
@@ -371,7 +372,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
 
                     // This overload returns to the Summary reached through the digging warnings,
                     // not the ordinary Summary.
-                    NextForm = new NewMachineWizard_Summary(newBucketWizard_TemporaryStore, "",11 , mainMenuForm);   //11 = directlyonbucket = constructor 2
+                    NextForm = new NewMachineWizard_Summary(newBucketWizard_TemporaryStore, sDiggingWindowToEnter,11 , mainMenuForm);   //11 = directlyonbucket = constructor 2
 
 
                     break;
@@ -541,7 +542,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
 
 
                 case enumClassCreatedBy.Constructor22_AccessedFromNewBucketWizard_SummaryLengths_via_DiggingWarningsForm:
-                    NewMachineWizard_Summary ZalriViaForm22 = new NewMachineWizard_Summary(newBucketWizard_TemporaryStore, "", 1, mainMenuForm);
+                    NewMachineWizard_Summary ZalriViaForm22 = new NewMachineWizard_Summary(newBucketWizard_TemporaryStore, sDiggingWindowToEnter, 1, mainMenuForm);
 
                     ZalriViaForm22.Visible = true;
                     ZalriViaForm22.Activate();

@@ -436,19 +436,19 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
                     MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_Arm);
                     MachineSettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithThreeDecimals(newMachineWizard_TemporaryStore.ArmLength, mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit));
 
-                    MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_LengthBoomOff_Z);
+                    MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_ControlArm);
                     MachineSettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithThreeDecimals(newMachineWizard_TemporaryStore.LengthCtrl, mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit));
 
-                    MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_LengthBoomOff_Y);
+                    MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_LowerArmBoltToCtrlArm);
                     MachineSettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithThreeDecimals(newMachineWizard_TemporaryStore.LengthLowerArmBoltToCtrlArm, mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit));
 
-                    MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_LengthBoomOff_X);
+                    MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_UpperArmBoltToCtrlArm);
                     MachineSettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithThreeDecimals(newMachineWizard_TemporaryStore.LengthControlX, mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit));
 
                     MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_Link);
                     MachineSettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithThreeDecimals(newMachineWizard_TemporaryStore.LengthLink, mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit));
 
-                    MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_LengthBoomOff_Z);
+                    MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_LengthBoomOff_X);
                     MachineSettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithThreeDecimals(newMachineWizard_TemporaryStore.BoomOff_X_Length, mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit));
 
                     MachineSettingsListBox.AddItem(mainMenuForm.allTextStrings.Machine_LengthBoomOff_Y);
@@ -958,9 +958,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
                         }
                         if (sCurrentItemSelected == mainMenuForm.allTextStrings.Digging_BucketSensorPlacement)
                         {
-                            // Unlike the other steps, this one receives an empty window name
-                            // instead of sDiggingWindowToEnter.
-                            new BucketSensorDireclyOnBucketForm(newMachineWizard_TemporaryStore, "", mainMenuForm) { Visible = true }.Activate();
+                            new BucketSensorDireclyOnBucketForm(newMachineWizard_TemporaryStore, sDiggingWindowToEnter, mainMenuForm) { Visible = true }.Activate();
                             DisposeAndClose();
                         }
                         //Doser version
