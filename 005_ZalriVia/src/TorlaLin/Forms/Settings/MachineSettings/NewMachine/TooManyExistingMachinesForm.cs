@@ -124,6 +124,8 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
             if (BackButton != null) { BackButton.Dispose(); }
             if (FormTrackingLabel != null) { FormTrackingLabel.Dispose(); }
             if (TooManyMachinesLabel != null) { TooManyMachinesLabel.Dispose(); }
+            this.Close();
+            this.Dispose();
         }// end of DisposeAndClose()
 
         /// <summary> 

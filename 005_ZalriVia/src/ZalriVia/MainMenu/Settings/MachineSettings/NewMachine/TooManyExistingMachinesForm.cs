@@ -105,6 +105,8 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
             if (BackButton != null) { BackButton.Dispose(); }
             if (FormTrackingLabel != null) { FormTrackingLabel.Dispose(); }
             if (TooManyMachinesLabel != null) { TooManyMachinesLabel.Dispose(); }
+            this.Close();
+            this.Dispose();
         }
         protected override void Dispose(bool disposing)
         {
