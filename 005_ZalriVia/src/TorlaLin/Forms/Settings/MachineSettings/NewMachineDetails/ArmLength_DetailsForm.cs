@@ -175,6 +175,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails
             Graphics_ZalriViaForm.Clear(Color.Green);
 
             Graphics_ZalriViaForm.DrawImage(ConstantBackGroundToDrawOn, 0, 0);
+            if (MessageBitmap != null) { MessageBitmap.Dispose(); }
 
             switch (iNumberToDisplay)
             {
