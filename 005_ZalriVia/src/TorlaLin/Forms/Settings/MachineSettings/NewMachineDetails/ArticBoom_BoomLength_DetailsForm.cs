@@ -174,6 +174,8 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails
 
             Graphics_ZalriViaForm.DrawImage(ConstantBackGroundToDrawOn, 0, 0);
 
+            if (MessageBitmap != null) { MessageBitmap.Dispose(); }
+
             switch (iNumberToDisplay)
             {
                 case 0:

@@ -238,11 +238,11 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
 			// the previous page does not show through.
 			Graphics_ZalriViaForm.Clear(Color.Green);
 			Graphics_ZalriViaForm.DrawImage(ConstantBackGroundToDrawOn, 0, 0);
+			if (MessageBitmap != null)
+				MessageBitmap.Dispose();
 			switch (iNumberToDisplay)
 			{
 				case 0:
-					// A new bitmap is loaded on every page change and the previous one is not
-					// disposed here; only the last one is released in DisposeAndClose.
 					MessageBitmap = PNGImageNamed.ArticBoom_BoomLength_540x395();
 					sMessage = mainMenuForm.allTextStrings.Machine_LengthBoom;
 					break;
