@@ -361,6 +361,11 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails
             this.Graphics_ZalriViaForm.Clear(System.Drawing.Color.Green);
             this.Graphics_ZalriViaForm.DrawImage(this.ConstantBackGroundToDrawOn, 0, 0);
 
+            if (this.MessageBitmap != null)
+            {
+                this.MessageBitmap.Dispose();
+            }
+
             // Switching mechanism to display the pictures and text for the proceeding procedure
             switch (this.iNumberToDisplay)
             {

@@ -287,11 +287,14 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
             Graphics_ZalriViaForm.Clear(Color.Green);
             Graphics_ZalriViaForm.DrawImage(ConstantBackGroundToDrawOn, 0, 0);
 
+            if (MessageBitmap != null)
+            {
+                MessageBitmap.Dispose();
+            }
+
             switch (iNumberToDisplay)
             {
                 case 0:
-                    // A new bitmap is loaded on every page change and replaces the field without
-                    // disposing the old one; only the last one is disposed in DisposeAndClose.
                     MessageBitmap = CalriLio.PNGImageNamed.Excavator_ArticBoom_540x400();
                     sMessage = mainMenuForm.allTextStrings.MachineWizard_ArticulatedBoom;
                     break;
