@@ -174,6 +174,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails
 
             Graphics_ZalriViaForm.DrawImage(ConstantBackGroundToDrawOn, 0, 0);
 
+            Bitmap previousBitmap = MessageBitmap;
             switch (iNumberToDisplay)
             {
                 case 0:
@@ -188,6 +189,10 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails
                     MessageBitmap = ImageFileRetriever.BoomLengthDetails_ArmPinCenter_540x399();
                     sMessage = mainMenuForm.allTextStrings.Machine_LengthArticBoom;
                     break;
+            }
+            if (previousBitmap != null && previousBitmap != MessageBitmap)
+            {
+                previousBitmap.Dispose();
             }
 
             Graphics_ZalriViaForm.DrawString(sMessage, TextFont, TextBrush, (float)mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40);

@@ -367,6 +367,9 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails
 			this.Graphics_ZalriViaForm.Clear(System.Drawing.Color.Green);
 			this.Graphics_ZalriViaForm.DrawImage(this.ConstantBackGroundToDrawOn, 0, 0);
 
+			// Keep the picture currently shown so it can be released once it has been replaced
+			System.Drawing.Bitmap previousBitmap = this.MessageBitmap;
+
 			// Switching mechanism to display the pictures and text for the proceeding procedure
 			switch (this.iNumberToDisplay)
 			{
@@ -474,6 +477,11 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails
 					this.MessageBitmap = ImageFileRetriever.BoomLengthDetails_ArmPinCenter_540x399();
 					this.sMessage = this.mainMenuForm.allTextStrings.Machine_LengthBoom;
 					break;
+			}
+
+			if (previousBitmap != null && previousBitmap != this.MessageBitmap)
+			{
+				previousBitmap.Dispose();
 			}
 
 			// Draw text at first label.

@@ -183,6 +183,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails
             // Clearing and drawing the snapshot removes everything drawn for the previous page.
             Graphics_ZalriViaForm.Clear(Color.Green);
             Graphics_ZalriViaForm.DrawImage(ConstantBackGroundToDrawOn, 0, 0);
+            Bitmap previousBitmap = MessageBitmap;
             switch (iNumberToDisplay)
             {
                 case 0:
@@ -194,6 +195,10 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails
                     MessageBitmap = ImageFileRetriever.BoomOffsetDetails_SideWise_NoTracks_ZoomOut_540x399();
                     sMessage = mainMenuForm.allTextStrings.Machine_LengthBoomOff_X;
                     break;
+            }
+            if (previousBitmap != null && previousBitmap != MessageBitmap)
+            {
+                previousBitmap.Dispose();
             }
 
             //First the "Tell What To Do" text:

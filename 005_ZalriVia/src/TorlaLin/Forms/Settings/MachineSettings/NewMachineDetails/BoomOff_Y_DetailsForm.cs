@@ -205,6 +205,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails
             // Clearing and drawing the snapshot wipes the previous page's text and picture.
             Graphics_ZalriViaForm.Clear(Color.Green);
             Graphics_ZalriViaForm.DrawImage(ConstantBackGroundToDrawOn, 0, 0);
+            Bitmap previousBitmap = MessageBitmap;
             switch (iNumberToDisplay)
             {
                 case 0:
@@ -225,6 +226,10 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails
                     MessageBitmap = ImageFileRetriever.DetailsHeightToBoomPin_Belt540x395();
                     sMessage = mainMenuForm.allTextStrings.Machine_LengthBoomOff_Y;
                     break;
+            }
+            if (previousBitmap != null && previousBitmap != MessageBitmap)
+            {
+                previousBitmap.Dispose();
             }
 
             //First the "Tell What To Do" text:

@@ -186,6 +186,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails
             // Clearing and drawing the snapshot removes everything drawn for the previous page.
             Graphics_ZalriViaForm.Clear(Color.Green);
             Graphics_ZalriViaForm.DrawImage(ConstantBackGroundToDrawOn, 0, 0);
+            Bitmap previousBitmap = MessageBitmap;
             switch (iNumberToDisplay)
             {
                 case 0:
@@ -197,6 +198,10 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails
                     MessageBitmap = ImageFileRetriever.BoomOffset_Forward_Illustration_300x259();
                     sMessage = mainMenuForm.allTextStrings.Machine_LengthBoomOff_Z;
                     break;
+            }
+            if (previousBitmap != null && previousBitmap != MessageBitmap)
+            {
+                previousBitmap.Dispose();
             }
 
             //First the "Tell What To Do" text:

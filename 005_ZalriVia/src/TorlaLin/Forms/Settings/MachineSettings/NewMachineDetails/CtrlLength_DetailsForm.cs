@@ -165,12 +165,17 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails
             // Only indexes 0 to 3 have a case; any other value keeps the previous MessageBitmap
             // and sMessage. iNumberToDisplay starts at 0, so the first page shown is the
             // control-arm illustration.
+            System.Drawing.Bitmap previousBitmap = MessageBitmap;
             switch (iNumberToDisplay)
             {
                 case 0: MessageBitmap = ImageFileRetriever.ControlArmLength_Illustration_263x270(); sMessage = mainMenuForm.allTextStrings.Machine_LengthCtrl;  break;
                 case 1: MessageBitmap = ImageFileRetriever.DetailContLength_BitDistance_540x395(); sMessage = mainMenuForm.allTextStrings.Machine_LengthCtrl; break;
                 case 2: MessageBitmap = ImageFileRetriever.DetailContLength_LeftBolt_540x395(); sMessage = mainMenuForm.allTextStrings.Machine_LengthCtrl; break;
                 case 3: MessageBitmap = ImageFileRetriever.DetailContLength_RigthBolt_540x395(); sMessage = mainMenuForm.allTextStrings.Machine_LengthCtrl; break;
+            }
+            if (previousBitmap != null && previousBitmap != MessageBitmap)
+            {
+                previousBitmap.Dispose();
             }
 
             Graphics_ZalriViaForm.DrawString(sMessage, TextFont, TextBrush, mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40);

@@ -364,6 +364,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
 
             #region bootm
             // choose the picture and text to show
+            Bitmap previousBitmap = MessageBitmap;
             switch (iNumberToDisplay)
             {
                 case 0:
@@ -380,6 +381,10 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
                     break;
                 default:
                     break;
+            }
+            if (previousBitmap != null && previousBitmap != MessageBitmap)
+            {
+                previousBitmap.Dispose();
             }
             #endregion bootm
 

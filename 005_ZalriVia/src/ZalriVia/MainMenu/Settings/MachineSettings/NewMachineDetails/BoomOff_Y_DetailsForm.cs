@@ -261,6 +261,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
             //********************END Clear the area left of the Text so that old text isn't visible **********
 
       
+                    Bitmap previousBitmap = MessageBitmap;
                     switch (iNumberToDisplay)
                     {
                         case 0:
@@ -283,6 +284,10 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
                             sMessage = mainMenuForm.allTextStrings.Machine_LengthBoomOff_Y;
                             break;
            
+                    }
+                    if (previousBitmap != null && previousBitmap != MessageBitmap)
+                    {
+                        previousBitmap.Dispose();
                     }
  
 

@@ -281,12 +281,11 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
             Graphics_ZalriViaForm.DrawImage(ConstantBackGroundToDrawOn, 0, 0);
 
 
+            Bitmap previousBitmap = MessageBitmap;
             switch (iNumberToDisplay)
             {
                 case 0:
 
-                    // Each case replaces MessageBitmap with a new image; the one it held before is
-                    // not disposed here.
                     MessageBitmap = CalriLio.PNGImageNamed.ControlArmLength_Illustration_263x270();
                     sMessage = mainMenuForm.allTextStrings.Machine_LengthCtrl;
 
@@ -308,6 +307,10 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
                     MessageBitmap = CalriLio.PNGImageNamed.DetailContLength_RigthBolt_540x395();
                     sMessage = mainMenuForm.allTextStrings.Machine_LengthCtrl;
                     break;
+            }
+            if (previousBitmap != null && previousBitmap != MessageBitmap)
+            {
+                previousBitmap.Dispose();
             }
 
             Graphics_ZalriViaForm.DrawString(sMessage, TextFont, TextBrush, mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40);

@@ -333,6 +333,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
             //draw image.
             Graphics_ZalriViaForm.DrawImage(ConstantBackGroundToDrawOn, 0, 0);
 
+            System.Drawing.Bitmap previousBitmap = MessageBitmap;
             switch (iNumberToDisplay)
             {
                 case 0:
@@ -354,6 +355,10 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
                     MessageBitmap = ZalriVia.Presentation.Components.ImageFileRetriever.DetailsLinkLength_LoweBolt_540x395();
                     sMessage = mainMenuForm.allTextStrings.Machine_LengthLink;
                     break;
+            }
+            if (previousBitmap != null && previousBitmap != MessageBitmap)
+            {
+                previousBitmap.Dispose();
             }
 
             //Draw the label

@@ -202,6 +202,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
 
             // Every case uses the same message and only the picture changes. An index outside 0 to
             // 3 keeps the previous picture and message.
+            Bitmap previousBitmap = MessageBitmap;
             switch (iNumberToDisplay)
             {
                 case 0:
@@ -221,6 +222,10 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
                     sMessage = mainMenuForm.allTextStrings.Machine_LengthLowerArmBoltToCtrlArm;
                     break;
 
+            }
+            if (previousBitmap != null && previousBitmap != MessageBitmap)
+            {
+                previousBitmap.Dispose();
             }
             Graphics_ZalriViaForm.DrawString(sMessage, TextFont, TextBrush, (float)mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40);
             // The counter is one-based for the operator, so index 2 shows "3/4".

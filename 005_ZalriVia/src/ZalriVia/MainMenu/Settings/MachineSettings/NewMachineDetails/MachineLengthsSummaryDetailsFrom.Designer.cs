@@ -363,6 +363,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
             #region bootm
             // picture 1 (bootm options)
 
+            Bitmap previousBitmap = MessageBitmap;
             if (bArticBoom)
             {
                 // Fill in all the lines...
@@ -488,6 +489,11 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
             }
 
             #endregion bootm
+
+            if (previousBitmap != null && previousBitmap != MessageBitmap)
+            {
+                previousBitmap.Dispose();
+            }
 
             // Draw the chosen lines...
             this.Graphics_ZalriViaForm.DrawString(this.sMessage,

@@ -172,6 +172,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
         {
             this.Graphics_ZalriViaForm.Clear(Color.Green);
             this.Graphics_ZalriViaForm.DrawImage(ConstantBackGroundToDrawOn, 0, 0);
+            Bitmap previousBitmap = MessageBitmap;
             switch (iNumberToDisplay)
             {
                 case 0:
@@ -182,6 +183,10 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
                     if (bPositive) { MessageBitmap = PNGImageNamed.Arm_CTRL_X_Pluss_ZoomOut_370x400(); } else { MessageBitmap = PNGImageNamed.Arm_CTRL_X_Minus_ZoomOut_369x400(); }
                     sMessage = mainMenuForm.allTextStrings.Machine_LengthUpperArmBoltToCtrlArm;
                     break;
+            }
+            if (previousBitmap != null && previousBitmap != MessageBitmap)
+            {
+                previousBitmap.Dispose();
             }
             this.Graphics_ZalriViaForm.DrawString(sMessage, TextFont, TextBrush, mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40);
             // The counter is one-based: index 1 with 2 pages shows "2/2".
@@ -337,6 +342,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
         {
             Graphics_ZalriViaForm.Clear(Color.Green);
             Graphics_ZalriViaForm.DrawImage(ConstantBackGroundToDrawOn, 0, 0);
+            Bitmap previousBitmap = MessageBitmap;
             switch (iNumberToDisplay)
             {
                 case 0:
@@ -347,6 +353,10 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
                     MessageBitmap = PNGImageNamed.BoomOffset_Forward_Illustration_300x259();
                     sMessage = mainMenuForm.allTextStrings.Machine_LengthBoomOff_Z;
                     break;
+            }
+            if (previousBitmap != null && previousBitmap != MessageBitmap)
+            {
+                previousBitmap.Dispose();
             }
             Graphics_ZalriViaForm.DrawString(sMessage, TextFont, TextBrush, mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40);
             Graphics_ZalriViaForm.DrawString(ZalriVia_ConvertClass.ToString(iNumberToDisplay + 1) + "/" + iPicturesToDisplayTotal.ToString(), FontClass.Font_Regular_16f.AdjustToScreenSize(), new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580, 30);
