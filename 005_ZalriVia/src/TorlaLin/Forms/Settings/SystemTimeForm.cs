@@ -251,13 +251,14 @@ namespace TorlaLin.Forms.Settings
 		/// yet checked use fixed values (day 7, 14:48) that are valid in every month. An exception
 		/// at a step therefore comes from the field just added: a non-number, a value beyond int,
 		/// or one out of range for DateTime. Examples are day 31 with month 4, or day 29 in
-		/// February of a non-leap year. Each step that succeeds already writes the clock.
+		/// February of a non-leap year. Only the last step writes the clock; a failure there is
+		/// reported as the minute.
 		/// </summary>
 		private WhatWentWrong SetDateAndTime()
 		{
 			try
 			{
-				StoreSystemTimeForReal(new DateTime(Convert.ToInt32(sText_Year), 11, 7, 14, 48, 0), ref SystemTime);
+				new DateTime(Convert.ToInt32(sText_Year), 11, 7, 14, 48, 0);
 			}
 			catch
 			{
@@ -265,7 +266,7 @@ namespace TorlaLin.Forms.Settings
 			}
 			try
 			{
-				StoreSystemTimeForReal(new DateTime(Convert.ToInt32(sText_Year), Convert.ToInt32(sText_Month), 7, 14, 48, 0), ref SystemTime);
+				new DateTime(Convert.ToInt32(sText_Year), Convert.ToInt32(sText_Month), 7, 14, 48, 0);
 			}
 			catch
 			{
@@ -273,7 +274,7 @@ namespace TorlaLin.Forms.Settings
 			}
 			try
 			{
-				StoreSystemTimeForReal(new DateTime(Convert.ToInt32(sText_Year), Convert.ToInt32(sText_Month), Convert.ToInt32(sText_Day), 14, 48, 0), ref SystemTime);
+				new DateTime(Convert.ToInt32(sText_Year), Convert.ToInt32(sText_Month), Convert.ToInt32(sText_Day), 14, 48, 0);
 			}
 			catch
 			{
@@ -281,7 +282,7 @@ namespace TorlaLin.Forms.Settings
 			}
 			try
 			{
-				StoreSystemTimeForReal(new DateTime(Convert.ToInt32(sText_Year), Convert.ToInt32(sText_Month), Convert.ToInt32(sText_Day), Convert.ToInt32(sText_Hour), 48, 0), ref SystemTime);
+				new DateTime(Convert.ToInt32(sText_Year), Convert.ToInt32(sText_Month), Convert.ToInt32(sText_Day), Convert.ToInt32(sText_Hour), 48, 0);
 			}
 			catch
 			{
@@ -289,7 +290,10 @@ namespace TorlaLin.Forms.Settings
 			}
 			try
 			{
-				StoreSystemTimeForReal(new DateTime(Convert.ToInt32(sText_Year), Convert.ToInt32(sText_Month), Convert.ToInt32(sText_Day), Convert.ToInt32(sText_Hour), Convert.ToInt32(sText_Minute), 0), ref SystemTime);
+				if (!StoreSystemTimeForReal(new DateTime(Convert.ToInt32(sText_Year), Convert.ToInt32(sText_Month), Convert.ToInt32(sText_Day), Convert.ToInt32(sText_Hour), Convert.ToInt32(sText_Minute), 0), ref SystemTime))
+				{
+					return WhatWentWrong.minute;
+				}
 			}
 			catch
 			{
@@ -301,9 +305,9 @@ namespace TorlaLin.Forms.Settings
 		/// <summary>
 		/// Copies a DateTime into the SYSTEMTIME fields and applies it as local time. The casts to
 		/// short lose nothing, since DateTime years stop at 9999. Milliseconds and seconds are 0
-		/// for every value SetDateAndTime builds.
+		/// for every value SetDateAndTime builds. Returns false when the clock could not be set.
 		/// </summary>
-		public static void StoreSystemTimeForReal(DateTime beb, ref SYSTEMTIME SystemTimeIncoming)
+		public static bool StoreSystemTimeForReal(DateTime beb, ref SYSTEMTIME SystemTimeIncoming)
 		{
 			SystemTimeIncoming.day = (short)beb.Day;
 			SystemTimeIncoming.dayOfWeek = 5;
@@ -313,7 +317,7 @@ namespace TorlaLin.Forms.Settings
 			SystemTimeIncoming.month = (short)beb.Month;
 			SystemTimeIncoming.second = (short)beb.Second;
 			SystemTimeIncoming.year = (short)beb.Year;
-			SetLocalTime(ref SystemTimeIncoming);
+			return SetLocalTime(ref SystemTimeIncoming);
 		}
 
 		protected override void Dispose(bool disposing)

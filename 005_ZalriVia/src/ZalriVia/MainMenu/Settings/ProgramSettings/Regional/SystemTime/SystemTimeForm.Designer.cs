@@ -228,7 +228,6 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Regional.SystemTime
 			try
 			{
 				whatTimeIWantItFinally = new DateTime(System.Convert.ToInt32(sText_Year), 11, 7, 14, 48, 00);
-				StoreSystemTimeForReal(whatTimeIWantItFinally, ref SystemTime);
 			}
 			catch
 			{
@@ -238,7 +237,6 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Regional.SystemTime
 			try
 			{
 				whatTimeIWantItFinally = new DateTime(System.Convert.ToInt32(sText_Year), System.Convert.ToInt32(sText_Month), 7, 14, 48, 00);
-				StoreSystemTimeForReal(whatTimeIWantItFinally, ref SystemTime);
 			}
 			catch
 			{
@@ -248,7 +246,6 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Regional.SystemTime
 			try
 			{
 				whatTimeIWantItFinally = new DateTime(System.Convert.ToInt32(sText_Year), System.Convert.ToInt32(sText_Month), System.Convert.ToInt32(sText_Day), 14, 48, 00);
-				StoreSystemTimeForReal(whatTimeIWantItFinally, ref SystemTime);
 			}
 			catch
 			{
@@ -258,7 +255,6 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Regional.SystemTime
 			try
 			{
 				whatTimeIWantItFinally = new DateTime(System.Convert.ToInt32(sText_Year), System.Convert.ToInt32(sText_Month), System.Convert.ToInt32(sText_Day), System.Convert.ToInt32(sText_Hour), 48, 00);
-				StoreSystemTimeForReal(whatTimeIWantItFinally, ref SystemTime);
 			}
 			catch
 			{
@@ -268,7 +264,10 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Regional.SystemTime
 			try
 			{
 				whatTimeIWantItFinally = new DateTime(System.Convert.ToInt32(sText_Year), System.Convert.ToInt32(sText_Month), System.Convert.ToInt32(sText_Day), System.Convert.ToInt32(sText_Hour), System.Convert.ToInt32(sText_Minute), 00);
-				StoreSystemTimeForReal(whatTimeIWantItFinally, ref SystemTime);
+				if (!StoreSystemTimeForReal(whatTimeIWantItFinally, ref SystemTime))
+				{
+					return SystemTimeForm.WhatWentWrong.minute;
+				}
 			}
 			catch
 			{
@@ -278,7 +277,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Regional.SystemTime
 			return WhatWentWrong.Nothing;
 		}
 
-		internal static void StoreSystemTimeForReal(DateTime beb, ref SYSTEMTIME SystemTimeIncoming)
+		internal static bool StoreSystemTimeForReal(DateTime beb, ref SYSTEMTIME SystemTimeIncoming)
 		{
 			SystemTimeIncoming.day = (short)beb.Day;
 			SystemTimeIncoming.dayOfWeek = 5;
@@ -288,7 +287,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Regional.SystemTime
 			SystemTimeIncoming.month = (short)beb.Month;
 			SystemTimeIncoming.second = (short)beb.Second;
 			SystemTimeIncoming.year = (short)beb.Year;
-			SetLocalTime(ref SystemTimeIncoming);
+			return SetLocalTime(ref SystemTimeIncoming);
 		}
 
 		enum  WhatWentWrong {Nothing, year, month, day, hour, minute}
