@@ -23,6 +23,7 @@ namespace TorlaLin.Forms.Troubleshooting.ArticBoom_BB_ABB_TestWizard
         private PictureBoxButton BackButton;
         private float fMeasuredDistance;
         private PointInSequenceTroubleShootWizard pointInSequenceEnum;
+        private bool bOutOfMemoryRetried;
         #endregion Fields 
 
         #region Constructors
@@ -46,7 +47,7 @@ namespace TorlaLin.Forms.Troubleshooting.ArticBoom_BB_ABB_TestWizard
 
         /// <summary>
         /// Builds the window, buttons and text. On OutOfMemoryException it frees memory and then
-        /// runs this whole method again from the start.
+        /// runs this whole method again from the start, once; a second failure is passed on.
         /// </summary>
         public override void AddControlsAndCreateObjects()
         {
@@ -59,6 +60,11 @@ namespace TorlaLin.Forms.Troubleshooting.ArticBoom_BB_ABB_TestWizard
             }
             catch (OutOfMemoryException ex)
             {
+                if (bOutOfMemoryRetried)
+                {
+                    throw;
+                }
+                bOutOfMemoryRetried = true;
                 MessageBox.Show("OutOfMemoryException caught! Attempting to collect garbage and restart AddControlsAndCreateObjects().");
                 MessageBox.Show("TotalMemory usage [bytes] prior to GC.Collect() =" + GC.GetTotalMemory(false));
                 // Disposes the form's picture box first so its memory can be reclaimed before the

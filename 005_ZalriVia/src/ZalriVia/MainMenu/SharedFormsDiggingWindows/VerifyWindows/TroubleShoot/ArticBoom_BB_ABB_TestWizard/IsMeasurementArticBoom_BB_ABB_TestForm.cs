@@ -36,6 +36,8 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
 
         private PointInSequenceTroubleShootWizard pointInSequenceEnum;
 
+        private bool bOutOfMemoryRetried;
+
         private System.ComponentModel.IContainer components = null;
         #endregion
 
@@ -76,6 +78,11 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
             }
             catch (OutOfMemoryException e)
             {
+                if (bOutOfMemoryRetried)
+                {
+                    throw;
+                }
+                bOutOfMemoryRetried = true;
                 MessageBox.Show("OutOfMemoryException caught! Attempting to collect garbage and restart AddControlsAndCreateObjects().");
                 MessageBox.Show("TotalMemory usage [bytes] prior to GC.Collect() =" + System.GC.GetTotalMemory(false).ToString());
 
