@@ -54,7 +54,9 @@ namespace TorlaLin.Forms.Troubleshooting.ArticBoom_AB_BB_TestWizard
         /// <summary>
         /// Starts true so that closing before any sensor data arrives does not wait.
         /// </summary>
-        bool bFinished = true;
+        volatile bool bFinished = true;
+        private readonly object sensorDataLock = new object();
+        private bool bClosing;
 
         private System.ComponentModel.IContainer components;
 
@@ -92,6 +94,10 @@ namespace TorlaLin.Forms.Troubleshooting.ArticBoom_AB_BB_TestWizard
         public override void DisposeAndClose()
         {
             if (mainMenuForm != null) { mainMenuForm.serialPortSupervisor.NewSensorData -= new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData); }
+            lock (sensorDataLock)
+            {
+                bClosing = true;
+            }
             // Spins until bFinished is true again, and returns at once when no sensor update is
             // running.
             do { } while (!bFinished);
@@ -260,9 +266,16 @@ namespace TorlaLin.Forms.Troubleshooting.ArticBoom_AB_BB_TestWizard
         /// </summary>
         private void serialPortSupervisor_NewSensorData(object sender, EventArgs e)
         {
-            bFinished = false;
-            RunEquatePointsCode();
-            bFinished = true;
+            lock (sensorDataLock)
+            {
+                if (bClosing)
+                {
+                    return;
+                }
+                bFinished = false;
+                RunEquatePointsCode();
+                bFinished = true;
+            }
             return;
 
         }

@@ -27,7 +27,9 @@ namespace TorlaLin.Forms.Troubleshooting.ArticBoom_BB_ABB_TestWizard
         /// <summary>
         /// Starts true, so DisposeAndClose does not wait when no sensor data has arrived yet.
         /// </summary>
-        private bool bFinished = true;
+        private volatile bool bFinished = true;
+        private readonly object sensorDataLock = new object();
+        private bool bClosing;
         private HeightOfBucket heightOfBucketEnum;
         private Color colTextColor;
         private PointInSequenceTroubleShootWizard pointInSequenceEnum;
@@ -67,6 +69,10 @@ namespace TorlaLin.Forms.Troubleshooting.ArticBoom_BB_ABB_TestWizard
         public override void DisposeAndClose()
         {
             if (mainMenuForm != null) { mainMenuForm.serialPortSupervisor.NewSensorData -= new SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData); }
+            lock (sensorDataLock)
+            {
+                bClosing = true;
+            }
             do
             {
                 if (bFinished)
@@ -206,18 +212,25 @@ namespace TorlaLin.Forms.Troubleshooting.ArticBoom_BB_ABB_TestWizard
         /// </summary>
         private void serialPortSupervisor_NewSensorData(object sender, EventArgs e)
         {
-            bFinished = false;
+            lock (sensorDataLock)
+            {
+                if (bClosing)
+                {
+                    return;
+                }
+                bFinished = false;
 
-            updateExcavator.EquateExcavator(ref fBucketHeightComparedToDiggingHeight, ref heightOfBucketEnum, true);
-            // The difference of the two bolt positions gives the vector between the pivot points,
-            // and its length is their distance. For example, a difference of (3, 4, 0) has length
-            // 5.
-            Vector3 vVectorMeasured = updateExcavator.vPosBucketBolt - updateExcavator.vPosArticBoomBolt;
-            // The stored value is the averager's result, not the single reading. That result is
-            // what Next and Back pass on.
-            fMeasuredDistance = this.getaverageClass.fGetAverageValue(vVectorMeasured.Length());
+                updateExcavator.EquateExcavator(ref fBucketHeightComparedToDiggingHeight, ref heightOfBucketEnum, true);
+                // The difference of the two bolt positions gives the vector between the pivot points,
+                // and its length is their distance. For example, a difference of (3, 4, 0) has length
+                // 5.
+                Vector3 vVectorMeasured = updateExcavator.vPosBucketBolt - updateExcavator.vPosArticBoomBolt;
+                // The stored value is the averager's result, not the single reading. That result is
+                // what Next and Back pass on.
+                fMeasuredDistance = this.getaverageClass.fGetAverageValue(vVectorMeasured.Length());
 
-            this.bFinished = true;
+                this.bFinished = true;
+            }
         }
 
         /// <summary>

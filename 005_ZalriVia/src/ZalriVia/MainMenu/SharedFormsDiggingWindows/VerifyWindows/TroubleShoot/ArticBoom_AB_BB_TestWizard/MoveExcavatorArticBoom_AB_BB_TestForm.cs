@@ -59,7 +59,9 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
       /// Cleared while a sensor update runs. DisposeAndClose waits for it, so the excavator model
       /// is not disposed while an update is still using it.
       /// </summary>
-      private bool bFinished = true;
+      private volatile bool bFinished = true;
+      private readonly object sensorDataLock = new object();
+      private bool bClosing;
 
       private float fBucketHeightComparedToDiggingHeight;
         #endregion End of private fields
@@ -86,6 +88,10 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
       {
           if (mainMenuForm != null) { mainMenuForm.serialPortSupervisor.NewSensorData -= new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData); }
 
+         lock (sensorDataLock)
+         {
+             bClosing = true;
+         }
          // Busy-wait with no timeout. It assumes the sensor event runs on another thread; if the
          // handler were ever left mid-update, this would never end.
          do
@@ -168,6 +174,12 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
       /// </summary>
       private  void serialPortSupervisor_NewSensorData(object sender, EventArgs e)
       {
+          lock (sensorDataLock)
+          {
+            if (bClosing)
+            {
+                return;
+            }
             bFinished = false;
 
             // Recomputes the model's joint positions from the current sensor readings, which
@@ -185,6 +197,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
             fMeasuredDistance = getaverageClass.fGetAverageValue(faveragePitchBoomPlusArm);
 
             bFinished = true;
+          }
 
       }
 
