@@ -341,6 +341,7 @@ namespace TorlaLin.Forms.Troubleshooting.DetailWindows
             // pin-centre image in all three parts, and page 3 is shared by the first and third
             // parts. FirstBitmap is replaced here on every redraw, so the image loaded during
             // setup only stands until the first DrawText.
+            if (FirstBitmap != null) { FirstBitmap.Dispose(); FirstBitmap = null; }
             switch (pointInSequenceEnum)
             {
                 case PointInSequenceTroubleShootWizard.FirstPart:

@@ -347,6 +347,8 @@ namespace TorlaLin.Forms.Troubleshooting.DetailWindows
                     break;
             }
 
+            if (FirstBitmap != null) { FirstBitmap.Dispose(); FirstBitmap = null; }
+
             // Pages 1 to 3 use the position's own three pictures: the plain one, then _Middle,
             // then _Close. Page 4 shows BoomLengthDetails_BoomPinCenter_540x399 for every
             // position.

@@ -398,6 +398,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
 
             // The picture depends on both the boom position and the page. In all three positions
             // the fourth page shows the same pin-centre image.
+            if (this.FirstBitmap != null) { this.FirstBitmap.Dispose(); this.FirstBitmap = null; }
             switch (this.pointInSequenceEnum)
             {
                 case PointInSequenceTroubleShootWizard.FirstPart:

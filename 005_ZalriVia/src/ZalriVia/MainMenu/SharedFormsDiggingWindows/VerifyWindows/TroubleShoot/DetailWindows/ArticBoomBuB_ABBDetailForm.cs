@@ -403,6 +403,8 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
                     break;
             }
 
+            if (FirstBitmap != null) { FirstBitmap.Dispose(); FirstBitmap = null; }
+
             // The picture follows both the arm position and the page: pages one to three step
             // closer in on the boom for that position, and page four shows the same boom pin
             // picture for every position.
@@ -469,8 +471,6 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
                     break;
             }
 
-            // Whatever bitmap FirstBitmap held before is replaced here without being disposed;
-            // only the bitmap held last is released in DisposeAndClose.
             mainMenuForm.gmc.graphBitmapMet.DrawDetailWindowPicture(FirstBitmap,
                 Graphics_ZalriViaForm);
 
