@@ -67,11 +67,11 @@ namespace
         private float fBucketHeightComparedToDiggingHeight;
 
         /// <summary>
-        /// Cleared while the sensor handler runs and set again when it ends. Close spins on it so
-        /// the excavator model is not disposed halfway through an update. It starts true so closing
-        /// before any data arrives does not block.
+        /// Cleared while the sensor handler runs and set again when it ends.
         /// </summary>
         private bool bFinished = true;
+        private readonly object sensorLock = new object();
+        private bool bClosing = false;
 
         #endregion
 
@@ -118,12 +118,11 @@ namespace
                     serialPortSupervisor_NewSensorData;
             }
 
-            // Busy wait with no timeout. If the handler throws before setting bFinished back to
-            // true, this loop never ends.
-            do
+            // Holds here while a handler that already started is still using updateExcavator.
+            lock (sensorLock)
             {
-                // wait until finished.
-            } while (!bFinished);
+                bClosing = true;
+            }
 
             // Disposing the buttons and updateExcavator a second time further down relies on their
             // Dispose tolerating repeated calls.
@@ -488,19 +487,26 @@ namespace
         /// </summary>
         private void serialPortSupervisor_NewSensorData(object sender, EventArgs e)
         {
-            // Cleared first so DisposeAndClose waits until both steps below are done.
-            bFinished = false;
+            lock (sensorLock)
+            {
+                if (bClosing)
+                {
+                    return;
+                }
+                // Cleared while both steps below run.
+                bFinished = false;
 
-            // The bucket height results are filled in through the ref arguments but not used by
-            // this form.
-            updateExcavator.EquateExcavator(ref fBucketHeightComparedToDiggingHeight,
-                                            ref heightOfBucketEnum,
-                                            true);
+                // The bucket height results are filled in through the ref arguments but not used by
+                // this form.
+                updateExcavator.EquateExcavator(ref fBucketHeightComparedToDiggingHeight,
+                                                ref heightOfBucketEnum,
+                                                true);
 
-            fMeasuredDistance = getaverageClass.fGetAverageValue(updateExcavator.
-                                                                     fLengthLinkBtoBB);
+                fMeasuredDistance = getaverageClass.fGetAverageValue(updateExcavator.
+                                                                         fLengthLinkBtoBB);
 
-            bFinished = true;
+                bFinished = true;
+            }
         }
 
         #endregion

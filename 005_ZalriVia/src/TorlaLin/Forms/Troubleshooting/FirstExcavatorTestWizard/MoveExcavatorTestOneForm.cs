@@ -46,10 +46,12 @@ namespace TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard
         private System.ComponentModel.IContainer components = null;
 
         /// <summary>
-        /// False only while serialPortSupervisor_NewSensorData is running, and DisposeAndClose
-        /// waits on it. It starts true so that closing before any sensor data arrives never waits.
+        /// False only while serialPortSupervisor_NewSensorData is running. It starts true because
+        /// no update is running before any sensor data arrives.
         /// </summary>
         bool bFinished = true;
+        private readonly object sensorLock = new object();
+        private bool bClosing = false;
         /// <summary>
         /// Each form instance gets its own averager, so readings taken on a screen for another arm
         /// position are not mixed into this one.
@@ -77,9 +79,9 @@ namespace TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard
                 mainMenuForm.serialPortSupervisor.NewSensorData -= new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
             }
             // Holds here while a callback that already started is still using updateExcavator.
-            while (!bFinished)
+            lock (sensorLock)
             {
-                //wait
+                bClosing = true;
             }
             if (BackButton != null)
             {
@@ -296,18 +298,24 @@ namespace TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard
         }
         private void serialPortSupervisor_NewSensorData(object sender, System.EventArgs e)
         {
-            // Marks the handler busy so DisposeAndClose does not dispose updateExcavator partway
-            // through.
-            bFinished = false;
-            // Refreshes the bolt positions read below. The two ref outputs are not used here.
-            updateExcavator.EquateExcavator(ref fBucketHeightComparedToDiggingHeight, ref heightOfBucketEnum, true);
-            // Example: bucket bolt at (3, 1, 0) and boom bolt at (0, -3, 0) give (3, 4, 0), which
-            // has length 5 in the same units as the positions.
-            Vector3 vOne = updateExcavator.vPosBucketBolt - updateExcavator.vPosBoomBolt;
-            // Each new length goes through the averager, so the value kept is an average over the
-            // updates received while the arm is held, not a single reading.
-            fMeasuredDistance = getaverageClass.fGetAverageValue(vOne.Length());
-            bFinished = true;
+            lock (sensorLock)
+            {
+                if (bClosing)
+                {
+                    return;
+                }
+                // Marks the handler busy while it uses updateExcavator.
+                bFinished = false;
+                // Refreshes the bolt positions read below. The two ref outputs are not used here.
+                updateExcavator.EquateExcavator(ref fBucketHeightComparedToDiggingHeight, ref heightOfBucketEnum, true);
+                // Example: bucket bolt at (3, 1, 0) and boom bolt at (0, -3, 0) give (3, 4, 0), which
+                // has length 5 in the same units as the positions.
+                Vector3 vOne = updateExcavator.vPosBucketBolt - updateExcavator.vPosBoomBolt;
+                // Each new length goes through the averager, so the value kept is an average over the
+                // updates received while the arm is held, not a single reading.
+                fMeasuredDistance = getaverageClass.fGetAverageValue(vOne.Length());
+                bFinished = true;
+            }
         }
         #region Windows Form Designer generated code
 

@@ -47,10 +47,11 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
         float fMeasuredDistance;
         float fBucketHeightComparedToDiggingHeight;
         /// <summary>
-        /// Cleared while a sensor update is running, so DisposeAndClose can wait until a reading
-        /// has finished before disposing updateExcavator.
+        /// Cleared while a sensor update is running.
         /// </summary>
         bool bFinished = true;
+        private readonly object sensorLock = new object();
+        private bool bClosing = false;
         GetAverageClass getaverageClass = new GetAverageClass();
 
         #endregion
@@ -201,12 +202,11 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
                  mainMenuForm.serialPortSupervisor.NewSensorData -= new SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
              }
 
-             // Busy-waits on bFinished, which the sensor handler clears and sets. If the handler
-             // runs on this same thread, it cannot finish while this loop runs.
-             do//wait until the thread and all the serialport readings are done
+             // Holds here while a reading that already started is still using updateExcavator.
+             lock (sensorLock)
              {
-
-             } while (!bFinished);
+                 bClosing = true;
+             }
 
              if (BackButton != null)
              {
@@ -341,18 +341,24 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
 
         void serialPortSupervisor_NewSensorData(object sender, EventArgs e)
         {
-            // Marks a reading as in progress, so DisposeAndClose does not dispose updateExcavator
-            // during the calculation.
-            bFinished = false;
+            lock (sensorLock)
+            {
+                if (bClosing)
+                {
+                    return;
+                }
+                // Marks a reading as in progress.
+                bFinished = false;
 
-            updateExcavator.EquateExcavator(ref fBucketHeightComparedToDiggingHeight, ref heightOfBucketEnum, true);
-            // The distance from boom bolt to bucket bolt, with both points taken from the model
-            // updated just above.
-            Microsoft.WindowsMobile.DirectX.Vector3 vVectorFromModelTopRoundPointToBucketBolt = updateExcavator.vPosBucketBolt - updateExcavator.vPosBoomBolt;
-            // Each new length is fed into a running average that smooths sensor noise, so the
-            // value settles only after several readings.
-            fMeasuredDistance = getaverageClass.fGetAverageValue(vVectorFromModelTopRoundPointToBucketBolt.Length());
-            bFinished = true;
+                updateExcavator.EquateExcavator(ref fBucketHeightComparedToDiggingHeight, ref heightOfBucketEnum, true);
+                // The distance from boom bolt to bucket bolt, with both points taken from the model
+                // updated just above.
+                Microsoft.WindowsMobile.DirectX.Vector3 vVectorFromModelTopRoundPointToBucketBolt = updateExcavator.vPosBucketBolt - updateExcavator.vPosBoomBolt;
+                // Each new length is fed into a running average that smooths sensor noise, so the
+                // value settles only after several readings.
+                fMeasuredDistance = getaverageClass.fGetAverageValue(vVectorFromModelTopRoundPointToBucketBolt.Length());
+                bFinished = true;
+            }
         }
 
         #endregion
