@@ -30,7 +30,14 @@ namespace TorlaLin.Forms.Troubleshooting.FirstBucketTestWizard
         /// Starts true so that DisposeAndClose does not wait when no sensor event has arrived yet.
         /// Only the sensor handler sets it to false, and only while it is running.
         /// </summary>
-        private bool bFinished = true;
+        private volatile bool bFinished = true;
+
+        /// <summary>
+        /// Held by the sensor handler for a whole sample and by DisposeAndClose while it marks the
+        /// form as closing, so a sample that has already been delivered cannot start after that.
+        /// </summary>
+        private readonly object sensorDataLock = new object();
+        private bool bClosing;
         /// <summary>
         /// The enumarator that tells where the bucket is located compared to digging trench.
         /// </summary>
@@ -81,6 +88,10 @@ namespace TorlaLin.Forms.Troubleshooting.FirstBucketTestWizard
             // The handler is detached first so that no new sensor event can start while the
             // buttons and updateExcavator are disposed below.
             if (mainMenuForm != null) { mainMenuForm.serialPortSupervisor.NewSensorData -= new SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData); }
+            lock (sensorDataLock)
+            {
+                bClosing = true;
+            }
             // Spins until a handler that was already running has set bFinished back to true. That
             // handler uses updateExcavator, which is disposed right after this loop.
             while (bFinished == false)
@@ -167,32 +178,38 @@ namespace TorlaLin.Forms.Troubleshooting.FirstBucketTestWizard
         /// <param name="e"></param>
         private void serialPortSupervisor_NewSensorData(object sender, EventArgs e)
         {
-            // Any exception during one sensor update drops only that sample. fMeasuredDistance
-            // then keeps its previous value.
-            try
+            lock (sensorDataLock)
             {
-                // Marks the handler as running so DisposeAndClose waits for it to finish.
-                bFinished = false;
-                #region computes the averaged distance from the web bolt to the control bolt
-                // Runs before the distance is read so that the distance comes from the excavator
-                // recomputed from this sample.
-                updateExcavator.EquateExcavator(ref fBucketHeightComparedToDiggingHeight, ref heightOfBucketEnum, true);
+                if (bClosing)
+                    return;
 
-                // Each new web-bolt-to-control-bolt distance is folded into the running average.
-                // This average is what Next passes on to the check step.
-                fMeasuredDistance = getaverageClass.fGetAverageValue(updateExcavator.fReturnDistanceFromWebBoltToControlBolt());
-                #endregion
-            }
-            catch (Exception)
-            {
+                // Any exception during one sensor update drops only that sample. fMeasuredDistance
+                // then keeps its previous value.
+                try
+                {
+                    // Marks the handler as running so DisposeAndClose waits for it to finish.
+                    bFinished = false;
+                    #region computes the averaged distance from the web bolt to the control bolt
+                    // Runs before the distance is read so that the distance comes from the excavator
+                    // recomputed from this sample.
+                    updateExcavator.EquateExcavator(ref fBucketHeightComparedToDiggingHeight, ref heightOfBucketEnum, true);
 
-                return;
-            }
-            finally
-            {
-                // Runs even after the return in the catch block, so a failed sample cannot leave
-                // DisposeAndClose waiting forever.
-                bFinished = true;
+                    // Each new web-bolt-to-control-bolt distance is folded into the running average.
+                    // This average is what Next passes on to the check step.
+                    fMeasuredDistance = getaverageClass.fGetAverageValue(updateExcavator.fReturnDistanceFromWebBoltToControlBolt());
+                    #endregion
+                }
+                catch (Exception)
+                {
+
+                    return;
+                }
+                finally
+                {
+                    // Runs even after the return in the catch block, so a failed sample cannot leave
+                    // DisposeAndClose waiting forever.
+                    bFinished = true;
+                }
             }
         }
 

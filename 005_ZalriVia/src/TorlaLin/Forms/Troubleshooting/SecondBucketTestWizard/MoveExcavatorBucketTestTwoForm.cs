@@ -25,7 +25,14 @@ namespace TorlaLin.Forms.Troubleshooting.SecondBucketTestWizard
         /// Busy flag shared with the sensor handler. It is false only while a sample is being
         /// processed. It starts true, so closing before any data arrives does not wait.
         /// </summary>
-        bool bFinished = true;
+        volatile bool bFinished = true;
+
+        /// <summary>
+        /// Held by the sensor handler for a whole sample and by DisposeAndClose while it marks the
+        /// form as closing, so a sample that has already been delivered cannot start after that.
+        /// </summary>
+        readonly object sensorDataLock = new object();
+        bool bClosing;
 
         CurrentExcavatorType currentExcavatorTypeEnum;
         PictureBoxButton BackButton;
@@ -74,10 +81,14 @@ namespace TorlaLin.Forms.Troubleshooting.SecondBucketTestWizard
                     -= new SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
             }
 
-            // Spins until the sensor handler's finally block has run, so updateExcavator is not
-            // disposed while EquateExcavator or the distance read is still using it. The
-            // unsubscription above comes first, so no new sample can start and clear the flag
-            // after this wait has passed.
+            // Taking the lock waits for a running sample to end, and the closing flag stops any
+            // sample already delivered from starting afterwards, so updateExcavator is not
+            // disposed while EquateExcavator or the distance read is still using it.
+            lock (sensorDataLock)
+            {
+                bClosing = true;
+            }
+
             do
             {
             }
@@ -175,23 +186,29 @@ namespace TorlaLin.Forms.Troubleshooting.SecondBucketTestWizard
         // update the Form in here.
         private void serialPortSupervisor_NewSensorData(object sender, EventArgs e)
         {
-            try
+            lock (sensorDataLock)
             {
-                // Cleared first and set back in finally. Even a sample that throws leaves the flag
-                // true, so DisposeAndClose cannot spin forever.
-                bFinished = false;
+                if (bClosing)
+                    return;
 
-                updateExcavator.EquateExcavator(ref fBucketHeightComparedToDiggingHeight, ref heightOfBucketEnum, true);
+                try
+                {
+                    // Cleared first and set back in finally. Even a sample that throws leaves the flag
+                    // true, so DisposeAndClose cannot spin forever.
+                    bFinished = false;
 
-                // An exception above is swallowed and leaves fMeasuredDistance at its previous
-                // value, so a failed sample is skipped. Each good sample goes into the average and
-                // replaces the stored distance, so Next passes on the averaged value rather than
-                // the last raw reading.
-                fMeasuredDistance = getaverageClass.fGetAverageValue(updateExcavator.fReturnDistanceFromBucketTipToControlBolt());
+                    updateExcavator.EquateExcavator(ref fBucketHeightComparedToDiggingHeight, ref heightOfBucketEnum, true);
+
+                    // An exception above is swallowed and leaves fMeasuredDistance at its previous
+                    // value, so a failed sample is skipped. Each good sample goes into the average and
+                    // replaces the stored distance, so Next passes on the averaged value rather than
+                    // the last raw reading.
+                    fMeasuredDistance = getaverageClass.fGetAverageValue(updateExcavator.fReturnDistanceFromBucketTipToControlBolt());
+                }
+                catch (Exception)
+                { }
+                finally { bFinished = true; }
             }
-            catch (Exception)
-            { }
-            finally { bFinished = true; }
         }
 
 

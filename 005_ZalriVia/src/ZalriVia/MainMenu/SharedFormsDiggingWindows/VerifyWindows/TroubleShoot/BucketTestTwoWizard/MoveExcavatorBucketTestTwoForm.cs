@@ -50,7 +50,14 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
         /// <remarks>
         /// Documented 14 jan 2011
         /// </remarks>
-        private bool bFinished = true;
+        private volatile bool bFinished = true;
+
+        /// <summary>
+        /// Held by the sensor handler for a whole sample and by DisposeAndClose while it marks the
+        /// form as closing, so a sample that has already been delivered cannot start after that.
+        /// </summary>
+        private readonly object sensorDataLock = new object();
+        private bool bClosing;
 
 
         /// <summary>
@@ -202,9 +209,14 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
                 mainMenuForm.serialPortSupervisor.NewSensorData -= new SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
             }
 
-            // This waits until a sensor event that is already running has finished. The buttons
-            // and updateExcavator are disposed after the loop, so a running handler never uses an
-            // object that has been disposed.
+            // Taking the lock waits for a running sensor event to end, and the closing flag stops
+            // any event already delivered from starting afterwards. The buttons and
+            // updateExcavator are disposed after this, so a running handler never uses an object
+            // that has been disposed.
+            lock (sensorDataLock)
+            {
+                bClosing = true;
+            }
             do
             {
 
@@ -341,17 +353,22 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
         /// </remarks>
         private void serialPortSupervisor_NewSensorData(object sender, EventArgs e)
         {
-            // This flag is cleared while the handler runs, so that DisposeAndClose waits for it to
-            // finish before disposing updateExcavator.
-            this.bFinished = false;
-            // EquateExcavator needs these ref arguments, but only the distance read next is used
-            // by this form.
-            updateExcavator.EquateExcavator(ref fBucketHeightComparedToDiggingHeight, ref heightOfBucketEnum, true);
-            // Each reading is passed through getaverageClass, so fMeasuredDistance is a smoothed
-            // value rather than the last raw sample. The value here is what Next passes on to
-            // IsMeasurementBucketTestTwo.
-            fMeasuredDistance = getaverageClass.fGetAverageValue(updateExcavator.fReturnDistanceFromBucketTipToControlBolt());
-            this.bFinished = true;
+            lock (sensorDataLock)
+            {
+                if (bClosing)
+                    return;
+
+                // This flag is cleared while the handler runs.
+                this.bFinished = false;
+                // EquateExcavator needs these ref arguments, but only the distance read next is used
+                // by this form.
+                updateExcavator.EquateExcavator(ref fBucketHeightComparedToDiggingHeight, ref heightOfBucketEnum, true);
+                // Each reading is passed through getaverageClass, so fMeasuredDistance is a smoothed
+                // value rather than the last raw sample. The value here is what Next passes on to
+                // IsMeasurementBucketTestTwo.
+                fMeasuredDistance = getaverageClass.fGetAverageValue(updateExcavator.fReturnDistanceFromBucketTipToControlBolt());
+                this.bFinished = true;
+            }
  
         }
         #endregion

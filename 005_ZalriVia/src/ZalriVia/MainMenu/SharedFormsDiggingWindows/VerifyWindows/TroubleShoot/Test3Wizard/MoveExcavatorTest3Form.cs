@@ -40,7 +40,9 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
 		/// Starts true so that a close before any sensor data has arrived does not wait; the sensor
 		/// handler sets it false while it is computing.
 		/// </summary>
-		bool bFinished = true;
+		volatile bool bFinished = true;
+		readonly object sensorDataLock = new object();
+		bool bClosing;
 		GetAverageClass getaverageClass = new GetAverageClass();
 		Color
 			colTextColor;
@@ -93,6 +95,10 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
 				mainMenuForm.serialPortSupervisor.NewSensorData -= new SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
 			}
 
+			lock (sensorDataLock)
+			{
+				bClosing = true;
+			}
 			// Busy-waits until any sensor handler that is already running has finished, so that
 			// updateExcavator is not disposed while that handler is still using it.
 			do
@@ -221,13 +227,19 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
 		/// </summary>
 		void serialPortSupervisor_NewSensorData(object sender, System.EventArgs e)
 		{
-			bFinished = false;
+			lock (sensorDataLock)
+			{
+				if (bClosing)
+					return;
 
-			updateExcavator.EquateExcavator(ref fBucketHeightComparedToDiggingHeight, ref heightOfBucketEnum, true);
+				bFinished = false;
 
-			fMeasuredDistance = getaverageClass.fGetAverageValue(updateExcavator.fReturnDistanceFromWebBoltToControlBolt());
+				updateExcavator.EquateExcavator(ref fBucketHeightComparedToDiggingHeight, ref heightOfBucketEnum, true);
 
-			bFinished = true;
+				fMeasuredDistance = getaverageClass.fGetAverageValue(updateExcavator.fReturnDistanceFromWebBoltToControlBolt());
+
+				bFinished = true;
+			}
 		}
 
 		private void LabelSettings()
