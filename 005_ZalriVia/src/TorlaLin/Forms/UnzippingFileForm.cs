@@ -27,7 +27,9 @@ namespace TorlaLin.Forms
             this.filePath = filePath;
 
             // The unzip runs on a thread-pool thread so the form's message loop keeps running. Any
-            // change to the form from that work must go through Invoke.
+            // change to the form from that work must go through Invoke, so the window handle is
+            // created here first.
+            IntPtr handle = this.Handle;
             ThreadPool.QueueUserWorkItem(DoAllUnzipping);
         }
 

@@ -21,7 +21,9 @@ namespace ZalriVia.GraphicClasses.VariousForms
             this.filePath = filePath;
 
             // Unzipping runs on a pool thread so the form stays responsive; the form is closed by
-            // SetDialogResult once the work is done.
+            // SetDialogResult once the work is done, through Invoke, so the window handle is
+            // created here first.
+            System.IntPtr handle = this.Handle;
             ThreadPool.QueueUserWorkItem(DoAllUnzipping);
         }
 
