@@ -419,6 +419,10 @@ namespace TorlaLin.Forms.Verification.DetailWindows
 
             // Chooses the picture from the wizard point and the current page together. The fifth
             // page in each set is the measuring-height picture.
+            if (this.FirstBitmap != null)
+            {
+                this.FirstBitmap.Dispose();
+            }
             switch (this.pointInSequenceEnum)
             {
                 case PointInSequenceVerifyWizard.LiftBucketTwoMeters:

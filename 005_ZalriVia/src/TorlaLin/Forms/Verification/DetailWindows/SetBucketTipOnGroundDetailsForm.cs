@@ -272,6 +272,8 @@ namespace TorlaLin.Forms.Verification.DetailWindows
           }
           break;
       }
+      if (this.FirstBitmap != null)
+        this.FirstBitmap.Dispose();
       // The picture is chosen per page here. For the ground-and-mark step it is always the same
       // picture, because that step never leaves the first page.
       switch (this.pointInSequenceEnum)

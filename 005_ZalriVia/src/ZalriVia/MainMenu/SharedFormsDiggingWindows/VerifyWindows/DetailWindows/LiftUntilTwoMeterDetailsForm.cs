@@ -267,6 +267,8 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.DetailWindow
 					break;
 			}
 			//Now draw the picture
+			if(this.FirstBitmap!=null)
+				this.FirstBitmap.Dispose();
 			switch(pointInSequenceEnum)
 			{
 				case PointInSequenceVerifyWizard.LiftBucketTwoMeters:

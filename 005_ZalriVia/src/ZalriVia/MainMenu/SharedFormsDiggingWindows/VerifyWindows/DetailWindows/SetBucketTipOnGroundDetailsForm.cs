@@ -370,9 +370,11 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.DetailWindow
                     }
             }
 
-            // A new bitmap is loaded on every page change. The previous FirstBitmap is not
-            // disposed before it is replaced, and only the last one is released in
-            // DisposeAndClose.
+            // A new bitmap is loaded on every page change; the previous one is released first.
+            if (this.FirstBitmap != null)
+            {
+                this.FirstBitmap.Dispose();
+            }
             switch (this.pointInSequenceEnum)
             {
                 case PointInSequenceVerifyWizard.PlaceBucketOnGroundAndMark:
