@@ -417,6 +417,7 @@ namespace TorlaLin.Forms.Verification.DetailWindows
                     {
                         iNumberOfDifferentPicturesToDraw = 0;
                     }
+                    Bitmap previousVerificationBitmap = VerificationBitmap;
                     switch (iNumberOfDifferentPicturesToDraw)
                     {
                         case 0:
@@ -524,6 +525,10 @@ namespace TorlaLin.Forms.Verification.DetailWindows
                             break;
                         default:
                             break;
+                    }
+                    if (previousVerificationBitmap != null && previousVerificationBitmap != VerificationBitmap)
+                    {
+                        previousVerificationBitmap.Dispose();
                     }
                     break;
                 default:

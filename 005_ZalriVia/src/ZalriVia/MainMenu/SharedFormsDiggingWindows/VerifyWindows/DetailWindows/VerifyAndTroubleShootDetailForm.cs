@@ -404,6 +404,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.DetailWindow
                     
                     // Each case loads one picture and advances the counter, so each tick shows the
                     // next picture.
+                    Bitmap previousVerificationBitmap = VerificationBitmap;
                     switch (iNumberOfDifferentPicturesToDraw)
                     {
                         case 0:
@@ -508,6 +509,10 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.DetailWindow
                             VerificationBitmap = CalriLio.PNGImageNamed.VerifyProcedure_5f_MeasuringHeight_540x395();
                             iNumberOfDifferentPicturesToDraw++;
                             break;
+                    }
+                    if (previousVerificationBitmap != null && previousVerificationBitmap != VerificationBitmap)
+                    {
+                        previousVerificationBitmap.Dispose();
                     }
 
                     break;
