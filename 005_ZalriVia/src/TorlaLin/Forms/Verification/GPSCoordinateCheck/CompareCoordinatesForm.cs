@@ -480,15 +480,15 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
                     {
                         // A radius not larger than the absolute sideways offset has no real root.
                         // This includes the −1 default used when no radius was estimated. In that
-                        // case the lengthwise offset becomes 0 and is shown as "0".
-                        fAnt1_BodyOff_Lengthw_NewValue = 0;
-                        sAnt1_PitchOffset_NewValue = "0";
+                        // case the lengthwise offset keeps its current stored value.
+                        fAnt1_BodyOff_Lengthw_NewValue = fAnt1_BodyOff_Lengthw_CurrentValue;
+                        sAnt1_PitchOffset_NewValue = UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(fAnt1_BodyOff_Lengthw_NewValue.ToString(), 3);
                     }
                     
                     // Uses the stepped sideways and boom offsets together with the lengthwise
                     // offset just derived from the radius. All three trial values stay on
                     // updateExcavator afterwards.
-                    CalculateBucketTipMeasurementOfRefPoints(zalriviaMeasurementStruct, true, ref vaNewEstimateOfBucketPos,
+                    CalculateBucketTipMeasurementOfRefPoints(zalriviaMeasurementStruct, false, ref vaNewEstimateOfBucketPos,
                                          fAnt1_BodyOff_Sidew_NewValue, fAnt1_BodyOff_Lengthw_NewValue, fBoomOffset_NewValue);
                     
                     for (int iTmp = 0; iTmp < iNumberOfRefPoints; iTmp++)
@@ -536,6 +536,7 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
                         {
                             // Save what we have:
                             fHeadingError_Currently[iTmp] = fHeadingError[iTmp];
+                            vaErrorXYZ_Estimated[iTmp] = vaErrorXYZ[iTmp];
                         }
 
                         Ant1Ant2[iTmp] = vBody_Ant1Ant2;

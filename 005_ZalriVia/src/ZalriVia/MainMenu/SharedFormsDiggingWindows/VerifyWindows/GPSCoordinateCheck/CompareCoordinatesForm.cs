@@ -625,7 +625,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.GPSCoordinat
 							 // the estimated radius, so the lengthwise offset follows from the
 							 // sideways one: sqrt(R² − roll²). Example: R = 1.000, roll 0.600
 							 // gives 0.800. When |roll| ≥ R there is no real root, and the offset
-							 // is shown as 0.
+							 // keeps its current stored value.
 							 if (fEstimatedRadius > Math.Abs(fAnt1_BodyOff_Sidew_NewValue) ) {
 								fAnt1_BodyOff_Lengthw_NewValue = (float)Math.Sqrt(Math.Pow(fEstimatedRadius,2) - 
                                                                                       Math.Pow(fAnt1_BodyOff_Sidew_NewValue,2));
@@ -633,14 +633,15 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.GPSCoordinat
                                 sAnt1_PitchOffset_NewValue = UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(fAnt1_BodyOff_Lengthw_NewValue.ToString(), 3);	
 							}
 							else {
-								fAnt1_BodyOff_Lengthw_NewValue = 0;
-								sAnt1_PitchOffset_NewValue = "0";
+								fAnt1_BodyOff_Lengthw_NewValue = fAnt1_BodyOff_Lengthw_CurrentValue;
+								sAnt1_PitchOffset_NewValue = UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(fAnt1_BodyOff_Lengthw_NewValue.ToString(), 3);
 							}
 				
 
-                            // Passing true uses the known-radius centre for the antenna-to-centre
-                            // bearing, together with the edited roll, pitch and boom offsets.
-                            CalculateBucketTipMeasurementOfRefPoints(zalriviaMeasurementStruct, true, 
+                            // Passing false uses the estimated-radius centre for the
+                            // antenna-to-centre bearing, the same centre the errors below are
+                            // measured from, together with the edited roll, pitch and boom offsets.
+                            CalculateBucketTipMeasurementOfRefPoints(zalriviaMeasurementStruct, false, 
                                                                      ref vaNewEstimateOfBucketPos,
                                                                      fAnt1_BodyOff_Sidew_NewValue, 
                                                                      fAnt1_BodyOff_Lengthw_NewValue,
@@ -699,6 +700,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.GPSCoordinat
                             if (!this.bReEstimateHeadingErrorDualAntenna)
                             {           
                                 this.fHeadingError_Currently[i] = this.fHeadingError[i];
+                                this.vaErrorXYZ_Estimated[i] = this.vaErrorXYZ[i];
                             }
 
                             this.Ant1Ant2[i] = vBody_Ant1Ant2;
