@@ -212,6 +212,10 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
                     this.Graphics_ZalriViaForm.DrawString("Y = " + ZalriVia.UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(this.Y_tmp.ToString(), 3), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(this.mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor), SizeAndLocationClass.AdjustToScreenSize(new RectangleF(20f, 255f, 460f, 40f)));
                     this.Graphics_ZalriViaForm.DrawString("Z = " + ZalriVia.UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(this.Z_tmp.ToString(), 3), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(this.mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor), SizeAndLocationClass.AdjustToScreenSize(new RectangleF(20f, 290f, 460f, 40f)));
                     this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.allTextStrings.GPS_NrOfRefPointsStored + " " + this.iRefPointCounter.ToString(), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_20f), new SolidBrush(this.mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor), SizeAndLocationClass.AdjustToScreenSize(new RectangleF((float)this.mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 330f, this.mainMenuForm.graphicParameters.EntireScreenLabelWidth, this.mainMenuForm.graphicParameters.EntireScreenLabelHeight)));
+                    if (this.MessageBitMap != null)
+                    {
+                        this.MessageBitMap.Dispose();
+                    }
                     this.MessageBitMap = ImageFileRetriever.Worker_wGNSSantenna_151x322();
                     this.Graphics_ZalriViaForm.DrawImage(this.MessageBitMap, this.mainMenuForm.ComputerScreenResolution.Height, this.mainMenuForm.graphicParameters.FormTrackingLabelHeight + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop + this.mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromFormTrackingLabel + 10);
                     break;
@@ -482,9 +486,13 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
 
         private void windowsFormsTimer_Tick(object sender, EventArgs e)
         {
-            // The background is repainted on every tick. When no measurement is running, only the
-            // live values are refreshed here, and the second timer draws them.
-            this.Graphics_ZalriViaForm.DrawImage(this.mainMenuForm.UnDisturbed_BackGroundBitmap, new Rectangle(0, 0, this.Bitmap_ZalriViaForm.Width, this.Bitmap_ZalriViaForm.Height), new Rectangle(0, 0, this.mainMenuForm.UnDisturbed_BackGroundBitmap.Width, this.mainMenuForm.UnDisturbed_BackGroundBitmap.Height), GraphicsUnit.Pixel);
+            // The background is repainted on every tick except while the save prompt is shown. When
+            // no measurement is running, only the live values are refreshed here, and the second
+            // timer draws them.
+            if (this.currentWindowLayout != CurrentWindowLayout.SaveOrDiscardMeasurement)
+            {
+                this.Graphics_ZalriViaForm.DrawImage(this.mainMenuForm.UnDisturbed_BackGroundBitmap, new Rectangle(0, 0, this.Bitmap_ZalriViaForm.Width, this.Bitmap_ZalriViaForm.Height), new Rectangle(0, 0, this.mainMenuForm.UnDisturbed_BackGroundBitmap.Width, this.mainMenuForm.UnDisturbed_BackGroundBitmap.Height), GraphicsUnit.Pixel);
+            }
             if (!this.bMeasurementOnGoing)
             {
                 this.X_tmp = this.mainMenuForm.gpsInformation.RawGPS_Position_Filtered.X;

@@ -281,8 +281,10 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.GPSCoordinat
                                                                                                                          mainMenuForm.graphicParameters.EntireScreenLabelWidth,
                                                                                             mainMenuForm.graphicParameters.EntireScreenLabelHeight)));
 
-                    // A new bitmap is loaded on every redraw and assigned over the previous one
-                    // without disposing it. Only the last one is disposed in DisposeAndClose.
+                    if (MessageBitMap != null)
+                    {
+                        MessageBitMap.Dispose();
+                    }
                     MessageBitMap = CalriLio.PNGImageNamed.Worker_wGNSSantenna_151x322();
                     // The image's X position uses the screen height, which places it to the right
                     // of the text block on a landscape screen.
@@ -601,11 +603,14 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.GPSCoordinat
         void windowsFormsTimer_Tick(object sender, System.EventArgs e)
         {
             {
-                // DisplayGenerallWindowSettings
-                Graphics_ZalriViaForm.DrawImage(mainMenuForm.UnDisturbed_BackGroundBitmap,
-                                        new System.Drawing.Rectangle(0, 0, Bitmap_ZalriViaForm.Width, Bitmap_ZalriViaForm.Height),
-                                        new System.Drawing.Rectangle(0, 0, mainMenuForm.UnDisturbed_BackGroundBitmap.Width, mainMenuForm.UnDisturbed_BackGroundBitmap.Height),
-                                        System.Drawing.GraphicsUnit.Pixel);  //Usefull to avoid drawing over previous drawings
+                // DisplayGenerallWindowSettings, except while the save prompt is shown
+                if (currentWindowLayout != CurrentWindowLayout.SaveOrDiscardMeasurement)
+                {
+                    Graphics_ZalriViaForm.DrawImage(mainMenuForm.UnDisturbed_BackGroundBitmap,
+                                            new System.Drawing.Rectangle(0, 0, Bitmap_ZalriViaForm.Width, Bitmap_ZalriViaForm.Height),
+                                            new System.Drawing.Rectangle(0, 0, mainMenuForm.UnDisturbed_BackGroundBitmap.Width, mainMenuForm.UnDisturbed_BackGroundBitmap.Height),
+                                            System.Drawing.GraphicsUnit.Pixel);  //Usefull to avoid drawing over previous drawings
+                }
 
                 // Both branches read the same filtered position. Samples are appended only while a
                 // measurement is running, so the live X/Y/Z readout keeps updating between
