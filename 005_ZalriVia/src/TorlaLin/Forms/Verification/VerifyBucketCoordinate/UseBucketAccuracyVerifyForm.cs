@@ -24,6 +24,7 @@ namespace TorlaLin.Forms.Verification.VerifyBucketCoordinate
         dVector3[] dCoordinatesList;
         private PictureBoxButton BackButton, NextButton, SaveButton;
         private Boolean bFinishedDrawing = true;
+        private readonly object drawLock = new object();
 
         private System.ComponentModel.IContainer components = null;
         public UseBucketAccuracyVerifyForm(MainMenuForm mainMenuFormIncoming, dVector3[] dCoordinatesListIncoming)
@@ -62,7 +63,14 @@ namespace TorlaLin.Forms.Verification.VerifyBucketCoordinate
         {
             // Cleared for the whole redraw; DisposeAndClose waits on this flag before releasing
             // resources.
-            bFinishedDrawing = false;
+            lock (drawLock)
+            {
+                if (bTimeTCLose)
+                {
+                    return;
+                }
+                bFinishedDrawing = false;
+            }
             if (mainMenuForm != null)
             {
                 // The handler unsubscribes itself while drawing, so sensor events that arrive
@@ -92,7 +100,11 @@ namespace TorlaLin.Forms.Verification.VerifyBucketCoordinate
             {
                 mainMenuForm.serialPortSupervisor.NewSensorData += new SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
             }
-            bFinishedDrawing = true;
+            lock (drawLock)
+            {
+                bFinishedDrawing = true;
+                System.Threading.Monitor.PulseAll(drawLock);
+            }
         }
         void NextButton_Pressed(object sender, EventArgs e)
         {
@@ -119,10 +131,16 @@ namespace TorlaLin.Forms.Verification.VerifyBucketCoordinate
         {
             // Set before waiting so the sensor handler sees it and does not subscribe itself again
             // after its current redraw.
-            bTimeTCLose = true;
             // Blocks until any redraw in progress has finished, so the sensor handler never draws
             // onto the picture box or drawing objects that are disposed below.
-            do { } while (!bFinishedDrawing);
+            lock (drawLock)
+            {
+                bTimeTCLose = true;
+                while (!bFinishedDrawing)
+                {
+                    System.Threading.Monitor.Wait(drawLock);
+                }
+            }
 
             if (BackButton != null)
             {

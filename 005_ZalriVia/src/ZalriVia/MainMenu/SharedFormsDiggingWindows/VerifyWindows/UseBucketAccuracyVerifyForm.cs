@@ -35,6 +35,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
         /// current pass.
         /// </summary>
         private bool bTimeTCLose = false;
+        private readonly object drawLock = new object();
 
         private ZalriVia.DrawingClasses.DrawImageClass drawImageClass;
 
@@ -95,8 +96,14 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
         /// </summary>
         void serialPortSupervisor_NewSensorData(object sender, EventArgs e)
         {
-
-            bFinishedDrawing = false;
+            lock (drawLock)
+            {
+                if (bTimeTCLose)
+                {
+                    return;
+                }
+                bFinishedDrawing = false;
+            }
 
             if (mainMenuForm != null)
             {
@@ -130,7 +137,11 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
             {
                 this.mainMenuForm.serialPortSupervisor.NewSensorData += new SerialPortSupervisor.NewSensorDataEventHandler(this.serialPortSupervisor_NewSensorData);
             }
-            bFinishedDrawing = true;
+            lock (drawLock)
+            {
+                bFinishedDrawing = true;
+                System.Threading.Monitor.PulseAll(drawLock);
+            }
         }
 
         private void NextButton_Pressed(object sender, EventArgs e)
@@ -162,12 +173,15 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows
         internal override void DisposeAndClose()
         {
 
-            this.bTimeTCLose = true;
-            // Busy-waits until the sensor handler finishes its current pass; it clears
+            // Waits until the sensor handler finishes its current pass; it clears
             // bFinishedDrawing on entry and sets it again on exit.
-            while (!bFinishedDrawing)
+            lock (drawLock)
             {
-                
+                this.bTimeTCLose = true;
+                while (!bFinishedDrawing)
+                {
+                    System.Threading.Monitor.Wait(drawLock);
+                }
             }
 
             if (BackButton != null) BackButton.Pressed -= new EventHandler(BackButton_Pressed);
