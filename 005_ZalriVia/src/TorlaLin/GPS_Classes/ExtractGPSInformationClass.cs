@@ -525,7 +525,7 @@ namespace TorlaLin.GPS_Classes {
 
                 sNMEA_Array = sPJK_string.Split(CharToSplitNMEA);
                 // Element 1 of the comma split is the field after the talker, and "PJK" is
-                // expected there. If element 0 instead starts with "GPHDT", the two sentences are
+                // expected there. If element 0 instead starts with "$GPHDT", the two sentences are
                 // handled in reverse order.
                 if (UsefulStringMethods.StringStartsWith(sNMEA_Array[1], "PJK")) {
                     ParseResult_PJK = Parse_PJK(sPJK_string);
@@ -558,7 +558,7 @@ namespace TorlaLin.GPS_Classes {
                         }
                     }
 
-                } else if (UsefulStringMethods.StringStartsWith(sNMEA_Array[0], "GPHDT")) {
+                } else if (UsefulStringMethods.StringStartsWith(sNMEA_Array[0], "$GPHDT")) {
                     // In this branch sPJK_string holds the HDT sentence and sHDT_string holds the
                     // PJK sentence.
                     ParseResult_HDT = Parse_HDT(sPJK_string);
@@ -1283,7 +1283,7 @@ namespace TorlaLin.GPS_Classes {
                             // This applies the same threshold as HeadingRMSThresshold. An empty
                             // RMS field leaves the status set from the heading field, which sets
                             // Invalid when empty and OK otherwise.
-                            if (fHeadingRMS < fHeadingRMSThresholdSelvatro / gpsInfoClass.DistanceBetweenAntennas) {
+                            if (fHeadingRMS < fHeadingRMSThresholdSelvatro / gpsInfoClass.DistanceBetweenAntennas && sNMEA_Array[4] != string.Empty) {
                                 headingStatus = HeadingStatusEnum.OK;
                             } else {
                                 headingStatus = HeadingStatusEnum.Invalid;
@@ -1819,10 +1819,8 @@ namespace TorlaLin.GPS_Classes {
                     try {
                         sLatitude = sNMEA_Array[9];
                         dLatitude = ZalriVia.ZalriVia_ConvertClass.ToDoubleFull(sLatitude);
-                        // The return value of this conversion is discarded. dLatitude therefore
-                        // keeps the number exactly as parsed from the field, unlike the GGA paths,
-                        // which store the converted result.
-                        ConvertDeegres_Minutstec.rad_deegreminutesdecimal(dLatitude);
+                        // As in the GGA paths, the converted result is stored.
+                        dLatitude = ConvertDeegres_Minutstec.rad_deegreminutesdecimal(dLatitude);
                     } catch {
                         bOneOrMoreEmptyElementsInNMEA = true;
                     }
@@ -1830,9 +1828,8 @@ namespace TorlaLin.GPS_Classes {
 
                         sLongitude = sNMEA_Array[10];
                         dLongitude = ZalriVia.ZalriVia_ConvertClass.ToDoubleFull(sLongitude);
-                        // The converted value is discarded here as well, so dLongitude holds the
-                        // raw parsed number.
-                        ConvertDeegres_Minutstec.rad_deegreminutesdecimal(dLongitude);
+                        // The converted value is stored here as well.
+                        dLongitude = ConvertDeegres_Minutstec.rad_deegreminutesdecimal(dLongitude);
                     } catch {
                         bOneOrMoreEmptyElementsInNMEA = true;
                     }

@@ -507,7 +507,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 					{return parseResultPJK;}
 					else
 					{return ParseResultNMEA.UnhandeledException;}
-				} else if (UsefulStringMethods.StringStartsWith(sNMEA_Array[0], "GPHDT")) {
+				} else if (UsefulStringMethods.StringStartsWith(sNMEA_Array[0], "$GPHDT")) {
 					parseResultHDT = Parse_HDT(sStringOmittedFromSplit1);
 					if(mySplitString_PJK_or_HDT.StartsWith(","))
 						mySplitString_PJK_or_HDT = mySplitString_PJK_or_HDT.Remove(0,1);
@@ -1104,7 +1104,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 							// The same limit as HeadingRMSThresshold. The result overrides the
 							// status set from element 4 above, so an empty RMS element leaves that
 							// earlier status in place.
-							if(fHeadingRMS < fHeadingRMSThresholdSelvatro / gpsInfoClass.DistanceBetweenAntennas) {
+							if(fHeadingRMS < fHeadingRMSThresholdSelvatro / gpsInfoClass.DistanceBetweenAntennas && sNMEA_Array[4] != string.Empty) {
 								headingStatus = MainMenuForm.HeadingStatusEnum.OK;
 							} else {
 								headingStatus = MainMenuForm.HeadingStatusEnum.Invalid;
@@ -1573,12 +1573,12 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 					try {
 						this.sLatitude = sNMEA_Array[9];
 						this.dLatitude = ZalriVia_ConvertClass.ToDoubleFull(this.sLatitude);
-						ConvertDeegres_Minutstec.rad_deegreminutesdecimal(this.dLatitude);
+						this.dLatitude = ConvertDeegres_Minutstec.rad_deegreminutesdecimal(this.dLatitude);
 					} catch { bOneOrMoreEmptyElementsInNMEA = true;}
 					try {
 						this.sLongitude = sNMEA_Array[10];
 						this.dLongitude = ZalriVia_ConvertClass.ToDoubleFull(this.sLongitude);
-						ConvertDeegres_Minutstec.rad_deegreminutesdecimal(this.dLongitude);
+						this.dLongitude = ConvertDeegres_Minutstec.rad_deegreminutesdecimal(this.dLongitude);
 					} catch { bOneOrMoreEmptyElementsInNMEA = true;}
 					try {
 						this.sAltitude = sNMEA_Array[11];
