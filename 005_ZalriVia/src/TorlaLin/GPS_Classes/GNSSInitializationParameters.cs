@@ -2046,6 +2046,7 @@ namespace TorlaLin.GPS_Classes
                             // For Alrinor with auto-dial, the correction call is resent only when
                             // more than 100 messages have passed without an RTK fix. The counter
                             // resets even if the fix is RTK.
+                            iCounter_DataReceivedCom1++;
                             if (bAutoDialGPS && iCounter_DataReceivedCom1 > 100)
                             {
                                 if(GetFixQuality != FixQuality.RealTimeKineMatic)

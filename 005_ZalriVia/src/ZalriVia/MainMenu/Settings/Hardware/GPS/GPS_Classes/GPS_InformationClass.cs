@@ -1167,6 +1167,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 					{
 						if (positionSystemStruct.GNSSBrand == GNSSBrand.Alrinor)
 						{
+							iCounter_DataReceivedCom1++;
 							if (bAutoDialGPS)
 							{
 								if (iCounter_DataReceivedCom1 > 100)
