@@ -249,6 +249,25 @@ namespace ZalriVia.Tests
             }
         }
 
+        [Fact]
+        public void ABackspaceKeepsTheCapitalOfTheTypedProjectName()
+        {
+            using (var menu = MainMenu())
+            {
+                var values = NewProjectValues(menu);
+                values.ZalriViaProjectChoosen(DiggingModes_ZalriViaGPS.Plane);
+                using (var form = new ProjectNameForm(values))
+                {
+                    var keyBoard = (KeyBoard)typeof(ProjectNameForm).GetField("keyBoard", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    foreach (string key in new[] { "RButton_Pressed", "DButton_Pressed", "BackSpacCButton_Pressed" })
+                        typeof(KeyBoard).GetMethod(key, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(keyBoard, new object[] { keyBoard, EventArgs.Empty });
+                    typeof(ProjectNameForm).GetMethod("NextButton_Pressed", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+                    Assert.Equal("R", values.sProjectName);
+                }
+                CloseScreensBut(menu);
+            }
+        }
+
         /// <summary>
         /// The Cyrerex screen: switched on, Back starts the client (031), which reports to the server stand-in its
         /// config names; a main window shown again (the next start of the program) starts it from the stored
