@@ -268,6 +268,26 @@ namespace ZalriVia.Tests
             }
         }
 
+        [Fact]
+        public void AListEmptiedOnALaterPageDrawsItsNewItems()
+        {
+            using (var menu = MainMenu())
+            {
+                var values = NewProjectValues(menu);
+                values.ZalriViaProjectChoosen(DiggingModes_ZalriViaGPS.Plane);
+                var list = new OneColumnListBox(new ProjectNameForm(values), "Maps", "No maps", menu);
+                list.AddItems(Enumerable.Range(1, 60).Select(i => "Map " + i).ToArray());
+                list.SelectedIndex = 59;
+
+                list.RemoveAllItems();
+                for (int i = 1; i <= 40; i++)
+                    list.AddItem("Plan " + i);
+
+                Assert.Null(Record.Exception(() => list.DrawListBox()));
+                CloseScreensBut(menu);
+            }
+        }
+
         /// <summary>
         /// The Cyrerex screen: switched on, Back starts the client (031), which reports to the server stand-in its
         /// config names; a main window shown again (the next start of the program) starts it from the stored
