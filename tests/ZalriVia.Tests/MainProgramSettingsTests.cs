@@ -417,6 +417,38 @@ namespace ZalriVia.Tests
             }
         }
 
+        // The compass and pitch/roll calibration: the readings taken on top of the bracket are stored as
+        // the normal ones and those taken upside down as the upside-down ones (the normal ones were
+        // stored as upside down and the upside-down ones not at all).
+        [Fact]
+        public void TheCompassCalibrationStoresEachTopOfBracketStepUnderItsOwnSide()
+        {
+            MainMenuForm window = MakeMainWindow("/tmp/ttySensorNone");
+            try
+            {
+                typeof(SerialPortSupervisor).GetField("bTast", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(window.serialPortSupervisor, true);
+                var calibration = new TorlaLin.Forms.Sensor.NewSensorWizard.Compass_AndPitchRollWhenNeededCalibrateForm(window,
+                    TorlaLin.Forms.Sensor.NewSensorWizard.Compass_AndPitchRollWhenNeededCalibrateForm.WhereDidIGetCallFromEnum.EnterSensor) { Visible = true };
+                foreach (float pitch in new[] { 2f, -3f })
+                {
+                    window.serialPortSupervisor.PitchAngle = pitch * Degree;
+                    Press(calibration, "CalibrateButton");
+                    for (int reading = 0; reading < 90; reading++)
+                        window.serialPortSupervisor.OnNewSensorData(EventArgs.Empty);
+                }
+
+                var nextStart = new ExcavatorSettingsIO();
+                nextStart.ReadTopOfBracketNormalCalValues("Cat 320", out _, out _, out _, out float[] normal, out _);
+                nextStart.ReadTopOfBracketUpsideDownCalValues("Cat 320", out _, out _, out _, out float[] upsideDown, out _);
+                Assert.Equal(2f * Degree, normal.Average(), 5);
+                Assert.Equal(-3f * Degree, upsideDown.Average(), 5);
+            }
+            finally
+            {
+                CloseAll(window);
+            }
+        }
+
         // Settings, the pitch & roll sensor, Calibrated, Edit: the calibration form hands the sensor on
         // to the compass and pitch/roll calibration and closes itself; that one opens (the closed form
         // was shown, which threw).
