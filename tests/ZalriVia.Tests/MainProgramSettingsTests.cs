@@ -449,6 +449,27 @@ namespace ZalriVia.Tests
             }
         }
 
+        // Settings, a bucket, its calibration offset: the stored offset (radians) is shown in degrees,
+        // so Next without an edit keeps it (it was shown as radians and stored again, about 57 times smaller).
+        [Fact]
+        public void TheBucketCalibrationOffsetIsKeptWhenSavedUnchanged()
+        {
+            MainMenuForm window = MakeMainWindow("");
+            try
+            {
+                SaveBucket(window.ex, "Ditch 2000", "0.5", "1.2", "2.0");
+                window.ex.WriteBuBucketCalibrationOffsetLength("Ditch 2000", (2.5f * Degree).ToString());
+                var screen = new TorlaLin.Forms.Settings.BucketSettings.EnterBucket.BucketCalibrationOffsetForm(window, "Ditch 2000", 0, 0) { Visible = true };
+                Press(screen, "NextButton");
+
+                Assert.Equal(2.5f * Degree, new ExcavatorSettingsIO().ReadBuBucketCalibrationOffsetLength("Ditch 2000"), 4);
+            }
+            finally
+            {
+                CloseAll(window);
+            }
+        }
+
         // Settings, the pitch & roll sensor, Calibrated, Edit: the calibration form hands the sensor on
         // to the compass and pitch/roll calibration and closes itself; that one opens (the closed form
         // was shown, which threw).
