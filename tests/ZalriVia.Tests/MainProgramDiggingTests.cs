@@ -236,6 +236,26 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// The conversion key pressed on a cleared entry tells that the number is not valid; 250 cm
+        /// typed then and converted is still written as 2.5 m.
+        /// </summary>
+        [Fact]
+        public void TheCentimetreCalculatorConvertsAfterAConversionOfAnEmptyEntry()
+        {
+            var screen = new DiggingHeightWhenJustHeightsForm(menu, Possible_Projects_OneDTwoD.PlaneDigging,
+                new SetParametersTemporarilyClass(), PreviousForm.MainMenuFormWizard);
+            var field = (ZalriVia.GraphicClasses.Calculator)Field(screen, "calculator");
+            var calculator = new TorlaLin.Forms.Calculators.ConvertCentimeterToMeterCalculatorForm(menu, screen, field);
+            Press(calculator, "BackSpaceButton");
+            Press(calculator, "RatioToPercentButton");
+            Type(calculator, "250");
+            Press(calculator, "RatioToPercentButton");
+            Press(calculator, "NextButton");
+
+            Assert.Equal("2.5", field.Text);
+        }
+
+        /// <summary>
         /// The digging window of the demo, opened from the main menu with a machine, a bucket, a position
         /// system and a plane project set up, draws a frame and tells the tip's height against the plane.
         /// The simulated antenna stands at the plane (the project's offset takes the plane's coordinate),
@@ -892,5 +912,6 @@ namespace ZalriVia.Tests
                         Assert.Equal(drawn.GetPixel(x, y), screen.GetPixel(band.X + x, band.Y + y));
             }
         }
+
     }
 }
