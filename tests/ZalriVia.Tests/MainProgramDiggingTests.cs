@@ -913,5 +913,22 @@ namespace ZalriVia.Tests
             }
         }
 
+        /// <summary>
+        /// The colour difference scale of the project stepped down from its factory value to the
+        /// bottom of the scale stays at zero; the next step tells that the limit is reached.
+        /// </summary>
+        [Fact]
+        public void TheColourDifferenceScaleSteppedDownStopsAtZero()
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            SetUpSite(menu);
+            var screen = new TorlaLin.Forms.Digging.DiggingSettings.ColorDifferenceScaleFactorForm(menu, 0);
+            Press(screen, "FactorySettingsButton");
+            for (int step = 0; step < 7; step++)
+                Press(screen, "MinusButton");
+
+            Assert.Equal(0f, menu.zalriViaProjectSettingsIO.ReadDifferenceScale("Site"));
+        }
+
     }
 }
