@@ -930,5 +930,29 @@ namespace ZalriVia.Tests
             Assert.Equal(0f, menu.zalriViaProjectSettingsIO.ReadDifferenceScale("Site"));
         }
 
+        /// <summary>
+        /// A list paged forward, emptied and filled again with fewer rows (as a screen refills it
+        /// after a delete) draws its rows from the first page.
+        /// </summary>
+        [Fact]
+        public void AListPagedForwardAndRefilledWithFewerRowsDrawsItsFirstPage()
+        {
+            var list = (TwoColumnListBox)Field(new TorlaLin.Forms.Joystick.JoyStickSettingsForm(menu), "listbox");
+            for (int row = 0; row < 20; row++)
+            {
+                list.AddItem("Row " + row);
+                list.AddItemSecondColum("");
+            }
+            list.SelectedIndex = 19;
+            list.RemoveAllItems();
+            for (int row = 0; row < 12; row++)
+            {
+                list.AddItem("Row " + row);
+                list.AddItemSecondColum("");
+            }
+            list.DrawListBox();
+
+            Assert.Equal(0, list.FirstShown);
+        }
     }
 }
