@@ -191,6 +191,27 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// The digging height changed from the digging settings: Save on an emptied entry tells that the
+        /// number is not valid and leaves the stored height and depth as they were.
+        /// </summary>
+        [Fact]
+        public void AnEmptiedDiggingHeightIsRefusedOnSave()
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            ExcavatorSettingsIO ex = menu.ex;
+            string height = ex.ReturnPath_LevelDigging(10, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement);
+            string depth = ex.ReturnPath_LevelDigging(4, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement);
+            float heightBefore = ex.DigSet_ReturnFloatValue(height, true), depthBefore = ex.DigSet_ReturnFloatValue(depth, true);
+            var screen = new DiggingHeightWhenJustHeightsForm(menu, Possible_Projects_OneDTwoD.PlaneDigging, PreviousForm.DiggingSettings, 0);
+            ((ZalriVia.GraphicClasses.Calculator)Field(screen, "calculator")).Text = "";
+            Press(screen, "NextButton");
+
+            Assert.Single(Application.OpenForms.OfType<TorlaLin.Forms.Digging.Projects.GeneralErrorForm>());
+            Assert.Equal(heightBefore, ex.DigSet_ReturnFloatValue(height, true));
+            Assert.Equal(depthBefore, ex.DigSet_ReturnFloatValue(depth, true));
+        }
+
+        /// <summary>
         /// The percent calculator of the slope fields: degrees to percent (tan), a ratio a:b to percent;
         /// Next writes the result into the field that opened it. Next on an empty entry tells that the
         /// number is not valid and writes nothing.
