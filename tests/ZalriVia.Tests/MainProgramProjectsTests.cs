@@ -416,6 +416,28 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// Use on the layer list of a string-line project that has no layers (the list shows its
+        /// no-layers text) chooses nothing: the current layer stays as it was.
+        /// </summary>
+        [Fact]
+        public void UseOnAnEmptyLayerListChoosesNothing()
+        {
+            using (var menu = MainMenu())
+            {
+                var io = menu.zalriViaProjectSettingsIO;
+                io.CreateNewProject("Road", DiggingModes_ZalriViaGPS.Land_XML_StringLines, new dVector3(), menu, true, SourceOfProjectFile.USBPen, 0L, DateTime.Now);
+                menu.xmlMapInfo = io.ReadXML_Map_Info("Road");
+                string layer = io.ReadCurrentLayer("Road");
+                var list = new ChooseLayerForm(menu, ToGoToWhenBackPushed.ProjectsForm, "Road", ZalriViaProjectsValues.ToReturnTo.EnterProject);
+                MainProgramWindow.Press(list, "UseButton");
+
+                Assert.Equal(layer, io.ReadCurrentLayer("Road"));
+                Assert.Empty(Application.OpenForms.OfType<TorlaLin.Forms.TellThingsHaveBeenChosenForm>());
+                CloseScreensBut(menu);
+            }
+        }
+
+        /// <summary>
         /// Documentation info of a documentation made on the machine: its record file comes with the
         /// first point, so before it the screen shows no coordinates (it failed on the missing file);
         /// after two points it shows two (the file's header row was counted as a third).
