@@ -438,6 +438,42 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// The trench width of a trench project made on a machine set to Norwegian (comma decimals),
+        /// changed from the project's list: the width typed with the calculator's decimal key is
+        /// stored as typed, as the calculator's picture showed it.
+        /// </summary>
+        [Fact]
+        public void ATypedTrenchWidthIsStoredAsTypedWithCommaDecimals()
+        {
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("nb-NO");
+            try
+            {
+                using (var menu = MainMenu())
+                {
+                    var io = menu.zalriViaProjectSettingsIO;
+                    io.CreateNewProject("Ditch", DiggingModes_ZalriViaGPS.Trench, new dVector3(), menu, true, SourceOfProjectFile.USBPen, 0L, DateTime.Now);
+                    var trench = io.ReadTrenchStruct("Ditch");
+                    trench.BottomWidth = 1.2f;
+                    io.WriteTrenchStruct("Ditch", trench, menu, false);
+                    var project = new EnterMadeInZalriViaProjectsForm(menu, ToGoToWhenBackPushed.ProjectsForm, "Ditch", ZalriViaProjectsValues.ToReturnTo.EnterProject);
+                    ((TwoColumnListBox)MainProgramWindow.Field(project, "listBox")).SelectedIndex = 6; // the trench width
+                    MainProgramWindow.Press(project, "EditButton");
+                    var calculator = Application.OpenForms.OfType<AnyTypeOfCalculatorForm>().Single();
+                    ((ZalriVia.GraphicClasses.Calculator)MainProgramWindow.Field(calculator, "calculator")).Text = "1.5";
+                    MainProgramWindow.Press(calculator, "NextButton");
+
+                    Assert.Equal(1.5f, io.ReadTrenchStruct("Ditch").BottomWidth, 3);
+                    CloseScreensBut(menu);
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        /// <summary>
         /// Documentation info of a documentation made on the machine: its record file comes with the
         /// first point, so before it the screen shows no coordinates (it failed on the missing file);
         /// after two points it shows two (the file's header row was counted as a third).
