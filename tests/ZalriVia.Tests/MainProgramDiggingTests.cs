@@ -564,6 +564,27 @@ namespace ZalriVia.Tests
             Assert.True(Application.OpenForms.OfType<TorlaLin.Forms.Digging.Projects.GeneralErrorForm>().Any());
         }
 
+        /// <summary>
+        /// Comparing coordinate checks with a check of the machine stored and none of a reference:
+        /// the machine's check is used, and Use on the empty list of references opens nothing.
+        /// </summary>
+        [Fact]
+        public void UseOnAnEmptyListOfReferenceChecksOpensNothing()
+        {
+            var check = new TorlaLin.Forms.Verification.GPSCoordinateCheck.InfoToStoreCoordinate("Machine points")
+            {
+                rodOrExcavtor = ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests.RodOrExcavator.Excavator,
+                dCoordinates = new[] { new dVector3(6643400, 607500, 45) }
+            };
+            menu.ex.CreateNewCoordinateCheck(check);
+
+            Press(new TorlaLin.Forms.GNSS.CoordinateSetsForm(menu, false), "CompareButton");
+            Press(Open<TorlaLin.Forms.GNSS.CompareCoordinates.ExcavatorSetsForm>(), "UseButton");
+            Press(Open<TorlaLin.Forms.GNSS.CompareCoordinates.ReferenceSetsForm>(), "UseButton");
+
+            Assert.False(Application.OpenForms.OfType<TorlaLin.Forms.GNSS.CompareCoordinates.ShowErrorInfoForm>().Any());
+        }
+
         private static void TypeOn(object screen, string keys)
         {
             string[] digits = { "Zero", "One", "Two", "Three", "Four", "Five", "Six", "Seven", "Eight", "Nine" };
