@@ -585,6 +585,37 @@ namespace ZalriVia.Tests
             Assert.False(Application.OpenForms.OfType<TorlaLin.Forms.GNSS.CompareCoordinates.ShowErrorInfoForm>().Any());
         }
 
+        /// <summary>
+        /// Optimising the antenna offsets of a machine whose main antenna sits behind the swing
+        /// centre (X 0.6, Z -0.8): a step of antenna 1's X keeps the antenna on its circle on that
+        /// side, and Save stores the negative Z (-0.792 for X 0.61).
+        /// </summary>
+        [Fact]
+        public void AStepOfTheAntennaKeepsItBehindTheSwingCentre()
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            SetUpSite(menu);
+            menu.ex.WriteBoomOff_XLength_Antenna1(Machine, "0.6");
+            menu.ex.WriteBoomOff_ZLength_Antenna1(Machine, "-0.8");
+            foreach (var kind in new[] { ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests.RodOrExcavator.Excavator, ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests.RodOrExcavator.Rod })
+                menu.ex.CreateNewCoordinateCheck(new TorlaLin.Forms.Verification.GPSCoordinateCheck.InfoToStoreCoordinate(kind.ToString())
+                {
+                    rodOrExcavtor = kind,
+                    dCoordinates = new[] { new dVector3(6643400, 607500, 45) }
+                });
+            menu.ex.WriteExcavatorPositionStruct(new[] { new TorlaLin.Structs.ExcavatorPositionStruct(false) }, "Excavator");
+
+            var errors = new TorlaLin.Forms.GNSS.CompareCoordinates.ShowErrorInfoForm(menu, "Excavator", "Rod", false, new dVector3[0]);
+            ((OneColumnListBox)Field(errors, "listBox")).SelectedIndex = 1;
+            Press(errors, "ViewButton");
+            var optimize = Open<TorlaLin.Forms.GNSS.CompareCoordinates.OptimizeCoordinatesHollandNetherlandsForm>();
+            Press(optimize, "AntennaXPluss");
+            Press(optimize, "SaveButton");
+
+            Assert.Equal(0.61, menu.ex.ReadRollLengthMainAntenna(Machine), 3);
+            Assert.Equal(-0.792, menu.ex.ReadPitchMainAntenna(Machine), 3);
+        }
+
         private static void TypeOn(object screen, string keys)
         {
             string[] digits = { "Zero", "One", "Two", "Three", "Four", "Five", "Six", "Seven", "Eight", "Nine" };
