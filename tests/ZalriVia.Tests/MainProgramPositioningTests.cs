@@ -260,6 +260,26 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// A localisation file (not PCS) gives its rotation about the origin in radians; imported on its
+        /// screen, the horizontal adjustment keeps it in degrees, as its own screen stores it.
+        /// </summary>
+        [Fact]
+        public void AnImportedLocalisationKeepsItsRotationInDegrees()
+        {
+            Store("Rover", GNSSBrand.Other);
+            string file = Path.Combine(dataHome, "site.xml");
+            ZalriVia.Data.Components.Xml.XmlWriter.WriteZalriViaDocument(file,
+                new ZalriVia.Data.Components.TransverseMercatorParameters { North = true, East = true, OriginLat = 1.04, OriginLong = 0.18, OriginEast = 500000, ScaleFactor = 0.9996 },
+                new ZalriVia.Data.Components.EllipsoidParameters { Radius = 6378137, Flattening = 298.257223563 },
+                new ZalriVia.Data.Components.HorizontalAdjustementParameters { RotationAboutOrigin = 0.01, ScaleFactor = 1 },
+                new ZalriVia.Data.Components.VerticalAdjustementParameters());
+
+            MainProgramWindow.Press(new TorlaLin.Forms.Settings.Hardware.ImportLocalisationFromXMLForm(menu, new[] { file }) { Visible = true }, "UseButton");
+
+            Assert.Equal(0.01 / Degree, new ExcavatorSettingsIO().ReadHorizontalAdjustment("site").RotationAboutOrigin, 6);
+        }
+
+        /// <summary>
         /// A waypoint, as the waypoint screen stores it for the current project, is kept with its
         /// project: two projects, each with its own.
         /// </summary>
