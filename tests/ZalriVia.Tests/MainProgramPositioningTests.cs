@@ -280,6 +280,22 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// A 2D Helmert without a shift: a northing of 0 typed on the new Helmert's first step moves on
+        /// to the easting.
+        /// </summary>
+        [Fact]
+        public void ANewHelmertTakesAZeroShift()
+        {
+            var step = new Helmert2DValuesForm(menu, new TorlaLin.Mathematics.LocalTransformations.Helmert2DTransformation.Helmert2DParameters(),
+                true, Helmert2DValuesForm.ValueToSet.Northing, "Site") { Visible = true };
+            MainProgramWindow.Press(MainProgramWindow.Field(step, "calculator"), "ZeroButton");
+            MainProgramWindow.Press(step, "NextButton");
+
+            var next = Application.OpenForms.OfType<Helmert2DValuesForm>().Last();
+            Assert.Equal(Helmert2DValuesForm.ValueToSet.Easting, MainProgramWindow.Field(next, "valueToSet"));
+        }
+
+        /// <summary>
         /// A waypoint, as the waypoint screen stores it for the current project, is kept with its
         /// project: two projects, each with its own.
         /// </summary>
