@@ -221,6 +221,32 @@ namespace ZalriVia.Tests
             }
         }
 
+        // Minus chosen on the boom's sideways offset with nothing typed is an offset of 0: the wizard goes on.
+        [Fact]
+        public void TheMachineWizardTakesAZeroOffsetWithMinusChosen()
+        {
+            MainMenuForm window = MakeMainWindow("");
+            try
+            {
+                window.StoreUncalibratedSensorToHardDisk(enumTypeOfSensor.PitchRollSensor);
+                Press(new BucketSensorPlacementForm(window, new NewMachineWizard_TemporaryStore { MachineName = "Volvo EC220" }) { Visible = true }, "BucketButton");
+                Form page;
+                for (int steps = 0; !((page = Application.OpenForms.Cast<Form>().Last()) is NewMachineWizard_Step9A_TypeBoomOff_X_LengthForm) && steps < 20; steps++)
+                {
+                    Press(Field(page, "calculator"), "OneButton");
+                    Press(page, "NextButton");
+                }
+                Press(Field(page, "calculator"), "MinusButton");
+                Press(page, "NextButton");
+
+                Assert.IsType<NewMachineWizard_Step9B_TypeBoomOff_Y_LengthForm>(Application.OpenForms.Cast<Form>().Last());
+            }
+            finally
+            {
+                CloseAll(window);
+            }
+        }
+
         // A step with a calculator (the wizard's boom length) has its Next in the bottom row with Back, left of
         // the calculator, as the steps that place it themselves do; not over the step's title.
         [Fact]
