@@ -313,6 +313,27 @@ namespace ZalriVia.Tests
             Assert.Equal(GNSSMode.DemoWheelLoader, nextStart.Read_Mode(nextStart.GetCurrentExcavatorName));
         }
 
+        // The machine's only bucket deleted (it stays the current one): the quick change of bucket
+        // opens with an empty list, and its adjust button then leaves it open.
+        [Fact]
+        public void TheQuickChangeOfBucketOpensForAMachineWithoutBuckets()
+        {
+            MainMenuForm window = MakeMainWindow("");
+            try
+            {
+                SaveBucket(window.ex, "Ditch 2000", "0.5", "1.2", "2.0");
+                Assert.True(window.ex.DeleteBucket("Ditch 2000"));
+                var screen = new TorlaLin.Forms.Settings.BucketSettings.QuickChangeBucketForm(window) { Visible = true };
+                Assert.Equal(0, ((OneColumnListBox)Field(screen, "listBox")).NumberOfItems);
+                Press(screen, "adjustBucketButton");
+                Assert.False(screen.IsDisposed);
+            }
+            finally
+            {
+                CloseAll(window);
+            }
+        }
+
         [Theory]
         [InlineData(GNSSMode.DemoExcavator3D, true)]
         [InlineData(GNSSMode.Excavator2D, false)]
