@@ -334,6 +334,27 @@ namespace ZalriVia.Tests
             }
         }
 
+        // A dozer with antennas on the roof and a back tool has no row of its own in the mode list;
+        // the back tool row is chosen for it.
+        [Fact]
+        public void TheModeListChoosesTheBackToolRowForTheRoofWithBackToolDozer()
+        {
+            MainMenuForm window = MakeMainWindow("");
+            try
+            {
+                GNSSMode mode = GNSSMode.DoserWithAntennasOnRoofWithBackTool;
+                Assert.True(window.ex.WriteMode(window.ex.GetCurrentExcavatorName, ref mode));
+                var screen = new TorlaLin.Forms.Settings.ChangeModeForm(window, 0, true);
+                object list = Field(screen, "ModeListBox");
+                int chosen = (int)list.GetType().GetProperty("ChosenItem", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(list);
+                Assert.Equal(((System.Collections.Generic.List<GNSSMode>)Field(screen, "_modeArray")).IndexOf(GNSSMode.DoserWithAntennasOnBackTool), chosen);
+            }
+            finally
+            {
+                CloseAll(window);
+            }
+        }
+
         [Theory]
         [InlineData(GNSSMode.DemoExcavator3D, true)]
         [InlineData(GNSSMode.Excavator2D, false)]
