@@ -313,6 +313,26 @@ namespace ZalriVia.Tests
             Assert.Equal(GNSSMode.DemoWheelLoader, nextStart.Read_Mode(nextStart.GetCurrentExcavatorName));
         }
 
+        // On a harvester, a front length changed from the bucket's adjustable settings is stored.
+        [Fact]
+        public void AHarvestersFrontLengthChangedFromItsBucketSettingsIsStored()
+        {
+            MainMenuForm window = MakeMainWindow("");
+            try
+            {
+                SaveBucket(window.ex, "Ditch 2000", "0.5", "1.2", "2.0");
+                window.SelectedMode = GNSSMode.Harvester;
+                var screen = new TorlaLin.Forms.Settings.BucketSettings.NewBucket.NewBucketWizard_Step3_LengthFrontForm(window, "Cat 320", "Ditch 2000") { Visible = true };
+                ((ZalriVia.GraphicClasses.Calculator)Field(screen, "calculator")).Text = "1.5";
+                Press(screen, "NextButton");
+                Assert.Equal(1.5f, new ExcavatorSettingsIO().ReadBuFrontLength("Ditch 2000"), 3);
+            }
+            finally
+            {
+                CloseAll(window);
+            }
+        }
+
         // The machine's only bucket deleted (it stays the current one): the quick change of bucket
         // opens with an empty list, and its adjust button then leaves it open.
         [Fact]
