@@ -214,6 +214,28 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// A receiver set to PJK and HDT may send the heading sentence first: that pair gives the
+        /// same position and heading as the pair in the usual order.
+        /// </summary>
+        [Fact]
+        public void APjkAndHdtPairIsReadInEitherOrder()
+        {
+            Store("Receiver", GNSSBrand.Other);
+            menu.InitialiseGPSInformation();
+            const string pjk = "$PTNL,PJK,102312.00,071214,+5323456.123,N,+432123.456,E,3,09,0.02,EHT+45.123,M*44\r\n";
+            const string hdt = "$GPHDT,123.4,T*31\r\n";
+
+            var usual = new ExtractGPSInformationClass(NMEAFormat.PJK_and_HDT, menu.gpsInformation, menu);
+            var reversed = new ExtractGPSInformationClass(NMEAFormat.PJK_and_HDT, menu.gpsInformation, menu);
+
+            Assert.Equal(ExtractGPSInformationClass.ParseResultNMEA.OK, usual.GetInfo(pjk + hdt));
+            Assert.Equal(ExtractGPSInformationClass.ParseResultNMEA.OK, reversed.GetInfo(hdt + pjk));
+            Assert.Equal(5323456.123, reversed.dRawGPSPos.X, 3);
+            Assert.Equal(usual.dRawGPSPos.Y, reversed.dRawGPSPos.Y);
+            Assert.Equal(usual.HeadingStatus, reversed.HeadingStatus);
+        }
+
+        /// <summary>
         /// In the demo the program's GPS simulator feeds a GGA position system its GGA sentences
         /// (quality 4): the main window gets an RTK fix and the sentence's satellites.
         /// </summary>
