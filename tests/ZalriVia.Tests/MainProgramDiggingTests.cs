@@ -458,6 +458,35 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// The coordinate check of a one-antenna machine on the stored measurements (no radius is
+        /// estimated from them): a sideways step on the antenna offsets page, saved, stores the new
+        /// sideways offset and keeps the lengthwise offset the machine has.
+        /// </summary>
+        [Fact]
+        public void TheCoordinateCheckKeepsTheLengthwiseAntennaOffsetWithoutAnEstimatedRadius()
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            menu.ex.WriteBoomOff_ZLength_Antenna1(Machine, "0.8");
+            var single = new TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct(true)
+            {
+                Name = "Single", typeOfPositionSystem = ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS
+            };
+            menu.ex.CreateNewPositionSystemOrStoreExisting(single, menu, true);
+            menu.ex.StoreCurrentPositionSystem("Single", menu);
+            menu.InitialiseGPSInformation();
+            var store = new CoordCheck_TempStore { UsePreviousBucketMeasurements = true, MeasurementStruct = new TorlaLin.Structs.ExcavatorPositionStruct[1] };
+
+            var check = new TorlaLin.Forms.Verification.GPSCoordinateCheck.CompareCoordinatesForm(menu, store, false);
+            Press(check, "NextButton");
+            Press(check, "PlusButton");
+            check.SaveChangesToDisk();
+
+            var saved = new ExcavatorSettingsIO();
+            Assert.Equal(0.003f, saved.ReadRollLengthMainAntenna(Machine), 3);
+            Assert.Equal(0.8f, saved.ReadPitchMainAntenna(Machine), 3);
+        }
+
+        /// <summary>
         /// The antenna radius check (verify GPS antenna): the RTK-fixed positions logged while the
         /// machine turns are fitted with a circle; fewer than ten usable positions, or positions
         /// without an RTK fix, are refused.
