@@ -333,6 +333,28 @@ namespace ZalriVia.Tests
             }
         }
 
+        // A harvester's machine screen: the row showing the control arm length opens the control arm
+        // length step (it was captioned as the boom Z offset and opened that step).
+        [Fact]
+        public void AHarvestersControlArmRowOpensTheControlArmLengthStep()
+        {
+            MainMenuForm window = MakeMainWindow("");
+            try
+            {
+                SaveMachine(window.ex, "Ponsse", "5.7", "2.9", GNSSMode.Harvester);
+                window.SelectedMode = GNSSMode.Harvester;
+                var screen = new TorlaLin.Forms.Settings.MachineSettings.EnterMachine.EnterMachineForm(window, "Ponsse", 0, false) { Visible = true };
+                // Name, boom, type of boom, bucket sensor, arm, then the control arm length.
+                ((TwoColumnListBox)Field(screen, "MachineSettingsListBox")).SelectedIndex = 5;
+                Press(screen, "SelectButton");
+                Assert.Contains(Application.OpenForms.Cast<Form>(), form => form is NewMachineWizard_Step5_TypeCtrlLengthForm && !form.IsDisposed);
+            }
+            finally
+            {
+                CloseAll(window);
+            }
+        }
+
         // The machine's only bucket deleted (it stays the current one): the quick change of bucket
         // opens with an empty list, and its adjust button then leaves it open.
         [Fact]
