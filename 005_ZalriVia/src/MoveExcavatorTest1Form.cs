@@ -66,10 +66,6 @@ namespace
         private float fMeasuredDistance;
         private float fBucketHeightComparedToDiggingHeight;
 
-        /// <summary>
-        /// Cleared while the sensor handler runs and set again when it ends.
-        /// </summary>
-        private bool bFinished = true;
         private readonly object sensorLock = new object();
         private bool bClosing = false;
 
@@ -493,9 +489,6 @@ namespace
                 {
                     return;
                 }
-                // Cleared while both steps below run.
-                bFinished = false;
-
                 // The bucket height results are filled in through the ref arguments but not used by
                 // this form.
                 updateExcavator.EquateExcavator(ref fBucketHeightComparedToDiggingHeight,
@@ -504,8 +497,6 @@ namespace
 
                 fMeasuredDistance = getaverageClass.fGetAverageValue(updateExcavator.
                                                                          fLengthLinkBtoBB);
-
-                bFinished = true;
             }
         }
 

@@ -51,10 +51,6 @@ namespace TorlaLin.Forms.Troubleshooting.ArticBoom_AB_BB_TestWizard
 
         float fBucketHeightComparedToDiggingHeight;
 
-        /// <summary>
-        /// Starts true so that closing before any sensor data arrives does not wait.
-        /// </summary>
-        volatile bool bFinished = true;
         private readonly object sensorDataLock = new object();
         private bool bClosing;
 
@@ -98,9 +94,6 @@ namespace TorlaLin.Forms.Troubleshooting.ArticBoom_AB_BB_TestWizard
             {
                 bClosing = true;
             }
-            // Spins until bFinished is true again, and returns at once when no sensor update is
-            // running.
-            do { } while (!bFinished);
             if (DetailsButton != null) { DetailsButton.Dispose(); }
             if (BackButton != null) { BackButton.Dispose(); }
             if (NextButton != null) { NextButton.Dispose(); }
@@ -261,7 +254,7 @@ namespace TorlaLin.Forms.Troubleshooting.ArticBoom_AB_BB_TestWizard
         }
 
         /// <summary>
-        /// bFinished is false only while RunEquatePointsCode runs. DisposeAndClose polls it before
+        /// RunEquatePointsCode runs under sensorDataLock, which DisposeAndClose takes before
         /// disposing updateExcavator.
         /// </summary>
         private void serialPortSupervisor_NewSensorData(object sender, EventArgs e)
@@ -272,9 +265,7 @@ namespace TorlaLin.Forms.Troubleshooting.ArticBoom_AB_BB_TestWizard
                 {
                     return;
                 }
-                bFinished = false;
                 RunEquatePointsCode();
-                bFinished = true;
             }
             return;
 

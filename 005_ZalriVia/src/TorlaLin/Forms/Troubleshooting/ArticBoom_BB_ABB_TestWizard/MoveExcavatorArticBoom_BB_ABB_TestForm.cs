@@ -24,10 +24,6 @@ namespace TorlaLin.Forms.Troubleshooting.ArticBoom_BB_ABB_TestWizard
         private CurrentExcavatorType currentExcavatorTypeEnum;
         private PictureBoxButton BackButton;
         private PictureBoxButton NextButton;
-        /// <summary>
-        /// Starts true, so DisposeAndClose does not wait when no sensor data has arrived yet.
-        /// </summary>
-        private volatile bool bFinished = true;
         private readonly object sensorDataLock = new object();
         private bool bClosing;
         private HeightOfBucket heightOfBucketEnum;
@@ -61,10 +57,9 @@ namespace TorlaLin.Forms.Troubleshooting.ArticBoom_BB_ABB_TestWizard
         }
 
         /// <summary>
-        /// Order matters here. The handler is unhooked first so no new sensor update can start. The
-        /// loop then spins until an update already running has set bFinished back to true. Only
-        /// after that are updateExcavator and the buttons disposed, since the handler reads
-        /// updateExcavator.
+        /// Order matters here. The handler is unhooked first so no new sensor update can start. Taking
+        /// sensorDataLock then waits until an update already running has finished. Only after that
+        /// are updateExcavator and the buttons disposed, since the handler reads updateExcavator.
         /// </summary>
         public override void DisposeAndClose()
         {
@@ -73,13 +68,6 @@ namespace TorlaLin.Forms.Troubleshooting.ArticBoom_BB_ABB_TestWizard
             {
                 bClosing = true;
             }
-            do
-            {
-                if (bFinished)
-                {
-                    break;
-                }
-            } while (true);
             if (DetailsButton != null) { DetailsButton.Dispose(); }
             if (BackButton != null) { BackButton.Dispose(); }
             if (NextButton != null) { NextButton.Dispose(); }
@@ -207,7 +195,7 @@ namespace TorlaLin.Forms.Troubleshooting.ArticBoom_BB_ABB_TestWizard
         }
 
         /// <summary>
-        /// Runs once per sensor update. bFinished is false while the model is in use, so
+        /// Runs once per sensor update. It holds sensorDataLock while the model is in use, so
         /// DisposeAndClose waits until this call has finished with updateExcavator.
         /// </summary>
         private void serialPortSupervisor_NewSensorData(object sender, EventArgs e)
@@ -218,7 +206,6 @@ namespace TorlaLin.Forms.Troubleshooting.ArticBoom_BB_ABB_TestWizard
                 {
                     return;
                 }
-                bFinished = false;
 
                 updateExcavator.EquateExcavator(ref fBucketHeightComparedToDiggingHeight, ref heightOfBucketEnum, true);
                 // The difference of the two bolt positions gives the vector between the pivot points,
@@ -228,8 +215,6 @@ namespace TorlaLin.Forms.Troubleshooting.ArticBoom_BB_ABB_TestWizard
                 // The stored value is the averager's result, not the single reading. That result is
                 // what Next and Back pass on.
                 fMeasuredDistance = this.getaverageClass.fGetAverageValue(vVectorMeasured.Length());
-
-                this.bFinished = true;
             }
         }
 

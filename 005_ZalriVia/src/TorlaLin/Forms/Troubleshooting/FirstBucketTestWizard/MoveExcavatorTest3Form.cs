@@ -27,12 +27,6 @@ namespace TorlaLin.Forms.Troubleshooting.FirstBucketTestWizard
         /// </summary>
         float fBucketHeightComparedToDiggingHeight;
         /// <summary>
-        /// Starts true so that DisposeAndClose does not wait when no sensor event has arrived yet.
-        /// Only the sensor handler sets it to false, and only while it is running.
-        /// </summary>
-        private volatile bool bFinished = true;
-
-        /// <summary>
         /// Held by the sensor handler for a whole sample and by DisposeAndClose while it marks the
         /// form as closing, so a sample that has already been delivered cannot start after that.
         /// </summary>
@@ -91,12 +85,6 @@ namespace TorlaLin.Forms.Troubleshooting.FirstBucketTestWizard
             lock (sensorDataLock)
             {
                 bClosing = true;
-            }
-            // Spins until a handler that was already running has set bFinished back to true. That
-            // handler uses updateExcavator, which is disposed right after this loop.
-            while (bFinished == false)
-            {
-
             }
 
             if (BackButton != null) { BackButton.Dispose(); }
@@ -187,8 +175,6 @@ namespace TorlaLin.Forms.Troubleshooting.FirstBucketTestWizard
                 // then keeps its previous value.
                 try
                 {
-                    // Marks the handler as running so DisposeAndClose waits for it to finish.
-                    bFinished = false;
                     #region computes the averaged distance from the web bolt to the control bolt
                     // Runs before the distance is read so that the distance comes from the excavator
                     // recomputed from this sample.
@@ -203,12 +189,6 @@ namespace TorlaLin.Forms.Troubleshooting.FirstBucketTestWizard
                 {
 
                     return;
-                }
-                finally
-                {
-                    // Runs even after the return in the catch block, so a failed sample cannot leave
-                    // DisposeAndClose waiting forever.
-                    bFinished = true;
                 }
             }
         }

@@ -45,11 +45,6 @@ namespace TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard
 
         private System.ComponentModel.IContainer components = null;
 
-        /// <summary>
-        /// False only while serialPortSupervisor_NewSensorData is running. It starts true because
-        /// no update is running before any sensor data arrives.
-        /// </summary>
-        bool bFinished = true;
         private readonly object sensorLock = new object();
         private bool bClosing = false;
         /// <summary>
@@ -304,8 +299,6 @@ namespace TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard
                 {
                     return;
                 }
-                // Marks the handler busy while it uses updateExcavator.
-                bFinished = false;
                 // Refreshes the bolt positions read below. The two ref outputs are not used here.
                 updateExcavator.EquateExcavator(ref fBucketHeightComparedToDiggingHeight, ref heightOfBucketEnum, true);
                 // Example: bucket bolt at (3, 1, 0) and boom bolt at (0, -3, 0) give (3, 4, 0), which
@@ -314,7 +307,6 @@ namespace TorlaLin.Forms.Troubleshooting.FirstExcavatorTestWizard
                 // Each new length goes through the averager, so the value kept is an average over the
                 // updates received while the arm is held, not a single reading.
                 fMeasuredDistance = getaverageClass.fGetAverageValue(vOne.Length());
-                bFinished = true;
             }
         }
         #region Windows Form Designer generated code

@@ -22,12 +22,6 @@ namespace TorlaLin.Forms.Troubleshooting.SecondBucketTestWizard
     public partial class MoveExcavatorBucketTestTwoForm : ZalriViaForm
     {
         /// <summary>
-        /// Busy flag shared with the sensor handler. It is false only while a sample is being
-        /// processed. It starts true, so closing before any data arrives does not wait.
-        /// </summary>
-        volatile bool bFinished = true;
-
-        /// <summary>
         /// Held by the sensor handler for a whole sample and by DisposeAndClose while it marks the
         /// form as closing, so a sample that has already been delivered cannot start after that.
         /// </summary>
@@ -88,11 +82,6 @@ namespace TorlaLin.Forms.Troubleshooting.SecondBucketTestWizard
             {
                 bClosing = true;
             }
-
-            do
-            {
-            }
-            while (!bFinished);
 
             if (BackButton != null)
                 BackButton.Dispose();
@@ -193,10 +182,6 @@ namespace TorlaLin.Forms.Troubleshooting.SecondBucketTestWizard
 
                 try
                 {
-                    // Cleared first and set back in finally. Even a sample that throws leaves the flag
-                    // true, so DisposeAndClose cannot spin forever.
-                    bFinished = false;
-
                     updateExcavator.EquateExcavator(ref fBucketHeightComparedToDiggingHeight, ref heightOfBucketEnum, true);
 
                     // An exception above is swallowed and leaves fMeasuredDistance at its previous
@@ -207,7 +192,6 @@ namespace TorlaLin.Forms.Troubleshooting.SecondBucketTestWizard
                 }
                 catch (Exception)
                 { }
-                finally { bFinished = true; }
             }
         }
 

@@ -55,11 +55,6 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
       /// </summary>
       private float fMeasuredDistance;
 
-      /// <summary>
-      /// Cleared while a sensor update runs. DisposeAndClose waits for it, so the excavator model
-      /// is not disposed while an update is still using it.
-      /// </summary>
-      private volatile bool bFinished = true;
       private readonly object sensorDataLock = new object();
       private bool bClosing;
 
@@ -88,17 +83,12 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
       {
           if (mainMenuForm != null) { mainMenuForm.serialPortSupervisor.NewSensorData -= new ZalriVia.Sensor.SerialPortIO.SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData); }
 
+         // Taking the lock waits for a sensor update that is still running, so the excavator
+         // model is not disposed while an update is still using it.
          lock (sensorDataLock)
          {
              bClosing = true;
          }
-         // Busy-wait with no timeout. It assumes the sensor event runs on another thread; if the
-         // handler were ever left mid-update, this would never end.
-         do
-         {
-
-         }
-         while (bFinished == false);
 
           if (DetailsButton != null) { DetailsButton.Dispose(); }
           if (BackButton != null) { BackButton.Dispose(); }
@@ -180,7 +170,6 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
             {
                 return;
             }
-            bFinished = false;
 
             // Recomputes the model's joint positions from the current sensor readings, which
             // updates vPosArmBolt and vPosBoomBolt.
@@ -195,8 +184,6 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
             // The value is smoothed through the shared averaging object, so one noisy sample does
             // not decide the result.
             fMeasuredDistance = getaverageClass.fGetAverageValue(faveragePitchBoomPlusArm);
-
-            bFinished = true;
           }
 
       }

@@ -45,14 +45,6 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
         private PictureBoxButton NextButton;
 
         /// <summary>
-        /// Bool used to signal form should no longer listen to new data events from the serial port
-        /// </summary>
-        /// <remarks>
-        /// Documented 14 jan 2011
-        /// </remarks>
-        private volatile bool bFinished = true;
-
-        /// <summary>
         /// Held by the sensor handler for a whole sample and by DisposeAndClose while it marks the
         /// form as closing, so a sample that has already been delivered cannot start after that.
         /// </summary>
@@ -217,11 +209,6 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
             {
                 bClosing = true;
             }
-            do
-            {
-
-            } while (!bFinished);
-
 
             if (BackButton != null)
             {
@@ -358,8 +345,6 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
                 if (bClosing)
                     return;
 
-                // This flag is cleared while the handler runs.
-                this.bFinished = false;
                 // EquateExcavator needs these ref arguments, but only the distance read next is used
                 // by this form.
                 updateExcavator.EquateExcavator(ref fBucketHeightComparedToDiggingHeight, ref heightOfBucketEnum, true);
@@ -367,7 +352,6 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
                 // value rather than the last raw sample. The value here is what Next passes on to
                 // IsMeasurementBucketTestTwo.
                 fMeasuredDistance = getaverageClass.fGetAverageValue(updateExcavator.fReturnDistanceFromBucketTipToControlBolt());
-                this.bFinished = true;
             }
  
         }

@@ -36,11 +36,6 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
 		PictureBoxButton
 			BackButton,
 			NextButton;
-		/// <summary>
-		/// Starts true so that a close before any sensor data has arrived does not wait; the sensor
-		/// handler sets it false while it is computing.
-		/// </summary>
-		volatile bool bFinished = true;
 		readonly object sensorDataLock = new object();
 		bool bClosing;
 		GetAverageClass getaverageClass = new GetAverageClass();
@@ -95,16 +90,12 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
 				mainMenuForm.serialPortSupervisor.NewSensorData -= new SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
 			}
 
+			// Taking the lock waits until any sensor handler that is already running has finished,
+			// so that updateExcavator is not disposed while that handler is still using it.
 			lock (sensorDataLock)
 			{
 				bClosing = true;
 			}
-			// Busy-waits until any sensor handler that is already running has finished, so that
-			// updateExcavator is not disposed while that handler is still using it.
-			do
-			{
-
-			} while (bFinished == false);
 
 			if (BackButton != null)
 			{
@@ -232,13 +223,9 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
 				if (bClosing)
 					return;
 
-				bFinished = false;
-
 				updateExcavator.EquateExcavator(ref fBucketHeightComparedToDiggingHeight, ref heightOfBucketEnum, true);
 
 				fMeasuredDistance = getaverageClass.fGetAverageValue(updateExcavator.fReturnDistanceFromWebBoltToControlBolt());
-
-				bFinished = true;
 			}
 		}
 

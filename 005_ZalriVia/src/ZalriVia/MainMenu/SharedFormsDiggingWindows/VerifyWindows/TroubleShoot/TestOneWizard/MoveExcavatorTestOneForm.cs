@@ -46,10 +46,6 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
         /// </summary>
         float fMeasuredDistance;
         float fBucketHeightComparedToDiggingHeight;
-        /// <summary>
-        /// Cleared while a sensor update is running.
-        /// </summary>
-        bool bFinished = true;
         private readonly object sensorLock = new object();
         private bool bClosing = false;
         GetAverageClass getaverageClass = new GetAverageClass();
@@ -347,9 +343,6 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
                 {
                     return;
                 }
-                // Marks a reading as in progress.
-                bFinished = false;
-
                 updateExcavator.EquateExcavator(ref fBucketHeightComparedToDiggingHeight, ref heightOfBucketEnum, true);
                 // The distance from boom bolt to bucket bolt, with both points taken from the model
                 // updated just above.
@@ -357,7 +350,6 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
                 // Each new length is fed into a running average that smooths sensor noise, so the
                 // value settles only after several readings.
                 fMeasuredDistance = getaverageClass.fGetAverageValue(vVectorFromModelTopRoundPointToBucketBolt.Length());
-                bFinished = true;
             }
         }
 
