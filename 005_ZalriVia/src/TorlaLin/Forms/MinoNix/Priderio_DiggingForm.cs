@@ -311,17 +311,25 @@ namespace TorlaLin.Forms.MinoNix
             PreferenceForm uForm = new PreferenceForm(mainMenuForm);
 			uForm.Visible = true;
 			uForm.Activate();
+            WaitForRunningRedraw();
+            DisposeAndClose();
+		}
+
+		/// <summary>
+		/// Waits for a redraw that is already running, so drawImageClass is not disposed while it
+		/// is in use. The wait gives up once the timer passes 10, so a flag left false cannot hold
+		/// the UI thread forever.
+		/// </summary>
+		private void WaitForRunningRedraw()
+		{
             HighPerformanceTimer hpTimer = new HighPerformanceTimer();
             while (!mainMenuForm.bNewSensorData_ActionsFinished)
             {
-                // The wait gives up once the timer passes 10, so a flag left false cannot hold the
-                // UI thread forever.
                 if (hpTimer.TimeElapsed() > 10)
                 {
                     break;
                 }
             }
-            DisposeAndClose();
 		}
 
 		private void DiggingSettingsButton_Pressed(object sender, EventArgs e)
@@ -332,14 +340,7 @@ namespace TorlaLin.Forms.MinoNix
 			{
 				mainMenuForm.serialPortSupervisor.NewSensorData -= serialPortSupervisor_NewSensorData;
 			}
-			HighPerformanceTimer hpTimer = new HighPerformanceTimer();
-			while (!mainMenuForm.bNewSensorData_ActionsFinished)
-			{
-				if (hpTimer.TimeElapsed() > 10)
-				{
-					break;
-				}
-			}
+			WaitForRunningRedraw();
 			ZaltetroSettingsForm sForm = new ZaltetroSettingsForm(mainMenuForm, 0, 0);
 			sForm.Visible = true;
 			sForm.Activate();
@@ -375,16 +376,7 @@ namespace TorlaLin.Forms.MinoNix
                 mainMenuForm.serialPortSupervisor.NewSensorData -= serialPortSupervisor_NewSensorData;
             }
 
-            // Same bounded wait as in DiggingDisplaySettingsButton_Pressed, so drawImageClass is
-            // not disposed while a redraw uses it.
-            HighPerformanceTimer hpTimer = new HighPerformanceTimer();
-            while (!mainMenuForm.bNewSensorData_ActionsFinished)
-            {
-                if (hpTimer.TimeElapsed() > 10)
-                {
-                    break;
-                }
-            }
+            WaitForRunningRedraw();
             // The main menu is shown and enabled before this form is torn down.
             mainMenuForm.Visible = true;
 			mainMenuForm.Activate();
