@@ -660,7 +660,7 @@ namespace ZalriVia.Tests
         [Fact]
         public void TheTimeCalculatorRefusesAMonthThatDoesNotExist()
         {
-            var form = new TorlaLin.Forms.Settings.SystemTimeForm(menu, TorlaLin.Forms.Settings.SystemTimeForm.ComeFrom.RegionalSet);
+            var form = new TorlaLin.Forms.Settings.SystemTimeForm(menu, TorlaLin.Forms.Settings.SystemTimeForm.ComeFrom.RegionalSet) { Visible = true };
             Assert.Equal(DateTime.Now.Year.ToString(), form.sText_Year);
             form.sText_Month = "13";
             Press(form, "SaveButton");
