@@ -931,7 +931,7 @@ namespace TorlaLin.GPS_Classes
             gpsInformation.Write("SetGPIOFunctionality, GP2, Output, none, LevelLow\r\n", 500);
             gpsInformation.Write("SetGPIOFunctionality, GP3, Output, none, LevelLow\r\n", 500);
             gpsInformation.Write("setCOMSettings, COM2, , , , , RTS|CTS\r\n", 500);
-            gpsInformation.Write("sem,+PVT," + gpsInformation.positionSystemStruct.iElevationMask.ToString(), 500);
+            gpsInformation.Write("sem,+PVT," + gpsInformation.positionSystemStruct.iElevationMask.ToString() + "\r\n", 500);
             // The base station path fixes COM2 at 115200 baud instead of copying the host port
             // rate.
             gpsInformation.Write("SetComSettings,+COM2,baud115200\r\n", 500);                       // Here is the baszenlalors baud rate 
