@@ -47,6 +47,12 @@ namespace TorlaLin.HelpClasses
         /// </summary>
         int iLastWindowGoneTO;
         /// <summary>
+        /// Z of each point as last set from a reading or typed coordinate, before any digging
+        /// height is applied.
+        /// </summary>
+        double dBaseZ_1;
+        double dBaseZ_2;
+        /// <summary>
         /// True when the wizard was opened from an existing project. In that case it never reaches
         /// Summary or creates a project; it returns to EnterProject and overwrites the stored
         /// values there.
@@ -151,7 +157,7 @@ namespace TorlaLin.HelpClasses
                             formToGoToEnum = PossibleForms.EnterCoordinateForm_2_Z;
                             break;
                         case 6:
-                            formToGoToEnum = PossibleForms.GradeSideways;
+                            formToGoToEnum = PossibleForms.EnterGradeSideways;
                             break;
                     }
                     break;
@@ -890,8 +896,8 @@ namespace TorlaLin.HelpClasses
         /// <summary>
         /// Stores a keypad value into the field for the current step. Grades and heading are
         /// narrowed to float. A digging height is subtracted from the point's Z. Example: Z 12.0
-        /// with height 1.5 gives 10.5. Entering the height again subtracts again, because the
-        /// stored Z is not restored first.
+        /// with height 1.5 gives 10.5. Entering the height again starts from the Z the point was
+        /// last set with, so the height is applied only once.
         /// </summary>
         public override void TemporarySetRightValue(double ValueIncoming)
         {
@@ -912,10 +918,10 @@ namespace TorlaLin.HelpClasses
                     dualGradeStruct.GradeSideWays = fIn;
                     break;
                 case PossibleForms.DiggingHeightForm_1:
-                    dualGradeStruct.FirstPoint.Z = dualGradeStruct.FirstPoint.Z - ValueIncoming;
+                    dualGradeStruct.FirstPoint.Z = dBaseZ_1 - ValueIncoming;
                     break;
                 case PossibleForms.DiggingHeightForm_2:
-                    dualGradeStruct.SecondPoint.Z = dualGradeStruct.SecondPoint.Z - ValueIncoming;
+                    dualGradeStruct.SecondPoint.Z = dBaseZ_2 - ValueIncoming;
                     break;
                 default:
                     break;
@@ -962,6 +968,7 @@ namespace TorlaLin.HelpClasses
                 case PossibleForms.EnterCoordinateForm_1_Y:
                 case PossibleForms.EnterCoordinateForm_1_Z:
                     dualGradeStruct.FirstPoint = ValueIncoming;
+                    dBaseZ_1 = ValueIncoming.Z;
                     break;
                 case PossibleForms.Use_BucketForm_2:
                 case PossibleForms.CoordinateForm_2:
@@ -969,6 +976,7 @@ namespace TorlaLin.HelpClasses
                 case PossibleForms.EnterCoordinateForm_2_Y:
                 case PossibleForms.EnterCoordinateForm_2_Z:
                     dualGradeStruct.SecondPoint = ValueIncoming;
+                    dBaseZ_2 = ValueIncoming.Z;
                     break;
             }
         }

@@ -57,6 +57,8 @@ namespace TorlaLin.HelpClasses
 		PossibleForms formToGoToEnum;
 
 		int iLastWindowGoneTO;
+		double dBaseZ_1;
+		double dBaseZ_2;
 
 		/// <summary>
 		/// False for the bucket height steps only; every other step lets the calculator update
@@ -971,13 +973,13 @@ ZalriViaForm zalriViaGPSSetupFormToClose, bool bSendThingsChosen,
 					// The bucket form has already stored the tip position in FirstPoint. The
 					// entered height is subtracted from that Z. For example, a tip Z of 12.500
 					// with 1.200 entered gives 11.300.
-					gps_Profile.FirstPoint.Z = gps_Profile.FirstPoint.Z -
+					gps_Profile.FirstPoint.Z = dBaseZ_1 -
 						ValueIncoming;
 					return;
 				case PossibleForms.DiggingHeightForm_2:
 					// Same rule for the second point: the entered value is subtracted from the Z
 					// read at the bucket.
-					gps_Profile.SecondCoordinate.Z = gps_Profile.SecondCoordinate.Z -
+					gps_Profile.SecondCoordinate.Z = dBaseZ_2 -
 						ValueIncoming;
 					return;
 				case PossibleForms.ProfileHeightProfileBottom:
@@ -1022,6 +1024,7 @@ ZalriViaForm zalriViaGPSSetupFormToClose, bool bSendThingsChosen,
 				case PossibleForms.EnterCoordinateForm_1_Y:
 				case PossibleForms.EnterCoordinateForm_1_Z:
 					gps_Profile.FirstPoint = ValueIncoming;
+					dBaseZ_1 = ValueIncoming.Z;
 					return;
 				case PossibleForms.Use_BucketForm_2:
 				case PossibleForms.CoordinateForm_2:
@@ -1029,6 +1032,7 @@ ZalriViaForm zalriViaGPSSetupFormToClose, bool bSendThingsChosen,
 				case PossibleForms.EnterCoordinateForm_2_Y:
 				case PossibleForms.EnterCoordinateForm_2_Z:
 					gps_Profile.SecondCoordinate = ValueIncoming;
+					dBaseZ_2 = ValueIncoming.Z;
 					return;
 			}
 		}

@@ -57,6 +57,8 @@ namespace TorlaLin.HelpClasses
         /// The i last window gone to2.
         /// </summary>
         private int iLastWindowGoneTO;
+        private double dBaseZ_1;
+        private double dBaseZ_2;
 
         /// <summary>
         /// The b from enter project.
@@ -1037,15 +1039,15 @@ namespace TorlaLin.HelpClasses
                 case PossibleForms.DiggingHeightForm_1:
                     // The entered digging height is subtracted from the bucket point's Z. For
                     // example, a bucket point at Z 12.5 and an entry of 0.3 leaves Z at 12.2. Each
-                    // call subtracts again from the current Z, so calling it twice lowers the
-                    // point twice.
-                    this.singleGradeStruct.FirstPoint.Z = this.singleGradeStruct.FirstPoint.Z - ValueIncoming;
+                    // call starts from the Z the point was last set with, so the height is taken
+                    // off only once.
+                    this.singleGradeStruct.FirstPoint.Z = dBaseZ_1 - ValueIncoming;
 
                     break;
                 case PossibleForms.DiggingHeightForm_2:
-                    // Same as for the first point: the entered height is taken off the second
-                    // point's current Z each time this runs.
-                    this.singleGradeStruct.SecondCoordinate.Z = this.singleGradeStruct.SecondCoordinate.Z - ValueIncoming;
+                    // Same as for the first point: the entered height is taken off the Z the
+                    // second point was last set with.
+                    this.singleGradeStruct.SecondCoordinate.Z = dBaseZ_2 - ValueIncoming;
                     break;
             }
         }
@@ -1099,6 +1101,7 @@ namespace TorlaLin.HelpClasses
                 case PossibleForms.EnterCoordinateForm_1_Y:
                 case PossibleForms.EnterCoordinateForm_1_Z:
                     this.singleGradeStruct.FirstPoint = ValueIncoming;
+                    dBaseZ_1 = ValueIncoming.Z;
                     break;
 
                 case PossibleForms.Use_BucketForm_2:
@@ -1107,6 +1110,7 @@ namespace TorlaLin.HelpClasses
                 case PossibleForms.EnterCoordinateForm_2_Y:
                 case PossibleForms.EnterCoordinateForm_2_Z:
                     this.singleGradeStruct.SecondCoordinate = ValueIncoming;
+                    dBaseZ_2 = ValueIncoming.Z;
                     break;
             }
         }

@@ -70,6 +70,8 @@ namespace TorlaLin.HelpClasses
 
         
         int iLastWindowGoneTO;
+        double dBaseZ_1;
+        double dBaseZ_2;
 
         bool bFromEnterProject;
         #endregion
@@ -1059,13 +1061,14 @@ namespace TorlaLin.HelpClasses
                 case PossibleForms.DiggingHeightForm_1:
                     // Subtracts the entered height from the referenced Z rather than replacing it:
                     // a bucket reading of 12.400 followed by 0.300 leaves Z at 12.100. Every call
-                    // lowers the point again, so this must run once per entered value.
-                    gps_Trench.FirstPoint.Z = gps_Trench.FirstPoint.Z - ValueIncoming;
+                    // starts from the Z the point was last set with, so the height is taken off
+                    // only once.
+                    gps_Trench.FirstPoint.Z = dBaseZ_1 - ValueIncoming;
                     break;
                 case PossibleForms.DiggingHeightForm_2:
                     // Same rule as for the first point: the entered height is subtracted from the
-                    // second point's current Z, so calling it twice lowers the point twice.
-                    gps_Trench.SecondCoordinate.Z = gps_Trench.SecondCoordinate.Z - ValueIncoming;
+                    // Z the second point was last set with.
+                    gps_Trench.SecondCoordinate.Z = dBaseZ_2 - ValueIncoming;
                     break;
                 case PossibleForms.TrenchHeightTrenchBottom:
                 case PossibleForms.EnterTrenchHeightTrenchBottom:
@@ -1128,6 +1131,7 @@ namespace TorlaLin.HelpClasses
                 case PossibleForms.EnterCoordinateForm_1_Y:
                 case PossibleForms.EnterCoordinateForm_1_Z:
                     this.gps_Trench.FirstPoint = ValueIncoming;
+                    dBaseZ_1 = ValueIncoming.Z;
                     break;
 
                 case PossibleForms.Use_BucketForm_2:
@@ -1136,6 +1140,7 @@ namespace TorlaLin.HelpClasses
                 case PossibleForms.EnterCoordinateForm_2_Y:
                 case PossibleForms.EnterCoordinateForm_2_Z:
                     this.gps_Trench.SecondCoordinate = ValueIncoming;
+                    dBaseZ_2 = ValueIncoming.Z;
                     break;
                 case PossibleForms.DiggingHeightForm_1 :
                 case PossibleForms.DiggingHeightForm_2 :

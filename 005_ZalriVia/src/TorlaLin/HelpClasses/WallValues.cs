@@ -62,6 +62,8 @@ namespace TorlaLin.HelpClasses
 		private MainMenuForm mainMenuForm;
 		private PossibleForms formToGoToEnum;
 		private int iLastWindowGoneTO;
+		private double dBaseZ_1;
+		private double dBaseZ_2;
 		private bool bFromEnterProject;
 
 		/// <summary>
@@ -896,14 +898,14 @@ namespace TorlaLin.HelpClasses
 				break;
 			case PossibleForms.DiggingHeightForm_1:
 				// The entered digging height is subtracted from the Z the bucket reported, so a
-				// bucket Z of 10.0 with a height of 1.5 leaves a point at 8.5. This runs on every
-				// call, so calling it twice for one entry subtracts the height twice.
-				gps_Wall.FirstPoint.Z = gps_Wall.FirstPoint.Z - ValueIncoming;
+				// bucket Z of 10.0 with a height of 1.5 leaves a point at 8.5. Each call starts
+				// from the Z the point was last set with, so the height is taken off only once.
+				gps_Wall.FirstPoint.Z = dBaseZ_1 - ValueIncoming;
 				break;
 			case PossibleForms.DiggingHeightForm_2:
 				// Same subtraction for the second point: the stored Z is the bucket Z minus the
 				// entered height.
-				gps_Wall.SecondCoordinate.Z = gps_Wall.SecondCoordinate.Z - ValueIncoming;
+				gps_Wall.SecondCoordinate.Z = dBaseZ_2 - ValueIncoming;
 				break;
 			case PossibleForms.WallHeightWallBottom:
 			case PossibleForms.EnterWallHeightWallBottom:
@@ -947,6 +949,7 @@ namespace TorlaLin.HelpClasses
 			case PossibleForms.EnterCoordinateForm_1_Y:
 			case PossibleForms.EnterCoordinateForm_1_Z:
 				gps_Wall.FirstPoint = ValueIncoming;
+				dBaseZ_1 = ValueIncoming.Z;
 				break;
 			case PossibleForms.Use_BucketForm_2:
 			case PossibleForms.CoordinateForm_2:
@@ -954,6 +957,7 @@ namespace TorlaLin.HelpClasses
 			case PossibleForms.EnterCoordinateForm_2_Y:
 			case PossibleForms.EnterCoordinateForm_2_Z:
 				gps_Wall.SecondCoordinate = ValueIncoming;
+				dBaseZ_2 = ValueIncoming.Z;
 				break;
 			}
 		}

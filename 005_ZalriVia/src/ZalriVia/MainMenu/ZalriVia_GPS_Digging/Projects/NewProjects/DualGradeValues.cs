@@ -18,6 +18,8 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
         MainMenuForm mainMenuForm;
         PossibleForms formToGoToEnum;
         int iLastWindowGoneTO = 0;
+        double dBaseZ_1;
+        double dBaseZ_2;
         bool bFromEnterProject;
 
         /// <summary>
@@ -109,7 +111,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
                             formToGoToEnum = PossibleForms.EnterCoordinateForm_2_Z;
                             break;
                         case 6:
-                            formToGoToEnum = PossibleForms.GradeSideways;
+                            formToGoToEnum = PossibleForms.EnterGradeSideways;
                             break;
                     }
                     break;
@@ -834,15 +836,15 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
                     break;
                 case PossibleForms.DiggingHeightForm_1:
                     // A bucket reading is adjusted by the height entered on the plus-minus
-                    // calculator, so a value of 0.5 lowers the first point's Z by 0.5. Each call
-                    // subtracts again, which makes the result depend on the bucket point being
-                    // stored before this call.
-                    dualGradeStruct.FirstPoint.Z -= ValueIncoming;
+                    // calculator, so a value of 0.5 lowers the first point's Z by 0.5. The height
+                    // is taken off the Z the point was last set with, so entering it again does
+                    // not subtract twice.
+                    dualGradeStruct.FirstPoint.Z = dBaseZ_1 - ValueIncoming;
                     break;
                 case PossibleForms.DiggingHeightForm_2:
                     // Same rule as the first point: the entered height is subtracted from the
                     // second point's Z, so a Z of 12.0 with an entry of -0.3 becomes 12.3.
-                    dualGradeStruct.SecondPoint.Z -= ValueIncoming;
+                    dualGradeStruct.SecondPoint.Z = dBaseZ_2 - ValueIncoming;
                     break;
             }
         }//TemporarySetRightValue
@@ -882,6 +884,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
                 case PossibleForms.EnterCoordinateForm_1_Y:
                 case PossibleForms.EnterCoordinateForm_1_Z:
                     dualGradeStruct.FirstPoint = ValueIncoming;
+                    dBaseZ_1 = ValueIncoming.Z;
                     break;
                 case PossibleForms.Use_BucketForm_2:
                 case PossibleForms.CoordinateForm_2:
@@ -889,6 +892,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
                 case PossibleForms.EnterCoordinateForm_2_Y:
                 case PossibleForms.EnterCoordinateForm_2_Z:
                     dualGradeStruct.SecondPoint = ValueIncoming;
+                    dBaseZ_2 = ValueIncoming.Z;
                     break;
             }
         }//TemporarySetRightValue

@@ -74,6 +74,8 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
         /// the operator comes back to the row they left.
         /// </summary>
         int iLastWindowGoneTO = 0;
+        double dBaseZ_1;
+        double dBaseZ_2;
         /// <summary>
         /// When true, the wizard edits a saved project, so a step that would go to Summary goes to
         /// EnterProject instead, and going forward saves over the stored profile.
@@ -885,14 +887,14 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
 				case PossibleForms.EnterProfileSideGrade:
 					gps_Profile.WallGrade = fTempValue;
 					break;
-				// The bucket height is subtracted from the point's Z. Calling this twice for the
-				// same step subtracts it twice. For example, Z 10.0 with a height of 1.5 becomes
-				// 8.5.
+				// The bucket height is subtracted from the Z the point was last set with, so
+				// calling this twice for the same step subtracts it once. For example, Z 10.0
+				// with a height of 1.5 becomes 8.5.
 				case PossibleForms.DiggingHeightForm_1:
-					gps_Profile.FirstPoint.Z = gps_Profile.FirstPoint.Z - ValueIncoming;
+					gps_Profile.FirstPoint.Z = dBaseZ_1 - ValueIncoming;
 					break;
 				case PossibleForms.DiggingHeightForm_2:
-					gps_Profile.SecondCoordinate.Z = gps_Profile.SecondCoordinate.Z - ValueIncoming;
+					gps_Profile.SecondCoordinate.Z = dBaseZ_2 - ValueIncoming;
 					break;
 				case PossibleForms.ProfileHeightProfileBottom:
 				case PossibleForms.EnterTrenchHeightTrenchBottom:
@@ -939,6 +941,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
                 case PossibleForms.EnterCoordinateForm_1_Y:
                 case PossibleForms.EnterCoordinateForm_1_Z:
                     gps_Profile.FirstPoint = ValueIncoming;
+                    dBaseZ_1 = ValueIncoming.Z;
                     break;
                 case PossibleForms.Use_BucketForm_2:
                 case PossibleForms.CoordinateForm_2:
@@ -946,6 +949,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
                 case PossibleForms.EnterCoordinateForm_2_Y:
                 case PossibleForms.EnterCoordinateForm_2_Z:
                     gps_Profile.SecondCoordinate = ValueIncoming;
+                    dBaseZ_2 = ValueIncoming.Z;
                     break;
             }
         }

@@ -64,6 +64,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
         private PossibleForms formToGoToEnum = PossibleForms.ChooseTypeOfWork;
 
         private int iLastWindowGoneTO = 0;
+        private double dBaseZ_1;
 
         private bool bFromEnterProject = false;
         /// <summary>
@@ -926,9 +927,9 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
                     // The bucket tip position is stored first, then the digging height typed here
                     // is subtracted from its Z, so a positive value lowers the reference point.
                     // Example: tip Z 12.50 and a value of 0.80 give 11.70. Each visit subtracts
-                    // again from the current Z, so the result builds on the earlier value rather
-                    // than on the original tip height.
-                    singleGradeStruct.FirstPoint.Z = singleGradeStruct.FirstPoint.Z - ValueIncoming;
+                    // from the Z the point was last set with, so the result builds on the
+                    // original tip height rather than on the earlier value.
+                    singleGradeStruct.FirstPoint.Z = dBaseZ_1 - ValueIncoming;
                     break;
                 case PossibleForms.DiggingHeightForm_2:
                     // Same rule for the second point: its Z is lowered by the value entered,
@@ -975,6 +976,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
                 case PossibleForms.EnterCoordinateForm_1_Y:
                 case PossibleForms.EnterCoordinateForm_1_Z:
                     singleGradeStruct.FirstPoint = ValueIncoming;
+                    dBaseZ_1 = ValueIncoming.Z;
                     break;
                 case PossibleForms.Use_BucketForm_2:
                 case PossibleForms.CoordinateForm_2:

@@ -52,6 +52,8 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
         };
         PossibleForms formToGoToEnum;
         int iLastWindowGoneTO = 0;
+        double dBaseZ_1;
+        double dBaseZ_2;
         bool bFromEnterProject = false;
 
 
@@ -1019,13 +1021,13 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
                 case PossibleForms.DiggingHeightForm_1:
                     // The digging height is subtracted from the Z the bucket recorded, so Z ends
                     // up at the height being dug. For example, a bucket Z of 12.5 with 1.2 entered
-                    // gives 11.3. Every call subtracts from the Z stored at that moment, so the
-                    // result depends on how many times this runs.
-                    gps_Trench.FirstPoint.Z -= ValueIncoming;
+                    // gives 11.3. Every call subtracts from the Z the point was last set with, so
+                    // the result does not depend on how many times this runs.
+                    gps_Trench.FirstPoint.Z = dBaseZ_1 - ValueIncoming;
                     break;
                 case PossibleForms.DiggingHeightForm_2:
                     // Works the same way as for the first point, applied to the second point's Z.
-                    gps_Trench.SecondCoordinate.Z -= ValueIncoming;
+                    gps_Trench.SecondCoordinate.Z = dBaseZ_2 - ValueIncoming;
                     break;
                 case PossibleForms.TrenchHeightTrenchBottom:
                 case PossibleForms.EnterTrenchHeightTrenchBottom:
@@ -1076,6 +1078,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
                 case PossibleForms.EnterCoordinateForm_1_Y:
                 case PossibleForms.EnterCoordinateForm_1_Z:
                     gps_Trench.FirstPoint = ValueIncoming;
+                    dBaseZ_1 = ValueIncoming.Z;
                     break;
                 case PossibleForms.Use_BucketForm_2:
                 case PossibleForms.CoordinateForm_2:
@@ -1083,6 +1086,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
                 case PossibleForms.EnterCoordinateForm_2_Y:
                 case PossibleForms.EnterCoordinateForm_2_Z:
                     gps_Trench.SecondCoordinate = ValueIncoming;
+                    dBaseZ_2 = ValueIncoming.Z;
                     break;
             }
         }

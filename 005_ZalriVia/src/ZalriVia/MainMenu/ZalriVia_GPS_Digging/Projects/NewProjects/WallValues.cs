@@ -15,6 +15,8 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
 		private MainMenuForm mainMenuForm;
 		private PossibleForms formToGoToEnum;
 		private int iLastWindowGoneTO;
+		private double dBaseZ_1;
+		private double dBaseZ_2;
 		private bool bFromEnterProject;
 		#endregion
 
@@ -1094,13 +1096,13 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
 				
 				case PossibleForms.DiggingHeightForm_1:
                     // The entered height is subtracted from the bucket-measured Z. For example, a
-                    // Z of 12.0 and an entry of 1.5 give 10.5. Each call subtracts again, so
-                    // repeated calls accumulate.
-                    this.gps_Wall.FirstPoint.Z = this.gps_Wall.FirstPoint.Z - ValueIncoming;
+                    // Z of 12.0 and an entry of 1.5 give 10.5. Each call starts from the Z the
+                    // point was last set with, so repeated calls do not accumulate.
+                    this.gps_Wall.FirstPoint.Z = dBaseZ_1 - ValueIncoming;
 					break;
 				
 				case PossibleForms.DiggingHeightForm_2:
-                    this.gps_Wall.SecondCoordinate.Z = this.gps_Wall.SecondCoordinate.Z - ValueIncoming;
+                    this.gps_Wall.SecondCoordinate.Z = dBaseZ_2 - ValueIncoming;
 					break;
 				
 				case PossibleForms.WallHeightWallBottom:
@@ -1145,6 +1147,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
 			
 				case PossibleForms.Use_BucketForm_1:
 					gps_Wall.FirstPoint = ValueIncoming;
+					dBaseZ_1 = ValueIncoming.Z;
 					break;
 				case PossibleForms.CoordinateForm_1:
 					gps_Wall.FirstPoint = ValueIncoming;
@@ -1160,6 +1163,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
 					break;
 				case PossibleForms.Use_BucketForm_2:
 					gps_Wall.SecondCoordinate = ValueIncoming;
+					dBaseZ_2 = ValueIncoming.Z;
 					break;
 				case PossibleForms.CoordinateForm_2:
 					gps_Wall.SecondCoordinate = ValueIncoming;
