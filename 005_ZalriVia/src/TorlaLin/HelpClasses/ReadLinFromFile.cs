@@ -130,11 +130,10 @@ namespace TorlaLin.HelpClasses
             if (UsefulStringMethods.Contains(sProjectNameToStore, "\\In\\"))
             {
                 string sString = "\\In\\";
-                // The project name is split on each of the characters '\', 'I', 'n', and not on
-                // the whole "\In\" sequence, so element 0 is the text before the first of those
-                // characters. The folder that is listed comes from that prefix with "\In\"
-                // appended.
-                sFiles = Directory.GetFiles(sProjectNameToStore.Split(sString.ToCharArray())[0] + sString);
+                // The project name is split on the whole "\In\" sequence, so element 0 is the
+                // text before its first occurrence. The folder that is listed comes from that
+                // prefix with "\In\" appended.
+                sFiles = Directory.GetFiles(sProjectNameToStore.Split(new string[] { sString }, StringSplitOptions.None)[0] + sString);
             }
 
             // Sorting makes the .lmd files get processed in name order. Each file appends to the
@@ -252,7 +251,7 @@ namespace TorlaLin.HelpClasses
                     // The main line is inserted once, in place of the first positive-coded line.
                     // That line and everything after it move up one slot to j + 1. A layer with no
                     // positive code never gets the main line back into its list.
-                    if (iLineCode[j] > 0 && bFound == false)
+                    if (iLineCode[j] > 0 && bFound == false && sLineName.Length < sLinesInLayers[i].Length)
                     {
                         sLinesInLayers[i][j] = xmlMapInfo.sTempCenterLinesArray[i];
                         bFound = true;
@@ -271,8 +270,7 @@ namespace TorlaLin.HelpClasses
             for (int i = 0; i < sLinesInLayers.GetLength(0); i++)
             {
                 // Only layers with more than two lines become string-line layers. Because a
-                // skipped layer adds no entry, stringLineLayerArray[i] only lines up with layer i
-                // when no earlier layer was skipped.
+                // skipped layer adds no entry, lines go to the last entry added.
                 if (sLinesInLayers[i].Length > 2)
                 {
                     xmlMapInfo.stringLineLayerArray = UsefulArrayMethods.ExpandArray(xmlMapInfo.stringLineLayerArray, new StringLineLayer(sLayerNameArray[i]));
@@ -287,7 +285,7 @@ namespace TorlaLin.HelpClasses
                             // all added.
                             if (xmlMapInfo.stringLinesTemp[k].sOriginalName == sLinesInLayers[i][j] && i == xmlMapInfo.stringLinesTemp[k].iLayerNumber)
                             {
-                                xmlMapInfo.stringLineLayerArray[i].Add(xmlMapInfo.stringLinesTemp[k]);
+                                xmlMapInfo.stringLineLayerArray[xmlMapInfo.stringLineLayerArray.Length - 1].Add(xmlMapInfo.stringLinesTemp[k]);
                             }
                         }
                     }
@@ -586,8 +584,8 @@ namespace TorlaLin.HelpClasses
                     idebug = 0;
                     string[] sLine = sCurrentRow.Split(UsefulStringMethods.cToSplit_Comma);
 
-                    // A point needs at least X, Y and Z after the keyword. sLine[4] is still read
-                    // as well, so a row with exactly four fields throws.
+                    // A point needs at least X, Y and Z after the keyword. sLine[4] is read only
+                    // when it is present.
                     if (sLine.Length > 3)
                     {
                         dVector3_W_Profilenumber point;
@@ -598,7 +596,7 @@ namespace TorlaLin.HelpClasses
 
                         // A profile number is taken from the text after '/', with its last
                         // character removed. For example, "x/123.5)" gives 123.5.
-                        string[] sWithProfile = sLine[4].Split(new char[] { '/' });
+                        string[] sWithProfile = sLine.Length > 4 ? sLine[4].Split(new char[] { '/' }) : new string[0];
                         if (sWithProfile.Length > 1)
                         {
                             sWithProfile[1] = sWithProfile[1].Remove(sWithProfile[1].Length - 1, 1);
@@ -627,12 +625,16 @@ namespace TorlaLin.HelpClasses
             {
                 if (sCurrentRow.StartsWith("end"))
                 {
-                    // If the .lmd gave fewer layer names than there are layers, one default name
-                    // is added, for example "Layer 3" when two names exist. Only a single name is
-                    // added each time.
+                    // If the .lmd gave fewer layer names than there are layers, default names
+                    // are added, for example "Layer 3" when two names exist, until every layer
+                    // has a name.
                     if (sLayerNameArray.Length != sLinesInLayers.GetLength(0))
                     {
-                        sLayerNameArray = UsefulArrayMethods.ExpandArray(sLayerNameArray, "Layer " + System.Convert.ToString(sLayerNameArray.Length + 1));
+                        do
+                        {
+                            sLayerNameArray = UsefulArrayMethods.ExpandArray(sLayerNameArray, "Layer " + System.Convert.ToString(sLayerNameArray.Length + 1));
+                        }
+                        while (sLayerNameArray.Length < sLinesInLayers.GetLength(0));
                     }
                     return;
                 }

@@ -120,7 +120,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasse
             {
                 aSplit = new string[] { "\\In\\" };
                 // Lists the files in the import folder so that each index file in it can be found.
-                sArray = Directory.GetFiles(sProjectNameToStore.Split(aSplit[0].ToCharArray())[0] + aSplit[0]);
+                sArray = Directory.GetFiles(sProjectNameToStore.Split(aSplit, StringSplitOptions.None)[0] + aSplit[0]);
             }
             // Sorting puts the files in name order, so index files are always handled in the same
             // order and layer numbers come out the same on every run.
@@ -228,7 +228,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasse
                 {
                     // The main line is inserted only once. Every later name shifts one slot to
                     // make room for it.
-                    if (fArray[p] > 0 & bExcuted == false)
+                    if (fArray[p] > 0 & bExcuted == false & stgArray.Length < sLinesInLayers[k].Length)
                     {
                         sLinesInLayers[k][p] = xmlMapInfo.sTempCenterLinesArray[k];
                         bExcuted = true;
@@ -260,7 +260,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasse
                             // time, each copy under its own suffixed name.
                             if (xmlMapInfo.stringLinesTemp[t].sOriginalName == sLinesInLayers[r][s] & r == xmlMapInfo.stringLinesTemp[t].iLayerNumber)
                             {
-                                xmlMapInfo.stringLineLayerArray[r].Add(xmlMapInfo.stringLinesTemp[t]);
+                                xmlMapInfo.stringLineLayerArray[xmlMapInfo.stringLineLayerArray.Length - 1].Add(xmlMapInfo.stringLinesTemp[t]);
                             }
                         }
                     }
@@ -551,7 +551,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasse
                         dVectorTemp.dCoordinate.Z = ZalriVia_ConvertClass.ToDoubleFull(sArrayTemp[3]);
 
                         //Here Center line and profilenumber.
-                        string[] sArrayTemp2 = sArrayTemp[4].Split(new char[] { '/' });
+                        string[] sArrayTemp2 = sArrayTemp.Length > 4 ? sArrayTemp[4].Split(new char[] { '/' }) : new string[0];
 
                         // When field 4 holds a slash, the profile number is the text after the
                         // slash with its last character removed.
@@ -585,12 +585,16 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasse
             {
                 if (stgLine.StartsWith("end"))
                 {
-                    // If the header did not give a name for every layer read so far, a numbered
-                    // name is added. Example: with two names already present, the next one is
-                    // "Layer 3".
+                    // If the header did not give a name for every layer read so far, numbered
+                    // names are added until every layer has one. Example: with two names already
+                    // present, the next one is "Layer 3".
                     if (sLayerNameArray.Length != sLinesInLayers.GetLength(0))
                     {
-                        sLayerNameArray = UsefulArrayMethods.ExpandArray(sLayerNameArray, "Layer " + Convert.ToString(sLayerNameArray.Length + 1));
+                        do
+                        {
+                            sLayerNameArray = UsefulArrayMethods.ExpandArray(sLayerNameArray, "Layer " + Convert.ToString(sLayerNameArray.Length + 1));
+                        }
+                        while (sLayerNameArray.Length < sLinesInLayers.GetLength(0));
                     }
                     return;
                 }
