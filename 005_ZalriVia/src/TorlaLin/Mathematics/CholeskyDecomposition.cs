@@ -24,10 +24,10 @@ namespace TorlaLin.Mathematics
             double[,] A = (double[,])Arg;
 
             L = new double[Arg.RowCount, Arg.RowCount];
-            // A non-square matrix is flagged as not SPD at once but still factored on its rows.
+            // A non-square matrix is flagged as not SPD at once but still factored on the rows its columns cover.
             isspd = (Arg.ColumnCount == n);
 
-            for (int j = 0; j < n; j++)
+            for (int j = 0; j < System.Math.Min(n, Arg.ColumnCount); j++)
             {
                 double d = 0.0;
                 for (int k = 0; k < j; k++)
@@ -90,16 +90,16 @@ namespace TorlaLin.Mathematics
             // Solve L*Y = B;
             for (int k = 0; k < n; k++)
             {
+                for (int i = 0; i < nx; i++)
+                {
+                    X[k, i] /= L[k, k];
+                }
                 for (int j = k + 1; j < n; j++)
                 {
                     for (int i = 0; i < nx; i++)
                     {
                         X[j, i] -= X[k, i] * L[j, k];
                     }
-                }
-                for (int i = 0; i < nx; i++)
-                {
-                    X[k, i] /= L[k, k];
                 }
             }
 
