@@ -46,7 +46,7 @@ namespace TorlaLin.Mathematics
                 dDifferanceInLatitude = Math.Abs(latitude - latitude_prev);
             }
 
-            longitude = Math.Atan(dCartesian.Y / dCartesian.X);
+            longitude = Math.Atan2(dCartesian.Y, dCartesian.X);
 
             // Uses the N left by the final pass of the loop.
             height = p * Math.Cos(latitude) + dCartesian.Z * Math.Sin(latitude) -
