@@ -327,7 +327,7 @@ namespace TorlaLin.Mathematics.Projections
                 sDenmarkSystem34Bornholm   ,
                 sDenmarkKP2000Jylland  ,
                 sDenmarkKP2000Sjelland  ,
-                sDenmarkKP2000Jylland  };
+                sDenmarkKP2000Bornholm  };
         }
 
         public static string[] GetAustralianValues()

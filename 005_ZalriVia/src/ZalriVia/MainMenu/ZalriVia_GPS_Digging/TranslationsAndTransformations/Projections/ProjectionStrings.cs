@@ -307,9 +307,6 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.
 
 		internal static string[] GetDanishValues()
 		{
-			// KP2000 Jylland appears twice and KP2000 Bornholm not at all, so this list has 16
-			// entries with one duplicate. Code that looks up an index by name finds the first of
-			// the two.
 			string[] texts =
 				{
 					sDenmarkDKTM1,
@@ -327,7 +324,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.
 					sDenmarkSystem34Bornholm,
 					sDenmarkKP2000Jylland,
 					sDenmarkKP2000Sjelland,
-					sDenmarkKP2000Jylland
+					sDenmarkKP2000Bornholm
 				};
 			return texts;
 		}
