@@ -136,11 +136,10 @@ namespace TorlaLin.Mathematics.Projections
             // Longitude becomes an offset from the central meridian, in radians. The series are
             // only accurate for small offsets.
             dLongitude                          = dLongitude_Incoming_USEONLYONCE - dStartLongitude;
-            // The latitude is shifted by the origin latitude, so the meridian distance and
-            // trigonometric terms below are measured from that origin.
-            dLatitude                           -= dOriginNorth;
+            // The meridian distance below is measured from the origin latitude; the trigonometric
+            // terms use the true latitude.
 
-            // cos_long, sin_long and tan_long hold values of this shifted latitude, despite their
+            // cos_long, sin_long and tan_long hold values of this latitude, despite their
             // names. Set_V_P_Beta and Set_W read them, so this call must come first.
             SetCosSinTan(dLatitude);
             
@@ -181,7 +180,7 @@ namespace TorlaLin.Mathematics.Projections
 
                     
             dEasting                            = k0 * v_from_Lat * (dLongitude * cos_long + cos_trigo_ten * cos_trigo_thi * W3 / Fakultet3 + cos_trigo_twe * cos_trigo_fif * W5 / Fakultet5 + cos_trigo_fou_e * cos_trigo_sev * W7 / Fakultet7);
-            dNorthing                           = k0 * (dMeridianDistance(dLatitude) + cos_trigo_nin * v_from_Lat * cos_trigo_sec * tan_long / 2 + cos_trigo_ele * v_from_Lat * cos_trigo_fou * tan_long * W4 / Fakultet4 + cos_trigo_thr * v_from_Lat * cos_trigo_six * tan_long * W6 / Fakultet6 + cos_trigo_fif_t * v_from_Lat * cos_trigo_eig * tan_long * W8 / Fakultet8);
+            dNorthing                           = k0 * (dMeridianDistance(dLatitude) - dMeridianDistance(dOriginNorth) + cos_trigo_nin * v_from_Lat * cos_trigo_sec * tan_long / 2 + cos_trigo_ele * v_from_Lat * cos_trigo_fou * tan_long * W4 / Fakultet4 + cos_trigo_thr * v_from_Lat * cos_trigo_six * tan_long * W6 / Fakultet6 + cos_trigo_fif_t * v_from_Lat * cos_trigo_eig * tan_long * W8 / Fakultet8);
             // False origins are added in meters, before any unit conversion.
             dEasting                            = dFalseEasting + dEasting;
             dNorthing                           = dFalseNorthing + dNorthing;
@@ -257,10 +256,10 @@ namespace TorlaLin.Mathematics.Projections
             dNorthing                               -= dFalseNorthing;
             dEasting                                -= dFalseEasting;
 
-            // A is beta0 times pi/2, so M = pi * dEasting / (2 * A * k0) = dEasting / (k0 *
-            // beta0).
+            // A is beta0 times pi/2, so M = (dNorthing / k0 + M0) / beta0, where M0 is the meridian
+            // distance of the origin latitude.
             double A = Math.PI * beta0 / 2;
-            double M = Math.PI * dEasting / (2 * A * k0);
+            double M = Math.PI * (dNorthing + k0 * dMeridianDistance(dOriginNorth)) / (2 * A * k0);
 
 
             // psi is the latitude obtained from M through the D-coefficient sine series. The trig
@@ -279,16 +278,16 @@ namespace TorlaLin.Mathematics.Projections
             SetU();
 
 
-            double north_secondPower = Math.Pow(dNorthing, 2);
-            double north_thirdPower = dNorthing * north_secondPower;
+            double north_secondPower = Math.Pow(dEasting, 2);
+            double north_thirdPower = dEasting * north_secondPower;
             double north_fourthPower = north_secondPower * north_secondPower;
             double north_fifthPower = north_thirdPower * north_secondPower;
             double north_sixthPower = north_fourthPower * north_secondPower;
             double north_sevenPower = north_thirdPower * north_fourthPower;
             double north_eightPower = north_fourthPower * north_fourthPower;
 
-            // Powers of k0*v divide the matching powers of dNorthing. For example, the cubic term
-            // is dNorthing^3 * V3 / (6 * (k0*v)^3).
+            // Powers of k0*v divide the matching powers of dEasting. For example, the cubic term
+            // is dEasting^3 * V3 / (6 * (k0*v)^3).
             double k0_vlat = k0 * v_from_Lat;
             double k0_vlat_secondpower = Math.Pow(k0_vlat, 2);
             double k0_vlat_thirdpower = k0_vlat * k0_vlat_secondpower;
@@ -298,14 +297,13 @@ namespace TorlaLin.Mathematics.Projections
             double k0_vlat_sevenpower = k0_vlat_thirdpower * k0_vlat_fourthpower;
             double k0_vlat_eightpower = k0_vlat_fourthpower * k0_vlat_fourthpower;
 
-            // The longitude series uses odd powers of dNorthing and the latitude series uses even
-            // powers. Both results are in radians, relative to the origin.
-            dLongitudeIncoming = dNorthing / (cos_long * k0_vlat) - north_thirdPower * V3 / (Fakultet3 * cos_long * k0_vlat_thirdpower) - north_fifthPower * V5 / (Fakultet5 * cos_long * k0_vlat_fifthpower) - north_sevenPower * V7 / (Fakultet7 * cos_long * k0_vlat_sevenpower);
+            // The longitude series uses odd powers of dEasting and the latitude series uses even
+            // powers. Both results are in radians; the longitude is relative to the central meridian.
+            dLongitudeIncoming = dEasting / (cos_long * k0_vlat) - north_thirdPower * V3 / (Fakultet3 * cos_long * k0_vlat_thirdpower) - north_fifthPower * V5 / (Fakultet5 * cos_long * k0_vlat_fifthpower) - north_sevenPower * V7 / (Fakultet7 * cos_long * k0_vlat_sevenpower);
             dLatitudeIncoming = psi - north_secondPower * beta_from_lat * tan_long / (2 * k0_vlat_secondpower) - north_fourthPower * beta_from_lat * tan_long * U4 / (Fakultet4 * k0_vlat_fourthpower) - north_sixthPower * beta_from_lat * tan_long * U6 / (Fakultet6 * k0_vlat_sixthpower) - north_eightPower * beta_from_lat * tan_long * U8 / (Fakultet8 * k0_vlat_eightpower);
 
             //Set origin of the matematics back to where it was:
             dLongitudeIncoming = dLongitudeIncoming + dStartLongitude;
-            dLatitudeIncoming = dLatitudeIncoming + dOriginNorth;
         }
 
         /// <summary>
@@ -344,8 +342,8 @@ namespace TorlaLin.Mathematics.Projections
 
 
         /// <summary>
-        /// The argument is a latitude in radians, measured from the origin latitude. The result is
-        /// the meridian arc length in meters for that latitude.
+        /// The argument is a latitude in radians. The result is the meridian arc length in meters
+        /// from the equator to that latitude.
         /// </summary>
         private double dMeridianDistance(double dLongitude)
         {

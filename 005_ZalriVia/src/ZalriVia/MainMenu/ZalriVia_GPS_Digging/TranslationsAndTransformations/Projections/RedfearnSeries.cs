@@ -133,13 +133,13 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.
 
         internal override void GetXY_CoordinatesFromLongLat(double dLongitude_Incoming_USEONLYONCE, double dLatitude, ref double dEasting, ref double dNorthing)
         {
-            // Both inputs become offsets from the projection origin before any series term is
-            // evaluated. The field is overwritten on every call.
+            // The longitude becomes an offset from the central meridian before any series term is
+            // evaluated. The field is overwritten on every call. The latitude stays the true one;
+            // the northing is measured from the origin latitude below.
             dLongitude = dLongitude_Incoming_USEONLYONCE - dStartLongitude;
-            dLatitude = dLatitude - dOriginNorth;
 
             // The order matters. SetCosSinTan and Set_V_P_Beta fill the fields that Set_W and both
-            // series read, and the three calls all take the same shifted latitude.
+            // series read, and the three calls all take the same latitude.
             SetCosSinTan(dLatitude);
             Set_V_P_Beta(dLatitude);
 
@@ -177,7 +177,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.
                 * W7 / Fakultet7);
 
             // Partial Northing 
-            dNorthing = k0 * (dMeridianDistance(dLatitude)
+            dNorthing = k0 * (dMeridianDistance(dLatitude) - dMeridianDistance(dOriginNorth)
                 + dLongitude_secondpower * v_from_Lat * cos_long_secondpower * tan_long / 2.0 + dLongitude_fourthpower *
                 v_from_Lat * cos_long_fourthpower * tan_long * W4 / Fakultet4 + dLongitude_sixthpower * v_from_Lat * cos_long_sixthpower
                 * tan_long * W6 / Fakultet6 + dLongitude_eighthpower * v_from_Lat * cos_long_eighthpower * tan_long * W8 / Fakultet8);
@@ -259,7 +259,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.
 
         /// <summary>
         /// Input is in display units and is converted to metres first. Outputs are in radians, with
-        /// the origin latitude and longitude added back.
+        /// the central meridian added back.
         /// </summary>
         internal override void GetLatLongFromXY(double dNorthing, double dEasting, out double dLongitudeIncoming, out double dLatitudeIncoming)
         {
@@ -272,7 +272,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.
             // z1 is a quarter of the meridian circumference built from beta0 (PI*beta0/2), so mu
             // is the rectifying angle for this distance.
             double z1 = System.Math.PI * beta0 / 2;
-            double mu = System.Math.PI * dEasting / (2f * z1 * k0);
+            double mu = System.Math.PI * (dNorthing + k0 * dMeridianDistance(dOriginNorth)) / (2f * z1 * k0);
             double dLatitudeInRad = mu + D2 * System.Math.Sin(2f * mu) + D4 * System.Math.Sin(4f * mu) + D6 * System.Math.Sin(6f * mu) + D8 *
                 System.Math.Sin(8f * mu);
 
@@ -285,8 +285,8 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.
             SetV();
             SetU();
 
-            double north_power2 = System.Math.Pow(dNorthing, 2);
-            double north_power3 = dNorthing * north_power2;
+            double north_power2 = System.Math.Pow(dEasting, 2);
+            double north_power3 = dEasting * north_power2;
             double north_power4 = north_power2 * north_power2;
             double north_power5 = north_power2 * north_power3;
             double north_power6 = north_power4 * north_power2;
@@ -305,17 +305,16 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.
             double v_force8 = v_force4 * v_force4;
 
             
-            dLongitudeIncoming = dNorthing / (cos_long * v_force1) - north_power3 * V3 / (Fakultet3 * cos_long * v_force3)
+            dLongitudeIncoming = dEasting / (cos_long * v_force1) - north_power3 * V3 / (Fakultet3 * cos_long * v_force3)
                 - north_power5 * V5 / (Fakultet5 * cos_long * v_force5) - north_power7 * V7 / (Fakultet7 * cos_long * v_force7);
 
             dLatitudeIncoming = dLatitudeInRad - north_power2 * beta_from_lat * tan_long / (2.0 * v_force2)
                 - north_power4 * beta_from_lat * tan_long * U4 / (Fakultet4 * v_force4) - north_power6 * beta_from_lat * tan_long * U6
                 / (Fakultet6 * v_force6) - north_power8 * beta_from_lat * tan_long * U8 / (Fakultet8 * v_force8);
 
-            // Adds back the offsets removed in the forward direction, so the results are absolute
-            // angles in radians.
+            // Adds back the central meridian removed in the forward direction, so the results are
+            // absolute angles in radians.
             dLongitudeIncoming = dLongitudeIncoming + dStartLongitude;
-            dLatitudeIncoming = dLatitudeIncoming + dOriginNorth;
         }
 
         void SetU()
