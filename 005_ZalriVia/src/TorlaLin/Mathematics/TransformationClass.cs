@@ -729,7 +729,7 @@ namespace TorlaLin.Mathematics
 					break;
 				case TYpeOfProjection.doubleStereographic:
 					doubleStereographic = new StereoGraphicDoubleProjection(dK0, EllipsoidClass.GetEllipsoidParameters(ellipsoid),
-						dCentralMeridianIncoming, dFalseEast, dFalseNorth, dOriginLatitudeIncoming, dCentralMeridianIncoming, mainMenuForm);
+						dCentralMeridianIncoming, dFalseEast, dFalseNorth, dOriginLatitudeIncoming, dOriginLongitudeIncoming, mainMenuForm);
 					break;
 				case TYpeOfProjection.LambertConical:
 					lambertConConf = new LambertConConf(ellipsoid,
@@ -1793,8 +1793,8 @@ namespace TorlaLin.Mathematics
 					dSecondStandardParallellIncoming = ConvertDeegres_Minutstec.rad_deg_min_sec(49, 0, 0);
 					dOriginNorthIncoming = ConvertDeegres_Minutstec.rad_deg_min_sec(3, 0, 0);
 					dCentralMeridianIncoming = ConvertDeegres_Minutstec.rad_deg_min_sec(46, 30, 0);
-					dFalseNorthIncoming = 700000;
-					dFalseEastIncoming = 6600000;
+					dFalseNorthIncoming = 6600000;
+					dFalseEastIncoming = 700000;
 					dEllipsoidIncoming = Ellipsoid.GRS1980;
 					break;
 			}
@@ -2546,13 +2546,17 @@ namespace TorlaLin.Mathematics
                 }
                 if (!CalculateGeoidClass.GetGeoideHeightFromGrid(dLocalCoordinatesIncoming.Y, dLocalCoordinatesIncoming.X, dXStructGeoidGrid, ref dXoffset))
                 {
-                    SetUpGridXBelgian(dLocalCoordinatesIncoming.Y, dLocalCoordinatesIncoming.X, true);
+                    getGridArrayXBelgium = new GetGridArrayClass(mainMenuForm);
+                    getGridArrayXBelgium.GetGridArrayArray(mainMenuForm.ex.GetGeoidFilePath(mainMenuForm.ex.CurrentGeoid) + "X",
+                                                           out dXStructGeoidGrid, dLocalCoordinatesIncoming.X, dLocalCoordinatesIncoming.Y, true);
                     CalculateGeoidClass.GetGeoideHeightFromGrid(dLocalCoordinatesIncoming.Y, dLocalCoordinatesIncoming.X, dXStructGeoidGrid,
                                                                 ref dXoffset);
                 }
                 if (!CalculateGeoidClass.GetGeoideHeightFromGrid(dLocalCoordinatesIncoming.Y, dLocalCoordinatesIncoming.X, dYStructGeoidGrid, ref dYOffset))
                 {
-                    SetupGridYBelgian(dLocalCoordinatesIncoming.Y, dLocalCoordinatesIncoming.X, true);
+                    getGridArrayYBelgium = new GetGridArrayClass(mainMenuForm);
+                    getGridArrayYBelgium.GetGridArrayArray(mainMenuForm.ex.GetGeoidFilePath(mainMenuForm.ex.CurrentGeoid) + "Y",
+                                                           out dYStructGeoidGrid, dLocalCoordinatesIncoming.X, dLocalCoordinatesIncoming.Y, true);
                     CalculateGeoidClass.GetGeoideHeightFromGrid(dLocalCoordinatesIncoming.Y, dLocalCoordinatesIncoming.X, dYStructGeoidGrid,
                                                                 ref dYOffset);
                 }

@@ -351,10 +351,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
                     redfearn = new RedfearnSeries(dK0, EllipsoidClass.GetEllipsoidParameters(ellipsoid), dCentralMeridian, dFalseEast, dFalseNorth, dOriginLatitude, dOriginLongitude, mainMenuForm);
                     break;
                 case TYpeOfProjection.doubleStereographic:
-                    // The double stereographic projection gets the central meridian in the slot
-                    // where other projections receive dOriginLongitude, so the origin longitude is
-                    // ignored for this type.
-                    doubleStereographic = new StereoGraphicDoubleProjection(dK0, EllipsoidClass.GetEllipsoidParameters(ellipsoid), dCentralMeridian, dFalseEast, dFalseNorth, dOriginLatitude, dCentralMeridian, mainMenuForm);
+                    doubleStereographic = new StereoGraphicDoubleProjection(dK0, EllipsoidClass.GetEllipsoidParameters(ellipsoid), dCentralMeridian, dFalseEast, dFalseNorth, dOriginLatitude, dOriginLongitude, mainMenuForm);
                     break;
                 case TYpeOfProjection.LambertConical:
                     lambertConConf = new LambertConConf(ellipsoid, dFirstStandardParallell, dSecondStandardParallell, dOriginLatitude, dCentralMeridian, dFalseNorth, dFalseEast, mainMenuForm);

@@ -405,12 +405,14 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
                 // others.
                 if (!CalculateGeoidClass.GetGeoideHeightFromGrid(dLocalCoordinatesIncoming.Y, dLocalCoordinatesIncoming.X, dXStructGeoidGrid, ref dXoffset))
                 {
-                    SetUpGridXBelgian(dLocalCoordinatesIncoming.Y, dLocalCoordinatesIncoming.X, true);
+                    getGridArrayXBelgium = new Geoid.GetGridArrayClass(mainMenuForm);
+                    getGridArrayXBelgium.GetGridArrayArray(mainMenuForm.ex.GetGeoidFilePath(mainMenuForm.ex.CurrentGeoid) + "X", out dXStructGeoidGrid, dLocalCoordinatesIncoming.X, dLocalCoordinatesIncoming.Y, true);
                     CalculateGeoidClass.GetGeoideHeightFromGrid(dLocalCoordinatesIncoming.Y, dLocalCoordinatesIncoming.X, dXStructGeoidGrid, ref dXoffset);
                 }
                 if (!CalculateGeoidClass.GetGeoideHeightFromGrid(dLocalCoordinatesIncoming.Y, dLocalCoordinatesIncoming.X, dYStructGeoidGrid, ref dYOffset))
                 {
-                    SetupGridYBelgian(dLocalCoordinatesIncoming.Y, dLocalCoordinatesIncoming.X, true);
+                    getGridArrayYBelgium = new Geoid.GetGridArrayClass(mainMenuForm);
+                    getGridArrayYBelgium.GetGridArrayArray(mainMenuForm.ex.GetGeoidFilePath(mainMenuForm.ex.CurrentGeoid) + "Y", out dYStructGeoidGrid, dLocalCoordinatesIncoming.X, dLocalCoordinatesIncoming.Y, true);
                     CalculateGeoidClass.GetGeoideHeightFromGrid(dLocalCoordinatesIncoming.Y, dLocalCoordinatesIncoming.X, dYStructGeoidGrid, ref dYOffset);
                 }
                 // The offsets are added while the geoid height is subtracted, which turns the
