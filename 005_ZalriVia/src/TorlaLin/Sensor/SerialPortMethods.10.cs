@@ -163,10 +163,10 @@ namespace TorlaLin.Sensor
                                         }
                                     }
                                 }    // demandAllSensorData_Input.GetSensorFourIs == enumTypeOfSensor.ArmLaserSensor 
-                                // Sensor two runs after sensor four, so the flag ends up holding
-                                // only the result of the last sensor that matched its type. A
-                                // failure on sensor four followed by a success on sensor two still
-                                // reports success.
+                                // Sensor two runs after sensor four, so sensor four's result is
+                                // kept aside and combined with sensor two's result. A failure on
+                                // either sensor reports failure.
+                                bool bSensorFourInNormalMode = bSensorIsInNormalMode;
                                 if (demandAllSensorData_Input.GetSensorTwoIs == enumTypeOfSensor.PitchRollCompassSensor)
                                 {
                                     for (int KK = 0; KK < iMaxNumberOfTimesToRepeatEEPROMcommands; KK++)
@@ -183,6 +183,7 @@ namespace TorlaLin.Sensor
                                         }
                                     }
                                 }    // demandAllSensorData_Input.GetSensorTwoIs == enumTypeOfSensor.PitchRollCompassSensor 
+                                bSensorIsInNormalMode = bSensorIsInNormalMode && bSensorFourInNormalMode;
                             }
                             break;
                         default:

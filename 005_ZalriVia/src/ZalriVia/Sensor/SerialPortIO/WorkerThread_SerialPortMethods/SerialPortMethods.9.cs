@@ -247,14 +247,15 @@ namespace ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods
                                 }
 
                                 //Sensor#2 is connected - deactivate comass mode if needed
+                                bool bSensorFourInNormalMode = bMethodSuccessful;
                                 if (demandAllSensorData_Input.GetSensorTwoIs == enumTypeOfSensor.PitchRollCompassSensor)
                                 {
                                     //Sensor#2 is connected - deactivate comass mode if needed
                                     for (int indexSS = 0; indexSS < iMaxNumberOfTimesToRepeatEEPROMcommands; indexSS++)
                                     {
-                                        // This second write sets the flag again. After normal mode
-                                        // the flag reports sensor two's write whenever a compass
-                                        // sensor is configured, and sensor four's write otherwise.
+                                        // This second write sets the flag again. Sensor four's
+                                        // result is kept aside and combined with it below, so a
+                                        // failure on either sensor reports failure.
                                         bCommandSuccessful = SendCommand(
                                                                          enumCommandNumber.Five,
                                                                          enumSensorNumber.Two,
@@ -274,6 +275,7 @@ namespace ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods
                                         }
                                     } // End of for loop
                                 }
+                                bMethodSuccessful = bMethodSuccessful && bSensorFourInNormalMode;
 
                                 #endregion Turn Sensor#2 to NormalMode
                                 break;
