@@ -378,8 +378,8 @@ namespace TorlaLin.Sensor
                                                                     ref bool _bMethodSuccessful
                                                                     )
         {
-            // This starts as true. The NEXT and PREV cases set it to false only when the last
-            // attempt they made failed at the transport level. The channel case never changes it.
+            // This starts as true. The NEXT and PREV cases reset it to false and set it to true
+            // only when a reply confirms the change. The channel case never changes it.
             bool bMethodSuccessful = true;
 
             switch (SensorValueThatCanChangeTemporarily)
@@ -388,6 +388,7 @@ namespace TorlaLin.Sensor
                     // The loop stops early only when the reply's byte 1 repeats 0x00, which
                     // confirms the step value 0x08 was accepted. If the command fails or that byte
                     // differs, the method sleeps and sends the command again.
+                    bMethodSuccessful = false;
                     for (int i = 0; i < iSleepTimeInMSToAwaitMessageReplyFromCoordinator; i++)
                             {                   
                             //NEXT is byte 4, therefore the Data byte (byte 5)  = 0. And incoming is first validity byte then the SensorValueThatCan...
@@ -402,13 +403,14 @@ namespace TorlaLin.Sensor
                         }
                         System.Threading.Thread.Sleep(iSleepTimeInMSToAwaitMessageReplyFromCoordinator);
                     }
-                    // This checks only the outcome of the last attempt. A transport success with
-                    // an unexpected reply byte still leaves the method reporting success.
+                    // Success stays set only when a reply echoed the expected byte. A failed last
+                    // attempt also leaves the method reporting failure.
                     if (bCommandSuccessful == false) { bMethodSuccessful = false; }
                     break;
                 case enumSensorValueThatCanChangeTemporarily.PREV_0x01:
                     // This works like the NEXT case, but it sends the step value 0x10 (16) and
                     // expects 0x01 back in reply byte 1.
+                    bMethodSuccessful = false;
                     for (int i = 0; i < iSleepTimeInMSToAwaitMessageReplyFromCoordinator; i++)
                     {                   
                         //PREV is byte 5, if Data byte (byte 5)  = 0. And incoming is first validity byte then the SensorValueThatCan...

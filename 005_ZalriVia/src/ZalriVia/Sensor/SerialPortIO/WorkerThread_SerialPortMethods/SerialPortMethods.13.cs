@@ -381,7 +381,8 @@ namespace ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods
             ref Boolean _bMethodSuccessful)
         {
             // Starts true, so the default branch and the radio-channel branch report success
-            // without looking at any reply.
+            // without looking at any reply. NEXT and PREV reset it to false and set it to true
+            // only when a reply echoes the expected byte.
             Boolean bnMethodSuccessful = true;
 
             switch (SensorValueThatCanChangeTemporarily)
@@ -393,6 +394,7 @@ namespace ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods
                     {
                         {
                             Int32 TimeLoopCount;
+                            bnMethodSuccessful = false;
 
                             // The number of attempts equals
                             // iSleepTimeInMSToAwaitMessageReplyFromCoordinator, and each failed
@@ -417,8 +419,8 @@ namespace ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods
                                 { }
                                 System.Threading.Thread.Sleep(iSleepTimeInMSToAwaitMessageReplyFromCoordinator);
                             }
-                            // Only the last send's outcome is checked here. If the sends succeeded
-                            // but never echoed 0, the result stays true.
+                            // The result is true only when a reply echoed 0. A failed last send
+                            // also reports failure.
                             if (bCommandSuccessful == false)
                                 bnMethodSuccessful = false;
                             else
@@ -431,6 +433,7 @@ namespace ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods
                     {
                         {
                             Int32 TimeLoopCount;
+                            bnMethodSuccessful = false;
                             
                             for (TimeLoopCount = 0; TimeLoopCount < iSleepTimeInMSToAwaitMessageReplyFromCoordinator; TimeLoopCount++)
                             {
@@ -451,8 +454,7 @@ namespace ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods
                                 { }
                                 System.Threading.Thread.Sleep(iSleepTimeInMSToAwaitMessageReplyFromCoordinator);
                             }
-                            // As with NEXT, failure is reported only when the final send itself
-                            // failed.
+                            // As with NEXT, the result is true only when a reply echoed 1.
                             if (bCommandSuccessful == false)
                                 bnMethodSuccessful = false;
                             else
