@@ -941,7 +941,20 @@ namespace TorlaLin.Sensor
 
                 }
 
-                // The reset is issued after the passes end, whether or not every write was
+                if (!(bSn0Written && bSn1Written && bSn2Written && bSn3Written && bSn4Written && bSn5Written && bSn6Written && bSn7Written
+                    && bPrevSn0Written && bPrevSn1Written && bPrevSn2Written && bPrevSn3Written && bPrevSn4Written && bPrevSn5Written && bPrevSn6Written && bPrevSn7Written
+                    && bOriginalSn0Written && bOriginalSn1Written && bOriginalSn2Written && bOriginalSn3Written
+                    && bSnOriginalSn4Written && bSnOriginalSn5Written && bSnOriginalSn6Written && bSnOriginalSn7Written))
+                {
+                    if (bDEBUG_ExOnly)
+                    {
+                        Console.WriteLine("\n ! ! Write_PREV_and_RESET(): Failed to acknowledge write eeprom commands.");
+                    }
+                    bResetSuccessful = false;
+                    return;
+                }
+
+                // The reset is issued after the passes end, only when every write was
                 // confirmed. Sensors One to Six are passed to RESET as 1 to 6, and RESET sets
                 // bResetSuccessful.
                 switch (SensorNumber)

@@ -1035,8 +1035,20 @@ namespace ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods
 
       }//for (int i = 0; i < 3; i = i + 1)
 
-      // The reset is chosen by SensorNumber alone. It runs whatever the outcome of the slot writes
-      // above, and its result overwrites bResetSuccessful. The same progress object,
+      if (!(bNA_Reply_0 && bNA_Reply_1 && bNA_Reply_2 && bNA_Reply_3 && bNA_Reply_4 && bNA_Reply_5 && bNA_Reply_6 && bNA_Reply_7
+        && bNA7_Reply_0 && bNA7_Reply_1 && bNA7_Reply_2 && bNA7_Reply_3 && bNA7_Reply_4 && bNA7_Reply_5 && bNA7_Reply_6 && bNA7_Reply_7
+        && bA7_Reply_0 && bA7_Reply_1 && bA7_Reply_2 && bA7_Reply_3 && bA7_Reply_4 && bA7_Reply_5 && bA7_Reply_6 && bA7_Reply_7))
+      {
+        if (bDEBUG_ExOnly)
+        {
+          Console.WriteLine("\n ! ! Write_PREV_and_RESET(): Failed to acknowledge write eeprom commands.");
+        }
+        bResetSuccessful = false;
+        return;
+      }
+
+      // The reset is chosen by SensorNumber alone. It runs only when every slot write above was
+      // confirmed, and its result overwrites bResetSuccessful. The same progress object,
       // workerThreadReadProgress_SensorOne, is passed for every sensor.
       switch (SensorNumber)
       {
