@@ -104,7 +104,7 @@ namespace TorlaLin.Sensor
 				{
 				// This write goes to the bank-3 location that holds SN[6]; it is counted as done
 				// only when the echoed byte equals SN[6], the same check the other writes use.
-				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, (byte)3, iNumberOfTimesToWriteRESETperSensor, SN[6], (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, (byte)3, (byte)0x1E, SN[6], (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 					if ( bCommandSuccessful && /*0x1E */ ReadCommandReturn[1] == SN[6] )
 						bReturnAddress1ESuccessfulWrite = true;
 					System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
@@ -350,8 +350,9 @@ namespace TorlaLin.Sensor
 					Console.WriteLine("\nWriteAccelerometerFilterConstants(): Failed to write Acc_Y coeff.");
 			}
 
-			// This loop overwrites bMethodSuccessful. Its result alone decides the value returned
-			// through _bMethodSuccessful.
+			// This loop overwrites bMethodSuccessful. Its result and the Y write together decide
+			// the value returned through _bMethodSuccessful.
+			bool bAccYWritten = bMethodSuccessful;
 			for (int i = 0; i < iMaxNumberOfTimesToRepeatEEPROMcommands; i++)
 			{
 				bCommandSuccessful = SerialPortMethods.SendCommand ( enumCommandNumber.Eight, SensorNumber, 0x01, 0x11, (byte)Acc_UpdateFrequency, (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
@@ -372,7 +373,7 @@ namespace TorlaLin.Sensor
 				return;
 			}
 
-			_bMethodSuccessful = bMethodSuccessful;
+			_bMethodSuccessful = bMethodSuccessful && bAccYWritten;
 		}
 
 

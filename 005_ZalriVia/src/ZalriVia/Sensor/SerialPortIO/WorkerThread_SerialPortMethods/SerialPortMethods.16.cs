@@ -124,10 +124,7 @@ namespace ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods
                 // Write Value into RF_Byte1
                 if (!bFlagOkToWriteRF1)
                 {
-                    // The second address byte here is iNumberOfTimesToWriteRESETperSensor and not
-                    // a literal value. The byte the sensor receives therefore depends on that
-                    // field's value.
-                    bCommandSuccessful = SendCommand(enumCommandNumber.Eight, SensorNumber, 0x03, iNumberOfTimesToWriteRESETperSensor, SN[6], 0x00, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+                    bCommandSuccessful = SendCommand(enumCommandNumber.Eight, SensorNumber, 0x03, 30, SN[6], 0x00, demandAllSensorData_Input.offset, ref ReadCommandReturn);
                     if (bCommandSuccessful && ReadCommandReturn[1] == SN[6])
                     {
                         bFlagOkToWriteRF1 = true;
@@ -491,8 +488,8 @@ namespace ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods
             }
 
             // A failure on Acc_Y is only logged and does not stop the method. The frequency loop
-            // below overwrites bOperationSuccessful, so the final result depends only on the
-            // frequency write.
+            // below overwrites bOperationSuccessful, so the Y result is kept aside and combined
+            // with it at the end.
             if (bDEBUG_AccCoeff) 
             {
                 if (bOperationSuccessful)
@@ -502,6 +499,7 @@ namespace ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods
             }
 
 
+            bool bAccYWritten = bOperationSuccessful;
             //Write the frequency
             // try MAX 20 times
             for (int iii = 0; iii < iMaxNumberOfTimesToRepeatEEPROMcommands; iii++)
@@ -541,9 +539,8 @@ namespace ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods
 
 
 
-            // This can only be true at this point, because the failure path above has already
-            // returned.
-            _bMethodSuccessful = bOperationSuccessful;
+            // The frequency write succeeded here; the Y write decides the result.
+            _bMethodSuccessful = bOperationSuccessful && bAccYWritten;
         } // END of method: WriteAccelerometerFilterConstants()
 
 
