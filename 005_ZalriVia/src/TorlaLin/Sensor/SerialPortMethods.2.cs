@@ -298,6 +298,16 @@ namespace TorlaLin.Sensor
                                 Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
                             }
                         }
+                        if (!bCommandSuccessful)
+                        {
+                            if (bDEBUG_AIP_EEPROM)
+                            {
+                                Console.WriteLine("\nReadAccelerometerInterpolationPointsFromEEPROM(): Aborting method");
+                            }
+                            bMethodSuccessful = false;
+                            _bMethodSuccessful = bMethodSuccessful;
+                            return;
+                        }
 
                         // BitConverter reads little-endian on Windows, so putting Byte2 first
                         // makes Byte1 the high byte. For example, Byte1 = 0x12 and Byte2 = 0x34
@@ -560,6 +570,17 @@ namespace TorlaLin.Sensor
                     } // end for (i)
 
 
+                    if (!bCommandSuccessful)
+                    {
+                        if (bDEBUG_AIP_EEPROM || bDEBUG_ANS)
+                        {
+                            Console.WriteLine("\nReadAccelerometerInterpolationPointsFromEEPROM(): Aborting method");
+                        }
+                        bMethodSuccessful = false;
+                        _bMethodSuccessful = bMethodSuccessful;
+                        return;
+                    }
+
                     for (int i = 0; i < iSleepTimeInMSToAwaitMessageReplyFromCoordinator; i++)
                     {
                         bCommandSuccessful = SendCommand(enumCommandNumber.Seven,
@@ -596,6 +617,17 @@ namespace TorlaLin.Sensor
                     } // end for (i)
 
 
+
+                    if (!bCommandSuccessful)
+                    {
+                        if (bDEBUG_AIP_EEPROM || bDEBUG_ANS)
+                        {
+                            Console.WriteLine("\nReadAccelerometerInterpolationPointsFromEEPROM(): Aborting method");
+                        }
+                        bMethodSuccessful = false;
+                        _bMethodSuccessful = bMethodSuccessful;
+                        return;
+                    }
 
                     // The offset is decoded the same way as the points (high byte first, minus
                     // fOffset_16bitUnsignedToSigned). It is kept in the field for this sensor

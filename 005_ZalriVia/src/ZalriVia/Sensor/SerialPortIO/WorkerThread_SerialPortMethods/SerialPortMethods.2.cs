@@ -247,6 +247,16 @@ namespace ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods
                                 }
                                 System.Threading.Thread.Sleep(WorkerThread_SerialPortMethods.SerialPortMethods.iSleepTimeInMSBetweenEEPROMcommands);
                             }
+                            if (!bCommandSuccessful)
+                            {
+                                if (bDEBUG_AIP_EEPROM)
+                                {
+                                    Console.WriteLine("\nReadAccelerometerInterpolationPointsFromEEPROM(): Aborting method");
+                                }
+                                bSuccess = false;
+                                _bMethodSuccessful = bSuccess;
+                                return;
+                            }
 
                             // Get calibration points: (1) Raw AngleSensedByAccelerometerX  (2) Raw AngleSensedByAccelerometerY  
                             // Convert 16-bit unsigned to 16-bit signed.
@@ -478,6 +488,16 @@ namespace ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods
                         }
                         System.Threading.Thread.Sleep(WorkerThread_SerialPortMethods.SerialPortMethods.iSleepTimeInMSBetweenEEPROMcommands);
                     }
+                    if (!bCommandSuccessful)
+                    {
+                        if (bDEBUG_AIP_EEPROM || bDEBUG_ANS)
+                        {
+                            Console.WriteLine("\nReadAccelerometerInterpolationPointsFromEEPROM(): Aborting method");
+                        }
+                        bSuccess = false;
+                        _bMethodSuccessful = bSuccess;
+                        return;
+                    }
 
                     // Byte #2
                     for (int i = 0; i < WorkerThread_SerialPortMethods.SerialPortMethods.iSleepTimeInMSToAwaitMessageReplyFromCoordinator; i++)
@@ -501,6 +521,16 @@ namespace ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods
                             Console.WriteLine("\nReadAccelerometerInterpolationPointsFromEEPROM(): Read temperature offset byte# 2 of 2 failed.");
                         }
                         System.Threading.Thread.Sleep(WorkerThread_SerialPortMethods.SerialPortMethods.iSleepTimeInMSBetweenEEPROMcommands);
+                    }
+                    if (!bCommandSuccessful)
+                    {
+                        if (bDEBUG_AIP_EEPROM || bDEBUG_ANS)
+                        {
+                            Console.WriteLine("\nReadAccelerometerInterpolationPointsFromEEPROM(): Aborting method");
+                        }
+                        bSuccess = false;
+                        _bMethodSuccessful = bSuccess;
+                        return;
                     }
 
                     // Store Temperature offsets                    
