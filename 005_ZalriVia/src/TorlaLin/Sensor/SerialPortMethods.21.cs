@@ -506,10 +506,9 @@ namespace TorlaLin.Sensor
                             Thread.Sleep(iSleepTimeInMSBetweenWritingRESET);
                         }
                     }
-                    // The result only follows bCommandSuccessful from the last attempt. If the
-                    // final reply was a successful send whose bytes never matched, the method
-                    // still reports success.
-                    if (bCommandSuccessful == false)
+                    // The result follows the last attempt. A failed send, or a reply whose bytes
+                    // never matched, reports failure.
+                    if ((bCommandSuccessful == false) || (ReadCommandReturn[1] != 0x16) || (ReadCommandReturn[2] != 0x01))
                     {
                         bTempMethodSuccessful = false;
                     }
@@ -568,9 +567,9 @@ namespace TorlaLin.Sensor
                             Thread.Sleep(iSleepTimeInMSBetweenWritingRESET);
                         }
                     }
-                    // A reply that arrived but had the wrong bytes leaves bCommandSuccessful true,
-                    // so only a failed send marks the method as failed.
-                    if (bCommandSuccessful == false)
+                    // A failed send, or a reply whose bytes never matched, marks the method as
+                    // failed.
+                    if ((bCommandSuccessful == false) || (ReadCommandReturn[1] != 0x26) || (ReadCommandReturn[2] != 0x01))
                     {
                         bTempMethodSuccessful = false;
                     }
@@ -616,7 +615,7 @@ namespace TorlaLin.Sensor
                     }
                     // Failure is recorded, but the EEPROM-restore step and the settle pause below
                     // still run.
-                    if (bCommandSuccessful == false)
+                    if ((bCommandSuccessful == false) || (ReadCommandReturn[1] != 0x36) || (ReadCommandReturn[2] != 0x01))
                     {
                         bTempMethodSuccessful = false;
                     }
@@ -667,8 +666,8 @@ namespace TorlaLin.Sensor
                             Thread.Sleep(iSleepTimeInMSBetweenWritingRESET);
                         }
                     }
-                    // Only the send flag from the last attempt decides failure here.
-                    if (bCommandSuccessful == false)
+                    // A failed last send, or a reply whose bytes never matched, is a failure.
+                    if ((bCommandSuccessful == false) || (ReadCommandReturn[1] != 0x46) || (ReadCommandReturn[2] != 0x01))
                     {
                         bTempMethodSuccessful = false;
                     }
@@ -711,9 +710,9 @@ namespace TorlaLin.Sensor
                             Thread.Sleep(iSleepTimeInMSBetweenWritingRESET);
                         }
                     }
-                    // A failed send is recorded, and the method still continues to the NEXT
-                    // handling and the pause.
-                    if (bCommandSuccessful == false)
+                    // A failed send or an unconfirmed reset is recorded, and the method still
+                    // continues to the NEXT handling and the pause.
+                    if ((bCommandSuccessful == false) || (ReadCommandReturn[1] != 0x56) || (ReadCommandReturn[2] != 0x01))
                     {
                         bTempMethodSuccessful = false;
                     }
@@ -757,8 +756,9 @@ namespace TorlaLin.Sensor
                             Thread.Sleep(iSleepTimeInMSBetweenWritingRESET);
                         }
                     }
-                    // Only a failed send on the final attempt marks this reset as failed.
-                    if (bCommandSuccessful == false)
+                    // A failed final send, or a reply whose bytes never matched, marks this reset
+                    // as failed.
+                    if ((bCommandSuccessful == false) || (ReadCommandReturn[1] != 0x66) || (ReadCommandReturn[2] != 0x01))
                     {
                         bTempMethodSuccessful = false;
                     }

@@ -551,7 +551,7 @@ namespace ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods
                         #endregion
                         Thread.Sleep(iSleepTimeInMSBetweenWritingRESET);
                     }
-                    if (bCommandSuccessful == false)
+                    if (bCommandSuccessful == false || ReadCommandReturn[1] != 22 || ReadCommandReturn[2] != 1)
                     {
                         bMethodSuccessful = false;
                     }
@@ -619,7 +619,7 @@ namespace ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods
                         #endregion
                         Thread.Sleep(iSleepTimeInMSBetweenWritingRESET);
                     }
-                    if (bCommandSuccessful == false)
+                    if (bCommandSuccessful == false || ReadCommandReturn[1] != 38 || ReadCommandReturn[2] != 1)
                     {
                         bMethodSuccessful = false;
                     }
@@ -672,7 +672,7 @@ namespace ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods
                         #endregion
                         Thread.Sleep(iSleepTimeInMSBetweenWritingRESET);
                     }
-                    if (bCommandSuccessful == false)
+                    if (bCommandSuccessful == false || ReadCommandReturn[1] != 54 || ReadCommandReturn[2] != 1)
                     {
                         bMethodSuccessful = false;
                     }
@@ -735,7 +735,7 @@ namespace ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods
                         #endregion
                         Thread.Sleep(iSleepTimeInMSBetweenWritingRESET);
                     }
-                    if (bCommandSuccessful == false)
+                    if (bCommandSuccessful == false || ReadCommandReturn[1] != 70 || ReadCommandReturn[2] != 1)
                     {
                         bMethodSuccessful = false;
                     }
@@ -789,7 +789,7 @@ namespace ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods
                         #endregion
                         Thread.Sleep(iSleepTimeInMSBetweenWritingRESET);
                     }
-                    if (bCommandSuccessful == false)
+                    if (bCommandSuccessful == false || ReadCommandReturn[1] != 86 || ReadCommandReturn[2] != 1)
                     {
                         bMethodSuccessful = false;
                     }
@@ -843,7 +843,7 @@ namespace ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods
                         #endregion
                         Thread.Sleep(iSleepTimeInMSBetweenWritingRESET);
                     }
-                    if (bCommandSuccessful == false)
+                    if (bCommandSuccessful == false || ReadCommandReturn[1] != 102 || ReadCommandReturn[2] != 1)
                     {
                         bMethodSuccessful = false;
                     }
