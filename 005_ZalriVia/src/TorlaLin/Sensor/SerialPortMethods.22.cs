@@ -778,8 +778,8 @@ namespace TorlaLin.Sensor
 
 
 
-                // Only an answer from Six or Five sets all-responding to true. An answer from any
-                // lower sensor leaves it false.
+                // Only an answer from Six, or from Five when Six is not installed, sets
+                // all-responding to true. An answer from any lower sensor leaves it false.
                 if (bCommandSuccessful)
                 {
                    // This means sensor is ok. It responded.
@@ -804,7 +804,7 @@ namespace TorlaLin.Sensor
                     {
                        // This means sensor is ok. It responded.
                        iNumberOfLastRespondingSensorIncoming = 5;
-                       bAllSensorsAreRespondingIncoming = true;
+                       bAllSensorsAreRespondingIncoming = (demandAllSensorData_Input.GetSensorSixIs == enumTypeOfSensor.NOT_INSTALLED_SO_EXIT);
                     }
 
 

@@ -594,8 +594,8 @@ try {
   {
   bCommandSuccessful = false;
   }
-	// A reply from sensor Six or Five counts as all sensors responding. Once Five fails, the flag
-	// is false and the lower probes do not change it again.
+	// A reply from sensor Six, or from Five when Six is not installed, counts as all sensors
+	// responding. Once Five fails, the flag is false and the lower probes do not change it again.
 	if (bCommandSuccessful == true)
 	{
 	iNumberOfLastRespondingSensorIncoming = 6;
@@ -612,7 +612,7 @@ try {
 	  if (bCommandSuccessful == true)
 	  {
      iNumberOfLastRespondingSensorIncoming = 5;
-     bAllSensorsAreRespondingIncoming = true;	}
+     bAllSensorsAreRespondingIncoming = (demandAllSensorData_Input.GetSensorSixIs == enumTypeOfSensor.NOT_INSTALLED_SO_EXIT);	}
      else
      {
      bAllSensorsAreRespondingIncoming = false;
