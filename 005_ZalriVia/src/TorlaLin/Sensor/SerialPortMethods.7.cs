@@ -1456,13 +1456,19 @@ namespace TorlaLin.Sensor
 			catch(System.Exception ex)
 			{
 				// Any exception ends the thread. It is printed only when debugging is enabled, and
-				// on this path neither the exit confirmation nor the port close above runs.
+				// on this path the port is closed and the exit is confirmed to the supervisor.
 				ex.ToString();
 				if (bDEBUG_WFC || bDEBUG_ExOnly)
 				{
 					Console.WriteLine("\nWaitForCommand(): Exception ");
 					Console.WriteLine(ex.ToString());
 				}
+
+				if(_serialPort != null && _serialPort.IsOpen)
+				{
+					CloseSerialPort();
+				}
+				demandAllSensorData_Input.serialPortSupervisor.WorkerThread_ExitConfirmed();
 			}
 		}
 

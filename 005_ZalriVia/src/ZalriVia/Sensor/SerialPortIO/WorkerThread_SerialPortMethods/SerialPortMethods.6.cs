@@ -935,14 +935,18 @@ namespace ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods
             }
             catch (Exception ex)
             {
-                // Any exception ends the method silently. It is only printed when debugging is on,
-                // and the supervisor receives no exit confirmation on this path.
+                // Any exception ends the method. It is only printed when debugging is on; the port
+                // is closed and the supervisor receives the exit confirmation on this path.
                 ex.ToString();
                 if (bDEBUG_WFC || bDEBUG_ExOnly)
                 {
                     System.Console.WriteLine("\nWaitForCommand(): Exception ");
                     System.Console.WriteLine(ex.ToString());
                 }
+
+                if (_serialPort != null && _serialPort.IsOpen)
+                { CloseSerialPort(); }
+                demandAllSensorData_Input.serialPortSupervisor.WorkerThread_ExitConfirmed();
             }
         }
     }
