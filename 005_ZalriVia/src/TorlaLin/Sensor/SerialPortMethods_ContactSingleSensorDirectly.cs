@@ -1298,6 +1298,7 @@ namespace TorlaLin.Sensor
                                     {
                                         if (bDEBUG_CSSDFC || bDEBUG_ExOnly) Console.WriteLine("\nCSSDFC(): Exception 3c58. Coordinator disconnected. Returning 'false'.");
                                         bCoordinatorStillConnected = false;
+                                        _bMethodSuccessful = false;
                                         MajorMethodCurrentlyExecuting = enumMajorMethodCurrentlyExecuting.UNKNOWN_SO_EXIT;
                                         return;
                                     }

@@ -1407,8 +1407,7 @@ namespace ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods
                                     {
                                         if (bDEBUG_CSSDFC || bDEBUG_ExOnly) Console.WriteLine("\nCSSDFC(): Exception 3c58. Coordinator disconnected. Returning 'false'.");
                                         bCoordinatorStillConnected = false;
-                                        // _bMethodSuccessful is not assigned on this exit, so the
-                                        // caller's value stays as it was.
+                                        _bMethodSuccessful = false;
                                         MajorMethodCurrentlyExecuting = enumMajorMethodCurrentlyExecuting.UNKNOWN_SO_EXIT;
                                         return;
                                     }
