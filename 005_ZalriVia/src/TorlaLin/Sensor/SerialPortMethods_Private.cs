@@ -24,7 +24,7 @@ namespace TorlaLin.Sensor
 				// Each pass starts again at the first byte. A mismatch or failed read anywhere in
 				// the chain drops the rest of that pass, so a later byte is never checked on its
 				// own.
-				for (int i = 0; i < iSleepTimeInMSToAwaitMessageReplyFromCoordinator; i++) // For each address byte, if read fails,
+				for (int i = 0; i < iMaxNumberOfTimesToRepeatEEPROMcommands; i++) // For each address byte, if read fails,
 																						  //   the following might be causing an exception. Also, SendCommand() calls PickupDataFromSerialPort() which might be
 																						  //   causing an exception.
 				{
@@ -62,7 +62,7 @@ namespace TorlaLin.Sensor
 								System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
 
 								bCommandSuccessful = SerialPortMethods.SendCommand(SerialPortMethods.enumCommandNumber.Seven, SensorNumber, 0,
-																				   iMaxNumberOfTimesToRepeatEEPROMcommands, 0, 0,
+																				   20, 0, 0,
 																				   demandAllSensorData_Input.offset, ref ReadCommandReturn);
 
 								if (bCommandSuccessful && ReadCommandReturn[1] == SNtoCompareWith[4])
@@ -655,7 +655,7 @@ namespace TorlaLin.Sensor
 
                         if (bNextWasAlreadyRead5 == false)
 						{
-							bCommandSuccessful = SerialPortMethods.SendCommand(SerialPortMethods.enumCommandNumber.Seven, SensorNumber, 0, iSleepTimeInMSToAwaitMessageReplyFromCoordinator, 0, 0,
+							bCommandSuccessful = SerialPortMethods.SendCommand(SerialPortMethods.enumCommandNumber.Seven, SensorNumber, 0, 10, 0, 0,
 																				demandAllSensorData_Input.offset, ref ReadCommandReturn);
 
 							if (bCommandSuccessful && ReadCommandReturn[2] == 0)

@@ -108,16 +108,14 @@ namespace ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods {
     /// PREV neighbour) with command Seven and compares them with
     /// SNtoCompareWith[7] down to SNtoCompareWith[0].
     /// A mismatch or a failed command starts a new try, at most
-    /// iSleepTimeInMSToAwaitMessageReplyFromCoordinator tries.
+    /// iMaxNumberOfTimesToRepeatEEPROMcommands tries.
     /// bMethodSuccessful is set to true when all 8 bytes match.
     /// </summary>
     private static void Read_PREV_AndCompare(bool bSleepAfterSuccessfulExecution, ref DemandAllSensorData.DemandAllSensorData_Input demandAllSensorData_Input, enumSensorNumber SensorNumber, byte[] SNtoCompareWith, ref bool bMethodSuccessful) {
       // bMethodSuccessful is cleared first, so a failed run always reports false.
       bMethodSuccessful = false;
-      // The try count is iSleepTimeInMSToAwaitMessageReplyFromCoordinator, not
-      // iMaxNumberOfTimesToRepeatEEPROMcommands, so changing that sleep time also changes how many
-      // tries are made. If it is zero or negative, no command is sent and the result stays false.
-      for (int i = 0; i < iSleepTimeInMSToAwaitMessageReplyFromCoordinator; i++) {
+      // The try count is iMaxNumberOfTimesToRepeatEEPROMcommands.
+      for (int i = 0; i < iMaxNumberOfTimesToRepeatEEPROMcommands; i++) {
         // Registers are read from 23 down to 16 and checked against SNtoCompareWith[7] down to
         // [0], so register 16 + k must equal SNtoCompareWith[k]. SNtoCompareWith must hold at
         // least 8 bytes.
