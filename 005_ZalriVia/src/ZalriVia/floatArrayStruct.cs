@@ -71,9 +71,10 @@ namespace ZalriVia
         {
             try
             {
-                // The write index goes back to 0 because the shorter array may no longer contain
-                // the old position.
+                // The write and rolling indexes go back to 0 because the shorter array may no
+                // longer contain the old position.
                 iLastNumberChanged = 0;
+                rollingCounter = 0;
                 fAllValues = UsefulArrayMethods.DecreaseArray(this.fAllValues);
                 iNumberOfElements = fAllValues.Length;
             }
@@ -167,15 +168,12 @@ namespace ZalriVia
                 int iVh = 0;
                 for (int i = 0; i < iCorretedNumberOfItemsToGetAverageFrom; i++)
                 {
-                    // Only the count is used here. With the index at 4, a count of 3 and 5 slots,
-                    // the slots read are 1, 0 and 4.
-                    iVh = iLastNumberChanged - i - iCorretedNumberOfItemsToGetAverageFrom;
+                    // Items are counted back from the newest, which is item 1. With the index at 4,
+                    // items 2 to 4 and 5 slots, the slots read are 2, 1 and 0.
+                    iVh = iLastNumberChanged - i - iFirstItem;
                     if (iVh < 0)
                     {
-                        iVh += iNumberOfElements;
-                        // When the window reaches back more than one full turn, the index is
-                        // clamped to slot 0.
-                        if (iVh < 0) { iVh = 0; }
+                        iVh = ((iVh % iNumberOfElements) + iNumberOfElements) % iNumberOfElements;
                     }
                     f_Sum += fAllValues[iVh];
                 }

@@ -121,6 +121,7 @@ namespace TorlaLin.Structs
             {
                 // resets the storage index to 0 as new array is set up
                 iLastNumberChanged = 0;
+                rollingCounter = 0;
 
                 this.fAllValues = UsefulArrayMethods.DecreaseArray(fAllValues);
 
@@ -231,8 +232,8 @@ namespace TorlaLin.Structs
         }
 
         /// <summary>
-        /// Averages iLastItem - iFirstItem + 1 values ending iFirstItem before the newest;
-        /// iFirstItem itself is not used as an index.
+        /// Averages items iFirstItem to iLastItem counted back from the newest, which is item 1,
+        /// wrapping past 0.
         /// </summary>
         public float GetAverageItems(int iFirstItem, int iLastItem)
         {
@@ -251,16 +252,12 @@ namespace TorlaLin.Structs
                 for (int j = 0; j < iCounter; j++)
                 {
                     // To point to last stored item
-                    i = iLastNumberChanged - j - iCounter;
+                    i = iLastNumberChanged - j - iFirstItem;
 
                     // Goto end of array is at start of array
                     if (i < 0)
                     {
-                        i += iNumberOfElements;
-
-                        // if still below zero, use first item also when averaging
-                        if (i < 0)
-                            i = 0;
+                        i = ((i % iNumberOfElements) + iNumberOfElements) % iNumberOfElements;
                     }
 
                     fSum += this.fAllValues[i];
@@ -283,7 +280,7 @@ namespace TorlaLin.Structs
         public float GetRollingValue()
         {
             // Uses its own counter, separate from the write index, so reading does not disturb
-            // Add. A changed array length resets nothing.
+            // Add. DecreaseArray resets it to 0.
             float fReturn = this.fAllValues[rollingCounter];
 
             rollingCounter++;
