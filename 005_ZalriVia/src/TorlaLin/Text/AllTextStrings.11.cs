@@ -128,8 +128,8 @@ namespace TorlaLin.Text
         }
 
         /// <summary>
-        /// Suomi and Swedish return texts that match other labels in this class. Any check that
-        /// compares returned strings must take that overlap into account.
+        /// Translated only for Dutch, Norwegian, Suomi and Swedish. Every other language falls
+        /// through to the English text.
         /// </summary>
         public string Digging_LargestError
         {
@@ -139,8 +139,8 @@ namespace TorlaLin.Text
                 {
                     case AvailableLanguages.Dutch: return "Grootste fout";
                     case AvailableLanguages.Norwegian: return "Største feil";
-                    case AvailableLanguages.Suomi: return "Manuaalisesti";
-                    case AvailableLanguages.Swedish: return "Manuell";
+                    case AvailableLanguages.Suomi: return "Suurin virhe";
+                    case AvailableLanguages.Swedish: return "Största fel";
                     default: return "Largest error";
                 }
             }
