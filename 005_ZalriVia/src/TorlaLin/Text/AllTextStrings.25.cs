@@ -323,7 +323,6 @@ namespace TorlaLin.Text
 			get
 			{
 				return SelectedLanguage switch {
-					AvailableLanguages.Turkish => "Ñ",
 					_ => "N",
 				};
 			}

@@ -1145,7 +1145,7 @@ namespace ZalriVia.LanguageTextStrings
 
 
         /// <summary>
-        /// Every language returns the Latin capital N except Turkish.
+        /// Every language returns the Latin capital N.
         /// </summary>
         internal string Letter_N
         {
@@ -1165,10 +1165,8 @@ namespace ZalriVia.LanguageTextStrings
                         return "N";
                     case AvailableLanguages.Russian:
                         return "N";
-                    // Turkish returns "Ñ", an N with a tilde, not the plain N. Code that compares
-                    // this label with "N" gets a different result when the language is Turkish.
                     case AvailableLanguages.Turkish:
-                        return "Ñ";
+                        return "N";
                     case AvailableLanguages.Czech:
                         return "N";
                     case AvailableLanguages.Deutsch:
@@ -1186,7 +1184,7 @@ namespace ZalriVia.LanguageTextStrings
                     case AvailableLanguages.Korean:
                         return "N";
                 }
-                // Fallback is the plain N, not the Turkish variant.
+                // Fallback is the plain N.
                 return "N";
             }
         }
