@@ -435,9 +435,8 @@ namespace TorlaLin.Text
         {
             get
             {
-                // The entries are looked up directly, with nothing checked. The Korean entry here
-                // returns the same text as the Korean entry in Navigation_Cancel, and the Turkish
-                // entry returns "Kan".
+                // The entries are looked up directly, with nothing checked. The Turkish entry
+                // returns "Kan".
                 switch (this.SelectedLanguage)
                 {
                     case AvailableLanguages.English:
@@ -457,7 +456,7 @@ namespace TorlaLin.Text
                     case AvailableLanguages.Italian:
                         return "Canale";
                     case AvailableLanguages.Korean:
-                        return "취소";
+                        return "채널";
                     case AvailableLanguages.Polish:
                         return "Kana³";
                     case AvailableLanguages.Russian:

@@ -1513,7 +1513,7 @@ namespace ZalriVia.LanguageTextStrings
                         }
 					case AvailableLanguages.Korean:
 					{
-						return "취소";
+						return "채널";
 					}
                     default:
                         {
