@@ -289,8 +289,8 @@ namespace TorlaLin.Text
                         // "Koordinaattien pituus ei voi ylittää 10000 metriä";
                         return "Koordinaattien pituus ei voi ylittää 10000 metriä";
                     case AvailableLanguages.Swedish:
-                        // "Avstånd mellan koordinater får ej överstiga 1000 meter";
-                        return "Avstånd mellan koordinater får ej överstiga 1000 meter";
+                        // "Avstånd mellan koordinater får ej överstiga 10000 meter";
+                        return "Avstånd mellan koordinater får ej överstiga 10000 meter";
                     // Languages without a case show this English text with its stated limit.
                     default:
                         return "Distance between coordinates can not exceed 10000 meters";
@@ -994,8 +994,8 @@ namespace TorlaLin.Text
                         // "has been deleted. Download new plan?";
                         return "has been deleted. Download new plan?";
                     case AvailableLanguages.Swedish:
-                        // "Lager";
-                        return "Lager";
+                        // "har raderats. Ladda ner ny plan?";
+                        return "har raderats. Ladda ner ny plan?";
                     case AvailableLanguages.Italian:
                         // "has been deleted. Download new plan?";
                         return "has been deleted. Download new plan?";
