@@ -72,7 +72,7 @@ namespace TorlaLin.Text
 
 
                     case ZalriVia.AvailableLanguages.Turkish:
-                        return "pitch, roll & pusula sensorunden pitch, roll & sensorune gecis";
+                        return "pitch & roll sensorunden pitch, roll & pusula sensorune gecilsin mi?";
 
                     // English is listed next to default so an explicit English choice and every
                     // untranslated language share one string. Editing this text changes the

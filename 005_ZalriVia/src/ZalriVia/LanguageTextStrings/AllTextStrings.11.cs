@@ -1175,7 +1175,7 @@ namespace ZalriVia.LanguageTextStrings
                         }
                     case AvailableLanguages.Turkish:
                         {
-                            return "pitch, roll & pusula sensorunden pitch, roll & sensorune gecis";
+                            return "pitch & roll sensorunden pitch, roll & pusula sensorune gecilsin mi?";
                         }
                     case AvailableLanguages.Polish:
                         {
