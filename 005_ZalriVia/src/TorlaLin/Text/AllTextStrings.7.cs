@@ -704,7 +704,7 @@ namespace TorlaLin.Text
                     case AvailableLanguages.Suomi:
                         return "Asteet";
                     case AvailableLanguages.Swedish:
-                        return "Minut";
+                        return "Grader";
                     // Every language not listed above lands here, English included.
                     default:
                         return "Degrees";
