@@ -58,7 +58,7 @@ namespace TorlaLin
         private static RegistryKey GetTimeZoneRegistry(bool writeable)
         {
             return Registry.LocalMachine.OpenSubKey(
-                @"SOFTWARE\Microsoft\Windows NT\CurrentVersion\Time Zones");
+                @"SOFTWARE\Microsoft\Windows NT\CurrentVersion\Time Zones", writeable);
         }
 
         public static bool SetTimeZone(int numberToSet)
