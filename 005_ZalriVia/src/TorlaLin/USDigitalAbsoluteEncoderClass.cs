@@ -481,8 +481,9 @@ namespace TorlaLin
 
 
         /// <summary>
-        /// Reads whatever bytes are waiting and treats them as one whole reply. A reply split
-        /// across two 20 ms reads fails the length checks and is dropped.
+        /// Reads whatever bytes are waiting and treats them as one whole reply. Apart from the
+        /// factory-info reply, which gets one more read period to complete, a reply split across
+        /// two 20 ms reads fails the length checks and is dropped.
         /// </summary>
         private void ReadThread()
         {
@@ -494,6 +495,11 @@ namespace TorlaLin
                     try
                     {
                         var bytesToRead = this.serialPort.BytesToRead;
+                        if (this.lastCommandSent == CommandsEnum.ReadFactoryInfo && bytesToRead > 0 && bytesToRead < 17)
+                        {
+                            Thread.Sleep(20);
+                            bytesToRead = this.serialPort.BytesToRead;
+                        }
                         if (bytesToRead > 0)
                         {
                             byte[] bytes = new byte[bytesToRead];
@@ -553,7 +559,7 @@ namespace TorlaLin
 
                                             // IsBitSet counts bits from 1, so bit 1 is the lowest
                                             // bit, mask 0x01.
-                                            byte configByte = bytes[3];
+                                            byte configByte = bytes[2];
 
                                             //Encoder Direction (Clockwise (CW), Counterclockwise (CCW))
                                             if (IsBitSet(1, configByte))
@@ -598,11 +604,10 @@ namespace TorlaLin
 
 
                                 case CommandsEnum.ReadSerialNumber:
-                                    if (bytes.Length > 4)
+                                    if (bytes.Length > 5)
                                     {
                                         // Big-endian Int32 taken from bytes 2 to 5; only the
-                                        // length is checked, with no checksum, and a 5-byte reply
-                                        // throws IndexOutOfRange, which is not caught.
+                                        // length is checked, with no checksum.
                                         int serialNumber = BitConverter.ToInt32(this.ReturnBytesBigEndian(bytes, 4, 2), 0);
 
                                         this.SerialNumber = serialNumber.ToString();

@@ -439,11 +439,16 @@ namespace ZalriVia.MainMenu.Settings.Hardware.SensorSettings.ExternalSensors.Roa
                 {
                     try
                     {
+                        // The factory-info reply gets one more poll period to complete.
+                        if (lastCommandSent == CommandsEnum.ReadFactoryInfo && serialPort.BytesToRead > 0 && serialPort.BytesToRead < 17)
+                        {
+                            Thread.Sleep(20);
+                        }
                         if (serialPort.BytesToRead > 0)
                         {
-                            // All bytes available at this moment are taken as one reply. A reply
-                            // split across two polls fails the length checks below and gives
-                            // NotSuccesful.
+                            // All bytes available at this moment are taken as one reply. Apart
+                            // from the factory info, a reply split across two polls fails the
+                            // length checks below and gives NotSuccesful.
                             var bytesRead = new byte[serialPort.BytesToRead];
                             serialPort.Read(bytesRead, 0, bytesRead.Length);
                             switch (lastCommandSent)
@@ -497,7 +502,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.SensorSettings.ExternalSensors.Roa
                                     {
                                         if (bytesRead[bytesRead.Length - 1] == GetCheckSum(bytesRead, 3))
                                         {
-                                            var sensorMode = bytesRead[3];
+                                            var sensorMode = bytesRead[2];
                                             // IsBitSet counts from 1, so bit 1 is mask 0x01 and
                                             // bit 4 is mask 0x08.
                                             if (IsBitSet(1, sensorMode))
@@ -551,7 +556,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.SensorSettings.ExternalSensors.Roa
                                     }
                                     break;
                                 case CommandsEnum.ReadSerialNumber:
-                                    if (bytesRead.Length > 4)
+                                    if (bytesRead.Length > 5)
                                     {
                                         // The serial number is 4 big-endian bytes starting at
                                         // index 2. For example, 00 00 01 00 gives "256".
