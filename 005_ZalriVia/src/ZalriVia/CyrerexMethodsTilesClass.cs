@@ -257,9 +257,14 @@ namespace ZalriVia
                 request.Timeout = 5 * 60000; // 5 min
                 request.ReadWriteTimeout = 5 * 60000; // 5 min
 
-                // The response stream is never disposed, and GDI+ needs the stream alive for the
-                // bitmap's lifetime.
-                TileImage = (Bitmap)Image.FromStream(request.GetResponse().GetResponseStream());
+                // GDI+ needs the stream alive for the image's lifetime, so an independent copy
+                // is taken before the response is disposed.
+                using (WebResponse response = request.GetResponse())
+                using (Stream stream = response.GetResponseStream())
+                using (Image image = Image.FromStream(stream))
+                {
+                    TileImage = new Bitmap(image);
+                }
             }
             catch (WebException wex)
             {
