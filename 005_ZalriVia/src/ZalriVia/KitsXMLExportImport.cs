@@ -130,7 +130,7 @@ namespace ZalriVia
             // below switches the active machine with StoreCurrentExcavator in order to read that
             // machine's values. Without this snapshot the unit would be left on whichever machine
             // happened to be exported last.
-            string s_Toremember_ExcavatorUnChanged = UsefulStringMethods.GetOnlyMachineNames(mainMenuForm.ex.GetCurrentExcavatorName);
+            string s_Toremember_ExcavatorUnChanged = mainMenuForm.ex.GetCurrentExcavatorName;
 
             // The mode is saved together with the name because StoreCurrentExcavator takes both.
             // Restoring the name alone would leave the mode of the last exported machine in place.

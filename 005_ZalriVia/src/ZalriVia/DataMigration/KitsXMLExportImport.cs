@@ -145,7 +145,7 @@ namespace ZalriVia.DataMigration
             // The active name and GNSS mode are captured before any writer runs, because the loops
             // below overwrite the current machine and the restore at the end needs the original
             // values.
-            string exCurrentName = UsefulStringMethods.GetOnlyMachineNames(mainMenuForm.ex.GetCurrentExcavatorName);
+            string exCurrentName = mainMenuForm.ex.GetCurrentExcavatorName;
             TorlaLin.Enums.GNSSMode exGnssMode = mainMenuForm.SelectedMode;
 
             using (XmlWriter writer = XmlWriter.Create(filePath))
