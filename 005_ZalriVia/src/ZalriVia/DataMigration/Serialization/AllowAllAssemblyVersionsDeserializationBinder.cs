@@ -49,7 +49,7 @@ namespace ZalriVia.DataMigration.Serialization
                 }
                 else
                 {
-                    type = typeof(object);
+                    type = BindToLegacyType(assemblyName, typeName);
                 }
             }
             catch (Exception ex)
