@@ -144,7 +144,7 @@ namespace ZalriVia.DataMigration
 
             foreach (var project in _mainMenuForm.zalriViaProjectSettingsIO.GetAllProjectNames())
             {
-                File.Copy(project, Path.Combine(directoryInfo.FullName, Path.GetFileName(project)), false);
+                File.Copy(project, Path.Combine(directoryInfo.FullName, Path.GetFileName(project)), true);
             }
         }
 
@@ -158,7 +158,7 @@ namespace ZalriVia.DataMigration
             foreach (var documentation in
                 _mainMenuForm.zalriViaProjectSettingsIO.ReadAllDocumentationOnZalriVia())
             {
-                File.Copy(documentation, Path.Combine(directoryInfo.FullName, Path.GetFileName(documentation)), false);
+                File.Copy(documentation, Path.Combine(directoryInfo.FullName, Path.GetFileName(documentation)), true);
             }
         }
 
