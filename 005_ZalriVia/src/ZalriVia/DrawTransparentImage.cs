@@ -46,12 +46,12 @@ namespace ZalriVia
 
                 protected override void OnPaint(System.Windows.Forms.PaintEventArgs e)
                 {
+                    if (image == null) { base.OnPaint(e); return; }
                     System.Drawing.Imaging.ImageAttributes attr = new System.Drawing.Imaging.ImageAttributes();
                     // Using the same colour as low and high key makes exactly one colour
                     // transparent rather than a range.
                     attr.SetColorKey(BackgroundImageColor(), BackgroundImageColor());
-                    // The whole bitmap is stretched to the client rectangle; with no image set,
-                    // Image.Width throws before anything is drawn.
+                    // The whole bitmap is stretched to the client rectangle.
                     e.Graphics.DrawImage(Image, this.ClientRectangle, 0, 0, Image.Width, Image.Height, GraphicsUnit.Pixel, attr);
                 }
 
