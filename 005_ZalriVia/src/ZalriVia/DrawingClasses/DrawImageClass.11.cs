@@ -31,7 +31,7 @@ namespace ZalriVia.DrawingClasses
                 pOriginalBucketViewRot         = updateExcavator.pBucketViewBucketRotationPoint;
 
                 // Set the recalculation ratio here too.
-                fRecalc = mainMenuForm.ComputerScreenResolution.Width /
+                fRecalc = (float)mainMenuForm.ComputerScreenResolution.Width /
                           (OriginalBucketViewSize.Width +
                           ZalriVia.SizeAndLocationClass.AdjustToScreenSize(100, false));   // Note: the 100 is there to make it a bit easier to see all of the image, so it’s smaller than the maximum ratio.
 
