@@ -150,10 +150,10 @@ namespace ZalriVia.DrawingClasses
                 // edge without crossing itself.
                 pToDrawTargetLine[pPointArrayToDrawLevels.Length + i] = pPointArrayToDrawLevels[pPointArrayToDrawLevels.Length - i - 1];
                 pToDrawTargetLine[pPointArrayToDrawLevels.Length + i].X = pBucketTipPoint.X + pToDrawTargetLine[pPointArrayToDrawLevels.Length + i].X;
-                // The profile Y is read fresh from the profile, so the upper edge sits 2 × half
-                // tolerance above the profile, not above the lower edge. The band is therefore not
+                // The profile Y is read fresh from the profile, so the upper edge sits a half
+                // tolerance above the profile, not above the lower edge. The band is therefore
                 // centred on the profile.
-                pToDrawTargetLine[pPointArrayToDrawLevels.Length + i].Y = pBucketTipPoint.Y + pToDrawTargetLine[pPointArrayToDrawLevels.Length + i].Y - 2 * iHalfOfDiggingTolerance;
+                pToDrawTargetLine[pPointArrayToDrawLevels.Length + i].Y = pBucketTipPoint.Y + pToDrawTargetLine[pPointArrayToDrawLevels.Length + i].Y - iHalfOfDiggingTolerance;
             }
 
             // These two points need at least one profile point; with an empty profile the index is
