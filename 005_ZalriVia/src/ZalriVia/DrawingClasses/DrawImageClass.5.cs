@@ -200,9 +200,9 @@ namespace ZalriVia.DrawingClasses
                         // name.
                         int iInHeight = (int)Math.Round((float)recSizeOfTopView.Width * iWantedHeight / (float)recSizeOfTopView.Height);
 
-                        // The X comes from the unscaled top view width, not from iInHeight, so the
-                        // scaled view can overrun the right edge when it is wider.
-                        recWhereToDrawTopView = new Rectangle(mainMenuForm.ComputerScreenResolution.Width - recSizeOfTopView.Width - 5, 240, iInHeight, iWantedHeight);
+                        // The X comes from the scaled draw width in iInHeight, so the scaled view
+                        // ends 5 pixels from the right edge.
+                        recWhereToDrawTopView = new Rectangle(mainMenuForm.ComputerScreenResolution.Width - iInHeight - 5, 240, iInHeight, iWantedHeight);
                         break;
                     case TypeOfScreen.Normal:
                         // In these branches the bucket view keeps the width and height already
@@ -224,7 +224,7 @@ namespace ZalriVia.DrawingClasses
                         pBucketViewBitmapRectangle = new Rectangle(0, 240, pBucketViewBitmapRectangle.Width, pBucketViewBitmapRectangle.Height);
                         int iWantedHeight = 240;
                         int iInHeight = (int)Math.Round((float)recSizeOfTopView.Width * iWantedHeight / (float)recSizeOfTopView.Height);
-                        recWhereToDrawTopView = new Rectangle(mainMenuForm.ComputerScreenResolution.Width - recSizeOfTopView.Width - 10, 240, iInHeight, iWantedHeight);
+                        recWhereToDrawTopView = new Rectangle(mainMenuForm.ComputerScreenResolution.Width - iInHeight - 10, 240, iInHeight, iWantedHeight);
                         break;
                     case TypeOfScreen.Normal:
                         recWhereToDrawTopView = new Rectangle(mainMenuForm.ComputerScreenResolution.Width - recSizeOfTopView.Width - 5, 5, recSizeOfTopView.Width, recSizeOfTopView.Height);
