@@ -190,11 +190,11 @@ namespace ZalriVia.DrawingClasses
                 // at angle -π/3 gives round(500 / -1.732) = -289.
                 int iXDif = Convert.ToInt32(Math.Round(TopViewBitmap.Height / Math.Tan(fGradeDirection), 0));
 
-                // Band width along the top is one seventh of width minus the shift, rounded up.
+                // Band width along the top is one seventh of width plus the size of the shift, rounded up.
                 // Example: width 700, shift -289 gives ceil(989/7) = 142.
-                int iXfromDif = Convert.ToInt32(Math.Ceiling((TopViewBitmap.Width - iXDif) / 7.0));
+                int iXfromDif = Convert.ToInt32(Math.Ceiling((TopViewBitmap.Width + Math.Abs(iXDif)) / 7.0));
 
-                Point A = new Point(0, 0);
+                Point A = new Point(iXDif > 0 ? -iXDif : 0, 0);
                 Point oneFromA = new Point(A.X + iXfromDif, 0);
                 Point twoFromA = new Point(A.X + iXfromDif * 2, 0);
                 Point threeFromA = new Point(A.X + iXfromDif * 3, 0);
@@ -254,14 +254,14 @@ namespace ZalriVia.DrawingClasses
                 // to the right of their top ends.
                 int iXDif = Convert.ToInt32(Math.Round(TopViewBitmap.Height/ Math.Tan(fGradeDirection), 0));
 
-                // Adding the shift widens each band so seven of them reach the top-right corner
-                // even though the first edge starts left of the image.
-                int iXfromDif = Convert.ToInt32(Math.Ceiling((TopViewBitmap.Width + iXDif) / 7.0));
+                // Adding the size of the shift widens each band so seven of them reach the far corner
+                // even though the first edge may start left of the image.
+                int iXfromDif = Convert.ToInt32(Math.Ceiling((TopViewBitmap.Width + Math.Abs(iXDif)) / 7.0));
 
 
-                // The first edge starts left of the image by the shift so its lower end lands on
-                // the bottom-left corner.
-                Point A = new Point(0 - iXDif, 0);
+                // With a positive shift the first edge starts left of the image by the shift so its
+                // lower end lands on the bottom-left corner.
+                Point A = new Point(iXDif > 0 ? 0 - iXDif : 0, 0);
                 Point oneFromA = new Point(A.X +  iXfromDif, 0);
                 Point twoFromA = new Point(A.X +  iXfromDif*2, 0);
                 Point threeFromA = new Point(A.X +  iXfromDif*3, 0);
