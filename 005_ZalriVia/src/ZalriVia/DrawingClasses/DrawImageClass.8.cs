@@ -462,10 +462,15 @@ namespace ZalriVia.DrawingClasses
 
                                 // The panel height follows the number of rows, each 30 units
                                 // scaled to the screen. For example, four rows give 120 before
-                                // scaling. The bitmap itself is not reallocated here, so only this
-                                // height of it is filled and copied.
+                                // scaling. The bitmap is recreated when its height differs, so
+                                // this height of it is filled and copied.
                                 recSizeOfTopView.Height = InformationToDisplayTopViewArray.Length * SizeAndLocationClass.AdjustToScreenSize(30, false);
                                 recWhereToDrawTopView.Height = InformationToDisplayTopViewArray.Length * SizeAndLocationClass.AdjustToScreenSize(30, false);
+                                if (TopViewBitmap.Height != recSizeOfTopView.Height)
+                                {
+                                    TopViewBitmap = new Bitmap(recSizeOfTopView.Width, recSizeOfTopView.Height);
+                                    TopViewGraphics = Graphics.FromImage(TopViewBitmap);
+                                }
 
                                 // Only the source rectangle is filled, not the whole bitmap.
                                 TopViewGraphics.FillRectangle(
