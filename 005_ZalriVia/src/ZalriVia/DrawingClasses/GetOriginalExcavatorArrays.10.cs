@@ -84,7 +84,7 @@ namespace ZalriVia.DrawingClasses
                     // Each step removes a fixed 2 px/m. With a front length of zero or less the
                     // condition never holds, so the loop is skipped. A very large front can drive
                     // the scale to zero or below before the loop stops.
-                    while (fMeterEqualsPixelsBucketView * fBucketFront > 100f)
+                    while (fMeterEqualsPixelsBucketView * fBucketFront > 100f && fMeterEqualsPixelsBucketView - 2 != fMeterEqualsPixelsBucketView)
                     {
                         fMeterEqualsPixelsBucketView = fMeterEqualsPixelsBucketView - 2;
                     }
@@ -99,7 +99,7 @@ namespace ZalriVia.DrawingClasses
 
                 if (fMeterEqualsPixelsBucketView * fBucketFront > 80f)
                 {
-                    while (fMeterEqualsPixelsBucketView * fBucketFront > 80f)
+                    while (fMeterEqualsPixelsBucketView * fBucketFront > 80f && fMeterEqualsPixelsBucketView - 2 != fMeterEqualsPixelsBucketView)
                     {
                         fMeterEqualsPixelsBucketView = fMeterEqualsPixelsBucketView - 2;
                     }
