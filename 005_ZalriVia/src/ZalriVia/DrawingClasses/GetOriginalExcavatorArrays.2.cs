@@ -455,8 +455,8 @@ namespace ZalriVia.DrawingClasses
                     break;
 
                 default:
-                    // Only model numbers 0 and 1 get an outline here. Any other value leaves the
-                    // arrays as they were.
+                    // Only model numbers 0 and 1 get an outline here. Any other value gets empty
+                    // arrays.
                     switch (iExcavatorModelNumber)
                     {
                         case 0:
@@ -550,6 +550,12 @@ namespace ZalriVia.DrawingClasses
                             pOriginalBeltDrawingPoints[0][21] = new Point((int)Math.Round(1.469828f * fBoomOff_ZLength * fMeterEqualsPixels), (int)Math.Round(-0.01231527f * fBoomOff_YLength * fMeterEqualsPixels));
                             // This repeats point 0 to close the outline.
                             pOriginalBeltDrawingPoints[0][22] = new Point((int)Math.Round(1.340517f * fBoomOff_ZLength * fMeterEqualsPixels), (int)Math.Round(0 * fBoomOff_YLength * fMeterEqualsPixels));
+                            break;
+
+                        default:
+                            pOriginalBeltDrawingPoints = new Point[0][];
+                            pRotatedBeltPoints = new Point[0][];
+                            fBeltCurrentAngles = new float[0][];
                             break;
                     }
                     break;

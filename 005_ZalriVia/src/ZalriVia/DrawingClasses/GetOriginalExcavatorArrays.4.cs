@@ -501,6 +501,14 @@ namespace ZalriVia.DrawingClasses
                                     (int)Math.Round(-0.53000f * fBoomOff_YLength * fMeterEqualsPixels));
                                 }
                                 break;
+
+                            default:
+                                {
+                                    pOriginalBodyDrawingPoints = new Point[0];
+                                    pRotatedBodyPoints = new Point[pOriginalBodyDrawingPoints.Length];
+                                    fBodyCurrentAngles = new float[pOriginalBodyDrawingPoints.Length];
+                                }
+                                break;
                         }
                     } break;
             }
