@@ -120,8 +120,8 @@ namespace ZalriVia.DrawingClasses
         public void GetSlewWheelValues(out float[] fSlewWheelOriginalAngles, out float[] fLengthOriginalSlewWheelPointsToBeltRotationPoint)
         {
             // These empty outputs are what the caller receives when the default branch matches no
-            // model number. In that case the stored point arrays keep the values from the previous
-            // call, and the angle loop below writes into the new empty arrays.
+            // model number. In that case the stored point arrays are also emptied, so the angle
+            // loop below does nothing.
             fSlewWheelOriginalAngles = new float[0];
             fLengthOriginalSlewWheelPointsToBeltRotationPoint = new float[0];
             GNSSMode mode = mainMenuForm.SelectedMode;
@@ -216,8 +216,8 @@ namespace ZalriVia.DrawingClasses
                     pOriginalSlewWheelDrawingPoints[4] = new Point((int)Math.Round(1.0f * fLengthDoser - 0.2986111f * fBoomOff_YLength * fMeterEqualsPixels), (int)Math.Round(-0.5625f * fBoomOff_YLength * fMeterEqualsPixels));
                     break;
                 default:
-                    // Only model numbers 0 and 1 build an outline. Any other number leaves the
-                    // point arrays from the previous call.
+                    // Only model numbers 0 and 1 build an outline. Any other number gets empty
+                    // point arrays.
                     switch (iExcavatorModelNumber)
                     {
                         case 0:
@@ -249,6 +249,12 @@ namespace ZalriVia.DrawingClasses
                             pOriginalSlewWheelDrawingPoints[2] = new Point((int)Math.Round(0.4267241f * fBoomOff_ZLength * fMeterEqualsPixels), (int)Math.Round(-0.4827586f * fBoomOff_YLength * fMeterEqualsPixels));
                             pOriginalSlewWheelDrawingPoints[3] = new Point((int)Math.Round(0.4267241f * fBoomOff_ZLength * fMeterEqualsPixels), (int)Math.Round(-0.53f * fBoomOff_YLength * fMeterEqualsPixels));
                             pOriginalSlewWheelDrawingPoints[4] = new Point((int)Math.Round(-0.5215517f * fBoomOff_ZLength * fMeterEqualsPixels), (int)Math.Round(-0.53f * fBoomOff_YLength * fMeterEqualsPixels));
+                            break;
+
+                        default:
+                            pOriginalSlewWheelDrawingPoints = new Point[0];
+                            pRotatedSlewWheelPoints = new Point[pOriginalSlewWheelDrawingPoints.Length];
+                            fSlewWheelCurrentAngles = new float[pOriginalSlewWheelDrawingPoints.Length];
                             break;
                     }
                     break;
