@@ -263,10 +263,9 @@ namespace ZalriVia.DrawingClasses
             // Angleberegning for pOriginalSlewWheelDrawingPoints
             for (int i = 0; i < pOriginalSlewWheelDrawingPoints.Length; i++)
             {
-                // Only X is compared with pBeltRotationPoint. A point sharing that X gets length 0
-                // and angle 0 whatever its Y, while every other point measures its length and
-                // angle from the origin rather than from pBeltRotationPoint.
-                if (pOriginalSlewWheelDrawingPoints[i].X == pBeltRotationPoint.X)
+                // A point at the outline origin (the rotation centre) keeps length 0 and angle 0;
+                // every other point measures its length and angle from the origin.
+                if (pOriginalSlewWheelDrawingPoints[i].X == 0 && pOriginalSlewWheelDrawingPoints[i].Y == 0)
                 {
                     fSlewWheelOriginalAngles[i] = 0.0f;
                     fLengthOriginalSlewWheelPointsToBeltRotationPoint[i] = 0.0f;

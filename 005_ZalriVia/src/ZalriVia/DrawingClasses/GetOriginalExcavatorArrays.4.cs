@@ -518,9 +518,9 @@ namespace ZalriVia.DrawingClasses
             // plus the current rotation.
             for (int iIndex = 0; iIndex < pOriginalBodyDrawingPoints.Length; iIndex++)
             {
-                // A point whose X equals the belt rotation point's X keeps distance 0 and angle 0
+                // A point at the outline origin (the rotation centre) keeps distance 0 and angle 0
                 // and takes no part in the rotation.
-                if (pOriginalBodyDrawingPoints[iIndex].X == pBeltRotationPoint.X)
+                if (pOriginalBodyDrawingPoints[iIndex].X == 0 && pOriginalBodyDrawingPoints[iIndex].Y == 0)
                 {
                     fBodyOriginalAngles[iIndex] = 0f; // not required as it is initialized to zero in the array.
                     fLengthOriginalBodyPointsToBeltRotationPoint[iIndex] = 0f;
