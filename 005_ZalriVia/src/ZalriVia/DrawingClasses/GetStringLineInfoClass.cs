@@ -938,7 +938,7 @@ namespace ZalriVia.DrawingClasses
                     }
                     for (int i = 0; i < iFlakesToLock.Length; i++)
                     {
-                        if (this.CheckIfLineInterSects(ref vTempInterSection, iFlakesToLock[i], vBoomParalell))
+                        if (this.CheckIfLineInterSects(ref vTempInterSection, iFlakesToLock[i], Vector3.Add(this.vBoomToBucket, this.vBucketCoordinate)))
                         {
                             this.cutLineCalcStructArray[iFlakesToLock[i]].deltaValueCoordinate = Vector3.Subtract(vTempInterSection, vBucketCoordinate);
                             this.cutLineCalcStructArray[iFlakesToLock[i]].bInsideProfileNumber = true;
@@ -1393,8 +1393,8 @@ namespace ZalriVia.DrawingClasses
                         if (this.profileCalcStructArray[i].bInsideProfileNumber)
                         {
                             anyFound = true;
-                            this.fDistInnerFlake = dVector3.LengthXZ(this.profileCalcStructArray[this.iValueToCheckAgainstCenterLine].deltaValueCoordinate);
-                            this.fDistOuterFlake = dVector3.LengthXZ(this.profileCalcStructArray[i].deltaValueCoordinate);
+                            this.fDistInnerFlake = dVector3.LengthXZ(this.profileCalcStructArray[i].deltaValueCoordinate);
+                            this.fDistOuterFlake = dVector3.LengthXZ(this.profileCalcStructArray[this.iValueToCheckAgainstCenterLine].deltaValueCoordinate);
                             fHeigth = -MathLibrary.GetHeightFromTwoDeltaCoordinates(this.profileCalcStructArray[this.iValueToCheckAgainstCenterLine].deltaValueCoordinate,
                                 this.profileCalcStructArray[i].deltaValueCoordinate, this.mainMenuForm);
                             break;
