@@ -88,7 +88,7 @@ namespace ZalriVia.DrawingClasses
             // Here the radius is measured in the YZ plane, so X does not affect the side view.
             float xDistance = dVector3.LengthYZ(Distance);
             // The side view reuses the map scale factor, so both views zoom together.
-            MathLibrary.GetScreenCoordinate((float)Math.Atan2(xDistance, Distance.Y), xDistance, ref PointArrayToConvertTo, camera.MeterEqualsPixelsMapView);
+            MathLibrary.GetScreenCoordinate((float)Math.Atan2(Distance.Z, Distance.Y), xDistance, ref PointArrayToConvertTo, camera.MeterEqualsPixelsMapView);
         }
 
         public static void ConvertToPointsOnScreen(List<Vector3> Vector3ArrayToConvert, ref Point[] PointArrayToConvertTo, CameraVariablesClass camera)
