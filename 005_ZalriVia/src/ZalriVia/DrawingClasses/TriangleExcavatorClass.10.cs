@@ -238,7 +238,7 @@ namespace ZalriVia.DrawingClasses
                     // These fans close the two round faces of the belt. The first triangle of each
                     // pair uses the near hub and the second uses the far hub. The far-ring indices
                     // are offset by iAnzahlDuplicatePlanar.
-                    for (int i = iCurrentNumberAdded; i < iCurrentNumberAdded + iAnzahlDuplicatePlanar - 1; i++)
+                    for (int i = 0; i < iAnzahlDuplicatePlanar - 1; i++)
                     {
                         stInfo.Number_First_Point = iCurrentNumberAdded;
                         stInfo.Number_Second_Point = iCurrentNumberAdded + i + 3;
@@ -264,7 +264,7 @@ namespace ZalriVia.DrawingClasses
 
                     // These triangles join neighbouring rim points of the two rings into the
                     // belt's running surface, two triangles per segment.
-                    for (int i = iCurrentNumberAdded; i < iCurrentNumberAdded + iAnzahlDuplicatePlanar - 2; i++)
+                    for (int i = 2; i < iAnzahlDuplicatePlanar; i++)
                     {
                         stInfo.Number_First_Point = iCurrentNumberAdded + i;
                         stInfo.Number_Second_Point = iCurrentNumberAdded + i + 1;
