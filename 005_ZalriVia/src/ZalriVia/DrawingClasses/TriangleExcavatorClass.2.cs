@@ -275,7 +275,7 @@ namespace ZalriVia.DrawingClasses
                 // There are circleElements − 1 neighbouring pairs on each ring. Each iteration
                 // adds one fan triangle with the +0.3 hub as apex and one with the −0.3 hub as
                 // apex.
-                for (int i = countLeftBelt; i < countLeftBelt + circleElements - 1; i++)
+                for (int i = 0; i < circleElements - 1; i++)
                 {
                     //triangles
                     triangleToAddToBelt.Number_First_Point = countLeftBelt;
@@ -301,7 +301,7 @@ namespace ZalriVia.DrawingClasses
                 // These pairs of triangles span the tread between the two rings. Matching points
                 // of the rings lie circleElements positions apart, so the third corner of each
                 // triangle is offset by circleElements.
-                for (int i = countLeftBelt; i < countLeftBelt + circleElements - 1; i++)
+                for (int i = 2; i < circleElements + 1; i++)
                 {
                     triangleToAddToBelt.Number_First_Point = countLeftBelt + i;
                     triangleToAddToBelt.Number_Second_Point = countLeftBelt + i + 1;
