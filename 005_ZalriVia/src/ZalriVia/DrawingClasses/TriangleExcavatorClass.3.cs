@@ -456,8 +456,8 @@ namespace ZalriVia.DrawingClasses
                     Temp_Triangle.machinePart = Temp_Type;
                     // Fans of rim triangles around the two hub vertices, one fan on each face of
                     // the wheel. The index arithmetic adds iNumberAdded on top of a loop counter
-                    // that itself starts at iNumberAdded.
-                    for (int i = iNumberAdded; i < iNumberAdded + outerpointrecordnumber - 1; i++)
+                    // that itself starts at zero.
+                    for (int i = 0; i < outerpointrecordnumber - 1; i++)
                     {
                         Temp_Triangle.Number_First_Point = iNumberAdded;
                         Temp_Triangle.Number_Second_Point = iNumberAdded + i + 3;
@@ -477,20 +477,20 @@ namespace ZalriVia.DrawingClasses
                     // The tread strip between the two rims, two triangles per rim segment. Like
                     // the fans, it is indexed with outerpointrecordnumber as the distance between
                     // matching outer and inner rim points.
-                    for (int i = iNumberAdded; i < iNumberAdded + outerpointrecordnumber - 2; i++)
+                    for (int i = 0; i < outerpointrecordnumber - 2; i++)
                     {
 
-                        Temp_Triangle.Number_First_Point = iNumberAdded + i;
-                        Temp_Triangle.Number_Second_Point = iNumberAdded + i + 1;
-                        Temp_Triangle.Number_Third_Point = iNumberAdded + i + outerpointrecordnumber;
+                        Temp_Triangle.Number_First_Point = iNumberAdded + i + 2;
+                        Temp_Triangle.Number_Second_Point = iNumberAdded + i + 3;
+                        Temp_Triangle.Number_Third_Point = iNumberAdded + i + outerpointrecordnumber + 2;
                         Temp_Triangle.TriangleBrush = BeltBrush;
                         Temp_Triangle.vBarryCenter = new Vector3(0, 0, 0);
                         toAddExcavatorTriangleIncoming.Add(Temp_Triangle);
 
 
-                        Temp_Triangle.Number_First_Point = iNumberAdded + i + outerpointrecordnumber + 1;
-                        Temp_Triangle.Number_Second_Point = iNumberAdded + i + 1;
-                        Temp_Triangle.Number_Third_Point = iNumberAdded + i + outerpointrecordnumber;
+                        Temp_Triangle.Number_First_Point = iNumberAdded + i + outerpointrecordnumber + 3;
+                        Temp_Triangle.Number_Second_Point = iNumberAdded + i + 3;
+                        Temp_Triangle.Number_Third_Point = iNumberAdded + i + outerpointrecordnumber + 2;
                         Temp_Triangle.TriangleBrush = BeltBrush;
                         Temp_Triangle.vBarryCenter = new Vector3(0, 0, 0);
                         toAddExcavatorTriangleIncoming.Add(Temp_Triangle);
