@@ -588,9 +588,9 @@ namespace ZalriVia.DrawingClasses
 					//
 					// Updating excavatorTriangleTemp
 					//
-					excavatorTriangleTemp.Number_First_Point = 0;
-					excavatorTriangleTemp.Number_Second_Point = 27;
-					excavatorTriangleTemp.Number_Third_Point = 1;
+					excavatorTriangleTemp.Number_First_Point = iNumberAddedTemp;
+					excavatorTriangleTemp.Number_Second_Point = iNumberAddedTemp + 27;
+					excavatorTriangleTemp.Number_Third_Point = iNumberAddedTemp + 1;
 					excavatorTriangleTemp.TriangleBrush = BucketBrush;
 					excavatorTriangleTemp.vBarryCenter =
 						new Vector3(0, 0, 0);
@@ -816,7 +816,7 @@ namespace ZalriVia.DrawingClasses
 					}
 
 
-					for (int i = 0; i < iNumberAddedTemp + 18; i++)
+					for (int i = iNumberAddedTemp; i < iNumberAddedTemp + 18; i++)
 					{
 						//
 						// Updating excavatorTriangleTemp
