@@ -443,12 +443,11 @@ namespace ZalriVia.DrawingClasses
                         excavatorTriangle.vBarryCenter = new Vector3(0.0f, 0.0f, 0.0f);
                         toAddExcavatorTriangleIncoming.Add(excavatorTriangle);
                     }
-                    // This triangle uses the literal indices 0, 15 and 1 instead of offsets from
-                    // num1. It points at those absolute positions in the coordinate list whatever
-                    // num1 is.
-                    excavatorTriangle.Number_First_Point = 0;
-                    excavatorTriangle.Number_Second_Point = 15;
-                    excavatorTriangle.Number_Third_Point = 1;
+                    // This triangle uses the indices 0, 15 and 1 as offsets from num1, like the
+                    // other triangles of this cab.
+                    excavatorTriangle.Number_First_Point = num1;
+                    excavatorTriangle.Number_Second_Point = num1 + 15;
+                    excavatorTriangle.Number_Third_Point = num1 + 1;
                     excavatorTriangle.TriangleBrush = this.BodyBrush;
                     excavatorTriangle.vBarryCenter = new Vector3(0.0f, 0.0f, 0.0f);
                     toAddExcavatorTriangleIncoming.Add(excavatorTriangle);
@@ -477,11 +476,11 @@ namespace ZalriVia.DrawingClasses
                     excavatorTriangle.vBarryCenter = new Vector3(0.0f, 0.0f, 0.0f);
                     toAddExcavatorTriangleIncoming.Add(excavatorTriangle);
                     // The loop runs over the right-hand indices num1 + 8 to num1 + 13, giving
-                    // triangles (num1, i+2, i+1). The shared pivot is num1, the first left-hand
-                    // point.
+                    // triangles (num1 + 8, i+2, i+1). The shared pivot is num1 + 8, the first
+                    // right-hand point.
                     for (int iNumberAdded = num1 + 8; iNumberAdded < num1 + 14; ++iNumberAdded)
                     {
-                        excavatorTriangle.Number_First_Point = num1;
+                        excavatorTriangle.Number_First_Point = num1 + 8;
                         excavatorTriangle.Number_Second_Point = iNumberAdded + 2;
                         excavatorTriangle.Number_Third_Point = iNumberAdded + 1;
                         excavatorTriangle.TriangleBrush = this.BodyBrush;
