@@ -100,7 +100,7 @@ namespace ZalriVia.DrawingClasses
                     _excavatorTriangle.machinePart = machinePart;
                     // End-face triangles: each one joins a face centre (iCounter or iCounter + 1)
                     // to two neighbouring points of that face's ring.
-                    for (int i = iCounter; i < iCounter + iAllCoordinatesFrontPart - 1; i++)
+                    for (int i = 0; i < iAllCoordinatesFrontPart - 1; i++)
                     {
                         _excavatorTriangle.Number_First_Point = iCounter;
                         _excavatorTriangle.Number_Second_Point = iCounter + i + 3;
@@ -122,19 +122,19 @@ namespace ZalriVia.DrawingClasses
 
                     // Mantle triangles: two per step join neighbouring points of one ring to the
                     // matching points of the other ring.
-                    for (int i = iCounter; i < iCounter + iAllCoordinatesFrontPart - 2; i++)
+                    for (int i = 0; i < iAllCoordinatesFrontPart - 2; i++)
                     {
-                        _excavatorTriangle.Number_First_Point = iCounter + i;
-                        _excavatorTriangle.Number_Second_Point = iCounter + i + 1;
-                        _excavatorTriangle.Number_Third_Point =  iCounter + i + iAllCoordinatesFrontPart;
+                        _excavatorTriangle.Number_First_Point = iCounter + i + 2;
+                        _excavatorTriangle.Number_Second_Point = iCounter + i + 3;
+                        _excavatorTriangle.Number_Third_Point =  iCounter + i + iAllCoordinatesFrontPart + 2;
                         _excavatorTriangle.TriangleBrush = BeltBrush;
                         _excavatorTriangle.vBarryCenter = new Vector3(0, 0, 0);
                         toAddExcavatorTriangleIncoming.Add(_excavatorTriangle);
 
 
-                        _excavatorTriangle.Number_First_Point = iCounter + i + iAllCoordinatesFrontPart + 1;
-                        _excavatorTriangle.Number_Second_Point = iCounter + i + 1;
-                        _excavatorTriangle.Number_Third_Point = iCounter + i + iAllCoordinatesFrontPart;
+                        _excavatorTriangle.Number_First_Point = iCounter + i + iAllCoordinatesFrontPart + 3;
+                        _excavatorTriangle.Number_Second_Point = iCounter + i + 3;
+                        _excavatorTriangle.Number_Third_Point = iCounter + i + iAllCoordinatesFrontPart + 2;
                         _excavatorTriangle.TriangleBrush = BeltBrush;
                         _excavatorTriangle.vBarryCenter = new Vector3(0, 0, 0);
                         toAddExcavatorTriangleIncoming.Add(_excavatorTriangle);
