@@ -163,11 +163,11 @@ namespace ZalriVia.DrawingClasses
               }
         
               //upper part of the first part
-              toAddTr.Number_First_Point = 0;
-              // These indices are absolute, not num-based. They only land on this boom's vertices
-              // when num is 0.
-              toAddTr.Number_Second_Point = 13;
-              toAddTr.Number_Third_Point = 1;
+              toAddTr.Number_First_Point = num;
+              // These indices are num-based, so they land on this boom's vertices whatever num
+              // is.
+              toAddTr.Number_Second_Point = num + 13;
+              toAddTr.Number_Third_Point = num + 1;
               toAddTr.TriangleBrush = BodyBrush;
               toAddTr.vBarryCenter = new Vector3(0, 0, 0);
               toAddExcavatorTriangleIncoming.Add(toAddTr);
@@ -316,9 +316,9 @@ namespace ZalriVia.DrawingClasses
                 }
 
                 //upper part of the first part
-                toAddTr.Number_First_Point = 0;
-                toAddTr.Number_Second_Point = 13;
-                toAddTr.Number_Third_Point = 1;
+                toAddTr.Number_First_Point = num;
+                toAddTr.Number_Second_Point = num + 13;
+                toAddTr.Number_Third_Point = num + 1;
                 // This face and the next one use BodyBrush, unlike the rest of the dredger boom.
                 toAddTr.TriangleBrush = BodyBrush;
                 toAddTr.vBarryCenter = new Vector3(0, 0, 0);
@@ -465,9 +465,9 @@ namespace ZalriVia.DrawingClasses
                 }
 
                 //upper part of the first part
-                toAddTr.Number_First_Point = 0;
-                toAddTr.Number_Second_Point = 13;
-                toAddTr.Number_Third_Point = 1;
+                toAddTr.Number_First_Point = num;
+                toAddTr.Number_Second_Point = num + 13;
+                toAddTr.Number_Third_Point = num + 1;
                 toAddTr.TriangleBrush = BodyBrush;
                 toAddTr.vBarryCenter = new Vector3(0, 0, 0);
                 toAddExcavatorTriangleIncoming.Add(toAddTr);
