@@ -162,7 +162,7 @@ namespace ZalriVia.DrawingClasses
 
                     mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_CanalDigging(3, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, fReferenceHeightOverBeltRotPoint.ToString());
                     mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_CanalDigging(4, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, fDiggingDepth.ToString());
-                    vReferencePoint = vProfileStartDiggingPoint;
+                    vReferencePoint = vCanalStartDiggingPoint;
                     break;
                 case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
 
@@ -180,7 +180,7 @@ namespace ZalriVia.DrawingClasses
 
                     mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(3, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, fReferenceHeightOverBeltRotPoint.ToString());
                     mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(4, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, fDiggingDepth.ToString());
-                    vReferencePoint = vProfileStartDiggingPoint;
+                    vReferencePoint = vCanalStartDiggingPoint;
                     // The trench offset helper gets the start point without the offset and without
                     // the far-side move.
                     trenchWithOffsetInfo.SetValues(new Vector3(vPartOfBucketTipInUse.X,
