@@ -28,9 +28,9 @@ namespace ZalriVia.DrawingClasses
             //Z offset of boom off
             float fZOffsetLaser = fBoomOffDistance - fLaserToIntersectionPointOnBoom * (float)Math.Cos(fAngleBetweenBoomAndLaserLine); 
 
-            // NaN is caught by its string form; NaN never equals itself, so a plain == check
+            // NaN is caught with float.IsNaN; NaN never equals itself, so a plain == check
             // against float.NaN would never be true.
-            if (fYOffsetLaser.ToString() == "NaN"|| fZOffsetLaser.ToString() == "NaN")
+            if (float.IsNaN(fYOffsetLaser) || float.IsNaN(fZOffsetLaser))
             {
                 // The flag is only ever set here, never cleared, and the start point below is
                 // still assigned even when it is set.
