@@ -116,10 +116,14 @@ namespace ZalriVia.DrawingClasses
                     break;
                 case Possible_Projects_OneDTwoD.TrenchWithOffset:
                     {
-                        // Offset trenches are shifted sideways by fTrenchSidewaysOffset. No
-                        // far-side correction is applied in this stored path.
+                        // Offset trenches are shifted sideways by fTrenchSidewaysOffset. The
+                        // far-side shift is then added on top of it, as in the laser path.
                         vCanalStartDiggingPoint = new Microsoft.DirectX.Vector3(vReferencePoint.X, vReferencePoint.Y - fDiggingDepthToReferenceHeight, vReferencePoint.Z);
                         vCanalStartDiggingPoint.Z += fTrenchSidewaysOffset;
+                        if (bReferenceOnThisSide == false)
+                        {
+                            vCanalStartDiggingPoint.Z -= (2 * fZDistanceToCanalFloorFromCanalStart) + fCanalFloorDistance;
+                        }
 
                         fGradeConstantD = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(9, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement);
                         fReferenceHeightOverBeltRotPoint = fGradeConstantD;
