@@ -184,7 +184,7 @@ namespace ZalriVia
             }
             // The unrotated path uses the same height value, but passes it as a point size rather
             // than as pixels.
-            return new Font("Tahoma", (float)Math.Round((textInPlanClass.Height * 1.7000000476837158) * camClass.MeterEqualsPixelsMapView, 0), FontStyle.Regular);
+            return new Font("Tahoma", (float)Math.Max(1.0, Math.Round((textInPlanClass.Height * 1.7000000476837158) * camClass.MeterEqualsPixelsMapView, 0)), FontStyle.Regular);
         }
     }
 }
