@@ -1057,7 +1057,20 @@ namespace ZalriVia.Forms.Digging
 			// office sync.
 			if (this.remindBenchmark)
 			{
-				this.ToDoWhenRemindBenchmark();
+				try
+				{
+					base.Invoke(new MethodInvoker(this.ToDoWhenRemindBenchmark));
+				}
+				catch (ObjectDisposedException ex)
+				{
+					ExceptionLogger.LogToFile(ex);
+					return;
+				}
+				this.mainMenuForm.bNewSensorData_ActionsFinished = true;
+				if (!this.bDoNotLogOnAgain && !this.bSelectLine && !this.bSelectPoint && !this.bCreateLine)
+				{
+					this.mainMenuForm.serialPortSupervisor.NewSensorData += this.serialPortSupervisor_NewSensorData;
+				}
 				return;
 			}
 			if (!this.IsDisposed)
