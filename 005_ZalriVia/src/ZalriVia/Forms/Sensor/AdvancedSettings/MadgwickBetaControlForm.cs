@@ -129,9 +129,13 @@ namespace ZalriVia.Forms.Sensor.AdvancedSettings
         {
             try
             {
-                // Each button has its own semaphore, so a repeated press of the same button waits
-                // until the previous send has finished.
+                // Both buttons share one semaphore, so any further press waits until the previous
+                // send has finished.
                 await semaphorePlusButton.WaitAsync();
+                if (IsDisposed)
+                {
+                    return;
+                }
                 Beta += 10;
 
                 await SendMadgwickBetaToSensorsAsync();
@@ -164,7 +168,11 @@ namespace ZalriVia.Forms.Sensor.AdvancedSettings
             try
             {
 
-                await semaphoreMinusButton.WaitAsync();
+                await semaphorePlusButton.WaitAsync();
+                if (IsDisposed)
+                {
+                    return;
+                }
 
                 Beta -= 10;
 
@@ -177,7 +185,7 @@ namespace ZalriVia.Forms.Sensor.AdvancedSettings
             }
             finally
             {
-                semaphoreMinusButton.Release();
+                semaphorePlusButton.Release();
             }
         }
 
