@@ -208,14 +208,14 @@ namespace ZalriVia.Forms.Sensor
 
                                         firmwareUpdateResult = r;
 
-                                        // Ensures only one retry is in flight. The loop spins
+                                        // Ensures only one retry is in flight. The loop polls
                                         // until the retry's continuation clears the flag and
                                         // stores the result.
                                         bool isRetrying = false;
 
-                                        while (!firmwareUpdateResult && count < 3)
+                                        while (!Volatile.Read(ref firmwareUpdateResult) && Volatile.Read(ref count) < 3)
                                         {
-                                            if (!isRetrying)
+                                            if (!Volatile.Read(ref isRetrying))
                                             {
                                                 isRetrying = true;
                                                 firmwareUpdate.UpdateAsync(sensor).ToAsync().Then(r2 =>
@@ -224,17 +224,17 @@ namespace ZalriVia.Forms.Sensor
                                                     count++;
                                                     // Shows the retry number, 1 to 3.
                                                     MessageBox.Show(string.Format(mainMenuForm.allTextStrings.Sensor_UpdateFailedRetrying, count));
-                                                    isRetrying = false;
+                                                    Volatile.Write(ref isRetrying, false);
                                                 });
                                             }
+                                            Thread.Sleep(100);
                                         }
-
-                                        isUpdating = false;
 
                                         // After the last failed retry, an error is shown and the
                                         // operator is sent back to sensor settings.
                                         if (!firmwareUpdateResult)
                                         {
+                                            Volatile.Write(ref isUpdating, false);
                                             MessageBoxDP messageBoxDp = new MessageBoxDP(mainMenuForm,
                                                 mainMenuForm.allTextStrings.SensorUpdateError,
                                                 MessageBoxDP.Buttons.OK);
@@ -247,6 +247,7 @@ namespace ZalriVia.Forms.Sensor
                                         {
                                             InstalledSensorsListBox.ChangeItemSecondColumn(CurrentUpdateIndex, mainMenuForm.allTextStrings.Completed);
                                             CurrentUpdateIndex++;
+                                            Volatile.Write(ref isUpdating, false);
                                         }
 
                                     });
@@ -267,7 +268,7 @@ namespace ZalriVia.Forms.Sensor
                                 }
                             }
 
-                            if (!isUpdating)
+                            if (!Volatile.Read(ref isUpdating))
                             {
                                 // All rows have been handled, so success is reported and the
                                 // operator returns to sensor settings.
@@ -281,6 +282,7 @@ namespace ZalriVia.Forms.Sensor
                                     }
 
                                     Invoke(new Action(ActivateSensorSettingsForm));
+                                    return;
                                 }
                                 while (!IsHandleCreated)
                                 {
@@ -290,7 +292,6 @@ namespace ZalriVia.Forms.Sensor
                                 {
                                     InstalledSensorsListBox.DrawListBox();
                                 }));
-                                i++;
                             }
                             else
                             {
