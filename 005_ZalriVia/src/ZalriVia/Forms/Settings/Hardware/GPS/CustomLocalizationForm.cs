@@ -208,6 +208,7 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS
                             if (((LocalizationPreset)c).Name == localization.Name)
                             {
                                 new MessageBoxDP(mainMenuForm, string.Format(mainMenuForm.allTextStrings.LocalizationAlreadyExists, localization.Name), MessageBoxDP.Buttons.OK).ShowDialog();
+                                return;
                             }
                         }
                     }
