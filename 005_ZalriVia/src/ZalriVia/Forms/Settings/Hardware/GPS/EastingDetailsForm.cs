@@ -116,7 +116,12 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS
 
         private void NextButton_Pressed(object sender, EventArgs e)
         {
-            xyzParameters.dCoordinates.Y = Convert.ToDouble(calculator.Text);
+            double y;
+            if (!double.TryParse(calculator.Text, out y))
+            {
+                return;
+            }
+            xyzParameters.dCoordinates.Y = y;
 
             // "eastingdetails" tells the northing form which form opened it.
             var nextForm = new NorthingDetailsForm(this.mainMenuForm, "", "eastingdetails", xyzParameters) { Visible = true };
@@ -152,7 +157,12 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS
         private void UseButton_Pressed(object sender, EventArgs e)
         {
             // Y is overwritten before storing, so the stored parameters carry the entered easting.
-            xyzParameters.dCoordinates.Y = Convert.ToDouble(calculator.Text);
+            double y;
+            if (!double.TryParse(calculator.Text, out y))
+            {
+                return;
+            }
+            xyzParameters.dCoordinates.Y = y;
             // Stored under adjustmentName before the details form reopens, so that form can read
             // the stored value.
             mainMenuForm.ex.StoreXYZ(this.adjustmentName, this.xyzParameters);

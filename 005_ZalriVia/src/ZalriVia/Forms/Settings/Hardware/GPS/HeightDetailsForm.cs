@@ -110,9 +110,14 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS
         private void NextButton_Pressed(object sender, EventArgs e)
         {
             // Parses with the current culture, matching the prefill format; for example, "12,5"
-            // under a comma-decimal culture gives 12.5. Empty or non-numeric text throws
-            // FormatException, and this handler has no catch.
-            xyzParameters.dCoordinates.Z = Convert.ToDouble(calculator.Text);
+            // under a comma-decimal culture gives 12.5. Empty or non-numeric text is rejected
+            // and the screen stays open.
+            double z;
+            if (!double.TryParse(calculator.Text, out z))
+            {
+                return;
+            }
+            xyzParameters.dCoordinates.Z = z;
             // "heightdetails" tells the name screen where its Back button returns.
             new NameDetailsForm(mainMenuForm, "", "heightdetails", xyzParameters) { Visible = true }.Activate();
             this.DisposeAndClose();
@@ -147,7 +152,12 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS
         /// </summary>
         private void UseButton_Pressed(object sender, EventArgs e)
         {
-            xyzParameters.dCoordinates.Z = Convert.ToDouble(calculator.Text);
+            double z;
+            if (!double.TryParse(calculator.Text, out z))
+            {
+                return;
+            }
+            xyzParameters.dCoordinates.Z = z;
 
             mainMenuForm.ex.StoreXYZ(adjustmentName, xyzParameters);
 

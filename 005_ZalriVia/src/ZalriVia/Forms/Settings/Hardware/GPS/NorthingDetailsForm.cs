@@ -117,7 +117,12 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS
 
         private void NextButton_Pressed(object sender, EventArgs e)
         {
-            xyzParameters.dCoordinates.X = Convert.ToDouble(calculator.Text);
+            double x;
+            if (!double.TryParse(calculator.Text, out x))
+            {
+                return;
+            }
+            xyzParameters.dCoordinates.X = x;
 
             // "northingdetails" tells the height step to return here on Back and lets it carry the
             // parameters forward.
@@ -152,7 +157,12 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS
         {
             // Only X changes here. StoreXYZ then saves the whole parameter set under the existing
             // name.
-            xyzParameters.dCoordinates.X = Convert.ToDouble(calculator.Text);
+            double x;
+            if (!double.TryParse(calculator.Text, out x))
+            {
+                return;
+            }
+            xyzParameters.dCoordinates.X = x;
             mainMenuForm.ex.StoreXYZ(adjustmentName, xyzParameters);
 
             var adjustmentDetailsForm = new AdjustmentDetailsForm(mainMenuForm, adjustmentName) { Visible = true };
