@@ -130,10 +130,10 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS
             {
                 string selectedDC = listBox.SelectedItemName;
 
-                // The first full path that contains the selected name is used.
+                // The first full path whose file name equals the selected name is used.
                 foreach (string p in filepaths)
                 {
-                    if (p.Contains(selectedDC))
+                    if (string.Equals(Path.GetFileName(p), selectedDC, StringComparison.Ordinal))
                     {
                         selectedfilepath = p;
                         break;
