@@ -120,7 +120,7 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS
             System.Threading.Thread.CurrentThread.CurrentUICulture = LocalizationsForm.GetSelectedCulture(mainMenuForm.allTextStrings.SelectedLanguage);
 
             string countryName;
-            if (countryCode.Length >= 0 && LocalizationManager.CountryNames.TryGetValue(countryCode, out countryName))
+            if (countryCode != null && LocalizationManager.CountryNames.TryGetValue(countryCode, out countryName))
             {
                 str += mainMenuForm.allTextStrings.Country_Country + " – " + countryName + System.Environment.NewLine;
             }
