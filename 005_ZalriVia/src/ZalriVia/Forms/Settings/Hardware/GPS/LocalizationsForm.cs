@@ -379,6 +379,11 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS
          */
         private void DeleteButton_Pressed(object sender, EventArgs e)
         {
+            if (listBox.NumberOfItems == 0)
+            {
+                return;
+            }
+
             YesOrNoForm yesOrNo = new YesOrNoForm(mainMenuForm, "Do you want to delete '" + listBox.SelectedItemName + "'?");
 
             DialogResult dialogResult = yesOrNo.ShowDialog();
@@ -420,6 +425,11 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS
          */
         private void SelectButton_Pressed(object sender, EventArgs e)
         {
+            if (listBox.NumberOfItems == 0)
+            {
+                return;
+            }
+
             // Same rule as in DeleteButton_Pressed: the filtered list at the current path must
             // line up item for item with the list box rows.
             ILocalizationPreset selectedPreset = CleanLocalizationPresetsCollection(localizationPresets.SelectPresets(localizationPresetsPath)).ToList()[listBox.SelectedIndex];
@@ -499,10 +509,10 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS
          */
         private void CheckAndDownloadDependencies(LocalizationPreset preset)
         {
-            // Any exception is swallowed, so isDependencyCheckPassed keeps whatever value it had
-            // at that point.
+            // Any exception is logged and marks the check as failed.
             try
             {
+                isCancelbuttonPressed = false;
                 // The Where is deferred, so every Count, Any and ToList on this sequence checks
                 // Exists again. StartDownloadFiles takes its ToList snapshot before any file has
                 // been fetched.
@@ -599,9 +609,15 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS
                 {
                     isDependencyCheckPassed = CreateLocalization(preset);
                 }
+                else
+                {
+                    isDependencyCheckPassed = false;
+                }
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                ExceptionLogger.LogToFile(e);
+                isDependencyCheckPassed = false;
             }
         }
 
