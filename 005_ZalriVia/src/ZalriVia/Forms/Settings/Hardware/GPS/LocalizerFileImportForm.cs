@@ -29,6 +29,7 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS
         /// the using block, so the WebClient is not disposed while a transfer is still running.
         /// </summary>
         private readonly ManualResetEvent downloadCompleted = new ManualResetEvent(false);
+        private WebClient activeClient;
 
         private PictureBoxButton BackButton;
         private OneColumnListBox listBox;
@@ -148,8 +149,11 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS
                 {
                     using (var client = new WebClient())
                     {
+                        Exception downloadError = null;
+                        activeClient = client;
                         client.DownloadFileCompleted += (sender, e) =>
                         {
+                            downloadError = e.Error;
                             downloadCompleted.Set();
                         };
 
@@ -165,6 +169,10 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS
                         // Blocks only this worker thread. LongRunning below gives it its own
                         // thread, because it sits idle for the whole transfer.
                         downloadCompleted.WaitOne();
+                        if (downloadError != null)
+                        {
+                            throw downloadError;
+                        }
                     }
                 }, TaskCreationOptions.LongRunning);
 
@@ -203,10 +211,13 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS
             sqlWaitMessageBox.CancelButton.Pressed += CancelButton_Pressed;
 
             cancellationToken = new CancellationTokenSource();
-            // Releases the worker blocked on downloadCompleted when the operator cancels.
+            // Cancels the running transfer when the operator cancels; its completion then releases
+            // the worker blocked on downloadCompleted.
             cancellationToken.Token.Register(() =>
             {
-                downloadCompleted.Set();
+                var client = activeClient;
+                if (client != null)
+                    client.CancelAsync();
             });
 
             Task.Run(() => StartDownloadFile(sqlWaitMessageBox, fileName, filepath + "\\" + selectedFileName));
@@ -215,7 +226,8 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS
 
             // Runs after the dialog returns. It gives the copy the source's last-write time
             // instead of the time of the copy.
-            System.IO.File.SetLastWriteTime(filepath + "\\" + selectedFileName, new System.IO.FileInfo(fileName).LastWriteTime);
+            if (System.IO.File.Exists(filepath + "\\" + selectedFileName))
+                System.IO.File.SetLastWriteTime(filepath + "\\" + selectedFileName, new System.IO.FileInfo(fileName).LastWriteTime);
         }
 
         private void CancelButton_Pressed(object sender, EventArgs e)
