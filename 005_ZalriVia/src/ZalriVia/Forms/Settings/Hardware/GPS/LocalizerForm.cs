@@ -268,8 +268,17 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS
 
         private void ConnectToInternet(object state)
         {
-            mainMenuForm.GnssController.MakeInternetConnection(mainMenuForm.gpsInformation.positionSystemStruct, true, false);
-            StopWait(mainMenuForm.GnssController.IsInternetAndRasConnectedZalriViaGNSS(), mainMenuForm.allTextStrings.Cellular_Internet + " " + mainMenuForm.allTextStrings.Navigation_OK);
+            bool connected = false;
+            try
+            {
+                mainMenuForm.GnssController.MakeInternetConnection(mainMenuForm.gpsInformation.positionSystemStruct, true, false);
+                connected = mainMenuForm.GnssController.IsInternetAndRasConnectedZalriViaGNSS();
+            }
+            catch (Exception)
+            {
+            }
+
+            StopWait(connected, mainMenuForm.allTextStrings.Cellular_Internet + " " + mainMenuForm.allTextStrings.Navigation_OK);
         }
 
         /// <summary>
