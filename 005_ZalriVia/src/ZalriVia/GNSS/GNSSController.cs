@@ -296,7 +296,7 @@ namespace ZalriVia.GNSS
 				}
 				catch (Exception)
 				{
-					// ignored
+					error = GnssRoverInitializeError.UnknownError;
 				}
 
 				// The ComPort semaphore taken in InitializeGNSS is released only at the end of
@@ -470,6 +470,8 @@ namespace ZalriVia.GNSS
 			if (!settingGNSSSettings)
 			{
 				settingGNSSSettings = true;
+				try
+				{
 
 				// The serial port for GNSS data output is set up once per controller, on the first
 				// call only.
@@ -643,7 +645,11 @@ namespace ZalriVia.GNSS
 					status = Status.FinishedSuccesfully;
 				}
 
+				}
+				finally
+				{
 				settingGNSSSettings = false;
+				}
 				SetStatusAfterConnecting(toConnect);
 			}
 		}
