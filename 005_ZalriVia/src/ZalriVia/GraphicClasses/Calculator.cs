@@ -28,6 +28,10 @@ namespace ZalriVia.GraphicClasses
 		/// first digit is pressed.
 		/// </summary>
 		int iMaxAllowableCharactersBeforeComma;
+		/// <summary>
+		/// Digit limit chosen by the kind code constructor, kept for the scale factor kinds.
+		/// </summary>
+		private int iScaleFactorMaxCharactersBeforeComma;
 		enumTypeOfOperatingSystem TypeOfOperatingSystem;
 		/// <summary>
 		/// Index of the first "," or "." in Text. CommaOrDotInTextBox sets it only when a separator
@@ -96,7 +100,7 @@ namespace ZalriVia.GraphicClasses
 		#endregion Text
 		/// <summary>
 		/// Only the first constructor sets this. Instances built with the second constructor keep
-		/// 1, so OKToWrite takes the lengths or angles limit for them.
+		/// 1, so OKToWrite takes the lengths, angles or scale factor limit for them.
 		/// </summary>
 		private int iCalculatorType = 1;
 
@@ -213,6 +217,7 @@ namespace ZalriVia.GraphicClasses
 				iMaxAllowableCharactersBeforeComma = 3;
 				bWithPlussMinus = false;
 			}
+			iScaleFactorMaxCharactersBeforeComma = iMaxAllowableCharactersBeforeComma;
 			// Placement is computed after the kind is chosen, because bWithPlussMinus changes the
 			// layout.
 			CalculatorPanelLocation = mainMenuForm.gmc.calculatorMet.CalcPanelLocation(callingWindowsForm, bWithPlussMinus);
@@ -3601,7 +3606,7 @@ namespace ZalriVia.GraphicClasses
 					}
 					else
 					{
-						iMaxAllowableCharactersBeforeComma = mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsBeforeComma_Lengths;	
+						iMaxAllowableCharactersBeforeComma = TypeOfCalculator == enumTypeOfCalculator.EnterScaleFactor ? iScaleFactorMaxCharactersBeforeComma : mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsBeforeComma_Lengths;	
 						iMaxAllowableCharactersBeforeComma = iMaxAllowableCharactersBeforeComma + 1;
 					}
 					
@@ -3630,7 +3635,7 @@ namespace ZalriVia.GraphicClasses
 					}
 					else
 					{
-						iMaxAllowableCharactersBeforeComma = mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsBeforeComma_Lengths;	
+						iMaxAllowableCharactersBeforeComma = TypeOfCalculator == enumTypeOfCalculator.EnterScaleFactor ? iScaleFactorMaxCharactersBeforeComma : mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsBeforeComma_Lengths;	
 					}
 					
 					if ((Text.Length < iMaxAllowableCharactersBeforeComma) && (bCommaOrDotInTextBox == false))
