@@ -87,6 +87,10 @@ namespace TorlaLin.Forms
                 UseFulIOMethods.HandleSqlException(ex, mainMenuForm);            
                 progressWatcher.OnOperationFinished(new OperationFinishedEventArgs(OperationFinishedEventArgs.ResultEnum.OperationFailed));
             }
+            catch (Exception)
+            {
+                progressWatcher.OnOperationFinished(new OperationFinishedEventArgs(OperationFinishedEventArgs.ResultEnum.OperationFailed));
+            }
         }
 
         private void SetSettingsGPS()

@@ -133,8 +133,8 @@ namespace ZalriVia.GraphicClasses.VariousForms
         private void DoFirmwareDownloadWork(object progressWatcherObject)
         {
             ZalriViaIOMethods.ProgressbarHelper.ProgressWatcher myObj = (ZalriViaIOMethods.ProgressbarHelper.ProgressWatcher)progressWatcherObject;
-            // Only SqlException is caught; any other exception skips OnOperationFinished, and the
-            // wait dialog is then closed only by whatever else the progress watcher does.
+            // Any exception is caught and reported through OnOperationFinished, so the wait
+            // dialog is always told the operation finished.
             try
             {
                 files = DatabaseOperationsZalriViaCloud.AdministratorOperations.GetFirmwareFiles(
@@ -148,6 +148,11 @@ namespace ZalriVia.GraphicClasses.VariousForms
                 UseFulIOMethods.HandleSqlException(e, mainMenuForm);
 
                 // Every SqlException is reported as no internet access, whatever its cause.
+                myObj.OnOperationFinished(new ZalriViaIOMethods.ProgressbarHelper.OperationFinishedEventArgs(ZalriViaIOMethods.ProgressbarHelper.OperationFinishedEventArgs.ResultEnum.OperationFailedNoInternetAccess));
+            }
+            catch (Exception)
+            {
+                files = null;
                 myObj.OnOperationFinished(new ZalriViaIOMethods.ProgressbarHelper.OperationFinishedEventArgs(ZalriViaIOMethods.ProgressbarHelper.OperationFinishedEventArgs.ResultEnum.OperationFailedNoInternetAccess));
             }
         }
@@ -168,6 +173,11 @@ namespace ZalriVia.GraphicClasses.VariousForms
                 //// Hide the Sql wait box
                 UseFulIOMethods.HandleSqlException(e, mainMenuForm);
 
+                myObj.OnOperationFinished(new ZalriViaIOMethods.ProgressbarHelper.OperationFinishedEventArgs(ZalriViaIOMethods.ProgressbarHelper.OperationFinishedEventArgs.ResultEnum.OperationFailedNoInternetAccess));
+            }
+            catch (Exception)
+            {
+                files = null;
                 myObj.OnOperationFinished(new ZalriViaIOMethods.ProgressbarHelper.OperationFinishedEventArgs(ZalriViaIOMethods.ProgressbarHelper.OperationFinishedEventArgs.ResultEnum.OperationFailedNoInternetAccess));
             }
         }
