@@ -25,6 +25,11 @@ namespace TorlaLin.Forms
             InitializeComponent();
 
             this.filePath = filePath;
+        }
+
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
 
             // The unzip runs on a thread-pool thread so the form's message loop keeps running. Any
             // change to the form from that work must go through Invoke, so the window handle is

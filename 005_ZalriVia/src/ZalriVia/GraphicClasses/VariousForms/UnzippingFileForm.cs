@@ -19,6 +19,11 @@ namespace ZalriVia.GraphicClasses.VariousForms
         {
             InitializeComponent();
             this.filePath = filePath;
+        }
+
+        protected override void OnShown(System.EventArgs e)
+        {
+            base.OnShown(e);
 
             // Unzipping runs on a pool thread so the form stays responsive; the form is closed by
             // SetDialogResult once the work is done, through Invoke, so the window handle is
