@@ -154,6 +154,7 @@ namespace TorlaLin.Forms
         public void StartWait(string sToDisplay)
         {
             bStopWait = false;
+            bSuccesStop = false;
             sToWrite = sToDisplay;
             
             this.Enabled = false;

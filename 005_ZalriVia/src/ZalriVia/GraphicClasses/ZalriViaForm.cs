@@ -98,6 +98,7 @@ namespace ZalriVia.GraphicClasses
             // StartWait blocks this thread until StopWait sets bStopWait, so StopWait has to be
             // called from another thread; this loop only ends when that flag is set.
             bStopWait = false;
+            bSuccesStop = false;
             sToWrite = sToDisplay;
             // The form is disabled while the wait is shown, so input is blocked during the wait.
             bool bTemp = this.Enabled;
@@ -145,6 +146,7 @@ namespace ZalriVia.GraphicClasses
             UseFulDisposeMethods.Dispose(b);
             UseFulDisposeMethods.Dispose(pb);
             UseFulDisposeMethods.Dispose(graph);
+            this.Enabled = bTemp;
             bWaitStopped = true;
         }
         #endregion
