@@ -614,7 +614,8 @@ namespace ZalriVia.LanguageTextStrings
                     case AvailableLanguages.Italian:
                         return "fronte benna verticale";
                     case AvailableLanguages.Russian:
-                        return "";
+                        // Russian returns the English wording here.
+                        return "Bucket front vertical";
                     case AvailableLanguages.Turkish:
                         return "dikey on kova";
                     case AvailableLanguages.Polish:
