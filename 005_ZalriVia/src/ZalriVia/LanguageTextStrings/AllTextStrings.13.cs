@@ -1008,7 +1008,7 @@ namespace ZalriVia.LanguageTextStrings
                 switch (enumAvailableLanguages)
                 {
                     case AvailableLanguages.Czech:
-                        return "Směr přičného sklonu";
+                        return "Směr podelného sklonu";
                     case AvailableLanguages.Espanol:
                         return "Dirección cabeceo ";
                     case AvailableLanguages.Norwegian:
