@@ -41,13 +41,9 @@ namespace TorlaLin.Text
         }
 
         /// <summary>
-        /// Placeholder shown in place of a sensor value. Polish gets "-0" and every other language
-        /// gets "-". Code that recognises a missing value by comparing against this text must use
-        /// this property rather than a literal, or it will miss the Polish form.
+        /// Placeholder shown in place of a sensor value: "-" in every language.
         /// </summary>
-        public string Sensor_NoValueToDisplay => (SelectedLanguage == AvailableLanguages.Polish)
-           ? "-0"
-           : "-";
+        public string Sensor_NoValueToDisplay => "-";
 
         /// <summary>
         /// Only nine languages have their own text here. Danish, Deutsch, Dutch, Norwegian and

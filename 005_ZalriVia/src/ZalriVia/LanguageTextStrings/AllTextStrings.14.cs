@@ -63,8 +63,8 @@ namespace ZalriVia.LanguageTextStrings
 
 		/// <summary>
 		/// Placeholder shown where a sensor has no value to display. Every case returns the same
-		/// text except Polish, so a caller that compares the result with a fixed string gets a
-		/// different answer when Polish is selected.
+		/// text, so a caller that compares the result with a fixed string gets the same answer
+		/// whichever language is selected.
 		/// </summary>
 		internal string Sensor_NoValueToDisplay
 		{
@@ -96,9 +96,9 @@ namespace ZalriVia.LanguageTextStrings
 						return Convert.ToString("-");
 					case AvailableLanguages.Turkish:
 						return Convert.ToString("-");
-					// Polish is the only case in this switch whose text differs from the others.
+					// Polish returns the same text as the others.
 					case AvailableLanguages.Polish:
-						return Convert.ToString("-0");
+						return Convert.ToString("-");
 					case AvailableLanguages.Korean:
 						return Convert.ToString("-");
 					// Also reached for English and for any language not listed.
