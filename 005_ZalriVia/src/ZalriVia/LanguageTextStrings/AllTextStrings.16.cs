@@ -747,9 +747,9 @@ namespace ZalriVia.LanguageTextStrings
                     case AvailableLanguages.Norwegian:
                         return "Største feil";
                     case AvailableLanguages.Swedish:
-                        return "Manuell";
+                        return "Största fel";
                     case AvailableLanguages.Suomi:
-                        return "Manuaalisesti";
+                        return "Suurin virhe";
                     case AvailableLanguages.Dutch:
                         return "Grootste fout";
                     default:
