@@ -222,7 +222,7 @@ namespace TorlaLin.Text
                 else if (SelectedLanguage == AvailableLanguages.French)
                     return "Distance verticale du point de reference au haut du mur";
                 else if (SelectedLanguage == AvailableLanguages.Italian)
-                    return "distanza dal laser al fondo del canale";
+                    return "distanza verticale dal punto di riferimento alla sommità del muro";
                 else if (SelectedLanguage == AvailableLanguages.Korean)
                     return "기준 포인트에서 측벽 상단까지 연직 높이";
                 else if (SelectedLanguage == AvailableLanguages.Turkish)

@@ -526,7 +526,7 @@ namespace ZalriVia.LanguageTextStrings
                     case AvailableLanguages.French:
                         return ("Distance verticale du point de reference au haut du mur");
                     case AvailableLanguages.Italian:
-                        return (" distanza dal laser al fondo del canale ");
+                        return (" distanza verticale dal punto di riferimento alla sommità del muro ");
                     case AvailableLanguages.Russian:
                         return ("Вертикальное расстояние от опорной точки до верха стены");
                     case AvailableLanguages.Turkish:
