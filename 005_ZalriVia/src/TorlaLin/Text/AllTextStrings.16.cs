@@ -373,7 +373,7 @@ namespace TorlaLin.Text
 					case AvailableLanguages.English: return "Trench width";
 					case AvailableLanguages.Espanol: return "Ancho zanja";
 					case AvailableLanguages.French: return "Largeur de tranchée";
-					case AvailableLanguages.Italian: return "lunghezza dello scavo";
+					case AvailableLanguages.Italian: return "larghezza dello scavo";
 					case AvailableLanguages.Korean: return "트렌치 폭";
 					case AvailableLanguages.Norwegian: return "Bredde grøft";
 					case AvailableLanguages.Polish: return "Szerokoœæ rowu";

@@ -707,7 +707,7 @@ namespace ZalriVia.LanguageTextStrings
                     case AvailableLanguages.French: return "Largeur de tranchée";
                     // The Italian text is returned as written, leading and trailing spaces
                     // included.
-                    case AvailableLanguages.Italian: return " lunghezza dello scavo ";
+                    case AvailableLanguages.Italian: return " larghezza dello scavo ";
                     case AvailableLanguages.Russian: return "Ширина траншеи";
                     case AvailableLanguages.Polish: return "Szerokoœæ rowu";
                     case AvailableLanguages.Korean: return "트렌치 폭";
