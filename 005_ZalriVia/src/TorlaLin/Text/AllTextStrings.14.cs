@@ -650,7 +650,7 @@ namespace TorlaLin.Text
                     case AvailableLanguages.English:
                         return "On target";
                     case AvailableLanguages.Espanol:
-                        return "Por encima de objetivo";
+                        return "En objetivo";
                     case AvailableLanguages.French:
                         return "Sur la sible";
                     case AvailableLanguages.Italian:

@@ -643,7 +643,7 @@ namespace ZalriVia.LanguageTextStrings
                         return "Kohteessa";
 
                     case AvailableLanguages.Espanol:
-                        return "Por encima de objetivo";
+                        return "En objetivo";
 
                     case AvailableLanguages.French:
                         return "Sur la sible";
