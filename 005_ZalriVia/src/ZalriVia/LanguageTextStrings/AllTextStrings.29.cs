@@ -350,7 +350,7 @@ namespace ZalriVia.LanguageTextStrings
                         strReturn = "At least one of the measurements or calibration values is wrong, probably the length of the control arm or web. If bucket test one fails repetedly, even though you change the values, start again with excavator test one.";
                         break;
                     case AvailableLanguages.Russian:
-                        strReturn = "";
+                        strReturn = "At least one of the measurements or calibration values is wrong, probably the length of the control arm or web. If bucket test one fails repetedly, even though you change the values, start again with excavator test one.";
                         break;
                     case AvailableLanguages.Suomi:
                         strReturn = "Ainakin yksi mittaus tai kalibrointi on väärin, luultavasti välilevyn tai istukan pituus. Jos kauhtesti menee jatkuvasti väärin, vaikka vaihdat arvoja aloita kaivinkone testi yksi uudelleen.";
@@ -946,7 +946,7 @@ namespace ZalriVia.LanguageTextStrings
                         strContent = "Extend bucket fully and measure the distance between the bucket bolt and the link bolt. Press Next.";
                         break;
                     case AvailableLanguages.Russian:
-                        strContent = "";
+                        strContent = "Extend bucket fully and measure the distance between the bucket bolt and the link bolt. Press Next.";
                         break;
                     case AvailableLanguages.Suomi:
                         strContent = "Ojenna kauha täysin ja mittaa kauhan pultin ja linkin välinen etäisyys. Paina 'Seuraava'";
@@ -1065,7 +1065,7 @@ namespace ZalriVia.LanguageTextStrings
                         strContent = "Retract the bucket fully and measure the distance between the bucket bolt and the link bolt. Press Next.";
                         break;
                     case AvailableLanguages.Russian:
-                        strContent = "";
+                        strContent = "Retract the bucket fully and measure the distance between the bucket bolt and the link bolt. Press Next.";
                         break;
                     case AvailableLanguages.Suomi:
                         strContent = "Vedä kauha sisäänpäin kokonaan ja mittaa kauhan pultin ja linkin välinen etäisyys. Paina 'Seuraava'";
