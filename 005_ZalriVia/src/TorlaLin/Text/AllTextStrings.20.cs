@@ -52,7 +52,7 @@ namespace TorlaLin.Text
                     case AvailableLanguages.Norwegian: return "Fortsett";
                     case AvailableLanguages.English: return "Continue";
                     case AvailableLanguages.Deutsch: return "Continue";
-                    case AvailableLanguages.Dutch: return "Firmware";
+                    case AvailableLanguages.Dutch: return "Doorgaan";
                     case AvailableLanguages.Suomi: return "Jatka";
                     case AvailableLanguages.Swedish: return "Fortsätt";
                     default: return "Continue";

@@ -749,7 +749,7 @@ internal string GPS_Continue
             case AvailableLanguages.Suomi:
                 return "Jatka";
             case AvailableLanguages.Dutch:
-                return "Firmware";
+                return "Doorgaan";
             default:
                 return "Continue";
         }
