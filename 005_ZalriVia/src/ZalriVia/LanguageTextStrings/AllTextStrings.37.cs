@@ -609,7 +609,7 @@ namespace ZalriVia.LanguageTextStrings
                     case AvailableLanguages.Norwegian:
                         return "Koordinatsjekk ikke godkjent";
                     case AvailableLanguages.Dutch:
-                        return "Map zichtbaarheid";
+                        return "Coordinaatcontrole: Niet goedgekeurd";
                     default:
                         return "Coordinate check failed";
                 }
@@ -706,7 +706,7 @@ namespace ZalriVia.LanguageTextStrings
                     case AvailableLanguages.Norwegian:
                         return "har blitt slettet. Hent ny?";
                     case AvailableLanguages.Swedish:
-                        return "Lager";
+                        return "har tagits bort. Ladda ner ny plan?";
                     default:
                         return "has been deleted. Download new plan?";
                 }
@@ -739,7 +739,6 @@ namespace ZalriVia.LanguageTextStrings
         {
             get
             {
-                // The Swedish text here is the same as in Project_HasBeenDeletedGetNew, and
                 // Project_CurrentSurface uses a related Swedish word. Check the Swedish surface
                 // texts together.
                 switch (enumAvailableLanguages)
