@@ -34,12 +34,10 @@ namespace TorlaLin.Text
                 {
                     case MeasuringUnit.Meters:
                         return Navigation_Metre;
-                    // Decimal feet and US survey feet share one label; the two units are not told
-                    // apart in this text.
                     case MeasuringUnit.Decimalfeet:
                         return Navigation_Feet;
                     case MeasuringUnit.USSurveyFeet:
-                        return Navigation_Feet;
+                        return Navigation_USSurveyFeet;
                     // Any unit value not listed, including one added to MeasuringUnit later, falls
                     // back to the metre label.
                     default:

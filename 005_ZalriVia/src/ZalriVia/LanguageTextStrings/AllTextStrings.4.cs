@@ -326,7 +326,7 @@ namespace ZalriVia.LanguageTextStrings
                         }
                     case MeasuringUnit.USSurveyFeet:
                         {
-                            return Navigation_Feet;
+                            return Navigation_USSurveyFeet;
                         }
                     // Any MeasuringUnit value not listed above is labelled as metres. Adding a new
                     // unit needs a case here, otherwise it silently shows the metre label.
