@@ -605,7 +605,7 @@ namespace ZalriVia.LanguageTextStrings
                     case AvailableLanguages.French: return "Longueur de la connection";
                     case AvailableLanguages.Italian: return "lungh. leveraggio benna";
                     case AvailableLanguages.Espanol: return "Longitud conexión";
-                    case AvailableLanguages.Russian: return "";
+                    case AvailableLanguages.Russian: return "Length link";
                     case AvailableLanguages.Turkish: return "uzunluk linki";
                     case AvailableLanguages.Korean: return "링크 길이";
                     // The default returns English for every language that has no case, and the
