@@ -182,12 +182,12 @@ namespace TorlaLin.Text
                     case AvailableLanguages.Suomi: return "Kauhan nimi";
                     case AvailableLanguages.Swedish: return "En skopa med det namnet";
                     case AvailableLanguages.Dutch: return "Een bak genaamd";
-                    case AvailableLanguages.Deutsch: return "Keine Löffel mit diesem Namen";
+                    case AvailableLanguages.Deutsch: return "Ein Löffel mit dem Namen";
                     case AvailableLanguages.Russian: return "Названный ковш";
                     case AvailableLanguages.Italian: return "Nome benna";
                     case AvailableLanguages.Czech: return "Název lžice";
                     case AvailableLanguages.Korean: return "입력된 버켓 이름이";
-                    case AvailableLanguages.Danish: return "Ikke skovl med navn";
+                    case AvailableLanguages.Danish: return "En skovl med navnet";
                     case AvailableLanguages.Turkish: return "kova adı";
                 }
                 // This is the fallback for any language value without a case. Keep it equal to the

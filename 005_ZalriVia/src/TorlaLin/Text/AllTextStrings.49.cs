@@ -101,7 +101,7 @@ namespace TorlaLin.Text
                         return "Grader rotert";
 
                     case ZalriVia.AvailableLanguages.Swedish:
-                        return "Stabilitet";
+                        return "Grader roterat";
                     // The English case falls through to default, as in every property here, so
                     // there is a single English string to maintain.
                     case ZalriVia.AvailableLanguages.English:

@@ -509,9 +509,9 @@ namespace ZalriVia.LanguageTextStrings
                     case AvailableLanguages.Swedish:
                         return "En skopa med det namnet";
                     case AvailableLanguages.Danish:
-                        return "Ikke skovl med navn";
+                        return "En skovl med navnet";
                     case AvailableLanguages.Deutsch:
-                        return "Keine Löffel mit diesem Namen";
+                        return "Ein Löffel mit dem Namen";
                     case AvailableLanguages.Dutch:
                         return "Een bak genaamd";
                     case AvailableLanguages.Suomi:
@@ -915,7 +915,7 @@ namespace ZalriVia.LanguageTextStrings
                     case AvailableLanguages.Norwegian:
                         return "Grader rotert";
                     case AvailableLanguages.Swedish:
-                        return "Stabilitet";
+                        return "Grader roterat";
                 }
                 return "Degrees rotated";
             }
