@@ -462,12 +462,12 @@ namespace ZalriVia.MainMenu
           // text counts as having ':' or '-', so "." may also start the entry.
           if (!this.CommaOrDotInText(this.CalculatorText) || (this.PlussMinusInTextBox() && !this.CommainLastPart()))
           {
-            this.CalculatorText += ".";
+            this.CalculatorText += System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
           }
           break;
         case TextPanelMode.InFocus:
           this.textPanelModeEnum = TextPanelMode.NotInFocus;
-          this.CalculatorText = ".";
+          this.CalculatorText = System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
           break;
       }
     }
