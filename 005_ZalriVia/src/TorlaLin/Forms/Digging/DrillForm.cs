@@ -314,6 +314,7 @@ namespace TorlaLin.Forms.Digging
 				}
 				case PartOfLaserReference.SetBucketTip:
 					drawImageClass.SetReferencePointLaser(drawImageClass.fLaserHeightForProfileCanalAndWall);
+					partOfLaserReferenceEnum = PartOfLaserReference.GetLaserBeam;
 					drawImageClass.SetModeToNormalDigging();
 					drawImageClass.bLaserReferenceMode = false;
 					bDraw = true;

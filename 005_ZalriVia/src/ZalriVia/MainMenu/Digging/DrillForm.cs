@@ -346,6 +346,7 @@ namespace ZalriVia.MainMenu.Digging
                         case PartOfLaserReference.SetBucketTip:
                             // Now it is time to actually set the reference
                             drawImageClass.SetReferencePointLaser(drawImageClass.fLaserHeightForProfileCanalAndWall);
+                            partOfLaserReferenceEnum = PartOfLaserReference.GetLaserBeam;
                             drawImageClass.SetModeToNormalDigging();
                             // Must be here otherwise the reference mode is still in the workspace
                             drawImageClass.bLaserReferenceMode = false;
