@@ -17,6 +17,7 @@ namespace ZalriVia.MainMenu.Digging
         private string currentHarvester;
         bool finishedDrawing = true;
         private Object lockNumber = new Object();
+        private volatile bool stopReader;
 
         float LastArmLength = 0.123f;
         string fromArmSensor = String.Empty;
@@ -130,19 +131,20 @@ namespace ZalriVia.MainMenu.Digging
 
         private void RunNewArmSensor(object obj)
         {
-            while (true)
+            while (!stopReader)
             {
                 // The port can be null or unopened if no candidate port opened, so both are
                 // checked on every pass.
                 if (serialPortNewArmSensor != null)
                 {
                     if (serialPortNewArmSensor.IsOpen)
+                    try
                     {
                         // Waits until at least three bytes are queued before reading.
                         if (serialPortNewArmSensor.BytesToRead > 2)
                         {
-                            // Input is collected across polls until ReadValueOK manages to parse a
-                            // value. Only then is the buffer cleared.
+                            // Input is collected across polls until ReadValueOK parses a value or
+                            // fails to parse it. Only then is the buffer cleared.
                             fromArmSensor += serialPortNewArmSensor.ReadExisting();
                             if (ReadValueOK(fromArmSensor))
                             {
@@ -159,9 +161,16 @@ namespace ZalriVia.MainMenu.Digging
                             }
                         }
                     }
+                    catch (InvalidOperationException)
+                    {
+                        // The port was closed during this pass; the loop condition ends the reader.
+                    }
+                    catch (System.IO.IOException)
+                    {
+                        // The port was closed during this pass; the loop condition ends the reader.
+                    }
                 }
-                // Polls about 20 times a second. The loop has no exit, so it keeps running on the
-                // pool thread even after the port is closed.
+                // Polls about 20 times a second until DisposeAndClose sets stopReader.
                 Thread.Sleep(50);
             }
         }
@@ -191,7 +200,8 @@ namespace ZalriVia.MainMenu.Digging
             }
             catch (Exception e)
             {
-                Exception storePosException = new Exception(toCheck);
+                fromArmSensor = String.Empty;
+                Exception storePosException = new Exception(toCheck, e);
                 UtilityMethods.UseFulIOMethods.WriteExceptionLogToDisk(storePosException, mainMenuForm.VersionNumber, mainMenuForm.CoordinatorId);
             }
             return false;
@@ -375,9 +385,13 @@ namespace ZalriVia.MainMenu.Digging
 
         private void SaveButton_Pressed(object sender, EventArgs e)
         {
-            // Convert.ToSingle throws on calculator text that isn't a number. In that case the
-            // value is not stored and the form stays open.
-            mainMenuForm.ex.StoreHarvesterArmLengthWhenCalibrating(mainMenuForm.ex.GetCurrentExcavatorName, Convert.ToSingle(calculator.Text));
+            // Calculator text that isn't a number is not stored and the form stays open.
+            float armLengthValue;
+            if (!float.TryParse(calculator.Text, out armLengthValue))
+            {
+                return;
+            }
+            mainMenuForm.ex.StoreHarvesterArmLengthWhenCalibrating(mainMenuForm.ex.GetCurrentExcavatorName, armLengthValue);
             new HarvesterSettingsForm(mainMenuForm) { Visible = true }.Activate();
             DisposeAndClose();
 
@@ -393,6 +407,7 @@ namespace ZalriVia.MainMenu.Digging
         {
             // The port is closed first so the background reader stops reading before the form is
             // torn down.
+            stopReader = true;
             if (serialPortNewArmSensor != null)
             {
                 serialPortNewArmSensor.Close();

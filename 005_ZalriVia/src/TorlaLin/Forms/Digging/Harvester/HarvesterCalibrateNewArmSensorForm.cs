@@ -46,9 +46,10 @@ namespace TorlaLin.Forms.Digging.Harvester
         private float LastArmLength = 0.123f;
         /// <summary>
         /// Serial text received but not yet parsed. It grows across reads until ReadValueOK accepts
-        /// it, and is then cleared.
+        /// it or fails to parse it, and is then cleared.
         /// </summary>
         private string fromArmSensor = string.Empty;
+        private volatile bool stopReader;
         private object lockADC = new object();
         private string adcstring = string.Empty;
  
@@ -134,14 +135,15 @@ namespace TorlaLin.Forms.Digging.Harvester
         }
 
         /// <summary>
-        /// Polls every 50 ms and never returns. Each accepted frame adds the parsed length to
-        /// armLength.
+        /// Polls every 50 ms until DisposeAndClose sets stopReader. Each accepted frame adds the
+        /// parsed length to armLength.
         /// </summary>
         private void RunNewArmSensor(object obj)
         {
-            while (true)
+            while (!stopReader)
             {
                 if (serialPortNewArmSensor != null && serialPortNewArmSensor.IsOpen)
+                try
                 {
                     // With two bytes or fewer waiting nothing is read, so short fragments stay in
                     // the driver buffer until more arrive.
@@ -160,7 +162,15 @@ namespace TorlaLin.Forms.Digging.Harvester
                             }
                         }
                     }
-                }                
+                }
+                catch (InvalidOperationException)
+                {
+                    // The port was closed during this pass; the loop condition ends the reader.
+                }
+                catch (System.IO.IOException)
+                {
+                    // The port was closed during this pass; the loop condition ends the reader.
+                }
                 Thread.Sleep(50);
             }
         }
@@ -194,6 +204,7 @@ namespace TorlaLin.Forms.Digging.Harvester
             }
             catch (Exception e)
             {
+                fromArmSensor = string.Empty;
                 ExceptionLogger.LogToFile(e);
             }
             return false;
@@ -237,10 +248,14 @@ namespace TorlaLin.Forms.Digging.Harvester
 
         private void SaveButton_Pressed(object sender, System.EventArgs e)
         {
-            // The saved value is the calculator entry, not the sensor reading. Convert.ToSingle
-            // throws on empty or non-numeric text before anything is stored, and this form then
-            // stays open.
-            this.mainMenuForm.ex.StoreHarvesterArmLengthWhenCalibrating(this.mainMenuForm.ex.GetCurrentExcavatorName, Convert.ToSingle(this.calculator.Text));
+            // The saved value is the calculator entry, not the sensor reading. Empty or
+            // non-numeric text is not stored, and this form then stays open.
+            float armLengthValue;
+            if (!float.TryParse(this.calculator.Text, out armLengthValue))
+            {
+                return;
+            }
+            this.mainMenuForm.ex.StoreHarvesterArmLengthWhenCalibrating(this.mainMenuForm.ex.GetCurrentExcavatorName, armLengthValue);
             HarvesterSettingsForm adcForwardsSettingsForm = new HarvesterSettingsForm(this.mainMenuForm);
             adcForwardsSettingsForm.Visible = true;
             adcForwardsSettingsForm.Activate();
@@ -262,6 +277,7 @@ namespace TorlaLin.Forms.Digging.Harvester
         /// </summary>
         public override void DisposeAndClose()
         {
+            stopReader = true;
             if (serialPortNewArmSensor != null)
             {
                 serialPortNewArmSensor.Close();
