@@ -476,17 +476,18 @@ namespace ZalriVia.MainMenu.Digging
             catch ( Exception )
             {
                 // Only the raw text is logged, so the failing sentence can be read from the
-                // exception log. The method then returns false, so the caller keeps accumulating
-                // text.
+                // exception log. The method then returns false, and the buffered text is dropped
+                // so later readings can be parsed.
                 Exception ex = new Exception( toCheck );
                 UseFulIOMethods.WriteExceptionLogToDisk( ex, mainMenuForm.VersionNumber, mainMenuForm.CoordinatorId );
+                fromArmSensor = string.Empty;
             }
 
             return false;
         }
         private void RunNewArmSensor( object obj )
         {
-            while ( true )
+            while ( !leaveWindow )
             {
                 // At least three bytes must be waiting before reading, so single stray bytes are
                 // not parsed. Polling runs every 100 ms.
@@ -495,7 +496,7 @@ namespace ZalriVia.MainMenu.Digging
                 if ( serialPortNewArmSensor != null && serialPortNewArmSensor.IsOpen && serialPortNewArmSensor.BytesToRead > 2 )
                 {
                     fromArmSensor += serialPortNewArmSensor.ReadExisting( );
-                    // The buffer is cleared only after a successful parse. A partial reading stays
+                    // The buffer is cleared after a parse, or by ReadValueOK when a field fails. A partial reading stays
                     // and is completed by the next ReadExisting.
                     if ( ReadValueOK( fromArmSensor ) )
                         fromArmSensor = string.Empty;
@@ -623,7 +624,7 @@ namespace ZalriVia.MainMenu.Digging
                     // Field 2 carries "S=" followed by degrees. The value is converted to radians
                     // and negated, so "S= 12.5" gives about -0.218 rad. A line with fewer than
                     // three fields throws, and the catch logs it.
-                    fAngleBoomJohnDeere = -0.017453292f * Convert.ToSingle( test[2].Replace( "S=", string.Empty ).Replace( " ", string.Empty ) );
+                    fAngleBoomJohnDeere = -0.017453292f * Convert.ToSingle( test[2].Replace( "S=", string.Empty ).Replace( " ", string.Empty ), CultureInfo.InvariantCulture );
                     if ( test.Length > 5 )
                     {
                         // Field 5 is a running cut counter. A cut is detected only when the
@@ -697,14 +698,14 @@ namespace ZalriVia.MainMenu.Digging
                 // culture's decimal separator are replaced by dots in the latitude.
                 toSendFromHere.Append( ConvertDeegres_Minutstec.deegreminutesdecimalggaformat_radlatitude( chainSawBucketPostionGPSLatitudeXLongitudeYHeightZ.X ).ToString( ).Replace( ",", "." ) + "," );
                 toSendFromHere.Append( chainSawBucketPostionGPSLatitudeXLongitudeYHeightZ.X >= 0 ? "N," : "S," );
-                toSendFromHere.Append( ConvertDeegres_Minutstec.deegreminutesdecimalggaformat_radlongitude( chainSawBucketPostionGPSLatitudeXLongitudeYHeightZ.Y ) + "," );
+                toSendFromHere.Append( ConvertDeegres_Minutstec.deegreminutesdecimalggaformat_radlongitude( chainSawBucketPostionGPSLatitudeXLongitudeYHeightZ.Y ).ToString( ).Replace( ",", "." ) + "," );
                 toSendFromHere.Append( chainSawBucketPostionGPSLatitudeXLongitudeYHeightZ.Y >= 0 ? "E," : "W," );
                 toSendFromHere.Append( (byte)mainMenuForm.gpsInformation.GetFixQuality + "," );
 
                 toSendFromHere.Append( mainMenuForm.gpsInformation.NumberOfSatellites + "," );
                 toSendFromHere.Append( mainMenuForm.gpsInformation.extractGPSInfoCOM1.HorizontalDilutionMultipliedByTen + "," );
-                toSendFromHere.Append( mainMenuForm.gpsInformation.extractGPSInfoCOM1.dEllipsoidalHeight.ToString( "F5" ) + ",M," );
-                toSendFromHere.Append( mainMenuForm.gpsInformation.extractGPSInfoCOM1.fHeightAboveVGS84.ToString( "F5" ) + ",M," );
+                toSendFromHere.Append( mainMenuForm.gpsInformation.extractGPSInfoCOM1.dEllipsoidalHeight.ToString( "F5", CultureInfo.InvariantCulture ) + ",M," );
+                toSendFromHere.Append( mainMenuForm.gpsInformation.extractGPSInfoCOM1.fHeightAboveVGS84.ToString( "F5", CultureInfo.InvariantCulture ) + ",M," );
                 toSendFromHere.Append( mainMenuForm.gpsInformation.TimeInSecondsSinceLastDGPSUpdate + "," );
                 toSendFromHere.Append( mainMenuForm.gpsInformation.StationIdNumber );
 
@@ -810,10 +811,10 @@ namespace ZalriVia.MainMenu.Digging
                         string[] valToDraw = allInfo.ToString( ).Replace( "\\r\\n",";" ).Split( ';' );
                         if ( valToDraw.Length > 1 )
                         {
-                            // This page shows entries 0 to 17 and expects at least 18 entries in
-                            // the buffer. The second and third pages continue from 18 to 35 and 36
+                            // This page shows entries 0 to 17 and is complete only with at least 18
+                            // entries in the buffer. The second and third pages continue from 18 to 35 and 36
                             // to 47.
-                            for ( int i = 0; i < (18); i += 2 )
+                            for ( int i = 0; i < (18) && i + 1 < valToDraw.Length; i += 2 )
                             {
                                 mainMenuForm.gmc.drawStringMet.DrawStatusLine( valToDraw[i], valToDraw[i + 1], ref Top, mainMenuForm, Graphics_ZalriViaForm, StatusLineCondition.OK );
                             }
@@ -823,7 +824,7 @@ namespace ZalriVia.MainMenu.Digging
                         string[] valToDrawSecond = allInfo.ToString( ).Replace( "\\r\\n", ";" ).Split( ';' );
                         if ( valToDrawSecond.Length > 1 )
                         {
-                            for ( int i = (18); i < (36); i += 2 )
+                            for ( int i = (18); i < (36) && i + 1 < valToDrawSecond.Length; i += 2 )
                             {
                                 mainMenuForm.gmc.drawStringMet.DrawStatusLine( valToDrawSecond[i], valToDrawSecond[i + 1], ref Top, mainMenuForm, Graphics_ZalriViaForm, StatusLineCondition.OK );
                             }
@@ -833,7 +834,7 @@ namespace ZalriVia.MainMenu.Digging
                         string[] valToDrawThird = allInfo.ToString( ).Replace( "\\r\\n", ";" ).Split( ';' );
                         if ( valToDrawThird.Length > 1 )
                         {
-                            for ( int i = (36); i < (48); i += 2 )
+                            for ( int i = (36); i < (48) && i + 1 < valToDrawThird.Length; i += 2 )
                             {
                                 mainMenuForm.gmc.drawStringMet.DrawStatusLine( valToDrawThird[i], valToDrawThird[i + 1], ref Top, mainMenuForm, Graphics_ZalriViaForm, StatusLineCondition.OK );
                             }

@@ -649,7 +649,7 @@ namespace TorlaLin.Forms.Digging.Harvester
 					/// becomes ";150", so with a base of 4.0 and a calibration length of 1.2 the
 					/// arm is 4.0 + 1.50 - 1.2 = 4.3. On success the cutter-head vector is
 					/// replaced, and the next kinematics pass uses it. On a parse failure the error
-					/// is logged and false keeps the buffer, so later bytes can complete the value.
+					/// is logged and the buffer is dropped, so later readings can be parsed.
 					/// </summary>
 					bool ReadValueOK(string toCheck)
 					{
@@ -672,13 +672,14 @@ namespace TorlaLin.Forms.Digging.Harvester
 						catch (Exception e)
 						{
 							ExceptionLogger.LogToFile(e);
+							fromArmSensor = string.Empty;
 						}
 						return false;
 					}
 
 					/// <summary>
 					/// Reads only when more than 2 bytes are waiting, adds them to the buffer and
-					/// clears the buffer only after a value was parsed. Polls every 100 ms until
+					/// clears the buffer after a value was parsed or failed to parse. Polls every 100 ms until
 					/// leaveWindow is set.
 					/// </summary>
 					void RunNewArmSensor(object obj)
@@ -827,7 +828,7 @@ namespace TorlaLin.Forms.Digging.Harvester
 
 								string[] sAngleDist = s.Split(new char[] { ',' });
 
-								fAngleBoomJohnDeere = - 0.0174532925f * Convert.ToSingle(sAngleDist[2].Replace("S=", string.Empty).Replace(" ", string.Empty));
+								fAngleBoomJohnDeere = - 0.0174532925f * Convert.ToSingle(sAngleDist[2].Replace("S=", string.Empty).Replace(" ", string.Empty), System.Globalization.CultureInfo.InvariantCulture);
 
 								if (sAngleDist.Length > 5)
 								{
@@ -904,7 +905,7 @@ namespace TorlaLin.Forms.Digging.Harvester
 						// letter follows the sign of its angle.
 						sb.Append(ConvertDeegres_Minutstec.deegreminutesdecimalggaformat_radlatitude(chainSawBucketPostionGPSLatitudeXLongitudeYHeightZ.X).ToString().Replace(",", ".") + ",");
 						sb.Append(chainSawBucketPostionGPSLatitudeXLongitudeYHeightZ.X >= 0 ? "N," : "S,");
-						sb.Append(ConvertDeegres_Minutstec.deegreminutesdecimalggaformat_radlongitude(chainSawBucketPostionGPSLatitudeXLongitudeYHeightZ.Y) + ",");
+						sb.Append(ConvertDeegres_Minutstec.deegreminutesdecimalggaformat_radlongitude(chainSawBucketPostionGPSLatitudeXLongitudeYHeightZ.Y).ToString().Replace(",", ".") + ",");
 						sb.Append(chainSawBucketPostionGPSLatitudeXLongitudeYHeightZ.Y >= 0 ? "E," : "W,");
 
 						#endregion
@@ -914,8 +915,8 @@ namespace TorlaLin.Forms.Digging.Harvester
 						sb.Append((byte)mainMenuForm.gpsInformation.GetFixQuality + ",");
 						sb.Append(mainMenuForm.gpsInformation.NumberOfSatellites + ",");
 						sb.Append(mainMenuForm.gpsInformation.extractGPSInfoCOM1.HorizontalDilutionMultipliedByTen + ",");
-						sb.Append(mainMenuForm.gpsInformation.extractGPSInfoCOM1.dEllipsoidalHeight.ToString("F5") + ",M,");
-						sb.Append(mainMenuForm.gpsInformation.extractGPSInfoCOM1.fHeightAboveVGS84.ToString("F5") + ",M,");
+						sb.Append(mainMenuForm.gpsInformation.extractGPSInfoCOM1.dEllipsoidalHeight.ToString("F5", System.Globalization.CultureInfo.InvariantCulture) + ",M,");
+						sb.Append(mainMenuForm.gpsInformation.extractGPSInfoCOM1.fHeightAboveVGS84.ToString("F5", System.Globalization.CultureInfo.InvariantCulture) + ",M,");
 						sb.Append(mainMenuForm.gpsInformation.TimeInSecondsSinceLastDGPSUpdate + ",");
 						sb.Append(mainMenuForm.gpsInformation.StationIdNumber);
 
