@@ -43,6 +43,10 @@ namespace ZalriVia.MainMenu
             {
                 components.Dispose();
             }
+            if (disposing && (timer != null))
+            {
+                timer.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -96,6 +100,7 @@ namespace ZalriVia.MainMenu
             this.timer.Interval = 1000;
             this.timer.Enabled = true;
             this.timer.Tick += new EventHandler(timer_Tick);
+            this.FormClosed += new FormClosedEventHandler(SQLWaitMessageBoxDP_FormClosed);
 
 
             progressWatcher.OperationFinished += new ZalriViaIOMethods.ProgressbarHelper.ProgressWatcher.OperationFinishedDelegate(progressWatcher_OperationFinished);
@@ -139,7 +144,7 @@ namespace ZalriVia.MainMenu
 
                         // Step mode depends on the timer for redraws, while progress-bar mode is
                         // driven by events and stops the timer.
-                        timer.Enabled = true;
+                        timer.Enabled = !processFinished;
 
 
                         break;
@@ -217,6 +222,13 @@ namespace ZalriVia.MainMenu
         private void buttonDPCancel_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.Cancel;
+        }
+
+        private void SQLWaitMessageBoxDP_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            processFinished = true;
+            timer.Enabled = false;
+            this.progressWatcher.ProgressChanged -= new ZalriViaIOMethods.ProgressbarHelper.ProgressWatcher.ProgressChangedDelegate(this.progressWatcher_ProgressChanged);
         }
     }
 }
