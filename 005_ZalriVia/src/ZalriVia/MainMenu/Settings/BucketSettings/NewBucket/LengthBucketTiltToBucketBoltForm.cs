@@ -224,6 +224,8 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucket
         /// </summary>
         private double dMaxValueBeforeWarning = 3;
         private double dMinValueBeforeWarning;
+        private bool bLimitsConverted;
+        private bool bRetriedAfterOutOfMemory;
 
 
         internal override void AddControlsAndCreateObjects()
@@ -233,8 +235,12 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucket
                 #region Metric/Imperial
                 // Both limits are converted before the switch and before any press of Next, so
                 // NextButton_Pressed compares against values in the unit the operator types in.
-                dMaxValueBeforeWarning = mainMenuForm.ex.Return_Right_MeasUnit((float)dMaxValueBeforeWarning);
-                dMinValueBeforeWarning = mainMenuForm.ex.Return_Right_MeasUnit((float)dMinValueBeforeWarning);
+                if (!bLimitsConverted)
+                {
+                    dMaxValueBeforeWarning = mainMenuForm.ex.Return_Right_MeasUnit((float)dMaxValueBeforeWarning);
+                    dMinValueBeforeWarning = mainMenuForm.ex.Return_Right_MeasUnit((float)dMinValueBeforeWarning);
+                    bLimitsConverted = true;
+                }
                 #endregion
 
                 switch (ClassCreatedBy)
@@ -346,12 +352,21 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucket
             }
             catch (OutOfMemoryException outOfMemoryException)
             {
-                // On out-of-memory, the picture box and the navigation buttons are released, a
-                // collection is forced, and setup is run again from the start.
+                // On out-of-memory, the picture bitmap and the navigation buttons are released, a
+                // collection is forced, and setup is run again from the start, once.
+                if (bRetriedAfterOutOfMemory)
+                {
+                    throw;
+                }
+                bRetriedAfterOutOfMemory = true;
+
                 MessageBox.Show("OutOfMemoryException caught! Attempting to collect garbage and restart AddControlsAndCreateObjects().");
                 MessageBox.Show("TotalMemory usage [bytes] prior to GC.Collect() =" + GC.GetTotalMemory(false));
 
-                this.PictureBox_ZalriViaForm.Dispose();
+                if (MessageBitmap != null)
+                {
+                    MessageBitmap.Dispose();
+                }
 
                 if (BackButton != null)
                 {

@@ -172,6 +172,8 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket.TiltForms
         /// AddControlsAndCreateObjects.
         /// </summary>
         private double dMaxValueBeforeWarning = 3;
+        private bool bLimitsConverted;
+        private bool bRetriedAfterOutOfMemory;
 
         public override void AddControlsAndCreateObjects()
         {
@@ -179,8 +181,12 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket.TiltForms
             {
                 // Both thresholds are given in the default unit and converted to the current
                 // measuring unit before any comparison.
-                dMaxValueBeforeWarning = mainMenuForm.ex.Return_Right_MeasUnit((float)dMaxValueBeforeWarning);
-                dMinValueBeforeWarning = mainMenuForm.ex.Return_Right_MeasUnit((float)dMinValueBeforeWarning);
+                if (!bLimitsConverted)
+                {
+                    dMaxValueBeforeWarning = mainMenuForm.ex.Return_Right_MeasUnit((float)dMaxValueBeforeWarning);
+                    dMinValueBeforeWarning = mainMenuForm.ex.Return_Right_MeasUnit((float)dMinValueBeforeWarning);
+                    bLimitsConverted = true;
+                }
 
                 switch (ClassCreatedBy)
                 {
@@ -327,12 +333,22 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket.TiltForms
             }
             catch (OutOfMemoryException e)
             {
+                // Setup is run again once; a second OutOfMemoryException is passed on.
+                if (bRetriedAfterOutOfMemory)
+                {
+                    throw;
+                }
+                bRetriedAfterOutOfMemory = true;
+
                 MessageBox.Show("OutOfMemoryException caught! Attempting to collect garbage and restart AddControlsAndCreateObjects().");
                 // The reported total is taken before the collection, to show how much memory was
                 // in use at the failure.
                 MessageBox.Show("TotalMemory usage [bytes] prior to GC.Collect() =" + GC.GetTotalMemory(false));
 
-                PictureBox_ZalriViaForm.Dispose();
+                if (MessageBitmap != null)
+                {
+                    MessageBitmap.Dispose();
+                }
                 if (BackButton != null)
                 {
                     BackButton.Dispose();
