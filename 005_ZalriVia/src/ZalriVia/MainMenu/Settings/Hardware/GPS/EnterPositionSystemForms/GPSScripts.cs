@@ -995,10 +995,9 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.EnterPositionSystemForms
             gpsInformation.Write("SetGPIOFunctionality, GP2, Output, none, LevelLow\r\n", 500);
             gpsInformation.Write("SetGPIOFunctionality, GP3, Output, none, LevelLow\r\n", 500);
             gpsInformation.Write("setCOMSettings, COM2, , , , , RTS|CTS\r\n", 500);
-            // The elevation mask command has no terminator. It is completed by the CRLF of the
-            // following baud command, so the two end up on one line unless the receiver splits
-            // them.
-            gpsInformation.Write("sem,+PVT," + gpsInformation.positionSystemStruct.iElevationMask.ToString(), 500);
+            // The elevation mask command carries its own CRLF, so it is sent as a line separate
+            // from the following baud command.
+            gpsInformation.Write("sem,+PVT," + gpsInformation.positionSystemStruct.iElevationMask.ToString() + "\r\n", 500);
             gpsInformation.Write("SetComSettings,+COM2,baud115200" + "\r\n", 500);
             gpsInformation.Write("SetComSettings,+COM1,baud2400" + "\r\n", 500);
             gpsInformation.Write("setDataInOut, COM1, CMD, SBF\r\n", 500);
