@@ -469,6 +469,8 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 
 		volatile Thread readThread;
 
+		volatile bool bStopReadThread;
+
 		internal bool suspendRead;
 
 		internal GPS_InformationClass(MainMenuForm mainMenuFormIncoming, PositionSystemStruct posStructIncoming)
@@ -645,13 +647,13 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 
 		private void ReadThread()
 		{
-			while (true)
+			while (!bStopReadThread)
 			{
 				// Waits in 50 ms steps while reading is suspended, so that other code can use the
 				// port in the meantime.
 				if (suspendRead)
 				{
-					while (suspendRead)
+					while (suspendRead && !bStopReadThread)
 					{
 						Thread.Sleep(50);
 					}
@@ -788,6 +790,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 		internal void ReleaseSerialPorts()
 		{
 			bDoNotRehook = true;
+			bStopReadThread = true;
 
 			if (UsefulBoolMethods.IsDemoOr2D(mainMenuForm.gpsOrRegularModeEnum) && mainMenuForm != null && mainMenuForm.gps_simulator != null)
 			{
@@ -897,6 +900,8 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 
 				bInContactWithCOM1 = true;
 
+				try
+				{
 				switch (typeOfOperation)
 				{
 					case TypeOfOperation.Regular:
@@ -1034,10 +1039,13 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
 
 						break;
 				}
-
-				if (!bDoNotRehook && !UsefulBoolMethods.IsDemoOr2D(mainMenuForm.gpsOrRegularModeEnum))
+				}
+				finally
 				{
-					SerialDataReceived += new SerialDataReceivedEventHandler(GPS_InformationClass_SerialDataReceived);
+					if (!bDoNotRehook && !UsefulBoolMethods.IsDemoOr2D(mainMenuForm.gpsOrRegularModeEnum))
+					{
+						SerialDataReceived += new SerialDataReceivedEventHandler(GPS_InformationClass_SerialDataReceived);
+					}
 				}
 			}
 		}
