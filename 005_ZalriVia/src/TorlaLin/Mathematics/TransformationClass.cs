@@ -630,8 +630,8 @@ namespace TorlaLin.Mathematics
 
 			var arrayOfNoPredefined = mainMenuForm.ex.GetAllProjectionNames();
 			// A user-defined projection with the same name takes precedence over the country
-			// defaults. Only origin latitude and central meridian are converted from degrees here;
-			// the other angles are passed as stored.
+			// defaults. The saved angles are in degrees and are converted here; the angle from the
+			// rectified skew grid is passed as stored.
 			if (UsefulBoolMethods.CheckIfNameIsEqualToOneInArray(posStruct.sProjection, arrayOfNoPredefined))
 			{
 				ProjectionValuesForm.ProjectionParameters incomingParams =
@@ -640,9 +640,9 @@ namespace TorlaLin.Mathematics
 				dOriginLatitude = incomingParams.dLatitudeOrigin * Intro.degtorad;
 				incomingParams.dCentralMeridian = incomingParams.dCentralMeridian * Intro.degtorad;
 				SetRighitProjection(incomingParams.dK0, incomingParams.dCentralMeridian, incomingParams.dFalseNorth,
-									incomingParams.dFalseEast, incomingParams.ellipsoid, dOriginLatitude, incomingParams.dLongitudeOrigin,
-									incomingParams.dFirstStandardParallell, incomingParams.dSecondStandardParallell,
-									incomingParams.dAzimuthAtCentre, incomingParams.dAngleFromRectifiedSkewGrid);
+									incomingParams.dFalseEast, incomingParams.ellipsoid, dOriginLatitude, incomingParams.dLongitudeOrigin * Intro.degtorad,
+									incomingParams.dFirstStandardParallell * Intro.degtorad, incomingParams.dSecondStandardParallell * Intro.degtorad,
+									incomingParams.dAzimuthAtCentre * Intro.degtorad, incomingParams.dAngleFromRectifiedSkewGrid);
 
 			}
 			else if (countryWeAreIn == AvailableCountrys.Holland)

@@ -245,13 +245,13 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
                     // example, 15 degrees becomes 15 × π / 180 ≈ 0.2618 rad.
                     dOriginLatitude = pelParams.dLatitudeOrigin * (Math.PI / 180d);
                     // The central meridian is changed in place on the loaded parameter copy, while
-                    // dLongitudeOrigin is passed on unconverted.
+                    // the other saved angles are converted as they are passed on.
                     pelParams.dCentralMeridian = pelParams.dCentralMeridian * (Math.PI / 180d);
                     SetRighitProjection(pelParams.dK0, pelParams.dCentralMeridian,
                     pelParams.dFalseNorth, pelParams.dFalseEast,
                     pelParams.ellipsoid,
-                    dOriginLatitude, pelParams.dLongitudeOrigin,
-                    pelParams.dFirstStandardParallell, pelParams.dSecondStandardParallell, pelParams.dAzimuthAtCentre, pelParams.dAngleFromRectifiedSkewGrid);
+                    dOriginLatitude, pelParams.dLongitudeOrigin * (Math.PI / 180d),
+                    pelParams.dFirstStandardParallell * (Math.PI / 180d), pelParams.dSecondStandardParallell * (Math.PI / 180d), pelParams.dAzimuthAtCentre * (Math.PI / 180d), pelParams.dAngleFromRectifiedSkewGrid);
                 }
                 else if (countryWeAreIn == AvailableCountrys.Holland)
                 {
