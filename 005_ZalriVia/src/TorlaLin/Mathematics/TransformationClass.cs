@@ -1174,7 +1174,7 @@ namespace TorlaLin.Mathematics
 					dK0Incoming = 0.9998;
 					dFalseNorthIncoming = 5806000;
 					dFalseEastIncoming = 4603000;
-					dOriginLatitudeIncoming = ConvertDeegres_Minutstec.rad_deg_min_sec(50, 0, 7);
+					dOriginLatitudeIncoming = ConvertDeegres_Minutstec.rad_deg_min_sec(53, 0, 7);
 					dOriginLongitudeIncoming = ConvertDeegres_Minutstec.rad_deg_min_sec(21, 30, 10);
 					dEllipsoidIncoming = Ellipsoid.Krassowsky;
 					typeOfProjectionIncoming = TYpeOfProjection.doubleStereographic;

@@ -262,7 +262,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
                         dFalseEastIncoming = 4603000;
                         // The seconds argument 07 is an integer literal with a leading zero. C#
                         // reads it as decimal 7, not octal.
-                        dOriginLatitudeIncoming = ConvertDeegres_Minutstec.rad_deg_min_sec(50, 0, 07);
+                        dOriginLatitudeIncoming = ConvertDeegres_Minutstec.rad_deg_min_sec(53, 0, 07);
                         dOriginLongitudeIncoming = ConvertDeegres_Minutstec.rad_deg_min_sec(21, 30, 10);
                         dEllipsoidIncoming = Ellipsoid.Krassowsky;
                         typeOfProjectionIncoming = TYpeOfProjection.doubleStereographic;
