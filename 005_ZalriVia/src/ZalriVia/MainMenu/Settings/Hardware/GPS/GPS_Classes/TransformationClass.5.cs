@@ -191,8 +191,8 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
                     dOriginNorthIncoming = ConvertDeegres_Minutstec.rad_deg_min_sec(3.0, 0.0, 0.0);
                     // 46 degrees 30 minutes, which is 46.5 degrees.
                     dCentralMeridianIncoming = ConvertDeegres_Minutstec.rad_deg_min_sec(46.0, 30.0, 0.0);
-                    dFalseNorthIncoming = 700000.0;
-                    dFalseEastIncoming = 6600000.0;
+                    dFalseNorthIncoming = 6600000.0;
+                    dFalseEastIncoming = 700000.0;
                     dEllipsoidIncoming = ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.GRS1980;
                     break;
             };
