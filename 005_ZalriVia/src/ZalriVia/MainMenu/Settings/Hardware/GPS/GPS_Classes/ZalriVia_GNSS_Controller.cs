@@ -224,9 +224,9 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes {
         internal void DisConnectRas() {
             if (rasControllerclass != null) {
                 bool bDisconnectTried = false;
-                // The loop repeats until RAS reports Disconnected, but DisConnect is called only
-                // once. If the state never changes, this loops forever and keeps stopping NTRIP.
-                while (GetRasConnState != RasConnState.Disconnected) {
+                // DisConnect is called only once, followed by a bounded wait; the loop then ends
+                // whether or not RAS reports Disconnected.
+                while (GetRasConnState != RasConnState.Disconnected && bDisconnectTried == false) {
                     if (mainMenuForm.zalriViaGNSSController.rover.NtripClientStatus != NtripClientStatus.Stopped) {
                         mainMenuForm.zalriViaGNSSController.rover.NtripClientStop();
                     }
@@ -342,6 +342,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes {
             // status.
             if (bSettingGPSSettings == false) {
                 bSettingGPSSettings = true;
+                try {
 
                 if (bSerialPortSet == false) {
                     bSerialPortSet = true;
@@ -467,7 +468,10 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes {
                 else {
                     status = Status.FinishedSuccesfully;
                 }
-                bSettingGPSSettings = false;
+                }
+                finally {
+                    bSettingGPSSettings = false;
+                }
                 // bSettingGPSSettings is cleared before this wait, which can last up to 15 s, so
                 // another settings pass can start during it.
                 SetStatusAfterConnecting(toConnect);
