@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace ZalriVia.MainMenu.Settings.Hardware.GPS.Geoid
 {
@@ -24,9 +25,9 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.Geoid
         internal static dGeoideHeightGridStruct Get_GeoideStruct_From_StringWithLatLonHei(string sIncoming)
         {
             string[] sFirstFour = UsefulStringMethods.SplitWithWhiteSpace(sIncoming);
-            return new dGeoideHeightGridStruct(Convert.ToDouble(sFirstFour[0].Replace(" ", "")),
-                                               Convert.ToDouble(sFirstFour[1].Replace(" ", "")),
-                                               Convert.ToDouble(sFirstFour[2].Replace(" ", "")));
+            return new dGeoideHeightGridStruct(Convert.ToDouble(sFirstFour[0].Replace(" ", ""), CultureInfo.InvariantCulture),
+                                               Convert.ToDouble(sFirstFour[1].Replace(" ", ""), CultureInfo.InvariantCulture),
+                                               Convert.ToDouble(sFirstFour[2].Replace(" ", ""), CultureInfo.InvariantCulture));
         }
 
         /// <summary>
