@@ -192,9 +192,11 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                 DeleteButton.Visible = false;
 			}
 
-            UseButton.Visible = false;
+            // The list always has a row ("none" when there are no files), so the file array
+            // tells whether there is a grid to choose or delete.
+            UseButton.Visible = geoidNameArray.Length > 0;
 
-            DeleteButton.Visible = false;
+            DeleteButton.Visible = geoidNameArray.Length > 0;
 
          
 		}//end: AddControlsAndCreateObjects()
@@ -214,9 +216,9 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 			// The tapped row becomes the chosen row before its name is stored.
 			listBox.ChosenItem = listBox.SelectedIndex;
             
-            // In the UK the list shows the British grid, but the store matches typeGrid; the
-            // TypeGrid.GreatBritain case is reached only when that value was passed in.
-            switch (typeGrid)
+            // In the UK the list shows the British grid, so the British grid store is used;
+            // otherwise the store matches typeGrid.
+            switch (mainMenuForm.ex.ReadCountry() == AvailableCountrys.UK ? TypeGrid.GreatBritain : typeGrid)
             {
                 case TypeGrid.X:
                     mainMenuForm.ex.StoreCurrentGridX(listBox.ItemName(listBox.SelectedIndex),
