@@ -91,9 +91,10 @@ namespace TorlaLin.Forms.Settings.Hardware.HelmertSettings
                     listBox.SelectedIndex = 0;
                 }
 
-                // This is attached after the initial selection is set, so only later selection
-                // changes drive the Details and Delete visibility.
+                // This is attached after the initial selection is set and run once for it, so the
+                // initial row drives the Details and Delete visibility as later changes do.
                 listBox.SelectedIndexChanged += new EventHandler(listBox_SelectedIndexChanged);
+                listBox_SelectedIndexChanged(listBox, EventArgs.Empty);
             }
             else
             {

@@ -145,6 +145,7 @@ mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm),
                 }
 
                 listBox.SelectedIndexChanged += new EventHandler(listBox_SelectedIndexChanged);
+                listBox_SelectedIndexChanged(listBox, EventArgs.Empty);
 
             }
             else
