@@ -133,8 +133,18 @@ namespace TorlaLin.Forms.Settings.Hardware
                 projectionParameters2.dK0 = transverseMercatorParameters2.ScaleFactor;
                 projectionParameters2.dLatitudeOrigin = transverseMercatorParameters2.OriginLat * 57.29577951308232;
                 projectionParameters2.dLongitudeOrigin = transverseMercatorParameters2.OriginLong * 57.29577951308232;
-                // Every file of this format gets this same fixed ellipsoid.
+                // The ellipsoid is the known one whose radius and flattening the file gives; a file
+                // giving another ellipsoid, or none, keeps the site ellipsoid.
                 projectionParameters2.ellipsoid = Ellipsoid.TemporarySiteAustralia;
+                foreach (Ellipsoid known in Enum.GetValues(typeof(Ellipsoid)))
+                {
+                    var knownParameters = EllipsoidClass.GetEllipsoidParameters(known);
+                    if (Math.Abs(knownParameters.a - ellipsoidParameters.Radius) < 0.001 && Math.Abs(1.0 / knownParameters.f - 1.0 / ellipsoidParameters.Flattening) < 0.0001)
+                    {
+                        projectionParameters2.ellipsoid = known;
+                        break;
+                    }
+                }
                 string text = Path.GetFileNameWithoutExtension(projectFiles[listBox.SelectedIndex]);
                 // Entries carrying the file's name are deleted before being created again, so
                 // importing the same file twice replaces the earlier import.

@@ -178,9 +178,18 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                 projParam.dK0 = tr.ScaleFactor;
                 projParam.dLatitudeOrigin = tr.OriginLat * 180.0 / Math.PI;
                 projParam.dLongitudeOrigin = tr.OriginLong * 180.0 / Math.PI;
-                // The ellipsoid is fixed here and not taken from the file; ellipsoidParameters is
-                // read but not used.
+                // The ellipsoid is the known one whose radius and flattening the file gives; a file
+                // giving another ellipsoid, or none, keeps the site ellipsoid.
                 projParam.ellipsoid = MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.TemporarySiteAustralia;
+                foreach (MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid known in Enum.GetValues(typeof(MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid)))
+                {
+                    var knownParameters = MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.EllipsoidClass.GetEllipsoidParameters(known);
+                    if (Math.Abs(knownParameters.a - ellipsoidParameters.Radius) < 0.001 && Math.Abs(1.0 / knownParameters.f - 1.0 / ellipsoidParameters.Flattening) < 0.0001)
+                    {
+                        projParam.ellipsoid = known;
+                        break;
+                    }
+                }
 
                 String localisationName = Path.GetFileNameWithoutExtension(projectFiles[listBox.SelectedIndex]);
 
