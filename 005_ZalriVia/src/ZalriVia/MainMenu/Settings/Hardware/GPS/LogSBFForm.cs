@@ -78,6 +78,8 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
             // Invoke marshals the drawing onto the UI thread, because the event is raised
             // elsewhere.
+            try
+            {
             this.Invoke(
                 (ThreadStart)delegate
                 {
@@ -90,6 +92,11 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                         finishedDrawing = true;
                     }
                 });
+            }
+            catch (ObjectDisposedException)
+            {
+                // The form was closed while this block was waiting for the UI thread.
+            }
         }
 
         private void BackButton_Pressed(object sender, EventArgs e)
