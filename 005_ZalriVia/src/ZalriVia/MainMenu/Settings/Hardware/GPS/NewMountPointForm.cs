@@ -323,7 +323,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         }
 
         /// <summary>
-        /// Moves one step back. At step 1 or below, going back leaves the wizard for the mountpoint
+        /// Moves one step back. At step 0, going back leaves the wizard for the mountpoint
         /// chooser and drops any unsaved input. Otherwise the previous step is rebuilt with the
         /// values entered so far.
         /// </summary>
@@ -331,7 +331,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
         {
             this.iWhereToStart--;
 
-            if(iWhereToStart <= 0 )
+            if(iWhereToStart < 0 )
             {
                 ChooseMountPointForm chooseMountPointForm = new ChooseMountPointForm(mainMenuForm, sNavigationSetupName, this.iSelectedIndexToReturn,
                        bWizard, cellSettings, bFromDiggingWarningsForm);

@@ -183,15 +183,14 @@ namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriV
 
 
         /// <summary>
-        /// Back from step 1 or step 0 brings the count to 0 or below and leaves for
-        /// ChooseMountPointForm; only step 2 returns to an earlier step, namely 1. This path writes
-        /// nothing to the stored casters.
+        /// Back from step 0 brings the count below 0 and leaves for ChooseMountPointForm; steps 1
+        /// and 2 return to the step before. This path writes nothing to the stored casters.
         /// </summary>
         private void BackButton_Pressed(object sender, EventArgs e)
         {
             iWhereToStart--;
 
-            if (iWhereToStart <= 0)
+            if (iWhereToStart < 0)
             {
                 ChooseMountPointForm form = new ChooseMountPointForm(mainMenuForm, sNavigationSetupName, iSelectedIndexToReturn, bWizard, cellSettings, bFromDiggingWarningsForm);
                 form.Visible = true;
