@@ -75,9 +75,9 @@ namespace TorlaLin.Forms.Sensor.ExternalSensors.RoationSensors
 
         private void SaveButton_Pressed(object sender, EventArgs e)
         {
-            // A zero entry is rejected so the stored scale factor is never zero. The form stays
-            // open for a new entry.
-            if (calculator.EnteredNumberIsZero)
+            // A zero entry, or a measured turn of zero, is rejected so the stored scale factor is
+            // never zero or infinite. The form stays open for a new entry.
+            if (calculator.EnteredNumberIsZero || anglesRotated == 0)
             {
                 GeneralErrorForm generalErrorForm = new GeneralErrorForm(this, ErrorState.NameCanNotBeZero);
                 generalErrorForm.Visible = true;

@@ -64,15 +64,15 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         #endregion
         #region SaveButton_Pressed(object sender, EventArgs e)
         void SaveButton_Pressed(object sender, EventArgs e)
-        {       if(calculator.EnteredNumberIsZero==true)
+        {       if(calculator.EnteredNumberIsZero==true || anglesRotated==0)
                 {       new GeneralErrorForm(this, ErrorState.NameCanNotBeZero) {Visible=true}.Activate(); 
                 }
                 else
                 {      double degreesToTurnCalculator=Math.Abs(Convert.ToDouble(calculator.Text));   //Enter degrees counterclockwise and clockwise, this is to OK both forms
 
                        // Scale factor = real degrees / measured degrees. For example, entering 90
-                       // when the sensor measured 45 gives 2.0. A measured angle of zero would
-                       // divide by zero.
+                       // when the sensor measured 45 gives 2.0. A measured angle of zero is
+                       // refused above.
                        rotationSensor.AngleScaleFactor=degreesToTurnCalculator/anglesRotated;
 
                         // The stored rotation sensor at index 0 is deleted and then added back, so
