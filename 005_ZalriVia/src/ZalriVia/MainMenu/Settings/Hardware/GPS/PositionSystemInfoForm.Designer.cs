@@ -689,13 +689,13 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
 
 
-                                        listBox.ChangeItemSecondColumn(4, mainMenuForm.gpsInformation.NumberOfSatellites_GPS.ToString());
-                                        listBox.ChangeItemSecondColumn(5, mainMenuForm.gpsInformation.NumberOfSatellites_GLONASS.ToString());
-                                        listBox.ChangeItemSecondColumn(6, UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(mainMenuForm.gpsInformation.GDOPAnt1.ToString(), 3));
+                                        listBox.ChangeItemSecondColumn(8, mainMenuForm.gpsInformation.NumberOfSatellites_GPS.ToString());
+                                        listBox.ChangeItemSecondColumn(9, mainMenuForm.gpsInformation.NumberOfSatellites_GLONASS.ToString());
+                                        listBox.ChangeItemSecondColumn(4, UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(mainMenuForm.gpsInformation.GDOPAnt1.ToString(), 3));
 
-                                        listBox.ChangeItemSecondColumn(7, UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(mainMenuForm.gpsInformation.QualityNorthingXAnt1.ToString(), 3));
-                                        listBox.ChangeItemSecondColumn(8, UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(mainMenuForm.gpsInformation.QualityEastingYAnt1.ToString(), 3));
-                                        listBox.ChangeItemSecondColumn(9, UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(mainMenuForm.gpsInformation.QualityHeightZAnt1.ToString(), 3));
+                                        listBox.ChangeItemSecondColumn(5, UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(mainMenuForm.gpsInformation.QualityNorthingXAnt1.ToString(), 3));
+                                        listBox.ChangeItemSecondColumn(6, UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(mainMenuForm.gpsInformation.QualityEastingYAnt1.ToString(), 3));
+                                        listBox.ChangeItemSecondColumn(7, UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(mainMenuForm.gpsInformation.QualityHeightZAnt1.ToString(), 3));
 
 
                                     }
