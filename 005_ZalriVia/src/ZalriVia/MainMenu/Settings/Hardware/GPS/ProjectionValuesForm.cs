@@ -121,7 +121,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS {
             bool bShouldContinue = true;
             // A zero scale factor k0 is refused and the page stays open. A zero is allowed for
             // every other value.
-            if (this.calculator.EnteredNumberIsZero == true) {
+            if (this.calculator != null && this.calculator.EnteredNumberIsZero == true) {
                 switch (this.valueToSet) {
                     case ValueToSet.k0:
                         bShouldContinue = false;
@@ -129,7 +129,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS {
                 }
             }
             if (bShouldContinue == true) {
-                if (this.calculator.EnteredNumberIsZero == true) {
+                if (this.calculator != null && this.calculator.EnteredNumberIsZero == true) {
                     this.calculator.Text = "0";
                 }
                 switch (this.valueToSet) {
