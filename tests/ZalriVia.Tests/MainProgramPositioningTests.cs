@@ -318,6 +318,28 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// A UTM zone 32 position (the projection the Danish EU89 zone 32 choice sets up) turned back into
+        /// latitude and longitude, as the position system does for the harvester's log: the northing and
+        /// easting of 56.2 N, 9.7 E give that latitude and longitude again.
+        /// </summary>
+        [Fact]
+        public void AUtmNorthingAndEastingGiveBackTheirLatitudeAndLongitude()
+        {
+            var utm = new TorlaLin.Mathematics.Projections.RedfearnSeries(0.9996,
+                ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.EllipsoidClass.GetEllipsoidParameters(
+                    ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.GRS1980),
+                9 * Degree, 500000, 0, 0, 0, menu);
+            double east = 0, north = 0;
+            utm.GetXY_CoordinatesFromLongLat(9.7 * Degree, 56.2 * Degree, ref east, ref north);
+            Assert.Equal(543431.3, east, 1);
+            Assert.Equal(6228559.9, north, 1);
+
+            utm.GetLatLongFromXY(north, east, out double longitude, out double latitude);
+            Assert.Equal(56.2, latitude / Degree, 6);
+            Assert.Equal(9.7, longitude / Degree, 6);
+        }
+
+        /// <summary>
         /// A waypoint, as the waypoint screen stores it for the current project, is kept with its
         /// project: two projects, each with its own.
         /// </summary>
