@@ -474,6 +474,43 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// A new dual-grade project whose first point is taken with the bucket (Z 245.0) and a digging
+        /// height of 1.5: going back from the next step to the height screen and confirming 1.5 again
+        /// leaves the point at 243.5, the height taken off once.
+        /// </summary>
+        [Fact]
+        public void ADiggingHeightConfirmedAgainIsTakenOffTheBucketPointOnce()
+        {
+            using (var menu = MainMenu())
+            {
+                var values = NewProjectValues(menu);
+                values.ZalriViaProjectChoosen(DiggingModes_ZalriViaGPS.DualGrade);
+                object dualGrade = MainProgramWindow.Field(values, "dualGradeValues");
+                FieldInfo step = dualGrade.GetType().GetField("formToGoToEnum", BindingFlags.Instance | BindingFlags.NonPublic);
+                values.TemporarySetRightValue(TypeOfVectorSetup.TwoPoints);
+                step.SetValue(dualGrade, Enum.Parse(step.FieldType, "ChooseHowToGetCoordinate_1"));
+                values.TemporarySetRightValue(WayToChoosePoint.Bucket);
+                // on the bucket step, the bucket screen's reading
+                step.SetValue(dualGrade, Enum.Parse(step.FieldType, "Use_BucketForm_1"));
+                values.TemporarySetRightValue(new dVector3(6643400, 607500, 245.0));
+                values.GoToRightForm(new ChooseHowToGetCoordinateForm(values) { Visible = true }, true, false, "");
+
+                for (int entry = 0; entry < 2; entry++)
+                {
+                    var height = Application.OpenForms.OfType<AnyTypeOfCalculatorForm>().Single();
+                    ((ZalriVia.GraphicClasses.Calculator)MainProgramWindow.Field(height, "calculator")).Text = "1.5";
+                    MainProgramWindow.Press(height, "NextButton");
+                    if (entry == 0)
+                        MainProgramWindow.Press(Application.OpenForms.OfType<ChooseHowToGetCoordinateForm>().Single(), "BackButton");
+                }
+
+                var point = ((TorlaLin.Structs.DualGradeStruct)MainProgramWindow.Field(dualGrade, "dualGradeStruct")).FirstPoint;
+                Assert.Equal(243.5, point.Z, 6);
+                CloseScreensBut(menu);
+            }
+        }
+
+        /// <summary>
         /// Documentation info of a documentation made on the machine: its record file comes with the
         /// first point, so before it the screen shows no coordinates (it failed on the missing file);
         /// after two points it shows two (the file's header row was counted as a third).
