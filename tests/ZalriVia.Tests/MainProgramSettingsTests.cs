@@ -624,6 +624,36 @@ namespace ZalriVia.Tests
             }
         }
 
+        /// <summary>
+        /// The last step of the rotation sensor's calibration after a known turn the sensor measured as
+        /// no turn at all: Save with the degrees turned typed in tells that the number is not valid and
+        /// stores no sensor with an endless scale factor.
+        /// </summary>
+        [Fact]
+        public void ARotationSensorThatMeasuredNoTurnIsNotStoredWithAnEndlessScale()
+        {
+            MainMenuForm window = MakeMainWindow("");
+            var sensor = new USDigitalAbsoluteEncoderClass(window, RotationSensorClass.RotationSensorBrandEnum.USDigital, "Cutter head");
+            try
+            {
+                var screen = new TorlaLin.Forms.Sensor.ExternalSensors.RoationSensors.PunchInNumberOfDegreesRotatedRotationSensorForm(
+                    window, TorlaLin.Forms.Sensor.ExternalSensors.RoationSensors.RotateKnownNumberOfDegreesForm.WindowComeFromEnum.EnterSensor, sensor, 0);
+                ((ZalriVia.GraphicClasses.Calculator)Field(screen, "calculator")).Text = "90";
+                Press(screen, "SaveButton");
+
+                RotationSensorClass[] stored = new ExcavatorSettingsIO().GetAllRotationSensors(window, "Cat 320");
+                foreach (RotationSensorClass read in stored)
+                    read.Dispose();
+                Assert.DoesNotContain(stored, read => double.IsInfinity(read.AngleScaleFactor) || double.IsNaN(read.AngleScaleFactor));
+                Assert.Single(Application.OpenForms.OfType<TorlaLin.Forms.Digging.Projects.GeneralErrorForm>());
+            }
+            finally
+            {
+                sensor.Dispose();
+                CloseAll(window);
+            }
+        }
+
         [Fact]
         public void ASensorDeletedOnlyAfterYesLeavesTheOthersInstalled()
         {
