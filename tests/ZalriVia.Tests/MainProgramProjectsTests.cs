@@ -269,6 +269,25 @@ namespace ZalriVia.Tests
         }
 
         [Fact]
+        public void TheNKeyTypesAPlainNInTurkish()
+        {
+            new ExcavatorSettingsIO().StoreLanguage(AvailableLanguages.Turkish);
+            using (var menu = MainMenu())
+            {
+                var values = NewProjectValues(menu);
+                values.ZalriViaProjectChoosen(DiggingModes_ZalriViaGPS.Plane);
+                using (var form = new ProjectNameForm(values))
+                {
+                    var keyBoard = (KeyBoard)typeof(ProjectNameForm).GetField("keyBoard", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    typeof(KeyBoard).GetMethod("NButton_Pressed", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(keyBoard, new object[] { keyBoard, EventArgs.Empty });
+                    typeof(ProjectNameForm).GetMethod("NextButton_Pressed", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+                    Assert.Equal("N", values.sProjectName);
+                }
+                CloseScreensBut(menu);
+            }
+        }
+
+        [Fact]
         public void AListEmptiedOnALaterPageDrawsItsNewItems()
         {
             using (var menu = MainMenu())
