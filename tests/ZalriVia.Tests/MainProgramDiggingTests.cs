@@ -134,6 +134,22 @@ namespace ZalriVia.Tests
             Assert.Equal(height, tip.Z, 3);
         }
 
+        /// <summary>
+        /// A bucket stored with no width (0): the bucket view's scale, taken from the width, is
+        /// infinite, and the search that steps it down until the bucket front fits ends, so the
+        /// use-bucket screens get their bucket (the search never ended: the screen hung).
+        /// </summary>
+        [Fact]
+        public void ABucketWithoutAWidthDoesNotHangTheBucketView()
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            Assert.True(menu.ex.CreateNewBucket("No width", "0.3", "1", "0", false, 0, 0));
+            Assert.True(menu.ex.StoreCurrentBucket("No width"));
+
+            var made = System.Threading.Tasks.Task.Run(() => Excavator());
+            Assert.True(made.Wait(TimeSpan.FromSeconds(30)));
+        }
+
         /// <summary>The side view drawn with GDI+ from the pose: the bucket ends at the tip the pose puts it.</summary>
         [Fact]
         public void TheSideViewIsDrawnWithTheBucketAtTheTip()
