@@ -546,12 +546,12 @@ namespace ZalriVia.MainMenu.Digging
                         break;
 
                     case TypeOfViewEnumZalriViaGPSEnum.ThreeD:
-                        // Dragging right scales the look-at vector by the percentage as a
-                        // fraction, for example 0.25 for a 25 % drag. Dragging left scales it by 1
+                        // Dragging right scales the look-at vector by 1 minus the percentage as a
+                        // fraction, for example 0.75 for a 25 % drag. Dragging left scales it by 1
                         // plus that fraction, for example 1.25.
                         if (this.pMouseDownPoint.X > 0)
                         {
-                            this.drawImageClass.gpsGetInfo.camClass.vLookAtVector.Scale(xDistancePress / 100);
+                            this.drawImageClass.gpsGetInfo.camClass.vLookAtVector.Scale(1 - (xDistancePress / 100));
                         }
                         else
                         {
