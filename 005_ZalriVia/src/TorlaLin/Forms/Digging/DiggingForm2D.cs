@@ -741,7 +741,7 @@ namespace TorlaLin.Forms.Digging
 
         /// <summary>
         /// Runs on every timer tick. The height alarm comes first and applies even in measure mode.
-        /// Measure mode leaves RTS alone. During laser referencing the beep tracks laser hits only,
+        /// Measure mode drives RTS low. During laser referencing the beep tracks laser hits only,
         /// and the return skips the grade sound setting.
         /// </summary>
         private void LetTheSoundsFlyWhenDigging()
@@ -843,6 +843,16 @@ namespace TorlaLin.Forms.Digging
                                 serialPort.RtsEnable = false;
                                 break;
                             }
+                    }
+                }
+                else
+                {
+                    try
+                    {
+                        serialPort.RtsEnable = false;
+                    }
+                    catch
+                    {
                     }
                 }
             }

@@ -896,6 +896,16 @@ namespace ZalriVia.Forms.Digging
 				// Only NoSound reaches this point, and it keeps the beeper line low.
 				this.serialPort.RtsEnable = false;
 			}
+			else
+			{
+				try
+				{
+					this.serialPort.RtsEnable = false;
+				}
+				catch
+				{
+				}
+			}
 		}
 
 		/// <summary>
@@ -1167,6 +1177,7 @@ namespace ZalriVia.Forms.Digging
 			if (this.remindBenchmark)
 			{
 				this.remindBenchmark = false;
+				DateTimeDP dateTimeDP = this.mainMenuForm.ex.ReadLastTimeBenchmarkReminded(this.mainMenuForm.ex.GetCurrentExcavatorName);
 				this.mainMenuForm.ex.WriteLastTimeBenchmarkReminded(this.mainMenuForm.ex.GetCurrentExcavatorName, DateTime.Now);
 				MessageBoxDP messageBoxDP = new MessageBoxDP(this.mainMenuForm, this.mainMenuForm.allTextStrings.Project_CoordinateControlNotPerformed_DoItNow, MessageBoxDP.Buttons.YesAndNo);
 				if (messageBoxDP.ShowDialog() == DialogResult.Yes)
@@ -1178,7 +1189,6 @@ namespace ZalriVia.Forms.Digging
 					this.DisposeAndClose();
 					return;
 				}
-				DateTimeDP dateTimeDP = this.mainMenuForm.ex.ReadLastTimeBenchmarkReminded(this.mainMenuForm.ex.GetCurrentExcavatorName);
 				int days = (DateTime.Now - dateTimeDP.LocalDateTime).Days;
 				ClassDefinitions.SiteClass.HowOftenToCheckBenchmarksEnum howOftenToCheckBenchmarks = this.mainMenuForm.SiteFromDPOffice.HowOftenToCheckBenchmarks;
 				if (howOftenToCheckBenchmarks != ClassDefinitions.SiteClass.HowOftenToCheckBenchmarksEnum.daily)

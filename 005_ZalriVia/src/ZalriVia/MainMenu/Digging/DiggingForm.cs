@@ -479,7 +479,7 @@ namespace ZalriVia.MainMenu.Digging
 
         #region Sound
         /// <summary>
-        /// Sound priority runs in this order: height alarm first, then nothing while measuring,
+        /// Sound priority runs in this order: height alarm first, then silence while measuring,
         /// then laser-hit beeps in laser reference mode, then the depth-based setting. Every branch
         /// that does not beep drives RTS low so the external beeper stops.
         /// </summary>
@@ -586,6 +586,16 @@ namespace ZalriVia.MainMenu.Digging
                             serialPort.RtsEnable = false;
                             break;
                     }
+                }
+            }
+            else
+            {
+                try
+                {
+                    serialPort.RtsEnable = false;
+                }
+                catch
+                {
                 }
             }
         }

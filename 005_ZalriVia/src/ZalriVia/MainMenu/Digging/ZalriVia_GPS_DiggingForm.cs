@@ -360,6 +360,10 @@ namespace ZalriVia.MainMenu.Digging {
 				return;
 			}
 			if (bMeasureMode) {
+				try {
+					serialPort.RtsEnable = false;
+				} catch {
+				}
 				return;
 			}
 			// In laser reference mode only a laser hit beeps, whatever the sound setting is.
@@ -607,11 +611,11 @@ namespace ZalriVia.MainMenu.Digging {
 						DrawToScreen();
 						break;
 					case DrawImageClass.TypeOfViewEnumZalriViaGPSEnum.ThreeD:
-						// In 3D, dragging right scales the look-at vector by p/100 and dragging
-						// left scales it by 1+p/100. A 25 % right drag therefore shrinks it to a
-						// quarter, not by a quarter.
+						// In 3D, dragging right scales the look-at vector by 1-p/100 and dragging
+						// left scales it by 1+p/100. A 25 % right drag therefore shrinks it by a
+						// quarter.
 						if (pMouseDownPoint.X > 0) {
-							drawImageClass.gpsGetInfo.camClass.vLookAtVector.Scale((xPercentChanged) / 100);
+							drawImageClass.gpsGetInfo.camClass.vLookAtVector.Scale(1 - (xPercentChanged) / 100);
 						} else {
 							drawImageClass.gpsGetInfo.camClass.vLookAtVector.Scale(1 + (xPercentChanged) / 100);
 						}
@@ -762,11 +766,19 @@ namespace ZalriVia.MainMenu.Digging {
 				mainMenuForm.serialPortSupervisor.NewSensorData -= new SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
 			}
 			mainMenuForm.bNewSensorData_ActionsFinished = false;
-			// The benchmark reminder shows a modal dialog, so it runs here instead of a new draw
-			// pass; the handler is not resubscribed on this path, so sensor updates stay off until
-			// something else subscribes again.
+			// The benchmark reminder shows a modal dialog, so it runs here, on the UI thread,
+			// instead of a new draw pass; afterwards the handler is resubscribed unless the form is
+			// leaving or a selection mode keeps the feed off.
 			if (remindBenchmark) {
-				ToDoWhenRemindBenchmark();
+				try {
+					Invoke(new MethodInvoker(ToDoWhenRemindBenchmark));
+				} catch (ObjectDisposedException) {
+					return;
+				}
+				mainMenuForm.bNewSensorData_ActionsFinished = true;
+				if (!bDoNotLogOnAgain && !InSelectionWindow()) {
+					mainMenuForm.serialPortSupervisor.NewSensorData += new SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
+				}
 				return;
 			}
 			ThreadPool.QueueUserWorkItem(new WaitCallback(OnNewSensorData));
@@ -846,8 +858,9 @@ namespace ZalriVia.MainMenu.Digging {
 		private void ToDoWhenRemindBenchmark() {
 			if (remindBenchmark) {
 				remindBenchmark = false;
-				// The reminder time is written before the question is asked, so the
-				// NumberOfDaysSince check in the No branch counts from this very reminder.
+				// The previous reminder time is read before the new one is written, so the
+				// NumberOfDaysSince check in the No branch counts from the previous reminder.
+				DateTimeDP tidp = mainMenuForm.ex.ReadLastTimeBenchmarkReminded(mainMenuForm.ex.GetCurrentExcavatorName);
 				mainMenuForm.ex.WriteLastTimeBenchmarkReminded(mainMenuForm.ex.GetCurrentExcavatorName, DateTime.Now);
 				MessageBoxDP showNextProject = new MessageBoxDP( mainMenuForm, mainMenuForm.allTextStrings.Project_CoordinateControlNotPerformed_DoItNow, MessageBoxDP.Buttons.YesAndNo);
 				DialogResult dr = showNextProject.ShowDialog();
@@ -857,7 +870,6 @@ namespace ZalriVia.MainMenu.Digging {
 					calc.Activate();
 					DisposeAndClose();
 				} else {
-					DateTimeDP tidp = mainMenuForm.ex.ReadLastTimeBenchmarkReminded(mainMenuForm.ex.GetCurrentExcavatorName);
 					switch (mainMenuForm.SiteFromDPOffice.HowOftenToCheckBenchmarks) {
 						case ClassDefinitions.SiteClass.HowOftenToCheckBenchmarksEnum.never:
 							break;
