@@ -1072,5 +1072,32 @@ namespace ZalriVia.Tests
 
             Assert.Equal(0, list.FirstShown);
         }
+
+        /// <summary>
+        /// A laser second distance longer than the first gives no laser position (an arcsine of
+        /// more than 1): the laser digging window must be told, also on a Swedish machine, where
+        /// Mono does not write NaN as "NaN".
+        /// </summary>
+        [Fact]
+        public void ALaserSecondDistanceLongerThanTheFirstIsRefusedOnASwedishMachine()
+        {
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("sv-SE");
+            try
+            {
+                SetUpMachine("5", "3", "1", "2", "0");
+                menu.ex.WriteLaserSensor_FirstDistance(Machine, "1");
+                menu.ex.WriteLaserSensor_SecondDistance(Machine, "2");
+
+                var excavator = new UpdateExcavator(menu.ex.GetCurrentExcavatorType(menu), FocusSetting.FocusExcavatorRotationPoint,
+                    Possible_Projects_OneDTwoD.PlaneDigging, menu, enumReferenceMode.RefLaser);
+
+                Assert.True(excavator.bIllegalLaserPosCalculation);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
     }
 }
