@@ -210,6 +210,37 @@ namespace ZalriVia.Tests
         }
 
         [Fact]
+        public void AfterAKitExportTheBackhoeThatWasActiveIsActiveAgain()
+        {
+            string kit = Path.Combine(Path.GetTempPath(), "ZalriVia_Machines_" + Guid.NewGuid().ToString("N") + ".xml");
+            try
+            {
+                using (var window = MakeMainWindow())
+                {
+                    // backhoes are stored under their type's marker and the name the operator gave them
+                    foreach (string name in new[] { "Kit 8t", "Kit 9t" })
+                    {
+                        Assert.True(window.ex.CreateNewExcavator(FileInputOutputConstants.sBackHoeString + name, "4.1", false, "0", "2.1", false, "0", "0.4", "0.3", "0.25", "0.35", "0.1", "1.2", "0.2"));
+                        window.ex.WriteMode(FileInputOutputConstants.sBackHoeString + name, GNSSMode.BackHoe2D);
+                    }
+                    string[] backhoes = new string[0];
+                    window.ex.GetAllBackhoeNames(ref backhoes);
+                    Assert.Equal(2, backhoes.Length);
+                    // the first one is active; the export goes through both
+                    Assert.True(window.ex.StoreCurrentExcavator(backhoes[0], GNSSMode.BackHoe2D));
+
+                    ZalriVia.DataMigration.KitsXMLExportImport.WriteMachines(window, kit);
+
+                    Assert.Equal(backhoes[0], window.ex.GetCurrentExcavatorName);
+                }
+            }
+            finally
+            {
+                File.Delete(kit);
+            }
+        }
+
+        [Fact]
         public void AFileThatIsNoKitIsRefused()
         {
             string notAKit = Path.Combine(Path.GetTempPath(), "notakit_" + Guid.NewGuid().ToString("N") + ".xml");
