@@ -270,6 +270,11 @@ namespace ZalriVia.Tests
                     assemblyName = "ZalriVia, Version=3.1.0.0, Culture=neutral, PublicKeyToken=null";
                     typeName = "ZalriVia.SettingNoLongerKnown";
                 }
+                else if (serializedType == typeof(TorlaLin.Sensor.enumTypeOfSensor))
+                {
+                    assemblyName = "ZalriVia, Version=3.1.0.0, Culture=neutral, PublicKeyToken=null";
+                    typeName = "ZalriVia.Sensor.SerialPortIO.enumTypeOfSensor";
+                }
             }
 
             public override Type BindToType(string assemblyName, string typeName)
@@ -341,6 +346,24 @@ namespace ZalriVia.Tests
             var read = new ExcavatorSettingsIO();
             Assert.Equal(AvailableLanguages.Norwegian, read.ReadLanguage());
             Assert.Equal(new[] { "ZalriVia.SettingNoLongerKnown" }, unknown.ToArray());
+        }
+
+        [Fact]
+        public void ASettingsFileWithASensorTypeUnderItsOlderNameIsRead()
+        {
+            string folder = TorlaLin.ReadWriteClasses.HashTableHandler.ZalriViaFolderPath;
+            Directory.CreateDirectory(folder);
+            using (var stream = File.Create(folder + "OlderSensors.dat"))
+            {
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new OlderProgramNames() }
+                    .Serialize(stream, new Hashtable { ["Boom"] = TorlaLin.Sensor.enumTypeOfSensor.BoomSensor });
+            }
+
+            bool read = false;
+            Hashtable settings = new ExcavatorSettingsIO().GetHashtable("OlderSensors.dat", ref read);
+
+            Assert.True(read);
+            Assert.Equal(TorlaLin.Sensor.enumTypeOfSensor.BoomSensor, settings["Boom"]);
         }
 
         [Fact]
