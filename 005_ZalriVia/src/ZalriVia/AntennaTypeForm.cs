@@ -78,8 +78,8 @@ namespace ZalriVia
                                 
                 listBox = new OneColumnListBox(this,mainMenuForm.allTextStrings.GPS_Antenna,  "", mainMenuForm);
                 gnssAntennaInformation = GnssRover.GnssAntennaCalibrationDatabase;                
-                // Stays negative when no entry matches the stored antenna, or when there is no
-                // GNSS controller, and the first entry is selected then.
+                // Stays negative when no entry matches the stored antenna, and the first entry is
+                // selected then.
                 int iIndextoSelect = -3;
                 int iAntennaCounter = 0;
                 // List rows follow the dictionary's enumeration order; NextButton_Pressed maps the
@@ -88,15 +88,11 @@ namespace ZalriVia
                 foreach (KeyValuePair<GnssAntenna, GnssAntennaInformation> ant in gnssAntennaInformation)
                 {
                     listBox.AddItem(ant.Value.Name);
-                    if (mainMenuForm.zalriViaGNSSController != null)
+                    // The stored antenna is read from the position system being edited.
+                    if (ant.Key == positionSystemStruct.GnssAntenna)
                     {
-                        // The comparison is made only when a GNSS controller exists, against the
-                        // antenna of the edited position system.
-                        if (ant.Key == positionSystemStruct.GnssAntenna)
-                        {
-                            iIndextoSelect = iAntennaCounter;
-                            currentGNSSAntenna = ant.Key;
-                        }
+                        iIndextoSelect = iAntennaCounter;
+                        currentGNSSAntenna = ant.Key;
                     }
                     iAntennaCounter++;
                 }
