@@ -457,7 +457,10 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
                             case GNSSBrand.Veltebex:
                             case GNSSBrand.Veltebex_v1:
                             case GNSSBrand.ZalriVia_GNSS:
-                                openTheseWindow = new EnterMeterPlussMinusCalculalorForm(mainMenuForm, EnterMeterPlussMinusCalculalorForm.TypeOfValue.DopValue, listBoxbjorn.SelectedIndex);
+                                if (this.mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem == TypeOfPositionSystem.Double_GPS)
+                                    openTheseWindow = new EnterMeterPlussMinusCalculalorForm(this.mainMenuForm, EnterMeterPlussMinusCalculalorForm.TypeOfValue.HeadingQuality, listBoxbjorn.SelectedIndex);
+                                else
+                                    openTheseWindow = new EnterMeterPlussMinusCalculalorForm(mainMenuForm, EnterMeterPlussMinusCalculalorForm.TypeOfValue.DopValue, listBoxbjorn.SelectedIndex);
 
                                 break;
                             case GNSSBrand.Alrinor:

@@ -629,7 +629,14 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 							case GPSBrand.Veltebex:
 							case GPSBrand.Veltebex_v1:
 							case GPSBrand.ZalriVia_GNSS:
-								formToGoTo = new EnterMeterPlussMinusCalculalorForm(mainMenuForm, EnterMeterPlussMinusCalculalorForm.TypeOfValue.DopValue, listBoxbjorn.SelectedIndex);
+								if (mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem == TypeOfPositionSystem.Double_GPS)
+								{
+									formToGoTo = new EnterMeterPlussMinusCalculalorForm(mainMenuForm, EnterMeterPlussMinusCalculalorForm.TypeOfValue.HeadingQuality, listBoxbjorn.SelectedIndex);
+								}
+								else
+								{
+									formToGoTo = new EnterMeterPlussMinusCalculalorForm(mainMenuForm, EnterMeterPlussMinusCalculalorForm.TypeOfValue.DopValue, listBoxbjorn.SelectedIndex);
+								}
 								break;
 							case GPSBrand.Alrinor:
 								if (mainMenuForm.gpsInformation.positionSystemStruct.typeOfPositionSystem == TypeOfPositionSystem.Single_GPS)
