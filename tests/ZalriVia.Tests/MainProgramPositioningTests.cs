@@ -340,6 +340,27 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// A two-antenna receiver of another brand than ZalriVia GNSS (Veltebex) lists its heading
+        /// quality in the seventh row of its settings: Details there opens the heading quality's keypad.
+        /// </summary>
+        [Fact]
+        public void TheHeadingQualityRowOfATwoAntennaVeltebexOpensTheHeadingQuality()
+        {
+            var system = new PositionSystemStruct(true)
+            {
+                Name = "Two", GNSSBrand = GNSSBrand.Veltebex, NmeaFormat = NMEAFormat.HRP_and_GGA, typeOfPositionSystem = TypeOfPositionSystem.Double_GPS
+            };
+            menu.ex.CreateNewPositionSystemOrStoreExisting(system, menu, true);
+            menu.ex.StoreCurrentPositionSystem("Two", menu);
+            menu.InitialiseGPSInformation();
+
+            MainProgramWindow.Press(new EnterPositionSystemForm(menu, 6) { Visible = true }, "DetailsButton");
+
+            var keypad = Application.OpenForms.OfType<TorlaLin.Forms.Calculators.EnterMeterPlussMinusCalculalorForm>().Single();
+            Assert.Equal(TorlaLin.Forms.Calculators.EnterMeterPlussMinusCalculalorForm.TypeOfValue.HeadingQuality, MainProgramWindow.Field(keypad, "typeofValue"));
+        }
+
+        /// <summary>
         /// A waypoint, as the waypoint screen stores it for the current project, is kept with its
         /// project: two projects, each with its own.
         /// </summary>
