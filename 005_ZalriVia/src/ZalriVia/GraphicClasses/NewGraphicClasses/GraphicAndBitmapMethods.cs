@@ -287,8 +287,8 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
                         }
                         if (i == 1)
                         {
-                            vTemporary = vectorArrayIncoming[i];
-                            vDifferenceDisplacement = Vector3.Subtract(vectorArrayIncoming[i - 1], vectorArrayIncoming[i]);
+                            vTemporary = vectorArrayIncoming[i - 1];
+                            vDifferenceDisplacement = Vector3.Subtract(vectorArrayIncoming[i], vectorArrayIncoming[i - 1]);
 
                         }
 

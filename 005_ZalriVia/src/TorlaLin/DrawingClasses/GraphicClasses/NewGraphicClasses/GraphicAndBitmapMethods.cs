@@ -243,8 +243,8 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
                         }
                         if (i == 1)
                         {
-                            walkingVector = vectorArrayIncoming[i];
-                            stepVector = Vector3.Subtract(vectorArrayIncoming[i - 1], vectorArrayIncoming[i]);
+                            walkingVector = vectorArrayIncoming[i - 1];
+                            stepVector = Vector3.Subtract(vectorArrayIncoming[i], vectorArrayIncoming[i - 1]);
                         }
                         // Normalize then scale by 10 gives a fixed step of 10 world units whatever
                         // the distance between the two points.
