@@ -339,6 +339,8 @@ namespace ZalriVia.GraphicClasses
             this.ItemArray = new string[0];
             iNumberOfItems = 0;
             saFadedItems = new string[0];
+            itemsAdded.Clear();
+            iSelectedIndex = -3;
             bBiggerThanList = false;
             iFirstShown = 0;
             iLastShown = 0;
@@ -350,7 +352,7 @@ namespace ZalriVia.GraphicClasses
             int iCounter = 0;
             // -3 means no row is highlighted. The SelectedIndex setter only accepts 0..count-1, so
             // this branch is skipped until a real selection is made, and after that the value
-            // never returns to -3.
+            // only returns to -3 when all items are removed.
             if (SelectedIndex != -3)
             {
                 // This moves the window a whole page at a time until the selection lies in
@@ -1067,6 +1069,10 @@ namespace ZalriVia.GraphicClasses
         internal void RemoveItemSelected()
         {
             saFadedItems = UsefulArrayMethods.RemoveItem(saFadedItems, SelectedIndex);
+            if (SelectedIndex < itemsAdded.Count)
+            {
+                itemsAdded.RemoveAt(SelectedIndex);
+            }
             ItemArray = UsefulArrayMethods.RemoveItem(ItemArray, SelectedIndex);
             iNumberOfItems = ItemArray.Length;
 

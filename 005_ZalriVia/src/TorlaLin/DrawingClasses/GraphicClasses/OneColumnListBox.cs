@@ -40,7 +40,8 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
 
 		/// <summary>
 		/// -3 means nothing is selected. The SelectedIndex setter only accepts 0..NumberOfItems-1,
-		/// so once an index is set the list cannot return to -3 through it. While it is -3, taps
+		/// so once an index is set the list cannot return to -3 through it; only RemoveAllItems
+		/// returns it to -3. While it is -3, taps
 		/// never select and DrawListBox uses the plain, unselectable layout.
 		/// </summary>
 		private int iSelectedIndex = -3;
@@ -395,6 +396,8 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
 			ItemArray = new String[0];
 			iNumberOfItems = 0;
 			saFadedItems = new String[0];
+			itemsAdded.Clear();
+			iSelectedIndex = -3;
 			bBiggerThanList = false;
 			iFirstShown = 0;
 			iLastShown = 0;
@@ -1152,6 +1155,10 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
 			// which redraws. An empty list cannot take any index, so it is drawn directly.
 			saFadedItems = 
 				UsefulArrayMethods.RemoveItem(saFadedItems,SelectedIndex);
+			if (SelectedIndex < itemsAdded.Count)
+			{
+				itemsAdded.RemoveAt(SelectedIndex);
+			}
 			ItemArray = 
 				UsefulArrayMethods.RemoveItem(ItemArray,SelectedIndex);
 			iNumberOfItems = ItemArray.Length;
