@@ -132,6 +132,9 @@ namespace TorlaLin.Controls
 
             }
 
+            // A release outside the bounds also ends a timed press, so its flag does not swallow
+            // the next click.
+            ignoreNext = false;
             // if we passed the time limit we want to skip the usual behaviour above.. ONLY for test version this is important
             skipTimeLimit = true;
         }

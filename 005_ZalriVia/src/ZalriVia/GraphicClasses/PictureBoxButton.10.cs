@@ -209,6 +209,9 @@ namespace ZalriVia.GraphicClasses
                     cd(this, EventArgs.Empty);
                 }
             }
+            // A release outside the client area also ends a timed press, so its flag does not
+            // swallow the next click.
+            ignoreNext = false;
             // Tells a still-waiting long-hold check not to fire, because this release has
             // already been handled.
             skipTimeLimit = true;
