@@ -366,8 +366,8 @@ namespace ZalriVia.GraphicClasses
         }
 
         /// <summary>
-        /// This clears items and tags but keeps the page state and bBiggerThanList. New items after
-        /// a clear use the visible count from before.
+        /// This clears items and tags and resets the page state and bBiggerThanList; the selection
+        /// is kept. New items after a clear compute the visible count again.
         /// </summary>
         internal void RemoveAllItems()
         {
