@@ -336,12 +336,11 @@ namespace ZalriVia.MainMenu
 
                         // Rotation of (forward, sideways) by the angle difference, e.g. a
                         // difference of 0 keeps both grades as received.
-                        fGradeForwardRegular = fGradeForwardRegular * fCosDiff + fGradeSideWays * fSinDiff;
+                        float fGradeForwardReceived = fGradeForwardRegular;
+                        fGradeForwardRegular = fGradeForwardReceived * fCosDiff + fGradeSideWays * fSinDiff;
 
-                        // This line reads fGradeForwardRegular after the line above has already
-                        // overwritten it, so the sideways grade is computed from the rotated
-                        // forward value, not the received one.
-                        fGradeSideWays = -fGradeForwardRegular * fSinDiff + fGradeSideWays * fCosDiff;
+                        // The sideways grade is computed from the received forward value.
+                        fGradeSideWays = -fGradeForwardReceived * fSinDiff + fGradeSideWays * fCosDiff;
 
 
                     }
