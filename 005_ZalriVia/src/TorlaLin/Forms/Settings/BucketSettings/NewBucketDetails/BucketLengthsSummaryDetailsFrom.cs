@@ -37,6 +37,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucketDetails
         /// calibration made while this form is open is not shown.
         /// </summary>
         bool bCalibrated;
+        bool bSetupRetried;  //true once setup has been run again after an OutOfMemoryException
 
         /// <summary>
         /// Opens on page 0, the default of iNumberToDisplay. mainMenuForm must be assigned before
@@ -100,7 +101,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucketDetails
             {
                 // On out of memory during setup, the memory total is shown as it stood before
                 // collection. A full collection then runs with finalizers, and the whole setup is
-                // repeated from the start.
+                // repeated from the start once; a second OutOfMemoryException is passed on.
                 MessageBox.Show("OutOfMemoryException caught! Attempting to collect garbage and restart AddControlsAndCreateObjects().");
                 MessageBox.Show("TotalMemory usage [bytes] prior to GC.Collect() =" + GC.GetTotalMemory(false).ToString());
 
@@ -109,6 +110,11 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucketDetails
 
                 e.ToString(); // Added to supress warning
 
+                if (bSetupRetried) { throw; }
+                bSetupRetried = true;
+                if (BackButton != null) { BackButton.Dispose(); BackButton = null; }
+                if (UpButton != null) { UpButton.Dispose(); UpButton = null; }
+                if (DownButton != null) { DownButton.Dispose(); DownButton = null; }
                 AddControlsAndCreateObjects();
             }
         }

@@ -37,6 +37,7 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucketDetails
 
 		private Bitmap ConstantBackGroundToDrawOn;
 		private bool bCalibrated;
+		private bool bSetupRetried;  //true once setup has been run again after an OutOfMemoryException
 
 		/// <summary> 
 		/// Clean up any resources being used.
@@ -111,6 +112,12 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings.NewBucketDetails
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
 
+                // The setup is retried once; a second OutOfMemoryException is passed on.
+                if (bSetupRetried) { throw; }
+                bSetupRetried = true;
+                if (BackButton != null) { BackButton.Dispose(); BackButton = null; }
+                if (UpButton != null) { UpButton.Dispose(); UpButton = null; }
+                if (DownButton != null) { DownButton.Dispose(); DownButton = null; }
                 AddControlsAndCreateObjects();
             }
 	
