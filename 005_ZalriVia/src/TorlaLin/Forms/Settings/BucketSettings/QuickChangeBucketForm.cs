@@ -239,6 +239,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings
         this.mainMenuForm, this);
       this.adjustBucketButton.Pressed += this.adjustBucketButton_Pressed;
       this.adjustBucketButton.BringToFront();
+      this.listBox.SelectedIndexChanged += this.AvailableBucketsListBox_SelectedIndexChanged;
 
       this.BackButton = this.mainMenuForm.gmc.buttonMet.GetRegularBackButton(
         this.mainMenuForm, this);
@@ -385,6 +386,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings
 
           this.sCurrentBucket = this.mainMenuForm.ex.ReadCurrentBucket();
           this.listBox.ChosenItem = this.listBox.SelectedIndex;
+          this.adjustBucketButton.Visible = true;
         }
 
         try

@@ -213,6 +213,7 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings
             adjustBucketButton = mainMenuForm.gmc.buttonMet.GetRegularViewButton(mainMenuForm, this);
             adjustBucketButton.Pressed += new EventHandler(adjustBucketButton_Pressed);
             adjustBucketButton.BringToFront();
+            listBox.SelectedIndexChanged += new EventHandler(AvailableBucketsListBox_SelectedIndexChanged);
 
             //If backbutton is pressed
             BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
@@ -319,6 +320,7 @@ namespace ZalriVia.MainMenu.Settings.BucketSettings
                 // Moving ChosenItem to the new selection keeps the adjust button's visibility rule
                 // in step with the stored bucket.
                 listBox.ChosenItem = listBox.SelectedIndex;
+                adjustBucketButton.Visible = true;
             }
 
             //Stop both tilt and position calibration (if they were running or not)
