@@ -675,6 +675,13 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
         }
 
         /// <summary>
+        /// The selected row as the regular-bucket row map numbers it. A drill bucket has no width
+        /// row, so its rows from 3 on are shifted by one: 4 calibration, 5 drill straight-down
+        /// calibration.
+        /// </summary>
+        private int SelectedRowOfRegularBucket => newBucketWizard_TemporaryStore.BucketType == TypeOfBucketEnum.drill && BucketDetailsListBox.SelectedIndex >= 3 ? BucketDetailsListBox.SelectedIndex + 1 : BucketDetailsListBox.SelectedIndex;
+
+        /// <summary>
         /// Every case opens one edit page and then closes this form. The edit page gets the same
         /// temporary store, so values already entered are carried along. Two kinds of case leave
         /// this form open: the message forms that receive "this", and a selection that matches no
@@ -791,9 +798,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
                                 // Rows 0 to 4 here match what ListBoxSettings adds for a regular
                                 // bucket in these modes: name, type, front length, width,
                                 // calibration.
-                                // A drill bucket has no width row, so its rows from 3 on are
-                                // shifted by one: 4 calibration, 5 drill straight-down calibration.
-                                switch (newBucketWizard_TemporaryStore.BucketType == TypeOfBucketEnum.drill && BucketDetailsListBox.SelectedIndex >= 3 ? BucketDetailsListBox.SelectedIndex + 1 : BucketDetailsListBox.SelectedIndex)
+                                switch (SelectedRowOfRegularBucket)
                                 {
                                     case 0: //name
                                         NewBucketWizard_Step1_BucketNameForm bucketNameForm = new NewBucketWizard_Step1_BucketNameForm(mainMenuForm, newBucketWizard_TemporaryStore);
@@ -991,9 +996,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
                             {
                                 // Regular-bucket rows on the digging warnings path: 0 name, 1
                                 // type, 2 front length, 3 width, 4 calibration.
-                                // A drill bucket has no width row, so its rows from 3 on are
-                                // shifted by one: 4 calibration, 5 drill straight-down calibration.
-                                switch (newBucketWizard_TemporaryStore.BucketType == TypeOfBucketEnum.drill && BucketDetailsListBox.SelectedIndex >= 3 ? BucketDetailsListBox.SelectedIndex + 1 : BucketDetailsListBox.SelectedIndex)
+                                switch (SelectedRowOfRegularBucket)
                                 {
                                     case 0: //name
                                         NewBucketWizard_Step1_BucketNameForm bucketNameForm = new NewBucketWizard_Step1_BucketNameForm(mainMenuForm, newBucketWizard_TemporaryStore, sDiggingWindowToEnter);
