@@ -202,8 +202,9 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                 {
                     numberOfSatellites = string.Empty;
                 }
+                CoordinatesCartesian arp = posInfo != null ? posInfo.AntennaReferencePoint : default(CoordinatesCartesian);
                 // it not already contains this message
-                if (MessageReceived.Contains(messageReceived, e.MessageNumber, sReferenczenlaLorID, posInfo.AntennaReferencePoint) == false)
+                if (MessageReceived.Contains(messageReceived, e.MessageNumber, sReferenczenlaLorID, arp) == false)
                 {
                     messageReceived = UsefulArrayMethods.ExpandArray(messageReceived, new MessageReceived());
                     messageReceived[messageReceived.Length - 1].iMessageNumber = e.MessageNumber;
@@ -211,21 +212,21 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                     messageReceived[messageReceived.Length - 1].TimeSinceLast = "-";
                     messageReceived[messageReceived.Length - 1].Message = e.MessageName;
                     messageReceived[messageReceived.Length - 1].iReferenczenlaLorID = sReferenczenlaLorID;
-                    messageReceived[messageReceived.Length - 1].ARP = posInfo.AntennaReferencePoint;
+                    messageReceived[messageReceived.Length - 1].ARP = arp;
                     // The counter starts from the new element's default of 0, so it becomes 1.
                     messageReceived[messageReceived.Length - 1].iMessageCounter++;
                     messageReceived[messageReceived.Length - 1].NumberOfSatellites = numberOfSatellites;
                 }
                 else // contains existing message
                 {
-                    int i = MessageReceived.GetNumber(messageReceived, e.MessageNumber, sReferenczenlaLorID, posInfo.AntennaReferencePoint);
+                    int i = MessageReceived.GetNumber(messageReceived, e.MessageNumber, sReferenczenlaLorID, arp);
                     DateTime dateTimeNow = DateTime.Now;
                     // Time since the previous message of this row, to one decimal. For example,
                     // 1.04 s shows as "1.0s".
                     messageReceived[i].TimeSinceLast = Math.Round(dateTimeNow.Subtract(messageReceived[i].LastTimeReceived).TotalSeconds, 1).ToString("F1") + "s";
                     messageReceived[i].LastTimeReceived = dateTimeNow;
                     messageReceived[i].Message = e.MessageName;
-                    messageReceived[i].ARP = posInfo.AntennaReferencePoint;
+                    messageReceived[i].ARP = arp;
                     messageReceived[i].iMessageCounter++;
                     messageReceived[i].NumberOfSatellites = numberOfSatellites;
                 }
