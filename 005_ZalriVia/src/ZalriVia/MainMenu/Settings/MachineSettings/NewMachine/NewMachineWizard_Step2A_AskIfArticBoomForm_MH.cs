@@ -118,6 +118,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
         /// </summary>
         void SetValuesWheelLoader()
         {
+            if (newMachineWizard_TemporaryStore == null) return;
             newMachineWizard_TemporaryStore.ArmLength = "0";
             newMachineWizard_TemporaryStore.ArticArmLength = "0";
             newMachineWizard_TemporaryStore.BoomOff_X_Length = "0";
@@ -142,6 +143,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
         /// </summary>
         void SetValuesDoserAntennaOnRoof()
         {
+            if (newMachineWizard_TemporaryStore == null) return;
 
             newMachineWizard_TemporaryStore.ArmLength = "0";
             newMachineWizard_TemporaryStore.ArticArmLength = "0";
@@ -163,6 +165,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
 
         void SetValuesDoserAntennaOnRoofWithBackTool()
         {
+            if (newMachineWizard_TemporaryStore == null) return;
 
             newMachineWizard_TemporaryStore.ArmLength = "0";
             newMachineWizard_TemporaryStore.ArticArmLength = "0";
@@ -188,6 +191,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
         /// </summary>
         void SetValuesDredger()
         {
+            if (newMachineWizard_TemporaryStore == null) return;
             newMachineWizard_TemporaryStore.ArmLength = "0";
             newMachineWizard_TemporaryStore.ArticArmLength = "0";
             newMachineWizard_TemporaryStore.BoomOff_X_Length = "0";
@@ -211,6 +215,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
         /// </summary>
         void SetValuesHarvester()
         {
+            if (newMachineWizard_TemporaryStore == null) return;
             newMachineWizard_TemporaryStore.ArmLength = "0";
             newMachineWizard_TemporaryStore.ArticArmLength = "0";
             newMachineWizard_TemporaryStore.BoomOff_X_Length = "0";
@@ -235,6 +240,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
         /// </summary>
         void SetValuesDoser()
         {
+            if (newMachineWizard_TemporaryStore == null) return;
             newMachineWizard_TemporaryStore.ArmLength = "0";
             newMachineWizard_TemporaryStore.ArticArmLength = "0";
             newMachineWizard_TemporaryStore.BoomOff_X_Length = "0";
@@ -258,6 +264,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
         /// </summary>
         void SetValuesDrainPlow()
         {
+            if (newMachineWizard_TemporaryStore == null) return;
             newMachineWizard_TemporaryStore.ArmLength = "0";
             newMachineWizard_TemporaryStore.ArticArmLength = "0";
             newMachineWizard_TemporaryStore.BoomOff_X_Length = "0";
@@ -460,7 +467,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
 
         /// <summary>
         /// Entry from EnterMachineForm for an existing machine. The temporary store is not set, so
-        /// the Set* helpers called below write to a null store.
+        /// the Set* helpers called below leave it untouched.
         /// </summary>
         internal NewMachineWizard_Step2A_AskIfArticBoomForm(MainMenuForm mainMenuFormIncoming, string sCurrentExcavatorNameIncoming)
         { 
@@ -1151,8 +1158,8 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
 
             }
 
-            // Constructor5 has no case here, so the method only reaches DisposeAndClose for that
-            // path.
+            // Constructor5 writes the answer to the current machine and returns to the digging
+            // warnings.
             switch (ClassCreatedBy)
             { 
                 case enumClassCreatedBy.Constructor1_Default :
@@ -1240,6 +1247,23 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
                     
                     bucketSensorDireclyOnBucketForm4.Visible = true;
                     bucketSensorDireclyOnBucketForm4 .Activate();
+                    break;
+
+                case enumClassCreatedBy.Constructor5_AccessedFromDiggingWarningsForm_SingleValueMissing:
+                    mainMenuForm.ex.WriteArticBoomBool(mainMenuForm.ex.GetCurrentExcavatorName, true);
+                    TorlaLin.Forms.Digging.DiggingWarningsForm diggingWarningsForm5;
+
+                    diggingWarningsForm5 = new TorlaLin.Forms.Digging.DiggingWarningsForm(mainMenuForm, mainMenuForm.ex.CheckExcavatorSettingsOKBeforeDigging(mainMenuForm),
+                        this.sDiggingWindowToEnter);
+
+                    try //Because the user might press instruct or impact
+                    {
+                        diggingWarningsForm5.Visible = true;
+                        diggingWarningsForm5.Activate();
+                    } //End of try
+                    catch
+                    { }
+
                     break;
             }  //End of  switch (ClassCreatedBy)
 
