@@ -146,6 +146,20 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.ImportExcavat
 			return (string[])arrL.ToArray(typeof(string));
 		}
 
+		private int GetUSBIndexForListBoxIndex(int iListBoxIndex)
+		{
+			int iRemaining = iListBoxIndex;
+			for (int i = 0; i < saExcavatorDatFilesOnUSB.Length; i++)
+			{
+				if (saExcavatorDatFilesOnUSB[i] != null && saExcavatorDatFilesOnUSB[i] != "")
+				{
+					if (iRemaining == 0) return i;
+					iRemaining--;
+				}
+			}
+			return iListBoxIndex;
+		}
+
 		private void ListBoxSettings()
 		{
 			try
@@ -236,7 +250,8 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.ImportExcavat
 			}
 			else
 			{
-				if (mainMenuForm.ex.ImportExcavatorFromUSB(ExcavatorImportListBox.ItemName(ExcavatorImportListBox.SelectedIndex), sFolderPaths[ExcavatorImportListBox.SelectedIndex], sExacavatorNamesInInternalFileSystem[ExcavatorImportListBox.SelectedIndex]))
+				int iUSBIndex = GetUSBIndexForListBoxIndex(ExcavatorImportListBox.SelectedIndex);
+				if (mainMenuForm.ex.ImportExcavatorFromUSB(ExcavatorImportListBox.ItemName(ExcavatorImportListBox.SelectedIndex), sFolderPaths[iUSBIndex], sExacavatorNamesInInternalFileSystem[iUSBIndex]))
 				{
 					bCommandSuccessful = mainMenuForm.ex.StoreCurrentExcavator(ExcavatorImportListBox.ItemName(ExcavatorImportListBox.SelectedIndex), mainMenuForm.gpsOrRegularModeEnum);
 					mainMenuForm.ControlAndChangeValuesIfNecesaryContXAndLaser(ExcavatorImportListBox.ItemName(ExcavatorImportListBox.SelectedIndex));
