@@ -336,6 +336,7 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings
 							}
 						default:
 							{
+								this.Enabled = true;
 								break;
 							}
 					}
