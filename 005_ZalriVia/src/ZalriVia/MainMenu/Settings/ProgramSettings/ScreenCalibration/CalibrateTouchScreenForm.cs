@@ -181,13 +181,15 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.ScreenCalibration
             else
             {
                 // When the eGalax tool is present, this form is hidden first so the tool's
-                // full-screen targets are not covered. The form is not shown again here.
+                // full-screen targets are not covered. The form is shown again when the tool exits.
                 if (File.Exists(@"\Windows\egalaxtouch.exe")) 
                 {
                     this.Visible = false;
                     System.Diagnostics.Process proc = new System.Diagnostics.Process();
                     proc.StartInfo.FileName = @"\Windows\egalaxtouch.exe";
                     proc.Start();                    
+                    proc.WaitForExit();
+                    this.Visible = true;
                 }
                 else
                 {
