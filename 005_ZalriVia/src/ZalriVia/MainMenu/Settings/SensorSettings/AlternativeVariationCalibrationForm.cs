@@ -271,6 +271,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
                     break;
 
             }
+            mainMenuForm.serialPortSupervisor.SetVariationAndFilterConstants();
             this.Enabled = true;
         }
 
