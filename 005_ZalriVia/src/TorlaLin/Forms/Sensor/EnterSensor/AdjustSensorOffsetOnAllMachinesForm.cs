@@ -140,14 +140,15 @@ namespace TorlaLin.Forms.Sensor.EnterSensor
 
         private void NextButton_Pressed(object sender, System.EventArgs e)//OK button, goes back to Adjust Sensor to see results
         {
-            // Empty input does nothing and the screen stays open. Text that Convert.ToSingle
-            // cannot parse under the current culture throws FormatException.
-            if (calculator.Text != "")
+            // Empty input, or text that cannot be parsed as a number under the current culture,
+            // does nothing and the screen stays open.
+            float offset;
+            if (calculator.Text != "" && float.TryParse(calculator.Text, out offset))
             {
                 // This form is hidden while the modal dialog runs. After the dialog returns it is
                 // disposed, the sensor menu opens, and this form closes.
                 this.Visible = false;
-                ShowWhenAdjustingAllMachinesForm showWhenAdjustingAllMachinesForm = new ShowWhenAdjustingAllMachinesForm(mainMenuForm, currentSensorEnum, System.Convert.ToSingle(calculator.Text));
+                ShowWhenAdjustingAllMachinesForm showWhenAdjustingAllMachinesForm = new ShowWhenAdjustingAllMachinesForm(mainMenuForm, currentSensorEnum, offset);
                 showWhenAdjustingAllMachinesForm.ShowDialog();
                 showWhenAdjustingAllMachinesForm.DisposeAndClose();
                 new EnterSensorForm(mainMenuForm, currentSensorEnum) { Visible = true }.Activate();

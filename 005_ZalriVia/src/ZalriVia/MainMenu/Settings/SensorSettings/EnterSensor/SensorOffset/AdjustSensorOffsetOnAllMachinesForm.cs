@@ -135,14 +135,15 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.EnterSensor.SensorOffset
 
 		private void NextButton_Pressed(object sender, EventArgs e)
 		{
-            // An empty entry leaves the form open without doing anything; any other text goes to
-            // Convert.ToSingle, which uses the current culture and throws on text it cannot parse.
-            if (calculator.Text != "")
+            // An empty entry, or text that cannot be parsed as a number in the current culture,
+            // leaves the form open without doing anything.
+            float offset;
+            if (calculator.Text != "" && float.TryParse(calculator.Text, out offset))
             {
                 // This form is hidden while the modal adjust dialog runs, and the dialog is
                 // disposed once ShowDialog returns, before the enter sensor form is opened.
                 this.Visible = false;
-                ShowWhenAdjustingAllMachinesForm second = new ShowWhenAdjustingAllMachinesForm(mainMenuForm,currentSensorEnum, Convert.ToSingle(calculator.Text));
+                ShowWhenAdjustingAllMachinesForm second = new ShowWhenAdjustingAllMachinesForm(mainMenuForm,currentSensorEnum, offset);
                 second.ShowDialog();
                 second.DisposeAndClose();
 
