@@ -101,8 +101,8 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard
                             // summary and does not set BucketCalibration_Successful in this pass.
                             if (selectedTypeOfSensor == enumTypeOfSensor.TiltBucketSensor_CalibrateTiltRotationAxisDirection)
                             {
-                                NewBucketWizard_Summary newBucketWizard_Step6 = new Settings.BucketSettings.NewBucket.NewBucketWizard_Summary(mainMenuForm, newBucketWizard_TemporaryStore, 0) { Visible = true };
-                                newBucketWizard_Step6.Activate();
+                                NewBucketWizard_Summary newBucketWizard_SummaryForm = new Settings.BucketSettings.NewBucket.NewBucketWizard_Summary(mainMenuForm, newBucketWizard_TemporaryStore, 0) { Visible = true };
+                                newBucketWizard_SummaryForm.Activate();
                                 DisposeAndClose();
                                 break;                                
                             }
@@ -120,8 +120,8 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard
                             // straight to the summary without setting the flag again.
                             if (selectedTypeOfSensor == enumTypeOfSensor.TiltBucketSensor_CalibrateTiltRotationAxisDirection)
                             {
-                                NewBucketWizard_Summary newBucketWizard_Step6 = new Settings.BucketSettings.NewBucket.NewBucketWizard_Summary(mainMenuForm, newBucketWizard_TemporaryStore, 0) { Visible = true };
-                                newBucketWizard_Step6.Activate();
+                                NewBucketWizard_Summary newBucketWizard_SummaryForm = new Settings.BucketSettings.NewBucket.NewBucketWizard_Summary(mainMenuForm, newBucketWizard_TemporaryStore, 0) { Visible = true };
+                                newBucketWizard_SummaryForm.Activate();
                                 DisposeAndClose();
                                 break;
                             }
@@ -204,8 +204,8 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard
 
                             if (selectedTypeOfSensor == enumTypeOfSensor.TiltBucketSensor_CalibrateTiltRotationAxisDirection)
                             {
-                                NewBucketWizard_Summary newBucketWizard_Step6 = new Settings.BucketSettings.NewBucket.NewBucketWizard_Summary(newBucketWizard_TemporaryStore, sDiggingWindowToEnter, 0, mainMenuForm) { Visible = true };
-                                newBucketWizard_Step6.Activate();
+                                NewBucketWizard_Summary newBucketWizard_SummaryForm = new Settings.BucketSettings.NewBucket.NewBucketWizard_Summary(newBucketWizard_TemporaryStore, sDiggingWindowToEnter, 0, mainMenuForm) { Visible = true };
+                                newBucketWizard_SummaryForm.Activate();
                             }
                             else
                             {
