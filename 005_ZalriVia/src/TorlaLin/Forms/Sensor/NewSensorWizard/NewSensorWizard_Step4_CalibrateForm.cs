@@ -574,10 +574,6 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
 
             this.bDisconnectSensors = bDisconnectSensorsIncoming;
 
-            // This assignment replaces the value read from sNameOfSelectedBucket a few lines
-            // above, so the type used is that of the current bucket.
-            this.typeOfBucketEnum = mainMenuForm.ex.ReadTypeOfBucket(mainMenuForm.ex.ReadCurrentBucket());
-
             AddControlsAndCreateObjects();
         }
 
@@ -610,10 +606,6 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
             this.typeOfBucketEnum = mainMenuForm.ex.ReadTypeOfBucket(sNameOfSelectedBucket);
 
             this.bDisconnectSensors = false;
-
-            // Replaces the bucket type read from sNameOfSelectedBucket with the type of the
-            // current bucket.
-            this.typeOfBucketEnum = mainMenuForm.ex.ReadTypeOfBucket(mainMenuForm.ex.ReadCurrentBucket());
 
             AddControlsAndCreateObjects();
         }

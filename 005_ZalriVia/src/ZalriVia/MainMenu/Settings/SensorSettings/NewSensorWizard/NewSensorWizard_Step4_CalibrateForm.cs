@@ -401,7 +401,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard
             typeOfBucketEnum = mainMenuForm.ex.ReadTypeOfBucket(sNameOfSelectedBucket);
 
             bDisconnectSensors = bDisconnectSensorsIncoming;
-            typeOfBucketEnum = mainMenuForm.ex.ReadTypeOfBucket(mainMenuForm.ex.ReadCurrentBucket());
+            typeOfBucketEnum = mainMenuForm.ex.ReadTypeOfBucket(sNameOfSelectedBucket);
             AddControlsAndCreateObjects();
         }
 
@@ -424,7 +424,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard
 
             // This route never asks for sensors to be disconnected, whatever the caller's state.
             bDisconnectSensors = false;
-            typeOfBucketEnum = mainMenuForm.ex.ReadTypeOfBucket(mainMenuForm.ex.ReadCurrentBucket());
+            typeOfBucketEnum = mainMenuForm.ex.ReadTypeOfBucket(sNameOfSelectedBucket);
             AddControlsAndCreateObjects();
         }
 
