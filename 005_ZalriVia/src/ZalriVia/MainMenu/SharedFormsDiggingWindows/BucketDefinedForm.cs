@@ -167,8 +167,8 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows
         private void LabelSettings()
         {
             // Sets the instruction text and the step counter ("1/2" or "2/2") on the drawing
-            // object. This runs only from AddControlsAndCreateObjects, so it reflects the first
-            // step.
+            // object. This runs from AddControlsAndCreateObjects for the first step and again when
+            // Next moves to the second step.
             switch(pointInSequenceEnum)
             {
                 case PointInSequence.PlaceBucketFirstPoint:
@@ -306,6 +306,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows
                     bStartDrawing = true;
                     drawImageClass.SetModeToDefineWithBucket();
                     pointInSequenceEnum = PointInSequence.PlaceBucketSecondPoint;
+                    LabelSettings();
                     break;
                 case PointInSequence.PlaceBucketSecondPoint:
                     

@@ -292,6 +292,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     this.bStartDrawing = true;
                     drawImageClass.SetModeToDefineWithBucket();
                     pointInSequenceEnum = PointInSequence.PlaceBucketSecondPoint;
+                    LabelSettings();
                     break;
                 case PointInSequence.PlaceBucketSecondPoint:
                     // The values are stored before drawImageClass is disposed and replaced. The
