@@ -32,6 +32,7 @@ namespace TorlaLin.Forms.Digging.DetailWindows
         private PictureBoxButton UpButton;
         private PictureBoxButton DownButton;
         private PictureBoxButton BackButton;
+        private bool bRetriedAfterOutOfMemory;
 
         public DiggingHeightDetails(MainMenuForm mainMenuFormIncoming, Possible_Projects_OneDTwoD topLevelDiggingModeIncoming, SetDiggingHeightForm setDigHeightIncoming)
         {
@@ -72,8 +73,16 @@ namespace TorlaLin.Forms.Digging.DetailWindows
             } // end try
             catch (OutOfMemoryException e1)
             {
-                // Same recovery as the other detail windows: collect garbage, then run the whole
-                // setup again from the top.
+                // What was built is released, garbage is collected, then the whole setup runs
+                // again from the top, once; a second OutOfMemoryException is passed on.
+                if (bRetriedAfterOutOfMemory) { throw; }
+                bRetriedAfterOutOfMemory = true;
+                if (BackButton != null) { BackButton.Pressed -= new EventHandler(BackButton_Pressed); BackButton.Dispose(); BackButton = null; }
+                if (UpButton != null) { UpButton.Pressed -= new EventHandler(UpButton_Pressed); UpButton.Dispose(); UpButton = null; }
+                if (DownButton != null) { DownButton.Pressed -= new EventHandler(DownButton_Pressed); DownButton.Dispose(); DownButton = null; }
+                if (FirstBitmap != null) { FirstBitmap.Dispose(); FirstBitmap = null; }
+                if (TextBrush != null) { TextBrush.Dispose(); TextBrush = null; }
+                if (ConstantBackGroundToDrawOn != null) { ConstantBackGroundToDrawOn.Dispose(); ConstantBackGroundToDrawOn = null; }
                 MessageBox.Show("OutOfMemoryException caught! Attempting to collect garbage and restart AddControlsAndCreateObjects().");
                 MessageBox.Show("TotalMemory usage [bytes] prior to GC.Collect() =" + GC.GetTotalMemory(false).ToString());
                 GC.Collect();

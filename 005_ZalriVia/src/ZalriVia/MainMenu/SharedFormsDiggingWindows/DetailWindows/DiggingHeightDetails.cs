@@ -25,6 +25,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DetailWindows
         private Possible_Projects_OneDTwoD topLevelDiggingModeEnum;
         private Bitmap ConstantBackGroundToDrawOn;
         private IContainer components;
+        private bool retriedAfterOutOfMemory;
 
         protected override void Dispose(bool disposing)
         {
@@ -66,9 +67,9 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DetailWindows
         }
 
         /// <summary>
-        /// Builds the window. If memory runs out, a collection is forced and construction is
-        /// retried by calling this method again. Each retry shows two message boxes first and
-        /// re-adds the buttons and their handlers.
+        /// Builds the window. If memory runs out, the partly built objects are released, a
+        /// collection is forced and construction is retried once by calling this method again.
+        /// The retry shows two message boxes first and re-adds the buttons and their handlers.
         /// </summary>
         internal override void AddControlsAndCreateObjects()
         {
@@ -88,12 +89,55 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DetailWindows
             }
             catch (OutOfMemoryException exception)
             {
+                if (this.retriedAfterOutOfMemory)
+                {
+                    throw;
+                }
+                this.retriedAfterOutOfMemory = true;
+                this.ReleasePartlyBuiltObjects();
                 MessageBox.Show("OutOfMemoryException caught! Attempting to collect garbage and restart AddControlsAndCreateObjects().");
                 MessageBox.Show("TotalMemory usage [bytes] prior to GC.Collect() =" + GC.GetTotalMemory(false).ToString());
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
                 exception.ToString();
                 this.AddControlsAndCreateObjects();
+            }
+        }
+
+        private void ReleasePartlyBuiltObjects()
+        {
+            if (this.BackButton != null)
+            {
+                this.BackButton.Pressed -= new EventHandler(this.BackButton_Pressed);
+                this.BackButton.Dispose();
+                this.BackButton = null;
+            }
+            if (this.UpButton != null)
+            {
+                this.UpButton.Pressed -= new EventHandler(this.UpButton_Pressed);
+                this.UpButton.Dispose();
+                this.UpButton = null;
+            }
+            if (this.DownButton != null)
+            {
+                this.DownButton.Pressed -= new EventHandler(this.DownButton_Pressed);
+                this.DownButton.Dispose();
+                this.DownButton = null;
+            }
+            if (this.FirstBitmap != null)
+            {
+                this.FirstBitmap.Dispose();
+                this.FirstBitmap = null;
+            }
+            if (this.TextBrush != null)
+            {
+                this.TextBrush.Dispose();
+                this.TextBrush = null;
+            }
+            if (this.ConstantBackGroundToDrawOn != null)
+            {
+                this.ConstantBackGroundToDrawOn.Dispose();
+                this.ConstantBackGroundToDrawOn = null;
             }
         }
 
