@@ -23,6 +23,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
         private PictureBoxButton SelectButton;
 
         private OneColumnListBox ExcavatorColorListBox;
+        private bool bRetriedAfterOutOfMemory;
 
         /// <summary>
         /// mainMenuForm must be set before the window settings and controls are created, because
@@ -59,7 +60,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 
         /// <summary>
         /// On OutOfMemoryException the user sees the total memory, a full collection and finalizer
-        /// wait run, and the whole build starts again.
+        /// wait run, and the whole build starts again, once; a second one is passed on.
         /// </summary>
         public override void AddControlsAndCreateObjects()
         {
@@ -73,6 +74,11 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
             }
             catch (OutOfMemoryException e)
             {
+                if (bRetriedAfterOutOfMemory) { throw; }
+                bRetriedAfterOutOfMemory = true;
+                if (SelectButton != null) { SelectButton.Pressed -= new EventHandler(SelectButton_Pressed); SelectButton.Dispose(); SelectButton = null; }
+                if (BackButton != null) { BackButton.Pressed -= new EventHandler(BackButton_Pressed); BackButton.Dispose(); BackButton = null; }
+                if (ExcavatorColorListBox != null) { ExcavatorColorListBox.Dispose(); ExcavatorColorListBox = null; }
                 MessageBox.Show("OutOfMemoryException caught! Attempting to collect garbage and restart AddControlsAndCreateObjects().");
                 MessageBox.Show("TotalMemory usage [bytes] prior to GC.Collect() =" + GC.GetTotalMemory(false).ToString());
                 GC.Collect();

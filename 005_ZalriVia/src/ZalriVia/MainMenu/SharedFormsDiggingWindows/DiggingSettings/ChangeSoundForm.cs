@@ -19,6 +19,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
         PictureBoxButton BackButton;
         PictureBoxButton SelectButton;
         OneColumnListBox ExcavatorColorListBox;
+        private bool addControlsRetried;
 
         protected override void Dispose(bool disposing)
         {
@@ -101,7 +102,31 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
             catch (OutOfMemoryException exceptionForDebugging)
             {
                 // After a collection the whole build runs again from the start. If memory is still
-                // short, it is caught and retried again the same way.
+                // short, the exception is passed on.
+                if (this.addControlsRetried)
+                    throw;
+                this.addControlsRetried = true;
+
+                if (this.SelectButton != null)
+                {
+                    this.SelectButton.Pressed -= new EventHandler(this.SelectButton_Pressed);
+                    this.SelectButton.Dispose();
+                    this.SelectButton = null;
+                }
+
+                if (this.BackButton != null)
+                {
+                    this.BackButton.Pressed -= new EventHandler(this.BackButton_Pressed);
+                    this.BackButton.Dispose();
+                    this.BackButton = null;
+                }
+
+                if (this.ExcavatorColorListBox != null)
+                {
+                    this.ExcavatorColorListBox.Dispose();
+                    this.ExcavatorColorListBox = null;
+                }
+
                 MessageBox.Show("OutOfMemoryException caught! Attempting to collect garbage and restart AddControlsAndCreateObjects().");
                 MessageBox.Show("TotalMemory usage [bytes] prior to GC.Collect() =" + System.GC.GetTotalMemory(false).ToString());
                 System.GC.Collect();
