@@ -230,10 +230,11 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
                 getOriginalExcavatorArrays = new GetOriginalExcavatorArrays(currentExcavatorTypeEnum, mainMenuForm); 
 
                 // Point arrays are sized to match their angle arrays, because UpdateFigures fills
-                // them through ref. Only the two boom-type cases allocate arrays. For the
-                // articulated-arm types the arrays stay null while DrawMachine still draws them.
+                // them through ref. The articulated-arm types share the allocation of the
+                // matching boom type, so DrawMachine never meets a null array.
                 switch (currentExcavatorTypeEnum)
                 {
+                    case CurrentExcavatorType.ExcavatorWithArticArm:
                     case CurrentExcavatorType.NormalExcavator:
                         getOriginalExcavatorArrays.GetBeltValues(out fBeltAngles, out fBeltLengths);                        
                         pBeltPoints = new Point[fBeltAngles.GetLength(0)][];
@@ -255,6 +256,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
                         pBodyPoints = new Point[fBodyAngles.Length];
                         break;
 
+                    case CurrentExcavatorType.ExcavatorWithArticBoomAndArm:
                     case CurrentExcavatorType.ExcavatorWithArticBoom:
                         getOriginalExcavatorArrays.GetBeltValues(out fBeltAngles, out fBeltLengths);
                         pBeltPoints = new Point[fBeltAngles.GetLength(0)][];
