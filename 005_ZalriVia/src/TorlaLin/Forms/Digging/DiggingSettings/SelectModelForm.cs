@@ -200,9 +200,9 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 		}
 
 		/// <summary>
-		/// The order matters. The buttons and pens are created first, the excavator type and focus
-		/// must be known before lengths and arrays are read, and the scale must be set before
-		/// DrawMachine converts meters to pixels.
+		/// The order matters. The buttons are created first, the excavator type and focus must be
+		/// known before lengths and arrays are read, and the scale must be set before the pens,
+		/// whose belt widths follow it, and before DrawMachine converts meters to pixels.
 		/// </summary>
 		public override void AddControlsAndCreateObjects()
 		{
@@ -210,7 +210,6 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 			{
 				mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 				ButtonSettings();
-				SetPensAndBrushes();
 				SetCurrentExcavatorType();
 				string getCurrentExcavatorName = mainMenuForm.ex.GetCurrentExcavatorName;
 				// Only these two types read segment lengths. For any other type the length fields
@@ -243,6 +242,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 				// Reads the pixels-per-meter scale from setting 7 and adjusts it to the screen
 				// size. Horizontal width-ratio adjustment is switched off.
 				fMeterEqualsPixels = SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage(mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage(mainMenuForm.ex.DigSet_ReturnIntValue(mainMenuForm.ex.ReturnPath_SharedDiggingSettings(7, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement))), false);
+				SetPensAndBrushes();
 				ReadArrays();
 				DrawMachine();
 			}

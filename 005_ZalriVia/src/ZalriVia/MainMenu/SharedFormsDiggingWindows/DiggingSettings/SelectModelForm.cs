@@ -186,8 +186,8 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
         }
 
         /// <summary>
-        /// Builds the screen. The steps are window settings, buttons, pens, the machine type, the
-        /// lengths for that type, the scale, the arrays, and finally the first draw. The lengths
+        /// Builds the screen. The steps are window settings, buttons, the machine type, the
+        /// lengths for that type, the scale, pens, the arrays, and finally the first draw. The lengths
         /// and the scale must be set before DrawMachine runs.
         /// </summary>
         internal override void AddControlsAndCreateObjects()
@@ -196,7 +196,6 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
             {
                 mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
                 ButtonSettings();
-                SetPensAndBrushes();
                 SetCurrentExcavatorType();
                 string excavatorNameToSearchFor = mainMenuForm.ex.GetCurrentExcavatorName;
 
@@ -230,6 +229,8 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
                         .DigSet_ReturnIntValue(mainMenuForm.ex.ReturnPath_SharedDiggingSettings(7,
                         out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
                         mainMenuForm.ex.bLengthMeasurement))), false);
+
+                SetPensAndBrushes();
 
                 // Read the arrays
                 ReadArrays();
