@@ -216,11 +216,13 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
                         break;
 
                     // Row 2 holds the third row added, which is flake info in GPS mode and top
-                    // view otherwise. This case writes top view.
+                    // view otherwise. This case writes the setting shown for the mode.
                     case 2:
                         mainMenuForm.ex.DigSet_StoreBoolValue(
                             mainMenuForm.ex.ReturnPath_SharedDiggingSettings(
-                                (int)SettingsIndexes.DigSet_ShowTopView,
+                                UsefulBoolMethods.IsGPSMode(mainMenuForm.gpsOrRegularModeEnum)
+                                    ? (int)SettingsIndexes.DigSet_FlakeInfo
+                                    : (int)SettingsIndexes.DigSet_ShowTopView,
                                 out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
                             yesNoLabelClass.ReturnItemBool(i), false);
                         break;
