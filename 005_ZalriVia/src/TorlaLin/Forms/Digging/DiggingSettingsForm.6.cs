@@ -319,8 +319,8 @@ namespace TorlaLin.Forms.Digging
                                     break;
 
                                 // Trench with offset shares trench's indices (13, 14, 7, 10, 11
-                                // and 9). In this block only, it also adds the floor height from
-                                // 15 and the sideways offset from 16.
+                                // and 9). It also adds the floor height from 15 and the sideways
+                                // offset from 16, as the wizard blocks do.
                                 case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                     switch (refMode)
                                     {
@@ -351,9 +351,8 @@ namespace TorlaLin.Forms.Digging
                                     }
 
                                     // Trench with offset gets these two rows, read from indices 15
-                                    // and 16, only when coming from DiggingSettings. Both wizard
-                                    // branches end the trench-with-offset rows at the compass
-                                    // direction. The label used here is the canal floor height
+                                    // and 16, after the compass direction, here and on the wizard
+                                    // screens. The label used here is the canal floor height
                                     // text.
                                     this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_EnterHeightCanalFloor);
                                     // This value and the sideways offset below go through
@@ -676,8 +675,8 @@ namespace TorlaLin.Forms.Digging
 
                                 break;
 
-                            // Trench with offset lists the same rows as trench here. Indices 15
-                            // and 16 are not shown on wizard screens.
+                            // Trench with offset lists the same rows as trench here, then the
+                            // floor height (15) and sideways offset (16) after the compass row.
                             case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                 switch (refMode)
                                 {
@@ -706,6 +705,10 @@ namespace TorlaLin.Forms.Digging
                                     float fCompassDirectionDegreesTrench = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(9, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement) * 180.0f / (float)Math.PI;
                                     this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(fCompassDirectionDegreesTrench.ToString()) + AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres);
                                 }
+                                this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_EnterHeightCanalFloor);
+                                this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(15, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString(), 3));
+                                this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_SidewaysOffsetFromReferencePoint);
+                                this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(16, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString(), 3));
 
                                 break;
 
@@ -1200,8 +1203,8 @@ namespace TorlaLin.Forms.Digging
 
                                 break;
 
-                            // Trench with offset gets no floor height or sideways offset rows on
-                            // wizard screens.
+                            // Trench with offset adds the floor height and sideways offset rows
+                            // after the compass row on wizard screens too.
                             case ZalriVia.Possible_Projects_OneDTwoD.TrenchWithOffset:
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
                                 this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(0, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString()) + this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
@@ -1218,6 +1221,10 @@ namespace TorlaLin.Forms.Digging
                                     float fCompassDirectionDegreesTrench = mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(9, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement) * 180.0f / (float)Math.PI;
                                     this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(fCompassDirectionDegreesTrench.ToString()) + AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres);
                                 }
+                                this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_EnterHeightCanalFloor);
+                                this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(15, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString(), 3));
+                                this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_SidewaysOffsetFromReferencePoint);
+                                this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(mainMenuForm.ex.DigSet_ReturnFloatValue(mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(16, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement).ToString(), 3));
 
                                 break;
 

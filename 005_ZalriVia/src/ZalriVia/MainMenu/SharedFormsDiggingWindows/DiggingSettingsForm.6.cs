@@ -532,8 +532,8 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows
                                 }
                                 break;
                             // Offset trench appends the floor height (index 15) and sideways
-                            // offset (index 16) after the compass row in the DiggingSettings copy.
-                            // This wizard copy stops after the compass row.
+                            // offset (index 16) after the compass row, as in the DiggingSettings
+                            // copy.
                             case Possible_Projects_OneDTwoD.TrenchWithOffset:
                                 switch (this.refMode)
                                 {
@@ -559,6 +559,10 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows
                                     float value = this.mainMenuForm.ex.DigSet_ReturnFloatValue(this.mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(9, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement) * 180f / 3.1415927f;
                                     this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(value.ToString()) + AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres);
                                 }
+                                this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_EnterHeightCanalFloor);
+                                this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(this.mainMenuForm.ex.DigSet_ReturnFloatValue(this.mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(15, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement).ToString(), 3));
+                                this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_SidewaysOffsetFromReferencePoint);
+                                this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(this.mainMenuForm.ex.DigSet_ReturnFloatValue(this.mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(16, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement).ToString(), 3));
                                 break;
                             case Possible_Projects_OneDTwoD.ProfileDigging:
                                 switch (this.refMode)
@@ -955,8 +959,8 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows
                                     this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(value.ToString()) + AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres);
                                 }
                                 break;
-                            // This wizard copy of offset trench ends after the compass row and
-                            // does not add the floor-height and sideways-offset rows.
+                            // This wizard copy of offset trench adds the floor-height and
+                            // sideways-offset rows after the compass row.
                             case Possible_Projects_OneDTwoD.TrenchWithOffset:
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
                                 this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(this.mainMenuForm.ex.DigSet_ReturnFloatValue(this.mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(0, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement).ToString()) + this.mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit);
@@ -972,6 +976,10 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows
                                     float value = this.mainMenuForm.ex.DigSet_ReturnFloatValue(this.mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(9, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement) * 180f / 3.1415927f;
                                     this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithTwoDecimals(value.ToString()) + AllTextStrings_NotNeedingTranslation.Digging_ShortForDeegres);
                                 }
+                                this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_EnterHeightCanalFloor);
+                                this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(this.mainMenuForm.ex.DigSet_ReturnFloatValue(this.mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(15, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement).ToString(), 3));
+                                this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_SidewaysOffsetFromReferencePoint);
+                                this.SettingsListBox.AddItemSecondColum(UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(this.mainMenuForm.ex.DigSet_ReturnFloatValue(this.mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(16, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement).ToString(), 3));
                                 break;
                             case Possible_Projects_OneDTwoD.ProfileDigging:
                                 this.SettingsListBox.AddItem(this.mainMenuForm.allTextStrings.Digging_DiggingHeight);
