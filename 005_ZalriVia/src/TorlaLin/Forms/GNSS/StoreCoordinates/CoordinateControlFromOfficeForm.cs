@@ -664,6 +664,10 @@ namespace TorlaLin.Forms.GNSS.StoreCoordinates
                     // The reminder time is written as soon as the connection attempt is made,
                     // whatever its outcome.
                     mainMenuForm.ex.WriteLastTimeBenchmarkReminded(mainMenuForm.ex.GetCurrentExcavatorName, DateTime.Now);
+                    if (mainMenuForm.HasZalriViaOfficeServerConnectionFailed)
+                    {
+                        return;
+                    }
 
                     dVector3 position = drawImageClass.updateExcavator.GetRealBucketCoordinate();
 

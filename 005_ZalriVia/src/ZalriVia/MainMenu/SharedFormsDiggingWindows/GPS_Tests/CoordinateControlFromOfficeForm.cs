@@ -581,6 +581,10 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
                     // office.
                     base.mainMenuForm.HasZalriViaOfficeServerConnectionFailed = !UseFulIOMethods.OpenSQLOfficeConnectionSuccess(connection);
                     base.mainMenuForm.ex.WriteLastTimeBenchmarkReminded(base.mainMenuForm.ex.GetCurrentExcavatorName, DateTime.Now);
+                    if (base.mainMenuForm.HasZalriViaOfficeServerConnectionFailed)
+                    {
+                        return;
+                    }
                     dVector3 actualBucketCoordinate = this.drawImageClass.updateExcavator.GetRealBucketCoordinate();
                     // With no benchmarks for the site, this default instance stays as the closest
                     // one, and the offset is measured against its fields.
