@@ -688,8 +688,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     break;
             }
 
-            // Only the wizard entries build a next form here. PreviousForm.DiggingSettings has no
-            // case, so NextForm is not assigned by this switch for that entry.
+            // The wizard entries and the digging settings entry build a next form here.
             switch (previousFormEnum)
             {
                 case PreviousForm.DiggingSettingsWizard:
@@ -712,8 +711,9 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     }
                     break;
 
-                // Coming from the main menu wizard, the previous-settings question is skipped even
-                // when bUsePreviousSettings is true.
+                // Coming from the main menu wizard or the digging settings, the previous-settings
+                // question is skipped even when bUsePreviousSettings is true.
+                case PreviousForm.DiggingSettings:
                 case PreviousForm.MainMenuFormWizard:
                     if (bLaserSensorInSystem)
                     {

@@ -874,8 +874,9 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
                     break;
                 }
 
-                // The start-screen wizard never asks about earlier data, even when
-                // bPreviousDataOrNaN is true.
+                // The start-screen wizard and the digging settings entry never ask about earlier
+                // data, even when bPreviousDataOrNaN is true.
+                case PreviousForm.DiggingSettings:
                 case PreviousForm.MainMenuFormWizard:
                 {
                     if (bLaserSensorInSystem)
