@@ -384,11 +384,17 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
 
 
                     mainMenuForm.ex.DigSet_StoreStringValue(
+                    topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ?
+                    mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(7,
+                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) :
                     mainMenuForm.ex.ReturnPath_TrenchDigging(7,
                     out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
                     mainMenuForm.ex.bLengthMeasurement, setParametersTemporarilyClass.GradeZValue);
 
                     mainMenuForm.ex.DigSet_StoreStringValue(
+                    topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ?
+                    mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(10,
+                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) :
                     mainMenuForm.ex.ReturnPath_TrenchDigging(10,
                     out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
                     mainMenuForm.ex.bLengthMeasurement, setParametersTemporarilyClass.TrenchWidthValue);
@@ -396,26 +402,41 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
                     // This setting is always stored as the literal "0" in this flow and is not
                     // taken from the temporary setup.
                     mainMenuForm.ex.DigSet_StoreStringValue(
+                    topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ?
+                    mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(9,
+                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) :
                     mainMenuForm.ex.ReturnPath_TrenchDigging(9,
                     out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
                     mainMenuForm.ex.bLengthMeasurement, "0");
 
                     mainMenuForm.ex.DigSet_StoreStringValue(
+                    topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ?
+                    mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(0,
+                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) :
                     mainMenuForm.ex.ReturnPath_TrenchDigging(0,
                     out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
                     mainMenuForm.ex.bLengthMeasurement, setParametersTemporarilyClass.DiggingHeightValue);
 
                     mainMenuForm.ex.DigSet_StoreStringValue(
+                    topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ?
+                    mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(14,
+                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) :
                     mainMenuForm.ex.ReturnPath_TrenchDigging(14,
                     out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
                     mainMenuForm.ex.bLengthMeasurement, setParametersTemporarilyClass.DiggingHeightWhenJustHeights);
 
                     mainMenuForm.ex.DigSet_StoreStringValue(
+                    topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ?
+                    mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(13,
+                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) :
                     mainMenuForm.ex.ReturnPath_TrenchDigging(13,
                     out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
                     mainMenuForm.ex.bLengthMeasurement, setParametersTemporarilyClass.ReferenceHeightWhenJustHeights);
 
                     mainMenuForm.ex.DigSet_StoreBoolValue(
+                    topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ?
+                    mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(12,
+                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) :
                     mainMenuForm.ex.ReturnPath_TrenchDigging(12,
                     out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
                     setParametersTemporarilyClass.UseHeights, setParametersTemporarilyClass.UseHeights);
@@ -423,6 +444,9 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
                     // The entered side grade is written as it appears in the calculator text, not
                     // the parsed double. For example, "45" is stored as "45".
                     mainMenuForm.ex.DigSet_StoreStringValue(
+                    topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ?
+                    mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(11,
+                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) :
                     mainMenuForm.ex.ReturnPath_TrenchDigging(11,
                     out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
                     mainMenuForm.ex.bLengthMeasurement, calculator.Text);
@@ -430,11 +454,17 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
                     // These two trench flags are fixed here: the first is set to true and the
                     // second to false, whatever the operator chose earlier.
                     mainMenuForm.ex.DigSet_StoreBoolValue(
+                    topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ?
+                    mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(6,
+                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) :
                     mainMenuForm.ex.ReturnPath_TrenchDigging(6,
                     out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
                     true, true);
 
                     mainMenuForm.ex.DigSet_StoreBoolValue(
+                    topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ?
+                    mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(5,
+                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) :
                     mainMenuForm.ex.ReturnPath_TrenchDigging(5,
                     out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
                     false, false);
@@ -447,6 +477,9 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
                     false, false);
 
                     mainMenuForm.ex.DigSet_StoreStringValue(
+                    topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ?
+                    mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(2,
+                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) :
                     mainMenuForm.ex.ReturnPath_TrenchDigging(2,
                     out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
                     mainMenuForm.ex.bLengthMeasurement, setParametersTemporarilyClass.ReferenceMode);
