@@ -18,17 +18,7 @@ namespace TorlaLin
         { get; set; }
 
         public bool UsePreviousBucketMeasurements
-        {
-            get
-            {
-                return UsePreviousNMEAlog;
-            }
-
-            set
-            {
-                UsePreviousNMEAlog = value;
-            }
-        }
+        { get; set; }
 
         public ExcavatorPositionStruct[] MeasurementStruct
         { get; set; }

@@ -14,6 +14,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.GPSCoordinat
         private float fLengthGPSrod;
         private bool bUsePreviousReferencePoints;
         private bool bUsePreviousNMEAlog;
+        private bool bUsePreviousBucketMeasurements;
         private bool bEstimateRadius = true;
         /// <summary>
         /// The value -1 shows that no radius has been estimated yet. EstimateRadius defaults to
@@ -90,18 +91,17 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.GPSCoordinat
             }
         }
         /// <summary>
-        /// This property reads and writes the same field as UsePreviousNMEAlog, so setting either
-        /// one changes both.
+        /// This property reads and writes its own field, separate from UsePreviousNMEAlog.
         /// </summary>
         internal bool UsePreviousBucketMeasurements
         {
             get
             {
-                return this.bUsePreviousNMEAlog;
+                return this.bUsePreviousBucketMeasurements;
             }
             set
             {
-                this.bUsePreviousNMEAlog = value;
+                this.bUsePreviousBucketMeasurements = value;
             }
         }
 
