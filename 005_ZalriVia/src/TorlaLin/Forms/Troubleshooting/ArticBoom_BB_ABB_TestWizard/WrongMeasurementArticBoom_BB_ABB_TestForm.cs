@@ -197,7 +197,7 @@ namespace TorlaLin.Forms.Troubleshooting.ArticBoom_BB_ABB_TestWizard
                     new TorlaLin.Forms.Sensor.NewSensorWizard.NewSensorWizard_Step4_CalibrateForm(mainMenuForm, ValuesToCheckListBox.SelectedIndex, TorlaLin.Sensor.enumTypeOfSensor.ArticBoomSensor, false, 1) { Visible = true }.Activate();
                     break;
                 case 3:
-                    if (mainMenuForm.ex.ReadLaserIncluded())
+                    if (!mainMenuForm.ex.ReadLaserIncluded())
                     {
                         new TorlaLin.Forms.Sensor.NewSensorWizard.NewSensorWizard_Step4_CalibrateForm(mainMenuForm, ValuesToCheckListBox.SelectedIndex, TorlaLin.Sensor.enumTypeOfSensor.ArmSensor, false, 1) { Visible = true }.Activate();
                     }

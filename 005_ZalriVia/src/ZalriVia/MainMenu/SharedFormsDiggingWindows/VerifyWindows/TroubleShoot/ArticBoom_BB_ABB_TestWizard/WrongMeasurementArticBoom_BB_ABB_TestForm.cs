@@ -320,7 +320,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
                 case 3:
                     {
                         // Index 3 picks the arm sensor type according to ReadLaserIncluded.
-                        if (mainMenuForm.ex.ReadLaserIncluded())
+                        if (!mainMenuForm.ex.ReadLaserIncluded())
                         {
                             new NewSensorWizard_Step4_CalibrateForm(mainMenuForm, ValuesToCheckListBox.SelectedIndex, enumTypeOfSensor.ArmSensor, false, 1) { Visible = true }.Activate();
                         }
