@@ -258,6 +258,10 @@ namespace TorlaLin.Forms.Verification.Verify_Wizard
             case PointInSequenceVerifyWizard.ExtendBucketFully:
                 // Seven ticks per loop: 1d, 2a, 2b, then 2c for four ticks. That is 7 x 1500 ms =
                 // 10.5 s per loop, with the last picture held for 6 s.
+                if (FirstBitmap != null)
+                {
+                    FirstBitmap.Dispose();
+                }
                 switch (showPictureLiftSequenceEnum)
                 {
                 case ShowPictureLiftSequence.one:
@@ -293,6 +297,10 @@ namespace TorlaLin.Forms.Verification.Verify_Wizard
             case PointInSequenceVerifyWizard.TakeBucketFullyIn:
                 // Same seven-tick pattern as ExtendBucketFully: 3c, 4a, 4b, then 4c for four
                 // ticks.
+                if (FirstBitmap != null)
+                {
+                    FirstBitmap.Dispose();
+                }
                 switch (showPictureLiftSequenceEnum)
                 {
                 case ShowPictureLiftSequence.one:

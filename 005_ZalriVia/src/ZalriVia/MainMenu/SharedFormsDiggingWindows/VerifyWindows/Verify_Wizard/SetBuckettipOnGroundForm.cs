@@ -329,6 +329,9 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.Verify_Wizar
 
 					// Frames one to three each show a different picture. Frames four to seven all
 					// show 2c, holding the final position longer before the loop restarts.
+					if(this.FirstBitmap != null){
+						this.FirstBitmap.Dispose();
+					}
 					switch(this.showPictureLiftSequenceEnum)
 					{
 
@@ -391,6 +394,9 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.Verify_Wizar
 
 					// This uses the same timing as the extend step: 3c, 4a and 4b once each, then
 					// 4c for four ticks.
+					if(this.FirstBitmap != null){
+						this.FirstBitmap.Dispose();
+					}
 					switch(this.showPictureLiftSequenceEnum)
 					{
 
