@@ -258,6 +258,11 @@ namespace ZalriVia.MainMenu
         /// </summary>
         private void SetBitmapAndString()
         {
+            if (MessageBitmap != null)
+            {
+                MessageBitmap.Dispose();
+                MessageBitmap = null;
+            }
             switch (typeOfInfo)
             {
                 case (Possible_Projects_OneDTwoD.ProfileDigging):
@@ -266,8 +271,8 @@ namespace ZalriVia.MainMenu
                         switch (iNumberToDisplay)
                         {
                             case (0):
-                                // Each assignment replaces the bitmap from the previous page
-                                // without disposing it.
+                                // Each assignment replaces the bitmap from the previous page,
+                                // which was disposed above.
                                 MessageBitmap = CalriLio.PNGImageNamed.Profile_Ref_DistanceToEdge_540x395();
                                 DrawString(mainMenuForm.allTextStrings.Digging_ExcavatorSideOfCanal);
                                 break;
