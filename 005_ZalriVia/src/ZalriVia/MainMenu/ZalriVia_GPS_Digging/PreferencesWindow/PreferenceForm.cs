@@ -116,9 +116,9 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
 
                         listBox.AddItem(mainMenuForm.allTextStrings.Digging_HeightAlarm);
 
-                        // One-touch referencing is optional, yet the index table in
-                        // SelectButton_Pressed always maps index 5 or 6 to it. When this row is
-                        // left out, those indexes point at different rows.
+                        // One-touch referencing is optional, so the index table in
+                        // SelectButton_Pressed checks the same setting to decide whether index
+                        // 5 or 6 is this row or the laser row.
                         if (mainMenuForm.SETTINGS_bEnableOneTouchRefButtons)
                         {
                             listBox.AddItem(mainMenuForm.allTextStrings.Navigation_OneTouchReferencing);
@@ -275,7 +275,17 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                                     break;
                                 case 5: GoToHeightAlarm();
                                     break;
-                                case 6: GoToOneTouchMenuOptions();
+                                case 6:
+                                    if (mainMenuForm.SETTINGS_bEnableOneTouchRefButtons)
+                                    {
+                                        GoToOneTouchMenuOptions();
+                                    }
+                                    else
+                                    {
+                                        GoToLaserSettings();
+                                    }
+                                    break;
+                                case 7: GoToLaserSettings();
                                     break;
                             }
                         }
@@ -297,7 +307,15 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                                     break;
                                 case 4: GoToHeightAlarm();
                                     break;
-                                case 5: GoToOneTouchMenuOptions();
+                                case 5:
+                                    if (mainMenuForm.SETTINGS_bEnableOneTouchRefButtons)
+                                    {
+                                        GoToOneTouchMenuOptions();
+                                    }
+                                    else
+                                    {
+                                        GoToLaserSettings();
+                                    }
                                     break;
                                 // With night mode off, the laser row sits at 6 when one-touch
                                 // referencing is present, so this mapping depends on that option
