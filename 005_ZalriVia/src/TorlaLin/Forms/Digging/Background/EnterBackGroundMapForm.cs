@@ -107,6 +107,11 @@ namespace TorlaLin.Forms.Digging.Background
 
         private void EditButton_Pressed(object sender, EventArgs e)
         {
+            // An empty map has no row selected, and there is nothing to edit.
+            if (listBox.SelectedIndex < 0)
+            {
+                return;
+            }
             // Each axis is rounded to 3 decimals before being shown, for example 12.3456 becomes
             // 12.346. ToString uses the current culture, so the decimal separator follows the
             // system settings.

@@ -151,11 +151,15 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.BackGroundMap
         }
         /// <summary>
         /// Opens the coordinate editor for the selected point with X, Y and Z rounded to three
-        /// decimals, e.g. 6543210.12345 becomes "6543210.123". It assumes a row is selected and
-        /// that dVectorArray has an entry at that index.
+        /// decimals, e.g. 6543210.12345 becomes "6543210.123". It does nothing when no row is
+        /// selected, and assumes that dVectorArray has an entry at the selected index.
         /// </summary>
         void EditButton_Pressed(object sender, EventArgs e)
         {
+            if (listBox.NumberOfItems == 0 || listBox.SelectedIndex < 0)
+            {
+                return;
+            }
             string xstring, ystring, zstring;
             double Value = Math.Round(zalriViaBackGroundMap.dVectorArray[listBox.SelectedIndex].X, 3);
             xstring = UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(Value.ToString(), 3);
