@@ -55,9 +55,9 @@ namespace TorlaLin.Documentation
                 // local path.
                 exportDocSettings.sUSBPath = exportDocSettings.sUSBPath.Replace("file:\\", "");
             }
-            ExportDocumentation();
             try
             {
+                ExportDocumentation();
                 if (exportDocSettings.whereToTransfer == WhereToTransfer.ZalriViaWebDatabase)
                 {
                     // Uploads every file in the folder, not only those from this run, and then
@@ -75,6 +75,10 @@ namespace TorlaLin.Documentation
             catch (SqlException error)
             {
                 ZalriVia.UseFulIOMethods.HandleSqlException(error, mainMenuForm);
+            }
+            catch (Exception)
+            {
+                // Any other error ends the export; the status is still set to Finished below.
             }
             statusForExport = StatusForExport.Finished;
         }

@@ -45,10 +45,10 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export
                 this.exportDocSettings.sUSBPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).ToString().Replace("file:\\", "");
             }
 
-            ExportDocumentation();
-
             try
             {
+                ExportDocumentation();
+
                 if (exportDocSettings.whereToTransfer == WhereToTransfer.ZalriViaWebDatabase)
                 {
                     string[] files;
@@ -67,6 +67,10 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export
             catch (SqlException exc)
             {
                 UseFulIOMethods.HandleSqlException(exc, mainMenuForm);
+            }
+            catch (Exception)
+            {
+                // Any other error ends the export; the status is still set to Finished below.
             }
             // Set last so that a UI polling the status only sees Finished after the upload and
             // deletes are done.
