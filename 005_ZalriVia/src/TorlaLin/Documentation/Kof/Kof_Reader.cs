@@ -130,7 +130,7 @@ namespace TorlaLin.Documentation.Kof
         /// recorded.
         /// </summary>
         private bool ExtractPointsFromKof(out double[] dX_Array, out double[] dY_Array, out double[] dZ_Array, out int[] iLinesArrayStartIncoming, out int[] iLinesArrayEndIncoming){
-            int iStartPointOfLine = 1;
+            int iStartPointOfLine = -1;
             bool bWithLines = false;
 
             dX_Array        = new double[0];

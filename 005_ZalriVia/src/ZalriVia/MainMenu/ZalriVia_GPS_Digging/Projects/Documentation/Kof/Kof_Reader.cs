@@ -121,7 +121,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Kof
     /// </summary>
     private bool ExtractPointsFromKof(out double[] dX_Array, out double[] dY_Array, out double[] dZ_Array, out int[] iLinesArrayStartIncoming, out int[] iLinesArrayEndIncoming)
     {
-      int iLinesIndex = 1;
+      int iLinesIndex = -1;
       bool bIsWithLines = false;
 
       dX_Array = new double[0];
