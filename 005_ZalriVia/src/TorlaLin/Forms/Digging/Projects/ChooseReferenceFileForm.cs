@@ -57,9 +57,9 @@ namespace TorlaLin.Forms.Digging.Projects
 			for (int i = 0; i < array.Length; i++)
 			{
 				this.listBox.AddItem(array[i]);
-				// The stored name is read for CurrentProject on every pass. With several equal
-				// names, the last one wins.
-				if (array[i] == this.mainMenuForm.zalriViaProjectSettingsIO.ReadUseSecondaryLayerProjectName(this.mainMenuForm.zalriViaProjectSettingsIO.CurrentProject))
+				// The stored name is read for sProjectName, the project this form edits, on every
+				// pass. With several equal names, the last one wins.
+				if (array[i] == this.mainMenuForm.zalriViaProjectSettingsIO.ReadUseSecondaryLayerProjectName(this.sProjectName))
 				{
 					this.listBox.ChosenItem = i + 1;
 				}

@@ -125,10 +125,10 @@ namespace TorlaLin.Forms.Digging.Projects
 						listBox.AddItem(mainMenuForm.allTextStrings.Project_ReferenceProject);
 
 						if (mainMenuForm.zalriViaProjectSettingsIO.ReadUseSecondaryLayerProject(
-							mainMenuForm.zalriViaProjectSettingsIO.CurrentProject))
+							sProjectName))
 						{
 							listBox.AddItemSecondColum(mainMenuForm.zalriViaProjectSettingsIO.ReadUseSecondaryLayerProjectName(
-								mainMenuForm.zalriViaProjectSettingsIO.CurrentProject));
+								sProjectName));
 						}
 						else
 						{
@@ -314,7 +314,7 @@ namespace TorlaLin.Forms.Digging.Projects
 			switch (toGoToWhenBackPushed)
 			{
 				case ToGoToWhenBackPushed.ProjectsForm:
-					new ProjectsForm(mainMenuForm, zalriViaProjectsValues.toReturnTo) { Visible = true }.Activate();
+					new ProjectsForm(mainMenuForm, toReturnTo) { Visible = true }.Activate();
 					break;
 
 				case ToGoToWhenBackPushed.DiggingWindow:

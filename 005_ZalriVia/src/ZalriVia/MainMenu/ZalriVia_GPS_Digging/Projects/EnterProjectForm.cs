@@ -67,8 +67,8 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects
         internal override void AddControlsAndCreateObjects()
         {
             this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
-            // zalriViaProjectsValues stays null when there are no projects. The Details, Project
-            // and Back handlers dereference it, so they are only reachable when a project exists.
+            // zalriViaProjectsValues stays null when there are no projects. The Details and Project
+            // handlers dereference it, so they are only reachable when a project exists.
             if (this.mainMenuForm.zalriViaProjectSettingsIO.NumberOfProjects > 0)
             {
                 this.zalriViaProjectsValues = new ZalriViaProjectsValues(this.sProjectName, this.mainMenuForm, this.toReturnTo, this.toGoToWhenBackPushed);
@@ -123,11 +123,10 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects
                         this.listBox.AddItem(this.mainMenuForm.allTextStrings.Project_CurrentSurface);
                         this.listBox.AddItemSecondColum(this.mainMenuForm.zalriViaProjectSettingsIO.ReadCurrentLayer(sProjectName));
                         this.listBox.AddItem(this.mainMenuForm.allTextStrings.Project_ReferenceProject);
-                        // This reads the reference project of CurrentProject, not of sProjectName.
-                        // The two can differ if this form is opened for a project that is not the
-                        // current one.
-                        if (this.mainMenuForm.zalriViaProjectSettingsIO.ReadUseSecondaryLayerProject(this.mainMenuForm.zalriViaProjectSettingsIO.CurrentProject))
-                            this.listBox.AddItemSecondColum(this.mainMenuForm.zalriViaProjectSettingsIO.ReadUseSecondaryLayerProjectName(this.mainMenuForm.zalriViaProjectSettingsIO.CurrentProject));
+                        // This reads the reference project of sProjectName, the project shown
+                        // by this form, which need not be the current one.
+                        if (this.mainMenuForm.zalriViaProjectSettingsIO.ReadUseSecondaryLayerProject(this.sProjectName))
+                            this.listBox.AddItemSecondColum(this.mainMenuForm.zalriViaProjectSettingsIO.ReadUseSecondaryLayerProjectName(this.sProjectName));
                         else
                             this.listBox.AddItemSecondColum(this.mainMenuForm.allTextStrings.Project_None);
                         break;
@@ -264,7 +263,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects
             switch (toGoToWhenBackPushed)
             {
                 case ToGoToWhenBackPushed.DiggingWindow: mainMenuForm.StartRightDiggingFrom(false); break;
-                case ToGoToWhenBackPushed.ProjectsForm: new ProjectsForm(this.mainMenuForm, this.zalriViaProjectsValues.toReturnTo) { Visible = true }.Activate(); break;
+                case ToGoToWhenBackPushed.ProjectsForm: new ProjectsForm(this.mainMenuForm, this.toReturnTo) { Visible = true }.Activate(); break;
             }
 
             this.DisposeAndClose();
