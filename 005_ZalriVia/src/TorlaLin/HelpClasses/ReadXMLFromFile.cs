@@ -114,12 +114,13 @@ namespace TorlaLin.HelpClasses
 						try
 						{
 							e1.ToString();
+							InstanciateXMLMapInfo();
 							using (StreamReader textReader = new StreamReader(((SingleProjectToLoadStruct)projectToLoad.SingleProjectToLoadStruct[projectBeingRunCurrently]).Path, System.Text.Encoding.GetEncoding(1252)))
 							using (XmlTextReader xmlTextReader = new XmlTextReader(textReader))
 							{
 								xmlTextReader.XmlResolver = null;
-								// The retry reads into the same xmlMapInfo, so data added by the
-								// failed first pass is still present.
+								// The retry reads into a fresh xmlMapInfo, so nothing added by
+								// the failed first pass is kept.
 								ReadXMLInfo_WhileLoop(xmlTextReader);
 							}
 						}
@@ -653,6 +654,7 @@ namespace TorlaLin.HelpClasses
 								case "SourceData":
 									bSourceData = false;
 									break;
+								case "DataPoints":
 								case "Breaklines":
 									bBreaklines = false;
 									break;
@@ -2208,7 +2210,7 @@ namespace TorlaLin.HelpClasses
 					case XmlNodeType.Text:
 
 						string val = xmlTextReaderIncoming.Value;
-						string[] split = val.Split(' ');
+						string[] split = val.Split(new char[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
 						for (int i = 0; i < split.Length; i++)
 						{
 							switch (iTemp)
@@ -2265,7 +2267,7 @@ namespace TorlaLin.HelpClasses
 				{
 					case XmlNodeType.Text:
 						string val = xmlTextReaderIncoming.Value;
-						string[] split = val.Split(' ');
+						string[] split = val.Split(new char[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
 						for (int i = 0; i < split.Length; i++)
 						{
 							switch (iTempCounter)
@@ -2528,8 +2530,8 @@ namespace TorlaLin.HelpClasses
 			}
 
 			/// <summary>
-			/// Moves the file marked FirstFileToRun to the front. Only the first two entries are
-			/// swapped, so this covers batches where the surface file is second.
+			/// Moves the file marked FirstFileToRun to the front by swapping it with the first
+			/// entry. All other entries are kept.
 			/// </summary>
 			public void SortSingleProjectToLoad()
 			{
@@ -2538,8 +2540,18 @@ namespace TorlaLin.HelpClasses
 					if (!singleProjectToLoadStruct[0].FirstFileToRun)
 					{
 						SingleProjectToLoadStruct[] singleProjectToLoadStructTemp = new SingleProjectToLoadStruct[singleProjectToLoadStruct.Length];
-						singleProjectToLoadStructTemp[0] = singleProjectToLoadStruct[1];
-						singleProjectToLoadStructTemp[1] = singleProjectToLoadStruct[0];
+						Array.Copy(singleProjectToLoadStruct, singleProjectToLoadStructTemp, singleProjectToLoadStruct.Length);
+						int iFirst = 1;
+						for (int i = 1; i < singleProjectToLoadStruct.Length; i++)
+						{
+							if (singleProjectToLoadStruct[i].FirstFileToRun)
+							{
+								iFirst = i;
+								break;
+							}
+						}
+						singleProjectToLoadStructTemp[0] = singleProjectToLoadStruct[iFirst];
+						singleProjectToLoadStructTemp[iFirst] = singleProjectToLoadStruct[0];
 						singleProjectToLoadStruct = singleProjectToLoadStructTemp;
 					}
 				}

@@ -202,14 +202,23 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasse
 
             internal void SortSingleProjectToLoad()
             {
-                // The file flagged to run first is moved to the front by swapping the first two
-                // entries. This assumes at most one such file and that it is second when not
-                // first.
+                // The file flagged to run first is moved to the front by swapping it with the first
+                // entry. All other entries are kept. This assumes at most one such file.
                 if (this.singleProjectToLoadStruct.Length > 1 && !this.singleProjectToLoadStruct[0].FirstFileToRun)
                 {
                     SingleProjectToLoadStruct[] tempSingleProjectToLoadStruct = new SingleProjectToLoadStruct[this.singleProjectToLoadStruct.Length];
-                    tempSingleProjectToLoadStruct[0] = this.singleProjectToLoadStruct[1];
-                    tempSingleProjectToLoadStruct[1] = this.singleProjectToLoadStruct[0];
+                    Array.Copy(this.singleProjectToLoadStruct, tempSingleProjectToLoadStruct, this.singleProjectToLoadStruct.Length);
+                    int iFirst = 1;
+                    for (int i = 1; i < this.singleProjectToLoadStruct.Length; i++)
+                    {
+                        if (this.singleProjectToLoadStruct[i].FirstFileToRun)
+                        {
+                            iFirst = i;
+                            break;
+                        }
+                    }
+                    tempSingleProjectToLoadStruct[0] = this.singleProjectToLoadStruct[iFirst];
+                    tempSingleProjectToLoadStruct[iFirst] = this.singleProjectToLoadStruct[0];
                     this.singleProjectToLoadStruct = tempSingleProjectToLoadStruct;
                 }
             }
@@ -410,10 +419,12 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasse
                     {
                         // Second attempt on any failure: the same file is re-read with code page
                         // 1252. This is for files whose bytes do not match the declared encoding.
-                        // The state built by the first, partial read is not reset before this.
+                        // The map info built by the first, partial read is replaced with a fresh
+                        // one before this.
                         try
                         {
                             exeption.ToString();
+                            this.InstanciateXMLMapInfo();
                             XmlTextReader reader;
                             using (System.IO.StreamReader sr = new System.IO.StreamReader(projectToLoad.SingleProjectToLoadStruct[this.projectBeingRunCurrently].Path, Encoding.GetEncoding(1252)))
                             {
@@ -998,6 +1009,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasse
                             case "Contour":
                                 bDataPoints = false;
                                 break;
+                            case "DataPoints":
                             case "Breaklines":
                                 bDataPoints = false;
                                 break;
@@ -2882,14 +2894,19 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasse
 
                         string sTemp = xmlTextReaderIncoming.Value;
 
-                        char[] splitter = { ' ' };
+                        char[] splitter = { ' ', '\t', '\r', '\n' };
 
-                        // Splitting on single spaces turns repeated spaces into empty entries.
-                        // Those entries take a slot in the X/Y rotation.
+                        // Values are separated by any whitespace. Empty entries from repeated
+                        // separators are skipped, so they take no slot in the X/Y rotation.
                         string[] sCoordinates2d = sTemp.Split(splitter);
 
                         for (int i = 0; i < sCoordinates2d.Length; i++)
                         {
+                            if (sCoordinates2d[i].Length == 0)
+                            {
+                                continue;
+                            }
+
                             switch (blankPlacer)
                             {
                                 case 0:
@@ -2928,9 +2945,9 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasse
 
                         string sTemp = xmlTextReaderIncoming.Value;
 
-                        char[] splitter = { ' ' };
+                        char[] splitter = { ' ', '\t', '\r', '\n' };
 
-                        string[] sCoordinates2d = sTemp.Split(splitter);
+                        string[] sCoordinates2d = sTemp.Split(splitter, StringSplitOptions.RemoveEmptyEntries);
 
                         for (int i = 0; i < sCoordinates2d.Length; i++)
                         {
