@@ -134,11 +134,16 @@ namespace TorlaLin.Forms.Digging.Projects
         }
 
         /// <summary>
-        /// Save advances WhereInSequence by one and then runs exactly the same path as Next.
+        /// Save advances WhereInSequence by one, unless Next rejects the point as equal to the
+        /// last one, and then runs exactly the same path as Next.
         /// </summary>
         private void SaveButton_Pressed(object sender, EventArgs e)
         {
-            baugrubeClass.WhereInSequence++;
+            dVector3 dVector = new dVector3(ZalriVia.Con_W_tryca_ret0.ToDouble(sText_X), ZalriVia.Con_W_tryca_ret0.ToDouble(sText_Y), ZalriVia.Con_W_tryca_ret0.ToDouble(sText_Z));
+            if (baugrubeClass.Coordinates.Count == 0 || !ZalriVia.UsefulBoolMethods.VectorIsEqual(dVector, baugrubeClass.Coordinates[baugrubeClass.Coordinates.Count - 1]))
+            {
+                baugrubeClass.WhereInSequence++;
+            }
             NextButton_Pressed(sender, e);
         }
 

@@ -115,7 +115,13 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
         {
             // Save moves the sequence on one extra step before the normal next handling, so
             // StepForward can jump to the end of the wizard.
-            baugrubeClass.WhereInSequence++;
+            dVector3 vector3 = new dVector3(Con_W_tryca_ret0.ToDouble(sText_X), Con_W_tryca_ret0.ToDouble(sText_Y), Con_W_tryca_ret0.ToDouble(sText_Z));
+            bool bIsSame = baugrubeClass.Coordinates.Count > 0
+                && UsefulBoolMethods.VectorIsEqual(vector3, baugrubeClass.Coordinates[baugrubeClass.Coordinates.Count - 1]);
+            if (!bIsSame)
+            {
+                baugrubeClass.WhereInSequence++;
+            }
             NextButton_Pressed(sender, e);
         }
 
