@@ -191,8 +191,8 @@ namespace TorlaLin.Forms.Digging.Projects
                     // Detaching the handler first means no further tick runs this code again.
                     timer.Tick -= timer_Tick;
                 }
-                // Back to the projects menu only on success; on error the error form is already
-                // open. The other branch starts digging for success and error states alike.
+                // Back to the projects menu, or to digging, only on success; on error the error
+                // form is already open and leads back to the import screen.
                 if (zalriViaProjectsValues.toReturnTo == ZalriViaProjectsValues.ToReturnTo.ProjectsFormSetupMenu)
                 {
                     if (readXMLFromFile.readStatus != ReadLinFromFile.ReadStatus.SomethingWrongWithFIle && readXMLFromFile.readStatus != ReadLinFromFile.ReadStatus.NoTrianglesFoundOrNoLinesListed && readXMLFromFile.readStatus != ReadLinFromFile.ReadStatus.NoTrianglesFoundLessThanTwoLinesFound)
@@ -203,7 +203,7 @@ namespace TorlaLin.Forms.Digging.Projects
                         }.Activate();
                     }
                 }
-                else
+                else if (readXMLFromFile.readStatus != ReadLinFromFile.ReadStatus.SomethingWrongWithFIle && readXMLFromFile.readStatus != ReadLinFromFile.ReadStatus.NoTrianglesFoundOrNoLinesListed && readXMLFromFile.readStatus != ReadLinFromFile.ReadStatus.NoTrianglesFoundLessThanTwoLinesFound)
                 {
                     mainMenuForm.StartRightDiggingFrom(false);
                 }

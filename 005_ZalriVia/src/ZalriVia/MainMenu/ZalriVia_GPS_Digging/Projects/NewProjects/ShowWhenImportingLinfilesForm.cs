@@ -175,9 +175,12 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
                         }
                         break;
                     default:
-                        // Any other return target goes straight back to digging, and it does so
-                        // even when the read failed.
-                        mainMenuForm.StartRightDiggingFrom(false);
+                        // Any other return target goes straight back to digging after a successful
+                        // read; on a failed read the error form leads back to the import screen.
+                        if (readXMLFromFile.readStatus != ReadLinFromFile.ReadStatus.SomethingWrongWithFIle && readXMLFromFile.readStatus != ReadLinFromFile.ReadStatus.NoTrianglesFoundOrNoLinesListed && readXMLFromFile.readStatus != ReadLinFromFile.ReadStatus.NoTrianglesFoundLessThanTwoLinesFound)
+                        {
+                            mainMenuForm.StartRightDiggingFrom(false);
+                        }
                         break;
                 }
                 DisposeAndClose();
