@@ -283,8 +283,8 @@ namespace TorlaLin.Forms.Digging.Projects
                 }
 
                 // With ProjectsFormSetupMenu, the three error statuses open nothing here, since an
-                // error form is already shown. Any other toReturnTo starts digging whatever the
-                // status.
+                // error form is already shown. Any other toReturnTo starts digging only when the
+                // file was stored.
                 if (zalriViaProjectsValues.toReturnTo == ZalriViaProjectsValues.ToReturnTo.ProjectsFormSetupMenu)
                 {
                     if (readStatus != ReadStatus.SomethingWrongWithFIle &&
@@ -295,7 +295,7 @@ namespace TorlaLin.Forms.Digging.Projects
                         projectsForm.Activate();
                     }
                 }
-                else
+                else if (readStatus == ReadStatus.DoneStoring)
                 {
                     mainMenuForm.StartRightDiggingFrom(false);                    
                 }

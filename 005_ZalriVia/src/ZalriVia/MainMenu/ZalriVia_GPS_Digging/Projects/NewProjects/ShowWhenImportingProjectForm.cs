@@ -282,8 +282,11 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
                 else
                 {
                     // This branch also runs after an error, so outside the setup menu digging
-                    // starts whatever the read result.
-                    mainMenuForm.StartRightDiggingFrom(false);
+                    // starts only when the file was stored.
+                    if (readStatus == ReadStatus.DoneStoring)
+                    {
+                        mainMenuForm.StartRightDiggingFrom(false);
+                    }
                 }
                 DisposeAndClose();
             }
