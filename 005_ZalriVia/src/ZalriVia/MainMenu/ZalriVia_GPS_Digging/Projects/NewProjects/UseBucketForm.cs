@@ -76,7 +76,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
 		/// False while a sensor frame is being drawn. DisposeAndClose waits on it so nothing is
 		/// torn down in the middle of a draw.
 		/// </summary>
-		bool bFinishedDrawing = true;
+		volatile bool bFinishedDrawing = true;
 
 		#region Constructor
 		internal UseBucketForm(ZalriViaProjectsValues zalriViaProjectValuesIncoming)
@@ -142,6 +142,8 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
 			if (bFinishedDrawing)
 			{
 				bFinishedDrawing = false;
+				try
+				{
 
 
 				if (mainMenuForm != null)
@@ -221,8 +223,11 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
 					mainMenuForm.serialPortSupervisor.NewSensorData +=
 						new SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
 				}
-
-				bFinishedDrawing = true;
+				}
+				finally
+				{
+					bFinishedDrawing = true;
+				}
 			}
 
 
