@@ -177,15 +177,15 @@ namespace TorlaLin.Mathematics.LocalTransformations
                 rZ = rZIncoming;
             }
             /// <summary>
-            /// Gives an identity transform apart from scaleFactor 1, which adds one part per
-            /// million of scale; the first argument is not used.
+            /// Gives an identity transform: zero shift, a scale of 0 ppm and no rotation; the first
+            /// argument is not used.
             /// </summary>
             public Helmert3DParameters(bool b, bool onLocalCoordinates)
             {
                 dX = 0;
                 dY = 0;
                 dZ = 0;
-                scaleFactor = 1;
+                scaleFactor = 0;
                 rX = 0;
                 rY = 0;
                 rZ = 0;

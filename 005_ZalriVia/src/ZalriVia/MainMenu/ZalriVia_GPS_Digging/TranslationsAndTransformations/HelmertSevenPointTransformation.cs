@@ -46,7 +46,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations
             }
 
             /// <summary>
-            /// Identity parameters: zero shift, a scale value of 1 and no rotation. The first flag
+            /// Identity parameters: zero shift, a scale of 0 ppm and no rotation. The first flag
             /// is never read.
             /// </summary>
             internal Helmert3DParameters(bool b, bool onLocalCoordinates)
@@ -54,7 +54,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations
                 this.dX = 0;
                 this.dY = 0;
                 this.dZ = 0;
-                this.scaleFactor = 1;
+                this.scaleFactor = 0;
                 this.rX = 0;
                 this.rY = 0;
                 this.rZ = 0;
