@@ -68,7 +68,7 @@ namespace TorlaLin.Mathematics.Projections
 			n = Math.Sin(dLatitudeNaturalOrigin);
 			// dividing by n here gives infinity when the origin lies on the equator.
 			F = m_NaturalOrigin / (n * Math.Pow(t_NaturalOrigin, n));//.... (15.6)
-			r_NaturalOrigin = ellipsoidParameters.a * Math.Pow(t_NaturalOrigin, n) * F;//.... (15.7)
+			r_NaturalOrigin = ellipsoidParameters.a * Math.Pow(t_NaturalOrigin, n) * F * scaleFactorNaturalOrigin;//.... (15.7)
 			// A NaN radius is replaced by 0 so that northing does not become NaN for every point.
 			if (double.IsNaN(r_NaturalOrigin))
 			{
@@ -92,7 +92,7 @@ namespace TorlaLin.Mathematics.Projections
 			// t, r and theta are instance fields overwritten on each call, so concurrent calls on
 			// one instance would mix values.
 			t = Calculate_T(dLatitude);//.... (15.4)
-			r = ellipsoidParameters.a * F * Math.Pow(t, n);
+			r = ellipsoidParameters.a * F * Math.Pow(t, n) * scaleFactorNaturalOrigin;
 
 			// The longitude difference is not wrapped, so input and origin longitudes must share a
 			// range.

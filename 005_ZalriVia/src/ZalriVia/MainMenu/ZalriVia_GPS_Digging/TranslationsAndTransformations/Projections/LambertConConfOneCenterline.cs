@@ -75,9 +75,9 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.
             m_NaturalOrigin = Calculate_M(dLatitudeNaturalOrigin);                 
             t_NaturalOrigin = Calculate_T(dLatitudeNaturalOrigin);
             n =  Math.Sin(dLatitudeNaturalOrigin);
-            // F is m0/(n·t0^n), so r at the origin latitude works out as a·m0/n.
+            // F is m0/(n·t0^n), so r at the origin latitude works out as a·k0·m0/n.
             F = m_NaturalOrigin / (n * Math.Pow(t_NaturalOrigin, n));
-            r_NaturalOrigin = ellipsoidParameters.a * Math.Pow(t_NaturalOrigin, n) * F;
+            r_NaturalOrigin = ellipsoidParameters.a * Math.Pow(t_NaturalOrigin, n) * F * scaleFactorNaturalOrigin;
             // A NaN radius at the origin is replaced by zero so the northing offset stays finite.
             // An infinite value is not caught.
             if (double.IsNaN(r_NaturalOrigin))
@@ -92,7 +92,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.
             t = Calculate_T(dLatitude);
             // These fields hold only the last point converted, so two threads sharing one instance
             // would overwrite each other's values.
-            r = ellipsoidParameters.a * (F) * Math.Pow(t, n);
+            r = ellipsoidParameters.a * (F) * Math.Pow(t, n) * scaleFactorNaturalOrigin;
             theta = n * (dLongitude_Incoming_USEONLYONCE - dLongitudeNaturalOrigin);
             
 
