@@ -65,7 +65,7 @@ namespace TorlaLin.Mathematics.Projections
 			n = Math.Sin(dLatitudeNaturalOrigin);
 			F = m_NaturalOrigin / (n * Math.Pow(t_NaturalOrigin, n));//.... (15.6)
 			// The radius at the origin is used to put the origin at the false northing.
-			r_NaturalOrigin = ellipsoidParameters.a * Math.Pow(t_NaturalOrigin, n) * F;//.... (15.7)
+			r_NaturalOrigin = ellipsoidParameters.a * Math.Pow(t_NaturalOrigin, n) * F * scaleFactorNaturalOrigin;//.... (15.7)
 			// A NaN radius becomes 0 so that the northing stays finite.
 			if (double.IsNaN(r_NaturalOrigin))
 			{
@@ -91,7 +91,7 @@ namespace TorlaLin.Mathematics.Projections
 			// t, r and theta are shared fields rewritten on each call, so calls must not overlap
 			// on one instance.
 			t = Calculate_T(dLatitude);//.... (15.4)
-			r = ellipsoidParameters.a * F * Math.Pow(t, n);
+			r = ellipsoidParameters.a * F * Math.Pow(t, n) * scaleFactorNaturalOrigin;
 
 			// The longitude is used unwrapped, so it must be in the same range as the origin
 			// longitude.

@@ -56,7 +56,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.
 
             F = m_NaturalOrigin / (n * Math.Pow(t_NaturalOrigin, n));
 
-            r_NaturalOrigin = ellipsoidParameters.a * Math.Pow(t_NaturalOrigin, n) * F;
+            r_NaturalOrigin = ellipsoidParameters.a * Math.Pow(t_NaturalOrigin, n) * F * scaleFactorNaturalOrigin;
 
             // A NaN radius at the origin is forced to 0, so a bad origin gives wrong northings
             // without any error being raised.
@@ -72,7 +72,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.
 
             // The radius of the parallel shrinks as the latitude moves toward the pole the cone
             // points at, since t shrinks there.
-            r = ellipsoidParameters.a * F * Math.Pow(t, n);
+            r = ellipsoidParameters.a * F * Math.Pow(t, n) * scaleFactorNaturalOrigin;
 
             theta = n * (dLongitude_Incoming_USEONLYONCE - dLongitudeNaturalOrigin);
 
