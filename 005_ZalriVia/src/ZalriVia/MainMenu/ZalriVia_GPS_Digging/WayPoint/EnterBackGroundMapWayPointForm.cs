@@ -118,6 +118,11 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.WayPoint
         {
 
 
+            if (this.listBox.SelectedIndex < 0 || this.listBox.SelectedIndex >= this.zalriViaBackGroundMap.dVectorArray.Length)
+            {
+                return;
+            }
+
             // Only X and Y of the map point are kept; the height is always sent as 0.
             dVector3 vToSend = new dVector3(this.zalriViaBackGroundMap.dVectorArray[this.listBox.SelectedIndex].X, this.zalriViaBackGroundMap.dVectorArray[this.listBox.SelectedIndex].Y, 0);
 
