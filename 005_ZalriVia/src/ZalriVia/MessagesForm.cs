@@ -220,10 +220,15 @@ namespace ZalriVia
                 void DetailsButton_Pressed(object sender, EventArgs e)
                 {
 
+                    // With an empty list the selected index has no matching message, so nothing
+                    // is opened.
+                    if (listBox.SelectedIndex < 0 || listBox.SelectedIndex >= messagesWithSubjectsOnly.Length)
+                    {
+                        return;
+                    }
+
                     this.Enabled = false;
 
-                    // With an empty list the selected index has no matching message, and reading
-                    // the array there throws.
                     ViewMessageForm newForm = new ViewMessageForm(mainMenuForm, messagesWithSubjectsOnly[listBox.SelectedIndex].ID, false);
 
                     newForm.Visible = true;
