@@ -90,12 +90,12 @@ namespace ZalriVia
             }
         }
 
-        private static async void OnUnhandledException(object sender, UnhandledExceptionEventArgs e)
+        private static void OnUnhandledException(object sender, UnhandledExceptionEventArgs e)
         {
             try
             {
                 // The semaphore serializes handlers, so overlapping crashes report one at a time.
-                await semaphoreOnHandledExceptions.WaitAsync();
+                semaphoreOnHandledExceptions.Wait();
 
                 // Logged to file and for the office, the error window shown, the receiver and the
                 // wired sensors let go (UnhandledExceptionReport).
@@ -103,7 +103,7 @@ namespace ZalriVia
 
                 // The delay holds the semaphore for five seconds so the error form stays up before
                 // the next report.
-                await Task.Delay(5000);
+                Thread.Sleep(5000);
             }
             finally
             {
