@@ -498,7 +498,7 @@ namespace ZalriVia.ReadWriteClasses
                     // All keys of one call go through a single StoreMultipleSettings call. The
                     // installed-sensor list is only touched after that call reports success.
                     StoreMultipleSettings(oaKeyDirectoryArray, oaValueArray,
-                        sVALUE_DPS_CurrentExcavatorFileName,
+                        sExcavatorFileName,
                         ref bOperationSuccessful);
 
                     if (bOperationSuccessful)
