@@ -469,8 +469,17 @@ namespace ZalriVia.ReadWriteClasses
                 }
                 // The name is written into the array currently held by the field, and the whole
                 // array is then saved to the shared settings file.
-                saVALUE_DPS_NameOfAllInstalledSensors[iNoOfNullAvailable] = sPitchRollSensorString;
-                this.StoreSingleSetting("NameOfAllInstalledSensors", saVALUE_DPS_NameOfAllInstalledSensors, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+                // With no list yet, the name goes into a new list of the usual length. A full list
+                // has no free slot, as in the store method, and is left as it is.
+                if (saVALUE_DPS_NameOfAllInstalledSensors == null || saVALUE_DPS_NameOfAllInstalledSensors.Length == 0)
+                {
+                    saVALUE_DPS_NameOfAllInstalledSensors = new string[iNumberOfPossibleSensors];
+                }
+                if (iNoOfNullAvailable < saVALUE_DPS_NameOfAllInstalledSensors.Length)
+                {
+                    saVALUE_DPS_NameOfAllInstalledSensors[iNoOfNullAvailable] = sPitchRollSensorString;
+                    this.StoreSingleSetting("NameOfAllInstalledSensors", saVALUE_DPS_NameOfAllInstalledSensors, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+                }
             }
         }
 
