@@ -891,8 +891,7 @@ namespace ZalriVia.ReadWriteClasses
                         bPitchRollSensorIncluded = true;
                         iPitchRollSensorIncludedIndex = i;
                         // As in the method above, only the first name of each pair increments the
-                        // count. Any other non-null name, including "" from an earlier merge, is
-                        // counted too.
+                        // count. Any other non-null, non-empty name is counted too.
                         if (!(bPitchRollSensorIncluded & bPitchRollCompassSensorIncluded))
                         {
                             ++iDoubleComponentsDetected;
@@ -923,7 +922,7 @@ namespace ZalriVia.ReadWriteClasses
                             ++iDoubleComponentsDetected;
                         }
                     }
-                    else
+                    else if (saVALUE_DPS_NameOfAllInstalledSensors[i] != "")
                     {
                         ++iDoubleComponentsDetected;
                     }
@@ -941,8 +940,7 @@ namespace ZalriVia.ReadWriteClasses
             int j = 0;
             for (int i = 0; i < this.saVALUE_DPS_NameOfAllInstalledSensors.Length; i++)
             {
-                // Empty entries are skipped here but were counted above. If blanked names from an
-                // earlier call are present, the result holds trailing null slots.
+                // Empty entries are skipped here, as they were when counting above.
                 if (saVALUE_DPS_NameOfAllInstalledSensors[i] != null && saVALUE_DPS_NameOfAllInstalledSensors[i] != "")
                 {
                     saSensorNamesBothExcavatorSystem[j] = this.saVALUE_DPS_NameOfAllInstalledSensors[i];
