@@ -611,20 +611,18 @@ namespace ZalriVia.ReadWriteClasses
             return false;
         }
         /// <summary>
-        /// Stores an integer for the current excavator. A length is converted to meters and then
-        /// rounded to a whole number before storage. For example, a value that converts to 0.4 m is
-        /// stored as 0, and one that converts to 2.5 m is stored as 2, because Math.Round defaults
-        /// to rounding half to even. Anything below one meter is lost.
+        /// Stores an integer for the current excavator. A length is converted to meters and
+        /// stored with its fractional part, the same way DigSet_StoreStringValue stores lengths.
         /// </summary>
         public bool DigSet_StoreIntValue(string sPathToStore, bool bLengthMeasurementIncoming, int iValueToStore)
         {
             string sReturnedDESC_Of_CurrentExcavatorName = "";
+            string sValueToStore = (iValueToStore).ToString();
 
             if (bLengthMeasurementIncoming)
             {
-                iValueToStore = (int)Math.Round(Return_Meter_From_All_MeasUnit_Before_Storage(Convert.ToSingle(iValueToStore)), 0);
+                sValueToStore = ZalriVia_ConvertClass.ToString(Return_Meter_From_All_MeasUnit_Before_Storage(Convert.ToSingle(iValueToStore)));
             }
-            string sValueToStore = (iValueToStore).ToString();
 
             bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sVALUE_DPS_CurrentExcavator, ref sReturnedDESC_Of_CurrentExcavatorName, ref iExcavatorIDnumber);
             if (bOperationSuccessful)
