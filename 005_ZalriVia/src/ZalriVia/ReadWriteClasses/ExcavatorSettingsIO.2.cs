@@ -86,6 +86,8 @@ namespace ZalriVia.ReadWriteClasses
                             {
                                 Console.WriteLine("\nStoreSingleSetting(): fileName == sZalriViaSettingsFileName");
                             }
+                            bool bHadKey = settingsHash.Contains(Key);
+                            object oldValue = settingsHash[Key];
                             if (settingsHash.Contains(Key))
                             {
                                 settingsHash[Key] = Value;
@@ -95,13 +97,14 @@ namespace ZalriVia.ReadWriteClasses
                                 settingsHash.Add(Key, Value);
                             }
                             
-                            using (FileStream fs = new FileStream(HashTableHandler.ZalriViaFolderPath + FileNameIncoming, FileMode.Create))
+                            byte[] serializedSettings = null;
+                            using (MemoryStream ms = new MemoryStream())
                             {
                                 BinaryFormatter bf = new BinaryFormatter();
                                 try
                                 {
-                                    bf.Serialize(fs, settingsHash);
-                                    fs.Flush(true);
+                                    bf.Serialize(ms, settingsHash);
+                                    serializedSettings = ms.ToArray();
                                 }
                                 catch (SerializationException ex)
                                 {
@@ -111,9 +114,22 @@ namespace ZalriVia.ReadWriteClasses
                                         Console.WriteLine(ex.ToString());
                                     }
                                     ex.ToString();
+                                    if (bHadKey)
+                                    {
+                                        settingsHash[Key] = oldValue;
+                                    }
+                                    else
+                                    {
+                                        settingsHash.Remove(Key);
+                                    }
                                     bOperationSuccessful = false;
                                     return;
                                 }
+                            }
+                            using (FileStream fs = new FileStream(HashTableHandler.ZalriViaFolderPath + FileNameIncoming, FileMode.Create))
+                            {
+                                fs.Write(serializedSettings, 0, serializedSettings.Length);
+                                fs.Flush(true);
                             }
                         }
                         else if (FileNameIncoming == sVALUE_DPS_CurrentExcavatorFileName)
