@@ -420,22 +420,21 @@ namespace ZalriVia.ReadWriteClasses
                         }
                     }                    
                     break;
-                // This branch reads and writes the X list and the current X grid keys, not the XY
-                // ones.
+                // This branch reads and writes the XY list and the current XY grid keys.
                 case GeoideFormGrid.TypeGrid.XY:
                     string[] sArrayXY;
-                    sArrayXY = ReadGridArrayX();
+                    sArrayXY = ReadGridArrayXY();
                     sArrayXY = UsefulArrayMethods.DeleteItemsThatsEqual(sGeoidNameIncoming, sArrayXY);
-                    StoreSingleSetting("sKEY_DPS_GridArrayX", sArrayXY, "ZalriVia_Settings.dat", ref bOperationSuccessful);
-                    if (sGeoidNameIncoming == ReadCurrentGridX())
+                    StoreSingleSetting("sKEY_DPS_GridArrayXY", sArrayXY, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+                    if (sGeoidNameIncoming == ReadCurrentGridXY())
                     {
                         if (sArrayXY.Length != 0)
                         {
-                            StoreCurrentGridX(sArrayXY[0], ref posStructIncoming, mainMenuFormIncoming);
+                            StoreCurrentGridXY(sArrayXY[0], ref posStructIncoming, mainMenuFormIncoming);
                         }
                         else
                         {
-                            StoreCurrentGridX("sNone", ref posStructIncoming, mainMenuFormIncoming);
+                            StoreCurrentGridXY("sNone", ref posStructIncoming, mainMenuFormIncoming);
                         }
                     }                    
                     break;
