@@ -700,14 +700,16 @@ namespace ZalriVia.ReadWriteClasses
                 //Checks if this mountpoint exists; in that case, updates it's info
                 for (int i = 0; i < a.Length; i++)
                 {
-                    // Only existing names are updated. A caster with a new name is not appended,
-                    // so it is never written.
+                    // Existing names are updated here. A caster with a new name is appended
+                    // after the loop.
                     if (NTRIPCasterStructstringIncoming.sName == a[i].sName)
                     {
                         a[i].sIpOrWebAddress = NTRIPCasterStructstringIncoming.sIpOrWebAddress;
                         a[i].portNumber = NTRIPCasterStructstringIncoming.portNumber;
                     }
                 }
+
+                if (!a.Any(c => c.sName == NTRIPCasterStructstringIncoming.sName)) a = UsefulArrayMethods.ExpandArray(a, new NTRIPCasterStruct[] { NTRIPCasterStructstringIncoming });
 
                 this.WriteCasters(a);
 
