@@ -444,9 +444,9 @@ namespace ZalriVia.ReadWriteClasses
 		}
 		/// <summary>
 		/// Returns twelve accelerometer arrays in pairs (X then Y, sensors one to six) and three
-		/// compass arrays in X, Y, Z order. The success flag is never checked, so a missing key
-		/// leaves o as the previous read's value, or the initial plain object, which the cast
-		/// rejects.
+		/// compass arrays in X, Y, Z order. The success flag is checked only for the NMEA read, so
+		/// a missing sensor or compass key leaves o as the previous read's value, or the initial
+		/// plain object, which the cast rejects.
 		/// </summary>
 		public void ReadSystemState(string name, out ZalriVia.floatArrayStruct[] sensorAccelrometerValues, out ZalriVia.floatArrayStruct[] compassValues, out string[] lastTwentyNMEAs, MainMenuForm mainMenuForm)
 		{
@@ -489,7 +489,7 @@ namespace ZalriVia.ReadWriteClasses
 			if(UsefulBoolMethods.IsGPSMode(mainMenuForm.SelectedMode))
 			{
 				ReadSingleSetting("sLog" + name + "lastTwentyNMEAS", "ZalriVia_Settings.dat", ref o, ref bOperationSuccessful);
-				lastTwentyNMEAs = (string[])o;
+				lastTwentyNMEAs = bOperationSuccessful ? (string[])o : new string[0];
 			}else
 				lastTwentyNMEAs = new string[0];
 
