@@ -336,6 +336,7 @@ namespace ZalriVia.ReadWriteClasses
             }
             catch (System.OutOfMemoryException)
             {
+                bOperationSuccessful = false;
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
 
@@ -380,13 +381,12 @@ namespace ZalriVia.ReadWriteClasses
             try
             {
                 bOperationSuccessful = true;
-                using (FileStream fs = new FileStream(HashTableHandler.ZalriViaFolderPath + fileName, FileMode.Create))
+                using (MemoryStream ms = new MemoryStream())
                 {
                     BinaryFormatter binaryFormatter = new BinaryFormatter();
                     try
                     {
-                        binaryFormatter.Serialize(fs, hashTable);
-                        fs.Flush(true);
+                        binaryFormatter.Serialize(ms, hashTable);
                     }
 
                     catch (SerializationException e)
@@ -399,6 +399,11 @@ namespace ZalriVia.ReadWriteClasses
                         e.ToString();
                         bOperationSuccessful = false;
                         return;
+                    }
+                    using (FileStream fs = new FileStream(HashTableHandler.ZalriViaFolderPath + fileName, FileMode.Create))
+                    {
+                        ms.WriteTo(fs);
+                        fs.Flush(true);
                     }
                 }
                 if (File.Exists(HashTableHandler.ZalriViaFolderPath + fileName))
@@ -457,13 +462,19 @@ namespace ZalriVia.ReadWriteClasses
         {
             base.GetObjectData(info, context);
 
-            info.AddValue("Version", 0, typeof (Int32));
+            info.AddValue("SurrogateVersion", 0, typeof (Int32));
 
             serializationInfo = info;
         }
 
         public override void OnDeserialization(object sender)
         {
+            if (serializationInfo == null)
+            {
+                base.OnDeserialization(sender);
+                return;
+            }
+
             Hashtable hashtable = (Hashtable) sender;
 
             Object[] keys = (Object[]) serializationInfo.GetValue("Keys", typeof (Object[]));
