@@ -132,7 +132,7 @@ namespace ZalriVia.ReadWriteClasses
                 {
                     try
                     {
-                        temp = DateTime.Parse((string)oTimeFromFileObject);
+                        temp = DateTime.SpecifyKind(DateTime.Parse((string)oTimeFromFileObject), DateTimeKind.Utc);
 
                         return new DateTimeDP(temp.ToUniversalTime());
                     }
