@@ -743,7 +743,7 @@ namespace ZalriVia.ReadWriteClasses
 
             if (ExcavatorSettingsIO.bOperationSuccessful == true)
             {
-                this.StoreSingleSetting("BucketSensorPlacement.txt", sBucketSensorPlacementLengthIncoming, this.sVALUE_DPS_CurrentExcavatorFileName, ref ExcavatorSettingsIO.bOperationSuccessful);
+                this.StoreSingleSetting("BucketSensorPlacement.txt", sBucketSensorPlacementLengthIncoming, sExcavatorFileName, ref ExcavatorSettingsIO.bOperationSuccessful);
 
                 if (ExcavatorSettingsIO.bOperationSuccessful == true)
                 {
