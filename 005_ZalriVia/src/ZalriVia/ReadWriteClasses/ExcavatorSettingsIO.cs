@@ -1102,6 +1102,7 @@ namespace ZalriVia.ReadWriteClasses
                                     }
                                     
                                     CreateAndStoreHashTableForCurrentExcavatorWithDefaultSettings(sFileName, ref bOperationSuccessful);
+                                    CurrentExcavatorHashtableOK = bOperationSuccessful;
                                 }
                                 else
                                 {
@@ -1120,9 +1121,8 @@ namespace ZalriVia.ReadWriteClasses
                                         CreateAndStoreHashTableForCurrentExcavatorWithDefaultSettings(sFileName, ref bOperationSuccessful);
                                     }
 
-                                    // CurrentExcavatorHashtableOK is updated only on this branch.
-                                    // When the file was created from scratch above, it keeps its
-                                    // earlier value.
+                                    // CurrentExcavatorHashtableOK is updated here and also
+                                    // when the file was created from scratch above.
                                     CurrentExcavatorHashtableOK = bOperationSuccessful;
                                 }
 
