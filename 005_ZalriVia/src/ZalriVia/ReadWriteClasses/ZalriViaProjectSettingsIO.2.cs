@@ -35,6 +35,9 @@ namespace ZalriVia.ReadWriteClasses
 								Console.WriteLine("\nStoreSingleSetting(): fileName == sZalriViaSettingsFileName");
 							}
 
+							Boolean bKeyExisted = hashtableForZalriViaSettings.Contains(Key);
+							Object previousValue = hashtableForZalriViaSettings[Key];
+
 							if (hashtableForZalriViaSettings.Contains(Key))
 							{
 								hashtableForZalriViaSettings[Key] = Value;
@@ -64,6 +67,18 @@ namespace ZalriVia.ReadWriteClasses
 											Console.WriteLine(serializationException.ToString());
 										}
 										serializationException.ToString();
+
+										if (bKeyExisted)
+										{
+											hashtableForZalriViaSettings[Key] = previousValue;
+										}
+										else
+										{
+											hashtableForZalriViaSettings.Remove(Key);
+										}
+										fs.SetLength(0);
+										formatter.Serialize(fs, hashtableForZalriViaSettings);
+										fs.Flush(true);
 
 										bOperationSuccessful = false;
 										return;
@@ -165,6 +180,7 @@ namespace ZalriVia.ReadWriteClasses
 										catch (SerializationException serializationException)
 										{
 											serializationException.ToString();
+											sLastHashFileToMemory = String.Empty;
 											bOperationSuccessful = false;
 											return;
 										}
@@ -330,6 +346,7 @@ namespace ZalriVia.ReadWriteClasses
 									catch (SerializationException serializationException)
 									{
 										serializationException.ToString();
+										sLastHashFileToMemory = String.Empty;
 										operationSuccessful = false;
 									}
 								}  // fs
@@ -1178,6 +1195,11 @@ namespace ZalriVia.ReadWriteClasses
 						bOperationSuccessful = false;
 						return;
 					}
+				}
+
+				if (sLastHashFileToMemory == topLevelFolderPath + FileNameIncoming)
+				{
+					sLastHashFileToMemory = String.Empty;
 				}
 
 				// copy Hashtable back up to data folder
