@@ -403,13 +403,19 @@ namespace ZalriVia.ReadWriteClasses
             operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref sFileName); // Will update sFileName.
             if (operationSuccessful == true)
             {
-                // Only the stored name value inside the file changes. The .dps file keeps its old
-                // file name, which is the name GetAllProjectNames reports.
+                // The stored name value inside the file changes first. The files are then renamed
+                // to match, since file names are what GetAllProjectNames reports.
                 this.StoreSingleSetting(sKEY_ProjectName_whose_VALUE_is_string, sNewProjectName, sFileName, ref operationSuccessful);
 
                 // Then, if all went well, lets update 'sVALUE_DPS_CurrentProject'.
                 if (operationSuccessful == true)
                 {
+                    File.Move(topLevelFolderPath + sFileName, topLevelFolderPath + sNewProjectName + sZalriViaFileEnding);
+                    string sOldXMLMapInfoFileName = "";
+                    GetProjectFileNameAndIDnumberXMLMapInfo(sProjectNameIncoming, ref sOldXMLMapInfoFileName);
+                    if (File.Exists(topLevelFolderPath + sOldXMLMapInfoFileName))
+                        File.Move(topLevelFolderPath + sOldXMLMapInfoFileName, topLevelFolderPath + sNewProjectName + sZalriViaXMLMapInfoFileEnding);
+
                     // Only when the renamed project is the active one is the settings file
                     // updated, so that the active project follows the rename.
                     if (sVALUE_DPS_CurrentProject == sProjectNameIncoming)
@@ -436,6 +442,7 @@ namespace ZalriVia.ReadWriteClasses
                             // The in-memory name is changed only after the settings file write
                             // succeeds, so memory and file agree on failure.
                             sVALUE_DPS_CurrentProject = sNewProjectName;
+                            currentProjectFileName = sNewProjectName + sZalriViaFileEnding;
 
                             return true; // Project changed OK.
                         }
