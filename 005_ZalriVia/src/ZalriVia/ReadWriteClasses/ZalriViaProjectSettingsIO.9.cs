@@ -464,8 +464,12 @@ namespace ZalriVia.ReadWriteClasses
             // removal loop from running.
             string[] oldString = ReadAllBackGroundMapNames(sProjectNameIncoming);
 
-            // The new list is always one shorter than the stored list; if the list is empty this
-            // throws, and if the name is absent the last entry lands outside the array and throws.
+            // The new list is always one shorter than the stored list; an empty list or an absent
+            // name returns false before it is built.
+            if (Array.IndexOf(oldString, sBackGroundMapNameIncoming) < 0)
+            {
+                return false;
+            }
             string[] newString = new string[oldString.Length-1];
 
             bool found = false;
