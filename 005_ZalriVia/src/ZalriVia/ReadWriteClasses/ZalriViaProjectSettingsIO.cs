@@ -412,6 +412,7 @@ namespace ZalriVia.ReadWriteClasses
                                 {
                                     Console.WriteLine("\nInitializeHashtableCode(): 'ProjectX.dat' does not exist. Creating 'hashtableForCurrentProject' with default settings. 'sFileName' =" + sFileName);
                                 }
+                                hashtableForCurrentProject = new Hashtable();
                             }
                             else
                             {
