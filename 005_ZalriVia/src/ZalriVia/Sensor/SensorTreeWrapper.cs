@@ -140,7 +140,7 @@ namespace ZalriVia.Sensor
             try
             {
                 // The semaphore keeps overlapping timer ticks from reconfiguring sensors
-                // concurrently. async void, so exceptions here are not observed by the timer.
+                // concurrently. async void, so exceptions are caught below, not left to the timer.
                 await semaphoreOnEnsureConfigTimerElapsed.WaitAsync();
 
                 // Skipped until at least four sensors are known and preparation has finished
@@ -169,6 +169,10 @@ namespace ZalriVia.Sensor
 
                     await EnsureCorrectConfigurationAsync(sensorFromTree);
                 }
+            }
+            catch (Exception)
+            {
+                // ignored
             }
             finally
             {
