@@ -195,8 +195,9 @@ namespace ZalriVia.Sensor.SerialPortIO
                         }
                     }
                 } else {
-                    // A failed read does not set the EEPROM flag. The angle arrays keep whatever
+                    // A failed read sets the EEPROM flag. The angle arrays keep whatever
                     // values they held before the call.
+                    bFailedToReadAccInterpFromDisk_SoReadFromEEPROM = true;
                     if (bDEBUG_DSC) {
                         System.Console.WriteLine("\nDefineSensorChain(): Exception. Failed to read sensor#1 calibration values from disk.");
                     }
@@ -297,6 +298,7 @@ namespace ZalriVia.Sensor.SerialPortIO
                         }
                     }
                 } else {
+                    bFailedToReadAccInterpFromDisk_SoReadFromEEPROM = true;
                     if (bDEBUG_DSC) {
                         System.Console.WriteLine("\nDefineSensorChain(): Exception. Failed to read sensor#2 calibration values from disk.");
                     }
@@ -351,6 +353,7 @@ namespace ZalriVia.Sensor.SerialPortIO
                         }
                     }
                 } else {
+                    bFailedToReadAccInterpFromDisk_SoReadFromEEPROM = true;
                     if (bDEBUG_DSC) {
                         System.Console.WriteLine("\nDefineSensorChain(): Exception. Failed to read sensor#3 calibration values from disk.");
                     }
@@ -449,6 +452,7 @@ namespace ZalriVia.Sensor.SerialPortIO
                         }
                     }
                 } else {
+                    bFailedToReadAccInterpFromDisk_SoReadFromEEPROM = true;
                     if (bDEBUG_DSC) {
                         System.Console.WriteLine("\nDefineSensorChain(): Exception. Failed to read sensor#4 calibration values from disk.");
                     }
@@ -547,6 +551,7 @@ namespace ZalriVia.Sensor.SerialPortIO
                         }
                     }
                 } else {
+                    bFailedToReadAccInterpFromDisk_SoReadFromEEPROM = true;
                     if (bDEBUG_DSC) {
                         System.Console.WriteLine("\nDefineSensorChain(): Exception. Failed to read sensor#5 calibration values from disk.");
                     }
@@ -647,6 +652,7 @@ namespace ZalriVia.Sensor.SerialPortIO
                         }
                     }
                 } else {
+                    bFailedToReadAccInterpFromDisk_SoReadFromEEPROM = true;
                     if (bDEBUG_DSC) {
                         System.Console.WriteLine("\nDefineSensorChain(): Exception. Failed to read sensor#6 calibration values from disk.");
                     }
