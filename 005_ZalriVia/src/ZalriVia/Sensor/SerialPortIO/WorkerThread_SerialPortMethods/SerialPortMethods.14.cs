@@ -79,7 +79,7 @@ namespace ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods
           SN_7__LSB = 111;
 
           SN_6_LSB = 0;
-          SN_6__LSB = iSleepTimeInMSBetweenEachTimeAllSensorDataAreReadAndProcessed;
+          SN_6__LSB = 110;
 
           SN_5_LSB = 0;
           SN_5__LSB = 109;
