@@ -658,7 +658,7 @@ namespace TorlaLin.Sensor
 				if (demandAllSensorData_Input.GetSensorFiveIs != enumTypeOfSensor.NOT_INSTALLED_SO_EXIT && bNEW_RF_Sensor5_Confirmed == false)
 				{
 					//backup loop
-					if (demandAllSensorData_Input.GetSensorSixIs != enumTypeOfSensor.NOT_INSTALLED_SO_EXIT)
+					if (demandAllSensorData_Input.GetSensorSixIs != enumTypeOfSensor.NOT_INSTALLED_SO_EXIT || bRetryOnGoing)
 					{
 						// The local variable is named for sensor six but holds sensor five's old
 						// channel byte.

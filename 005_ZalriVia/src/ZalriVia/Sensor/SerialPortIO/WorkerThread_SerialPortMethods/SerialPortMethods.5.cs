@@ -621,9 +621,10 @@ namespace ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods
                     // handled sensor 5.
                     if (!bNEW_RF_Sensor5_Confirmed)
                     {
-                        // When sensor 6 is absent, none of the old-channel values for sensor 5 are
-                        // set here, and they keep their initial values.
-                        if (DAInputL.GetSensorSixIs != enumTypeOfSensor.NOT_INSTALLED_SO_EXIT)
+                        // When sensor 6 is absent outside a retry, none of the old-channel values
+                        // for sensor 5 are set here, and they keep their initial values. A retry
+                        // always maps them, because its retry path below uses them.
+                        if (DAInputL.GetSensorSixIs != enumTypeOfSensor.NOT_INSTALLED_SO_EXIT || bRetryOnGoing)
                         {
                             // Stored channel number to old channel, e.g. a stored 7 gives 0x14 and
                             // CH7_0x14.
