@@ -337,9 +337,25 @@ namespace TorlaLin.Sensor
         /// which the millisecond sleep constants above cannot.
         /// </summary>
         [DllImport("Kernel32.dll", EntryPoint = "QueryPerformanceCounter")]
-        static extern int QueryPerformanceCounter(ref double Counter);
+        static extern int QueryPerformanceCounterNative(ref long Counter);
         [DllImport("Kernel32.dll", EntryPoint = "QueryPerformanceFrequency")]
-        static extern int QueryPerformanceFrequency(ref double Frequency);
+        static extern int QueryPerformanceFrequencyNative(ref long Frequency);
+
+        static int QueryPerformanceCounter(ref double Counter)
+        {
+            long lValue = 0;
+            int iResult = QueryPerformanceCounterNative(ref lValue);
+            Counter = lValue;
+            return iResult;
+        }
+
+        static int QueryPerformanceFrequency(ref double Frequency)
+        {
+            long lValue = 0;
+            int iResult = QueryPerformanceFrequencyNative(ref lValue);
+            Frequency = lValue;
+            return iResult;
+        }
 
         #region DEBUG boolean
 

@@ -499,10 +499,26 @@ namespace ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods
         /// Both functions come from coredll.dll. Elapsed seconds are the counter difference divided
         /// by the frequency, and a nonzero return means the call succeeded.
         /// </summary>
-        [DllImport("coredll.dll")]
-        private static extern int QueryPerformanceCounter(ref double Counter);  // Imports the QueryPerformanceCounter function from coredll.dll.
-        [DllImport("coredll.dll")]
-        private static extern int QueryPerformanceFrequency(ref double Frequency); // Imports the QueryPerformanceFrequency function from coredll.dll.
+        [DllImport("coredll.dll", EntryPoint = "QueryPerformanceCounter")]
+        private static extern int QueryPerformanceCounterNative(ref long Counter);  // Imports the QueryPerformanceCounter function from coredll.dll.
+        [DllImport("coredll.dll", EntryPoint = "QueryPerformanceFrequency")]
+        private static extern int QueryPerformanceFrequencyNative(ref long Frequency); // Imports the QueryPerformanceFrequency function from coredll.dll.
+
+        private static int QueryPerformanceCounter(ref double Counter)
+        {
+            long lValue = 0;
+            int iResult = QueryPerformanceCounterNative(ref lValue);
+            Counter = lValue;
+            return iResult;
+        }
+
+        private static int QueryPerformanceFrequency(ref double Frequency)
+        {
+            long lValue = 0;
+            int iResult = QueryPerformanceFrequencyNative(ref lValue);
+            Frequency = lValue;
+            return iResult;
+        }
 
         //
         // Code to control the interior breaks in serial port methods
