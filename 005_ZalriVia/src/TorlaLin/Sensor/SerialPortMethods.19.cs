@@ -49,11 +49,12 @@ namespace TorlaLin.Sensor
             float fBatteryVoltage = 0.0f;
 
             // The ref argument true is passed through to ReadBatteryVoltageOfSingleSensor. Success
-            // is reported through the shared class-level bCommandSuccessful, which is then reused
-            // below for the store result.
-            ReadBatteryVoltageOfSingleSensor(ref demandAllSensorData_Input, SensorNumber, true, ref fBatteryVoltage, ref bCommandSuccessful);
+            // is reported through a local flag, because SendCommand writes the shared class-level
+            // bCommandSuccessful, which is then reused below for the store result.
+            bool bReadSuccessful = false;
+            ReadBatteryVoltageOfSingleSensor(ref demandAllSensorData_Input, SensorNumber, true, ref fBatteryVoltage, ref bReadSuccessful);
 
-            if (bCommandSuccessful)
+            if (bReadSuccessful)
             {
                 // StoreBatteryVoltage takes six sensor/voltage pairs in slot order One to Six.
                 // Only the slot for this sensor carries its number and voltage. Every other slot

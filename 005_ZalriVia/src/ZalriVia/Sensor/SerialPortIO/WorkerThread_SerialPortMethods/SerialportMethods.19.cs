@@ -647,11 +647,12 @@ namespace ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods
             bMethodSuccessful = true;
 
             float fBatteryVoltage = 0;
-            // The shared bCommandSuccessful field is used as the out flag here. It is then reused
-            // for the store result, so its value after this call reflects the store and not the
-            // read.
-            ReadBatteryVoltageOfSingleSensor(ref demandAllSensorData_Input, SensorNumber, true, ref fBatteryVoltage, ref bCommandSuccessful);
-            if (bCommandSuccessful == true)
+            // A local flag receives the read result, because SendCommand writes the shared
+            // bCommandSuccessful field. That field is then reused for the store result, so its
+            // value after this call reflects the store and not the read.
+            bool bReadSuccessful = false;
+            ReadBatteryVoltageOfSingleSensor(ref demandAllSensorData_Input, SensorNumber, true, ref fBatteryVoltage, ref bReadSuccessful);
+            if (bReadSuccessful == true)
             {
                 switch (SensorNumber)
                 {
