@@ -156,6 +156,7 @@ namespace TorlaLin.Forms.Sensor
             if (mainMenuForm != null) { mainMenuForm.serialPortSupervisor.VerifyingRadioConnection -= new SerialPortSupervisor.VerifyingRadioConnectionEventHandler(serialPortSupervisor_VerifyingRadioConnection); }
             if (mainMenuForm != null) { mainMenuForm.serialPortSupervisor.LowBatteryWarning -= new SerialPortSupervisor.LowBatteryWarningEventHandler(serialPortSupervisor_LowBatteryWarning); }
             if (mainMenuForm != null) { mainMenuForm.serialPortSupervisor.CloseVerifyingRadioForm -= new SerialPortSupervisor.CloseVerifyingRadioFormEventHandler(serialPortSupervisor_CloseVerifyingRadioForm); }
+            if (mainMenuForm != null) { mainMenuForm.serialPortSupervisor.SensorCommunicationStatus -= new SerialPortSupervisor.SensorCommunicationStatusHandler(serialPortSupervisor_SensorCommunicationStatus); }
 
             if (windowsFormsTimer != null) { windowsFormsTimer.Tick -= new EventHandler(windowsFormsTimer_Tick); }
 

@@ -252,6 +252,12 @@ namespace ZalriVia.Sensor.VerifyConnectionForm
                     -= new SerialPortSupervisor.CloseVerifyingRadioFormEventHandler(serialPortSupervisor_CloseVerifyingRadioForm);
             }
 
+            if (mainMenuForm != null)
+            {
+                mainMenuForm.serialPortSupervisor.SensorCommunicationStatus
+                    -= new SerialPortSupervisor.SensorCommunicationStatusHandler(serialPortSupervisor_SensorCommunicationStatus);
+            }
+
             if (windowsFormsTimer != null)
             {
                 windowsFormsTimer.Tick -= new EventHandler(windowsFormsTimer_Tick);
