@@ -336,7 +336,7 @@ namespace ZalriVia {
 						// receives the previous time, so it covers everything since the last sync.
 						mainMenuForm.ex.WriteLastTimeDocumentationSynced(
 							mainMenuForm.ex.GetCurrentExcavatorName, DateTime.Now);
-						SyncDocumentation(siteFromDPOffice, lastTimeDocumentationSynced);
+						SyncDocumentation(mainMenuForm.SiteFromDPOffice, lastTimeDocumentationSynced);
 					}
 
 					// The site ID is saved per project, and the code list is downloaded only when
@@ -642,7 +642,7 @@ namespace ZalriVia {
 							if (autoSyncDocumentation) {
 								mainMenuForm.ex.WriteLastTimeDocumentationSynced(
 									mainMenuForm.ex.GetCurrentExcavatorName, DateTime.Now);
-								SyncDocumentation(siteFromDPOffice, lastTimeDocumentationSynced);
+								SyncDocumentation(mainMenuForm.SiteFromDPOffice, lastTimeDocumentationSynced);
 							}
 						}
 
@@ -672,7 +672,7 @@ namespace ZalriVia {
 			navClass = PositionSystemOperations.GetPositionSystemFromID(navClass.ID, DpOfficeConnection);
 			navClass.LastUserID = mainMenuForm.UserClass.ID;
 			navClass.CurrentDeviceOnUnitName = mainMenuForm.ex.GetCurrentExcavatorName;
-			if (siteFromDPOffice == null) {
+			if (mainMenuForm.SiteFromDPOffice == null) {
 				navClass.CurrentSiteID = 0;
 			}
 			else {
@@ -762,6 +762,10 @@ namespace ZalriVia {
 						.ConnectionStringZalriViaOfficeDatabase)) {
 					mainMenuForm.HasZalriViaOfficeServerConnectionFailed =
 						!UseFulIOMethods.OpenSQLOfficeConnectionSuccess(DpOfficeConnection);
+					if (mainMenuForm.HasZalriViaOfficeServerConnectionFailed) {
+						return;
+					}
+
 					// The position system record is built on the first use only.
 					if (navClass == null) {
 						SetNavClass(DpOfficeConnection);
@@ -1168,7 +1172,7 @@ namespace ZalriVia {
 
 			var s = string.Empty;
 			if (ZalriVia.Common.Utilities.FileUtilities.StartupPaths.IsUSBDriveAttached(ref s)) {
-				var defaultLogFiles = s + "\\" + mainMenuForm.GetCoordinatorIDlong() + info[0];
+				var defaultLogFiles = s + "\\" + mainMenuForm.GetCoordinatorIDlong() + Path.GetFileName(info[0]);
 				if (File.Exists(info[0])) {
 					// File.Copy throws if the target already exists, and on this pool thread
 					// nothing catches it.
