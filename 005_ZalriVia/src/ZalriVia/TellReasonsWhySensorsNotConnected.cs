@@ -59,6 +59,7 @@ namespace ZalriVia
         #endregion
         //
         bool bDrawing = true;
+        private bool bRetriedAfterOutOfMemory = false;
         /// <summary>
         /// The calling form is kept so it can be made visible and enabled again when OK is pressed.
         /// </summary>
@@ -76,7 +77,7 @@ namespace ZalriVia
         internal override void AddControlsAndCreateObjects()
         {
             // On OutOfMemoryException the picture box is disposed, memory is collected and setup
-            // starts again; every retry shows two message boxes, and the retries have no limit.
+            // starts again once; that retry shows two message boxes, and a second failure is passed on.
             try
             {
                 mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
@@ -94,6 +95,8 @@ namespace ZalriVia
             }
             catch (OutOfMemoryException ex)
             {
+                if (bRetriedAfterOutOfMemory) throw;
+                bRetriedAfterOutOfMemory = true;
                 MessageBox.Show("OutOfMemoryException caught! Attempting to collect garbage and restart AddControlsAndCreateObjects().");
                 MessageBox.Show("TotalMemory usage [bytes] prior to GC.Collect() =" + GC.GetTotalMemory(false));
                 PictureBox_ZalriViaForm.Dispose();

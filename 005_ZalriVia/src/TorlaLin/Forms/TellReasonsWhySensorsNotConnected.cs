@@ -25,6 +25,7 @@ namespace TorlaLin.Forms
         /// waits for the first draw to finish.
         /// </summary>
         private bool bDrawing = true;
+        private bool bRetriedAfterOutOfMemory = false;
 
         /// <summary>
         /// verConFormIncoming is the screen that becomes enabled and visible again when this one
@@ -60,6 +61,8 @@ namespace TorlaLin.Forms
             }
             catch (OutOfMemoryException ex)
             {
+                if (bRetriedAfterOutOfMemory) throw;
+                bRetriedAfterOutOfMemory = true;
                 // The Bitmap object used for double buffering cannot be disposed of
                 // very well in code, so Garbage Collection calls are used to dispose
                 // of it when an exception is encountered for the first time.
