@@ -153,8 +153,8 @@ namespace ZalriVia
 						dLonMax = dGeoDataLastGeoidHeightGridStruct.dLongitude;
 						// Math.Abs makes the counts positive when the file runs from high to low
 						// latitude or longitude.
-						iNumberOfColumnsGeoid = Math.Abs((int)Math.Round((dLatMax - dStartLat) / dDeltaLat, 0) + 1);
-						iNumberOfRowGeoid = Math.Abs((int)Math.Round((dLonMax - dStartLon) / dDeltaLon, 0) + 1);
+						iNumberOfColumnsGeoid = Math.Abs((int)Math.Round((dLatMax - dStartLat) / dDeltaLat, 0)) + 1;
+						iNumberOfRowGeoid = Math.Abs((int)Math.Round((dLonMax - dStartLon) / dDeltaLon, 0)) + 1;
 					
 					}
 					// FileMode.Open does not truncate, so this overwrites only the 64 header bytes
@@ -263,8 +263,8 @@ namespace ZalriVia
 						dStartLon = dGeoDataStartGeoidHeightGridStruct.dLongitude;
 						dLatMax = dGeoDataLastGeoidHeightGridStruct.dLatitude;
 						dLonMax = dGeoDataLastGeoidHeightGridStruct.dLongitude;
-						iNumberOfColumnsGeoid = Math.Abs((int)Math.Round((dLatMax - dStartLat) / dDeltaLat, 0) + 1);
-						iNumberOfRowGeoid = Math.Abs((int)Math.Round((dLonMax - dStartLon) / dDeltaLon, 0) + 1);
+						iNumberOfColumnsGeoid = Math.Abs((int)Math.Round((dLatMax - dStartLat) / dDeltaLat, 0)) + 1;
+						iNumberOfRowGeoid = Math.Abs((int)Math.Round((dLonMax - dStartLon) / dDeltaLon, 0)) + 1;
 					}
 				}
 				#region new way saving in grid.
@@ -388,8 +388,8 @@ namespace ZalriVia
 						using( BinaryWriter binWriter = new BinaryWriter(File.Open(sFilename, FileMode.Create)))
 						{
 							// The header is written before this pass's scan, so it carries the
-							// extent computed in the previous pass. For the X file these values
-							// are still zero. bFirst stays true after the first pass, so later
+							// extent computed in the previous pass until it is rewritten after
+							// the scan. bFirst stays true after the first pass, so later
 							// passes keep the first pass's start point.
 							binWriter.Write(iMagicNumber);
 							binWriter.Write(dStartLat);
@@ -449,8 +449,15 @@ namespace ZalriVia
 							dStartLon = dGeoDataStartGeoidHeightGridStruct.dLongitude;
 							dLatMax = dGeoDataLastGeoidHeightGridStruct.dLatitude;
 							dLonMax = dGeoDataLastGeoidHeightGridStruct.dLongitude;
-							iNumberOfColumnsGeoid = Math.Abs((int)Math.Round((dLatMax - dStartLat) / dDeltaLat, 0) + 1);
-							iNumberOfRowGeoid = Math.Abs((int)Math.Round((dLonMax - dStartLon) / dDeltaLon, 0) + 1);
+							iNumberOfColumnsGeoid = Math.Abs((int)Math.Round((dLatMax - dStartLat) / dDeltaLat, 0)) + 1;
+							iNumberOfRowGeoid = Math.Abs((int)Math.Round((dLonMax - dStartLon) / dDeltaLon, 0)) + 1;
+							binWriter.Seek(4, SeekOrigin.Begin);
+							binWriter.Write(dStartLat);
+							binWriter.Write(dLatMax);
+							binWriter.Write(dStartLon);
+							binWriter.Write(dLonMax);
+							binWriter.Write(dDeltaLat);
+							binWriter.Write(dDeltaLon);
 					
 						}
 					}
@@ -554,8 +561,8 @@ namespace ZalriVia
 						dStartLon = dGeoDataStartGeoidHeightGridStruct.dLongitude;
 						dLatMax = dGeoDataLastGeoidHeightGridStruct.dLatitude;
 						dLonMax = dGeoDataLastGeoidHeightGridStruct.dLongitude;
-						iNumberOfColumnsGeoid = Math.Abs((int)Math.Round((dLatMax - dStartLat) / dDeltaLat, 0) + 1);
-						iNumberOfRowGeoid = Math.Abs((int)Math.Round((dLonMax - dStartLon) / dDeltaLon, 0) + 1);
+						iNumberOfColumnsGeoid = Math.Abs((int)Math.Round((dLatMax - dStartLat) / dDeltaLat, 0)) + 1;
+						iNumberOfRowGeoid = Math.Abs((int)Math.Round((dLonMax - dStartLon) / dDeltaLon, 0)) + 1;
 					}
 				}
 				#region new way saving in grid.
