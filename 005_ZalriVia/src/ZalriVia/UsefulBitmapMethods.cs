@@ -25,14 +25,15 @@ namespace ZalriVia
 
 
         /// <summary>
-        /// All three dozer modes checked here share the blade overview. Dredgers get the cutter
+        /// All four dozer modes checked here share the blade overview. Dredgers get the cutter
         /// head. Every other mode falls through to the excavator bucket.
         /// </summary>
         public static Bitmap GetBucketSeenFromAbove(MainMenuForm mainMenuForm)
         {
             if (UsefulBoolMethods.IsDoserWithAntennasOnBlade(mainMenuForm.SelectedMode) ||
                 UsefulBoolMethods.IsDoserWithAntennaOnBackTool(mainMenuForm.SelectedMode) ||
-                UsefulBoolMethods.IsDoserWithAntennaOnRoof(mainMenuForm.SelectedMode))
+                UsefulBoolMethods.IsDoserWithAntennaOnRoof(mainMenuForm.SelectedMode) ||
+                UsefulBoolMethods.IsDoserWithAntennaOnRoofWithBackTool(mainMenuForm.SelectedMode))
             {
 
                 return ImageFileRetriever.DZ_BladeOverview();
