@@ -245,6 +245,8 @@ namespace ZalriVia.MainMenu.Settings.Hardware.SensorSettings.ImportSensorChain
                                                         "Import 3 sensors and calibrate", FontClass.Font_Regular_22f, Convert.ToInt32(20), Convert.ToInt32(15), Color.Black,
                                                         "Import sensor chain S1 - S4 - S5", SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), Convert.ToInt32(20), Convert.ToInt32(50), Color.DarkGray,
                                                         (int)ZalriViaImage_all.Nr.ButtonBackGround_purple_active);
+            Controls.Add(Import3sensorsButton);
+            Import3sensorsButton.Pressed += new EventHandler(Import3sensorsButton_Pressed);
 
             BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
             BackButton.Pressed += new EventHandler(BackButton_Pressed);
