@@ -839,8 +839,8 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
 
 																						/// <summary>
 																						/// Opens the previous form for the current caller and
-																						/// disposes this one. Constructor1b has no case here,
-																						/// so for that caller it only closes.
+																						/// disposes this one. Constructor1b and 4b share the
+																						/// cases of 1a and 4a.
 																						/// </summary>
 																						private void GoBack()
 																						{
