@@ -440,6 +440,7 @@ namespace ZalriVia.MainMenu.Settings.Mode
         /// </summary>
         private void ListBoxSettings()
         {
+            this.modeArray.Clear();
             this.ModeListBox = new TwoColumnListBox((ZalriViaForm)this, this.mainMenuForm.allTextStrings.Navigation_Mode, "", this.mainMenuForm);
             string[] sLicenseCodesIncomingList = this.mainMenuForm.ex.ReadLicenseCode();
             string coordinatorSerialNumber = "";
