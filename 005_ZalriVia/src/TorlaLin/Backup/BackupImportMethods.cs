@@ -155,6 +155,13 @@ namespace TorlaLin.Backup
                         }
                         else
                         {
+                            if (Directory.Exists(oBackupImportInput.GetMainMenuForm.ex.GetTopLevelFolderPath))
+                            {
+                                Directory.Delete(oBackupImportInput.GetMainMenuForm.ex.GetTopLevelFolderPath, true);
+                            }
+                            Directory.Move(oBackupImportInput.GetMainMenuForm.ex.GetTopLevelFolderPath.TrimEnd('\\') + "eriksTest",
+                                oBackupImportInput.GetMainMenuForm.ex.GetTopLevelFolderPath.TrimEnd('\\'));
+
                             WorkerThreadException_BackupImport oExtraWorkerThreadException_b = new WorkerThreadException_BackupImport(false,
                                 true,
                                 false,

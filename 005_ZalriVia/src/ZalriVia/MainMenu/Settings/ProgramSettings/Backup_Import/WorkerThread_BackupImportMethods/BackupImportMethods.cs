@@ -210,6 +210,12 @@ namespace ZalriVia.MainMenu.Settings.ProgramSettings.Backup_Import.WorkerThread_
                             else
                             {
                                 //Importing from USB-Hard disk drive was not performed successfully
+                                if (Directory.Exists(backupImport_Input.GetMainMenuForm.ex.GetTopLevelFolderPath))
+                                {
+                                    Directory.Delete(backupImport_Input.GetMainMenuForm.ex.GetTopLevelFolderPath, true);
+                                }
+                                Directory.Move(backupImport_Input.GetMainMenuForm.ex.GetTopLevelFolderPath.TrimEnd('\\') + "samsTest",
+                                backupImport_Input.GetMainMenuForm.ex.GetTopLevelFolderPath.TrimEnd('\\'));
                                 bCancelledAtStartup = true;
                                 WorkerThreadException_BackupImport localWorkThreadException_BackupImport =
                                         new WorkerThreadException_BackupImport(bFailedAtStartup,
