@@ -174,8 +174,6 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
 
         sSensorNamesNotInSystem = mainMenuForm.GetSensorsNotAlreadyInstalled(sSensorNamesNotInSystem); //Checks sensor names in System. If they are not there then it will show up in ListBox
 
-        LabelSettings();
-
         switch (newSensorWizard_TemporaryStore.SensorType)
         {
           case enumTypeOfSensor.ArmLaserSensor: sSensorInUse = mainMenuForm.allTextStrings.Sensor_ArmLaser; break;
@@ -187,6 +185,8 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
           case enumTypeOfSensor.BucketSensor: sSensorInUse = mainMenuForm.allTextStrings.Sensor_Bucket; break;
           case enumTypeOfSensor.TiltBucketSensor: sSensorInUse = mainMenuForm.allTextStrings.Sensor_TiltBucket; break;
         }        
+
+        LabelSettings();
 
         // Starts empty, so Next shows the length message until at least 7 characters are typed.
         keyboard = mainMenuForm.gmc.calculatorMet.GetSerialCalculator(this);

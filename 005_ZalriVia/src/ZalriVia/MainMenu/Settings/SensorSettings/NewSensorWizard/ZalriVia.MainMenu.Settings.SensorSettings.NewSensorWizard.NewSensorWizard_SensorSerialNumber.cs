@@ -189,8 +189,6 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard
 
                 sSensorNamesNotInSystem = mainMenuForm.GetSensorsNotAlreadyInstalled(sSensorNamesNotInSystem);
 
-                LabelSettings();
-
 
                 // Types that have no case here, such as ArticArmSensor, leave sSensorInUse empty
                 // in the prompt.
@@ -221,6 +219,8 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard
                         sSensorInUse = mainMenuForm.allTextStrings.Sensor_TiltBucket;
                         break;
                 }
+
+                LabelSettings();
 
                 // The keyboard text is cleared so that the serial starts empty.
                 keyboard = mainMenuForm.gmc.calculatorMet.GetSerialCalculator(this);
