@@ -625,6 +625,30 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// An offset for all machines typed as a lone minus, which is no number: Next leaves the screen
+        /// open, as it does for an empty entry.
+        /// </summary>
+        [Fact]
+        public void AnOffsetForAllMachinesThatIsNoNumberLeavesTheScreenOpen()
+        {
+            MainMenuForm window = MakeMainWindow("/tmp/ttySensorNone");
+            try
+            {
+                window.StoreUncalibratedSensorToHardDisk(enumTypeOfSensor.BoomSensor);
+                var screen = new TorlaLin.Forms.Sensor.EnterSensor.AdjustSensorOffsetOnAllMachinesForm(window, enumTypeOfSensor.BoomSensor) { Visible = true };
+                Press(Field(screen, "calculator"), "MinusButton");
+                Press(screen, "NextButton");
+
+                Assert.False(screen.IsDisposed);
+                Assert.True(screen.Visible);
+            }
+            finally
+            {
+                CloseAll(window);
+            }
+        }
+
+        /// <summary>
         /// The last step of the rotation sensor's calibration after a known turn the sensor measured as
         /// no turn at all: Save with the degrees turned typed in tells that the number is not valid and
         /// stores no sensor with an endless scale factor.
