@@ -913,6 +913,21 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// The digging-mode screen opened from the digging settings: Use on the plane digging hands the
+        /// next step (the digging height, no laser here) to the confirmation screen.
+        /// </summary>
+        [Fact]
+        public void UseOnTheDiggingModeScreenOfTheSettingsOpensTheNextStep()
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            var screen = new ChangeDiggingModeForm(menu, Possible_Projects_OneDTwoD.PlaneDigging);
+            Press(screen, "UseModeButton");
+
+            var chosen = Application.OpenForms.OfType<TorlaLin.Forms.TellThingsHaveBeenChosenForm>().Single();
+            Assert.IsType<ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard.SetDiggingHeightForm>(Field(chosen, "NextForm"));
+        }
+
+        /// <summary>
         /// A string-line project (lines Kerb and Ditch along north, 10 m apart, in a layer with Kerb as the
         /// centre line): the line chosen on the choose-line screen is handed on to the digging window as the
         /// line the tip's offset is measured against; the window opens with the project and draws.
