@@ -928,6 +928,35 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// The wizard's wall-grade step of a trench with offset, on a machine without a compass: Next
+        /// stores the grade, the width and the digging height under the trench-with-offset settings,
+        /// which its digging window and settings list read, and leaves the plain trench's alone.
+        /// </summary>
+        [Fact]
+        public void TheWizardsWallGradeStepStoresATrenchWithOffsetUnderItsOwnSettings()
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            ExcavatorSettingsIO ex = menu.ex;
+            float trenchWidth = ex.DigSet_ReturnFloatValue(ex.ReturnPath_TrenchDigging(10, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), ex.bLengthMeasurement);
+            var values = new SetParametersTemporarilyClass
+            {
+                GradeZValue = "2",
+                TrenchWidthValue = "0.8",
+                DiggingHeightValue = "1.5",
+                DiggingMode = ex.DiggingModeTrenchWithOffset,
+                ReferenceMode = ex.DiggingReferenceModeBucket
+            };
+            var screen = new SetTrenchSideGrade(menu, Possible_Projects_OneDTwoD.TrenchWithOffset, values, PreviousForm.MainMenuFormWizard);
+            ((ZalriVia.GraphicClasses.Calculator)Field(screen, "calculator")).Text = "45";
+            Press(screen, "NextButton");
+
+            Assert.Equal(45f, ex.DigSet_ReturnFloatValue(ex.ReturnPath_TrenchOffsetDigging(11, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), ex.bLengthMeasurement), 3);
+            Assert.Equal(0.8f, ex.DigSet_ReturnFloatValue(ex.ReturnPath_TrenchOffsetDigging(10, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), ex.bLengthMeasurement), 3);
+            Assert.Equal(1.5f, ex.DigSet_ReturnFloatValue(ex.ReturnPath_TrenchOffsetDigging(0, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), ex.bLengthMeasurement), 3);
+            Assert.Equal(trenchWidth, ex.DigSet_ReturnFloatValue(ex.ReturnPath_TrenchDigging(10, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), ex.bLengthMeasurement));
+        }
+
+        /// <summary>
         /// A string-line project (lines Kerb and Ditch along north, 10 m apart, in a layer with Kerb as the
         /// centre line): the line chosen on the choose-line screen is handed on to the digging window as the
         /// line the tip's offset is measured against; the window opens with the project and draws.
