@@ -212,9 +212,9 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
                 if (!bReEstimateHeadingErrorDualAntenna && !bReEstimateHeadingErrorSingleAntenna)
                 {
                     // Every later step indexes zalriviaMeasurementStruct by reference point, so it
-                    // must hold at least iNumberOfRefPoints entries.
-                    if (coordCheck_TempStore.UsePreviousBucketMeasurements == true)
-                        zalriviaMeasurementStruct = coordCheck_TempStore.MeasurementStruct;
+                    // must hold at least iNumberOfRefPoints entries. The store holds the earlier
+                    // measurements when they were chosen, and the fresh bucket measurements otherwise.
+                    zalriviaMeasurementStruct = coordCheck_TempStore.MeasurementStruct;
 
                     int iTmp;
                     ZalriVia.Business.Kinematics.dVector3 vTmp;
@@ -1854,9 +1854,11 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
                     break;
             }
 
-            // Clears the change flag even though other pages may hold stepped values. The
+            // The change flag stays set while another page still holds a stepped value. The
             // single-antenna re-estimate flag is set in both modes.
-            bChangesHaveBeenMade = false;
+            bChangesHaveBeenMade = fAnt1_BodyOff_Sidew_NewValue != fAnt1_BodyOff_Sidew_CurrentValue ||
+                                   fBoomOffset_NewValue != fBoomOffset_CurrentValue ||
+                                   fAnt2_BodyOff_Lengthw_NewValue != fAnt2_BodyOff_Lengthw_CurrentValue;
             bReEstimateHeadingErrorSingleAntenna = true;
             AnalyzeMeasurements();
 
@@ -2143,9 +2145,16 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
                             ListBoxSettings();
                             ButtonSettings();
                         }
+                        else if (iNextButtonCounter == 2)
+                        {
+                            // Back from the save prompt after the last page shows that page again.
+                            windowState = enumWindowState.DualAntenna_Page3_Estimated;
+                            ListBoxSettings();
+                            ButtonSettings();
+                        }
                         else
                         {
-                            // Any value other than 0 or 1 leaves the wizard.
+                            // Any other value leaves the wizard.
                             if (coordCheck_TempStore.UsePreviousBucketMeasurements == true)
                             {
                                 UsePreviousBucketTipMeasYesNoForm UsePreviousBucketTipMeasYesNoForm = new UsePreviousBucketTipMeasYesNoForm(mainMenuForm, coordCheck_TempStore, fromDigWarn);

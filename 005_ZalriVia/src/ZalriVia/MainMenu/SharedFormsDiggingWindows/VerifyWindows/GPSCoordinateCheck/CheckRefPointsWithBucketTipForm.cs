@@ -562,6 +562,16 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.GPSCoordinat
                 bool bReset = false;
                 if (iRefPointsMeasuredWithBucketCounter <= 1) bReset = true;
 
+                // The point's measurement is kept in the store, where the comparison reads the
+                // fresh measurements; the first point starts a new set.
+                ExcavatorPositionStruct measurement = new ExcavatorPositionStruct(false);
+                measurement.SetValues(drawImageClass.updateExcavator.AS, mainMenuForm.gpsInformation.CentreOfSphere,
+                                      new ZalriVia.Business.Kinematics.dVector3(dGPS_Ant1_X_Median, dGPS_Ant1_Y_Median, dGPS_Ant1_Z_Median), mainMenuForm,
+                                      fHeadingBoom_Median, fHeadingAntenna2_Median, fHeadingSlewCenter_Median,
+                                      new ZalriVia.Business.Kinematics.dVector3(dGPS_Ant1_Xscaled_Median, dGPS_Ant1_Yscaled_Median, dGPS_Ant1_Zscaled_Median));
+                measurement.vBucketPos = new ZalriVia.Business.Kinematics.dVector3(dCoordinateX_Median, dCoordinateY_Median, dCoordinateZ_Median);
+                coordCheck_TempStore.MeasurementStruct = UsefulArrayMethods.ExpandArray(bReset ? null : coordCheck_TempStore.MeasurementStruct, measurement);
+
                 if (bDEBUG)
                 {
                     System.Console.WriteLine("\nCheckRefPointsWithBucketTipForm._Tick():iNumberOfRefPointsZeroIndexeds = " + coordCheck_TempStore.NrOfReferencePoints);

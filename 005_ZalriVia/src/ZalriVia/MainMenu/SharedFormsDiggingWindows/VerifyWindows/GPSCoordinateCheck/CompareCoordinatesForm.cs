@@ -288,13 +288,9 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.GPSCoordinat
                 if (!bReEstimateHeadingErrorDualAntenna &&
                     !bReEstimateHeadingErrorSingleAntenna)
                 {
-                    // When the operator chose earlier measurements, the stored ones are used.
-                    // Otherwise zalriviaMeasurementStruct must already hold the fresh bucket
-                    // measurements, and it is indexed 0..iNumberOfRefPoints-1 below.
-                    if (coordCheck_TempStore.UsePreviousBucketMeasurements)
-                    {
-                        zalriviaMeasurementStruct = coordCheck_TempStore.MeasurementStruct;
-                    }
+                    // The store holds the earlier measurements when the operator chose them, and
+                    // the fresh bucket measurements otherwise. It is indexed 0..iNumberOfRefPoints-1 below.
+                    zalriviaMeasurementStruct = coordCheck_TempStore.MeasurementStruct;
 
                     #region if (bReEstimateErrorAntenna1 == false && bReEstimateErrorAntenna2 == false)
 
@@ -2321,7 +2317,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.GPSCoordinat
         #region UndoButton_Pressed
         /// <summary>
         /// Resets the offsets of the current page to their stored values and recomputes. Other
-        /// pages keep their edits, but bChangesHaveBeenMade is cleared for all of them.
+        /// pages keep their edits, and bChangesHaveBeenMade stays set while any edit remains.
         /// </summary>
         private void UndoButton_Pressed(object sender, EventArgs e)
         {
@@ -2343,7 +2339,9 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.GPSCoordinat
                     break;
             }
 
-            bChangesHaveBeenMade = false;
+            bChangesHaveBeenMade = this.fAnt1_BodyOff_Sidew_NewValue != this.fAnt1_BodyOff_Sidew_CurrentValue ||
+                                   this.fBoomOffset_NewValue != this.fBoomOffset_CurrentValue ||
+                                   this.fAnt2_BodyOff_Lengthw_NewValue != this.fAnt2_BodyOff_Lengthw_CurrentValue;
             bReEstimateHeadingErrorSingleAntenna = true;
             AnalyzeMeasurements();
             ListBoxSettings();
@@ -2607,6 +2605,12 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.GPSCoordinat
                     else if (iNextButtonCounter == 1)
                     {
                         windowState = enumWindowState.DualAntenna_Page2_HeadingError;
+                        ListBoxSettings();
+                        ButtonSettings();
+                    }
+                    else if (iNextButtonCounter == 2)
+                    {
+                        windowState = enumWindowState.DualAntenna_Page3_Estimated;
                         ListBoxSettings();
                         ButtonSettings();
                     }
