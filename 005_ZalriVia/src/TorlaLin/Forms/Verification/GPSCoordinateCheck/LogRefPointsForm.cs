@@ -402,6 +402,11 @@ namespace TorlaLin.Forms.Verification.GPSCoordinateCheck
             // The counter was already incremented, so the slot is zero-based: the first kept point
             // goes to slot 0 and the fifth to slot 4.
             bCommandSuccessful = mainMenuForm.ex.StoreGNSSAntennaCoordinates(this.iRefPointCounter - 1, new dVector3(dCoordinateX_Median, dCoordinateY_Median, dCoordinateZ_Median));
+            // A point that was not stored is not counted, so it is logged again.
+            if (!this.bCommandSuccessful)
+            {
+                this.iRefPointCounter--;
+            }
             if (this.bDEBUG)
             {
                 if (this.bCommandSuccessful)

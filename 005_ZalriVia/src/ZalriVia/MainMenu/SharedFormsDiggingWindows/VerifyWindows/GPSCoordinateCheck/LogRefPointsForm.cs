@@ -515,6 +515,11 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.GPSCoordinat
 
             {
                 bCommandSuccessful = mainMenuForm.ex.StoreGNSSAntennaCoordinates(iRefPointCounter - 1, new IxraVo.Vector.dVector3(dCoordinateX_Median, dCoordinateY_Median, dCoordinateZ_Median));
+                // A point that was not stored is not counted, so it is logged again.
+                if (!bCommandSuccessful)
+                {
+                    iRefPointCounter--;
+                }
 
                 if (bDEBUG)
                 {
