@@ -68,6 +68,8 @@ namespace TorlaLin.Forms.Troubleshooting.DetailWindows
         private Font TextFont;
         private Brush TextBrush;
         private Bitmap ConstantBackGroundToDrawOn;
+
+        private bool bRetriedAfterOutOfMemory;
         /// <summary>
         /// This selects the boom position shown: FirstPart is high, SecondPart is middle and
         /// ThirdPart is low.
@@ -166,8 +168,13 @@ namespace TorlaLin.Forms.Troubleshooting.DetailWindows
             #region Out of memory exception
             catch (OutOfMemoryException exceptionOutOfMemory)
             {
+                // The setup is retried once; a second failure is passed on.
+                if (bRetriedAfterOutOfMemory) { throw; }
+                bRetriedAfterOutOfMemory = true;
                 MessageBox.Show("OutOfMemoryException caught! Attempting to collect garbage and restart AddControlsAndCreateObjects().");
                 MessageBox.Show("TotalMemory usage [bytes] prior to GC.Collect() =" + GC.GetTotalMemory(false));
+                // What the first run created is released, so the retry does not add a second set.
+                ReleaseCreatedObjects();
                 // WaitForPendingFinalizers lets finalizers release their native bitmap memory
                 // before setup is tried again.
                 GC.Collect();
@@ -201,6 +208,16 @@ namespace TorlaLin.Forms.Troubleshooting.DetailWindows
             DownButton = mainMenuForm.gmc.buttonMet.GetRegularDownButton(mainMenuForm, this);
             DownButton.Pressed += new EventHandler(DownButton_Pressed);
             DownButton.BringToFront();
+        }
+
+        private void ReleaseCreatedObjects()
+        {
+            if (BackButton != null) { BackButton.Pressed -= new EventHandler(BackButton_Pressed); BackButton.Dispose(); BackButton = null; }
+            if (UpButton != null) { UpButton.Pressed -= new EventHandler(UpButton_Pressed); UpButton.Dispose(); UpButton = null; }
+            if (DownButton != null) { DownButton.Pressed -= new EventHandler(DownButton_Pressed); DownButton.Dispose(); DownButton = null; }
+            if (FirstBitmap != null) { FirstBitmap.Dispose(); FirstBitmap = null; }
+            if (TextBrush != null) { TextBrush.Dispose(); TextBrush = null; }
+            if (ConstantBackGroundToDrawOn != null) { ConstantBackGroundToDrawOn.Dispose(); ConstantBackGroundToDrawOn = null; }
         }
         #endregion
 

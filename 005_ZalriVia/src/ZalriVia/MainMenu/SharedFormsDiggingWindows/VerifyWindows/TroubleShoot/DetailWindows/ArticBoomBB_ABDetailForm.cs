@@ -32,6 +32,8 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
 
         private Bitmap ConstantBackGroundToDrawOn;
 
+        private bool bRetriedAfterOutOfMemory;
+
         #endregion  //Members
 
         #region Inner Enums
@@ -169,11 +171,15 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
             }
             catch (OutOfMemoryException ex)
             {
-                // On out-of-memory, forces a collection and waits for finalizers, then reruns the
-                // whole setup from the start. The retry has no limit.
+                // On out-of-memory, releases what was created, forces a collection and waits for
+                // finalizers, then reruns the whole setup from the start. The setup is retried once.
+                if (this.bRetriedAfterOutOfMemory) { throw; }
+                this.bRetriedAfterOutOfMemory = true;
                 MessageBox.Show("OutOfMemoryException caught! Attempting to collect garbage and restart AddControlsAndCreateObjects().");
 
                 MessageBox.Show("TotalMemory usage [bytes] prior to GC.Collect() =" + GC.GetTotalMemory(false).ToString());
+
+                ReleaseCreatedObjects();
 
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
@@ -199,6 +205,16 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
             this.DownButton = this.mainMenuForm.gmc.buttonMet.GetRegularDownButton(this.mainMenuForm, this);
             this.DownButton.Pressed += new EventHandler(this.DownButton_Pressed);
             this.DownButton.BringToFront();
+        }
+
+        private void ReleaseCreatedObjects()
+        {
+            if (this.BackButton != null) { this.BackButton.Pressed -= new EventHandler(this.BackButton_Pressed); this.BackButton.Dispose(); this.BackButton = null; }
+            if (this.UpButton != null) { this.UpButton.Pressed -= new EventHandler(this.UpButton_Pressed); this.UpButton.Dispose(); this.UpButton = null; }
+            if (this.DownButton != null) { this.DownButton.Pressed -= new EventHandler(this.DownButton_Pressed); this.DownButton.Dispose(); this.DownButton = null; }
+            if (this.FirstBitmap != null) { this.FirstBitmap.Dispose(); this.FirstBitmap = null; }
+            if (this.TextBrush != null) { this.TextBrush.Dispose(); this.TextBrush = null; }
+            if (this.ConstantBackGroundToDrawOn != null) { this.ConstantBackGroundToDrawOn.Dispose(); this.ConstantBackGroundToDrawOn = null; }
         }
 
         /// <summary>
