@@ -503,6 +503,33 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// The same check: Undo on the boom offset page puts back only the boom offset; the sideways
+        /// step made on the antenna offsets page is still saved.
+        /// </summary>
+        [Fact]
+        public void TheCoordinateCheckSavesTheAntennaStepAfterUndoOnTheBoomOffsetPage()
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            var single = new TorlaLin.Forms.Settings.Hardware.GPS.PositionSystemStruct(true)
+            {
+                Name = "Single", typeOfPositionSystem = ZalriVia.MainMenu.Settings.Hardware.GPS.TypeOfPositionSystem.Single_GPS
+            };
+            menu.ex.CreateNewPositionSystemOrStoreExisting(single, menu, true);
+            menu.ex.StoreCurrentPositionSystem("Single", menu);
+            menu.InitialiseGPSInformation();
+            var store = new CoordCheck_TempStore { UsePreviousBucketMeasurements = true, MeasurementStruct = new TorlaLin.Structs.ExcavatorPositionStruct[1] };
+
+            var check = new TorlaLin.Forms.Verification.GPSCoordinateCheck.CompareCoordinatesForm(menu, store, false);
+            Press(check, "NextButton");
+            Press(check, "PlusButton");
+            Press(check, "NextButton");
+            Press(check, "UndoButton");
+            check.SaveChangesToDisk();
+
+            Assert.Equal(0.003f, new ExcavatorSettingsIO().ReadRollLengthMainAntenna(Machine), 3);
+        }
+
+        /// <summary>
         /// The antenna radius check (verify GPS antenna): the RTK-fixed positions logged while the
         /// machine turns are fitted with a circle; fewer than ten usable positions, or positions
         /// without an RTK fix, are refused.
