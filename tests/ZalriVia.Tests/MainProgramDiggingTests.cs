@@ -530,6 +530,24 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// The articulated-boom test's wrong-measurement list on a machine whose arm sensor is the
+        /// laser arm sensor: arm calibration calibrates the laser arm sensor.
+        /// </summary>
+        [Fact]
+        public void ArmCalibrationFromTheArticBoomTestCalibratesTheLaserArmSensorWhereOneIsFitted()
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            menu.StoreUncalibratedSensorToHardDisk(TorlaLin.Sensor.enumTypeOfSensor.ArmLaserSensor);
+            Assert.True(menu.ex.ReadLaserIncluded());
+
+            var list = new TorlaLin.Forms.Troubleshooting.ArticBoom_BB_ABB_TestWizard.WrongMeasurementArticBoom_BB_ABB_TestForm(menu, 3) { Visible = true };
+            Press(list, "SelectButton");
+
+            Assert.Equal(TorlaLin.Sensor.enumTypeOfSensor.ArmLaserSensor,
+                Field(Open<TorlaLin.Forms.Sensor.NewSensorWizard.NewSensorWizard_Step4_CalibrateForm>(), "selectedTypeOfSensor"));
+        }
+
+        /// <summary>
         /// The antenna radius check (verify GPS antenna): the RTK-fixed positions logged while the
         /// machine turns are fitted with a circle; fewer than ten usable positions, or positions
         /// without an RTK fix, are refused.
