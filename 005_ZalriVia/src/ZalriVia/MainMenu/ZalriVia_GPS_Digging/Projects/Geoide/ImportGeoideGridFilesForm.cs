@@ -170,7 +170,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
 
         #endregion
         /// <summary>
-        /// Assumes an item is selected; with an empty list the index lookup would fail.
+        /// Does nothing when no item is selected, since there is no item to pick.
         /// </summary>
         private void SelectButton_Pressed(object sender, EventArgs e)
         {
