@@ -60,9 +60,9 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide
         }
 
         /// <summary>
-        /// Runs on a pool thread. Every outcome, including an unsupported extension or a failed
-        /// parse, ends with bDisposeAndClose set, so the screen always closes; an exception thrown
-        /// before that line would leave it open.
+        /// Runs on a pool thread. Every outcome, including an unsupported extension, a failed
+        /// parse or an exception while reading, ends with bDisposeAndClose set, so the screen
+        /// always closes.
         /// </summary>
         internal void ReadGridFile(object stateInfo)
         {
