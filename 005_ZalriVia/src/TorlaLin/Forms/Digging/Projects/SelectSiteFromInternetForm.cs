@@ -74,9 +74,9 @@ namespace TorlaLin.Forms.Digging.Projects
                 using (SqlConnection zalriViaConnection = new SqlConnection(RemoteDatabaseStrings.ConnectionStringZalriViaOfficeDatabase))
                 {
                     mainMenuForm.HasZalriViaOfficeServerConnectionFailed = !UseFulIOMethods.OpenSQLOfficeConnectionSuccess(zalriViaConnection);
-                    // Sites are asked for only when the office user is valid; otherwise the list
-                    // stays empty and shows the no-project text.
-                    if (this.mainMenuForm.ZalriViaOfficeUserOK)
+                    // Sites are asked for only when the office user is valid and the connection is
+                    // open; otherwise the list stays empty and shows the no-project text.
+                    if (this.mainMenuForm.ZalriViaOfficeUserOK && !mainMenuForm.HasZalriViaOfficeServerConnectionFailed)
                     {
                         siteClasses = SiteOperations.GetAllSitesWhereUserHaveAccessrightsInMachineControl(this.mainMenuForm.UserClass, zalriViaConnection);
                     }

@@ -58,11 +58,11 @@ namespace TorlaLin.Forms.Digging.Projects
             try
             {
                 // The connection result is stored on the main menu form so other screens can read
-                // it; sites are queried only when the office user is OK.
+                // it; sites are queried only when the office user is OK and the connection is open.
                 using (SqlConnection sqlConnection = new SqlConnection(RemoteDatabaseStrings.ConnectionStringZalriViaOfficeDatabase))
                 {
                     mainMenuForm.HasZalriViaOfficeServerConnectionFailed = !ZalriVia.UseFulIOMethods.OpenSQLOfficeConnectionSuccess(sqlConnection);
-                    if (mainMenuForm.ZalriViaOfficeUserOK)
+                    if (mainMenuForm.ZalriViaOfficeUserOK && !mainMenuForm.HasZalriViaOfficeServerConnectionFailed)
                     {
                         siteClasses = SiteOperations.GetAllSitesWhereUserHaveAccessrightsInMachineControl(mainMenuForm.UserClass, sqlConnection);
                     }

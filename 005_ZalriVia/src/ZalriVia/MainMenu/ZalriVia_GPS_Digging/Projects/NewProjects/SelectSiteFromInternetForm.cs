@@ -86,11 +86,11 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
                 using (SqlConnection conn = new SqlConnection(RemoteDatabaseStrings.ConnectionStringZalriViaOfficeDatabase))
                 {
 
-                    // The open result is stored on the main menu but does not stop the query
-                    // below; only ZalriViaOfficeUserOK guards it.
+                    // The open result is stored on the main menu and, together with
+                    // ZalriViaOfficeUserOK, guards the query below.
                     mainMenuForm.HasZalriViaOfficeServerConnectionFailed = !UseFulIOMethods.OpenSQLOfficeConnectionSuccess(conn);
 
-                    if (mainMenuForm.ZalriViaOfficeUserOK)
+                    if (mainMenuForm.ZalriViaOfficeUserOK && !mainMenuForm.HasZalriViaOfficeServerConnectionFailed)
                     {
                         siteClasses = SiteOperations.GetAllSitesWhereUserHaveAccessrightsInMachineControl(mainMenuForm.UserClass, conn);
                     }
