@@ -189,6 +189,27 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// A web export of the last week's documentation when there is none: nothing was written to upload,
+        /// and the export still ends as finished.
+        /// </summary>
+        [Fact]
+        public void AWebExportWithNoDocumentationFinishes()
+        {
+            using (var menu = MainMenu())
+            {
+                var export = new ExportClass(new ExportDocSettings
+                {
+                    wayToChooseExportDoc = WayToChooseExportDoc.LastWeek,
+                    typesOfDocToExport = TypesOfDocToExport.Kof,
+                    whereToTransfer = WhereToTransfer.ZalriViaWebDatabase,
+                }, menu);
+                export.StartExport(null);
+
+                Assert.Equal(ExportClass.StatusForExport.Finished, export.statusForExport);
+            }
+        }
+
+        /// <summary>
         /// The project's coordinate system is the localisation preset stored in the settings. On a machine whose
         /// preset catalogues do not hold it, no localisation is made and positions are not projected.
         /// </summary>
