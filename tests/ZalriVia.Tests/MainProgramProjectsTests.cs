@@ -149,6 +149,30 @@ namespace ZalriVia.Tests
             }
         }
 
+        /// <summary>
+        /// A surface whose source data lists its data points before its breaklines: the first breakline
+        /// still becomes a background line of the project.
+        /// </summary>
+        [Fact]
+        public void TheFirstBreaklineAfterTheDataPointsIsKept()
+        {
+            string file = Path.Combine(dataHome, "Ground.xml");
+            Directory.CreateDirectory(dataHome);
+            File.WriteAllText(file, "<?xml version=\"1.0\" encoding=\"utf-8\"?><LandXML xmlns=\"http://www.landxml.org/schema/LandXML-1.2\" version=\"1.2\"><Surfaces><Surface name=\"Ground\">"
+                + "<SourceData><DataPoints><PntList3D>6643400 607500 245 6643420 607520 246</PntList3D></DataPoints>"
+                + "<Breaklines><Breakline name=\"Edge\"><PntList3D>6643400 607500 245 6643400 607520 245.5</PntList3D></Breakline></Breaklines></SourceData>"
+                + "<Definition surfType=\"TIN\"><Pnts><P id=\"1\">6643400 607500 245</P><P id=\"2\">6643400 607520 245.5</P><P id=\"3\">6643420 607520 246</P></Pnts>"
+                + "<Faces><F>1 2 3</F></Faces></Definition></Surface></Surfaces></LandXML>");
+            using (var menu = MainMenu())
+            {
+                var reader = new ReadXMLFromFile(ReadXMLFromFile.SetProjectToLoad(file, "Ground", menu, new string[0], NewProjectValues(menu), SourceOfProjectFile.USBPen, 0L, DateTime.Now));
+                reader.ReadXMLFileNow(null);
+
+                Assert.Equal(ShowWhenImportingProjectForm.ReadStatus.DoneStoring, reader.readStatus);
+                Assert.Contains("Edge", menu.zalriViaProjectSettingsIO.ReadAllBackGroundMapNames("Ground"));
+            }
+        }
+
         [Fact]
         public void DocumentationPointsAreExportedAsKof()
         {
