@@ -502,6 +502,25 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// The office user was accepted earlier, but the office server does not answer now: the import's
+        /// list of the office's sites opens, empty.
+        /// </summary>
+        [Fact]
+        public void TheSiteListOpensEmptyWhenTheOfficeServerDoesNotAnswer()
+        {
+            using (var menu = MainMenu())
+            {
+                menu.UserClass = new ClassDefinitions.UserClass(1, 1);
+                menu.ZalriViaOfficeUserOK = true;
+                var sites = new SelectSiteFromInternetForm(menu, NewProjectValues(menu), false);
+
+                Assert.True(menu.HasZalriViaOfficeServerConnectionFailed);
+                Assert.Empty((Array)MainProgramWindow.Field(sites, "siteClasses"));
+                CloseScreensBut(menu);
+            }
+        }
+
+        /// <summary>
         /// The trench width of a trench project made on a machine set to Norwegian (comma decimals),
         /// changed from the project's list: the width typed with the calculator's decimal key is
         /// stored as typed, as the calculator's picture showed it.
