@@ -340,6 +340,23 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// A Lambert conic conformal projection with one standard parallel and a scale factor at its
+        /// origin (the French zone II's 0.99987742, on GRS 80): 48.85 N, 2.35 E lands where the scale
+        /// factor puts it, not where a factor of 1 would (28 m further north).
+        /// </summary>
+        [Fact]
+        public void ALambertProjectionAppliesItsScaleFactor()
+        {
+            var lambert = new TorlaLin.Mathematics.Projections.LambertConConfOneCenterline(
+                ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.GRS1980,
+                0.99987742, 2.33722917 * Degree, 46.8 * Degree, 2200000, 600000, menu);
+            double north = 0, east = 0;
+            lambert.GetXY_CoordinatesFromLongLat(2.35 * Degree, 48.85 * Degree, ref north, ref east);
+            Assert.Equal(600937.76, east, 1);
+            Assert.Equal(2427954.27, north, 1);
+        }
+
+        /// <summary>
         /// A two-antenna receiver of another brand than ZalriVia GNSS (Veltebex) lists its heading
         /// quality in the seventh row of its settings: Details there opens the heading quality's keypad.
         /// </summary>
