@@ -357,6 +357,21 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// The Helmert parameters a new seven-parameter Helmert starts from (no shift, no rotation, no
+        /// scale) leave an earth-centred position where it is.
+        /// </summary>
+        [Fact]
+        public void TheHelmertANewSevenParameterHelmertStartsFromLeavesAPositionWhereItIs()
+        {
+            var helmert = new TorlaLin.Mathematics.LocalTransformations.HelmertTransformation(
+                new TorlaLin.Mathematics.LocalTransformations.HelmertTransformation.Helmert3DParameters(false, false));
+            var moved = helmert.GetTransformedCoordinates(new dVector3(3500000, 600000, 5300000));
+            Assert.Equal(3500000, moved.X, 3);
+            Assert.Equal(600000, moved.Y, 3);
+            Assert.Equal(5300000, moved.Z, 3);
+        }
+
+        /// <summary>
         /// A two-antenna receiver of another brand than ZalriVia GNSS (Veltebex) lists its heading
         /// quality in the seventh row of its settings: Details there opens the heading quality's keypad.
         /// </summary>
