@@ -705,6 +705,28 @@ namespace ZalriVia.Tests
             }
         }
 
+        // Settings, sensors, on a machine with the arm sensor and the arm laser sensor: the sensor list,
+        // read again by each screen that shows it, holds no empty slot (the arm name the first read
+        // blanked was counted again on the next read, and left a null the screens dereference).
+        [Fact]
+        public void TheSensorListOfAnArmWithItsLaserReadAgainHoldsNoEmptySlot()
+        {
+            MainMenuForm window = MakeMainWindow("");
+            try
+            {
+                window.StoreUncalibratedSensorToHardDisk(enumTypeOfSensor.ArmSensor);
+                window.StoreUncalibratedSensorToHardDisk(enumTypeOfSensor.ArmLaserSensor);
+                string[] first = window.ex.GetAllSensorNamesSystem();
+
+                Assert.Contains(window.ex.ArmLaserSensorString, first);
+                Assert.Equal(first, window.ex.GetAllSensorNamesSystem());
+            }
+            finally
+            {
+                CloseAll(window);
+            }
+        }
+
         // The channel the sensor list and the advanced settings show: the one all sensors of the radio
         // chain were last set to; sensors on different channels are a mismatch.
         [Theory]
