@@ -411,5 +411,23 @@ namespace ZalriVia.Tests
             Assert.Equal(607500.25, north.Y, 3);
             Assert.Equal(6600000, io.ReadWayPoint("South").X, 3);
         }
+
+        /// <summary>
+        /// A geoid grid of the XY type deleted on its Yes screen leaves the XY grid list and is no
+        /// longer the current XY grid (the X list and the current X grid were changed instead).
+        /// </summary>
+        [Fact]
+        public void AnXyGridDeletedOnItsYesScreenLeavesTheXyGrids()
+        {
+            Store("Rover", GNSSBrand.ZalriVia_GNSS);
+            menu.InitialiseGPSInformation();
+            menu.ex.StoreGridArrayXY("NKG2008", ref menu.gpsInformation.positionSystemStruct, menu);
+
+            MainProgramWindow.Press(new ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Geoide.DeleteGeoideGridYesNoForm(menu, "NKG2008", GeoideFormGrid.TypeGrid.XY) { Visible = true }, "YesButton");
+
+            var nextStart = new ExcavatorSettingsIO();
+            Assert.DoesNotContain("NKG2008", nextStart.ReadGridArrayXY());
+            Assert.Equal("sNone", nextStart.ReadCurrentGridXY());
+        }
     }
 }
