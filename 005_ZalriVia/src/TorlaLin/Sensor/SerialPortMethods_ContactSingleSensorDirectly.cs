@@ -1730,7 +1730,8 @@ namespace TorlaLin.Sensor
                     {
                         if (bDEBUG_CSSDFC) Console.WriteLine("\nCSSDFC(): Setting 'RADIO_CHANNEL = ERROR_RF_Mismatch_Btw_Sensors'");
                         //I want to know if this new sensor has its RF off, so save the old RF to disk
-                        demandAllSensorData_Input.mainMenuForm.ex.StorePreviouslyUsedRFchannel(RADIO_CHANNEL); //Store whatever the value is
+                        if (RADIO_CHANNEL != enumRadioChannelNumber.ERROR_RF_Mismatch_Btw_Sensors)
+                            demandAllSensorData_Input.mainMenuForm.ex.StorePreviouslyUsedRFchannel(RADIO_CHANNEL); //Store the old RF; a mismatch marker keeps the RF stored before
                         RADIO_CHANNEL = enumRadioChannelNumber.ERROR_RF_Mismatch_Btw_Sensors;
                     }
                     // Adding a sensor clears the flag that says all original sensor addresses were

@@ -1924,7 +1924,8 @@ namespace ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods
                     else
                     {
                         if (bDEBUG_CSSDFC == true) Console.WriteLine("\nCSSDFC(): Setting 'RADIO_CHANNEL = ERROR_RF_Mismatch_Btw_Sensors'");
-                        demandAllSensorData_Input.mainMenuForm.ex.StorePreviouslyUsedRFchannel(RADIO_CHANNEL);
+                        if (RADIO_CHANNEL != enumRadioChannelNumber.ERROR_RF_Mismatch_Btw_Sensors)
+                            demandAllSensorData_Input.mainMenuForm.ex.StorePreviouslyUsedRFchannel(RADIO_CHANNEL);
                         RADIO_CHANNEL = enumRadioChannelNumber.ERROR_RF_Mismatch_Btw_Sensors;
                     }
                     // Adding a sensor clears the stored confirmation of the original addresses,
