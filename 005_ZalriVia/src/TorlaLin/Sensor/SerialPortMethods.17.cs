@@ -536,7 +536,7 @@ namespace TorlaLin.Sensor
 		{
 			// Starts false so that running out of passes without a full match reports failure.
 			bMethodSuccessful = false;
-			for ( int i=0; i<iSleepTimeInMSToAwaitMessageReplyFromCoordinator; i++ )
+			for ( int i=0; i<iMaxNumberOfTimesToRepeatEEPROMcommands; i++ )
 			{
 			// Each pass restarts at 0x0F. A mismatch or failed send at any byte ends the pass, and
 			// the next pass reads every byte again from the top.

@@ -10,18 +10,17 @@ namespace ZalriVia.Sensor.SerialPortIO.WorkerThread_SerialPortMethods {
     /// NEXT neighbour) with command Seven and compares them with
     /// SNtoCompareWith[7] down to SNtoCompareWith[0].
     /// A mismatch or a failed command starts a new try, at most
-    /// iSleepTimeInMSToAwaitMessageReplyFromCoordinator tries.
+    /// iMaxNumberOfTimesToRepeatEEPROMcommands tries.
     /// bMethodSuccessful is set to true when all 8 bytes match.
     /// </summary>
     static private void Read_NEXT_AndCompare(bool bSleepAfterSuccessfulExecution, ref DemandAllSensorData.DemandAllSensorData_Input demandAllSensorData_Input, enumSensorNumber SensorNumber, byte[] SNtoCompareWith, ref bool bMethodSuccessful) {
       // bMethodSuccessful is cleared first, so a value left from an earlier call can never come
       // back as success when every try fails.
       bMethodSuccessful = false;
-      // The try count is iSleepTimeInMSToAwaitMessageReplyFromCoordinator, not
-      // iMaxNumberOfTimesToRepeatEEPROMcommands as in Read_PREV_AndCompare_Last2Bytes, so changing
-      // that sleep time also changes how many tries this loop makes. If it is zero or negative, no
+      // The try count is iMaxNumberOfTimesToRepeatEEPROMcommands, as in
+      // Read_PREV_AndCompare_Last2Bytes. If it is zero or negative, no
       // command is sent and bMethodSuccessful stays false.
-      for (int i = 0; i < iSleepTimeInMSToAwaitMessageReplyFromCoordinator; i++) {
+      for (int i = 0; i < iMaxNumberOfTimesToRepeatEEPROMcommands; i++) {
         // Registers are read from 15 down to 8 and checked against SNtoCompareWith[7] down to [0],
         // so register 8 + k must equal SNtoCompareWith[k]. SNtoCompareWith must hold at least 8
         // bytes, or the lookup throws once the reads get that far.
