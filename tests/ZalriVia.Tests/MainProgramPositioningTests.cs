@@ -429,5 +429,27 @@ namespace ZalriVia.Tests
             Assert.DoesNotContain("NKG2008", nextStart.ReadGridArrayXY());
             Assert.Equal("sNone", nextStart.ReadCurrentGridXY());
         }
+
+        /// <summary>
+        /// A geoid text file (latitude, longitude, height) whose latitudes run from north to south, as
+        /// the geoid import converts it (the Belgian one too): 62, 61.5 and 61 degrees by 10 and 10.5
+        /// give a grid of three latitudes by two longitudes.
+        /// </summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void AGeoidFileFromNorthToSouthGivesItsFullGridSize(bool belgian)
+        {
+            string text = Path.Combine(dataHome, "geoid.dat"), grid = Path.Combine(dataHome, "geoid.bin");
+            File.WriteAllLines(text, new[] { "62 10 40.1", "62 10.5 40.2", "61.5 10 40.3", "61.5 10.5 40.4", "61 10 40.5", "61 10.5 40.6" });
+            int columns = 0, rows = 0;
+            double startLat = 0, startLon = 0, deltaLat = 0, deltaLon = 0, maxLat = 0, maxLon = 0;
+
+            Assert.True(belgian
+                ? UseFulBinaryMethods.CreateBinaryGridFileFromTextFileBelgium(text, grid, ref columns, ref rows, ref startLat, ref startLon, ref deltaLat, ref deltaLon, ref maxLat, ref maxLon)
+                : UseFulBinaryMethods.CreateBinaryGridFileFromTextFile(text, grid, ref columns, ref rows, ref startLat, ref startLon, ref deltaLat, ref deltaLon, ref maxLat, ref maxLon));
+            Assert.Equal(3, columns);
+            Assert.Equal(2, rows);
+        }
     }
 }
