@@ -49,6 +49,13 @@ namespace ZalriVia.Tests
 
         public void Dispose()
         {
+            // A confirmation still growing shows its next form when it ends: it ends here, so that
+            // form closes with the others and does not open during a later test.
+            for (int wait = 0; wait < 500 && Application.OpenForms.OfType<TorlaLin.Forms.TellThingsHaveBeenChosenForm>().Any(); wait++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
             foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
                 form.Dispose();
             menu.Dispose();
