@@ -116,9 +116,8 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
 
                         listBox.AddItem(mainMenuForm.allTextStrings.Digging_HeightAlarm);
 
-                        // One-touch referencing is optional, so the index table in
-                        // SelectButton_Pressed checks the same setting to decide whether index
-                        // 5 or 6 is this row or the laser row.
+                        // One-touch referencing is optional, so SelectButton_Pressed matches
+                        // this row and the laser row by name.
                         if (mainMenuForm.SETTINGS_bEnableOneTouchRefButtons)
                         {
                             listBox.AddItem(mainMenuForm.allTextStrings.Navigation_OneTouchReferencing);
@@ -231,9 +230,9 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
             // switch runs. Every branch that opens a page then closes this form.
             this.Enabled = false;
 
-            // The colour and visible-buttons rows are matched by name before the index tables are
-            // used. This covers their varying positions, including the extra colour row added by
-            // the hardware check.
+            // The colour, visible-buttons, one-touch and laser rows are matched by name before the
+            // index tables are used. This covers their varying positions, including the extra
+            // colour row added by the hardware check and the optional one-touch row.
             if (listBox.ItemName(listBox.SelectedIndex) == mainMenuForm.allTextStrings.Digging_ColorDiggingWindow)
             {
                 GoToChangeDiggingWindowColor();
@@ -243,6 +242,18 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
             else if (listBox.ItemName(listBox.SelectedIndex) == mainMenuForm.allTextStrings.Digging_VisibleButtons)
             {
                 GoVisibleButtons();
+
+                return;
+            }
+            else if (listBox.ItemName(listBox.SelectedIndex) == mainMenuForm.allTextStrings.Navigation_OneTouchReferencing)
+            {
+                GoToOneTouchMenuOptions();
+
+                return;
+            }
+            else if (listBox.ItemName(listBox.SelectedIndex) == mainMenuForm.allTextStrings.Digging_ReferenceLaser + " " + mainMenuForm.allTextStrings.Navigation_Settings.ToLower())
+            {
+                GoToLaserSettings();
 
                 return;
             }
@@ -275,18 +286,6 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                                     break;
                                 case 5: GoToHeightAlarm();
                                     break;
-                                case 6:
-                                    if (mainMenuForm.SETTINGS_bEnableOneTouchRefButtons)
-                                    {
-                                        GoToOneTouchMenuOptions();
-                                    }
-                                    else
-                                    {
-                                        GoToLaserSettings();
-                                    }
-                                    break;
-                                case 7: GoToLaserSettings();
-                                    break;
                             }
                         }
                         else
@@ -306,21 +305,6 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
                                     GoToChangeSound();
                                     break;
                                 case 4: GoToHeightAlarm();
-                                    break;
-                                case 5:
-                                    if (mainMenuForm.SETTINGS_bEnableOneTouchRefButtons)
-                                    {
-                                        GoToOneTouchMenuOptions();
-                                    }
-                                    else
-                                    {
-                                        GoToLaserSettings();
-                                    }
-                                    break;
-                                // With night mode off, the laser row sits at 6 when one-touch
-                                // referencing is present, so this mapping depends on that option
-                                // being enabled.
-                                case 6: GoToLaserSettings();
                                     break;
                             }
                         }
