@@ -461,6 +461,17 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
             DisposeAndClose();
         }
 
+        /// <summary>
+        /// The settings path of trench setting iIndex: the trench-with-offset group in that mode, else
+        /// the trench group. Like the ReturnPath call it makes, it sets ex.bLengthMeasurement.
+        /// </summary>
+        private string TrenchPath(int iIndex)
+        {
+            return topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ?
+                mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(iIndex, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) :
+                mainMenuForm.ex.ReturnPath_TrenchDigging(iIndex, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement);
+        }
+
         private void NextButton_Pressed(object sender, EventArgs e)
         {
             // A zero entry is refused first, then anything above 90 degrees. Exactly 90 passes: 90
@@ -517,27 +528,27 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                                         // setParametersTemporarilyClass. They are only as complete
                                         // as the object this form was given, and with the second
                                         // constructor it is a fresh instance.
-                                        mainMenuForm.ex.DigSet_StoreStringValue(topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ? mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(7, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) : mainMenuForm.ex.ReturnPath_TrenchDigging(7, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, setParametersTemporarilyClass.GradeZValue);
-                                        mainMenuForm.ex.DigSet_StoreStringValue(topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ? mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(10, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) : mainMenuForm.ex.ReturnPath_TrenchDigging(10, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, setParametersTemporarilyClass.TrenchWidthValue);
+                                        mainMenuForm.ex.DigSet_StoreStringValue(TrenchPath(7), mainMenuForm.ex.bLengthMeasurement, setParametersTemporarilyClass.GradeZValue);
+                                        mainMenuForm.ex.DigSet_StoreStringValue(TrenchPath(10), mainMenuForm.ex.bLengthMeasurement, setParametersTemporarilyClass.TrenchWidthValue);
                                         
                                         // This slot is written with the fixed text "0", not with
                                         // any entered value.
-                                        mainMenuForm.ex.DigSet_StoreStringValue(topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ? mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(9, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) : mainMenuForm.ex.ReturnPath_TrenchDigging(9, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, "0");
-                                        mainMenuForm.ex.DigSet_StoreStringValue(topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ? mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(0, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) : mainMenuForm.ex.ReturnPath_TrenchDigging(0, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, setParametersTemporarilyClass.DiggingHeightValue);
-                                        mainMenuForm.ex.DigSet_StoreStringValue(topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ? mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(14, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) : mainMenuForm.ex.ReturnPath_TrenchDigging(14, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, setParametersTemporarilyClass.DiggingHeightWhenJustHeights);
-                                        mainMenuForm.ex.DigSet_StoreStringValue(topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ? mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(13, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) : mainMenuForm.ex.ReturnPath_TrenchDigging(13, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, setParametersTemporarilyClass.ReferenceHeightWhenJustHeights);
-                                        mainMenuForm.ex.DigSet_StoreBoolValue(topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ? mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(12, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) : mainMenuForm.ex.ReturnPath_TrenchDigging(12, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),setParametersTemporarilyClass.UseHeights,setParametersTemporarilyClass.UseHeights);
+                                        mainMenuForm.ex.DigSet_StoreStringValue(TrenchPath(9), mainMenuForm.ex.bLengthMeasurement, "0");
+                                        mainMenuForm.ex.DigSet_StoreStringValue(TrenchPath(0), mainMenuForm.ex.bLengthMeasurement, setParametersTemporarilyClass.DiggingHeightValue);
+                                        mainMenuForm.ex.DigSet_StoreStringValue(TrenchPath(14), mainMenuForm.ex.bLengthMeasurement, setParametersTemporarilyClass.DiggingHeightWhenJustHeights);
+                                        mainMenuForm.ex.DigSet_StoreStringValue(TrenchPath(13), mainMenuForm.ex.bLengthMeasurement, setParametersTemporarilyClass.ReferenceHeightWhenJustHeights);
+                                        mainMenuForm.ex.DigSet_StoreBoolValue(TrenchPath(12),setParametersTemporarilyClass.UseHeights,setParametersTemporarilyClass.UseHeights);
                                         
                                         // Index 11 of the trench group receives the entered side
                                         // grade. The edit path below writes the same index.
-                                        mainMenuForm.ex.DigSet_StoreStringValue(topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ? mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(11, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) : mainMenuForm.ex.ReturnPath_TrenchDigging(11, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, calculator.Text);
+                                        mainMenuForm.ex.DigSet_StoreStringValue(TrenchPath(11), mainMenuForm.ex.bLengthMeasurement, calculator.Text);
                                         
-                                        mainMenuForm.ex.DigSet_StoreBoolValue(topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ? mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(6, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) : mainMenuForm.ex.ReturnPath_TrenchDigging(6, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), true, true);
-                                        mainMenuForm.ex.DigSet_StoreBoolValue(topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ? mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(5, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) : mainMenuForm.ex.ReturnPath_TrenchDigging(5, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), false, false);
+                                        mainMenuForm.ex.DigSet_StoreBoolValue(TrenchPath(6), true, true);
+                                        mainMenuForm.ex.DigSet_StoreBoolValue(TrenchPath(5), false, false);
                                         // Shared index 13 is set to false here and also on the
                                         // edit path below, so both ways of saving leave it false.
                                         mainMenuForm.ex.DigSet_StoreBoolValue(mainMenuForm.ex.ReturnPath_SharedDiggingSettings(13, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), false, false);
-                                        mainMenuForm.ex.DigSet_StoreStringValue(topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ? mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) : mainMenuForm.ex.ReturnPath_TrenchDigging(2, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement, setParametersTemporarilyClass.ReferenceMode);
+                                        mainMenuForm.ex.DigSet_StoreStringValue(TrenchPath(2), mainMenuForm.ex.bLengthMeasurement, setParametersTemporarilyClass.ReferenceMode);
                                         
                                         // All three wizard entries open the digging settings form
                                         // and pass previousFormEnum on unchanged.

@@ -332,6 +332,17 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
     }
 
 
+    /// <summary>
+    /// The settings path of trench setting iIndex: the trench-with-offset group in that mode, else
+    /// the trench group. Like the ReturnPath call it makes, it sets ex.bLengthMeasurement.
+    /// </summary>
+    string TrenchPath(int iIndex)
+    {
+        return topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ?
+            mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(iIndex, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) :
+            mainMenuForm.ex.ReturnPath_TrenchDigging(iIndex, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement);
+    }
+
     void NextButton_Pressed(object sender, EventArgs e)
     {
       // The zero check comes first and is read from the calculator's own flag. The text is parsed
@@ -384,89 +395,49 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
 
 
                     mainMenuForm.ex.DigSet_StoreStringValue(
-                    topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ?
-                    mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(7,
-                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) :
-                    mainMenuForm.ex.ReturnPath_TrenchDigging(7,
-                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
+                    TrenchPath(7),
                     mainMenuForm.ex.bLengthMeasurement, setParametersTemporarilyClass.GradeZValue);
 
                     mainMenuForm.ex.DigSet_StoreStringValue(
-                    topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ?
-                    mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(10,
-                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) :
-                    mainMenuForm.ex.ReturnPath_TrenchDigging(10,
-                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
+                    TrenchPath(10),
                     mainMenuForm.ex.bLengthMeasurement, setParametersTemporarilyClass.TrenchWidthValue);
 
                     // This setting is always stored as the literal "0" in this flow and is not
                     // taken from the temporary setup.
                     mainMenuForm.ex.DigSet_StoreStringValue(
-                    topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ?
-                    mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(9,
-                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) :
-                    mainMenuForm.ex.ReturnPath_TrenchDigging(9,
-                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
+                    TrenchPath(9),
                     mainMenuForm.ex.bLengthMeasurement, "0");
 
                     mainMenuForm.ex.DigSet_StoreStringValue(
-                    topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ?
-                    mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(0,
-                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) :
-                    mainMenuForm.ex.ReturnPath_TrenchDigging(0,
-                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
+                    TrenchPath(0),
                     mainMenuForm.ex.bLengthMeasurement, setParametersTemporarilyClass.DiggingHeightValue);
 
                     mainMenuForm.ex.DigSet_StoreStringValue(
-                    topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ?
-                    mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(14,
-                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) :
-                    mainMenuForm.ex.ReturnPath_TrenchDigging(14,
-                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
+                    TrenchPath(14),
                     mainMenuForm.ex.bLengthMeasurement, setParametersTemporarilyClass.DiggingHeightWhenJustHeights);
 
                     mainMenuForm.ex.DigSet_StoreStringValue(
-                    topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ?
-                    mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(13,
-                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) :
-                    mainMenuForm.ex.ReturnPath_TrenchDigging(13,
-                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
+                    TrenchPath(13),
                     mainMenuForm.ex.bLengthMeasurement, setParametersTemporarilyClass.ReferenceHeightWhenJustHeights);
 
                     mainMenuForm.ex.DigSet_StoreBoolValue(
-                    topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ?
-                    mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(12,
-                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) :
-                    mainMenuForm.ex.ReturnPath_TrenchDigging(12,
-                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
+                    TrenchPath(12),
                     setParametersTemporarilyClass.UseHeights, setParametersTemporarilyClass.UseHeights);
 
                     // The entered side grade is written as it appears in the calculator text, not
                     // the parsed double. For example, "45" is stored as "45".
                     mainMenuForm.ex.DigSet_StoreStringValue(
-                    topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ?
-                    mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(11,
-                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) :
-                    mainMenuForm.ex.ReturnPath_TrenchDigging(11,
-                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
+                    TrenchPath(11),
                     mainMenuForm.ex.bLengthMeasurement, calculator.Text);
 
                     // These two trench flags are fixed here: the first is set to true and the
                     // second to false, whatever the operator chose earlier.
                     mainMenuForm.ex.DigSet_StoreBoolValue(
-                    topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ?
-                    mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(6,
-                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) :
-                    mainMenuForm.ex.ReturnPath_TrenchDigging(6,
-                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
+                    TrenchPath(6),
                     true, true);
 
                     mainMenuForm.ex.DigSet_StoreBoolValue(
-                    topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ?
-                    mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(5,
-                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) :
-                    mainMenuForm.ex.ReturnPath_TrenchDigging(5,
-                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
+                    TrenchPath(5),
                     false, false);
 
                     // The same shared setting is also cleared in the settings-screen save path
@@ -477,11 +448,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
                     false, false);
 
                     mainMenuForm.ex.DigSet_StoreStringValue(
-                    topLevelDiggingModeEnum == Possible_Projects_OneDTwoD.TrenchWithOffset ?
-                    mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(2,
-                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement) :
-                    mainMenuForm.ex.ReturnPath_TrenchDigging(2,
-                    out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
+                    TrenchPath(2),
                     mainMenuForm.ex.bLengthMeasurement, setParametersTemporarilyClass.ReferenceMode);
 
                     // This switch repeats the outer wizard cases, so it always matches here. The
