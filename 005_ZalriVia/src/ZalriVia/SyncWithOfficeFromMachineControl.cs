@@ -64,8 +64,6 @@ namespace ZalriVia {
 
 		public int numberOfBenchmarksDPOffice;
 
-		public SiteClass siteFromDPOffice;
-
 		private bool accuracyReportSent;
 
 		private LicenseTypes computerOfficeLicense = LicenseTypes.FieldComputerOn;

@@ -117,23 +117,18 @@ namespace TorlaLin.Controls
 
                
 
-                // A release after a timed press only clears the flag; any other release inside the
-                // bounds raises Pressed.
-                if (ignoreNext)
+                // A release after a timed press raises nothing (its flag is cleared below); any
+                // other release inside the bounds raises Pressed.
+                if (!ignoreNext && Pressed != null)
                 {
-                    ignoreNext = false;
-                }
-                else
-                {
-                    if (Pressed != null)
-                        Pressed(this, EventArgs.Empty);
+                    Pressed(this, EventArgs.Empty);
                 }
 
 
             }
 
-            // A release outside the bounds also ends a timed press, so its flag does not swallow
-            // the next click.
+            // Any release, inside the bounds or not, ends a timed press, so its flag does not
+            // swallow the next click.
             ignoreNext = false;
             // if we passed the time limit we want to skip the usual behaviour above.. ONLY for test version this is important
             skipTimeLimit = true;

@@ -88,7 +88,7 @@ namespace ZalriVia.ReadWriteClasses
                             }
                             bool bHadKey = settingsHash.Contains(Key);
                             object oldValue = settingsHash[Key];
-                            if (settingsHash.Contains(Key))
+                            if (bHadKey)
                             {
                                 settingsHash[Key] = Value;
                             }

@@ -696,6 +696,7 @@ namespace ZalriVia.ReadWriteClasses
             try
             {
                 NTRIPCasterStruct[] a = this.ReadCasters();
+                bool bFound = false;
 
                 //Checks if this mountpoint exists; in that case, updates it's info
                 for (int i = 0; i < a.Length; i++)
@@ -706,10 +707,11 @@ namespace ZalriVia.ReadWriteClasses
                     {
                         a[i].sIpOrWebAddress = NTRIPCasterStructstringIncoming.sIpOrWebAddress;
                         a[i].portNumber = NTRIPCasterStructstringIncoming.portNumber;
+                        bFound = true;
                     }
                 }
 
-                if (!a.Any(c => c.sName == NTRIPCasterStructstringIncoming.sName)) a = UsefulArrayMethods.ExpandArray(a, new NTRIPCasterStruct[] { NTRIPCasterStructstringIncoming });
+                if (!bFound) a = UsefulArrayMethods.ExpandArray(a, NTRIPCasterStructstringIncoming);
 
                 this.WriteCasters(a);
 

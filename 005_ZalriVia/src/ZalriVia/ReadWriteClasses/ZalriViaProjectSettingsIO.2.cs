@@ -38,7 +38,7 @@ namespace ZalriVia.ReadWriteClasses
 							Boolean bKeyExisted = hashtableForZalriViaSettings.Contains(Key);
 							Object previousValue = hashtableForZalriViaSettings[Key];
 
-							if (hashtableForZalriViaSettings.Contains(Key))
+							if (bKeyExisted)
 							{
 								hashtableForZalriViaSettings[Key] = Value;
 							}

@@ -193,19 +193,19 @@ namespace TorlaLin.Forms.Digging.Projects
                 }
                 // Back to the projects menu, or to digging, only on success; on error the error
                 // form is already open and leads back to the import screen.
-                if (zalriViaProjectsValues.toReturnTo == ZalriViaProjectsValues.ToReturnTo.ProjectsFormSetupMenu)
+                if (readXMLFromFile.readStatus != ReadLinFromFile.ReadStatus.SomethingWrongWithFIle && readXMLFromFile.readStatus != ReadLinFromFile.ReadStatus.NoTrianglesFoundOrNoLinesListed && readXMLFromFile.readStatus != ReadLinFromFile.ReadStatus.NoTrianglesFoundLessThanTwoLinesFound)
                 {
-                    if (readXMLFromFile.readStatus != ReadLinFromFile.ReadStatus.SomethingWrongWithFIle && readXMLFromFile.readStatus != ReadLinFromFile.ReadStatus.NoTrianglesFoundOrNoLinesListed && readXMLFromFile.readStatus != ReadLinFromFile.ReadStatus.NoTrianglesFoundLessThanTwoLinesFound)
+                    if (zalriViaProjectsValues.toReturnTo == ZalriViaProjectsValues.ToReturnTo.ProjectsFormSetupMenu)
                     {
                         new ProjectsForm(mainMenuForm, zalriViaProjectsValues.toReturnTo)
                         {
                             Visible = true
                         }.Activate();
                     }
-                }
-                else if (readXMLFromFile.readStatus != ReadLinFromFile.ReadStatus.SomethingWrongWithFIle && readXMLFromFile.readStatus != ReadLinFromFile.ReadStatus.NoTrianglesFoundOrNoLinesListed && readXMLFromFile.readStatus != ReadLinFromFile.ReadStatus.NoTrianglesFoundLessThanTwoLinesFound)
-                {
-                    mainMenuForm.StartRightDiggingFrom(false);
+                    else
+                    {
+                        mainMenuForm.StartRightDiggingFrom(false);
+                    }
                 }
                 DisposeAndClose();
             }

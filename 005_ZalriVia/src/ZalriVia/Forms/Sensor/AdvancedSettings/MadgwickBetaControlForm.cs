@@ -33,7 +33,6 @@ namespace ZalriVia.Forms.Sensor.AdvancedSettings
         private PictureBoxButton MinusButton;
 
         private readonly SemaphoreSlim semaphorePlusButton = new SemaphoreSlim(1, 1);
-        private readonly SemaphoreSlim semaphoreMinusButton = new SemaphoreSlim(1, 1);
 
         private readonly ISensorTree _sensorTree;
 

@@ -401,7 +401,6 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard
             typeOfBucketEnum = mainMenuForm.ex.ReadTypeOfBucket(sNameOfSelectedBucket);
 
             bDisconnectSensors = bDisconnectSensorsIncoming;
-            typeOfBucketEnum = mainMenuForm.ex.ReadTypeOfBucket(sNameOfSelectedBucket);
             AddControlsAndCreateObjects();
         }
 
@@ -424,7 +423,6 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard
 
             // This route never asks for sensors to be disconnected, whatever the caller's state.
             bDisconnectSensors = false;
-            typeOfBucketEnum = mainMenuForm.ex.ReadTypeOfBucket(sNameOfSelectedBucket);
             AddControlsAndCreateObjects();
         }
 

@@ -164,24 +164,20 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
                 {
                     timer.Tick -= new EventHandler(timer_Tick);
                 }
-                switch (zalriViaProjectsValues.toReturnTo)
+                // On a failed read, the error form already leads back to the import screen, so
+                // the projects form, or digging for any other return target, opens only after a
+                // successful read.
+                if (readXMLFromFile.readStatus != ReadLinFromFile.ReadStatus.SomethingWrongWithFIle && readXMLFromFile.readStatus != ReadLinFromFile.ReadStatus.NoTrianglesFoundOrNoLinesListed && readXMLFromFile.readStatus != ReadLinFromFile.ReadStatus.NoTrianglesFoundLessThanTwoLinesFound)
                 {
-                    case ZalriViaProjectsValues.ToReturnTo.ProjectsFormSetupMenu:
-                        // On a failed read, the error form already leads back to the import
-                        // screen, so the projects form is opened only after a successful read.
-                        if (readXMLFromFile.readStatus != ReadLinFromFile.ReadStatus.SomethingWrongWithFIle && readXMLFromFile.readStatus != ReadLinFromFile.ReadStatus.NoTrianglesFoundOrNoLinesListed && readXMLFromFile.readStatus != ReadLinFromFile.ReadStatus.NoTrianglesFoundLessThanTwoLinesFound)
-                        {
+                    switch (zalriViaProjectsValues.toReturnTo)
+                    {
+                        case ZalriViaProjectsValues.ToReturnTo.ProjectsFormSetupMenu:
                             new ProjectsForm(mainMenuForm, zalriViaProjectsValues.toReturnTo) { Visible = true }.Activate();
-                        }
-                        break;
-                    default:
-                        // Any other return target goes straight back to digging after a successful
-                        // read; on a failed read the error form leads back to the import screen.
-                        if (readXMLFromFile.readStatus != ReadLinFromFile.ReadStatus.SomethingWrongWithFIle && readXMLFromFile.readStatus != ReadLinFromFile.ReadStatus.NoTrianglesFoundOrNoLinesListed && readXMLFromFile.readStatus != ReadLinFromFile.ReadStatus.NoTrianglesFoundLessThanTwoLinesFound)
-                        {
+                            break;
+                        default:
                             mainMenuForm.StartRightDiggingFrom(false);
-                        }
-                        break;
+                            break;
+                    }
                 }
                 DisposeAndClose();
             }

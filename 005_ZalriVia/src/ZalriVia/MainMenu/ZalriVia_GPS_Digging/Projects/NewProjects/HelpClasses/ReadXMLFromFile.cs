@@ -2897,16 +2897,11 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasse
                         char[] splitter = { ' ', '\t', '\r', '\n' };
 
                         // Values are separated by any whitespace. Empty entries from repeated
-                        // separators are skipped, so they take no slot in the X/Y rotation.
-                        string[] sCoordinates2d = sTemp.Split(splitter);
+                        // separators are dropped, so they take no slot in the X/Y rotation.
+                        string[] sCoordinates2d = sTemp.Split(splitter, StringSplitOptions.RemoveEmptyEntries);
 
                         for (int i = 0; i < sCoordinates2d.Length; i++)
                         {
-                            if (sCoordinates2d[i].Length == 0)
-                            {
-                                continue;
-                            }
-
                             switch (blankPlacer)
                             {
                                 case 0:
