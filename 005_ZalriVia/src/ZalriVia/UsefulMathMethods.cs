@@ -286,8 +286,8 @@ namespace ZalriVia
         }
 
         /// <summary>
-        /// Absolute difference of two angles in radians. When they straddle the wrap, π is added to
-        /// the smaller angle rather than 2π, so the result is not the shortest wrapped distance.
+        /// Absolute difference of two angles in radians. When they straddle the wrap, 2π is added to
+        /// the smaller angle, so the result is the shortest wrapped distance.
         /// </summary>
         internal static float GetAngleDiff(float fAngle1, float fAngle2)
         {
@@ -295,12 +295,12 @@ namespace ZalriVia
 
             if (fDiff > (float)Math.PI)
             {
-                fAngle2 += (float)Math.PI;
+                fAngle2 += (float)(2 * Math.PI);
                 fDiff = fAngle1 - fAngle2;
             }
             else if (fDiff < -(float)Math.PI)
             {
-                fAngle1 += (float)Math.PI;
+                fAngle1 += (float)(2 * Math.PI);
                 fDiff = fAngle1 - fAngle2;
             }
 
@@ -313,12 +313,12 @@ namespace ZalriVia
 
             if (fDiff > (float)Math.PI)
             {
-                fAngle2 += (float)Math.PI;
+                fAngle2 += (float)(2 * Math.PI);
                 fDiff = fAngle1 - fAngle2;
             }
             else if (fDiff < -(float)Math.PI)
             {
-                fAngle1 += (float)Math.PI;
+                fAngle1 += (float)(2 * Math.PI);
                 fDiff = fAngle1 - fAngle2;
             }
 
@@ -475,7 +475,7 @@ namespace ZalriVia
 
             // Chord angle between the local x axis and the point. Combined with the bearing, it
             // turns the local offset into map coordinates.
-            double dTheta = Math.Atan(y / x);
+            double dTheta = Math.Atan(Math.Abs(y) / x);
             // The two sign flips, one for which end is the reference and one for the turn side,
             // together decide whether the curve bends left or right of the bearing.
             if (bPositiveRadius)
@@ -870,10 +870,12 @@ namespace ZalriVia
             v2.Scale(10000);
 
             dVector3 vCenter = new dVector3();
-            // The lines start at the chord end points, not the midpoints. The intersection found
-            // is what the code uses as the centre. No intersection gives an empty array.
-            if (IfIntersectReturnIntersectionPoint(dThreePointsOnCirlceArc[0], dVector3.Add(dThreePointsOnCirlceArc[0], v1), dThreePointsOnCirlceArc[1], 
-                dVector3.Add(dThreePointsOnCirlceArc[1], v2), ref vCenter))
+            // The lines start at the chord midpoints. The intersection found is what the code uses
+            // as the centre. No intersection gives an empty array.
+            dVector3 vMiddle1 = MiddleOfVector(dThreePointsOnCirlceArc[0], dThreePointsOnCirlceArc[1]);
+            dVector3 vMiddle2 = MiddleOfVector(dThreePointsOnCirlceArc[1], dThreePointsOnCirlceArc[2]);
+            if (IfIntersectReturnIntersectionPoint(vMiddle1, dVector3.Add(vMiddle1, v1), vMiddle2, 
+                dVector3.Add(vMiddle2, v2), ref vCenter))
             {
                 // This distance goes in as the radius argument, and the end-to-end distance goes
                 // in as the chord.
@@ -933,7 +935,7 @@ namespace ZalriVia
                 dVector.X = dCenter.X + dRadius * Math.Cos(dCurrentArc);
                 dVector.Y = dCenter.Y + dRadius * Math.Sin(dCurrentArc);
 
-                dVector.Z = dStartVector.Z + (dEndVector.Z - dStartVector.Z) * dAnglePerStep * i / angsize;
+                dVector.Z = dStartVector.Z + (dEndVector.Z - dStartVector.Z) * Math.Abs(dAnglePerStep * i) / angsize;
                 dArrayToReturn = UsefulArrayMethods.ExpandArray(dArrayToReturn, dVector);
             }
             dArrayToReturn = UsefulArrayMethods.ExpandArray(dArrayToReturn, dEndVector);
@@ -1883,7 +1885,7 @@ namespace ZalriVia
         }
 
         /// <summary>
-        /// Sorts the caller's array in place. The index rounds half up, so even lengths take the
+        /// Sorts the caller's array in place. The index is half the length rounded down, so even lengths take the
         /// upper middle value. Example: 4 items give index 2. An empty array gives 0.
         /// </summary>
         internal static float GetMedian(float[] fArrayIncoming)
@@ -1891,7 +1893,7 @@ namespace ZalriVia
             if (fArrayIncoming.Length > 1)
             {
                 Array.Sort(fArrayIncoming);
-                return fArrayIncoming[(int)Math.Round(fArrayIncoming.Length / 2.0, 0)];
+                return fArrayIncoming[(int)Math.Floor(fArrayIncoming.Length / 2.0)];
             }
             else if (fArrayIncoming.Length == 1)
             {
@@ -1905,7 +1907,7 @@ namespace ZalriVia
             if (fArrayIncoming.Length > 1)
             {
                 System.Array.Sort(fArrayIncoming);
-                return fArrayIncoming[(int)Math.Round(fArrayIncoming.Length / 2.0, 0)];
+                return fArrayIncoming[(int)Math.Floor(fArrayIncoming.Length / 2.0)];
             }
             else if (fArrayIncoming.Length == 1)
             {
@@ -2297,7 +2299,7 @@ namespace ZalriVia
 
             if (deltaFirstSecoundPointY < 0.01 && deltaFirstSecoundPointX >= 1)
             {
-                deltaHeight = deltaFirstSecoundPointX * (float)Math.Atan(theta);
+                deltaHeight = deltaFirstSecoundPointX * (float)Math.Tan(theta);
             }
             else
             {
@@ -2487,17 +2489,19 @@ namespace ZalriVia
 
         /// <summary>
         /// Splits pieces longer than 10 units into equal parts of at most 10. Pieces of 10000 or
-        /// more and short pieces add no points. Each split adds both end points, so adjacent splits
+        /// more and short pieces keep their original vertices. Each split adds both end points, so adjacent splits
         /// repeat a shared point. When no piece qualified, the original is kept.
         /// </summary>
         internal static void AddNewLinesIfDistanceToLongd(ref ZalriViaBackGroundMapStruct stringLineIncoming)
         {
             ZalriViaBackGroundMapStruct stringLine = new ZalriViaBackGroundMapStruct(stringLineIncoming.sName, stringLineIncoming.typeOfBackGound);
+            bool bAnySplit = false;
             for (int i = 0; i < stringLineIncoming.dVectorArray.Length - 1; i++)
             {
                 double dDistance = dVector3.DistanceFromXY(stringLineIncoming.dVectorArray[i], stringLineIncoming.dVectorArray[i + 1]);
                 if (dDistance > 10 && dDistance < 10000)
                 {
+                    bAnySplit = true;
                     // Example: 25 gives 3 parts of 8.33, and 4 points including both ends.
                     int iNumberOfInterCepts = (int)Math.Ceiling(dDistance / 10);
                     double distanceBetween = dDistance / (double)iNumberOfInterCepts;
@@ -2510,8 +2514,16 @@ namespace ZalriVia
                         stringLine.AddCoordinate(vExtraPoint);
                     }
                 }
+                else
+                {
+                    stringLine.AddCoordinate(stringLineIncoming.dVectorArray[i]);
+                    if (i + 2 == stringLineIncoming.dVectorArray.Length)
+                    {
+                        stringLine.AddCoordinate(stringLineIncoming.dVectorArray[i + 1]);
+                    }
+                }
             }
-            if (stringLine.dVectorArray.Length == 0)
+            if (!bAnySplit)
             {
                 return;
             }

@@ -627,9 +627,9 @@ namespace TorlaLin.Mathematics
             * (1 - (Math.Pow(X, 4) / (56 * Math.Pow(dEjeGG, 2) * Math.Pow(clIncoming.clothoidParams[iNumberToUSe].dLength, 2)))
             + ((Math.Pow(X, 8) / (7040 * Math.Pow(dEjeGG, 4) * Math.Pow(clIncoming.clothoidParams[iNumberToUSe].dLength, 4))))));
 
-            // The chord angle to the point on the spiral. Its sign is flipped for backward
-            // measurement and for positive curvature, so that the point falls on the right side.
-            double Rotation = Math.Atan(myX / Y);
+            // The unsigned chord angle to the point on the spiral. Its sign is flipped for backward
+            // measurement and for positive curvature, so the sign of the radius picks the side.
+            double Rotation = Math.Atan(Math.Abs(myX) / Y);
             if (bContinue)
             {
                 Rotation = -Rotation;
@@ -1018,9 +1018,12 @@ namespace TorlaLin.Mathematics
             dVector1.Scale(10000);
             dVector2.Scale(10000);
             dVector3 dCoordinateIntersect = new dVector3();
+            // The lines start at the chord midpoints.
+            dVector3 dMiddle1 = MiddleOfVector(dThreePointsOnCirlceArc[0], dThreePointsOnCirlceArc[1]);
+            dVector3 dMiddle2 = MiddleOfVector(dThreePointsOnCirlceArc[1], dThreePointsOnCirlceArc[2]);
             if (MathLibrary.IfIntersectReturnIntersectionPoint(
-                dThreePointsOnCirlceArc[0], dVector3.Add(dThreePointsOnCirlceArc[0], dVector1),
-                dThreePointsOnCirlceArc[1], dVector3.Add(dThreePointsOnCirlceArc[1], dVector2),
+                dMiddle1, dVector3.Add(dMiddle1, dVector1),
+                dMiddle2, dVector3.Add(dMiddle2, dVector2),
                 ref dCoordinateIntersect))
             {
 
@@ -1734,10 +1737,9 @@ namespace TorlaLin.Mathematics
             if (fArrayIncoming.Length > 1)
             {
                 // The input array is sorted in place. For even lengths the upper middle element is
-                // taken: for example, length 4 gives index 2. Length 3 gives index 2 because 1.5
-                // rounds to 2, so the result is the maximum, not the median.
+                // taken: for example, length 4 gives index 2. Length 3 gives index 1.
                 Array.Sort(fArrayIncoming);
-                return fArrayIncoming[(int)Math.Round((fArrayIncoming.Length / 2d), 0)];
+                return fArrayIncoming[(int)Math.Floor(fArrayIncoming.Length / 2d)];
 
             }
             else if (fArrayIncoming.Length == 1)
@@ -1757,7 +1759,7 @@ namespace TorlaLin.Mathematics
             if (fArrayIncoming.Length > 1)
             {
                 Array.Sort(fArrayIncoming);
-                return fArrayIncoming[(int)Math.Round((fArrayIncoming.Length / 2d), 0)];
+                return fArrayIncoming[(int)Math.Floor(fArrayIncoming.Length / 2d)];
             }
             else if (fArrayIncoming.Length == 1)
             {
@@ -2070,7 +2072,7 @@ namespace TorlaLin.Mathematics
             //Lead gets straight to target
             if ((dY < .01f) && dX >= 1)
             {
-                fToReturn = dX * (float)Math.Atan(theta);
+                fToReturn = dX * (float)Math.Tan(theta);
                 return fToReturn;
             }
             //Hokus Pokus....... works witt and lead
@@ -2306,9 +2308,10 @@ namespace TorlaLin.Mathematics
         public static void AddNewLinesIfDistanceToLongd(ref ZalriViaBackGroundMapStruct stringLineIncoming)
         {
             // Only segments longer than 10 and shorter than 10000 units are resampled at 10 or
-            // fewer units per step. Both ends are included, so shared vertices repeat. Shorter
-            // segments are dropped from the new list. If none qualify, the original is kept.
+            // fewer units per step. Both ends are included, so shared vertices repeat. Other
+            // segments keep their own vertices. If none qualify, the original is kept.
             ZalriViaBackGroundMapStruct newZalriViaBackGroundMapStruct = new ZalriViaBackGroundMapStruct(stringLineIncoming.sName, stringLineIncoming.typeOfBackGound);
+            bool bAnySplit = false;
             for (int _int = 0; _int < stringLineIncoming.dVectorArray.Length - 1; _int++)
             {
                 double dIntDist = dVector3.DistanceFromXY(stringLineIncoming.dVectorArray[_int], stringLineIncoming.dVectorArray[_int + 1]);
@@ -2326,9 +2329,18 @@ namespace TorlaLin.Mathematics
 
                         newZalriViaBackGroundMapStruct.AddCoordinate(_dVector3);
                     }
+                    bAnySplit = true;
+                }
+                else
+                {
+                    newZalriViaBackGroundMapStruct.AddCoordinate(stringLineIncoming.dVectorArray[_int]);
+                    if (_int + 2 == stringLineIncoming.dVectorArray.Length)
+                    {
+                        newZalriViaBackGroundMapStruct.AddCoordinate(stringLineIncoming.dVectorArray[_int + 1]);
+                    }
                 }
             }
-            if (newZalriViaBackGroundMapStruct.dVectorArray.Length > 0)
+            if (bAnySplit)
             {
                 stringLineIncoming = newZalriViaBackGroundMapStruct;
             }
