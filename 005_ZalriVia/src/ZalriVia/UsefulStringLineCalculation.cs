@@ -116,7 +116,7 @@ namespace ZalriVia
             // Refines the chainage until the bucket lies within fDistanceToWhereProfileNOK (0.01
             // m) of the normal through the current point. Each pass steps the chainage by the
             // distance just measured, so the step shrinks as the normal closes in on the bucket.
-            while (fDistanceFromFirstLine > fDistanceToWhereProfileNOK)                  
+            while (iIterations == 0 || fDistanceFromFirstLine > fDistanceToWhereProfileNOK)                  
             {
                 MathLibrary.GetXYCoordinateFromStationNumber(clothoidLineIncoming, dTempProfileNumberToUse, ref dVector3StartingPoint);
                 // A second point one dStepLengthClothoidCalc further along gives the local
@@ -375,12 +375,12 @@ namespace ZalriVia
                     if (fTempDistancePlus < fTempDistanceMinus)
                     {
                         fDistanceFromNearestPoint = fTempDistancePlus;
-                        iTemp = K + 1;
+                        iTemp = K;
                     }
                     else
                     {
                         fDistanceFromNearestPoint = fTempDistanceMinus;
-                        iTemp = K - 1;
+                        iTemp = -K;
                     }
                 }
                 else
@@ -388,7 +388,7 @@ namespace ZalriVia
                     break;
                 }
             }
-            // The returned value is an offset built from K (K+1 or K-1), not an absolute array
+            // The returned value is an offset from the start index (K or -K), not an absolute array
             // index.
             return iTemp;
         }
