@@ -306,8 +306,9 @@ namespace ZalriVia.Zaltetro_Calveza
             this.sVerticalDistanceToReturnToZaltetro = ZalriVia_ConvertClass.ToString(Math.Round((double) this.vBucketTipPosition.Y, 3));
             // Field order: bearing(6 dp), horizontal distance(3), vertical(3), the fixed
             // "0.000000,0.000000,1" block, bucket tilt(6), bucket angle minus pi/2 (6), then the
-            // counter. The peer echoes that counter back in field 11 of its regular messages.
-            this.sReturnMessage = "#EXCDATA," + UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(this.sBearingToReturnToZaltetro, 6) + "," + UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(this.sHorizontalDistanceToReturnToZaltetro, 3) + "," + UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(this.sVerticalDistanceToReturnToZaltetro, 3) + ",0.000000,0.000000,1," + UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(this.updateExcavator.AS.fBucketTiltAngleComparedToGround.ToString(), 6) + "," + UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(Convert.ToString((float) (this.updateExcavator.AS.fBucketAngle - 1.5707964f)), 6) + "," + this.iCounter;
+            // counter. The peer echoes that counter back in field 11 of its regular messages. The
+            // numbers are written with dots, whatever the culture.
+            this.sReturnMessage = "#EXCDATA," + UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(this.sBearingToReturnToZaltetro, 6).Replace(',', '.') + "," + UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(this.sHorizontalDistanceToReturnToZaltetro, 3).Replace(',', '.') + "," + UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(this.sVerticalDistanceToReturnToZaltetro, 3).Replace(',', '.') + ",0.000000,0.000000,1," + UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(this.updateExcavator.AS.fBucketTiltAngleComparedToGround.ToString(), 6).Replace(',', '.') + "," + UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(Convert.ToString((float) (this.updateExcavator.AS.fBucketAngle - 1.5707964f)), 6).Replace(',', '.') + "," + this.iCounter;
             this.sReturnMessage = this.sReturnMessage + "*" + XOR_Checksum(this.sReturnMessage) + "!";
             this.SendBytes = Encoding.ASCII.GetBytes(this.sReturnMessage);
         }
@@ -355,8 +356,8 @@ namespace ZalriVia.Zaltetro_Calveza
                 if (this.sTempString.Length == 2)
                 {
                     Point point = new Point();
-                    point.X = (int) Math.Round((double) (this.fMeterEqualsPixels * Convert.ToSingle(this.sTempString[0])), 0);
-                    point.Y = -((int) Math.Round((double) (this.fMeterEqualsPixels * Convert.ToSingle(this.sTempString[1])), 0));
+                    point.X = (int) Math.Round((double) (this.fMeterEqualsPixels * ZalriVia_ConvertClass.ToSingle(this.sTempString[0])), 0);
+                    point.Y = -((int) Math.Round((double) (this.fMeterEqualsPixels * ZalriVia_ConvertClass.ToSingle(this.sTempString[1])), 0));
                     list.Add(point);
                 }
             }
