@@ -245,6 +245,8 @@ namespace netDxf
             var endP = new Vector3(0, 0, 0);
             List<Vector3> triangel = new List<Vector3>();
             var count = 0;
+            var visibleCount = linesCollection.Count(x => x.IsVisible);
+            Line previousLine = null;
 
             foreach (var l in linesCollection)
             {
@@ -260,15 +262,15 @@ namespace netDxf
                         triangel.Add(endP);
                     else
                     {
-                        // A chain is flushed when a break is found, but it is tagged with the
-                        // name, layer and colour of the line that broke it, not of the lines it
-                        // contains.
+                        // A chain is flushed when a break is found, and it is tagged with the
+                        // name, layer and colour of the last line it contains.
                         if (triangel.Count > 0)
                         {
-                            nameOfLines.Add(l.CodeName);
-                            indexOfLayersLines.Add(layerNames.IndexOf(l.Layer.Name));
+                            var chainLine = previousLine ?? l;
+                            nameOfLines.Add(chainLine.CodeName);
+                            indexOfLayersLines.Add(layerNames.IndexOf(chainLine.Layer.Name));
                             lines.Add(triangel.ToArray());
-                            AddColor(ref linesColor, l);
+                            AddColor(ref linesColor, chainLine);
                             triangel.Clear();
                         }
 
@@ -276,10 +278,8 @@ namespace netDxf
                         triangel.Add(endP);
                     }
 
-                    // The last chain is flushed only when count reaches the full collection size.
-                    // count only grows for visible lines, so if any line is invisible this test
-                    // never passes and the final chain is dropped.
-                    if (count == linesCollection.Count && triangel.Count > 0)
+                    // The last chain is flushed when count reaches the number of visible lines.
+                    if (count == visibleCount && triangel.Count > 0)
                     {
                         nameOfLines.Add(l.CodeName);
                         indexOfLayersLines.Add(layerNames.IndexOf(l.Layer.Name));
@@ -291,6 +291,7 @@ namespace netDxf
                     // to ReadFile on the same instance. A first line that starts where an earlier
                     // file's last line ended is then treated as a continuation.
                     previousEndPoint = endP;
+                    previousLine = l;
                 }
             }
         }
@@ -465,9 +466,11 @@ namespace netDxf
 
         private int calculatedPrecision(Arc arc)
         {
-            // Math.Abs of start minus end gives the short span when an arc wraps. For example, 350
-            // to 10 gives 340 here, while the drawn sweep is 20 degrees.
-            return calculatedPrecision(arc.Radius, Math.Abs(arc.StartAngle - arc.EndAngle));
+            // The sweep runs counterclockwise from start to end and wraps past zero. For example,
+            // 350 to 10 gives 20 degrees.
+            double sweep = arc.EndAngle - arc.StartAngle;
+            if (sweep < 0) sweep += 360;
+            return calculatedPrecision(arc.Radius, sweep);
         }
 
         private int calculatedPrecision(double radius, double angleInDegrees)
@@ -497,8 +500,9 @@ namespace netDxf
             double radius = ellipse.MajorAxis;
             if (ellipse.MinorAxis > ellipse.MajorAxis)
                 radius = ellipse.MinorAxis;
-            return calculatedPrecision(radius,
-                  Math.Abs(ellipse.StartAngle - ellipse.EndAngle));
+            double sweep = ellipse.EndAngle - ellipse.StartAngle;
+            if (sweep < 0) sweep += 360;
+            return calculatedPrecision(radius, sweep);
         }
 
         private void GetPolylines(ref List<Vector3[]> lines, ref List<Color> linesColor, ref List<string> nameOfLines,
@@ -642,9 +646,9 @@ namespace netDxf
             if (ellipse.IsFullEllipse)
             {
                 // The step is 360 / precision using integer division. For example, a precision of
-                // 7 gives a step of 51 and eight points. A precision above 360 gives a step of 0,
-                // and the loop never ends.
-                for (int i = 0; i < 360; i += 360 / precision)
+                // 7 gives a step of 51 and eight points. A precision above 360 still steps by at
+                // least 1.
+                for (int i = 0; i < 360; i += Math.Max(1, 360 / precision))
                 {
                     double angle = i * MathHelper.DegToRad;
 
