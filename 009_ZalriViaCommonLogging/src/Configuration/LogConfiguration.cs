@@ -203,9 +203,9 @@ namespace ZalriVia.Common.Logging.Configuration
             // Either argument empty gives null, and File.Exists on null is false.
             if (!string.IsNullOrWhiteSpace(workingDirectory) && !string.IsNullOrWhiteSpace(logConfigFileName))
             {
-                // The environment value must itself name an existing directory, as seen from the
-                // current working directory, before the subfolder under workingDirectory is tried.
-                if (!string.IsNullOrWhiteSpace(environment) && System.IO.Directory.Exists(environment))
+                // The environment value must name an existing subfolder under workingDirectory
+                // before the file in that subfolder is tried.
+                if (!string.IsNullOrWhiteSpace(environment) && System.IO.Directory.Exists(System.IO.Path.Combine(workingDirectory, environment)))
                 {
                     var envConfigFile = System.IO.Path.Combine(workingDirectory, environment, logConfigFileName);
                     if (System.IO.File.Exists(envConfigFile))
