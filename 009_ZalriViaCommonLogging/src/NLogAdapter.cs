@@ -154,20 +154,20 @@ namespace ZalriVia.Common.Logging
                 switch (logLevel)
                 {
                     case Microsoft.Extensions.Logging.LogLevel.Critical:
-                        this.logger.Fatal(message);
+                        this.logger.Fatal(exception, message);
                         break;
                     case Microsoft.Extensions.Logging.LogLevel.Trace:
                     case Microsoft.Extensions.Logging.LogLevel.Debug:
-                        this.logger.Debug(message);
+                        this.logger.Debug(exception, message);
                         break;
                     case Microsoft.Extensions.Logging.LogLevel.Error:
-                        this.logger.Error(message);
+                        this.logger.Error(exception, message);
                         break;
                     case Microsoft.Extensions.Logging.LogLevel.Information:
-                        this.logger.Info(message);
+                        this.logger.Info(exception, message);
                         break;
                     case Microsoft.Extensions.Logging.LogLevel.Warning:
-                        this.logger.Warn(message);
+                        this.logger.Warn(exception, message);
                         break;
                     default:
                         this.logger.Warn(string.Format("Encountered unknown log level {0}, writing as Fatal.", logLevel));
