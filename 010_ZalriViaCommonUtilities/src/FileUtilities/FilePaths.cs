@@ -9,8 +9,7 @@ namespace ZalriVia.Common.Utilities.FileUtilities
 		{
 			if (Environment.OSVersion.Platform != PlatformID.Win32NT)
 			{
-				// Throws on any non-NT platform, so LaunchAppPaths also throws there even though
-				// it includes the Linux path.
+				// Throws on any non-NT platform; LaunchAppPaths does not call it there.
 				throw new InvalidEnumArgumentException("Used only on Windows");
 			}
 
@@ -25,7 +24,10 @@ namespace ZalriVia.Common.Utilities.FileUtilities
 		public static string[] LaunchAppPaths()
 		{
 			// Always returns two entries: the Windows path first, the Linux path second.
-			return new []{WindowsLaunchAppPath(), LinuxLaunchAppPath()};
+			var windowsPath = Environment.OSVersion.Platform == PlatformID.Win32NT
+				? WindowsLaunchAppPath()
+				: StartupPaths.ZalriViaFolder + @"\Resources\Launcher.application";
+			return new []{windowsPath, LinuxLaunchAppPath()};
 		}
 
 		public static string TemporaryUpdateFolder
