@@ -532,9 +532,7 @@ namespace LocalisationImportExport
                         if (reader.Name == "Projection")
                         {
                             // North = false means the latitude is stored unsigned, so it is
-                            // negated on reading. The writer doesn't re-negate, so a
-                            // read-then-write round trip with North false flips the sign again on
-                            // the next read.
+                            // negated on reading; the writer negates it back.
                             if (!transverseMercatorParams.North)
                             {
                                 transverseMercatorParams.OriginLat = -transverseMercatorParams.OriginLat;

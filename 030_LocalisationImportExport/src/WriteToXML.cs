@@ -36,7 +36,7 @@ namespace LocalisationImportExport
                 // machine 1.5 is written as "1,5", which UnitConverter.GetDouble turns back into a
                 // number on reading.
                 writer.WriteElementString("OriginLong", transverseMercatorParams.OriginLong.ToString());
-                writer.WriteElementString("OriginLat", transverseMercatorParams.OriginLat.ToString());
+                writer.WriteElementString("OriginLat", (transverseMercatorParams.North ? transverseMercatorParams.OriginLat : -transverseMercatorParams.OriginLat).ToString());
                 writer.WriteElementString("OriginNorth", transverseMercatorParams.OriginNorth.ToString());
                 writer.WriteElementString("OriginEast", transverseMercatorParams.OriginEast.ToString());
                 writer.WriteElementString("ScaleFactor", transverseMercatorParams.ScaleFactor.ToString());

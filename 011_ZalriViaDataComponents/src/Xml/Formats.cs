@@ -460,11 +460,11 @@ namespace ZalriVia.Data.Components.Xml
         public static void WriteZalriViaDocument(string filePath, TransverseMercatorParameters transverseMercatorParams, EllipsoidParameters ellipsoidParams, HorizontalAdjustementParameters horizontalAdjustmentParams, VerticalAdjustementParameters verticalAdjustmentParams)
         {
             // commencer par vérifier l'extension du nom de fichier donné au départ
-            string[] splittedFilePath = filePath.Split('.');
-            // Keeps only the first and the last dot separated parts, so a.b.c becomes a.c. A dot
-            // inside a folder name cuts the path short.
+            string[] splittedFilePath = Path.GetFileName(filePath).Split('.');
+            // Keeps only the first and the last dot separated parts of the file name, so a.b.c
+            // becomes a.c. The folder part of the path is kept as given.
             if (splittedFilePath.Length > 1)
-                filePath = splittedFilePath[0] + '.' + splittedFilePath[splittedFilePath.Length - 1];
+                filePath = Path.Combine(Path.GetDirectoryName(filePath) ?? string.Empty, splittedFilePath[0] + '.' + splittedFilePath[splittedFilePath.Length - 1]);
 
             // XmlWriter.Create overwrites an existing file.
             using (System.Xml.XmlWriter writer = System.Xml.XmlWriter.Create(filePath))
@@ -481,7 +481,7 @@ namespace ZalriVia.Data.Components.Xml
                 // ToString uses the current culture, so a comma may be written as the decimal
                 // separator. The reader accepts either separator.
                 writer.WriteElementString(StringDefinitions.OriginLong, transverseMercatorParams.OriginLong.ToString());
-                writer.WriteElementString(StringDefinitions.OriginLat, transverseMercatorParams.OriginLat.ToString());
+                writer.WriteElementString(StringDefinitions.OriginLat, (transverseMercatorParams.North ? transverseMercatorParams.OriginLat : -transverseMercatorParams.OriginLat).ToString());
                 writer.WriteElementString(StringDefinitions.OriginNorth, transverseMercatorParams.OriginNorth.ToString());
                 writer.WriteElementString(StringDefinitions.OriginEast, transverseMercatorParams.OriginEast.ToString());
                 writer.WriteElementString(StringDefinitions.ScaleFactor, transverseMercatorParams.ScaleFactor.ToString());
