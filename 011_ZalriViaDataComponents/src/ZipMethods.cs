@@ -20,9 +20,9 @@ namespace ZalriVia.Data.Components
                 ZipEntry theEntry;
                 while ((theEntry = s.GetNextEntry()) != null)
                 {
-                    // Plain string concatenation, so directoryPath must end with a separator.
-                    // Otherwise the entry folder is glued onto the last path segment.
-                    string directoryName = directoryPath + Path.GetDirectoryName(theEntry.Name);
+                    // The entry folder goes under directoryPath, with or without a trailing
+                    // separator.
+                    string directoryName = Path.Combine(directoryPath, Path.GetDirectoryName(theEntry.Name));
                     string fileName = Path.GetFileName(theEntry.Name);
                     if (!IsInsideDirectory(directoryPath, directoryName))
                     {
@@ -55,8 +55,8 @@ namespace ZalriVia.Data.Components
         }
 
         /// <summary>
-        /// A null or empty path counts as inside. The prefix test has no trailing separator, so a
-        /// sibling folder such as base2 also passes against base.
+        /// A null or empty path counts as inside. The prefix test ends with a separator, so a
+        /// sibling folder such as base2 does not pass against base.
         /// </summary>
         private static bool IsInsideDirectory(string basePath, string path)
         {
@@ -65,7 +65,10 @@ namespace ZalriVia.Data.Components
             string fullBase = string.IsNullOrEmpty(basePath)
                 ? Directory.GetCurrentDirectory().TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar
                 : Path.GetFullPath(basePath);
-            return Path.GetFullPath(path).StartsWith(fullBase, StringComparison.OrdinalIgnoreCase);
+            string fullPath = Path.GetFullPath(path);
+            string trimmedBase = fullBase.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
+            return fullPath.Equals(trimmedBase, StringComparison.OrdinalIgnoreCase)
+                || fullPath.StartsWith(trimmedBase + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>

@@ -121,7 +121,7 @@ namespace ForStartupAndZalriViaProgramUpdate
 
 
                     // create directory
-                    sDirectory = directoryPath + sDirectoryName;
+                    sDirectory = Path.Combine(directoryPath, sDirectoryName);
                     string newPath = Path.Combine(sDirectory, sFileName);
                     if (!IsInsideFolder(sDirectory, directoryPath) || !IsInsideFolder(newPath, directoryPath))
                     {
@@ -151,8 +151,8 @@ namespace ForStartupAndZalriViaProgramUpdate
         }
 
         /// <summary>
-        /// Compares the absolute path with the base as a case-insensitive prefix. A base given
-        /// without a trailing separator also matches sibling folders that share its prefix.
+        /// Compares the absolute path with the base as a case-insensitive prefix ending with a
+        /// separator, so sibling folders that share the base's prefix do not match.
         /// </summary>
         private static bool IsInsideFolder(string path, string baseFolder)
         {
@@ -169,7 +169,10 @@ namespace ForStartupAndZalriViaProgramUpdate
             {
                 fullBase = Path.GetFullPath(baseFolder);
             }
-            return Path.GetFullPath(string.IsNullOrEmpty(path) ? fullBase : path).StartsWith(fullBase, StringComparison.OrdinalIgnoreCase);
+            string fullPath = Path.GetFullPath(string.IsNullOrEmpty(path) ? fullBase : path);
+            string trimmedBase = fullBase.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
+            return fullPath.Equals(trimmedBase, StringComparison.OrdinalIgnoreCase)
+                || fullPath.StartsWith(trimmedBase + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>
