@@ -55,8 +55,9 @@ namespace ZalriVia.Data.LocalStorage
                 {
                     CopyBackup(folder, destDir);
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
+                    Console.WriteLine(e);
                 }
             });
         }
