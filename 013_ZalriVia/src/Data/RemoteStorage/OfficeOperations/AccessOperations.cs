@@ -34,7 +34,18 @@ namespace ZalriVia.Data.RemoteStorage.OfficeOperations
             {
                 if (companyTemp.ID == siteToGetRightsOn.CompanyID)
                 {
-                    accessRightsToGet = userGettingRights.AccessRightsInOwnCompany;
+                    AccessRightsDataBase ownRights = userGettingRights.AccessRightsInOwnCompany;
+                    accessRightsToGet = new AccessRightsDataBase()
+                    {
+                        SiteAdministration = ownRights.SiteAdministration,
+                        UpLoadPlanFiles = ownRights.UpLoadPlanFiles,
+                        UserAdministration = ownRights.UserAdministration,
+                        CompanyAdministration = ownRights.CompanyAdministration,
+                        UpdatesAdministration = ownRights.UpdatesAdministration,
+                        ProgramUpdateAdministration = ownRights.ProgramUpdateAdministration,
+                        UpLoadDocumentation = ownRights.UpLoadDocumentation,
+                        ReadFiles = ownRights.ReadFiles
+                    };
                     break;
                 }
             }
