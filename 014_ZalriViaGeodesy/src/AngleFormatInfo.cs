@@ -224,7 +224,7 @@ namespace ZalriVia.Geodesy
                         // The compact form puts whole minutes in a fixed-width field. It then
                         // drops the first two characters ("0." or similar) of the fractional part,
                         // so only its digits follow.
-                        result = (degree.ToString(d.gk(-88285767), Culture) + d.gk(-88285776) + minute1.ToString(d.gk(-88285624), Culture) + second.ToString(format, Culture).Remove(0, 2));
+                        result = (degree.ToString(d.gk(-88285767), Culture) + d.gk(-88285776) + minute1.ToString(d.gk(-88285624), Culture) + DropLeading(second.ToString(format, Culture)));
                         break;
                     }
 
@@ -265,14 +265,14 @@ namespace ZalriVia.Geodesy
                             // The seconds are split into a whole part with fixed width and a
                             // fractional part whose leading two characters are cut off, as in the
                             // DM compact form.
-                            result = (degree1.ToString(d.gk(-88285767), Culture) + d.gk(-88285776) + minute2.ToString(d.gk(-88285624), Culture) + second1.ToString(d.gk(-88285624), Culture) + second.ToString(format, Culture).Remove(0, 2));
+                            result = (degree1.ToString(d.gk(-88285767), Culture) + d.gk(-88285776) + minute2.ToString(d.gk(-88285624), Culture) + second1.ToString(d.gk(-88285624), Culture) + DropLeading(second.ToString(format, Culture)));
                             break;
                         case AngleUnit.SexagesimalDmss:
                             byte temp2 = (byte)Math.Floor(temp);
                             double temp3= temp - temp2;
                             // This differs from SexagesimalDms only in where the separator sits:
                             // after the minutes instead of after the degrees.
-                            result= (degree1.ToString(d.gk(-88285767), Culture) + minute2.ToString(d.gk(-88285624), Culture) + d.gk(-88285776) + temp2.ToString(d.gk(-88285624), Culture) + temp3.ToString(format, Culture).Remove(0, 2));
+                            result= (degree1.ToString(d.gk(-88285767), Culture) + minute2.ToString(d.gk(-88285624), Culture) + d.gk(-88285776) + temp2.ToString(d.gk(-88285624), Culture) + DropLeading(temp3.ToString(format, Culture)));
                             break;
                         default:
                             result = degree1.ToString(Culture) + d.gk(-88285791) + Localizer.Space + minute2.ToString(Culture) + d.gk(-88285816) + Localizer.Space + temp.ToString(format, Culture) + d.gk(-88285793);
@@ -288,7 +288,7 @@ namespace ZalriVia.Geodesy
 
             // A value that rounds to zero at the chosen precision is treated as positive, so no
             // minus sign or southern/western letter is shown for it.
-            if (Math.Round(value1, fraction) == 0.0) sign = 1;
+            if (Math.Round(value1 * LowestPartScale(Unit), fraction) == 0.0) sign = 1;
             switch (Unit)
             {
                 case AngleUnit.DegreeMinuteSecondHemisphere:
@@ -339,6 +339,34 @@ namespace ZalriVia.Geodesy
             }
 
             return result;
+        }
+
+        /// <summary>
+        /// Цифры дробной части без двух первых символов
+        /// </summary>
+        private static string DropLeading(string text) => text.Length > 2 ? text.Remove(0, 2) : string.Empty;
+
+        /// <summary>
+        /// Множитель перевода градусов в младшую отображаемую часть
+        /// </summary>
+        private static double LowestPartScale(AngleUnit unit)
+        {
+            switch (unit)
+            {
+                case AngleUnit.SexagesimalDM:
+                case AngleUnit.DegreeMinute:
+                case AngleUnit.DegreeMinuteHemisphere:
+                case AngleUnit.HemisphereDegreeMinute:
+                    return 60.0;
+                case AngleUnit.DegreeMinuteSecond:
+                case AngleUnit.DegreeMinuteSecondHemisphere:
+                case AngleUnit.SexagesimalDms:
+                case AngleUnit.HemisphereDegreeMinuteSecond:
+                case AngleUnit.SexagesimalDmss:
+                    return 3600.0;
+                default:
+                    return 1.0;
+            }
         }
     }
 }
