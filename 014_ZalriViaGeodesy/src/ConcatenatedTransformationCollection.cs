@@ -51,10 +51,10 @@ namespace ZalriVia.Geodesy
             lock (ConversionLock)
             {
                 T temp = point;
-                // The reverse pass also walks the steps in list order, not from last to first as
-                // would undo a forward pass. Changing the order changes results for every chain
+                // The reverse pass walks the steps from last to first, which undoes a forward
+                // pass. Changing the order changes results for every chain
                 // with more than one step.
-                for (int i = 0; i < Operations.Count; i++) temp = Operations[i].ConvertReverse(temp);
+                for (int i = Operations.Count - 1; i >= 0; i--) temp = Operations[i].ConvertReverse(temp);
                 return temp;
             }
         }
