@@ -144,7 +144,7 @@ namespace ZalriVia.Geodesy.Conversions
             // The format string is placed into the output text itself and is then used as a
             // composite format with the parameter collection as the only argument. Any braces in
             // it are therefore read as format items.
-            string s = "{method=geocenter-to-geodetic;epsg=" + format + "}";
+            string s = "{{method=geocenter-to-geodetic;epsg=" + format + "}}";
             return string.Format(info, s, Parameters);
         }
     }
