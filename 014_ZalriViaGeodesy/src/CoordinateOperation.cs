@@ -411,7 +411,7 @@ namespace ZalriVia.Geodesy
                 writer.WriteAttributeString("Code", ((ushort)((int)parameterEntry.Parameter)).ToString("D4", CultureInfo.InvariantCulture));
                 // A NaN numeric Value marks a non-numerical parameter, whose NonNumericalValue
                 // text is written instead. Numbers use the invariant culture.
-                writer.WriteRaw(!double.IsNaN(parameterEntry.Value) ? parameterEntry.Value.ToString(CultureInfo.InvariantCulture) : parameterEntry.NonNumericalValue.ToString());
+                writer.WriteString(!double.IsNaN(parameterEntry.Value) ? parameterEntry.Value.ToString(CultureInfo.InvariantCulture) : parameterEntry.NonNumericalValue.ToString());
                 writer.WriteEndElement();
             }
             foreach (var coordinateOperationEllipsoidEntry in Ellipsoids)
@@ -438,7 +438,7 @@ namespace ZalriVia.Geodesy
                 var flag4 = coordinateOperationEllipsoidEntry.Parameters.SpatialReferenceId.StartsWith("EPSG:", StringComparison.Ordinal);
                 if (flag4)
                 {
-                    writer.WriteAttributeString("Code", coordinateOperationEllipsoidEntry.Parameters.SpatialReferenceId.Substring(6));
+                    writer.WriteAttributeString("Code", coordinateOperationEllipsoidEntry.Parameters.SpatialReferenceId.Substring(5));
                 }
                 else
                 {
