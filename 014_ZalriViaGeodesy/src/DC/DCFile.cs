@@ -203,8 +203,9 @@ namespace ZalriVia.Geodesy.DC
         }
 
         /// <summary>
-        /// Gives one result per calibration point, in file order. Each result is the converted GPS
-        /// position minus the surveyed grid position, in the header's unit of distance.
+        /// Gives one result per calibration point that has a matching GPS and grid position, in
+        /// file order. Each result is the converted GPS position minus the surveyed grid position,
+        /// in the header's unit of distance.
         /// </summary>
         public IList<DCFileVerificationResult> Verify(ILocalizer localization)
         {
@@ -248,13 +249,13 @@ namespace ZalriVia.Geodesy.DC
                     break;
                 }
 
-                // This exits the whole loop rather than skipping one point. The first calibration
-                // point with no matching GPS or grid position ends verification, and later points
-                // get no result even if they could be matched.
+                // This skips one point rather than exiting the whole loop. A calibration point
+                // with no matching GPS or grid position gets no result, and later points are
+                // still verified.
                 if (gpsPositionIndex == -1
                     || gridPositionIndex == -1)
                 {
-                    break;
+                    continue;
                 }
 
                 // Latitude and longitude are read as degrees-minutes-seconds values. Heights and
