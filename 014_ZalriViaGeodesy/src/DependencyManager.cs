@@ -30,9 +30,9 @@ public static partial class DependencyManager
     private static readonly List<String> InstalledDependenciesPaths = new ();
 
     /// <summary>
-    /// Signals that one file has finished. DownloadCompleted sets it, and both GetRemoteFile and
-    /// the synchronous GetRemoteFiles block on it. It is separate from ManualResetEvent, so a
-    /// single-file wait never touches the batch busy flag.
+    /// Signals that one file has finished. DownloadCompleted sets it, and GetRemoteFile blocks on
+    /// it. It is separate from ManualResetEvent, so a single-file wait never touches the batch
+    /// busy flag.
     /// </summary>
     private static readonly ManualResetEvent _manualResetEvent = new (false);
 
@@ -79,7 +79,7 @@ public static partial class DependencyManager
     public static ICollection<String> GetDependencies()
     {
         var dependencies = new List<String>();
-        foreach (var dependenciesPath in InstalledDependenciesPaths)
+        foreach (var dependenciesPath in InstalledDependenciesPaths.Where(Directory.Exists))
             dependencies.AddRange(Directory.GetFiles(dependenciesPath).Select(Path.GetFileName));
         // This lists only the top level of each folder. Names found in more than one folder appear
         // more than once.
@@ -326,7 +326,15 @@ public static partial class DependencyManager
         ManualResetEvent.Set();
 
         // The blocking download loop runs on the thread pool so the caller is not tied up.
-        await Task.Run(() => GetRemoteFiles(fileNames, progress, cancellationToken), cancellationToken).ConfigureAwait(false);
+        try
+        {
+            await Task.Run(() => GetRemoteFiles(fileNames, progress, cancellationToken), cancellationToken).ConfigureAwait(false);
+        }
+        catch
+        {
+            ManualResetEvent.Reset();
+            throw;
+        }
     }
 
     #endregion
@@ -363,10 +371,11 @@ public static partial class DependencyManager
 
             _exception = default; // NOTE: Must reset the exception to null before initializing the background thread.
             _manualResetEvent.Reset();
-            Task.Run(() => GetRemoteFile(fileName, null, default));
-            // This blocks until the download side sets the event. The exception read next is
-            // whatever that side stored through SetCurrentDownloadingFileException.
-            _manualResetEvent.WaitOne();
+            var task = Task.Run(() => GetRemoteFile(fileName, null, default));
+            // This blocks until the download task ends, after the download side sets the event.
+            // The exception read next is whatever that side stored through
+            // SetCurrentDownloadingFileException.
+            task.GetAwaiter().GetResult();
 
             if (_exception is not null)
                 throw _exception;
@@ -396,8 +405,9 @@ public static partial class DependencyManager
             throw new ArgumentException(Strings.ExceptionNoScheme, nameof(uri));
 
         _remoteHost = uri.Host;
-        // A port of -1 means the URI has no default port. In that case 443 is used.
-        _remotePort = uri.Port != -1 ? uri.Port : 443;
+        // A port of -1 means the URI has no default port. In that case, or when the scheme's
+        // default port applies, 443 is used.
+        _remotePort = uri.Port != -1 && !uri.IsDefaultPort ? uri.Port : 443;
         _remoteParentPath = uri.LocalPath.Substring(1);
     }
     #endregion
@@ -658,8 +668,10 @@ public static partial class DependencyManager
         var localPath = dependenciesPath + Path.DirectorySeparatorChar + Path.GetFileName(fileName);
         var downloader = new ZalriVia.Geodesy.Download.DownloadManager();
         downloader.DownloadProgressChanged += (_, args) => { progress?.Report(new (args)); };
-        downloader.DownloadCompleted += (_, _) =>
+        downloader.DownloadCompleted += (_, args) =>
                                         {
+                                            if (args.Error is not null && !args.Cancelled)
+                                                SetCurrentDownloadingFileException(new (fileName, args.Error));
                                             downloader.Dispose();
                                             _manualResetEvent.Set();
                                         };
@@ -731,6 +743,7 @@ public static partial class DependencyManager
                 // file started.
                 var bytesReceivedSoFar = downloadedSoFar;
                 var timeSoFar = downloadTimeSoFar;
+                _exception = default;
                 GetRemoteFile(fileName, new Progress<DownloadFileProgress>(a =>
                 {
                     // A zero sample keeps the last nonzero speed.
@@ -748,6 +761,8 @@ public static partial class DependencyManager
                                                                 null)));
                     downloadTime = a.DownloadTime;
                 }), cancellationToken);
+                if (_exception is not null)
+                    throw _exception;
                 if (remoteFiles.TryGetValue(fileName, out var fileSize))
                     downloadedSoFar += fileSize;
                 downloadTimeSoFar += downloadTime;
