@@ -229,6 +229,9 @@ namespace ZalriVia.Geodesy
         this.attributes.Add(reader.Name, reader.Value);
       }
 
+      reader.MoveToElement();
+      reader.Skip();
+
       this.attributes.TryGetValue("source", out string source);
       this.attributes.TryGetValue("datasource", out string datasource);
       this.attributes.TryGetValue("kind", out string source_kind);
@@ -255,13 +258,12 @@ namespace ZalriVia.Geodesy
         }
       }
 
-      // The empty relative Uri stays when datasource is missing; when it is present but not
-      // absolute, TryCreate sets the endpoint to null, so Equals and GetHashCode would then throw.
+      // The empty relative Uri stays when datasource is missing or cannot be parsed as an
+      // absolute or relative Uri.
       this.endpoint = new Uri(string.Empty, UriKind.Relative);
-      if(!string.IsNullOrWhiteSpace(datasource))
-        Uri.TryCreate(datasource, UriKind.Absolute, out this.endpoint);
-      if(!string.IsNullOrWhiteSpace(source))
-        this.Name = source.Trim();
+      if(!string.IsNullOrWhiteSpace(datasource) && Uri.TryCreate(datasource, UriKind.RelativeOrAbsolute, out Uri parsed))
+        this.endpoint = parsed;
+      this.Name = string.IsNullOrWhiteSpace(source) ? string.Empty : source.Trim();
 
       if(!string.IsNullOrWhiteSpace(source_transformation))
       {
