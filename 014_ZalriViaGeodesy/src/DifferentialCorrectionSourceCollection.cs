@@ -128,8 +128,10 @@ namespace ZalriVia.Geodesy
           {
             // The number of dash-separated parts sets how many location codes are joined, e.g.
             // region "RU-MOW" with codes [RU, MOW, ...] builds target "RU-MOW"; if there are fewer
-            // codes than parts, indexing throws ArgumentOutOfRangeException.
+            // codes than parts, the region is skipped.
             int count = region.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries).Length;
+            if(count > codes.Count)
+              continue;
             string target = string.Empty;
 
             for(int ndx = 0; ndx < count; ndx++)
