@@ -63,8 +63,11 @@ namespace ZalriVia.Geodesy {
 		/// <seealso cref="M:Geodesy.Ellipsoid.GetAuthalicLatitude(System.Double)" />
 		public double AuthalicRadius {
 			get {
-				// Closed form of the authalic radius. It divides by e, so for a sphere (e = 0) the
-				// result is NaN, not a.
+				// Closed form of the authalic radius. It divides by e, so a sphere (e = 0) is taken
+				// separately and gives a.
+				if (this.Eccentricity == 0.0) {
+					return this.SemiMajorAxis;
+				}
 				double num = (1.0 - this.EccentricitySquared) * (1.0 / (1.0 - this.EccentricitySquared) - 1.0 / (2.0 * this.Eccentricity) * Math.Log((1.0 - this.Eccentricity) / (1.0 + this.Eccentricity)));
 				double num2 = this.SemiMajorAxis * Math.Sqrt(num * 0.5);
 				return num2;
