@@ -26,7 +26,7 @@ namespace ZalriVia.Geodesy
 
         /// <summary>
         /// Can be null if the caller passes null explicitly, since the constructor checks only
-        /// name. GetHashCode would then throw.
+        /// name.
         /// </summary>
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private readonly string spatialReferenceId;
@@ -298,10 +298,8 @@ namespace ZalriVia.Geodesy
             double value = SemiMajorAxis;
             int semiMajorAxisHash = value.GetHashCode();
             value = InverseFlattening;
-            // Name and SpatialReferenceId are mixed into the hash even though Equals ignores them.
-            // As a result, values that are equal can hash differently. A null SpatialReferenceId
-            // throws here.
-            int result = semiMajorAxisHash ^ value.GetHashCode() ^ Name.GetHashCode() ^ SpatialReferenceId.GetHashCode();
+            // Only the fields that Equals compares are mixed into the hash.
+            int result = semiMajorAxisHash ^ value.GetHashCode();
             return result;
         }
 
@@ -332,9 +330,8 @@ namespace ZalriVia.Geodesy
                 }
 
                 string parameterName = string.Format(new ParameterFormatInfo(ParameterFormatPattern.Symbol), d.gk(-88287010), parameter);
-                // The provider is cast to CultureInfo directly, so passing any other
-                // IFormatProvider type throws InvalidCastException.
-                string parameterValue = string.Format(new ParameterValueFormatInfo((CultureInfo)provider), d.gk(-88287010), parameter);
+                // A provider that is not a CultureInfo, or null, gives the current culture.
+                string parameterValue = string.Format(new ParameterValueFormatInfo(provider as CultureInfo ?? CultureInfo.CurrentCulture), d.gk(-88287010), parameter);
                 builder.Append(parameterName + d.gk(-88287020) + parameterValue);
             }
 
