@@ -125,9 +125,8 @@ namespace ZalriVia.Geodesy.GeocentricTransformations
         {
             int a = GetVelocity().GetHashCode();
             double num = GetTimeReference();
-            // The hash also mixes in SpatialReferenceId. Equal values therefore share a hash only
-            // when their ids match too.
-            return a ^ num.GetHashCode() ^ SpatialReferenceId.GetHashCode();
+            // The hash leaves out SpatialReferenceId, as Equals does, so equal values share a hash.
+            return a ^ num.GetHashCode();
         }
 
         /// <inheritdoc/>
@@ -155,8 +154,8 @@ namespace ZalriVia.Geodesy.GeocentricTransformations
             // CurrentCulture.
             CoordinateOperationParameterCollectionFormatInfo formatInfo = new CoordinateOperationParameterCollectionFormatInfo((CultureInfo)formatProvider);
             // The format is wrapped in braces, so the collection is formatted as item zero. An
-            // empty format gives "{}".
-            string compositeFormat = "{" + format + "}";
+            // empty format gives "{0:}".
+            string compositeFormat = "{0:" + format + "}";
             string result = string.Format(formatInfo, compositeFormat, Parameters);
             return result;
         }
