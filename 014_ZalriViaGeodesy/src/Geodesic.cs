@@ -279,9 +279,9 @@ namespace ZalriVia.Geodesy
 				// of dividing zero by zero.
 				double sinAlpha = sinSigmaSquare == 0d ? 0d : cosPhi1CosPhi2 * sinLambdaPrime / sinSigma;
 
-				// Equals 1 - sinAlpha squared, computed through Asin; a sinAlpha slightly beyond 1
-				// from rounding makes Asin return NaN.
-				double cosAlphaSquare = Math.Pow(Math.Cos(Math.Asin(sinAlpha)), 2d);
+				// Equals 1 - sinAlpha squared, computed directly so that rounding of sinAlpha
+				// cannot produce NaN.
+				double cosAlphaSquare = 1d - sinAlpha * sinAlpha;
 
 				// On an equatorial line cosAlphaSquare is zero and the midpoint term would divide
 				// by zero, so it is taken as zero.
