@@ -69,11 +69,11 @@ namespace ZalriVia.Geodesy.GeographicTransformations
         [NotNull]
         public override GeographicPoint ConvertReverse([NotNull] GeographicPoint point)
         {
-            // Reverse starts on the target ellipsoid and walks the operations from first to last,
+            // Reverse starts on the target ellipsoid and walks the operations from last to first,
             // each one reversed, before landing on the source ellipsoid.
             var geocentric = _targetConversions.ConvertForward(point);
             lock (ConversionLock)
-                for (var i = 0; i < Operations.Count; i++)
+                for (var i = Operations.Count - 1; i >= 0; i--)
                     geocentric = Operations[i].ConvertReverse(geocentric);
             var result = _sourceConversions.ConvertReverse(geocentric);
             return result;
@@ -182,7 +182,7 @@ namespace ZalriVia.Geodesy.GeographicTransformations
                     // Ellipsoids with an EPSG URN are stored as an Id and read back from
                     // ReferenceEllipsoids; the rest store axis and inverse flattening.
                     if (ellipsoid.Parameters.SpatialReferenceId.StartsWith(@"urn:ogc:def:ellipsoid:epsg:", StringComparison.Ordinal))
-                        writer.WriteAttributeString(@"Id", ellipsoid.Parameters.SpatialReferenceId.Substring(6));
+                        writer.WriteAttributeString(@"Id", ellipsoid.Parameters.SpatialReferenceId.Substring(@"urn:ogc:def:ellipsoid:epsg:".Length));
                     else
                     {
                         writer.WriteAttributeString(@"Axis", ellipsoid.Parameters.SemiMajorAxis.ToString(CultureInfo.InvariantCulture));
