@@ -41,8 +41,8 @@ namespace ZalriVia.Geodesy.GeographicTransformations
             _scaleDifference = (double)scaleDifference;
             _rotation = rotation;
             _pivotPoint = pivotPoint;
-            // The identifier takes part in GetHashCode but not in Equals, so two parameter sets
-            // that differ only by identifier compare equal and usually hash differently.
+            // The identifier takes part in neither Equals nor GetHashCode, so two parameter sets
+            // that differ only by identifier compare equal and hash alike.
             _spatialReferenceId = spatialReferenceId;
         }
 
@@ -205,12 +205,12 @@ namespace ZalriVia.Geodesy.GeographicTransformations
             if (parameters.Translation == null || parameters.Rotation == null)
                 throw new ArgumentException(Resources.CannotReverseAffineTransformation, nameof(parameters));
             // Each shift and rotation is negated and the scale inverted, so a scale of 1.000002
-            // becomes about 0.999998. A scale of 0 gives an infinite result. The pivot and
-            // identifier are not carried over.
+            // becomes about 0.999998. A scale of 0 gives an infinite result. The pivot is
+            // carried over; the identifier is not.
             return new GeocentricTransformationParameters(
                 new GeocentricPoint((Length)(-parameters.Translation.X), (Length)(-parameters.Translation.Y), (Length)(-parameters.Translation.Z)),
                 new GeocentricRotation((Angle)(-parameters.Rotation.X), (Angle)(-parameters.Rotation.Y), (Angle)(-parameters.Rotation.Z)),
-                (ScaleFactor)(1 / parameters.ScaleDifference), String.Empty);
+                (ScaleFactor)(1 / parameters.ScaleDifference), parameters.PivotPoint, String.Empty);
         }
 
         /// <summary>
@@ -227,19 +227,19 @@ namespace ZalriVia.Geodesy.GeographicTransformations
         /// <param name="other">The <see cref="GeocentricTransformationParameters"/> object to compare with the current object.</param>
         /// <returns><strong>true</strong> if the specified <see cref="GeocentricTransformationParameters"/> 
         /// is equal to the current object, otherwise, <strong>false</strong>.</returns>
-        public Boolean Equals(GeocentricTransformationParameters other) => Translation.Equals(other.Translation) &&
+        public Boolean Equals(GeocentricTransformationParameters other) => Object.Equals(Translation, other.Translation) &&
                                                                            ScaleDifference.Equals(other.ScaleDifference) &&
-                                                                           Rotation.Equals(other.Rotation) &&
-                                                                           PivotPoint.Equals(other.PivotPoint);
+                                                                           Object.Equals(Rotation, other.Rotation) &&
+                                                                           Object.Equals(PivotPoint, other.PivotPoint);
 
         /// <summary>
         /// Returns a hash code for this <see cref="GeocentricTransformationParameters"/> object.
         /// </summary>
         /// <returns>An integer value that specifies a hash value for this 
         /// <see cref="GeocentricTransformationParameters"/> object.</returns>
-        public override int GetHashCode() => Translation.GetHashCode() ^ ScaleDifference.GetHashCode() ^
-                                             Rotation.GetHashCode() ^
-                                             PivotPoint.GetHashCode() ^ SpatialReferenceId.GetHashCode();
+        public override int GetHashCode() => (Translation?.GetHashCode() ?? 0) ^ ScaleDifference.GetHashCode() ^
+                                             (Rotation?.GetHashCode() ?? 0) ^
+                                             (PivotPoint?.GetHashCode() ?? 0);
 
         /// <summary>
         /// Creates a string representation of the current object.
