@@ -27,7 +27,7 @@ namespace ZalriVia.Geodesy.GeographicTransformations
             // The offsets are one point holding a latitude shift, a longitude shift and a height
             // shift rather than a location.
             _offsets = offsets;
-            // The identifier is kept for hashing and lookup only; Equals ignores it.
+            // The identifier is kept for reference only; Equals and GetHashCode ignore it.
             _spatialReferenceId = spatialReferenceId;
         }
 
@@ -99,9 +99,8 @@ namespace ZalriVia.Geodesy.GeographicTransformations
         /// <see cref="Geographic2DWithHeightOffsetsParameters"/> object.</returns>
         public override int GetHashCode()
         {
-            // Unlike Equals, the hash mixes in the identifier, so equal values with different
-            // identifiers usually hash differently.
-            var hash = Offsets.GetHashCode() ^ SpatialReferenceId.GetHashCode();
+            // Like Equals, the hash uses the offsets only and ignores the identifier.
+            var hash = Offsets.GetHashCode();
             return hash;
         }
 
