@@ -27,7 +27,7 @@ namespace ZalriVia.Geodesy.GeographicTransformations
             // The offsets are one point holding latitude, longitude and height shifts; a NaN
             // height marks a 2D set.
             _offsets = offsets;
-            // The identifier is kept for hashing only; Equals ignores it.
+            // The identifier is kept for reference only; Equals and the hash ignore it.
             _spatialReferenceId = spatialReferenceId;
         }
 
@@ -107,9 +107,8 @@ namespace ZalriVia.Geodesy.GeographicTransformations
         /// <see cref="GeographicOffsetsParameters"/> object.</returns>
         public override int GetHashCode()
         {
-            // Unlike Equals, the hash mixes in the identifier, so equal values with different
-            // identifiers usually hash differently.
-            var hash = Offsets.GetHashCode() ^ SpatialReferenceId.GetHashCode();
+            // Like Equals, the hash uses only the offsets, so equal values hash alike.
+            var hash = Offsets.GetHashCode();
             return hash;
         }
 
