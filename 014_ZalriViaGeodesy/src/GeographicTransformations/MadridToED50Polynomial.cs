@@ -34,7 +34,7 @@ namespace ZalriVia.Geodesy.GeographicTransformations
             var u = this.parameters.CoefficientsA()[0] +
                     (this.parameters.CoefficientsA()[1] * Angle.FromRadian(point.Latitude, AngleUnit.Degree)) +
                     (this.parameters.CoefficientsA()[2] * Angle.FromRadian(point.Longitude, AngleUnit.Degree)) +
-                    (this.parameters.CoefficientsA()[3] * Angle.FromRadian(point.Altitude, AngleUnit.Degree));
+                    (this.parameters.CoefficientsA()[3] * point.Altitude);
 
             // The longitude correction adds the stored offset, converted to arc-seconds, ahead of
             // the B terms.
@@ -42,7 +42,7 @@ namespace ZalriVia.Geodesy.GeographicTransformations
                         this.parameters.CoefficientsB()[0] +
                         (this.parameters.CoefficientsB()[1] * Angle.FromRadian(point.Latitude, AngleUnit.Degree)) +
                         (this.parameters.CoefficientsB()[2] * Angle.FromRadian(point.Longitude, AngleUnit.Degree)) +
-                        (this.parameters.CoefficientsB()[3] * Angle.FromRadian(point.Altitude, AngleUnit.Degree));
+                        (this.parameters.CoefficientsB()[3] * point.Altitude);
 
             var result = new GeographicPoint(
                 point.Latitude + Angle.ToRadian(u, AngleUnit.ArcSecond),
