@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
+using System.Linq;
 
 namespace ZalriVia.Geodesy.GeographicTransformations
 {
@@ -131,18 +132,17 @@ namespace ZalriVia.Geodesy.GeographicTransformations
         public bool Equals(MadridToED50PolynomialParameters other)
         {
             return
-                this.CoefficientsA().Equals(other.CoefficientsA()) &&
+                this.CoefficientsA().SequenceEqual(other.CoefficientsA()) &&
                 this.LongitudeOffset().Equals(other.LongitudeOffset()) &&
-                this.CoefficientsB().Equals(other.CoefficientsB());
+                this.CoefficientsB().SequenceEqual(other.CoefficientsB());
         }
 
         public override int GetHashCode()
         {
             var result =
-                this.CoefficientsA().GetHashCode() ^
+                this.CoefficientsA().Aggregate(0, (hash, value) => (hash * 31) + value.GetHashCode()) ^
                 this.LongitudeOffset().GetHashCode() ^
-                this.CoefficientsB().GetHashCode() ^
-                this.SpatialReferenceId.GetHashCode();
+                this.CoefficientsB().Aggregate(0, (hash, value) => (hash * 31) + value.GetHashCode());
 
             return result;
         }
