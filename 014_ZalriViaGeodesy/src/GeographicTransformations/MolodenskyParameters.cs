@@ -242,8 +242,8 @@ namespace ZalriVia.Geodesy.GeographicTransformations
         /// <returns> Computes the hash value of the current instance.</returns>
         public override int GetHashCode()
         {
-            // A null identifier contributes 0 instead of throwing.
-            return GetTranslation().GetHashCode() ^ GetSemiMajorAxisDifference().GetHashCode() ^ GetFlatteningDifference().GetHashCode() ^ (SpatialReferenceId?.GetHashCode() ?? 0);
+            // Hashes the same members that Equals compares; the identifier is not included.
+            return GetTranslation().GetHashCode() ^ GetSemiMajorAxisDifference().GetHashCode() ^ GetFlatteningDifference().GetHashCode();
         }
 
         /// <summary>
@@ -284,8 +284,8 @@ namespace ZalriVia.Geodesy.GeographicTransformations
         public string ToString(IFormatProvider formatProvider)
         {
             ref readonly MolodenskyParameters @this = ref this;
-            // The provider is cast to CultureInfo when formatting, so only a CultureInfo or null
-            // can be passed. Any other IFormatProvider fails with InvalidCastException.
+            // The provider is used as a CultureInfo when formatting; any other IFormatProvider, or
+            // null, gives the current culture.
             return @this.ToString(string.Empty, formatProvider);
         }
 
@@ -297,6 +297,6 @@ namespace ZalriVia.Geodesy.GeographicTransformations
         ///   An object that supplies culture-specific formatting information about the elements formatted in the string.
         /// </param>
         /// <returns> A string that formatted according to the specified <paramref name="format"/> parameter. </returns>
-        public string ToString(string format, IFormatProvider formatProvider) => string.Format(new CoordinateOperationParameterCollectionFormatInfo((CultureInfo)formatProvider), $"{{0:{format}}}", Parameters);
+        public string ToString(string format, IFormatProvider formatProvider) => string.Format(new CoordinateOperationParameterCollectionFormatInfo(formatProvider as CultureInfo ?? CultureInfo.CurrentCulture), $"{{0:{format}}}", Parameters);
     }
 }
