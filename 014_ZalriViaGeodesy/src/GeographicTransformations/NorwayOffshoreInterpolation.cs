@@ -104,8 +104,8 @@ namespace ZalriVia.Geodesy.GeographicTransformations
         /// </value>
         public override CoordinateOperationEllipsoidCollection Ellipsoids => new CoordinateOperationEllipsoidCollection
         {
-            new CoordinateOperationEllipsoidEntry(CoordinateOperationEllipsoid.Source, EllipsoidParameters.ReferenceEllipsoids[ReferenceEllipsoid.Wgs84]),
-            new CoordinateOperationEllipsoidEntry(CoordinateOperationEllipsoid.Target, EllipsoidParameters.ReferenceEllipsoids[ReferenceEllipsoid.International1924])
+            new CoordinateOperationEllipsoidEntry(CoordinateOperationEllipsoid.Source, EllipsoidParameters.ReferenceEllipsoids[ReferenceEllipsoid.International1924]),
+            new CoordinateOperationEllipsoidEntry(CoordinateOperationEllipsoid.Target, EllipsoidParameters.ReferenceEllipsoids[ReferenceEllipsoid.Grs1980])
         };
 
         /// <summary>
