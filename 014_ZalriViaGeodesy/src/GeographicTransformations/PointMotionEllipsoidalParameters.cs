@@ -46,7 +46,7 @@ namespace ZalriVia.Geodesy.GeographicTransformations
             // and height rates.
             point = velocity;
             ep = timeReference;
-            // A null identifier is stored as is, and GetHashCode would then throw on it.
+            // A null identifier is stored as is.
             id = spatialReferenceId;
         }
 
@@ -168,11 +168,9 @@ namespace ZalriVia.Geodesy.GeographicTransformations
         /// </returns>
         public override int GetHashCode()
         {
-            // The identifier takes part in the hash although equality ignores it, so equal
-            // instances with different identifiers can hash differently.
+            // The identifier is left out of the hash, as equality ignores it.
             return Vector.GetHashCode()
-                ^ Epoch.GetHashCode()
-                ^ SpatialReferenceId.GetHashCode();
+                ^ Epoch.GetHashCode();
         }
 
         /// <summary>
