@@ -159,7 +159,8 @@ namespace ZalriVia.Geodesy.GeographicTransformations
         }
 
         /// <summary>
-        /// Shared by both directions; only the geocentric step depends on the direction.
+        /// Shared by both directions; the geocentric step and the ellipsoid used on each side depend
+        /// on the direction.
         /// </summary>
         private GeographicPoint Transform(GeographicPoint point, CoordinateOperationDirection direction)
         {
@@ -175,14 +176,14 @@ namespace ZalriVia.Geodesy.GeographicTransformations
                     point = new GeographicPoint(point.Latitude, point.Longitude, 0, point.Epoch, point.LongitudeFirst, point.AltitudeIsDepth);
                     break;
             }
-            // Geographic to geocentric always uses the source ellipsoid, and the target ellipsoid
-            // is used on the way back, whichever direction is requested.
-            var geocentric = conversionSrc.ConvertForward(point);
+            // Geographic to geocentric uses the ellipsoid of the input side, and the ellipsoid
+            // of the output side is used on the way back.
+            var geocentric = (direction == CoordinateOperationDirection.Forward ? conversionSrc : conversionTrg).ConvertForward(point);
             var transformed = direction == CoordinateOperationDirection.Forward
                 ? transformation.ConvertForward(geocentric)
                 : transformation.ConvertReverse(geocentric);
             // The computed height is used only for 3D methods.
-            var (lat, lon, height) = conversionTrg.ConvertReverse(transformed);
+            var (lat, lon, height) = (direction == CoordinateOperationDirection.Forward ? conversionTrg : conversionSrc).ConvertReverse(transformed);
             switch (Method)
             {
                 case CoordinateOperationMethod.TimeDependentCoordinateFrameRotationGeographic2D:
