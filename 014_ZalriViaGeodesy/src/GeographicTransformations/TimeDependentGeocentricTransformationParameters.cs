@@ -207,12 +207,10 @@ namespace ZalriVia.Geodesy.GeographicTransformations
         /// </returns>
         public override int GetHashCode()
         {
-            // The identifier takes part in the hash although equality ignores it, and a null
-            // identifier makes this throw.
+            // The identifier takes no part in the hash, matching equality, which ignores it.
             return Constant.GetHashCode()
                  ^ RateOfChange.GetHashCode()
-                 ^ TimeReference.GetHashCode()
-                 ^ SpatialReferenceId.GetHashCode();
+                 ^ TimeReference.GetHashCode();
         }
 
         /// <summary>
