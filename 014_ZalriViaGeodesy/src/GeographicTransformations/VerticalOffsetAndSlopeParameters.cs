@@ -117,8 +117,8 @@ namespace ZalriVia.Geodesy.GeographicTransformations
             var parameterCollectionFormat = new CoordinateOperationParameterCollectionFormatInfo((CultureInfo)formatProvider);
 
             // Doubled braces stay as literal braces, so the caller's format becomes the body of a
-            // format item applied to Parameters. For example, format "0" gives "{ 0 }".
-            string composedFormat = "{{ {0} }}";
+            // format item applied to Parameters. For example, format "0" gives "{0:0}".
+            string composedFormat = "{{0:{0}}}";
 
             composedFormat = string.Format(CultureInfo.InvariantCulture, composedFormat, format);
 
