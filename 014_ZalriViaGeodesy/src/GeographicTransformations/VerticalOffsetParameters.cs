@@ -80,7 +80,7 @@ namespace ZalriVia.Geodesy.GeographicTransformations
         public bool Equals(VerticalOffsetParameters other) =>
             GetVerticalOffset().Equals(other.GetVerticalOffset());
 
-        public override int GetHashCode() => GetVerticalOffset().GetHashCode() ^ (SpatialReferenceId?.GetHashCode() ?? 0);
+        public override int GetHashCode() => GetVerticalOffset().GetHashCode();
 
         public override string ToString() => ToString(string.Empty, CultureInfo.CurrentCulture);
 
@@ -96,8 +96,8 @@ namespace ZalriVia.Geodesy.GeographicTransformations
             var parameterCollectionFormat = new CoordinateOperationParameterCollectionFormatInfo((CultureInfo)formatProvider);
 
             // Doubled braces stay as literal braces, so the caller's format becomes the body of a
-            // format item applied to Parameters. For example, format "0" gives "{ 0 }".
-            string composedFormat = "{{ {0} }}";
+            // format item applied to Parameters. For example, format "0" gives "{0:0}".
+            string composedFormat = "{{0:{0}}}";
 
             composedFormat = string.Format(CultureInfo.InvariantCulture, composedFormat, format);
 
