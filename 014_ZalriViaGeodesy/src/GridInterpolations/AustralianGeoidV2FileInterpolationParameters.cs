@@ -149,8 +149,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
         public override int GetHashCode()
             => ((IGridInterpolationParameters)this).FileName.GetHashCode()
                 ^ ((IGridInterpolationParameters)this).InterpolationMethod.GetHashCode()
-                ^ ((IGridInterpolationParameters)this).OperationDirection.GetHashCode()
-                ^ SpatialReferenceId.GetHashCode();
+                ^ ((IGridInterpolationParameters)this).OperationDirection.GetHashCode();
 
         /// <summary>
         /// Provides a human-readable string representation of the <see cref="AustralianGeoidV2FileInterpolationParameters"/>.
