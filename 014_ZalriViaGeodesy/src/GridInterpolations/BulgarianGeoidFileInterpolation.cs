@@ -248,7 +248,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                     interpolator = new OverhauserSplineInterpolator(_refGridData.Grids[0]);
                     break;
                 case GridInterpolationMethod.InverseDistanceWeighting:
-                    interpolator = new InverseDistanceWeightingInterpolator(GridData.Grids[0]);
+                    interpolator = new InverseDistanceWeightingInterpolator(_refGridData.Grids[0]);
                     break;
                 default:
                     interpolator = new NoInterpolator();
