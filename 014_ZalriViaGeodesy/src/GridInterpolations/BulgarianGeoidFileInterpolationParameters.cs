@@ -139,13 +139,12 @@ namespace ZalriVia.Geodesy.GridInterpolations
         /// <inheritdoc />
         public override int GetHashCode()
         {
-            // The hash mixes in SpatialReferenceId while Equals ignores it, so equal values with
-            // different ids can hash differently.
+            // The hash leaves out SpatialReferenceId, as Equals ignores it, so equal values with
+            // different ids hash alike.
             var num = ((IGridInterpolationParameters)this).FileName.GetHashCode();
             return num ^
                    ((IGridInterpolationParameters)this).InterpolationMethod.GetHashCode() ^
-                   ((IGridInterpolationParameters)this).OperationDirection.GetHashCode() ^
-                   SpatialReferenceId.GetHashCode();
+                   ((IGridInterpolationParameters)this).OperationDirection.GetHashCode();
         }
 
         /// <inheritdoc />
