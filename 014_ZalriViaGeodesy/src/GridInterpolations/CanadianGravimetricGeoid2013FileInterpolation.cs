@@ -106,7 +106,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                     reader.BaseStream.Length,
                     new GeographicPoint(ymax, xmin, AngleUnit.ArcSecond),
                     new GeographicPoint(ymin, xmax, AngleUnit.ArcSecond),
-                    new GeographicPoint(dx, dy, AngleUnit.ArcSecond),
+                    new GeographicPoint(dy, dx, AngleUnit.ArcSecond),
                     (int)columns,
                     (int)rows);
 
