@@ -155,7 +155,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
         /// </summary>
         /// <returns>Hash code value</returns>
         public override int GetHashCode() =>
-            fileName.GetHashCode() ^ interpolationMethod.GetHashCode() ^ direction.GetHashCode() ^ SpatialReferenceId.GetHashCode();
+            fileName.GetHashCode() ^ interpolationMethod.GetHashCode() ^ direction.GetHashCode();
 
         /// <summary>
         /// Returns a string that represents the current CanadianGravimetricGeoid2013FileInterpolationParameters
