@@ -59,8 +59,6 @@ namespace ZalriVia.Geodesy.GridInterpolations
             this.fileName = fileName;
             this.interpolationMethod = interpolationMethod;
             this.direction = direction;
-            // The default of an empty string keeps SpatialReferenceId non-null when omitted, which
-            // GetHashCode relies on; an explicit null would make GetHashCode throw.
             this.spatialReferenceId = spatialReferenceId;
         }
 
@@ -79,7 +77,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             get
             {
                 // The spatial reference id is deliberately not added here, so it never appears in
-                // the formatted output even though the hash code includes it.
+                // the formatted output.
                 var parameters = new CoordinateOperationParameterCollection();
                 // Only the bare file name goes into the collection, so two parameter sets with
                 // different directories but the same file name format identically.
@@ -153,7 +151,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
         /// Serves as a hash function for a <see cref="CarlsonGeoidSeparationFileInterpolationParameters"/> structure.
         /// </summary>
         /// <returns>Returns a <see cref="Int32"/> value that represents the hash code for the <see cref="CarlsonGeoidSeparationFileInterpolationParameters"/> structure.</returns>
-        public override Int32 GetHashCode() => ((IGridInterpolationParameters)this).FileName.GetHashCode() ^ ((IGridInterpolationParameters)this).InterpolationMethod.GetHashCode() ^ ((IGridInterpolationParameters)this).OperationDirection.GetHashCode() ^ SpatialReferenceId.GetHashCode();
+        public override Int32 GetHashCode() => ((IGridInterpolationParameters)this).FileName.GetHashCode() ^ ((IGridInterpolationParameters)this).InterpolationMethod.GetHashCode() ^ ((IGridInterpolationParameters)this).OperationDirection.GetHashCode();
 
         #region IFormattable
 
