@@ -72,7 +72,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                         switch (searchIdentifier)
                         {
                             case "SIG_LU": // start point, left, upper
-                                var leftUpperMatches = Regex.Matches(line, @"^((?<!-)(\+|-)?[\d.]+\s+(\+|-)?[\d.]+(?!-)\s+)+$");
+                                var leftUpperMatches = Regex.Matches(line, @"[+-]?((\d+(\.\d*)?)|\.\d+)([eE][+-]?\d+)?");
                                 // Fewer than four matches mean the degrees and minutes for both
                                 // axes are not all present, so the file is rejected.
                                 if (leftUpperMatches.Count < 4)
@@ -87,7 +87,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                                 break;
 
                             case "SIG_RL": // end point, right, lower
-                                var rightLowerMatches = Regex.Matches(line, @"^((?<!-)(\+|-)?[\d.]+\s+(\+|-)?[\d.]+(?!-)\s+)+$");
+                                var rightLowerMatches = Regex.Matches(line, @"[+-]?((\d+(\.\d*)?)|\.\d+)([eE][+-]?\d+)?");
                                 if (rightLowerMatches.Count < 4)
                                 {
                                     InitializationResult = GridInitializationResult.UnknownFileFormat;
