@@ -82,8 +82,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
         public override int GetHashCode() =>
             ((IGridInterpolationParameters)this).FileName.GetHashCode() ^
             ((IGridInterpolationParameters)this).InterpolationMethod.GetHashCode() ^
-            ((IGridInterpolationParameters)this).OperationDirection.GetHashCode() ^
-            SpatialReferenceId.GetHashCode();
+            ((IGridInterpolationParameters)this).OperationDirection.GetHashCode();
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)] private readonly string fileName;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)] private readonly GridInterpolationMethod interpolationMethod;
@@ -116,8 +115,8 @@ namespace ZalriVia.Geodesy.GridInterpolations
             // culture is passed only to it.
             var collectionFormatInfo = new CoordinateOperationParameterCollectionFormatInfo((CultureInfo)formatProvider!);
             // The caller's format is wrapped as a single placeholder that applies to the
-            // collection. For example, format "X" becomes "{X}" and is applied to Parameters.
-            var formatString = "{" + format + "}";
+            // collection. For example, format "X" becomes "{0:X}" and is applied to Parameters.
+            var formatString = "{0:" + format + "}";
             // The collection is rebuilt on each call because Parameters is a computed property.
             return string.Format(collectionFormatInfo, formatString, Parameters);
         }
