@@ -77,8 +77,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
         public override int GetHashCode() =>
             ((IGridInterpolationParameters)this).FileName.GetHashCode() ^
             ((IGridInterpolationParameters)this).InterpolationMethod.GetHashCode() ^
-            ((IGridInterpolationParameters)this).OperationDirection.GetHashCode() ^
-            SpatialReferenceId.GetHashCode();
+            ((IGridInterpolationParameters)this).OperationDirection.GetHashCode();
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)] private readonly string fileName;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)] private readonly GridInterpolationMethod interpolationMethod;
@@ -102,7 +101,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
         public string ToString(string format, IFormatProvider? formatProvider)
         {
             var collectionFormatInfo = new CoordinateOperationParameterCollectionFormatInfo((CultureInfo)formatProvider!);
-            var formatString = "{" + format + "}";
+            var formatString = "{0:" + format + "}";
             return string.Format(collectionFormatInfo, formatString, Parameters);
         }
 
