@@ -87,13 +87,12 @@ namespace ZalriVia.Geodesy.GridInterpolations {
 			&& ((IGridInterpolationParameters) this).InterpolationMethod.Equals(((IGridInterpolationParameters) other).InterpolationMethod);
 
 		/// <summary>
-		/// The four hashes are combined with XOR, and every one of them must be non-null to be
+		/// The three hashes are combined with XOR, and every one of them must be non-null to be
 		/// hashed.
 		/// </summary>
 		public override int GetHashCode() => ((IGridInterpolationParameters) this).FileName.GetHashCode()
 			^ ((IGridInterpolationParameters) this).InterpolationMethod.GetHashCode()
-			^ ((IGridInterpolationParameters) this).OperationDirection.GetHashCode()
-			^ SpatialReferenceId.GetHashCode();
+			^ ((IGridInterpolationParameters) this).OperationDirection.GetHashCode();
 
 		public override string ToString() => ToString(string.Empty, CultureInfo.CurrentCulture);
 
