@@ -170,7 +170,7 @@ namespace ZalriVia.Geodesy.GridInterpolations {
 								int k = j;
 								do {
 									k++;
-								} while (k < line.Length && !char.IsSeparator(line, k) && line[k] != '\0');
+								} while (k < line.Length && !char.IsWhiteSpace(line, k) && line[k] != '\0');
 
 								// A token that reaches the end of the buffer may be cut off. It is
 								// kept, and the next chunk is appended to complete it.
