@@ -73,10 +73,10 @@ namespace ZalriVia.Geodesy.GridInterpolations
         public bool Equals(EsriAsciiRasterFileInterpolationParameters other) => ((IGridInterpolationParameters)this).FileName.Equals(((IGridInterpolationParameters)other).FileName, StringComparison.Ordinal) && ((IGridInterpolationParameters)this).OperationDirection.Equals(((IGridInterpolationParameters)other).OperationDirection) && ((IGridInterpolationParameters)this).InterpolationMethod.Equals(((IGridInterpolationParameters)other).InterpolationMethod);
 
         /// <summary>
-        /// The hash also mixes in SpatialReferenceId, so equal values can hash differently when
-        /// that id differs; a null file name or id throws here.
+        /// The hash mixes only the fields compared by Equals, so equal values hash alike;
+        /// a null file name throws here.
         /// </summary>
-        public override int GetHashCode() => ((IGridInterpolationParameters)this).FileName.GetHashCode() ^ ((IGridInterpolationParameters)this).InterpolationMethod.GetHashCode() ^ ((IGridInterpolationParameters)this).OperationDirection.GetHashCode() ^ SpatialReferenceId.GetHashCode();
+        public override int GetHashCode() => ((IGridInterpolationParameters)this).FileName.GetHashCode() ^ ((IGridInterpolationParameters)this).InterpolationMethod.GetHashCode() ^ ((IGridInterpolationParameters)this).OperationDirection.GetHashCode();
 
         public override string ToString() => ToString(string.Empty, CultureInfo.CurrentCulture);
 
