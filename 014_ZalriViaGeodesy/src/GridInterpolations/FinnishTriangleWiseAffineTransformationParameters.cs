@@ -34,9 +34,8 @@ namespace ZalriVia.Geodesy.GridInterpolations
             // bare name, so two instances pointing at the same file by different paths are not
             // equal.
             _fileName = fileName;
-            // The identifier is stored but Equals never compares it, while GetHashCode does mix it
-            // in. Two instances that differ only here are therefore equal but usually hash
-            // differently.
+            // The identifier is stored but neither Equals nor GetHashCode uses it. Two instances
+            // that differ only here are therefore equal and hash alike.
             _spatialReferenceId = spatialReferenceId;
         }
 
@@ -124,7 +123,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
         /// <returns>
         ///     A hash code for this instance, suitable for use in hashing algorithms and data structures like a hash table.
         /// </returns>
-        public override int GetHashCode() => ((IGridInterpolationParameters) this).FileName.GetHashCode() ^ ((IGridInterpolationParameters) this).OperationDirection.GetHashCode() ^ ((IGridInterpolationParameters) this).InterpolationMethod.GetHashCode() ^ SpatialReferenceId.GetHashCode();
+        public override int GetHashCode() => ((IGridInterpolationParameters) this).FileName.GetHashCode() ^ ((IGridInterpolationParameters) this).OperationDirection.GetHashCode() ^ ((IGridInterpolationParameters) this).InterpolationMethod.GetHashCode();
 
         /// <summary>
         ///     Returns a <see cref="System.String" /> that represents this instance using current culture settings.
