@@ -70,16 +70,15 @@ namespace ZalriVia.Geodesy.GridInterpolations
         public override bool Equals(object obj) { return obj is FranceGeocentricInterpolationFileInterpolationParameters && Equals((FranceGeocentricInterpolationFileInterpolationParameters)obj); }
 
         /// <summary>
-        /// Spatial reference id is left out of equality, yet it is mixed into the hash below;
-        /// instances differing only in that id compare equal but may hash apart.
+        /// Spatial reference id is left out of equality, and out of the hash below as well.
         /// </summary>
         public bool Equals(FranceGeocentricInterpolationFileInterpolationParameters other) { return ((IGridInterpolationParameters)this).FileName.Equals(((IGridInterpolationParameters)other).FileName, StringComparison.Ordinal) && ((IGridInterpolationParameters)this).OperationDirection.Equals(((IGridInterpolationParameters)other).OperationDirection) && ((IGridInterpolationParameters)this).InterpolationMethod.Equals(((IGridInterpolationParameters)other).InterpolationMethod); }
 
         /// <summary>
-        /// Throws NullReferenceException when the file name or spatial reference id is null, since
-        /// neither is checked in the constructor.
+        /// Throws NullReferenceException when the file name is null, since it is not checked in
+        /// the constructor.
         /// </summary>
-        public override int GetHashCode() { return ((IGridInterpolationParameters)this).FileName.GetHashCode() ^ ((IGridInterpolationParameters)this).InterpolationMethod.GetHashCode() ^ ((IGridInterpolationParameters)this).OperationDirection.GetHashCode() ^ SpatialReferenceId.GetHashCode(); }
+        public override int GetHashCode() { return ((IGridInterpolationParameters)this).FileName.GetHashCode() ^ ((IGridInterpolationParameters)this).InterpolationMethod.GetHashCode() ^ ((IGridInterpolationParameters)this).OperationDirection.GetHashCode(); }
 
 
 
