@@ -171,9 +171,8 @@ namespace ZalriVia.Geodesy.GridInterpolations
         /// <returns>Returns a 32-bit signed integer that is the hash code for this instance.</returns>
         public override int GetHashCode()
         {
-            // The hash XORs the hashes of all four fields, including the spatial reference id.
-            return fileName.GetHashCode() ^ interpolationMethod.GetHashCode() ^ operationDirection.GetHashCode() ^
-                   spatialReferenceId.GetHashCode();
+            // The hash XORs the hashes of the three fields that Equals compares.
+            return fileName.GetHashCode() ^ interpolationMethod.GetHashCode() ^ operationDirection.GetHashCode();
         }
         
         /// <summary>Returns a string that represents the current <see langword="object" />.</summary>
@@ -217,11 +216,10 @@ namespace ZalriVia.Geodesy.GridInterpolations
         public string ToString(string format, IFormatProvider formatProvider)
         {
             // The provider is cast to CultureInfo, so any other provider type throws
-            // InvalidCastException. The format is placed inside "[{...}]", making it the format
-            // specifier of item 0, which is the parameter collection. This is why an unsupported
-            // format surfaces as a FormatException.
+            // InvalidCastException. The format is placed inside "[{0:...}]", making it the format
+            // specifier of item 0, which is the parameter collection.
             return string.Format(new CoordinateOperationParameterCollectionFormatInfo((CultureInfo) formatProvider),
-                "[{"+ format + "}]", Parameters);
+                "[{0:"+ format + "}]", Parameters);
         }
     }
 }
