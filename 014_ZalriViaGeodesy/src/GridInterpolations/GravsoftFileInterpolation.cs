@@ -168,7 +168,9 @@ namespace ZalriVia.Geodesy.GridInterpolations
                         var cosla = BitConverter.ToDouble(buffer, 44); // dlon
                         // With start 0, end 10 and step 0.5 this gives 21 columns, rounded up to
                         // 32 by the padding.
-                        var columns = Math.Floor((delon - swlon) / cosla) + 1;
+                        var width = delon - swlon;
+                        if (width <= 0) width += 360;
+                        var columns = Math.Floor(width / cosla) + 1;
                         columns = Math.Ceiling(columns / step) * step;
                         var rows = (delat - swlat) / cosph;
                         rows = Math.Floor(rows) + 1;
@@ -230,7 +232,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                                 line = reader.ReadLine();
                                 while (line != null && line.Trim().Length == 0)
                                     line = reader.ReadLine();
-                                buffer.Append(line);
+                                buffer.Append(line).Append(' ');
                             }
                             var data = buffer.ToString().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                             for (int c = 0; c < size; c++)
