@@ -60,6 +60,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
 
                 // Header lines are scanned until the "[data]" line; lineCount records how many
                 // lines precede the data so GetUpdatedGridData can skip them later.
+                lineCount = 0;
                 String line;
                 do
                 {

@@ -53,13 +53,14 @@ namespace ZalriVia.Geodesy.GridInterpolations
         internal GridInterpolationBase(IGridInterpolationParameters parameters, CoordinateOperationMethod method, AxesOrientation orientation) : base(parameters, method)
         {
             FileName = parameters.FileName;
-            // Only these four orientations are accepted here. Any other value throws before the
+            // Only these five orientations are accepted here. Any other value throws before the
             // interpolation method or direction are checked.
             switch (orientation)
             {
                 case AxesOrientation.EastNorth:
                 case AxesOrientation.EastSouth:
                 case AxesOrientation.WestNorth:
+                case AxesOrientation.WestSouth:
                 case AxesOrientation.NorthEast:
 
                     Orientation = orientation;
@@ -435,8 +436,9 @@ namespace ZalriVia.Geodesy.GridInterpolations
         public virtual GridInitializationResult Initialize()
         {
             // A failed result is sticky: once the file was not found, later calls return that
-            // result without searching again. Unknown and Success both go on to search.
-            if (InitializationFailed)
+            // result without searching again. A success whose FileName is already the full path
+            // is kept too; Unknown and a success under a file list go on to search.
+            if (InitializationFailed || IsInitialized && File.Exists(FileName))
             {
                 return InitializationResult;
             }

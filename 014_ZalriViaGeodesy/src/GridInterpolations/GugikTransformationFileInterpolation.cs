@@ -117,7 +117,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                 {
                     // Counts the line about to be read; each header line that is passed over adds
                     // one more, so the total matches what later reads skip.
-                    skip++;
+                    skip = 1;
 
                     while (true)
                     {
