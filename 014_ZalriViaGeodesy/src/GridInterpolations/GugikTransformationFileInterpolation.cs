@@ -99,7 +99,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             compatibleEncodingFound.AddRange(Encoding.GetEncodings());
             // The file is decoded as US-ASCII, so initialization reports an unknown format if the
             // platform offers no such encoding.
-            var containsCompatible = compatibleEncodingFound.Any(a => a.Name == "US-ASCII");
+            var containsCompatible = compatibleEncodingFound.Any(a => string.Equals(a.Name, "US-ASCII", StringComparison.OrdinalIgnoreCase));
             if (!containsCompatible)
             {
                 InitializationResult = GridInitializationResult.UnknownFileFormat;
