@@ -48,7 +48,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             this.interpolationMethod = interpolationMethod;
             this.direction = direction;
             // This defaults to an empty string. It is not part of the Parameters list, and Equals
-            // does not compare it, but the hash code and the SpatialReferenceId property use it.
+            // does not compare it, nor does the hash code; the SpatialReferenceId property uses it.
             this.spatialReferenceId = spatialReferenceId;
         }
 
@@ -108,7 +108,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
 
         /// <inheritdoc />
         public override int GetHashCode() => ((IGridInterpolationParameters)this).FileName.GetHashCode() ^ ((IGridInterpolationParameters)this).InterpolationMethod.GetHashCode()
-            ^ ((IGridInterpolationParameters)this).OperationDirection.GetHashCode() ^ SpatialReferenceId.GetHashCode();
+            ^ ((IGridInterpolationParameters)this).OperationDirection.GetHashCode();
 
         /// <inheritdoc />
         public override string ToString() => ToString(string.Empty, CultureInfo.CurrentCulture);
