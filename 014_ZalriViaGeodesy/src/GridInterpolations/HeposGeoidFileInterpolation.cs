@@ -182,6 +182,11 @@ namespace ZalriVia.Geodesy.GridInterpolations
                     line = reader.ReadLine()?.Trim();
                     if (line?.Length == 0)
                     {
+                        if (reader.Peek() <= -1)
+                        {
+                            break;
+                        }
+
                         continue;
                     }
 
@@ -302,7 +307,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             }
 
             // A block whose read failed has no grids, so no value can be interpolated.
-            if (this.gridData.Grids == null)
+            if (this.gridData.Grids == null || this.gridData.Grids.Count == 0)
             {
                 return new GeographicPoint(
                     point.Latitude,
@@ -446,8 +451,8 @@ namespace ZalriVia.Geodesy.GridInterpolations
             var points = GridInterpolationBase<GeographicPoint>.GetInterpolationOrders()[this.InterpolationMethod];
             // The whole window must lie within the grid, or interpolation would read past the
             // file's rows or columns.
-            var latitudeIsInside = surroundingPoints.Ordinate >= 0 &&
-                surroundingPoints.Ordinate + points <= this.rows;
+            var latitudeIsInside = surroundingPoints.Ordinate - (points - 1) >= 0 &&
+                surroundingPoints.Ordinate < this.rows;
             var longitudeIsInside = surroundingPoints.Abscissa >= 0 &&
                 surroundingPoints.Abscissa + points <= this.columns;
             var result = latitudeIsInside && longitudeIsInside;
@@ -539,7 +544,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                 case GridInterpolationMethod.InverseDistanceWeighting:
                     this.topocentricInterpolator =
                         new InverseDistanceWeightingInterpolator(
-                            this.GridData.Grids[0]);
+                            this.gridData.Grids[0]);
                     break;
 
                 default:
