@@ -129,10 +129,6 @@ namespace ZalriVia.Geodesy.GridInterpolations
             int hashCode = ((IGridInterpolationParameters)this).FileName.GetHashCode();
             hashCode ^= ((IGridInterpolationParameters)this).InterpolationMethod.GetHashCode();
             hashCode ^= ((IGridInterpolationParameters)this).OperationDirection.GetHashCode();
-            // This mixes in the spatial reference identifier, which Equals ignores, so two equal
-            // values with different identifiers can get different hash codes. A null identifier
-            // throws here.
-            hashCode ^= SpatialReferenceId.GetHashCode();
             return hashCode;
         }
 
