@@ -103,11 +103,11 @@ namespace ZalriVia.Geodesy.GridInterpolations {
             other.operationDirection.Equals(operationDirection);
 
         /// <summary>
-        /// The hash also mixes in the spatial reference id, which Equals ignores, so two equal
-        /// values may hash differently.
+        /// The hash uses the same fields as Equals, so the spatial reference id is left out and
+        /// equal values hash alike.
         /// </summary>
         public override int GetHashCode() => fileName.GetHashCode() ^ interpolationMethod.GetHashCode() ^
-            operationDirection.GetHashCode() ^ SpatialReferenceId.GetHashCode();
+            operationDirection.GetHashCode();
 
         #endregion
 
@@ -120,12 +120,12 @@ namespace ZalriVia.Geodesy.GridInterpolations {
 
         /// <summary>
         /// The format string is inserted into the collection's format item, so "G" yields
-        /// "{Parameters:G}" formatting. The provider is cast to CultureInfo, so a provider of any
+        /// "{0:G}" formatting. The provider is cast to CultureInfo, so a provider of any
         /// other type throws InvalidCastException.
         /// </summary>
         public string ToString(string? format, IFormatProvider? formatProvider) =>
             string.Format(new CoordinateOperationParameterCollectionFormatInfo((CultureInfo) formatProvider),
-                "{{Parameters:" + format + "}}", Parameters);
+                "{0:" + format + "}", Parameters);
 
         #endregion
     }
