@@ -110,9 +110,9 @@ namespace ZalriVia.Geodesy.GridInterpolations {
 					break;
 				case GridInitializationResult.FileNotFound:
 					var fileNames = FileName.Split(new[] {','}, StringSplitOptions.RemoveEmptyEntries);
-					// Too few names for the method ends initialization with the result the base
-					// check already set.
-					if (fileNames.Length < liveGridFilesCount[Method]) {
+					// Too few names for the method, or a Vertcon3 file the base check did not find,
+					// ends initialization with the result the base check already set.
+					if (fileNames.Length < liveGridFilesCount[Method] || Method == CoordinateOperationMethod.Vertcon3FileInterpolation) {
 						return InitializationResult;
 					}
 					if (fileNames.Length > 1) {
