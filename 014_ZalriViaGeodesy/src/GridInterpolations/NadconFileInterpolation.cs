@@ -79,6 +79,8 @@ namespace ZalriVia.Geodesy.GridInterpolations
 							latitudeFile = fileNames[0];
 							longitudeFile = fileNames[1];
 						}
+						else
+							return InitializationResult = GridInitializationResult.FileNotFound;
 					}
 					else
 						altitudeFile = FileName;
