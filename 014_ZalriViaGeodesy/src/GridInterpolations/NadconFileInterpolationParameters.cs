@@ -176,7 +176,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
 		{
 			// The "{{{0}}}" pattern wraps the formatted Parameters in literal braces. The
 			// formatProvider is cast to CultureInfo, so any other provider type throws.
-			return string.Format(new CoordinateOperationParameterCollectionFormatInfo((CultureInfo)formatProvider), "{{{0}}}", format, Parameters);
+			return string.Format(new CoordinateOperationParameterCollectionFormatInfo((CultureInfo)formatProvider), "{{{0}}}", Parameters);
 		}
 	}
 }
