@@ -163,7 +163,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
 		/// <returns>
 		/// The hash code for this <see cref="NationalGeodeticSurveyGeoidFileInterpolationParameters"/>.
 		/// </returns>
-		public override int GetHashCode() => ((IGridInterpolationParameters)this).FileName.GetHashCode() ^ ((IGridInterpolationParameters)this).InterpolationMethod.GetHashCode() ^ ((IGridInterpolationParameters)this).OperationDirection.GetHashCode() ^ SpatialReferenceId.GetHashCode();
+		public override int GetHashCode() => ((IGridInterpolationParameters)this).FileName.GetHashCode() ^ ((IGridInterpolationParameters)this).InterpolationMethod.GetHashCode() ^ ((IGridInterpolationParameters)this).OperationDirection.GetHashCode();
 
 		/// <summary>
 		/// Returns the textual representation of this <see cref="NationalGeodeticSurveyGeoidFileInterpolationParameters"/>
