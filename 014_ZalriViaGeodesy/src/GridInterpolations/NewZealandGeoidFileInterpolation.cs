@@ -58,10 +58,10 @@ namespace ZalriVia.Geodesy.GridInterpolations
 						double stepLatitude = double.Parse(content[4], NumberStyles.Float, CultureInfo.InvariantCulture);
 						double stepLongitude = double.Parse(content[5], NumberStyles.Float, CultureInfo.InvariantCulture);
 						// The latitude extent counts columnCount and the longitude extent counts
-						// rowCount, one minute per node whatever the step fields hold: 61 columns
+						// rowCount, one step (in minutes) per node: 61 columns of one minute
 						// from -34 gives -35.
-						double endLatitude = startLatitude - (columnCount - 1) / 60d;
-						double endLongitude = startLongitude + (rowCount - 1) / 60d;
+						double endLatitude = startLatitude - (columnCount - 1) * stepLatitude / 60d;
+						double endLongitude = startLongitude + (rowCount - 1) * stepLongitude / 60d;
 						if (startLongitude > 180)
 							startLongitude -= 360;
 
@@ -139,7 +139,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
 					int width = content.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Length;
 					// Each grid row spans its first line plus this many more lines; the first data
 					// line sets the line width for the whole file.
-					int column = GridFileProperties.Columns / width;
+					int column = (GridFileProperties.Columns - 1) / width;
 
 					// Skips whole grid rows, each one line plus column more lines, leaving content
 					// on the first line of row point.Ordinate.
@@ -168,7 +168,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
 							content = reader.ReadLine();
 							while (content != null && content.Trim().Length == 0)
 								content = reader.ReadLine();
-							builder.Append(content);
+							builder.Append(' ').Append(content);
 						}
 
 						string[] columns = builder.ToString().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
