@@ -9,7 +9,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
     /// <summary>
     /// Immutable settings for interpolating heights from a New Zealand geoid file. Equality
     /// compares file name, direction and interpolation method only; the spatial reference id is
-    /// left out of Equals but mixed into GetHashCode.
+    /// left out of both Equals and GetHashCode.
     /// </summary>
     [PublicAPI]
     public readonly struct NewZealandGeoidFileInterpolationParameters :
@@ -118,14 +118,13 @@ namespace ZalriVia.Geodesy.GridInterpolations
           .InterpolationMethod;
 
         /// <summary>
-        /// Equal instances with different spatial reference ids produce different hash codes, so
-        /// hashed collections may keep both.
+        /// Equal instances produce equal hash codes; the spatial reference id is not included,
+        /// matching Equals.
         /// </summary>
         public override int GetHashCode() =>
           ((IGridInterpolationParameters)this).FileName.GetHashCode() ^
           ((IGridInterpolationParameters)this).InterpolationMethod.GetHashCode() ^
-          ((IGridInterpolationParameters)this).OperationDirection.GetHashCode() ^
-          this.SpatialReferenceId.GetHashCode();
+          ((IGridInterpolationParameters)this).OperationDirection.GetHashCode();
 
         public override string ToString() => this.ToString(string.Empty,
           CultureInfo.CurrentCulture);
