@@ -195,13 +195,14 @@ namespace ZalriVia.Geodesy.GridInterpolations
                 // in the background; later calls near the same spot get the offset.
                 if (this.AsynchronousGridUpdate)
                 {
-                    // This check is outside the background task, so two calls in quick succession
-                    // may both start a fetch.
+                    // The busy flag is set under the lock before the background task starts, so
+                    // two calls in quick succession start only one fetch.
                     if (!this.IsGettingGridData)
                     {
-                        // The background task writes positionalError without holding the lock.
-                        Task.Run(() => (this.positionalError =
-                          this.CalculatePositionOffset(input)));
+                        // The background task stores the offset and its position together under
+                        // the lock.
+                        this.SetIsGettingGridData(true);
+                        Task.Run(() => this.CalculatePositionOffset(input));
                     }
 
                     var returnValue =
@@ -211,11 +212,11 @@ namespace ZalriVia.Geodesy.GridInterpolations
                     return returnValue;
                 }
 
-                this.positionalError = this.CalculatePositionOffset(input);
+                var offset = this.CalculatePositionOffset(input);
 
                 // NaN means the service failed or is backing off, and the altitude is returned
                 // unchanged.
-                return double.IsNaN(this.positionalError)
+                return double.IsNaN(offset)
                   ? GeographicGridInterpolationBase.ReturnNoChange(input,
                     GeographicAxis.Altitude)
                   : new GeographicPoint(
@@ -267,7 +268,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                 "Norwegian Continental Datum Transformation").Result;
 
             // A NaN from the service starts the back-off. A successful value moves the cache
-            // centre, while a failure keeps the previous centre and offset position.
+            // centre and sets the cached offset, while a failure keeps both.
             var endpointMalfunctioning = double.IsNaN(offset);
             if (endpointMalfunctioning)
             {
@@ -275,7 +276,11 @@ namespace ZalriVia.Geodesy.GridInterpolations
             }
             else
             {
-                this.lastPosition = location;
+                lock (this.lockObject)
+                {
+                    this.lastPosition = location;
+                    this.positionalError = offset;
+                }
             }
 
             this.CallGridUpdateCompleted();
