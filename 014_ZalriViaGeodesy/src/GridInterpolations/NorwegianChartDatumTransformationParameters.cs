@@ -123,7 +123,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
         public override bool Equals(object obj) => obj is NorwegianChartDatumTransformationParameters repository && Equals(repository);
 
         /// <inheritdoc/>
-        public override int GetHashCode() => TransformationIdentifier.GetHashCode() ^ ((IGridInterpolationParameters)this).OperationDirection.GetHashCode() ^ SpatialReferenceId.GetHashCode();
+        public override int GetHashCode() => TransformationIdentifier.GetHashCode() ^ ((IGridInterpolationParameters)this).OperationDirection.GetHashCode();
 
         /// <inheritdoc/>
         public override string ToString() => ToString(string.Empty, CultureInfo.CurrentCulture);
