@@ -412,7 +412,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                 // unchanged.
                 result = (base.AllowInitializationError ? point : GeographicGridInterpolationBase.CreateNaN(point, this.shiftAxes));
             }
-            else
+            else lock (this.syncRoot)
             {
                 // A grid from the catalog is reused when it covers the point. Otherwise the grid
                 // is read from file, either in the background or inline.
@@ -428,7 +428,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                     {
                         // The load runs in the background and this point does not wait for it;
                         // only later calls can use the new grid.
-                        Task.Run(() => this.UpdateGridData(point));
+                        Task.Run(() => { lock (this.syncRoot) { this.UpdateGridData(point); } });
                         result = GeographicGridInterpolationBase.CreateNaN(point, this.shiftAxes);
                         return result;
                     }
