@@ -157,8 +157,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
         public override int GetHashCode() =>
             ((IGridInterpolationParameters) this).FileName.GetHashCode() ^
             ((IGridInterpolationParameters) this).InterpolationMethod.GetHashCode() ^
-            ((IGridInterpolationParameters) this).OperationDirection.GetHashCode() ^
-            this.SpatialReferenceId.GetHashCode();
+            ((IGridInterpolationParameters) this).OperationDirection.GetHashCode();
 
         /// <summary>
         /// Returns a string that represents the current <see
