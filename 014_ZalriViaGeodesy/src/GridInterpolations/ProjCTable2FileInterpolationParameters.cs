@@ -102,9 +102,8 @@ public readonly struct ProjCTable2FileInterpolationParameters : ICoordinateOpera
 	{
 		GridInterpolationMethod interpolationMethod = ((IGridInterpolationParameters)this).InterpolationMethod;
 		CoordinateOperationDirection operationDirection = ((IGridInterpolationParameters)this).OperationDirection;
-		// The spatial reference id feeds the hash but not Equals, so values that compare equal can
-		// hash differently when their ids differ.
-		return ((IGridInterpolationParameters)this).FileName.GetHashCode() ^ interpolationMethod.GetHashCode() ^ operationDirection.GetHashCode() ^ SpatialReferenceId.GetHashCode();
+		// The spatial reference id is left out of the hash, as it is left out of Equals.
+		return ((IGridInterpolationParameters)this).FileName.GetHashCode() ^ interpolationMethod.GetHashCode() ^ operationDirection.GetHashCode();
 	}
 
 	public override String ToString()
