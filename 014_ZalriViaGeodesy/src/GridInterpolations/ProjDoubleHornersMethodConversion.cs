@@ -505,9 +505,9 @@ namespace ZalriVia.Geodesy.GridInterpolations
                 }
             }
 
-            projString.Replace("=", " ");
+            projString.Replace("= ", "=");
             projString.Replace("\t", " ");
-            projString.Replace("\\\n", string.Empty);
+            projString.Replace("\\", string.Empty);
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
             // Every space-separated token must split into exactly one name and one value. A single
             // token that does not causes the whole result to be empty rather than partial.
@@ -659,8 +659,8 @@ namespace ZalriVia.Geodesy.GridInterpolations
                     eastingCoefficients = this.forwardEastingCoefficients;
                     northingCoefficients = this.forwardNorthingCoefficients;
                     // In the forward real case the easting is negated before the origin is
-                    // subtracted. The sign is restored when the result is built at the end of the
-                    // method.
+                    // subtracted. The reverse real result is negated at the end of the method, so
+                    // a reverse conversion restores the sign of the source easting.
                     easting = -easting;
                 }
                 else
@@ -700,9 +700,11 @@ namespace ZalriVia.Geodesy.GridInterpolations
                 }
             }
 
-            // Only a forward result has its easting passed through as computed; a reverse result
-            // has its easting negated. Height, Epoch and dza() are copied from the input point.
-            return new TopocentricPoint(direction == CoordinateOperationDirection.Forward ? easting : -easting,
+            // Only a reverse result of the real model has its easting negated, restoring the sign
+            // that the forward case negated; other results pass their easting through as
+            // computed. Height, Epoch and dza() are copied from the input point.
+            return new TopocentricPoint(
+                direction == CoordinateOperationDirection.Reverse && !this.isComplexPolynomial ? -easting : easting,
                 northing, point.Height, point.Epoch, point.ClassifyingParameters());
         }
 
