@@ -78,7 +78,6 @@ namespace ZalriVia.Geodesy.GridInterpolations
 		public override int GetHashCode() => ((IGridInterpolationParameters)this).FileName.GetHashCode()
 			^ TransformationIdentifier.GetHashCode()
 			^ ((IGridInterpolationParameters)this).OperationDirection.GetHashCode()
-			^ SpatialReferenceId.GetHashCode()
 			;
 		/// <summary>
 		/// Overloads without a provider use the current culture.
