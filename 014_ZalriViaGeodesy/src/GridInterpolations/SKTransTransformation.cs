@@ -416,6 +416,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
 				        deltasValueTuple.Item2.Deconstruct(out double asyncLatitude, out double asyncLongitude);
 				        // The cache is only overwritten when the lookup reports success. A failed
 				        // lookup leaves the previous point and delta in place.
+				        lock (syncRoot)
 				        if (deltasValueTuple.Item1)
 				        {
 					        switch (direction)
