@@ -72,8 +72,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
 
         /// <summary>
         /// Compares the full file string ordinally, then the fixed method and direction, which
-        /// always match. SpatialReferenceId is not compared, but GetHashCode mixes it in, so equal
-        /// values with different ids can hash differently.
+        /// always match. SpatialReferenceId is neither compared here nor mixed into GetHashCode.
         /// </summary>
         public bool Equals(SlovenianTriangleWiseAffineTransformationParameters other)
         {
@@ -96,7 +95,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             GridInterpolationMethod left2 = ((IGridInterpolationParameters)this).InterpolationMethod;
             num = num ^ left2.GetHashCode();
             CoordinateOperationDirection left = ((IGridInterpolationParameters)this).OperationDirection;
-            return num ^ left.GetHashCode() ^ SpatialReferenceId.GetHashCode();
+            return num ^ left.GetHashCode();
         }
 
         public override string ToString()
