@@ -330,9 +330,9 @@ namespace ZalriVia.Geodesy.GridInterpolations {
               for(var i = 0; i < linesPerRow; i++) {
                 String line;
                 while((line = reader.ReadLine()) != null && line.Trim().Length == 0) { }
-                // Lines are joined with no separator, so wrapped lines rely on a trailing or
-                // leading space to keep the last and first values apart.
-                sBuilder.Append(line);
+                // Lines are joined with a space so that the last and first values of wrapped
+                // lines stay apart.
+                sBuilder.Append(line).Append(' ');
               }
 
               var records = sBuilder.ToString().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
