@@ -146,13 +146,11 @@ namespace ZalriVia.Geodesy.GridInterpolations {
     /// Generates an hash code for this <see cref="Surfer6GridFileInterpolationParameters"/> instance.
     /// </summary>
     public override int GetHashCode() {
-      // Because SpatialReferenceId is in the hash but not in Equals, equal instances can hash
-      // differently and break dictionary lookups. A null FileName or SpatialReferenceId throws
-      // here.
+      // SpatialReferenceId is left out of the hash, as it is left out of Equals. A null FileName
+      // throws here.
       return (((IGridInterpolationParameters)this).FileName.GetHashCode() ^
         ((IGridInterpolationParameters)this).InterpolationMethod.GetHashCode() ^
-        ((IGridInterpolationParameters)this).OperationDirection.GetHashCode() ^
-        this.SpatialReferenceId.GetHashCode()
+        ((IGridInterpolationParameters)this).OperationDirection.GetHashCode()
       );
     }
 
