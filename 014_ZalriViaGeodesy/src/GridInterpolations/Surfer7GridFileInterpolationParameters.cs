@@ -100,8 +100,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             return
                 this.fileName.GetHashCode() ^
                 this.interpolationMethod.GetHashCode() ^
-                this.operationDirection.GetHashCode() ^
-                this.SpatialReferenceId.GetHashCode();
+                this.operationDirection.GetHashCode();
         }
 
         public override string ToString() => this.ToString(string.Empty, CultureInfo.CurrentCulture);
