@@ -155,6 +155,11 @@ namespace ZalriVia.Geodesy.GridInterpolations
 
                         if (line != null && line.Length == 0)
                         {
+                            if (reader.Peek() <= -1)
+                            {
+                                break;
+                            }
+
                             continue;
                         }
 
@@ -414,14 +419,17 @@ namespace ZalriVia.Geodesy.GridInterpolations
                         var dc = ReadCoordinateLine(reader);
 
                         // Columns are stored right to left (size - (c + 1)), which mirrors the
-                        // west-running file order. The no-data marker is not converted to NaN on
-                        // this path.
+                        // west-running file order. The no-data marker is converted to NaN below.
                         if (dc.Length != 4 ||
                             !double.TryParse(dc[2], NumberStyles.Float, CultureInfo.InvariantCulture, out biArr[n][size - (c + 1)]) ||
                             !double.TryParse(dc[3], NumberStyles.Float, CultureInfo.InvariantCulture, out ddE[n][size - (c + 1)]))
                         {
                             return new GridData<TopocentricPoint>(new List<double[][]>(), new TopocentricPoint(), GridFileProperties.Resolution);
                         }
+
+                        // 999999 marks a grid node without data
+                        biArr[n][size - (c + 1)] = Math.Abs(biArr[n][size - (c + 1)] - 999999d) < 1e-6 ? double.NaN : biArr[n][size - (c + 1)];
+                        ddE[n][size - (c + 1)] = Math.Abs(ddE[n][size - (c + 1)] - 999999d) < 1e-6 ? double.NaN : ddE[n][size - (c + 1)];
                     }
 
                     for (int e = 0; e < GridFileProperties.Columns - (point.Ordinate + 1); e++)
