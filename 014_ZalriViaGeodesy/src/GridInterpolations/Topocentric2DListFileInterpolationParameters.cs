@@ -235,13 +235,11 @@ namespace ZalriVia.Geodesy.GridInterpolations
         /// </returns>
         public override int GetHashCode()
         {
-            // The identifier is hashed although Equals ignores it, so two equal values that differ
-            // only in identifier can get different hash codes. A null identifier throws here.
+            // The identifier is left out of the hash, as Equals ignores it.
             var hashCode =
                 ((IGridInterpolationParameters)this).FileName.GetHashCode() ^
                 ((IGridInterpolationParameters)this).InterpolationMethod.GetHashCode() ^
-                ((IGridInterpolationParameters)this).OperationDirection.GetHashCode() ^
-                SpatialReferenceId.GetHashCode();
+                ((IGridInterpolationParameters)this).OperationDirection.GetHashCode();
 
             return hashCode;
         }
@@ -321,9 +319,9 @@ namespace ZalriVia.Geodesy.GridInterpolations
             // throw.
             var formatInfo = new CoordinateOperationParameterCollectionFormatInfo((CultureInfo)formatProvider);
 
-            // The format is wrapped as "{;format}" and applied to the parameter collection.
-            // Example: "G" gives "{;G}".
-            var formatShort = "{;" + format + "}";
+            // The format is wrapped as "{0:format}" and applied to the parameter collection.
+            // Example: "G" gives "{0:G}".
+            var formatShort = "{0:" + format + "}";
             ref readonly var parameter = ref this;
             var result = string.Format(formatInfo, formatShort, parameter.Parameters);
 
