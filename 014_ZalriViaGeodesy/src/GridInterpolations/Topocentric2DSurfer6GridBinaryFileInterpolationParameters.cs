@@ -133,8 +133,8 @@ namespace ZalriVia.Geodesy.GridInterpolations {
         /// </summary>
         /// <returns>The hash code for this instance.</returns>
         public override int GetHashCode() {
-            // The four component hashes are combined with XOR.
-            return ((IGridInterpolationParameters)this).FileName.GetHashCode() ^ ((IGridInterpolationParameters)this).InterpolationMethod.GetHashCode() ^ ((IGridInterpolationParameters)this).OperationDirection.GetHashCode() ^ SpatialReferenceId.GetHashCode();
+            // The three compared component hashes are combined with XOR.
+            return ((IGridInterpolationParameters)this).FileName.GetHashCode() ^ ((IGridInterpolationParameters)this).InterpolationMethod.GetHashCode() ^ ((IGridInterpolationParameters)this).OperationDirection.GetHashCode();
         }
         /// <summary>
         ///     Converts the structure to its string representation, using the general format and the formatting conventions of the
@@ -207,7 +207,7 @@ namespace ZalriVia.Geodesy.GridInterpolations {
             // InvalidCastException.
             return string.Format(new
                 CoordinateOperationParameterCollectionFormatInfo((System.Globalization.CultureInfo)formatProvider),
-                "{{ " + format + " }}",Parameters);
+                "{0:" + format + "}",Parameters);
         }
     }
 }
