@@ -58,8 +58,8 @@ namespace ZalriVia.Geodesy.GridInterpolations {
                 var resolutionNorthing = reader.ReadDouble();
                 // The node count is derived from the extent and step, truncating a partial step.
                 // Example: 0..100 with step 10 gives 11 columns, and 0..105 also gives 11.
-                var columns = 1 + (int)((maximumEasting - minimumEasting) / resolutionEasting);
-                var rows = 1 + (int)((maximumNorthing - minimumNorthing) / resolutionNorthing);
+                var columns = NodeCount(maximumEasting - minimumEasting,resolutionEasting);
+                var rows = NodeCount(maximumNorthing - minimumNorthing,resolutionNorthing);
                 GridFileProperties = new GridFileProperties<TopocentricPoint>(Path.GetFileName(FileName),reader.BaseStream.Length,new TopocentricPoint((Length)minimumEasting,(Length)minimumNorthing),new TopocentricPoint((Length)maximumEasting,(Length)maximumNorthing),new TopocentricPoint((Length)resolutionEasting,(Length)resolutionNorthing),columns,rows);
                 // Every node holds an easting double followed by a northing double, 16 bytes per
                 // node after the header.
@@ -70,6 +70,11 @@ namespace ZalriVia.Geodesy.GridInterpolations {
                 InitializationResult = GridInitializationResult.Success;
                 return InitializationResult;
             }
+        }
+        private static int NodeCount(double extent,double step) {
+            var quotient = extent / step;
+            var nearest = Math.Round(quotient);
+            return 1 + (int)(Math.Abs(quotient - nearest) < 1E-06 ? nearest : quotient);
         }
         /// <inheritdoc />
         protected override GridData<TopocentricPoint> GetUpdatedGridData(ICoordinatePair<int> point,int size) {
