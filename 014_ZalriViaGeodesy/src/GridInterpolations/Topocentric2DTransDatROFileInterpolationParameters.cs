@@ -51,7 +51,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             this.m_FileName = fileName;
             this.m_InterpolationMethod = interpolationMethod;
             this.m_Direction = direction;
-            // The reference id defaults to an empty string. It takes part in the hash but not in
+            // The reference id defaults to an empty string. It takes part in neither the hash nor
             // equality, and it is not added to the parameter collection.
             this.m_SpatialReferenceId = spatialReferenceId;
         }
@@ -112,7 +112,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
 
         /// <summary>用作特定类型的哈希函数。</summary>
         /// <returns>此实例的哈希代码。</returns>
-        public override int GetHashCode() => ((IGridInterpolationParameters)this).FileName.GetHashCode() ^ ((IGridInterpolationParameters)this).InterpolationMethod.GetHashCode() ^ ((IGridInterpolationParameters)this).OperationDirection.GetHashCode() ^ this.SpatialReferenceId.GetHashCode();
+        public override int GetHashCode() => ((IGridInterpolationParameters)this).FileName.GetHashCode() ^ ((IGridInterpolationParameters)this).InterpolationMethod.GetHashCode() ^ ((IGridInterpolationParameters)this).OperationDirection.GetHashCode();
 
         /// <summary>使用当前区域信息格式化实例的值。</summary>
         /// <returns>格式化后的字符串。</returns>
