@@ -50,9 +50,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             this.m_FileName = fileName;
             this.m_InterpolationMethod = interpolationMethod;
             this.m_Direction = direction;
-            // The spatial reference id enters the hash but not equality or the parameter list. Two
-            // equal instances with different ids therefore usually hash differently, which breaks
-            // the rule that equal values must share a hash.
+            // The spatial reference id enters neither equality, the hash nor the parameter list.
             this.m_SpatialReferenceId = spatialReferenceId;
         }
 
@@ -110,7 +108,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
 
         /// <summary>用作特定类型的哈希函数。</summary>
         /// <returns>此实例的哈希代码。</returns>
-        public override int GetHashCode() => ((IGridInterpolationParameters)this).FileName.GetHashCode() ^ ((IGridInterpolationParameters)this).InterpolationMethod.GetHashCode() ^ ((IGridInterpolationParameters)this).OperationDirection.GetHashCode() ^ this.SpatialReferenceId.GetHashCode();
+        public override int GetHashCode() => ((IGridInterpolationParameters)this).FileName.GetHashCode() ^ ((IGridInterpolationParameters)this).InterpolationMethod.GetHashCode() ^ ((IGridInterpolationParameters)this).OperationDirection.GetHashCode();
 
         /// <summary>使用当前区域信息格式化实例的值。</summary>
         /// <returns>格式化后的字符串。</returns>
