@@ -9,8 +9,8 @@ using JetBrains.Annotations;
 namespace ZalriVia.Geodesy.GridInterpolations
 {
     /// <summary>
-    /// Equality covers the file name plus the fixed direction and method; SpatialReferenceId is
-    /// hashed but not compared, so equal values can have different hashes.
+    /// Equality and hashing cover the file name plus the fixed direction and method; SpatialReferenceId is
+    /// neither hashed nor compared.
     /// </summary>
     public readonly struct TopocentricTriangulationFileTransformationParameters : ICoordinateOperationParameters, IFormattable, IGridInterpolationParameters, IEquatable<TopocentricTriangulationFileTransformationParameters>
     {
@@ -81,7 +81,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
 
         public override Int32 GetHashCode()
         {
-            return ((IGridInterpolationParameters)this).FileName.GetHashCode() ^ ((IGridInterpolationParameters)this).InterpolationMethod.GetHashCode() ^ ((IGridInterpolationParameters)this).OperationDirection.GetHashCode() ^ SpatialReferenceId.GetHashCode();
+            return ((IGridInterpolationParameters)this).FileName.GetHashCode() ^ ((IGridInterpolationParameters)this).InterpolationMethod.GetHashCode() ^ ((IGridInterpolationParameters)this).OperationDirection.GetHashCode();
         }
 
         public override String ToString()
@@ -103,7 +103,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
         {
             var info = new CoordinateOperationParameterCollectionFormatInfo(formatProvider as CultureInfo);
             // The doubled braces print literal braces around the formatted parameter collection.
-            return String.Format(info, "{{{0}}}", format, Parameters);
+            return String.Format(info, "{{{0}}}", Parameters);
         }
     }
 }
