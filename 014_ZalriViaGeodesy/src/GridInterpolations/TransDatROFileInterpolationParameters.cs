@@ -85,13 +85,12 @@ namespace ZalriVia.Geodesy.GridInterpolations
                  ((IGridInterpolationParameters)this).InterpolationMethod.Equals(((IGridInterpolationParameters)other).InterpolationMethod);
 
         /// <summary>
-        /// The hash includes SpatialReferenceId although Equals ignores it, so two equal values
-        /// with different ids can hash differently; a null file name or id throws.
+        /// The hash leaves out SpatialReferenceId, as Equals does, so equal values hash alike;
+        /// a null file name throws.
         /// </summary>
         public override int GetHashCode() => ((IGridInterpolationParameters)this).FileName.GetHashCode() ^
             ((IGridInterpolationParameters)this).InterpolationMethod.GetHashCode() ^
-            ((IGridInterpolationParameters)this).OperationDirection.GetHashCode() ^
-            SpatialReferenceId.GetHashCode();
+            ((IGridInterpolationParameters)this).OperationDirection.GetHashCode();
 
         public override string ToString() => ToString(string.Empty, CultureInfo.CurrentCulture);
 
