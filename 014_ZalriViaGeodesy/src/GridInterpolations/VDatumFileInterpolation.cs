@@ -172,7 +172,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                                 Single s = BitConverter.ToSingle(bytes, 0);
                                 // Cells equal to the -88.8888 marker, within 0.000001, become NaN
                                 // and count as missing.
-                                grid[rowNumber][columnNumber] = Math.Abs(s - (-88.8888)) < 0.000001 ? double.NaN : s;
+                                grid[rowNumber][columnNumber] = Math.Abs(s - (-88.8888f)) < 0.000001 ? double.NaN : s;
                             }
                         }
                     }
