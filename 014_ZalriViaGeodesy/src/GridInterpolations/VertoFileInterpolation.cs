@@ -329,12 +329,11 @@ namespace ZalriVia.Geodesy.GridInterpolations
 		private GeographicPoint InvertDifferences(GeographicPoint point)
 		{
 			GeographicPoint convertedPoint;
-			// Height-only grids are inverted in closed form: Convert with Forward calls
-			// ApplyDifferences with the Forward direction, and the sign is then flipped by
-			// OperationDirection alone.
+			// Height-only grids are inverted in closed form: ApplyDifferences is called with the
+			// Reverse direction, and the sign is also flipped by OperationDirection.
 			if (this.Method == CoordinateOperationMethod.VertoItalgeoFileInterpolation)
 			{
-				convertedPoint = this.Convert(point, CoordinateOperationDirection.Forward);
+				convertedPoint = this.ApplyDifferences(point, CoordinateOperationDirection.Reverse);
 			}
 			else
 			{
@@ -419,7 +418,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
 				// Each interpolated axis needs exactly one loaded grid; a mismatch, such as three
 				// grids for a 2D method, invalidates the point instead of misaligning differences
 				// with axes.
-				if (this.GridData.Grids.Count != this.interpolatedAxes.Count)
+				if (this.GridData.Grids.Count != this.interpolatedAxes.Count || this.activeInterpolators.Count != this.interpolatedAxes.Count)
 				{
 					convertedPoint = GeographicGridInterpolationBase.InvalidatePoint(point, this.interpolatedAxes);
 				}
