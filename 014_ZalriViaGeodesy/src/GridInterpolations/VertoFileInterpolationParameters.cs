@@ -148,8 +148,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
         /// <returns>A 32-bit signed integer that is the hash code for this instance.</returns>
         public override int GetHashCode() => ((IGridInterpolationParameters)this).FileName.GetHashCode() ^
                                              ((IGridInterpolationParameters)this).InterpolationMethod.GetHashCode() ^
-                                             ((IGridInterpolationParameters)this).OperationDirection.GetHashCode() ^
-                                             SpatialReferenceId.GetHashCode();
+                                             ((IGridInterpolationParameters)this).OperationDirection.GetHashCode();
 
         #endregion
 
@@ -184,7 +183,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
         public string ToString(string format, IFormatProvider formatProvider) =>
             string.Format(
                 new CoordinateOperationParameterCollectionFormatInfo((CultureInfo)formatProvider),
-                "'{{" + format + "}}'",
+                "'{0:" + format + "}'",
                 Parameters);
         #endregion
     }
