@@ -153,8 +153,7 @@ namespace ZalriVia.Geodesy
             Rotation.GetHashCode() ^ 
             VerticalOffset.GetHashCode() ^
             InclinationInEasting.GetHashCode() ^
-            InclinationInNorthing.GetHashCode() ^
-            SpatialReferenceId.GetHashCode();
+            InclinationInNorthing.GetHashCode();
 
         #endregion
 
