@@ -29,8 +29,7 @@ namespace ZalriVia.Geodesy
             _fileName = fileName;
             _fileExists = fileExists;
             _integrity = integrity;
-            // Comment defaults to an empty string, so Equals and GetHashCode can call into it
-            // without a null check.
+            // Comment defaults to an empty string.
             _comment = comment;
         }
 
@@ -78,10 +77,10 @@ namespace ZalriVia.Geodesy
         public bool Equals(LocalizationDependency other) => 
             Method.Equals(other.Method) && 
             _parameter.Equals(other._parameter) && 
-            FileName.Equals(other.FileName, StringComparison.Ordinal) && 
+            string.Equals(FileName, other.FileName, StringComparison.Ordinal) && 
             Exists.Equals(other.Exists) && 
             Integrity.Equals(other.Integrity) && 
-            Comment.Equals(other.Comment, StringComparison.Ordinal);
+            string.Equals(Comment, other.Comment, StringComparison.Ordinal);
 
         /// <summary>
         /// Returns the hash code for this instance.
@@ -90,10 +89,10 @@ namespace ZalriVia.Geodesy
         public override int GetHashCode() => 
             Method.GetHashCode() ^ 
             _parameter.GetHashCode() ^ 
-            FileName.GetHashCode() ^ 
+            (FileName?.GetHashCode() ?? 0) ^ 
             Exists.GetHashCode() ^ 
             Integrity.GetHashCode() ^ 
-            Comment.GetHashCode();
+            (Comment?.GetHashCode() ?? 0);
 
         #endregion
 
