@@ -155,9 +155,9 @@ public readonly struct LocalizationPreset : ILocalizationPreset, IComparable<ILo
     /// </summary>
     /// <param name="other"> The object to compare with the current instance.</param>
     /// <returns> <c>True</c> if the current instance is equal to the specified object.</returns>
-    public bool Equals(LocalizationPreset other) => Name.Equals(other.Name, StringComparison.Ordinal) && SpatialReferenceId.Equals(other.SpatialReferenceId, StringComparison.Ordinal) && CountryCode.Equals(other.CountryCode, StringComparison.Ordinal);
+    public bool Equals(LocalizationPreset other) => string.Equals(Name, other.Name, StringComparison.Ordinal) && string.Equals(SpatialReferenceId, other.SpatialReferenceId, StringComparison.Ordinal) && string.Equals(CountryCode, other.CountryCode, StringComparison.Ordinal);
     /// <inheritdoc/>
-    public override int GetHashCode() => Name.GetHashCode() ^ SpatialReferenceId.GetHashCode() ^ CountryCode.GetHashCode();
+    public override int GetHashCode() => (Name?.GetHashCode() ?? 0) ^ (SpatialReferenceId?.GetHashCode() ?? 0) ^ (CountryCode?.GetHashCode() ?? 0);
     /// <summary>
     /// Compares the current instance with another instance and returns an integer that indicates whether the
     /// current object is before, after, or in the same position in the sort order as the other object.
