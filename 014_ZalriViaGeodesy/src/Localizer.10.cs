@@ -197,9 +197,8 @@ namespace ZalriVia.Geodesy
                 return new Localizer();
             }
 
-            // A missing or unreadable NODEHEIGHT becomes NaN. The builders treat NaN as a nonzero
-            // height.
-            var nodeHeight = double.TryParse(coordinateSystemNode.Attributes?["NODEHEIGHT"]?.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out var height) ? height : double.NaN;
+            // A missing or unreadable NODEHEIGHT becomes 0, so the builders add no offset for it.
+            var nodeHeight = double.TryParse(coordinateSystemNode.Attributes?["NODEHEIGHT"]?.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out var height) ? height : 0d;
 
             var type = coordinateSystemNode.Attributes?["Type"]?.Value;
 
@@ -341,8 +340,7 @@ namespace ZalriVia.Geodesy
                 latitudesModel,
                 eastingsModel);
 
-            // A NaN height, from a missing NODEHEIGHT, is not equal to 0, so it also adds an
-            // offset.
+            // A missing NODEHEIGHT arrives as 0, so it adds no offset.
             if (height != 0)
             {
                 localizer.GeographicTransformation = new ZalriVia.Geodesy.GeographicTransformations.VerticalOffset(new ZalriVia.Geodesy.GeographicTransformations.VerticalOffsetParameters(height, string.Empty));
@@ -431,8 +429,8 @@ namespace ZalriVia.Geodesy
                 MapProjection = mapProjection,
             };
 
-            // A zero height adds no offset. Any other height, including NaN from a missing
-            // NODEHEIGHT, does add one.
+            // A zero height, including one from a missing NODEHEIGHT, adds no offset. Any other
+            // height does add one.
             if (height != 0d)
             {
                 localizer.GeographicTransformation = new ZalriVia.Geodesy.GeographicTransformations.VerticalOffset(new ZalriVia.Geodesy.GeographicTransformations.VerticalOffsetParameters(height, string.Empty));
