@@ -91,7 +91,7 @@ namespace ZalriVia.Geodesy
             {
                 foreach (XmlAttribute parameter in node.Attributes)
                 {
-                    Boolean angle = false;
+                    Boolean angle = true;
 
                     // Aliases are checked first, and lookup is case-sensitive on the attribute
                     // name.
@@ -105,7 +105,7 @@ namespace ZalriVia.Geodesy
                         }
 
                         // Reaching this line means the name is itself a canonical parameter name.
-                        // The flag allows degree conversion only on this path.
+                        // The flag allows degree conversion on this path as well as for aliases.
                         angle = true;
                         parameterName = parameter.Name;
                     }
@@ -116,11 +116,10 @@ namespace ZalriVia.Geodesy
                     // that parameter.
                     if (Double.TryParse(parameter.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out Double value))
                     {
-                        // Only values read under their canonical name can have angle set to true.
-                        // Values read through an alias, such as Latitude-of-origin, are stored
-                        // exactly as written and are not converted to radians. For example,
-                        // LatitudeOfOrigin="45" is stored as about 0.785398, but
-                        // Latitude-of-origin="45" is stored as 45.
+                        // Values read under their canonical name or through an alias, such as
+                        // Latitude-of-origin, are converted to radians when angular. For example,
+                        // LatitudeOfOrigin="45" and Latitude-of-origin="45" are both stored as
+                        // about 0.785398.
                         if ((angle) && (angularParameterNames.Contains(parameterName)))
                         {
                             value = Angle.ToRadian(value, AngleUnit.Degree);
