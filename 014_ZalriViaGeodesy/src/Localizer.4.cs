@@ -103,12 +103,14 @@ namespace ZalriVia.Geodesy
 					switch (dc.Datum.TypeOfDatum)
 					{
 						case DC.DatumKind.ThreeParameter:
-							// A three-parameter shift with all translations zero is an identity,
-							// so it is skipped like one with missing (NaN) values. The
-							// seven-parameter branch has no such zero test.
+							// A three-parameter shift with all translations zero between equal
+							// ellipsoids is an identity, so it is skipped like one with missing
+							// (NaN) values. The seven-parameter branch has no such zero test.
 							if (double.IsNaN(dc.Datum.TranslationX) || double.IsNaN(dc.Datum.TranslationY)
 								|| double.IsNaN(dc.Datum.TranslationZ)
-								|| (dc.Datum.TranslationX == 0 && dc.Datum.TranslationY == 0 && dc.Datum.TranslationZ == 0))
+								|| (dc.Datum.TranslationX == 0 && dc.Datum.TranslationY == 0 && dc.Datum.TranslationZ == 0
+									&& dc.Datum.EllipsoidRadius == dc.LocalEllipsoid.EarthRadius
+									&& dc.Datum.InverseFlattening == dc.LocalEllipsoid.InverseFlattening))
 							{// not enough information
 								// Leaving the switch without adding anything means no datum shift;
 								// the file still loads.
