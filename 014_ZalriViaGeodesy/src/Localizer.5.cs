@@ -206,7 +206,7 @@ namespace ZalriVia.Geodesy
             // than getting a second prefix. Every other code gets "EPSG:" in front.
             if (code.StartsWith("EPSG:".Substring(0, 4), StringComparison.Ordinal))
             {
-                code = code.Insert(4, "N");
+                code = code.Insert(4, ":");
             }
             else
             {
@@ -522,9 +522,9 @@ namespace ZalriVia.Geodesy
                     {
                         spatialReferenceId = code;
                     }
-                    else if (code.StartsWith("EPSG:".Substring(0, 5), StringComparison.Ordinal))
+                    else if (code.StartsWith("EPSG:".Substring(0, 4), StringComparison.Ordinal))
                     {
-                        spatialReferenceId = code.Replace("GG", "EPSG");
+                        spatialReferenceId = code.Insert(4, ":");
                     }
                     else
                     {
@@ -695,9 +695,9 @@ namespace ZalriVia.Geodesy
                 localization.MapProjection = gridDefinition;
             }
 
-            // A TRANSINFO section whose method is Unknown ends processing here. The localization
+            // A missing TRANSINFO section, or one whose method is Unknown, ends processing here. The localization
             // keeps only the projection and the shift built above.
-            if (geographicTransformation != null && geographicTransformation.Method == CoordinateOperationMethod.Unknown)
+            if (geographicTransformation == null || geographicTransformation.Method == CoordinateOperationMethod.Unknown)
             {
                 return localization;
             }
