@@ -96,7 +96,7 @@ namespace ZalriVia.Geodesy
 					1000, (
 						new GeocentricTransformationParameters(
 							new GeocentricPoint(new Length(-582), new Length(-105), new Length(-414)),
-							new GeocentricRotation(1.04, 0.35, -3.08, AngleUnit.Radian),
+							new GeocentricRotation(1.04, 0.35, -3.08, AngleUnit.ArcSecond),
 							new ScaleFactor(-8.3, ScaleFactorUnit.PartsPerMillion),
 							string.Empty),
 						new LongitudeRotationParameters(new Angle(0), string.Empty),
@@ -107,7 +107,7 @@ namespace ZalriVia.Geodesy
 					1001, (
 						new GeocentricTransformationParameters(
 							new GeocentricPoint(new Length(-24), new Length(123), new Length(94)),
-							new GeocentricRotation(0.02, -0.25, -0.13, AngleUnit.Radian),
+							new GeocentricRotation(0.02, -0.25, -0.13, AngleUnit.ArcSecond),
 							new ScaleFactor(-1.1, ScaleFactorUnit.PartsPerMillion),
 							string.Empty),
 						new LongitudeRotationParameters(new Angle(0), string.Empty),
