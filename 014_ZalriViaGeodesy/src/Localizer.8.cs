@@ -273,7 +273,7 @@ namespace ZalriVia.Geodesy
             {
                 document.Load(reader);
             }
-            catch (XmlException) { return new Localizer(); }
+            catch (XmlException e) { throw new ArgumentException(Resources.LocalizationIdentifierNotFound, "spatialReferenceId", e); }
             // The identifier is inserted into the XPath literally, so a value containing an
             // apostrophe breaks the expression.
             XmlNode localization = document.SelectSingleNode("//Localization[@srid='" + spatialReferenceId + "']");
@@ -541,9 +541,10 @@ namespace ZalriVia.Geodesy
             }
 
             double latitude = Angle.FromRadian(point.Latitude, AngleUnit.Degree), longitude = Angle.FromRadian(point.Longitude, AngleUnit.Degree);
-            // Zone index counts 6-degree bands east from -180; the -177 offset and +6 shift make
-            // the cast truncate to 1..60. Example: longitude 15.0 gives (192 + 6) / 6 = 33.
-            byte reference = (byte)(((longitude - -177.0) + 6.0) / 6.0);
+            // Zone index counts 6-degree bands east from -180; the -180 offset and +6 shift make
+            // the cast truncate to 1..60, with longitude 180 held at 60. Example: longitude 15.0
+            // gives (195 + 6) / 6 = 33.5, so 33.
+            byte reference = (byte)Math.Min(((longitude - -180.0) + 6.0) / 6.0, 60.0);
             // Between 56 and 64 degrees north, longitudes over 3 and up to 12 degrees are forced
             // into zone 32 instead of 31 or 32 by the plain formula.
             if (latitude > 56.0 && latitude <= 64.0)

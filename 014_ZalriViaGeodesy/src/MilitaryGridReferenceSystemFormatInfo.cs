@@ -222,8 +222,8 @@ namespace ZalriVia.Geodesy
             latitude = Angle.FromRadian(geographicPoint.Latitude, AngleUnit.Degree);
             longitude = Angle.FromRadian(geographicPoint.Longitude, AngleUnit.Degree);
             // Standard six-degree zones counted from 180 degrees west; for example longitude 9
-            // gives (9 + 177 + 6) / 6 = 32.
-            zoneNumber = (Byte) ((longitude - -177 + 6) / 6);
+            // gives (9 + 180 + 6) / 6 = 32.5, so 32; longitude 180 is held at 60.
+            zoneNumber = (Byte) Math.Min((longitude - -180 + 6) / 6, 60);
             // Between 56 and 64 degrees north, longitudes over 3 up to 12 degrees are forced into
             // zone 32.
             Boolean isNorwayBand = latitude > 56 && latitude <= 64;

@@ -117,10 +117,10 @@ namespace ZalriVia.GnssPositioning.Geodesy
             byte zoneWidth = 6;
             short zoneZeroMeridian = (short)(-183 + zoneWidth);
 
-            // The cast truncates toward zero. For longitude 10°: (10 + 177 + 6) / 6 = 32.17, so
-            // zone 32. For 180°: 60.5, so zone 60. For exactly -180°: 0.5, so zone 0, which the
-            // zone overload rejects.
-            byte zoneNumber = (byte)((longitude - zoneZeroMeridian + zoneWidth) / zoneWidth);
+            // The cast truncates toward zero; half a zone is added so that each zone reaches 3°
+            // either side of its central meridian. For longitude 10°: (10 + 177 + 3 + 6) / 6 =
+            // 32.67, so zone 32. For exactly -180°: 1. For 180°: 61, held at 60.
+            byte zoneNumber = (byte)Math.Min((longitude - zoneZeroMeridian + zoneWidth / 2 + zoneWidth) / zoneWidth, 60);
 
             // Between 56°N and 64°N, zone 32 is widened to cover 3°E to 12°E. This overrides the
             // regular zone 31/32 split at 6°E.
@@ -197,7 +197,7 @@ namespace ZalriVia.GnssPositioning.Geodesy
         public static ProjectionParameters UtmParameters(double latitude, byte zone)
         {
             // Zone 0 is rejected together with values above 60. Zone 0 is what the byte cast
-            // yields for longitudes at or just beyond -180°.
+            // yields for longitudes just beyond -180°.
             if (zone == 0 || zone > 60)
             {
                 throw new ArgumentOutOfRangeException("zone", "UTM zone number outside the range 1 through 60.");
@@ -257,7 +257,7 @@ namespace ZalriVia.GnssPositioning.Geodesy
 
             // Same zone rule as in UtmParameters(CoordinatesGeodetic). Both copies must change
             // together, or the zone number and the grid letter can disagree.
-            byte zoneNumber = (byte)((longitude - zoneZeroMeridian + zoneWidth) / zoneWidth);
+            byte zoneNumber = (byte)Math.Min((longitude - zoneZeroMeridian + zoneWidth / 2 + zoneWidth) / zoneWidth, 60);
 
             if (latitude > 56 && latitude <= 64)
             {
