@@ -372,10 +372,10 @@ public sealed partial class Localizer : IDisposable, ILocalizer, IXmlSerializabl
         var names = new List<string>();
         foreach (var token in document.Tokens)
         {
-            // Only compound CRS names are collected here, unlike the file overload, which also
-            // lists projected ones.
+            // Both compound and projected CRS names are collected here, as in the file overload.
             var citation = (token as CompoundCrsToken);
             if (citation != null) { names.Add(citation.Name); }
+            else if (token is ProjectedCrsToken projected) { names.Add(projected.Name); }
         }
 
         ICollection<string> result = names;
