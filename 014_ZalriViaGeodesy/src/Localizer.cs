@@ -170,8 +170,14 @@ namespace ZalriVia.Geodesy
             while (reader.Peek() != -1)
             {
                 // A line without commas still yields a one-element array, which then fails at
-                // split[1] below; blank trailing lines are not skipped.
-                values.Add(reader.ReadLine()?.Split(','));
+                // split[1] below; blank lines are skipped.
+                string line = reader.ReadLine();
+                if (string.IsNullOrWhiteSpace(line))
+                {
+                    continue;
+                }
+
+                values.Add(line.Split(','));
             }
 
             List<TopocentricPoint> myVertices = new List<TopocentricPoint>();
@@ -322,10 +328,8 @@ namespace ZalriVia.Geodesy
                 bool isHorizontalControl = false,
                      isVerticalControl = false;
 
-                // The XPath is absolute, so every point sees all LLHAndXYZ nodes in the document
-                // and the last point's values overwrite earlier ones; a per-point lookup would
-                // need a relative path.
-                XmlNodeList geographicAndTopocentricCoordinates = point.SelectNodes("/Localization/Point/LLHAndXYZ");
+                // The XPath is relative, so each point sees only its own LLHAndXYZ nodes.
+                XmlNodeList geographicAndTopocentricCoordinates = point.SelectNodes("LLHAndXYZ");
 
                 double value;
                 if (!(geographicAndTopocentricCoordinates is null))
