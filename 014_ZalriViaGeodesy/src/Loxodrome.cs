@@ -175,7 +175,7 @@ namespace ZalriVia.Geodesy
 		public string ToString(string format, IFormatProvider formatProvider)
 		{
 			// Format loxodrome parameters.
-			var lengthFormat = new AngleAndLengthFormatInfo(AngleUnit.Degree, LengthUnit.Meter, false, (CultureInfo)formatProvider);
+			var lengthFormat = new AngleAndLengthFormatInfo(AngleUnit.Degree, LengthUnit.Meter, false, formatProvider is null || formatProvider is CultureInfo ? (CultureInfo)formatProvider : CultureInfo.CurrentCulture);
 			// The caller's format is spliced between the fixed length and vector patterns, so a
 			// format string changes only the middle of the output.
 			return String.Format(lengthFormat, "{0:" + format + "}", this);
