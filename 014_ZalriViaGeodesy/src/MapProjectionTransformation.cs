@@ -112,10 +112,11 @@ namespace ZalriVia.Geodesy
 			// A planar point is first brought back to geographic coordinates with the source
 			// projection, then projected into the target projection.
 			GeographicPoint geographic = this.SourceMapProjection.ConvertReverse(point);
-			this.TargetMapProjection.ConvertForward(geographic).Deconstruct(out double easting, out double northing, out double height, out double epoch);
-			// The result keeps the input point's unit, axes and abbreviations; the axes list is
+			TopocentricPoint projected = this.TargetMapProjection.ConvertForward(geographic);
+			projected.Deconstruct(out double easting, out double northing, out double height, out double epoch);
+			// The result keeps the target projection's unit, axes and abbreviations; the axes list is
 			// copied so the two points do not share it.
-			return new TopocentricPoint(easting, northing, height, epoch, new TopocentricSystemParameters(point.Unit, new List<TopocentricAxis>(point.Axes), point.Abbreviations));
+			return new TopocentricPoint(easting, northing, height, epoch, new TopocentricSystemParameters(projected.Unit, new List<TopocentricAxis>(projected.Axes), projected.Abbreviations));
 		}
 
 		/// <summary>
