@@ -154,7 +154,7 @@ namespace ZalriVia.Geodesy.MapProjections
         /// Returns the hash code for this instance. 
         /// </summary>
         /// <returns>A 32-bit signed integer hash code.</returns>
-        public override int GetHashCode() => this.FalseOrigin.GetHashCode() ^ this.LatitudeOfFirstStandardParallel.GetHashCode() ^ this.LatitudeOfSecondStandardParallel.GetHashCode() ^ this.Offset.GetHashCode() ^ this.SpatialReferenceId.GetHashCode();
+        public override int GetHashCode() => this.FalseOrigin.GetHashCode() ^ this.LatitudeOfFirstStandardParallel.GetHashCode() ^ this.LatitudeOfSecondStandardParallel.GetHashCode() ^ this.Offset.GetHashCode();
 
         /// <summary>
         /// Converts the numeric value of the current object to its equivalent string representation.
