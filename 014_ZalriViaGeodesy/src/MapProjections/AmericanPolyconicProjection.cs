@@ -137,7 +137,7 @@ namespace ZalriVia.Geodesy.MapProjections
 
             // A northing equal to the negative of the origin arc marks the equator. The tolerance
             // is in the same units as the semi-major axis.
-            if (Math.Abs(mMeridionalLengthOfFalseOrigin - (point.Northing - mProjection.Offset.Northing)) < 0.0000000005) // Threshold latitude
+            if (Math.Abs(mMeridionalLengthOfFalseOrigin + (point.Northing - mProjection.Offset.Northing)) < 0.0000000005) // Threshold latitude
             {
                 // On the equator the forward step was linear in longitude, so it inverts directly.
                 double longitude = mProjection.NaturalOrigin.Longitude + (point.Easting - mProjection.Offset.Easting) / mEllipsoid.SemiMajorAxis;
