@@ -19,7 +19,7 @@ namespace ZalriVia.Geodesy.MapProjections
         public AmericanPolyconicProjectionParameters(GeographicPoint naturalOrigin, TopocentricPoint offset, string spatialReferenceId = "")
         {
             // Only the natural origin and offset drive the projection; the identifier is kept only
-            // for display and hashing.
+            // for display.
             this.mNaturalOrigin = naturalOrigin;
             this.mOffset = offset;
             this.mSpatialReferenceId = spatialReferenceId;
@@ -118,7 +118,7 @@ namespace ZalriVia.Geodesy.MapProjections
         /// Returns the hash code for this instance. 
         /// </summary>
         /// <returns>A 32-bit signed integer hash code.</returns>
-        public override int GetHashCode() => this.NaturalOrigin.GetHashCode() ^ this.Offset.GetHashCode() ^ this.SpatialReferenceId.GetHashCode();
+        public override int GetHashCode() => this.NaturalOrigin.GetHashCode() ^ this.Offset.GetHashCode();
 
         /// <summary>
         /// Converts the numeric value of the current object to its equivalent string representation.
