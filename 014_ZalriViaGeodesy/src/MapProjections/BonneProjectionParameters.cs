@@ -196,8 +196,8 @@ namespace ZalriVia.Geodesy.MapProjections
         /// </returns>
         public override int GetHashCode()
         {
-            // The hash is an XOR of the origin, the offset and the identifier hashes.
-            return ( NaturalOrigin.GetHashCode() ^ Offset.GetHashCode() ^ SpatialReferenceId.GetHashCode() );
+            // The hash is an XOR of the origin and the offset hashes.
+            return ( NaturalOrigin.GetHashCode() ^ Offset.GetHashCode() );
         }
 
         /// <summary>
@@ -255,14 +255,13 @@ namespace ZalriVia.Geodesy.MapProjections
         [SuppressMessage( "Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity" )]
         public string ToString( string format, IFormatProvider formatProvider )
         {
-            // The provider is cast to CultureInfo. Any other IFormatProvider implementation throws
-            // InvalidCastException here.
-            var formatInfo = new CoordinateOperationParameterCollectionFormatInfo( (CultureInfo) formatProvider );
-            // The caller's format is inserted between the two fixed sections. Both {0}
-            // placeholders format the same parameter collection.
-            string formatString = "SpatialReferenceId[{0}]" + format + "+Parameters[{0}]";
+            // The provider is used when it is a CultureInfo; otherwise the current culture is used.
+            var formatInfo = new CoordinateOperationParameterCollectionFormatInfo( formatProvider as CultureInfo ?? CultureInfo.CurrentCulture );
+            // The caller's format is applied to the parameter collection; the identifier is
+            // written as stored.
+            string formatString = "SpatialReferenceId[{0}]+Parameters[" + ( String.IsNullOrEmpty( format ) ? "{1}" : "{1:" + format + "}" ) + "]";
             // Parameters is read once and builds a new collection for this call.
-            return String.Format( formatInfo, formatString, Parameters );
+            return String.Format( formatInfo, formatString, SpatialReferenceId ?? String.Empty, Parameters );
         }
 
         #endregion
