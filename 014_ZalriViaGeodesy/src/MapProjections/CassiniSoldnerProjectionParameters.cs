@@ -9,7 +9,7 @@ namespace ZalriVia.Geodesy.MapProjections
     public readonly struct CassiniSoldnerProjectionParameters : ICoordinateOperationParameters, IFormattable, IEquatable<CassiniSoldnerProjectionParameters>
     {
         /// <summary>
-        /// The ID is formatted and hashed but is not part of equality.
+        /// The ID is formatted but is not part of equality or hashing.
         /// </summary>
         private readonly string spatialReferenceId;
         private readonly GeographicPoint naturalOrigin;
@@ -23,8 +23,8 @@ namespace ZalriVia.Geodesy.MapProjections
         /// <param name="spatialReferenceId">The spatial reference system.</param>
         public CassiniSoldnerProjectionParameters(GeographicPoint naturalOrigin, TopocentricPoint offset, string spatialReferenceId = "")
         {
-            // The ID defaults to an empty string rather than null. A null passed here makes
-            // GetHashCode throw.
+            // The ID defaults to an empty string rather than null. A null passed here is
+            // stored as is.
             this.naturalOrigin = naturalOrigin;
             this.offset = offset;
             this.spatialReferenceId = spatialReferenceId;
@@ -119,7 +119,7 @@ namespace ZalriVia.Geodesy.MapProjections
         /// Gets the hashcode for this instance.
         /// </summary>
         /// <returns>The hashcode.</returns>
-        public override int GetHashCode() => this.NaturalOrigin.GetHashCode() ^ this.Offset.GetHashCode() ^ this.SpatialReferenceId.GetHashCode();
+        public override int GetHashCode() => this.NaturalOrigin.GetHashCode() ^ this.Offset.GetHashCode();
 
         /// <summary>
         /// Gets a string representation of this instance.
