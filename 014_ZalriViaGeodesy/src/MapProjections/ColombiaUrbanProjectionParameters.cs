@@ -9,7 +9,7 @@ namespace ZalriVia.Geodesy.MapProjections
     public readonly struct ColombiaUrbanProjectionParameters : ICoordinateOperationParameters, IFormattable, IEquatable<ColombiaUrbanProjectionParameters>
     {
         /// <summary>
-        /// The ID is formatted and hashed but is not used in equality.
+        /// The ID is formatted but is not used in equality or hashing.
         /// </summary>
         private readonly string spatialReferenceId;
         private readonly GeographicPoint naturalOrigin;
@@ -111,7 +111,7 @@ namespace ZalriVia.Geodesy.MapProjections
         /// Gets the hashcode for this instance.
         /// </summary>
         /// <returns>The hashcode.</returns>
-        public override int GetHashCode() => this.NaturalOrigin.GetHashCode() ^ this.Offset.GetHashCode() ^ this.ProjectionPlaneOriginHeight.GetHashCode()  ^ this.SpatialReferenceId.GetHashCode();
+        public override int GetHashCode() => this.NaturalOrigin.GetHashCode() ^ this.Offset.GetHashCode() ^ this.ProjectionPlaneOriginHeight.GetHashCode();
         
         /// <summary>
         /// Gets a string representation of this instance.
