@@ -11,8 +11,8 @@ namespace ZalriVia.Geodesy.MapProjections
     public readonly struct EqualEarthProjectionParameters : ICoordinateOperationParameters, IFormattable, IEquatable<EqualEarthProjectionParameters>
     {
         /// <summary>
-        /// Holds a spatial reference code that is only reported and hashed; it never takes part in
-        /// equality, so two parameter sets that differ only in this code compare equal.
+        /// Holds a spatial reference code that is only reported; it never takes part in equality
+        /// or hashing, so two parameter sets that differ only in this code compare equal.
         /// </summary>
         [db(de.Never)]
         private readonly String spatialReferenceId;
@@ -36,8 +36,7 @@ namespace ZalriVia.Geodesy.MapProjections
             // Angle is fixed at this point and later compared and formatted as a plain double.
             this.longitudeOfNaturalOrigin = longitudeOfNaturalOrigin.Value;
             this.offset = offset;
-            // A null code is stored as given; GetHashCode then throws on it, because it calls
-            // GetHashCode on this field with no null check.
+            // A null code is stored as given; it takes no part in equality or hashing.
             this.spatialReferenceId = spatialReferenceId;
         }
 
@@ -152,9 +151,9 @@ namespace ZalriVia.Geodesy.MapProjections
         /// <returns>A <see cref="Int32"/> that represents the hash code for this structure.</returns>
         public override Int32 GetHashCode()
         {
-            // The hash mixes in the spatial reference code even though Equals ignores it, so equal
-            // values with different codes can give different hashes.
-            return this.LongitudeOfNaturalOrigin.GetHashCode() ^ this.Offset.GetHashCode() ^ this.SpatialReferenceId.GetHashCode();
+            // The hash leaves out the spatial reference code, as Equals does, so equal values
+            // give equal hashes.
+            return this.LongitudeOfNaturalOrigin.GetHashCode() ^ this.Offset.GetHashCode();
         }
 
         /// <summary>
