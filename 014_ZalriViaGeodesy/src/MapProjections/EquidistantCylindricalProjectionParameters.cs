@@ -34,8 +34,7 @@ namespace ZalriVia.Geodesy.MapProjections
             // projection but still take part in equality.
             this.naturalOrigin = naturalOrigin;
             this.offset = offset;
-            // A null spatial reference code is kept and makes GetHashCode throw, because the hash
-            // calls GetHashCode on it directly.
+            // A null spatial reference code is kept as it is given.
             this.spatialReferenceId = spatialReferenceId;
         }
 
@@ -152,9 +151,8 @@ namespace ZalriVia.Geodesy.MapProjections
         /// <returns>A <see cref="Int32"/> that represents the hash code for this structure.</returns>
         public override Int32 GetHashCode()
         {
-            // The code is included in the hash while Equals ignores it, so the hash and equality
-            // can disagree when only the code differs.
-            return this.naturalOrigin.GetHashCode() ^ this.Offset.GetHashCode() ^ this.SpatialReferenceId.GetHashCode();
+            // The code is left out of the hash, as Equals ignores it.
+            return this.naturalOrigin.GetHashCode() ^ this.Offset.GetHashCode();
         }
 
         /// <summary>
