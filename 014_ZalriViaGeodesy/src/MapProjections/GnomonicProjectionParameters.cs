@@ -33,7 +33,7 @@ namespace ZalriVia.Geodesy.MapProjections
             // The whole point is stored, and its height and epoch also take part in equality.
             this.naturalOrigin = naturalOrigin;
             this.offset = offset;
-            // A null code is stored and later makes GetHashCode throw.
+            // A null code is stored as given.
             this.spatialReferenceId = spatialReferenceId;
         }
 
@@ -146,9 +146,8 @@ namespace ZalriVia.Geodesy.MapProjections
         /// <returns>A <see cref="Int32"/> that represents the hash code for this structure.</returns>
         public override Int32 GetHashCode()
         {
-            // The code is hashed while Equals ignores it, so the hash and equality can disagree
-            // when only the code differs.
-            return this.NaturalOrigin.GetHashCode() ^ this.Offset.GetHashCode() ^ this.SpatialReferenceId.GetHashCode();
+            // The code is not hashed, matching Equals, which ignores it.
+            return this.NaturalOrigin.GetHashCode() ^ this.Offset.GetHashCode();
         }
 
         /// <summary>
