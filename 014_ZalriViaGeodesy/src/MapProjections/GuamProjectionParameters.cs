@@ -135,7 +135,7 @@ namespace ZalriVia.Geodesy.MapProjections
 		///   </para>
 		/// </returns>
 		public override int GetHashCode()
-			=> NaturalOrigin.GetHashCode() ^ Offset.GetHashCode() ^ SpatialReferenceId.GetHashCode();
+			=> NaturalOrigin.GetHashCode() ^ Offset.GetHashCode();
 
 		#endregion
 
