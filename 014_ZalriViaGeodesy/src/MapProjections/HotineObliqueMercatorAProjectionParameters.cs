@@ -58,8 +58,7 @@ namespace ZalriVia.Geodesy.MapProjections
 			this.angleFromRectifiedToSkewGrid = (double)angleFromRectifiedToSkewGrid;
 			this.scaleFactorOnInitialLine = (double)scaleFactorOnInitialLine;
 			this.offset = offset;
-			// The default spatial reference id is an empty string. It is stored unchecked, and a
-			// null value would make GetHashCode throw.
+			// The default spatial reference id is an empty string. It is stored unchecked.
 			this.spatialReferenceId = spatialReferenceId;
 		}
 
@@ -189,7 +188,7 @@ namespace ZalriVia.Geodesy.MapProjections
 		///     A hash code for the current instance.
 		///   </para>
 		/// </returns>
-		public override int GetHashCode() => ProjectionCenter.GetHashCode() ^ AzimuthOfInitialLine.GetHashCode() ^ AngleFromRectifiedToSkewGrid.GetHashCode() ^ ScaleFactorOnInitialLine.GetHashCode() ^ Offset.GetHashCode() ^ SpatialReferenceId.GetHashCode();
+		public override int GetHashCode() => ProjectionCenter.GetHashCode() ^ AzimuthOfInitialLine.GetHashCode() ^ AngleFromRectifiedToSkewGrid.GetHashCode() ^ ScaleFactorOnInitialLine.GetHashCode() ^ Offset.GetHashCode();
 
 
 
