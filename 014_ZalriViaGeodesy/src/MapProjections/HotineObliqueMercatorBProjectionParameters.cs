@@ -27,8 +27,7 @@ namespace ZalriVia.Geodesy.MapProjections
    ScaleFactorOnInitialLine = (double)scaleFactorOnInitialLine;
    OffsetAtProjectionCenter = offsetAtProjectionCenter;
 
-   // The default for the spatial reference id is an empty string, not null, because the hash code
-   // calls GetHashCode on it.
+   // The default for the spatial reference id is an empty string, not null.
    SpatialReferenceId = spatialReferenceId;
   }
 
@@ -143,7 +142,7 @@ namespace ZalriVia.Geodesy.MapProjections
   /// <returns>Flag indicating equality</returns>
   public bool Equals(HotineObliqueMercatorBProjectionParameters other)
   {
-   // Equality ignores SpatialReferenceId, but GetHashCode includes it. Doubles are compared
+   // Equality ignores SpatialReferenceId, as GetHashCode does. Doubles are compared
    // exactly, with no tolerance.
    return (ProjectionCenter.Equals(other.ProjectionCenter) &&
            AzimuthOfInitialLine.Equals(other.AzimuthOfInitialLine) &&
@@ -162,8 +161,7 @@ namespace ZalriVia.Geodesy.MapProjections
           AzimuthOfInitialLine.GetHashCode() ^
           RotationAngle.GetHashCode() ^
           ScaleFactorOnInitialLine.GetHashCode() ^
-          OffsetAtProjectionCenter.GetHashCode() ^
-          SpatialReferenceId.GetHashCode();
+          OffsetAtProjectionCenter.GetHashCode();
   }
 
   #endregion
@@ -212,9 +210,9 @@ namespace ZalriVia.Geodesy.MapProjections
    var cultureInfo = (CultureInfo)formatProvider;
    var formatter = new CoordinateOperationParameterCollectionFormatInfo(cultureInfo);
 
-   // The format text is spliced inside an escaped brace pair into the composite format, so a
+   // The format text is spliced into the placeholder of the composite format, so a
    // format string containing braces changes how the placeholders are parsed.
-   return string.Format((IFormatProvider)formatter, "{{ Hotine-Oblique-Mercator parameter set{" + format + "}: {0} }}", Parameters);
+   return string.Format((IFormatProvider)formatter, "{{ Hotine-Oblique-Mercator parameter set: {0:" + format + "} }}", Parameters);
   }
 
   #endregion
