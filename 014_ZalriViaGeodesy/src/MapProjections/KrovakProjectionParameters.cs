@@ -313,8 +313,7 @@ namespace ZalriVia.Geodesy.MapProjections
                 this.Offset().GetHashCode() ^
                 this.Ordinate1OfEvaluationPoint().GetHashCode() ^
                 this.Ordinate2OfEvaluationPoint().GetHashCode() ^
-                this.Coefficients().Length.GetHashCode() ^
-                this.spatialReferenceId.GetHashCode();
+                this.Coefficients().Length.GetHashCode();
 
         /// <inheritdoc/>
         public override string ToString() => this.ToString(string.Empty, CultureInfo.CurrentCulture);
