@@ -166,8 +166,7 @@ namespace ZalriVia.Geodesy.MapProjections
             this.ProjectionCenter().GetHashCode() ^
                 this.AzimuthInitialLine().GetHashCode() ^
                 this.ScaleFactor().GetHashCode() ^
-                this.Offset().GetHashCode() ^
-                this.SpatialReferenceId.GetHashCode();
+                this.Offset().GetHashCode();
 
         /// <inheritdoc/>
         public override string ToString() => this.ToString(string.Empty, CultureInfo.CurrentCulture);
