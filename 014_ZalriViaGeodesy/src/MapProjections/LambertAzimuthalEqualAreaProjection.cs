@@ -177,15 +177,12 @@ namespace ZalriVia.Geodesy.MapProjections
 					var c = 2d * Math.Asin(ρ / (2d * ellipsoid.SemiMajorAxis));
 					var latitude = Math.Asin(Math.Cos(c) * Math.Sin(parameters.NaturalOrigin.Latitude) +
 																	(point.Northing - parameters.FalseOrigin.Northing) * Math.Sin(c) * Math.Cos(parameters.NaturalOrigin.Latitude) / ρ);
-					var longitude = parameters.NaturalOrigin.Longitude + Math.Atan((point.Easting - parameters.FalseOrigin.Easting) * Math.Sin(c) /
+					var longitude = parameters.NaturalOrigin.Longitude + Math.Atan2((point.Easting - parameters.FalseOrigin.Easting) * Math.Sin(c),
 									(ρ * Math.Cos(parameters.NaturalOrigin.Latitude) * Math.Cos(c) - (point.Northing - parameters.FalseOrigin.Northing) *
 										Math.Sin(parameters.NaturalOrigin.Latitude) * Math.Sin(c)));
 
-					// Atan only returns (−π/2, π/2), so a negative result is moved by π.
-					// Longitudes more than 90° from the central meridian therefore come back only
-					// after this shift.
-					if (longitude < 0)
-						longitude = longitude + Math.PI;
+					// Atan2 uses the signs of both terms, so longitudes more than 90° from the
+					// central meridian keep their quadrant.
 
 					result = new GeographicPoint(latitude, longitude, point.Height, point.Epoch);
 				}
@@ -212,7 +209,7 @@ namespace ZalriVia.Geodesy.MapProjections
 				var latitude = ellipsoid.GetLatitudeFromAuthalicLatitude(βS);
 				// The denominator is the negated northing offset, matching the minus sign in the
 				// north-pole forward formula.
-				var longitude = parameters.NaturalOrigin.Longitude + Math.Atan((point.Easting - parameters.FalseOrigin.Easting) /
+				var longitude = parameters.NaturalOrigin.Longitude + Math.Atan2(point.Easting - parameters.FalseOrigin.Easting,
 												(parameters.FalseOrigin.Northing - point.Northing));
 
 				result = new GeographicPoint(latitude, longitude, point.Height, point.Epoch);
@@ -227,7 +224,7 @@ namespace ZalriVia.Geodesy.MapProjections
 															Math.Log((1d - ellipsoid.Eccentricity) / (1d + ellipsoid.Eccentricity)))));
 
 				var latitude = ellipsoid.GetLatitudeFromAuthalicLatitude(βS);
-				var longitude = 	parameters.NaturalOrigin.Longitude + Math.Atan((point.Easting - parameters.FalseOrigin.Easting) /
+				var longitude = 	parameters.NaturalOrigin.Longitude + Math.Atan2(point.Easting - parameters.FalseOrigin.Easting,
 												(point.Northing - parameters.FalseOrigin.Northing));
 
 				result = new GeographicPoint(latitude, longitude, point.Height, point.Epoch);
@@ -244,7 +241,7 @@ namespace ZalriVia.Geodesy.MapProjections
 										Math.Sin(c) * Math.Cos(β_1Rad) / ρ);
 				var latitude = ellipsoid.GetLatitudeFromAuthalicLatitude(βA);
 				var longitude = parameters.NaturalOrigin.Longitude +
-										Math.Atan((point.Easting - parameters.FalseOrigin.Easting) * Math.Sin(c) /
+										Math.Atan2((point.Easting - parameters.FalseOrigin.Easting) * Math.Sin(c),
 										 (m_1 * ρ * Math.Cos(β_1Rad) * Math.Cos(c) - Math.Pow(m_1, 2) * (point.Northing - parameters.FalseOrigin.Northing) *
 											Math.Sin(β_1Rad) * Math.Sin(c)));
 
