@@ -95,10 +95,8 @@ namespace ZalriVia.Geodesy.MapProjections
 
 		public override int GetHashCode()
 		{
-			// The hash also mixes in SpatialReferenceId. Equal values with different identifiers
-			// can hash differently, so keyed lookups depend on the identifier too. A default
-			// struct has a null identifier and throws here.
-			var hashCode = NaturalOrigin.GetHashCode() ^ FalseOrigin.GetHashCode() ^ SpatialReferenceId.GetHashCode();
+			// The hash uses only the natural and false origins, matching Equals.
+			var hashCode = NaturalOrigin.GetHashCode() ^ FalseOrigin.GetHashCode();
 			return hashCode;
 		}
 
