@@ -96,10 +96,10 @@ namespace ZalriVia.Geodesy.MapProjections
 			r *= parameters.ScaleFactor;
 
 			var θ = sinOfRefLatitude * (point.Longitude - parameters.NaturalOrigin.Longitude);
-			// For the west-oriented method the false easting is subtracted instead of added;
-			// reverse adds it back.
-			var easting = (Method == CoordinateOperationMethod.LambertConicConformalWestOrientated ? -parameters.FalseOrigin.Easting : parameters.FalseOrigin.Easting) +
-										r * Math.Sin(θ);
+			// For the west-oriented method r·sinθ is subtracted from the false easting instead
+			// of added.
+			var easting = parameters.FalseOrigin.Easting +
+										(Method == CoordinateOperationMethod.LambertConicConformalWestOrientated ? -1d : 1d) * r * Math.Sin(θ);
 			// At the origin r equals r₀ and θ is 0, so the northing comes out to exactly the false
 			// northing.
 			var northing = parameters.FalseOrigin.Northing + radiusOfMeridiansFromToPolesRef - r * Math.Cos(θ);
@@ -138,9 +138,9 @@ namespace ZalriVia.Geodesy.MapProjections
 					break;
 
 				case CoordinateOperationMethod.LambertConicConformalWestOrientated:
-					θ = Math.Atan((point.Easting + parameters.FalseOrigin.Easting) /
+					θ = Math.Atan((parameters.FalseOrigin.Easting - point.Easting) /
 							(radiusOfMeridiansFromToPolesRef - point.Northing + parameters.FalseOrigin.Northing));
-					r = Math.Sign(sinOfRefLatitude) * Math.Sqrt(Math.Pow(point.Easting + parameters.FalseOrigin.Easting, 2) +
+					r = Math.Sign(sinOfRefLatitude) * Math.Sqrt(Math.Pow(parameters.FalseOrigin.Easting - point.Easting, 2) +
 																							Math.Pow(radiusOfMeridiansFromToPolesRef - point.Northing + parameters.FalseOrigin.Northing, 2));
 					break;
 			}
