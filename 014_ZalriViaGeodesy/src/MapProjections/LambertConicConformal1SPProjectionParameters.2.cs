@@ -119,15 +119,13 @@ namespace ZalriVia.Geodesy.MapProjections
         }
 
         /// <summary>
-        /// Hashing includes the id although Equals does not, so equal values with different ids
-        /// hash differently; a null id throws here.
+        /// Hashing leaves out the id, as Equals does, so equal values hash alike.
         /// </summary>
         public override Int32 GetHashCode()
         {
             return NaturalOrigin.GetHashCode() ^
                 ScaleFactor.GetHashCode() ^
-                LocalOrigin.GetHashCode() ^
-                SpatialReferenceId.GetHashCode();
+                LocalOrigin.GetHashCode();
         }
 
         public override String ToString()
@@ -155,9 +153,8 @@ namespace ZalriVia.Geodesy.MapProjections
         public String ToString(String format, IFormatProvider formatProvider)
         {
             var l_Format = formatProvider;
-            // The provider is cast to CultureInfo, so any other IFormatProvider, or null, throws
-            // an invalid cast or fails inside the format info.
-            var l_FormatInfo = new CoordinateOperationParameterCollectionFormatInfo((CultureInfo)l_Format);
+            // A provider that is not a CultureInfo, or null, falls back to the current culture.
+            var l_FormatInfo = new CoordinateOperationParameterCollectionFormatInfo(l_Format as CultureInfo ?? CultureInfo.CurrentCulture);
             // The caller's format is wrapped as "{0:format}", so an empty format gives "{0:}" and
             // the collection formatter receives an empty specifier.
             var l_FormatSpecifier = "{0:" + format + "}";
