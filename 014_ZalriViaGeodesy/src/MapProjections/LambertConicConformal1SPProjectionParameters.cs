@@ -134,10 +134,8 @@ namespace ZalriVia.Geodesy.MapProjections
 		/// <returns>A 32-bit signed integer that is the hash code for this instance.</returns>
 		public override int GetHashCode()
 		{
-			// Unlike Equals, the hash includes SpatialReferenceId, so two equal values with
-			// different identifiers may land in different hash buckets. A default instance has a
-			// null identifier and throws here.
-			var hashCode = NaturalOrigin.GetHashCode() ^ ScaleFactor.GetHashCode() ^ FalseOrigin.GetHashCode() ^ SpatialReferenceId.GetHashCode();
+			// Like Equals, the hash excludes SpatialReferenceId.
+			var hashCode = NaturalOrigin.GetHashCode() ^ ScaleFactor.GetHashCode() ^ FalseOrigin.GetHashCode();
 			return hashCode;
 		}
 
