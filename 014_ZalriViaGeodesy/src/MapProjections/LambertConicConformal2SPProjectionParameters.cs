@@ -160,7 +160,7 @@ namespace ZalriVia.Geodesy.MapProjections
         }
 
         /// <summary>
-        /// The id is part of the hash but not of equality, and a null id throws.
+        /// The id is part of neither the hash nor equality.
         /// </summary>
         public override Int32 GetHashCode()
         {
@@ -168,8 +168,7 @@ namespace ZalriVia.Geodesy.MapProjections
                    LatitudeOfFirstStandardParallel.GetHashCode() ^
                    LatitudeOfSecondStandardParallel.GetHashCode() ^
                    LocalOrigin.GetHashCode() ^
-                   EllipsoidScalingFactor.GetHashCode() ^
-                   SpatialReferenceId.GetHashCode();
+                   EllipsoidScalingFactor.GetHashCode();
         }
 
         public override String ToString()
