@@ -142,7 +142,7 @@ namespace ZalriVia.Geodesy.MapProjections
 
         public override int GetHashCode()
         {
-            return this.NaturalOrigin.GetHashCode() ^ this.ScaleFactor.GetHashCode() ^ this.FalseOrigin.GetHashCode() ^ this.SpatialReferenceId.GetHashCode();
+            return this.NaturalOrigin.GetHashCode() ^ this.ScaleFactor.GetHashCode() ^ this.FalseOrigin.GetHashCode();
         }
 
         public override string ToString()
