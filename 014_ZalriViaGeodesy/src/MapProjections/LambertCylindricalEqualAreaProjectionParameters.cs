@@ -126,7 +126,7 @@ namespace ZalriVia.Geodesy.MapProjections
 
         public override int GetHashCode()
         {
-            return this.origin.GetHashCode() ^ this.FalseOrigin.GetHashCode() ^ this.SpatialReferenceId.GetHashCode();
+            return this.origin.GetHashCode() ^ this.FalseOrigin.GetHashCode();
         }
 
         public override string ToString()
