@@ -327,7 +327,7 @@ namespace ZalriVia.Geodesy.MapProjections
 			// The format is wrapped in braces and used as a composite format whose only argument
 			// is Parameters. For example, format "0" becomes "{0}".
 			var zFormat = 
-			"{" + format + "}";
+			"{" + (string.IsNullOrEmpty(format) ? "0" : format) + "}";
 			// The parameter collection is formatted through a format info built from the culture,
 			// so the culture affects how the numbers are written.
 			var z = string.Format(formatInfo, zFormat, this.Parameters);
