@@ -92,13 +92,13 @@ namespace ZalriVia.Geodesy.MapProjections
 		}
 
 		/// <summary>
-		/// The hash also mixes in the spatial reference id, so values that compare equal can still
-		/// hash differently when their ids differ.
+		/// The hash mixes origin and offset only, so values that compare equal hash alike whatever
+		/// their ids.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			// A null spatial reference id throws here.
-			return origin.GetHashCode() ^ GetOffset().GetHashCode() ^ SpatialReferenceId.GetHashCode();
+			// The spatial reference id is left out, as in equality.
+			return origin.GetHashCode() ^ GetOffset().GetHashCode();
 		}
 
 		public override string ToString()
