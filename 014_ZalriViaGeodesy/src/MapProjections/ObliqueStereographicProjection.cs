@@ -196,7 +196,7 @@ namespace ZalriVia.Geodesy.MapProjections {
       }
 
       var rho = this.ellipsoid.GetRadiusOfCurvatureInThePrimeVertical(point.Latitude);
-      var c = this.ellipsoid.GetConformalRadius(point.Latitude);
+      var c = this.isometricConformalRadius;
       // Same expression as latitudeLinearScaleFactor; the two must stay identical.
       var lat = Math.Sqrt(1 + (this.ellipsoid.EccentricitySquared / (1 - this.ellipsoid.EccentricitySquared)) * (Math.Pow(Math.Cos(projection.GetNaturalOrigin().Latitude), 4)));
 
@@ -211,8 +211,12 @@ namespace ZalriVia.Geodesy.MapProjections {
 
       var gp3 = Math.Asin(gp2);
 
+      // Stereographic denominator, the same as gp2 in ConvertForward.
+      var dq = (point.Longitude - this.projection.GetNaturalOrigin().Longitude) * this.latitudeLinearScaleFactor;
+      var b = 1 + Math.Sin(gp3) * Math.Sin(this.chi0) + Math.Cos(gp3) * Math.Cos(this.chi0) * Math.Cos(dq);
 
-      var scaleFactor = projection.GetScaleFactorValue() * lat * c * Math.Cos(gp3) / (rho * Math.Cos(point.Latitude));
+
+      var scaleFactor = projection.GetScaleFactorValue() * 2 * lat * c * Math.Cos(gp3) / (b * rho * Math.Cos(point.Latitude));
 
       return scaleFactor; 
     }
