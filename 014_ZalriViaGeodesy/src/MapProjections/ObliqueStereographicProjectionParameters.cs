@@ -199,7 +199,7 @@ namespace ZalriVia.Geodesy.MapProjections {
     /// A 32-bit signed integer hash code.
     /// </returns>
     public override int GetHashCode() {
-      return this.GetNaturalOrigin().GetHashCode() ^ this.GetScaleFactorValue().GetHashCode() ^ this.GetOffset().GetHashCode() ^ this.SpatialReferenceId.GetHashCode();
+      return this.GetNaturalOrigin().GetHashCode() ^ this.GetScaleFactorValue().GetHashCode() ^ this.GetOffset().GetHashCode();
     }
 
     /// <summary>
@@ -259,7 +259,7 @@ namespace ZalriVia.Geodesy.MapProjections {
     /// <para><paramref name="format"/> is invalid.-or-<paramref name="format"/> denotes an unrecognized style.</para>
     /// </exception>
     public string ToString(string format, IFormatProvider formatProvider) {
-      var formatInfo = new CoordinateOperationParameterCollectionFormatInfo((CultureInfo)formatProvider);
+      var formatInfo = new CoordinateOperationParameterCollectionFormatInfo(formatProvider as CultureInfo ?? CultureInfo.CurrentCulture);
 
       // The format is placed after the colon of a single composite item, so a null format produces
       // "{0:}", the same as an empty one. Interpreting the format is left to the formatter
