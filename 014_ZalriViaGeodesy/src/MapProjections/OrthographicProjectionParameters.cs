@@ -153,7 +153,7 @@ namespace ZalriVia.Geodesy.MapProjections {
     /// A 32-bit signed integer hash code.
     /// </returns>
     public override int GetHashCode() {
-      return this.GetNaturalOrigin().GetHashCode() ^ this.GetOffset().GetHashCode() ^ this.SpatialReferenceId.GetHashCode();
+      return this.GetNaturalOrigin().GetHashCode() ^ this.GetOffset().GetHashCode();
     }
 
     /// <summary>
