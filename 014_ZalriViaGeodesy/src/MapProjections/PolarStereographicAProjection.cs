@@ -70,17 +70,18 @@ namespace ZalriVia.Geodesy.MapProjections
             // 经度；
             double longitude;
             // A point on the central meridian, or at the pole itself, would make the atan ratio
-            // zero over zero, so the origin longitude is used directly.
+            // zero over zero, so the origin longitude, or the opposite meridian beyond the pole, is used directly.
             if (Math.Abs(point.Easting - m_Projection.Offset.Easting) < 0.0000000005)
             {
-                longitude = m_Projection.NaturalOrigin.Longitude;
+                longitude = (m_Projection.NaturalOrigin.IsNorthernHemisphere ? point.Northing > m_Projection.Offset.Northing : point.Northing < m_Projection.Offset.Northing) ?
+                    m_Projection.NaturalOrigin.Longitude + Math.PI : m_Projection.NaturalOrigin.Longitude;
             }
             else
             {
-                // Math.Atan only returns values in minus to plus a half pi, so points on the far
-                // side of the pole come back in the wrong half plane.
-                longitude = m_Projection.NaturalOrigin.IsNorthernHemisphere ? (m_Projection.NaturalOrigin.Longitude + Math.Atan((point.Easting - m_Projection.Offset.Easting) / (m_Projection.Offset.Northing - point.Northing))) :
-                        (m_Projection.NaturalOrigin.Longitude + Math.Atan((point.Easting - m_Projection.Offset.Easting) / (point.Northing - m_Projection.Offset.Northing)));
+                // Math.Atan2 keeps the quadrant, so points on the far side of the pole come back
+                // in the correct half plane.
+                longitude = m_Projection.NaturalOrigin.IsNorthernHemisphere ? (m_Projection.NaturalOrigin.Longitude + Math.Atan2(point.Easting - m_Projection.Offset.Easting, m_Projection.Offset.Northing - point.Northing)) :
+                        (m_Projection.NaturalOrigin.Longitude + Math.Atan2(point.Easting - m_Projection.Offset.Easting, point.Northing - m_Projection.Offset.Northing));
             }
             // 纬度；
             double latitude = m_Ellipsoid.GetLatitudeFromConformalLatitude(cl);
@@ -94,7 +95,7 @@ namespace ZalriVia.Geodesy.MapProjections
                 throw new ArgumentNullException(nameof(point));
 
             // X 比例因子；
-            double scaleX = Math.Abs((ConvertForward(point).Northing - m_Projection.Offset.Northing) / Math.Cos(point.Longitude));
+            double scaleX = GetRadiusOfLatitudeCircle(point.Latitude);
             // Dividing the grid radius by the parallel's radius, N times cos latitude, gives the
             // point scale factor of a conformal projection.
             double scale = scaleX / (m_Ellipsoid.GetRadiusOfCurvatureInThePrimeVertical(point.Latitude) * Math.Cos(point.Latitude));
@@ -105,8 +106,8 @@ namespace ZalriVia.Geodesy.MapProjections
             if (point == null)
                 throw new ArgumentNullException(nameof(point));
             // The sign flips in the south because grid north turns the other way there; the value
-            // is the point's longitude as it stands, not its offset from the origin longitude.
-            double result = m_Projection.NaturalOrigin.IsNorthernHemisphere ? point.Longitude : -point.Longitude;
+            // is the point's offset from the origin longitude.
+            double result = m_Projection.NaturalOrigin.IsNorthernHemisphere ? point.Longitude - m_Projection.NaturalOrigin.Longitude : m_Projection.NaturalOrigin.Longitude - point.Longitude;
             return result;
         }
         #region IPolarProjection

@@ -84,10 +84,11 @@ namespace ZalriVia.Geodesy.MapProjections
             // 经度；
             double longitude;
             // On the central meridian the atan ratio could be zero over zero, so the origin
-            // longitude is used directly.
+            // longitude, or the opposite meridian beyond the pole, is used directly.
             if (Math.Abs(point.Easting - m_Projection.Offset.Easting) < 0.0000000005)
             {
-                longitude = m_Projection.NaturalOrigin.Longitude;
+                longitude = (m_Projection.NaturalOrigin.IsNorthernHemisphere ? point.Northing > m_Projection.Offset.Northing : point.Northing < m_Projection.Offset.Northing) ?
+                    m_Projection.NaturalOrigin.Longitude + Math.PI : m_Projection.NaturalOrigin.Longitude;
             }
             else
             {
