@@ -83,10 +83,10 @@ namespace ZalriVia.Geodesy.MapProjections
         public bool Equals(PolarStereographicAProjectionParameters other) => NaturalOrigin.Equals(other.NaturalOrigin) && ScaleFactor.Equals(other.ScaleFactor) && Offset.Equals(other.Offset);
 
         /// <summary>
-        /// The spatial reference id is part of the hash but not of Equals. Two instances can be
-        /// equal yet hash differently, and a null id throws here.
+        /// The spatial reference id is part of neither the hash nor Equals, so equal instances
+        /// hash alike.
         /// </summary>
-        public override int GetHashCode() => NaturalOrigin.GetHashCode() ^ ScaleFactor.GetHashCode() ^ Offset.GetHashCode() ^ SpatialReferenceId.GetHashCode();
+        public override int GetHashCode() => NaturalOrigin.GetHashCode() ^ ScaleFactor.GetHashCode() ^ Offset.GetHashCode();
 
         public override string ToString() => ToString(string.Empty, CultureInfo.CurrentCulture);
 
