@@ -92,8 +92,8 @@ namespace ZalriVia.Geodesy.MapProjections
             }
             else
             {
-                longitude = m_Projection.NaturalOrigin.IsNorthernHemisphere ? (m_Projection.NaturalOrigin.Longitude + Math.Atan((point.Easting - m_Projection.Offset.Easting) / (m_Projection.Offset.Northing - point.Northing))) :
-                        (m_Projection.NaturalOrigin.Longitude + Math.Atan((point.Easting - m_Projection.Offset.Easting) / (point.Northing - m_Projection.Offset.Northing)));
+                longitude = m_Projection.NaturalOrigin.IsNorthernHemisphere ? (m_Projection.NaturalOrigin.Longitude + Math.Atan2(point.Easting - m_Projection.Offset.Easting, m_Projection.Offset.Northing - point.Northing)) :
+                        (m_Projection.NaturalOrigin.Longitude + Math.Atan2(point.Easting - m_Projection.Offset.Easting, point.Northing - m_Projection.Offset.Northing));
             }
             // 纬度；
             double latitude = m_Ellipsoid.GetLatitudeFromConformalLatitude(cl);
@@ -107,7 +107,7 @@ namespace ZalriVia.Geodesy.MapProjections
                 throw new ArgumentNullException(nameof(point));
 
             // X 比例因子；
-            double scaleX = Math.Abs((ConvertForward(point).Northing - m_Projection.Offset.Northing) / Math.Cos(point.Longitude));
+            double scaleX = Math.Abs(GetRadiusOfLatitudeCircle(point.Latitude));
             // Dividing the grid radius by the parallel's radius, N times cos latitude, gives the
             // conformal point scale.
             double scale = scaleX / (m_Ellipsoid.GetRadiusOfCurvatureInThePrimeVertical(point.Latitude) * Math.Cos(point.Latitude));
@@ -118,7 +118,7 @@ namespace ZalriVia.Geodesy.MapProjections
             if (point == null)
                 throw new ArgumentNullException(nameof(point));
             // The sign flips in the south because grid north turns the other way there.
-            double result = m_Projection.NaturalOrigin.IsNorthernHemisphere ? point.Longitude : -point.Longitude;
+            double result = m_Projection.NaturalOrigin.IsNorthernHemisphere ? point.Longitude - m_Projection.NaturalOrigin.Longitude : m_Projection.NaturalOrigin.Longitude - point.Longitude;
             return result;
         }
         #region IPolarProjection
