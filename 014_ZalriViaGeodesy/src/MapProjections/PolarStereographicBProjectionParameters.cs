@@ -60,10 +60,9 @@ namespace ZalriVia.Geodesy.MapProjections
         public bool Equals(PolarStereographicBProjectionParameters other) => NaturalOrigin.Equals(other.NaturalOrigin) && LatitudeOfNaturalOrigin.Equals(other.LatitudeOfNaturalOrigin) && Offset.Equals(other.Offset);
 
         /// <summary>
-        /// The spatial reference id is hashed but not compared in Equals. Equal instances may
-        /// therefore hash differently, and a null id throws here.
+        /// The spatial reference id is neither compared in Equals nor hashed here.
         /// </summary>
-        public override int GetHashCode() => NaturalOrigin.GetHashCode() ^ LatitudeOfNaturalOrigin.GetHashCode() ^ Offset.GetHashCode() ^ SpatialReferenceId.GetHashCode();
+        public override int GetHashCode() => NaturalOrigin.GetHashCode() ^ LatitudeOfNaturalOrigin.GetHashCode() ^ Offset.GetHashCode();
 
         public override string ToString() => ToString(string.Empty, CultureInfo.CurrentCulture);
 
