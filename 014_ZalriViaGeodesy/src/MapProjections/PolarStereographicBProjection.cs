@@ -25,7 +25,7 @@ namespace ZalriVia.Geodesy.MapProjections
             // t and m are evaluated at the standard parallel. They fix the scale so that the scale
             // factor equals 1 along that parallel.
             double t = m_Projection.NaturalOrigin.IsNorthernHemisphere ?
-                Math.Tan(0.25 * Math.PI - 0.5 * m_Projection.LatitudeOfNaturalOrigin) / Math.Pow((1 + m_Ellipsoid.Eccentricity * Math.Sin(m_Projection.LatitudeOfNaturalOrigin)) / (1 - m_Ellipsoid.Eccentricity * Math.Sin(m_Projection.LatitudeOfNaturalOrigin)), m_Ellipsoid.Eccentricity * 0.5) :
+                Math.Tan(0.25 * Math.PI - 0.5 * m_Projection.LatitudeOfNaturalOrigin) * Math.Pow((1 + m_Ellipsoid.Eccentricity * Math.Sin(m_Projection.LatitudeOfNaturalOrigin)) / (1 - m_Ellipsoid.Eccentricity * Math.Sin(m_Projection.LatitudeOfNaturalOrigin)), m_Ellipsoid.Eccentricity * 0.5) :
                 Math.Tan(0.25 * Math.PI + 0.5 * m_Projection.LatitudeOfNaturalOrigin) / Math.Pow((1 + m_Ellipsoid.Eccentricity * Math.Sin(m_Projection.LatitudeOfNaturalOrigin)) / (1 - m_Ellipsoid.Eccentricity * Math.Sin(m_Projection.LatitudeOfNaturalOrigin)), m_Ellipsoid.Eccentricity * 0.5);
 
             // m is cos latitude divided by the square root of 1 minus e squared sin squared

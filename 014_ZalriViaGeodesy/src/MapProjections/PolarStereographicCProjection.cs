@@ -33,7 +33,7 @@ namespace ZalriVia.Geodesy.MapProjections
 			// The hemisphere comes from the natural origin, which the parameter set puts at +90°
 			// for a standard parallel of zero or more and at −90° otherwise. 0.7853981633974483 is
 			// π/4. The result is the tF term of the standard parallel.
-			standardParallelT = ( ( projectionParameters.NaturalOrigin().IsNorthernHemisphere ) ? ( Math.Tan( 0.7853981633974483 - projectionParameters.StandardParallelLatitude() * 0.5 ) / Math.Pow( ( 1.0 + ellipsoidModel.Eccentricity * Math.Sin( projectionParameters.StandardParallelLatitude() ) ) / ( 1.0 - ellipsoidModel.Eccentricity * Math.Sin( projectionParameters.StandardParallelLatitude() ) ), ellipsoidModel.Eccentricity * 0.5 ) ) : ( Math.Tan( 0.7853981633974483 + projectionParameters.StandardParallelLatitude() * 0.5 ) / Math.Pow( ( 1.0 + ellipsoidModel.Eccentricity * Math.Sin( projectionParameters.StandardParallelLatitude() ) ) / ( 1.0 - ellipsoidModel.Eccentricity * Math.Sin( projectionParameters.StandardParallelLatitude() ) ), ellipsoidModel.Eccentricity * 0.5 ) ) );
+			standardParallelT = ( ( projectionParameters.NaturalOrigin().IsNorthernHemisphere ) ? ( Math.Tan( 0.7853981633974483 - projectionParameters.StandardParallelLatitude() * 0.5 ) * Math.Pow( ( 1.0 + ellipsoidModel.Eccentricity * Math.Sin( projectionParameters.StandardParallelLatitude() ) ) / ( 1.0 - ellipsoidModel.Eccentricity * Math.Sin( projectionParameters.StandardParallelLatitude() ) ), ellipsoidModel.Eccentricity * 0.5 ) ) : ( Math.Tan( 0.7853981633974483 + projectionParameters.StandardParallelLatitude() * 0.5 ) / Math.Pow( ( 1.0 + ellipsoidModel.Eccentricity * Math.Sin( projectionParameters.StandardParallelLatitude() ) ) / ( 1.0 - ellipsoidModel.Eccentricity * Math.Sin( projectionParameters.StandardParallelLatitude() ) ), ellipsoidModel.Eccentricity * 0.5 ) ) );
 			// mF = cos φF / sqrt(1 − e² sin² φF). On a sphere (e = 0) this is just cos φF, so φF =
 			// 60° gives mF = 0.5.
 			double standardParallelFactor = Math.Cos( projectionParameters.StandardParallelLatitude() ) / Math.Sqrt( 1.0 - Math.Pow( ellipsoidModel.Eccentricity, 2.0 ) * Math.Pow( Math.Sin( projectionParameters.StandardParallelLatitude() ), 2.0 ) );
@@ -92,15 +92,15 @@ namespace ZalriVia.Geodesy.MapProjections
 			double num4 = ellipsoidModel.GetLatitudeFromConformalLatitude( num3 );
 			double num6;
 			// At the pole both the numerator and the denominator of the arctangent below are zero.
-			// An easting within 1e-6 of the false easting takes the origin longitude directly,
+			// A point within 1e-6 of the pole takes the origin longitude directly,
 			// which avoids 0/0.
-			if ( Math.Abs( point.Easting - projectionParameters.FalseOffset().Easting ) < 1e-06 )
+			if ( num < 1e-06 )
 			{
 				num6 = projectionParameters.NaturalOrigin().Longitude;
 			}
 			else
 			{
-				num6 = projectionParameters.NaturalOrigin().IsNorthernHemisphere ? ( projectionParameters.NaturalOrigin().Longitude + Math.Atan( ( point.Easting - projectionParameters.FalseOffset().Easting ) / ( projectionParameters.FalseOffset().Northing + standardParallelRadius - point.Northing ) ) ) : ( projectionParameters.NaturalOrigin().Longitude + Math.Atan( ( point.Easting - projectionParameters.FalseOffset().Easting ) / ( point.Northing - projectionParameters.FalseOffset().Northing + standardParallelRadius ) ) );
+				num6 = projectionParameters.NaturalOrigin().IsNorthernHemisphere ? ( projectionParameters.NaturalOrigin().Longitude + Math.Atan2( ( point.Easting - projectionParameters.FalseOffset().Easting ), ( projectionParameters.FalseOffset().Northing + standardParallelRadius - point.Northing ) ) ) : ( projectionParameters.NaturalOrigin().Longitude + Math.Atan2( ( point.Easting - projectionParameters.FalseOffset().Easting ), ( point.Northing - projectionParameters.FalseOffset().Northing + standardParallelRadius ) ) );
 			}
 			GeographicPoint result = new GeographicPoint( ( Angle ) num4, ( Angle ) num6, ( Length ) point.Height, point.Epoch );
 			return result;
@@ -113,7 +113,7 @@ namespace ZalriVia.Geodesy.MapProjections
 			{
 				throw new ArgumentNullException( StringResolver.gk(-88283766) );
 			}
-			double num = Math.Abs( ( ConvertForward( point ).Northing - projectionParameters.FalseOffset().Northing ) / Math.Cos( point.Longitude ) );
+			double num = GetRadiusOfLatitudeCircle( point.Latitude );
 			// Scale is a grid radius divided by ν·cos φ, the ellipsoidal radius of the parallel.
 			// At a pole cos φ is zero.
 			double num2 = num / ( ellipsoidModel.GetRadiusOfCurvatureInThePrimeVertical( point.Latitude ) * Math.Cos( point.Latitude ) );
@@ -128,7 +128,7 @@ namespace ZalriVia.Geodesy.MapProjections
 				throw new ArgumentNullException( StringResolver.gk(-88283745) );
 			}
 			// The sign is flipped for the southern hemisphere.
-			double result = projectionParameters.NaturalOrigin().IsNorthernHemisphere ? point.Longitude : ( -point.Longitude );
+			double result = projectionParameters.NaturalOrigin().IsNorthernHemisphere ? ( point.Longitude - projectionParameters.NaturalOrigin().Longitude ) : ( projectionParameters.NaturalOrigin().Longitude - point.Longitude );
 			return result;
 		}
 		
