@@ -47,7 +47,7 @@ namespace ZalriVia.Geodesy.MapProjections
 				// A new collection is built on every read, so changes to a returned collection
 				// never reach this instance.
 				CoordinateOperationParameterCollection coordinateOperationParameterCollection = new CoordinateOperationParameterCollection();
-				coordinateOperationParameterCollection.Add( new CoordinateOperationParameterEntry( CoordinateOperationParameter.LatitudeOfStandardParallel, NaturalOrigin().Latitude ) );
+				coordinateOperationParameterCollection.Add( new CoordinateOperationParameterEntry( CoordinateOperationParameter.LatitudeOfStandardParallel, StandardParallelLatitude() ) );
 				coordinateOperationParameterCollection.Add( new CoordinateOperationParameterEntry( CoordinateOperationParameter.LongitudeOfNaturalOrigin, NaturalOrigin().Longitude ) );
 				coordinateOperationParameterCollection.Add( new CoordinateOperationParameterEntry( CoordinateOperationParameter.EastingAtFalseOrigin, FalseOffset().Easting ) );
 				coordinateOperationParameterCollection.Add( new CoordinateOperationParameterEntry( CoordinateOperationParameter.NorthingAtFalseOrigin, FalseOffset().Northing ) );
@@ -108,7 +108,7 @@ namespace ZalriVia.Geodesy.MapProjections
 		public override int GetHashCode()
 		{
 			double latitudeOfStandardParallel = StandardParallelLatitude();
-			int num2 = NaturalOrigin().GetHashCode() ^ latitudeOfStandardParallel.GetHashCode() ^ FalseOffset().GetHashCode() ^ SpatialReferenceId.GetHashCode();
+			int num2 = NaturalOrigin().GetHashCode() ^ latitudeOfStandardParallel.GetHashCode() ^ FalseOffset().GetHashCode();
 			return num2;
 		}
 		
