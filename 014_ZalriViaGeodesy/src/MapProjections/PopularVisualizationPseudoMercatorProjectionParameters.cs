@@ -95,7 +95,7 @@ namespace ZalriVia.Geodesy.MapProjections
 		
 		public override int GetHashCode()
 		{
-			int result = NaturalOrigin().GetHashCode() ^ FalseOffset().GetHashCode() ^ SpatialReferenceId.GetHashCode();
+			int result = NaturalOrigin().GetHashCode() ^ FalseOffset().GetHashCode();
 			return result;
 		}
 		
