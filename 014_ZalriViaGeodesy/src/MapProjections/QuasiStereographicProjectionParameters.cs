@@ -89,7 +89,7 @@ namespace ZalriVia.Geodesy.MapProjections
             // parameter collection. The cast throws if the provider is not a CultureInfo.
             return string.Format(
                 provider: new CoordinateOperationParameterCollectionFormatInfo((CultureInfo)formatProvider),
-                format: "Quasi Stereographic Projection({" + format + "})",
+                format: "Quasi Stereographic Projection({0:" + format + "})",
                 arg0: this.Parameters);
         }
     }
