@@ -116,7 +116,7 @@ namespace ZalriVia.Geodesy.MapProjections
         {
             return string.Format(
                 provider: new CoordinateOperationParameterCollectionFormatInfo((CultureInfo)formatProvider),
-                format: "Swiss Oblique Cylindrical Projection({" + format + "})",
+                format: "Swiss Oblique Cylindrical Projection({0:" + format + "})",
                 arg0: this.Parameters);
         }
     }
