@@ -165,6 +165,9 @@ namespace ZalriVia.Geodesy.MapProjections
         private byte eastingPrefix;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private double? unprefixedEasting;
+
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private TransverseMercatorProjectionAlgorithm algorithm;
 
         #endregion Fields
@@ -194,10 +197,11 @@ namespace ZalriVia.Geodesy.MapProjections
             set
             {
                 this.eastingPrefix = value;
+                var baseEasting = this.unprefixedEasting ??= this.projectionParameters.Offset.Easting;
                 // A false easting of zero makes Log return negative infinity; the power is then 0,
                 // and the prefix term is zero.
-                var modifierPowerOfTen = Math.Ceiling(Math.Log(this.projectionParameters.Offset.Easting, 10));
-                var modifier = this.projectionParameters.Offset.Easting + (value * Math.Pow(10, modifierPowerOfTen));
+                var modifierPowerOfTen = Math.Ceiling(Math.Log(baseEasting, 10));
+                var modifier = baseEasting + (value * Math.Pow(10, modifierPowerOfTen));
                 this.projectionParameters = new TransverseMercatorProjectionParameters(this.projectionParameters.NaturalOrigin, (ScaleFactor)this.projectionParameters.ScaleFactor, new TopocentricPoint(modifier, this.projectionParameters.Offset.Northing, LengthUnit.Meter), this.projectionParameters.SpatialReferenceId);
             }
         }
