@@ -9,8 +9,7 @@ namespace ZalriVia.Geodesy.MapProjections
         #region Constructors
 
         /// <summary>
-        /// spatialReferenceId defaults to "", so GetHashCode never dereferences null unless null is
-        /// passed explicitly.
+        /// spatialReferenceId defaults to ""; GetHashCode does not use it.
         /// </summary>
         public TransverseMercatorProjectionParameters(GeographicPoint naturalOrigin, ScaleFactor scaleFactor, TopocentricPoint offset, string spatialReferenceId = "")
         {
@@ -170,10 +169,8 @@ namespace ZalriVia.Geodesy.MapProjections
         /// </returns>
         public override int GetHashCode()
         {
-            // The hash includes SpatialReferenceId, which Equals ignores, so equal values with
-            // different identifiers usually hash differently. A null identifier throws
-            // NullReferenceException here.
-            var hashCode = this.NaturalOrigin.GetHashCode() ^ this.ScaleFactor.GetHashCode() ^ this.Offset.GetHashCode() ^ this.SpatialReferenceId.GetHashCode();
+            // The hash leaves out SpatialReferenceId, which Equals ignores.
+            var hashCode = this.NaturalOrigin.GetHashCode() ^ this.ScaleFactor.GetHashCode() ^ this.Offset.GetHashCode();
             return hashCode;
         }
 
@@ -225,10 +222,8 @@ namespace ZalriVia.Geodesy.MapProjections
         /// </returns>
         public string ToString(string format, IFormatProvider formatProvider)
         {
-            // The provider is cast straight to CultureInfo. A null provider, or one that is not a
-            // CultureInfo, fails here; the "null to use current culture" wording in the docs does
-            // not hold.
-            var formatInfo = new CoordinateOperationParameterCollectionFormatInfo((CultureInfo)formatProvider);
+            // A null provider, or one that is not a CultureInfo, falls back to the current culture.
+            var formatInfo = new CoordinateOperationParameterCollectionFormatInfo(formatProvider as CultureInfo ?? CultureInfo.CurrentCulture);
             // Builds a composite format such as "{0:G}"; an empty format gives "{0:}" and relies
             // on the format info handling an empty specifier.
             var formatString = String.Concat("{0:", format, "}");
