@@ -53,12 +53,12 @@ namespace ZalriVia.Geodesy.MapProjections
             if (point == null)
                 throw new ArgumentNullException(nameof(point));
 
-            // The zone number is the rounded count of zone widths east of the initial longitude,
+            // The zone number is the floored count of zone widths east of the initial longitude,
             // shifted by one zone so zone numbering starts at one. Example: with initial longitude
-            // 0 and width 6 degrees, a point at 10 degrees gives round(16/6) = 3.
-            var i = Math.Round((point.Longitude + projection.InitialLongitude + projection.ZoneWidth) / projection.ZoneWidth);
+            // 0 and width 6 degrees, a point at 10 degrees gives floor(16/6) = 2.
+            var i = Math.Floor((point.Longitude + projection.InitialLongitude + projection.ZoneWidth) / projection.ZoneWidth);
             // Central meridian of zone i, half a zone back from its eastern edge; with the numbers
-            // above, 3*6 - 3 = 15 degrees.
+            // above, 2*6 - 3 = 9 degrees.
             var k = i * projection.ZoneWidth - (projection.InitialLongitude + 0.5 * projection.ZoneWidth);
 
             var tmProjection = new TransverseMercatorProjection(
@@ -121,7 +121,7 @@ namespace ZalriVia.Geodesy.MapProjections
             if (point == null)
                 throw new ArgumentNullException(nameof(point));
 
-            var i = Math.Round((point.Longitude + projection.InitialLongitude + projection.ZoneWidth) / projection.ZoneWidth);
+            var i = Math.Floor((point.Longitude + projection.InitialLongitude + projection.ZoneWidth) / projection.ZoneWidth);
             var k = i * projection.ZoneWidth - (projection.InitialLongitude + 0.5 * projection.ZoneWidth);
 
             var tmProjection = new TransverseMercatorProjection(
@@ -146,7 +146,7 @@ namespace ZalriVia.Geodesy.MapProjections
             if (point == null)
                 throw new ArgumentNullException(nameof(point));
 
-            var i = Math.Round((point.Longitude + projection.InitialLongitude + projection.ZoneWidth) / projection.ZoneWidth);
+            var i = Math.Floor((point.Longitude + projection.InitialLongitude + projection.ZoneWidth) / projection.ZoneWidth);
             var k = i * projection.ZoneWidth - (projection.InitialLongitude + 0.5 * projection.ZoneWidth);
 
             var tmProjection = new TransverseMercatorProjection(
