@@ -93,14 +93,12 @@ namespace ZalriVia.Geodesy.MapProjections
         /// <inheritdoc/>
         public override int GetHashCode()
         {
-            // The hash includes SpatialReferenceId while Equals ignores it, so equal values can
-            // hash differently when only the id differs.
+            // Equals ignores SpatialReferenceId, so the hash leaves it out as well.
             return LatitudeOfNaturalOrigin.GetHashCode() ^
                 InitialLongitude.GetHashCode() ^
                 ZoneWidth.GetHashCode() ^
                 ScaleFactorAtNaturalOrigin.GetHashCode() ^
-                Offset.GetHashCode() ^
-                SpatialReferenceId.GetHashCode();
+                Offset.GetHashCode();
         }
 
         /// <inheritdoc/>
