@@ -74,8 +74,7 @@ namespace ZalriVia.Geodesy.MapProjections
         {
             return
                 Origin.GetHashCode() ^
-                FalseOrigin.GetHashCode() ^
-                SpatialReferenceId.GetHashCode();
+                FalseOrigin.GetHashCode();
         }
 
         /// <inheritdoc/>
