@@ -182,8 +182,8 @@ namespace ZalriVia.Geodesy.MapProjections
         /// <returns>A hash code for this instance that is suitable for use in hashing algorithms and data structures such as a hash table.</returns>
         public override Int32 GetHashCode()
         {
-            // The spatial reference identifier is mixed into the hash, although Equals ignores it.
-            return this.GetTopocentricOrigin().GetHashCode() ^ this.viewpointHeight.GetHashCode() ^ this.SpatialReferenceId.GetHashCode();
+            // The spatial reference identifier is left out of the hash, as Equals ignores it.
+            return this.GetTopocentricOrigin().GetHashCode() ^ this.viewpointHeight.GetHashCode();
         }
 
         /// <summary>
