@@ -15,9 +15,9 @@ namespace ZalriVia
 
         internal float LastValue
         {
-            // Returns the slot at iLastNumberChanged, which after an Add is the next one to be
-            // overwritten.
-            get { return fAllValues[iLastNumberChanged]; }
+            // Returns the slot just before iLastNumberChanged, which after an Add holds the value
+            // just written.
+            get { return fAllValues[(iLastNumberChanged + fAllValues.Length - 1) % fAllValues.Length]; }
         }
 
         internal void Reset()

@@ -18,14 +18,13 @@ namespace TorlaLin.Structs
         int rollingCounter;
 
         /// <summary>
-        /// Reads the slot at the write index, i.e. the next one to be overwritten, which is the
-        /// oldest value once the ring is full, not the value just added.
+        /// Reads the slot just before the write index, which holds the value just added.
         /// </summary>
         public float LastValue
         {
             get
             {
-                return this.fAllValues[iLastNumberChanged];
+                return this.fAllValues[(iLastNumberChanged + this.fAllValues.Length - 1) % this.fAllValues.Length];
             }
         }
 
