@@ -11,10 +11,12 @@ using TorlaLin.Forms.Digging.Projects;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.HelpClasses;
 using TorlaLin.Documentation;
+using TorlaLin.Mathematics;
 using Xunit;
 using ZalriVia.Business.Kinematics;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects;
 using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation.Export;
+using ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasses;
 using ZalriVia.ReadWriteClasses;
 
 namespace ZalriVia.Tests
@@ -170,6 +172,32 @@ namespace ZalriVia.Tests
 
                 Assert.Equal(ShowWhenImportingProjectForm.ReadStatus.DoneStoring, reader.readStatus);
                 Assert.Contains("Edge", menu.zalriViaProjectSettingsIO.ReadAllBackGroundMapNames("Ground"));
+            }
+        }
+
+        /// <summary>
+        /// A centre line of straight, clothoid, circle: the clothoid bends to the side the sign of its
+        /// radius gives, the side its circle turns to, for a right-hand and a left-hand curve alike.
+        /// </summary>
+        [Fact]
+        public void AClothoidBendsToTheSideOfItsRadius()
+        {
+            foreach (double radius in new[] { 100.0, -100.0 })
+            {
+                var line = new ClothoidLine("Centre");
+                line.clothoidParams = new[]
+                {
+                    new ClothoidParams { X = 0, Y = 0, dProfileNumber = 0, lineType = LineType.StraightLine },
+                    new ClothoidParams { X = 100, Y = 0, dProfileNumber = 100, dEndRadius = radius, dLength = 40, lineType = LineType.Clothoid },
+                    new ClothoidParams { X = 140, Y = 0, dProfileNumber = 140, dRadius = radius, lineType = LineType.CircleCurve },
+                    new ClothoidParams { X = 200, Y = 0, dProfileNumber = 200, lineType = LineType.StraightLine },
+                };
+                dVector3 onClothoid = new dVector3(), onCircle = new dVector3();
+                Assert.True(MathLibrary.GetXYCoordinateFromStationNumber(line, 130, ref onClothoid));
+                Assert.True(MathLibrary.GetXYCoordinateFromStationNumber(line, 160, ref onCircle));
+
+                Assert.Equal(Math.Sign(radius) * 1.124, onClothoid.Y, 3);
+                Assert.Equal(Math.Sign(radius), Math.Sign(onCircle.Y));
             }
         }
 
