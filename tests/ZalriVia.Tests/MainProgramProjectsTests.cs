@@ -176,6 +176,32 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// A breakline loaded for the digging window: its long piece gets extra points, and the points of
+        /// its short piece stay, so the line still starts where the file says.
+        /// </summary>
+        [Fact]
+        public void ABreaklineLoadedForDrawingKeepsThePointsOfItsShortPieces()
+        {
+            string file = Path.Combine(dataHome, "Ground.xml");
+            Directory.CreateDirectory(dataHome);
+            File.WriteAllText(file, "<?xml version=\"1.0\" encoding=\"utf-8\"?><LandXML xmlns=\"http://www.landxml.org/schema/LandXML-1.2\" version=\"1.2\"><Surfaces><Surface name=\"Ground\">"
+                + "<SourceData><Breaklines><Breakline name=\"Edge\"><PntList3D>6643400 607500 245 6643400 607504 245 6643400 607524 246</PntList3D></Breakline></Breaklines></SourceData>"
+                + "<Definition surfType=\"TIN\"><Pnts><P id=\"1\">6643400 607500 245</P><P id=\"2\">6643400 607524 246</P><P id=\"3\">6643420 607520 246</P></Pnts>"
+                + "<Faces><F>1 2 3</F></Faces></Definition></Surface></Surfaces></LandXML>");
+            using (var menu = MainMenu())
+            {
+                var reader = new ReadXMLFromFile(ReadXMLFromFile.SetProjectToLoad(file, "Ground", menu, new string[0], NewProjectValues(menu), SourceOfProjectFile.USBPen, 0L, DateTime.Now));
+                reader.ReadXMLFileNow(null);
+
+                var line = menu.zalriViaProjectSettingsIO.ReadBackGroundMapStruct("Ground", "Edge", menu, false).dVectorArray;
+                Assert.Equal(607500.0, line.First().Y);
+                Assert.Contains(line, point => point.Y == 607504.0);
+                Assert.Contains(line, point => point.Y == 607514.0);
+                Assert.Equal(607524.0, line.Last().Y);
+            }
+        }
+
+        /// <summary>
         /// A centre line of straight, clothoid, circle: the clothoid bends to the side the sign of its
         /// radius gives, the side its circle turns to, for a right-hand and a left-hand curve alike.
         /// </summary>
