@@ -43,6 +43,30 @@ namespace ZalriVia.Tests
         }
 
         [Fact]
+        public void AZippedFolderUnpackedIntoATargetNamedWithoutASeparatorKeepsItsSubfoldersInside()
+        {
+            var folder = NewFolder();
+            try
+            {
+                var source = Path.Combine(folder, "source");
+                Directory.CreateDirectory(Path.Combine(source, "sub"));
+                System.IO.File.WriteAllText(Path.Combine(source, "sub", "b.txt"), "second");
+                var zipPath = Path.Combine(folder, "update.zip");
+                new FastZip().CreateZip(zipPath, source, true, null);
+
+                var target = Path.Combine(folder, "target");
+                ZipMethods.UnzipFileInDirectory(zipPath, target);
+
+                Assert.Equal("second", System.IO.File.ReadAllText(Path.Combine(target, "sub", "b.txt")));
+                Assert.False(Directory.Exists(target + "sub"));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
         public void UnzipFileInDirectoryRefusesAnEntryThatClimbsOutOfTheTarget()
         {
             var folder = NewFolder();
