@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Serialization;
 using ZalriVia.Geodesy;
@@ -109,6 +110,38 @@ namespace ZalriVia.Tests
             Assert.Equal("EPSG:25832", read.SpatialReferenceId);
             Assert.IsType<PseudoPlateCarreeProjection>(read.MapProjection);
             Assert.Equal(CoordinateOperationMethod.Unknown, read.GeographicTransformation.Method);
+        }
+
+        /// <summary>
+        /// A localization with correction sources is read back source by source (each read passes
+        /// its element), with a blank name and a relative address as they were written.
+        /// </summary>
+        [Fact]
+        public void LocalizationWithCorrectionSourcesIsReadBack()
+        {
+            var source = new Localizer { Name = "Site A" };
+            var sources = new[]
+            {
+                new DifferentialCorrectionSource("Base 1", new Uri("ntrip://caster.example:2101/MP1"), new[] { "DE" }),
+                new DifferentialCorrectionSource(string.Empty, new Uri("MP2", UriKind.Relative), new string[0]),
+            };
+            foreach (var item in sources) source.DifferentialCorrectionSources.Add(item);
+            var text = new StringBuilder();
+            using (var writer = XmlWriter.Create(text))
+            {
+                new XmlSerializer(typeof(Localizer)).Serialize(writer, source);
+            }
+
+            var reading = Task.Run(() =>
+            {
+                using (var reader = XmlReader.Create(new StringReader(text.ToString())))
+                {
+                    return (Localizer)new XmlSerializer(typeof(Localizer)).Deserialize(reader);
+                }
+            });
+
+            Assert.True(reading.Wait(TimeSpan.FromSeconds(30)));
+            Assert.Equal(sources, reading.Result.DifferentialCorrectionSources);
         }
 
         /// <summary>
