@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Threading.Tasks;
@@ -202,6 +203,25 @@ namespace ZalriVia.Tests
         }
 
         [Fact]
+        public void ParameterSetsPrintAsTextForTheLocalizationScreen()
+        {
+            // The localization screens print each operation's parameters through ToString(culture),
+            // which passes an empty format, or through ToString().
+            var culture = CultureInfo.InvariantCulture;
+            Assert.Equal("Vertical offset = 2.5 m", new VerticalOffsetParameters(2.5, string.Empty).ToString(culture));
+            Assert.Contains("Vertical offset = 2.5 m", new VerticalOffsetAndSlopeParameters(new GeographicPoint(47d, 9d, AngleUnit.Degree), 2.5, 0d, 0d).ToString(culture));
+            Assert.Contains("GCG2016.txt", new GermanCombinedQuasigeoidFileInterpolationParameters("GCG2016.txt", GridInterpolationMethod.Bilinear).ToString(culture));
+            Assert.Contains("shift.txt", new Topocentric2DListFileInterpolationParameters("shift.txt", GridInterpolationMethod.Bilinear).ToString());
+            Assert.Contains("shift.grd", new Topocentric2DSurfer6GridBinaryFileInterpolationParameters("shift.grd", GridInterpolationMethod.Bilinear).ToString());
+            Assert.Contains("site.tri", new TopocentricTriangulationFileTransformationParameters("site.tri").ToString());
+            Assert.Contains("geoid.txt", new VertoFileInterpolationParameters("geoid.txt", GridInterpolationMethod.Bilinear).ToString());
+            Assert.Contains("Hotine-Oblique-Mercator", new HotineObliqueMercatorBProjectionParameters(new GeographicPoint(4d, 115d, AngleUnit.Degree), 0.9d, 0.9d, new ScaleFactor(0.99984), new TopocentricPoint(590476.87, 442857.65, LengthUnit.Meter)).ToString(culture));
+            Assert.NotEmpty(new MercatorAProjectionParameters(new GeographicPoint(0d, 110d, AngleUnit.Degree), new ScaleFactor(0.997), new TopocentricPoint(3900000d, 900000d, LengthUnit.Meter)).ToString(culture));
+            Assert.StartsWith("Quasi Stereographic Projection(", new QuasiStereographicProjectionParameters(new GeographicPoint(52d, 5d, AngleUnit.Degree), new ScaleFactor(1d), new TopocentricPoint(0d, 0d, LengthUnit.Meter)).ToString(culture));
+            Assert.StartsWith("Swiss Oblique Cylindrical Projection(", new SwissObliqueCylindricalProjectionParameters(new GeographicPoint(46.952406, 7.439583, AngleUnit.Degree), new ScaleFactor(1d), new TopocentricPoint(600000d, 200000d, LengthUnit.Meter)).ToString(culture));
+        }
+
+        [Fact]
         public void UnknownMethodIsRejectedBeforeTheLicenceCheck()
         {
             Assert.Throws<ArgumentException>(() => Localizer.CreateMapProjection((CoordinateOperationMethod)12345, new object[0]));
@@ -224,6 +244,17 @@ namespace ZalriVia.Tests
         public void DataCollectorFileWithoutHeaderIsRejected()
         {
             Assert.Throws<ArgumentException>(() => Localizer.CreateFromDC(new StringReader("NTsome note" + Environment.NewLine)));
+        }
+
+        [Fact]
+        public void PolarStereographicCParametersKeepTheStandardParallel()
+        {
+            // A saved localisation writes these values; the standard parallel, not the pole, has to
+            // come back when it is read.
+            var parameters = new PolarStereographicCProjectionParameters(new Angle(-67d, AngleUnit.Degree), new Angle(140d, AngleUnit.Degree), new TopocentricPoint(300000d, 200000d, LengthUnit.Meter));
+
+            var entry = System.Linq.Enumerable.Single(parameters.Parameters, p => p.Parameter == CoordinateOperationParameter.LatitudeOfStandardParallel);
+            Assert.Equal(-67d * Math.PI / 180d, entry.Value, 12);
         }
     }
 }
