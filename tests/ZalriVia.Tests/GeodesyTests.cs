@@ -246,6 +246,28 @@ namespace ZalriVia.Tests
             Assert.Throws<ArgumentException>(() => Localizer.CreateFromDC(new StringReader("NTsome note" + Environment.NewLine)));
         }
 
+        /// <summary>
+        /// A Carlson site calibration file that ends with a blank line, as editors often leave it, is
+        /// read as far as the licence check (no key is made here) instead of failing on the empty row.
+        /// </summary>
+        [Fact]
+        public void CarlsonSiteCalibrationEndingWithABlankLineIsRead()
+        {
+            var text = "1000,2000,100,1010,2005,101,P1,,1,0" + Environment.NewLine + "2000,2000,100,2010,2005,101,P2,,1,0" + Environment.NewLine + Environment.NewLine;
+
+            Assert.Throws<LicenseException>(() => Localizer.CreateFromCarlsonSiteCalibration(new StringReader(text)));
+        }
+
+        /// <summary>
+        /// A localization file that breaks off is refused, not read as an empty localization that
+        /// would pass coordinates through unprojected.
+        /// </summary>
+        [Fact]
+        public void BrokenLocalizationFileIsRefused()
+        {
+            Assert.Throws<ArgumentException>(() => Localizer.CreateFromXml(XmlReader.Create(new StringReader("<Presets><Localization srid=\"SITE:1\">")), "SITE:1"));
+        }
+
         [Fact]
         public void PolarStereographicCParametersKeepTheStandardParallel()
         {
