@@ -63,7 +63,7 @@ namespace ZalriVia.Data.Components
             if (string.IsNullOrEmpty(path))
                 return true;
             string fullBase = string.IsNullOrEmpty(basePath)
-                ? Directory.GetCurrentDirectory().TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar
+                ? Directory.GetCurrentDirectory()
                 : Path.GetFullPath(basePath);
             string fullPath = Path.GetFullPath(path);
             string trimmedBase = fullBase.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);

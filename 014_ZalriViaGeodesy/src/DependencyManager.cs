@@ -370,7 +370,6 @@ public static partial class DependencyManager
                 continue;
 
             _exception = default; // NOTE: Must reset the exception to null before initializing the background thread.
-            _manualResetEvent.Reset();
             var task = Task.Run(() => GetRemoteFile(fileName, null, default));
             // This blocks until the download task ends, after the download side sets the event.
             // The exception read next is whatever that side stored through

@@ -91,8 +91,6 @@ namespace ZalriVia.Geodesy
             {
                 foreach (XmlAttribute parameter in node.Attributes)
                 {
-                    Boolean angle = true;
-
                     // Aliases are checked first, and lookup is case-sensitive on the attribute
                     // name.
                     if (!parameterAliases.TryGetValue(parameter.Name, out String parameterName))
@@ -105,8 +103,6 @@ namespace ZalriVia.Geodesy
                         }
 
                         // Reaching this line means the name is itself a canonical parameter name.
-                        // The flag allows degree conversion on this path as well as for aliases.
-                        angle = true;
                         parameterName = parameter.Name;
                     }
 
@@ -120,7 +116,7 @@ namespace ZalriVia.Geodesy
                         // Latitude-of-origin, are converted to radians when angular. For example,
                         // LatitudeOfOrigin="45" and Latitude-of-origin="45" are both stored as
                         // about 0.785398.
-                        if ((angle) && (angularParameterNames.Contains(parameterName)))
+                        if (angularParameterNames.Contains(parameterName))
                         {
                             value = Angle.ToRadian(value, AngleUnit.Degree);
                         }

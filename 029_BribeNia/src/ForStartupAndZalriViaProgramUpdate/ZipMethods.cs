@@ -160,10 +160,6 @@ namespace ForStartupAndZalriViaProgramUpdate
             if (string.IsNullOrEmpty(baseFolder))
             {
                 fullBase = Directory.GetCurrentDirectory();
-                if (!fullBase.EndsWith(Path.DirectorySeparatorChar.ToString()))
-                {
-                    fullBase += Path.DirectorySeparatorChar;
-                }
             }
             else
             {
