@@ -4,6 +4,7 @@ namespace ZalriVia.Geodesy.PolynomialTransformations
     using System.Collections.Generic;
     using System.Diagnostics;
     using System.Globalization;
+    using System.Linq;
     using System.Runtime.CompilerServices;
 
     public readonly struct ComplexPolynomialParameters : ICoordinateOperationParameters, IFormattable, IEquatable<ComplexPolynomialParameters>
@@ -126,15 +127,15 @@ namespace ZalriVia.Geodesy.PolynomialTransformations
             ((obj is ComplexPolynomialParameters parameters) ? this.Equals(parameters) : false);
 
         /// <summary>
-        /// Coefficients are compared as array references, not element by element, and direction and
-        /// spatial reference id are not compared here, although GetHashCode includes them.
+        /// Coefficients are compared element by element, and direction and
+        /// spatial reference id are not compared here, nor does GetHashCode include them.
         /// </summary>
         public bool Equals(ComplexPolynomialParameters other) => 
-            ((((this.SourceOrdinate1().Equals(other.SourceOrdinate1()) && this.SourceOrdinate2().Equals(other.SourceOrdinate2())) && (this.TargetOrdinate1().Equals(other.TargetOrdinate1()) && this.TargetOrdinate2().Equals(other.TargetOrdinate2()))) && (this.SourceScale().Equals(other.SourceScale()) && this.TargetScale().Equals(other.TargetScale()))) && this.Coefficients().Equals(other.Coefficients()));
+            ((((this.SourceOrdinate1().Equals(other.SourceOrdinate1()) && this.SourceOrdinate2().Equals(other.SourceOrdinate2())) && (this.TargetOrdinate1().Equals(other.TargetOrdinate1()) && this.TargetOrdinate2().Equals(other.TargetOrdinate2()))) && (this.SourceScale().Equals(other.SourceScale()) && this.TargetScale().Equals(other.TargetScale()))) && this.Coefficients().SequenceEqual(other.Coefficients()));
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public override int GetHashCode() => 
-            ((((((((this.SourceOrdinate1().GetHashCode() ^ this.SourceOrdinate2().GetHashCode()) ^ this.TargetOrdinate1().GetHashCode()) ^ this.TargetOrdinate2().GetHashCode()) ^ this.SourceScale().GetHashCode()) ^ this.TargetScale().GetHashCode()) ^ this.Coefficients().GetHashCode()) ^ this.Direction().GetHashCode()) ^ (this.SpatialReferenceId?.GetHashCode() ?? 0));
+            ((((((this.SourceOrdinate1().GetHashCode() ^ this.SourceOrdinate2().GetHashCode()) ^ this.TargetOrdinate1().GetHashCode()) ^ this.TargetOrdinate2().GetHashCode()) ^ this.SourceScale().GetHashCode()) ^ this.TargetScale().GetHashCode()) ^ this.Coefficients().Aggregate(0, (h, v) => unchecked(h * 31 + v.GetHashCode())));
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public override string ToString() => 
