@@ -295,23 +295,21 @@ namespace ZalriVia.Geodesy.PolynomialTransformations
                 && this.GetTargetOrdinate2().Equals(other.GetTargetOrdinate2())
                 && this.GetSourceScale().Equals(other.GetSourceScale())
                 && this.GetTargetScale().Equals(other.GetTargetScale())
-                && this.GetSourceCoefficients().Equals(other.GetSourceCoefficients())
-                && this.GetTargetCoefficients().Equals(other.GetTargetCoefficients()));
+                && this.GetSourceCoefficients().SequenceEqual(other.GetSourceCoefficients())
+                && this.GetTargetCoefficients().SequenceEqual(other.GetTargetCoefficients()));
         }
 
         /// <inheritdoc/>
         public override int GetHashCode()
         {
-            return (((((((((this.GetSourceOrdinate1().GetHashCode()
+            return (((((((this.GetSourceOrdinate1().GetHashCode()
                 ^ this.GetSourceOrdinate2().GetHashCode())
                 ^ this.GetTargetOrdinate1().GetHashCode())
                 ^ this.GetTargetOrdinate2().GetHashCode())
                 ^ this.GetSourceScale().GetHashCode())
                 ^ this.GetTargetScale().GetHashCode())
-                ^ this.GetSourceCoefficients().GetHashCode())
-                ^ this.GetTargetCoefficients().GetHashCode())
-                ^ this.SpatialReferenceId.GetHashCode())
-                ^ this.GetDirection().GetHashCode());
+                ^ this.GetSourceCoefficients().Aggregate(0, (h, v) => unchecked(h * 31 + v.GetHashCode())))
+                ^ this.GetTargetCoefficients().Aggregate(0, (h, v) => unchecked(h * 31 + v.GetHashCode())));
         }
 
         /// <inheritdoc/>
