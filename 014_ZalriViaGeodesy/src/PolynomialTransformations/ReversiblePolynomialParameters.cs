@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Diagnostics.Contracts;
 using System.Globalization;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography.X509Certificates;
 
@@ -337,8 +338,8 @@ namespace ZalriVia.Geodesy.PolynomialTransformations
             this.Ordinate1OfEvaluationPoint().Equals(other.Ordinate1OfEvaluationPoint())
             && this.Ordinate2OfEvaluationPoint().Equals(other.Ordinate2OfEvaluationPoint())
             && this.ScalingFactorForCoordinateDifferences().Equals(other.ScalingFactorForCoordinateDifferences())
-            && this.CoefficientsA.Equals(other.CoefficientsA)
-            && this.CoefficientsB.Equals(other.CoefficientsB);
+            && this.CoefficientsA.SequenceEqual(other.CoefficientsA)
+            && this.CoefficientsB.SequenceEqual(other.CoefficientsB);
 
         public override int GetHashCode()
         {
@@ -347,10 +348,8 @@ namespace ZalriVia.Geodesy.PolynomialTransformations
             var result = Ordinate1OfEvaluationPoint().GetHashCode();
             result ^= Ordinate2OfEvaluationPoint().GetHashCode();
             result ^= ScalingFactorForCoordinateDifferences().GetHashCode();
-            result ^= CoefficientsA.GetHashCode();
-            result ^= CoefficientsB.GetHashCode();
-            result ^= OperationDirection().GetHashCode();
-            result ^= this.SpatialReferenceId.GetHashCode();
+            result ^= CoefficientsA.Aggregate(0, (h, v) => unchecked(h * 31 + v.GetHashCode()));
+            result ^= CoefficientsB.Aggregate(0, (h, v) => unchecked(h * 31 + v.GetHashCode()));
             return result;
         }
 
