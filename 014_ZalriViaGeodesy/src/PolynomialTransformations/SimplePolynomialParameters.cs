@@ -1,6 +1,7 @@
 namespace ZalriVia.Geodesy.PolynomialTransformations
 {
     using System;
+    using System.Collections;
     using System.Collections.Generic;
     using System.Diagnostics;
     using System.Diagnostics.CodeAnalysis;
@@ -70,8 +71,7 @@ namespace ZalriVia.Geodesy.PolynomialTransformations
             this.coefficientsB = new List<double>(coefficientsB).ToArray();
             this.direction = direction;
             // A null spatialReferenceId is stored as given; only the default argument supplies an
-            // empty string. GetHashCode calls GetHashCode on this value, so a null value makes
-            // GetHashCode throw.
+            // empty string.
             this.spatialReferenceId = spatialReferenceId;
         }
 
@@ -238,10 +238,11 @@ namespace ZalriVia.Geodesy.PolynomialTransformations
         /// </returns>
         public bool Equals(SimplePolynomialParameters other)
         {
-            // Array.Equals compares references, not contents, so two instances built separately
-            // from the same values are not equal; only an instance and its copies compare equal.
-            // Direction and spatial reference id take no part in this comparison.
-            return this.GetCoefficientsA().Equals(other.GetCoefficientsA()) && this.GetCoefficientsB().Equals(other.GetCoefficientsB());
+            // The coefficient arrays are compared by contents, so two instances built separately
+            // from the same values are equal. Direction and spatial reference id take no part in
+            // this comparison.
+            return StructuralComparisons.StructuralEqualityComparer.Equals(this.GetCoefficientsA(), other.GetCoefficientsA())
+                && StructuralComparisons.StructuralEqualityComparer.Equals(this.GetCoefficientsB(), other.GetCoefficientsB());
         }
 
         /// <summary>
@@ -252,10 +253,10 @@ namespace ZalriVia.Geodesy.PolynomialTransformations
         /// </returns>
         public override int GetHashCode()
         {
-            // Array hash codes are reference-based, like the comparison in Equals, so equal
-            // instances (copies of one instance) get equal hash codes. Direction and the spatial
-            // reference id take part here but not in Equals.
-            return this.GetCoefficientsA().GetHashCode() ^ this.GetCoefficientsB().GetHashCode() ^ this.GetDirection().GetHashCode() ^ this.SpatialReferenceId.GetHashCode();
+            // Array hash codes are content-based, like the comparison in Equals, so equal
+            // instances get equal hash codes. Direction and the spatial reference id take no part
+            // here, as in Equals.
+            return StructuralComparisons.StructuralEqualityComparer.GetHashCode(this.GetCoefficientsA()) ^ StructuralComparisons.StructuralEqualityComparer.GetHashCode(this.GetCoefficientsB());
         }
 
         /// <summary>
