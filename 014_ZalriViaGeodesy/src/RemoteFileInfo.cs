@@ -80,7 +80,7 @@ namespace ZalriVia.Geodesy
         /// different Kind are equal.
         /// </summary>
         public bool Equals(RemoteFileInfo other) =>
-            FileName.Equals(other.FileName, StringComparison.Ordinal) &&
+            string.Equals(FileName, other.FileName, StringComparison.Ordinal) &&
             Length.Equals(other.Length) &&
             LastWriteTime.Equals(other.LastWriteTime);
 
@@ -88,6 +88,6 @@ namespace ZalriVia.Geodesy
         /// XOR of the three field hashes keeps the hash in step with Equals, since every field
         /// compared there feeds in.
         /// </summary>
-        public override int GetHashCode() => FileName.GetHashCode() ^ Length.GetHashCode() ^ LastWriteTime.GetHashCode();
+        public override int GetHashCode() => (FileName?.GetHashCode() ?? 0) ^ Length.GetHashCode() ^ LastWriteTime.GetHashCode();
     }
 }
