@@ -49,8 +49,7 @@ namespace ZalriVia.Geodesy
             [NotNull] string transformationIdentifier,
             string spatialReferenceId = "")
         {
-            // Arguments are stored without checks. A null file name or identifier is accepted here
-            // and only fails later, when Equals or GetHashCode dereferences it.
+            // Arguments are stored without checks. A null file name or identifier is accepted here.
             this.fileNames = fileNames;
             this.transformationIdentifier = transformationIdentifier;
             this.spatialReferenceId = spatialReferenceId;
@@ -155,8 +154,8 @@ namespace ZalriVia.Geodesy
             // Only the file names and the transformation identifier are compared; two instances
             // that differ only in SpatialReferenceId are equal. Comparison is ordinal, so case
             // differences make instances unequal.
-            return fileNames.Equals(other.fileNames, StringComparison.Ordinal) &&
-                   TransformationIdentifier.Equals(other.TransformationIdentifier, StringComparison.Ordinal);
+            return string.Equals(fileNames, other.fileNames, StringComparison.Ordinal) &&
+                   string.Equals(TransformationIdentifier, other.TransformationIdentifier, StringComparison.Ordinal);
         }
 
         /// <inheritdoc cref="object.GetHashCode" />
@@ -164,8 +163,8 @@ namespace ZalriVia.Geodesy
         {
             // Hashes the same two fields that Equals compares, which keeps equal instances on
             // equal hash codes. A null field, including the null fields of a default struct,
-            // throws here just as in Equals.
-            return fileNames.GetHashCode() ^ TransformationIdentifier.GetHashCode();
+            // contributes zero to the hash.
+            return (fileNames?.GetHashCode() ?? 0) ^ (TransformationIdentifier?.GetHashCode() ?? 0);
         }
 
         /// <inheritdoc cref="object.ToString()" />
