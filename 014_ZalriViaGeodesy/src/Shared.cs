@@ -386,7 +386,7 @@ namespace ZalriVia.Geodesy
                 { LengthUnit.IndianYard1937, "y" },
                 { LengthUnit.IndianYard1962, "y" },
                 { LengthUnit.IndianYard1975, "y" },
-                { LengthUnit.StatuteMile, "m" },
+                { LengthUnit.StatuteMile, "mi" },
                 { LengthUnit.GoldCoastFoot, "'" },
                 { LengthUnit.BritishFoot1936, "'" },
                 { LengthUnit.Yard, "y" },
@@ -474,17 +474,17 @@ namespace ZalriVia.Geodesy
         case Length length:
           // A Length is formatted as its value in meters, passed back through this formatter as a
           // double.
-          return string.Format(this, @"{0:N" + format + @"}", (double)length);
+          return string.Format(this, @"{0:" + format + @"}", (double)length);
 
         // Each axis is formatted as a double through this formatter, so unit conversion and the
         // abbreviation apply to X, Y and Z separately.
         case GeocentricPoint gp:
           sb.Append("[ ");
-          sb.Append(string.Format(this, @"{0:N" + format + @"}", gp.X));
+          sb.Append(string.Format(this, @"{0:" + format + @"}", gp.X));
           sb.Append(" | ");
-          sb.Append(string.Format(this, @"{0:N" + format + @"}", gp.Y));
+          sb.Append(string.Format(this, @"{0:" + format + @"}", gp.Y));
           sb.Append(" | ");
-          sb.Append(string.Format(this, @"{0:N" + format + @"}", gp.Z));
+          sb.Append(string.Format(this, @"{0:" + format + @"}", gp.Z));
           return sb.ToString();
 
         case TopocentricPoint tp:
@@ -501,7 +501,7 @@ namespace ZalriVia.Geodesy
 
             sb.Append(tc.Abbreviation);
             sb.Append('=');
-            sb.Append(string.Format(this, @"{0:N" + format + @"}", tc.ToLength()));
+            sb.Append(string.Format(this, @"{0:" + format + @"}", tc.ToLength()));
           }
 
           return sb.ToString();
