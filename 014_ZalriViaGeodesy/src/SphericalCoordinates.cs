@@ -71,12 +71,11 @@ namespace ZalriVia.Geodesy
         }
     
         /// <summary>
-        /// A null left operand makes the two sides unequal, even when the right operand is also
-        /// null, so null == null gives false here.
+        /// A null left operand equals only a null right operand, so null == null gives true here.
         /// </summary>
-        public static bool operator ==(SphericalCoordinates left, SphericalCoordinates right) => (object)left != null && left.Equals(right);
+        public static bool operator ==(SphericalCoordinates left, SphericalCoordinates right) => (object)left == null ? (object)right == null : left.Equals(right);
 
-        public static bool operator !=(SphericalCoordinates left, SphericalCoordinates right) => (object)left == null || !left.Equals(right);
+        public static bool operator !=(SphericalCoordinates left, SphericalCoordinates right) => !(left == right);
 
         public override bool Equals(object obj)
         {
