@@ -129,7 +129,7 @@ namespace ZalriVia.Geodesy
         /// </summary>
         /// <param name="other">The length instance to compare with.</param>
         /// <returns><c>true</c> if this instance is value-equal to the passed length, otherwise, <c>false</c>.</returns>
-        public bool Equals(TopocentricCoordinate other) => RawValue().Equals(other.RawValue()) && Unit.Equals(other.Unit) && Abbreviation.Equals(other.Abbreviation, StringComparison.Ordinal);
+        public bool Equals(TopocentricCoordinate other) => RawValue().Equals(other.RawValue()) && Unit.Equals(other.Unit) && string.Equals(Abbreviation, other.Abbreviation, StringComparison.Ordinal);
 
         /// <summary>
         /// Creates a hash code for this instance.
@@ -139,7 +139,7 @@ namespace ZalriVia.Geodesy
         {
             double value = RawValue();
             LengthUnit unit = Unit;
-            return value.GetHashCode() ^ unit.GetHashCode() ^ Abbreviation.GetHashCode();
+            return value.GetHashCode() ^ unit.GetHashCode() ^ (Abbreviation?.GetHashCode() ?? 0);
         }
 
         /// <summary>
