@@ -554,13 +554,15 @@ namespace ZalriVia.Geodesy
 				throw new ArgumentOutOfRangeException(nameof(format));
 			}
 
-			// Only "N" formats are accepted, and invariant culture keeps ',' as the field
-			// separator. Its default of N2 rounds to two decimals, so the round-trip loses
+			// Only "N" formats are accepted; invariant culture without group separators keeps ','
+			// as the field separator. Its default of N2 rounds to two decimals, so the round-trip loses
 			// precision beyond that.
-			var result = $"urn:{Easting.ToString(format, CultureInfo.InvariantCulture)},{Northing.ToString(format, CultureInfo.InvariantCulture)}";
+			var numberFormat = (NumberFormatInfo)CultureInfo.InvariantCulture.NumberFormat.Clone();
+			numberFormat.NumberGroupSeparator = string.Empty;
+			var result = $"urn:{Easting.ToString(format, numberFormat)},{Northing.ToString(format, numberFormat)}";
 			if (!double.IsNaN(Height))
 			{
-				result += $",{Height.ToString(format, CultureInfo.InvariantCulture)}";
+				result += $",{Height.ToString(format, numberFormat)}";
 			}
 
 			var uri = new Uri(result);
