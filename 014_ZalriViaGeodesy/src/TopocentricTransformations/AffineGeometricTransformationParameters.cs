@@ -117,8 +117,8 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
         public override bool Equals(object obj) => obj is AffineGeometricTransformationParameters && this.Equals((AffineGeometricTransformationParameters)obj);
 
         /// <summary>
-        /// The spatial reference id is not compared here, yet it is mixed into the hash code, so
-        /// two values that differ only by id compare equal but usually hash differently.
+        /// The spatial reference id is not compared here, nor mixed into the hash code, so
+        /// two values that differ only by id compare equal and hash alike.
         /// </summary>
         public bool Equals(AffineGeometricTransformationParameters other) =>
             this.EvaluationPointInTargetCrs.Equals(other.EvaluationPointInTargetCrs)
@@ -139,8 +139,7 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
                                                                              ^ this.PointScaleFactor.GetHashCode()
                                                                              ^ this.RotationAngleOfSourceCoordinateReferenceSystemFirstAxis.GetHashCode()
                                                                              ^ this.RotationAngleOfSourceCoordinateReferenceSystemSecondAxis.GetHashCode()
-                                                                             ^ this.Method.GetHashCode()
-                                                                             ^ this.SpatialReferenceId.GetHashCode();
+                                                                             ^ this.Method.GetHashCode();
         }
 
         public override string ToString() => this.ToString(string.Empty, CultureInfo.CurrentCulture);
