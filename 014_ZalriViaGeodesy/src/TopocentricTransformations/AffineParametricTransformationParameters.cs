@@ -1,6 +1,7 @@
 namespace ZalriVia.Geodesy.TopocentricTransformations
 {
     using System;
+    using System.Collections;
     using System.Collections.Generic;
     using System.Diagnostics;
     using System.Globalization;
@@ -65,18 +66,16 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
         public override bool Equals(object obj) => obj is AffineParametricTransformationParameters && this.Equals((AffineParametricTransformationParameters)obj);
 
         /// <summary>
-        /// Array Equals compares references, not contents, so two parameter sets built from the
-        /// same numbers are not equal. The spatial reference id is ignored.
+        /// Compares the coefficient arrays element by element, so two parameter sets built from the
+        /// same numbers are equal. The spatial reference id is ignored.
         /// </summary>
-        public bool Equals(AffineParametricTransformationParameters other) => this.CoefficientsA.Equals(other.CoefficientsA) && this.CoefficientsB.Equals(other.CoefficientsB);
+        public bool Equals(AffineParametricTransformationParameters other) => StructuralComparisons.StructuralEqualityComparer.Equals(this.CoefficientsA, other.CoefficientsA) && StructuralComparisons.StructuralEqualityComparer.Equals(this.CoefficientsB, other.CoefficientsB);
 
         /// <summary>
-        /// Reference hashes of the arrays; together with the id this throws NullReferenceException
-        /// on a default struct.
+        /// Content hashes of the arrays; the id is left out, as Equals ignores it.
         /// </summary>
-        public override int GetHashCode() => this.CoefficientsA.GetHashCode()
-                                                                                 ^ this.CoefficientsB.GetHashCode()
-                                                                                 ^ this.SpatialReferenceId.GetHashCode();
+        public override int GetHashCode() => StructuralComparisons.StructuralEqualityComparer.GetHashCode(this.CoefficientsA)
+                                                                                 ^ StructuralComparisons.StructuralEqualityComparer.GetHashCode(this.CoefficientsB);
 
         public override string ToString() => this.ToString(string.Empty, CultureInfo.CurrentCulture);
 
