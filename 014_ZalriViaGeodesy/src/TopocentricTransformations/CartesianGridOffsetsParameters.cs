@@ -47,16 +47,15 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
 
         /// <summary>
         /// Equality depends only on the offsets point's Equals; the spatial reference id is left
-        /// out of equality but included in the hash.
+        /// out of equality and of the hash.
         /// </summary>
         public bool Equals(CartesianGridOffsetsParameters other) => this.Offsets.Equals(other.Offsets);
 
         /// <summary>
-        /// Throws NullReferenceException if the offsets or the id are null, for example on a
-        /// default struct.
+        /// Throws NullReferenceException if the offsets are null, for example on a default
+        /// struct.
         /// </summary>
-        public override int GetHashCode() => this.Offsets.GetHashCode()
-                                                                             ^ this.SpatialReferenceId.GetHashCode();
+        public override int GetHashCode() => this.Offsets.GetHashCode();
 
         public override string ToString() => this.ToString(string.Empty, CultureInfo.CurrentCulture);
 
