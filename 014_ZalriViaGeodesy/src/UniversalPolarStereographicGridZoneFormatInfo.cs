@@ -43,9 +43,9 @@ namespace ZalriVia.Geodesy
                 {
                     string os_lambda_value;
 
-                    // Gives one letter from the hemisphere pair: north-east is Y, north-west is
-                    // X... no, north-west is P, south-east is A and south-west is B.
-                    os_lambda_value = point.IsNorthernHemisphere ? point.IsEasternHemisphere ? "Y" : "P" : point.IsEasternHemisphere ? "A" : "B";
+                    // Gives one letter from the hemisphere pair: north-east is Z, north-west is
+                    // Y, south-east is B and south-west is A.
+                    os_lambda_value = point.IsNorthernHemisphere ? point.IsEasternHemisphere ? "Z" : "Y" : point.IsEasternHemisphere ? "B" : "A";
                     result = os_lambda_value;
                 }
             }
