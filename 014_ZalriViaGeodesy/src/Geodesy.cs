@@ -2728,10 +2728,11 @@ namespace ZalriVia.Geodesy.Wkt
 		Past = 36,
 		Towards = 37,
 		/// <summary>
-		/// AwayFrom at 38 is the highest value. Members added later should take 39 and up so that
+		/// AwayFrom at 38 was the highest value. Members added later take 39 and up so that
 		/// existing numbers keep their meaning.
 		/// </summary>
-		AwayFrom = 38
+		AwayFrom = 38,
+		SouthSouthwest = 39
 	}
 
 	#endregion

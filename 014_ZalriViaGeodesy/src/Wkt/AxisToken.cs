@@ -84,6 +84,10 @@ namespace ZalriVia.Geodesy.Wkt
                             direction = AxisDirection.South;
                             break;
 
+                        case "SOUTHSOUTHWEST":
+                            direction = AxisDirection.SouthSouthwest;
+                            break;
+
                         case "SOUTHWEST":
                             direction = AxisDirection.Southwest;
                             break;
