@@ -65,6 +65,9 @@ namespace ZalriVia.Geodesy.Rtcm3
         // Операция коррекции по сетке поправок.
         private GridShiftOperation<GeographicPoint> _gridResiduals;
 
+        // Подписчики на обновление интерполятора коррекционной сетки.
+        private EventHandler<InterpolatorUpdatedEventArgs<GeographicPoint>> _interpolatorUpdated;
+
         // Представление трансформации коррекционной сетки.
         private TransformationDimension _dimension = TransformationDimension.HorizontalAndVertical;
 
@@ -110,8 +113,7 @@ namespace ZalriVia.Geodesy.Rtcm3
         {
             _parametersRequest = parametersRequest ?? throw new ArgumentNullException(nameof(parametersRequest));
             _residualsRequest = residualsRequest ?? throw new ArgumentNullException(nameof(residualsRequest));
-            // May be null, but every refresh invokes it without a check, so a null here throws
-            // once parameters or a grid are loaded.
+            // May be null; refreshes then skip the notification.
             _parametersUpdated = parametersUpdated;
             _dimension = dimensions;
             // The filter must be set before the grid refresh below, because UpdateResiduals reads
@@ -134,14 +136,22 @@ namespace ZalriVia.Geodesy.Rtcm3
         {
             add
             {
-                // Handlers attach only to the current grid operation; they are lost when a refresh
-                // replaces it, and nothing is attached while no grid is loaded.
-                _gridResiduals?.AddInterpolatorUpdatedHandler(value);
+                // Handlers are kept and attached to the current grid operation and to every grid
+                // operation that a refresh creates later.
+                lock (_syncObj)
+                {
+                    _interpolatorUpdated += value;
+                    _gridResiduals?.AddInterpolatorUpdatedHandler(value);
+                }
             }
 
             remove
             {
-                _gridResiduals?.RemoveInterpolatorUpdatedHandler(value);
+                lock (_syncObj)
+                {
+                    _interpolatorUpdated -= value;
+                    _gridResiduals?.RemoveInterpolatorUpdatedHandler(value);
+                }
             }
         }
 
@@ -583,12 +593,13 @@ namespace ZalriVia.Geodesy.Rtcm3
         {
             _parameters = parametersRequest(point);
 
-            // Without parameters, the identity operation is used and the area check is switched
-            // off, so later points never trigger a new request until parameters exist.
+            // Without parameters, the identity operation is used and the area check stays on
+            // with an empty area, so later points trigger a new request until parameters exist.
             if (_parameters == null)
             {
                 _transformation = new NoCoordinateOperation<GeographicPoint>();
-                _canConvertReverse = false;
+                _latNorth = double.NaN;
+                _canConvertReverse = true;
 
                 return;
             }
@@ -617,18 +628,15 @@ namespace ZalriVia.Geodesy.Rtcm3
                 _parameters.SourceSystem.InverseFlattening == _parameters.TargetSystem.InverseFlattening &&
                 isZero)
             {
-                // Identity is used and the old area bounds are left in place, but
-                // _canConvertReverse false makes them unused.
+                // Identity is used; the area bounds below still limit where it applies.
                 _transformation = new NoCoordinateOperation<GeographicPoint>();
-
-                _canConvertReverse = false;
-
-                return;
             }
-
-            _transformation = Localizer.CreateGeographicTransformation(
-                _parameters.Method, args.ToArray(),
-                _parameters.SourceSystem, _parameters.TargetSystem);
+            else
+            {
+                _transformation = Localizer.CreateGeographicTransformation(
+                    _parameters.Method, args.ToArray(),
+                    _parameters.SourceSystem, _parameters.TargetSystem);
+            }
 
             // The origin is the centre of the area. Example: origin 50.0, extension 4.0 gives
             // latitudes 48.0..52.0.
@@ -641,9 +649,9 @@ namespace ZalriVia.Geodesy.Rtcm3
             _canConvertReverse = !double.IsNaN(_latNorth) && !double.IsNaN(_lonEast) &&
                                  !double.IsNaN(_latSouth) && !double.IsNaN(_lonWest);
 
-            // Fires only when a real transformation is built; the null and identity exits above
-            // return without notifying.
-            _parametersUpdated();
+            // Fires only when parameters were received; the null exit above returns without
+            // notifying.
+            _parametersUpdated?.Invoke();
         }
 
         /// <summary>
@@ -676,17 +684,21 @@ namespace ZalriVia.Geodesy.Rtcm3
                 if (_gridResiduals != null)
                 {
                     _gridResiduals = null;
-                    _parametersUpdated();
+                    _parametersUpdated?.Invoke();
                 }
 
                 return;
             }
 
             _gridResiduals = new GridShiftOperation<GeographicPoint>(_residuals);
+            if (_interpolatorUpdated != null)
+            {
+                _gridResiduals.AddInterpolatorUpdatedHandler(_interpolatorUpdated);
+            }
             // The return value is ignored; the call is kept for its effect on the new grid
             // operation.
             _gridResiduals.CoversPoint(point);
-            _parametersUpdated();
+            _parametersUpdated?.Invoke();
         }
 
         /// <summary>
