@@ -26,6 +26,8 @@ namespace ZalriVia.Geodesy.Rtcm3
         private double ie = double.NaN;
         // AUTOUPDATE: CURRENT INTERPOLATOR
         private GridShiftOperation<TopocentricPoint> ig;
+        // SUBSCRIBED INTERPOLATOR UPDATE HANDLERS
+        private EventHandler<InterpolatorUpdatedEventArgs<TopocentricPoint>> il;
         // PROPERTY MEMBERS
         private TransformationDimension ii = TransformationDimension.HorizontalAndVertical;
         private IList<Rtcm3Message> ik;
@@ -58,11 +60,10 @@ namespace ZalriVia.Geodesy.Rtcm3
         /// </summary>
         public event EventHandler<InterpolatorUpdatedEventArgs<TopocentricPoint>> InterpolatorUpdated
         {
-            // Handlers are attached to the current interpolator only. They are dropped without
-            // notice when there is none, and are lost whenever a refetch creates a new
-            // interpolator.
-            add { if (ig != null) ig.AddInterpolatorUpdatedHandler(value); }
-            remove { if (ig != null) ig.RemoveInterpolatorUpdatedHandler(value); }
+            // Handlers are kept here and attached to the current interpolator, if any, and to
+            // every new interpolator a refetch creates.
+            add { lock (hy) { il += value; if (ig != null) ig.AddInterpolatorUpdatedHandler(value); } }
+            remove { lock (hy) { il -= value; if (ig != null) ig.RemoveInterpolatorUpdatedHandler(value); } }
         }
 
         /// <summary>
@@ -420,6 +421,9 @@ namespace ZalriVia.Geodesy.Rtcm3
             }
 
             ig = new GridShiftOperation<TopocentricPoint>(ih);
+            if (il != null)
+                foreach (var h in il.GetInvocationList())
+                    ig.AddInterpolatorUpdatedHandler((EventHandler<InterpolatorUpdatedEventArgs<TopocentricPoint>>)h);
             // The coverage result is discarded here; the call just primes the new interpolator
             // with the point that triggered the fetch.
             ig.CoversPoint(point);
