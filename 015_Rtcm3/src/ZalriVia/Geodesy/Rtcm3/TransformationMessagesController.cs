@@ -411,6 +411,7 @@ namespace ZalriVia.Geodesy.Rtcm3
 							if (transformation != null)
 							{
 								coordinateSystems.Add(selector, transformation.TargetSystem.Name);
+								break;
 							}
 						}
 					}
@@ -588,22 +589,30 @@ namespace ZalriVia.Geodesy.Rtcm3
 				{
 					foreach (Rtcm3MessageBase residual in grid.GetMessages())
 					{
-						writer.Write(residual.Data);
+						WriteData(writer, residual.Data);
 					}
 				}
 
 				var topoCentric = _localization.TopocentricTransformation as Rtcm3TopocentricGridResiduals;
 				if (topoCentric != null)
 				{
-					writer.Write(topoCentric.GetResiduals().Data);
+					WriteData(writer, topoCentric.GetResiduals().Data);
 				}
 
-				writer.Write(_rotationConvention);
+				WriteData(writer, _rotationConvention);
 			}
 		}
 		#endregion
 
 		#region Private Methods
+		private static void WriteData(StreamWriter writer, IList<byte> data)
+		{
+			writer.Flush();
+			var bytes = new byte[data.Count];
+			data.CopyTo(bytes, 0);
+			writer.BaseStream.Write(bytes, 0, bytes.Length);
+		}
+
 		private static bool IsAttributeValueTrue(string attributeValue)
 		{
             if (attributeValue == null)
