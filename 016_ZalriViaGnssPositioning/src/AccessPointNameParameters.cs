@@ -113,8 +113,8 @@ namespace ZalriVia.GnssPositioning
                     {
                         AccessPointNameParameters settings = ExtractAccesspointNameSettings(virtualNode);
                         // Entries without an accessPointName attribute come back as default with a
-                        // null name, so this Length check throws on them.
-                        if (settings.AccessPointName.Length > 0)
+                        // null name, so this check skips them.
+                        if (!string.IsNullOrEmpty(settings.AccessPointName))
                         {
                             result.Add(settings);
                         }
@@ -131,7 +131,7 @@ namespace ZalriVia.GnssPositioning
                 }
 
                 AccessPointNameParameters operatorSettings = ExtractAccesspointNameSettings(node);
-                if (operatorSettings.AccessPointName.Length > 0)
+                if (!string.IsNullOrEmpty(operatorSettings.AccessPointName))
                 {
                     result.Add(operatorSettings);
                 }
