@@ -117,7 +117,7 @@ namespace ZalriVia.GnssPositioning
 		/// <returns><c>True</c> if the objects are equal; <c>false</c> otherwise.</returns>
 		public bool Equals(CellularCurrentNetwork other)
 		{
-			return this.Mode.Equals(other.Mode) && this.format.Equals(other.format) && this.OperatorName.Equals(other.OperatorName) && this.RadioAccessTechnology.Equals(other.RadioAccessTechnology);
+			return this.Mode.Equals(other.Mode) && this.format.Equals(other.format) && string.Equals(this.OperatorName, other.OperatorName) && this.RadioAccessTechnology.Equals(other.RadioAccessTechnology);
 		}
 
 		/// <summary>
@@ -126,7 +126,7 @@ namespace ZalriVia.GnssPositioning
 		/// <returns>The hash code for current object.</returns>
 		public override int GetHashCode()
 		{
-			return this.Mode.GetHashCode() ^ format.GetHashCode() ^ this.OperatorName.GetHashCode() ^ this.RadioAccessTechnology.GetHashCode();
+			return this.Mode.GetHashCode() ^ format.GetHashCode() ^ (this.OperatorName?.GetHashCode() ?? 0) ^ this.RadioAccessTechnology.GetHashCode();
 		}
 
 		public override string ToString()
