@@ -76,7 +76,14 @@ namespace ZalriVia.GnssPositioning
 		/// <returns><c>True</c> if the objects are equal; <c>false</c> otherwise.</returns>
 		public bool Equals(CellularInternetParameters other)
 		{
-			return this.AccessPointName.Equals(other.AccessPointName) && this.Credential.Equals(other.Credential) && this.Method.Equals(other.Method);
+			return this.AccessPointName.Equals(other.AccessPointName) && CredentialEquals(this.Credential, other.Credential) && this.Method.Equals(other.Method);
+		}
+
+		private static bool CredentialEquals(NetworkCredential a, NetworkCredential b)
+		{
+			if(ReferenceEquals(a, b)) return true;
+			if(a == null || b == null) return false;
+			return a.UserName == b.UserName && a.Password == b.Password && a.Domain == b.Domain;
 		}
 
 		/// <summary>
@@ -85,7 +92,7 @@ namespace ZalriVia.GnssPositioning
 		/// <returns>The hash code for current object.</returns>
 		public override int GetHashCode()
 		{
-			return this.AccessPointName.GetHashCode() ^ this.Credential.GetHashCode() ^ this.Method.GetHashCode();
+			return this.AccessPointName.GetHashCode() ^ this.Credential.UserName.GetHashCode() ^ this.Credential.Password.GetHashCode() ^ this.Method.GetHashCode();
 		}
 
 		/// <summary>
