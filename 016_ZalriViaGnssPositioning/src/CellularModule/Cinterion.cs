@@ -1031,7 +1031,7 @@ namespace ZalriVia.GnssPositioning.CellularModule
 
             // Two-digit fields at offsets 0, 3, 6, 9, 12 and 15, each followed by one separator
             // character.
-            int year = int.Parse(reply.Substring(0, 2), CultureInfo.InvariantCulture);
+            int year = 2000 + int.Parse(reply.Substring(0, 2), CultureInfo.InvariantCulture);
             int month = int.Parse(reply.Substring(3, 2), CultureInfo.InvariantCulture);
             int day = int.Parse(reply.Substring(6, 2), CultureInfo.InvariantCulture);
             int hour = int.Parse(reply.Substring(9, 2), CultureInfo.InvariantCulture);
