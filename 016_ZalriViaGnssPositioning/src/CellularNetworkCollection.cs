@@ -4,6 +4,7 @@ namespace ZalriVia.GnssPositioning
     using System.Collections;
     using System.Collections.Generic;
     using System.Globalization;
+    using System.Linq;
     using System.Text.RegularExpressions;
     using CellularModule;
 
@@ -150,9 +151,9 @@ namespace ZalriVia.GnssPositioning
 
         public override bool Equals(object obj) => obj is CellularNetworkCollection other && this.Equals(other);
 
-        public bool Equals(CellularNetworkCollection other) => this.networks.Equals(other.networks) && this.supportedModes.Equals(other.supportedModes) && this.supportedFormats.Equals(other.supportedFormats);
+        public bool Equals(CellularNetworkCollection other) => (ReferenceEquals(this.networks, other.networks) || (this.networks != null && other.networks != null && this.networks.SequenceEqual(other.networks))) && this.supportedModes.Equals(other.supportedModes) && this.supportedFormats.Equals(other.supportedFormats);
 
-        public override int GetHashCode() => this.networks.GetHashCode() ^ this.supportedModes.GetHashCode() ^ this.supportedFormats.GetHashCode();
+        public override int GetHashCode() => this.Count.GetHashCode() ^ this.supportedModes.GetHashCode() ^ this.supportedFormats.GetHashCode();
 
         /// <summary>
         /// Add, Clear and Remove always throw, matching IsReadOnly.
