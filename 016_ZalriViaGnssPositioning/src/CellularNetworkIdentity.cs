@@ -54,7 +54,7 @@ namespace ZalriVia.GnssPositioning
                                .Select(a => a.columns[1])
                                .ToList()
                                .FirstOrDefault()
-                               .Split(new[] { ';' });
+                               ?.Split(new[] { ';' }) ?? new string[0];
                     }
                 }
             }
