@@ -3,6 +3,7 @@ namespace ZalriVia.GnssPositioning
     using System;
     using System.Collections.Generic;
     using System.IO;
+    using System.Linq;
     using System.Xml;
 
     /// <summary>
@@ -98,9 +99,9 @@ namespace ZalriVia.GnssPositioning
         public bool Equals(CellularNetworkOperator other) => this.HomeNetworkIdentity.Equals(other.HomeNetworkIdentity)
                                                              && this.CountryCode.Equals(other.CountryCode)
                                                              && this.OperatorName.Equals(other.OperatorName)
-                                                             && this.AccessPointNameParameters.Equals(other.AccessPointNameParameters);
+                                                             && this.AccessPointNameParameters.SequenceEqual(other.AccessPointNameParameters);
 
-        public override int GetHashCode() => this.HomeNetworkIdentity.GetHashCode() ^ this.CountryCode.GetHashCode() ^ this.OperatorName.GetHashCode() ^ this.AccessPointNameParameters.GetHashCode();
+        public override int GetHashCode() => this.HomeNetworkIdentity.GetHashCode() ^ this.CountryCode.GetHashCode() ^ this.OperatorName.GetHashCode() ^ this.AccessPointNameParameters.Count;
 
         /// <summary>
         /// Shows the identity only, e.g. "310260", without the name or region.
