@@ -123,7 +123,7 @@ namespace ZalriVia.GnssPositioning.Cmr
             ReferenceEquals(this.satelliteIds, other.satelliteIds);
 
         /// <summary>
-        /// This needs a non-null satellite list. Because of XOR, equal sub-hashes cancel, which
+        /// A null satellite list hashes as 0. Because of XOR, equal sub-hashes cancel, which
         /// only adds collisions; Equals still decides.
         /// </summary>
         public override int GetHashCode()
@@ -132,7 +132,7 @@ namespace ZalriVia.GnssPositioning.Cmr
             this.epochTime.GetHashCode() ^
             this.validClockBias.GetHashCode() ^
             this.clockOffset.GetHashCode() ^
-            this.satelliteIds.GetHashCode();
+            (this.satelliteIds?.GetHashCode() ?? 0);
 
         /// <summary>
         /// Only the station ID is printed, so two unequal messages can look identical.
