@@ -67,10 +67,10 @@ namespace ZalriVia.GnssPositioning.Cmr
             this.basePositionPoint == other.basePositionPoint;
 
         /// <summary>
-        /// Unlike Equals, this requires non-null stationName and code, and a default value has both
+        /// Like Equals, this accepts null stationName and code, as a default value has both
         /// null.
         /// </summary>
-        public override int GetHashCode() => this.stationName.GetHashCode() ^ this.code.GetHashCode() ^ this.basePositionMode.GetHashCode() ^ this.basePositionPoint.GetHashCode();
+        public override int GetHashCode() => (this.stationName?.GetHashCode() ?? 0) ^ (this.code?.GetHashCode() ?? 0) ^ this.basePositionMode.GetHashCode() ^ this.basePositionPoint.GetHashCode();
 
         /// <summary>
         /// Uses the station name rather than a number. A null name prints as "ID=".
