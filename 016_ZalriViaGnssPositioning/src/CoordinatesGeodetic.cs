@@ -293,7 +293,7 @@ namespace ZalriVia.GnssPositioning
         {
             // Raw stored numbers and units are compared, so the same position given once in
             // degrees and once in radians is not equal.
-            return this.altitude == other.altitude && this.latitude == other.latitude && this.longitude == other.longitude && this.unitOfAltitude == other.unitOfAltitude && this.unitOfAngle == other.unitOfAngle;
+            return this.altitude.Equals(other.altitude) && this.latitude.Equals(other.latitude) && this.longitude.Equals(other.longitude) && this.unitOfAltitude == other.unitOfAltitude && this.unitOfAngle == other.unitOfAngle;
         }
 
         /// <summary>
