@@ -105,7 +105,7 @@ namespace ZalriVia.GnssPositioning
         public bool Equals(CoordinatesSpherical other)
         {
             return azimuth == other.azimuth &&
-                   elevation == other.elevation &&
+                   elevation.Equals(other.elevation) &&
                    radius == other.radius;
         }
 
