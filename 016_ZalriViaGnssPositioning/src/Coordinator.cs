@@ -135,6 +135,10 @@ namespace ZalriVia.GnssPositioning
                                     break; // Stop probing once the device has echoed the magic value.
                                 }
                             }
+                            else
+                            {
+                                portConn.DiscardInBuffer();
+                            }
                         }
                     }
                     finally
