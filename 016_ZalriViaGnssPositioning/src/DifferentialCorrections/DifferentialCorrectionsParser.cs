@@ -729,19 +729,19 @@ namespace ZalriVia.GnssPositioning.DifferentialCorrections
         private static CmrLongStationNameInformation ParseCmrLongStationName(string longStationName)
         {
             string airNavSystemStationName = string.Empty;
-            if (longStationName[1] == 'A')
+            if (longStationName.Length > 17 && longStationName[1] == 'A')
             {
                 airNavSystemStationName = longStationName.Substring(2, 16).Trim();
             }
 
             string referenczenlaLorName = string.Empty;
-            if (longStationName[22] == 'B')
+            if (longStationName.Length > 38 && longStationName[22] == 'B')
             {
                 referenczenlaLorName = longStationName.Substring(23, 16).Trim();
             }
 
             CmrBasePositionMode basePositionMode = CmrBasePositionMode.Unknown;
-            switch (longStationName[40])
+            switch (longStationName.Length > 40 ? longStationName[40] : '\0')
             {
                 case 'A':
                     basePositionMode = CmrBasePositionMode.AutonomousBasePosition;
@@ -752,7 +752,7 @@ namespace ZalriVia.GnssPositioning.DifferentialCorrections
             }
 
             CmrBasePositionPoint basePositionPoint = CmrBasePositionPoint.Unknown;
-            switch (longStationName[41])
+            switch (longStationName.Length > 41 ? longStationName[41] : '\0')
             {
                 case 'N':
                     basePositionPoint = CmrBasePositionPoint.NormalPoint;
@@ -1068,13 +1068,13 @@ namespace ZalriVia.GnssPositioning.DifferentialCorrections
         {
             int byteIndex = 6;
             bool itrfRealizationYear = (buffer[byteIndex] & (1 << 1)) == (1 << 1);
-            bool gpsIndicator = (buffer[byteIndex] & 1) == 1;
+            bool gpsIndicator = (buffer[byteIndex] & (1 << 1)) == (1 << 1);
             byteIndex++;
             double arpEcefX = ParseRtcm3EcefCoordinate(buffer.GetRange(byteIndex, 5).ToArray());
-            bool gLONASSIndicator = (buffer[byteIndex] & (1 << 6)) == (1 << 6);
+            bool gLONASSIndicator = (buffer[byteIndex - 1] & 1) == 1;
             byteIndex = 12;
             double arpEcefY = ParseRtcm3EcefCoordinate(buffer.GetRange(byteIndex, 5).ToArray());
-            bool galileoIndicator = (buffer[byteIndex] & (1 << 7)) == (1 << 7);
+            bool galileoIndicator = (buffer[7] & (1 << 7)) == (1 << 7);
             byteIndex = 17;
             double arpEcefZ = ParseRtcm3EcefCoordinate(buffer.GetRange(byteIndex, 5).ToArray());
             Rtcm3QuarterCycle quarterCycle = (Rtcm3QuarterCycle)(((buffer[byteIndex] & (3 << 6)) >> 6));
@@ -1253,17 +1253,17 @@ namespace ZalriVia.GnssPositioning.DifferentialCorrections
             dZ *= 0.001;
             byteIndex += 3;
             double decimalDivisor = 9.696273622190721e-11;
-            double rX = (int)((buffer[byteIndex] | buffer[byteIndex + 1] << 24 | buffer[byteIndex + 2] << 16 | buffer[byteIndex + 3] << 8 | buffer[byteIndex + 4]) >> 5 & 0xFFFFFFFF);
+            double rX = (int)(((long)buffer[byteIndex] << 32 | (long)buffer[byteIndex + 1] << 24 | buffer[byteIndex + 2] << 16 | buffer[byteIndex + 3] << 8 | buffer[byteIndex + 4]) >> 5 & 0xFFFFFFFF);
             rX *= decimalDivisor;
             byteIndex += 4;
-            double rY = (int)((buffer[byteIndex] | buffer[byteIndex + 1] << 24 | buffer[byteIndex + 2] << 16 | buffer[byteIndex + 3] << 8 | buffer[byteIndex + 4]) >> 5 & 0xFFFFFFFF);
+            double rY = (int)(((long)buffer[byteIndex] << 32 | (long)buffer[byteIndex + 1] << 24 | buffer[byteIndex + 2] << 16 | buffer[byteIndex + 3] << 8 | buffer[byteIndex + 4]) >> 5 & 0xFFFFFFFF);
             rY *= decimalDivisor;
             byteIndex += 4;
-            double rZ = (int)((buffer[byteIndex] | buffer[byteIndex + 1] << 24 | buffer[byteIndex + 2] << 16 | buffer[byteIndex + 3] << 8 | buffer[byteIndex + 4]) >> 5 & 0xFFFFFFFF);
+            double rZ = (int)(((long)buffer[byteIndex] << 32 | (long)buffer[byteIndex + 1] << 24 | buffer[byteIndex + 2] << 16 | buffer[byteIndex + 3] << 8 | buffer[byteIndex + 4]) >> 5 & 0xFFFFFFFF);
             rZ *= decimalDivisor;
             byteIndex += 4;
             double ds = (buffer[byteIndex] << 24 | buffer[byteIndex + 1] << 16 | buffer[byteIndex + 2] << 8 | buffer[byteIndex + 3]) >> 4 & 0x1FFFFFF;
-            ds *= 100000;
+            ds *= 0.00001;
             byteIndex += 3;
             double destinationAbridgedMolodenskiMajorAxis = (buffer[byteIndex] << 24 | buffer[byteIndex + 1] << 16 | buffer[byteIndex + 2] << 8 | buffer[byteIndex + 3]) >> 4 & 0xFFFFFF;
             if (destinationAbridgedMolodenskiMajorAxis == 0)
@@ -1340,7 +1340,7 @@ namespace ZalriVia.GnssPositioning.DifferentialCorrections
             }
 
             byteIndex++;
-            double longitudeNodeOffset = (buffer[byteIndex] << 16 | buffer[byteIndex + 1] << 8 | buffer[byteIndex]) >> 7 & 0xFFF;
+            double longitudeNodeOffset = (buffer[byteIndex] << 16 | buffer[byteIndex + 1] << 8 | buffer[byteIndex + 2]) >> 7 & 0xFFF;
             if (longitudeNodeOffset == 0)
             {
                 longitudeNodeOffset = double.NaN;
