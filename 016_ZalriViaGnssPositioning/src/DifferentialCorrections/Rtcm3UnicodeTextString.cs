@@ -163,7 +163,7 @@ namespace ZalriVia.GnssPositioning.DifferentialCorrections
         {
             // The hash is built from the same three fields Equals compares, so equal instances
             // always hash alike.
-            return referenczenlaLorId.GetHashCode() ^ text.GetHashCode() ^ timestamp.GetHashCode();
+            return referenczenlaLorId.GetHashCode() ^ (text == null ? 0 : text.GetHashCode()) ^ timestamp.GetHashCode();
         }
 
         /// <summary>
