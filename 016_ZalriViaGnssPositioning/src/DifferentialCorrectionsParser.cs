@@ -531,6 +531,7 @@ namespace ZalriVia.GnssPositioning
                         switch (messageType)
                         {
                             case 0x07:
+                                this.cmrMessageData.AddRange(this.buffer.GetRange(0, dataFieldLength + CmrFrameSize));
                                 this.cmrMessageReceivedCallback?.Invoke(null, 0x07);
                                 break;
                             case 0x93:
@@ -586,6 +587,7 @@ namespace ZalriVia.GnssPositioning
                                 this.cmrMessageReceivedCallback?.Invoke(cmrMessage, messageType);
                                 break;
                             case 0x98:
+                                this.cmrMessageData.AddRange(this.buffer.GetRange(0, dataFieldLength + CmrFrameSize));
                                 this.cmrMessageReceivedCallback?.Invoke(null, messageType);
                                 break;
                             default:
@@ -802,13 +804,13 @@ namespace ZalriVia.GnssPositioning
             bool isPhaseCenter = (byte)((this.buffer[5] & 0x02) >> 1) == 1;
             Cmr.MotionState motionState = (Cmr.MotionState)((this.buffer[8] & 0x30) >> 4);
             double tempX = (((((ulong)this.buffer[10] << 8) + this.buffer[11] << 8) + this.buffer[12] << 8) + this.buffer[13] << 8) + this.buffer[14];
-            double x = (long)tempX >> 6;
+            double x = ((long)tempX << 24) >> 30;
             short x2 = (short)((((this.buffer[14] << 8) + this.buffer[15]) & 0x3fff) - 0);
             double tempY = (((((ulong)this.buffer[16] << 8) + this.buffer[17] << 8) + this.buffer[18] << 8) + this.buffer[19] << 8) + this.buffer[20];
-            double y = (long)tempY >> 6;
+            double y = ((long)tempY << 24) >> 30;
             short y2 = (short)((((this.buffer[20] << 8) + this.buffer[21]) & 0x3fff) - 0);
             double tempZ = (((((ulong)this.buffer[22] << 8) + this.buffer[23] << 8) + this.buffer[24] << 8) + this.buffer[25] << 8) + this.buffer[26];
-            double z = (long)tempZ >> 6;
+            double z = ((long)tempZ << 24) >> 30;
             short z2 = (short)((((this.buffer[26] << 8) + this.buffer[27]) & 0x3fff) - 0);
             ZalriVia.Geodesy.GeocentricPoint geocentricPoint = new ZalriVia.Geodesy.GeocentricPoint((ZalriVia.Geodesy.Length)(x / 1000.0), (ZalriVia.Geodesy.Length)(y / 1000.0), (ZalriVia.Geodesy.Length)(z / 1000.0));
             ZalriVia.Geodesy.TopocentricPoint topocentricPoint = new ZalriVia.Geodesy.TopocentricPoint((ZalriVia.Geodesy.Length)(y2 / 1000.0), (ZalriVia.Geodesy.Length)(z2 / 1000.0), (ZalriVia.Geodesy.Length)(x2 / 1000.0));
@@ -925,13 +927,13 @@ namespace ZalriVia.GnssPositioning
 
             int posOffset = 8;
             double tempX = (((((ulong)this.cmrSrollingStationInformation[posOffset++] << 8) + this.cmrSrollingStationInformation[posOffset++] << 8) + this.cmrSrollingStationInformation[posOffset++] << 8) + this.cmrSrollingStationInformation[posOffset++] << 8) + this.cmrSrollingStationInformation[posOffset];
-            double x = (long)tempX >> 6;
+            double x = ((long)tempX << 24) >> 30;
             short x2 = (short)((((this.cmrSrollingStationInformation[posOffset++] << 8) + this.cmrSrollingStationInformation[posOffset++]) & 0x3fff) - 0);
             double tempY = (((((ulong)this.cmrSrollingStationInformation[posOffset++] << 8) + this.cmrSrollingStationInformation[posOffset++] << 8) + this.cmrSrollingStationInformation[posOffset++] << 8) + this.cmrSrollingStationInformation[posOffset++] << 8) + this.cmrSrollingStationInformation[posOffset];
-            double y = (long)tempY >> 6;
+            double y = ((long)tempY << 24) >> 30;
             short y2 = (short)((((this.cmrSrollingStationInformation[posOffset++] << 8) + this.cmrSrollingStationInformation[posOffset++]) & 0x3fff) - 0);
             double tempZ = (((((ulong)this.cmrSrollingStationInformation[posOffset++] << 8) + this.cmrSrollingStationInformation[posOffset++] << 8) + this.cmrSrollingStationInformation[posOffset++] << 8) + this.cmrSrollingStationInformation[posOffset++] << 8) + this.cmrSrollingStationInformation[posOffset];
-            double z = (long)tempZ >> 6;
+            double z = ((long)tempZ << 24) >> 30;
             short z2 = (short)((((this.cmrSrollingStationInformation[posOffset++] << 8) + this.cmrSrollingStationInformation[posOffset++]) & 0x3fff) - 0);
 
             ZalriVia.Geodesy.GeocentricPoint geocentricPoint = new ZalriVia.Geodesy.GeocentricPoint((ZalriVia.Geodesy.Length)(x / 1000.0), (ZalriVia.Geodesy.Length)(y / 1000.0), (ZalriVia.Geodesy.Length)(z / 1000.0));
