@@ -230,7 +230,7 @@ namespace ZalriVia.GnssPositioning.Geodesy
 
             do
             {
-                value = (char)reader.Read();
+                value = reader.ReadChar();
 
                 // comment until end of line
                 if (input.Length == 0 && value == '#')
