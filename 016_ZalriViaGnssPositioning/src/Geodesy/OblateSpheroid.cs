@@ -397,7 +397,7 @@ namespace ZalriVia.GnssPositioning.Geodesy
         public override int GetHashCode()
         {
             // Combines exactly the fields that Equals compares, so equal spheroids hash alike.
-            return this.a.GetHashCode() ^ this.f.GetHashCode() ^ this.name.GetHashCode();
+            return this.a.GetHashCode() ^ this.f.GetHashCode() ^ (this.name?.GetHashCode() ?? 0);
         }
 
         /// <summary>
@@ -420,7 +420,7 @@ namespace ZalriVia.GnssPositioning.Geodesy
             // WGS84 prints as "a=6378137.000 m 1/f=298.257223563".
             var output = string.Format(provider, "a={0} m 1/f={1}", this.a.ToString("F3", provider), this.InverseFlattening.ToString("F9", provider));
             // The name suffix is added only when the name is non-empty.
-            if (this.name.Length > 0)
+            if (!string.IsNullOrEmpty(this.name))
             {
                 output += string.Format(provider, " ({0})", this.name);
             }
