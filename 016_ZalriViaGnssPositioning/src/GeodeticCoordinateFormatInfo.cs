@@ -221,17 +221,17 @@ namespace ZalriVia.GnssPositioning
                 case GeodeticCoordinateFormatPattern.DegreesArcMinutes:
                     // The whole degrees and the fraction are split here. For 12.5, this gives 12°
                     // and 30.00'.
-                    var degrees = (byte)Math.Floor(coordinate);
-                    var arcminutes = (coordinate - degrees) * 60;
-                    return degrees.ToString(this.culture) + "° " + arcminutes.ToString('F' + this.precision.ToString(CultureInfo.InvariantCulture), this.culture) + "'";
+                    var degrees = (byte)Math.Floor(Math.Abs(coordinate));
+                    var arcminutes = (Math.Abs(coordinate) - degrees) * 60;
+                    return (coordinate < 0 ? this.culture.NumberFormat.NegativeSign : string.Empty) + degrees.ToString(this.culture) + "° " + arcminutes.ToString('F' + this.precision.ToString(CultureInfo.InvariantCulture), this.culture) + "'";
                 case GeodeticCoordinateFormatPattern.DegreesArcMinutesArcSeconds:
                     // 12.5125 splits into 12°, then 30.75' which is 30' plus a remainder, and that
                     // remainder is 45.00".
-                    var dd = (byte)Math.Floor(coordinate);
-                    var mm = (coordinate - dd) * 60;
+                    var dd = (byte)Math.Floor(Math.Abs(coordinate));
+                    var mm = (Math.Abs(coordinate) - dd) * 60;
                     var mmF = (byte)Math.Floor(mm);
                     var ss = (mm - mmF) * 60;
-                    return dd.ToString(this.culture) + "° " + mmF.ToString(this.culture) + "' " + ss.ToString('F' + this.precision.ToString(CultureInfo.InvariantCulture), this.culture) + '\"';
+                    return (coordinate < 0 ? this.culture.NumberFormat.NegativeSign : string.Empty) + dd.ToString(this.culture) + "° " + mmF.ToString(this.culture) + "' " + ss.ToString('F' + this.precision.ToString(CultureInfo.InvariantCulture), this.culture) + '\"';
             }
 
             // This is reached only for a pattern value without a case above.
