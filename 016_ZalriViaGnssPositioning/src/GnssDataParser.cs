@@ -507,6 +507,9 @@ public class GnssDataParser : IDisposable
 			}
 			else if (portName.Length > 0)
 			{
+				gnssDataParser?.Dispose();
+				autoBaudLock = false;
+				autoBaudWait.Reset();
 				ICollection<int> baudRates = GetBaudRates(portName);
 				// Tries each rate the port reports as settable, first without a handshake and then
 				// with RTS. Each attempt waits up to 5000 ms, so eight rates with no data take
