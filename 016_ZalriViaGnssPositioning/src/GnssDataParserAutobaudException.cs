@@ -38,8 +38,6 @@ namespace ZalriVia.GnssPositioning
         protected virtual void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             base.GetObjectData(info, context);
-            info.AddValue("InnerException", InnerException);
-            info.AddValue("Message", Message);
         }
     }
 }
