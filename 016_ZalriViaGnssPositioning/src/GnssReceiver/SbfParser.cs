@@ -376,7 +376,10 @@ namespace ZalriVia.GnssPositioning.GnssReceiver
 				if (!this.sync && length > 8000)
 				{ // Implausible block length before sync => discard data
 					this.buffer.Clear();
-					connection.DiscardInBuffer();
+					if (this.connection != null)
+					{
+						this.connection.DiscardInBuffer();
+					}
 					break;
 				}
 
