@@ -456,7 +456,7 @@ namespace ZalriVia.GnssPositioning.GnssReceiver
 			switch (ret)
 			{
 				case "cmr": return GnssReceiverPortMode.Cmr;
-				case "rtcm2": return GnssReceiverPortMode.Rtcm2;
+				case "rtcm": case "rtcm2": return GnssReceiverPortMode.Rtcm2;
 				case "rtcm3": return GnssReceiverPortMode.Rtcm3;
 				default: return GnssReceiverPortMode.None;
 			}
@@ -591,7 +591,7 @@ namespace ZalriVia.GnssPositioning.GnssReceiver
 			if (!ret.StartsWith("RE", StringComparison.Ordinal) || ret.Length <= GrilReplyHeaderLength)
 				throw new GnssRoverException(Strings.UnexpectedResponseToCommand, GnssRoverComponent.GnssReceiver, grilCommand);
 
-			ret = ret.Substring(GrilReplyHeaderLength);
+			ret = ret.Substring(GrilReplyHeaderLength + 1);
 			try { return float.Parse(ret, CultureInfo.InvariantCulture); }
 			catch (FormatException) { }
 			return float.NaN;
@@ -1089,8 +1089,7 @@ namespace ZalriVia.GnssPositioning.GnssReceiver
 						do
 						{
 							// A reply with more '{' than '}' is still arriving. More data is
-							// appended every 50 ms until the counts balance. This loop does not
-							// consult sw.
+							// appended every 50 ms until the counts balance or sw fires.
 							depth = max = 0;
 							string temp = sb;
 							for (int i = 0; i < temp.Length; i++)
@@ -1114,7 +1113,7 @@ namespace ZalriVia.GnssPositioning.GnssReceiver
 								}
 								sb += serialPort.ReadExisting();
 							}
-						} while (depth > max);
+						} while (depth > max && !sw.Alarm);
 
 						// If it's a %%out command, look for more output
 						if (!command.StartsWith("%%out", StringComparison.OrdinalIgnoreCase))
