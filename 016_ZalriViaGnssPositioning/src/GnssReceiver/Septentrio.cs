@@ -1407,7 +1407,8 @@ namespace ZalriVia.GnssPositioning.GnssReceiver
         /// The port settings are applied before the port is wrapped, and an IOException while
         /// applying them means NoConnection. NewLine "\r" ends every command with a carriage
         /// return. The read thread opens the port and signals waitThreadStart; without that signal
-        /// within defaultTimeout the result is UnknownError.
+        /// within defaultTimeout the result is NoConnection if the port could not be opened, else
+        /// UnknownError.
         /// </summary>
         public GnssRoverInitializeError Initialize(SerialPort serialPort)
         {
@@ -1428,7 +1429,7 @@ namespace ZalriVia.GnssPositioning.GnssReceiver
 
             if (!waitThreadStart.WaitOne((int)defaultTimeout.TotalMilliseconds, false))
             {
-                return GnssRoverInitializeError.UnknownError;
+                return readThread.IsAlive ? GnssRoverInitializeError.UnknownError : GnssRoverInitializeError.NoConnection;
             }
 
             return Initialize();
@@ -2952,7 +2953,9 @@ namespace ZalriVia.GnssPositioning.GnssReceiver
                             continue;
                         }
 
-                        int lastLineBreak = response.LastIndexOf("\n", lastSeparator - 1, StringComparison.Ordinal);
+                        int lastLineBreak = lastSeparator > 0
+                                                ? response.LastIndexOf("\n", lastSeparator - 1, StringComparison.Ordinal)
+                                                : -1;
                         if (lastLineBreak < 0)
                         {
                             lastLineBreak = 0;
@@ -3300,7 +3303,19 @@ namespace ZalriVia.GnssPositioning.GnssReceiver
         /// </summary>
         private void ReadThread()
         {
-            connection.Open();
+            try
+            {
+                connection.Open();
+            } catch (IOException)
+            {
+                return;
+            } catch (UnauthorizedAccessException)
+            {
+                return;
+            } catch (InvalidOperationException)
+            {
+                return;
+            }
             waitThreadStart.Set();
             while (readThreadRun)
             {
