@@ -270,6 +270,11 @@ namespace ZalriVia.GnssPositioning.GnssReceiver
                     }
                 }
 
+                if (buffer.Count < TpsFrameSize)
+                {
+                    return;
+                }
+
                 int size = 0;
                 try
                 {
@@ -347,10 +352,12 @@ namespace ZalriVia.GnssPositioning.GnssReceiver
                     size = frame.Length;
                 }
 
-                if (buffer.Count >= size)
+                if (buffer.Count < size)
                 {
-                    buffer.RemoveRange(0, size);
+                    return;
                 }
+
+                buffer.RemoveRange(0, size);
 
                 ITpsMessage tps = null;
                 try
