@@ -798,9 +798,9 @@ namespace ZalriVia.GnssPositioning
                     foreach (var output in outputs)
                     {
                         // A pair is sent only when the message is listed and its interval appears
-                        // in the receiver's NMEA interval table.
+                        // in the receiver's TPS interval table.
                         if (gnssReceiver.Capabilities.TpsMessages.Contains(output.Key) &&
-                            gnssReceiver.Capabilities.NmeaOutputIntervals.ContainsKey(output.Value))
+                            gnssReceiver.Capabilities.TpsOutputIntervals.ContainsKey(output.Value))
                         {
                             (gnssReceiver as ITpsMessageCreator).EnableTpsOutput(gnssDataPort, output.Value, output.Key);
                         }
@@ -905,9 +905,9 @@ namespace ZalriVia.GnssPositioning
                     foreach (var output in outputs)
                     {
                         // A pair is sent only when the block is listed and its interval appears in
-                        // the receiver's NMEA interval table.
+                        // the receiver's SBF interval table.
                         if (gnssReceiver.Capabilities.SbfBlocks.Contains(output.Key) &&
-                            gnssReceiver.Capabilities.NmeaOutputIntervals.ContainsKey(output.Value))
+                            gnssReceiver.Capabilities.SbfOutputIntervals.ContainsKey(output.Value))
                         {
                             (gnssReceiver as Septentrio).EnableSbfOutput(gnssDataPort, output.Value, output.Key);
                         }
@@ -3180,7 +3180,7 @@ namespace ZalriVia.GnssPositioning
                     case GnssRoverModel.Gnss1TC:
                     case GnssRoverModel.Gnss1ST:
                         Boolean charging = !(this.cellularModule as Cinterion).GetGpioPin(GpioPin.Gpio2);
-                        Boolean good = !(this.cellularModule as Cinterion).GetGpioPin(GpioPin.Gpio2);
+                        Boolean good = !(this.cellularModule as Cinterion).GetGpioPin(GpioPin.Gpio1);
                         full = (this.cellularModule as Cinterion).GetGpioPin(GpioPin.Gpio3);
                         Single voltage = Single.NaN;
                         switch (this.cellularModule.Component.ComponentId)
@@ -3467,6 +3467,7 @@ namespace ZalriVia.GnssPositioning
                                 this.gnssReceiver = new Selvatro();
                                 break;
                             case GnssRoverModel.Gnss1ST:
+                            case GnssRoverModel.Gnss2ST:
                                 Thread.Sleep(15000);
                                 this.gnssReceiver = new Septentrio(SeptentrioMode.GnssRover, this.GnssReceiverEventNotificationCallback);
                                 break;
@@ -3495,6 +3496,7 @@ namespace ZalriVia.GnssPositioning
                         }
                         // Gives the modem 5 s to come back before it is reopened.
                         Thread.Sleep(5000);
+                        String cellularModulePortName = this.cellularModule.PortName;
                         this.cellularModule.Dispose();
                         this.cellularModule = new Cinterion(this.NetworkRegistrationChangedCallback, this.InternetRegistrationChangedCallback,
                             this.ConnectionStatusCallback, this.TemperatureStateChangedCallback, this.Model);
@@ -3502,7 +3504,7 @@ namespace ZalriVia.GnssPositioning
 
                         try
                         {
-                            secondaryCellularModulePort = new SerialPort(this.cellularModule.PortName, 115200);
+                            secondaryCellularModulePort = new SerialPort(cellularModulePortName, 115200);
                         }
                         catch (IOException)
                         {
@@ -3547,7 +3549,11 @@ namespace ZalriVia.GnssPositioning
                         {
                             case GnssRoverModel.Gnss1TC:
                             case GnssRoverModel.Gnss1ST:
-                                this.uhfRadio = new Arwest(this.DifferentialCorrectionsReceivedCallback);
+                            case GnssRoverModel.Gnss2ST:
+                                if (this.uhfRadio is Satel)
+                                    this.uhfRadio = new Satel(this.DifferentialCorrectionsReceivedCallback);
+                                else
+                                    this.uhfRadio = new Arwest(this.DifferentialCorrectionsReceivedCallback);
                                 break;
                         }
                         try
