@@ -4,7 +4,7 @@ using System.Threading;
 namespace ZalriVia.GnssPositioning
 {
 	/// <summary>
-	/// Completion is signalled three ways, in order: the IsCompleted flag, the wait handle, then
+	/// Completion is signalled three ways, in order: the wait handle, the IsCompleted flag, then
 	/// the optional callback. CompletedSynchronously is always false because the worker always runs
 	/// on a pool thread.
 	/// </summary>
@@ -12,7 +12,7 @@ namespace ZalriVia.GnssPositioning
 	{
 		private readonly AsyncCallback userCallback;
 
-		private readonly bool disposed;
+		private bool disposed;
 
 		private volatile bool isCompleted;
 
@@ -76,6 +76,8 @@ namespace ZalriVia.GnssPositioning
 
 			if (disposing)
 				asyncWaitHandle = null;
+
+			disposed = true;
 		}
 
 		#endregion
@@ -95,10 +97,10 @@ namespace ZalriVia.GnssPositioning
 				}
 				finally
 				{
-					// The flag is set before the handle, so a caller that sees IsCompleted skips
+					// The handle is set before the flag, so a caller that sees IsCompleted skips
 					// the wait in End.
-					isCompleted = true;
 					asyncWaitHandle.Set();
+					isCompleted = true;
 
 					userCallback?.Invoke(this);
 				}
