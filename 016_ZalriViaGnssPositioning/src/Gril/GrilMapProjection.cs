@@ -58,8 +58,8 @@ namespace ZalriVia.GnssPositioning.Gril
                 try
                 {
                     // Create coordinates for a flat coordinate system.
-                    double northing = Double.Parse(message[8], NumberStyles.Number, CultureInfo.InvariantCulture);
-                    double easting = Double.Parse(message[9], NumberStyles.Number, CultureInfo.InvariantCulture);
+                    double northing = Double.Parse(message[9], NumberStyles.Number, CultureInfo.InvariantCulture);
+                    double easting = Double.Parse(message[8], NumberStyles.Number, CultureInfo.InvariantCulture);
                     double altitude = Double.Parse(message[10], NumberStyles.Number, CultureInfo.InvariantCulture);
 
                     // Note: WGS-84 is assumed and no datum field is provided with this sentence.
