@@ -269,6 +269,9 @@ namespace ZalriVia.GnssPositioning.Gril
                 catch (IndexOutOfRangeException)
                 {
                 }
+                catch (ArgumentOutOfRangeException)
+                {
+                }
                 catch (FormatException)
                 {
                 }
@@ -325,7 +328,8 @@ namespace ZalriVia.GnssPositioning.Gril
                 {
                     // The parsed byte is cast straight to the enum, so a number with no named
                     // member passes through as an unnamed enum value instead of Unknown.
-                    return (PositionComputationIndicator)Byte.Parse(message[4], NumberStyles.Number, CultureInfo.InvariantCulture);
+                    var indicator = (PositionComputationIndicator)Byte.Parse(message[4], NumberStyles.Number, CultureInfo.InvariantCulture);
+                    return (indicator == PositionComputationIndicator.Valid && message.Length != 29) ? PositionComputationIndicator.Unknown : indicator;
                 }
                 catch (FormatException)
                 {

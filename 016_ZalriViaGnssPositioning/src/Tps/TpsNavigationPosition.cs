@@ -21,8 +21,8 @@ namespace ZalriVia.GnssPositioning.Tps
         internal TpsNavigationPosition(Byte[] message)
         {
             // Both ',' and '@' act as separators, so a record with 29 fields gives the indices
-            // 0..28 used below. A 7-field record gets past the check, but any property that reads
-            // index 7 or higher will then throw IndexOutOfRangeException.
+            // 0..28 used below. A 7-field record gets past the check; its indicator never reads as
+            // valid, so no property reads index 7 or higher of it.
             this.message = Encoding.ASCII.GetString(message, 0, message.Length).Split(new Char[] { ',', '@' });
             // Only the field count is checked here; the contents of each field are checked lazily
             // by the properties.
@@ -68,7 +68,8 @@ namespace ZalriVia.GnssPositioning.Tps
                     return PositionComputationIndicator.Unknown;
                 try
                 {
-                    return (PositionComputationIndicator)Byte.Parse(message[4], NumberStyles.Number, CultureInfo.InvariantCulture);
+                    var indicator = (PositionComputationIndicator)Byte.Parse(message[4], NumberStyles.Number, CultureInfo.InvariantCulture);
+                    return (indicator == PositionComputationIndicator.Valid && message.Length != 29) ? PositionComputationIndicator.Unknown : indicator;
                 }
                 catch (FormatException)
                 {
@@ -189,7 +190,7 @@ namespace ZalriVia.GnssPositioning.Tps
                     double latitude = Double.Parse(message[9].Substring(1, 2), NumberStyles.Number, CultureInfo.InvariantCulture);
                     latitude += Double.Parse(message[9].Substring(4, 2), NumberStyles.Number, CultureInfo.InvariantCulture) / 60;
                     // A field shorter than 16 characters makes Substring throw
-                    // ArgumentOutOfRangeException, which is not among the exceptions caught below.
+                    // ArgumentOutOfRangeException, which gives the "no position" sentinel below.
                     latitude += Double.Parse(message[9].Substring(7, 9), NumberStyles.Number, CultureInfo.InvariantCulture) / 3600;
                     switch (message[9][0])
                     {
@@ -226,6 +227,9 @@ namespace ZalriVia.GnssPositioning.Tps
                     return new GeographicPoint(latitude, longitude, height, AngleUnit.Degree, LengthUnit.Meter);
                 }
                 catch (IndexOutOfRangeException)
+                {
+                }
+                catch (ArgumentOutOfRangeException)
                 {
                 }
                 catch (FormatException)
