@@ -86,18 +86,19 @@ namespace ZalriVia.GnssPositioning.Manufacturing
     /// <exception cref="System.NotSupportedException"></exception>
     public static bool SetGyroCalibration(this IGnssRover gnssRover)
     {
-      // Neither branch returns, so control always reaches the throw below.
+      // The real rover and the simulator are supported; any other implementation throws
+      // NotSupportedException.
       GnssRover gnssRoverImpl = gnssRover as GnssRover;
       if (gnssRoverImpl != null)
       {
-        gnssRoverImpl.SetGyroCalibration();
+        return gnssRoverImpl.SetGyroCalibration();
       }
 
       GnssRoverSimulator simulator = gnssRover as GnssRoverSimulator;
       if (simulator != null)
       {
-        // Passes the simulator back into this same extension method.
-        SetGyroCalibration(simulator);
+        // Delegates to the simulator's own calibration.
+        return simulator.SetGyroCalibration();
       }
 
       throw new System.NotSupportedException();
