@@ -775,7 +775,10 @@ namespace ZalriVia.GnssPositioning.Motherboard
       this.wait.Set();
       if (this.readThread != null)
       {
-        this.readThread.Join();
+        while (!this.readThread.Join(50))
+        {
+          this.wait.Set();
+        }
       }
 
       this.wait.Close();
