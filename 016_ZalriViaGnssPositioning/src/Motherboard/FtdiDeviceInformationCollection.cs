@@ -166,9 +166,8 @@ namespace ZalriVia.GnssPositioning.Motherboard
     /// <returns>The enumerator.</returns>
     public IEnumerator GetEnumerator()
     {
-      // Unlike Count and the indexers, enumeration does not guard the null list and throws
-      // NullReferenceException on it.
-      return this.devices.GetEnumerator();
+      // Like Count and the indexers, enumeration treats a null list as empty.
+      return this.devices == null ? new List<FtdiDeviceInformation>().GetEnumerator() : this.devices.GetEnumerator();
     }
 
     /// <summary>
@@ -177,7 +176,7 @@ namespace ZalriVia.GnssPositioning.Motherboard
     /// <returns>The enumerator.</returns>
     IEnumerator<FtdiDeviceInformation> IEnumerable<FtdiDeviceInformation>.GetEnumerator()
     {
-      return this.devices.GetEnumerator();
+      return this.devices == null ? new List<FtdiDeviceInformation>().GetEnumerator() : this.devices.GetEnumerator();
     }
 
     /// <summary>
@@ -186,7 +185,7 @@ namespace ZalriVia.GnssPositioning.Motherboard
     /// <returns>The enumerator.</returns>
     IEnumerator IEnumerable.GetEnumerator()
     {
-      return this.devices.GetEnumerator();
+      return this.devices == null ? new List<FtdiDeviceInformation>().GetEnumerator() : this.devices.GetEnumerator();
     }
   }
 }
