@@ -23,8 +23,8 @@ namespace ZalriVia.GnssPositioning.Nmea
 		{
 			nmeaFields = sentence;
 
-			// Only a minimum is enforced, yet the positions and the orientation index up to field
-			// 33, so shorter valid sentences can throw ArgumentException from GetRange.
+			// Only a minimum is enforced; the positions and the orientation read fields up to
+			// 33 only when the sentence contains them.
 			if (nmeaFields.Length < 19)
 			{
 				throw new
@@ -137,10 +137,13 @@ namespace ZalriVia.GnssPositioning.Nmea
 						{
 							itemsInPosition--;
 						}
-						positions.Add(new AlrinorPositionInformation(GnssRoverAntenna.Aux1, format,
-							                                       new List<string>(nmeaFields).GetRange(4 + i,
-							                                                                             itemsInPosition).
-								                                       ToArray()));
+						if (nmeaFields.Length >= 4 + i + itemsInPosition)
+						{
+							positions.Add(new AlrinorPositionInformation(GnssRoverAntenna.Aux1, format,
+								                                       new List<string>(nmeaFields).GetRange(4 + i,
+								                                                                             itemsInPosition).
+									                                       ToArray()));
+						}
 						break;
 				}
 
@@ -159,7 +162,7 @@ namespace ZalriVia.GnssPositioning.Nmea
 			{
 				// Orientation is read only for position-position-heading in local grid, where
 				// fields 29 to 33 follow both position blocks.
-				if (ControlType != AlrinorControlType.PositionPositionHeading || PositionFormat != AlrinorPositionFormat.LocalGrid)
+				if (ControlType != AlrinorControlType.PositionPositionHeading || PositionFormat != AlrinorPositionFormat.LocalGrid || nmeaFields.Length < 34)
 				{
 					return new AlrinorOrientationInformation(AlrinorPositionFormat.Unknown);
 				}
