@@ -143,9 +143,9 @@ namespace ZalriVia.GnssPositioning.Nmea
       get
       {
         float geoidalSeparation;
-        // AllowDecimalPoint alone rejects a leading '-', so a negative separation is returned as
-        // NaN despite the remark above.
-        if (!float.TryParse(this.nmeaFields[10], NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out geoidalSeparation))
+        // A leading '-' is accepted so that a negative separation parses; an empty field gives
+        // NaN.
+        if (!float.TryParse(this.nmeaFields[10], NumberStyles.AllowDecimalPoint | NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out geoidalSeparation))
         {
           return float.NaN;
         }
