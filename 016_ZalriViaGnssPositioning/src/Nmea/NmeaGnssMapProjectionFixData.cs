@@ -141,8 +141,8 @@ namespace ZalriVia.GnssPositioning.Nmea
       get
       {
         float geoidalSeparation;
-        // Without AllowLeadingSign a negative separation cannot parse and comes back as NaN.
-        if (!float.TryParse(this.nmeaFields[10], NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out geoidalSeparation))
+        // AllowLeadingSign lets a negative separation parse with its explicit '-' sign.
+        if (!float.TryParse(this.nmeaFields[10], NumberStyles.AllowDecimalPoint | NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out geoidalSeparation))
         {
           return float.NaN;
         }
