@@ -78,9 +78,9 @@ namespace ZalriVia.GnssPositioning.Nmea
       get
       {
         ICollection<float> residuals = new Collection<float>();
-        // The last field is excluded from the scan; fields from index 3 up to it are read as
-        // residuals.
-        for (int i = 3; i < this.nmeaFields.Length - 1; i++)
+        // The two trailing fields and the checksum (the last field) are excluded from the scan;
+        // fields from index 3 up to them are read as residuals.
+        for (int i = 3; i < this.nmeaFields.Length - 3; i++)
         {
           float residual;
           // Empty slots are skipped rather than stored as zero, so the count can be below twelve
