@@ -203,8 +203,8 @@ namespace ZalriVia.GnssPositioning.Nmea
         }
 
         float geoidalSeparation;
-        // Without a sign allowance, negative separations come back as NaN.
-        if (!float.TryParse(this.nmeaFields[11], NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out geoidalSeparation))
+        // A leading sign is allowed so negative separations parse.
+        if (!float.TryParse(this.nmeaFields[11], NumberStyles.AllowDecimalPoint | NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out geoidalSeparation))
         {
           return float.NaN;
         }
