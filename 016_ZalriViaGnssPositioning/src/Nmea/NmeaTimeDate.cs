@@ -56,7 +56,7 @@ namespace ZalriVia.GnssPositioning.Nmea
 				// in that order. For example, "-05" and "30" give -05:30:00 + 0 s. Failure of
 				// either parse gives Zero.
 				return sbyte.TryParse(nmeaFields[5], NumberStyles.Number, CultureInfo.InvariantCulture, out localMinutes) && byte.TryParse(nmeaFields[6], NumberStyles.Number, CultureInfo.InvariantCulture, out localHours)
-					? new TimeSpan(localMinutes, localHours, 0) : TimeSpan.Zero;
+					? new TimeSpan(localMinutes, localMinutes < 0 ? -localHours : localHours, 0) : TimeSpan.Zero;
 			}
 		}
 
