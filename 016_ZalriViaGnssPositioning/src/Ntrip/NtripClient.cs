@@ -228,7 +228,7 @@ namespace ZalriVia.GnssPositioning.Ntrip
 			if(status == NtripClientStatus.AuthenticationError || status == NtripClientStatus.Connected ||
 				status == NtripClientStatus.NoCaster || status == NtripClientStatus.UnknownMountpoint)
 				status = NtripClientStatus.Stopped;
-			if(status == NtripClientStatus.Stopped)
+			if(status == NtripClientStatus.Stopped && (workerThread == null || !workerThread.IsAlive))
 				return;
 			if(workerThread != null)
 			{
@@ -616,7 +616,7 @@ namespace ZalriVia.GnssPositioning.Ntrip
 					
 				}
 				catch(SocketException) { }
-				if(wait.WaitOne(1000, false))
+				if(wait.WaitOne(1000, false) || status == NtripClientStatus.Stopped)
 					break;
 			}
 			Disconnect();
