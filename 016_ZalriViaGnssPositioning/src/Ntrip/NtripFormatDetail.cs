@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 namespace ZalriVia.GnssPositioning.Ntrip
 {
     /// <summary>
@@ -53,12 +54,12 @@ namespace ZalriVia.GnssPositioning.Ntrip
         /// </summary>
         /// <param name="other">To be compared.</param>
         /// <returns>Whether they are equal.</returns>
-        public bool Equals(NtripFormatDetail other) => Comment.Equals(other.Comment) && Interval.Equals(other.Interval) && Messages.Equals(other.Messages);
+        public bool Equals(NtripFormatDetail other) => Comment.Equals(other.Comment) && Interval.Equals(other.Interval) && Messages.SequenceEqual(other.Messages);
         /// <summary>
         /// Provides hash code.
         /// </summary>
         /// <returns>Hash code based on all member fields.</returns>
-        public override int GetHashCode() => Comment.GetHashCode() ^ Interval.GetHashCode() ^ Messages.GetHashCode();
+        public override int GetHashCode() => Comment.GetHashCode() ^ Interval.GetHashCode() ^ Messages.Count.GetHashCode();
         /// <summary>
         /// Provides string representation of the object.
         /// </summary>
