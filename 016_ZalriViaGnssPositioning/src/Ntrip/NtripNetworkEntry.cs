@@ -42,7 +42,7 @@ namespace ZalriVia.GnssPositioning.Ntrip
                 var auth = NtripAuthentication.None;
                 // Only the first letter counts, regardless of case: a leading B is Basic, a
                 // leading D is Digest, and any other letter stays None.
-                switch (item.ToUpper(CultureInfo.InvariantCulture)[0])
+                switch (item.Length > 0 ? item.ToUpper(CultureInfo.InvariantCulture)[0] : '\0')
                 {
                     case 'B':
                         auth = NtripAuthentication.Basic;
@@ -57,7 +57,7 @@ namespace ZalriVia.GnssPositioning.Ntrip
             // Adds one flag per comma-separated item; a flag is true only when its item starts
             // with Y or y.
             foreach (var item in fields[4].Trim().Split(','))
-                Fee.Add(item.ToUpper(CultureInfo.InvariantCulture)[0] == 'Y');
+                Fee.Add(item.Length > 0 && item.ToUpper(CultureInfo.InvariantCulture)[0] == 'Y');
             WebNetwork = fields[5];
             WebStream = fields[6];
             WebRegistration = fields[7];
