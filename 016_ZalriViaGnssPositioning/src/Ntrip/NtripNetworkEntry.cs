@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Globalization;
+using System.Linq;
 namespace ZalriVia.GnssPositioning.Ntrip
 {
     /// <summary>
@@ -127,12 +128,12 @@ namespace ZalriVia.GnssPositioning.Ntrip
         /// </summary>
         /// <param name="other">To be compared.</param>
         /// <returns>Whether they are equal.</returns>
-        public bool Equals(NtripNetworkEntry other) => Identifier.Equals(other.Identifier) && OperatorName.Equals(other.OperatorName) && Authentication.Equals(other.Authentication) && Fee.Equals(other.Fee) && WebNetwork.Equals(other.WebNetwork) && WebStream.Equals(other.WebStream) && WebRegistration.Equals(other.WebRegistration) && Miscellaneous.Equals(other.Miscellaneous);
+        public bool Equals(NtripNetworkEntry other) => Identifier.Equals(other.Identifier) && OperatorName.Equals(other.OperatorName) && Authentication.SequenceEqual(other.Authentication) && Fee.SequenceEqual(other.Fee) && WebNetwork.Equals(other.WebNetwork) && WebStream.Equals(other.WebStream) && WebRegistration.Equals(other.WebRegistration) && Miscellaneous.Equals(other.Miscellaneous);
         /// <summary>
         /// Provides hash code.
         /// </summary>
         /// <returns>Hash code based on all member fields.</returns>
-        public override int GetHashCode() => Identifier.GetHashCode() ^ OperatorName.GetHashCode() ^ Authentication.GetHashCode() ^ Fee.GetHashCode() ^ WebNetwork.GetHashCode() ^ WebStream.GetHashCode() ^ WebRegistration.GetHashCode() ^ Miscellaneous.GetHashCode();
+        public override int GetHashCode() => Identifier.GetHashCode() ^ OperatorName.GetHashCode() ^ Authentication.Count.GetHashCode() ^ Fee.Count.GetHashCode() ^ WebNetwork.GetHashCode() ^ WebStream.GetHashCode() ^ WebRegistration.GetHashCode() ^ Miscellaneous.GetHashCode();
         /// <summary>
         /// Provides a string representing the object.
         /// </summary>

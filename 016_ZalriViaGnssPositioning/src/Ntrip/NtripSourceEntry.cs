@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Globalization;
+using System.Linq;
 using System.Text.RegularExpressions;
 using ZalriVia.Geodesy;
 
@@ -369,8 +370,8 @@ namespace ZalriVia.GnssPositioning.Ntrip
         /// </summary>
         public bool Equals(NtripSourceEntry other)
         {
-            return this.Mountpoint.Equals(other.Mountpoint) && this.Identifier.Equals(other.Identifier) && this.Format.Equals(other.Format) && this.FormatDetails.Equals(other.FormatDetails) &&
-                   this.Carriers.Equals(other.Carriers) && this.NavigationSystems.Equals(other.NavigationSystems) && this.Network.Equals(other.Network) && this.CountryCode.Equals(other.CountryCode) && this.Coordinates.Equals(other.Coordinates) && this.Nmea.Equals(other.Nmea) &&
+            return this.Mountpoint.Equals(other.Mountpoint) && this.Identifier.Equals(other.Identifier) && this.Format.Equals(other.Format) && this.FormatDetails.SequenceEqual(other.FormatDetails) &&
+                   this.Carriers.SequenceEqual(other.Carriers) && this.NavigationSystems.SequenceEqual(other.NavigationSystems) && this.Network.Equals(other.Network) && this.CountryCode.Equals(other.CountryCode) && this.Coordinates.Equals(other.Coordinates) && this.Nmea.Equals(other.Nmea) &&
                    this.Solution.Equals(other.Solution) && this.Generator.Equals(other.Generator) && this.Compression.Equals(other.Compression) && this.Authentication.Equals(other.Authentication) && this.Fee.Equals(other.Fee) && this.Bitrate.Equals(other.Bitrate) && this.Miscellaneous.Equals(other.Miscellaneous) &&
                    Object.Equals(this.Distance, other.Distance);
         }
@@ -386,7 +387,7 @@ namespace ZalriVia.GnssPositioning.Ntrip
 
         public override int GetHashCode()
         {
-            return this.Mountpoint.GetHashCode() ^ this.Identifier.GetHashCode() ^ this.Format.GetHashCode() ^ this.FormatDetails.GetHashCode() ^ this.Carriers.GetHashCode() ^ this.NavigationSystems.GetHashCode() ^ this.Network.GetHashCode() ^ this.CountryCode.GetHashCode() ^ this.Coordinates.GetHashCode() ^
+            return this.Mountpoint.GetHashCode() ^ this.Identifier.GetHashCode() ^ this.Format.GetHashCode() ^ this.FormatDetails.Count.GetHashCode() ^ this.Carriers.Count.GetHashCode() ^ this.NavigationSystems.Count.GetHashCode() ^ this.Network.GetHashCode() ^ this.CountryCode.GetHashCode() ^ this.Coordinates.GetHashCode() ^
                    this.Nmea.GetHashCode() ^ this.Solution.GetHashCode() ^ this.Generator.GetHashCode() ^ this.Compression.GetHashCode() ^ this.Authentication.GetHashCode() ^ this.Fee.GetHashCode() ^ this.Bitrate.GetHashCode() ^ this.Miscellaneous.GetHashCode() ^ (this.Distance is null ? 0 : this.Distance.GetHashCode());
         }
 
