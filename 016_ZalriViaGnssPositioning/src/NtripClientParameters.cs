@@ -190,7 +190,7 @@ namespace ZalriVia.GnssPositioning
 		/// The password of the user logging on to the caster.
 		/// </param>
 		public NtripClientParameters(string hostName, int port, string mountpoint, string userName, string password)
-			: this(hostName, port, mountpoint, userName, password, NtripVersion.Ntrip2, NtripPositionInterval.Default)
+			: this(hostName, port, mountpoint, userName, password, NtripVersion.Unknown, NtripPositionInterval.Default)
 		{
 		}
 
@@ -414,8 +414,8 @@ namespace ZalriVia.GnssPositioning
 		/// </returns>
 		public static NtripClientParameters Gpuid(string hostName, int port, string userName, string password)
 		{
-			// Goes through the five-argument overload, so the version is Ntrip2, not Unknown as it
-			// is for DirectTcp.
+			// Goes through the five-argument overload, so the version is Unknown, as it is for
+			// DirectTcp.
 			return new NtripClientParameters(hostName, port, string.Empty, userName, password);
 		}
 
