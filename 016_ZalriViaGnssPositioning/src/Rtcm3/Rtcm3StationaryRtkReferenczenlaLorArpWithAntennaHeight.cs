@@ -14,9 +14,9 @@ namespace ZalriVia.GnssPositioning.Rtcm3
         /// </summary>
         public bool Gnss
         {
-            // The flag bits of byte 7 follow the 6 reserved ITRF-year bits; bit 0x01 is the
+            // The flag bits follow the 6 reserved ITRF-year bits of byte 6; bit 0x40 of byte 7 is the
             // reference-station indicator.
-            get { return (Data[7] & 0x02) == 0x02; }
+            get { return (Data[6] & 0x02) == 0x02; }
         }
 
         /// <summary>
@@ -24,7 +24,7 @@ namespace ZalriVia.GnssPositioning.Rtcm3
         /// </summary>
         public bool Glonass
         {
-            get { return (Data[7] & 0x04) == 0x04; }
+            get { return (Data[6] & 0x01) == 0x01; }
         }
 
         /// <summary>
@@ -32,7 +32,7 @@ namespace ZalriVia.GnssPositioning.Rtcm3
         /// </summary>
         public bool Galileo
         {
-            get { return (Data[7] & 0x08) == 0x08; }
+            get { return (Data[7] & 0x80) == 0x80; }
         }
 
         /// <summary>
@@ -43,8 +43,8 @@ namespace ZalriVia.GnssPositioning.Rtcm3
         /// </summary>
         public bool SingleReferencePoint
         {
-            // This is true when bit 0x01 is clear; the summary above describes the set state.
-            get { return (Data[7] & 0x01) == 0x00; }
+            // This is true when bit 0x40 is clear; the summary above describes the set state.
+            get { return (Data[7] & 0x40) == 0x00; }
         }
 
         /// <summary>
@@ -61,9 +61,9 @@ namespace ZalriVia.GnssPositioning.Rtcm3
         {
             get
             {
-                var x = BigEndianBitConverter.ToInt64(Data, 8, 2, 38);
-                var y = BigEndianBitConverter.ToInt64(Data, 13, 0, 38);
-                var z = BigEndianBitConverter.ToInt64(Data, 17, 6, 38);
+                var x = BigEndianBitConverter.ToInt64(Data, 7, 2, 38);
+                var y = BigEndianBitConverter.ToInt64(Data, 12, 2, 38);
+                var z = BigEndianBitConverter.ToInt64(Data, 17, 2, 38);
 
                 // The 38-bit signed values are in units of 0.1 mm, and dividing by 10000 gives
                 // metres.
