@@ -366,7 +366,7 @@ namespace ZalriVia.GnssPositioning.Rtcm3
                     return 0;
                 }
 
-                return BigEndianBitConverter.ToByte(Data, 1136, 0, 8);
+                return BigEndianBitConverter.ToByte(Data, 1136 >> 3, 1136 % 8, 8);
             }
         }
 
