@@ -14,11 +14,11 @@ namespace ZalriVia.GnssPositioning.Rtcm3
         {
             get
             {
-                // Byte 6 is used as the byte count of the UTF-8 text starting at byte 7, so a
+                // Byte 11 is used as the byte count of the UTF-8 text starting at byte 12, so a
                 // multi-byte character counts by its bytes.
-                var length = Data[6];
+                var length = Data[11];
 
-                var text = Encoding.UTF8.GetString(new List<byte>(Data).ToArray(), 7, length);
+                var text = Encoding.UTF8.GetString(new List<byte>(Data).ToArray(), 12, length);
                 return text;
             }
         }
