@@ -37,13 +37,12 @@ namespace ZalriVia.GnssPositioning.Sbf{
 		/// </summary>
 		public ICollection<short> ISamples{
 			get{
-				// The array length is N, but only every second index is filled, since i steps by
-				// 2. The other entries stay zero.
+				// The array length is N; each sample is an I byte followed by a Q byte.
 				var data = new short[this.N];
 				// The length check stops the read at the end of the buffer when N claims more
 				// samples than are present.
-				for( var i = 0; i < this.N && 28 + i < this.Data.Length; i += 2 )
-					data[i] = ( sbyte )this.Data[28 + i];
+				for( var i = 0; i < this.N && 28 + 2 * i < this.Data.Length; i++ )
+					data[i] = ( sbyte )this.Data[28 + 2 * i];
 				return data;
 			}
 		}
@@ -54,8 +53,8 @@ namespace ZalriVia.GnssPositioning.Sbf{
 		public ICollection<short> QSamples{
 			get{
 				var data = new short[this.N];
-				for( var i = 0; i < this.N && 29 + i < this.Data.Length; i += 2 )
-					data[i] = ( sbyte )this.Data[29 + i];
+				for( var i = 0; i < this.N && 29 + 2 * i < this.Data.Length; i++ )
+					data[i] = ( sbyte )this.Data[29 + 2 * i];
 				return data;
 			}
 		}
