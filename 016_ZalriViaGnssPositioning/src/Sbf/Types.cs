@@ -144,31 +144,31 @@ namespace ZalriVia.GnssPositioning.Sbf
 	public readonly struct WideAreaCorrections : IEquatable<WideAreaCorrections>
 	{
 		/// <summary>
-		/// Each property tests the whole byte for equality, so only a single-flag value makes one
-		/// true; 0x03 leaves all false.
+		/// Each property tests its own bit, so several can be true at once; 0x03 makes the first
+		/// two true.
 		/// </summary>
 		readonly byte data;
 		internal WideAreaCorrections(byte data) { this.data = data; }
 		/// <summary>
 		/// Orbit and satellite clock corrections are used.
 		/// </summary>
-		public bool OrbitAndSatelliteClockCorrectionInformationInUse { get { return (data == 0x01); } }
+		public bool OrbitAndSatelliteClockCorrectionInformationInUse { get { return (data & 0x01) == 0x01; } }
 		/// <summary>
 		/// Range corrections are used e.g. for a SBAS system.
 		/// </summary>
-		public bool RangeCorrectionInformationInUse { get { return (data == 0x02); } }
+		public bool RangeCorrectionInformationInUse { get { return (data & 0x02) == 0x02; } }
 		/// <summary>
 		/// Ionospheric corrections are used, e.g. for a L-band solution.
 		/// </summary>
-		public bool IonosphericInformationInUse { get { return (data == 0x04); } }
+		public bool IonosphericInformationInUse { get { return (data & 0x04) == 0x04; } }
 		/// <summary>
 		/// Orbit accuracy of the RTK corrections is within a few centimeters.
 		/// </summary>
-		public bool OrbitAccuracyInformationInUse { get { return (data == 0x08); } }
+		public bool OrbitAccuracyInformationInUse { get { return (data & 0x08) == 0x08; } }
 		/// <summary>
 		/// Position computation has been configured for precision approach mode according to DO229, which includes integrity monitoring.
 		/// </summary>
-		public bool Do229PrecisionApproachModeActive { get { return (data == 0x10); } }
+		public bool Do229PrecisionApproachModeActive { get { return (data & 0x10) == 0x10; } }
 		public static bool operator ==(WideAreaCorrections left, WideAreaCorrections right) { return left.Equals(right); }
 		public static bool operator !=(WideAreaCorrections left, WideAreaCorrections right) { return !left.Equals(right); }
 		public override bool Equals(object obj) { return (obj is WideAreaCorrections) && this.Equals((WideAreaCorrections)obj); }
