@@ -156,6 +156,13 @@ namespace ZalriVia.GnssPositioning
 
         private void SbfBlockReceivedCallback(ISbfBlock block)
         {
+            // Real-time pacing: each PVTGeodetic block, one per epoch, holds the replay back for
+            // up to one second. Stop sets the same event, which ends the wait at once.
+            if (RealTime && block is SbfPvtGeodetic)
+            {
+                wait.WaitOne(1000, false);
+            }
+
             if (SbfBlockReceived == null) return;
 
             // The block is wrapped here so the handler receives it on a pool thread.
