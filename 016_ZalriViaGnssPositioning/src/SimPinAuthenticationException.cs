@@ -54,7 +54,6 @@ namespace ZalriVia.GnssPositioning
         protected virtual void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             base.GetObjectData(info, context);
-            info.AddValue("Message", Message);
             info.AddValue("PinAUthentication", PinAuthentication);
         }
     }
