@@ -351,7 +351,7 @@ namespace ZalriVia.GnssPositioning
                                                     int j = 0;
                                                     foreach (SkyPlotInformation satelliteInformation in SatellitesInView)
                                                     {
-                                                        if (satelliteInformation.Constellation == constellation)
+                                                        if (satelliteInformation.Constellation == constellation && !satelliteInformation.Located)
                                                         {
                                                             SolidBrush brush = null;
                                                             switch (satelliteInformation.Constellation)
@@ -625,7 +625,7 @@ namespace ZalriVia.GnssPositioning
         /// </summary>
         private void ConstellationLegend(Graphics graphics, GnssConstellation constellation, PointF point)
         {
-            if (!ConstellationColors.ContainsKey(constellation) && !ConstellationNames.ContainsKey(constellation))
+            if (!ConstellationColors.ContainsKey(constellation) || !ConstellationNames.ContainsKey(constellation))
             {
                 return;
             }
