@@ -64,10 +64,10 @@ namespace ZalriVia.GnssPositioning
 
         public override int GetHashCode()
         {
-            // Both strings are expected to be non-null for hashing to work.
+            // A null string contributes zero to the hash.
             return
-                this.acquiring.GetHashCode() ^
-                this.elevationMask.GetHashCode();
+                (this.acquiring == null ? 0 : this.acquiring.GetHashCode()) ^
+                (this.elevationMask == null ? 0 : this.elevationMask.GetHashCode());
         }
     }
 }
