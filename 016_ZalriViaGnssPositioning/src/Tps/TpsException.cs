@@ -62,9 +62,6 @@ namespace ZalriVia.GnssPositioning.Tps
         protected virtual void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             base.GetObjectData(info, context);
-
-            info.AddValue("Message", this.Message);
-            info.AddValue("InnerException", this.InnerException);
         }
     }
 }
