@@ -466,7 +466,7 @@ namespace ZalriVia.GnssPositioning.UhfRadio
                         break;
                     case "CMPT":
                         // EASy Mode = 1, Normal (PTP 450i) Mode= 0
-                        if ((compatibility == UhfRadioCompatibility.Unknown) && (value == "1"))
+                        if ((compatibility == UhfRadioCompatibility.Satelline3AS) && (value == "1"))
                         {
                             compatibility = UhfRadioCompatibility.SatellineEasy;
                         }
