@@ -34,6 +34,8 @@ namespace ZalriVia.GnssPositioning.UhfRadio
         private volatile Thread readThread;
         private volatile InterfaceMode mode;
         private volatile bool suspendRead;
+        private volatile bool cancelModeSwitch;
+        private volatile Thread switcherThread;
         private SerialPort serialPort;
         private ICollection<string> supportedFirmwareVersions;
         private readonly ICollection<string> supportedM3R3FirmwareVersions = new Collection<string>() { "V07.20.1.0.9.3" };
@@ -378,6 +380,7 @@ namespace ZalriVia.GnssPositioning.UhfRadio
 
         public void Reset()
         {
+            this.SelectInterface(InterfaceMode.Maintenance);
             this.SLCommand("SL@X=9");
         }
 
@@ -513,6 +516,11 @@ namespace ZalriVia.GnssPositioning.UhfRadio
                 this.readThread.Join();
             }
 
+            if (this.switcherThread != null)
+            {
+                this.switcherThread.Join();
+            }
+
             this.wait.Close();
             this.replyReady.Close();
 
@@ -645,15 +653,15 @@ namespace ZalriVia.GnssPositioning.UhfRadio
 
         /// <summary>
         /// Sends "+++" to enter maintenance or "---" to leave it, one character at a time. It
-        /// repeats until the radio answers "OK", the maintenance check matches, or wait is set. The
-        /// caller waits only defaultTimeout for this.
+        /// repeats until the radio answers "OK", the maintenance check matches, wait is set, or the
+        /// caller cancels it after waiting defaultTimeout.
         /// </summary>
         private void ModeSwitcherThread(InterfaceMode mode)
         {
             string sequence = mode == InterfaceMode.Maintenance ? "+++" : "---";
             int count = 0;
 
-            while (true)
+            while (!this.cancelModeSwitch)
             {
                 count++;
 
@@ -745,6 +753,7 @@ namespace ZalriVia.GnssPositioning.UhfRadio
         /// </summary>
         private void SelectInterface(InterfaceMode mode)
         {
+            this.suspendedRead.Reset();
             this.suspendRead = true;
 
             if (!this.suspendedRead.WaitOne((int)defaultTimeout.TotalMilliseconds, false))
@@ -758,10 +767,14 @@ namespace ZalriVia.GnssPositioning.UhfRadio
                 Priority = ThreadPriority.AboveNormal
             };
 
+            this.cancelModeSwitch = false;
+            this.switcherThread = modeSwitcherThread;
             modeSwitcherThread.Start();
 
             if (!modeSwitcherThread.Join(defaultTimeout))
             {
+                this.cancelModeSwitch = true;
+                modeSwitcherThread.Join();
                 throw new GnssRoverException(Strings.ResponseTimeout + " " + defaultTimeout.ToString(), GnssRoverComponent.UhfRadio, mode == InterfaceMode.Maintenance ? "+++" : "---");
             }
 
