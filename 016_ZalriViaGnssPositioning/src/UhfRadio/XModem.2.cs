@@ -56,9 +56,18 @@ namespace ZalriVia.GnssPositioning.UhfRadio
                     byte packetIndex = 1;
                     while (reader.BaseStream.Position < reader.BaseStream.Length)
                     {
-                        // The last block may hold fewer than 128 bytes; it is sent as read,
-                        // without padding.
+                        // The last block may hold fewer than 128 bytes; it is padded to 128 bytes
+                        // with 0x1A (SUB).
                         byte[] block = reader.ReadBytes(128);
+                        if (block.Length < 128)
+                        {
+                            int read = block.Length;
+                            Array.Resize(ref block, 128);
+                            for (int i = read; i < block.Length; ++i)
+                            {
+                                block[i] = 0x1A;
+                            }
+                        }
                         byte checksum = AddChecksum.Calculate(block);
 
                         // Create packet.
@@ -176,9 +185,9 @@ namespace ZalriVia.GnssPositioning.UhfRadio
                         }
                     }
 
-                    // Also reached after a NAK, so a NAK and a real timeout both set timedout; as
-                    // a result a single NAK leads to the exception below rather than a resend.
-                    if (tryCount == TRY_MAX_COUNT)
+                    // Only the last wait step without a reply sets timedout; after a NAK the
+                    // counter is past this value, so the loop ends and the packet is resent.
+                    if (tryCount == TRY_MAX_COUNT - 1)
                     {
                         timedout = true;
                         break;
