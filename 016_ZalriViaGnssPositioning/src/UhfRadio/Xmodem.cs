@@ -16,6 +16,7 @@ namespace ZalriVia.GnssPositioning.UhfRadio
         private const byte ACK = 0x06;
         private const byte NAK = 0x15;
         private const byte CAN = 0x18;
+        private const byte SUB = 0x1A;
 
         /// <summary>
         /// Returns false if the receiver never sends a NAK, refuses a packet, or does not
@@ -47,6 +48,17 @@ namespace ZalriVia.GnssPositioning.UhfRadio
                     {
                         // read the file in 128 byte packets
                         byte[] inBuffer = binaryReader.ReadBytes(128);
+
+                        // pad the last packet to 128 bytes
+                        if (inBuffer.Length < 128)
+                        {
+                            int dataLength = inBuffer.Length;
+                            System.Array.Resize(ref inBuffer, 128);
+                            for (int k = dataLength; k < 128; k++)
+                            {
+                                inBuffer[k] = SUB;
+                            }
+                        }
 
                         // calculate the checksum
                         byte sum = AddChecksum.Calculate(inBuffer);
