@@ -354,9 +354,8 @@ namespace ZalriVia.GnssPositioning.CellularModule
         }
 
         /// <summary>
-        /// Returns volts for Adc1, scaled by Adc1Multiplier. For other pins the reading is still
-        /// taken but NaN is returned. A running monitor on the pin is stopped for the single read
-        /// and restarted afterwards.
+        /// Returns volts; those of Adc1 are scaled by Adc1Multiplier. A running monitor on the
+        /// pin is stopped for the single read and restarted afterwards.
         /// </summary>
         public float GetAdc(AdcPin adcNumber)
         {
@@ -395,7 +394,7 @@ namespace ZalriVia.GnssPositioning.CellularModule
             // Third field, in hundredths, e.g. 250 → 2.5, then multiplied by the Adc1 factor.
             float reply = float.Parse(response[2].Split(',')[2], CultureInfo.InvariantCulture) / 100;
 
-            return (adcNumber == AdcPin.Adc1) ? (reply * adc1Multiplier) : Single.NaN;
+            return (adcNumber == AdcPin.Adc1) ? (reply * adc1Multiplier) : reply;
         }
 
         public bool GetGpioPin(GpioPin gpioNumber)
@@ -2833,7 +2832,7 @@ namespace ZalriVia.GnssPositioning.CellularModule
                                     {
                                         if (highTimeout.Alarm)
                                         {
-                                            throw new TimeoutException();
+                                            return;
                                         }
 
                                         // Sleeps while the reading thread updates the data.

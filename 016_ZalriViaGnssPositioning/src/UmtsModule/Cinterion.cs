@@ -579,6 +579,7 @@ namespace ZalriVia.GnssPositioning.UmtsModule
             switch (adcNumber)
             {
                 case AdcPin.Adc1: return adcVoltage * this.adc1Multiplier;
+                case AdcPin.Adc2: return adcVoltage;
                 default: return float.NaN;
             }
         }
@@ -2707,7 +2708,7 @@ namespace ZalriVia.GnssPositioning.UmtsModule
                                 {
                                     if (commandTimer.Alarm)
                                     {
-                                        throw new TimeoutException();
+                                        return;
                                     }
 
                                     // Timeout if stopping
