@@ -111,6 +111,9 @@ namespace ZalriVia.GnssPositioning.UmtsModule
                     { "Message", e.Message }
                 };
                 GnssRover.Log(GnssRoverError.NativeSerialPort, argument);
+                if (this.handle.UnsafeGetHandle() != InvalidHandle)
+                    NativeMethods.CloseHandle(this.handle.UnsafeGetHandle());
+                this.handle.UnsafeSetHandle(IntPtr.Zero);
                 // Any setup failure is logged and rethrown as IOException with the original as
                 // inner exception.
                 throw new IOException(this.GetType().Name + ".Open()", e);
@@ -291,6 +294,7 @@ namespace ZalriVia.GnssPositioning.UmtsModule
                 this.readThread.Abort();
                 this.readThread.Join();
             }
+            this.wait.Reset();
             // Zeroing the handle lets Close return early on a later call.
             this.handle.UnsafeSetHandle(IntPtr.Zero);
             this.isOpen = false;
@@ -313,7 +317,7 @@ namespace ZalriVia.GnssPositioning.UmtsModule
                     {//keeping scope to limit local variables - no other reason
 
                         //wait for a serial port event - blocking
-                        NativeMethods.SerialPortEvents portEvent = NativeMethods.SerialPortEvents.EV_ALL;
+                        NativeMethods.SerialPortEvents portEvent = NativeMethods.SerialPortEvents.EV_RXCHAR | NativeMethods.SerialPortEvents.EV_TXEMPTY | NativeMethods.SerialPortEvents.EV_ERR;
                         // The mask is set on every pass, before each WaitCommEvent.
                         if (!NativeMethods.SetCommMask(this.handle.UnsafeGetHandle(), portEvent))
                             Interop.ThrowExceptionForLastWin32Error();
