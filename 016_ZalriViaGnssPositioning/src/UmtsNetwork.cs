@@ -65,7 +65,7 @@ namespace ZalriVia.GnssPositioning
                 // Radio access technology.
                 this.radioAccessTechnology = (UmtsNetworkRadioAccessTechnology)(values[4][0] - '0');
             }
-            catch (FormatException)
+            catch (SystemException)
             {
                 // Same fallback state as the short-input path, so a rejected entry cannot be told
                 // apart from a too-short one.
