@@ -421,7 +421,7 @@ namespace ZalriVia.GnssPositioning
 
         IEnumerator<UmtsNetwork> System.Collections.Generic.IEnumerable<UmtsNetwork>.GetEnumerator()
         {
-            return (IEnumerator<UmtsNetwork>)GetEnumerator();
+            return networks.GetEnumerator();
         }
 
         /// <summary>
