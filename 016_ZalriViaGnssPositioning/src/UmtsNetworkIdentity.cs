@@ -65,7 +65,7 @@ namespace ZalriVia.GnssPositioning
 
         public override int GetHashCode()
         {
-            return this.mobileCountryCode.GetHashCode() ^ mobileNetworkCode.GetHashCode();
+            return (this.mobileCountryCode == null ? 0 : this.mobileCountryCode.GetHashCode()) ^ (mobileNetworkCode == null ? 0 : mobileNetworkCode.GetHashCode());
         }
 
         public override string ToString()
