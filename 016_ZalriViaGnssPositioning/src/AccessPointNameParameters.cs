@@ -207,8 +207,8 @@ namespace ZalriVia.GnssPositioning
         /// </returns>
         public override int GetHashCode()
         {
-            // Throws on a default instance because its fields are null.
-            return this.accessPointName.GetHashCode() ^ this.userName.GetHashCode() ^ this.password.GetHashCode();
+            // A null field, as in a default instance, contributes zero.
+            return (this.accessPointName == null ? 0 : this.accessPointName.GetHashCode()) ^ (this.userName == null ? 0 : this.userName.GetHashCode()) ^ (this.password == null ? 0 : this.password.GetHashCode());
         }
 
         /// <summary>

@@ -94,12 +94,12 @@ namespace ZalriVia.GnssPositioning.Veltebex
 
         public override int GetHashCode()
         {
-            // Hashing calls GetHashCode on each field. It works for values built with either
-            // constructor as long as the name given is not null.
+            // Hashing calls GetHashCode on each field. A null field contributes zero, so it works
+            // for values built with either constructor and for default values.
             return
-                this.accessPointName.GetHashCode() ^
-                this.userName.GetHashCode() ^
-                this.password.GetHashCode();
+                (this.accessPointName == null ? 0 : this.accessPointName.GetHashCode()) ^
+                (this.userName == null ? 0 : this.userName.GetHashCode()) ^
+                (this.password == null ? 0 : this.password.GetHashCode());
         }
     }
 }
