@@ -321,7 +321,7 @@ namespace ZalriVia.GnssPositioning.Veltebex
             Debug.WriteLine("Aps3.GetGnssDifferentialCorrectionsDecoder()");
             InitializationCheck();
             lock (Aps3Lock) {
-                switch (septentrio.GetInputPortMode(GnssReceiverPort.PortA)) {
+                switch (septentrio.GetInputPortMode(GnssReceiverPort.PortB)) {
                     case GnssReceiverPortMode.Cmr:
                         return DifferentialCorrectionsFormat.Cmr;
                     case GnssReceiverPortMode.Rtcm2:
@@ -663,8 +663,8 @@ namespace ZalriVia.GnssPositioning.Veltebex
                         Thread.Sleep(100);
                         septentrio.Dispose();
                         Thread.Sleep(15000);
-                        // Only the receiver object is recreated. telit, arwest, powerBoard and
-                        // sbfParser keep the SerialPort of the disposed receiver.
+                        // The receiver object is recreated, and telit, arwest, powerBoard and
+                        // sbfParser are rebuilt on its new SerialPort once that port opens.
                         septentrio = Septentrio.Aps3();
                         SerialPort serialPort = new SerialPort(portName);
 
@@ -672,6 +672,10 @@ namespace ZalriVia.GnssPositioning.Veltebex
                         // which stays true either way.
                         if (serialPort.TryOpen()) {
                             septentrio.Initialize(serialPort);
+                            sbfParser = new SbfParser(septentrio.SerialPort);
+                            powerBoard = new PowerBoard(septentrio.SerialPort);
+                            telit = new Telit(septentrio.SerialPort);
+                            arwest = Arwest.Aps3(septentrio.SerialPort);
                         }
                         break;
                     // Restarting the GSM module or the radio does nothing.
