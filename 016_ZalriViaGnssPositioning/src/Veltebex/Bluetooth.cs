@@ -1,6 +1,7 @@
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Management;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -47,7 +48,7 @@ namespace ZalriVia.GnssPositioning.Veltebex
 
                             // The address is parsed as hex and a zero address is skipped. A device
                             // with no "COMn" in its name is still added, as an empty string.
-                            if (Convert.ToUInt64(address, 16) > 0UL && GetBluetoothDeviceName(address).StartsWith(deviceName, StringComparison.Ordinal))
+                            if (ulong.TryParse(address, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out ulong parsedAddress) && parsedAddress > 0UL && GetBluetoothDeviceName(address).StartsWith(deviceName, StringComparison.Ordinal))
                             {
                                 result.Add(portName);
                             }
