@@ -1259,7 +1259,7 @@ namespace ZalriVia.GnssPositioning.Veltebex
                         }
                         catch (GnssRoverException setupException)
                         {
-                            NR2.ExceptionManager(setupException);
+                            throw NR2.ExceptionManager(setupException);
                         }
                         // Only Wifi, Ethernet and Usb open a data channel here. For Bluetooth and
                         // SerialPort, sbfParser stays null, so SbfBlockReceived is never raised
@@ -1290,10 +1290,8 @@ namespace ZalriVia.GnssPositioning.Veltebex
                                 }
                             case NR2Connection.Usb:
                                 {
-                                    using (SerialPort dataSerialPort = new SerialPort(dataPortName, 115200))
-                                    {
-                                        this.sbfParser = new SbfParser(new ConnectionWrapper(dataSerialPort), new Action<ISbfBlock>(this.SbfParserCallback));
-                                    }
+                                    SerialPort dataSerialPort = new SerialPort(dataPortName, 115200);
+                                    this.sbfParser = new SbfParser(new ConnectionWrapper(dataSerialPort), new Action<ISbfBlock>(this.SbfParserCallback));
                                     break;
                                 }
                         }
