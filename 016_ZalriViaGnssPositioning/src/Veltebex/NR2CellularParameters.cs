@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using GnssReceiver = ZalriVia.GnssPositioning.GnssReceiver;
 
 namespace ZalriVia.GnssPositioning.Veltebex
@@ -100,7 +101,7 @@ namespace ZalriVia.GnssPositioning.Veltebex
 				this.Power.Equals(other.Power) &&
 				this.Connect.Equals(other.Connect) &&
 				this.AccessPointName.Equals(other.AccessPointName) &&
-				this.standards.Equals(other.standards);
+				this.standards.SequenceEqual(other.standards);
 		}
 
 		/// <inheritdoc/>
@@ -109,7 +110,7 @@ namespace ZalriVia.GnssPositioning.Veltebex
 			return this.Power.GetHashCode()
 				^ this.Connect.GetHashCode()
 				^ this.AccessPointName.GetHashCode()
-				^ this.standards.GetHashCode();
+				^ this.standards.Aggregate(0, (hash, standard) => hash ^ standard.GetHashCode());
 		}
 
 		/// <inheritdoc/>
