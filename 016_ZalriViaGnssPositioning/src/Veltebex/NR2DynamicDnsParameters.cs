@@ -66,8 +66,8 @@ namespace ZalriVia.GnssPositioning.Veltebex
 		public NR2DynamicDnsBind Bind { get; }
 
 		/// <summary>
-		/// Provider and Bind are cast straight back by numeric value. The strings are passed on as
-		/// the same references.
+		/// Unknown maps back to Off; otherwise Provider and Bind are cast straight back by numeric
+		/// value. The strings are passed on as the same references.
 		/// </summary>
 		internal GnssReceiver.SeptentrioDynamicDnsParameters Parameters
 		{
@@ -75,7 +75,7 @@ namespace ZalriVia.GnssPositioning.Veltebex
 			{
 				return new GnssReceiver.SeptentrioDynamicDnsParameters
 				(
-					(GnssReceiver.SeptentrioDynamicDnsProvider)this.Provider,
+					this.Provider == NR2DynamicDnsProvider.Unknown ? GnssReceiver.SeptentrioDynamicDnsProvider.Off : (GnssReceiver.SeptentrioDynamicDnsProvider)this.Provider,
 					this.UserName,
 					this.Password,
 					this.HostName,
