@@ -1,6 +1,7 @@
 using GnssReceiver = ZalriVia.GnssPositioning.GnssReceiver;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 
 namespace ZalriVia.GnssPositioning.Veltebex
 {
@@ -57,10 +58,10 @@ namespace ZalriVia.GnssPositioning.Veltebex
 		public override bool Equals(object obj) => obj is NR2FirewallParameters parameters && this.Equals(parameters);
 
 		/// <inheritdoc/>
-		public bool Equals(NR2FirewallParameters other) => this.FirewallMode.Equals(other.FirewallMode) && this.Ports.Equals(other.Ports);
+		public bool Equals(NR2FirewallParameters other) => this.FirewallMode.Equals(other.FirewallMode) && this.Ports.SequenceEqual(other.Ports);
 
 		/// <inheritdoc/>
-		public override int GetHashCode() => this.FirewallMode.GetHashCode() ^ this.Ports.GetHashCode();
+		public override int GetHashCode() => this.Ports.Aggregate(this.FirewallMode.GetHashCode(), (hash, port) => hash ^ port.GetHashCode());
 
 		/// <inheritdoc/>
 		public override string ToString() => this.FirewallMode.ToString();
