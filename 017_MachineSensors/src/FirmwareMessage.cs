@@ -84,6 +84,6 @@ sealed class FirmwarePacketMessage : ISensorMessage
 
     public int ExpectedFrameLength
     {
-        get => 10;
+        get => 12;
     }
 }
