@@ -80,6 +80,7 @@ internal struct FrameEnumerator : System.Collections.IEnumerator, System.Collect
 
     IEnumerator<FrameEnumerator> IEnumerable<FrameEnumerator>.GetEnumerator()
     {
-        return (IEnumerator<FrameEnumerator>)GetEnumerator();
+        FrameEnumerator e = this;
+        while (e.MoveNext()) yield return e;
     }
 }
