@@ -86,5 +86,17 @@ namespace ZalriVia.MachineSensors.AngleSensors
             // coordinates, axis or angle count as equal.
             return Index == other.Index;
         }
+
+        /// <inheritdoc/>
+        public override bool Equals(object obj)
+        {
+            return Equals(obj as CalibrationPoint);
+        }
+
+        /// <inheritdoc/>
+        public override int GetHashCode()
+        {
+            return Index.GetHashCode();
+        }
     }
 }
