@@ -402,14 +402,23 @@ namespace ZalriVia.MachineSensors.AngleSensors
                                 break;
                             }
 
-                            if (this.transferStarted)
+                            await this.sensorMessageReceivedSemaphoreSlim.WaitAsync().ConfigureAwait(false);
+                            try
                             {
-                                break;
+                                if (this.transferStarted)
+                                {
+                                    break;
+                                }
+
+                                // status is nullable, so this sets it to null, not to the enum's zero
+                                // value.
+                                this.status = default;
+                            }
+                            finally
+                            {
+                                this.sensorMessageReceivedSemaphoreSlim.Release();
                             }
 
-                            // status is nullable, so this sets it to null, not to the enum's zero
-                            // value.
-                            this.status = default;
                             await this.StartTransferAsync().ConfigureAwait(false);
                             retryCount++;
 
@@ -426,7 +435,19 @@ namespace ZalriVia.MachineSensors.AngleSensors
                                 break;
                             }
 
-                            await this.sendFirmwarePacketAsync().ConfigureAwait(false);
+                            await this.sensorMessageReceivedSemaphoreSlim.WaitAsync().ConfigureAwait(false);
+                            try
+                            {
+                                if (this.status == UpdateStatus.InProgress)
+                                {
+                                    await this.sendFirmwarePacketAsync().ConfigureAwait(false);
+                                }
+                            }
+                            finally
+                            {
+                                this.sensorMessageReceivedSemaphoreSlim.Release();
+                            }
+
                             break;
 
                         // This covers null as well as finished and error states, and it stops the
@@ -449,8 +470,8 @@ namespace ZalriVia.MachineSensors.AngleSensors
 
         private async void OnSensorMessageReceivedAsync(object sender, SensorMessageReceivedEventArgs e)
         {
-            // This serializes the message handler only. Timer ticks are serialized by their own
-            // semaphore.
+            // This serializes the message handler. Timer ticks also take it before they change
+            // the status or send.
             await this.sensorMessageReceivedSemaphoreSlim.WaitAsync().ConfigureAwait(false);
 
             try
@@ -469,7 +490,7 @@ namespace ZalriVia.MachineSensors.AngleSensors
                             this.SetTransmissionTimer();
 
                             // The watchdog stays stopped while a window is being sent.
-                            // sendFirmwarePacketAsync restarts it after a full window.
+                            // sendFirmwarePacketAsync restarts it after each window it sends.
                             this.transmissionTimer.Stop();
                             this.status = rMessage.GetResponse();
                             // The sensor dictates both the state and the slot to resume from on
@@ -535,7 +556,7 @@ namespace ZalriVia.MachineSensors.AngleSensors
                     // slots.
                     if (blockIndex >= this.firmware.Length)
                     {
-                        return;
+                        break;
                     }
 
                     numberOfDWordsNotSent += 1;
