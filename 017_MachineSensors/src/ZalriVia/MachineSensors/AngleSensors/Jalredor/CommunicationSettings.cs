@@ -43,7 +43,7 @@ namespace ZalriVia.MachineSensors.AngleSensors.Jalredor {
 			//bit 1: 0 = Synchronous KW5, 1 = Individual frame
 			//all new information will be transmitted as individual stand-alone frames,
 			//instead of being transmitted in synchronous frames.
-			if ( TransmissionMode == TransmissionMode.Synchronous ) {
+			if ( TransmissionMode != TransmissionMode.Synchronous ) {
 				bytes[ 1 ] |= 1 << 1;
 			}
 
