@@ -15,11 +15,11 @@ namespace ZalriVia.MachineSensors.AngleSensors.Jalredor {
 		public SensorMessageType Id { get { return SensorMessageType.JalredorTiltMeasurement; } }
 
 		/// <summary>
-		/// Unsigned raw value in hundredths, so never negative. Raw 1234 gives 12.34 and raw 65535
-		/// gives 655.35.
+		/// Signed raw value in hundredths, so it may be negative. Raw 1234 gives 12.34 and raw 65535
+		/// gives -0.01.
 		/// </summary>
-		public double X { get { return BitConverter.ToUInt16( bytes, 4 ) * 0.01; } }
-		public double Y { get { return BitConverter.ToUInt16( bytes, 6 ) * 0.01; } }
+		public double X { get { return BitConverter.ToInt16( bytes, 4 ) * 0.01; } }
+		public double Y { get { return BitConverter.ToInt16( bytes, 6 ) * 0.01; } }
 		public double DataDelay { get { return BitConverter.ToUInt16( bytes, 10 ); } }
 
 		public int ExpectedFrameLength { get { return 12; } }
