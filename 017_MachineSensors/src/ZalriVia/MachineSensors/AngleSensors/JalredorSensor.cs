@@ -24,7 +24,7 @@ namespace ZalriVia.MachineSensors.AngleSensors
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         readonly ISensorInformation _sensorInformation;
 
-        static System.Timers.Timer timer;
+        System.Timers.Timer timer;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         Stopwatch lastMessageSeen;
 
@@ -241,6 +241,7 @@ namespace ZalriVia.MachineSensors.AngleSensors
                 lastMessageSeen.Start();
             }
             lastMessageSeen.Restart();
+            IsSensorActive = true;
         }
 
         private void JalredorSensor_RotationMeasurementReceived(object sender, EventArgs e)
@@ -253,6 +254,7 @@ namespace ZalriVia.MachineSensors.AngleSensors
                 lastMessageSeen.Start();
             }
             lastMessageSeen.Restart();
+            IsSensorActive = true;
         }
 
         private void OnTimedEvent(object sender, System.Timers.ElapsedEventArgs e)
@@ -399,6 +401,9 @@ namespace ZalriVia.MachineSensors.AngleSensors
                     _tiltMeasurementReceived = null;
                     _rotationMeasurementReceived = null;
                     _communicationSettingsReceived = null;
+                    SensorSystem.SensorMessageReceived -= SensorSystem_SensorMessageReceived;
+                    timer.Stop();
+                    timer.Dispose();
                 }
 
                 _disposedValue = true;
