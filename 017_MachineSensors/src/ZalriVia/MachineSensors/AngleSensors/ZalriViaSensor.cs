@@ -789,6 +789,7 @@ namespace ZalriVia.MachineSensors.AngleSensors
             // only marks the instance as disposed.
             if (disposing)
             {
+                SensorSystem.SensorMessageReceived -= MessageReceived;
                 // Clearing the event fields drops every subscriber at once, so a raise for a
                 // message still in progress reaches no handlers afterwards.
                 TiltMessageReceived = null;
