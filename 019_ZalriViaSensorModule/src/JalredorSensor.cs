@@ -47,14 +47,15 @@ namespace ZalriVia.SensorModule
 
         private void OnSensorMessageReceived(object sender, System.EventArgs e)
         {
-            // The stopwatch is created on the first forwarded measurement and restarted on each
-            // one after that.
+            // The stopwatch starts when the sensor is created and is restarted on each forwarded
+            // measurement.
             if (stopWatch == null)
             {
                 this.stopWatch = new Stopwatch();
                 stopWatch.Start();
             }
             stopWatch.Restart();
+            this.IsSensorActive = true;
         }
 
         /// <summary>
@@ -65,7 +66,7 @@ namespace ZalriVia.SensorModule
         {
             if (this.stopWatch.ElapsedMilliseconds > 10000)
             {
-                // The shown code only ever clears this flag and never sets it back to true.
+                // The next forwarded measurement sets this flag back to true.
                 this.IsSensorActive = false;
             }
 
@@ -132,8 +133,8 @@ namespace ZalriVia.SensorModule
         private SensorSystemPosition position;
         private string serialNumber;
         private ManufacturerCode manufacturer;
-        private static System.Timers.Timer heartbeat;
-        private Stopwatch stopWatch;
+        private System.Timers.Timer heartbeat;
+        private Stopwatch stopWatch = Stopwatch.StartNew();
 
         public SensorSystemPosition Position
         {
@@ -213,6 +214,10 @@ namespace ZalriVia.SensorModule
                     this.TiltMeasurementReceived = null;
                     this.RotationMeasurementReceived = null;
                     this.CommunicationSettingsReceived = null;
+
+                    this.sensorSystem.SensorMessageReceived -= OnSensorMessageReceived;
+                    heartbeat.Elapsed -= SendHeartbeat;
+                    heartbeat.Dispose();
 
                 }
                 this.disposed = true;
