@@ -464,6 +464,7 @@ namespace ZalriVia.SensorModule {
                 return false;
             }
 
+            Sensors.CollectionChanged -= HandleSensorCollectionChanged;
             Sensors.CollectionChanged += HandleSensorCollectionChanged;
             SensorSystem.SensorMessageReceived += HandleSensorMessageReceived;
             // Stop then Start restarts both intervals from now.
@@ -475,11 +476,13 @@ namespace ZalriVia.SensorModule {
         }
 
         protected virtual void Dispose(bool disposing) {
-            // Disposing only the sensor system. A finalizer call (false) just marks the object
-            // disposed.
+            // Disposing the sensor system and both timers. A finalizer call (false) just marks the
+            // object disposed.
             if (!_disposed) {
                 if (disposing) {
                     SensorSystem?.Dispose();
+                    _sensorStatusTimer?.Dispose();
+                    _sensorInformationPeriodicTimer?.Dispose();
                 }
             }
 
