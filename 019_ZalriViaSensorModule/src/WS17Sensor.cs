@@ -16,7 +16,7 @@ namespace ZalriVia.SensorModule
         private DataFormat _dataFormat;
         private SensorOrientation _sensorOrientation;
         private int _madgwickBeta;
-        private static Timer _timer;
+        private Timer _timer;
         private readonly Stopwatch _stopWatch;
         private bool _disposed;
         private bool _waitForTilt;
@@ -188,6 +188,7 @@ namespace ZalriVia.SensorModule
         {
             // Sent once, with no wait for confirmation.
             _sensorSystem.SetMadgwickBeta(Position, beta);
+            OnMadgwickBetaChanged(beta);
         }
 
         private void OnEventCommandMadgwickBetaParameterMessageReceived(object sender, EventCommandParameterMessageReceivedEventArgs e)
@@ -247,6 +248,7 @@ namespace ZalriVia.SensorModule
                 // free other managed objects here.
                 _sensorSystem = null;
                 _timer.Elapsed -= OnElapsed;
+                _timer.Dispose();
             }
             _disposed = true;
 
