@@ -243,6 +243,9 @@ namespace ZalriVia.SensorModule
                 return;
             }
 
+            // The base unsubscribes from _sensorSystem, so it runs before the field is cleared.
+            base.Dispose(disposing);
+
             if (disposing)
             {
                 // free other managed objects here.
@@ -251,8 +254,6 @@ namespace ZalriVia.SensorModule
                 _timer.Dispose();
             }
             _disposed = true;
-
-            base.Dispose(disposing);
         }
 
         private void OnElapsed(object sender, ElapsedEventArgs e)

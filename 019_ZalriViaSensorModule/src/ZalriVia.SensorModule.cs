@@ -262,6 +262,7 @@ namespace ZalriVia.SensorModule
                 {
                     // Clearing these events drops subscriber references, so later dispatches of
                     // these message types find no handler.
+                    _sensorSystem.SensorMessageReceived -= SensorMessageReceived;
                     TiltMessageReceived = null;
                     GyroMessageReceived = null;
                     CalculatedAnglesMessageReceived = null;
