@@ -195,7 +195,12 @@ namespace ZalriVia.SensorService
 							break;
 
 						case NotifyCollectionChangedAction.Reset:
-							// Reset clears the list without detaching sensors.
+							// Reset detaches every attached sensor, then clears the list.
+							foreach (var entity in allSensorEntities.ToList())
+							{
+								if (entity?.Sensor != null)
+									TryDetachSensor(entity.Sensor);
+							}
 							allSensorEntities.Clear();
 							break;
 					}

@@ -86,7 +86,13 @@ namespace ZalriVia.SensorService
 
 					break;
 				case NotifyCollectionChangedAction.Reset:
-					// A reset drops every entity but detaches no subsets.
+					// A reset detaches the subset of every entity's sensor, then drops every entity.
+					foreach (var entity in sensorEntities)
+					{
+						if (entity?.Sensor != null)
+							TryDetachSensorSubset(entity.Sensor);
+					}
+
 					sensorEntities.Clear();
 					break;
 			}
