@@ -95,11 +95,15 @@ namespace ZalriVia.SensorService
 
                 RaisePollChangesReady(this, EventArgs.Empty);
             }
+            catch (Exception ex)
+            {
+                if (log.IsErrorEnabled)
+                    log.LogError(ex.Message);
+            }
             finally
             {
                 // Release sits in finally so an exception from SetDataFormatAsync cannot leave the
-                // lock held. This handler is async void, so such an exception still escapes to the
-                // synchronization context.
+                // lock held. Such an exception is caught and logged above.
                 dpDiagnosticsLock.Release();
             }
         }
@@ -121,8 +125,9 @@ namespace ZalriVia.SensorService
             dpDiagnosticsCalibrationTimer.Enabled = false;
 
             dataProcessingTimer.Interval = 1000;
-            // Elapsed handlers are added with += on each call, so a timer that is set up again
-            // delivers a handler once per call.
+            // The Elapsed handler is removed before it is added, so a timer that is set up again
+            // delivers it only once.
+            dataProcessingTimer.Elapsed -= OnDetectionElapsedAsync;
             dataProcessingTimer.Elapsed += OnDetectionElapsedAsync;
             dataProcessingTimer.AutoReset = true;
             dataProcessingTimer.Enabled = true;
@@ -222,6 +227,7 @@ namespace ZalriVia.SensorService
                 this.CommunicationStopwatch.Restart();
 
                 this.sensorPollTimer.Interval = 800d; // run this timer every 800 milliseconds
+                this.sensorPollTimer.Elapsed -= this.OnCalibrationTimerElapsed;
                 this.sensorPollTimer.Elapsed += this.OnCalibrationTimerElapsed;
                 this.sensorPollTimer.AutoReset = true;
                 this.sensorPollTimer.Enabled = true;
@@ -229,11 +235,13 @@ namespace ZalriVia.SensorService
                 // The data-processing timer is given an 11 s interval here, unlike the 1 s it gets
                 // during detection; whichever call runs last decides the interval.
                 this.dataProcessingTimer.Interval = 11_000;
+                this.dataProcessingTimer.Elapsed -= this.OnSecondTimerElapsed;
                 this.dataProcessingTimer.Elapsed += this.OnSecondTimerElapsed;
                 this.dataProcessingTimer.AutoReset = true;
                 this.dataProcessingTimer.Enabled = true;
 
                 this.communicationTimer.Interval = 2_000;
+                this.communicationTimer.Elapsed -= this.OnSensorTimerElapsed;
                 this.communicationTimer.Elapsed += this.OnSensorTimerElapsed;
                 this.communicationTimer.AutoReset = true;
                 this.communicationTimer.Enabled = true;

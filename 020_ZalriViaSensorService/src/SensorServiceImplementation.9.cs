@@ -188,6 +188,7 @@ namespace ZalriVia.SensorService
                         dpDiagnosticsCalibrationTimer.Enabled = false;
 
                         dataProcessingTimer.Interval = 6000;
+                        dataProcessingTimer.Elapsed -= OnDetectionElapsedAsync;
                         dataProcessingTimer.Elapsed += OnDetectionElapsedAsync;
                         dataProcessingTimer.AutoReset = true;
                         dataProcessingTimer.Enabled = true;
