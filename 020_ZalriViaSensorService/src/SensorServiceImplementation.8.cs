@@ -28,7 +28,7 @@ namespace ZalriVia.SensorService
                 await sensorTreeLock.WaitAsync().ConfigureAwait( false );
 
                 Logger?.LogDebug( SensorServiceResources.SensorCalibrationPointsTestStart );
-                CommunicationStopwatch.Restart();
+                CommunicationStopwatch.Start();
                 var sensor = sender as ISensor;
 
                 (SensorEntity entity, int index) = FindSensorEntity( sensor, sensorEntities );
