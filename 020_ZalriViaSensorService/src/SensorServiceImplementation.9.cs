@@ -29,6 +29,8 @@ namespace ZalriVia.SensorService
             if (!IsTestModeEnabled || FirmwareUpdateInProgress)
                 return false;
 
+            var periodicInfoRequestsDisabled = false;
+
             try
             {
                 if (sensor == null)
@@ -52,6 +54,7 @@ namespace ZalriVia.SensorService
                 // Periodic info requests are stopped before waiting, so the wait below sees no new
                 // polling traffic.
                 DisablePeriodicSensorInfoRequests();
+                periodicInfoRequestsDisabled = true;
                 PollingStopwatch.Restart();
 
                 try
@@ -73,9 +76,10 @@ namespace ZalriVia.SensorService
                         {
                             await foundSensor.RequestSensorInfoAsync().ConfigureAwait(false);
 
-                            // Periodic requests are turned back on only in the info and debug-info
-                            // branches; the orientation and format branches leave them off.
+                            // Periodic requests are turned back on here in the info and debug-info
+                            // branches; the other paths turn them back on when the command ends.
                             SensorTree.EnablePeriodicInfoRequests();
+                            periodicInfoRequestsDisabled = false;
 
                             // Waits while polling is timed out, up to the same limit.
                             await TaskAwaiter.WaitWhileAsync(IsPollingTimedOut,
@@ -93,6 +97,7 @@ namespace ZalriVia.SensorService
                             await foundSensor.RequestSensorDebugInfoAsync().ConfigureAwait(false);
 
                             SensorTree.EnablePeriodicInfoRequests();
+                            periodicInfoRequestsDisabled = false;
 
                             await TaskAwaiter.WaitWhileAsync(IsPollingTimedOut,
                                 TimeSpan.FromMilliseconds(timeoutMilliseconds), initialDelayMilliseconds).ConfigureAwait(false);
@@ -160,9 +165,14 @@ namespace ZalriVia.SensorService
             {
                 if (log.IsErrorEnabled)
                     log.LogError(StringResources.GetString(-2029399498) + ex.Message);
+            }
+            finally
+            {
+                // Periodic info requests stopped above are turned back on, and
+                // test-mode-in-progress is cleared on every path.
+                if (periodicInfoRequestsDisabled)
+                    EnablePeriodicSensorInfoRequests();
 
-                // Test-mode-in-progress is cleared only on this path; the early returns and the
-                // inner catch blocks leave it set.
                 SetTestModeInProgress(false);
             }
 
