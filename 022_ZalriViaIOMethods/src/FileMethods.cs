@@ -116,7 +116,7 @@ namespace ZalriViaIOMethods
             try
             {
                 byte[] buffer = new byte[0];
-                using (FileStream fs = new FileStream(filePath, FileMode.Open))
+                using (FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read))
                 {
                     using (BinaryReader br = new BinaryReader(fs))
                     {
