@@ -25,6 +25,7 @@ namespace ZalriViaIOMethods.ProgressbarHelper
 
         public ResultEnum Result
         {
+            get { return this.result; }
             set { this.result = value; }
         }
     }
