@@ -84,7 +84,7 @@ namespace NorneRa
             try
             {
                 byte[] buffer = new byte[0];
-                using (FileStream fileStream = new FileStream(filePath, FileMode.Open))
+                using (FileStream fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read))
                 {
                     using (BinaryReader binaryReader = new BinaryReader(fileStream))
                     {
