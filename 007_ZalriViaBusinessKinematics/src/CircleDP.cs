@@ -21,9 +21,8 @@ namespace ZalriVia.Business.Kinematics
             List<dVector3> resultlist = new();
 
             // The step comes from the allowed sag. Example: r = 0.5 and sag = 0.003 give a chord
-            // of about 0.109 and a step of about 0.219 rad, so roughly 29 points. If the chord
-            // exceeds the radius, Asin returns NaN.
-            double stepInRadians = Math.Asin(CalculateLengthOfEachSegment(radius, circleLineDifferenceAllowed) / radius);
+            // of about 0.109 and a step of about 0.219 rad, so roughly 29 points.
+            double stepInRadians = 2 * Math.Asin(CalculateLengthOfEachSegment(radius, circleLineDifferenceAllowed) / (2 * radius));
             
             double currentAngle = 0;
             double threesixty = 2 * Math.PI; //Easing performance load
@@ -70,7 +69,7 @@ namespace ZalriVia.Business.Kinematics
             List<dVector3> resultlist = new();
 
             double angleinRadians = Math.Abs(endangle - startangle);
-            double stepInRadians = Math.Asin(CalculateLengthOfEachSegment(radius, circleLineDifferenceAllowed) / radius);
+            double stepInRadians = 2 * Math.Asin(CalculateLengthOfEachSegment(radius, circleLineDifferenceAllowed) / (2 * radius));
 
             if (startangle > endangle)
             {

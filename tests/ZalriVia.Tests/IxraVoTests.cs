@@ -62,8 +62,8 @@ namespace ZalriVia.Tests
 
             dVector3[] points = CircleDP.GetFullCircleAsContinousLine(centre, 0.5);
 
-            // Radius 0.5 and 3 mm sag give a chord of 0.1094 and a step of asin(0.1094 / 0.5),
-            // 0.2205 rad: 29 points, and the first once more to close the line.
+            // Radius 0.5 and 3 mm sag give a chord of 0.1094 and a step of 2 asin(0.1094 / 1),
+            // 0.2192 rad: 29 points, and the first once more to close the line.
             Assert.Equal(30, points.Length);
             Assert.Equal(points[0].X, points[points.Length - 1].X);
             Assert.Equal(points[0].Y, points[points.Length - 1].Y);

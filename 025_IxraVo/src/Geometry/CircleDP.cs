@@ -27,8 +27,8 @@ namespace IxraVo.Geometry
             double distanceBetweenPoints = CalculateLengthOfEachSegment(radius, circleLineDifferenceAllowed);
 
             // Step angle between points. Example: radius 1 gives a segment of about 0.1548 and a
-            // step of about 0.1554 rad, so about 41 points.
-            angle = (Math.Asin(distanceBetweenPoints / radius));
+            // step of about 0.1550 rad, so about 41 points.
+            angle = (2 * Math.Asin(distanceBetweenPoints / (2 * radius)));
             currentAngle = 0;
             i = 0;
 
@@ -88,7 +88,7 @@ namespace IxraVo.Geometry
 
             double distanceBetweenPoints = CalculateLengthOfEachSegment(radius, circleLineDifferenceAllowed);
 
-            angle = (Math.Asin(distanceBetweenPoints / radius));
+            angle = (2 * Math.Asin(distanceBetweenPoints / (2 * radius)));
 
             // When the end angle is smaller, the arc is walked backwards by making the step
             // negative.
