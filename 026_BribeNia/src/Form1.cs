@@ -87,6 +87,7 @@ namespace BribeNia
 
         private void DoAllCopying(object obj)
         {
+            bool updateIncomplete = false;
             try
             {
                 Thread.Sleep(secondsToWait * 1000);
@@ -113,6 +114,7 @@ namespace BribeNia
                         catch (UnauthorizedAccessException unauthorized)
                         {
                             unauthorized.ToString();
+                            updateIncomplete = true;
                         }
                     }
                     this.updateStatus.ShowProgressbar = false;
@@ -151,11 +153,12 @@ namespace BribeNia
             catch (Exception e)
             {
                 e.ToString();
+                updateIncomplete = true;
             }
 
             try
             {
-                if (Directory.Exists(PathsNeededForStartup.SoftwareUpdateFolder))
+                if (!updateIncomplete && Directory.Exists(PathsNeededForStartup.SoftwareUpdateFolder))
                     Directory.Delete(PathsNeededForStartup.SoftwareUpdateFolder, true);
             }
             catch (Exception e)
