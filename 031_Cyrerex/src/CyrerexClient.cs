@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.IO;
+using System.Globalization;
 
 using Cyrerex.MyClasses;
 
@@ -64,9 +65,8 @@ namespace Cyrerex
         {
             Console2.WriteLine("*** Externall app asked for messages ***");
 
-            // This thread is created but never started, and it replaces the reference held in
-            // cyrerexThread.
-            cyrerexThread = new Thread(() => MessageUtils.GetVehicleMessages(machineIdGlobal));
+            // This thread is created but never started; it is held in messagesThread.
+            messagesThread = new Thread(() => MessageUtils.GetVehicleMessages(machineIdGlobal));
 
             // Runs synchronously on the caller's thread, so the host blocks until the server
             // answers.
@@ -94,7 +94,7 @@ namespace Cyrerex
             Console2.WriteLine("*** Externall app set accuracy log data***");
             // Ordered easting, northing, height, then the deltas in the same east/north/height
             // order, which differs from the parameter order.
-            accuracyLogString = easting + "," + northing + "," + height + "," + deltaEast + "," + deltaNorth + "," + deltaHeight;
+            accuracyLogString = easting.ToString(CultureInfo.InvariantCulture) + "," + northing.ToString(CultureInfo.InvariantCulture) + "," + height.ToString(CultureInfo.InvariantCulture) + "," + deltaEast.ToString(CultureInfo.InvariantCulture) + "," + deltaNorth.ToString(CultureInfo.InvariantCulture) + "," + deltaHeight.ToString(CultureInfo.InvariantCulture);
         }
 
         /// <summary>
