@@ -79,15 +79,18 @@ namespace Cyrerex.MyClasses
             }
 
             file.Position = 0;
+            restOfFile = null;
             string answer = findKey(filePath, key);
             StreamWriter sw = new StreamWriter(file);
 
-            if (answer.Length == 0)
+            // findKey only sets restOfFile when the key is found.
+            if (restOfFile == null)
             {
                 Console2.WriteLine("Couldn't find requested key in the file. Making new key pair.");
                 file.Position = file.Seek(0, SeekOrigin.End);
                 sw.Write("\r\n");
                 sw.Write(key + '=');
+                restOfFile = "";
             }
             else
             {
@@ -100,6 +103,7 @@ namespace Cyrerex.MyClasses
             // longer or shorter value moves every later line.
             sw.Write(value + "\r\n" + restOfFile);
             sw.Flush();
+            file.SetLength(file.Position);
         }
 
         /// <summary>
@@ -111,7 +115,7 @@ namespace Cyrerex.MyClasses
         private string findKey(string filename, string key)
         {
             string line;
-            string[] answer = new string[2];
+            string[] answer = new string[] { null, "" };
 
             // A new reader over the shared stream each call; its buffered reads leave the stream
             // position past the line that was found.
@@ -124,7 +128,7 @@ namespace Cyrerex.MyClasses
                 {
                     answer = line.Split('=');
                 }
-                if (answer[0].Equals(key))
+                if (string.Equals(answer[0], key))
                 {
                     //found key and the value.
                     long fieldvaluedistance = (int)sr.GetType().GetField("charPos", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(sr);
@@ -139,8 +143,8 @@ namespace Cyrerex.MyClasses
                 answer[1] = "";
             }
 
-            // An empty value and a missing key both return "", so write appends a new pair when an
-            // existing key has an empty value.
+            // An empty value and a missing key both return "", so write tells them apart by
+            // whether restOfFile was set.
             return answer[1];
         }
 

@@ -56,10 +56,12 @@ namespace Cyrerex.MyClasses
                 return;
             }
             file.Position = 0;
+            this.restOfFile = null;
             String boolString = findKey(filePath, key);
             System.IO.StreamWriter sw = new StreamWriter(file);
 
-            if (boolString.Length == 0)
+            // findKey only sets restOfFile when the key is found.
+            if (restOfFile == null)
             {
                 // Couldn't find requested key, create a new one
                 Console2.WriteLine("Couldn't find requested key in the file. Making new key pair.");
@@ -88,7 +90,7 @@ namespace Cyrerex.MyClasses
         private String findKey(String filename, String key)
         {
             string line;
-            string[] line_split = new string[2];
+            string[] line_split = new string[] { null, "" };
             StreamReader file = new StreamReader(this.file);
 
             while ((line = file.ReadLine()) != null)
@@ -99,7 +101,7 @@ namespace Cyrerex.MyClasses
                     // second '='. A line with no '=' reuses the previous split.
                     line_split = line.Split(new char[] { '=' });
                 }
-                if (line_split[0].Equals(key))
+                if (string.Equals(line_split[0], key))
                 {
                     // This reads StreamReader's private buffer index through reflection (named
                     // _charPos in Mono's StreamReader). The offset is taken within the current
