@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using System.Globalization;
 using Cyrerex.MyClasses;
 
 namespace Cyrerex
@@ -128,12 +129,12 @@ namespace Cyrerex
             // Easting comes before northing in this string, which is the reverse of the parameter
             // order. For example, N=100, E=200, H=5, dN=0.1, dE=0.2, dH=0.3 gives
             // "200,100,5,0.2,0.1,0.3".
-            CyrerexClient.accuracyLogString = easting 
-                + "," + northing 
-                + "," + height 
-                + "," + deltaEast.ToString() 
-                + "," + deltaNorth.ToString() 
-                + "," + deltaHeight.ToString();
+            CyrerexClient.accuracyLogString = easting.ToString(CultureInfo.InvariantCulture) 
+                + "," + northing.ToString(CultureInfo.InvariantCulture) 
+                + "," + height.ToString(CultureInfo.InvariantCulture) 
+                + "," + deltaEast.ToString(CultureInfo.InvariantCulture) 
+                + "," + deltaNorth.ToString(CultureInfo.InvariantCulture) 
+                + "," + deltaHeight.ToString(CultureInfo.InvariantCulture);
         }
 
         /// <summary>
