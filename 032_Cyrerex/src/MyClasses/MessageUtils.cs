@@ -67,12 +67,23 @@ namespace Cyrerex.MyClasses
             }
 
             //***** Handle server response ******
-            Stream dataStream = response.GetResponseStream(); // get respond using dataStream object          
-            // The body is decoded as UTF-7, so the bytes the server sends must be readable in that
-            // encoding for the JSON to parse.
-            StreamReader reader = new StreamReader(dataStream, Encoding.UTF7); // now read the dataStream
-            var responseFromServer = reader.ReadToEnd(); //place dataStream into a string
-            reader.Close();
+            string responseFromServer;
+            try
+            {
+                Stream dataStream = response.GetResponseStream(); // get respond using dataStream object          
+                // The body is decoded as UTF-8, so the bytes the server sends must be readable in that
+                // encoding for the JSON to parse.
+                StreamReader reader = new StreamReader(dataStream, Encoding.UTF8); // now read the dataStream
+                responseFromServer = reader.ReadToEnd(); //place dataStream into a string
+                reader.Close();
+            }
+            catch (IOException e)
+            {
+                Console2.WriteLine("Connection error: " + e);
+                response.Close();
+
+                return emptyMessages;
+            }
 
             Console2.WriteLine("Response from the server: " + responseFromServer); // print to log          
 
@@ -108,9 +119,8 @@ namespace Cyrerex.MyClasses
                 return null;
             }          
 
-            // A body of "null" makes DeserializeObject return null, and this line then throws, so
-            // the response must be a JSON array.
-            return messages.ToArray();
+            // A body of "null" makes DeserializeObject return null, which is passed on as null.
+            return messages == null ? null : messages.ToArray();
 
         }
     }
