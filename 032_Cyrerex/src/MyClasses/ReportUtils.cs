@@ -85,8 +85,8 @@ namespace Cyrerex.MyClasses
 
 
         /// <summary>
-        /// Returns true when the request completes, false on a WebException; the body is logged but
-        /// not checked.
+        /// Returns true when the request completes, false when it cannot be sent; the body is logged
+        /// but not checked.
         /// </summary>
         private static bool SendReport(Report r, string machineID)
         {
@@ -95,13 +95,13 @@ namespace Cyrerex.MyClasses
             //***** Build URL ******
             string url = Settings.SERVER_ADDRESS + "report?id=" + machineID;
 
-            // Values are appended without URL escaping, so a folder or file name with '&' or '#'
-            // would change the query.
+            // Folder and file names are URL escaped, so '&' or '#' in them cannot change the
+            // query.
             url = url + "&lat=" + r.lat;
             url = url + "&lon=" + r.lon;
             url = url + "&alt=" + r.alt;
-            url = url + "&active_folder=" + r.active_folder;
-            url = url + "&active_file="+r.active_file;
+            url = url + "&active_folder=" + Uri.EscapeDataString(r.active_folder ?? "");
+            url = url + "&active_file="+Uri.EscapeDataString(r.active_file ?? "");
             url = url + "&active=" + r.activity;
             url = url + "&gps_activity=" + r.gpsActivity;
             url = url + "&bucket_activity=" + r.bucketActivity;
@@ -142,10 +142,10 @@ namespace Cyrerex.MyClasses
             }
             catch (Exception e)
             {
-                // This path falls through with response still null, so the GetResponseStream call
-                // below throws.
+                // This path logs the error and reports the send as failed.
                 Console2.WriteLine("general exception " + e);
                 Console2.WriteLine("status?" + e.StackTrace);
+                return false;
             }
 
 
