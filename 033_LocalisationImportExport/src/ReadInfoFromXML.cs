@@ -430,7 +430,9 @@ namespace LocalisationImportExport
         {
             // This stops after the first ProjectionUsed element whose text is
             // "TransverseMercator"; any other projection name leaves the caller's struct unchanged
-            // and keeps reading.
+            // and keeps reading until the closing TransverseMercator element.
+            if (r.IsEmptyElement)
+                return;
             while (r.Read())
             {
                 switch (r.NodeType)
@@ -449,6 +451,10 @@ namespace LocalisationImportExport
                                 }
                                 break;
                         }
+                        break;
+                    case XmlNodeType.EndElement:
+                        if (r.Name == "TransverseMercator")
+                            return;
                         break;
                     default:
                         break;
