@@ -26,7 +26,7 @@ namespace LocalisationImportExport
         /// </summary>
         public static double GetDegFromText(string deegreminutesecTrimble)
         {
-            // A leading "North" makes the result negative, and "North" is removed from every
+            // A leading "North" makes the result positive, and "North" is removed from every
             // position in the string before splitting.
             bool north = false;
             if (deegreminutesecTrimble.StartsWith("North"))
@@ -42,7 +42,7 @@ namespace LocalisationImportExport
             double sec = ConvertToDouble(tmp[2]);
             double ret = deg + min / 60 + sec / 3600;
             if (north)
-                ret = -ret;
+                ret = Math.Abs(ret);
             return ret;
         }
 

@@ -111,7 +111,7 @@ namespace ZalriVia.Tests
         [Theory]
         [InlineData("10°30'36\"", 10.51)]
         [InlineData("10°30,5'0\"", 10.508333333333)]
-        [InlineData("North59°54'0\"", -59.9)]
+        [InlineData("North59°54'0\"", 59.9)]
         public void UnitConverterReadsDegreesMinutesSeconds(string text, double degrees)
         {
             Assert.Equal(degrees, UnitConverter.GetDegFromText(text), 9);
