@@ -1,3 +1,4 @@
+using System.IO;
 using System.Xml;
 
 namespace LocalisationImportExport
@@ -7,10 +8,11 @@ namespace LocalisationImportExport
         public static void WriteZalriViaDocument(string filePath, StructsUsed.TransverseMercatorParameters transverseMercatorParams, StructsUsed.EllipsoidParameters ellipsoidParams, StructsUsed.HorizontalAdjustementParameters horizontalAdjustmentParams, StructsUsed.VerticalAdjustementParameters verticalAdjustmentParams)
         {
             // Everything between the first dot and the last dot is removed: "a.b.DPLocXML" becomes
-            // "a.DPLocXML". A dot in a directory name also cuts away the rest of the path.
-            var s = filePath.Split('.');
+            // "a.DPLocXML". Only the file name is changed; the directory part is kept as given.
+            var dir = Path.GetDirectoryName(filePath);
+            var s = Path.GetFileName(filePath).Split('.');
             if (s.Length > 1)
-                filePath = s[0] + "." + s[s.Length - 1];
+                filePath = Path.Combine(dir ?? string.Empty, s[0] + "." + s[s.Length - 1]);
             using (XmlWriter w = XmlWriter.Create(filePath))
             {
                 w.WriteStartDocument();
