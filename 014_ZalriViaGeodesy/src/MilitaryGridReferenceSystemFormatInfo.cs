@@ -137,15 +137,15 @@ namespace ZalriVia.Geodesy
                 Int32 column = (Int32) Math.Floor(point.Easting / 100000);
                 Int32 row = (Int32) Math.Floor(point.Northing / 100000);
                 Int32 rowIndex = row;
-                // Even-numbered zones shift the row letter by six places.
+                // Even-numbered zones shift the row letter by five places.
                 Boolean isEvenZone = (zoneNumber & 1) == 0;
                 if (isEvenZone)
                 {
-                    rowIndex += 6;
+                    rowIndex += 5;
                 }
 
-                Char columnLetter = columnLetters[column % columnLetters.Length - 1];
-                Char rowLetter = rowLetters[rowIndex % rowLetters.Length - 1];
+                Char columnLetter = columnLetters[(zoneNumber - 1) % 3 * 8 + column - 1];
+                Char rowLetter = rowLetters[rowIndex % rowLetters.Length];
                 // Easting and northing keep only the remainder within the 100 km square before
                 // truncation.
                 Double easting = point.Easting - column * 100000;
@@ -165,7 +165,7 @@ namespace ZalriVia.Geodesy
             // into 100 km squares.
             Int32 polarColumn = (Int32) Math.Floor((point.Easting - 2000000) / 100000);
             Int32 polarRow = (Int32) Math.Floor((point.Northing - 2000000) / 100000);
-            Char polarColumnLetter = polarColumnLetters[polarColumn];
+            Char polarColumnLetter = polarColumnLetters[(polarColumn + polarColumnLetters.Length) % polarColumnLetters.Length];
             Byte rowOffset;
             // The row letter offset depends on the hemisphere of Grid; a latitude of exactly zero
             // gets no offset.
