@@ -474,9 +474,9 @@ namespace ZalriVia.GnssPositioning.Geodesy
         internal static OblateSpheroid OblateSpheroid(double semiMajorAxis, double semiMinorAxis, string name)
         {
             // Flattening is computed as 1 - b / a. For a = 6378137 and b = 6356752.3142 this is
-            // about 0.0033528. Note that this passes the flattening itself as the second argument,
-            // while the predefined table passes values near 298.
-            return new OblateSpheroid(semiMajorAxis, 1 - (semiMinorAxis / semiMajorAxis), name);
+            // about 0.0033528. Its inverse, a / (a - b), is passed as the second argument, like
+            // the values near 298 in the predefined table.
+            return new OblateSpheroid(semiMajorAxis, semiMajorAxis / (semiMajorAxis - semiMinorAxis), name);
         }
     }
 }
