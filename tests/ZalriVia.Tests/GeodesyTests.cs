@@ -278,5 +278,26 @@ namespace ZalriVia.Tests
             var entry = System.Linq.Enumerable.Single(parameters.Parameters, p => p.Parameter == CoordinateOperationParameter.LatitudeOfStandardParallel);
             Assert.Equal(-67d * Math.PI / 180d, entry.Value, 12);
         }
+
+        /// <summary>
+        /// An MGRS reference takes its column letter from the zone's set (A–H, J–R, S–Z by zone), its
+        /// row letter from A–V (odd zones start at A, even zones at F) and, beside the poles, its
+        /// column letter west of the pole from J–Z. Eastings and northings are the points' UTM or UPS
+        /// coordinates on WGS 84.
+        /// </summary>
+        [Theory]
+        [InlineData(38.8895, -77.0353, 323478.063, 4306483.242, "18SUJ2347806483")]
+        [InlineData(48.78, 9.18, 513223.539, 5403015.518, "32UNV1322303015")]
+        [InlineData(48.2, 16.37, 601799.146, 5339437.154, "33UXP0179939437")]
+        [InlineData(0.5, 3d, 500000d, 55265.037, "31NEA0000055265")]
+        [InlineData(13d, 9d, 500000d, 1437135.722, "32PNV0000037135")]
+        [InlineData(85d, -45d, 1607232.312, 1607232.312, "YUD0723207232")]
+        [InlineData(-85d, -60d, 1518959.788, 2277728.696, "ATQ1895977728")]
+        public void MilitaryGridReferenceNamesTheSquareOfThePoint(double latitude, double longitude, double easting, double northing, string expected)
+        {
+            var info = new MilitaryGridReferenceSystemFormatInfo(new GeographicPoint(latitude, longitude, AngleUnit.Degree));
+
+            Assert.Equal(expected, string.Format(info, "{0:D10}", new TopocentricPoint(easting, northing, LengthUnit.Meter)));
+        }
     }
 }
