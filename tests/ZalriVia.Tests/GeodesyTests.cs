@@ -299,5 +299,17 @@ namespace ZalriVia.Tests
 
             Assert.Equal(expected, string.Format(info, "{0:D10}", new TopocentricPoint(easting, northing, LengthUnit.Meter)));
         }
+
+        [Theory]
+        [InlineData(85d, 45d, "Z")]
+        [InlineData(85d, -45d, "Y")]
+        [InlineData(-85d, 120d, "B")]
+        [InlineData(-85d, -60d, "A")]
+        public void PolarGridZoneIsNamedByHemisphereAndSide(double latitude, double longitude, string expected)
+        {
+            var info = new UniversalPolarStereographicGridZoneFormatInfo();
+
+            Assert.Equal(expected, string.Format(info, "{0}", new GeographicPoint(latitude, longitude, AngleUnit.Degree)));
+        }
     }
 }
