@@ -311,5 +311,15 @@ namespace ZalriVia.Tests
 
             Assert.Equal(expected, string.Format(info, "{0}", new GeographicPoint(latitude, longitude, AngleUnit.Degree)));
         }
+
+        [Fact]
+        public void LengthsPrintAsNumbersWithTheirUnit()
+        {
+            // A point prints each axis through the length formatter with its default format, and a
+            // length in statute miles carries the mile abbreviation.
+            var culture = CultureInfo.InvariantCulture;
+            Assert.StartsWith("[ 1.50 m | 2.00 m | 3.25 m", new GeocentricPoint(1.5, 2d, 3.25, LengthUnit.Meter).ToString(culture));
+            Assert.Equal("2.00 mi", string.Format(new LengthFormatInfo(LengthUnit.StatuteMile, culture), "{0}", 3218.688));
+        }
     }
 }
