@@ -50,6 +50,26 @@ namespace ZalriVia.Tests
                 .ToArray();
         }
 
+        /// <summary>
+        /// Message 1023 (residuals, ellipsoidal grid) for system 7: a 4 x 4 grid centred on the
+        /// given point with the given spacing in degrees (0.5" units), bilinear both ways, a mean
+        /// offset of 100 mas in latitude and longitude and no residuals.
+        /// </summary>
+        private static byte[] Message1023(double latitude, double longitude, double spacing)
+        {
+            var writer = new GnssTestData.BitWriter().Put(1023, 12).Put(7, 8)
+                .Put(1, 1).Put(1, 1)                                                       // horizontal and vertical shift
+                .Put((long)Math.Round(latitude * 7200), 21).Put((long)Math.Round(longitude * 7200), 22)
+                .Put((long)Math.Round(spacing * 7200), 12).Put((long)Math.Round(spacing * 7200), 12)
+                .Put(100, 8).Put(100, 8).Put(0, 15);                                       // mean offset
+            for (var i = 0; i < 16 * 3; i++)
+            {
+                writer.Put(0, 9);
+            }
+
+            return writer.Put(0, 2).Put(0, 2).Put(0, 3).Put(0, 3).Put(60000, 16).ToArray();
+        }
+
         private static void Name(GnssTestData.BitWriter writer, string name)
         {
             writer.Put(name.Length, 5);
@@ -143,6 +163,30 @@ namespace ZalriVia.Tests
                 Assert.IsType<LicenseException>(refusal.InnerException);
                 Assert.False(controller.IsInitialized);
             }, Message1021(computation, 0, utilized: 0));
+        }
+
+        /// <summary>
+        /// A point east of the residual grid (one and two spacings past its last column) is not
+        /// covered: it is not shifted with residuals of another grid row as if it were, and keeps
+        /// its position (the datum stays WGS 84), while the user inside the grid is shifted.
+        /// </summary>
+        [Theory]
+        [InlineData(0.2)]
+        [InlineData(0.3)]
+        public void GridResiduals_PointEastOfTheGrid_IsNotShifted(double east)
+        {
+            var inside = new GeographicPoint(51.5d, -5d, AngleUnit.Degree);
+            ThroughController(inside, (controller, localizer, moveUser) =>
+            {
+                Assert.True(GnssTestData.WaitFor(() => controller.IsInitialized, 10000), "the controller did not take the messages");
+                var transformation = localizer.GeographicTransformation;
+                Assert.NotEqual(inside.Latitude, transformation.ConvertForward(inside).Latitude, 10);
+
+                var point = new GeographicPoint(51.52d, -5d + east, AngleUnit.Degree);
+                var result = transformation.ConvertForward(point);
+                Assert.Equal(point.Latitude, result.Latitude, 12);
+                Assert.Equal(point.Longitude, result.Longitude, 12);
+            }, Message1021(2, 0, sameDatum: true), Message1023(51.5, -5, 0.1));
         }
 
         /// <summary>
