@@ -28,10 +28,12 @@ namespace ZalriVia.Tests
         /// seven parameters (translation in millimetres, rotations in 0.00002", scale in
         /// 0.00001 ppm), the two ellipsoids as offsets from 6370 km and 6350 km in millimetres.
         /// With <paramref name="sameDatum"/> the target is WGS 84 too and nothing is shifted.
+        /// As message 1022 (Molodenski-Badekas) it also carries the rotation point (0, 0, 0).
         /// </summary>
-        private static byte[] Message1021(int computation, int height, int translationX = -446448, int utilized = 1, bool sameDatum = false)
+        private static byte[] Message1021(int computation, int height, int translationX = -446448, int utilized = 1, bool sameDatum = false,
+            int number = 1021, int areaLatitude = 49, int areaLongitude = -8)
         {
-            var writer = new GnssTestData.BitWriter().Put(1021, 12);
+            var writer = new GnssTestData.BitWriter().Put(number, 12);
             Name(writer, "WGS84");
             Name(writer, sameDatum ? "WGS84" : "OSGB36");
             return writer
@@ -39,11 +41,12 @@ namespace ZalriVia.Tests
                 .Put(utilized, 10)               // utilized messages: 1 is 1023
                 .Put(7, 5)                       // plate: Eurasia
                 .Put(computation, 4).Put(height, 2)
-                .Put(49 * 1800, 19).Put(-8 * 1800, 20)    // area origin, 2" units
+                .Put(areaLatitude * 1800, 19).Put(areaLongitude * 1800, 20)    // area origin, 2" units
                 .Put(9 * 1800, 14).Put(9 * 1800, 14)      // area extension
                 .Put(sameDatum ? 0 : translationX, 23).Put(sameDatum ? 0 : 125157, 23).Put(sameDatum ? 0 : -542060, 23)
                 .Put(-7510, 32).Put(-12350, 32).Put(-42105, 32)
                 .Put(2048940, 25)
+                .Put(0, number == 1022 ? 105 : 0)         // rotation point
                 .Put(8137000, 24).Put(6752314, 25)        // WGS 84: a, b
                 .Put(sameDatum ? 8137000 : 7563396, 24).Put(sameDatum ? 6752314 : 6256909, 25)  // target (Airy 1830): a, b
                 .Put(2, 3).Put(3, 3)                      // horizontal, vertical quality
@@ -163,6 +166,36 @@ namespace ZalriVia.Tests
                 Assert.IsType<LicenseException>(refusal.InnerException);
                 Assert.False(controller.IsInitialized);
             }, Message1021(computation, 0, utilized: 0));
+        }
+
+        /// <summary>
+        /// A transformation that keeps the datum (WGS 84 to WGS 84) holds in its own area only: a
+        /// user who leaves it for the area of the system's Molodenski-Badekas message gets that
+        /// message's transformation (once the message is there, as the two arrive in either
+        /// order), which needs the coordinate operations licence and meets its refusal. The
+        /// controller lists the system once.
+        /// </summary>
+        [Fact]
+        public void TransformationMessage_KeepingTheDatum_HoldsInItsAreaOnly()
+        {
+            ThroughController(new GeographicPoint(51.5d, -5d, AngleUnit.Degree), (controller, localizer, moveUser) =>
+            {
+                Assert.True(GnssTestData.WaitFor(() => controller.IsInitialized, 10000), "the controller did not take the message");
+                var transformation = localizer.GeographicTransformation;
+                Assert.True(GnssTestData.WaitFor(() =>
+                {
+                    try
+                    {
+                        transformation.ConvertForward(new GeographicPoint(60d, 10d, AngleUnit.Degree));
+                        return false;
+                    }
+                    catch (TargetInvocationException refusal) when (refusal.InnerException is LicenseException)
+                    {
+                        return true;
+                    }
+                }, 10000), "the transformation of the other area was not taken");
+                Assert.Equal(7, Assert.Single(controller.CoordinateSystems).Key);
+            }, Message1021(2, 0, utilized: 0, sameDatum: true), Message1021(3, 0, utilized: 0, number: 1022, areaLatitude: 60, areaLongitude: 10));
         }
 
         /// <summary>
