@@ -223,6 +223,32 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// Saving the controller's transformation writes the frames of the messages it is built
+        /// from (the parameters, then the residual grid), as they came from the caster.
+        /// </summary>
+        [Fact]
+        public void TransformationMessages_AreSavedAsTheirFrames()
+        {
+            var parameters = Message1021(2, 0, sameDatum: true);
+            var grid = Message1023(51.5, -5, 0.1);
+            var file = Path.Combine(Path.GetTempPath(), $"rtcm3_{Guid.NewGuid():N}.rys");
+            try
+            {
+                ThroughController(new GeographicPoint(51.5d, -5d, AngleUnit.Degree), (controller, localizer, moveUser) =>
+                {
+                    Assert.True(GnssTestData.WaitFor(() => controller.IsInitialized, 10000), "the controller did not take the messages");
+                    controller.Save(file);
+                }, parameters, grid);
+
+                Assert.Equal(GnssTestData.Rtcm3Frame(parameters).Concat(GnssTestData.Rtcm3Frame(grid)), File.ReadAllBytes(file));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        /// <summary>
         /// The fields of a 1021 message at their bit positions and scales, as the controller and
         /// the geographic transformation read them.
         /// </summary>
