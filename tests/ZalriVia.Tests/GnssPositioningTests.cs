@@ -401,6 +401,20 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// Two positions in one UTM zone give the same projection parameters: the zone's natural
+        /// origin, a coordinate without altitude, equals itself.
+        /// </summary>
+        [Fact]
+        public void Utm_PositionsInOneZone_GiveEqualParameters()
+        {
+            var zurich = ZalriVia.GnssPositioning.Geodesy.GeodeticParameters.UtmParameters(new CoordinatesGeodetic(47.3769, 8.5417));
+            var bern = ZalriVia.GnssPositioning.Geodesy.GeodeticParameters.UtmParameters(new CoordinatesGeodetic(46.9480, 7.4474));
+
+            Assert.Equal(zurich, bern);
+            Assert.Equal(zurich.GetHashCode(), bern.GetHashCode());
+        }
+
+        /// <summary>
         /// A block whose CRC does not match, or that is cut short, is dropped; the parser finds the
         /// next whole block after it.
         /// </summary>
