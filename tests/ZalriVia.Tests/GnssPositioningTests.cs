@@ -516,6 +516,23 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// Looking up the operator of a SIM's home network twice gives the same operator, with the
+        /// same access point parameters.
+        /// </summary>
+        [Fact]
+        public void CellularOperator_LookedUpTwice_IsTheSame()
+        {
+            var home = (CellularNetworkIdentity)Activator.CreateInstance(typeof(CellularNetworkIdentity),
+                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new object[] { "228", "01" }, null);
+            var first = CellularNetworkOperator.GetMobileNetworkOperatorInformation(home);
+            var second = CellularNetworkOperator.GetMobileNetworkOperatorInformation(home);
+
+            Assert.Equal("gprs.swisscom.ch", Assert.Single(first.AccessPointNameParameters).AccessPointName);
+            Assert.Equal(first, second);
+            Assert.Equal(first.GetHashCode(), second.GetHashCode());
+        }
+
+        /// <summary>
         /// The NTRIP client logs on to the caster (the loopback stand-in) and passes on the RTCM 3
         /// messages of the correction stream.
         /// </summary>
