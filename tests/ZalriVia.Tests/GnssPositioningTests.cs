@@ -445,6 +445,30 @@ namespace ZalriVia.Tests
             }
         }
 
+        /// <summary>
+        /// A read of garbage before the first block, whose length field reads over 8000, is
+        /// dropped; the replay goes on and finds the block in the next read.
+        /// </summary>
+        [Fact]
+        public void Sbf_ImplausibleLengthBeforeFirstBlock_IsDropped()
+        {
+            var garbage = new byte[1024];
+            garbage[0] = (byte)'$';
+            garbage[1] = (byte)'@';
+            garbage[6] = 8004 & 0xFF;
+            garbage[7] = 8004 >> 8;
+            var path = GnssTestData.TempFile(garbage.Concat(GnssTestData.PvtGeodetic(47.3769, 8.5417, 455.5)).ToArray());
+            try
+            {
+                var pvt = Assert.IsType<SbfPvtGeodetic>(Assert.Single(Play(path)));
+                Assert.Equal(8.5417, pvt.Marker.Longitude / Degree, 6);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
         private static List<ISbfBlock> Play(string path)
         {
             var blocks = new List<ISbfBlock>();
