@@ -377,6 +377,76 @@ namespace ZalriVia.Tests
             }
         }
 
+        /// <summary>
+        /// A TPS position (NP) that comes over a TCP connection of the receiver in two reads is
+        /// reported once: split before its line end, or after a few bytes of it that follow
+        /// leading garbage.
+        /// </summary>
+        [Theory]
+        [InlineData(0)]
+        [InlineData(1)]
+        public void Tps_PositionSplitAcrossReads_IsReportedOnce(int split)
+        {
+            var content = "NP000A,B,V,123045.5,1,2@";
+            var body = "NP" + (content.Length - 5 + 2).ToString("X3") + content.Substring(5);
+            byte checksum = 0;
+            foreach (var b in Encoding.ASCII.GetBytes(body))
+            {
+                checksum = (byte)(((checksum << 2) | (checksum >> 6)) ^ b);
+            }
+
+            checksum = (byte)((checksum << 2) | (checksum >> 6));
+            var frame = Encoding.ASCII.GetBytes(body + checksum.ToString("X2") + "\r\n");
+            var garbage = Encoding.ASCII.GetBytes("xxxxx");
+            var first = split == 0 ? frame.Take(frame.Length - 2).ToArray() : garbage.Concat(frame.Take(3)).ToArray();
+            var second = split == 0 ? frame.Skip(frame.Length - 2).ToArray() : frame.Skip(3).ToArray();
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            var server = new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        var client = listener.AcceptTcpClient();
+                        try
+                        {
+                            client.GetStream().Write(first, 0, first.Length);
+                            Thread.Sleep(1000);
+                            client.GetStream().Write(second, 0, second.Length);
+                        }
+                        catch (IOException)
+                        {
+                        }
+                    }
+                }
+                catch (SocketException)
+                {
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+            }) { IsBackground = true };
+            server.Start();
+            try
+            {
+                var messages = new BlockingCollection<ZalriVia.GnssPositioning.Tps.ITpsMessage>();
+                using (Connect(GnssDataFormat.Tps, port, p => p.TpsMessageReceived += (s, e) => messages.Add(e.Message)))
+                {
+                    Assert.True(messages.TryTake(out var position, 5000), "no NP message from the receiver");
+                    var np = Assert.IsType<ZalriVia.GnssPositioning.Tps.TpsNavigationPosition>(position);
+                    Assert.Equal(new TimeSpan(0, 12, 30, 45, 500), np.Timestamp.TimeOfDay);
+                    Thread.Sleep(500);
+                    Assert.Empty(messages);
+                }
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+
         private static string Nmea(string body) => GnssTestData.Nmea(body);
 
         /// <summary>An SBF PVTGeodetic block built byte by byte is read into the position.</summary>
