@@ -400,39 +400,11 @@ namespace ZalriVia.Tests
             var garbage = Encoding.ASCII.GetBytes("xxxxx");
             var first = split == 0 ? frame.Take(frame.Length - 2).ToArray() : garbage.Concat(frame.Take(3)).ToArray();
             var second = split == 0 ? frame.Skip(frame.Length - 2).ToArray() : frame.Skip(3).ToArray();
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            var server = new Thread(() =>
-            {
-                try
-                {
-                    while (true)
-                    {
-                        var client = listener.AcceptTcpClient();
-                        try
-                        {
-                            client.GetStream().Write(first, 0, first.Length);
-                            Thread.Sleep(1000);
-                            client.GetStream().Write(second, 0, second.Length);
-                        }
-                        catch (IOException)
-                        {
-                        }
-                    }
-                }
-                catch (SocketException)
-                {
-                }
-                catch (ObjectDisposedException)
-                {
-                }
-            }) { IsBackground = true };
-            server.Start();
+            var listener = Serve(first, second);
             try
             {
                 var messages = new BlockingCollection<ZalriVia.GnssPositioning.Tps.ITpsMessage>();
-                using (Connect(GnssDataFormat.Tps, port, p => p.TpsMessageReceived += (s, e) => messages.Add(e.Message)))
+                using (Connect(GnssDataFormat.Tps, ((IPEndPoint)listener.LocalEndpoint).Port, p => p.TpsMessageReceived += (s, e) => messages.Add(e.Message)))
                 {
                     Assert.True(messages.TryTake(out var position, 5000), "no NP message from the receiver");
                     var np = Assert.IsType<ZalriVia.GnssPositioning.Tps.TpsNavigationPosition>(position);
@@ -445,6 +417,88 @@ namespace ZalriVia.Tests
             {
                 listener.Stop();
             }
+        }
+
+        /// <summary>
+        /// Where the geoid lies below the ellipsoid the receiver writes the geoidal separation
+        /// with a minus sign; the GGA, GNS and GMP fixes read it as the negative value.
+        /// </summary>
+        [Theory]
+        [InlineData("GPGGA,100000.00,4722.614000,N,00832.502000,E,4,14,0.8,408.000,M,-12.300,M,1.0,0512")]
+        [InlineData("GNGNS,100000.00,4722.614000,N,00832.502000,E,RR,14,0.8,408.000,-12.300,1.0,0512")]
+        [InlineData("GNGMP,100000.00,UTM,32T,5245000.000,465000.000,RR,14,0.8,408.000,-12.300,1.0,0512")]
+        public void Nmea_NegativeGeoidalSeparation_IsRead(string body)
+        {
+            var sentence = Assert.Single(ReceiveNmea(Nmea(body), 1));
+            var separation = sentence is NmeaGpsFixData gga ? gga.GeoidalSeparation
+                : sentence is NmeaGnssFixData gns ? gns.GeoidalSeparation
+                : Assert.IsType<NmeaGnssMapProjectionFixData>(sentence).GeoidalSeparation;
+            Assert.Equal(-12.3f, separation);
+        }
+
+        /// <summary>
+        /// Serves the text on a loopback port, as the receiver's data port, and returns the first
+        /// sentences the data parser delivers from it.
+        /// </summary>
+        private static List<INmeaSentence> ReceiveNmea(string text, int count)
+        {
+            var listener = Serve(Encoding.ASCII.GetBytes(text));
+            try
+            {
+                var sentences = new BlockingCollection<INmeaSentence>();
+                var received = new List<INmeaSentence>();
+                using (Connect(GnssDataFormat.Nmea, ((IPEndPoint)listener.LocalEndpoint).Port, p => p.NmeaSentenceReceived += (s, e) => sentences.Add(e.Sentence)))
+                {
+                    while (received.Count < count && sentences.TryTake(out var sentence, 5000))
+                    {
+                        received.Add(sentence);
+                    }
+                }
+
+                return received;
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+
+        /// <summary>
+        /// Serves the chunks, a second apart, to each connection on a loopback port, as the
+        /// receiver's data port. The caller stops the listener.
+        /// </summary>
+        private static TcpListener Serve(params byte[][] chunks)
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        var client = listener.AcceptTcpClient();
+                        try
+                        {
+                            for (var i = 0; i < chunks.Length; i++)
+                            {
+                                Thread.Sleep(i == 0 ? 0 : 1000);
+                                client.GetStream().Write(chunks[i], 0, chunks[i].Length);
+                            }
+                        }
+                        catch (IOException)
+                        {
+                        }
+                    }
+                }
+                catch (SocketException)
+                {
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+            }) { IsBackground = true }.Start();
+            return listener;
         }
 
         private static string Nmea(string body) => GnssTestData.Nmea(body);
