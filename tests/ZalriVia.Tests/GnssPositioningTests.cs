@@ -437,6 +437,17 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// A GRS sentence of NMEA 4.10 ends with the system and signal ids after the twelve
+        /// residual slots; the residuals are the slots' values only.
+        /// </summary>
+        [Fact]
+        public void Nmea_RangeResiduals_LeaveOutTheSystemAndSignalIds()
+        {
+            var sentence = Assert.Single(ReceiveNmea(Nmea("GNGRS,100000.00,1,0.5,-1.2,0.8,,,,,,,,,,1,1"), 1));
+            Assert.Equal(new[] { 0.5f, -1.2f, 0.8f }, Assert.IsType<NmeaGnssRangeResiduals>(sentence).RangeResiduals);
+        }
+
+        /// <summary>
         /// Serves the text on a loopback port, as the receiver's data port, and returns the first
         /// sentences the data parser delivers from it.
         /// </summary>
