@@ -448,6 +448,17 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// A ZDA zone west of Greenwich with minutes, such as Newfoundland's -03:30: the minutes
+        /// take the sign of the hours.
+        /// </summary>
+        [Fact]
+        public void Nmea_TimeDate_HalfHourZoneWestOfGreenwich()
+        {
+            var sentence = Assert.Single(ReceiveNmea(Nmea("GPZDA,123519.00,11,03,2024,-03,30"), 1));
+            Assert.Equal(new TimeSpan(-3, -30, 0), Assert.IsType<NmeaTimeDate>(sentence).LocalZone);
+        }
+
+        /// <summary>
         /// Serves the text on a loopback port, as the receiver's data port, and returns the first
         /// sentences the data parser delivers from it.
         /// </summary>
