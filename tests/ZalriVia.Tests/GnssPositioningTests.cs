@@ -653,6 +653,27 @@ namespace ZalriVia.Tests
             Assert.Equal(0, errors);
         }
 
+        /// <summary>
+        /// An MSM message (1077) late in the GPS week: its unsigned 30-bit epoch, in milliseconds
+        /// of the week, has its top bit set and is read as the time it is.
+        /// </summary>
+        [Fact]
+        public void Rtcm3_MsmEpochLateInTheWeek_IsReadAsIs()
+        {
+            const int epoch = 550000000; // Saturday 08:46:40 GPS time
+            var message = new GnssTestData.BitWriter()
+                .Put(1077, 12).Put(512, 12).Put(epoch, 30).Put(0, 1).Put(0, 3).Put(0, 7)
+                .Put(0, 2).Put(0, 2).Put(0, 1).Put(0, 3) // clock steering, external clock, smoothing
+                .Put(0, 64).Put(0, 32) // no satellites, no signals
+                .ToArray();
+            var (messages, errors) = GnssTestData.PlayRtcm3(GnssTestData.Rtcm3Frame(message));
+
+            var msm = Assert.IsType<Rtcm3MultipleSignalMessage>(Assert.Single(messages));
+            Assert.Equal(GnssConstellation.Gps, msm.Constellation);
+            Assert.Equal(epoch, msm.EpochTime);
+            Assert.Equal(0, errors);
+        }
+
         /// <summary>A frame whose CRC does not match gives no message.</summary>
         [Fact]
         public void Rtcm3_BadCrc_GivesNoMessage()
