@@ -775,6 +775,71 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// A caster that ends its chunked stream with the zero-size chunk stops the client, and
+        /// the client's worker ends with it: disposing of the client then raises no unhandled
+        /// exception on the worker's thread (which ends the program).
+        /// </summary>
+        [Fact]
+        public void NtripClient_ChunkedStreamEnds_ClientStopsAndIsDisposed()
+        {
+            var frame = GnssTestData.Rtcm3Frame(GnssTestData.Message1005(512, 4278387.5634, 635620.6879, 4672340.3578));
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            var caster = new Thread(() =>
+            {
+                try
+                {
+                    using (var connection = listener.AcceptTcpClient())
+                    {
+                        var stream = connection.GetStream();
+                        stream.Read(new byte[4096], 0, 4096);
+                        var header = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nTransfer-Encoding: chunked\r\n\r\n");
+                        stream.Write(header, 0, header.Length);
+                        Thread.Sleep(500);
+                        var body = Encoding.ASCII.GetBytes($"{frame.Length:X}\r\n").Concat(frame).Concat(Encoding.ASCII.GetBytes("\r\n0\r\n\r\n")).ToArray();
+                        stream.Write(body, 0, body.Length);
+                        Thread.Sleep(5000);
+                    }
+                }
+                catch (SocketException)
+                {
+                }
+                catch (IOException)
+                {
+                }
+            }) { IsBackground = true };
+            caster.Start();
+            var unhandled = new ConcurrentQueue<object>();
+            UnhandledExceptionEventHandler record = (s, e) => unhandled.Enqueue(e.ExceptionObject);
+            AppDomain.CurrentDomain.UnhandledException += record;
+            try
+            {
+                using (var client = new NtripClient())
+                {
+                    var messages = new BlockingCollection<int>();
+                    client.Rtcm3MessageReceived += (s, e) => messages.Add(e.MessageNumber);
+                    client.Run(new NtripClientParameters("127.0.0.1", port, "TEST", "user", "secret"));
+                    Assert.True(messages.TryTake(out var number, 15000), "no RTCM 3 message from the caster");
+                    Assert.Equal(1005, number);
+                    Assert.True(GnssTestData.WaitFor(() => client.Status == NtripClientStatus.Stopped, 5000));
+
+                    client.Stop();
+                    client.Dispose();
+                    // A worker still running waits on the closed event within a second.
+                    Thread.Sleep(2500);
+                }
+
+                Assert.Empty(unhandled);
+            }
+            finally
+            {
+                AppDomain.CurrentDomain.UnhandledException -= record;
+                listener.Stop();
+            }
+        }
+
+        /// <summary>
         /// The rover simulator set to CMR corrections takes them from the caster (the loopback
         /// stand-in) and reads the reference station's coordinates.
         /// </summary>
