@@ -840,6 +840,54 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// A caster's source-table whose network record leaves the authentication and fee fields
+        /// empty: the mountpoints are listed, and the network has no authentication and no fee.
+        /// </summary>
+        [Fact]
+        public void NtripClient_SourcetableWithEmptyNetworkFields_ListsTheMountpoints()
+        {
+            var table = "NET;SNIP;ZalriVia;;;http://net.example;http://stream.example;http://register.example;none\r\n"
+                        + "STR;TEST;Test;RTCM 3.1;1005(1),1013(1);2;GPS+GLO;SNIP;CHE;47.38;8.54;1;0;sNTRIP;none;B;N;500;\r\n";
+            var response = Encoding.ASCII.GetBytes($"SOURCETABLE 200 OK\r\nContent-Type: text/plain\r\nContent-Length: {table.Length}\r\n\r\n{table}ENDSOURCETABLE\r\n");
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            var caster = new Thread(() =>
+            {
+                try
+                {
+                    using (var connection = listener.AcceptTcpClient())
+                    {
+                        var stream = connection.GetStream();
+                        stream.Read(new byte[4096], 0, 4096);
+                        stream.Write(response, 0, response.Length);
+                        Thread.Sleep(1000);
+                    }
+                }
+                catch (SocketException)
+                {
+                }
+                catch (IOException)
+                {
+                }
+            }) { IsBackground = true };
+            caster.Start();
+            try
+            {
+                var sourcetable = NtripClient.GetSourcetable("127.0.0.1", port);
+
+                Assert.Equal("TEST", Assert.Single(sourcetable.Sources).Mountpoint);
+                var network = Assert.Single(sourcetable.Networks);
+                Assert.Equal(new[] { ZalriVia.GnssPositioning.Ntrip.NtripAuthentication.None }, network.Authentication);
+                Assert.Equal(new[] { false }, network.Fee);
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+
+        /// <summary>
         /// The rover simulator set to CMR corrections takes them from the caster (the loopback
         /// stand-in) and reads the reference station's coordinates.
         /// </summary>
