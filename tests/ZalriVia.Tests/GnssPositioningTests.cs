@@ -674,6 +674,25 @@ namespace ZalriVia.Tests
             Assert.Equal(0, errors);
         }
 
+        /// <summary>
+        /// The station message's constellation flags (GPS and GLONASS set, Galileo not) and its
+        /// physical ARP are read from their own bits.
+        /// </summary>
+        [Fact]
+        public void Rtcm3_StationArpFrame_GivesFlagsAndPhysicalArp()
+        {
+            var frame = GnssTestData.Rtcm3Frame(GnssTestData.Message1005(512, 4278387.5634, 635620.6879, 4672340.3578));
+            var (messages, _) = GnssTestData.PlayRtcm3(frame);
+
+            var arp = Assert.IsType<Rtcm3StationaryRtkReferenczenlaLorArpWithAntennaHeight>(Assert.Single(messages));
+            Assert.True(arp.Gnss);
+            Assert.True(arp.Glonass);
+            Assert.False(arp.Galileo);
+            Assert.Equal(4278387.5634, arp.PhysicalReferenczenlaLorArp.X, 4);
+            Assert.Equal(635620.6879, arp.PhysicalReferenczenlaLorArp.Y, 4);
+            Assert.Equal(4672340.3578, arp.PhysicalReferenczenlaLorArp.Z, 4);
+        }
+
         /// <summary>A frame whose CRC does not match gives no message.</summary>
         [Fact]
         public void Rtcm3_BadCrc_GivesNoMessage()
