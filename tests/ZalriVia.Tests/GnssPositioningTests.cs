@@ -704,6 +704,25 @@ namespace ZalriVia.Tests
             Assert.Empty(messages);
         }
 
+        /// <summary>A station's text message (1029) gives its UTF-8 text.</summary>
+        [Fact]
+        public void Rtcm3_TextMessage_GivesItsText()
+        {
+            const string text = "Basis Zürich";
+            var utf8 = Encoding.UTF8.GetBytes(text);
+            var writer = new GnssTestData.BitWriter()
+                .Put(1029, 12).Put(512, 12).Put(60000, 16).Put(43200, 17).Put(text.Length, 7).Put(utf8.Length, 8);
+            foreach (var b in utf8)
+            {
+                writer.Put(b, 8);
+            }
+
+            var (messages, _) = GnssTestData.PlayRtcm3(GnssTestData.Rtcm3Frame(writer.ToArray()));
+
+            var message = Assert.IsType<Rtcm3UnicodeTextString>(Assert.Single(messages));
+            Assert.Equal(text, message.Text);
+        }
+
         /// <summary>
         /// The rover simulator the program starts without hardware replays its SBF recording and
         /// reports the replayed position.
