@@ -615,11 +615,33 @@ namespace ZalriVia.Tests
             }
         }
 
-        private static List<ISbfBlock> Play(string path)
+        /// <summary>
+        /// A replay in real time plays the recorded epochs one a second, then reports its end.
+        /// </summary>
+        [Fact]
+        public void Sbf_RealTimeReplay_PlaysOneEpochASecond()
+        {
+            var epoch = GnssTestData.PvtGeodetic(47.3769, 8.5417, 455.5);
+            var path = GnssTestData.TempFile(epoch.Concat(epoch).Concat(epoch).ToArray());
+            try
+            {
+                var watch = Stopwatch.StartNew();
+                var blocks = Play(path, realTime: true);
+
+                Assert.Equal(3, blocks.Count);
+                Assert.InRange(watch.ElapsedMilliseconds, 2000, 9000);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        private static List<ISbfBlock> Play(string path, bool realTime = false)
         {
             var blocks = new List<ISbfBlock>();
             using (var ended = new ManualResetEventSlim())
-            using (var player = new SbfPlayer(path) { RealTime = false })
+            using (var player = new SbfPlayer(path) { RealTime = realTime })
             {
                 player.SbfBlockReceived += (s, e) =>
                 {
