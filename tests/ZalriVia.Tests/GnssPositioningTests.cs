@@ -948,6 +948,30 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// A SIM PIN error and a TPS receiver error are serialized (as across an application
+        /// domain) and come back with their message.
+        /// </summary>
+        [Theory]
+        [InlineData("pin")]
+        [InlineData("tps")]
+        public void Errors_SurviveSerialization(string kind)
+        {
+            Exception error = kind == "pin"
+                ? (Exception)new SimPinAuthenticationException("SIM PIN refused")
+                : new ZalriVia.GnssPositioning.Tps.TpsException("TPS reply not understood");
+            var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            using (var stream = new MemoryStream())
+            {
+                formatter.Serialize(stream, error);
+                stream.Position = 0;
+                var copy = (Exception)formatter.Deserialize(stream);
+
+                Assert.IsType(error.GetType(), copy);
+                Assert.Equal(error.Message, copy.Message);
+            }
+        }
+
+        /// <summary>
         /// The rover simulator set to CMR corrections takes them from the caster (the loopback
         /// stand-in) and reads the reference station's coordinates.
         /// </summary>
