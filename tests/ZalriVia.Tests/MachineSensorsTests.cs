@@ -108,6 +108,90 @@ namespace ZalriVia.Tests
         public SensorType? SensorType { get; set; }
     }
 
+    /// <summary>
+    /// A WS-17 taking a firmware image of <paramref name="words"/> words (more than 256), one
+    /// window of 256 slots at a time, whose answer to the first sending of the last window is
+    /// lost on the bus; it answers the same window sent again.
+    /// </summary>
+    internal sealed class LossyFirmwareBus : ISensorSystem
+    {
+        private readonly SensorUnit unit;
+        private readonly int words;
+        private int packets;
+        private int notifications;
+
+        public LossyFirmwareBus(SensorUnit unit, int words)
+        {
+            this.unit = unit;
+            this.words = words;
+        }
+
+        public int Bitrate => 0;
+        public string LoggingFileName => null;
+        public TimeSpan LoggingTime => TimeSpan.Zero;
+        public System.IO.Ports.SerialPort SerialPort => null;
+        public bool EnableAutoUndetectMode => false;
+
+        public event EventHandler<EventArgs> SensorDataErrorReceived { add { } remove { } }
+        public event EventHandler<SensorMessageReceivedEventArgs> SensorMessageReceived;
+
+        public Task CommandAsync(SensorUnit sensorUnit, SensorMessageType pgn, params byte[] parameters)
+        {
+            if (pgn == SensorMessageType.FirmwareNotification && Interlocked.Increment(ref notifications) == 1)
+            {
+                Answer(UpdateStatus.InProgress, 0, 0);
+            }
+            else if (pgn == SensorMessageType.FirmwarePacket)
+            {
+                var sent = Interlocked.Increment(ref packets);
+                var lastWindow = words - 256;
+                if (sent == 256)
+                {
+                    // The sensor writes the first window to its flash before it asks for the next.
+                    Answer(UpdateStatus.InProgress, 256, 3000);
+                }
+                else if (sent == 256 + 2 * lastWindow)
+                {
+                    Answer(UpdateStatus.Success, 512, 0);
+                }
+            }
+
+            return Task.CompletedTask;
+        }
+
+        private void Answer(UpdateStatus status, uint index, int delay)
+        {
+            var identifier = (ushort)unit.SensorIdentifier;
+            var data = new byte[] { unit.SensorSystemPosition.Value, 0x10, 0xFF, 0x01, (byte)identifier, (byte)(identifier >> 8), (byte)status, (byte)index, (byte)(index >> 8), (byte)(index >> 16) };
+            Task.Delay(delay).ContinueWith(_ => SensorMessageReceived?.Invoke(this, new SensorMessageReceivedEventArgs(new FirmwarePacketRequestMessage(data))));
+        }
+
+        public Task CalibrateAsync(SensorUnit sensorUnit, CalibrationAxis axis, byte index, float angle) => Task.CompletedTask;
+        public Task CalibrateGyroAsync() => Task.CompletedTask;
+        public Task CalibrateGyroAsync(SensorUnit sensorUnit) => Task.CompletedTask;
+        public Task ClearCalibrationAsync(SensorUnit sensorUnit, CalibrationAxis axis) => Task.CompletedTask;
+        public Task DisableLoggerAsync() => Task.CompletedTask;
+        public Task EnableLoggerAsync() => Task.CompletedTask;
+        public Task EnableLoggerAsync(string fileName) => Task.CompletedTask;
+        public Task SendEventCommandParameterMessageAsync(SensorUnit sensorUnit, EventId eventId, int data) => Task.CompletedTask;
+        public Task SendMessageAsync(SensorUnit sensorUnit, ICommand command) => Task.CompletedTask;
+        public Task SensorDebugInfoRequestAsync(SensorUnit sensorUnit) => Task.CompletedTask;
+        public Task SensorInfoRequestAsync(SensorUnit sensorUnit) => Task.CompletedTask;
+        public Task SetControlLoopFrequencyAsync(SensorUnit sensorUnit, int frequency) => Task.CompletedTask;
+        public Task SetDataFormatAsync(SensorUnit sensorUnit, DataFormat format) => Task.CompletedTask;
+        public Task SetGyroBandwidthAsync(SensorUnit sensorUnit, int bandwidth) => Task.CompletedTask;
+        public Task SetMadgwickBetaAsync(SensorUnit sensorUnit, int beta) => Task.CompletedTask;
+        public Task SetOrientationAsync(SensorUnit sensorUnit, SensorOrientation orientation) => Task.CompletedTask;
+        public Task SetSamplingFrequencyAsync(SensorUnit sensorUnit, int frequency) => Task.CompletedTask;
+        public Task SetSerialNumberAsync(SensorUnit sensorUnit, int serialNumber) => Task.CompletedTask;
+        public Task SendSystemTestAsync(SensorUnit sensorUnit, byte[] parameters) => Task.CompletedTask;
+        public Task SensorInfoRequestAsync() => Task.CompletedTask;
+
+        public void Dispose()
+        {
+        }
+    }
+
     // The sensor parts log through the shared NLog set-up, which the logging tests of this
     // collection check.
     [Collection(ZalriViaFolderCollection.Name)]
@@ -244,6 +328,27 @@ namespace ZalriVia.Tests
                     File.Delete(image);
                 }
             }
+        }
+
+        [Fact]
+        public async Task ResendsTheLastFirmwareWindowWhenTheSensorsAnswerIsLost()
+        {
+            // 1100 bytes are 275 words: a full window of 256 and a last one of 19.
+            var unit = WS17Sensor.GetSensorUnit(new SensorSystemPosition(1, 0));
+            var image = Path.GetTempFileName();
+            File.WriteAllBytes(image, Enumerable.Range(0, 1100).Select(i => (byte)(i * 5 + 1)).ToArray());
+            using (var bus = new LossyFirmwareBus(unit, 275))
+            using (var transmission = new FirmwareTransmission(bus, unit, image))
+            {
+                // The watchdog resends a window 20 s after it went out unanswered.
+                var update = transmission.UpdateFirmwareAsync(null);
+                var finished = await Task.WhenAny(update, Task.Delay(40000));
+
+                Assert.Same(update, finished);
+                Assert.Equal(UpdateStatus.Success, update.Result);
+            }
+
+            File.Delete(image);
         }
     }
 }
