@@ -9,6 +9,7 @@ using System.Threading.Tasks;
 using Xunit;
 using ZalriVia.MachineSensors.AngleSensors;
 using ZalriVia.MachineSensors.AngleSensors.Adapter;
+using ZalriVia.MachineSensors.AngleSensors.Jalredor;
 
 namespace ZalriVia.Tests
 {
@@ -349,6 +350,17 @@ namespace ZalriVia.Tests
             }
 
             File.Delete(image);
+        }
+
+        [Fact]
+        public void AJalredorSensorTiltedBackReportsANegativeTilt()
+        {
+            // X is -1.50° (raw -150 = 6A FF), Y 2.50° (raw 250 = FA 00).
+            var data = new byte[] { 0x01, 0xB8, 0xFF, 0x00, 0x6A, 0xFF, 0xFA, 0x00, 0x00, 0x00, 0x0A, 0x00 };
+            var tilt = new TiltMeasurement(data);
+
+            Assert.Equal(-1.5, tilt.X, 6);
+            Assert.Equal(2.5, tilt.Y, 6);
         }
     }
 }
