@@ -362,5 +362,16 @@ namespace ZalriVia.Tests
             Assert.Equal(-1.5, tilt.X, 6);
             Assert.Equal(2.5, tilt.Y, 6);
         }
+
+        [Theory]
+        [InlineData(TransmissionMode.Synchronous, 0x00)]
+        [InlineData(TransmissionMode.Asynchronous, 0x02)]
+        public void SendsTheJalredorTransmissionModeAsTheSensorReadsIt(TransmissionMode mode, int bit)
+        {
+            // Byte 1, bit 1: 0 = synchronous, 1 = individual frames.
+            var bytes = new CommunicationSettings(10, false, mode, false, false, 4).Encode();
+
+            Assert.Equal(bit, bytes[1] & 0x02);
+        }
     }
 }
