@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using Xunit;
 using ZalriVia.MachineSensors.AngleSensors;
@@ -29,6 +31,30 @@ namespace ZalriVia.Tests
                 Assert.Equal(new[] { "1001", "1002", "1003", "1004", "1005" }, sensors.Select(s => s.SerialNumber).OrderBy(n => n));
                 Assert.All(sensors, s => Assert.IsType<WS17Sensor>(s));
                 Assert.Equal(SensorSystemPosition.Base, tree.BaseSensorUnit.SensorSystemPosition);
+            }
+        }
+
+        [Fact]
+        public async Task StartingCommunicationAgainPassesEachNewSensorOnOnce()
+        {
+            using (var bus = new SensorBusStandIn("treerestart", 60))
+            using (var tree = new SensorTree { PortName = bus.HostPort })
+            {
+                var added = 0;
+                tree.CollectionChanged += (s, e) =>
+                {
+                    if (e.Action == NotifyCollectionChangedAction.Add)
+                    {
+                        Interlocked.Add(ref added, e.NewItems.Count);
+                    }
+                };
+
+                Assert.True(await tree.StartCommunicationWithSensorsAsync());
+                Assert.True(await tree.StartCommunicationWithSensorsAsync());
+
+                Assert.True(SensorBusStandIn.WaitFor(() => tree.Sensors.Count == 5 && added >= 5, 20000), $"{tree.Sensors.Count} sensors, {added} added");
+                Thread.Sleep(1000);
+                Assert.Equal(5, added);
             }
         }
 
