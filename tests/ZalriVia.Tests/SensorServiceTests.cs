@@ -101,6 +101,23 @@ namespace ZalriVia.Tests
             }
         }
 
+        [Theory]
+        [InlineData(FirmwareCommandToSend.SetOrientation)]
+        public void ATestModeCommandTurnsPeriodicSensorInfoRequestsBackOnWhenItEnds(FirmwareCommandToSend command)
+        {
+            using (var bus = new SensorBusStandIn("servicetestmode", 90))
+            using (var service = StartService(bus, out _))
+            {
+                service.EnableTestMode();
+                var boom = service.DetectedSensorEntities.Single(e => e.Sensor.Position == new SensorSystemPosition(1, 0)).Sensor;
+
+                Assert.True(service.SendCommandInTestModeAsync(command, boom).Wait(30000));
+
+                Assert.True(service.SensorTree.IsPeriodicInfoRequestEnabled, "periodic info requests left off");
+                Assert.False(service.TestModeInProgress, "test mode left in progress");
+            }
+        }
+
         private static CalibrationPoint[] IdealTable() => new CalibrationReference().IdealCalibrationPoints.ToArray();
 
         public static IEnumerable<object[]> CalibrationTables()
