@@ -140,6 +140,16 @@ namespace ZalriVia.Tests
             Assert.Empty(FileMethods.ReadAllBytes(Path.Combine(from, "a.dll"))); // a missing file reads as empty
         }
 
+        [Fact]
+        public void AFileThatAnotherReaderHoldsOpenIsReadInFull()
+        {
+            string path = Path.Combine(folder, "held.bin");
+            File.WriteAllBytes(path, new byte[] { 1, 2, 3 });
+
+            using (File.OpenRead(path))
+                Assert.Equal(new byte[] { 1, 2, 3 }, FileMethods.ReadAllBytes(path));
+        }
+
         [Theory]
         [InlineData("BribeNia.exe", true)]
         [InlineData("ForStartupAndProgramUpdate.dll", true)]
