@@ -66,6 +66,16 @@ namespace ZalriVia.Tests
             Assert.Equal(new[] { "x", "", "y" }, NorneRaFileMethods.ReadAllLines(Write("lines.txt", "x\n\ny\n")));
         }
 
+        [Fact]
+        public void AFileThatAnotherReaderHoldsOpenIsReadInFull()
+        {
+            var path = Path.Combine(folder, "held.bin");
+            NorneRaFileMethods.WriteAllBytes(path, new byte[] { 5, 6, 7 });
+
+            using (System.IO.File.OpenRead(path))
+                Assert.Equal(new byte[] { 5, 6, 7 }, NorneRaFileMethods.ReadAllBytes(path));
+        }
+
         [Theory]
         [InlineData(@"C:\Program\ZalriViaUpdater.exe", true)]
         [InlineData("StartProject.exe", true)]
