@@ -72,6 +72,19 @@ namespace ZalriVia.Tests
         }
 
         [Fact]
+        public void SmallCircleStillGetsItsPoints()
+        {
+            var centre = new dVector3(100, 200, 5);
+
+            dVector3[] points = CircleDP.GetFullCircleAsContinousLine(centre, 0.01);
+
+            // Radius 0.01 and 3 mm sag give a chord of 0.0143, longer than the radius, and a step
+            // of 2 asin(0.0143 / 0.02), 1.5908 rad: 4 points, and the first once more.
+            Assert.Equal(5, points.Length);
+            Assert.All(points, p => Assert.Equal(0.01, dVector3.DistanceFromXY(p, centre), 9));
+        }
+
+        [Fact]
         public void ArcRunsClockwiseWhenTheStartAngleIsLarger()
         {
             var centre = new dVector3(0, 0, 0);
