@@ -120,6 +120,30 @@ namespace ZalriVia.Tests
                 File.ReadAllLines(config).Where(line => line.Length > 0).ToArray());
         }
 
+        [Theory]
+        [InlineData("", new[] { "server_address=http://127.0.0.1:8311/" })]
+        [InlineData("\r\nmachine=digger\r\n", new[] { "machine=digger", "server_address=http://127.0.0.1:8311/" })]
+        [InlineData("server_address=\r\nlanguage=en\r\n", new[] { "server_address=http://127.0.0.1:8311/", "language=en" })]
+        public void ConfigWithABlankLineOrAnEmptyAddressGetsTheAddressOnce(string text, string[] lines)
+        {
+            string config = Path.Combine(shared, "cyrerex_config.txt");
+            WriteFile(config, text);
+
+            InitSettings();
+
+            Assert.Equal(lines, File.ReadAllLines(config).Where(line => line.Length > 0).ToArray());
+        }
+
+        /// <summary>
+        /// Reads the config file of the shared folder as Run does at start.
+        /// </summary>
+        private void InitSettings()
+        {
+            typeof(CyrerexClient).Assembly.GetType("Cyrerex.Settings")
+                .GetMethod("Init", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { cyrerexPath });
+        }
+
         private string OutputLog
         {
             get { return Path.Combine(shared, "cyrerexclient_output.txt"); }
