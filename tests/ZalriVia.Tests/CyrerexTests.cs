@@ -134,6 +134,33 @@ namespace ZalriVia.Tests
             Assert.Equal(lines, File.ReadAllLines(config).Where(line => line.Length > 0).ToArray());
         }
 
+        [Theory]
+        [InlineData("[{\"body\":\"Gr\u00f8ft 2+3 m\",\"accountName\":\"Cyrerex\"}]", new[] { "Gr\u00f8ft 2+3 m" })]
+        [InlineData("null", null)]
+        public void MessagesFromTheServerArriveAsSent(string served, string[] bodies)
+        {
+            WriteFile(Path.Combine(shared, "cyrerex_config.txt"), "server_address=http://127.0.0.1:" + port + "/\r\n");
+            InitSettings();
+
+            using (HttpListener listener = new HttpListener())
+            {
+                listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                listener.Start();
+                listener.BeginGetContext(result =>
+                {
+                    HttpListenerContext context = listener.EndGetContext(result);
+                    byte[] body = System.Text.Encoding.UTF8.GetBytes(served);
+                    context.Response.ContentLength64 = body.Length;
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                }, null);
+
+                CyrerexClient.Message[] messages = CyrerexClient.getMessages();
+
+                Assert.Equal(bodies, messages == null ? null : messages.Select(m => m.body).ToArray());
+            }
+        }
+
         /// <summary>
         /// Reads the config file of the shared folder as Run does at start.
         /// </summary>
