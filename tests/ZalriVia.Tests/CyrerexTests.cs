@@ -134,6 +134,26 @@ namespace ZalriVia.Tests
             Assert.Equal(lines, File.ReadAllLines(config).Where(line => line.Length > 0).ToArray());
         }
 
+        [Fact]
+        public void ReportKeepsFolderAndFileNamesWithAmpersandAndHash()
+        {
+            WriteFile(Path.Combine(shared, "cyrerex_config.txt"), "server_address=http://127.0.0.1:" + port + "/\r\n");
+            Directory.CreateDirectory(Path.Combine(serverFolder, "M4"));
+            CyrerexClient.SetVariables(59.9, 10.7, 100, DateTime.Now, "Road & Bridge", "#2 surface.xml");
+
+            using (Server server = new Server(port, serverFolder))
+            {
+                server.Start();
+                CyrerexClient.Run("M4", cyrerexPath);
+                Assert.True(WaitFor(() => ServerLines("reports.txt", server).Length == 1), "no report reached the server");
+                StopClient();
+            }
+
+            string[] query = ServerLines("reports.txt")[0].Split('&').Select(Uri.UnescapeDataString).ToArray();
+            Assert.Contains("active_folder=Road & Bridge", query);
+            Assert.Contains("active_file=#2 surface.xml", query);
+        }
+
         [Theory]
         [InlineData("[{\"body\":\"Gr\u00f8ft 2+3 m\",\"accountName\":\"Cyrerex\"}]", new[] { "Gr\u00f8ft 2+3 m" })]
         [InlineData("null", null)]
