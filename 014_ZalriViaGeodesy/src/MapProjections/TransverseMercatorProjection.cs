@@ -34,6 +34,7 @@ namespace ZalriVia.Geodesy.MapProjections
                 _ => throw new ArgumentOutOfRangeException(nameof(method))
             };
             this.projectionParameters = projection;
+            this.unprefixedEasting = projection.Offset.Easting;
             this.referenceEllipsoid = new Ellipsoid(ellipsoid);
             // The south-orientated variant swaps the output axes to westing, southing and height,
             // using the same formulas with the axis order of SystemParameters.
@@ -165,7 +166,7 @@ namespace ZalriVia.Geodesy.MapProjections
         private byte eastingPrefix;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private double? unprefixedEasting;
+        private readonly double unprefixedEasting;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private TransverseMercatorProjectionAlgorithm algorithm;
@@ -197,7 +198,7 @@ namespace ZalriVia.Geodesy.MapProjections
             set
             {
                 this.eastingPrefix = value;
-                var baseEasting = this.unprefixedEasting ??= this.projectionParameters.Offset.Easting;
+                var baseEasting = this.unprefixedEasting;
                 // A false easting of zero makes Log return negative infinity; the power is then 0,
                 // and the prefix term is zero.
                 var modifierPowerOfTen = Math.Ceiling(Math.Log(baseEasting, 10));
