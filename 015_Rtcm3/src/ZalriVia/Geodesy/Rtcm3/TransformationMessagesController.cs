@@ -582,35 +582,33 @@ namespace ZalriVia.Geodesy.Rtcm3
 			// Order of the written data: geographic transformation and grid messages, then
 			// topocentric residuals, then the projection message data.
 			using (var wholeFileStream = new FileStream(fileName, FileMode.Create, FileAccess.Write, FileShare.Read))
-			using (var writer = new StreamWriter(wholeFileStream))
 			{
 				var grid = _localization.GeographicTransformation as Rtcm3GeographicTransformationAndGridResiduals;
 				if (grid != null)
 				{
 					foreach (Rtcm3MessageBase residual in grid.GetMessages())
 					{
-						WriteData(writer, residual.Data);
+						WriteData(wholeFileStream, residual.Data);
 					}
 				}
 
 				var topoCentric = _localization.TopocentricTransformation as Rtcm3TopocentricGridResiduals;
 				if (topoCentric != null)
 				{
-					WriteData(writer, topoCentric.GetResiduals().Data);
+					WriteData(wholeFileStream, topoCentric.GetResiduals().Data);
 				}
 
-				WriteData(writer, _rotationConvention);
+				WriteData(wholeFileStream, _rotationConvention);
 			}
 		}
 		#endregion
 
 		#region Private Methods
-		private static void WriteData(StreamWriter writer, IList<byte> data)
+		private static void WriteData(Stream stream, IList<byte> data)
 		{
-			writer.Flush();
 			var bytes = new byte[data.Count];
 			data.CopyTo(bytes, 0);
-			writer.BaseStream.Write(bytes, 0, bytes.Length);
+			stream.Write(bytes, 0, bytes.Length);
 		}
 
 		private static bool IsAttributeValueTrue(string attributeValue)
