@@ -422,8 +422,7 @@ namespace ZalriVia.Geodesy.Rtcm3
 
             ig = new GridShiftOperation<TopocentricPoint>(ih);
             if (il != null)
-                foreach (var h in il.GetInvocationList())
-                    ig.AddInterpolatorUpdatedHandler((EventHandler<InterpolatorUpdatedEventArgs<TopocentricPoint>>)h);
+                ig.AddInterpolatorUpdatedHandler(il);
             // The coverage result is discarded here; the call just primes the new interpolator
             // with the point that triggered the fetch.
             ig.CoversPoint(point);
