@@ -260,8 +260,6 @@ public class GnssDataParser : IDisposable
 	}
 	};
 
-	private bool autoBaudLock;
-
 	private bool disposed;
 
 	private IGnssDataParser? gnssDataParser;
@@ -508,7 +506,7 @@ public class GnssDataParser : IDisposable
 			else if (portName.Length > 0)
 			{
 				gnssDataParser?.Dispose();
-				autoBaudLock = false;
+				bool autoBaudLock = false;
 				autoBaudWait.Reset();
 				ICollection<int> baudRates = GetBaudRates(portName);
 				// Tries each rate the port reports as settable, first without a handshake and then
