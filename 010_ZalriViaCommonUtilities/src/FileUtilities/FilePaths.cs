@@ -1,18 +1,9 @@
-using System;
-using System.ComponentModel;
-
 namespace ZalriVia.Common.Utilities.FileUtilities
 {
 	public static class FilePaths
 	{
 		private static string WindowsLaunchAppPath()
 		{
-			if (Environment.OSVersion.Platform != PlatformID.Win32NT)
-			{
-				// Throws on any non-NT platform; LaunchAppPaths does not call it there.
-				throw new InvalidEnumArgumentException("Used only on Windows");
-			}
-
 			return StartupPaths.ZalriViaFolder + @"\Resources\Launcher.application";
 		}
 
@@ -24,10 +15,7 @@ namespace ZalriVia.Common.Utilities.FileUtilities
 		public static string[] LaunchAppPaths()
 		{
 			// Always returns two entries: the Windows path first, the Linux path second.
-			var windowsPath = Environment.OSVersion.Platform == PlatformID.Win32NT
-				? WindowsLaunchAppPath()
-				: StartupPaths.ZalriViaFolder + @"\Resources\Launcher.application";
-			return new []{windowsPath, LinuxLaunchAppPath()};
+			return new []{WindowsLaunchAppPath(), LinuxLaunchAppPath()};
 		}
 
 		public static string TemporaryUpdateFolder
