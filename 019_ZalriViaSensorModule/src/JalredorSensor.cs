@@ -49,11 +49,6 @@ namespace ZalriVia.SensorModule
         {
             // The stopwatch starts when the sensor is created and is restarted on each forwarded
             // measurement.
-            if (stopWatch == null)
-            {
-                this.stopWatch = new Stopwatch();
-                stopWatch.Start();
-            }
             stopWatch.Restart();
             this.IsSensorActive = true;
         }

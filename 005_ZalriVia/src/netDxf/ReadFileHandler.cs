@@ -266,11 +266,10 @@ namespace netDxf
                         // name, layer and colour of the last line it contains.
                         if (triangel.Count > 0)
                         {
-                            var chainLine = previousLine ?? l;
-                            nameOfLines.Add(chainLine.CodeName);
-                            indexOfLayersLines.Add(layerNames.IndexOf(chainLine.Layer.Name));
+                            nameOfLines.Add(previousLine.CodeName);
+                            indexOfLayersLines.Add(layerNames.IndexOf(previousLine.Layer.Name));
                             lines.Add(triangel.ToArray());
-                            AddColor(ref linesColor, chainLine);
+                            AddColor(ref linesColor, previousLine);
                             triangel.Clear();
                         }
 

@@ -80,7 +80,7 @@ namespace Cyrerex.MyClasses
 
             file.Position = 0;
             restOfFile = null;
-            string answer = findKey(filePath, key);
+            findKey(filePath, key);
             StreamWriter sw = new StreamWriter(file);
 
             // findKey only sets restOfFile when the key is found.
@@ -90,7 +90,6 @@ namespace Cyrerex.MyClasses
                 file.Position = file.Seek(0, SeekOrigin.End);
                 sw.Write("\r\n");
                 sw.Write(key + '=');
-                restOfFile = "";
             }
             else
             {

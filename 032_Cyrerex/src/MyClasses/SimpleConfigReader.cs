@@ -57,7 +57,7 @@ namespace Cyrerex.MyClasses
             }
             file.Position = 0;
             this.restOfFile = null;
-            String boolString = findKey(filePath, key);
+            findKey(filePath, key);
             System.IO.StreamWriter sw = new StreamWriter(file);
 
             // findKey only sets restOfFile when the key is found.
