@@ -7,8 +7,8 @@ Serves one mountpoint on a loopback port the way the NTRIP client of 016 ZalriVi
 credentials get "401 Unauthorized". The stream carries, once a second, a message 1005 (reference
 station ARP) and a message 1013 (system parameters), each framed with its CRC-24Q; with
 --format cmr it carries a CMR message 1 (reference station coordinates) instead, framed with STX,
-status, type 0x93, length, its additive checksum and ETX. Lines the client sends (its GGA
-position) are read and ignored.
+status, type 0x93, length, its additive checksum and ETX. The station's ECEF position in metres is
+--position x,y,z. Lines the client sends (its GGA position) are read and ignored.
 
     python3 ntrip_caster.py --port 2101 --mountpoint TEST --user user --password pass --seconds 60
 
@@ -123,12 +123,13 @@ def serve(connection, args):
         return
     connection.sendall(b'ICY 200 OK\r\n\r\n')
     connection.settimeout(0.1)
+    x, y, z = (float(value) for value in args.position.split(','))
     while time.time() < args.end:
         now = int(time.time())
         if args.format == 'cmr':
-            connection.sendall(cmr_reference_coordinates(args.station, 4278387.563, 635620.688, 4672340.358))
+            connection.sendall(cmr_reference_coordinates(args.station, x, y, z))
         else:
-            connection.sendall(message_1005(args.station, 4278387.5634, 635620.6879, 4672340.3578) + message_1013(args.station, now))
+            connection.sendall(message_1005(args.station, x, y, z) + message_1013(args.station, now))
         deadline = time.time() + 1
         while time.time() < deadline:
             try:
@@ -146,6 +147,7 @@ def main():
     parser.add_argument('--password', default='')
     parser.add_argument('--station', type=int, default=512)
     parser.add_argument('--format', choices=['rtcm3', 'cmr'], default='rtcm3')
+    parser.add_argument('--position', default='4278387.5634,635620.6879,4672340.3578')
     parser.add_argument('--seconds', type=float, default=60)
     args = parser.parse_args()
     args.end = time.time() + args.seconds

@@ -973,12 +973,16 @@ namespace ZalriVia.Tests
 
         /// <summary>
         /// The rover simulator set to CMR corrections takes them from the caster (the loopback
-        /// stand-in) and reads the reference station's coordinates.
+        /// stand-in) and reads the reference station's coordinates, with their sign for a station
+        /// west of Greenwich and south of the equator (negative ECEF Y and Z).
         /// </summary>
-        [Fact]
-        public void Simulator_TakesCmrCorrectionsFromCaster()
+        [Theory]
+        [InlineData(4278387.563, 635620.688, 4672340.358)]
+        [InlineData(4010336.512, -4260897.345, -2532181.789)]
+        public void Simulator_TakesCmrCorrectionsFromCaster(double x, double y, double z)
         {
-            using (var caster = Stub("NtripCaster/ntrip_caster.py", "--mountpoint CMR --user user --password secret --format cmr --station 5", out var port))
+            var position = FormattableString.Invariant($"--position={x},{y},{z}");
+            using (var caster = Stub("NtripCaster/ntrip_caster.py", "--mountpoint CMR --user user --password secret --format cmr --station 5 " + position, out var port))
             using (var rover = new GnssRoverSimulator())
             {
                 var messages = new BlockingCollection<ZalriVia.GnssPositioning.Cmr.ICmrMessage>();
@@ -992,109 +996,14 @@ namespace ZalriVia.Tests
                     Assert.True(messages.TryTake(out var message, 15000), "no CMR message from the caster");
                     var station = Assert.IsType<ZalriVia.GnssPositioning.Cmr.CmrReferenczenlaLorCoordinates>(message);
                     Assert.Equal(5, station.ReferenczenlaLorId);
-                    Assert.Equal(4278387.563, station.ReferenceAntennaPhaseCenter.X, 3);
-                    Assert.Equal(4672340.358, station.ReferenceAntennaPhaseCenter.Z, 3);
+                    Assert.Equal(x, station.ReferenceAntennaPhaseCenter.X, 3);
+                    Assert.Equal(y, station.ReferenceAntennaPhaseCenter.Y, 3);
+                    Assert.Equal(z, station.ReferenceAntennaPhaseCenter.Z, 3);
                 }
                 finally
                 {
                     rover.NtripClientStop();
                 }
-            }
-        }
-
-        /// <summary>
-        /// The reference station coordinates of a CMR station west of Greenwich and south of the
-        /// equator (negative ECEF Y and Z) are read with their sign.
-        /// </summary>
-        [Fact]
-        public void Simulator_CmrStationWestAndSouth_GivesNegativeCoordinates()
-        {
-            var data = new byte[25];
-            data[0] = 5;
-            data[1] = 1 << 5;
-            var coordinates = new[] { 4010336.512, -4260897.345, -2532181.789 };
-            for (var i = 0; i < 3; i++)
-            {
-                var field = ((long)Math.Round(coordinates[i] * 1000) & ((1L << 34) - 1)) << 14;
-                for (var b = 0; b < 6; b++)
-                {
-                    data[6 * (i + 1) + b] = (byte)(field >> (8 * (5 - b)));
-                }
-            }
-
-            var body = new byte[] { 0x00, 0x93, (byte)data.Length }.Concat(data).ToArray();
-            var frame = new byte[] { 0x02 }.Concat(body).Concat(new[] { (byte)body.Sum(b => (int)b), (byte)0x03 }).ToArray();
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            var caster = new Thread(() =>
-            {
-                try
-                {
-                    while (true)
-                    {
-                        var client = listener.AcceptTcpClient();
-                        var stream = client.GetStream();
-                        var request = new StringBuilder();
-                        while (!request.ToString().Contains("\r\n\r\n"))
-                        {
-                            var buffer = new byte[1024];
-                            var count = stream.Read(buffer, 0, buffer.Length);
-                            if (count == 0)
-                            {
-                                break;
-                            }
-
-                            request.Append(Encoding.ASCII.GetString(buffer, 0, count));
-                        }
-
-                        var ok = Encoding.ASCII.GetBytes("ICY 200 OK\r\n\r\n");
-                        stream.Write(ok, 0, ok.Length);
-                        for (var i = 0; i < 20; i++)
-                        {
-                            Thread.Sleep(500);
-                            stream.Write(frame, 0, frame.Length);
-                        }
-                    }
-                }
-                catch (SocketException)
-                {
-                }
-                catch (ObjectDisposedException)
-                {
-                }
-                catch (IOException)
-                {
-                }
-            }) { IsBackground = true };
-            caster.Start();
-            try
-            {
-                using (var rover = new GnssRoverSimulator())
-                {
-                    var messages = new BlockingCollection<ZalriVia.GnssPositioning.Cmr.ICmrMessage>();
-                    rover.CmrMessageReceived += (s, e) => messages.Add(e.Message);
-                    rover.Initialize();
-                    rover.SetGnssDifferentialCorrectionsDecoder(DifferentialCorrectionsFormat.Cmr);
-                    rover.DifferentialCorrectionsMessageParsing = true;
-                    rover.NtripClientRun(new NtripClientParameters("127.0.0.1", port, "CMR", "user", "secret"));
-                    try
-                    {
-                        Assert.True(messages.TryTake(out var message, 15000), "no CMR message from the caster");
-                        var station = Assert.IsType<ZalriVia.GnssPositioning.Cmr.CmrReferenczenlaLorCoordinates>(message);
-                        Assert.Equal(4010336.512, station.ReferenceAntennaPhaseCenter.X, 3);
-                        Assert.Equal(-4260897.345, station.ReferenceAntennaPhaseCenter.Y, 3);
-                        Assert.Equal(-2532181.789, station.ReferenceAntennaPhaseCenter.Z, 3);
-                    }
-                    finally
-                    {
-                        rover.NtripClientStop();
-                    }
-                }
-            }
-            finally
-            {
-                listener.Stop();
             }
         }
 
