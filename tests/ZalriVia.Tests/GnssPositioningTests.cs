@@ -333,32 +333,11 @@ namespace ZalriVia.Tests
                        + Nmea("GPGGA,100000.00,4722.614000,N")
                        + Nmea("QQHDT,20.0,T")
                        + Nmea("GPHDT,30.5,T");
-            var bytes = Encoding.ASCII.GetBytes(text);
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            var server = new Thread(() =>
-            {
-                try
-                {
-                    while (true)
-                    {
-                        var client = listener.AcceptTcpClient();
-                        client.GetStream().Write(bytes, 0, bytes.Length);
-                    }
-                }
-                catch (SocketException)
-                {
-                }
-                catch (ObjectDisposedException)
-                {
-                }
-            }) { IsBackground = true };
-            server.Start();
+            var listener = Serve(Encoding.ASCII.GetBytes(text));
             try
             {
                 var sentences = new BlockingCollection<INmeaSentence>();
-                using (Connect(GnssDataFormat.Nmea, port, p => p.NmeaSentenceReceived += (s, e) => sentences.Add(e.Sentence)))
+                using (Connect(GnssDataFormat.Nmea, ((IPEndPoint)listener.LocalEndpoint).Port, p => p.NmeaSentenceReceived += (s, e) => sentences.Add(e.Sentence)))
                 {
                     Assert.True(sentences.TryTake(out var first, 5000));
                     Assert.True(sentences.TryTake(out var second, 5000));
