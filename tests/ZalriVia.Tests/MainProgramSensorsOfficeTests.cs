@@ -16,7 +16,7 @@ using ZalriVia.Sensor.SerialPortIO;
 namespace ZalriVia.Tests
 {
     /// <summary>
-    /// The jobs of issue 13 through the main program's own classes: the wired sensors read through
+    /// The sensor and office jobs through the main program's own classes: the wired sensors read through
     /// the serial-port supervisor, the office sync with no office server, the migration of an older
     /// settings file, a kit exported and read back, and the unhandled-exception path. Each test
     /// has its own settings folder (Mono takes LocalApplicationData from XDG_DATA_HOME).
