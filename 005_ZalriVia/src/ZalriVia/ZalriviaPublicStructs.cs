@@ -317,9 +317,9 @@ namespace ZalriVia
 		private System.DateTime timeAssociatedWithFile;
 	}
 
-	internal class publicStructs
+	internal class InternalStructs
 	{
-		public publicStructs()
+		public InternalStructs()
 		{ }
 	}
 }

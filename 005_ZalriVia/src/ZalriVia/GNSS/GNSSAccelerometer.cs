@@ -163,13 +163,13 @@ namespace ZalriVia.GNSS
             SetAccStructs();
 
             // read calibration offset for each sensor and store to zero out yawrate sensors
-            gyroXCal = mainMenuForm.ex.ReadGyroXpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName,
+            gyroXCal = mainMenuForm.ex.ReadGyroXInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName,
                 mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver]
                 .SerialNumber);
-            gyroYCal = mainMenuForm.ex.ReadGyroYpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName,
+            gyroYCal = mainMenuForm.ex.ReadGyroYInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName,
                 mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver]
                 .SerialNumber);
-            gyroZCal = mainMenuForm.ex.ReadGyroZpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName,
+            gyroZCal = mainMenuForm.ex.ReadGyroZInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName,
                 mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver]
                 .SerialNumber);
 
@@ -384,14 +384,14 @@ namespace ZalriVia.GNSS
         /// </summary>
         private void SetGNSSDirectionsNewWay()
         {
-            pitchAccelrometer = mainMenuForm.ex.ReadPitchAxispublicSensor(mainMenuForm.ex.GetCurrentExcavatorName,
+            pitchAccelrometer = mainMenuForm.ex.ReadPitchAxisInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName,
                 mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
             rollAccelrometer = mainMenuForm.ex.ReadRollAxisPublicSensor(mainMenuForm.ex.GetCurrentExcavatorName,
                 mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
-            var pitchPositive = mainMenuForm.ex.ReadDirectionNormalpublicSensorPitch(
+            var pitchPositive = mainMenuForm.ex.ReadDirectionNormalInternalSensorPitch(
                 mainMenuForm.ex.GetCurrentExcavatorName,
                 mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
-            var rollPositive = mainMenuForm.ex.ReadDirectionNormalpublicSensorRoll(
+            var rollPositive = mainMenuForm.ex.ReadDirectionNormalInternalSensorRoll(
                 mainMenuForm.ex.GetCurrentExcavatorName,
                 mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
             var logoForward = DirectionsFacing.forward;
@@ -603,8 +603,8 @@ namespace ZalriVia.GNSS
                     break;
             }
 
-            mainMenuForm.ex.StoreLogoFacingpublicSensor(mainMenuForm.ex.GetCurrentExcavatorName, logoForward);
-            mainMenuForm.ex.StoreConnectorsFacingpublicSensor(mainMenuForm.ex.GetCurrentExcavatorName, connectorForward);
+            mainMenuForm.ex.StoreLogoFacingInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName, logoForward);
+            mainMenuForm.ex.StoreConnectorsFacingInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName, connectorForward);
         }
 
         /// <summary>
@@ -613,7 +613,7 @@ namespace ZalriVia.GNSS
         public void SetAccStructs()
         {
             int numberOfTimesToAverage =
-                mainMenuForm.ex.ReadSensorNumberOfTimesToAveragepublicPitchRollSensor(
+                mainMenuForm.ex.ReadSensorNumberOfTimesToAverageInternalPitchRollSensor(
                     mainMenuForm.ex.GetCurrentExcavatorName);
             // Passes the last sample in, so any slots added are filled with that value instead of
             // zeros. This keeps the average from dropping suddenly.
@@ -648,26 +648,26 @@ namespace ZalriVia.GNSS
             switch (rollAccelrometer)
             {
                 case AxisEnum.X:
-                    first = mainMenuForm.ex.ReadFirstAccXpublicSensorCalibration(
+                    first = mainMenuForm.ex.ReadFirstAccXInternalSensorCalibration(
                         mainMenuForm.ex.GetCurrentExcavatorName,
                         mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
-                    second = mainMenuForm.ex.ReadSecondAccXpublicSensorCalibration(
+                    second = mainMenuForm.ex.ReadSecondAccXInternalSensorCalibration(
                         mainMenuForm.ex.GetCurrentExcavatorName,
                         mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
                     break;
                 case AxisEnum.Y:
-                    first = mainMenuForm.ex.ReadFirstAccYpublicSensorCalibration(
+                    first = mainMenuForm.ex.ReadFirstAccYInternalSensorCalibration(
                         mainMenuForm.ex.GetCurrentExcavatorName,
                         mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
-                    second = mainMenuForm.ex.ReadSecondAccYpublicSensorCalibration(
+                    second = mainMenuForm.ex.ReadSecondAccYInternalSensorCalibration(
                         mainMenuForm.ex.GetCurrentExcavatorName,
                         mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
                     break;
                 case AxisEnum.Z:
-                    first = mainMenuForm.ex.ReadFirstAccZpublicSensorCalibration(
+                    first = mainMenuForm.ex.ReadFirstAccZInternalSensorCalibration(
                         mainMenuForm.ex.GetCurrentExcavatorName,
                         mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
-                    second = mainMenuForm.ex.ReadSecondAccZpublicSensorCalibration(
+                    second = mainMenuForm.ex.ReadSecondAccZInternalSensorCalibration(
                         mainMenuForm.ex.GetCurrentExcavatorName,
                         mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
                     break;
@@ -690,26 +690,26 @@ namespace ZalriVia.GNSS
             switch (pitchAccelrometer)
             {
                 case AxisEnum.X:
-                    first = mainMenuForm.ex.ReadFirstAccXpublicSensorCalibration(
+                    first = mainMenuForm.ex.ReadFirstAccXInternalSensorCalibration(
                         mainMenuForm.ex.GetCurrentExcavatorName,
                         mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
-                    second = mainMenuForm.ex.ReadSecondAccXpublicSensorCalibration(
+                    second = mainMenuForm.ex.ReadSecondAccXInternalSensorCalibration(
                         mainMenuForm.ex.GetCurrentExcavatorName,
                         mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
                     break;
                 case AxisEnum.Y:
-                    first = mainMenuForm.ex.ReadFirstAccYpublicSensorCalibration(
+                    first = mainMenuForm.ex.ReadFirstAccYInternalSensorCalibration(
                         mainMenuForm.ex.GetCurrentExcavatorName,
                         mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
-                    second = mainMenuForm.ex.ReadSecondAccYpublicSensorCalibration(
+                    second = mainMenuForm.ex.ReadSecondAccYInternalSensorCalibration(
                         mainMenuForm.ex.GetCurrentExcavatorName,
                         mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
                     break;
                 case AxisEnum.Z:
-                    first = mainMenuForm.ex.ReadFirstAccZpublicSensorCalibration(
+                    first = mainMenuForm.ex.ReadFirstAccZInternalSensorCalibration(
                         mainMenuForm.ex.GetCurrentExcavatorName,
                         mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
-                    second = mainMenuForm.ex.ReadSecondAccZpublicSensorCalibration(
+                    second = mainMenuForm.ex.ReadSecondAccZInternalSensorCalibration(
                         mainMenuForm.ex.GetCurrentExcavatorName,
                         mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
                     break;

@@ -193,7 +193,7 @@ namespace ZalriVia.ReadWriteClasses
                                ref bOperationSuccessful);
         }
 
-        public bool ReadDirectionNormalpublicSensorPitch(string machineName, string roverSerialNumber)
+        public bool ReadDirectionNormalInternalSensorPitch(string machineName, string roverSerialNumber)
         {
             object oRes = new object();
             string currentExcavatorFileName = "";
@@ -211,7 +211,7 @@ namespace ZalriVia.ReadWriteClasses
             return false;
         }
 
-        public void StoreDirectionNormalpublicSensorPitch(string machineName, string roverSerialNumber, bool calibrated)
+        public void StoreDirectionNormalInternalSensorPitch(string machineName, string roverSerialNumber, bool calibrated)
         {
             // Store the calibration data to disk
             string currentExcavatorFileName = "";
@@ -223,7 +223,7 @@ namespace ZalriVia.ReadWriteClasses
             }
         }
 
-        public bool ReadDirectionNormalpublicSensorRoll(string machineName, string roverSerialNumber)
+        public bool ReadDirectionNormalInternalSensorRoll(string machineName, string roverSerialNumber)
         {
             object oRes = new object();
             string currentExcavatorFileName = "";
@@ -241,7 +241,7 @@ namespace ZalriVia.ReadWriteClasses
             return false;
         }
 
-        public void StoreDirectionNormalpublicSensorRoll(string machineName, string roverSerialNumber, bool calibrated)
+        public void StoreDirectionNormalInternalSensorRoll(string machineName, string roverSerialNumber, bool calibrated)
         {
             // Store the calibration data to disk
             string currentExcavatorFileName = "";

@@ -498,7 +498,7 @@ namespace ZalriVia.ReadWriteClasses
         /// The first and second readings per axis are stored under separate keys, each suffixed
         /// with the rover serial number. A missing value reads as 0, the same as a stored zero.
         /// </summary>
-        public float ReadFirstAccXpublicSensorCalibration(string machineName, string roverSerialNumber)
+        public float ReadFirstAccXInternalSensorCalibration(string machineName, string roverSerialNumber)
         {
             object readValue = new object();
             string existingFileName = string.Empty;
@@ -516,7 +516,7 @@ namespace ZalriVia.ReadWriteClasses
             return 0.0f;
         }
 
-        public void StoreFirstAccXpublicSensorCalibration(string machineName, string roverSerialNumber,
+        public void StoreFirstAccXInternalSensorCalibration(string machineName, string roverSerialNumber,
             float calibrationValue)
         {
             string existingFileName = string.Empty;
@@ -527,7 +527,7 @@ namespace ZalriVia.ReadWriteClasses
                     existingFileName, ref bOperationSuccessful);
         }
 
-        public float ReadSecondAccXpublicSensorCalibration(string machineName, string roverSerialNumber)
+        public float ReadSecondAccXInternalSensorCalibration(string machineName, string roverSerialNumber)
         {
             object readValue = new object();
             string existingFileName = string.Empty;
@@ -543,7 +543,7 @@ namespace ZalriVia.ReadWriteClasses
             return 0.0f;
         }
 
-        public void StoreSecondAccXpublicSensorCalibration(string machineName, string roverSerialNumber,
+        public void StoreSecondAccXInternalSensorCalibration(string machineName, string roverSerialNumber,
             float calibrationValue)
         {
             string existingFileName = string.Empty;
@@ -554,7 +554,7 @@ namespace ZalriVia.ReadWriteClasses
                     existingFileName, ref bOperationSuccessful);
         }
 
-        public float ReadFirstAccYpublicSensorCalibration(string machineName, string roverSerialNumber)
+        public float ReadFirstAccYInternalSensorCalibration(string machineName, string roverSerialNumber)
         {
             object readValue = new object();
             string existingFileName = string.Empty;
@@ -570,7 +570,7 @@ namespace ZalriVia.ReadWriteClasses
             return 0.0f;
         }
 
-        public void StoreFirstAccYpublicSensorCalibration(string machineName, string roverSerialNumber,
+        public void StoreFirstAccYInternalSensorCalibration(string machineName, string roverSerialNumber,
             float calibrationValue)
         {
             string existingFileName = string.Empty;
@@ -581,7 +581,7 @@ namespace ZalriVia.ReadWriteClasses
                     existingFileName, ref bOperationSuccessful);
         }
 
-        public float ReadSecondAccYpublicSensorCalibration(string machineName, string roverSerialNumber)
+        public float ReadSecondAccYInternalSensorCalibration(string machineName, string roverSerialNumber)
         {
             object readValue = new object();
             string existingFileName = string.Empty;
@@ -597,7 +597,7 @@ namespace ZalriVia.ReadWriteClasses
             return 0.0f;
         }
 
-        public void StoreSecondAccYpublicSensorCalibration(string machineName, string roverSerialNumber,
+        public void StoreSecondAccYInternalSensorCalibration(string machineName, string roverSerialNumber,
             float calibrationValue)
         {
             string existingFileName = string.Empty;
@@ -608,7 +608,7 @@ namespace ZalriVia.ReadWriteClasses
                     existingFileName, ref bOperationSuccessful);
         }
 
-        public float ReadFirstAccZpublicSensorCalibration(string machineName, string roverSerialNumber)
+        public float ReadFirstAccZInternalSensorCalibration(string machineName, string roverSerialNumber)
         {
             object readValue = new object();
             string existingFileName = string.Empty;
@@ -624,7 +624,7 @@ namespace ZalriVia.ReadWriteClasses
             return 0.0f;
         }
 
-        public void StoreFirstAccZpublicSensorCalibration(string machineName, string roverSerialNumber,
+        public void StoreFirstAccZInternalSensorCalibration(string machineName, string roverSerialNumber,
             float calibrationValue)
         {
             string existingFileName = string.Empty;
@@ -635,7 +635,7 @@ namespace ZalriVia.ReadWriteClasses
                     existingFileName, ref bOperationSuccessful);
         }
 
-        public float ReadSecondAccZpublicSensorCalibration(string machineName, string roverSerialNumber)
+        public float ReadSecondAccZInternalSensorCalibration(string machineName, string roverSerialNumber)
         {
             object readValue = new object();
             string existingFileName = string.Empty;
@@ -651,7 +651,7 @@ namespace ZalriVia.ReadWriteClasses
             return 0.0f;
         }
 
-        public void StoreSecondAccZpublicSensorCalibration(string machineName, string roverSerialNumber,
+        public void StoreSecondAccZInternalSensorCalibration(string machineName, string roverSerialNumber,
             float calibrationValue)
         {
             string existingFileName = string.Empty;
@@ -666,7 +666,7 @@ namespace ZalriVia.ReadWriteClasses
         /// Gyro calibration keys follow the same pattern, per axis and per rover serial number, and
         /// a missing value reads as 0.
         /// </summary>
-        public float ReadGyroXpublicSensorCalibration(string machineName, string roverSerialNumber)
+        public float ReadGyroXInternalSensorCalibration(string machineName, string roverSerialNumber)
         {
             object readValue = new object();
             string existingFileName = string.Empty;
@@ -682,7 +682,7 @@ namespace ZalriVia.ReadWriteClasses
             return 0.0f;
         }
 
-        public void StoreGyroXpublicSensorCalibration(string machineName, string roverSerialNumber,
+        public void StoreGyroXInternalSensorCalibration(string machineName, string roverSerialNumber,
             float calibrationValue)
         {
             string existingFileName = string.Empty;
@@ -693,7 +693,7 @@ namespace ZalriVia.ReadWriteClasses
                     existingFileName, ref bOperationSuccessful);
         }
 
-        public float ReadGyroYpublicSensorCalibration(string machineName, string roverSerialNumber)
+        public float ReadGyroYInternalSensorCalibration(string machineName, string roverSerialNumber)
         {
             object readValue = new object();
             string existingFileName = string.Empty;
@@ -709,7 +709,7 @@ namespace ZalriVia.ReadWriteClasses
             return 0.0f;
         }
 
-        public void StoreGyroYpublicSensorCalibration(string machineName, string roverSerialNumber,
+        public void StoreGyroYInternalSensorCalibration(string machineName, string roverSerialNumber,
             float calibrationValue)
         {
             string existingFileName = string.Empty;
@@ -720,7 +720,7 @@ namespace ZalriVia.ReadWriteClasses
                     existingFileName, ref bOperationSuccessful);
         }
 
-        public float ReadGyroZpublicSensorCalibration(string machineName, string roverSerialNumber)
+        public float ReadGyroZInternalSensorCalibration(string machineName, string roverSerialNumber)
         {
             object readValue = new object();
             string existingFileName = string.Empty;
@@ -736,7 +736,7 @@ namespace ZalriVia.ReadWriteClasses
             return 0.0f;
         }
 
-        public void StoreGyroZpublicSensorCalibration(string machineName, string roverSerialNumber,
+        public void StoreGyroZInternalSensorCalibration(string machineName, string roverSerialNumber,
             float calibrationValue)
         {
             string existingFileName = string.Empty;
@@ -749,7 +749,7 @@ namespace ZalriVia.ReadWriteClasses
 
 
         //Gyro Axis setting
-        public ZalriVia.AxisEnum ReadPitchAxispublicSensor(string machineName, string roverSerialNumber)
+        public ZalriVia.AxisEnum ReadPitchAxisInternalSensor(string machineName, string roverSerialNumber)
         {
             object readValue = new object();
             string existingFileName = string.Empty;
@@ -769,7 +769,7 @@ namespace ZalriVia.ReadWriteClasses
             return ZalriVia.AxisEnum.X;
         }
 
-        public void StorePitchAxispublicSensor(string machineName, string roverSerialNumber, ZalriVia.AxisEnum axis)
+        public void StorePitchAxisInternalSensor(string machineName, string roverSerialNumber, ZalriVia.AxisEnum axis)
         {
             string existingFileName = string.Empty;
             bOperationSuccessful =
@@ -783,7 +783,7 @@ namespace ZalriVia.ReadWriteClasses
         /// Logo direction is one value per machine, not per rover serial number, unlike the axis
         /// settings.
         /// </summary>
-        public ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.DirectionsFacing ReadLogoFacingpublicSensor(string machineName)
+        public ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.DirectionsFacing ReadLogoFacingInternalSensor(string machineName)
         {
             object readValue = new object();
             string existingFileName = string.Empty;
@@ -801,7 +801,7 @@ namespace ZalriVia.ReadWriteClasses
             return ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.DirectionsFacing.forward;
         }
 
-        public void StoreLogoFacingpublicSensor(string machineName, ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.DirectionsFacing axis)
+        public void StoreLogoFacingInternalSensor(string machineName, ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.DirectionsFacing axis)
         {
             string existingFileName = string.Empty;
             bOperationSuccessful =
@@ -810,7 +810,7 @@ namespace ZalriVia.ReadWriteClasses
                 StoreSingleSetting("sReadLogoFacingpublicSensor", (byte) axis, existingFileName, ref bOperationSuccessful);
         }
 
-        public ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.DirectionsFacing ReadConnectorsFacingpublicSensor(string machineName)
+        public ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.DirectionsFacing ReadConnectorsFacingInternalSensor(string machineName)
         {
             object readValue = new object();
             string existingFileName = string.Empty;
@@ -828,7 +828,7 @@ namespace ZalriVia.ReadWriteClasses
             return ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.DirectionsFacing.up;
         }
 
-        public void StoreConnectorsFacingpublicSensor(string machineName, ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.DirectionsFacing axis)
+        public void StoreConnectorsFacingInternalSensor(string machineName, ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.DirectionsFacing axis)
         {
             string existingFileName = string.Empty;
             bOperationSuccessful =

@@ -222,8 +222,8 @@ namespace ZalriVia.ReadWriteClasses
                     {
                         // The connector and logo directions come from the current excavator, not
                         // from the position system being read.
-                        positionSystemStruct.ConnectorForward = mainMenuForm.ex.ReadConnectorsFacingpublicSensor(mainMenuForm.ex.GetCurrentExcavatorName);
-                        positionSystemStruct.LogoForward = mainMenuForm.ex.ReadLogoFacingpublicSensor(mainMenuForm.ex.GetCurrentExcavatorName);
+                        positionSystemStruct.ConnectorForward = mainMenuForm.ex.ReadConnectorsFacingInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName);
+                        positionSystemStruct.LogoForward = mainMenuForm.ex.ReadLogoFacingInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName);
 
                         // The antenna enum value is tried first. The database name key is used
                         // only when no enum value is stored.

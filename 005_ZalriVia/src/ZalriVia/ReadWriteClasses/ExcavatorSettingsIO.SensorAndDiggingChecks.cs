@@ -426,7 +426,7 @@ namespace ZalriVia.ReadWriteClasses
                     }
                     // The ask message is shown once; after the form records that calibration was
                     // asked, this branch is no longer taken.
-                    newArray2[sErrorMessages.Length] = AskpublicPitchRollSensorDirectionNotCalibrated;
+                    newArray2[sErrorMessages.Length] = AskInternalPitchRollSensorDirectionNotCalibrated;
 
                     sErrorMessages = newArray2;
                     return;
@@ -443,7 +443,7 @@ namespace ZalriVia.ReadWriteClasses
                         newArray2[i] = sErrorMessages[i];
 
                     }
-                    newArray2[sErrorMessages.Length] = publicPitchRollSensorNotCalibrated;
+                    newArray2[sErrorMessages.Length] = InternalPitchRollSensorNotCalibrated;
 
                     sErrorMessages = newArray2;
                     return;

@@ -497,7 +497,7 @@ namespace ZalriVia.ReadWriteClasses
         /// The key has no BoomSensorString prefix, so one pitch/roll averaging count is kept per
         /// excavator file.
         /// </summary>
-        public bool WriteSensorNumberOfTimesToAveragepublicPitchRollSensor(string sExcavatorNameIncoming, int fSensorNumberOfTimesToAveragepublicPitchRollSensorIncoming)
+        public bool WriteSensorNumberOfTimesToAverageInternalPitchRollSensor(string sExcavatorNameIncoming, int fSensorNumberOfTimesToAverageInternalPitchRollSensorIncoming)
         {
             string sExcavatorSettingsFileName = "";
 
@@ -513,7 +513,7 @@ namespace ZalriVia.ReadWriteClasses
 
 
                     StoreSingleSetting("Sensors\\sSensorNumberOfTimesToAveragepublicPitchRollSensorFileName",
-                        fSensorNumberOfTimesToAveragepublicPitchRollSensorIncoming,
+                        fSensorNumberOfTimesToAverageInternalPitchRollSensorIncoming,
                         sExcavatorSettingsFileName, ref bOperationSuccessful);
 
                     if (bOperationSuccessful)
@@ -540,11 +540,11 @@ namespace ZalriVia.ReadWriteClasses
         /// Returns 50 when the entry can't be found or converted, which is a different default from
         /// the general count of 10.
         /// </summary>
-        public int ReadSensorNumberOfTimesToAveragepublicPitchRollSensor(string sExcavatorNameIncoming)
+        public int ReadSensorNumberOfTimesToAverageInternalPitchRollSensor(string sExcavatorNameIncoming)
         {
-            object oSensorNumberOfTimesToAveragepublicPitchRollSensorInOBJECTform = new object();
+            object oSensorNumberOfTimesToAverageInternalPitchRollSensorInOBJECTform = new object();
             string sExcavatorSettingsFileName = "";
-            int fSensorNumberOfTimesToAveragepublicPitchRollSensor;
+            int fSensorNumberOfTimesToAverageInternalPitchRollSensor;
 
             bOperationSuccessful = GetExcavatorFileNameAndIDnumber(sExcavatorNameIncoming, ref sExcavatorSettingsFileName,
                 ref iExcavatorIDnumber);
@@ -559,17 +559,17 @@ namespace ZalriVia.ReadWriteClasses
 
                     ReadSingleSetting("Sensors\\sSensorNumberOfTimesToAveragepublicPitchRollSensorFileName",
                         sExcavatorSettingsFileName,
-                        ref oSensorNumberOfTimesToAveragepublicPitchRollSensorInOBJECTform, ref bOperationSuccessful);
+                        ref oSensorNumberOfTimesToAverageInternalPitchRollSensorInOBJECTform, ref bOperationSuccessful);
                     if (bOperationSuccessful)
                     {
                         try
                         {
-                            fSensorNumberOfTimesToAveragepublicPitchRollSensor =
-                                ZalriVia_ConvertClass.ToInt32(oSensorNumberOfTimesToAveragepublicPitchRollSensorInOBJECTform);
+                            fSensorNumberOfTimesToAverageInternalPitchRollSensor =
+                                ZalriVia_ConvertClass.ToInt32(oSensorNumberOfTimesToAverageInternalPitchRollSensorInOBJECTform);
                         }
                         catch (Exception)
                         {
-                            fSensorNumberOfTimesToAveragepublicPitchRollSensor = 50;
+                            fSensorNumberOfTimesToAverageInternalPitchRollSensor = 50;
                         }
                     }
                     else
@@ -593,7 +593,7 @@ namespace ZalriVia.ReadWriteClasses
             }
 
 
-            return fSensorNumberOfTimesToAveragepublicPitchRollSensor;
+            return fSensorNumberOfTimesToAverageInternalPitchRollSensor;
         }
 
 

@@ -137,9 +137,9 @@ namespace ZalriVia.ReadWriteClasses
         private const string sPitchRollSensorNotCalibrated = "PitchRollSensorNotCalibrated";
         private const string sPitchRollCompassSensorNotCalibrated = "PitchRollCompassSensorNotCalibrated";
 
-        public const string publicPitchRollSensorNotCalibrated = "publicPitchRollSensorNotCalibrated";
+        public const string InternalPitchRollSensorNotCalibrated = "publicPitchRollSensorNotCalibrated";
 
-        public const string AskpublicPitchRollSensorDirectionNotCalibrated = "AskpublicPitchRollSensorDirectionNotCalibrated";
+        public const string AskInternalPitchRollSensorDirectionNotCalibrated = "AskpublicPitchRollSensorDirectionNotCalibrated";
 
         public const string GNSSLogoFacingNotSet = "GNSSLogoFacingNotSet";
         public const string GNSSConnectorFacingNotSet = "GNSSConnectorFacingNotSet";

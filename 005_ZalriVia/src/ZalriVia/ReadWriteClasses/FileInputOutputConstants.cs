@@ -40,7 +40,7 @@ namespace ZalriVia.ReadWriteClasses
 
         public const string sDistanceAntennasFileName = "sDistanceAntennasFileName";
         public const string sSensorNumberOfTimesToAverageBoomSensorFileName = "sSensorNumberOfTimesToAverageBoomSensorFileName";
-        public const string sSensorNumberOfTimesToAveragepublicPitchRollSensorFileName = "sSensorNumberOfTimesToAveragepublicPitchRollSensorFileName";
+        public const string sSensorNumberOfTimesToAverageInternalPitchRollSensorFileName = "sSensorNumberOfTimesToAveragepublicPitchRollSensorFileName";
 
         public const string CoordinateChecks = "CoordinateChecks";
 
@@ -67,27 +67,27 @@ namespace ZalriVia.ReadWriteClasses
         /// From here the stored names carry a "sRead" prefix and the word "public" inside them.
         /// Both are part of the key and must stay exactly as written.
         /// </summary>
-        public const string sDirectionNormalpublicSensorPitch = "sReadDirectionNormalpublicSensorPitch";
-        public const string sDirectionNormalpublicSensorRoll = "sReadDirectionNormalpublicSensorRoll";
-        public const string sFirstAccXpublicSensorCalibration = "sReadFirstAccXpublicSensorCalibration";
-        public const string sSecondAccXpublicSensorCalibration = "sReadSecondAccXpublicSensorCalibration";
-        public const string sFirstAccZpublicSensorCalibration = "sReadFirstAccZpublicSensorCalibration";
-        public const string sSecondAccZpublicSensorCalibration = "sReadSecondAccZpublicSensorCalibration";
-        public const string sGyroXpublicSensorCalibration = "sReadGyroXpublicSensorCalibration";
-        public const string sGyroZpublicSensorCalibration = "sReadGyroZpublicSensorCalibration";
-        public const string sPitchAxispublicSensor = "sReadPitchAxispublicSensor";
-        public const string sLogoFacingpublicSensor = "sReadLogoFacingpublicSensor";
-        public const string sConnectorsFacingpublicSensor = "sReadConnectorsFacingpublicSensor";
+        public const string sDirectionNormalInternalSensorPitch = "sReadDirectionNormalpublicSensorPitch";
+        public const string sDirectionNormalInternalSensorRoll = "sReadDirectionNormalpublicSensorRoll";
+        public const string sFirstAccXInternalSensorCalibration = "sReadFirstAccXpublicSensorCalibration";
+        public const string sSecondAccXInternalSensorCalibration = "sReadSecondAccXpublicSensorCalibration";
+        public const string sFirstAccZInternalSensorCalibration = "sReadFirstAccZpublicSensorCalibration";
+        public const string sSecondAccZInternalSensorCalibration = "sReadSecondAccZpublicSensorCalibration";
+        public const string sGyroXInternalSensorCalibration = "sReadGyroXpublicSensorCalibration";
+        public const string sGyroZInternalSensorCalibration = "sReadGyroZpublicSensorCalibration";
+        public const string sPitchAxisInternalSensor = "sReadPitchAxispublicSensor";
+        public const string sLogoFacingInternalSensor = "sReadLogoFacingpublicSensor";
+        public const string sConnectorsFacingInternalSensor = "sReadConnectorsFacingpublicSensor";
         /// <summary>
         /// This one has no "s" or "sRead" prefix. The keys in this class follow no single pattern,
         /// so always use the constant and never rebuild a key from the member name.
         /// </summary>
         public const string WS17ArrowDirection = "WS17ArrowDirection";
 
-        public const string sRollAxispublicSensor = "sReadRollAxispublicSensor";
-        public const string sGyroYpublicSensorCalibration = "sReadGyroYpublicSensorCalibration";
-        public const string sFirstAccYpublicSensorCalibration = "sReadFirstAccYpublicSensorCalibration";
-        public const string sSecondAccYpublicSensorCalibration = "sReadSecondAccYpublicSensorCalibration";
+        public const string sRollAxisInternalSensor = "sReadRollAxispublicSensor";
+        public const string sGyroYInternalSensorCalibration = "sReadGyroYpublicSensorCalibration";
+        public const string sFirstAccYInternalSensorCalibration = "sReadFirstAccYpublicSensorCalibration";
+        public const string sSecondAccYInternalSensorCalibration = "sReadSecondAccYpublicSensorCalibration";
         public const string sHarvesterComPortSettingsADCFileName = "sHarvesterComPortSettingsADCFileName";
         public const string sHarvesterComPortSettingsNewArmSensorFileName = "sHarvesterComPortSettingsNewArmSensorFileName";
         public const string PreferedAngleCalculation = "PreferedAngleCalculation";

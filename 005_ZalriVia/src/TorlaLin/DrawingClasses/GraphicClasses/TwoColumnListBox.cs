@@ -616,7 +616,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
 
                             if (i1 == 0)
                             {
-                                this.DrawStringpublic(
+                                this.DrawStringInternal(
                                     TextToWriteIfWordLongerThanSpace(true,
                                         UsefulStringMethods.GetOnlyMachineNames(ItemArray[i1])),
                                     TextFont,
@@ -625,7 +625,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
 
 
 
-                                this.DrawStringpublic(
+                                this.DrawStringInternal(
                                     TextToWriteIfWordLongerThanSpace(false,
                                         UsefulStringMethods.GetOnlyMachineNames(SecondColumnItemArray[i1])),
                                     TextFont, TextBrush, iSecondColumnDistanceFromSide,
@@ -646,13 +646,13 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
                             }
                             else
                             {
-                                this.DrawStringpublic(
+                                this.DrawStringInternal(
                                     TextToWriteIfWordLongerThanSpace(true,
                                         UsefulStringMethods.GetOnlyMachineNames(ItemArray[i1])),
                                     TextFont, TextBrush, iTextDistanceFromSide,
                                     (i1 * iTextHeight + i1 * iDistanceBetweenItems) + pLocation.Y, i1);
 
-                                this.DrawStringpublic(
+                                this.DrawStringInternal(
                                     TextToWriteIfWordLongerThanSpace(false,
                                         UsefulStringMethods.GetOnlyMachineNames(SecondColumnItemArray[i1])),
                                     TextFont, TextBrush, iSecondColumnDistanceFromSide,
@@ -686,14 +686,14 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
                                 {
                                     this.DrawingGraphics.FillRectangle(this.SelectedAreaBrush, iTextDistanceFromSide - iSelectedAreaBeforeText,
                                         ((i1 * iTextHeight) + pLocation.Y - iSelectedAreaOverText), this.iSelectedAreaWidth, iSelectedAreaHeight);
-                                    this.DrawStringpublic(
+                                    this.DrawStringInternal(
                                         TextToWriteIfWordLongerThanSpace(true,
                                             UsefulStringMethods.GetOnlyMachineNames(ItemArray[i1])),
                                         TextFont,
                                         SelectedTextBrush, iTextDistanceFromSide,
                                         (i1 * iTextHeight) + pLocation.Y, i1);
 
-                                    this.DrawStringpublic(
+                                    this.DrawStringInternal(
                                         TextToWriteIfWordLongerThanSpace(false,
                                             UsefulStringMethods.GetOnlyMachineNames(SecondColumnItemArray[i1])),
                                         TextFont,
@@ -702,14 +702,14 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
                                 }
                                 else
                                 {
-                                    this.DrawStringpublic(
+                                    this.DrawStringInternal(
                                         TextToWriteIfWordLongerThanSpace(true,
                                             UsefulStringMethods.GetOnlyMachineNames(ItemArray[i1])),
                                         TextFont,
                                         TextBrush, iTextDistanceFromSide,
                                         (i1 * iTextHeight) + pLocation.Y, i1);
 
-                                    this.DrawStringpublic(
+                                    this.DrawStringInternal(
                                         TextToWriteIfWordLongerThanSpace(false,
                                             UsefulStringMethods.GetOnlyMachineNames(SecondColumnItemArray[i1])),
                                         TextFont, TextBrush,
@@ -735,14 +735,14 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
                                     this.DrawingGraphics.FillRectangle(this.SelectedAreaBrush, iTextDistanceFromSide - iSelectedAreaBeforeText,
                                         ((i1 * iDistanceBetweenItems) + (i1 * iTextHeight) + pLocation.Y - iSelectedAreaOverText),
                                         this.iSelectedAreaWidth, iSelectedAreaHeight);
-                                    this.DrawStringpublic(
+                                    this.DrawStringInternal(
                                         TextToWriteIfWordLongerThanSpace(true,
                                             UsefulStringMethods.GetOnlyMachineNames(ItemArray[i1])),
                                         TextFont,
                                         SelectedTextBrush, iTextDistanceFromSide,
                                         (i1 * iTextHeight + i1 * iDistanceBetweenItems) + pLocation.Y, i1);
 
-                                    this.DrawStringpublic(
+                                    this.DrawStringInternal(
                                         TextToWriteIfWordLongerThanSpace(false,
                                             UsefulStringMethods.GetOnlyMachineNames(SecondColumnItemArray[i1])),
                                         TextFont,
@@ -751,13 +751,13 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
                                 }
                                 else
                                 {
-                                    this.DrawStringpublic(
+                                    this.DrawStringInternal(
                                         TextToWriteIfWordLongerThanSpace(true,
                                             UsefulStringMethods.GetOnlyMachineNames(ItemArray[i1])),
                                         TextFont,
                                         TextBrush, iTextDistanceFromSide,
                                         (i1 * iTextHeight + i1 * iDistanceBetweenItems) + pLocation.Y, i1);
-                                    this.DrawStringpublic(
+                                    this.DrawStringInternal(
                                         TextToWriteIfWordLongerThanSpace(false,
                                             UsefulStringMethods.GetOnlyMachineNames(SecondColumnItemArray[i1])),
                                         TextFont,
@@ -801,13 +801,13 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
                             this.DrawingGraphics.FillRectangle(this.SelectedAreaBrush,
                                 this.iTextDistanceFromSide - iSelectedAreaBeforeText, ((i1 - this.FirstShown) * iTextHeight) + pLocation.Y - this.iSelectedAreaOverText,
                                 this.iSelectedAreaWidth, this.iSelectedAreaHeight);
-                            this.DrawStringpublic(
+                            this.DrawStringInternal(
                                 TextToWriteIfWordLongerThanSpace(true,
                                     UsefulStringMethods.GetOnlyMachineNames(ItemArray[i1])), TextFont,
                                 SelectedTextBrush, this.iTextDistanceFromSide,
                                 ((i1 - this.FirstShown) * this.iTextHeight) + pLocation.Y, i1);
 
-                            this.DrawStringpublic(
+                            this.DrawStringInternal(
                                 TextToWriteIfWordLongerThanSpace(false,
                                     UsefulStringMethods.GetOnlyMachineNames(SecondColumnItemArray[i1])), TextFont,
                                 SelectedTextBrush, this.iSecondColumnDistanceFromSide,
@@ -815,13 +815,13 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
                         }
                         else
                         {
-                            this.DrawStringpublic(
+                            this.DrawStringInternal(
                                 TextToWriteIfWordLongerThanSpace(true,
                                     UsefulStringMethods.GetOnlyMachineNames(ItemArray[i1])), TextFont,
                                 TextBrush, this.iTextDistanceFromSide,
                                 ((i1 - this.FirstShown) * this.iTextHeight) + pLocation.Y, i1);
 
-                            this.DrawStringpublic(
+                            this.DrawStringInternal(
                                 TextToWriteIfWordLongerThanSpace(false,
                                     UsefulStringMethods.GetOnlyMachineNames(SecondColumnItemArray[i1])), TextFont,
                                 TextBrush, this.iSecondColumnDistanceFromSide,
@@ -848,13 +848,13 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
                                 this.iTextDistanceFromSide - this.iSelectedAreaBeforeText,
                                 ((i1 - this.FirstShown) * this.iTextHeight + (this.iDistanceBetweenItems * (i1 - this.FirstShown)) + pLocation.Y - this.iSelectedAreaOverText),
                                 this.iSelectedAreaWidth, this.iSelectedAreaHeight);
-                            this.DrawStringpublic(
+                            this.DrawStringInternal(
                                 TextToWriteIfWordLongerThanSpace(true,
                                     UsefulStringMethods.GetOnlyMachineNames(ItemArray[i1])), TextFont,
                                 SelectedTextBrush, iTextDistanceFromSide,
                                 ((i1 - FirstShown) * iTextHeight + (iDistanceBetweenItems * (i1 - FirstShown))) + pLocation.Y, i1);
 
-                            this.DrawStringpublic(
+                            this.DrawStringInternal(
                                 TextToWriteIfWordLongerThanSpace(false,
                                     UsefulStringMethods.GetOnlyMachineNames(SecondColumnItemArray[i1])), TextFont,
                                 SelectedTextBrush, this.iSecondColumnDistanceFromSide,
@@ -862,14 +862,14 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
                         }
                         else
                         {
-                            this.DrawStringpublic(
+                            this.DrawStringInternal(
                                 TextToWriteIfWordLongerThanSpace(true,
                                     UsefulStringMethods.GetOnlyMachineNames(ItemArray[i1])), TextFont, TextBrush,
                                 this.iTextDistanceFromSide,
                                 ((i1 - FirstShown) * iTextHeight + (iDistanceBetweenItems * (i1 - FirstShown))) + pLocation.Y,
                                 i1);
 
-                            this.DrawStringpublic(
+                            this.DrawStringInternal(
                                 TextToWriteIfWordLongerThanSpace(false,
                                     UsefulStringMethods.GetOnlyMachineNames(SecondColumnItemArray[i1])), TextFont, TextBrush,
                                 this.iSecondColumnDistanceFromSide,
@@ -985,7 +985,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
         /// Every text in the list goes through this method so that fadedItems can restyle rows by
         /// their item index.
         /// </summary>
-        private void DrawStringpublic(string p, Font TextFont, Brush SelectedTextBrush, int iTextDistanceFromSide, float p_5, int counter)
+        private void DrawStringInternal(string p, Font TextFont, Brush SelectedTextBrush, int iTextDistanceFromSide, float p_5, int counter)
         {
             // A faded index overrides any brush the caller passes, including the selected-text
             // brush. Faded rows therefore stay grey even when they are selected.

@@ -35,6 +35,7 @@ using TorlaLin.Forms.Settings.MachineSettings;
 using ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewNavigationSetup;
 using ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem;
+using CalibrateInternalSensorForm = TorlaLin.Forms.Sensor.BuiltInSensor.CalibrateInternalSensorForm;
 using ZalriVia.GraphicClasses.VariousForms;
 #endregion
 
@@ -91,9 +92,9 @@ namespace TorlaLin.Forms.Digging
             {
                 if (sErrorMessages[0] == "AskpublicPitchRollSensorDirectionNotCalibrated")
                 {
-                    CalibratepublicSensorYesNoForm calibratepublicSensorYesNoForm = new CalibratepublicSensorYesNoForm(mainMenuForm);
-                    calibratepublicSensorYesNoForm.Visible = true;
-                    calibratepublicSensorYesNoForm.Activate();
+                    CalibrateInternalSensorYesNoForm calibrateInternalSensorYesNoForm = new CalibrateInternalSensorYesNoForm(mainMenuForm);
+                    calibrateInternalSensorYesNoForm.Visible = true;
+                    calibrateInternalSensorYesNoForm.Activate();
                     this.DisposeAndClose();
                     return;
                 }
@@ -575,11 +576,11 @@ namespace TorlaLin.Forms.Digging
 			}
 			else if (sIncomingErrorMessage == "publicPitchRollSensorNotCalibrated")
 			{
-				CalibratepublicSensorForm calibratepublicSensorForm = new CalibratepublicSensorForm(mainMenuForm, CalibratepublicSensorForm.WindowComeFrom.DiggingWarning);
+				CalibrateInternalSensorForm calibrateInternalSensorForm = new CalibrateInternalSensorForm(mainMenuForm, CalibrateInternalSensorForm.WindowComeFrom.DiggingWarning);
 				try
 				{
-					calibratepublicSensorForm.Visible = true;
-					calibratepublicSensorForm.Activate();
+					calibrateInternalSensorForm.Visible = true;
+					calibrateInternalSensorForm.Activate();
 				}
 				catch
 				{

@@ -31,6 +31,7 @@ using TorlaLin.Forms.Settings.Hardware;
 using TorlaLin.Sensor;
 using ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings;
 using ZalriVia.MainMenu.Settings.SensorSettings.SensorInfo;
+using InternalSensorInfoForm = TorlaLin.Forms.Sensor.SensorInfo.InternalSensorInfoForm;
 
 namespace TorlaLin.Forms.Sensor
 {
@@ -2251,7 +2252,7 @@ namespace TorlaLin.Forms.Sensor
             if (UsefulBoolMethods.HasBuiltInAccelrometerGyro(mainMenuForm) &&
                 InstalledSensorsListBox.SelectedItemName == mainMenuForm.allTextStrings.GNSS_BuiltInSensor)
             {
-                var builtInInfoForm = new publicSensorInfoForm(mainMenuForm);
+                var builtInInfoForm = new InternalSensorInfoForm(mainMenuForm);
 
                 builtInInfoForm.Visible = true;
                 builtInInfoForm.Activate();

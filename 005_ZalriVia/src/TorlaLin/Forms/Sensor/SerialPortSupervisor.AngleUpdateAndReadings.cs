@@ -121,7 +121,7 @@ namespace TorlaLin.Forms.Sensor {
                 // every other case the code falls through to SetAngles, which is the fallback
                 // without the buffer.
                 if (IsWiredSensorConfiguration && WiredSensorLogic?.IsSendingAngles == true) {
-                    if (usepublicPitchAndRoll) {
+                    if (useInternalPitchAndRoll) {
                         fPitchAngle_UpdatedFromGetPitchAngle = mainMenuForm.GnssController.gnssAccelerometer.GetPitchAngle();
                         fRollAngle_UpdatedFromGetRollAngle = mainMenuForm.GnssController.gnssAccelerometer.GetRollAngle();
                     } else if (IsWiredSensorConfiguration) {
@@ -269,7 +269,7 @@ namespace TorlaLin.Forms.Sensor {
         /// </summary>
         public void SetAngles() {
             // The public pitch and roll values take priority over the wired and serial sources.
-            if (usepublicPitchAndRoll) {
+            if (useInternalPitchAndRoll) {
                 fPitchAngle_UpdatedFromGetPitchAngle = mainMenuForm.GnssController.gnssAccelerometer.GetPitchAngle();
                 fRollAngle_UpdatedFromGetRollAngle = mainMenuForm.GnssController.gnssAccelerometer.GetRollAngle();
             } else if (IsWiredSensorConfiguration) {

@@ -23,9 +23,9 @@ namespace TorlaLin.Forms.Sensor {
 			}
 
 			if (!ZalriVia.UsefulBoolMethods.HasBuiltInAccelrometerGyro(this.mainMenuForm)) {
-				usepublicPitchAndRoll = false;
+				useInternalPitchAndRoll = false;
 			} else {
-				usepublicPitchAndRoll = this.mainMenuForm.ex.ReadUseBuiltInPitchAndRoll(this.mainMenuForm.ex.GetCurrentExcavatorName, this.mainMenuForm);
+				useInternalPitchAndRoll = this.mainMenuForm.ex.ReadUseBuiltInPitchAndRoll(this.mainMenuForm.ex.GetCurrentExcavatorName, this.mainMenuForm);
 			}
 
 			bool bDontDisplayMessageboxes = false;

@@ -146,7 +146,7 @@ namespace TorlaLin.Forms.Sensor.AdvancedSettings
             if (useBuiltIn)
             {
                 AdvSensorSettingsListBox.AddItem(mainMenuForm.allTextStrings.GNSS_BuiltInSensor + " " + mainMenuForm.allTextStrings.Sensor_SetAverage);
-                AdvSensorSettingsListBox.AddItemSecondColum(mainMenuForm.ex.ReadSensorNumberOfTimesToAveragepublicPitchRollSensor(mainMenuForm.ex.GetCurrentExcavatorName).ToString());
+                AdvSensorSettingsListBox.AddItemSecondColum(mainMenuForm.ex.ReadSensorNumberOfTimesToAverageInternalPitchRollSensor(mainMenuForm.ex.GetCurrentExcavatorName).ToString());
             }
             else
             {
@@ -308,8 +308,8 @@ namespace TorlaLin.Forms.Sensor.AdvancedSettings
                     // sensors.
                     if (useBuiltIn)
                     {
-                        Sensor.VariationCalibration.AveragingpublicPRCalibrationForm autoDiggingCompassForm = new
-                            Sensor.VariationCalibration.AveragingpublicPRCalibrationForm(mainMenuForm, 0);
+                        Sensor.VariationCalibration.AveragingInternalPRCalibrationForm autoDiggingCompassForm = new
+                            Sensor.VariationCalibration.AveragingInternalPRCalibrationForm(mainMenuForm, 0);
 
                         autoDiggingCompassForm.Visible = true;
                         autoDiggingCompassForm.Activate();

@@ -58,7 +58,7 @@ namespace TorlaLin.Forms.Sensor.BuiltInSensor {
 				// Read with the current excavator name and the built-in sensor's serial number,
 				// the same two keys SaveButton_Pressed stores with. A stored value other than X, Y
 				// or Z preselects nothing.
-				switch (mainMenuForm.ex.ReadPitchAxispublicSensor(mainMenuForm.ex.GetCurrentExcavatorName,
+				switch (mainMenuForm.ex.ReadPitchAxisInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName,
 					mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber)) {
 					case AxisEnum.X:
 						listBox.ChosenItem = 0;
@@ -157,7 +157,7 @@ namespace TorlaLin.Forms.Sensor.BuiltInSensor {
 					break;
 			}
 			// Saving always returns to EnterBuiltInSensorForm, whatever form opened this one.
-			mainMenuForm.ex.StorePitchAxispublicSensor(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber, axis);
+			mainMenuForm.ex.StorePitchAxisInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber, axis);
 			new EnterBuiltInSensorForm(mainMenuForm) {Visible = true}.Activate();
 			DisposeAndClose();
 			return;

@@ -133,16 +133,16 @@ namespace TorlaLin.Forms.Sensor.BuiltInSensor {
 			// Only the stored pitch axis is checked. A match writes the pitch direction. Any other
 			// axis writes the roll direction, whether or not it is the stored roll axis, and if
 			// pitch and roll share an axis, pitch is written.
-			if (mainMenuForm.ex.ReadPitchAxispublicSensor(mainMenuForm.ex.GetCurrentExcavatorName,
+			if (mainMenuForm.ex.ReadPitchAxisInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName,
 					mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber)
 				== axis) {
 				// true means normal direction; ReverseButton_Pressed stores false through the same
 				// branches.
-				mainMenuForm.ex.StoreDirectionNormalpublicSensorPitch(mainMenuForm.ex.GetCurrentExcavatorName,
+				mainMenuForm.ex.StoreDirectionNormalInternalSensorPitch(mainMenuForm.ex.GetCurrentExcavatorName,
 					mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber,
 					true);
 			} else {
-				mainMenuForm.ex.StoreDirectionNormalpublicSensorRoll(mainMenuForm.ex.GetCurrentExcavatorName,
+				mainMenuForm.ex.StoreDirectionNormalInternalSensorRoll(mainMenuForm.ex.GetCurrentExcavatorName,
 					mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber,
 					true);
 			}
@@ -159,14 +159,14 @@ namespace TorlaLin.Forms.Sensor.BuiltInSensor {
 		/// <param name="e"></param>
 		private void ReverseButton_Pressed(object sender, EventArgs e) {
 			// Same pitch-or-roll decision as NormalButton_Pressed; keep the two handlers in step.
-			if (mainMenuForm.ex.ReadPitchAxispublicSensor(mainMenuForm.ex.GetCurrentExcavatorName,
+			if (mainMenuForm.ex.ReadPitchAxisInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName,
 					mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber)
 				== axis) {
-				mainMenuForm.ex.StoreDirectionNormalpublicSensorPitch(mainMenuForm.ex.GetCurrentExcavatorName,
+				mainMenuForm.ex.StoreDirectionNormalInternalSensorPitch(mainMenuForm.ex.GetCurrentExcavatorName,
 					mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber,
 					false);
 			} else {
-				mainMenuForm.ex.StoreDirectionNormalpublicSensorRoll(mainMenuForm.ex.GetCurrentExcavatorName,
+				mainMenuForm.ex.StoreDirectionNormalInternalSensorRoll(mainMenuForm.ex.GetCurrentExcavatorName,
 					mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber,
 					false);
 			}

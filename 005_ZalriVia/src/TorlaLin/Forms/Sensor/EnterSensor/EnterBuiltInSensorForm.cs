@@ -110,9 +110,9 @@ namespace TorlaLin.Forms.Sensor.EnterSensor
 			// accelerometer and gyrocompass rover component, not by excavator alone.
 			this.listBox.AddItemSecondColum(this.mainMenuForm.gmc.getStringsMethods.GetYesNo(this.mainMenuForm.ex.ReadBuiltInSensorCalibrated(this.mainMenuForm.ex.GetCurrentExcavatorName, this.mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber)));
 			this.listBox.AddItem(this.mainMenuForm.allTextStrings.GNSS_GreenLidDirection);
-			this.listBox.AddItemSecondColum(this.mainMenuForm.gmc.getStringsMethods.GetString(this.mainMenuForm.ex.ReadLogoFacingpublicSensor(this.mainMenuForm.ex.GetCurrentExcavatorName)));
+			this.listBox.AddItemSecondColum(this.mainMenuForm.gmc.getStringsMethods.GetString(this.mainMenuForm.ex.ReadLogoFacingInternalSensor(this.mainMenuForm.ex.GetCurrentExcavatorName)));
 			this.listBox.AddItem(this.mainMenuForm.allTextStrings.GNSS_ConnectorsDirection);
-			this.listBox.AddItemSecondColum(this.mainMenuForm.gmc.getStringsMethods.GetString(this.mainMenuForm.ex.ReadConnectorsFacingpublicSensor(this.mainMenuForm.ex.GetCurrentExcavatorName)));
+			this.listBox.AddItemSecondColum(this.mainMenuForm.gmc.getStringsMethods.GetString(this.mainMenuForm.ex.ReadConnectorsFacingInternalSensor(this.mainMenuForm.ex.GetCurrentExcavatorName)));
 			this.listBox.AddItem(this.mainMenuForm.allTextStrings.Sensor_UseBuiltInSensor);
 			this.listBox.AddItemSecondColum(this.mainMenuForm.gmc.getStringsMethods.GetYesNo(this.mainMenuForm.ex.ReadUseBuiltInPitchAndRoll(this.mainMenuForm.ex.GetCurrentExcavatorName, this.mainMenuForm)));
 			// Side effect of building the list: the serial port supervisor's flag is overwritten
@@ -136,7 +136,7 @@ namespace TorlaLin.Forms.Sensor.EnterSensor
 			// build the list. A row that matches no branch does nothing.
 			if (this.listBox.SelectedItemName == this.mainMenuForm.allTextStrings.Sensor_Calibrated)
 			{
-				new CalibratepublicSensorForm(this.mainMenuForm, CalibratepublicSensorForm.WindowComeFrom.EnterSensor)
+				new CalibrateInternalSensorForm(this.mainMenuForm, CalibrateInternalSensorForm.WindowComeFrom.EnterSensor)
 				{
 					Visible = true
 				}.Activate();
@@ -150,7 +150,7 @@ namespace TorlaLin.Forms.Sensor.EnterSensor
 				// Without a pitch and roll sensor, a message is shown and this screen stays open.
 				if (this.mainMenuForm.ex.PitchRollSensorIncluded())
 				{
-					new UsepublicSensorForm(this.mainMenuForm)
+					new UseInternalSensorForm(this.mainMenuForm)
 					{
 						Visible = true
 					}.Activate();

@@ -53,7 +53,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
 
             // This first text is replaced straight away by SetDrawImageValuesFilter, which adds
             // "/200".
-            this.drawImageClass.sVariationCalibrationText = this.mainMenuForm.allTextStrings.Sensor_SetAveraging + " " + this.mainMenuForm.ex.ReadSensorNumberOfTimesToAveragepublicPitchRollSensor(this.mainMenuForm.ex.GetCurrentExcavatorName).ToString();
+            this.drawImageClass.sVariationCalibrationText = this.mainMenuForm.allTextStrings.Sensor_SetAveraging + " " + this.mainMenuForm.ex.ReadSensorNumberOfTimesToAverageInternalPitchRollSensor(this.mainMenuForm.ex.GetCurrentExcavatorName).ToString();
             this.SetDrawImageValuesFilter();
 
             this.mainMenuForm.serialPortSupervisor.NewSensorData += this.serialPortSupervisor_NewSensorData;
@@ -103,8 +103,8 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
             this.drawImageClass.fLengthVariationCalibrationScale = this.iMaxAverage;
             // The two iMaxAverage terms cancel, so the bar equals the stored count: 50 draws 50
             // out of 200.
-            this.drawImageClass.fVarianCalibrationValue = this.drawImageClass.fLengthVariationCalibrationScale - (this.iMaxAverage - (float)this.mainMenuForm.ex.ReadSensorNumberOfTimesToAveragepublicPitchRollSensor(this.mainMenuForm.ex.GetCurrentExcavatorName));
-            this.drawImageClass.sVariationCalibrationText = this.mainMenuForm.allTextStrings.Sensor_SetAveraging + " " + this.mainMenuForm.ex.ReadSensorNumberOfTimesToAveragepublicPitchRollSensor(this.mainMenuForm.ex.GetCurrentExcavatorName).ToString() + "/" + this.iMaxAverage.ToString();
+            this.drawImageClass.fVarianCalibrationValue = this.drawImageClass.fLengthVariationCalibrationScale - (this.iMaxAverage - (float)this.mainMenuForm.ex.ReadSensorNumberOfTimesToAverageInternalPitchRollSensor(this.mainMenuForm.ex.GetCurrentExcavatorName));
+            this.drawImageClass.sVariationCalibrationText = this.mainMenuForm.allTextStrings.Sensor_SetAveraging + " " + this.mainMenuForm.ex.ReadSensorNumberOfTimesToAverageInternalPitchRollSensor(this.mainMenuForm.ex.GetCurrentExcavatorName).ToString() + "/" + this.iMaxAverage.ToString();
         }
 
         private void FactorySettingsButton_Pressed(object sender, EventArgs e) {
@@ -112,7 +112,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
 
             // Factory reset does not call SetAccStructs, unlike Plus and Minus, so the
             // accelerometer keeps its previous averaging until another change.
-            this.mainMenuForm.ex.WriteSensorNumberOfTimesToAveragepublicPitchRollSensor(this.mainMenuForm.ex.GetCurrentExcavatorName, ZalriVia.ReadWriteClasses.FileInputOutputConstants.iNumberOfTimesToAverageInitialValue);
+            this.mainMenuForm.ex.WriteSensorNumberOfTimesToAverageInternalPitchRollSensor(this.mainMenuForm.ex.GetCurrentExcavatorName, ZalriVia.ReadWriteClasses.FileInputOutputConstants.iNumberOfTimesToAverageInitialValue);
             this.SetDrawImageValuesFilter();
 
             this.Enabled = true;
@@ -122,8 +122,8 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
 
             // A step is taken only if the result stays above 1. 7 can step to 2, but 6 cannot
             // reach 1.
-            if (this.mainMenuForm.ex.ReadSensorNumberOfTimesToAveragepublicPitchRollSensor(this.mainMenuForm.ex.GetCurrentExcavatorName) - this.iValueToAddAverage > 1) {
-                this.mainMenuForm.ex.WriteSensorNumberOfTimesToAveragepublicPitchRollSensor(this.mainMenuForm.ex.GetCurrentExcavatorName, this.mainMenuForm.ex.ReadSensorNumberOfTimesToAveragepublicPitchRollSensor(this.mainMenuForm.ex.GetCurrentExcavatorName) - this.iValueToAddAverage);
+            if (this.mainMenuForm.ex.ReadSensorNumberOfTimesToAverageInternalPitchRollSensor(this.mainMenuForm.ex.GetCurrentExcavatorName) - this.iValueToAddAverage > 1) {
+                this.mainMenuForm.ex.WriteSensorNumberOfTimesToAverageInternalPitchRollSensor(this.mainMenuForm.ex.GetCurrentExcavatorName, this.mainMenuForm.ex.ReadSensorNumberOfTimesToAverageInternalPitchRollSensor(this.mainMenuForm.ex.GetCurrentExcavatorName) - this.iValueToAddAverage);
                 this.SetDrawImageValuesFilter();
 
                 // Reloads the accelerometer settings so the new averaging count applies at once.
@@ -142,8 +142,8 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
 
             // A strict less-than, so 195 cannot step to 200. The highest value reachable from
             // multiples of 5 is 195.
-            if (this.mainMenuForm.ex.ReadSensorNumberOfTimesToAveragepublicPitchRollSensor(this.mainMenuForm.ex.GetCurrentExcavatorName) + this.iValueToAddAverage < this.iMaxAverage) {
-                this.mainMenuForm.ex.WriteSensorNumberOfTimesToAveragepublicPitchRollSensor(this.mainMenuForm.ex.GetCurrentExcavatorName, this.mainMenuForm.ex.ReadSensorNumberOfTimesToAveragepublicPitchRollSensor(this.mainMenuForm.ex.GetCurrentExcavatorName) + this.iValueToAddAverage);
+            if (this.mainMenuForm.ex.ReadSensorNumberOfTimesToAverageInternalPitchRollSensor(this.mainMenuForm.ex.GetCurrentExcavatorName) + this.iValueToAddAverage < this.iMaxAverage) {
+                this.mainMenuForm.ex.WriteSensorNumberOfTimesToAverageInternalPitchRollSensor(this.mainMenuForm.ex.GetCurrentExcavatorName, this.mainMenuForm.ex.ReadSensorNumberOfTimesToAverageInternalPitchRollSensor(this.mainMenuForm.ex.GetCurrentExcavatorName) + this.iValueToAddAverage);
                 this.SetDrawImageValuesFilter();
 
                 this.mainMenuForm.GnssController.gnssAccelerometer.SetAccStructs();

@@ -77,8 +77,8 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 			int index=0;
 			// The stored direction may not be among the offered ones. ChosenItem is only marked
 			// when it is, but SelectedIndex is still set to whatever GetSelectedIndex returns.
-			bool exists = UsefulArrayMethods.Exists(directions,mainMenuForm.ex.ReadConnectorsFacingpublicSensor(mainMenuForm.ex.GetCurrentExcavatorName));
-			index = UsefulArrayMethods.GetSelectedIndex(listbox.ItemsAdded,mainMenuForm.ex.ReadConnectorsFacingpublicSensor(mainMenuForm.ex.GetCurrentExcavatorName));
+			bool exists = UsefulArrayMethods.Exists(directions,mainMenuForm.ex.ReadConnectorsFacingInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName));
+			index = UsefulArrayMethods.GetSelectedIndex(listbox.ItemsAdded,mainMenuForm.ex.ReadConnectorsFacingInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName));
 			if(exists)
 			{
 				listbox.ChosenItem = index;
@@ -105,7 +105,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 			// Saves the direction, marks it as set, and stores the built-in sensor under the IMU
 			// serial number as not calibrated. This happens every time the direction is confirmed,
 			// even when it is unchanged.
-			mainMenuForm.ex.StoreConnectorsFacingpublicSensor(mainMenuForm.ex.GetCurrentExcavatorName,(DirectionsFacing)listbox.ItemsAdded[listbox.SelectedIndex]);
+			mainMenuForm.ex.StoreConnectorsFacingInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName,(DirectionsFacing)listbox.ItemsAdded[listbox.SelectedIndex]);
 			mainMenuForm.ex.StoreGNSSConnectorDirectionSet(mainMenuForm.ex.GetCurrentExcavatorName,true);
 			mainMenuForm.ex.StoreBuiltInSensorCalibrated(mainMenuForm.ex.GetCurrentExcavatorName,mainMenuForm.GnssController.rover.Components[ZalriVia.GnssPositioning.GnssRoverComponent.GnssReceiver].SerialNumber,false);
 			

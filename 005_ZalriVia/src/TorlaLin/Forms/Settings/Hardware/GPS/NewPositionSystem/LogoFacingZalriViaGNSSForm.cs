@@ -75,7 +75,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 			int num = 0;
 			// Preselects the stored lid direction for the current excavator, so Next without any
 			// change re-saves the same value.
-			num = UsefulArrayMethods.GetSelectedIndex(listbox.ItemsAdded, (object)mainMenuForm.ex.ReadLogoFacingpublicSensor(mainMenuForm.ex.GetCurrentExcavatorName));
+			num = UsefulArrayMethods.GetSelectedIndex(listbox.ItemsAdded, (object)mainMenuForm.ex.ReadLogoFacingInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName));
 			listbox.ChosenItem = num;
 			listbox.SelectedIndex = num;
 		}
@@ -95,7 +95,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 
 		private void NextButton_Pressed(object sender, EventArgs e)
 		{
-			mainMenuForm.ex.StoreLogoFacingpublicSensor(mainMenuForm.ex.GetCurrentExcavatorName, (DirectionsFacing)listbox.ItemsAdded[listbox.SelectedIndex]);
+			mainMenuForm.ex.StoreLogoFacingInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName, (DirectionsFacing)listbox.ItemsAdded[listbox.SelectedIndex]);
 			// Saving a lid direction marks the built-in sensor for this rover's Eyeball component
 			// as uncalibrated, because the mounting changed.
 			mainMenuForm.ex.StoreGNSSLogoDirectionSet(mainMenuForm.ex.GetCurrentExcavatorName, true);
@@ -118,7 +118,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 			// If the stored connector direction is still possible for the new lid direction, the
 			// connector screen is skipped. Otherwise that flag is cleared and the user must set
 			// the connector direction again.
-			if (UsefulArrayMethods.Exists(mainMenuForm.GnssController.GetPossibleDirectionsConnectors(mainMenuForm.gpsInformation.positionSystemStruct.LogoForward), mainMenuForm.ex.ReadConnectorsFacingpublicSensor(mainMenuForm.ex.GetCurrentExcavatorName)))
+			if (UsefulArrayMethods.Exists(mainMenuForm.GnssController.GetPossibleDirectionsConnectors(mainMenuForm.gpsInformation.positionSystemStruct.LogoForward), mainMenuForm.ex.ReadConnectorsFacingInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName)))
 			{
 				switch (windowComeFrom)
 				{

@@ -99,9 +99,9 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
             // Resized here so that a changed averaging count takes effect without a new instance.
             SetAccStructs();
 
-            gyroXCal = mainMenuForm.ex.ReadGyroXpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
-            gyroYCal = mainMenuForm.ex.ReadGyroYpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
-            gyroZCal = mainMenuForm.ex.ReadGyroZpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
+            gyroXCal = mainMenuForm.ex.ReadGyroXInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
+            gyroYCal = mainMenuForm.ex.ReadGyroYInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
+            gyroZCal = mainMenuForm.ex.ReadGyroZInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
 
             // This mapping runs after the stored-axis setup and overwrites its axes whenever the
             // logo and connector combination matches a case below. Unmatched combinations leave
@@ -420,11 +420,11 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
         {
             #region
 
-            pitchAccelrometer = mainMenuForm.ex.ReadPitchAxispublicSensor(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
-            rollAccelrometer = mainMenuForm.ex.ReadRollAxispublicSensor(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
+            pitchAccelrometer = mainMenuForm.ex.ReadPitchAxisInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
+            rollAccelrometer = mainMenuForm.ex.ReadRollAxisInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
 
-            bool pitchNormal = mainMenuForm.ex.ReadDirectionNormalpublicSensorPitch(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
-            bool rollNormal = mainMenuForm.ex.ReadDirectionNormalpublicSensorRoll(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
+            bool pitchNormal = mainMenuForm.ex.ReadDirectionNormalInternalSensorPitch(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
+            bool rollNormal = mainMenuForm.ex.ReadDirectionNormalInternalSensorRoll(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
 
             // These defaults are stored when the axis pair matches no case, for example when pitch
             // and roll share the same axis.
@@ -687,8 +687,8 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
                     break;
             }
 
-            mainMenuForm.ex.StoreLogoFacingpublicSensor(mainMenuForm.ex.GetCurrentExcavatorName, logoFacingInternalSensor);
-            mainMenuForm.ex.StoreConnectorsFacingpublicSensor(mainMenuForm.ex.GetCurrentExcavatorName, connectorsFacingInternalSensor);
+            mainMenuForm.ex.StoreLogoFacingInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName, logoFacingInternalSensor);
+            mainMenuForm.ex.StoreConnectorsFacingInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName, connectorsFacingInternalSensor);
 
             #endregion
 
@@ -701,7 +701,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
         /// </summary>
         internal void SetAccStructs()
         {
-            int numberOfTimesToAverage = mainMenuForm.ex.ReadSensorNumberOfTimesToAveragepublicPitchRollSensor(mainMenuForm.ex.GetCurrentExcavatorName);
+            int numberOfTimesToAverage = mainMenuForm.ex.ReadSensorNumberOfTimesToAverageInternalPitchRollSensor(mainMenuForm.ex.GetCurrentExcavatorName);
             IncreaseOrDecreaseArray(ref accX, numberOfTimesToAverage, AccX);
             IncreaseOrDecreaseArray(ref accY, numberOfTimesToAverage, AccY);
             IncreaseOrDecreaseArray(ref accZ, numberOfTimesToAverage, AccZ);
@@ -788,22 +788,22 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
             {
                 case AxisEnum.X:
 
-                    angleOne = mainMenuForm.ex.ReadFirstAccXpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
-                    angleTwo = mainMenuForm.ex.ReadSecondAccXpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
+                    angleOne = mainMenuForm.ex.ReadFirstAccXInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
+                    angleTwo = mainMenuForm.ex.ReadSecondAccXInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
 
                     break;
 
                 case AxisEnum.Y:
 
-                    angleOne = mainMenuForm.ex.ReadFirstAccYpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
-                    angleTwo = mainMenuForm.ex.ReadSecondAccYpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
+                    angleOne = mainMenuForm.ex.ReadFirstAccYInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
+                    angleTwo = mainMenuForm.ex.ReadSecondAccYInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
 
                     break;
 
                 case AxisEnum.Z:
 
-                    angleOne = mainMenuForm.ex.ReadFirstAccZpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
-                    angleTwo = mainMenuForm.ex.ReadSecondAccZpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
+                    angleOne = mainMenuForm.ex.ReadFirstAccZInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
+                    angleTwo = mainMenuForm.ex.ReadSecondAccZInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
 
                     break;
 
@@ -827,22 +827,22 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
             {
                 case AxisEnum.X:
 
-                    angleOne = mainMenuForm.ex.ReadFirstAccXpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
-                    angleTwo = mainMenuForm.ex.ReadSecondAccXpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
+                    angleOne = mainMenuForm.ex.ReadFirstAccXInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
+                    angleTwo = mainMenuForm.ex.ReadSecondAccXInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
 
                     break;
 
                 case AxisEnum.Y:
 
-                    angleOne = mainMenuForm.ex.ReadFirstAccYpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
-                    angleTwo = mainMenuForm.ex.ReadSecondAccYpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
+                    angleOne = mainMenuForm.ex.ReadFirstAccYInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
+                    angleTwo = mainMenuForm.ex.ReadSecondAccYInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
 
                     break;
 
                 case AxisEnum.Z:
 
-                    angleOne = mainMenuForm.ex.ReadFirstAccZpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
-                    angleTwo = mainMenuForm.ex.ReadSecondAccZpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
+                    angleOne = mainMenuForm.ex.ReadFirstAccZInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
+                    angleTwo = mainMenuForm.ex.ReadSecondAccZInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.zalriViaGNSSController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber);
 
                     break;
 

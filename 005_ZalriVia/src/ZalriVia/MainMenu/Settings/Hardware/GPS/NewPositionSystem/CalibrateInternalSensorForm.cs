@@ -340,15 +340,15 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         /// </summary>
         private void CalculateAndStoreCalibration()
         {
-            mainMenuForm.ex.StoreFirstAccXpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber, UsefulMathMethods.GetAverage(accXFirstPos));
-            mainMenuForm.ex.StoreSecondAccXpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber, UsefulMathMethods.GetAverage(accXSecondPos));
-            mainMenuForm.ex.StoreFirstAccYpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber, UsefulMathMethods.GetAverage(accYFirstPos));
-            mainMenuForm.ex.StoreSecondAccYpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber, UsefulMathMethods.GetAverage(accYSecondPos));
-            mainMenuForm.ex.StoreFirstAccZpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber, UsefulMathMethods.GetAverage(accZFirstPos));
-            mainMenuForm.ex.StoreSecondAccZpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber, UsefulMathMethods.GetAverage(accZSecondPos));
-            mainMenuForm.ex.StoreGyroXpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber, UsefulMathMethods.GetAverage(gyroXBothPos));
-            mainMenuForm.ex.StoreGyroYpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber, UsefulMathMethods.GetAverage(gyroYBothPos));
-            mainMenuForm.ex.StoreGyroZpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber, UsefulMathMethods.GetAverage(gyroZBothPos));
+            mainMenuForm.ex.StoreFirstAccXInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber, UsefulMathMethods.GetAverage(accXFirstPos));
+            mainMenuForm.ex.StoreSecondAccXInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber, UsefulMathMethods.GetAverage(accXSecondPos));
+            mainMenuForm.ex.StoreFirstAccYInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber, UsefulMathMethods.GetAverage(accYFirstPos));
+            mainMenuForm.ex.StoreSecondAccYInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber, UsefulMathMethods.GetAverage(accYSecondPos));
+            mainMenuForm.ex.StoreFirstAccZInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber, UsefulMathMethods.GetAverage(accZFirstPos));
+            mainMenuForm.ex.StoreSecondAccZInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber, UsefulMathMethods.GetAverage(accZSecondPos));
+            mainMenuForm.ex.StoreGyroXInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber, UsefulMathMethods.GetAverage(gyroXBothPos));
+            mainMenuForm.ex.StoreGyroYInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber, UsefulMathMethods.GetAverage(gyroYBothPos));
+            mainMenuForm.ex.StoreGyroZInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber, UsefulMathMethods.GetAverage(gyroZBothPos));
             // The calibrated flag is written after all averages.
             mainMenuForm.ex.StoreBuiltInSensorCalibrated(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.GnssReceiver].SerialNumber, true);
         }

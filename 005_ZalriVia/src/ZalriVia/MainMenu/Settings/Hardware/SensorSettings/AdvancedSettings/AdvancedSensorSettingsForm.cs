@@ -185,7 +185,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.SensorSettings.AdvancedSettings
             if (this.useBuiltIn) // Built in accelerometer and gyro sensors.
             {
                 this.AdvSensorSettingsListBox.AddItem(mainMenuForm.allTextStrings.GNSS_BuiltInSensor + " " + mainMenuForm.allTextStrings.Sensor_SetAverage);
-                this.AdvSensorSettingsListBox.AddItemSecondColum(mainMenuForm.ex.ReadSensorNumberOfTimesToAveragepublicPitchRollSensor(mainMenuForm.ex.GetCurrentExcavatorName).ToString());
+                this.AdvSensorSettingsListBox.AddItemSecondColum(mainMenuForm.ex.ReadSensorNumberOfTimesToAverageInternalPitchRollSensor(mainMenuForm.ex.GetCurrentExcavatorName).ToString());
             }
             else // External sensor.
             {

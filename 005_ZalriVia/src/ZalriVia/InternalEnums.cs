@@ -13,9 +13,9 @@ namespace ZalriVia
     /// <summary>
     /// Holds no members; constructing it has no effect.
     /// </summary>
-    class publicEnums
+    class InternalEnums
     {
-        public publicEnums()
+        public InternalEnums()
         {
         }
     }

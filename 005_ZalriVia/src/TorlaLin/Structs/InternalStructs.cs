@@ -3,7 +3,7 @@ namespace TorlaLin.Structs
     /// <summary>
     /// Empty class with no members; it holds no state and offers nothing to call.
     /// </summary>
-    public class publicStructs
+    public class InternalStructs
     {
     }
 }

@@ -13,13 +13,13 @@ namespace TorlaLin.Forms.Sensor.BuiltInSensor
     /// Yes/no prompt shown before digging that asks whether the satellite receiver was moved. Yes
     /// opens the calibration wizard, and No goes straight to the digging warnings.
     /// </summary>
-    public class CalibratepublicSensorYesNoForm : ZalriViaForm
+    public class CalibrateInternalSensorYesNoForm : ZalriViaForm
     {
         private PictureBoxButton YesButton;
         private PictureBoxButton NoButton;
         private System.ComponentModel.IContainer components;
 
-        public CalibratepublicSensorYesNoForm(MainMenuForm mainMenuFormIncoming)
+        public CalibrateInternalSensorYesNoForm(MainMenuForm mainMenuFormIncoming)
         {
             InitializeComponent();
             mainMenuForm = mainMenuFormIncoming;
@@ -123,8 +123,8 @@ namespace TorlaLin.Forms.Sensor.BuiltInSensor
         /// </summary>
         private void YesButton_Pressed(object sender, EventArgs e)
         {
-            // Go to CalibratepublicSensorForm
-			CalibratepublicSensorForm goToForm = new CalibratepublicSensorForm(mainMenuForm, CalibratepublicSensorForm.WindowComeFrom.DiggingWarning);
+            // Go to CalibrateInternalSensorForm
+			CalibrateInternalSensorForm goToForm = new CalibrateInternalSensorForm(mainMenuForm, CalibrateInternalSensorForm.WindowComeFrom.DiggingWarning);
 		goToForm.Visible = true;
 		goToForm.Activate();
             DisposeAndClose();
@@ -158,7 +158,7 @@ namespace TorlaLin.Forms.Sensor.BuiltInSensor
         {
             this.SuspendLayout();
             //
-            // CalibratepublicSensorYesNoForm
+            // CalibrateInternalSensorYesNoForm
             //
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;

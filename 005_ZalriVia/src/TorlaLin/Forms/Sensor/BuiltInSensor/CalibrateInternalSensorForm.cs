@@ -23,7 +23,7 @@ namespace TorlaLin.Forms.Sensor.BuiltInSensor
 	/// averages are stored for the current excavator and sensor serial number only when OK is
 	/// pressed on the finished screen.
 	/// </summary>
-	public class CalibratepublicSensorForm : ZalriViaForm
+	public class CalibrateInternalSensorForm : ZalriViaForm
 	{
 		/// <summary>
 		/// The field starts at TellFirstPart, the zero value, so a new form always opens on the
@@ -88,7 +88,7 @@ namespace TorlaLin.Forms.Sensor.BuiltInSensor
 		/// </summary>
 		bool finishedDrawing = true;
 
-		public CalibratepublicSensorForm(MainMenuForm mainMenuFormIncoming, WindowComeFrom windowComeFrom)
+		public CalibrateInternalSensorForm(MainMenuForm mainMenuFormIncoming, WindowComeFrom windowComeFrom)
 		{
 			InitializeComponent();
 			this.windowComeFrom = windowComeFrom;
@@ -349,25 +349,25 @@ namespace TorlaLin.Forms.Sensor.BuiltInSensor
 		private void CalculateAndStoreCalibration()
 		{
 			// Acc X
-			mainMenuForm.ex.StoreFirstAccXpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber, MathLibrary.GetAverage(accXFirstPos));
-			mainMenuForm.ex.StoreSecondAccXpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber, MathLibrary.GetAverage(accXSecondPos));
+			mainMenuForm.ex.StoreFirstAccXInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber, MathLibrary.GetAverage(accXFirstPos));
+			mainMenuForm.ex.StoreSecondAccXInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber, MathLibrary.GetAverage(accXSecondPos));
 
 			// Acc Y
-			mainMenuForm.ex.StoreFirstAccYpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber, MathLibrary.GetAverage(accYFirstPos));
-			mainMenuForm.ex.StoreSecondAccYpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber, MathLibrary.GetAverage(accYSecondPos));
+			mainMenuForm.ex.StoreFirstAccYInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber, MathLibrary.GetAverage(accYFirstPos));
+			mainMenuForm.ex.StoreSecondAccYInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber, MathLibrary.GetAverage(accYSecondPos));
 
 			// Acc Z
-			mainMenuForm.ex.StoreFirstAccZpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber, MathLibrary.GetAverage(accZFirstPos));
-			mainMenuForm.ex.StoreSecondAccZpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber, MathLibrary.GetAverage(accZSecondPos));
+			mainMenuForm.ex.StoreFirstAccZInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber, MathLibrary.GetAverage(accZFirstPos));
+			mainMenuForm.ex.StoreSecondAccZInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber, MathLibrary.GetAverage(accZSecondPos));
 
 			// Gyro X
-			mainMenuForm.ex.StoreGyroXpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber, MathLibrary.GetAverage(gyroXBothPos));
+			mainMenuForm.ex.StoreGyroXInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber, MathLibrary.GetAverage(gyroXBothPos));
 
 			// Gyro Y
-			mainMenuForm.ex.StoreGyroYpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber, MathLibrary.GetAverage(gyroYBothPos));
+			mainMenuForm.ex.StoreGyroYInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber, MathLibrary.GetAverage(gyroYBothPos));
 
 			// Gyro Z
-			mainMenuForm.ex.StoreGyroZpublicSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber, MathLibrary.GetAverage(gyroZBothPos));
+			mainMenuForm.ex.StoreGyroZInternalSensorCalibration(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber, MathLibrary.GetAverage(gyroZBothPos));
 
 			mainMenuForm.ex.StoreBuiltInSensorCalibrated(mainMenuForm.ex.GetCurrentExcavatorName, mainMenuForm.GnssController.rover.Components[GnssRoverComponent.BuiltInSensor].SerialNumber, true);
 		}
@@ -467,7 +467,7 @@ namespace TorlaLin.Forms.Sensor.BuiltInSensor
 		{
 			this.SuspendLayout();
 			//
-			// CalibratepublicSensorForm
+			// CalibrateInternalSensorForm
 			//
 			this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;

@@ -21,7 +21,7 @@ namespace TorlaLin.Forms.Sensor.SensorInfo
     /// Shows live accelerometer and gyro values from GnssController.gnssAccelerometer, refreshed
     /// every 100 ms.
     /// </summary>
-    public class publicSensorInfoForm : ZalriViaForm
+    public class InternalSensorInfoForm : ZalriViaForm
     {
         private TorlaLin.Controls.PictureBoxButton BackButton;
         private TorlaLin.DrawingClasses.GraphicClasses.TwoColumnListBox listBox;
@@ -37,7 +37,7 @@ namespace TorlaLin.Forms.Sensor.SensorInfo
         /// </summary>
         bool finishedDrawing = true;
 
-        public publicSensorInfoForm(MainMenuForm mainMenuFormIncoming)
+        public InternalSensorInfoForm(MainMenuForm mainMenuFormIncoming)
         {
             InitializeComponent();
             mainMenuForm = mainMenuFormIncoming;

@@ -13,7 +13,7 @@ namespace TorlaLin.Forms.Sensor.BuiltInSensor
     /// excavator. Save stores the choice and Back discards it; both return to
     /// EnterBuiltInSensorForm.
     /// </summary>
-    public class UsepublicSensorForm : ZalriViaForm
+    public class UseInternalSensorForm : ZalriViaForm
     {
         #region members
 
@@ -29,7 +29,7 @@ namespace TorlaLin.Forms.Sensor.BuiltInSensor
 
         #region Constructor and method AddControlsAndCreateObjects()
 
-        public UsepublicSensorForm(MainMenuForm mainMenuFormIncoming)
+        public UseInternalSensorForm(MainMenuForm mainMenuFormIncoming)
         {
             InitializeComponent();
 
