@@ -2001,7 +2001,7 @@ namespace ZalriVia.DatabaseOperationsZalriViaCloud
                     while (dataReaderForQueryOne.Read())
                     {
                         // With no row, the caller's ref value is left unchanged.
-                        numberOfBenchmarksDPOffice = (int)dataReaderForQueryOne.GetInt32(0);
+                        numberOfBenchmarksDPOffice = dataReaderForQueryOne.GetInt32(0);
                     }
                 }
             }
