@@ -151,7 +151,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
                                                                    WizardWindowNumberLabelWidth,
                                                                false)))
                                                      ,
-                                                     (float) mainMenuForm.
+                                                     mainMenuForm.
                                                                  graphicParameters.
                                                                  WizardWindowNumberLabelDistanceFromTop);
                     break;
@@ -176,7 +176,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
                                                                    WizardWindowNumberLabelWidth,
                                                                false)))
                                                      ,
-                                                     (float) mainMenuForm.
+                                                     mainMenuForm.
                                                                  graphicParameters.
                                                                  WizardWindowNumberLabelDistanceFromTop);
                     break;
@@ -201,7 +201,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
                                                                    WizardWindowNumberLabelWidth,
                                                                false)))
                                                      ,
-                                                     (float) mainMenuForm.
+                                                     mainMenuForm.
                                                                  graphicParameters.
                                                                  WizardWindowNumberLabelDistanceFromTop);
                     break;
@@ -225,11 +225,11 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.TroubleShoot
                                                      (mainMenuForm.graphicParameters.
                                                           TellWhatToDoLabelForeColor),
                                              SizeAndLocationClass.AdjustToScreenSize(
-                                                 new RectangleF((float) mainMenuForm.
+                                                 new RectangleF(mainMenuForm.
                                                                             graphicParameters
                                                                                 .
                                                                                 TellWhatToDoLabelDistanceFromSide,
-                                                                (float) (mainMenuForm.
+                                                                (mainMenuForm.
                                                                              graphicParameters
                                                                                  .
                                                                                  FormTrackingLabelHeight +

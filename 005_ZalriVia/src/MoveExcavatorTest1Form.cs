@@ -309,7 +309,7 @@ namespace
                         WizardWindowNumberLabelDistanceFromSide + 
                         mainMenuForm.graphicParameters.
                         WizardWindowNumberLabelWidth, false
-                        ))), (float) mainMenuForm.graphicParameters.
+                        ))), mainMenuForm.graphicParameters.
                                          WizardWindowNumberLabelDistanceFromTop);
 
                     break;
@@ -335,7 +335,7 @@ namespace
                         (mainMenuForm.ComputerScreenResolution.Width - 
                         (SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + 
                         mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false
-                        ))), (float) mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
+                        ))), mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                     break;
                 case
                     PointInSequenceTroubleShootWizard.ThirdPart:
@@ -359,7 +359,7 @@ namespace
                         (mainMenuForm.ComputerScreenResolution.Width - 
                         (SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + 
                         mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false
-                        ))), (float) mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
+                        ))), mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                     break;
             }
         }

@@ -811,13 +811,13 @@ namespace TorlaLin
             {
 
                 case CommandsEnum.SetOrigin:
-                    return new byte[2] { requestCommand, (byte)(1) };
+                    return new byte[2] { requestCommand, 1 };
 
                 case CommandsEnum.GetPosition:
                 case CommandsEnum.GetPositionAndStatus:
                     return new byte[1] { requestCommand };
                 case CommandsEnum.ReadResolution:
-                    return new byte[2] { requestCommand, (byte)9 };
+                    return new byte[2] { requestCommand, 9 };
                 default:
                     byte modeByte = 0;
 
@@ -855,7 +855,7 @@ namespace TorlaLin
                     return new byte[2] { 0x00FF, 0x003 };
                 case CommandsEnum.SetOrigin:
 
-                    return new byte[2] { 0x00FF, (byte)(1) };
+                    return new byte[2] { 0x00FF, 1 };
                 case CommandsEnum.Reset:
                     return new byte[2] { 0x000F, 0x000E };
                 case CommandsEnum.ReadMode:
@@ -881,18 +881,18 @@ namespace TorlaLin
             switch (command)
             {
                 case CommandsEnum.ReadResolution:
-                    return new byte[2] { requestCommand, (byte)9 };
+                    return new byte[2] { requestCommand, 9 };
                 case CommandsEnum.ReadSerialNumber:
-                    return new byte[2] { requestCommand, (byte)3 };
+                    return new byte[2] { requestCommand, 3 };
                 case CommandsEnum.ReadMode:
-                    return new byte[2] { requestCommand, (byte)11 };
+                    return new byte[2] { requestCommand, 11 };
                 case CommandsEnum.GetPosition:
-                    return new byte[2] { requestCommand, (byte)1 };
+                    return new byte[2] { requestCommand, 1 };
                 case CommandsEnum.ReadFactoryInfo:
-                    return new byte[2] { requestCommand, (byte)8 };
+                    return new byte[2] { requestCommand, 8 };
             }
             // Commands that are not listed fall back to the serial-number request.
-            return new byte[2] { requestCommand, (byte)3 };
+            return new byte[2] { requestCommand, 3 };
 
 
         }

@@ -178,7 +178,7 @@ namespace ZalriVia
             // changes keeps the old ratio. Geometry closer than 1 or farther than 100 units is
             // clipped.
             ProjectionMatrix = Matrix.PerspectiveFovLH((float)Math.PI / 4,
-            (float)MyViewPort.Width / (float)MyViewPort.Height, 1.0f, 100.0f);
+            MyViewPort.Width / (float)MyViewPort.Height, 1.0f, 100.0f);
             vCameraOrientation = new Vector3(0, 1.0f, 0);
             // The look-at vector is normalized only after the camera position has been computed
             // from it. It is used only to aim the light, and Y is forced negative so the light
@@ -239,7 +239,7 @@ namespace ZalriVia
             MyViewPort.MinZ = 0.0f;
             MyViewPort.MaxZ = 1.0f;
             ProjectionMatrix = Matrix.PerspectiveFovLH((float)Math.PI / 4,
-            (float)MyViewPort.Width / (float)MyViewPort.Height, 1.0f, 100.0f);
+            MyViewPort.Width / (float)MyViewPort.Height, 1.0f, 100.0f);
         }
         #endregion
 

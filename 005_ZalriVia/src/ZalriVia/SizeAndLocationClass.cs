@@ -58,7 +58,7 @@ namespace ZalriVia
         internal static Size GetSizeAdjustedForFontAndText(Control labelDPText)
         {
             Bitmap bitMaptemp = new Bitmap(10, 10);
-            Graphics Graphics_ZalriViaForm = Graphics.FromImage(((Image)(bitMaptemp)));
+            Graphics Graphics_ZalriViaForm = Graphics.FromImage(bitMaptemp);
             System.Drawing.SizeF size = Graphics_ZalriViaForm.MeasureString(labelDPText.Text, labelDPText.Font);
             return new Size((int)Math.Round(size.Width, 0) + 5, (int)Math.Round(Graphics_ZalriViaForm.MeasureString(labelDPText.Text, labelDPText.Font).Height, 0) + 5);
         }
@@ -70,7 +70,7 @@ namespace ZalriVia
         internal static ScrollBars GetVerticalScrollBarsIfNeeded(Control control)
         {
             Bitmap bitMaptemp = new Bitmap(10, 10);
-            Graphics Graphics_ZalriViaForm = Graphics.FromImage(((Image)(bitMaptemp)));
+            Graphics Graphics_ZalriViaForm = Graphics.FromImage(bitMaptemp);
             if(Graphics_ZalriViaForm.MeasureString(control.Text, control.Font).Height >=control.Height)
             {
                     return ScrollBars.Vertical;

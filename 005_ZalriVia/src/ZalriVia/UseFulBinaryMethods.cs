@@ -284,7 +284,7 @@ namespace ZalriVia
 					{
 						dGeideheightgridstruct = ReadGeoidClass.Get_GeoideStruct_From_StringWithLatLonHei(sNextLine);
 						height = Convert.ToSingle(dGeideheightgridstruct.dHeight);
-						int curNrcol = (int)Math.Floor(((double)linenr / (double)(iNumberOfRowGeoid)));
+						int curNrcol = (int)Math.Floor((linenr / (double)(iNumberOfRowGeoid)));
 						int curNrrow = linenr - curNrcol * iNumberOfRowGeoid;
 						if(curNrcol < iNumberOfColumnsGeoid && curNrrow < iNumberOfRowGeoid)
 						{
@@ -590,7 +590,7 @@ namespace ZalriVia
 							height = Convert.ToSingle(dGeoideHeightgridstructY.dHeight);
 						}
 
-						int curNrcol = (int)Math.Floor(((double)linenr / (double)(iNumberOfRowGeoid)));
+						int curNrcol = (int)Math.Floor((linenr / (double)(iNumberOfRowGeoid)));
 						int curNrrow = linenr - curNrcol * iNumberOfRowGeoid;
 						if(curNrcol < iNumberOfColumnsGeoid && curNrrow < iNumberOfRowGeoid)
 						{
@@ -697,7 +697,7 @@ namespace ZalriVia
 								}
 								// Value lines start at file line 6, so 6 is subtracted before the
 								// column-major split.
-								int curNrcol = (int)Math.Floor(((double)(nr - 6) / (double)(iNumberOfRowGeoid)));
+								int curNrcol = (int)Math.Floor(((nr - 6) / (double)(iNumberOfRowGeoid)));
 								int curNrrow = nr - 6 - curNrcol * iNumberOfRowGeoid;
 								if(curNrcol < iNumberOfColumnsGeoid && curNrrow < iNumberOfRowGeoid)
 								{
@@ -919,12 +919,12 @@ namespace ZalriVia
 							grid[i] = new float[iNumberOfRowGeoid];
 						}
 						int Curnumberrow = 0;
-						float show_row = (float)dShowRow;
+						float show_row = dShowRow;
 						// Reads exactly 608 × columns floats. If the file is shorter, ReadSingle
 						// throws out of this method, since nothing here catches it.
 						for(int k = 0; k < show_row * iNumberOfColumnsGeoid; k++)
 						{
-							int curNrcol = (int)Math.Floor(((double)Curnumberrow / (double)(show_row)));
+							int curNrcol = (int)Math.Floor((Curnumberrow / (double)(show_row)));
 							int curNrrow = Curnumberrow - curNrcol * Convert.ToInt32(show_row);
 							if(curNrcol < iNumberOfColumnsGeoid && curNrrow < iNumberOfRowGeoid)
 							{
@@ -1021,10 +1021,10 @@ namespace ZalriVia
 							grid[i] = new float[iNumberOfRowGeoid];
 						}
 						int Curnumberrow = 0;
-						float show_row = (float)iNumberOfRowGeoid;
+						float show_row = iNumberOfRowGeoid;
 						for(int k = 0; k < show_row * iNumberOfColumnsGeoid; k++)
 						{
-							int curNrcol = (int)Math.Floor(((double)Curnumberrow / (double)(show_row)));
+							int curNrcol = (int)Math.Floor((Curnumberrow / (double)(show_row)));
 							int curNrrow = Curnumberrow - curNrcol * Convert.ToInt32(show_row);
 							if(curNrcol < iNumberOfColumnsGeoid && curNrrow < iNumberOfRowGeoid)
 							{
@@ -1123,7 +1123,7 @@ namespace ZalriVia
 							// The cell index is not range-checked here, so more values than
 							// columns × rows ends in an IndexOutOfRangeException thrown to the
 							// caller.
-							int curNrcol = (int)Math.Floor(((double)Curnumberrow / (double)(iNumberOfRowGeoid)));
+							int curNrcol = (int)Math.Floor((Curnumberrow / (double)(iNumberOfRowGeoid)));
 							int curNrrow = Curnumberrow - curNrcol * Convert.ToInt32(iNumberOfRowGeoid);
 							grid[curNrcol][curNrrow] = ZalriVia_ConvertClass.ToSingle(SplitString[k]);
 							Curnumberrow = Curnumberrow + 1;

@@ -383,7 +383,7 @@ namespace ZalriVia
             imageAttributes.SetColorKey(ColorDP.ZalriViaGrey, ColorDP.ZalriViaGrey);
             Graphics graphics = Graphics.FromImage(bitmap2);
             graphics.Clear(ColorDP.ZalriViaWhite);
-            graphics.DrawImage((Image)bitmap, new Rectangle(0, 0, bitmap.Width, bitmap.Height), 0, 0, bitmap.Width, bitmap.Height, GraphicsUnit.Pixel, imageAttributes);
+            graphics.DrawImage(bitmap, new Rectangle(0, 0, bitmap.Width, bitmap.Height), 0, 0, bitmap.Width, bitmap.Height, GraphicsUnit.Pixel, imageAttributes);
 
             return bitmap2;
         }
@@ -402,7 +402,7 @@ namespace ZalriVia
             g.Clear(bitmapIncoming.GetPixel(0, 0));
 
             Rectangle rectangle = MathLibrary.ScalePicture(new Rectangle(0, 0, newSize.Width, newSize.Height), 0, 0, bitmapIncoming.Width, bitmapIncoming.Height);
-            g.DrawImage((Image)bitmapIncoming, rectangle, new Rectangle(0, 0, bitmapIncoming.Width, bitmapIncoming.Height), GraphicsUnit.Pixel);
+            g.DrawImage(bitmapIncoming, rectangle, new Rectangle(0, 0, bitmapIncoming.Width, bitmapIncoming.Height), GraphicsUnit.Pixel);
 
             return bitmap;
         }

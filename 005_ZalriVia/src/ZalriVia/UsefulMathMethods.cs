@@ -1343,21 +1343,21 @@ namespace ZalriVia
         /// </summary>
         internal static Rectangle  ScalePicture(Rectangle NewPicConst, int iLocX, int iLocy, int Width, int Height)
         {
-            float scalex = (float)Height / (float)NewPicConst.Height;
-            float scaley = (float)Width / (float)NewPicConst.Width;
+            float scalex = Height / (float)NewPicConst.Height;
+            float scaley = Width / (float)NewPicConst.Width;
 
             Rectangle rToReturn = new Rectangle();
             rToReturn.Location = NewPicConst.Location;
             if (scalex > scaley)
             {
                 rToReturn.Height = NewPicConst.Height;
-                rToReturn.Width = (int)Math.Round((double)Width / (double)scalex, 0);
+                rToReturn.Width = (int)Math.Round(Width / (double)scalex, 0);
                 rToReturn.Location = new Point((int)Math.Round((double)(NewPicConst.X + (NewPicConst.Width - rToReturn.Width) / 2f)), rToReturn.Location.Y);
             }
             else
             {
                 rToReturn.Width = NewPicConst.Width;
-                rToReturn.Height = (int)Math.Round((double)Height / (double)scaley, 0);
+                rToReturn.Height = (int)Math.Round(Height / (double)scaley, 0);
                 rToReturn.Location = new Point(rToReturn.Location.X, (int)Math.Round((double)((NewPicConst.Height - rToReturn.Height) / 2f)));
             }
             return rToReturn;
@@ -1469,11 +1469,11 @@ namespace ZalriVia
         {
             while (fAngleIncoming > 360)
             {
-                fAngleIncoming -= (float)(360);
+                fAngleIncoming -= 360;
             }
             while (fAngleIncoming < 0)
             {
-                fAngleIncoming += (float)(360);
+                fAngleIncoming += 360;
             }
             return fAngleIncoming;
         }
@@ -1482,11 +1482,11 @@ namespace ZalriVia
         {
             while (fAngleIncoming > 360)
             {
-                fAngleIncoming -= (double)(360);
+                fAngleIncoming -= 360;
             }
             while (fAngleIncoming < 0)
             {
-                fAngleIncoming += (double)(360);
+                fAngleIncoming += 360;
             }
             return fAngleIncoming;
         }
@@ -1512,11 +1512,11 @@ namespace ZalriVia
         {
             while (fAngleIncoming > 180)
             {
-                fAngleIncoming -= (float)(360);
+                fAngleIncoming -= 360;
             }
             while (fAngleIncoming < -180)
             {
-                fAngleIncoming += (float)(360);
+                fAngleIncoming += 360;
             }
             return fAngleIncoming;
         }
@@ -1529,7 +1529,7 @@ namespace ZalriVia
             }
             while (fAngleIncoming < -180)
             {
-                fAngleIncoming += (float)(360);
+                fAngleIncoming += 360;
             }
             return fAngleIncoming;
         }
@@ -2504,7 +2504,7 @@ namespace ZalriVia
                     bAnySplit = true;
                     // Example: 25 gives 3 parts of 8.33, and 4 points including both ends.
                     int iNumberOfInterCepts = (int)Math.Ceiling(dDistance / 10);
-                    double distanceBetween = dDistance / (double)iNumberOfInterCepts;
+                    double distanceBetween = dDistance / iNumberOfInterCepts;
                     dVector3 vExtraPoint = new dVector3();
                     for (int ii = 0; ii < iNumberOfInterCepts + 1; ii++)
                     {
@@ -2668,7 +2668,7 @@ namespace ZalriVia
             {
                 returnDouble += GetDistanceFromVectors(xArray[i], yArray[i], zArray[i], centre) - radius;
             }
-            return returnDouble / (double)xArray.Length;
+            return returnDouble / xArray.Length;
         }
 
         internal static double GetDistanceFromVectors(double X, double Y, double Z, dVector3 vector)
@@ -2707,9 +2707,9 @@ namespace ZalriVia
             double dReturn = 0;
             for (int i = 0; i < directionPoints.Length; i++)
             {
-                dReturn += (double)directionPoints[i].Y;
+                dReturn += directionPoints[i].Y;
             }
-            return (int)Math.Round(dReturn / (double)directionPoints.Length,0);
+            return (int)Math.Round(dReturn / directionPoints.Length,0);
         }
 
         /// <summary>

@@ -239,7 +239,7 @@ namespace ZalriVia
             }
             // The segment vector is rotated in the X/Z plane (-Z, X) and added to the found
             // coordinate. This stores a point off the line rather than a unit direction.
-            vTempForEquations = (Vector3)Vector3.Subtract(stringLineIncoming.vVectorWithProfileNumber[iNearestCenterLine].dCoordinate, stringLineIncoming.vVectorWithProfileNumber[iSecondNearest].dCoordinate);
+            vTempForEquations = Vector3.Subtract(stringLineIncoming.vVectorWithProfileNumber[iNearestCenterLine].dCoordinate, stringLineIncoming.vVectorWithProfileNumber[iSecondNearest].dCoordinate);
             CenterLineProfileNumberDistanceAndCoordinate.vNormalCoordinate.X = CenterLineProfileNumberDistanceAndCoordinate.Coordinate.X - vTempForEquations.Z;
             CenterLineProfileNumberDistanceAndCoordinate.vNormalCoordinate.Z = CenterLineProfileNumberDistanceAndCoordinate.Coordinate.Z + vTempForEquations.X;
 

@@ -182,7 +182,7 @@ namespace TorlaLin.Controls
             // Math.Round with zero digits rounds halves to the even neighbour. For example, with a
             // factor of 1.25, a width of 30 gives 37.5, which becomes 38, and a value of 10 gives
             // 12.5, which becomes 12.
-            this.rectImage = new Rectangle((int)System.Math.Round((double)((float)this.rectImage.X * MainMenuForm.ScreenAdjustMentFactor), 0), (int)System.Math.Round((double)((float)this.rectImage.Y * MainMenuForm.ScreenAdjustMentFactor), 0), (int)System.Math.Round((double)((float)this.rectImage.Width * MainMenuForm.ScreenAdjustMentFactor), 0), (int)System.Math.Round((double)((float)this.rectImage.Height * MainMenuForm.ScreenAdjustMentFactor), 0));
+            this.rectImage = new Rectangle((int)System.Math.Round((double)(this.rectImage.X * MainMenuForm.ScreenAdjustMentFactor), 0), (int)System.Math.Round((double)(this.rectImage.Y * MainMenuForm.ScreenAdjustMentFactor), 0), (int)System.Math.Round((double)(this.rectImage.Width * MainMenuForm.ScreenAdjustMentFactor), 0), (int)System.Math.Round((double)(this.rectImage.Height * MainMenuForm.ScreenAdjustMentFactor), 0));
             // A null font is left as null instead of being scaled, so a button built without a
             // font does not throw here.
             if (this.TextFont != null)
@@ -206,12 +206,12 @@ namespace TorlaLin.Controls
             }
             // The image offset is rounded to whole pixels in the same way as the rectangle. For
             // example, an X of 20 with a factor of 1.5 gives 30.
-            this.iXImagePosition = (int)System.Math.Round((double)((float)this.iXImagePosition * MainMenuForm.ScreenAdjustMentFactor), 0);
-            this.iYImagePosition = (int)System.Math.Round((double)((float)this.iYImagePosition * MainMenuForm.ScreenAdjustMentFactor), 0);
+            this.iXImagePosition = (int)System.Math.Round((double)(this.iXImagePosition * MainMenuForm.ScreenAdjustMentFactor), 0);
+            this.iYImagePosition = (int)System.Math.Round((double)(this.iYImagePosition * MainMenuForm.ScreenAdjustMentFactor), 0);
             // The reductions are scaled with the rectangle so the image keeps the same margin in
             // proportion. For example, 30 with a factor of 1.5 gives 45.
-            this.iImageWidthReduction = (int)System.Math.Round((double)((float)this.iImageWidthReduction * MainMenuForm.ScreenAdjustMentFactor), 0);
-            this.iImageHeightReduction = (int)System.Math.Round((double)((float)this.iImageHeightReduction * MainMenuForm.ScreenAdjustMentFactor), 0);
+            this.iImageWidthReduction = (int)System.Math.Round((double)(this.iImageWidthReduction * MainMenuForm.ScreenAdjustMentFactor), 0);
+            this.iImageHeightReduction = (int)System.Math.Round((double)(this.iImageHeightReduction * MainMenuForm.ScreenAdjustMentFactor), 0);
             // Size and Location are taken from the scaled rectangle. They replace the unscaled
             // values set in the constructor.
             this.Size = new System.Drawing.Size(this.rectImage.Width, this.rectImage.Height);

@@ -42,7 +42,7 @@ namespace TorlaLin.Controls
       this.iButtonType_Constructor4 = iButtonTypeIncoming;
 
       //***********************************************************************************
-      this.Size = new Size((int)this.rectImage.Width, (int)this.rectImage.Height);
+      this.Size = new Size(this.rectImage.Width, this.rectImage.Height);
 
       //Create a temporary graphics object to measure the text size 
       System.Drawing.Image thumbnail = new Bitmap(10, 10);
@@ -59,7 +59,7 @@ namespace TorlaLin.Controls
 
       // Default caption X for kinds that do not centre the caption. The fX value passed in is only
       // used by the kinds that set it inside the switch.
-      this.fXTextPosition = (float)(40);
+      this.fXTextPosition = 40;
 
       //***********************************************************************************
       this.fYTextPosition = (int)System.Math.Round(this.Height / 2d) - (int)System.Math.Round((double)(MeasuredText.Height / 2));
@@ -273,7 +273,7 @@ namespace TorlaLin.Controls
           this.iYImagePosition = 25;
           this.iImageWidthReduction = 80;
           this.iImageHeightReduction = 80;
-          this.fXTextPosition = (float)(70);
+          this.fXTextPosition = 70;
           this.fYTextPosition = (int)System.Math.Round(this.Height / 2d) - (int)System.Math.Round(MeasuredText.Height / 2d);
           break;
 
@@ -305,7 +305,7 @@ namespace TorlaLin.Controls
           this.iXImagePosition = 140;
           this.iImageWidthReduction = 53;
           this.iImageHeightReduction = 53;
-          this.fXTextPosition = (float)(40);
+          this.fXTextPosition = 40;
           break;
 
         case 14:

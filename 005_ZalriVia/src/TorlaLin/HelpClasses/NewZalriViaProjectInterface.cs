@@ -93,7 +93,7 @@ namespace TorlaLin.HelpClasses
             // the screens and the list box.
             if (bFromEnterProjectIncoming)
             {
-                planeStruct = (PlaneStruct)mainMenuForm.zalriViaProjectSettingsIO.ReadPlaneStruct(zalriViaProjectValues.sProjectName);
+                planeStruct = mainMenuForm.zalriViaProjectSettingsIO.ReadPlaneStruct(zalriViaProjectValues.sProjectName);
             }
             else
             {

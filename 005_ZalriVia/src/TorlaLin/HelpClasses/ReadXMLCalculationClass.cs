@@ -161,7 +161,7 @@ namespace TorlaLin.HelpClasses
                 // the edge column on each side.
                 while (k < TempDigTrianglesThirdPoint.Length && TempDigTrianglesSecondPoint[i].Number_Second_Point == TempDigTrianglesThirdPoint[k].Number_Third_Point)
                 {
-                    if ((object)TempDigTrianglesSecondPoint[i] != (object)TempDigTrianglesThirdPoint[k])
+                    if (TempDigTrianglesSecondPoint[i] != TempDigTrianglesThirdPoint[k])
                     {
                         if (TempDigTrianglesSecondPoint[i].Number_First_Point == TempDigTrianglesThirdPoint[k].Number_First_Point)
                         {
@@ -221,7 +221,7 @@ namespace TorlaLin.HelpClasses
                 int k = j;
                 while (k < TempDigTrianglesThirdPoint.Length && TempDigTrianglesFirstPoint[i].Number_First_Point == TempDigTrianglesThirdPoint[k].Number_Third_Point)
                 {
-                    if ((object)TempDigTrianglesFirstPoint[i] != (object)TempDigTrianglesThirdPoint[k])
+                    if (TempDigTrianglesFirstPoint[i] != TempDigTrianglesThirdPoint[k])
                     {
                         if (TempDigTrianglesFirstPoint[i].Number_Second_Point == TempDigTrianglesThirdPoint[k].Number_First_Point)
                         {
@@ -276,7 +276,7 @@ namespace TorlaLin.HelpClasses
                 int k = j;
                 while (k < TempDigTrianglesSecondPoint.Length && TempDigTrianglesFirstPoint[i].Number_First_Point == TempDigTrianglesSecondPoint[k].Number_Second_Point)
                 {
-                    if ((object)TempDigTrianglesFirstPoint[i] != (object)TempDigTrianglesSecondPoint[k])
+                    if (TempDigTrianglesFirstPoint[i] != TempDigTrianglesSecondPoint[k])
                     {
                         if (TempDigTrianglesFirstPoint[i].Number_Second_Point == TempDigTrianglesSecondPoint[k].Number_Third_Point)
                         {

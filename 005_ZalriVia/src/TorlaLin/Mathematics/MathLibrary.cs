@@ -1491,13 +1491,13 @@ namespace TorlaLin.Mathematics
         public static float CalculateDistanceFromVector(Point pFirstPoint, Point pSecondPoint, Point pCoordinateToCheckFrom)
         {
             float u = ((((float)pCoordinateToCheckFrom.X -
-                                                                                        pFirstPoint.X) * (float)(pSecondPoint.X -
+                                                                                        pFirstPoint.X) * (pSecondPoint.X -
                                                                                                                  pFirstPoint.X)
-                        + ((float)(pCoordinateToCheckFrom.Y -
+                        + ((pCoordinateToCheckFrom.Y -
                                                                                          pFirstPoint.Y) * (float)(pSecondPoint.Y -
                                                                                                                   pFirstPoint.Y)))
-                                                              / ((float)Math.Pow(Math.Sqrt((Math.Pow((double)(pSecondPoint.X -
-                                                                                          pFirstPoint.X), 2)) + (Math.Pow((double)(pSecondPoint.Y -
+                                                              / ((float)Math.Pow(Math.Sqrt((Math.Pow((pSecondPoint.X -
+                                                                                          pFirstPoint.X), 2)) + (Math.Pow((pSecondPoint.Y -
                                                                                                    pFirstPoint.Y), 2))), 2)));
             if ((u < 0) || (u > 1) || float.IsNaN(u))
             {
@@ -1509,8 +1509,8 @@ namespace TorlaLin.Mathematics
             else
             {
                 // The foot point is rounded to whole pixels before the distance is measured.
-                pSecondPoint.X = (int)ZalriVia.ZalriVia_ConvertClass.ToInt32(pFirstPoint.X + u * (pSecondPoint.X - pFirstPoint.X));
-                pSecondPoint.Y = (int)ZalriVia.ZalriVia_ConvertClass.ToInt32(pFirstPoint.Y + u * (pSecondPoint.Y - pFirstPoint.Y));
+                pSecondPoint.X = ZalriVia.ZalriVia_ConvertClass.ToInt32(pFirstPoint.X + u * (pSecondPoint.X - pFirstPoint.X));
+                pSecondPoint.Y = ZalriVia.ZalriVia_ConvertClass.ToInt32(pFirstPoint.Y + u * (pSecondPoint.Y - pFirstPoint.Y));
                 u = GetDistanceBetweenPoints(pSecondPoint, pCoordinateToCheckFrom);
             }
             return u;

@@ -265,7 +265,7 @@ namespace TorlaLin.Sensor
 
                 // The -1 defaults are never passed on, because each switch returns early on any
                 // unlisted value.
-                int ivalue_Sensor_RF = (int)-1;
+                int ivalue_Sensor_RF = -1;
                 int iSensorToChange = -1;
 
                 switch (SensorNumber)
@@ -302,52 +302,52 @@ namespace TorlaLin.Sensor
                     // CH1_0x1A stores 1, so each step up in the hex suffix lowers the stored
                     // number by one.
                     case enumRadioChannelNumber.CH16_0x0B:
-                        ivalue_Sensor_RF = (int)16;
+                        ivalue_Sensor_RF = 16;
                         break;
                     case enumRadioChannelNumber.CH15_0x0C:
-                        ivalue_Sensor_RF = (int)15;
+                        ivalue_Sensor_RF = 15;
                         break;
                     case enumRadioChannelNumber.CH14_0x0D:
-                        ivalue_Sensor_RF = (int)14;
+                        ivalue_Sensor_RF = 14;
                         break;
                     case enumRadioChannelNumber.CH13_0x0E:
-                        ivalue_Sensor_RF = (int)13;
+                        ivalue_Sensor_RF = 13;
                         break;
                     case enumRadioChannelNumber.CH12_0x0F:
-                        ivalue_Sensor_RF = (int)12;
+                        ivalue_Sensor_RF = 12;
                         break;
                     case enumRadioChannelNumber.CH11_0x10:
-                        ivalue_Sensor_RF = (int)11;
+                        ivalue_Sensor_RF = 11;
                         break;
                     case enumRadioChannelNumber.CH10_0x11:
-                        ivalue_Sensor_RF = (int)10;
+                        ivalue_Sensor_RF = 10;
                         break;
                     case enumRadioChannelNumber.CH9_0x12:
-                        ivalue_Sensor_RF = (int)9;
+                        ivalue_Sensor_RF = 9;
                         break;
                     case enumRadioChannelNumber.CH8_0x13:
-                        ivalue_Sensor_RF = (int)8;
+                        ivalue_Sensor_RF = 8;
                         break;
                     case enumRadioChannelNumber.CH7_0x14:
-                        ivalue_Sensor_RF = (int)7;
+                        ivalue_Sensor_RF = 7;
                         break;
                     case enumRadioChannelNumber.CH6_0x15:
-                        ivalue_Sensor_RF = (int)6;
+                        ivalue_Sensor_RF = 6;
                         break;
                     case enumRadioChannelNumber.CH5_0x16:
-                        ivalue_Sensor_RF = (int)5;
+                        ivalue_Sensor_RF = 5;
                         break;
                     case enumRadioChannelNumber.CH4_0x17:
-                        ivalue_Sensor_RF = (int)4;
+                        ivalue_Sensor_RF = 4;
                         break;
                     case enumRadioChannelNumber.CH3_0x18:
-                        ivalue_Sensor_RF = (int)3;
+                        ivalue_Sensor_RF = 3;
                         break;
                     case enumRadioChannelNumber.CH2_0x19:
-                        ivalue_Sensor_RF = (int)2;
+                        ivalue_Sensor_RF = 2;
                         break;
                     case enumRadioChannelNumber.CH1_0x1A:
-                        ivalue_Sensor_RF = (int)1;
+                        ivalue_Sensor_RF = 1;
                         break;
 
                     default: //Invalid Sensor_RF supplied

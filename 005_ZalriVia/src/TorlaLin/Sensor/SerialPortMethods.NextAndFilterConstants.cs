@@ -55,7 +55,7 @@ namespace TorlaLin.Sensor
 				// bytes in every copy.
 				if ( !bReturnAddress0FSuccessfulWrite )
 				{
-				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, (byte)0, (byte)0x0F, SN[7], (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, 0, 0x0F, SN[7], 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 					// A write counts only when the command succeeds and the sensor echoes the
 					// written byte in ReadCommandReturn[1]. A successful send with a different
 					// echo is retried in the next pass.
@@ -68,7 +68,7 @@ namespace TorlaLin.Sensor
 
 				if ( !bReturnAddress4FSuccessfulWrite )
 				{
-				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, (byte)0, (byte)0x4F, SN[7], (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, 0, 0x4F, SN[7], 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 					if ( bCommandSuccessful && /*0x4F */ ReadCommandReturn[1] == SN[7] )
 						bReturnAddress4FSuccessfulWrite = true;
 					System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
@@ -76,7 +76,7 @@ namespace TorlaLin.Sensor
 
 				if ( !bReturnAddress1FSuccessfulWrite )
 				{
-					bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, (byte)3, (byte)0x1F, SN[7], (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+					bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, 3, 0x1F, SN[7], 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 					if ( bCommandSuccessful && /*0x1F */ ReadCommandReturn[1] == SN[7] )
 						bReturnAddress1FSuccessfulWrite = true;
 					System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
@@ -86,7 +86,7 @@ namespace TorlaLin.Sensor
 
 				if ( !bReturnAddress0ESuccessfulWrite )
 				{
-				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, (byte)0, (byte)0x0E, SN[6], (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, 0, 0x0E, SN[6], 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 					if ( bCommandSuccessful && /*0x0E */ ReadCommandReturn[1] == SN[6] )
 						bReturnAddress0ESuccessfulWrite = true;
 					System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
@@ -94,7 +94,7 @@ namespace TorlaLin.Sensor
 
 				if ( !bReturnAddress4ESuccessfulWrite )
 				{
-				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, (byte)0, (byte)0x4E, SN[6], (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, 0, 0x4E, SN[6], 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 					if ( bCommandSuccessful && /*0x4E */ ReadCommandReturn[1] == SN[6] )
 						bReturnAddress4ESuccessfulWrite = true;
 					System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
@@ -104,7 +104,7 @@ namespace TorlaLin.Sensor
 				{
 				// This write goes to the bank-3 location that holds SN[6]; it is counted as done
 				// only when the echoed byte equals SN[6], the same check the other writes use.
-				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, (byte)3, (byte)0x1E, SN[6], (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, 3, 0x1E, SN[6], 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 					if ( bCommandSuccessful && /*0x1E */ ReadCommandReturn[1] == SN[6] )
 						bReturnAddress1ESuccessfulWrite = true;
 					System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
@@ -114,7 +114,7 @@ namespace TorlaLin.Sensor
 
 				if ( !bReturnAddress0DSuccessfulWrite )
 				{
-					bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, (byte)0, (byte)0x0D, SN[5], (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+					bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, 0, 0x0D, SN[5], 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 					if ( bCommandSuccessful && /*0x0D */ ReadCommandReturn[1] == SN[5] )
 						bReturnAddress0DSuccessfulWrite = true;
 					System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
@@ -122,7 +122,7 @@ namespace TorlaLin.Sensor
 
 				if ( !bReturnAddress4DSuccessfulWrite )
 				{
-				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, (byte)0, (byte)0x4D, SN[5], (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, 0, 0x4D, SN[5], 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 					if ( bCommandSuccessful && /*0x4D */ ReadCommandReturn[1] == SN[5] )
 						bReturnAddress4DSuccessfulWrite = true;
 					System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
@@ -130,7 +130,7 @@ namespace TorlaLin.Sensor
 
 				if ( !bReturnAddress1DSuccessfulWrite )
 				{
-				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, (byte)3, (byte)0x1D, SN[5], (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, 3, 0x1D, SN[5], 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 					if ( bCommandSuccessful && /*0x1D */ ReadCommandReturn[1] == SN[5] )
 						bReturnAddress1DSuccessfulWrite = true;
 					System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
@@ -140,7 +140,7 @@ namespace TorlaLin.Sensor
 
 				if ( !bReturnAddress0CSuccessfulWrite )
 				{
-				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, (byte)0, (byte)0x0C, SN[4], (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, 0, 0x0C, SN[4], 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 					if ( bCommandSuccessful && /*0x0C */ ReadCommandReturn[1] == SN[4] )
 						bReturnAddress0CSuccessfulWrite = true;
 					System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
@@ -148,7 +148,7 @@ namespace TorlaLin.Sensor
 
 				if ( !bReturnAddress4CSuccessfulWrite )
 				{
-				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, (byte)0, (byte)0x4C, SN[4], (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, 0, 0x4C, SN[4], 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 					if ( bCommandSuccessful && /*0x4C */ ReadCommandReturn[1] == SN[4] )
 						bReturnAddress4CSuccessfulWrite = true;
 					System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
@@ -156,7 +156,7 @@ namespace TorlaLin.Sensor
 
 				if ( !bReturnAddress1CSuccessfulWrite )
 				{
-				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, (byte)3, (byte)0x1C, SN[4], (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, 3, 0x1C, SN[4], 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 					if ( bCommandSuccessful && /*0x1C */ ReadCommandReturn[1] == SN[4] )
 						bReturnAddress1CSuccessfulWrite = true;
 					System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
@@ -166,7 +166,7 @@ namespace TorlaLin.Sensor
 
 				if ( !bReturnAddress0BSuccessfulWrite )
 				{
-				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, (byte)0, (byte)0x0B, SN[3], (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, 0, 0x0B, SN[3], 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 					if ( bCommandSuccessful && /*0x0B */ ReadCommandReturn[1] == SN[3] )
 						bReturnAddress0BSuccessfulWrite = true;
 					System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
@@ -174,7 +174,7 @@ namespace TorlaLin.Sensor
 
 				if ( !bReturnAddress4BSuccessfulWrite )
 				{
-				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, (byte)0, (byte)0x4B, SN[3], (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, 0, 0x4B, SN[3], 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 					if ( bCommandSuccessful && /*0x4B */ ReadCommandReturn[1] == SN[3] )
 						bReturnAddress4BSuccessfulWrite = true;
 					System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
@@ -182,7 +182,7 @@ namespace TorlaLin.Sensor
 
 				if ( !bReturnAddress1BSuccessfulWrite )
 				{
-				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, (byte)3, (byte)0x1B, SN[3], (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, 3, 0x1B, SN[3], 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 					if ( bCommandSuccessful && /*0x1B */ ReadCommandReturn[1] == SN[3] )
 						bReturnAddress1BSuccessfulWrite = true;
 					System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
@@ -192,7 +192,7 @@ namespace TorlaLin.Sensor
 
 				if ( !bReturnAddress0ASuccessfulWrite )
 				{
-				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, (byte)0, (byte)0x0A, SN[2], (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, 0, 0x0A, SN[2], 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 					if ( bCommandSuccessful && /*0x0A */ ReadCommandReturn[1] == SN[2] )
 						bReturnAddress0ASuccessfulWrite = true;
 					System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
@@ -200,7 +200,7 @@ namespace TorlaLin.Sensor
 
 				if ( !bReturnAddress4ASuccessfulWrite )
 				{
-				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, (byte)0, (byte)0x4A, SN[2], (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, 0, 0x4A, SN[2], 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 					if ( bCommandSuccessful && /*0x4A */ ReadCommandReturn[1] == SN[2] )
 						bReturnAddress4ASuccessfulWrite = true;
 					System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
@@ -208,7 +208,7 @@ namespace TorlaLin.Sensor
 
 				if ( !bReturnAddress1ASuccessfulWrite )
 				{
-				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, (byte)3, (byte)0x1A, SN[2], (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, 3, 0x1A, SN[2], 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 					if ( bCommandSuccessful && /*0x1A */ ReadCommandReturn[1] == SN[2] )
 						bReturnAddress1ASuccessfulWrite = true;
 					System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
@@ -218,7 +218,7 @@ namespace TorlaLin.Sensor
 
 				if ( !bReturnAddress09SuccessfulWrite )
 				{
-				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, (byte)0, (byte)0x09, SN[1], (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, 0, 0x09, SN[1], 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 					if ( bCommandSuccessful && /*0x09 */ ReadCommandReturn[1] == SN[1] )
 						bReturnAddress09SuccessfulWrite = true;
 					System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
@@ -226,7 +226,7 @@ namespace TorlaLin.Sensor
 
 				if ( !bReturnAddress49SuccessfulWrite )
 				{
-				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, (byte)0, (byte)0x49, SN[1], (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, 0, 0x49, SN[1], 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 					if ( bCommandSuccessful && /*0x49 */ ReadCommandReturn[1] == SN[1] )
 						bReturnAddress49SuccessfulWrite = true;
 					System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
@@ -234,7 +234,7 @@ namespace TorlaLin.Sensor
 
 				if ( !bReturnAddress19SuccessfulWrite )
 				{
-				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, (byte)3, (byte)0x19, SN[1], (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, 3, 0x19, SN[1], 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 					if ( bCommandSuccessful && /*0x19 */ ReadCommandReturn[1] == SN[1] )
 						bReturnAddress19SuccessfulWrite = true;
 					System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
@@ -244,7 +244,7 @@ namespace TorlaLin.Sensor
 
 				if ( !bReturnAddress08SuccessfulWrite )
 				{
-				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, (byte)0, (byte)0x08, SN[0], (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, 0, 0x08, SN[0], 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 					if ( bCommandSuccessful && /*0x08 */ ReadCommandReturn[1] == SN[0] )
 						bReturnAddress08SuccessfulWrite = true;
 					System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
@@ -252,7 +252,7 @@ namespace TorlaLin.Sensor
 
 				if ( !bReturnAddress48SuccessfulWrite )
 				{
-				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, (byte)0, (byte)0x48, SN[0], (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, 0, 0x48, SN[0], 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 					if ( bCommandSuccessful && /*0x48 */ ReadCommandReturn[1] == SN[0] )
 						bReturnAddress48SuccessfulWrite = true;
 					System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
@@ -260,7 +260,7 @@ namespace TorlaLin.Sensor
 
 				if ( !bReturnAddress18SuccessfulWrite )
 				{
-				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, (byte)3, (byte)0x18, SN[0], (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Eight, SensorNumber, 3, 0x18, SN[0], 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 					if ( bCommandSuccessful && /*0x18 */ ReadCommandReturn[1] == SN[0] )
 						bReturnAddress18SuccessfulWrite = true;
 					System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
@@ -306,7 +306,7 @@ namespace TorlaLin.Sensor
 			{
 				// For the X and Y coefficients, only the send result is checked. The echoed byte
 				// is not compared, unlike the update-rate write below.
-				bCommandSuccessful = SerialPortMethods.SendCommand ( enumCommandNumber.Eight, SensorNumber, Acc_X_FilterConst_Byte1of2, Acc_X_FilterConst_Byte2of2, (byte)Acc_filterCoeff, (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+				bCommandSuccessful = SerialPortMethods.SendCommand ( enumCommandNumber.Eight, SensorNumber, Acc_X_FilterConst_Byte1of2, Acc_X_FilterConst_Byte2of2, Acc_filterCoeff, 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 				if ( !bCommandSuccessful )
 					bMethodSuccessful = false;
 				else
@@ -330,7 +330,7 @@ namespace TorlaLin.Sensor
 
 			for (int i = 0; i < iMaxNumberOfTimesToRepeatEEPROMcommands; i++)
 			{
-				bCommandSuccessful = SerialPortMethods.SendCommand ( enumCommandNumber.Eight, SensorNumber, Acc_Y_FilterConst_Byte1of2, Acc_Y_FilterConst_Byte2of2, (byte)Acc_filterCoeff, (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+				bCommandSuccessful = SerialPortMethods.SendCommand ( enumCommandNumber.Eight, SensorNumber, Acc_Y_FilterConst_Byte1of2, Acc_Y_FilterConst_Byte2of2, Acc_filterCoeff, 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 				if ( !bCommandSuccessful )
 					bMethodSuccessful = false;
 				else
@@ -355,7 +355,7 @@ namespace TorlaLin.Sensor
 			bool bAccYWritten = bMethodSuccessful;
 			for (int i = 0; i < iMaxNumberOfTimesToRepeatEEPROMcommands; i++)
 			{
-				bCommandSuccessful = SerialPortMethods.SendCommand ( enumCommandNumber.Eight, SensorNumber, 0x01, 0x11, (byte)Acc_UpdateFrequency, (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+				bCommandSuccessful = SerialPortMethods.SendCommand ( enumCommandNumber.Eight, SensorNumber, 0x01, 0x11, Acc_UpdateFrequency, 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 				// The update rate is accepted only if the sensor echoes the same byte back.
 				if ( bCommandSuccessful && /*0x11 */ ReadCommandReturn[1] == Acc_UpdateFrequency)
 				{
@@ -403,7 +403,7 @@ namespace TorlaLin.Sensor
 				{
 					if ( !bCheckSoftwareVerValueWritten )
 					{
-						bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Seven, SensorNumberIncoming, (byte)0, (byte)0x63, (byte)0, (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+						bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Seven, SensorNumberIncoming, 0, 0x63, 0, 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 						// A zero byte at 0x63 is treated as not read yet and is requested again on
 						// later passes. This value is only logged and has no effect on
 						// bMethodSuccessful.
@@ -421,7 +421,7 @@ namespace TorlaLin.Sensor
 					{
 						// Success here means only that the command succeeded. Any byte returned,
 						// including zero, is accepted as the X constant.
-						bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Seven, SensorNumberIncoming, Acc_X_FilterConst_Byte1of2, Acc_X_FilterConst_Byte2of2, (byte)0, (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+						bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Seven, SensorNumberIncoming, Acc_X_FilterConst_Byte1of2, Acc_X_FilterConst_Byte2of2, 0, 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 						if ( bCommandSuccessful )
 						{
 							Acc_X_FilterConst = ReadCommandReturn[1];
@@ -432,7 +432,7 @@ namespace TorlaLin.Sensor
 
 					if ( !bReturnAddress36SuccessfulWrite )
 					{
-						bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Seven, SensorNumberIncoming, Acc_Y_FilterConst_Byte1of2, Acc_Y_FilterConst_Byte2of2, (byte)0, (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+						bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Seven, SensorNumberIncoming, Acc_Y_FilterConst_Byte1of2, Acc_Y_FilterConst_Byte2of2, 0, 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 						if ( bCommandSuccessful )
 						{
 							Acc_Y_FilterConst = ReadCommandReturn[1];
@@ -445,7 +445,7 @@ namespace TorlaLin.Sensor
 					{
 						// This reads the update rate from the same 0x01/0x11 location that
 						// WriteAccelerometerFilterConstants_ writes.
-						bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Seven, SensorNumberIncoming, 0x01, 0x11, (byte)0x00, (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+						bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Seven, SensorNumberIncoming, 0x01, 0x11, 0x00, 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 						if ( bCommandSuccessful )
 						{
 							Acc_UpdateFrequency = ReadCommandReturn[1];
@@ -495,7 +495,7 @@ namespace TorlaLin.Sensor
 			Read_RF = 0x00;
 			for ( int k = 0; k < iSleepTimeInMSToAwaitMessageReplyFromCoordinator; k++ )
 			{
-				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Seven, SensorNumber, (byte)0, (byte)0x21, (byte)0, (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Seven, SensorNumber, 0, 0x21, 0, 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 				// A reply is accepted only when ReadCommandReturn[2] is zero. The channel itself
 				// is taken from ReadCommandReturn[1].
 				if ( bCommandSuccessful && ReadCommandReturn[2] == 0x00 )
@@ -540,36 +540,36 @@ namespace TorlaLin.Sensor
 			{
 			// Each pass restarts at 0x0F. A mismatch or failed send at any byte ends the pass, and
 			// the next pass reads every byte again from the top.
-			bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Seven, SensorNumber, (byte)0, (byte)0x0F, (byte)0, (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+			bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Seven, SensorNumber, 0, 0x0F, 0, 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 			if ( bCommandSuccessful && ReadCommandReturn[1] == SNtoCompareWith[7] ) // 0x0F
 			{
 				// The pause comes between reads only after a byte has matched.
 				System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
-				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Seven, SensorNumber, (byte)0, (byte)0x0E, (byte)0, (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+				bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Seven, SensorNumber, 0, 0x0E, 0, 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 				if ( bCommandSuccessful && ReadCommandReturn[1] == SNtoCompareWith[6] ) // 0x0E
 				{
 						System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
-						bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Seven, SensorNumber, (byte)0, (byte)0x0D, (byte)0, (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+						bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Seven, SensorNumber, 0, 0x0D, 0, 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 						if ( bCommandSuccessful && ReadCommandReturn[1] == SNtoCompareWith[5] ) // 0x0D
 						{
 							System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
-							bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Seven, SensorNumber, (byte)0, (byte)0x0C, (byte)0, (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+							bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Seven, SensorNumber, 0, 0x0C, 0, 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 							if ( bCommandSuccessful && ReadCommandReturn[1] == SNtoCompareWith[4] ) // 0x0C
 							{
 									System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
-									bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Seven, SensorNumber, (byte)0, (byte)0x0B, (byte)0, (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+									bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Seven, SensorNumber, 0, 0x0B, 0, 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 									if ( bCommandSuccessful && ReadCommandReturn[1] == SNtoCompareWith[3] ) // 0x0B
 									{
 										System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
-										bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Seven, SensorNumber, (byte)0, (byte)0x0A, (byte)0, (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+										bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Seven, SensorNumber, 0, 0x0A, 0, 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 										if ( bCommandSuccessful && ReadCommandReturn[1] == SNtoCompareWith[2] ) // 0x0A
 										{
 											System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
-											bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Seven, SensorNumber, (byte)0, (byte)0x09, (byte)0, (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+											bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Seven, SensorNumber, 0, 0x09, 0, 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 											if ( bCommandSuccessful && ReadCommandReturn[1] == SNtoCompareWith[1] ) // 0x09
 											{
 												System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands);
-												bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Seven, SensorNumber, (byte)0, (byte)0x08, (byte)0, (byte)0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
+												bCommandSuccessful = SerialPortMethods.SendCommand (enumCommandNumber.Seven, SensorNumber, 0, 0x08, 0, 0, demandAllSensorData_Input.offset, ref ReadCommandReturn);
 												if ( bCommandSuccessful && ReadCommandReturn[1] == SNtoCompareWith[0] ) // 0x08
 												{
 													if ( bDEBUG_rNEXT )		Console.WriteLine("\nRead_NEXT_AndCompare() successful, 'SensorNumber' == 'SNtoCompareWith'");

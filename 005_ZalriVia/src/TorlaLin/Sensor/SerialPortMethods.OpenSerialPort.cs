@@ -185,13 +185,13 @@ namespace TorlaLin.Sensor
                                 byte j = 0;
                                 byte i2 = 0;
                                 int crc = 0;
-                                for (i2 = (byte)0; i2 < (byte)3; i2++)
+                                for (i2 = 0; i2 < 3; i2++)
                                 {
                                     // Reflected CRC-8 with polynomial 0x8C, starting from zero,
                                     // over bytes 0..2. Each byte is XORed in, then shifted right
                                     // eight times, XORing 0x8C whenever the bit shifted out is 1.
                                     crc = crc ^ eepromData[i2];
-                                    for (j = (byte)0; j < (byte)8; j++)
+                                    for (j = 0; j < 8; j++)
                                     {
                                         if ((crc & 0x01) == 1)
                                         {

@@ -62,32 +62,32 @@ namespace TorlaLin.Sensor
                     switch (SensorNumberIncoming)
                     {
                         case enumSensorNumber.One:
-                            faAccInterpolationPoint[0] = (float)1;
+                            faAccInterpolationPoint[0] = 1;
                             iFirmware = 1;
                             break;
                         case enumSensorNumber.Two:
-                            faAccInterpolationPoint[0] = (float)2;
+                            faAccInterpolationPoint[0] = 2;
 
                             iFirmware = 2;
                             break;
                         case enumSensorNumber.Three:
-                            faAccInterpolationPoint[0] = (float)3;
+                            faAccInterpolationPoint[0] = 3;
                             iFirmware = 3;
                             break;
                         case enumSensorNumber.Four:
-                            faAccInterpolationPoint[0] = (float)4;
+                            faAccInterpolationPoint[0] = 4;
                             iFirmware = 4;
                             break;
                         case enumSensorNumber.Five:
-                            faAccInterpolationPoint[0] = (float)5;
+                            faAccInterpolationPoint[0] = 5;
                             iFirmware = 5;
                             break;
                         case enumSensorNumber.Six:
-                            faAccInterpolationPoint[0] = (float)6;
+                            faAccInterpolationPoint[0] = 6;
                             iFirmware = 6;
                             break;
                         default:
-                            faAccInterpolationPoint[0] = (float)-1;
+                            faAccInterpolationPoint[0] = -1;
                             break;
                     }
 

@@ -486,7 +486,7 @@ namespace TorlaLin.Sensor
 							// or not all sensors are okay showed error in
 							// RF-comm
 							//=================================================
-							if((int)RADIO_CHANNEL == 0)
+							if(RADIO_CHANNEL == 0)
 							{
 								// While off channel, auto-reconnect is turned into a chain check.
 								// On the next pass, that branch prompts the user about the radio.

@@ -429,7 +429,7 @@ namespace TorlaLin.Sensor
 				{
 					// The pause is skipped when the queried device is the coordinator, number 0.
 					// Only reads from sensors are spaced out.
-					if ((int)SensorNumber != 0) { System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands); } // Only for sensors, not coordinator.
+					if (SensorNumber != 0) { System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands); } // Only for sensors, not coordinator.
 
 					bCommandSuccessful = SerialPortMethods.SendCommand(SerialPortMethods.enumCommandNumber.Seven, SensorNumber, ADRbyte_EEPADR_2_ForByte7of8, ADRbyte_EEPADR_1_ForByte7of8, 0, 0,
 																		demandAllSensorData_Input.offset, ref ReadCommandReturn);
@@ -439,7 +439,7 @@ namespace TorlaLin.Sensor
 
 					if (bCommandSuccessful && SNtoCompareWith[6] == ReadCommandReturn[1])
 					{
-						if ((int)SensorNumber != 0) { System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands); } // Only for sensors, not coordinator.
+						if (SensorNumber != 0) { System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands); } // Only for sensors, not coordinator.
 
 						bCommandSuccessful = SerialPortMethods.SendCommand(SerialPortMethods.enumCommandNumber.Seven, SensorNumber, ADRbyte_EEPADR_2_ForByte6of8, ADRbyte_EEPADR_1_ForByte6of8, 0, 0,
 																			demandAllSensorData_Input.offset, ref ReadCommandReturn);
@@ -449,7 +449,7 @@ namespace TorlaLin.Sensor
 
 						if (bCommandSuccessful && SNtoCompareWith[5] == ReadCommandReturn[1])
 						{
-							if ((int)SensorNumber != 0) { System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands); } // Only for sensors, not coordinator.
+							if (SensorNumber != 0) { System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands); } // Only for sensors, not coordinator.
 
 							bCommandSuccessful = SerialPortMethods.SendCommand(SerialPortMethods.enumCommandNumber.Seven, SensorNumber, ADRbyte_EEPADR_2_ForByte5of8, ADRbyte_EEPADR_1_ForByte5of8, 0, 0,
 																				demandAllSensorData_Input.offset, ref ReadCommandReturn);
@@ -459,7 +459,7 @@ namespace TorlaLin.Sensor
 
 							if (bCommandSuccessful && SNtoCompareWith[4] == ReadCommandReturn[1])
 							{
-								if ((int)SensorNumber != 0) { System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands); } // Only for sensors, not coordinator.
+								if (SensorNumber != 0) { System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands); } // Only for sensors, not coordinator.
 
 								bCommandSuccessful = SerialPortMethods.SendCommand(SerialPortMethods.enumCommandNumber.Seven, SensorNumber, ADRbyte_EEPADR_2_ForByte4of8, ADRbyte_EEPADR_1_ForByte4of8, 0, 0,
 																					demandAllSensorData_Input.offset, ref ReadCommandReturn);
@@ -469,7 +469,7 @@ namespace TorlaLin.Sensor
 
 								if (bCommandSuccessful && SNtoCompareWith[3] == ReadCommandReturn[1])
 								{
-									if ((int)SensorNumber != 0) { System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands); } // Only for sensors, not coordinator.
+									if (SensorNumber != 0) { System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands); } // Only for sensors, not coordinator.
 
 									bCommandSuccessful = SerialPortMethods.SendCommand(SerialPortMethods.enumCommandNumber.Seven, SensorNumber, ADRbyte_EEPADR_2_ForByte3of8, ADRbyte_EEPADR_1_ForByte3of8, 0, 0,
 																						demandAllSensorData_Input.offset, ref ReadCommandReturn);
@@ -479,7 +479,7 @@ namespace TorlaLin.Sensor
 
 									if (bCommandSuccessful && SNtoCompareWith[2] == ReadCommandReturn[1])
 									{
-										if ((int)SensorNumber != 0) { System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands); } // Only for sensors, not coordinator.
+										if (SensorNumber != 0) { System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands); } // Only for sensors, not coordinator.
 
 										bCommandSuccessful = SerialPortMethods.SendCommand(SerialPortMethods.enumCommandNumber.Seven, SensorNumber, ADRbyte_EEPADR_2_ForByte2of8, ADRbyte_EEPADR_1_ForByte2of8, 0, 0,
 																							demandAllSensorData_Input.offset, ref ReadCommandReturn);
@@ -489,7 +489,7 @@ namespace TorlaLin.Sensor
 
 										if (bCommandSuccessful && SNtoCompareWith[1] == ReadCommandReturn[1])
 										{
-											if ((int)SensorNumber != 0) { System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands); } // Only for sensors, not coordinator.
+											if (SensorNumber != 0) { System.Threading.Thread.Sleep(iSleepTimeInMSBetweenEEPROMcommands); } // Only for sensors, not coordinator.
 
 											bCommandSuccessful = SerialPortMethods.SendCommand(SerialPortMethods.enumCommandNumber.Seven, SensorNumber, ADRbyte_EEPADR_2_ForByte1of8, ADRbyte_EEPADR_1_ForByte1of8, 0, 0,
 																								demandAllSensorData_Input.offset, ref ReadCommandReturn);

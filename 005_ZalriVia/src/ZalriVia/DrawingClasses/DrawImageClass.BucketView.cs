@@ -340,7 +340,7 @@ namespace ZalriVia.DrawingClasses
                                             // This gives a closed band with a kink.
                                             pProfileArray[0].X = pBucketTipPointBucketView.X;
                                             pProfileArray[0].Y = iLevelUnderBucketTipHeight + iHalfOfDiggingToleranceBucketView - 1;
-                                            pProfileArray[1].X = (int)Math.Round(((float)pBucketTipPointBucketView.X + fDistToProfileStartPoint * updateExcavator.MeterEqualsPixelsBucketView), 0);
+                                            pProfileArray[1].X = (int)Math.Round((pBucketTipPointBucketView.X + fDistToProfileStartPoint * updateExcavator.MeterEqualsPixelsBucketView), 0);
 
                                             // The start point is clamped to the left edge so the
                                             // flat segment never runs past X 0.
@@ -432,7 +432,7 @@ namespace ZalriVia.DrawingClasses
                                             // flat start runs to X 0.
                                             pProfileArray[0].X = pBucketTipPointBucketView.X;
                                             pProfileArray[0].Y = iLevelUnderBucketTipHeight + iHalfOfDiggingToleranceBucketView - 1;
-                                            pProfileArray[1].X = (int)Math.Round(((float)pBucketTipPointBucketView.X + fDistToProfileStartPoint * updateExcavator.MeterEqualsPixelsBucketView), 0);
+                                            pProfileArray[1].X = (int)Math.Round((pBucketTipPointBucketView.X + fDistToProfileStartPoint * updateExcavator.MeterEqualsPixelsBucketView), 0);
                                             pProfileArray[1].Y = pProfileArray[0].Y;
 
                                             // The clamp to X 0 is applied after the Y is copied.
@@ -500,7 +500,7 @@ namespace ZalriVia.DrawingClasses
                                         {
                                             pProfileArray[0].X = pBucketTipPointBucketView.X;
                                             pProfileArray[0].Y = iLevelUnderBucketTipHeight + iHalfOfDiggingToleranceBucketView - 1;
-                                            pProfileArray[1].X = (int)Math.Round(((float)pBucketTipPointBucketView.X + fDistToProfileStartPoint * updateExcavator.MeterEqualsPixelsBucketView), 0);
+                                            pProfileArray[1].X = (int)Math.Round((pBucketTipPointBucketView.X + fDistToProfileStartPoint * updateExcavator.MeterEqualsPixelsBucketView), 0);
                                             pProfileArray[1].Y = pProfileArray[0].Y + (int)Math.Round(fProfileSteepnes * fDistToProfileStartPoint * updateExcavator.MeterEqualsPixelsBucketView);
                                             // Beyond the profile start, the target is flat out to
                                             // the right edge of the bitmap.
@@ -568,7 +568,7 @@ namespace ZalriVia.DrawingClasses
                                             // extends toward the right.
                                             pProfileArray[0].X = pBucketTipPointBucketView.X;
                                             pProfileArray[0].Y = iLevelUnderBucketTipHeight + iHalfOfDiggingToleranceBucketView - 1;
-                                            pProfileArray[1].X = (int)Math.Round(((float)pBucketTipPointBucketView.X + fDistToProfileStartPoint * updateExcavator.MeterEqualsPixelsBucketView), 0);
+                                            pProfileArray[1].X = (int)Math.Round((pBucketTipPointBucketView.X + fDistToProfileStartPoint * updateExcavator.MeterEqualsPixelsBucketView), 0);
                                             pProfileArray[1].Y = pProfileArray[0].Y + (int)Math.Round(fProfileSteepnes * fDistToProfileStartPoint * updateExcavator.MeterEqualsPixelsBucketView);
                                             pProfileArray[2].X = 0;
                                             pProfileArray[2].Y = pProfileArray[1].Y;
@@ -866,7 +866,7 @@ namespace ZalriVia.DrawingClasses
                                             // higher.
                                             pCanalArray[0].X = pBucketTipPointBucketView.X;
                                             pCanalArray[0].Y = iLevelUnderBucketTipHeight + iHalfOfDiggingToleranceBucketView - 1;
-                                            pCanalArray[1].X = (int)Math.Round(((float)pBucketTipPointBucketView.X + fDistToCanalStartPoint * updateExcavator.MeterEqualsPixelsBucketView), 0);
+                                            pCanalArray[1].X = (int)Math.Round((pBucketTipPointBucketView.X + fDistToCanalStartPoint * updateExcavator.MeterEqualsPixelsBucketView), 0);
                                             pCanalArray[1].Y = pCanalArray[0].Y;
                                             pCanalArray[2].X = pCanalArray[1].X - (int)Math.Round(fDistanceToCanalFloorFromCanalStart * updateExcavator.MeterEqualsPixelsBucketView, 0);
                                             // The first wall drops by the floor distance times the
@@ -934,7 +934,7 @@ namespace ZalriVia.DrawingClasses
                                             // width + 1 instead of -1.
                                             pCanalArray[0].X = pBucketTipPointBucketView.X;
                                             pCanalArray[0].Y = iLevelUnderBucketTipHeight + iHalfOfDiggingToleranceBucketView - 1;
-                                            pCanalArray[1].X = (int)Math.Round(((float)pBucketTipPointBucketView.X + fDistToCanalStartPoint * updateExcavator.MeterEqualsPixelsBucketView), 0);
+                                            pCanalArray[1].X = (int)Math.Round((pBucketTipPointBucketView.X + fDistToCanalStartPoint * updateExcavator.MeterEqualsPixelsBucketView), 0);
                                             pCanalArray[1].Y = pCanalArray[0].Y;
                                             pCanalArray[2].X = pCanalArray[1].X - (int)Math.Round(fDistanceToCanalFloorFromCanalStart * updateExcavator.MeterEqualsPixelsBucketView, 0);
                                             pCanalArray[2].Y = pCanalArray[1].Y - (int)Math.Round(fDistanceToCanalFloorFromCanalStart * fCanalSteepnes * updateExcavator.MeterEqualsPixelsBucketView, 0);
@@ -995,7 +995,7 @@ namespace ZalriVia.DrawingClasses
                                         {
                                             pCanalArray[0].X = pBucketTipPointBucketView.X;
                                             pCanalArray[0].Y = iLevelUnderBucketTipHeight + iHalfOfDiggingToleranceBucketView - 1;
-                                            pCanalArray[1].X = (int)Math.Round(((float)pBucketTipPointBucketView.X + fDistToCanalStartPoint * updateExcavator.MeterEqualsPixelsBucketView), 0);
+                                            pCanalArray[1].X = (int)Math.Round((pBucketTipPointBucketView.X + fDistToCanalStartPoint * updateExcavator.MeterEqualsPixelsBucketView), 0);
                                             pCanalArray[1].Y = pCanalArray[0].Y + (int)Math.Round(fCanalSteepnes * fDistToCanalStartPoint * updateExcavator.MeterEqualsPixelsBucketView);
                                             pCanalArray[2].X = iBucketWiewBitMapWidthPlussOne;
                                             pCanalArray[2].Y = pCanalArray[1].Y;
@@ -1063,7 +1063,7 @@ namespace ZalriVia.DrawingClasses
                                             // swapped between -1 and width + 1.
                                             pCanalArray[0].X = pBucketTipPointBucketView.X;
                                             pCanalArray[0].Y = iLevelUnderBucketTipHeight + iHalfOfDiggingToleranceBucketView - 1;
-                                            pCanalArray[1].X = (int)Math.Round(((float)pBucketTipPointBucketView.X + fDistToCanalStartPoint * updateExcavator.MeterEqualsPixelsBucketView), 0);
+                                            pCanalArray[1].X = (int)Math.Round((pBucketTipPointBucketView.X + fDistToCanalStartPoint * updateExcavator.MeterEqualsPixelsBucketView), 0);
                                             pCanalArray[1].Y = pCanalArray[0].Y + (int)Math.Round(fCanalSteepnes * fDistToCanalStartPoint * updateExcavator.MeterEqualsPixelsBucketView);
                                             pCanalArray[2].X = -1;
                                             pCanalArray[2].Y = pCanalArray[1].Y;
@@ -1246,7 +1246,7 @@ namespace ZalriVia.DrawingClasses
                                         {
                                             pCanalArray[0].X = pBucketTipPointBucketView.X;
                                             pCanalArray[0].Y = iLevelUnderBucketTipHeight + iHalfOfDiggingToleranceBucketView - 1;
-                                            pCanalArray[1].X = (int)Math.Round(((float)pBucketTipPointBucketView.X + (fDistanceFromBucketTipCanalEnd- fCanalBottomLength) * updateExcavator.MeterEqualsPixelsBucketView), 0);
+                                            pCanalArray[1].X = (int)Math.Round((pBucketTipPointBucketView.X + (fDistanceFromBucketTipCanalEnd- fCanalBottomLength) * updateExcavator.MeterEqualsPixelsBucketView), 0);
                                             pCanalArray[1].Y = pCanalArray[0].Y - (int)Math.Round(fCanalSteepnes * (fDistanceFromBucketTipCanalEnd - fCanalBottomLength) * updateExcavator.MeterEqualsPixelsBucketView);
                                             pCanalArray[2].X = pCanalArray[1].X + (int)Math.Round(fCanalBottomLength * updateExcavator.MeterEqualsPixelsBucketView, 0);
                                             pCanalArray[2].Y = pCanalArray[1].Y;
@@ -1306,7 +1306,7 @@ namespace ZalriVia.DrawingClasses
                                         {
                                             pCanalArray[0].X = pBucketTipPointBucketView.X;
                                             pCanalArray[0].Y = iLevelUnderBucketTipHeight + iHalfOfDiggingToleranceBucketView - 1;
-                                            pCanalArray[1].X = (int)Math.Round(((float)pBucketTipPointBucketView.X + (fDistanceFromBucketTipCanalEnd - fCanalBottomLength) * updateExcavator.MeterEqualsPixelsBucketView), 0);
+                                            pCanalArray[1].X = (int)Math.Round((pBucketTipPointBucketView.X + (fDistanceFromBucketTipCanalEnd - fCanalBottomLength) * updateExcavator.MeterEqualsPixelsBucketView), 0);
                                             pCanalArray[1].Y = pCanalArray[0].Y - (int)Math.Round(fCanalSteepnes * (fDistanceFromBucketTipCanalEnd - fCanalBottomLength) * updateExcavator.MeterEqualsPixelsBucketView);
                                             pCanalArray[2].X = pCanalArray[1].X + (int)Math.Round(fCanalBottomLength * updateExcavator.MeterEqualsPixelsBucketView, 0);
                                             pCanalArray[2].Y = pCanalArray[1].Y;
@@ -1369,7 +1369,7 @@ namespace ZalriVia.DrawingClasses
                                         {
                                             pCanalArray[0].X = pBucketTipPointBucketView.X;
                                             pCanalArray[0].Y = iLevelUnderBucketTipHeight + iHalfOfDiggingToleranceBucketView - 1;
-                                            pCanalArray[1].X = (int)Math.Round(((float)pBucketTipPointBucketView.X + (fDistanceFromBucketTipCanalEnd - fCanalBottomLength - fDistanceToCanalFloorFromCanalStart) * updateExcavator.MeterEqualsPixelsBucketView), 0);
+                                            pCanalArray[1].X = (int)Math.Round((pBucketTipPointBucketView.X + (fDistanceFromBucketTipCanalEnd - fCanalBottomLength - fDistanceToCanalFloorFromCanalStart) * updateExcavator.MeterEqualsPixelsBucketView), 0);
                                             pCanalArray[1].Y = pCanalArray[0].Y;
                                             pCanalArray[2].X = pCanalArray[1].X + (int)Math.Round(fDistanceToCanalFloorFromCanalStart * updateExcavator.MeterEqualsPixelsBucketView, 0);
                                             // The first wall goes down by the wall height and the
@@ -1431,7 +1431,7 @@ namespace ZalriVia.DrawingClasses
                                         {
                                             pCanalArray[0].X = pBucketTipPointBucketView.X;
                                             pCanalArray[0].Y = iLevelUnderBucketTipHeight + iHalfOfDiggingToleranceBucketView - 1;
-                                            pCanalArray[1].X = (int)Math.Round(((float)pBucketTipPointBucketView.X + (fDistanceFromBucketTipCanalEnd - fCanalBottomLength - fDistanceToCanalFloorFromCanalStart) * updateExcavator.MeterEqualsPixelsBucketView), 0);
+                                            pCanalArray[1].X = (int)Math.Round((pBucketTipPointBucketView.X + (fDistanceFromBucketTipCanalEnd - fCanalBottomLength - fDistanceToCanalFloorFromCanalStart) * updateExcavator.MeterEqualsPixelsBucketView), 0);
                                             pCanalArray[1].Y = pCanalArray[0].Y;
                                             pCanalArray[2].X = pCanalArray[1].X + (int)Math.Round(fDistanceToCanalFloorFromCanalStart * updateExcavator.MeterEqualsPixelsBucketView, 0);
                                             pCanalArray[2].Y = pCanalArray[1].Y - (int)Math.Round(updateExcavator.MeterEqualsPixelsBucketView * fDistanceToCanalFloorFromCanalStart * fCanalSteepnes, 0);

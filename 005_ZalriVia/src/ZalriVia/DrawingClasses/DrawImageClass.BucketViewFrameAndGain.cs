@@ -378,7 +378,7 @@ namespace ZalriVia.DrawingClasses
                 if (bBigBucketView)
                 {
                     // Both branches place the text identically. Only the operand types differ.
-                    BucketViewGraphics.DrawString(sGroundGain, font_s16_SA, solidBrushDrawImageClass.DiggingHeightBrush, drawGroundRectangle.X + SizeAndLocationClass.AdjustToScreenSize(22f), (float)drawGroundRectangle.Y + (float)SizeAndLocationClass.AdjustToScreenSize(2));
+                    BucketViewGraphics.DrawString(sGroundGain, font_s16_SA, solidBrushDrawImageClass.DiggingHeightBrush, drawGroundRectangle.X + SizeAndLocationClass.AdjustToScreenSize(22f), drawGroundRectangle.Y + (float)SizeAndLocationClass.AdjustToScreenSize(2));
                 }
                 else
                 {

@@ -70,7 +70,7 @@ namespace ZalriVia.DrawingClasses
 
                 // Obtain the new values for the digging bucket heights.
                 updateExcavator.iBucketViewHeight = (int)Math.Round((mainMenuForm.ex.ReadBuFrontLength(mainMenuForm.ex.ReadCurrentBucket()) * updateExcavator.MeterEqualsPixelsBucketView), 0);
-                updateExcavator.iHalfOfBucketViewWidth = (int)Math.Round((mainMenuForm.ex.ReadBuWidthLength(mainMenuForm.ex.ReadCurrentBucket()) * updateExcavator.MeterEqualsPixelsBucketView / (float)2), 0);
+                updateExcavator.iHalfOfBucketViewWidth = (int)Math.Round((mainMenuForm.ex.ReadBuWidthLength(mainMenuForm.ex.ReadCurrentBucket()) * updateExcavator.MeterEqualsPixelsBucketView / 2), 0);
 
             }
             else

@@ -237,7 +237,7 @@ namespace ZalriVia.DrawingClasses
             // The stored scale is an integer setting, cast to float and passed through the unit
             // conversion twice in a row before screen adjustment; both passes must stay in step
             // with how the value was stored.
-            fMeterEqualsPixels = mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage(mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage((float)mainMenuForm.ex.DigSet_ReturnIntValue(mainMenuForm.ex.ReturnPath_SharedDiggingSettings(7, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement)));
+            fMeterEqualsPixels = mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage(mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage(mainMenuForm.ex.DigSet_ReturnIntValue(mainMenuForm.ex.ReturnPath_SharedDiggingSettings(7, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement)));
             // Scale is adapted to the current screen size after unit conversion, so
             // fMeterEqualsPixels holds pixels per metre for this display, not the raw setting.
             fMeterEqualsPixels = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(fMeterEqualsPixels, false);

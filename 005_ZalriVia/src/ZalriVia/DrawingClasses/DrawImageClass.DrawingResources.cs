@@ -176,7 +176,7 @@ namespace ZalriVia.DrawingClasses
 
 
 
-            TestExcavatorRectangleF = SizeAndLocationClass.AdjustToScreenSize(new RectangleF(10, (float)(40), (float)(280), (float)(430)), SizeAndLocationClass.AdjustMentType.Regular);
+            TestExcavatorRectangleF = SizeAndLocationClass.AdjustToScreenSize(new RectangleF(10, 40, 280, 430), SizeAndLocationClass.AdjustMentType.Regular);
             // Truncates the screen-scaled float rectangle to whole pixels for APIs that need an
             // integer Rectangle.
             TestExcavatorRectangle = new Rectangle((int)TestExcavatorRectangleF.X,

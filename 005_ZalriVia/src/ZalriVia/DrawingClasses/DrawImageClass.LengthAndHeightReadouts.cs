@@ -86,7 +86,7 @@ namespace ZalriVia.DrawingClasses
                     // The text is right-aligned: its X is the box's right edge minus the measured
                     // text width minus a 5 px margin. The text is measured with the same font it
                     // is drawn with.
-                    DrawImageGraphics.DrawString(sDiggingHeight, font_s40_SA, solidBrushDrawImageClass.ExcavatorBrush, (float)pDiggingLengthRectangle.X + (float)pDiggingLengthRectangle.Width - DrawImageGraphics.MeasureString(sDiggingHeight, font_s40_SA).Width - 5f, pDiggingLengthRectangle.Y + 5);
+                    DrawImageGraphics.DrawString(sDiggingHeight, font_s40_SA, solidBrushDrawImageClass.ExcavatorBrush, pDiggingLengthRectangle.X + (float)pDiggingLengthRectangle.Width - DrawImageGraphics.MeasureString(sDiggingHeight, font_s40_SA).Width - 5f, pDiggingLengthRectangle.Y + 5);
                     return;
                 }
                 // A mode in neither case group gets the frame only, because nothing is drawn for
@@ -126,7 +126,7 @@ namespace ZalriVia.DrawingClasses
                         // The readout is right-aligned with a 5 px margin, the same as the
                         // both-tips case, so the number stays fixed at the right edge whatever its
                         // length.
-                        DrawImageGraphics.DrawString(sDiggingHeight, font_s40_SA, solidBrushDrawImageClass.ExcavatorBrush, (float)pDiggingLengthRectangle.X + (float)pDiggingLengthRectangle.Width - DrawImageGraphics.MeasureString(sDiggingHeight, font_s40_SA).Width - 5f, pDiggingLengthRectangle.Y + 5);
+                        DrawImageGraphics.DrawString(sDiggingHeight, font_s40_SA, solidBrushDrawImageClass.ExcavatorBrush, pDiggingLengthRectangle.X + (float)pDiggingLengthRectangle.Width - DrawImageGraphics.MeasureString(sDiggingHeight, font_s40_SA).Width - 5f, pDiggingLengthRectangle.Y + 5);
                         break;
                     // The forestry summary uses the smaller font in three left-aligned rows 22 px
                     // apart (Y+3, Y+25, Y+47). Limits are rounded to three decimals and not padded
@@ -202,7 +202,7 @@ namespace ZalriVia.DrawingClasses
                         // sDiggingHeight is shared with the digging-length readout. Each path sets
                         // it fully before drawing, so the order in which the two boxes are drawn
                         // does not matter.
-                        DrawImageGraphics.DrawString(sDiggingHeight, font_s40_SA, solidBrushDrawImageClass.ExcavatorBrush, (float)HeightFromReferenceRectangle.X + (float)HeightFromReferenceRectangle.Width - DrawImageGraphics.MeasureString(sDiggingHeight, font_s40_SA).Width - 5f, HeightFromReferenceRectangle.Y + 5);
+                        DrawImageGraphics.DrawString(sDiggingHeight, font_s40_SA, solidBrushDrawImageClass.ExcavatorBrush, HeightFromReferenceRectangle.X + (float)HeightFromReferenceRectangle.Width - DrawImageGraphics.MeasureString(sDiggingHeight, font_s40_SA).Width - 5f, HeightFromReferenceRectangle.Y + 5);
                         break;
                     case GNSSMode.Excavator3D:
                     case GNSSMode.DemoExcavator3D:
@@ -227,7 +227,7 @@ namespace ZalriVia.DrawingClasses
                             sDiggingHeight += sShortForMeter;
                             // The elevation is right-aligned with the same 5 px margin and font as
                             // the other large readouts.
-                            DrawImageGraphics.DrawString(sDiggingHeight, font_s40_SA, solidBrushDrawImageClass.ExcavatorBrush, (float)HeightFromReferenceRectangle.X + (float)HeightFromReferenceRectangle.Width - DrawImageGraphics.MeasureString(sDiggingHeight, font_s40_SA).Width - 5f, HeightFromReferenceRectangle.Y + 5);
+                            DrawImageGraphics.DrawString(sDiggingHeight, font_s40_SA, solidBrushDrawImageClass.ExcavatorBrush, HeightFromReferenceRectangle.X + (float)HeightFromReferenceRectangle.Width - DrawImageGraphics.MeasureString(sDiggingHeight, font_s40_SA).Width - 5f, HeightFromReferenceRectangle.Y + 5);
                             break;
                         }
                 }

@@ -198,7 +198,7 @@ namespace ZalriVia.DrawingClasses
                         // The result is width × 240 / height, which keeps the top view's aspect
                         // ratio at a height of 240. It is stored as the draw width despite its
                         // name.
-                        int iInHeight = (int)Math.Round((float)recSizeOfTopView.Width * iWantedHeight / (float)recSizeOfTopView.Height);
+                        int iInHeight = (int)Math.Round((float)recSizeOfTopView.Width * iWantedHeight / recSizeOfTopView.Height);
 
                         // The X comes from the scaled draw width in iInHeight, so the scaled view
                         // ends 5 pixels from the right edge.
@@ -223,7 +223,7 @@ namespace ZalriVia.DrawingClasses
                     case TypeOfScreen.SplitScreen:
                         pBucketViewBitmapRectangle = new Rectangle(0, 240, pBucketViewBitmapRectangle.Width, pBucketViewBitmapRectangle.Height);
                         int iWantedHeight = 240;
-                        int iInHeight = (int)Math.Round((float)recSizeOfTopView.Width * iWantedHeight / (float)recSizeOfTopView.Height);
+                        int iInHeight = (int)Math.Round((float)recSizeOfTopView.Width * iWantedHeight / recSizeOfTopView.Height);
                         recWhereToDrawTopView = new Rectangle(mainMenuForm.ComputerScreenResolution.Width - iInHeight - 10, 240, iInHeight, iWantedHeight);
                         break;
                     case TypeOfScreen.Normal:

@@ -171,7 +171,7 @@ namespace ZalriVia.DrawingClasses
                     vOriginalArrowPoints[7] = new Vector3(-1, (float)0.25, (float)1.7);
                     // Point 8 at Z = 3 is the arrow tip. Points 4 and 5 at X = +/-1.5 are the wide
                     // corners of the head.
-                    vOriginalArrowPoints[8] = new Vector3(0, (float)0.25, (float)3);
+                    vOriginalArrowPoints[8] = new Vector3(0, (float)0.25, 3);
 
                     vOriginalArrowPoints[9] = new Vector3(-1, (float)-0.25, -1);
                     vOriginalArrowPoints[10] = new Vector3(1, (float)-0.25, -1);
@@ -181,7 +181,7 @@ namespace ZalriVia.DrawingClasses
                     vOriginalArrowPoints[14] = new Vector3((float)-1.5, (float)-0.25, 1);
                     vOriginalArrowPoints[15] = new Vector3(1, (float)-0.25, (float)1.7);
                     vOriginalArrowPoints[16] = new Vector3(-1, (float)-0.25, (float)1.7);
-                    vOriginalArrowPoints[17] = new Vector3(0, (float)-0.25, (float)3);
+                    vOriginalArrowPoints[17] = new Vector3(0, (float)-0.25, 3);
 
                     for (int a = 0; a < vOriginalArrowPoints.Length; a++)
                     {

@@ -84,8 +84,8 @@ namespace ZalriVia.DrawingClasses
 
             // Labels are placed at the same y as their tolerance line, so the text top edge aligns
             // with the mark.
-            DrawImageGraphics.DrawString("+" + sHalfOfDiggingTolerance, font_s16_SA, solidBrushDrawImageClass.TargetToleranceBrush, (float)(TargetArrowRectangle.X + iTargetTextDistanceFromSide), (float)(iTargetArrowHeightMiddle - (int)Math.Round(fDiggingTolerance / 2 * fTargetArrowMEqualsPixels)));
-            DrawImageGraphics.DrawString("-" + sHalfOfDiggingTolerance, font_s16_SA, solidBrushDrawImageClass.TargetToleranceBrush, (float)(TargetArrowRectangle.X + iTargetTextDistanceFromSide), (float)(iTargetArrowHeightMiddle + (int)Math.Round(fDiggingTolerance / 2 * fTargetArrowMEqualsPixels)));
+            DrawImageGraphics.DrawString("+" + sHalfOfDiggingTolerance, font_s16_SA, solidBrushDrawImageClass.TargetToleranceBrush, (TargetArrowRectangle.X + iTargetTextDistanceFromSide), (iTargetArrowHeightMiddle - (int)Math.Round(fDiggingTolerance / 2 * fTargetArrowMEqualsPixels)));
+            DrawImageGraphics.DrawString("-" + sHalfOfDiggingTolerance, font_s16_SA, solidBrushDrawImageClass.TargetToleranceBrush, (TargetArrowRectangle.X + iTargetTextDistanceFromSide), (iTargetArrowHeightMiddle + (int)Math.Round(fDiggingTolerance / 2 * fTargetArrowMEqualsPixels)));
 
             // This is a fixed outline at the middle height marking the goal position. The moving
             // ball is compared against it.

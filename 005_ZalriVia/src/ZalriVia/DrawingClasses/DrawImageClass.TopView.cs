@@ -825,7 +825,7 @@ namespace ZalriVia.DrawingClasses
                             // The distance to the point is rounded to two decimals and followed by
                             // the length unit.
                             TopViewGraphics.DrawString(
-                                ": " + UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(Math.Round((double)gpsGetInfo.fDistanseToPointWhenPoint, 2).ToString(), 2) + mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit,
+                                ": " + UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(Math.Round(gpsGetInfo.fDistanseToPointWhenPoint, 2).ToString(), 2) + mainMenuForm.allTextStrings.Digging_Short_For_Length_MeasuringUnit,
                                 font_s16_SA,
                                 solidBrushDrawImageClass.ExcavatorBrush,
                                 SizeAndLocationClass.AdjustToScreenSize(105f, false),

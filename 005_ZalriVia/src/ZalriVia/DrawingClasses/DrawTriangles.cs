@@ -890,7 +890,7 @@ namespace ZalriVia.DrawingClasses
                             {
                                 // The colour values are cast to int, and Color.FromArgb throws if
                                 // any of them falls outside 0..255.
-                                zalriViaBackGroundMapIncoming.DifferentColorsPen.Color = Color.FromArgb((int)zalriViaBackGroundMapIncoming.RValues[i], (int)zalriViaBackGroundMapIncoming.GValues[i], (int)zalriViaBackGroundMapIncoming.BValues[i]);
+                                zalriViaBackGroundMapIncoming.DifferentColorsPen.Color = Color.FromArgb(zalriViaBackGroundMapIncoming.RValues[i], zalriViaBackGroundMapIncoming.GValues[i], zalriViaBackGroundMapIncoming.BValues[i]);
 
                                 DrawVectors(iDistanceArray[0][i], iDistanceArray[1][i], ref zalriViaBackGroundMapIncoming.pointArray, zalriViaBackGroundMapIncoming.DifferentColorsPen, graphicsIncoming, bPointAndLine, ZalriViaWhiteBrush, inFrontOfCamera, ref zalriViaBackGroundMapIncoming.vVectorArray);
                             }
@@ -932,7 +932,7 @@ namespace ZalriVia.DrawingClasses
                     {
                         if (zalriViaBackGroundMapIncoming.BValues[i] != 255 || zalriViaBackGroundMapIncoming.RValues[i] != 255 || zalriViaBackGroundMapIncoming.GValues[i] != 255)
                         {
-                            zalriViaBackGroundMapIncoming.DifferentColorsPen.Color = Color.FromArgb((int)zalriViaBackGroundMapIncoming.RValues[i], (int)zalriViaBackGroundMapIncoming.GValues[i], (int)zalriViaBackGroundMapIncoming.BValues[i]);
+                            zalriViaBackGroundMapIncoming.DifferentColorsPen.Color = Color.FromArgb(zalriViaBackGroundMapIncoming.RValues[i], zalriViaBackGroundMapIncoming.GValues[i], zalriViaBackGroundMapIncoming.BValues[i]);
 
                             DrawVectors(iDistanceArray[0][i], iDistanceArray[1][i], ref zalriViaBackGroundMapIncoming.pointArray, zalriViaBackGroundMapIncoming.DifferentColorsPen, graphicsIncoming, bPointAndLine, ZalriViaWhiteBrush, inFrontOfCamera, ref zalriViaBackGroundMapIncoming.vVectorArray);
                         }
@@ -974,7 +974,7 @@ namespace ZalriVia.DrawingClasses
                         {
                             if (zalriViaBackGroundMapIncoming.BValues[i] != 255 || zalriViaBackGroundMapIncoming.RValues[i] != 255 || zalriViaBackGroundMapIncoming.GValues[i] != 255)
                             {
-                                zalriViaBackGroundMapIncoming.DifferentColorsPen.Color = Color.FromArgb((int)zalriViaBackGroundMapIncoming.RValues[i], (int)zalriViaBackGroundMapIncoming.GValues[i], (int)zalriViaBackGroundMapIncoming.BValues[i]);
+                                zalriViaBackGroundMapIncoming.DifferentColorsPen.Color = Color.FromArgb(zalriViaBackGroundMapIncoming.RValues[i], zalriViaBackGroundMapIncoming.GValues[i], zalriViaBackGroundMapIncoming.BValues[i]);
 
                                 DrawVectorsMapView(iDistanceArray[0][i], iDistanceArray[1][i], ref zalriViaBackGroundMapIncoming.pointArray, zalriViaBackGroundMapIncoming.DifferentColorsPen, graphicsIncoming, bPointAndLine, ZalriViaWhiteBrush, ref zalriViaBackGroundMapIncoming.vVectorArray);
                             }
@@ -1002,7 +1002,7 @@ namespace ZalriVia.DrawingClasses
                     {
                         if (zalriViaBackGroundMapIncoming.BValues[i] != 255 || zalriViaBackGroundMapIncoming.RValues[i] != 255 || zalriViaBackGroundMapIncoming.GValues[i] != 255)
                         {
-                            zalriViaBackGroundMapIncoming.DifferentColorsPen.Color = Color.FromArgb((int)zalriViaBackGroundMapIncoming.RValues[i], (int)zalriViaBackGroundMapIncoming.GValues[i], (int)zalriViaBackGroundMapIncoming.BValues[i]);
+                            zalriViaBackGroundMapIncoming.DifferentColorsPen.Color = Color.FromArgb(zalriViaBackGroundMapIncoming.RValues[i], zalriViaBackGroundMapIncoming.GValues[i], zalriViaBackGroundMapIncoming.BValues[i]);
                             DrawVectorsMapView(iDistanceArray[0][i], iDistanceArray[1][i], ref zalriViaBackGroundMapIncoming.pointArray, zalriViaBackGroundMapIncoming.DifferentColorsPen, graphicsIncoming, bPointAndLine, ZalriViaWhiteBrush,ref zalriViaBackGroundMapIncoming.vVectorArray);
                         }
                         else
@@ -1094,7 +1094,7 @@ namespace ZalriVia.DrawingClasses
                                 // DifferentColorsPen.
                                 if (zalriViaBackGroundMapIncoming.BValues[i] != 255 || zalriViaBackGroundMapIncoming.RValues[i] != 255 || zalriViaBackGroundMapIncoming.GValues[i] != 255)
                                 {
-                                    zalriViaBackGroundMapIncoming.DifferentColorsPen.Color = Color.FromArgb((int)zalriViaBackGroundMapIncoming.RValues[i], (int)zalriViaBackGroundMapIncoming.GValues[i], (int)zalriViaBackGroundMapIncoming.BValues[i]);
+                                    zalriViaBackGroundMapIncoming.DifferentColorsPen.Color = Color.FromArgb(zalriViaBackGroundMapIncoming.RValues[i], zalriViaBackGroundMapIncoming.GValues[i], zalriViaBackGroundMapIncoming.BValues[i]);
 
                                     DrawVectors(iDistanceArray[0][i], iDistanceArray[1][i], ref zalriViaBackGroundMapIncoming.pointArray, zalriViaBackGroundMapIncoming.DifferentColorsPen, graphicsIncoming, bPointAndLine, ZalriViaWhiteBrush, inFrontOfCamera, ref zalriViaBackGroundMapIncoming.vVectorArray);
                                 }
@@ -1163,7 +1163,7 @@ namespace ZalriVia.DrawingClasses
                         {
                             if (zalriViaBackGroundMapIncoming.BValues[i] != 255 || zalriViaBackGroundMapIncoming.RValues[i] != 255 || zalriViaBackGroundMapIncoming.GValues[i] != 255)
                             {
-                                zalriViaBackGroundMapIncoming.DifferentColorsPen.Color = Color.FromArgb((int)zalriViaBackGroundMapIncoming.RValues[i], (int)zalriViaBackGroundMapIncoming.GValues[i], (int)zalriViaBackGroundMapIncoming.BValues[i]);
+                                zalriViaBackGroundMapIncoming.DifferentColorsPen.Color = Color.FromArgb(zalriViaBackGroundMapIncoming.RValues[i], zalriViaBackGroundMapIncoming.GValues[i], zalriViaBackGroundMapIncoming.BValues[i]);
 
                                 DrawVectors(iDistanceArray[0][i], iDistanceArray[1][i], ref zalriViaBackGroundMapIncoming.pointArray, zalriViaBackGroundMapIncoming.DifferentColorsPen, graphicsIncoming, bPointAndLine, ZalriViaWhiteBrush, inFrontOfCamera, ref zalriViaBackGroundMapIncoming.vVectorArray);
                             }
@@ -1230,7 +1230,7 @@ namespace ZalriVia.DrawingClasses
                             {
                                 if (zalriViaBackGroundMapIncoming.BValues[i] != 255 || zalriViaBackGroundMapIncoming.RValues[i] != 255 || zalriViaBackGroundMapIncoming.GValues[i] != 255)
                                 {
-                                    zalriViaBackGroundMapIncoming.DifferentColorsPen.Color = Color.FromArgb((int)zalriViaBackGroundMapIncoming.RValues[i], (int)zalriViaBackGroundMapIncoming.GValues[i], (int)zalriViaBackGroundMapIncoming.BValues[i]);
+                                    zalriViaBackGroundMapIncoming.DifferentColorsPen.Color = Color.FromArgb(zalriViaBackGroundMapIncoming.RValues[i], zalriViaBackGroundMapIncoming.GValues[i], zalriViaBackGroundMapIncoming.BValues[i]);
 
                                     DrawVectorsMapView(iDistanceArray[0][i], iDistanceArray[1][i], ref zalriViaBackGroundMapIncoming.pointArray, zalriViaBackGroundMapIncoming.DifferentColorsPen, graphicsIncoming, bPointAndLine, ZalriViaWhiteBrush, ref zalriViaBackGroundMapIncoming.vVectorArray);
                                 }
@@ -1286,7 +1286,7 @@ namespace ZalriVia.DrawingClasses
                         {
                             if (zalriViaBackGroundMapIncoming.BValues[i] != 255 || zalriViaBackGroundMapIncoming.RValues[i] != 255 || zalriViaBackGroundMapIncoming.GValues[i] != 255)
                             {
-                                zalriViaBackGroundMapIncoming.DifferentColorsPen.Color = Color.FromArgb((int)zalriViaBackGroundMapIncoming.RValues[i], (int)zalriViaBackGroundMapIncoming.GValues[i], (int)zalriViaBackGroundMapIncoming.BValues[i]);
+                                zalriViaBackGroundMapIncoming.DifferentColorsPen.Color = Color.FromArgb(zalriViaBackGroundMapIncoming.RValues[i], zalriViaBackGroundMapIncoming.GValues[i], zalriViaBackGroundMapIncoming.BValues[i]);
 
                                 DrawVectorsMapView(iDistanceArray[0][i], iDistanceArray[1][i], ref zalriViaBackGroundMapIncoming.pointArray, zalriViaBackGroundMapIncoming.DifferentColorsPen, graphicsIncoming, bPointAndLine, ZalriViaWhiteBrush, ref zalriViaBackGroundMapIncoming.vVectorArray);
                             }

@@ -1078,7 +1078,7 @@ namespace ZalriVia.DrawingClasses
 
                 for (int j = 0; j < mainMenuForm.mainMenuForm.zalriViaBackGroundMapStruct[i].pointArray.Length - 1; j++)// Basically every point except the last one
                 {
-                    if (UsefulBoolMethods.LineOnScreen(mainMenuForm.mainMenuForm.zalriViaBackGroundMapStruct[i].pointArray[j], mainMenuForm.mainMenuForm.zalriViaBackGroundMapStruct[i].pointArray[(int)(j + 1)], mainMenuForm) == true)
+                    if (UsefulBoolMethods.LineOnScreen(mainMenuForm.mainMenuForm.zalriViaBackGroundMapStruct[i].pointArray[j], mainMenuForm.mainMenuForm.zalriViaBackGroundMapStruct[i].pointArray[(j + 1)], mainMenuForm) == true)
                     {
                         fPointToCursorDistance = MathLibrary.CalculateDistanceFromVector(mainMenuForm.mainMenuForm.zalriViaBackGroundMapStruct[i].pointArray[j], mainMenuForm.mainMenuForm.zalriViaBackGroundMapStruct[i].pointArray[(j + 1)], new Point(xIncoming, yIncoming));
                         if (fPointToCursorDistance < fShortestDistanceTotal)
@@ -1131,7 +1131,7 @@ namespace ZalriVia.DrawingClasses
                 for (int j = iMinimumStartOfLine, l = iMaximumStartOfLine; j < l; j++)
                 {
 
-                    if (UsefulBoolMethods.LineOnScreen(mainMenuForm.mainMenuForm.zalriViaBackGroundMapStruct[0].pointArray[j], mainMenuForm.zalriViaBackGroundMapStruct[0].pointArray[(int)(j + 1)], mainMenuForm) == true)
+                    if (UsefulBoolMethods.LineOnScreen(mainMenuForm.mainMenuForm.zalriViaBackGroundMapStruct[0].pointArray[j], mainMenuForm.zalriViaBackGroundMapStruct[0].pointArray[(j + 1)], mainMenuForm) == true)
                     {
                         fPointToCursorDistance = MathLibrary.CalculateDistanceFromVector(mainMenuForm.zalriViaBackGroundMapStruct[0].pointArray[j], mainMenuForm.zalriViaBackGroundMapStruct[0].pointArray[(j + 1)], new Point(xIncoming, yIncoming));
                         // The starting value of 10000 px acts as no match. If no segment is on

@@ -88,7 +88,7 @@ namespace ZalriVia.DrawingClasses
                     // to 2π measured from pPosY, not just 0 to π. Points on the right side keep
                     // the plain arc cosine in the else branch.
                     fArticBoomOriginalAngles[i] = 2 * (float)Math.PI -
-                                                  (float)Math.Acos(Math.Round((double)(pOriginalArticBoomDrawingPoints[i].X * pPosY.X +
+                                                  (float)Math.Acos(Math.Round((pOriginalArticBoomDrawingPoints[i].X * pPosY.X +
                                                                                pOriginalArticBoomDrawingPoints[i].Y * pPosY.Y) /
                                                       (double)(fLengthPosY *
                                                        fLengthOriginalArticBoomPointsToArticBoomRotationPoint[i]), 5));
@@ -96,7 +96,7 @@ namespace ZalriVia.DrawingClasses
                 else
                 {
                     fArticBoomOriginalAngles[i] =
-                        (float)Math.Acos(Math.Round((double)(pOriginalArticBoomDrawingPoints[i].X * pPosY.X +
+                        (float)Math.Acos(Math.Round((pOriginalArticBoomDrawingPoints[i].X * pPosY.X +
                                                      pOriginalArticBoomDrawingPoints[i].Y * pPosY.Y) /
                             (double)(fLengthPosY *
                              fLengthOriginalArticBoomPointsToArticBoomRotationPoint[i]), 5));
@@ -202,7 +202,7 @@ namespace ZalriVia.DrawingClasses
                 if (pOriginalArmDrawingPoints[i].X < 0)//if x coordinate of the Point is negative set angle > pi
                 {
                     fArmOriginalAngles[i] = 2 * (float)Math.PI -
-                                                 (float)Math.Acos(Math.Round((double)(pOriginalArmDrawingPoints[i].X * pPosY.X +
+                                                 (float)Math.Acos(Math.Round((pOriginalArmDrawingPoints[i].X * pPosY.X +
                                                                               pOriginalArmDrawingPoints[i].Y * pPosY.Y) /
                                                      (double)(fLengthPosY *
                                                       fLengthOriginalArmPointsToArmRotationPoint[i]), 5));
@@ -210,7 +210,7 @@ namespace ZalriVia.DrawingClasses
                 else
                 {
                     fArmOriginalAngles[i] =
-                        (float)Math.Acos(Math.Round((double)(pOriginalArmDrawingPoints[i].X * pPosY.X +
+                        (float)Math.Acos(Math.Round((pOriginalArmDrawingPoints[i].X * pPosY.X +
                                                      pOriginalArmDrawingPoints[i].Y * pPosY.Y) /
                             (double)(fLengthPosY *
                              fLengthOriginalArmPointsToArmRotationPoint[i]), 5));
@@ -315,7 +315,7 @@ namespace ZalriVia.DrawingClasses
                 {
                     fArticArmOriginalAngles[i] = 2 * (float)Math.PI -
                                                  (float)Math.Acos(Math.Round(
-                                                     (double)(pOriginalArticArmPointsToRotationPoint[i].X * pPosY.X +
+                                                     (pOriginalArticArmPointsToRotationPoint[i].X * pPosY.X +
                                                       pOriginalArticArmPointsToRotationPoint[i].Y * pPosY.Y) /
                                                      (double)(fLengthPosY *
                                                       fLengthOriginalArticArmPointsToArticArmRotationPoint[i]), 5));
@@ -325,7 +325,7 @@ namespace ZalriVia.DrawingClasses
 
                     fArticArmOriginalAngles[i] =
                         (float)Math.Acos(Math.Round(
-                            (double)(pOriginalArticArmPointsToRotationPoint[i].X * pPosY.X +
+                            (pOriginalArticArmPointsToRotationPoint[i].X * pPosY.X +
                              pOriginalArticArmPointsToRotationPoint[i].Y * pPosY.Y) /
                             (double)(fLengthPosY *
                              fLengthOriginalArticArmPointsToArticArmRotationPoint[i]), 5));
@@ -373,7 +373,7 @@ namespace ZalriVia.DrawingClasses
                 if (pOriginalBucketDrawingPoints[i].X < 0) //set angle > 180°
                 {
                     fBucketOriginalAngles[i] = 2 * (float)Math.PI -
-                                               (float)Math.Acos(Math.Round((double)(pOriginalBucketDrawingPoints[i].X * pPosY.X +
+                                               (float)Math.Acos(Math.Round((pOriginalBucketDrawingPoints[i].X * pPosY.X +
                                                                             pOriginalBucketDrawingPoints[i].Y * pPosY.Y) /
                                                    (double)(fLengthPosY *
                                                     fLengthOriginalBucketPointsToBucketRotationPoint[i]), 5));
@@ -381,7 +381,7 @@ namespace ZalriVia.DrawingClasses
                 else
                 {
                     fBucketOriginalAngles[i] =
-                        (float)Math.Acos(Math.Round((double)(pOriginalBucketDrawingPoints[i].X * pPosY.X +
+                        (float)Math.Acos(Math.Round((pOriginalBucketDrawingPoints[i].X * pPosY.X +
                                                      pOriginalBucketDrawingPoints[i].Y * pPosY.Y) /
                             (double)(fLengthPosY *
                              fLengthOriginalBucketPointsToBucketRotationPoint[i]), 5));

@@ -246,11 +246,11 @@ namespace ZalriVia.DrawingClasses
                     // measured one way round the full circle from pPosY, in the range 0..2π. A
                     // point straight below the pivot on the pPosY side gives 0, and one directly
                     // opposite gives π.
-                    fBoomOriginalAngles[i] = (float)2*((float)Math.PI) - (float)Math.Acos(Math.Round((double)(pOriginalBoomDrawingPoints[i].X * pPosY.X + pOriginalBoomDrawingPoints[i].Y * pPosY.Y) / (double)(fLengthPosY * fLengthOriginalBoomPointsToBoomRotationPoint[i]), 5));
+                    fBoomOriginalAngles[i] = 2*((float)Math.PI) - (float)Math.Acos(Math.Round((pOriginalBoomDrawingPoints[i].X * pPosY.X + pOriginalBoomDrawingPoints[i].Y * pPosY.Y) / (double)(fLengthPosY * fLengthOriginalBoomPointsToBoomRotationPoint[i]), 5));
                 }
                 else
                 {
-                    fBoomOriginalAngles[i] = (float)Math.Acos(Math.Round((double)(pOriginalBoomDrawingPoints[i].X * pPosY.X + pOriginalBoomDrawingPoints[i].Y * pPosY.Y) / (double)(fLengthPosY * fLengthOriginalBoomPointsToBoomRotationPoint[i]), 5));
+                    fBoomOriginalAngles[i] = (float)Math.Acos(Math.Round((pOriginalBoomDrawingPoints[i].X * pPosY.X + pOriginalBoomDrawingPoints[i].Y * pPosY.Y) / (double)(fLengthPosY * fLengthOriginalBoomPointsToBoomRotationPoint[i]), 5));
                 }
                 // A point sitting on the pivot (0,0) has length 0, so the cosine divides 0 by 0
                 // and Acos returns NaN. A zero fLengthPosY does the same. The angle is then stored

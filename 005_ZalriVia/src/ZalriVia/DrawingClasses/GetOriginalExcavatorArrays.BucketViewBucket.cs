@@ -240,11 +240,11 @@ namespace ZalriVia.DrawingClasses
                     // The cosine is rounded to 5 decimals so float error cannot push it just past
                     // ±1, where Acos returns NaN. A point exactly at (0,0) has length 0, which
                     // gives NaN here.
-                    fBucketViewOriginalAngles[i] = 2 * (float)Math.PI - (float)Math.Acos(Math.Round((double)(pBucketViewOriginalBucketDrawingPoints[i].X * pPosY.X + pBucketViewOriginalBucketDrawingPoints[i].Y * pPosY.Y) / (double)(fLengthPosY * fLengthOriginalBucketViewPointsToRotationPoint[i]), 5));
+                    fBucketViewOriginalAngles[i] = 2 * (float)Math.PI - (float)Math.Acos(Math.Round((pBucketViewOriginalBucketDrawingPoints[i].X * pPosY.X + pBucketViewOriginalBucketDrawingPoints[i].Y * pPosY.Y) / (double)(fLengthPosY * fLengthOriginalBucketViewPointsToRotationPoint[i]), 5));
                 }
                 else
                 {
-                    fBucketViewOriginalAngles[i] = (float)Math.Acos(Math.Round((double)(pBucketViewOriginalBucketDrawingPoints[i].X * pPosY.X + pBucketViewOriginalBucketDrawingPoints[i].Y * pPosY.Y) / (double)(fLengthPosY * fLengthOriginalBucketViewPointsToRotationPoint[i]), 5));
+                    fBucketViewOriginalAngles[i] = (float)Math.Acos(Math.Round((pBucketViewOriginalBucketDrawingPoints[i].X * pPosY.X + pBucketViewOriginalBucketDrawingPoints[i].Y * pPosY.Y) / (double)(fLengthPosY * fLengthOriginalBucketViewPointsToRotationPoint[i]), 5));
                 }
                 #endregion
             }

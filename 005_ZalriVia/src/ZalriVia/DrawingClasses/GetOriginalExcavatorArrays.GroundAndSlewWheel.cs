@@ -91,7 +91,7 @@ namespace ZalriVia.DrawingClasses
                 {
                     fMachineGroundOriginalAngles[i] = 2 * (float)Math.PI - (float)Math.Acos(
                         Math.Round(
-                        (float)(pOriginalMachineGroundDrawingPoints[i].X * pPosY.X + pOriginalMachineGroundDrawingPoints[i].Y * pPosY.Y) / (fLengthPosY * fLengthOriginalMachineGroundPointsToMachineGroundRotationPoint[i])
+                        (pOriginalMachineGroundDrawingPoints[i].X * pPosY.X + pOriginalMachineGroundDrawingPoints[i].Y * pPosY.Y) / (fLengthPosY * fLengthOriginalMachineGroundPointsToMachineGroundRotationPoint[i])
                         , 5)
                         );
                 }
@@ -99,7 +99,7 @@ namespace ZalriVia.DrawingClasses
                 {
                     fMachineGroundOriginalAngles[i] = (float)Math.Acos(
                         Math.Round(
-                        (float)(pOriginalMachineGroundDrawingPoints[i].X * pPosY.X + pOriginalMachineGroundDrawingPoints[i].Y * pPosY.Y) / (fLengthPosY * fLengthOriginalMachineGroundPointsToMachineGroundRotationPoint[i])
+                        (pOriginalMachineGroundDrawingPoints[i].X * pPosY.X + pOriginalMachineGroundDrawingPoints[i].Y * pPosY.Y) / (fLengthPosY * fLengthOriginalMachineGroundPointsToMachineGroundRotationPoint[i])
                         , 5)
                         );
                 }
@@ -282,11 +282,11 @@ namespace ZalriVia.DrawingClasses
                         // the 0..π range of acos to a full turn measured from pPosY. For example,
                         // with pPosY = (0, -1), the point (-10, 0) gives acos(0) = π/2 and so an
                         // angle of 3π/2, while (10, 0) gives π/2.
-                        fSlewWheelOriginalAngles[i] = 2 * (float)Math.PI - (float)Math.Acos(Math.Round((float)(pOriginalSlewWheelDrawingPoints[i].X * pPosY.X + pOriginalSlewWheelDrawingPoints[i].Y * pPosY.Y) / (fLengthPosY * fLengthOriginalSlewWheelPointsToBeltRotationPoint[i]), 5));
+                        fSlewWheelOriginalAngles[i] = 2 * (float)Math.PI - (float)Math.Acos(Math.Round((pOriginalSlewWheelDrawingPoints[i].X * pPosY.X + pOriginalSlewWheelDrawingPoints[i].Y * pPosY.Y) / (fLengthPosY * fLengthOriginalSlewWheelPointsToBeltRotationPoint[i]), 5));
                     }
                     else
                     {
-                        fSlewWheelOriginalAngles[i] = (float)Math.Acos(Math.Round((float)(pOriginalSlewWheelDrawingPoints[i].X * pPosY.X + pOriginalSlewWheelDrawingPoints[i].Y * pPosY.Y) / (fLengthPosY * fLengthOriginalSlewWheelPointsToBeltRotationPoint[i]), 5));
+                        fSlewWheelOriginalAngles[i] = (float)Math.Acos(Math.Round((pOriginalSlewWheelDrawingPoints[i].X * pPosY.X + pOriginalSlewWheelDrawingPoints[i].Y * pPosY.Y) / (fLengthPosY * fLengthOriginalSlewWheelPointsToBeltRotationPoint[i]), 5));
                     }
                 }
                 // This catches the same NaN cases as the ground-line loop, for example a point at

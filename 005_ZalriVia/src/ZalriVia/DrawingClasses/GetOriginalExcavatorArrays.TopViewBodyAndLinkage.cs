@@ -78,13 +78,13 @@ namespace ZalriVia.DrawingClasses
                     // coordinates and float lengths can push the ratio a hair past ±1, where Acos
                     // returns NaN. A point sitting exactly at the origin has length 0, so the
                     // division gives NaN and so does the angle.
-                    fTopViewBodyOriginalAngles[i] = 2f * (float)Math.PI - (float)Math.Acos(Math.Round((double)(pTopViewOriginalBodyDrawingPoints[i].X * pPosY.X
+                    fTopViewBodyOriginalAngles[i] = 2f * (float)Math.PI - (float)Math.Acos(Math.Round((pTopViewOriginalBodyDrawingPoints[i].X * pPosY.X
                         + pTopViewOriginalBodyDrawingPoints[i].Y * pPosY.Y) /
                     (double)(fLengthPosY * fLengthOriginalTopViewBodyPointsToBeltRotationPoint[i]), 5));
                 }
                 else
                 {
-                    fTopViewBodyOriginalAngles[i] = (float)(Math.Acos(Math.Round((double)(pTopViewOriginalBodyDrawingPoints[i].X * pPosY.X +
+                    fTopViewBodyOriginalAngles[i] = (float)(Math.Acos(Math.Round((pTopViewOriginalBodyDrawingPoints[i].X * pPosY.X +
                         pTopViewOriginalBodyDrawingPoints[i].Y * pPosY.Y) /
                     (double)(fLengthPosY * fLengthOriginalTopViewBodyPointsToBeltRotationPoint[i]), 5)));
                 }
@@ -244,11 +244,11 @@ namespace ZalriVia.DrawingClasses
                 // angle covers the full circle.
                 if (iX < 0)
                 {
-                    fOriginalAngleTopViewArticBoomRotationPointToBeltRotationPoint = 2f * (float)Math.PI - (float)Math.Acos(Math.Round((double)(iX * pPosY.X + iY * pPosY.Y) / (double)(fLengthPosY * fLengthTopViewArticBoomRotationPointToBeltRotationPoint), 5));
+                    fOriginalAngleTopViewArticBoomRotationPointToBeltRotationPoint = 2f * (float)Math.PI - (float)Math.Acos(Math.Round((iX * pPosY.X + iY * pPosY.Y) / (double)(fLengthPosY * fLengthTopViewArticBoomRotationPointToBeltRotationPoint), 5));
                 }
                 else
                 {
-                    fOriginalAngleTopViewArticBoomRotationPointToBeltRotationPoint = (float)(Math.Acos(Math.Round((double)(iX * pPosY.X + iY * pPosY.Y) / (double)(fLengthPosY * fLengthTopViewArticBoomRotationPointToBeltRotationPoint), 5)));
+                    fOriginalAngleTopViewArticBoomRotationPointToBeltRotationPoint = (float)(Math.Acos(Math.Round((iX * pPosY.X + iY * pPosY.Y) / (double)(fLengthPosY * fLengthTopViewArticBoomRotationPointToBeltRotationPoint), 5)));
                 }
 
             }
@@ -276,11 +276,11 @@ namespace ZalriVia.DrawingClasses
             // is rounded to 5 decimals to keep it inside Acos's domain.
             if (iX < 0)
             {
-                fOriginalAngleTopViewArmRotationPointToBeltRotationPoint = 2f * (float)Math.PI - (float)Math.Acos(Math.Round((double)(iX * pPosY.X + iY * pPosY.Y) / (double)(fLengthPosY * fLengthTopViewArmRotationPointToBeltRotationPoint), 5));
+                fOriginalAngleTopViewArmRotationPointToBeltRotationPoint = 2f * (float)Math.PI - (float)Math.Acos(Math.Round((iX * pPosY.X + iY * pPosY.Y) / (double)(fLengthPosY * fLengthTopViewArmRotationPointToBeltRotationPoint), 5));
             }
             else
             {
-                fOriginalAngleTopViewArmRotationPointToBeltRotationPoint = (float)(Math.Acos(Math.Round((double)(iX * pPosY.X + iY * pPosY.Y) / (double)(fLengthPosY * fLengthTopViewArmRotationPointToBeltRotationPoint), 5)));
+                fOriginalAngleTopViewArmRotationPointToBeltRotationPoint = (float)(Math.Acos(Math.Round((iX * pPosY.X + iY * pPosY.Y) / (double)(fLengthPosY * fLengthTopViewArmRotationPointToBeltRotationPoint), 5)));
             }
         }
 
@@ -303,11 +303,11 @@ namespace ZalriVia.DrawingClasses
 
             if (iX < 0)
             {
-                fOriginalAngleTopViewBucketRotationPointToBeltRotationPoint = 2f * (float)Math.PI - (float)Math.Acos(Math.Round((double)(iX * pPosY.X + iY * pPosY.Y) / (double)(fLengthPosY * fLengthTopViewBucketRotationPointToBeltRotationPoint), 5));
+                fOriginalAngleTopViewBucketRotationPointToBeltRotationPoint = 2f * (float)Math.PI - (float)Math.Acos(Math.Round((iX * pPosY.X + iY * pPosY.Y) / (double)(fLengthPosY * fLengthTopViewBucketRotationPointToBeltRotationPoint), 5));
             }
             else
             {
-                fOriginalAngleTopViewBucketRotationPointToBeltRotationPoint = (float)(Math.Acos(Math.Round((double)(iX * pPosY.X + iY * pPosY.Y) / (double)(fLengthPosY * fLengthTopViewBucketRotationPointToBeltRotationPoint), 5)));
+                fOriginalAngleTopViewBucketRotationPointToBeltRotationPoint = (float)(Math.Acos(Math.Round((iX * pPosY.X + iY * pPosY.Y) / (double)(fLengthPosY * fLengthTopViewBucketRotationPointToBeltRotationPoint), 5)));
             }
         }
         #endregion

@@ -182,7 +182,7 @@ namespace ZalriVia.DrawingClasses
 
             // The stored setting is a meters-to-pixels factor read as an int, so fractional
             // factors cannot be stored.
-            fMeterEqualsPixels = mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage(mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage((float)mainMenuForm.ex.DigSet_ReturnIntValue(mainMenuForm.ex.ReturnPath_SharedDiggingSettings(7, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement)));
+            fMeterEqualsPixels = mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage(mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage(mainMenuForm.ex.DigSet_ReturnIntValue(mainMenuForm.ex.ReturnPath_SharedDiggingSettings(7, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement), mainMenuForm.ex.bLengthMeasurement)));
             // The scale is adapted to the current screen before any part length is converted with
             // it.
             fMeterEqualsPixels = SizeAndLocationClass.AdjustToScreenSize(fMeterEqualsPixels, false);

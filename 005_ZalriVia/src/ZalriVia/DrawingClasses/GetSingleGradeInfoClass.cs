@@ -403,8 +403,8 @@ namespace ZalriVia.DrawingClasses
                     // Atan2 of the Y difference over the X difference, in radians; the sin/cos
                     // split below turns this grade into its X and Z parts.
                     this.singleGradeStruct.Direction = (float)Math.Atan2(this.singleGradeStruct.SecondCoordinate.Y - this.singleGradeStruct.FirstPoint.Y, this.singleGradeStruct.SecondCoordinate.X - this.singleGradeStruct.FirstPoint.X);
-                    this.fGradeX = this.singleGradeStruct.Grade * (float)Math.Sin((double)this.singleGradeStruct.Direction);
-                    this.fGradeZ = this.singleGradeStruct.Grade * (float)Math.Cos((double)this.singleGradeStruct.Direction);
+                    this.fGradeX = this.singleGradeStruct.Grade * (float)Math.Sin(this.singleGradeStruct.Direction);
+                    this.fGradeZ = this.singleGradeStruct.Grade * (float)Math.Cos(this.singleGradeStruct.Direction);
                     break;
                 case TypeOfVectorSetup.Point_Direction_AndGrade:
                     // Here the stored grade is a percentage and the direction is in degrees, so
@@ -413,8 +413,8 @@ namespace ZalriVia.DrawingClasses
                     this.singleGradeStruct.Grade = this.singleGradeStruct.Grade / 100.0f;
                     // 0.01745329 is pi / 180, degrees to radians.
                     this.singleGradeStruct.Direction = this.singleGradeStruct.Direction * 0.01745329f;
-                    this.fGradeX = this.singleGradeStruct.Grade * (float)Math.Sin((double)this.singleGradeStruct.Direction);
-                    this.fGradeZ = this.singleGradeStruct.Grade * (float)Math.Cos((double)this.singleGradeStruct.Direction);
+                    this.fGradeX = this.singleGradeStruct.Grade * (float)Math.Sin(this.singleGradeStruct.Direction);
+                    this.fGradeZ = this.singleGradeStruct.Grade * (float)Math.Cos(this.singleGradeStruct.Direction);
                
                     break;
                 // Any other setup type leaves Grade, Direction, fGradeX and fGradeZ as read, so

@@ -280,7 +280,7 @@ namespace ZalriVia.DrawingClasses
             this.xmlMapInfo.surfaceArray[0].zalriViaTriangels = toAddZalriViaTriangle.GetArray();
             for (int i = 0; i < this.xmlMapInfo.surfaceArray[0].vPointsArray.Length; i++)
             {
-                this.xmlMapInfo.surfaceArray[0].vPointsArray[i].TransformCoordinate(Microsoft.DirectX.Matrix.RotationX(-(float)Math.Atan((double)this.trenchStruct.Grade)));
+                this.xmlMapInfo.surfaceArray[0].vPointsArray[i].TransformCoordinate(Microsoft.DirectX.Matrix.RotationX(-(float)Math.Atan(this.trenchStruct.Grade)));
                 this.xmlMapInfo.surfaceArray[0].vPointsArray[i].Add(new Vector3((float)this.trenchStruct.FirstPoint.X, (float)this.trenchStruct.FirstPoint.Y, (float)this.trenchStruct.FirstPoint.Z));
             }
             #endregion

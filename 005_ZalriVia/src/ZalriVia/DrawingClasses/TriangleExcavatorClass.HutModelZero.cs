@@ -44,29 +44,29 @@ namespace ZalriVia.DrawingClasses
                     // fBucketFront. For example, with a height of 3 and fBucketFront of 0.5, the
                     // levels are 0.5, 1.5 and 2.5. Depths run from -0.3 to -1.0 times
                     // fLengthDoser. With a length of 4, that is -1.2 down to -4.
-                    Vector3 vector1 = new Vector3(-this.fDoserWidth * 0.6f, (float)(1.0 / 3.0 * (double)this.fHeightDoser - (double)this.fBucketFront), -this.fLengthDoser * 0.3f);
+                    Vector3 vector1 = new Vector3(-this.fDoserWidth * 0.6f, (float)(1.0 / 3.0 * this.fHeightDoser - this.fBucketFront), -this.fLengthDoser * 0.3f);
                     toAddExcavatorCoordinateIncoming.Add(vector1, hut);
-                    Vector3 vector2 = new Vector3(-this.fDoserWidth * 0.6f, (float)(2.0 / 3.0 * (double)this.fHeightDoser - (double)this.fBucketFront), -this.fLengthDoser * 0.3f);
+                    Vector3 vector2 = new Vector3(-this.fDoserWidth * 0.6f, (float)(2.0 / 3.0 * this.fHeightDoser - this.fBucketFront), -this.fLengthDoser * 0.3f);
                     toAddExcavatorCoordinateIncoming.Add(vector2, hut);
-                    Vector3 vector3 = new Vector3(-this.fDoserWidth * 0.6f, (float)(2.0 / 3.0 * (double)this.fHeightDoser - (double)this.fBucketFront), -this.fLengthDoser * 0.6f);
+                    Vector3 vector3 = new Vector3(-this.fDoserWidth * 0.6f, (float)(2.0 / 3.0 * this.fHeightDoser - this.fBucketFront), -this.fLengthDoser * 0.6f);
                     toAddExcavatorCoordinateIncoming.Add(vector3, hut);
                     Vector3 vector4 = new Vector3(-this.fDoserWidth * 0.6f, this.fHeightDoser - this.fBucketFront, -this.fLengthDoser * 0.65f);
                     toAddExcavatorCoordinateIncoming.Add(vector4, hut);
                     Vector3 vector5 = new Vector3(-this.fDoserWidth * 0.6f, this.fHeightDoser - this.fBucketFront, -this.fLengthDoser * 0.9f);
                     toAddExcavatorCoordinateIncoming.Add(vector5, hut);
-                    Vector3 vector6 = new Vector3(-this.fDoserWidth * 0.6f, (float)(1.0 / 3.0 * (double)this.fHeightDoser - (double)this.fBucketFront), -this.fLengthDoser * 1f);
+                    Vector3 vector6 = new Vector3(-this.fDoserWidth * 0.6f, (float)(1.0 / 3.0 * this.fHeightDoser - this.fBucketFront), -this.fLengthDoser * 1f);
                     toAddExcavatorCoordinateIncoming.Add(vector6, hut);
-                    Vector3 vector7 = new Vector3(this.fDoserWidth * 0.6f, (float)(1.0 / 3.0 * (double)this.fHeightDoser - (double)this.fBucketFront), -this.fLengthDoser * 0.3f);
+                    Vector3 vector7 = new Vector3(this.fDoserWidth * 0.6f, (float)(1.0 / 3.0 * this.fHeightDoser - this.fBucketFront), -this.fLengthDoser * 0.3f);
                     toAddExcavatorCoordinateIncoming.Add(vector7, hut);
-                    Vector3 vector8 = new Vector3(this.fDoserWidth * 0.6f, (float)(2.0 / 3.0 * (double)this.fHeightDoser - (double)this.fBucketFront), -this.fLengthDoser * 0.3f);
+                    Vector3 vector8 = new Vector3(this.fDoserWidth * 0.6f, (float)(2.0 / 3.0 * this.fHeightDoser - this.fBucketFront), -this.fLengthDoser * 0.3f);
                     toAddExcavatorCoordinateIncoming.Add(vector8, hut);
-                    Vector3 vector9 = new Vector3(this.fDoserWidth * 0.6f, (float)(2.0 / 3.0 * (double)this.fHeightDoser - (double)this.fBucketFront), -this.fLengthDoser * 0.6f);
+                    Vector3 vector9 = new Vector3(this.fDoserWidth * 0.6f, (float)(2.0 / 3.0 * this.fHeightDoser - this.fBucketFront), -this.fLengthDoser * 0.6f);
                     toAddExcavatorCoordinateIncoming.Add(vector9, hut);
                     Vector3 vector10 = new Vector3(this.fDoserWidth * 0.6f, this.fHeightDoser - this.fBucketFront, -this.fLengthDoser * 0.65f);
                     toAddExcavatorCoordinateIncoming.Add(vector10, hut);
                     Vector3 vector11 = new Vector3(this.fDoserWidth * 0.6f, this.fHeightDoser - this.fBucketFront, -this.fLengthDoser * 0.9f);
                     toAddExcavatorCoordinateIncoming.Add(vector11, hut);
-                    Vector3 vector12 = new Vector3(this.fDoserWidth * 0.6f, (float)(1.0 / 3.0 * (double)this.fHeightDoser - (double)this.fBucketFront), -this.fLengthDoser * 1f);
+                    Vector3 vector12 = new Vector3(this.fDoserWidth * 0.6f, (float)(1.0 / 3.0 * this.fHeightDoser - this.fBucketFront), -this.fLengthDoser * 1f);
                     toAddExcavatorCoordinateIncoming.Add(vector12, hut);
                     // Side walls: each of the 5 gaps between neighbouring outline points becomes a
                     // quad spanning left and right, split into two triangles (i, i+6, i+1) and
@@ -140,29 +140,29 @@ namespace ZalriVia.DrawingClasses
                 // down to 0, placing the cab in front of the origin rather than behind it.
                 case GNSSMode.DoserWithAntennasOnRoof:
                 case GNSSMode.DoserWithAntennasOnRoofDemo:
-                    Vector3 vector13 = new Vector3(-this.fDoserWidth * 0.6f, (float)(1.0 / 3.0 * (double)this.fHeightDoser - (double)this.fBoomOff_YLength), 1f * this.fLengthDoser - this.fLengthDoser * 0.3f);
+                    Vector3 vector13 = new Vector3(-this.fDoserWidth * 0.6f, (float)(1.0 / 3.0 * this.fHeightDoser - this.fBoomOff_YLength), 1f * this.fLengthDoser - this.fLengthDoser * 0.3f);
                     toAddExcavatorCoordinateIncoming.Add(vector13, hut);
-                    Vector3 vector14 = new Vector3(-this.fDoserWidth * 0.6f, (float)(2.0 / 3.0 * (double)this.fHeightDoser - (double)this.fBoomOff_YLength), 1f * this.fLengthDoser - this.fLengthDoser * 0.3f);
+                    Vector3 vector14 = new Vector3(-this.fDoserWidth * 0.6f, (float)(2.0 / 3.0 * this.fHeightDoser - this.fBoomOff_YLength), 1f * this.fLengthDoser - this.fLengthDoser * 0.3f);
                     toAddExcavatorCoordinateIncoming.Add(vector14, hut);
-                    Vector3 vector15 = new Vector3(-this.fDoserWidth * 0.6f, (float)(2.0 / 3.0 * (double)this.fHeightDoser - (double)this.fBoomOff_YLength), 1f * this.fLengthDoser - this.fLengthDoser * 0.6f);
+                    Vector3 vector15 = new Vector3(-this.fDoserWidth * 0.6f, (float)(2.0 / 3.0 * this.fHeightDoser - this.fBoomOff_YLength), 1f * this.fLengthDoser - this.fLengthDoser * 0.6f);
                     toAddExcavatorCoordinateIncoming.Add(vector15, hut);
                     Vector3 vector16 = new Vector3(-this.fDoserWidth * 0.6f, this.fHeightDoser - this.fBoomOff_YLength, 1f * this.fLengthDoser - this.fLengthDoser * 0.65f);
                     toAddExcavatorCoordinateIncoming.Add(vector16, hut);
                     Vector3 vector17 = new Vector3(-this.fDoserWidth * 0.6f, this.fHeightDoser - this.fBoomOff_YLength, 1f * this.fLengthDoser - this.fLengthDoser * 0.9f);
                     toAddExcavatorCoordinateIncoming.Add(vector17, hut);
-                    Vector3 vector18 = new Vector3(-this.fDoserWidth * 0.6f, (float)(1.0 / 3.0 * (double)this.fHeightDoser - (double)this.fBoomOff_YLength), 1f * this.fLengthDoser - this.fLengthDoser * 1f);
+                    Vector3 vector18 = new Vector3(-this.fDoserWidth * 0.6f, (float)(1.0 / 3.0 * this.fHeightDoser - this.fBoomOff_YLength), 1f * this.fLengthDoser - this.fLengthDoser * 1f);
                     toAddExcavatorCoordinateIncoming.Add(vector18, hut);
-                    Vector3 vector19 = new Vector3(this.fDoserWidth * 0.6f, (float)(1.0 / 3.0 * (double)this.fHeightDoser - (double)this.fBoomOff_YLength), 1f * this.fLengthDoser - this.fLengthDoser * 0.3f);
+                    Vector3 vector19 = new Vector3(this.fDoserWidth * 0.6f, (float)(1.0 / 3.0 * this.fHeightDoser - this.fBoomOff_YLength), 1f * this.fLengthDoser - this.fLengthDoser * 0.3f);
                     toAddExcavatorCoordinateIncoming.Add(vector19, hut);
-                    Vector3 vector20 = new Vector3(this.fDoserWidth * 0.6f, (float)(2.0 / 3.0 * (double)this.fHeightDoser - (double)this.fBoomOff_YLength), 1f * this.fLengthDoser - this.fLengthDoser * 0.3f);
+                    Vector3 vector20 = new Vector3(this.fDoserWidth * 0.6f, (float)(2.0 / 3.0 * this.fHeightDoser - this.fBoomOff_YLength), 1f * this.fLengthDoser - this.fLengthDoser * 0.3f);
                     toAddExcavatorCoordinateIncoming.Add(vector20, hut);
-                    Vector3 vector21 = new Vector3(this.fDoserWidth * 0.6f, (float)(2.0 / 3.0 * (double)this.fHeightDoser - (double)this.fBoomOff_YLength), 1f * this.fLengthDoser - this.fLengthDoser * 0.6f);
+                    Vector3 vector21 = new Vector3(this.fDoserWidth * 0.6f, (float)(2.0 / 3.0 * this.fHeightDoser - this.fBoomOff_YLength), 1f * this.fLengthDoser - this.fLengthDoser * 0.6f);
                     toAddExcavatorCoordinateIncoming.Add(vector21, hut);
                     Vector3 vector22 = new Vector3(this.fDoserWidth * 0.6f, this.fHeightDoser - this.fBoomOff_YLength, 1f * this.fLengthDoser - this.fLengthDoser * 0.65f);
                     toAddExcavatorCoordinateIncoming.Add(vector22, hut);
                     Vector3 vector23 = new Vector3(this.fDoserWidth * 0.6f, this.fHeightDoser - this.fBoomOff_YLength, 1f * this.fLengthDoser - this.fLengthDoser * 0.9f);
                     toAddExcavatorCoordinateIncoming.Add(vector23, hut);
-                    Vector3 vector24 = new Vector3(this.fDoserWidth * 0.6f, (float)(1.0 / 3.0 * (double)this.fHeightDoser - (double)this.fBoomOff_YLength), 1f * this.fLengthDoser - this.fLengthDoser * 1f);
+                    Vector3 vector24 = new Vector3(this.fDoserWidth * 0.6f, (float)(1.0 / 3.0 * this.fHeightDoser - this.fBoomOff_YLength), 1f * this.fLengthDoser - this.fLengthDoser * 1f);
                     toAddExcavatorCoordinateIncoming.Add(vector24, hut);
                     // The index offsets here must stay at 6, 7 and 11 because the point layout is
                     // unchanged from the plain dozer case.
@@ -223,29 +223,29 @@ namespace ZalriVia.DrawingClasses
                 // to 0. With L = 4, that is -2.8 up to 0.
                 case GNSSMode.DoserWithAntennasOnRoofWithBackTool:
                 case GNSSMode.DoserWithAntennasOnRoofWithBackToolDemo:
-                    Vector3 vector25 = new Vector3(-this.fDoserWidth * 0.6f, (float)(1.0 / 3.0 * (double)this.fHeightDoser), -1f * this.fLengthDoser + this.fLengthDoser * 0.3f);
+                    Vector3 vector25 = new Vector3(-this.fDoserWidth * 0.6f, (float)(1.0 / 3.0 * this.fHeightDoser), -1f * this.fLengthDoser + this.fLengthDoser * 0.3f);
                     toAddExcavatorCoordinateIncoming.Add(vector25, hut);
-                    Vector3 vector26 = new Vector3(-this.fDoserWidth * 0.6f, (float)(2.0 / 3.0 * (double)this.fHeightDoser), -1f * this.fLengthDoser + this.fLengthDoser * 0.3f);
+                    Vector3 vector26 = new Vector3(-this.fDoserWidth * 0.6f, (float)(2.0 / 3.0 * this.fHeightDoser), -1f * this.fLengthDoser + this.fLengthDoser * 0.3f);
                     toAddExcavatorCoordinateIncoming.Add(vector26, hut);
-                    Vector3 vector27 = new Vector3(-this.fDoserWidth * 0.6f, (float)(2.0 / 3.0 * (double)this.fHeightDoser), -1f * this.fLengthDoser + this.fLengthDoser * 0.6f);
+                    Vector3 vector27 = new Vector3(-this.fDoserWidth * 0.6f, (float)(2.0 / 3.0 * this.fHeightDoser), -1f * this.fLengthDoser + this.fLengthDoser * 0.6f);
                     toAddExcavatorCoordinateIncoming.Add(vector27, hut);
                     Vector3 vector28 = new Vector3(-this.fDoserWidth * 0.6f, this.fHeightDoser, -1f * this.fLengthDoser + this.fLengthDoser * 0.65f);
                     toAddExcavatorCoordinateIncoming.Add(vector28, hut);
                     Vector3 vector29 = new Vector3(-this.fDoserWidth * 0.6f, this.fHeightDoser, -1f * this.fLengthDoser + this.fLengthDoser * 0.9f);
                     toAddExcavatorCoordinateIncoming.Add(vector29, hut);
-                    Vector3 vector30 = new Vector3(-this.fDoserWidth * 0.6f, (float)(1.0 / 3.0 * (double)this.fHeightDoser), -1f * this.fLengthDoser + this.fLengthDoser * 1f);
+                    Vector3 vector30 = new Vector3(-this.fDoserWidth * 0.6f, (float)(1.0 / 3.0 * this.fHeightDoser), -1f * this.fLengthDoser + this.fLengthDoser * 1f);
                     toAddExcavatorCoordinateIncoming.Add(vector30, hut);
-                    Vector3 vector31 = new Vector3(this.fDoserWidth * 0.6f, (float)(1.0 / 3.0 * (double)this.fHeightDoser), -1f * this.fLengthDoser + this.fLengthDoser * 0.3f);
+                    Vector3 vector31 = new Vector3(this.fDoserWidth * 0.6f, (float)(1.0 / 3.0 * this.fHeightDoser), -1f * this.fLengthDoser + this.fLengthDoser * 0.3f);
                     toAddExcavatorCoordinateIncoming.Add(vector31, hut);
-                    Vector3 vector32 = new Vector3(this.fDoserWidth * 0.6f, (float)(2.0 / 3.0 * (double)this.fHeightDoser), -1f * this.fLengthDoser + this.fLengthDoser * 0.3f);
+                    Vector3 vector32 = new Vector3(this.fDoserWidth * 0.6f, (float)(2.0 / 3.0 * this.fHeightDoser), -1f * this.fLengthDoser + this.fLengthDoser * 0.3f);
                     toAddExcavatorCoordinateIncoming.Add(vector32, hut);
-                    Vector3 vector33 = new Vector3(this.fDoserWidth * 0.6f, (float)(2.0 / 3.0 * (double)this.fHeightDoser), -1f * this.fLengthDoser + this.fLengthDoser * 0.6f);
+                    Vector3 vector33 = new Vector3(this.fDoserWidth * 0.6f, (float)(2.0 / 3.0 * this.fHeightDoser), -1f * this.fLengthDoser + this.fLengthDoser * 0.6f);
                     toAddExcavatorCoordinateIncoming.Add(vector33, hut);
                     Vector3 vector34 = new Vector3(this.fDoserWidth * 0.6f, this.fHeightDoser, -1f * this.fLengthDoser + this.fLengthDoser * 0.65f);
                     toAddExcavatorCoordinateIncoming.Add(vector34, hut);
                     Vector3 vector35 = new Vector3(this.fDoserWidth * 0.6f, this.fHeightDoser, -1f * this.fLengthDoser + this.fLengthDoser * 0.9f);
                     toAddExcavatorCoordinateIncoming.Add(vector35, hut);
-                    Vector3 vector36 = new Vector3(this.fDoserWidth * 0.6f, (float)(1.0 / 3.0 * (double)this.fHeightDoser), -1f * this.fLengthDoser + this.fLengthDoser * 1f);
+                    Vector3 vector36 = new Vector3(this.fDoserWidth * 0.6f, (float)(1.0 / 3.0 * this.fHeightDoser), -1f * this.fLengthDoser + this.fLengthDoser * 1f);
                     toAddExcavatorCoordinateIncoming.Add(vector36, hut);
                     // Same side-wall strip as the other dozer cases. It relies on the
                     // 6-point-per-side layout added just above.
@@ -306,29 +306,29 @@ namespace ZalriVia.DrawingClasses
                 // the cab sits wholly ahead of the origin.
                 case GNSSMode.DoserWithAntennasOnBackTool:
                 case GNSSMode.DoserWithAntennasOnBackToolDemo:
-                    Vector3 vector37 = new Vector3(-this.fDoserWidth * 0.6f, (float)(1.0 / 3.0 * (double)this.fHeightDoser - (double)this.fBucketFront), 1.3f * this.fLengthDoser - this.fLengthDoser * 0.3f);
+                    Vector3 vector37 = new Vector3(-this.fDoserWidth * 0.6f, (float)(1.0 / 3.0 * this.fHeightDoser - this.fBucketFront), 1.3f * this.fLengthDoser - this.fLengthDoser * 0.3f);
                     toAddExcavatorCoordinateIncoming.Add(vector37, hut);
-                    Vector3 vector38 = new Vector3(-this.fDoserWidth * 0.6f, (float)(2.0 / 3.0 * (double)this.fHeightDoser - (double)this.fBucketFront), 1.3f * this.fLengthDoser - this.fLengthDoser * 0.3f);
+                    Vector3 vector38 = new Vector3(-this.fDoserWidth * 0.6f, (float)(2.0 / 3.0 * this.fHeightDoser - this.fBucketFront), 1.3f * this.fLengthDoser - this.fLengthDoser * 0.3f);
                     toAddExcavatorCoordinateIncoming.Add(vector38, hut);
-                    Vector3 vector39 = new Vector3(-this.fDoserWidth * 0.6f, (float)(2.0 / 3.0 * (double)this.fHeightDoser - (double)this.fBucketFront), 1.3f * this.fLengthDoser - this.fLengthDoser * 0.6f);
+                    Vector3 vector39 = new Vector3(-this.fDoserWidth * 0.6f, (float)(2.0 / 3.0 * this.fHeightDoser - this.fBucketFront), 1.3f * this.fLengthDoser - this.fLengthDoser * 0.6f);
                     toAddExcavatorCoordinateIncoming.Add(vector39, hut);
                     Vector3 vector40 = new Vector3(-this.fDoserWidth * 0.6f, this.fHeightDoser - this.fBucketFront, 1.3f * this.fLengthDoser - this.fLengthDoser * 0.65f);
                     toAddExcavatorCoordinateIncoming.Add(vector40, hut);
                     Vector3 vector41 = new Vector3(-this.fDoserWidth * 0.6f, this.fHeightDoser - this.fBucketFront, 1.3f * this.fLengthDoser - this.fLengthDoser * 0.9f);
                     toAddExcavatorCoordinateIncoming.Add(vector41, hut);
-                    Vector3 vector42 = new Vector3(-this.fDoserWidth * 0.6f, (float)(1.0 / 3.0 * (double)this.fHeightDoser - (double)this.fBucketFront), 1.3f * this.fLengthDoser - this.fLengthDoser * 1f);
+                    Vector3 vector42 = new Vector3(-this.fDoserWidth * 0.6f, (float)(1.0 / 3.0 * this.fHeightDoser - this.fBucketFront), 1.3f * this.fLengthDoser - this.fLengthDoser * 1f);
                     toAddExcavatorCoordinateIncoming.Add(vector42, hut);
-                    Vector3 vector43 = new Vector3(this.fDoserWidth * 0.6f, (float)(1.0 / 3.0 * (double)this.fHeightDoser - (double)this.fBucketFront), 1.3f * this.fLengthDoser - this.fLengthDoser * 0.3f);
+                    Vector3 vector43 = new Vector3(this.fDoserWidth * 0.6f, (float)(1.0 / 3.0 * this.fHeightDoser - this.fBucketFront), 1.3f * this.fLengthDoser - this.fLengthDoser * 0.3f);
                     toAddExcavatorCoordinateIncoming.Add(vector43, hut);
-                    Vector3 vector44 = new Vector3(this.fDoserWidth * 0.6f, (float)(2.0 / 3.0 * (double)this.fHeightDoser - (double)this.fBucketFront), 1.3f * this.fLengthDoser - this.fLengthDoser * 0.3f);
+                    Vector3 vector44 = new Vector3(this.fDoserWidth * 0.6f, (float)(2.0 / 3.0 * this.fHeightDoser - this.fBucketFront), 1.3f * this.fLengthDoser - this.fLengthDoser * 0.3f);
                     toAddExcavatorCoordinateIncoming.Add(vector44, hut);
-                    Vector3 vector45 = new Vector3(this.fDoserWidth * 0.6f, (float)(2.0 / 3.0 * (double)this.fHeightDoser - (double)this.fBucketFront), 1.3f * this.fLengthDoser - this.fLengthDoser * 0.6f);
+                    Vector3 vector45 = new Vector3(this.fDoserWidth * 0.6f, (float)(2.0 / 3.0 * this.fHeightDoser - this.fBucketFront), 1.3f * this.fLengthDoser - this.fLengthDoser * 0.6f);
                     toAddExcavatorCoordinateIncoming.Add(vector45, hut);
                     Vector3 vector46 = new Vector3(this.fDoserWidth * 0.6f, this.fHeightDoser - this.fBucketFront, 1.3f * this.fLengthDoser - this.fLengthDoser * 0.65f);
                     toAddExcavatorCoordinateIncoming.Add(vector46, hut);
                     Vector3 vector47 = new Vector3(this.fDoserWidth * 0.6f, this.fHeightDoser - this.fBucketFront, 1.3f * this.fLengthDoser - this.fLengthDoser * 0.9f);
                     toAddExcavatorCoordinateIncoming.Add(vector47, hut);
-                    Vector3 vector48 = new Vector3(this.fDoserWidth * 0.6f, (float)(1.0 / 3.0 * (double)this.fHeightDoser - (double)this.fBucketFront), 1.3f * this.fLengthDoser - this.fLengthDoser * 1f);
+                    Vector3 vector48 = new Vector3(this.fDoserWidth * 0.6f, (float)(1.0 / 3.0 * this.fHeightDoser - this.fBucketFront), 1.3f * this.fLengthDoser - this.fLengthDoser * 1f);
                     toAddExcavatorCoordinateIncoming.Add(vector48, hut);
                     // Same strip, cap and fan pattern as the other dozer layouts. Changing a point
                     // here requires the same change to its mirrored partner 6 indices later.
@@ -567,41 +567,41 @@ namespace ZalriVia.DrawingClasses
                     // below 1 therefore lies below the origin and a factor above 1 lies above it.
                     // With B = 2, the factor 0.5694 gives about -0.861 and the factor 1.4375 gives
                     // 0.875.
-                    Vector3 vector73 = new Vector3(-this.fBelt_Side_Adjusted, (float)(0.5694444476068024 * (double)this.fBoomOff_YLength - (double)this.fBoomOff_YLength), 0.4513889010747274f * this.fBoomOff_YLength);
+                    Vector3 vector73 = new Vector3(-this.fBelt_Side_Adjusted, (float)(0.5694444476068024 * this.fBoomOff_YLength - this.fBoomOff_YLength), 0.4513889010747274f * this.fBoomOff_YLength);
                     toAddExcavatorCoordinateIncoming.Add(vector73, hut);
-                    Vector3 vector74 = new Vector3(-this.fBelt_Side_Adjusted, (float)(0.5694444476068024 * (double)this.fBoomOff_YLength - (double)this.fBoomOff_YLength), -1.652777775658533f * this.fBoomOff_YLength);
+                    Vector3 vector74 = new Vector3(-this.fBelt_Side_Adjusted, (float)(0.5694444476068024 * this.fBoomOff_YLength - this.fBoomOff_YLength), -1.652777775658533f * this.fBoomOff_YLength);
                     toAddExcavatorCoordinateIncoming.Add(vector74, hut);
-                    Vector3 vector75 = new Vector3(-this.fBelt_Side_Adjusted, (float)(0.6041666666977824 * (double)this.fBoomOff_YLength - (double)this.fBoomOff_YLength), -1.673611076270742f * this.fBoomOff_YLength);
+                    Vector3 vector75 = new Vector3(-this.fBelt_Side_Adjusted, (float)(0.6041666666977824 * this.fBoomOff_YLength - this.fBoomOff_YLength), -1.673611076270742f * this.fBoomOff_YLength);
                     toAddExcavatorCoordinateIncoming.Add(vector75, hut);
-                    Vector3 vector76 = new Vector3(-this.fBelt_Side_Adjusted, (float)(0.9861111110700671 * (double)this.fBoomOff_YLength - (double)this.fBoomOff_YLength), -1.631944444245323f * this.fBoomOff_YLength);
+                    Vector3 vector76 = new Vector3(-this.fBelt_Side_Adjusted, (float)(0.9861111110700671 * this.fBoomOff_YLength - this.fBoomOff_YLength), -1.631944444245323f * this.fBoomOff_YLength);
                     toAddExcavatorCoordinateIncoming.Add(vector76, hut);
-                    Vector3 vector77 = new Vector3(-this.fBelt_Side_Adjusted, (float)(1.083333333373538 * (double)this.fBoomOff_YLength - (double)this.fBoomOff_YLength), -1.597222222213885f * this.fBoomOff_YLength);
+                    Vector3 vector77 = new Vector3(-this.fBelt_Side_Adjusted, (float)(1.083333333373538 * this.fBoomOff_YLength - this.fBoomOff_YLength), -1.597222222213885f * this.fBoomOff_YLength);
                     toAddExcavatorCoordinateIncoming.Add(vector77, hut);
-                    Vector3 vector78 = new Vector3(-this.fBelt_Side_Adjusted, (float)(1.083333333373538 * (double)this.fBoomOff_YLength - (double)this.fBoomOff_YLength), -0.1458333335114448f * this.fBoomOff_YLength);
+                    Vector3 vector78 = new Vector3(-this.fBelt_Side_Adjusted, (float)(1.083333333373538 * this.fBoomOff_YLength - this.fBoomOff_YLength), -0.1458333335114448f * this.fBoomOff_YLength);
                     toAddExcavatorCoordinateIncoming.Add(vector78, hut);
-                    Vector3 vector79 = new Vector3(-this.fBelt_Side_Adjusted, (float)(1.437499999883585 * (double)this.fBoomOff_YLength - (double)this.fBoomOff_YLength), -0.1249999997089617f * this.fBoomOff_YLength);
+                    Vector3 vector79 = new Vector3(-this.fBelt_Side_Adjusted, (float)(1.437499999883585 * this.fBoomOff_YLength - this.fBoomOff_YLength), -0.1249999997089617f * this.fBoomOff_YLength);
                     toAddExcavatorCoordinateIncoming.Add(vector79, hut);
-                    Vector3 vector80 = new Vector3(-this.fBelt_Side_Adjusted, (float)(1.437499999883585 * (double)this.fBoomOff_YLength - (double)this.fBoomOff_YLength), 0.2847222217952278f * this.fBoomOff_YLength);
+                    Vector3 vector80 = new Vector3(-this.fBelt_Side_Adjusted, (float)(1.437499999883585 * this.fBoomOff_YLength - this.fBoomOff_YLength), 0.2847222217952278f * this.fBoomOff_YLength);
                     toAddExcavatorCoordinateIncoming.Add(vector80, hut);
-                    Vector3 vector81 = new Vector3(-this.fBelt_Side_Adjusted, (float)(0.9652777774934471 * (double)this.fBoomOff_YLength - (double)this.fBoomOff_YLength), 0.4513889010747274f * this.fBoomOff_YLength);
+                    Vector3 vector81 = new Vector3(-this.fBelt_Side_Adjusted, (float)(0.9652777774934471 * this.fBoomOff_YLength - this.fBoomOff_YLength), 0.4513889010747274f * this.fBoomOff_YLength);
                     toAddExcavatorCoordinateIncoming.Add(vector81, hut);
-                    Vector3 vector82 = new Vector3(this.fBelt_Side_Adjusted, (float)(0.5694444476068024 * (double)this.fBoomOff_YLength - (double)this.fBoomOff_YLength), 0.4513889010747274f * this.fBoomOff_YLength);
+                    Vector3 vector82 = new Vector3(this.fBelt_Side_Adjusted, (float)(0.5694444476068024 * this.fBoomOff_YLength - this.fBoomOff_YLength), 0.4513889010747274f * this.fBoomOff_YLength);
                     toAddExcavatorCoordinateIncoming.Add(vector82, hut);
-                    Vector3 vector83 = new Vector3(this.fBelt_Side_Adjusted, (float)(0.5694444476068024 * (double)this.fBoomOff_YLength - (double)this.fBoomOff_YLength), -1.652777775658533f * this.fBoomOff_YLength);
+                    Vector3 vector83 = new Vector3(this.fBelt_Side_Adjusted, (float)(0.5694444476068024 * this.fBoomOff_YLength - this.fBoomOff_YLength), -1.652777775658533f * this.fBoomOff_YLength);
                     toAddExcavatorCoordinateIncoming.Add(vector83, hut);
-                    Vector3 vector84 = new Vector3(this.fBelt_Side_Adjusted, (float)(0.6041666666977824 * (double)this.fBoomOff_YLength - (double)this.fBoomOff_YLength), -1.673611076270742f * this.fBoomOff_YLength);
+                    Vector3 vector84 = new Vector3(this.fBelt_Side_Adjusted, (float)(0.6041666666977824 * this.fBoomOff_YLength - this.fBoomOff_YLength), -1.673611076270742f * this.fBoomOff_YLength);
                     toAddExcavatorCoordinateIncoming.Add(vector84, hut);
-                    Vector3 vector85 = new Vector3(this.fBelt_Side_Adjusted, (float)(0.9861111110700671 * (double)this.fBoomOff_YLength - (double)this.fBoomOff_YLength), -1.631944444245323f * this.fBoomOff_YLength);
+                    Vector3 vector85 = new Vector3(this.fBelt_Side_Adjusted, (float)(0.9861111110700671 * this.fBoomOff_YLength - this.fBoomOff_YLength), -1.631944444245323f * this.fBoomOff_YLength);
                     toAddExcavatorCoordinateIncoming.Add(vector85, hut);
-                    Vector3 vector86 = new Vector3(this.fBelt_Side_Adjusted, (float)(1.083333333373538 * (double)this.fBoomOff_YLength - (double)this.fBoomOff_YLength), -1.597222222213885f * this.fBoomOff_YLength);
+                    Vector3 vector86 = new Vector3(this.fBelt_Side_Adjusted, (float)(1.083333333373538 * this.fBoomOff_YLength - this.fBoomOff_YLength), -1.597222222213885f * this.fBoomOff_YLength);
                     toAddExcavatorCoordinateIncoming.Add(vector86, hut);
-                    Vector3 vector87 = new Vector3(this.fBelt_Side_Adjusted, (float)(1.083333333373538 * (double)this.fBoomOff_YLength - (double)this.fBoomOff_YLength), -0.1458333335114448f * this.fBoomOff_YLength);
+                    Vector3 vector87 = new Vector3(this.fBelt_Side_Adjusted, (float)(1.083333333373538 * this.fBoomOff_YLength - this.fBoomOff_YLength), -0.1458333335114448f * this.fBoomOff_YLength);
                     toAddExcavatorCoordinateIncoming.Add(vector87, hut);
-                    Vector3 vector88 = new Vector3(this.fBelt_Side_Adjusted, (float)(1.437499999883585 * (double)this.fBoomOff_YLength - (double)this.fBoomOff_YLength), -0.1249999997089617f * this.fBoomOff_YLength);
+                    Vector3 vector88 = new Vector3(this.fBelt_Side_Adjusted, (float)(1.437499999883585 * this.fBoomOff_YLength - this.fBoomOff_YLength), -0.1249999997089617f * this.fBoomOff_YLength);
                     toAddExcavatorCoordinateIncoming.Add(vector88, hut);
-                    Vector3 vector89 = new Vector3(this.fBelt_Side_Adjusted, (float)(1.437499999883585 * (double)this.fBoomOff_YLength - (double)this.fBoomOff_YLength), 0.2847222217952278f * this.fBoomOff_YLength);
+                    Vector3 vector89 = new Vector3(this.fBelt_Side_Adjusted, (float)(1.437499999883585 * this.fBoomOff_YLength - this.fBoomOff_YLength), 0.2847222217952278f * this.fBoomOff_YLength);
                     toAddExcavatorCoordinateIncoming.Add(vector89, hut);
-                    Vector3 vector90 = new Vector3(this.fBelt_Side_Adjusted, (float)(0.9652777774934471 * (double)this.fBoomOff_YLength - (double)this.fBoomOff_YLength), 0.4513889010747274f * this.fBoomOff_YLength);
+                    Vector3 vector90 = new Vector3(this.fBelt_Side_Adjusted, (float)(0.9652777774934471 * this.fBoomOff_YLength - this.fBoomOff_YLength), 0.4513889010747274f * this.fBoomOff_YLength);
                     toAddExcavatorCoordinateIncoming.Add(vector90, hut);
                     // Eight quads join the 9 points of each side. The partner offset is 9 and the
                     // neighbour offset is 10, so the last pass reaches num1 + 17, the final

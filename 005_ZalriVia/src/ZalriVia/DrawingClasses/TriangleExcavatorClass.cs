@@ -412,31 +412,31 @@ namespace ZalriVia.DrawingClasses
             // Each part is turned into arrays and then registered to be drawn last. The final
             // order is the order of these calls, not the build order above.
             SetValues(BucketTriangle, BucketCoordinate, out BucketTriangels, out vOriginalBucketNormals, out vOriginalBucketCoordinates, out pBucketPoints);
-            PartToDrawLastArrayIndexes.Add((MachinePart)MachinePart.Bucket);
+            PartToDrawLastArrayIndexes.Add(MachinePart.Bucket);
 
             SetValues(LeftBeltTriangle, LeftBeltCoordinate, out LeftBeltTriangels, out vOriginalLeftBeltNormals, out vOriginalLeftBeltCoordinates, out pLeftBeltPoints);
-            PartToDrawLastArrayIndexes.Add((MachinePart)MachinePart.LeftBelt);
+            PartToDrawLastArrayIndexes.Add(MachinePart.LeftBelt);
 
             SetValues(RightBeltTriangle, RightBeltCoordinate, out RightBeltTriangels, out vOriginalRightBeltNormals, out vOriginalRightBeltCoordinates, out pRightBeltPoints);
-            PartToDrawLastArrayIndexes.Add((MachinePart)MachinePart.RightBelt);
+            PartToDrawLastArrayIndexes.Add(MachinePart.RightBelt);
 
             SetValues(SlewWheelTriangle, SlewWheelCoordinate, out SlewWheelTriangels, out vOriginalSlewWheelNormals, out vOriginalSlewWheelCoordinates, out pSlewWheelPoints);
-            PartToDrawLastArrayIndexes.Add((MachinePart)MachinePart.SlewWheel);
+            PartToDrawLastArrayIndexes.Add(MachinePart.SlewWheel);
 
             SetValues(HutTriangle, HutCoordinate, out HutTriangels, out vOriginalHutNormals, out vOriginalHutCoordinates, out pHutPoints);
-            PartToDrawLastArrayIndexes.Add((MachinePart)MachinePart.Hut);
+            PartToDrawLastArrayIndexes.Add(MachinePart.Hut);
 
             SetValues(BoomTriangle, BoomCoordinate, out BoomTriangels, out vOriginalBoomNormals, out vOriginalBoomCoordinates, out pBoomPoints);
-            PartToDrawLastArrayIndexes.Add((MachinePart)MachinePart.Boom);
+            PartToDrawLastArrayIndexes.Add(MachinePart.Boom);
 
             SetValues(ArticBoomTriangle, ArticBoomCoordinate, out ArticBoomTriangels, out vOriginalArticBoomNormals, out vOriginalArticBoomCoordinates, out pArticBoomPoints);
-            PartToDrawLastArrayIndexes.Add((MachinePart)MachinePart.ArticBoom);
+            PartToDrawLastArrayIndexes.Add(MachinePart.ArticBoom);
 
             SetValues(TiltEngineTriangle, TiltEngineCoordinate, out TiltEngineTriangels, out vOriginalTiltEngineNormals, out vOriginalTiltEngineCoordinates, out pTiltEnginePoints);
-            PartToDrawLastArrayIndexes.Add((MachinePart)MachinePart.TiltEngine);
+            PartToDrawLastArrayIndexes.Add(MachinePart.TiltEngine);
 
             SetValues(ArmTriangle, ArmCoordinate, out ArmTriangels, out vOriginalArmNormals, out vOriginalArmCoordinates, out pArmPoints);
-            PartToDrawLastArrayIndexes.Add((MachinePart)MachinePart.Arm);
+            PartToDrawLastArrayIndexes.Add(MachinePart.Arm);
 
             PartToDrawLastArray = (MachinePart[])PartToDrawLastArrayIndexes.ToArray(typeof(MachinePart));
         }

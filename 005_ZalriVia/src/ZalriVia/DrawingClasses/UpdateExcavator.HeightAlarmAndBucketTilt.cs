@@ -128,10 +128,10 @@ namespace ZalriVia.DrawingClasses
 			case Possible_Projects_OneDTwoD.SingleGradeDigging:
 			case Possible_Projects_OneDTwoD.DualGradeDigging:
 			case Possible_Projects_OneDTwoD.Bucketdefined:
-				this.tiltAngleComparedToSurfaceAngle = this.CheckBucketTiltComparedToAngle((float)Math.Atan((double)this.fGradeTotalGainBucketView));
+				this.tiltAngleComparedToSurfaceAngle = this.CheckBucketTiltComparedToAngle((float)Math.Atan(this.fGradeTotalGainBucketView));
 				return;
 			case Possible_Projects_OneDTwoD.TrenchDigging:
-				this.tiltAngleComparedToSurfaceAngle = this.CheckBucketTiltComparedToAngle((float)Math.Atan((double)this.fGradeTotalGainBucketView));
+				this.tiltAngleComparedToSurfaceAngle = this.CheckBucketTiltComparedToAngle((float)Math.Atan(this.fGradeTotalGainBucketView));
 				return;
 			case Possible_Projects_OneDTwoD.ProfileDigging:
 				{
@@ -150,7 +150,7 @@ namespace ZalriVia.DrawingClasses
 						this.tiltAngleComparedToSurfaceAngle = this.CheckBucketTiltComparedToAngle(0f);
 						return;
 					}
-					this.tiltAngleComparedToSurfaceAngle = this.CheckBucketTiltComparedToAngle((float)Math.Atan((double)this.fProfileSteepnesBucketView));
+					this.tiltAngleComparedToSurfaceAngle = this.CheckBucketTiltComparedToAngle((float)Math.Atan(this.fProfileSteepnesBucketView));
 					return;
 				}
 			case Possible_Projects_OneDTwoD.CanalDigging:
@@ -163,7 +163,7 @@ namespace ZalriVia.DrawingClasses
 					this.tiltAngleComparedToSurfaceAngle = this.CheckBucketTiltComparedToAngle(0f);
 					return;
 				case PartOfCanal.FirstSteepSurface:
-					this.tiltAngleComparedToSurfaceAngle = this.CheckBucketTiltComparedToAngle((float)Math.Atan((double)this.fCanalSteepnesBucketView));
+					this.tiltAngleComparedToSurfaceAngle = this.CheckBucketTiltComparedToAngle((float)Math.Atan(this.fCanalSteepnesBucketView));
 					return;
 				case PartOfCanal.SecondSteepSurface:
 					// The second wall of the canal slopes the opposite way, so the steepness is
@@ -174,7 +174,7 @@ namespace ZalriVia.DrawingClasses
 					return;
 				}
 			case Possible_Projects_OneDTwoD.TrenchWithOffset:
-				this.tiltAngleComparedToSurfaceAngle = this.CheckBucketTiltComparedToAngle((float)Math.Atan((double)this.trenchWithOffsetInfo.fGradeTotalGainBucketView));
+				this.tiltAngleComparedToSurfaceAngle = this.CheckBucketTiltComparedToAngle((float)Math.Atan(this.trenchWithOffsetInfo.fGradeTotalGainBucketView));
 				return;
 			default:
 				return;

@@ -409,7 +409,7 @@ namespace ZalriVia.DrawingClasses
                         fGradeX = 0;
                         fGradeZ = mainMenuForm.ex.DigSet_ReturnFloatValue(
                             mainMenuForm.ex.ReturnPath_SingleGradeDigging(7, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
-                            mainMenuForm.ex.bLengthMeasurement) / (float)100;
+                            mainMenuForm.ex.bLengthMeasurement) / 100;
                         fCompassCorrectionValue = mainMenuForm.ex.DigSet_ReturnFloatValue(
                             mainMenuForm.ex.ReturnPath_SingleGradeDigging(8, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
                             mainMenuForm.ex.bLengthMeasurement);
@@ -426,7 +426,7 @@ namespace ZalriVia.DrawingClasses
                         fGradeX = 0;
                         fGradeZ = mainMenuForm.ex.DigSet_ReturnFloatValue(
                             mainMenuForm.ex.ReturnPath_BucketDefinedDigging(7, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
-                            mainMenuForm.ex.bLengthMeasurement) / (float)100;
+                            mainMenuForm.ex.bLengthMeasurement) / 100;
                         fCompassCorrectionValue = mainMenuForm.ex.DigSet_ReturnFloatValue(
                             mainMenuForm.ex.ReturnPath_BucketDefinedDigging(8, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
                             mainMenuForm.ex.bLengthMeasurement);
@@ -457,10 +457,10 @@ namespace ZalriVia.DrawingClasses
                         // are converted from percent.
                         fGradeX = mainMenuForm.ex.DigSet_ReturnFloatValue(
                             mainMenuForm.ex.ReturnPath_DualGradeDigging(10, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
-                            mainMenuForm.ex.bLengthMeasurement) / (float)100;
+                            mainMenuForm.ex.bLengthMeasurement) / 100;
                         fGradeZ = mainMenuForm.ex.DigSet_ReturnFloatValue(
                             mainMenuForm.ex.ReturnPath_DualGradeDigging(7, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
-                            mainMenuForm.ex.bLengthMeasurement) / (float)100;
+                            mainMenuForm.ex.bLengthMeasurement) / 100;
                         fCompassCorrectionValue = mainMenuForm.ex.DigSet_ReturnFloatValue(
                             mainMenuForm.ex.ReturnPath_DualGradeDigging(8, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
                             mainMenuForm.ex.bLengthMeasurement);
@@ -490,7 +490,7 @@ namespace ZalriVia.DrawingClasses
 
                         fGradeZ = mainMenuForm.ex.DigSet_ReturnFloatValue(
                             mainMenuForm.ex.ReturnPath_TrenchDigging(7, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
-                            mainMenuForm.ex.bLengthMeasurement) / (float)100;
+                            mainMenuForm.ex.bLengthMeasurement) / 100;
                         fTrenchWidth = mainMenuForm.ex.DigSet_ReturnFloatValue(
                             mainMenuForm.ex.ReturnPath_TrenchDigging(10, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
                             mainMenuForm.ex.bLengthMeasurement);
@@ -529,7 +529,7 @@ namespace ZalriVia.DrawingClasses
 
                         fGradeZ = mainMenuForm.ex.DigSet_ReturnFloatValue(
                             mainMenuForm.ex.ReturnPath_ProfileDigging(7, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
-                            mainMenuForm.ex.bLengthMeasurement) / (float)100;
+                            mainMenuForm.ex.bLengthMeasurement) / 100;
                         bReferenceOnThisSide = mainMenuForm.ex.DigSet_ReturnBoolValue(
                             mainMenuForm.ex.ReturnPath_ProfileDigging(14, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
                             mainMenuForm.ex.bLengthMeasurement);
@@ -572,7 +572,7 @@ namespace ZalriVia.DrawingClasses
                         // project types.
                         fGradeZ = -mainMenuForm.ex.DigSet_ReturnFloatValue(
                             mainMenuForm.ex.ReturnPath_CanalDigging(7, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
-                            mainMenuForm.ex.bLengthMeasurement) / (float)100;
+                            mainMenuForm.ex.bLengthMeasurement) / 100;
                         fHeightFromCanalStartToCanalFloor = mainMenuForm.ex.DigSet_ReturnFloatValue(
                             mainMenuForm.ex.ReturnPath_CanalDigging(10, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
                             mainMenuForm.ex.bLengthMeasurement);
@@ -640,7 +640,7 @@ namespace ZalriVia.DrawingClasses
                         fZDistanceToCanalFloorFromCanalStart = fHeightFromCanalStartToCanalFloor / (Math.Abs(fGradeZ));
                         fTrenchWithOffsetGradeInCanalDirection = mainMenuForm.ex.DigSet_ReturnFloatValue(
                             mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(7, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
-                            mainMenuForm.ex.bLengthMeasurement) / (float)100;
+                            mainMenuForm.ex.bLengthMeasurement) / 100;
                         break;
                     }
                 case Possible_Projects_OneDTwoD.WallDigging:
@@ -668,7 +668,7 @@ namespace ZalriVia.DrawingClasses
                         // height and distance.
                         fGradeZ = mainMenuForm.ex.DigSet_ReturnFloatValue(
                             mainMenuForm.ex.ReturnPath_WallDigging(7, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
-                            mainMenuForm.ex.bLengthMeasurement) / (float)100;
+                            mainMenuForm.ex.bLengthMeasurement) / 100;
                         fHeightFromCanalStartToCanalFloor = mainMenuForm.ex.DigSet_ReturnFloatValue(
                             mainMenuForm.ex.ReturnPath_WallDigging(10, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
                             mainMenuForm.ex.bLengthMeasurement);

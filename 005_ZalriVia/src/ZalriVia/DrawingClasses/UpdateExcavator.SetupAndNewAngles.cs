@@ -48,7 +48,7 @@ namespace ZalriVia.DrawingClasses
         this.pPosY = new Point(0, -100);
         // pPosY is a fixed vector of length 100. It is kept as a length so angles can be applied
         // to it later.
-        this.fLengthPosY = (float) Math.Sqrt((double) (this.pPosY.X * this.pPosY.X + this.pPosY.Y * this.pPosY.Y));
+        this.fLengthPosY = (float) Math.Sqrt((this.pPosY.X * this.pPosY.X + this.pPosY.Y * this.pPosY.Y));
         this.InititialiseVectorsAndValues();
         // The stored setting is treated as a percentage slope and converted to an angle. For
         // example, 5 gives atan(0.05), which is about 0.05 rad.
@@ -57,7 +57,7 @@ namespace ZalriVia.DrawingClasses
         // calls below.
         GetOriginalExcavatorArrays getExcavatorArrays = new GetOriginalExcavatorArrays(this.currentExcavatorTypeEnum, this.mainMenuForm);
         this.fMeterEqualsPixelsTopView = getExcavatorArrays.MeterEqualsPixelsTopView;
-        this.fMeterEqualsPixels = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(this.mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage(this.mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage((float) this.mainMenuForm.ex.DigSet_ReturnIntValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(7, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement))), false);
+        this.fMeterEqualsPixels = ZalriVia.SizeAndLocationClass.AdjustToScreenSize(this.mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage(this.mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage(this.mainMenuForm.ex.DigSet_ReturnIntValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(7, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement))), false);
         getExcavatorArrays.GetBeltValues(out this.fBeltOriginalAngles, out this.fLengthOriginalBeltPointsToStartPoint);
         getExcavatorArrays.GetMachineGroundValues(out this.fMachineGroundOriginalAngles, out this.fLengthOriginalMachineGroundPointsToStartPoint);
         getExcavatorArrays.GetBodyValues(out this.fBodyOriginalAngles, out this.fLengthOriginalBodyPointsToStartPoint);
@@ -147,14 +147,14 @@ namespace ZalriVia.DrawingClasses
           // Belrobex mode.
           this.belrobexClass = new TorlaLin.Belrobex.BelrobexClass(this.mainMenuForm, this.drawImageClass);
         }
-        this.iRadiusBackHoeWheelsBig = (int) Math.Round((double) getExcavatorArrays.fRadiusBackHoeWheelsBig, 0);
-        this.iRadiusBackHoeWheelsSmall = (int) Math.Round((double) getExcavatorArrays.fRadiusBackHoeWheelsSmall, 0);
+        this.iRadiusBackHoeWheelsBig = (int) Math.Round(getExcavatorArrays.fRadiusBackHoeWheelsBig, 0);
+        this.iRadiusBackHoeWheelsSmall = (int) Math.Round(getExcavatorArrays.fRadiusBackHoeWheelsSmall, 0);
         this.fFontChangeBucketView = getExcavatorArrays.fFontChangeBucketView;
       }
       catch (OutOfMemoryException ex)
       {
         MessageBox.Show("OutOfMemoryException caught! Attempting to collect garbage and restart AddControlsAndCreateObjects().");
-        MessageBox.Show("TotalMemory usage [bytes] prior to GC.Collect() =" + (object) GC.GetTotalMemory(false));
+        MessageBox.Show("TotalMemory usage [bytes] prior to GC.Collect() =" + GC.GetTotalMemory(false));
         GC.Collect();
         GC.WaitForPendingFinalizers();
         ex.ToString();
@@ -309,16 +309,16 @@ namespace ZalriVia.DrawingClasses
             // Keeps the heading in the range 0 to 2π before sine and cosine are cached. For
             // example, -0.5 becomes 5.783 and 7.0 becomes 0.717. A value exactly equal to 2π is
             // left as it is.
-            while ((double) this.AS.fCompassAngle > 6.2831854820251465)
+            while (this.AS.fCompassAngle > 6.2831854820251465)
             {
               this.AS.fCompassAngle -= 6.28318548f;
             }
-            while ((double) this.AS.fCompassAngle < 0.0)
+            while (this.AS.fCompassAngle < 0.0)
             {
               this.AS.fCompassAngle += 6.28318548f;
             }
-            this.fCosCompassAngle = (float) Math.Cos((double) this.AS.fCompassAngle);
-            this.fSinCompassAngle = (float) Math.Sin((double) this.AS.fCompassAngle);
+            this.fCosCompassAngle = (float) Math.Cos(this.AS.fCompassAngle);
+            this.fSinCompassAngle = (float) Math.Sin(this.AS.fCompassAngle);
             break;
           case CurrentExcavatorType.ExcavatorWithArticBoom:
             if (this.bPitchRollIncluded)
@@ -403,16 +403,16 @@ namespace ZalriVia.DrawingClasses
             {
               this.AS.fBucketTiltAngleFromSensor = this.AS.fRollAngle;
             }
-            while ((double) this.AS.fCompassAngle > 6.2831854820251465)
+            while (this.AS.fCompassAngle > 6.2831854820251465)
             {
               this.AS.fCompassAngle -= 6.28318548f;
             }
-            while ((double) this.AS.fCompassAngle < 0.0)
+            while (this.AS.fCompassAngle < 0.0)
             {
               this.AS.fCompassAngle += 6.28318548f;
             }
-            this.fCosCompassAngle = (float) Math.Cos((double) this.AS.fCompassAngle);
-            this.fSinCompassAngle = (float) Math.Sin((double) this.AS.fCompassAngle);
+            this.fCosCompassAngle = (float) Math.Cos(this.AS.fCompassAngle);
+            this.fSinCompassAngle = (float) Math.Sin(this.AS.fCompassAngle);
             break;
         }
       }
@@ -480,16 +480,16 @@ namespace ZalriVia.DrawingClasses
               // property.
               this.AS.fCompassAngle = this.mainMenuForm.serialPortSupervisor.CompassAngle;
             }
-            while ((double) this.AS.fCompassAngle > 6.2831854820251465)
+            while (this.AS.fCompassAngle > 6.2831854820251465)
             {
               this.AS.fCompassAngle -= 6.28318548f;
             }
-            while ((double) this.AS.fCompassAngle < 0.0)
+            while (this.AS.fCompassAngle < 0.0)
             {
               this.AS.fCompassAngle += 6.28318548f;
             }
-            this.fCosCompassAngle = (float) Math.Cos((double) this.AS.fCompassAngle);
-            this.fSinCompassAngle = (float) Math.Sin((double) this.AS.fCompassAngle);
+            this.fCosCompassAngle = (float) Math.Cos(this.AS.fCompassAngle);
+            this.fSinCompassAngle = (float) Math.Sin(this.AS.fCompassAngle);
             break;
           case CurrentExcavatorType.ExcavatorWithArticBoom:
             if (this.bPitchRollIncluded)
@@ -548,16 +548,16 @@ namespace ZalriVia.DrawingClasses
             {
               this.AS.fCompassAngle = this.mainMenuForm.serialPortSupervisor.CompassAngle;
             }
-            while ((double) this.AS.fCompassAngle > 6.2831854820251465)
+            while (this.AS.fCompassAngle > 6.2831854820251465)
             {
               this.AS.fCompassAngle -= 6.28318548f;
             }
-            while ((double) this.AS.fCompassAngle < 0.0)
+            while (this.AS.fCompassAngle < 0.0)
             {
               this.AS.fCompassAngle += 6.28318548f;
             }
-            this.fCosCompassAngle = (float) Math.Cos((double) this.AS.fCompassAngle);
-            this.fSinCompassAngle = (float) Math.Sin((double) this.AS.fCompassAngle);
+            this.fCosCompassAngle = (float) Math.Cos(this.AS.fCompassAngle);
+            this.fSinCompassAngle = (float) Math.Sin(this.AS.fCompassAngle);
             break;
         }
       }
@@ -595,11 +595,11 @@ namespace ZalriVia.DrawingClasses
         this.AS.fBucketTiltAngleFromSensor = this.AS.fArticBoomAngle;
         // Vertical rise of the boom end from the boom angle. For example, a boom length of 2 at an
         // angle of 0.1 rad gives 2 * 0.0998 = 0.1997.
-        float num1 = this.fBoomLength * (float) Math.Sin((double) this.AS.fBoomAngle);
+        float num1 = this.fBoomLength * (float) Math.Sin(this.AS.fBoomAngle);
         // Half the height difference across the blade points comes from the artic boom angle,
         // which here carries the blade tilt. With a distance of 1 and 30 degrees this gives 1 *
         // 0.5 / 2 = 0.25.
-        float num2 = this.fLengthBetweenBoomPointsDoser * (float) Math.Sin((double) this.AS.fArticBoomAngle) / 2f;
+        float num2 = this.fLengthBetweenBoomPointsDoser * (float) Math.Sin(this.AS.fArticBoomAngle) / 2f;
         // The combined rise is turned back into an equivalent boom angle. With the numbers above,
         // asin((0.1997 + 0.25) / 2) is about 0.227 rad. If the sum exceeds the boom length, Asin
         // returns NaN.

@@ -270,16 +270,16 @@ namespace ZalriVia.DrawingClasses
                     if (this.pTopViewOriginalBoomDrawingPoints[i].Y > 0)
                     {
                         if (this.pTopViewOriginalBoomDrawingPoints[i].X > 0)
-                            this.pRotatedTopViewBoomPoints[i].Y = this.pTopViewOriginalBoomDrawingPoints[i].Y + (int)Math.Round(this.pTopViewOriginalBoomDrawingPoints[i].X * Math.Sin(this.AS.fBoomAngle) * this.iTopViewBoomSidePixelToAdd / 15 / (double)this.iTopViewBoomLengthPixel);
+                            this.pRotatedTopViewBoomPoints[i].Y = this.pTopViewOriginalBoomDrawingPoints[i].Y + (int)Math.Round(this.pTopViewOriginalBoomDrawingPoints[i].X * Math.Sin(this.AS.fBoomAngle) * this.iTopViewBoomSidePixelToAdd / 15 / this.iTopViewBoomLengthPixel);
                         else
-                            this.pRotatedTopViewBoomPoints[i].Y = this.pTopViewOriginalBoomDrawingPoints[i].Y - (int)Math.Round(this.pTopViewOriginalBoomDrawingPoints[i].X * Math.Sin(this.AS.fBoomAngle) * this.iTopViewBoomSidePixelToAdd / 15 / (double)this.iTopViewBoomLengthPixel);
+                            this.pRotatedTopViewBoomPoints[i].Y = this.pTopViewOriginalBoomDrawingPoints[i].Y - (int)Math.Round(this.pTopViewOriginalBoomDrawingPoints[i].X * Math.Sin(this.AS.fBoomAngle) * this.iTopViewBoomSidePixelToAdd / 15 / this.iTopViewBoomLengthPixel);
                     }
                     else if (this.pTopViewOriginalBoomDrawingPoints[i].Y < 0)
                     {
                         if (this.pTopViewOriginalBoomDrawingPoints[i].X > 0)
-                            this.pRotatedTopViewBoomPoints[i].Y = this.pTopViewOriginalBoomDrawingPoints[i].Y - (int)Math.Round(this.pTopViewOriginalBoomDrawingPoints[i].X * Math.Sin(this.AS.fBoomAngle) * this.iTopViewBoomSidePixelToAdd / 15 / (double)this.iTopViewBoomLengthPixel);
+                            this.pRotatedTopViewBoomPoints[i].Y = this.pTopViewOriginalBoomDrawingPoints[i].Y - (int)Math.Round(this.pTopViewOriginalBoomDrawingPoints[i].X * Math.Sin(this.AS.fBoomAngle) * this.iTopViewBoomSidePixelToAdd / 15 / this.iTopViewBoomLengthPixel);
                         else
-                            this.pRotatedTopViewBoomPoints[i].Y = this.pTopViewOriginalBoomDrawingPoints[i].Y + (int)Math.Round(this.pTopViewOriginalBoomDrawingPoints[i].X * Math.Sin(this.AS.fBoomAngle) * this.iTopViewBoomSidePixelToAdd / 15 / (double)this.iTopViewBoomLengthPixel);
+                            this.pRotatedTopViewBoomPoints[i].Y = this.pTopViewOriginalBoomDrawingPoints[i].Y + (int)Math.Round(this.pTopViewOriginalBoomDrawingPoints[i].X * Math.Sin(this.AS.fBoomAngle) * this.iTopViewBoomSidePixelToAdd / 15 / this.iTopViewBoomLengthPixel);
                     }
                     else
                         this.pRotatedTopViewBoomPoints[i].Y = this.pTopViewOriginalBoomDrawingPoints[i].Y;
@@ -361,16 +361,16 @@ namespace ZalriVia.DrawingClasses
                     if (this.pTopViewOriginalArticBoomDrawingPoints[i].Y > 0)
                     {
                         if (this.pTopViewOriginalArticBoomDrawingPoints[i].X > 0)
-                            this.pRotatedTopViewArticBoomPoints[i].Y = this.pTopViewOriginalArticBoomDrawingPoints[i].Y + (int)Math.Round(this.pTopViewOriginalArticBoomDrawingPoints[i].X * Math.Sin(this.AS.fArticBoomAngle) * this.iTopViewArticBoomSidePixelToAdd / 15 / (double)this.iTopViewArticBoomLengthPixel);
+                            this.pRotatedTopViewArticBoomPoints[i].Y = this.pTopViewOriginalArticBoomDrawingPoints[i].Y + (int)Math.Round(this.pTopViewOriginalArticBoomDrawingPoints[i].X * Math.Sin(this.AS.fArticBoomAngle) * this.iTopViewArticBoomSidePixelToAdd / 15 / this.iTopViewArticBoomLengthPixel);
                         else
-                            this.pRotatedTopViewArticBoomPoints[i].Y = this.pTopViewOriginalArticBoomDrawingPoints[i].Y - (int)Math.Round(this.pTopViewOriginalArticBoomDrawingPoints[i].X * Math.Sin(this.AS.fArticBoomAngle) * this.iTopViewArticBoomSidePixelToAdd / 15 / (double)this.iTopViewArticBoomLengthPixel);
+                            this.pRotatedTopViewArticBoomPoints[i].Y = this.pTopViewOriginalArticBoomDrawingPoints[i].Y - (int)Math.Round(this.pTopViewOriginalArticBoomDrawingPoints[i].X * Math.Sin(this.AS.fArticBoomAngle) * this.iTopViewArticBoomSidePixelToAdd / 15 / this.iTopViewArticBoomLengthPixel);
                     }
                     else if (this.pTopViewOriginalArticBoomDrawingPoints[i].Y < 0)
                     {
                         if (this.pTopViewOriginalArticBoomDrawingPoints[i].X > 0)
-                            this.pRotatedTopViewArticBoomPoints[i].Y = this.pTopViewOriginalArticBoomDrawingPoints[i].Y - (int)Math.Round(this.pTopViewOriginalArticBoomDrawingPoints[i].X * Math.Sin(this.AS.fArticBoomAngle) * this.iTopViewArticBoomSidePixelToAdd / 15 / (double)this.iTopViewArticBoomLengthPixel);
+                            this.pRotatedTopViewArticBoomPoints[i].Y = this.pTopViewOriginalArticBoomDrawingPoints[i].Y - (int)Math.Round(this.pTopViewOriginalArticBoomDrawingPoints[i].X * Math.Sin(this.AS.fArticBoomAngle) * this.iTopViewArticBoomSidePixelToAdd / 15 / this.iTopViewArticBoomLengthPixel);
                         else
-                            this.pRotatedTopViewArticBoomPoints[i].Y = this.pTopViewOriginalArticBoomDrawingPoints[i].Y + (int)Math.Round(this.pTopViewOriginalArticBoomDrawingPoints[i].X * Math.Sin(this.AS.fArticBoomAngle) * this.iTopViewArticBoomSidePixelToAdd / 15 / (double)this.iTopViewArticBoomLengthPixel);
+                            this.pRotatedTopViewArticBoomPoints[i].Y = this.pTopViewOriginalArticBoomDrawingPoints[i].Y + (int)Math.Round(this.pTopViewOriginalArticBoomDrawingPoints[i].X * Math.Sin(this.AS.fArticBoomAngle) * this.iTopViewArticBoomSidePixelToAdd / 15 / this.iTopViewArticBoomLengthPixel);
                     }
                     else
                         this.pRotatedTopViewArticBoomPoints[i].Y = this.pTopViewOriginalArticBoomDrawingPoints[i].Y;
@@ -440,16 +440,16 @@ namespace ZalriVia.DrawingClasses
                     if (this.pTopViewOriginalArmDrawingPoints[i].Y > 0)
                     {
                         if (this.pTopViewOriginalArmDrawingPoints[i].X > 0)
-                            this.pRotatedTopViewArmPoints[i].Y = this.pTopViewOriginalArmDrawingPoints[i].Y + (int)Math.Round(this.pTopViewOriginalArmDrawingPoints[i].X * Math.Sin(this.AS.fArmAngle - this.fNintyDegreesRadians) * this.iTopViewArmSidePixelToAdd / 15 / (double)this.iTopViewArmLengthPixel);
+                            this.pRotatedTopViewArmPoints[i].Y = this.pTopViewOriginalArmDrawingPoints[i].Y + (int)Math.Round(this.pTopViewOriginalArmDrawingPoints[i].X * Math.Sin(this.AS.fArmAngle - this.fNintyDegreesRadians) * this.iTopViewArmSidePixelToAdd / 15 / this.iTopViewArmLengthPixel);
                         else
-                            this.pRotatedTopViewArmPoints[i].Y = this.pTopViewOriginalArmDrawingPoints[i].Y - (int)Math.Round(this.pTopViewOriginalArmDrawingPoints[i].X * Math.Sin(this.AS.fArmAngle - this.fNintyDegreesRadians) * this.iTopViewArmSidePixelToAdd / 15 / (double)this.iTopViewArmLengthPixel);
+                            this.pRotatedTopViewArmPoints[i].Y = this.pTopViewOriginalArmDrawingPoints[i].Y - (int)Math.Round(this.pTopViewOriginalArmDrawingPoints[i].X * Math.Sin(this.AS.fArmAngle - this.fNintyDegreesRadians) * this.iTopViewArmSidePixelToAdd / 15 / this.iTopViewArmLengthPixel);
                     }
                     else if (this.pTopViewOriginalArmDrawingPoints[i].Y < 0)
                     {
                         if (this.pTopViewOriginalArmDrawingPoints[i].X > 0)
-                            this.pRotatedTopViewArmPoints[i].Y = this.pTopViewOriginalArmDrawingPoints[i].Y - (int)Math.Round(this.pTopViewOriginalArmDrawingPoints[i].X * Math.Sin(this.AS.fArmAngle - this.fNintyDegreesRadians) * this.iTopViewArmSidePixelToAdd / 15 / (double)this.iTopViewArmLengthPixel);
+                            this.pRotatedTopViewArmPoints[i].Y = this.pTopViewOriginalArmDrawingPoints[i].Y - (int)Math.Round(this.pTopViewOriginalArmDrawingPoints[i].X * Math.Sin(this.AS.fArmAngle - this.fNintyDegreesRadians) * this.iTopViewArmSidePixelToAdd / 15 / this.iTopViewArmLengthPixel);
                         else
-                            this.pRotatedTopViewArmPoints[i].Y = this.pTopViewOriginalArmDrawingPoints[i].Y + (int)Math.Round(this.pTopViewOriginalArmDrawingPoints[i].X * Math.Sin(this.AS.fArmAngle - this.fNintyDegreesRadians) * this.iTopViewArmSidePixelToAdd / 15 / (double)this.iTopViewArmLengthPixel);
+                            this.pRotatedTopViewArmPoints[i].Y = this.pTopViewOriginalArmDrawingPoints[i].Y + (int)Math.Round(this.pTopViewOriginalArmDrawingPoints[i].X * Math.Sin(this.AS.fArmAngle - this.fNintyDegreesRadians) * this.iTopViewArmSidePixelToAdd / 15 / this.iTopViewArmLengthPixel);
                     }
                     else
                         this.pRotatedTopViewArmPoints[i].Y = this.pTopViewOriginalArmDrawingPoints[i].Y;

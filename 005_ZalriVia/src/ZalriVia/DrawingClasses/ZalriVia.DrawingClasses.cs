@@ -51,7 +51,7 @@ namespace ZalriVia.DrawingClasses {
             // Ball radius is one twelfth of the half screen height, rounded. With MiddleOfScreen.Y
             // = 240 this gives 20, and the outermost ring (5 * BallDiameter = 100) stays inside
             // the screen height.
-            int BallDiameter = (int)Math.Round((double)((float)MainMenuForm.MiddleOfScreen.Y / 12f), 0);
+            int BallDiameter = (int)Math.Round((double)(MainMenuForm.MiddleOfScreen.Y / 12f), 0);
             DrawImageGraphics.FillEllipse(this.solidBrushDrawImageClass.OnTargetExcavatorBrush,
               MainMenuForm.MiddleOfScreen.X - BallDiameter,
               MainMenuForm.MiddleOfScreen.Y - BallDiameter,
@@ -97,19 +97,19 @@ namespace ZalriVia.DrawingClasses {
             // ring labels. With BallDiameter 20 and a deviation of 7.5 degrees the ball moves 30
             // px right of centre; a negative tilt moves it left.
             TargetBitmapRectangle.X = MainMenuForm.MiddleOfScreen.X -
-                (int)Math.Round((double)((float)TargetBitmapRectangle.Width / 2f), 0)
+                (int)Math.Round((double)(TargetBitmapRectangle.Width / 2f), 0)
                 + (int)Math.Round((double)(BallDiameter * fBucketDeviation / 5f), 0);
             // Vertical offset uses the negated bucket angle because screen Y grows downward, so a
             // positive angle lifts the ball. The centring subtracts half of the previous frame's
             // rectangle size, which is only correct because Width and Height are set to the same 2
             // * BallDiameter every frame.
-            TargetBitmapRectangle.Y = MainMenuForm.MiddleOfScreen.Y - (int)Math.Round((double)((float)TargetBitmapRectangle.Height / 2f), 0)
+            TargetBitmapRectangle.Y = MainMenuForm.MiddleOfScreen.Y - (int)Math.Round((double)(TargetBitmapRectangle.Height / 2f), 0)
                 + (int)Math.Round((double)(BallDiameter * -fBucketAngle / 5f), 0);
             // Size is set after X and Y, so on the very first frame the centring uses whatever
             // size the rectangle held before; from then on it is stable as long as BallDiameter
             // does not change.
             TargetBitmapRectangle.Width = 2 * BallDiameter; TargetBitmapRectangle.Height = 2 * BallDiameter;
-            DrawImageGraphics.DrawImage((Image)TargetBitmap, TargetBitmapRectangle, 0, 0,
+            DrawImageGraphics.DrawImage(TargetBitmap, TargetBitmapRectangle, 0, 0,
                 TargetBitmap.Width, TargetBitmap.Height, GraphicsUnit.Pixel, this.bitmapsGraphicsImageAttDrawImageClass.ImageAttributesTargetBall);
             // Angle text is right-aligned inside its box with a 5 px inset by subtracting its
             // measured width, so the readout grows to the left as more digits appear.

@@ -876,7 +876,7 @@ namespace ZalriVia.GNSS
 										break;
 									}
 									mainMenuForm.transformationMessagesController =
-										new TransformationMessagesController(mainMenuForm.localization, (IRtcm3MessageParser)rover,
+										new TransformationMessagesController(mainMenuForm.localization, rover,
 											() => mainMenuForm.gnssPosition, ntripClientParameters.Uri);
 									break;
 								}

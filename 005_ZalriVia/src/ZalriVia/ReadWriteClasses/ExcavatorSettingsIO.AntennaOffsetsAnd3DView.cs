@@ -332,9 +332,9 @@ namespace ZalriVia.ReadWriteClasses
             // The antenna type is stored as its integer enum value, so the numbering of that enum
             // has to stay stable for values already on disk to read back correctly.
             StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + sAntennaTypeEnum), (int)posStructIncoming.GnssAntenna, "ZalriVia_Settings.dat", ref bOperationSuccessful);
-            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sBelgianX"), (object)posStructIncoming.sBelgianX, "ZalriVia_Settings.dat", ref bOperationSuccessful);
-            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sBelgianY"), (object)posStructIncoming.sBelgianY, "ZalriVia_Settings.dat", ref bOperationSuccessful);
-            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sLocalTransformation"), (object)posStructIncoming.sHelmert, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sBelgianX"), posStructIncoming.sBelgianX, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sBelgianY"), posStructIncoming.sBelgianY, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+            StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sLocalTransformation"), posStructIncoming.sHelmert, "ZalriVia_Settings.dat", ref bOperationSuccessful);
             StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sComPortName"), posStructIncoming.serialPortSettings.sComPortName, "ZalriVia_Settings.dat", ref bOperationSuccessful);
             StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sElevationMask"), posStructIncoming.iElevationMask, "ZalriVia_Settings.dat", ref bOperationSuccessful);
             StoreSingleSetting(sGetKeyPositionSystem(posStructIncoming.Name + "sAutoDial"), posStructIncoming.AutoDial, "ZalriVia_Settings.dat", ref bOperationSuccessful);

@@ -204,7 +204,7 @@ namespace ZalriVia.ReadWriteClasses
             // twice.
             sNewHelmertList = UsefulArrayMethods.ExpandArray(sNewHelmertList, sHelmertNameIncoming);
 			StoreSingleSetting("sHelmertnames", sNewHelmertList, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
-			StoreSingleSetting(sHelmertNameIncoming + "sTypeOfHelmert", (object)typeOfHelmertIncoming, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
+			StoreSingleSetting(sHelmertNameIncoming + "sTypeOfHelmert", typeOfHelmertIncoming, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
 			StoreHelmert2D(sHelmertNameIncoming,helmert2DIncoming);
 			
 			StoreCurrentHelmert(sHelmertNameIncoming, ref posStructIncoming, mainMenuFormIncoming);
@@ -221,7 +221,7 @@ namespace ZalriVia.ReadWriteClasses
 			string[] sNewHelmertList = GetAllHelmertNames();
 			sNewHelmertList = UsefulArrayMethods.ExpandArray(sNewHelmertList, sHelmertNameIncoming);
 			StoreSingleSetting("sHelmertnames", sNewHelmertList, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
-			StoreSingleSetting(sHelmertNameIncoming + "sTypeOfHelmert", (object)typeOfHelmertIncoming, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
+			StoreSingleSetting(sHelmertNameIncoming + "sTypeOfHelmert", typeOfHelmertIncoming, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
 			StoreHelmertSevenPoint(sHelmertNameIncoming, helmert3DIncoming);
 
 			StoreCurrentHelmert(sHelmertNameIncoming, ref posStructIncoming, mainMenuFormIncoming);
@@ -330,7 +330,7 @@ namespace ZalriVia.ReadWriteClasses
 
 			// This key puts the prefix before the name, the reverse of the parameter keys, so both
 			// forms must be kept when renaming.
-			StoreSingleSetting("sHelmertOnLocalCoordinates"+ sHelmertNameIncoming,(object)HelmertSevenPointIncoming.OnLocalCoordinates, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
+			StoreSingleSetting("sHelmertOnLocalCoordinates"+ sHelmertNameIncoming,HelmertSevenPointIncoming.OnLocalCoordinates, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
 			if (bOperationSuccessful)
 				return bOperationSuccessful;
 			else
@@ -345,7 +345,7 @@ namespace ZalriVia.ReadWriteClasses
 		{
 			try
 			{
-				StoreSingleSetting(sHelmertName + "helmertEllipsoid", (object)ellipsoidIncoming, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
+				StoreSingleSetting(sHelmertName + "helmertEllipsoid", ellipsoidIncoming, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
 			}
 			catch (Exception exc)
 			{

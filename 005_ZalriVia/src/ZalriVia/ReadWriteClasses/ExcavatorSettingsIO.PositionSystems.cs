@@ -150,7 +150,7 @@ namespace ZalriVia.ReadWriteClasses
                         }
                         else
                         {
-                            positionSystemStruct.fMaxAcceptable_HDOP = (float)5;
+                            positionSystemStruct.fMaxAcceptable_HDOP = 5;
                         }
                     }
                     catch(Exception ex)
@@ -170,7 +170,7 @@ namespace ZalriVia.ReadWriteClasses
                         }
                         else
                         {
-                            positionSystemStruct.fMaxAcceptable_HeadingQualSec = (float)5;
+                            positionSystemStruct.fMaxAcceptable_HeadingQualSec = 5;
                         }
                     }
                     catch(Exception ex)
@@ -574,15 +574,15 @@ namespace ZalriVia.ReadWriteClasses
             // it.
             try
             {
-                this.StoreSingleSetting(sGetKeyNavigationSetup(sNavigationSetupNameIncoming + "sMountPoint"), (object)cell.MountPoint, "ZalriVia_Settings.dat", ref bOperationSuccessful);
-                this.StoreSingleSetting(sGetKeyNavigationSetup(sNavigationSetupNameIncoming + "sMountPointDescription"), (object)cell.MountPointDesription, "ZalriVia_Settings.dat", ref bOperationSuccessful);
-                this.StoreSingleSetting(sGetKeyNavigationSetup(sNavigationSetupNameIncoming + "sPassword"), (object)cell.Mountpoint_Password, "ZalriVia_Settings.dat", ref bOperationSuccessful);
-                this.StoreSingleSetting(sGetKeyNavigationSetup(sNavigationSetupNameIncoming + "sUserName"), (object)cell.Mountpoint_UserName, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+                this.StoreSingleSetting(sGetKeyNavigationSetup(sNavigationSetupNameIncoming + "sMountPoint"), cell.MountPoint, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+                this.StoreSingleSetting(sGetKeyNavigationSetup(sNavigationSetupNameIncoming + "sMountPointDescription"), cell.MountPointDesription, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+                this.StoreSingleSetting(sGetKeyNavigationSetup(sNavigationSetupNameIncoming + "sPassword"), cell.Mountpoint_Password, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+                this.StoreSingleSetting(sGetKeyNavigationSetup(sNavigationSetupNameIncoming + "sUserName"), cell.Mountpoint_UserName, "ZalriVia_Settings.dat", ref bOperationSuccessful);
                 // This key is shared with WriteBaseSettings. Saving either the cellular or the
                 // base settings overwrites the correction format of the other.
-                this.StoreSingleSetting(sGetKeyNavigationSetup(sNavigationSetupNameIncoming + "sCorrectionFormat"), (object)cell.correctionSignal, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+                this.StoreSingleSetting(sGetKeyNavigationSetup(sNavigationSetupNameIncoming + "sCorrectionFormat"), cell.correctionSignal, "ZalriVia_Settings.dat", ref bOperationSuccessful);
                 // The ignore flag is shared with the base station settings in the same way.
-                this.StoreSingleSetting(sGetKeyNavigationSetup(sNavigationSetupNameIncoming + "sIgnoreGNSSReceiver"), (object)cell.IgnoreGNSSReceiver, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+                this.StoreSingleSetting(sGetKeyNavigationSetup(sNavigationSetupNameIncoming + "sIgnoreGNSSReceiver"), cell.IgnoreGNSSReceiver, "ZalriVia_Settings.dat", ref bOperationSuccessful);
                 // Only the caster name is stored. Port and address are taken from the caster when
                 // the settings are read back.
                 this.WriteCurrentCaster(sNavigationSetupNameIncoming, cell.CasterName);
@@ -732,14 +732,14 @@ namespace ZalriVia.ReadWriteClasses
 
                 // As in the cellular write, each key is written independently.
                 // bOperationSuccessful ends up holding the outcome of the last write only.
-                this.StoreSingleSetting(sGetKeyNavigationSetup(sNavigationSetupNameIncoming + "sForwardMessage"), (object)baszenlaLor.bForwardMessage, "ZalriVia_Settings.dat", ref bOperationSuccessful);
-                this.StoreSingleSetting(sGetKeyNavigationSetup(sNavigationSetupNameIncoming + "sCorrectionFormat"), (object)baszenlaLor.correctionSignal, "ZalriVia_Settings.dat", ref bOperationSuccessful);
-                this.StoreSingleSetting(sGetKeyNavigationSetup(sNavigationSetupNameIncoming + "sChannelNumber"), (object)baszenlaLor.iChannelNumber, "ZalriVia_Settings.dat", ref bOperationSuccessful);
-                this.StoreSingleSetting(sGetKeyNavigationSetup(sNavigationSetupNameIncoming + "sradioProtocol"), (object)baszenlaLor.radioProtocol, "ZalriVia_Settings.dat", ref bOperationSuccessful);
-                this.StoreSingleSetting(sGetKeyNavigationSetup(sNavigationSetupNameIncoming + "sChannelFrequency"), (object)baszenlaLor.sChannelFrequency, "ZalriVia_Settings.dat", ref bOperationSuccessful);
-                this.StoreSingleSetting(sGetKeyNavigationSetup(sNavigationSetupNameIncoming + "sChannelSpacing"), (object)baszenlaLor.enumChannelSpacing, "ZalriVia_Settings.dat", ref bOperationSuccessful);
-                this.StoreSingleSetting(sGetKeyNavigationSetup(sNavigationSetupNameIncoming + "sID"), (object)baszenlaLor.ID, "ZalriVia_Settings.dat", ref bOperationSuccessful);
-                this.StoreSingleSetting(sGetKeyNavigationSetup(sNavigationSetupNameIncoming + "sIgnoreGNSSReceiver"), (object)baszenlaLor.IgnoreGNSSReceiver, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+                this.StoreSingleSetting(sGetKeyNavigationSetup(sNavigationSetupNameIncoming + "sForwardMessage"), baszenlaLor.bForwardMessage, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+                this.StoreSingleSetting(sGetKeyNavigationSetup(sNavigationSetupNameIncoming + "sCorrectionFormat"), baszenlaLor.correctionSignal, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+                this.StoreSingleSetting(sGetKeyNavigationSetup(sNavigationSetupNameIncoming + "sChannelNumber"), baszenlaLor.iChannelNumber, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+                this.StoreSingleSetting(sGetKeyNavigationSetup(sNavigationSetupNameIncoming + "sradioProtocol"), baszenlaLor.radioProtocol, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+                this.StoreSingleSetting(sGetKeyNavigationSetup(sNavigationSetupNameIncoming + "sChannelFrequency"), baszenlaLor.sChannelFrequency, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+                this.StoreSingleSetting(sGetKeyNavigationSetup(sNavigationSetupNameIncoming + "sChannelSpacing"), baszenlaLor.enumChannelSpacing, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+                this.StoreSingleSetting(sGetKeyNavigationSetup(sNavigationSetupNameIncoming + "sID"), baszenlaLor.ID, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+                this.StoreSingleSetting(sGetKeyNavigationSetup(sNavigationSetupNameIncoming + "sIgnoreGNSSReceiver"), baszenlaLor.IgnoreGNSSReceiver, "ZalriVia_Settings.dat", ref bOperationSuccessful);
             }
             catch
             {

@@ -1068,7 +1068,7 @@ namespace ZalriVia.ReadWriteClasses
         public void Write_bAutoDialGPS(bool bAutoDialGPS)
         {
             // Stored in the common settings file, not the per-excavator file.
-            StoreSingleSetting("bAutoDialGPS", (object)bAutoDialGPS, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+            StoreSingleSetting("bAutoDialGPS", bAutoDialGPS, "ZalriVia_Settings.dat", ref bOperationSuccessful);
         }
 
         /// <summary>
@@ -1103,7 +1103,7 @@ namespace ZalriVia.ReadWriteClasses
             if (bOperationSuccessful)
             {
                 // The mode is stored under this key in the excavator file as the enum value.
-                StoreSingleSetting("ModeFileName.txt", (object)GPS_Or_regularMode_Incoming, sFileName, ref bOperationSuccessful);
+                StoreSingleSetting("ModeFileName.txt", GPS_Or_regularMode_Incoming, sFileName, ref bOperationSuccessful);
                 if (bOperationSuccessful) return true;
                 else return false;
             }

@@ -97,7 +97,7 @@ namespace ZalriVia.ReadWriteClasses
                                           sKEY_BucketName +
                                           "BucketCalibratedBool.txt" 
                                           ,
-                                          (object)bBucketCalibratedIncoming
+                                          bBucketCalibratedIncoming
                                           ,
                                           sVALUE_DPS_CurrentExcavatorFileName
                                           ,
@@ -207,7 +207,7 @@ namespace ZalriVia.ReadWriteClasses
                                         sKEY_BucketName +
                                         "sBucketBottomCalibratedBoolFileName"
                                         ,
-                                        (object)bBucketBottomCalibratedIncoming
+                                        bBucketBottomCalibratedIncoming
                                         ,
                                         sVALUE_DPS_CurrentExcavatorFileName
                                         ,
@@ -309,7 +309,7 @@ namespace ZalriVia.ReadWriteClasses
                                         sKEY_BucketName +
                                         "sTurned180BoolFileName"
                                         ,
-                                        (object)bTurned180Incoming
+                                        bTurned180Incoming
                                         ,
                                         sVALUE_DPS_CurrentExcavatorFileName
                                         ,
@@ -422,18 +422,18 @@ namespace ZalriVia.ReadWriteClasses
                 // Every store shares the bOperationSuccessful field through ref. Whether a later
                 // successful store clears an earlier failure depends on StoreSingleSetting. The
                 // final check below therefore reflects whatever state is left after the last call.
-                StoreSingleSetting("sNewCompassValuessOffsetX", (object)fOffsetXIncoming, sExcavatorFileName, ref bOperationSuccessful);
-                StoreSingleSetting("sNewCompassValuessScaleFactorX", (object)fScaleFactorXIncoming, sExcavatorFileName, ref bOperationSuccessful);
-                StoreSingleSetting("sNewCompassValuessOffsetY", (object)fOffsetYIncoming, sExcavatorFileName, ref bOperationSuccessful);
-                StoreSingleSetting("sNewCompassValuessScaleFactorY", (object)fScaleFactorYIncoming, sExcavatorFileName, ref bOperationSuccessful);
-                StoreSingleSetting("sNewCompassValuessOffsetZ", (object)fOffsetZIncoming, sExcavatorFileName, ref bOperationSuccessful);
-                StoreSingleSetting("sNewCompassValuessScaleFactorZ", (object)fScaleFactorZIncoming, sExcavatorFileName, ref bOperationSuccessful);
+                StoreSingleSetting("sNewCompassValuessOffsetX", fOffsetXIncoming, sExcavatorFileName, ref bOperationSuccessful);
+                StoreSingleSetting("sNewCompassValuessScaleFactorX", fScaleFactorXIncoming, sExcavatorFileName, ref bOperationSuccessful);
+                StoreSingleSetting("sNewCompassValuessOffsetY", fOffsetYIncoming, sExcavatorFileName, ref bOperationSuccessful);
+                StoreSingleSetting("sNewCompassValuessScaleFactorY", fScaleFactorYIncoming, sExcavatorFileName, ref bOperationSuccessful);
+                StoreSingleSetting("sNewCompassValuessOffsetZ", fOffsetZIncoming, sExcavatorFileName, ref bOperationSuccessful);
+                StoreSingleSetting("sNewCompassValuessScaleFactorZ", fScaleFactorZIncoming, sExcavatorFileName, ref bOperationSuccessful);
 
                 // The middle vector is split into three float keys rather than stored as a
                 // Vector3. ReadNewCompassValues rebuilds it from these same three keys.
-                StoreSingleSetting("sNewCompassValuessMiddleCompensationX", (object)vMiddleVector.X, sExcavatorFileName, ref bOperationSuccessful);
-                StoreSingleSetting("sNewCompassValuessMiddleCompensationY", (object)vMiddleVector.Y, sExcavatorFileName, ref bOperationSuccessful);
-                StoreSingleSetting("sNewCompassValuessMiddleCompensationZ", (object)vMiddleVector.Z, sExcavatorFileName, ref bOperationSuccessful);
+                StoreSingleSetting("sNewCompassValuessMiddleCompensationX", vMiddleVector.X, sExcavatorFileName, ref bOperationSuccessful);
+                StoreSingleSetting("sNewCompassValuessMiddleCompensationY", vMiddleVector.Y, sExcavatorFileName, ref bOperationSuccessful);
+                StoreSingleSetting("sNewCompassValuessMiddleCompensationZ", vMiddleVector.Z, sExcavatorFileName, ref bOperationSuccessful);
 
                 // This reflects only the flag left after the last of the nine stores.
                 if (bOperationSuccessful)
@@ -1652,7 +1652,7 @@ namespace ZalriVia.ReadWriteClasses
         {
 
 
-            StoreSingleSetting("OriginalAdrOK", (object)bAllOriginalSensorAdrOK, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+            StoreSingleSetting("OriginalAdrOK", bAllOriginalSensorAdrOK, "ZalriVia_Settings.dat", ref bOperationSuccessful);
 
         }
 
@@ -1685,7 +1685,7 @@ namespace ZalriVia.ReadWriteClasses
 
             // Sensor flags go to the general settings file rather than a per-machine file.
             // Disabling sensor 3 or 6 therefore applies whichever excavator is selected.
-            StoreSingleSetting(sFileName, (object)bDisabled, "ZalriVia_Settings.dat", ref bOperationSuccessful);
+            StoreSingleSetting(sFileName, bDisabled, "ZalriVia_Settings.dat", ref bOperationSuccessful);
             if (bOperationSuccessful)
             {
                 return true;
@@ -1794,7 +1794,7 @@ namespace ZalriVia.ReadWriteClasses
                     StoreSingleSetting(
                                             "Sensors\\sPitchRollFilterFileName"
                                             , 
-                                            (object)fPitchRollFilterIncoming, 
+                                            fPitchRollFilterIncoming, 
                                             sExcavatorFileName,
                                             ref bOperationSuccessful
                                             );

@@ -172,48 +172,48 @@ namespace ZalriVia.ReadWriteClasses
       switch (iNumberInComing)
       {
         case 0:
-          sRefValueToStoreFirstTime = (object) false.ToString();
+          sRefValueToStoreFirstTime = false.ToString();
           return "SharedDiggingSettings\\FirstTroubleShootTestDone.txt";
         case 1:
-          sRefValueToStoreFirstTime = (object) false.ToString();
+          sRefValueToStoreFirstTime = false.ToString();
           return "SharedDiggingSettings\\SensorDirectionTestDone.txt";
         case 2:
-          sRefValueToStoreFirstTime = (object) false.ToString();
+          sRefValueToStoreFirstTime = false.ToString();
           return "SharedDiggingSettings\\SecondTroubleShootTestDone.txt";
         case 3:
-          sRefValueToStoreFirstTime = (object) false.ToString();
+          sRefValueToStoreFirstTime = false.ToString();
           // Bucket-specific entries return null when the current bucket does not exist. Callers
           // must skip null paths rather than treat them as the end marker. ReadCurrentBucket is
           // called again to build the path, so the bucket name is read twice.
-          return DoesBucketAlreadyExist(ReadCurrentBucket()) ? "Buckets\\" + ReadCurrentBucket() + "ExcavatorAndBucketVerified.txt" : (string) null;
+          return DoesBucketAlreadyExist(ReadCurrentBucket()) ? "Buckets\\" + ReadCurrentBucket() + "ExcavatorAndBucketVerified.txt" : null;
         case 4:
-          sRefValueToStoreFirstTime = (object) false.ToString();
-          return DoesBucketAlreadyExist(ReadCurrentBucket()) ? "Buckets\\" + ReadCurrentBucket() + "ThirdTroubleShootTestDone.txt" : (string) null;
+          sRefValueToStoreFirstTime = false.ToString();
+          return DoesBucketAlreadyExist(ReadCurrentBucket()) ? "Buckets\\" + ReadCurrentBucket() + "ThirdTroubleShootTestDone.txt" : null;
         case 5:
-          sRefValueToStoreFirstTime = (object) false.ToString();
-          return DoesBucketAlreadyExist(ReadCurrentBucket()) ? "Buckets\\" + ReadCurrentBucket() + "FourthTroubleShootTestDone.txt" : (string) null;
+          sRefValueToStoreFirstTime = false.ToString();
+          return DoesBucketAlreadyExist(ReadCurrentBucket()) ? "Buckets\\" + ReadCurrentBucket() + "FourthTroubleShootTestDone.txt" : null;
         case 6:
-          sRefValueToStoreFirstTime = (object) false.ToString();
-          return DoesBucketAlreadyExist(ReadCurrentBucket()) ? "Buckets\\" + ReadCurrentBucket() + "FifthTroubleShootTestDone.txt" : (string) null;
+          sRefValueToStoreFirstTime = false.ToString();
+          return DoesBucketAlreadyExist(ReadCurrentBucket()) ? "Buckets\\" + ReadCurrentBucket() + "FifthTroubleShootTestDone.txt" : null;
         case 7:
-          sRefValueToStoreFirstTime = (object) false.ToString();
+          sRefValueToStoreFirstTime = false.ToString();
           // Indices 7 and 8 are the shared "failed" counterparts of the "done" flags at 0 and 2.
           // Indices 9 to 11 mirror 4 to 6 for the current bucket.
           return "SharedDiggingSettings\\FirstTroubleShootTestFailed.txt";
         case 8:
-          sRefValueToStoreFirstTime = (object) false.ToString();
+          sRefValueToStoreFirstTime = false.ToString();
           return "SharedDiggingSettings\\SecondTroubleShootTestFailed.txt";
         case 9:
-          sRefValueToStoreFirstTime = (object) false.ToString();
-          return DoesBucketAlreadyExist(ReadCurrentBucket()) ? "Buckets\\" + ReadCurrentBucket() + "ThirdTroubleShootTestFailed.txt" : (string) null;
+          sRefValueToStoreFirstTime = false.ToString();
+          return DoesBucketAlreadyExist(ReadCurrentBucket()) ? "Buckets\\" + ReadCurrentBucket() + "ThirdTroubleShootTestFailed.txt" : null;
         case 10:
-          sRefValueToStoreFirstTime = (object) false.ToString();
-          return DoesBucketAlreadyExist(ReadCurrentBucket()) ? "Buckets\\" + ReadCurrentBucket() + "FourthTroubleShootTestFailed.txt" : (string) null;
+          sRefValueToStoreFirstTime = false.ToString();
+          return DoesBucketAlreadyExist(ReadCurrentBucket()) ? "Buckets\\" + ReadCurrentBucket() + "FourthTroubleShootTestFailed.txt" : null;
         case 11:
-          sRefValueToStoreFirstTime = (object) false.ToString();
-          return DoesBucketAlreadyExist(ReadCurrentBucket()) ? "Buckets\\" + ReadCurrentBucket() + "FifthTroubleShootTestFailed.txt" : (string) null;
+          sRefValueToStoreFirstTime = false.ToString();
+          return DoesBucketAlreadyExist(ReadCurrentBucket()) ? "Buckets\\" + ReadCurrentBucket() + "FifthTroubleShootTestFailed.txt" : null;
         default:
-          sRefValueToStoreFirstTime = (object) false.ToString();
+          sRefValueToStoreFirstTime = false.ToString();
           return "NoPathToReturnItsOver";
       }
     }
@@ -230,33 +230,33 @@ namespace ZalriVia.ReadWriteClasses
       switch (iNumberInComing)
       {
         case 0:
-          sRefValueToStoreFirstTime = (object) this.DiggingModeLevelDigging;
+          sRefValueToStoreFirstTime = this.DiggingModeLevelDigging;
           bLengthMeasurementIncoming = false;
           return "SharedDiggingSettings\\DiggingMode.txt";
         case 1:
-          sRefValueToStoreFirstTime = (object) "0";
+          sRefValueToStoreFirstTime = "0";
           bLengthMeasurementIncoming = true;
           return "SharedDiggingSettings\\RefPoint_X.txt";
         case 2:
-          sRefValueToStoreFirstTime = (object) "0";
+          sRefValueToStoreFirstTime = "0";
           bLengthMeasurementIncoming = true;
           return "SharedDiggingSettings\\RefPoint_Y.txt";
         case 3:
-          sRefValueToStoreFirstTime = (object) "0";
+          sRefValueToStoreFirstTime = "0";
           bLengthMeasurementIncoming = true;
           return "SharedDiggingSettings\\RefPoint_Z.txt";
         case 4:
-          sRefValueToStoreFirstTime = (object) this.DiggingSettingsFocusExcavatorString;
+          sRefValueToStoreFirstTime = this.DiggingSettingsFocusExcavatorString;
           bLengthMeasurementIncoming = false;
           return "SharedDiggingSettings\\DiggingFocus.txt";
         case 5:
-          sRefValueToStoreFirstTime = (object) this.DiggingSettingsChangeColorWholeExcavatorString;
+          sRefValueToStoreFirstTime = this.DiggingSettingsChangeColorWholeExcavatorString;
           bLengthMeasurementIncoming = false;
           return "SharedDiggingSettings\\DiggingChangeColor.txt";
         case 6:
           // Index 6 yields an empty path and an empty value, not the end marker. A loop over this
           // table must skip it and continue.
-          sRefValueToStoreFirstTime = (object) "";
+          sRefValueToStoreFirstTime = "";
           bLengthMeasurementIncoming = false;
           return "";
         case 7:
@@ -264,103 +264,103 @@ namespace ZalriVia.ReadWriteClasses
           // Return_Right_MeasUnit, then rounded to a whole number with Math.Round. Math.Round uses
           // round-half-to-even, so a result of 40.5 would store "40" and 41.5 would store "42".
           // The default therefore depends on the unit active when this runs.
-          sRefValueToStoreFirstTime = (object) ZalriVia_ConvertClass.ToString((int) Math.Round((double) Return_Right_MeasUnit(ZalriVia_ConvertClass.ToSingle("40")), 0));
+          sRefValueToStoreFirstTime = ZalriVia_ConvertClass.ToString((int) Math.Round((double) Return_Right_MeasUnit(ZalriVia_ConvertClass.ToSingle("40")), 0));
           bLengthMeasurementIncoming = true;
           return "SharedDiggingSettings\\DiggingMeterEqualsPixels.txt";
         case 8:
-          sRefValueToStoreFirstTime = (object) "550";
+          sRefValueToStoreFirstTime = "550";
           bLengthMeasurementIncoming = false;
           return "SharedDiggingSettings\\BeltRoationPoint_X.txt";
         case 9:
-          sRefValueToStoreFirstTime = (object) "300";
+          sRefValueToStoreFirstTime = "300";
           bLengthMeasurementIncoming = false;
           return "SharedDiggingSettings\\BeltRoationPoint_Y.txt";
         case 10:
-          sRefValueToStoreFirstTime = (object) "0";
+          sRefValueToStoreFirstTime = "0";
           bLengthMeasurementIncoming = false;
           return "SharedDiggingSettings\\ExcavatorModelNumber.txt";
         case 11:
-          sRefValueToStoreFirstTime = (object) "300";
+          sRefValueToStoreFirstTime = "300";
           bLengthMeasurementIncoming = false;
           return "SharedDiggingSettings\\BucketTipRotation_X.txt";
         case 12:
-          sRefValueToStoreFirstTime = (object) "300";
+          sRefValueToStoreFirstTime = "300";
           bLengthMeasurementIncoming = false;
           return "SharedDiggingSettings\\BucketTipRotation_Y.txt";
         case 13:
-          sRefValueToStoreFirstTime = (object) false.ToString();
+          sRefValueToStoreFirstTime = false.ToString();
           bLengthMeasurementIncoming = false;
           return "SharedDiggingSettings\\ReferencePointSetBool.txt";
         case 14:
-          sRefValueToStoreFirstTime = (object) true.ToString();
+          sRefValueToStoreFirstTime = true.ToString();
           bLengthMeasurementIncoming = false;
           return "SharedDiggingSettings\\ShowTargetArrow.txt";
         case 15:
-          sRefValueToStoreFirstTime = (object) true.ToString();
+          sRefValueToStoreFirstTime = true.ToString();
           bLengthMeasurementIncoming = false;
           return "SharedDiggingSettings\\ShowTopView.txt";
         case 16:
-          sRefValueToStoreFirstTime = (object) true.ToString();
+          sRefValueToStoreFirstTime = true.ToString();
           bLengthMeasurementIncoming = false;
           return "SharedDiggingSettings\\ShowBucketView.txt";
         case 17:
-          sRefValueToStoreFirstTime = (object) true.ToString();
+          sRefValueToStoreFirstTime = true.ToString();
           bLengthMeasurementIncoming = false;
           return "SharedDiggingSettings\\ShowDiggingHeight.txt";
         case 18:
-          sRefValueToStoreFirstTime = (object) true.ToString();
+          sRefValueToStoreFirstTime = true.ToString();
           bLengthMeasurementIncoming = false;
           return "SharedDiggingSettings\\FirstTimeSinceStartUpBool.txt";
         case 19:
           // This default is an enum value, not a string, unlike most entries. The store routine
           // must accept both kinds.
-          sRefValueToStoreFirstTime = (object) SoundSetting.NoSound;
+          sRefValueToStoreFirstTime = SoundSetting.NoSound;
           bLengthMeasurementIncoming = false;
           return "SharedDiggingSettings\\SoundSetting.txt";
         case 20:
-          sRefValueToStoreFirstTime = (object) false.ToString();
+          sRefValueToStoreFirstTime = false.ToString();
           bLengthMeasurementIncoming = false;
           return "SharedDiggingSettings\\UseHeigthWarningBool.txt";
         case 21:
-          sRefValueToStoreFirstTime = (object) false.ToString();
+          sRefValueToStoreFirstTime = false.ToString();
           bLengthMeasurementIncoming = false;
           return "SharedDiggingSettings\\sVariationCalibrationDoneBoolFileName.txt";
         case 22:
-          sRefValueToStoreFirstTime = (object) this.DiggingSettingsNormalScreen;
+          sRefValueToStoreFirstTime = this.DiggingSettingsNormalScreen;
           bLengthMeasurementIncoming = false;
           return "SharedDiggingSettings\\sDiggingTypeOfScreenFileName.txt";
         case 23:
-          sRefValueToStoreFirstTime = (object) false.ToString();
+          sRefValueToStoreFirstTime = false.ToString();
           bLengthMeasurementIncoming = false;
           return "SharedDiggingSettings\\ShowDiggingLength.txt";
         case 24:
-          sRefValueToStoreFirstTime = (object) true.ToString();
+          sRefValueToStoreFirstTime = true.ToString();
           bLengthMeasurementIncoming = false;
           return "SharedDiggingSettings\\sShowFlakeNumberBoolFileName.txt";
         case 25:
-          sRefValueToStoreFirstTime = (object) "0";
+          sRefValueToStoreFirstTime = "0";
           bLengthMeasurementIncoming = false;
           return "SharedDiggingSettings\\sBucketAngleWhenDredgingFileName.txt";
         case 26:
-          sRefValueToStoreFirstTime = (object) true.ToString();
+          sRefValueToStoreFirstTime = true.ToString();
           bLengthMeasurementIncoming = false;
           return "SharedDiggingSettings\\sShowGradeInfoBoolFileName.txt";
         case 27:
-          sRefValueToStoreFirstTime = (object) true.ToString();
+          sRefValueToStoreFirstTime = true.ToString();
           bLengthMeasurementIncoming = false;
           return "SharedDiggingSettings\\sShowBucketArrowBoolFileName.txt";
         case 28:
-          sRefValueToStoreFirstTime = (object) true.ToString();
+          sRefValueToStoreFirstTime = true.ToString();
           bLengthMeasurementIncoming = false;
           return "SharedDiggingSettings\\sShowGradeBucketBoolFileName.txt";
         case 29:
-          sRefValueToStoreFirstTime = (object) true.ToString();
+          sRefValueToStoreFirstTime = true.ToString();
           bLengthMeasurementIncoming = false;
           // This path and several others below have no ".txt" extension. The file names must stay
           // exactly as written, or existing stored values are no longer found.
           return "SharedDiggingSettings\\sShowReferenceHeightFileName";
         default:
-          sRefValueToStoreFirstTime = (object) "";
+          sRefValueToStoreFirstTime = "";
           bLengthMeasurementIncoming = false;
           return "NoPathToReturnItsOver";
       }
@@ -477,15 +477,15 @@ namespace ZalriVia.ReadWriteClasses
     /// </summary>
     public void Write_SharedGPSDiggingSettings(GPS_ScreenSettingsStruct gpsScreenIncoming)
     {
-      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowTargetArrow", (object) gpsScreenIncoming.bShowTargetArrow, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
-      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowHeightAboveSea", (object) gpsScreenIncoming.bShowHeightAboveSea, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
-      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowFlakeInfo", (object) gpsScreenIncoming.bShowFlakeInfo, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
-      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowBucketView", (object) gpsScreenIncoming.bShowBucketView, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
-      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowBucketLength", (object) gpsScreenIncoming.bShowBucketLength, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
-      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowBucketHeight", (object) gpsScreenIncoming.bShowBucketHeight, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
-      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessAutomaticViewChange", (object) gpsScreenIncoming.bAutomaticViewChange, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
-      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessShowLineInfo2D", (object) gpsScreenIncoming.bShowLIneInfo2D, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
-      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessShowTriangleUnderExcavator", (object) gpsScreenIncoming.bShowTriangleUnderExcavator, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
+      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowTargetArrow", gpsScreenIncoming.bShowTargetArrow, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
+      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowHeightAboveSea", gpsScreenIncoming.bShowHeightAboveSea, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
+      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowFlakeInfo", gpsScreenIncoming.bShowFlakeInfo, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
+      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowBucketView", gpsScreenIncoming.bShowBucketView, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
+      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowBucketLength", gpsScreenIncoming.bShowBucketLength, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
+      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessDiggingShowBucketHeight", gpsScreenIncoming.bShowBucketHeight, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
+      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessAutomaticViewChange", gpsScreenIncoming.bAutomaticViewChange, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
+      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessShowLineInfo2D", gpsScreenIncoming.bShowLIneInfo2D, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
+      StoreSingleSetting("sSharedGPSDiggingSettingsFolderNamessShowTriangleUnderExcavator", gpsScreenIncoming.bShowTriangleUnderExcavator, "ZalriVia_Settings.dat", ref ExcavatorSettingsIO.bOperationSuccessful);
     }
 
     /// <summary>
@@ -501,62 +501,62 @@ namespace ZalriVia.ReadWriteClasses
       switch (iNumberInComing)
       {
         case 0:
-          sRefValueToStoreFirstTime = (object) "0";
+          sRefValueToStoreFirstTime = "0";
           bLengthMeasurementIncoming = true;
           return "LevelDiggingSettings\\DiggingHeight.txt";
         case 1:
           // The tolerance default is stored as the text "0,2" with a comma. The grade constants in
           // the other tables use a dot, as in "0.5". How each is read back depends on the
           // converter used when loading.
-          sRefValueToStoreFirstTime = (object) "0,2";
+          sRefValueToStoreFirstTime = "0,2";
           bLengthMeasurementIncoming = true;
           return "LevelDiggingSettings\\ToleranceFileName.txt";
         case 2:
-          sRefValueToStoreFirstTime = (object) this.DiggingReferenceModeBucket;
+          sRefValueToStoreFirstTime = this.DiggingReferenceModeBucket;
           bLengthMeasurementIncoming = false;
           return "LevelDiggingSettings\\sReferenceModeFileName.txt";
         case 3:
-          sRefValueToStoreFirstTime = (object) "0";
+          sRefValueToStoreFirstTime = "0";
           bLengthMeasurementIncoming = true;
           return "LevelDiggingSettings\\ReferenceHeightOverBeltRotPoint.txt";
         case 4:
-          sRefValueToStoreFirstTime = (object) "0";
+          sRefValueToStoreFirstTime = "0";
           bLengthMeasurementIncoming = true;
           return "LevelDiggingSettings\\DiggingDepthCalculated.txt";
         case 5:
-          sRefValueToStoreFirstTime = (object) true.ToString();
+          sRefValueToStoreFirstTime = true.ToString();
           bLengthMeasurementIncoming = false;
           return "LevelDiggingSettings\\FirstTimeEverBool.txt";
         case 6:
-          sRefValueToStoreFirstTime = (object) false.ToString();
+          sRefValueToStoreFirstTime = false.ToString();
           bLengthMeasurementIncoming = false;
           return "LevelDiggingSettings\\DiggingSettingsSetBool.txt";
         case 7:
           // This default is a boxed int 2, not a string, unlike the neighbouring entries.
-          sRefValueToStoreFirstTime = (object) 2;
+          sRefValueToStoreFirstTime = 2;
           bLengthMeasurementIncoming = false;
           return "LevelDiggingSettings\\sGradeVariatonAllowedTiltFileName.txt";
         case 8:
           // This is stored as the lowercase text "false", while the other flags use
           // false.ToString(), which gives "False". Both forms parse with bool.TryParse.
-          sRefValueToStoreFirstTime = (object) "false";
+          sRefValueToStoreFirstTime = "false";
           bLengthMeasurementIncoming = false;
           return "LevelDiggingSettings\\sUseHeightsFileName.txt";
         case 9:
-          sRefValueToStoreFirstTime = (object) "1";
+          sRefValueToStoreFirstTime = "1";
           bLengthMeasurementIncoming = true;
           return "LevelDiggingSettings\\sReferenceHeightsWhenUseHeightsFileName";
         case 10:
-          sRefValueToStoreFirstTime = (object) "0";
+          sRefValueToStoreFirstTime = "0";
           bLengthMeasurementIncoming = true;
           return "LevelDiggingSettings\\sDiggingHeightsWhenUseHeightsFileName";
         case 11:
-          sRefValueToStoreFirstTime = (object) "0";
+          sRefValueToStoreFirstTime = "0";
           bLengthMeasurementIncoming = true;
           return "LevelDiggingSettings\\sRefHeightsWhenUseHeightsAdjustmentFileName";
         default:
           bLengthMeasurementIncoming = false;
-          sRefValueToStoreFirstTime = (object) false.ToString();
+          sRefValueToStoreFirstTime = false.ToString();
           return "NoPathToReturnItsOver";
       }
     }
@@ -573,64 +573,64 @@ namespace ZalriVia.ReadWriteClasses
       switch (iNumberInComing)
       {
         case 0:
-          sRefValueToStoreFirstTime = (object) "0";
+          sRefValueToStoreFirstTime = "0";
           bLengthMeasurementIncoming = true;
           return "SingleGradeDiggingSettings\\DiggingHeight.txt";
         case 1:
-          sRefValueToStoreFirstTime = (object) "0,2";
+          sRefValueToStoreFirstTime = "0,2";
           bLengthMeasurementIncoming = true;
           return "SingleGradeDiggingSettings\\ToleranceFileName.txt";
         case 2:
-          sRefValueToStoreFirstTime = (object) this.DiggingReferenceModeBucket;
+          sRefValueToStoreFirstTime = this.DiggingReferenceModeBucket;
           bLengthMeasurementIncoming = false;
           return "SingleGradeDiggingSettings\\sReferenceModeFileName.txt";
         case 3:
-          sRefValueToStoreFirstTime = (object) "0";
+          sRefValueToStoreFirstTime = "0";
           bLengthMeasurementIncoming = true;
           return "SingleGradeDiggingSettings\\ReferenceHeightOverBeltRotPoint.txt";
         case 4:
-          sRefValueToStoreFirstTime = (object) "0";
+          sRefValueToStoreFirstTime = "0";
           bLengthMeasurementIncoming = true;
           return "SingleGradeDiggingSettings\\DiggingDepthCalculated.txt";
         case 5:
-          sRefValueToStoreFirstTime = (object) true.ToString();
+          sRefValueToStoreFirstTime = true.ToString();
           bLengthMeasurementIncoming = false;
           return "SingleGradeDiggingSettings\\FirstTimeEverBool.txt";
         case 6:
-          sRefValueToStoreFirstTime = (object) false.ToString();
+          sRefValueToStoreFirstTime = false.ToString();
           bLengthMeasurementIncoming = false;
           return "SingleGradeDiggingSettings\\DiggingSettingsSetBool.txt";
         case 7:
           bLengthMeasurementIncoming = false;
-          sRefValueToStoreFirstTime = (object) "0.5";
+          sRefValueToStoreFirstTime = "0.5";
           return "SingleGradeDiggingSettings\\GradeZConstant.txt";
         case 8:
-          sRefValueToStoreFirstTime = (object) "0";
+          sRefValueToStoreFirstTime = "0";
           bLengthMeasurementIncoming = false;
           return "SingleGradeDiggingSettings\\CompassDirection.txt";
         case 9:
-          sRefValueToStoreFirstTime = (object) "0.5";
+          sRefValueToStoreFirstTime = "0.5";
           bLengthMeasurementIncoming = false;
           return "SingleGradeDiggingSettings\\ConstantD.txt";
         case 10:
-          sRefValueToStoreFirstTime = (object) "false";
+          sRefValueToStoreFirstTime = "false";
           bLengthMeasurementIncoming = false;
           return "SingleGradeDiggingSettings\\sUseHeightsFileName.txt";
         case 11:
-          sRefValueToStoreFirstTime = (object) "1";
+          sRefValueToStoreFirstTime = "1";
           bLengthMeasurementIncoming = true;
           return "SingleGradeDiggingSettings\\sReferenceHeightsWhenUseHeightsFileName";
         case 12:
-          sRefValueToStoreFirstTime = (object) "0";
+          sRefValueToStoreFirstTime = "0";
           bLengthMeasurementIncoming = true;
           return "SingleGradeDiggingSettings\\sDiggingHeightsWhenUseHeightsFileName";
         case 13:
-          sRefValueToStoreFirstTime = (object) "0";
+          sRefValueToStoreFirstTime = "0";
           bLengthMeasurementIncoming = true;
           return "SingleGradeDiggingSettings\\sRefHeightsWhenUseHeightsAdjustmentFileName";
         default:
           bLengthMeasurementIncoming = false;
-          sRefValueToStoreFirstTime = (object) false.ToString();
+          sRefValueToStoreFirstTime = false.ToString();
           return "NoPathToReturnItsOver";
       }
     }
@@ -647,67 +647,67 @@ namespace ZalriVia.ReadWriteClasses
       switch (iNumberInComing)
       {
         case 0:
-          sRefValueToStoreFirstTime = (object) "0";
+          sRefValueToStoreFirstTime = "0";
           bLengthMeasurementIncoming = true;
           return "DualGradeDiggingSettings\\DiggingHeight.txt";
         case 1:
-          sRefValueToStoreFirstTime = (object) "0,2";
+          sRefValueToStoreFirstTime = "0,2";
           bLengthMeasurementIncoming = true;
           return "DualGradeDiggingSettings\\ToleranceFileName.txt";
         case 2:
-          sRefValueToStoreFirstTime = (object) this.DiggingReferenceModeBucket;
+          sRefValueToStoreFirstTime = this.DiggingReferenceModeBucket;
           bLengthMeasurementIncoming = false;
           return "DualGradeDiggingSettings\\sReferenceModeFileName.txt";
         case 3:
-          sRefValueToStoreFirstTime = (object) "0";
+          sRefValueToStoreFirstTime = "0";
           bLengthMeasurementIncoming = true;
           return "DualGradeDiggingSettings\\ReferenceHeightOverBeltRotPoint.txt";
         case 4:
-          sRefValueToStoreFirstTime = (object) "0";
+          sRefValueToStoreFirstTime = "0";
           bLengthMeasurementIncoming = true;
           return "DualGradeDiggingSettings\\DiggingDepthCalculated.txt";
         case 5:
-          sRefValueToStoreFirstTime = (object) true.ToString();
+          sRefValueToStoreFirstTime = true.ToString();
           bLengthMeasurementIncoming = false;
           return "DualGradeDiggingSettings\\FirstTimeEverBool.txt";
         case 6:
-          sRefValueToStoreFirstTime = (object) false.ToString();
+          sRefValueToStoreFirstTime = false.ToString();
           bLengthMeasurementIncoming = false;
           return "DualGradeDiggingSettings\\DiggingSettingsSetBool.txt";
         case 7:
-          sRefValueToStoreFirstTime = (object) "0.5";
+          sRefValueToStoreFirstTime = "0.5";
           bLengthMeasurementIncoming = false;
           return "DualGradeDiggingSettings\\GradeZConstant.txt";
         case 8:
-          sRefValueToStoreFirstTime = (object) "0";
+          sRefValueToStoreFirstTime = "0";
           bLengthMeasurementIncoming = false;
           return "DualGradeDiggingSettings\\CompassDirection.txt";
         case 9:
-          sRefValueToStoreFirstTime = (object) "0.5";
+          sRefValueToStoreFirstTime = "0.5";
           bLengthMeasurementIncoming = false;
           return "DualGradeDiggingSettings\\ConstantD.txt";
         case 10:
-          sRefValueToStoreFirstTime = (object) "0.5";
+          sRefValueToStoreFirstTime = "0.5";
           bLengthMeasurementIncoming = false;
           return "DualGradeDiggingSettings\\GradeXConstant.txt";
         case 11:
-          sRefValueToStoreFirstTime = (object) "false";
+          sRefValueToStoreFirstTime = "false";
           bLengthMeasurementIncoming = false;
           return "DualGradeDiggingSettings\\sUseHeightsFileName.txt";
         case 12:
-          sRefValueToStoreFirstTime = (object) "1";
+          sRefValueToStoreFirstTime = "1";
           bLengthMeasurementIncoming = true;
           return "DualGradeDiggingSettings\\sReferenceHeightsWhenUseHeightsFileName";
         case 13:
-          sRefValueToStoreFirstTime = (object) "0";
+          sRefValueToStoreFirstTime = "0";
           bLengthMeasurementIncoming = true;
           return "DualGradeDiggingSettings\\sDiggingHeightsWhenUseHeightsFileName";
         case 14:
-          sRefValueToStoreFirstTime = (object) "0";
+          sRefValueToStoreFirstTime = "0";
           bLengthMeasurementIncoming = true;
           return "DualGradeDiggingSettings\\sRefHeightsWhenUseHeightsAdjustmentFileName";
         default:
-          sRefValueToStoreFirstTime = (object) false.ToString();
+          sRefValueToStoreFirstTime = false.ToString();
           bLengthMeasurementIncoming = false;
           return "NoPathToReturnItsOver";
       }
@@ -725,71 +725,71 @@ namespace ZalriVia.ReadWriteClasses
       switch (iNumberInComing)
       {
         case 0:
-          sRefValueToStoreFirstTime = (object) "0";
+          sRefValueToStoreFirstTime = "0";
           bLengthMeasurementIncoming = true;
           return "TrenchDiggingSettings\\DiggingHeight.txt";
         case 1:
-          sRefValueToStoreFirstTime = (object) "0,2";
+          sRefValueToStoreFirstTime = "0,2";
           bLengthMeasurementIncoming = true;
           return "TrenchDiggingSettings\\ToleranceFileName.txt";
         case 2:
-          sRefValueToStoreFirstTime = (object) this.DiggingReferenceModeBucket;
+          sRefValueToStoreFirstTime = this.DiggingReferenceModeBucket;
           bLengthMeasurementIncoming = false;
           return "TrenchDiggingSettings\\sReferenceModeFileName.txt";
         case 3:
-          sRefValueToStoreFirstTime = (object) "0";
+          sRefValueToStoreFirstTime = "0";
           bLengthMeasurementIncoming = true;
           return "TrenchDiggingSettings\\ReferenceHeightOverBeltRotPoint.txt";
         case 4:
-          sRefValueToStoreFirstTime = (object) "0";
+          sRefValueToStoreFirstTime = "0";
           bLengthMeasurementIncoming = true;
           return "TrenchDiggingSettings\\DiggingDepthCalculated.txt";
         case 5:
-          sRefValueToStoreFirstTime = (object) true.ToString();
+          sRefValueToStoreFirstTime = true.ToString();
           bLengthMeasurementIncoming = false;
           return "TrenchDiggingSettings\\FirstTimeEverBool.txt";
         case 6:
-          sRefValueToStoreFirstTime = (object) false.ToString();
+          sRefValueToStoreFirstTime = false.ToString();
           bLengthMeasurementIncoming = false;
           return "TrenchDiggingSettings\\DiggingSettingsSetBool.txt";
         case 7:
-          sRefValueToStoreFirstTime = (object) "0.5";
+          sRefValueToStoreFirstTime = "0.5";
           bLengthMeasurementIncoming = false;
           return "TrenchDiggingSettings\\GradeZConstant.txt";
         case 8:
-          sRefValueToStoreFirstTime = (object) "0";
+          sRefValueToStoreFirstTime = "0";
           bLengthMeasurementIncoming = false;
           return "TrenchDiggingSettings\\ConstantD.txt";
         case 9:
-          sRefValueToStoreFirstTime = (object) "0";
+          sRefValueToStoreFirstTime = "0";
           bLengthMeasurementIncoming = false;
           return "TrenchDiggingSettings\\CompassDirection.txt";
         case 10:
           // The trench width is a length, so it is converted with the measuring unit. The wall
           // steepness at index 11 is a plain percentage and is not converted.
-          sRefValueToStoreFirstTime = (object) "1";
+          sRefValueToStoreFirstTime = "1";
           bLengthMeasurementIncoming = true;
           return "TrenchDiggingSettings\\TrenchWidth.txt";
         case 11:
-          sRefValueToStoreFirstTime = (object) "45";
+          sRefValueToStoreFirstTime = "45";
           bLengthMeasurementIncoming = false;
           return "TrenchDiggingSettings\\TrenchWallSteepPercent.txt";
         case 12:
-          sRefValueToStoreFirstTime = (object) "false";
+          sRefValueToStoreFirstTime = "false";
           bLengthMeasurementIncoming = false;
           return "TrenchDiggingSettings\\sUseHeightsFileName.txt";
         case 13:
-          sRefValueToStoreFirstTime = (object) "1";
+          sRefValueToStoreFirstTime = "1";
           bLengthMeasurementIncoming = true;
           return "TrenchDiggingSettings\\sReferenceHeightsWhenUseHeightsFileName";
         // The trench table ends at index 14, without the height adjustment entry that the other
         // mode tables carry.
         case 14:
-          sRefValueToStoreFirstTime = (object) "0";
+          sRefValueToStoreFirstTime = "0";
           bLengthMeasurementIncoming = true;
           return "TrenchDiggingSettings\\sDiggingHeightsWhenUseHeightsFileName";
         default:
-          sRefValueToStoreFirstTime = (object) false.ToString();
+          sRefValueToStoreFirstTime = false.ToString();
           bLengthMeasurementIncoming = false;
           return "NoPathToReturnItsOver";
       }

@@ -131,7 +131,7 @@ namespace ZalriVia.ReadWriteClasses {
                 ref this.sKEY_BackGroundMapName);
             if (operationSuccessful) {
                 this.StoreSingleSetting(
-                    (object)(sBackGroundMapFolderName + sCurrentBackGroundMapFileName),
+                    (sBackGroundMapFolderName + sCurrentBackGroundMapFileName),
                     sBackGroundMapNameIncoming,
                     this.currentProjectFileName,
                     ref operationSuccessful);
@@ -676,7 +676,7 @@ namespace ZalriVia.ReadWriteClasses {
                 ref this.sKEY_BackGroundMapName);
             if (operationSuccessful) {
                 this.StoreSingleSetting(
-                    (object)(sBackGroundMapFolderName + this.sKEY_BackGroundMapName + sBackGroundMapMovedFileName),
+                    (sBackGroundMapFolderName + this.sKEY_BackGroundMapName + sBackGroundMapMovedFileName),
                     fBackGroundMapMovedIncoming,
                     this.currentProjectFileName,
                     ref operationSuccessful,
@@ -684,21 +684,21 @@ namespace ZalriVia.ReadWriteClasses {
                 // These key suffixes are literal strings, not fields, and must match the ones
                 // ReadBackGroundMapMoved uses exactly.
                 this.StoreSingleSetting(
-                    (object)(sBackGroundMapFolderName + this.sKEY_BackGroundMapName
+                    (sBackGroundMapFolderName + this.sKEY_BackGroundMapName
                                                       + "sBackGroundMapMovedFileNamesXValue"),
                     vMovedIncoming.X,
                     this.currentProjectFileName,
                     ref operationSuccessful,
                     bStore);
                 this.StoreSingleSetting(
-                    (object)(sBackGroundMapFolderName + this.sKEY_BackGroundMapName
+                    (sBackGroundMapFolderName + this.sKEY_BackGroundMapName
                                                       + "sBackGroundMapMovedFileNamesYValue"),
                     vMovedIncoming.Y,
                     this.currentProjectFileName,
                     ref operationSuccessful,
                     bStore);
                 this.StoreSingleSetting(
-                    (object)(sBackGroundMapFolderName + this.sKEY_BackGroundMapName
+                    (sBackGroundMapFolderName + this.sKEY_BackGroundMapName
                                                       + "sBackGroundMapMovedFileNamesZValue"),
                     vMovedIncoming.Z,
                     this.currentProjectFileName,
@@ -789,7 +789,7 @@ namespace ZalriVia.ReadWriteClasses {
                 ref this.sKEY_BackGroundMapName);
             if (operationSuccessful) {
                 this.StoreSingleSetting(
-                    (object)(sBackGroundMapFolderName + this.sKEY_BackGroundMapName
+                    (sBackGroundMapFolderName + this.sKEY_BackGroundMapName
                                                       + sBackGroundContainsProfileNumbersFileName),
                     containsProfileNumbers,
                     this.currentProjectFileName,
@@ -853,7 +853,7 @@ namespace ZalriVia.ReadWriteClasses {
                 ref this.sKEY_BackGroundMapName);
             if (operationSuccessful) {
                 this.StoreSingleSetting(
-                    (object)(sBackGroundMapFolderName + this.sKEY_BackGroundMapName + sBackGroundContainsLinesFileName),
+                    (sBackGroundMapFolderName + this.sKEY_BackGroundMapName + sBackGroundContainsLinesFileName),
                     containsProfileNumbers,
                     this.currentProjectFileName,
                     ref operationSuccessful,
@@ -914,7 +914,7 @@ namespace ZalriVia.ReadWriteClasses {
                 ref this.sKEY_BackGroundMapName);
             if (operationSuccessful) {
                 this.StoreSingleSetting(
-                    (object)(sBackGroundMapFolderName + this.sKEY_BackGroundMapName
+                    (sBackGroundMapFolderName + this.sKEY_BackGroundMapName
                                                       + sBackGroundSingleCoordinateIndexFileName),
                     sBackGroundSingleCoordinateIndexIncoming,
                     this.currentProjectFileName,
@@ -978,7 +978,7 @@ namespace ZalriVia.ReadWriteClasses {
                 ref this.sKEY_BackGroundMapName);
             if (operationSuccessful) {
                 this.StoreSingleSetting(
-                    (object)(sBackGroundMapFolderName + this.sKEY_BackGroundMapName + sBackGroundProfileNumbersFileName),
+                    (sBackGroundMapFolderName + this.sKEY_BackGroundMapName + sBackGroundProfileNumbersFileName),
                     ProfileNumbers,
                     this.currentProjectFileName,
                     ref operationSuccessful,

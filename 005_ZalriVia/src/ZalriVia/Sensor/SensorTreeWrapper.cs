@@ -89,7 +89,7 @@ namespace ZalriVia.Sensor
             _mainMenuForm.bjornsSensorStartupStatus = BjornsSensorStartupStatusEnum.StartupVerificationRunning;
 
             PitchRollOrientation =
-                (DirectionsFacing) _mainMenuForm.ex.ReadWiredSensorArrowDirection(
+                _mainMenuForm.ex.ReadWiredSensorArrowDirection(
                     _mainMenuForm.ex.GetCurrentExcavatorName);
         }
 

@@ -300,10 +300,10 @@ namespace ZalriVia.Zaltetro_Calveza
             this.vBucketTipPosition = this.updateExcavator.vPartOfBucketTipInUse;
             // Atan2(X, Z) measures the bearing from the Z axis toward X, in radians. A tip at X=1,
             // Z=1 gives about 0.785398, with horizontal distance sqrt(2) ≈ 1.414.
-            this.fBearingToReturnToZaltetro = (float) Math.Atan2((double) this.vBucketTipPosition.X, (double) this.vBucketTipPosition.Z);
-            this.sBearingToReturnToZaltetro = ZalriVia_ConvertClass.ToString((float) Math.Round((double) this.fBearingToReturnToZaltetro, 6));
+            this.fBearingToReturnToZaltetro = (float) Math.Atan2(this.vBucketTipPosition.X, this.vBucketTipPosition.Z);
+            this.sBearingToReturnToZaltetro = ZalriVia_ConvertClass.ToString((float) Math.Round(this.fBearingToReturnToZaltetro, 6));
             this.sHorizontalDistanceToReturnToZaltetro = ZalriVia_ConvertClass.ToString(Math.Round(Math.Sqrt((double) ((this.vBucketTipPosition.X * this.vBucketTipPosition.X) + (this.vBucketTipPosition.Z * this.vBucketTipPosition.Z))), 3));
-            this.sVerticalDistanceToReturnToZaltetro = ZalriVia_ConvertClass.ToString(Math.Round((double) this.vBucketTipPosition.Y, 3));
+            this.sVerticalDistanceToReturnToZaltetro = ZalriVia_ConvertClass.ToString(Math.Round(this.vBucketTipPosition.Y, 3));
             // Field order: bearing(6 dp), horizontal distance(3), vertical(3), the fixed
             // "0.000000,0.000000,1" block, bucket tilt(6), bucket angle minus pi/2 (6), then the
             // counter. The peer echoes that counter back in field 11 of its regular messages. The
@@ -420,8 +420,8 @@ namespace ZalriVia.Zaltetro_Calveza
                 // meaningful after SetBytesToSendStandard has run at least once. Before that, the
                 // bearing is 0.
                 this.fDiffBetween_CompDirectionAndReturnedZaltetro = this.updateExcavator.AS.fCompassAngle - this.fBearingToReturnToZaltetro;
-                this.fCosDiff = (float) Math.Cos((double) this.fDiffBetween_CompDirectionAndReturnedZaltetro);
-                this.fSinDiff = (float) Math.Sin((double) this.fDiffBetween_CompDirectionAndReturnedZaltetro);
+                this.fCosDiff = (float) Math.Cos(this.fDiffBetween_CompDirectionAndReturnedZaltetro);
+                this.fSinDiff = (float) Math.Sin(this.fDiffBetween_CompDirectionAndReturnedZaltetro);
                 // Rotates the (forward, sideways) slope pair by the angle between compass and
                 // returned bearing. With a difference of 0 the grades pass through unchanged; with
                 // pi/2, the forward value becomes the incoming sideways one.
@@ -459,8 +459,8 @@ namespace ZalriVia.Zaltetro_Calveza
                 }
                 this.iControlNumberPreviouslySent = ZalriVia_ConvertClass.ToInt32(this.sZaltetroRegularMessages[11]);
                 this.fDiffBetween_CompDirectionAndReturnedZaltetro = this.updateExcavator.AS.fCompassAngle - this.fBearingToReturnToZaltetro;
-                this.fCosDiff = (float) Math.Cos((double) this.fDiffBetween_CompDirectionAndReturnedZaltetro);
-                this.fSinDiff = (float) Math.Sin((double) this.fDiffBetween_CompDirectionAndReturnedZaltetro);
+                this.fCosDiff = (float) Math.Cos(this.fDiffBetween_CompDirectionAndReturnedZaltetro);
+                this.fSinDiff = (float) Math.Sin(this.fDiffBetween_CompDirectionAndReturnedZaltetro);
                 this.fZaltetroGradeForwardRegular = (this.fZaltetroGradeForwardIncomingRegular * this.fCosDiff) + (this.fZaltetroGradeSidewaysIncomingRegular * this.fSinDiff);
                 this.fZaltetroGradeSideWaysRegular = (-this.fZaltetroGradeForwardIncomingRegular * this.fSinDiff) + (this.fZaltetroGradeSidewaysIncomingRegular * this.fCosDiff);
             }
@@ -576,7 +576,7 @@ namespace ZalriVia.MainMenu.Messages
 
         private void LabelSettings()
         {
-            this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (float) (this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (float) (this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+            this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
         }
 
         private void ButtonSettings()

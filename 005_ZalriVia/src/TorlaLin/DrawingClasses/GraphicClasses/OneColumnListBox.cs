@@ -498,9 +498,9 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
 					// slice 2, so the page starting at item 10 is shown.
 					int iNumberOfBoxes = 
 						(int)Math.Ceiling(
-						Math.Round((double)iNumberOfItems/(double)iNumberVisible,3));
+						Math.Round(iNumberOfItems/(double)iNumberVisible,3));
 					int iSliceHeight = 
-						(int)Math.Round((double)ScrollBarRectangle.Height/
+						(int)Math.Round(ScrollBarRectangle.Height/
 						(double)iNumberOfBoxes);
 
 					for (int qq = 0; qq < iNumberOfBoxes + 1; qq++)
@@ -625,8 +625,8 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
 									DrawingGraphics.DrawImage(
 										ChosenBitmap,
 										new Rectangle(iChosenDistanceFromSide,
-										(int)Math.Round((float)iTextHeight/2f) -
-										(int)Math.Round((double)ChosenBitmap.Height/2d) + 
+										(int)Math.Round(iTextHeight/2f) -
+										(int)Math.Round(ChosenBitmap.Height/2d) + 
 										pLocation.Y,
 										ChosenBitmapSize.Width,
 										ChosenBitmapSize.Height),0,0,
@@ -659,8 +659,8 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
 										new Rectangle(iChosenDistanceFromSide,
 										(ii * iTextHeight) + 
 										(ii * iDistanceBetweenItems) +
-										(int)Math.Round((float)iTextHeight/2f) -
-										(int)Math.Round((double)ChosenBitmap.Height/2d) + 
+										(int)Math.Round(iTextHeight/2f) -
+										(int)Math.Round(ChosenBitmap.Height/2d) + 
 										pLocation.Y,
 										ChosenBitmapSize.Width,
 										ChosenBitmapSize.Height),0,0,
@@ -739,8 +739,8 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
 										ChosenBitmap,
 										new Rectangle(
 										iChosenDistanceFromSide,
-										(int)Math.Round((float)iTextHeight/2f) -
-										(int)Math.Round((double)ChosenBitmap.Height/2d) + 
+										(int)Math.Round(iTextHeight/2f) -
+										(int)Math.Round(ChosenBitmap.Height/2d) + 
 										pLocation.Y,
 										ChosenBitmapSize.Width,
 										ChosenBitmapSize.Height),0,0,
@@ -811,8 +811,8 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
 										new Rectangle(iChosenDistanceFromSide,
 										(ii * iTextHeight) + 
 										((ii - iFirstShown) * iDistanceBetweenItems) +
-										(int)Math.Round((float)iTextHeight/2f) -
-										(int)Math.Round((double)ChosenBitmap.Height/2d) + 
+										(int)Math.Round(iTextHeight/2f) -
+										(int)Math.Round(ChosenBitmap.Height/2d) + 
 										pLocation.Y,
 										ChosenBitmapSize.Width,
 										ChosenBitmapSize.Height),0,0,
@@ -893,8 +893,8 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
 									ChosenBitmap,
 									new Rectangle(
 									iChosenDistanceFromSide,
-									(int)Math.Round((float)iTextHeight/2f) -
-									(int)Math.Round((double)ChosenBitmap.Height/2d) + 
+									(int)Math.Round(iTextHeight/2f) -
+									(int)Math.Round(ChosenBitmap.Height/2d) + 
 									pLocation.Y,
 									ChosenBitmapSize.Width,
 									ChosenBitmapSize.Height),0,0,
@@ -966,8 +966,8 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
 									iChosenDistanceFromSide,
 									((ii - iFirstShown) * iTextHeight) + 
 									((ii - iFirstShown) * iDistanceBetweenItems) +
-									(int)Math.Round((float)iTextHeight/2f) -
-									(int)Math.Round((double)ChosenBitmap.Height/2d) + 
+									(int)Math.Round(iTextHeight/2f) -
+									(int)Math.Round(ChosenBitmap.Height/2d) + 
 									pLocation.Y,
 									ChosenBitmapSize.Width,
 									ChosenBitmapSize.Height),0,0,
@@ -1031,11 +1031,11 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
 					ScrollBarRectangle.Y, ScrollBarRectangle.X, 
 					ScrollBarRectangle.Y + ScrollBarRectangle.Height);
 				int iNumberOfBoxes = 
-					(int)Math.Ceiling(Math.Round((double)iNumberOfItems/
+					(int)Math.Ceiling(Math.Round(iNumberOfItems/
 					(double)iNumberVisible,3));
 				int iSliceHeight =
 					(int)Math.Round((double)ScrollBarRectangle.Height/
-					(double)iNumberOfBoxes);
+					iNumberOfBoxes);
 				DrawingGraphics.DrawLine(ScrollbarPen, 
 					ScrollBarRectangle.X - ScrollBarRectangle.Width, 
 					ScrollBarRectangle.Y, 

@@ -467,8 +467,8 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
                     // exact multiple does not pick up an extra page from floating-point noise. For
                     // example, 20 items with 9 visible give 2.222 and so 3 pages; a 90 px bar then
                     // gives 30 px per page.
-                    int iNumberoOfScrollDisplayParts = (int)Math.Ceiling(Math.Round(((double)this.NumberOfItems / (double)this.iNumberVisible), 3));
-                    int pScrollDisplayHeight = (int)Math.Round((double)this.ScrollBarRectangle.Height / (double)iNumberoOfScrollDisplayParts);
+                    int iNumberoOfScrollDisplayParts = (int)Math.Ceiling(Math.Round((this.NumberOfItems / (double)this.iNumberVisible), 3));
+                    int pScrollDisplayHeight = (int)Math.Round(this.ScrollBarRectangle.Height / (double)iNumberoOfScrollDisplayParts);
 
                     // The loop runs one past the page count, so a tap in the lower end of the bar
                     // still maps to a page band. The bounds are inclusive, so a tap exactly on the
@@ -938,8 +938,8 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
                     this.ScrollBarRectangle.X,
                     this.ScrollBarRectangle.Y + this.ScrollBarRectangle.Height);
 
-                int iNumberOfScrollDisplay_Parts = (int)Math.Ceiling(Math.Round(((double)this.NumberOfItems / (double)this.iNumberVisible), 3));
-                int iScrollDisplayHeight = (int)Math.Round((double)this.ScrollBarRectangle.Height / (double)iNumberOfScrollDisplay_Parts);
+                int iNumberOfScrollDisplay_Parts = (int)Math.Ceiling(Math.Round((this.NumberOfItems / (double)this.iNumberVisible), 3));
+                int iScrollDisplayHeight = (int)Math.Round(this.ScrollBarRectangle.Height / (double)iNumberOfScrollDisplay_Parts);
                 this.DrawingGraphics.DrawLine(this.ScrollbarPen, this.ScrollBarRectangle.X - this.ScrollBarRectangle.Width, this.ScrollBarRectangle.Y,
                     this.ScrollBarRectangle.X + this.ScrollBarRectangle.Width,
                     this.ScrollBarRectangle.Y);

@@ -225,7 +225,7 @@ public class YesNoTabelClass
                 // Split the bar into one segment per page. Rounding to three decimals first keeps
                 // float noise from adding a page. Example: 15 items with 7 visible gives 2.143, so
                 // 3 segments, and a 90 pixel bar gives segments 30 pixels high.
-                int intNumberOfScrollBars = (int)Math.Ceiling(Math.Round(((double)iNumberOfItems / (double)iNumberVisible), 3));
+                int intNumberOfScrollBars = (int)Math.Ceiling(Math.Round((iNumberOfItems / (double)iNumberVisible), 3));
                 int intScrollbarHeight = (int)Math.Round((double)ScrollBarRectangle.Height / intNumberOfScrollBars);
                 for (int atakem = 0; atakem < (intNumberOfScrollBars + 1); atakem++)
                 {
@@ -558,7 +558,7 @@ public class YesNoTabelClass
         {
             DrawingGraphics.DrawLine(ScrollbarPen, ScrollBarRectangle.X, ScrollBarRectangle.Y, ScrollBarRectangle.X, ScrollBarRectangle.Y + ScrollBarRectangle.Height);
 
-            int intNumberOfScrollBars = (int)Math.Ceiling(Math.Round(((double)iNumberOfItems / (double)iNumberVisible), 3));
+            int intNumberOfScrollBars = (int)Math.Ceiling(Math.Round((iNumberOfItems / (double)iNumberVisible), 3));
             int intScrollbarHeight = (int)Math.Round((double)ScrollBarRectangle.Height / intNumberOfScrollBars);
 
             DrawingGraphics.DrawLine(ScrollbarPen, ScrollBarRectangle.X - ScrollBarRectangle.Width, ScrollBarRectangle.Y, ScrollBarRectangle.X + (ScrollBarRectangle.Width), ScrollBarRectangle.Y);

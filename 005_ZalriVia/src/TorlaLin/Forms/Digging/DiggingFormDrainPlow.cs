@@ -1047,7 +1047,7 @@ namespace TorlaLin.Forms.Digging
 				}
 
 				this.PictureBox_ZalriViaForm.Image =
-					(Image)this.drawImageClass.ReturnScreenBitmap();
+					this.drawImageClass.ReturnScreenBitmap();
 				this.PictureBox_ZalriViaForm.Refresh();
 
 				// Event registration

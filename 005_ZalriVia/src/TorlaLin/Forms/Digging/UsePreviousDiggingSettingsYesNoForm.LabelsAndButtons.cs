@@ -31,9 +31,9 @@ namespace TorlaLin.Forms.Digging
             // form moves the label with it.
             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm),
                 SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
-                (Brush)new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
-                (float)(this.Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),
-                (float)(this.Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+                new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
+                (this.Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),
+                (this.Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
 
             switch (previousFormEnum)
             {

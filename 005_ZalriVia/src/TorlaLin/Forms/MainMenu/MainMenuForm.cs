@@ -382,7 +382,7 @@ namespace TorlaLin.Forms.MainMenu
         public void StartGPSDiggingForm(bool isWaypointActive)
         {
             syncWithOffice.SettingsToCheckBeforeDiggingWindow();
-            OpenScreen(SelectedModeIsDrainPlow ? (Form)new DiggingFormDrainPlow(this, isWaypointActive) : new DiggingForm3D(this, isWaypointActive));
+            OpenScreen(SelectedModeIsDrainPlow ? new DiggingFormDrainPlow(this, isWaypointActive) : new DiggingForm3D(this, isWaypointActive));
         }
 
         public void EnterDiggingForm(bool bStartSensors)

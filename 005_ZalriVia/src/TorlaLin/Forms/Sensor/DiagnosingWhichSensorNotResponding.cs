@@ -525,17 +525,17 @@ namespace TorlaLin.Forms.Sensor
                 {
                     // Rows are 40 px apart starting at y = 150; for example, the fourth sensor (i
                     // = 3) is drawn at y = 270.
-                    Graphics_ZalriViaForm.DrawString(mainMenuForm.allTextStrings.Sensor_Diagnosing + " " + sSensorInQuestion, FontClass.Font_Regular_22f, new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), fSensorListXPos, fSensorListYPos + (float)i * fDistanceBetweenColumns);
+                    Graphics_ZalriViaForm.DrawString(mainMenuForm.allTextStrings.Sensor_Diagnosing + " " + sSensorInQuestion, FontClass.Font_Regular_22f, new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), fSensorListXPos, fSensorListYPos + i * fDistanceBetweenColumns);
                     break;
                 }
-                Graphics_ZalriViaForm.DrawString(sSensorInQuestion, FontClass.Font_Regular_22f, new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), fSensorListXPos, fSensorListYPos + (float)i * fDistanceBetweenColumns);
+                Graphics_ZalriViaForm.DrawString(sSensorInQuestion, FontClass.Font_Regular_22f, new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), fSensorListXPos, fSensorListYPos + i * fDistanceBetweenColumns);
                 if (bSensorIsDeadArray[i])
                 {
-                    Graphics_ZalriViaForm.DrawString(mainMenuForm.allTextStrings.Sensor_NoContactSensor, FontClass.Font_Regular_22f, new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), fSensorListOkOrNotXPos, fSensorListYPos + (float)i * fDistanceBetweenColumns);
+                    Graphics_ZalriViaForm.DrawString(mainMenuForm.allTextStrings.Sensor_NoContactSensor, FontClass.Font_Regular_22f, new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), fSensorListOkOrNotXPos, fSensorListYPos + i * fDistanceBetweenColumns);
                 }
                 else
                 {
-                    Graphics_ZalriViaForm.DrawString(mainMenuForm.allTextStrings.Navigation_OK, FontClass.Font_Regular_22f, new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), fSensorListOkOrNotXPos, fSensorListYPos + (float)i * fDistanceBetweenColumns);
+                    Graphics_ZalriViaForm.DrawString(mainMenuForm.allTextStrings.Navigation_OK, FontClass.Font_Regular_22f, new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), fSensorListOkOrNotXPos, fSensorListYPos + i * fDistanceBetweenColumns);
                 }
             }
             PictureBox_ZalriViaForm.Image = Bitmap_ZalriViaForm;

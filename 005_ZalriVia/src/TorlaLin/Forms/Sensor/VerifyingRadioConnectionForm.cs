@@ -117,7 +117,7 @@ namespace TorlaLin.Forms.Sensor
             if (this.InvokeRequired == true)
             {
                 try { this.Invoke(new MethodInvoker(this.DisposeAndClose)); }
-                catch (ObjectDisposedException ex) { ZalriVia.Common.Logging.ExceptionLogger.LogToFile((Exception)ex); }
+                catch (ObjectDisposedException ex) { ZalriVia.Common.Logging.ExceptionLogger.LogToFile(ex); }
                 return;
             }
 
@@ -387,12 +387,12 @@ namespace TorlaLin.Forms.Sensor
             Graphics_ZalriViaForm.DrawString(sLabelHeadline,
                 FontClass.Font_Regular_20f.AdjustToScreenSize(),
                                               new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                              new RectangleF((float)mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40.0f, mainMenuForm.graphicParameters.EntireScreenLabelWidth, mainMenuForm.graphicParameters.EntireScreenLabelHeight).AdjustToScreenSize());
+                                              new RectangleF(mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40.0f, mainMenuForm.graphicParameters.EntireScreenLabelWidth, mainMenuForm.graphicParameters.EntireScreenLabelHeight).AdjustToScreenSize());
 
             Graphics_ZalriViaForm.DrawString(sLabelBody,
                     FontClass.Font_Regular_16f.AdjustToScreenSize(),
                                               new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                                              new RectangleF((float)mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 120.0f, mainMenuForm.graphicParameters.EntireScreenLabelWidth, mainMenuForm.graphicParameters.EntireScreenLabelHeight).AdjustToScreenSize());
+                                              new RectangleF(mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 120.0f, mainMenuForm.graphicParameters.EntireScreenLabelWidth, mainMenuForm.graphicParameters.EntireScreenLabelHeight).AdjustToScreenSize());
 
             // Forces the picture box to repaint immediately with the new frame.
             PictureBox_ZalriViaForm.Refresh();

@@ -82,21 +82,21 @@ namespace TorlaLin.Forms.Settings
                 this.BackButton.Dispose();
             if (this.AvailableLanguagesListBox != null)
                 this.AvailableLanguagesListBox.Dispose();
-            UseFulDisposeMethods.CloseAndDispose((ZalriViaForm) this);
+            UseFulDisposeMethods.CloseAndDispose(this);
         }
 
         private void LabelSettings()
         {
             // The text is drawn straight onto the form's graphics, offset from the form's own
             // location by the shared tracking-label distances.
-            this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), (Brush) new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (float) (this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (float) (this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+            this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
         }
 
         private void ButtonSettings()
         {
-            this.SelectButton = this.mainMenuForm.gmc.buttonMet.GetRegularUseButton(this.mainMenuForm, (ZalriViaForm) this);
+            this.SelectButton = this.mainMenuForm.gmc.buttonMet.GetRegularUseButton(this.mainMenuForm, this);
             this.SelectButton.Pressed += new EventHandler(this.SelectButton_Pressed);
-            this.BackButton = this.mainMenuForm.gmc.buttonMet.GetRegularBackButton(this.mainMenuForm, (ZalriViaForm) this);
+            this.BackButton = this.mainMenuForm.gmc.buttonMet.GetRegularBackButton(this.mainMenuForm, this);
             this.BackButton.Pressed += new EventHandler(this.BackButton_Pressed);
         }
 
@@ -106,44 +106,44 @@ namespace TorlaLin.Forms.Settings
         /// </summary>
         private void ListBoxSettings()
         {
-            this.AvailableLanguagesListBox = new OneColumnListBox((ZalriViaForm) this, this.mainMenuForm.allTextStrings.Navigation_AvailableLanguages, "", this.mainMenuForm);
+            this.AvailableLanguagesListBox = new OneColumnListBox(this, this.mainMenuForm.allTextStrings.Navigation_AvailableLanguages, "", this.mainMenuForm);
             this.sAllLanguages = new string[0];
-            ArrayList allLanguages = new ArrayList((ICollection) this.sAllLanguages);
+            ArrayList allLanguages = new ArrayList(this.sAllLanguages);
             this.AvailabeLanguageEnumArray = new AvailableLanguages[0];
             // Each name added here must be followed at once by its matching enum. Skipping one or
             // swapping the order leaves the two arrays misaligned, and the wrong language would be
             // confirmed.
-            allLanguages.Add((object) AllTextStrings_NotNeedingTranslation.English);
+            allLanguages.Add(AllTextStrings_NotNeedingTranslation.English);
             this.AvailabeLanguageEnumArray = UsefulArrayMethods.ExpandArray<AvailableLanguages>(this.AvailabeLanguageEnumArray, AvailableLanguages.English);
-            allLanguages.Add((object) AllTextStrings_NotNeedingTranslation.Norsk);
+            allLanguages.Add(AllTextStrings_NotNeedingTranslation.Norsk);
             this.AvailabeLanguageEnumArray = UsefulArrayMethods.ExpandArray<AvailableLanguages>(this.AvailabeLanguageEnumArray, AvailableLanguages.Norwegian);
-            allLanguages.Add((object) AllTextStrings_NotNeedingTranslation.Svenska);
+            allLanguages.Add(AllTextStrings_NotNeedingTranslation.Svenska);
             this.AvailabeLanguageEnumArray = UsefulArrayMethods.ExpandArray<AvailableLanguages>(this.AvailabeLanguageEnumArray, AvailableLanguages.Swedish);
-            allLanguages.Add((object) AllTextStrings_NotNeedingTranslation.Dansk);
+            allLanguages.Add(AllTextStrings_NotNeedingTranslation.Dansk);
             this.AvailabeLanguageEnumArray = UsefulArrayMethods.ExpandArray<AvailableLanguages>(this.AvailabeLanguageEnumArray, AvailableLanguages.Danish);
-            allLanguages.Add((object) AllTextStrings_NotNeedingTranslation.Deutsch);
+            allLanguages.Add(AllTextStrings_NotNeedingTranslation.Deutsch);
             this.AvailabeLanguageEnumArray = UsefulArrayMethods.ExpandArray<AvailableLanguages>(this.AvailabeLanguageEnumArray, AvailableLanguages.Deutsch);
-            allLanguages.Add((object) AllTextStrings_NotNeedingTranslation.Nederlands);
+            allLanguages.Add(AllTextStrings_NotNeedingTranslation.Nederlands);
             this.AvailabeLanguageEnumArray = UsefulArrayMethods.ExpandArray<AvailableLanguages>(this.AvailabeLanguageEnumArray, AvailableLanguages.Dutch);
-            allLanguages.Add((object) AllTextStrings_NotNeedingTranslation.Suomi);
+            allLanguages.Add(AllTextStrings_NotNeedingTranslation.Suomi);
             this.AvailabeLanguageEnumArray = UsefulArrayMethods.ExpandArray<AvailableLanguages>(this.AvailabeLanguageEnumArray, AvailableLanguages.Suomi);
-            allLanguages.Add((object) AllTextStrings_NotNeedingTranslation.Česky);
+            allLanguages.Add(AllTextStrings_NotNeedingTranslation.Česky);
             this.AvailabeLanguageEnumArray = UsefulArrayMethods.ExpandArray<AvailableLanguages>(this.AvailabeLanguageEnumArray, AvailableLanguages.Czech);
-            allLanguages.Add((object) AllTextStrings_NotNeedingTranslation.Español);
+            allLanguages.Add(AllTextStrings_NotNeedingTranslation.Español);
             this.AvailabeLanguageEnumArray = UsefulArrayMethods.ExpandArray<AvailableLanguages>(this.AvailabeLanguageEnumArray, AvailableLanguages.Espanol);
-            allLanguages.Add((object) AllTextStrings_NotNeedingTranslation.Français);
+            allLanguages.Add(AllTextStrings_NotNeedingTranslation.Français);
             this.AvailabeLanguageEnumArray = UsefulArrayMethods.ExpandArray<AvailableLanguages>(this.AvailabeLanguageEnumArray, AvailableLanguages.French);
-            allLanguages.Add((object) AllTextStrings_NotNeedingTranslation.Italiano);
+            allLanguages.Add(AllTextStrings_NotNeedingTranslation.Italiano);
             this.AvailabeLanguageEnumArray = UsefulArrayMethods.ExpandArray<AvailableLanguages>(this.AvailabeLanguageEnumArray, AvailableLanguages.Italian);
-            allLanguages.Add((object) AllTextStrings_NotNeedingTranslation.Russian);
+            allLanguages.Add(AllTextStrings_NotNeedingTranslation.Russian);
             this.AvailabeLanguageEnumArray = UsefulArrayMethods.ExpandArray<AvailableLanguages>(this.AvailabeLanguageEnumArray, AvailableLanguages.Russian);
-            allLanguages.Add((object) AllTextStrings_NotNeedingTranslation.Turkish);
+            allLanguages.Add(AllTextStrings_NotNeedingTranslation.Turkish);
             this.AvailabeLanguageEnumArray = UsefulArrayMethods.ExpandArray<AvailableLanguages>(this.AvailabeLanguageEnumArray, AvailableLanguages.Turkish);
-            allLanguages.Add((object) AllTextStrings_NotNeedingTranslation.Polish);
+            allLanguages.Add(AllTextStrings_NotNeedingTranslation.Polish);
             this.AvailabeLanguageEnumArray = UsefulArrayMethods.ExpandArray<AvailableLanguages>(this.AvailabeLanguageEnumArray, AvailableLanguages.Polish);
-            allLanguages.Add((object) AllTextStrings_NotNeedingTranslation.Korean);
+            allLanguages.Add(AllTextStrings_NotNeedingTranslation.Korean);
             this.AvailabeLanguageEnumArray = UsefulArrayMethods.ExpandArray<AvailableLanguages>(this.AvailabeLanguageEnumArray, AvailableLanguages.Korean);
-            allLanguages.Add((object) AllTextStrings_NotNeedingTranslation.Lithuanian);
+            allLanguages.Add(AllTextStrings_NotNeedingTranslation.Lithuanian);
             this.AvailabeLanguageEnumArray = UsefulArrayMethods.ExpandArray<AvailableLanguages>(this.AvailabeLanguageEnumArray, AvailableLanguages.Lithuanian);
             // Every entry added above must be a string, or this conversion throws
             // InvalidCastException.

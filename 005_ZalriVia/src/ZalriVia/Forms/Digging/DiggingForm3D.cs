@@ -143,28 +143,28 @@ namespace ZalriVia.Forms.Digging
 				// Drag length is taken as a percentage of screen width and height, and the average
 				// of the two is the move amount. Example: 192 px across and 54 px down on a
 				// 1920×1080 screen gives 10 and 5, so the amount is 7.5.
-				float num = (float)(Math.Abs(this.pMouseDownPoint.X) * 100) / (float)this.mainMenuForm.ComputerScreenResolution.Width;
-				float num2 = (float)(Math.Abs(this.pMouseDownPoint.Y) * 100) / (float)this.mainMenuForm.ComputerScreenResolution.Height;
+				float num = (Math.Abs(this.pMouseDownPoint.X) * 100) / (float)this.mainMenuForm.ComputerScreenResolution.Width;
+				float num2 = (Math.Abs(this.pMouseDownPoint.Y) * 100) / (float)this.mainMenuForm.ComputerScreenResolution.Height;
 				TypeOfViewEnumZalriViaGPSEnum typeOfViewEnumZalriViaGPSEnum = this.drawImageClass.typeOfViewEnumZalriViaGPSEnum;
 				if (typeOfViewEnumZalriViaGPSEnum == TypeOfViewEnumZalriViaGPSEnum.TopView || typeOfViewEnumZalriViaGPSEnum == TypeOfViewEnumZalriViaGPSEnum.MapView)
 				{
 					// Atan2(dx, dy) measures the drag direction from the screen's downward Y axis.
 					// A straight downward drag gives 0, and a drag to the right gives π/2.
-					this.drawImageClass.gpsGetInfo.camClass.MoveTopView((float)Math.Atan2((double)this.pMouseDownPoint.X, (double)this.pMouseDownPoint.Y), (num2 + num) / 2f);
+					this.drawImageClass.gpsGetInfo.camClass.MoveTopView((float)Math.Atan2(this.pMouseDownPoint.X, this.pMouseDownPoint.Y), (num2 + num) / 2f);
 					this.drawImageClass.SetCameraVectorsTopView();
 					this.drawImageClass.gpsGetInfo.ReDrawGround();
 					this.DrawToScreen();
 				}
 				else if (typeOfViewEnumZalriViaGPSEnum == TypeOfViewEnumZalriViaGPSEnum.ThreeD)
 				{
-					this.drawImageClass.gpsGetInfo.camClass.MoveThreeD((float)Math.Atan2((double)this.pMouseDownPoint.X, (double)this.pMouseDownPoint.Y), (num2 + num) / 2f);
+					this.drawImageClass.gpsGetInfo.camClass.MoveThreeD((float)Math.Atan2(this.pMouseDownPoint.X, this.pMouseDownPoint.Y), (num2 + num) / 2f);
 					this.drawImageClass.SetCameraVectorsThreeD();
 					this.drawImageClass.gpsGetInfo.ReDrawGround();
 					this.DrawToScreen();
 				}
 				else if (typeOfViewEnumZalriViaGPSEnum == TypeOfViewEnumZalriViaGPSEnum.TwoD)
 				{
-					this.drawImageClass.MoveTwoD((float)Math.Atan2((double)this.pMouseDownPoint.X, (double)this.pMouseDownPoint.Y), (num2 + num) / 2f);
+					this.drawImageClass.MoveTwoD((float)Math.Atan2(this.pMouseDownPoint.X, this.pMouseDownPoint.Y), (num2 + num) / 2f);
 				}
 				base.Enabled = true;
 				return;
@@ -687,11 +687,11 @@ namespace ZalriVia.Forms.Digging
 				// The hint overlay is half the form's width and a quarter of its height, centred
 				// horizontally with its top at a quarter height. Example: an 800×600 form gives a
 				// 400×150 box at (200, 150).
-				this.timerBitmap = new Bitmap((int)Math.Round((double)this.Size.Width / 2.0, 0), (int)Math.Round((double)this.Size.Height / 4.0, 0));
+				this.timerBitmap = new Bitmap((int)Math.Round(this.Size.Width / 2.0, 0), (int)Math.Round(this.Size.Height / 4.0, 0));
 				this.timerGraphics = Graphics.FromImage(this.timerBitmap);
 				this.timerPictureBox = new PictureBox();
 				this.timerPictureBox.Size = this.timerBitmap.Size;
-				this.timerPictureBox.Location = new Point((int)Math.Round((double)this.Size.Width / 4.0, 0), (int)Math.Round((double)this.Size.Height / 4.0, 0));
+				this.timerPictureBox.Location = new Point((int)Math.Round(this.Size.Width / 4.0, 0), (int)Math.Round(this.Size.Height / 4.0, 0));
 				base.Controls.Add(this.timerPictureBox);
 				this.timerPictureBox.Image = this.timerBitmap;
 				this.timerPictureBox.Visible = false;
@@ -2435,7 +2435,7 @@ namespace ZalriVia.Forms.Digging
 			// parameter, every existing dependency file name, and the first non-numeric
 			// topocentric grid parameter. Commas inside file names also become '+'. Example:
 			// parameter "GX", files "a.bin" and "b,c.bin" gives "GX+a.bin+b+c.bin".
-			string[] c = (localizer == null) ? null : ((IEnumerable<LocalizationDependency>)localizer.Dependencies).Where((LocalizationDependency dependency) => dependency.Exists).Select((LocalizationDependency dependency) => dependency.FileName).ToArray<string>();
+			string[] c = (localizer == null) ? null : (localizer.Dependencies).Where((LocalizationDependency dependency) => dependency.Exists).Select((LocalizationDependency dependency) => dependency.FileName).ToArray<string>();
 			string text = string.Empty;
 			if (((localizer != null) ? localizer.GeographicTransformation : null) is Rtcm3GeographicTransformationAndGridResiduals)
 			{

@@ -444,11 +444,11 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
             {
 
                 pNeededScreenPoints[0] = new Point();
-                pNeededScreenPoints[0].X = pMiddlePoint.X + (int)Math.Round(((double)pMiddlePoint.Y / (double)fGrade), 0);
+                pNeededScreenPoints[0].X = pMiddlePoint.X + (int)Math.Round((pMiddlePoint.Y / (double)fGrade), 0);
                 pNeededScreenPoints[0].Y = recToDrawIn.Height;
 
                 pNeededScreenPoints[1] = new Point();
-                pNeededScreenPoints[1].X = pMiddlePoint.X - (int)Math.Round(((double)pMiddlePoint.Y / (double)fGrade), 0);
+                pNeededScreenPoints[1].X = pMiddlePoint.X - (int)Math.Round((pMiddlePoint.Y / (double)fGrade), 0);
                 pNeededScreenPoints[1].Y = 0;
 
                 // The side where the bottom crossing lies decides which vertical edge closes the
@@ -531,18 +531,18 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
                 Origo = new Point();
             // rightPlace is how far the strip edges drop across the full width. For example, a
             // width of 200 at 30 degrees gives about 115 px.
-            int rightPlace= (int)Math.Round((double)rectangle.Width * Math.Tan(fDirectionToMakeWithGradeToo), 0);
+            int rightPlace= (int)Math.Round(rectangle.Width * Math.Tan(fDirectionToMakeWithGradeToo), 0);
             if (rightPlace < 0)
             {
                 // The step is a seventh of the height plus the drop, rounded up, so 7 strips
                 // together cover the whole rectangle even when tilted.
-                Step = (int)Math.Ceiling((double)(rectangle.Height - (double)rightPlace) / (double)7);
+                Step = (int)Math.Ceiling((double)(rectangle.Height - (double)rightPlace) / 7);
                 Origo = new Point(0, 0);
 
             }
             else
             {
-                Step =(int)Math.Ceiling((double)(rectangle.Height + (double)rightPlace) / (double)7);
+                Step =(int)Math.Ceiling((double)(rectangle.Height + (double)rightPlace) / 7);
                 // With a positive drop the first edge starts above the top at -rightPlace, so its
                 // right end lands at y = 0.
                 Origo = new Point(0, -rightPlace);
@@ -609,7 +609,7 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
                 if (Math.Abs(fDirectionToMakeWithGradeToo) >= 3 * Math.PI / 4)
                 {
                     Point Origo; int Step;
-                    int rightPlace = (int)Math.Round((double)rectangle.Width * Math.Tan(fDirectionToMakeWithGradeToo), 0);
+                    int rightPlace = (int)Math.Round(rectangle.Width * Math.Tan(fDirectionToMakeWithGradeToo), 0);
                     // Near ±90 degrees the tangent grows without bound, so the drop is capped at
                     // the screen width. The cap also replaces a large negative value with a
                     // positive one.
@@ -618,12 +618,12 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
 
                     if (rightPlace < 0)
                     {
-                        Step = (int)Math.Ceiling((double)(rectangle.Height - (double)rightPlace) / (double)7);
+                        Step = (int)Math.Ceiling((double)(rectangle.Height - (double)rightPlace) / 7);
                         Origo = new Point(0, 0);
                     }
                     else
                     {
-                        Step = (int)Math.Ceiling((double)(rectangle.Height + (double)rightPlace) / (double)7);
+                        Step = (int)Math.Ceiling((double)(rectangle.Height + (double)rightPlace) / 7);
                         Origo = new Point(0, -rightPlace);
                     }
 
@@ -683,9 +683,9 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
                 else if (Math.Abs(fDirectionToMakeWithGradeToo) <= Math.PI / 4 && fDirectionToMakeWithGradeToo < 0)
                 {
                 
-           int    rightPlace = (int)Math.Round((double)rectangle.Width * Math.Tan(fDirectionToMakeWithGradeToo), 0);
+           int    rightPlace = (int)Math.Round(rectangle.Width * Math.Tan(fDirectionToMakeWithGradeToo), 0);
             
-                int Step = (int)Math.Ceiling((double)(rectangle.Height - (double)rightPlace) / (double)7);
+                int Step = (int)Math.Ceiling((double)(rectangle.Height - (double)rightPlace) / 7);
                 Point Origo = new Point(0, 0);
 
            
@@ -748,8 +748,8 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
             }
             else if (Math.Abs(fDirectionToMakeWithGradeToo) <= Math.PI / 2 && fDirectionToMakeWithGradeToo < 0)
                 {
-             int  rightPlace = (int)Math.Round((double)rectangle.Width * Math.Tan(fDirectionToMakeWithGradeToo), 0);
-             int Step = (int)Math.Ceiling((double)(rectangle.Height - (double)rightPlace) / (double)7);
+             int  rightPlace = (int)Math.Round(rectangle.Width * Math.Tan(fDirectionToMakeWithGradeToo), 0);
+             int Step = (int)Math.Ceiling((double)(rectangle.Height - (double)rightPlace) / 7);
             Point Origo = new Point(0, 0);
 
             Point PathLength1 = new Point(0, Origo.Y + Step);
@@ -813,10 +813,10 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
                 {
                     // This uses the raw fDirection, not the adjusted angle used by the other
                     // branches.
-                    int whereToBegin = (int)Math.Round((double)rectangle.Width / Math.Tan(fDirection), 0);
+                    int whereToBegin = (int)Math.Round(rectangle.Width / Math.Tan(fDirection), 0);
                     // Here the strips run top to bottom. Each strip's top edge is shifted sideways
                     // by whereToBegin at the bottom row.
-                    int whereToEnd = (int)Math.Ceiling((double)(rectangle.Width + (double)whereToBegin) / (double)7);
+                    int whereToEnd = (int)Math.Ceiling((double)(rectangle.Width + (double)whereToBegin) / 7);
 
             Point PathBegin = new Point(-whereToBegin, 0);
             Point PathEnd1 = new Point(PathBegin.X + whereToEnd, 0);
@@ -873,8 +873,8 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
                 }
             else if (fDirectionToMakeWithGradeToo >= Math.PI / 4 && fDirectionToMakeWithGradeToo <= Math.PI / 2 || (fGrade == 0 && fDirectionToMakeWithGradeToo > 0))
                 {
-                    int whereToBegin = (int)Math.Round((double)rectangle.Height / Math.Tan(fDirectionToMakeWithGradeToo), 0);
-                    int whereToEnd = (int)Math.Ceiling((double)(rectangle.Width + (double)whereToBegin) / (double)7);
+                    int whereToBegin = (int)Math.Round(rectangle.Height / Math.Tan(fDirectionToMakeWithGradeToo), 0);
+                    int whereToEnd = (int)Math.Ceiling((double)(rectangle.Width + (double)whereToBegin) / 7);
 
                     Point PathBegin = new Point(-whereToBegin, 0);
                     Point PathEnd1 = new Point(PathBegin.X + whereToEnd, 0);
@@ -931,11 +931,11 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
                 }
             else if (fDirectionToMakeWithGradeToo >= Math.PI / 2 && fDirectionToMakeWithGradeToo <= 3 * Math.PI / 4)
                 {
-                    int whereToBegin = (int)Math.Round((double)rectangle.Height / Math.Tan(fDirectionToMakeWithGradeToo), 0);
+                    int whereToBegin = (int)Math.Round(rectangle.Height / Math.Tan(fDirectionToMakeWithGradeToo), 0);
                     // Between 90 and 135 degrees the tangent is negative, so whereToBegin is
                     // negative and the strip bottoms shift left. The step then grows to cover the
                     // shift.
-                    int whereToEnd = (int)Math.Ceiling((double)(rectangle.Width - (double)whereToBegin) / (double)7);
+                    int whereToEnd = (int)Math.Ceiling((double)(rectangle.Width - (double)whereToBegin) / 7);
 
                     Point PathBegin = new Point(0, 0);
                     Point PathEnd1 = new Point(PathBegin.X + whereToEnd, 0);
@@ -1095,20 +1095,20 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
             
             Rectangle DrawRectangle = new Rectangle(0, 0, mainMenuForm.ComputerScreenResolution.Width, mainMenuForm.ComputerScreenResolution.Height);
 
-            float HeightRelation = (float)DrawRectangle.Height / (float)HeightAlarmBitmap.Height;
-            float WidthRelation = (float)DrawRectangle.Width / (float)HeightAlarmBitmap.Width;
+            float HeightRelation = DrawRectangle.Height / (float)HeightAlarmBitmap.Height;
+            float WidthRelation = DrawRectangle.Width / (float)HeightAlarmBitmap.Width;
 
             // The smaller ratio limits the scale. For example, a 1280x480 bitmap on a 640x480
             // screen gives a width ratio of 0.5, so it is drawn 240 px tall starting at y = 120.
             if (HeightRelation > WidthRelation)
             {
-                DrawRectangle.Location = new Point(0, (int)((mainMenuForm.ComputerScreenResolution.Height - (float)HeightAlarmBitmap.Height * (float)WidthRelation) / 2));
-                DrawRectangle.Height = (int)Math.Round((double)((float)HeightAlarmBitmap.Height * WidthRelation), 0);
+                DrawRectangle.Location = new Point(0, (int)((mainMenuForm.ComputerScreenResolution.Height - HeightAlarmBitmap.Height * (float)WidthRelation) / 2));
+                DrawRectangle.Height = (int)Math.Round((double)(HeightAlarmBitmap.Height * WidthRelation), 0);
             }
             else
             {
-                DrawRectangle.Location = new Point((int)(((float)mainMenuForm.ComputerScreenResolution.Width - (float)HeightAlarmBitmap.Width * HeightRelation) / 2), 0);
-                DrawRectangle.Width = (int)Math.Round((double)((float)HeightAlarmBitmap.Width * HeightRelation), 0);
+                DrawRectangle.Location = new Point((int)((mainMenuForm.ComputerScreenResolution.Width - HeightAlarmBitmap.Width * HeightRelation) / 2), 0);
+                DrawRectangle.Width = (int)Math.Round((double)(HeightAlarmBitmap.Width * HeightRelation), 0);
             }
 
             DrawImageGraphics.DrawImage(HeightAlarmBitmap,
@@ -1314,8 +1314,8 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
         internal void DrawTroubleShootPicture(Bitmap MessageBitmap,Graphics gIncoming)
         {
             Rectangle GraphArea = new Rectangle(360, 40, 280, 440);
-            float HeightRelation = (float)MessageBitmap.Height / (float)GraphArea.Height;
-            float WidthRelation = (float)MessageBitmap.Width / (float)GraphArea.Width;
+            float HeightRelation = MessageBitmap.Height / (float)GraphArea.Height;
+            float WidthRelation = MessageBitmap.Width / (float)GraphArea.Width;
             Rectangle DrawRectangle;
             DrawRectangle = new Rectangle();
             DrawRectangle.Location = GraphArea.Location;
@@ -1325,12 +1325,12 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
             if (HeightRelation > WidthRelation)
             {
                 DrawRectangle.Height = GraphArea.Height;
-                DrawRectangle.Width = (int)Math.Round((double)MessageBitmap.Width / (double)HeightRelation, 0);
+                DrawRectangle.Width = (int)Math.Round(MessageBitmap.Width / (double)HeightRelation, 0);
             }
             else
             {
                 DrawRectangle.Width = GraphArea.Width;
-                DrawRectangle.Height = (int)Math.Round((double)MessageBitmap.Height / (double)WidthRelation, 0);
+                DrawRectangle.Height = (int)Math.Round(MessageBitmap.Height / (double)WidthRelation, 0);
             }
 
             gIncoming.DrawImage(MessageBitmap, SizeAndLocationClass.AdjustToScreenSize(DrawRectangle, SizeAndLocationClass.AdjustMentType.Regular), new Rectangle(0, 0, MessageBitmap.Width, MessageBitmap.Height), GraphicsUnit.Pixel);
@@ -1341,8 +1341,8 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
             // This area is built from screen-adapted values and sits against the right edge of the
             // screen, so it is not adjusted again.
             Rectangle GraphArea = new Rectangle(mainMenuForm.ComputerScreenResolution.Width - SizeAndLocationClass.AdjustToScreenSize(320, false), SizeAndLocationClass.AdjustToScreenSize(40, false), SizeAndLocationClass.AdjustToScreenSize(310, false), SizeAndLocationClass.AdjustToScreenSize(440, false));
-            float HeightRelation = (float)MessageBitmap.Height / (float)GraphArea.Height;
-            float WidthRelation = (float)MessageBitmap.Width / (float)GraphArea.Width;
+            float HeightRelation = MessageBitmap.Height / (float)GraphArea.Height;
+            float WidthRelation = MessageBitmap.Width / (float)GraphArea.Width;
             Rectangle DrawRectangle;
             DrawRectangle = new Rectangle();
             DrawRectangle.Location = GraphArea.Location;
@@ -1350,12 +1350,12 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
             if (HeightRelation > WidthRelation)
             {
                 DrawRectangle.Height = GraphArea.Height;
-                DrawRectangle.Width = (int)Math.Round((double)MessageBitmap.Width / (double)HeightRelation, 0);
+                DrawRectangle.Width = (int)Math.Round(MessageBitmap.Width / (double)HeightRelation, 0);
             }
             else
             {
                 DrawRectangle.Width = GraphArea.Width;
-                DrawRectangle.Height = (int)Math.Round((double)MessageBitmap.Height / (double)WidthRelation, 0);
+                DrawRectangle.Height = (int)Math.Round(MessageBitmap.Height / (double)WidthRelation, 0);
             }
 
             gIncoming.DrawImage(MessageBitmap, DrawRectangle, new Rectangle(0, 0, MessageBitmap.Width, MessageBitmap.Height), GraphicsUnit.Pixel);
@@ -1363,8 +1363,8 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
         internal void DrawPlussMinusCalculatorPicture(Bitmap MessageBitmap, Graphics gIncoming)
         {
             Rectangle GraphArea = mainMenuForm.graphicParameters.PlussMinus_Calculator_Picture_Constraints;
-            float HeightRelation = (float)MessageBitmap.Height / (float)GraphArea.Height;
-            float WidthRelation = (float)MessageBitmap.Width / (float)GraphArea.Width;
+            float HeightRelation = MessageBitmap.Height / (float)GraphArea.Height;
+            float WidthRelation = MessageBitmap.Width / (float)GraphArea.Width;
             Rectangle DrawRectangle;
             DrawRectangle = new Rectangle();
             DrawRectangle.Location = GraphArea.Location;
@@ -1372,12 +1372,12 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
             if (HeightRelation > WidthRelation)
             {
                 DrawRectangle.Height = GraphArea.Height;
-                DrawRectangle.Width = (int)Math.Round((double)MessageBitmap.Width / (double)HeightRelation, 0);
+                DrawRectangle.Width = (int)Math.Round(MessageBitmap.Width / (double)HeightRelation, 0);
             }
             else
             {
                 DrawRectangle.Width = GraphArea.Width;
-                DrawRectangle.Height = (int)Math.Round((double)MessageBitmap.Height / (double)WidthRelation, 0);
+                DrawRectangle.Height = (int)Math.Round(MessageBitmap.Height / (double)WidthRelation, 0);
             }
 
             gIncoming.DrawImage(MessageBitmap, SizeAndLocationClass.AdjustToScreenSize(DrawRectangle, SizeAndLocationClass.AdjustMentType.Regular), new Rectangle(0, 0, MessageBitmap.Width, MessageBitmap.Height), GraphicsUnit.Pixel);
@@ -1389,8 +1389,8 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
         internal void DrawPlussMinusCalculatorPicture(Bitmap MessageBitmap, Graphics gIncoming,bool bArrowUp)
         {
             Rectangle GraphArea = mainMenuForm.graphicParameters.PlussMinus_Calculator_Picture_Constraints;
-            float HeightRelation = (float)MessageBitmap.Height / (float)GraphArea.Height;
-            float WidthRelation = (float)MessageBitmap.Width / (float)GraphArea.Width;
+            float HeightRelation = MessageBitmap.Height / (float)GraphArea.Height;
+            float WidthRelation = MessageBitmap.Width / (float)GraphArea.Width;
             Rectangle DrawRectangle;
             DrawRectangle = new Rectangle();
             DrawRectangle.Location = GraphArea.Location;
@@ -1398,12 +1398,12 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
             if (HeightRelation > WidthRelation)
             {
                 DrawRectangle.Height = GraphArea.Height;
-                DrawRectangle.Width = (int)Math.Round((double)MessageBitmap.Width / (double)HeightRelation, 0);
+                DrawRectangle.Width = (int)Math.Round(MessageBitmap.Width / (double)HeightRelation, 0);
             }
             else
             {
                 DrawRectangle.Width = GraphArea.Width;
-                DrawRectangle.Height = (int)Math.Round((double)MessageBitmap.Height / (double)WidthRelation, 0);
+                DrawRectangle.Height = (int)Math.Round(MessageBitmap.Height / (double)WidthRelation, 0);
             }
             DrawRectangle = SizeAndLocationClass.AdjustToScreenSize(DrawRectangle, SizeAndLocationClass.AdjustMentType.Width);
             gIncoming.DrawImage(MessageBitmap, DrawRectangle, new Rectangle(0, 0, MessageBitmap.Width, MessageBitmap.Height), GraphicsUnit.Pixel);
@@ -1483,8 +1483,8 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
        internal void DrawCalibratePicture(Bitmap MessageBitmap, Graphics gIncoming)
         {
             Rectangle GraphArea = mainMenuForm.graphicParameters.Calibrate_PictureConstraints;
-            float HeightRelation = (float)MessageBitmap.Height / (float)GraphArea.Height;
-            float WidthRelation = (float)MessageBitmap.Width / (float)GraphArea.Width;
+            float HeightRelation = MessageBitmap.Height / (float)GraphArea.Height;
+            float WidthRelation = MessageBitmap.Width / (float)GraphArea.Width;
             Rectangle DrawRectangle;
             DrawRectangle = new Rectangle();
             DrawRectangle.Location = GraphArea.Location;
@@ -1492,12 +1492,12 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
             if (HeightRelation > WidthRelation)
             {
                 DrawRectangle.Height = GraphArea.Height;
-                DrawRectangle.Width = (int)Math.Round((double)MessageBitmap.Width / (double)HeightRelation, 0);
+                DrawRectangle.Width = (int)Math.Round(MessageBitmap.Width / (double)HeightRelation, 0);
             }
             else
             {
                 DrawRectangle.Width = GraphArea.Width;
-                DrawRectangle.Height = (int)Math.Round((double)MessageBitmap.Height / (double)WidthRelation, 0);
+                DrawRectangle.Height = (int)Math.Round(MessageBitmap.Height / (double)WidthRelation, 0);
             }
 
             gIncoming.DrawImage(MessageBitmap, SizeAndLocationClass.AdjustToScreenSize(DrawRectangle, SizeAndLocationClass.AdjustMentType.Width), new Rectangle(0, 0, MessageBitmap.Width, MessageBitmap.Height), GraphicsUnit.Pixel);
@@ -1527,8 +1527,8 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
             IATemporary.SetColorKey(TempColor, TempColor);
 
 
-            HeightRelation = (float)MessageBitmap.Height / (float)GraphArea.Height;
-            WidthRelation = (float)MessageBitmap.Width / (float)GraphArea.Width;
+            HeightRelation = MessageBitmap.Height / (float)GraphArea.Height;
+            WidthRelation = MessageBitmap.Width / (float)GraphArea.Width;
           
             DrawRectangle = new Rectangle();
             DrawRectangle.Location = GraphArea.Location;
@@ -1536,12 +1536,12 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
             if (HeightRelation > WidthRelation)
             {
                 DrawRectangle.Height = GraphArea.Height;
-                DrawRectangle.Width = (int)Math.Round((double)MessageBitmap.Width / (double)HeightRelation, 0);
+                DrawRectangle.Width = (int)Math.Round(MessageBitmap.Width / (double)HeightRelation, 0);
             }
             else
             {
                 DrawRectangle.Width = GraphArea.Width;
-                DrawRectangle.Height = (int)Math.Round((double)MessageBitmap.Height / (double)WidthRelation, 0);
+                DrawRectangle.Height = (int)Math.Round(MessageBitmap.Height / (double)WidthRelation, 0);
             }
 
             // After fitting, the picture is pushed into the bottom-right corner instead of staying
@@ -1557,8 +1557,8 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
         internal void DrawCalculatorPicture(Bitmap MessageBitmap, Graphics gIncoming)
         {
             Rectangle GraphArea = SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.graphicParameters.Reg_Calculator_Picture_Constraints, SizeAndLocationClass.AdjustMentType.Regular);
-            float HeightRelation = (float)MessageBitmap.Height / (float)GraphArea.Height;
-            float WidthRelation = (float)MessageBitmap.Width / (float)GraphArea.Width;
+            float HeightRelation = MessageBitmap.Height / (float)GraphArea.Height;
+            float WidthRelation = MessageBitmap.Width / (float)GraphArea.Width;
             Rectangle DrawRectangle;
             DrawRectangle = new Rectangle();
             DrawRectangle.Location = GraphArea.Location;
@@ -1566,12 +1566,12 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
             if (HeightRelation > WidthRelation)
             {
                 DrawRectangle.Height = GraphArea.Height;
-                DrawRectangle.Width = (int)Math.Round((double)MessageBitmap.Width / (double)HeightRelation, 0);
+                DrawRectangle.Width = (int)Math.Round(MessageBitmap.Width / (double)HeightRelation, 0);
             }
             else
             {
                 DrawRectangle.Width = GraphArea.Width;
-                DrawRectangle.Height = (int)Math.Round((double)MessageBitmap.Height / (double)WidthRelation, 0);
+                DrawRectangle.Height = (int)Math.Round(MessageBitmap.Height / (double)WidthRelation, 0);
             }
 
             gIncoming.DrawImage(MessageBitmap, DrawRectangle, new Rectangle(0, 0, MessageBitmap.Width, MessageBitmap.Height), GraphicsUnit.Pixel);
@@ -1580,8 +1580,8 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
         internal void DrawReferencePicture(Bitmap MessageBitmap, Graphics gIncoming)
         {
             Rectangle GraphArea = SizeAndLocationClass.AdjustToScreenSize(new Rectangle(10, 40, 320, 285), SizeAndLocationClass.AdjustMentType.NotLocation);
-            float HeightRelation = (float)MessageBitmap.Height / (float)GraphArea.Height;
-            float WidthRelation = (float)MessageBitmap.Width / (float)GraphArea.Width;
+            float HeightRelation = MessageBitmap.Height / (float)GraphArea.Height;
+            float WidthRelation = MessageBitmap.Width / (float)GraphArea.Width;
             Rectangle DrawRectangle;
             DrawRectangle = new Rectangle();
             DrawRectangle.Location = GraphArea.Location;
@@ -1589,12 +1589,12 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
             if (HeightRelation > WidthRelation)
             {
                 DrawRectangle.Height = GraphArea.Height;
-                DrawRectangle.Width = (int)Math.Round((double)MessageBitmap.Width / (double)HeightRelation, 0);
+                DrawRectangle.Width = (int)Math.Round(MessageBitmap.Width / (double)HeightRelation, 0);
             }
             else
             {
                 DrawRectangle.Width = GraphArea.Width;
-                DrawRectangle.Height = (int)Math.Round((double)MessageBitmap.Height / (double)WidthRelation, 0);
+                DrawRectangle.Height = (int)Math.Round(MessageBitmap.Height / (double)WidthRelation, 0);
             }
 
             gIncoming.DrawImage(MessageBitmap, DrawRectangle, new Rectangle(0, 0, MessageBitmap.Width, MessageBitmap.Height), GraphicsUnit.Pixel);
@@ -1602,8 +1602,8 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
         internal void DrawDetailWindowPicture(Bitmap MessageBitmap, Graphics gIncoming)
         {
             Rectangle GraphictArea = mainMenuForm.graphicParameters.DetailWindow_Picture_Constraints;
-            float HeightRelation = (float)MessageBitmap.Height / (float)GraphictArea.Height;
-            float WidthRelation = (float)MessageBitmap.Width / (float)GraphictArea.Width;
+            float HeightRelation = MessageBitmap.Height / (float)GraphictArea.Height;
+            float WidthRelation = MessageBitmap.Width / (float)GraphictArea.Width;
             Rectangle DrawRectangle;
             DrawRectangle = new Rectangle();
             DrawRectangle.Location = GraphictArea.Location;
@@ -1611,12 +1611,12 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
             if (HeightRelation > WidthRelation)
             {
                 DrawRectangle.Height = GraphictArea.Height;
-                DrawRectangle.Width = (int)Math.Round((double)MessageBitmap.Width / (double)HeightRelation, 0);
+                DrawRectangle.Width = (int)Math.Round(MessageBitmap.Width / (double)HeightRelation, 0);
             }
             else
             {
                 DrawRectangle.Width = GraphictArea.Width;
-                DrawRectangle.Height = (int)Math.Round((double)MessageBitmap.Height / (double)WidthRelation, 0);
+                DrawRectangle.Height = (int)Math.Round(MessageBitmap.Height / (double)WidthRelation, 0);
             }
             gIncoming.DrawImage(MessageBitmap, SizeAndLocationClass.AdjustToScreenSize(DrawRectangle, SizeAndLocationClass.AdjustMentType.Regular), new Rectangle(0, 0, MessageBitmap.Width, MessageBitmap.Height), GraphicsUnit.Pixel);
 
@@ -1631,8 +1631,8 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
             // The fixed 640x480 area is the base layout size, which the adjustment then scales to
             // the screen.
             Rectangle GraphArea = new Rectangle(0, 0, 640, 480);
-            float HeightRelation = (float)MessageBitmap.Height / (float)GraphArea.Height;
-            float WidthRelation = (float)MessageBitmap.Width / (float)GraphArea.Width;
+            float HeightRelation = MessageBitmap.Height / (float)GraphArea.Height;
+            float WidthRelation = MessageBitmap.Width / (float)GraphArea.Width;
             Rectangle DrawRectangle;
             DrawRectangle = new Rectangle();
             DrawRectangle.Location = GraphArea.Location;
@@ -1640,12 +1640,12 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
             if (HeightRelation > WidthRelation)
             {
                 DrawRectangle.Height = GraphArea.Height;
-                DrawRectangle.Width = (int)Math.Round((double)MessageBitmap.Width / (double)HeightRelation, 0);
+                DrawRectangle.Width = (int)Math.Round(MessageBitmap.Width / (double)HeightRelation, 0);
             }
             else
             {
                 DrawRectangle.Width = GraphArea.Width;
-                DrawRectangle.Height = (int)Math.Round((double)MessageBitmap.Height / (double)WidthRelation, 0);
+                DrawRectangle.Height = (int)Math.Round(MessageBitmap.Height / (double)WidthRelation, 0);
             }
 
             gIncoming.DrawImage(MessageBitmap, SizeAndLocationClass.AdjustToScreenSize(DrawRectangle, SizeAndLocationClass.AdjustMentType.Regular), 0, 0, MessageBitmap.Width, MessageBitmap.Height, GraphicsUnit.Pixel, IAGreyColor);
@@ -2226,8 +2226,8 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
                 // centred on the picture drawn by DrawCalculatorPicture.
                 Rectangle GraphArea = SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.graphicParameters.Reg_Calculator_Picture_Constraints, SizeAndLocationClass.AdjustMentType.Regular);
 
-                float HeightRelation = (float)bIMG.Height / (float)GraphArea.Height;
-                float WidthRelation = (float)bIMG.Width / (float)GraphArea.Width;
+                float HeightRelation = bIMG.Height / (float)GraphArea.Height;
+                float WidthRelation = bIMG.Width / (float)GraphArea.Width;
                 Rectangle DrawRectangle;
                 DrawRectangle = new Rectangle();
                 DrawRectangle.Location = GraphArea.Location;
@@ -2235,12 +2235,12 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
                 if (HeightRelation > WidthRelation)
                 {
                     DrawRectangle.Height = GraphArea.Height;
-                    DrawRectangle.Width = (int)Math.Round((double)bIMG.Width / (double)HeightRelation, 0);
+                    DrawRectangle.Width = (int)Math.Round(bIMG.Width / (double)HeightRelation, 0);
                 }
                 else
                 {
                     DrawRectangle.Width = GraphArea.Width;
-                    DrawRectangle.Height = (int)Math.Round((double)bIMG.Height / (double)WidthRelation, 0);
+                    DrawRectangle.Height = (int)Math.Round(bIMG.Height / (double)WidthRelation, 0);
                 }
 
             switch (directionsFacing)
@@ -2253,7 +2253,7 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
                 break;
                 case DirectionsFacing.right:
                 DrawCalculatorPicture(bIMG, graphics);
-                DrawArrowDirection(graphics, (float)(0), DrawRectangle);
+                DrawArrowDirection(graphics, 0, DrawRectangle);
                 break;
                 case DirectionsFacing.backward:
                     DrawCalculatorPicture(bIMG, graphics);
@@ -2265,7 +2265,7 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
                 break;
                 case DirectionsFacing.up:
                     DrawCalculatorPicture(bIMG, graphics);
-                DrawArrowDirection(graphics, (float)(0), DrawRectangle);
+                DrawArrowDirection(graphics, 0, DrawRectangle);
                 break;
                 case DirectionsFacing.down:
                     DrawCalculatorPicture(bIMG, graphics);

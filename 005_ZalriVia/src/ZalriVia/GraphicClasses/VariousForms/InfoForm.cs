@@ -94,7 +94,7 @@ namespace ZalriVia.GraphicClasses.VariousForms
             mainMenuForm.gmc.graphBitmapMet.DrawDetailWindowPicture(siteContent[contentPosition].Picture, Graphics_ZalriViaForm);
             // The counter is shown 1-based: position 0 of 3 reads "1/3".
             Graphics_ZalriViaForm.DrawString((Convert.ToString(contentPosition + 1) + "/" + siteContent.Length.ToString()), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), SizeAndLocationClass.AdjustToScreenSize(580f, true), SizeAndLocationClass.AdjustToScreenSize(30f, false));
-            Graphics_ZalriViaForm.DrawString(siteContent[contentPosition].Heading, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_22f), new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (float)mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40f);
+            Graphics_ZalriViaForm.DrawString(siteContent[contentPosition].Heading, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_22f), new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40f);
             PictureBox_ZalriViaForm.Refresh();
         }
 

@@ -211,7 +211,7 @@ namespace ZalriVia.MainMenu.Digging
                 // Reference and Reference Length when one-touch options are enabled.
                 MenuButton_CloseButtons();
 
-                PictureBox_ZalriViaForm.Image = (Bitmap)drawImageClass.ReturnScreenBitmap();
+                PictureBox_ZalriViaForm.Image = drawImageClass.ReturnScreenBitmap();
 
                 // In laser mode with an invalid laser position calculation, this form is disabled
                 // and hidden while IllegalLaserPosCalcForm is shown, and the startup reference
@@ -1301,7 +1301,7 @@ namespace ZalriVia.MainMenu.Digging
                         }
                     }
 
-                    PictureBox_ZalriViaForm.Image = (Bitmap)drawImageClass.ReturnFirstChangePointWindow();
+                    PictureBox_ZalriViaForm.Image = drawImageClass.ReturnFirstChangePointWindow();
                     OKCancelVisible();
                 }
             }
@@ -1366,7 +1366,7 @@ namespace ZalriVia.MainMenu.Digging
                             case ChangingPointGoing.ChangingPointFirstSequence:
                                 changingPointGoingEnum = ChangingPointGoing.ChangingPointSecondSequenxe;
                                 drawImageClass.SetFirstChangePoint();
-                                PictureBox_ZalriViaForm.Image = (Bitmap)drawImageClass.ReturnSecondChangePointWindow();
+                                PictureBox_ZalriViaForm.Image = drawImageClass.ReturnSecondChangePointWindow();
 
                                 break;
                             case ChangingPointGoing.ChangingPointSecondSequenxe:
@@ -1437,7 +1437,7 @@ namespace ZalriVia.MainMenu.Digging
                                 }
                             }
 
-                            PictureBox_ZalriViaForm.Image = (Bitmap)drawImageClass.ReturnRefLaserWindow();
+                            PictureBox_ZalriViaForm.Image = drawImageClass.ReturnRefLaserWindow();
                             break;
                         case PartOfLaserReference.SetBucketTip:
                             {
@@ -1541,7 +1541,7 @@ namespace ZalriVia.MainMenu.Digging
                         break;                        
                     }
                 }
-                PictureBox_ZalriViaForm.Image = (Bitmap)drawImageClass.ReturnRefBucketWindow();
+                PictureBox_ZalriViaForm.Image = drawImageClass.ReturnRefBucketWindow();
             }
         }
 

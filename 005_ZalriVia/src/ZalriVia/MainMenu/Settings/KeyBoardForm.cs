@@ -164,8 +164,8 @@ namespace ZalriVia.MainMenu.Settings
             Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm),
                 SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                 new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
-                (float)(Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),
-                (float)(Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+                (Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),
+                (Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
             
         }
 

@@ -98,7 +98,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
         /// </summary>
         public void ErrorWindowText(string sTextIncoming, Graphics gIncoming, MainMenuForm mainMenuFormIncoming)
         {
-            gIncoming.DrawString(sTextIncoming, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_20f), new SolidBrush(mainMenuFormIncoming.mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor), SizeAndLocationClass.AdjustToScreenSize(new RectangleF(10f, (float)(mainMenuFormIncoming.mainMenuForm.graphicParameters.FormTrackingLabelHeight + mainMenuFormIncoming.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop + 60 + mainMenuFormIncoming.mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromFormTrackingLabel), 630f, 470f), SizeAndLocationClass.AdjustMentType.Width));
+            gIncoming.DrawString(sTextIncoming, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_20f), new SolidBrush(mainMenuFormIncoming.mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor), SizeAndLocationClass.AdjustToScreenSize(new RectangleF(10f, (mainMenuFormIncoming.mainMenuForm.graphicParameters.FormTrackingLabelHeight + mainMenuFormIncoming.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop + 60 + mainMenuFormIncoming.mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromFormTrackingLabel), 630f, 470f), SizeAndLocationClass.AdjustMentType.Width));
         }
 
         /// <summary>
@@ -107,7 +107,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
         /// </summary>
         public void ErrorWindowText(string sTextIncoming, Graphics gIncoming, MainMenuForm mainMenuFormIncoming, Color colorToUse)
         {
-            gIncoming.DrawString(sTextIncoming, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_20f), new SolidBrush(colorToUse), SizeAndLocationClass.AdjustToScreenSize(new RectangleF(10f, (float)(mainMenuFormIncoming.mainMenuForm.graphicParameters.FormTrackingLabelHeight + mainMenuFormIncoming.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop + 60 + mainMenuFormIncoming.mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromFormTrackingLabel), 630f, 470f), SizeAndLocationClass.AdjustMentType.Width));
+            gIncoming.DrawString(sTextIncoming, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_20f), new SolidBrush(colorToUse), SizeAndLocationClass.AdjustToScreenSize(new RectangleF(10f, (mainMenuFormIncoming.mainMenuForm.graphicParameters.FormTrackingLabelHeight + mainMenuFormIncoming.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop + 60 + mainMenuFormIncoming.mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromFormTrackingLabel), 630f, 470f), SizeAndLocationClass.AdjustMentType.Width));
         }
 
         /// <summary>
@@ -213,7 +213,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
         public void DrawWizardNumber(string sText, Graphics gIncoming)
         {
             //Draws strring 'Wizard No S of Y'
-            gIncoming.DrawString(sText, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (float)(mainMenuForm.ComputerScreenResolution.Width - SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false)), mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
+            gIncoming.DrawString(sText, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (mainMenuForm.ComputerScreenResolution.Width - SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false)), mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
         }
 
 
@@ -228,16 +228,16 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
             switch (statusLineCondition)
             {
                 case StatusLineCondition.OK:
-                    gIncoming.DrawString(sFirstLine, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_22f), new SolidBrush(ColorDP.ZalriViaWhite), SizeAndLocationClass.AdjustToScreenSize(45f, true), (float)SizeAndLocationClass.AdjustToScreenSize(40 + 30 * iLineNumber, false));
-                    gIncoming.DrawString(sSecondLine, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_22f), new SolidBrush(ColorDP.ZalriViaWhite), SizeAndLocationClass.AdjustToScreenSize(340f, true), (float)SizeAndLocationClass.AdjustToScreenSize(40 + 30 * iLineNumber, false));
+                    gIncoming.DrawString(sFirstLine, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_22f), new SolidBrush(ColorDP.ZalriViaWhite), SizeAndLocationClass.AdjustToScreenSize(45f, true), SizeAndLocationClass.AdjustToScreenSize(40 + 30 * iLineNumber, false));
+                    gIncoming.DrawString(sSecondLine, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_22f), new SolidBrush(ColorDP.ZalriViaWhite), SizeAndLocationClass.AdjustToScreenSize(340f, true), SizeAndLocationClass.AdjustToScreenSize(40 + 30 * iLineNumber, false));
                     break;
                 case StatusLineCondition.Questionable:
-                    gIncoming.DrawString(sFirstLine, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_22f), new SolidBrush(ColorDP.ExcavatorColor), SizeAndLocationClass.AdjustToScreenSize(45f, true), (float)SizeAndLocationClass.AdjustToScreenSize(40 + 30 * iLineNumber, false));
-                    gIncoming.DrawString(sSecondLine, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_22f), new SolidBrush(ColorDP.ExcavatorColor), SizeAndLocationClass.AdjustToScreenSize(340f, true), (float)SizeAndLocationClass.AdjustToScreenSize(40 + 30 * iLineNumber, false));
+                    gIncoming.DrawString(sFirstLine, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_22f), new SolidBrush(ColorDP.ExcavatorColor), SizeAndLocationClass.AdjustToScreenSize(45f, true), SizeAndLocationClass.AdjustToScreenSize(40 + 30 * iLineNumber, false));
+                    gIncoming.DrawString(sSecondLine, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_22f), new SolidBrush(ColorDP.ExcavatorColor), SizeAndLocationClass.AdjustToScreenSize(340f, true), SizeAndLocationClass.AdjustToScreenSize(40 + 30 * iLineNumber, false));
                     break;
                 case StatusLineCondition.NotOK:
-                    gIncoming.DrawString(sFirstLine, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_22f), new SolidBrush(ColorDP.BelowGroundColor), SizeAndLocationClass.AdjustToScreenSize(45f, true), (float)SizeAndLocationClass.AdjustToScreenSize(40 + 30 * iLineNumber, false));
-                    gIncoming.DrawString(sSecondLine, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_22f), new SolidBrush(ColorDP.BelowGroundColor), SizeAndLocationClass.AdjustToScreenSize(340f, true), (float)SizeAndLocationClass.AdjustToScreenSize(40 + 30 * iLineNumber, false));
+                    gIncoming.DrawString(sFirstLine, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_22f), new SolidBrush(ColorDP.BelowGroundColor), SizeAndLocationClass.AdjustToScreenSize(45f, true), SizeAndLocationClass.AdjustToScreenSize(40 + 30 * iLineNumber, false));
+                    gIncoming.DrawString(sSecondLine, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_22f), new SolidBrush(ColorDP.BelowGroundColor), SizeAndLocationClass.AdjustToScreenSize(340f, true), SizeAndLocationClass.AdjustToScreenSize(40 + 30 * iLineNumber, false));
                     break;
                 default:
                     break;
@@ -257,7 +257,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
             // the row number stays the same.
             if (gIncoming == null) return;
 
-            gIncoming.DrawString(sFirstLine, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_22f), new SolidBrush(ColorDP.ZalriViaWhite), SizeAndLocationClass.AdjustToScreenSize(45f, true), (float)SizeAndLocationClass.AdjustToScreenSize(40 + 30 * iLineNumber, false));
+            gIncoming.DrawString(sFirstLine, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_22f), new SolidBrush(ColorDP.ZalriViaWhite), SizeAndLocationClass.AdjustToScreenSize(45f, true), SizeAndLocationClass.AdjustToScreenSize(40 + 30 * iLineNumber, false));
             iLineNumber = iLineNumber + 1;
         }
 
@@ -269,7 +269,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
         {
             if (gIncoming == null) return;
 
-            gIncoming.DrawString(sFirstLine, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_12f), new SolidBrush(ColorDP.ZalriViaWhite), rectangle.X+5, (float)(rectangle.Y+SizeAndLocationClass.AdjustToScreenSize(20 * iLineNumber, false)));
+            gIncoming.DrawString(sFirstLine, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_12f), new SolidBrush(ColorDP.ZalriViaWhite), rectangle.X+5, (rectangle.Y+SizeAndLocationClass.AdjustToScreenSize(20 * iLineNumber, false)));
             iLineNumber = iLineNumber + 1;
         }
 
@@ -281,7 +281,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
         {
             if (gIncoming == null) return;
 
-            gIncoming.DrawString(sFirstLine, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(ColorDP.ZalriViaWhite), rectangle.X + 5, (float)(rectangle.Y + SizeAndLocationClass.AdjustToScreenSize(25 * iLineNumber, false)));
+            gIncoming.DrawString(sFirstLine, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(ColorDP.ZalriViaWhite), rectangle.X + 5, (rectangle.Y + SizeAndLocationClass.AdjustToScreenSize(25 * iLineNumber, false)));
             iLineNumber = iLineNumber + 1;
         }
 
@@ -302,7 +302,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
         public void DrawHeadingNMEA(string sStringIncoming, Graphics gIncoming)
         {
             //Draws a heading for NMEA
-            gIncoming.DrawString(sStringIncoming, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_20f), new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor), SizeAndLocationClass.AdjustToScreenSize(new RectangleF((float) 10, (float) 40, (float) 640, (float) mainMenuForm.graphicParameters.NextToCalculatorLabelHeight)));
+            gIncoming.DrawString(sStringIncoming, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_20f), new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor), SizeAndLocationClass.AdjustToScreenSize(new RectangleF(10, 40, 640, (float) mainMenuForm.graphicParameters.NextToCalculatorLabelHeight)));
         }
 
         /// <summary>
@@ -319,11 +319,11 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
                 // the last one.
                 if (a == sStringIncoming.Length - 1)
                 {//If it is the last string, draw additional for progress in procent
-                    gIncoming.DrawString(sStringIncoming[a] + sToAdd, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_20f), new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor), SizeAndLocationClass.AdjustToScreenSize(new RectangleF((float)10, (float)40 + 30 * a, (float)640, (float)480)));
+                    gIncoming.DrawString(sStringIncoming[a] + sToAdd, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_20f), new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor), SizeAndLocationClass.AdjustToScreenSize(new RectangleF(10, (float)40 + 30 * a, 640, 480)));
                 }
                 else
                 {
-                    gIncoming.DrawString(sStringIncoming[a], SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_20f), new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor), SizeAndLocationClass.AdjustToScreenSize(new RectangleF((float)10, (float)40 + 30 * a, (float)640, (float)480)));
+                    gIncoming.DrawString(sStringIncoming[a], SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_20f), new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor), SizeAndLocationClass.AdjustToScreenSize(new RectangleF(10, (float)40 + 30 * a, 640, 480)));
 
                 }
 
@@ -340,7 +340,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
         {
             SizeF oSizeToUse = gIncoming.MeasureString(sTextIncoming, fontIncoming);
 
-            return (((float)iWidthIncoming / 2f) - (oSizeToUse.Width / 2f));
+            return ((iWidthIncoming / 2f) - (oSizeToUse.Width / 2f));
         }
 
         /// <summary>
@@ -351,7 +351,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
         {
             SizeF oSizeToUse = gIncoming.MeasureString(sTextIncoming, fontIncoming);
 
-            return (((float)iHeightIncoming / 2f) - (oSizeToUse.Height / 2f));
+            return ((iHeightIncoming / 2f) - (oSizeToUse.Height / 2f));
         }
 
         /// <summary>
@@ -391,7 +391,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
         public void DrawHeadingStatus(string sStringIncoming, Graphics gIncoming)
         {
             //This heading is not for communication from design program, meant for instance for 'Status: How to connect and handle sensors etc.'
-            gIncoming.DrawString(sStringIncoming, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_24f), new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor), SizeAndLocationClass.AdjustToScreenSize(new RectangleF((float)10, (float)40, (float) mainMenuForm.graphicParameters.NextToCalculatorLabelWidth, (float) mainMenuForm.graphicParameters.NextToCalculatorLabelHeight)));
+            gIncoming.DrawString(sStringIncoming, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_24f), new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor), SizeAndLocationClass.AdjustToScreenSize(new RectangleF(10, 40, (float) mainMenuForm.graphicParameters.NextToCalculatorLabelWidth, (float) mainMenuForm.graphicParameters.NextToCalculatorLabelHeight)));
         }
 
         /// <summary>

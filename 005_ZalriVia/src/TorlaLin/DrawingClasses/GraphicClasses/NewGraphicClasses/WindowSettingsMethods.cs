@@ -94,8 +94,8 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
                                   ImageFileRetriever.warning_128x128_wBackGroundBitmap().Width, ImageFileRetriever.warning_128x128_wBackGroundBitmap().Height, GraphicsUnit.Pixel, imageAttr);
                 // The text starts at a scaled x of 20, just right of the 20-wide icon.
                 zalriViaFormIncoming.Graphics_ZalriViaForm.DrawString(mainMenuForm.sWarningString, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
-                                         new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (float)SizeAndLocationClass.AdjustToScreenSize(20), 
-                                             (float)SizeAndLocationClass.AdjustToScreenSize(5));
+                                         new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), SizeAndLocationClass.AdjustToScreenSize(20), 
+                                             SizeAndLocationClass.AdjustToScreenSize(5));
             }
 
 			// The image is assigned only after all drawing, and Refresh makes the finished bitmap
@@ -303,7 +303,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses
                                   ImageFileRetriever.warning_128x128_wBackGroundBitmap().Width, ImageFileRetriever.warning_128x128_wBackGroundBitmap().Height, GraphicsUnit.Pixel, imageAttr);
                 zalriViaFormIncoming.Graphics_ZalriViaForm.DrawString(mainMenuForm.sWarningString, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                                          new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
-                                                                       (float)SizeAndLocationClass.AdjustToScreenSize(20), (float)SizeAndLocationClass.AdjustToScreenSize(5));
+                                                                       SizeAndLocationClass.AdjustToScreenSize(20), SizeAndLocationClass.AdjustToScreenSize(5));
             }
 
             zalriViaFormIncoming.PictureBox_ZalriViaForm.Image = zalriViaFormIncoming.Bitmap_ZalriViaForm;

@@ -504,13 +504,13 @@ private void BackButton_Pressed(object sender, System.EventArgs e)
                 Graphics_ZalriViaForm.DrawString(mainMenuForm.allTextStrings.Digging_ModeBucketDefined, this.TextFont, this.TextBrush, mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40);
                 // The denominator is iNumberOfElements as passed in by the caller; this form never
                 // changes it to match the compass setting.
-                Graphics_ZalriViaForm.DrawString((ReturnRightNumber(8)).ToString() + "/" + (iNumberOfElements).ToString(), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), (Brush)new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580, 30f);
+                Graphics_ZalriViaForm.DrawString((ReturnRightNumber(8)).ToString() + "/" + (iNumberOfElements).ToString(), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580, 30f);
                 break;
 
             case MessageToDisplay.CanalMessage:
                 MessageBitmap = ImageFileRetriever.CanalDigging_3DIllustration_353x300();
                 Graphics_ZalriViaForm.DrawString(mainMenuForm.allTextStrings.Digging_ModeCanal, this.TextFont, this.TextBrush, mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40);
-                Graphics_ZalriViaForm.DrawString((ReturnRightNumber(6)).ToString() + "/" + (iNumberOfElements).ToString(), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), (Brush)new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580, 30f);
+                Graphics_ZalriViaForm.DrawString((ReturnRightNumber(6)).ToString() + "/" + (iNumberOfElements).ToString(), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580, 30f);
                 break;
 
             case MessageToDisplay.DualGradeMessage:
@@ -519,38 +519,38 @@ private void BackButton_Pressed(object sender, System.EventArgs e)
                 // Level, single grade and dual grade come before the point where the two lists
                 // differ, so their page numbers are written as fixed values. Dual grade is only
                 // reachable with a compass, so it is always page 3.
-                Graphics_ZalriViaForm.DrawString("3/" + (iNumberOfElements).ToString(), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), (Brush)new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580, 30f);
+                Graphics_ZalriViaForm.DrawString("3/" + (iNumberOfElements).ToString(), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580, 30f);
                             break;
 
             case MessageToDisplay.LevelMessage:
                 MessageBitmap = ImageFileRetriever.HorizontalPlaneDigging_Illustration_376x300();
                 Graphics_ZalriViaForm.DrawString(mainMenuForm.allTextStrings.Digging_ModeLevel, this.TextFont, this.TextBrush, mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40);
-                Graphics_ZalriViaForm.DrawString("1/" + (iNumberOfElements).ToString(), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), (Brush)new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580, 30f);
+                Graphics_ZalriViaForm.DrawString("1/" + (iNumberOfElements).ToString(), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580, 30f);
                 break;
 
             case MessageToDisplay.ProfileMessage:
                 MessageBitmap = ImageFileRetriever.DiggingProfileLow_3DIllustration_399x300();
                 Graphics_ZalriViaForm.DrawString(mainMenuForm.allTextStrings.Digging_ModeProfile, this.TextFont, this.TextBrush, mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40);
-                Graphics_ZalriViaForm.DrawString((ReturnRightNumber(5)).ToString() + "/" + (iNumberOfElements).ToString(), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), (Brush)new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580, 30f);
+                Graphics_ZalriViaForm.DrawString((ReturnRightNumber(5)).ToString() + "/" + (iNumberOfElements).ToString(), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580, 30f);
 
                 break;
 
             case MessageToDisplay.SingleGradeMessage:
                 MessageBitmap = ImageFileRetriever.SingleGradeDigging_3DIllustration_353x300();
                 Graphics_ZalriViaForm.DrawString(mainMenuForm.allTextStrings.Digging_ModeSingleGrade, this.TextFont, this.TextBrush, mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40);
-                Graphics_ZalriViaForm.DrawString("2/" + (iNumberOfElements).ToString(), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), (Brush)new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580, 30f);
+                Graphics_ZalriViaForm.DrawString("2/" + (iNumberOfElements).ToString(), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580, 30f);
                             break;
 
             case MessageToDisplay.TrenchMessage:
                 MessageBitmap = ImageFileRetriever.TrenchDigging_3DIllustration_LightBrown_349x300();
                 Graphics_ZalriViaForm.DrawString(mainMenuForm.allTextStrings.Digging_ModeTrench, this.TextFont, this.TextBrush, mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40);
-                Graphics_ZalriViaForm.DrawString((ReturnRightNumber(4)).ToString() + "/" + (iNumberOfElements).ToString(), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), (Brush)new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580, 30f);
+                Graphics_ZalriViaForm.DrawString((ReturnRightNumber(4)).ToString() + "/" + (iNumberOfElements).ToString(), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580, 30f);
                 break;
 
             case MessageToDisplay.WallMessage:
                 MessageBitmap = ImageFileRetriever.WallDigging_3DIllustration_353x300();
                 Graphics_ZalriViaForm.DrawString(mainMenuForm.allTextStrings.Digging_ModeWall, this.TextFont, this.TextBrush, mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40);
-                Graphics_ZalriViaForm.DrawString((ReturnRightNumber(7)).ToString() + "/" + (iNumberOfElements).ToString(), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), (Brush)new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580, 30f);
+                Graphics_ZalriViaForm.DrawString((ReturnRightNumber(7)).ToString() + "/" + (iNumberOfElements).ToString(), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580, 30f);
                 break;
 
         }//switch(MessageToDisplayEnum)

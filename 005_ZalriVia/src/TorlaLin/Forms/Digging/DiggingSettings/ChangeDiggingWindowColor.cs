@@ -110,7 +110,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 					// length, is scaled to 0..255; setBrightnesLevel clamps clicks beyond the line's
 					// ends. For example, with a length of 310, a click 155 px past the start gives
 					// 127.5, and Math.Round (round half to even) turns that into 128.
-					this.examp.setBrightnesLevel((int)Math.Round((double)(e.X - this.pVariationCalibrationStartLine.X) / (double)this.iVarianCalibrationLineLength * 255.0, 0));
+					this.examp.setBrightnesLevel((int)Math.Round((e.X - this.pVariationCalibrationStartLine.X) / (double)this.iVarianCalibrationLineLength * 255.0, 0));
 				}
 			}
 			// This redraw happens on every mouse-up, even outside the frame. The marker shows the
@@ -190,7 +190,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 			// The inner line starts 15 px (screen-scaled) in from the frame and is Width-40 long.
 			// At 350 px wide it runs from X+15 to X+325.
 			this.pVariationCalibrationStartLine.X = this.pVariationCalibrationLocation.X + SizeAndLocationClass.AdjustToScreenSize(15, false);
-			this.pVariationCalibrationStartLine.Y = this.pVariationCalibrationLocation.Y + (int)Math.Round((double)this.VariationCalibrationSize.Height / 2.0, 0);
+			this.pVariationCalibrationStartLine.Y = this.pVariationCalibrationLocation.Y + (int)Math.Round(this.VariationCalibrationSize.Height / 2.0, 0);
 			this.iVarianCalibrationLineLength = this.VariationCalibrationSize.Width - SizeAndLocationClass.AdjustToScreenSize(40, false);
 			// The marker's x position is the line start plus the line length scaled by level/255.
 			// For example, with a length of 310 and a level of 128, 310*128/255 = 155.6, which
@@ -206,8 +206,8 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 			rectangle.Width = SizeAndLocationClass.AdjustToScreenSize(30, false);
 			rectangle.Height = SizeAndLocationClass.AdjustToScreenSize(30, false);
 			// The marker is centred on iTargetWidth both horizontally and on the line's y.
-			rectangle.X = this.iTargetWidth - (int)Math.Round((double)rectangle.Width / 2.0);
-			rectangle.Y = this.pVariationCalibrationStartLine.Y - (int)Math.Round((double)rectangle.Height / 2.0, 0);
+			rectangle.X = this.iTargetWidth - (int)Math.Round(rectangle.Width / 2.0);
+			rectangle.Y = this.pVariationCalibrationStartLine.Y - (int)Math.Round(rectangle.Height / 2.0, 0);
 			ImageAttributes imageAttributes = new ImageAttributes();
 			// The colour of the bitmap's top-left pixel becomes transparent. Every pixel of that
 			// colour is dropped, not just the background.
@@ -224,7 +224,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 		/// </summary>
 		private void LabelSettings()
 		{
-			this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (float)(this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (float)(this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+			this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
 			this.mainMenuForm.gmc.drawStringMet.DrawHeadingNMEA(this.mainMenuForm.allTextStrings.Digging_ColorDiggingWindow, this.Graphics_ZalriViaForm);
 		}
 

@@ -503,12 +503,12 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
             // Belt pen width is 5 × pixels-per-meter / 30, rounded to whole pixels. At 60 px/m
             // that gives 10 px. The width follows fMeterEqualsPixels as it stands when this method
             // runs.
-            InnerBeltPen.Width = (float)(int)
-                (Math.Round((double)InnerBeltPen.Width * (double)fMeterEqualsPixels / 30.0));
-            OuterBeltPen.Width = (float)(int)
-                (Math.Round((double)OuterBeltPen.Width * (double)fMeterEqualsPixels / 30.0));
-            MiddleBeltPen.Width = (float)(int)
-                (Math.Round((double)MiddleBeltPen.Width * (double)fMeterEqualsPixels / 30.0));
+            InnerBeltPen.Width = (int)
+                (Math.Round((double)InnerBeltPen.Width * fMeterEqualsPixels / 30.0));
+            OuterBeltPen.Width = (int)
+                (Math.Round((double)OuterBeltPen.Width * fMeterEqualsPixels / 30.0));
+            MiddleBeltPen.Width = (int)
+                (Math.Round((double)MiddleBeltPen.Width * fMeterEqualsPixels / 30.0));
 
 
             GroundBrush = new SolidBrush(ColorDP.ZalriViaBrown);

@@ -42,7 +42,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
             mainMenuForm = mainMenuFormIncoming;
             // Runs after InitializeComponent, so the standard window settings take precedence over
             // the designer's size and layout.
-            mainMenuForm.gmc.windowMet.SetStandardWindowSettings((ZalriViaForm)this);
+            mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
             // Controls are created last because each setup step reads from mainMenuForm.
             AddControlsAndCreateObjects();
         }

@@ -353,9 +353,9 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 			InnerBeltPen = new Pen(Color.Black, 5f);
 			OuterBeltPen = new Pen(Color.Black, 5f);
 			MiddleBeltPen = new Pen(Color.Black, 5f);
-			InnerBeltPen.Width = (int)Math.Round((double)InnerBeltPen.Width * (double)fMeterEqualsPixels / 30.0);
-			OuterBeltPen.Width = (int)Math.Round((double)OuterBeltPen.Width * (double)fMeterEqualsPixels / 30.0);
-			MiddleBeltPen.Width = (int)Math.Round((double)MiddleBeltPen.Width * (double)fMeterEqualsPixels / 30.0);
+			InnerBeltPen.Width = (int)Math.Round((double)InnerBeltPen.Width * fMeterEqualsPixels / 30.0);
+			OuterBeltPen.Width = (int)Math.Round((double)OuterBeltPen.Width * fMeterEqualsPixels / 30.0);
+			MiddleBeltPen.Width = (int)Math.Round((double)MiddleBeltPen.Width * fMeterEqualsPixels / 30.0);
 			GroundBrush = new SolidBrush(ColorDP.ZalriViaBrown);
 		}
 

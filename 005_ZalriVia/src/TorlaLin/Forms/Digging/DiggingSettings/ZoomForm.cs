@@ -330,7 +330,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
             // The value is read again after any store above, so this same draw already uses the
             // new zoom step. It is then converted and fitted to the screen size before any length
             // is turned into pixels.
-            fMeterEqualsPixels = SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage(mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage((float)mainMenuForm.ex.DigSet_ReturnIntValue(
+            fMeterEqualsPixels = SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage(mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage(mainMenuForm.ex.DigSet_ReturnIntValue(
                 mainMenuForm.ex.ReturnPath_SharedDiggingSettings(
                 7,
                 out mainMenuForm.ex.sStringThatHasNoUse,

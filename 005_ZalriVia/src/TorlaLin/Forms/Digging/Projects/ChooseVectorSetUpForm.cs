@@ -62,12 +62,12 @@ namespace TorlaLin.Forms.Digging.Projects
 			{
 				if (selectedIndex == 1)
 				{
-					((NewZalriViaProjectInterface)this.zalriViaProjectsValues).TemporarySetRightValue(TypeOfVectorSetup.Point_Direction_AndGrade);
+					this.zalriViaProjectsValues.TemporarySetRightValue(TypeOfVectorSetup.Point_Direction_AndGrade);
 				}
 			}
 			else
 			{
-				((NewZalriViaProjectInterface)this.zalriViaProjectsValues).TemporarySetRightValue(TypeOfVectorSetup.TwoPoints);
+				this.zalriViaProjectsValues.TemporarySetRightValue(TypeOfVectorSetup.TwoPoints);
 			}
 			// This runs for any index. With an index other than 0 or 1, no setup type is set
 			// first.

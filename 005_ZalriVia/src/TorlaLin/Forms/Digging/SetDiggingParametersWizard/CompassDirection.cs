@@ -1006,8 +1006,8 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
             // fWidthHeightRatioBitmap holds bitmap height over box height, and
             // fHeightWidthRatioBitmap holds bitmap width over box width. The larger of the two is
             // the dimension that limits the fit.
-            float fWidthHeightRatioBitmap = (float)bitmapIncoming.Height / (float)RectangleToDrawAt.Height;
-            float fHeightWidthRatioBitmap = (float)bitmapIncoming.Width / (float)RectangleToDrawAt.Width;
+            float fWidthHeightRatioBitmap = bitmapIncoming.Height / (float)RectangleToDrawAt.Height;
+            float fHeightWidthRatioBitmap = bitmapIncoming.Width / (float)RectangleToDrawAt.Width;
             Rectangle RectangleToChangeSize = new Rectangle();
             // The picture is anchored at the box's top-left corner. Space left over after the fit
             // stays empty on the right or bottom rather than being centred.
@@ -1022,7 +1022,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                 // Math.Round with zero digits rounds halves to the even neighbour, so 216.5
                 // becomes 216 and 217.5 becomes 218. Either way the result never exceeds the box
                 // by more than one pixel.
-                RectangleToChangeSize.Width = (int)Math.Round((double)((double)bitmapIncoming.Width / (double)fWidthHeightRatioBitmap), 0);
+                RectangleToChangeSize.Width = (int)Math.Round((double)(bitmapIncoming.Width / (double)fWidthHeightRatioBitmap), 0);
             }
             else
             {
@@ -1030,7 +1030,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                 // up to rounding. A zero-width or zero-height box causes no exception: float
                 // division gives infinity and the result is a 0x0 rectangle, so nothing is drawn.
                 RectangleToChangeSize.Width = RectangleToDrawAt.Width;
-                RectangleToChangeSize.Height = (int)Math.Round((double)((double)bitmapIncoming.Height / (double)fHeightWidthRatioBitmap), 0);
+                RectangleToChangeSize.Height = (int)Math.Round((double)(bitmapIncoming.Height / (double)fHeightWidthRatioBitmap), 0);
             }
             // The source rectangle is the whole bitmap in pixels, and the destination is the
             // fitted rectangle, so GDI+ performs the scaling.
@@ -1043,19 +1043,19 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
         {
             //create Rectangle to draw at
             Rectangle RectangleToDrawAt = this.mainMenuForm.graphicParameters.Reg_CompassDirection_Picture_Constraints;
-            float fWidthHeightRatioBitmap = (float)bitmapIncoming.Height / (float)RectangleToDrawAt.Height;
-            float fHeightWidthRatioBitmap = (float)bitmapIncoming.Width / (float)RectangleToDrawAt.Width;
+            float fWidthHeightRatioBitmap = bitmapIncoming.Height / (float)RectangleToDrawAt.Height;
+            float fHeightWidthRatioBitmap = bitmapIncoming.Width / (float)RectangleToDrawAt.Width;
             Rectangle RectangleToChangeSize = new Rectangle();
             RectangleToChangeSize.Location = RectangleToDrawAt.Location;
             if (fWidthHeightRatioBitmap > fHeightWidthRatioBitmap)
             {
                 RectangleToChangeSize.Height = RectangleToDrawAt.Height;
-                RectangleToChangeSize.Width = (int)Math.Round((double)((double)bitmapIncoming.Width / (double)fWidthHeightRatioBitmap), 0);
+                RectangleToChangeSize.Width = (int)Math.Round((double)(bitmapIncoming.Width / (double)fWidthHeightRatioBitmap), 0);
             }
             else
             {
                 RectangleToChangeSize.Width = RectangleToDrawAt.Width;
-                RectangleToChangeSize.Height = (int)Math.Round((double)((double)bitmapIncoming.Height / (double)fHeightWidthRatioBitmap), 0);
+                RectangleToChangeSize.Height = (int)Math.Round((double)(bitmapIncoming.Height / (double)fHeightWidthRatioBitmap), 0);
             }
             this.Graphics_ZalriViaForm.DrawImage(bitmapIncoming,//Bitmap to draw
                                                  RectangleToChangeSize,//Rectangle of location

@@ -165,7 +165,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                 bCompassInSystem = mainMenuForm.ex.ReadCompassIncluded();
 
                 // Calculator
-                calculator = new ZalriVia.GraphicClasses.Calculator((ZalriViaForm)this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaDiggingSettingsLengths, mainMenuForm);
+                calculator = new ZalriVia.GraphicClasses.Calculator(this, false, false, 1, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaDiggingSettingsLengths, mainMenuForm);
 
                 // Dependent on where this form has been called from
                 switch (previousFormEnum)
@@ -436,7 +436,7 @@ namespace TorlaLin.Forms.Digging.SetDiggingParametersWizard
                     {
                         // Settings and summary paths get a Back button and a Save button.
                         // NextButton_Pressed then writes straight to the digging settings.
-                        BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, (ZalriViaForm)this);
+                        BackButton = mainMenuForm.gmc.buttonMet.GetRegularBackButton(mainMenuForm, this);
                         // Each handler is attached once, right after its button is created, and
                         // DisposeAndClose detaches the same handlers.
                         BackButton.Pressed += new EventHandler(BackButton_Pressed);

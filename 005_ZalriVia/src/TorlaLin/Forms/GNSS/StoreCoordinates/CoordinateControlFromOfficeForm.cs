@@ -140,7 +140,7 @@ namespace TorlaLin.Forms.GNSS.StoreCoordinates
                 ZoomPlussButton.Visible = false;
                 ZoomMinusButton.Visible = false;
 
-                PictureBox_ZalriViaForm.Image = (Image)drawImageClass.ReturnScreenBitmap();
+                PictureBox_ZalriViaForm.Image = drawImageClass.ReturnScreenBitmap();
                 PictureBox_ZalriViaForm.Refresh();
 
                 PictureBox_ZalriViaForm.MouseUp += new MouseEventHandler(PictureBox_ZalriViaForm_MouseUp);
@@ -567,7 +567,7 @@ namespace TorlaLin.Forms.GNSS.StoreCoordinates
                 {
                     this.Invoke(new ThreadStart(delegate
                     {
-                        PictureBox_ZalriViaForm.Image = (Image)bitmap;
+                        PictureBox_ZalriViaForm.Image = bitmap;
                         PictureBox_ZalriViaForm.Refresh();
                     }));
                 }

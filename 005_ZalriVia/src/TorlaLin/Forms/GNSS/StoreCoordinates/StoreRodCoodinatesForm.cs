@@ -286,7 +286,7 @@ namespace TorlaLin.Forms.GNSS.StoreCoordinates
                     new SolidBrush(ColorDP.ZalriViaWhite),
                     new Rectangle(SizeAndLocationClass.AdjustToScreenSize(30, false),
                     SizeAndLocationClass.AdjustToScreenSize(170, false),
-                    (int)System.Math.Round((double)SizeAndLocationClass.AdjustToScreenSize(500, true) * (double)iSampleCounter / (double)iSampleLimit),
+                    (int)System.Math.Round(SizeAndLocationClass.AdjustToScreenSize(500, true) * (double)iSampleCounter / iSampleLimit),
                     SizeAndLocationClass.AdjustToScreenSize(100, false)));
             }
 

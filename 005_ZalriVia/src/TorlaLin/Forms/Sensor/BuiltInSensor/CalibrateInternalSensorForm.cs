@@ -178,7 +178,7 @@ namespace TorlaLin.Forms.Sensor.BuiltInSensor
 							DrawSensorInputInfo();
 							// Progress is the share of samples for this position; for example, 50
 							// of 200 gives 0.25.
-							mainMenuForm.gmc.graphBitmapMet.DrawProgressBar(Graphics_ZalriViaForm, ((float)iCalibrateCounter / (float)calibrationLimit), mainMenuForm.allTextStrings.Sensor_Calibrating_StandStill, String.Empty, iCalibrateCounter, calibrationLimit, true, false);
+							mainMenuForm.gmc.graphBitmapMet.DrawProgressBar(Graphics_ZalriViaForm, (iCalibrateCounter / (float)calibrationLimit), mainMenuForm.allTextStrings.Sensor_Calibrating_StandStill, String.Empty, iCalibrateCounter, calibrationLimit, true, false);
 							break;
 						case WhereInSequence.TellSecond:							
 							// The turn instruction stays up for 30 drawn frames. On the 31st the
@@ -240,8 +240,8 @@ namespace TorlaLin.Forms.Sensor.BuiltInSensor
 			Rectangle pictureRectangle = new Rectangle();
 			pictureRectangle.Location = mainMenuForm.graphicParameters.Calibrate_PictureConstraints.Location;
 
-			float aspectRatioHeight = (float)MessageBitmap.Height / (float)mainMenuForm.graphicParameters.Calibrate_PictureConstraints.Height;
-			float aspectRatioWidth = (float)MessageBitmap.Width / (float)mainMenuForm.graphicParameters.Calibrate_PictureConstraints.Width;
+			float aspectRatioHeight = MessageBitmap.Height / (float)mainMenuForm.graphicParameters.Calibrate_PictureConstraints.Height;
+			float aspectRatioWidth = MessageBitmap.Width / (float)mainMenuForm.graphicParameters.Calibrate_PictureConstraints.Width;
 			
 			if (aspectRatioHeight > aspectRatioWidth)
 			{

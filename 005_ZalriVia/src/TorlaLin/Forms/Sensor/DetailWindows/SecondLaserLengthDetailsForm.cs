@@ -319,7 +319,7 @@ namespace TorlaLin.Forms.Sensor.DetailWindows
             // remain.
             this.Graphics_ZalriViaForm.Clear(System.Drawing.Color.Green);
 
-            this.Graphics_ZalriViaForm.DrawImage((System.Drawing.Image)this.ConstantBackGroundToDrawOn, 0, 0);
+            this.Graphics_ZalriViaForm.DrawImage(this.ConstantBackGroundToDrawOn, 0, 0);
 
 
 

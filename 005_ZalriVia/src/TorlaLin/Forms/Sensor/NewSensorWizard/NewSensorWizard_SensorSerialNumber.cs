@@ -442,7 +442,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
             switch (currentSensorEnum)
             {
               case enumTypeOfSensor.PitchRollCompassSensor:
-                SelectedSensorName = (String)mainMenuForm.ex.PitchRollCompassSensorString;
+                SelectedSensorName = mainMenuForm.ex.PitchRollCompassSensorString;
                 // Each type with a paired sensor sets the pair's MustBeReplaced flag from that
                 // pair's _AlreadyInstalled flag: pitch-roll-compass with pitch-roll, and arm with
                 // arm laser.
@@ -459,7 +459,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
                 if (bDEBUG) { Console.WriteLine("sSelectedSensorName = mainMenuForm.ex.PitchRollCompassSensorString"); if (bPitchRollSensorMustBeReplaced) { Console.WriteLine("bPitchRollSensorMustBeReplaced == true"); } }
                 break;
               case enumTypeOfSensor.PitchRollSensor:
-                SelectedSensorName = (String)mainMenuForm.ex.PitchRollSensorString;
+                SelectedSensorName = mainMenuForm.ex.PitchRollSensorString;
                 if (bPitchRollCompassSensor_AlreadyInstalled)
                 {
                   bPitchRollCompassSensorMustBeReplaced = true;
@@ -473,11 +473,11 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
                 if (bDEBUG) { Console.WriteLine("sSelectedSensorName = mainMenuForm.ex.PitchRollSensorString"); if (bPitchRollCompassSensorMustBeReplaced) { Console.WriteLine("bPitchRollCompassSensorMustBeReplaced == true"); } }
                 break;
               case enumTypeOfSensor.BoomSensor:
-                SelectedSensorName = (String)mainMenuForm.ex.BoomSensorString;
+                SelectedSensorName = mainMenuForm.ex.BoomSensorString;
                 if (bDEBUG) { Console.WriteLine("sSelectedSensorName = mainMenuForm.ex.BoomSensorString"); }
                 break;
               case enumTypeOfSensor.ArmSensor:
-                SelectedSensorName = (String)mainMenuForm.ex.ArmSensorString;
+                SelectedSensorName = mainMenuForm.ex.ArmSensorString;
                 if (bArmLaserSensor_AlreadyInstalled)
                 {
                   bArmLaserSensorMustBeReplaced = true;
@@ -491,7 +491,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
                 if (bDEBUG) { Console.WriteLine("sSelectedSensorName = mainMenuForm.ex.ArmSensorString."); if (bArmLaserSensorMustBeReplaced) { Console.WriteLine("bArmLaserSensorMustBeReplaced == true"); } }
                 break;
               case enumTypeOfSensor.ArmLaserSensor:
-                SelectedSensorName = (String)mainMenuForm.ex.ArmLaserSensorString;
+                SelectedSensorName = mainMenuForm.ex.ArmLaserSensorString;
                 if (bArmSensor_AlreadyInstalled)
                 {
                   bArmSensorMustBeReplaced = true;
@@ -505,19 +505,19 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
                 if (bDEBUG) { Console.WriteLine("sSelectedSensorName = mainMenuForm.ex.ArmLaserSensorString"); if (bArmSensorMustBeReplaced) { Console.WriteLine("bArmSensorMustBeReplaced == true"); } }
                 break;
               case enumTypeOfSensor.BucketSensor:
-                SelectedSensorName = (String)mainMenuForm.ex.BucketSensorString;
+                SelectedSensorName = mainMenuForm.ex.BucketSensorString;
                 if (bDEBUG) { Console.WriteLine("sSelectedSensorName = mainMenuForm.ex.BucketSensorString"); }
                 break;
               case enumTypeOfSensor.TiltBucketSensor:
-                SelectedSensorName = (String)mainMenuForm.ex.TiltBucketSensorString;
+                SelectedSensorName = mainMenuForm.ex.TiltBucketSensorString;
                 if (bDEBUG) { Console.WriteLine("sSelectedSensorName = mainMenuForm.ex.TiltBucketSensorString"); }
                 break;
               case enumTypeOfSensor.ArticBoomSensor:
-                SelectedSensorName = (String)mainMenuForm.ex.ArticBoomSensorString;
+                SelectedSensorName = mainMenuForm.ex.ArticBoomSensorString;
                 if (bDEBUG) { Console.WriteLine("sSelectedSensorName = mainMenuForm.ex.ArticBoomSensorString"); }
                 break;
               case enumTypeOfSensor.ArticArmSensor:
-                SelectedSensorName = (String)mainMenuForm.ex.ArticArmSensorString;
+                SelectedSensorName = mainMenuForm.ex.ArticArmSensorString;
                 if (bDEBUG) { Console.WriteLine("sSelectedSensorName = mainMenuForm.ex.ArticArmSensorString"); }
                 break;
             }

@@ -765,8 +765,8 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
             // rectangle. Example: an 800x600 bitmap in a 400x400 rectangle gives 1.5 for height
             // and 2.0 for width. Float division is used, so a zero-height or zero-width rectangle
             // gives Infinity instead of an exception.
-            float tempKoeficientHeight = (float)MessageBitmap.Height / (float)ModePictureRectangle.Height;
-            float tempKoeficientWidth = (float)MessageBitmap.Width / (float)ModePictureRectangle.Width;
+            float tempKoeficientHeight = MessageBitmap.Height / (float)ModePictureRectangle.Height;
+            float tempKoeficientWidth = MessageBitmap.Width / (float)ModePictureRectangle.Width;
 
             //tempPictureDesiredRectangle has the new dimensions
             Rectangle tempPictureDesiredRectangle = new Rectangle();
@@ -782,7 +782,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
                     ModePictureRectangle.Height;
 
                 tempPictureDesiredRectangle.Width =
-                    (int)Math.Round((double)MessageBitmap.Width / ((double)tempKoeficientHeight), 0);
+                    (int)Math.Round(MessageBitmap.Width / ((double)tempKoeficientHeight), 0);
             }
             else
             {
@@ -790,7 +790,7 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
                     ModePictureRectangle.Width;
 
                 tempPictureDesiredRectangle.Height =
-                    (int)Math.Round((double)MessageBitmap.Height / (double)tempKoeficientWidth, 0);
+                    (int)Math.Round(MessageBitmap.Height / (double)tempKoeficientWidth, 0);
             }
 
             // The whole bitmap is the source rectangle, in pixels. Only the destination is fitted

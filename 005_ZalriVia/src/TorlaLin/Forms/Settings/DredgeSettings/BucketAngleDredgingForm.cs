@@ -419,7 +419,7 @@ namespace TorlaLin.Forms.Settings.DredgeSettings
 
             // Reassigning Image and calling Refresh shows the new frame at once rather than at the
             // next paint message.
-            PictureBox_ZalriViaForm.Image = (Image)Bitmap_ZalriViaForm;
+            PictureBox_ZalriViaForm.Image = Bitmap_ZalriViaForm;
 
             PictureBox_ZalriViaForm.Refresh();
         }

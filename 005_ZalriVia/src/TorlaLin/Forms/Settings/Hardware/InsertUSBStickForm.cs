@@ -125,7 +125,7 @@ namespace TorlaLin.Forms.Settings.Hardware
         {
             // The tracking label is placed at the form's Location plus the side and top offsets
             // from graphicParameters.
-            Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (float)(Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (float)(Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+            Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
             // The message area starts at (150, 150) and is 500 wide, with a height from
             // graphicParameters. The whole rectangle is passed through AdjustToScreenSize.
             Graphics_ZalriViaForm.DrawString(mainMenuForm.allTextStrings.ProgramSettings_USBHardDiskNotDetectedText, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor), SizeAndLocationClass.AdjustToScreenSize(new System.Drawing.RectangleF(150f, 150f, 500f, mainMenuForm.graphicParameters.InsertUSBLabelHeight), SizeAndLocationClass.AdjustMentType.NotLocation));

@@ -200,7 +200,7 @@ namespace TorlaLin.Forms.Settings.Hardware
         {
             // The label is placed by offsetting the form's own location by the configured side and
             // top distances.
-            Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new System.Drawing.SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (float)(this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (float)(this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+            Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new System.Drawing.SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
         }
 
         private void RegionalSettingsButton_Pressed(object sender, System.EventArgs e)
@@ -446,7 +446,7 @@ namespace TorlaLin.Forms.Settings.Hardware
                                 this.mainMenuForm.HasZalriViaOfficeServerConnectionFailed = !ZalriVia.UseFulIOMethods.OpenSQLOfficeConnectionSuccess(con);
                                 if (this.mainMenuForm.HasZalriViaOfficeServerConnectionFailed)
                                 {
-                                    new TorlaLin.Forms.Digging.Projects.GeneralErrorForm((ZalriViaForm)this, ErrorState.NoConnectionToDPOffice) { Visible = true }.Activate();
+                                    new TorlaLin.Forms.Digging.Projects.GeneralErrorForm(this, ErrorState.NoConnectionToDPOffice) { Visible = true }.Activate();
                                     return;
                                 }
                                 else
@@ -479,7 +479,7 @@ namespace TorlaLin.Forms.Settings.Hardware
                                         LoginToDatabaseForm loginToDatabaseForm = new LoginToDatabaseForm(this.mainMenuForm, this);
                                         if (loginToDatabaseForm.ShowDialog() != DialogResult.OK)
                                         {
-                                            new TorlaLin.Forms.Digging.Projects.GeneralErrorForm((ZalriViaForm)this, ErrorState.USerNameOrPasswordNotValid) { Visible = true }.Activate();
+                                            new TorlaLin.Forms.Digging.Projects.GeneralErrorForm(this, ErrorState.USerNameOrPasswordNotValid) { Visible = true }.Activate();
                                             return;
                                         }
                                         else

@@ -51,7 +51,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings
     {
       try
       {
-        mainMenuForm.gmc.windowMet.SetStandardWindowSettings((ZalriViaForm)this);
+        mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
         // The ref calls in ListBoxSettings may replace this array, even with null, which
         // ListBoxSettings checks for.
         sExcavatorNames = new string[0];
@@ -158,19 +158,19 @@ namespace TorlaLin.Forms.Settings.MachineSettings
         SetButtonRectangles();
       if (AvailableMachinesListBox.NumberOfItems > 0)
       {
-        if (Controls.Contains((Control) SelectButton))
+        if (Controls.Contains(SelectButton))
         {
           SelectButton.Visible = true;
           SelectButton.BringToFront();
         }
         else
         {
-          SelectButton = mainMenuForm.gmc.buttonMet.GetRegularViewButton(mainMenuForm, (ZalriViaForm) this);
+          SelectButton = mainMenuForm.gmc.buttonMet.GetRegularViewButton(mainMenuForm, this);
           SelectButton.Pressed += new EventHandler(SelectButton_Pressed);
           SelectButton.BringToFront();
         }
       }
-      else if (Controls.Contains((Control) SelectButton))
+      else if (Controls.Contains(SelectButton))
         SelectButton.Visible = false;
       if (AvailableMachinesListBox != null)
       {
@@ -178,7 +178,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings
         // 4 items and hides at 5. An empty list always shows it, even when the maximum is 0.
         if (AvailableMachinesListBox.NumberOfItems == 0 || AvailableMachinesListBox.NumberOfItems <= iMaxAllowableNumberOfMachines - 1)
         {
-          if (Controls.Contains((Control) NewMachineButton))
+          if (Controls.Contains(NewMachineButton))
           {
             NewMachineButton.Visible = true;
             NewMachineButton.BringToFront();
@@ -190,12 +190,12 @@ namespace TorlaLin.Forms.Settings.MachineSettings
             NewMachineButton.BringToFront();
           }
         }
-        else if (Controls.Contains((Control) NewMachineButton))
+        else if (Controls.Contains(NewMachineButton))
           NewMachineButton.Visible = false;
       }
       if (AvailableMachinesListBox.NumberOfItems > 0)
       {
-        if (Controls.Contains((Control) DeleteMachineButton))
+        if (Controls.Contains(DeleteMachineButton))
         {
           DeleteMachineButton.Visible = true;
           DeleteMachineButton.BringToFront();
@@ -207,12 +207,12 @@ namespace TorlaLin.Forms.Settings.MachineSettings
           DeleteMachineButton.BringToFront();
         }
       }
-      else if (Controls.Contains((Control) DeleteMachineButton))
+      else if (Controls.Contains(DeleteMachineButton))
         DeleteMachineButton.Visible = false;
       // Use is only shown with two or more machines, since with one there is nothing to switch to.
       if (AvailableMachinesListBox.NumberOfItems > 1)
       {
-        if (Controls.Contains((Control) UseMachineButton))
+        if (Controls.Contains(UseMachineButton))
         {
           UseMachineButton.Visible = true;
           UseMachineButton.BringToFront();
@@ -224,9 +224,9 @@ namespace TorlaLin.Forms.Settings.MachineSettings
           UseMachineButton.BringToFront();
         }
       }
-      else if (Controls.Contains((Control) UseMachineButton))
+      else if (Controls.Contains(UseMachineButton))
         UseMachineButton.Visible = false;
-      if (Controls.Contains((Control) BackButton))
+      if (Controls.Contains(BackButton))
       {
         BackButton.Visible = true;
         BackButton.BringToFront();
@@ -253,7 +253,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings
 
     private void LabelSettings()
     {
-      Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), (System.Drawing.Brush)new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (float)(Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (float)(Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+      Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
     }
 
     private void ListBoxSettings()
@@ -302,7 +302,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings
           dialogueNoItemsText = mainMenuForm.allTextStrings.Machine_NoExcavatorsText;
           break;
       }
-      AvailableMachinesListBox = new OneColumnListBox((ZalriViaForm)this, dialogueBoxHeadingString, dialogueNoItemsText, mainMenuForm);
+      AvailableMachinesListBox = new OneColumnListBox(this, dialogueBoxHeadingString, dialogueNoItemsText, mainMenuForm);
       // This fills iNumberOfExistingMachines and sExcavatorNames for the same mode groups used for
       // the heading.
       switch (mainMenuForm.SelectedMode)

@@ -221,8 +221,8 @@ namespace TorlaLin.Forms.Settings.ProgramUpdate
                 this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), 
                                                                            SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), 
                                                                             new System.Drawing.SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 
-                                                                            (float)(this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), 
-                                                                            (float)(this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+                                                                            (this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), 
+                                                                            (this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
 
                 this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.allTextStrings.ProgramSettings_NewVersionFound, 
                                                                                        SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_20f), 
@@ -280,8 +280,8 @@ namespace TorlaLin.Forms.Settings.ProgramUpdate
                 this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), 
                                                                             SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), 
                                                                             new System.Drawing.SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 
-                                                                            (float)(this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), 
-                                                                            (float)(this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+                                                                            (this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), 
+                                                                            (this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
 
                 this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.allTextStrings.ProgramSettings_WaitWhileUpdatingProgramText, 
                                                                                        SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_20f), 

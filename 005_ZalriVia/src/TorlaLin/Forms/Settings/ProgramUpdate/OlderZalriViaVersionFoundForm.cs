@@ -203,8 +203,8 @@ namespace TorlaLin.Forms.Settings.ProgramUpdate
 				Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm),
 					SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
 					new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
-					(float)(this.Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),
-					(float)(this.Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+					(this.Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),
+					(this.Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
 	
 				#endregion
 
@@ -219,7 +219,7 @@ namespace TorlaLin.Forms.Settings.ProgramUpdate
 					SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_20f),
 					new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
 					SizeAndLocationClass.AdjustToScreenSize(new RectangleF(
-					(float)mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
+					mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
 					40,
 					mainMenuForm.graphicParameters.EntireScreenLabelWidth,
 					mainMenuForm.graphicParameters.EntireScreenLabelHeight)));
@@ -233,7 +233,7 @@ namespace TorlaLin.Forms.Settings.ProgramUpdate
 					SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f),
 					new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
 					SizeAndLocationClass.AdjustToScreenSize(new RectangleF(
-					(float)mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
+					mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
 					80,
 					mainMenuForm.graphicParameters.EntireScreenLabelWidth,
 					mainMenuForm.graphicParameters.EntireScreenLabelHeight)));
@@ -248,8 +248,8 @@ namespace TorlaLin.Forms.Settings.ProgramUpdate
 				Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm),
 					SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
 					new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
-					(float)(this.Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),
-					(float)(this.Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+					(this.Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),
+					(this.Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
 
 				#endregion
 
@@ -260,7 +260,7 @@ namespace TorlaLin.Forms.Settings.ProgramUpdate
 					SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_20f),
 					new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
 					SizeAndLocationClass.AdjustToScreenSize(new RectangleF(
-					(float)mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
+					mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
 					100,
 					mainMenuForm.graphicParameters.EntireScreenLabelWidth,
 					mainMenuForm.graphicParameters.EntireScreenLabelHeight)));
@@ -274,7 +274,7 @@ namespace TorlaLin.Forms.Settings.ProgramUpdate
 					SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_20f),
 					new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
 					SizeAndLocationClass.AdjustToScreenSize(new RectangleF(
-					(float)mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
+					mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
 					300,
 					mainMenuForm.graphicParameters.EntireScreenLabelWidth,
 					mainMenuForm.graphicParameters.EntireScreenLabelHeight)));

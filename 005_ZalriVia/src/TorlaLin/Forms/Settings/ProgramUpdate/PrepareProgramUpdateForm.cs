@@ -234,8 +234,8 @@ namespace TorlaLin.Forms.Settings.ProgramUpdate
 				Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm),
 					SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
 					new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
-					(float)(this.Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),
-					(float)(this.Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+					(this.Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),
+					(this.Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
 	
 				#endregion
 
@@ -250,7 +250,7 @@ namespace TorlaLin.Forms.Settings.ProgramUpdate
 					SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_20f),
 					new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
 					SizeAndLocationClass.AdjustToScreenSize(new RectangleF(
-					(float)mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
+					mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
 					40,
 					mainMenuForm.graphicParameters.PrepareUpdateLabelWidth,
 					mainMenuForm.graphicParameters.PrepareUpdateLabelHeight)));
@@ -264,7 +264,7 @@ namespace TorlaLin.Forms.Settings.ProgramUpdate
 					SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f),
 					new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
 					SizeAndLocationClass.AdjustToScreenSize(new RectangleF(
-					(float)mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
+					mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
 					80,
 					mainMenuForm.graphicParameters.PrepareUpdateLabelWidth,
 					mainMenuForm.graphicParameters.PrepareUpdateLabelHeight)));
@@ -279,8 +279,8 @@ namespace TorlaLin.Forms.Settings.ProgramUpdate
 				Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm),
 					SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
 					new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
-					(float)(this.Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),
-					(float)(this.Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+					(this.Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),
+					(this.Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
 
 				#endregion
 
@@ -291,7 +291,7 @@ namespace TorlaLin.Forms.Settings.ProgramUpdate
 					SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_20f),
 					new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
 					SizeAndLocationClass.AdjustToScreenSize(new RectangleF(
-					(float)mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
+					mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
 					100,
 					mainMenuForm.graphicParameters.PrepareUpdateLabelWidth,
 					mainMenuForm.graphicParameters.PrepareUpdateLabelHeight)));

@@ -610,7 +610,7 @@ namespace TorlaLin.Forms.Troubleshooting.SensorDirectionWizard
             this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
             this.sCurrentExcavator = this.mainMenuForm.ex.GetCurrentExcavatorName;
             this.sCurrentBucket = this.mainMenuForm.ex.ReadCurrentBucket();
-            this.fMeterEqualsPixels = this.mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage(this.mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage((float)this.mainMenuForm.ex.DigSet_ReturnIntValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(7, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement)));
+            this.fMeterEqualsPixels = this.mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage(this.mainMenuForm.ex.Return_Meter_From_All_MeasUnit_Before_Storage(this.mainMenuForm.ex.DigSet_ReturnIntValue(this.mainMenuForm.ex.ReturnPath_SharedDiggingSettings(7, out this.mainMenuForm.ex.sStringThatHasNoUse, out this.mainMenuForm.ex.bLengthMeasurement), this.mainMenuForm.ex.bLengthMeasurement)));
             this.bExcavatorHasArticBoom = this.mainMenuForm.ex.GetCurrentExcavatorArticBoomBool(this.mainMenuForm);
             this.currentExcavatorTypeEnum = this.mainMenuForm.ex.GetCurrentExcavatorType(this.mainMenuForm);
             this.SetColorsAndBrushes();
@@ -720,7 +720,7 @@ namespace TorlaLin.Forms.Troubleshooting.SensorDirectionWizard
                     this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.allTextStrings.TroubleShoot_CheckBucketSensorDirection, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_20f), new SolidBrush(this.mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor), SizeAndLocationClass.AdjustToScreenSize(new RectangleF(10f, 40f, (float)this.mainMenuForm.graphicParameters.SensorDirectionLabelWidth, (float)this.mainMenuForm.graphicParameters.SensorDirectionLabelHeight)));
                     break;
             }
-            this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (float)(this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (float)(this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+            this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
             if (this.bExcavatorHasArticBoom)
             {
                 switch (this.sensorToCheckEnum)
@@ -729,19 +729,19 @@ namespace TorlaLin.Forms.Troubleshooting.SensorDirectionWizard
                         // The step counter is right-aligned. X is the screen width minus the
                         // scaled side distance and label width. Example: on a 1024 px screen with
                         // a scaled sum of 120, X = 904.
-                        this.Graphics_ZalriViaForm.DrawString("1/5", SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (float)(this.mainMenuForm.ComputerScreenResolution.Width - SizeAndLocationClass.AdjustToScreenSize(this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + this.mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false)), (float)this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
+                        this.Graphics_ZalriViaForm.DrawString("1/5", SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (this.mainMenuForm.ComputerScreenResolution.Width - SizeAndLocationClass.AdjustToScreenSize(this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + this.mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false)), this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                         break;
 
                     case SensorToCheck.articboom:
-                        this.Graphics_ZalriViaForm.DrawString("2/5", SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (float)(this.mainMenuForm.ComputerScreenResolution.Width - SizeAndLocationClass.AdjustToScreenSize(this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + this.mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false)), (float)this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
+                        this.Graphics_ZalriViaForm.DrawString("2/5", SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (this.mainMenuForm.ComputerScreenResolution.Width - SizeAndLocationClass.AdjustToScreenSize(this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + this.mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false)), this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                         break;
 
                     case SensorToCheck.arm:
-                        this.Graphics_ZalriViaForm.DrawString("3/5", SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (float)(this.mainMenuForm.ComputerScreenResolution.Width - SizeAndLocationClass.AdjustToScreenSize(this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + this.mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false)), (float)this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
+                        this.Graphics_ZalriViaForm.DrawString("3/5", SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (this.mainMenuForm.ComputerScreenResolution.Width - SizeAndLocationClass.AdjustToScreenSize(this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + this.mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false)), this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                         break;
 
                     case SensorToCheck.bucket:
-                        this.Graphics_ZalriViaForm.DrawString("4/5", SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (float)(this.mainMenuForm.ComputerScreenResolution.Width - SizeAndLocationClass.AdjustToScreenSize(this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + this.mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false)), (float)this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
+                        this.Graphics_ZalriViaForm.DrawString("4/5", SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (this.mainMenuForm.ComputerScreenResolution.Width - SizeAndLocationClass.AdjustToScreenSize(this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + this.mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false)), this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                         break;
                 }
             }
@@ -750,7 +750,7 @@ namespace TorlaLin.Forms.Troubleshooting.SensorDirectionWizard
                 switch (this.sensorToCheckEnum)
                 {
                     case SensorToCheck.boom:
-                        this.Graphics_ZalriViaForm.DrawString("1/4", SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (float)(this.mainMenuForm.ComputerScreenResolution.Width - SizeAndLocationClass.AdjustToScreenSize(this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + this.mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false)), (float)this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
+                        this.Graphics_ZalriViaForm.DrawString("1/4", SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (this.mainMenuForm.ComputerScreenResolution.Width - SizeAndLocationClass.AdjustToScreenSize(this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + this.mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false)), this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                         break;
 
                     // Without an articulated boom this step is never reached, so it shows no
@@ -759,11 +759,11 @@ namespace TorlaLin.Forms.Troubleshooting.SensorDirectionWizard
                         break;
 
                     case SensorToCheck.arm:
-                        this.Graphics_ZalriViaForm.DrawString("2/4", SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (float)(this.mainMenuForm.ComputerScreenResolution.Width - SizeAndLocationClass.AdjustToScreenSize(this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + this.mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false)), (float)this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
+                        this.Graphics_ZalriViaForm.DrawString("2/4", SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (this.mainMenuForm.ComputerScreenResolution.Width - SizeAndLocationClass.AdjustToScreenSize(this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + this.mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false)), this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                         break;
 
                     case SensorToCheck.bucket:
-                        this.Graphics_ZalriViaForm.DrawString("3/4", SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (float)(this.mainMenuForm.ComputerScreenResolution.Width - SizeAndLocationClass.AdjustToScreenSize(this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + this.mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false)), (float)this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
+                        this.Graphics_ZalriViaForm.DrawString("3/4", SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (this.mainMenuForm.ComputerScreenResolution.Width - SizeAndLocationClass.AdjustToScreenSize(this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + this.mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false)), this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                         break;
                 }
             }

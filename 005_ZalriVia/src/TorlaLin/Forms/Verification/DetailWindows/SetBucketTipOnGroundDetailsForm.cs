@@ -48,14 +48,14 @@ namespace TorlaLin.Forms.Verification.DetailWindows
       this.mainMenuForm = mainMenuFormIncoming;
       this.setBucketTipOnGroundDetailsForm = setBucketTipOnGroundIncoming;
       this.pointInSequenceEnum = pointInSequenceIncoming;
-      this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings((ZalriViaForm) this);
+      this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
       this.AddControlsAndCreateObjects();
     }
 
     private void SetFontsPensAndBrushes()
     {
       this.TextFont = FontClass.Font_Regular_30f;
-      this.TextBrush = (Brush) new SolidBrush(ColorDP.ZalriViaWhite);
+      this.TextBrush = new SolidBrush(ColorDP.ZalriViaWhite);
     }
 
     public override void AddControlsAndCreateObjects()
@@ -104,7 +104,7 @@ namespace TorlaLin.Forms.Verification.DetailWindows
       catch (OutOfMemoryException ex)
       {
         MessageBox.Show("OutOfMemoryException caught! Attempting to collect garbage and restart AddControlsAndCreateObjects().");
-        MessageBox.Show("TotalMemory usage [bytes] prior to GC.Collect() =" + (object) GC.GetTotalMemory(false));
+        MessageBox.Show("TotalMemory usage [bytes] prior to GC.Collect() =" + GC.GetTotalMemory(false));
         GC.Collect();
         GC.WaitForPendingFinalizers();
         ex.ToString();
@@ -114,12 +114,12 @@ namespace TorlaLin.Forms.Verification.DetailWindows
 
     private void ButtonSettings()
     {
-      this.BackButton = this.mainMenuForm.gmc.buttonMet.GetRegularBackButton(this.mainMenuForm, (ZalriViaForm) this);
+      this.BackButton = this.mainMenuForm.gmc.buttonMet.GetRegularBackButton(this.mainMenuForm, this);
       this.BackButton.Pressed += new EventHandler(this.BackButton_Pressed);
-      this.UpButton = this.mainMenuForm.gmc.buttonMet.GetRegularUpButton(this.mainMenuForm, (ZalriViaForm) this);
+      this.UpButton = this.mainMenuForm.gmc.buttonMet.GetRegularUpButton(this.mainMenuForm, this);
       this.UpButton.Pressed += new EventHandler(this.UpButton_Pressed);
       this.UpButton.BringToFront();
-      this.DownButton = this.mainMenuForm.gmc.buttonMet.GetRegularDownButton(this.mainMenuForm, (ZalriViaForm) this);
+      this.DownButton = this.mainMenuForm.gmc.buttonMet.GetRegularDownButton(this.mainMenuForm, this);
       this.DownButton.Pressed += new EventHandler(this.DownButton_Pressed);
       this.DownButton.BringToFront();
       // Only the ground-and-mark step has a single page. Its up and down buttons are hidden, and
@@ -233,41 +233,41 @@ namespace TorlaLin.Forms.Verification.DetailWindows
       // Clearing and then laying down the saved background removes the previous page's text and
       // counter. Without this, pages would draw on top of each other.
       this.Graphics_ZalriViaForm.Clear(Color.Green);
-      this.Graphics_ZalriViaForm.DrawImage((Image) this.ConstantBackGroundToDrawOn, 0, 0);
+      this.Graphics_ZalriViaForm.DrawImage(this.ConstantBackGroundToDrawOn, 0, 0);
       switch (this.messageToDisplayEnum)
       {
         case SetBucketTipOnGroundDetailsForm.MessageToDisplay.FirstMessage:
-          this.Graphics_ZalriViaForm.DrawString(this.sFirstMessage, this.TextFont, this.TextBrush, (float) this.mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40f);
+          this.Graphics_ZalriViaForm.DrawString(this.sFirstMessage, this.TextFont, this.TextBrush, this.mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40f);
           if (this.pointInSequenceEnum != PointInSequenceVerifyWizard.PlaceBucketOnGroundAndMark)
           {
             // The counter uses the screen-adjusted 16-point font and sits at x 580, y 30, above
             // the instruction text drawn at y 40. A page's counter shows its position in
             // MessageToDisplay, so the second value gives "2/4".
-            this.Graphics_ZalriViaForm.DrawString("1/4", SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), (Brush) new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580f, 30f);
+            this.Graphics_ZalriViaForm.DrawString("1/4", SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580f, 30f);
             break;
           }
           break;
         case SetBucketTipOnGroundDetailsForm.MessageToDisplay.SecondMessage:
-          this.Graphics_ZalriViaForm.DrawString(this.sSecondMessage, this.TextFont, this.TextBrush, (float) this.mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40f);
+          this.Graphics_ZalriViaForm.DrawString(this.sSecondMessage, this.TextFont, this.TextBrush, this.mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40f);
           if (this.pointInSequenceEnum != PointInSequenceVerifyWizard.PlaceBucketOnGroundAndMark)
           {
-            this.Graphics_ZalriViaForm.DrawString("2/4", SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), (Brush) new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580f, 30f);
+            this.Graphics_ZalriViaForm.DrawString("2/4", SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580f, 30f);
             break;
           }
           break;
         case SetBucketTipOnGroundDetailsForm.MessageToDisplay.ThirdMessage:
-          this.Graphics_ZalriViaForm.DrawString(this.sThirdMessage, this.TextFont, this.TextBrush, (float) this.mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40f);
+          this.Graphics_ZalriViaForm.DrawString(this.sThirdMessage, this.TextFont, this.TextBrush, this.mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40f);
           if (this.pointInSequenceEnum != PointInSequenceVerifyWizard.PlaceBucketOnGroundAndMark)
           {
-            this.Graphics_ZalriViaForm.DrawString("3/4", SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), (Brush) new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580f, 30f);
+            this.Graphics_ZalriViaForm.DrawString("3/4", SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580f, 30f);
             break;
           }
           break;
         case SetBucketTipOnGroundDetailsForm.MessageToDisplay.FourthMessage:
-          this.Graphics_ZalriViaForm.DrawString(this.sFourthMessage, this.TextFont, this.TextBrush, (float) this.mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40f);
+          this.Graphics_ZalriViaForm.DrawString(this.sFourthMessage, this.TextFont, this.TextBrush, this.mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40f);
           if (this.pointInSequenceEnum != PointInSequenceVerifyWizard.PlaceBucketOnGroundAndMark)
           {
-            this.Graphics_ZalriViaForm.DrawString("4/4", SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), (Brush) new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580f, 30f);
+            this.Graphics_ZalriViaForm.DrawString("4/4", SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580f, 30f);
             break;
           }
           break;

@@ -110,7 +110,7 @@ namespace TorlaLin.Forms.Verification.Verify_Wizard
             this.DetailsButton = this.mainMenuForm.gmc.buttonMet.GetRegularDetailsButton(this.mainMenuForm, this);
             this.DetailsButton.Pressed += new EventHandler(DetailsButton_Pressed);
 
-            this.BackButton = mainMenuForm.gmc.buttonMet.GetWizardBackButton(mainMenuForm, (ZalriViaForm)this);
+            this.BackButton = mainMenuForm.gmc.buttonMet.GetWizardBackButton(mainMenuForm, this);
             this.BackButton.Pressed += new EventHandler(BackButton_Pressed);
 
             this.NextButton = this.mainMenuForm.gmc.buttonMet.GetWizardNextButtonCalculator(this.mainMenuForm, this);

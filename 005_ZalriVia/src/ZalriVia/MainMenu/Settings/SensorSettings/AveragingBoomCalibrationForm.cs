@@ -241,7 +241,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
             this.drawImageClass.fLengthVariationCalibrationScale = this.iMaxAverage;
             // Works out to the stored count itself: scale − (max − n) = n. For example, with n =
             // 10 the bar value is 30 − (30 − 10) = 10 on a 30 scale, and the text ends in "10/30".
-            this.drawImageClass.fVarianCalibrationValue = this.drawImageClass.fLengthVariationCalibrationScale - ((float)iMaxAverage - (float)this.mainMenuForm.ex.ReadSensorNumberOfTimesToAverageBoomSensor(mainMenuForm.ex.GetCurrentExcavatorName));
+            this.drawImageClass.fVarianCalibrationValue = this.drawImageClass.fLengthVariationCalibrationScale - (iMaxAverage - (float)this.mainMenuForm.ex.ReadSensorNumberOfTimesToAverageBoomSensor(mainMenuForm.ex.GetCurrentExcavatorName));
             this.drawImageClass.sVariationCalibrationText = this.mainMenuForm.allTextStrings.Sensor_SetAveraging + " " +
                 this.mainMenuForm.ex.ReadSensorNumberOfTimesToAverageBoomSensor(mainMenuForm.ex.GetCurrentExcavatorName).ToString() + "/" + this.iMaxAverage.ToString();
         }

@@ -213,7 +213,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
             drawImageClass.fLengthVariationCalibrationScale = iMaxAverage;
             // scale - (max - n) reduces to n, so the bar equals the stored count. With n = 10 the
             // bar is 10 of 30 and the text ends "10/30".
-            drawImageClass.fVarianCalibrationValue = drawImageClass.fLengthVariationCalibrationScale - ((float)iMaxAverage - (float)mainMenuForm.ex.ReadSensorNumberOfTimesToAverage(mainMenuForm.ex.GetCurrentExcavatorName));
+            drawImageClass.fVarianCalibrationValue = drawImageClass.fLengthVariationCalibrationScale - (iMaxAverage - (float)mainMenuForm.ex.ReadSensorNumberOfTimesToAverage(mainMenuForm.ex.GetCurrentExcavatorName));
             drawImageClass.sVariationCalibrationText = mainMenuForm.allTextStrings.Sensor_SetAveraging + " " + mainMenuForm.ex.ReadSensorNumberOfTimesToAverage(mainMenuForm.ex.GetCurrentExcavatorName).ToString() + "/" + iMaxAverage.ToString();
         }
 

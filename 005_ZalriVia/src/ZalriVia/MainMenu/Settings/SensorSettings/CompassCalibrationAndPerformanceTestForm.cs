@@ -1125,14 +1125,14 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
                     {
                         if (bPlotCoverageCircle)
                         {
-                            fSin_t[iFunktion] = f_x0_CoverageCircle_Incoming + fRadiusCoverageCircle_Incoming * (float)Math.Sin((double)fSin_t[iFunktion]);
-                            fCos_t[iFunktion] = f_y0_CoverageCircle_Incoming + fRadiusCoverageCircle_Incoming * (float)Math.Cos((double)fCos_t[iFunktion]);
+                            fSin_t[iFunktion] = f_x0_CoverageCircle_Incoming + fRadiusCoverageCircle_Incoming * (float)Math.Sin(fSin_t[iFunktion]);
+                            fCos_t[iFunktion] = f_y0_CoverageCircle_Incoming + fRadiusCoverageCircle_Incoming * (float)Math.Cos(fCos_t[iFunktion]);
                         }
 
                         // Sine is used for X and cosine for Y, so angle 0 sits at the top of the
                         // circle, measured from its centre.
-                        fSin_s[iFunktion] = fCompassOffset_X_Incoming + fRadiusLSfitCircle_Incoming * (float)Math.Sin((double)fSin_s[iFunktion]);
-                        fCos_s[iFunktion] = fCompassOffset_Y_Incoming + fRadiusLSfitCircle_Incoming * (float)Math.Cos((double)fCos_s[iFunktion]);
+                        fSin_s[iFunktion] = fCompassOffset_X_Incoming + fRadiusLSfitCircle_Incoming * (float)Math.Sin(fSin_s[iFunktion]);
+                        fCos_s[iFunktion] = fCompassOffset_Y_Incoming + fRadiusLSfitCircle_Incoming * (float)Math.Cos(fCos_s[iFunktion]);
                     }
 
                     if (bPlotCoverageCircle)
@@ -1493,7 +1493,7 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
                 // Disregard values that have not been filled in properly yet
                 if (X[i_step] != 0f)
                 {
-                    f_sum += (float)Math.Pow(((double)X[i_step] - (double)fSampleMean), 2.0);
+                    f_sum += (float)Math.Pow((X[i_step] - (double)fSampleMean), 2.0);
                     iValuesUsed++;
                 }
             }

@@ -239,7 +239,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DetailWindows
                     break;
             }
             Graphics_ZalriViaForm.DrawString(sMessage, TextFont, TextBrush,
-                (float)mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40);
+                mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40);
 
             // The counter is shown starting at 1, so index 0 of 2 pictures reads "1/2".
             Graphics_ZalriViaForm.DrawString(ZalriVia_ConvertClass.ToString(iNumberToDisplay + 1) + "/"+iPicturesToDisplayTotal.ToString(),
@@ -252,8 +252,8 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DetailWindows
             Graphics_ZalriViaForm.DrawString(sTracking,
             FontClass.Font_Regular_10f.AdjustToScreenSize(),
             new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
-            (float)(Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),
-            (float)(Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+            (Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),
+            (Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
 
             // The picture box is refreshed so the redrawn bitmap appears on screen.
             PictureBox_ZalriViaForm.Refresh();

@@ -127,9 +127,9 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
 		{
 			this.Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm),
 				SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
-				(Brush) new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
-				(float) (this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),
-				(float) (this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+				new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
+				(this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),
+				(this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
 		}
 
 		private void ButtonSettings()

@@ -364,7 +364,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests
             {
                 this.Graphics_ZalriViaForm.FillRectangle(new SolidBrush( ColorDP.ZalriViaWhite ), new Rectangle( SizeAndLocationClass.AdjustToScreenSize(30,false ),
                                                                                                                  SizeAndLocationClass.AdjustToScreenSize(170,false ),
-                                                                                                                 (int)Math.Round((double)SizeAndLocationClass.AdjustToScreenSize(500,true ) * (double)iSampleCounter / this.iSampleLimit),
+                                                                                                                 (int)Math.Round(SizeAndLocationClass.AdjustToScreenSize(500,true ) * (double)iSampleCounter / this.iSampleLimit),
                                                                                                                  SizeAndLocationClass.AdjustToScreenSize(100,false )));
             }
 

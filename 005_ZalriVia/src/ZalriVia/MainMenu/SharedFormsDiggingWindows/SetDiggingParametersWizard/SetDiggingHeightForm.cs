@@ -360,7 +360,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.SetDiggingParametersWizard
 
                 // The calculator is created before the height is loaded, so the loaded text can go
                 // straight into calculator.Text. Its plus/minus events are hooked up after that.
-                this.calculator = new Calculator((ZalriViaForm)this
+                this.calculator = new Calculator(this
                     , true, false, 1
                     , this.mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaDiggingSettingsLengths
                     , this.mainMenuForm);

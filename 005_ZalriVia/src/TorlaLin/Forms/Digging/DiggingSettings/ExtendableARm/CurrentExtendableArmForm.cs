@@ -175,7 +175,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings.ExtendableARm
 
         private void LabelSettings()
         {
-            base.Graphics_ZalriViaForm.DrawString(base.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(base.mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new SolidBrush(base.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (float) (this.Location.X + base.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (float) (this.Location.Y + base.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+            base.Graphics_ZalriViaForm.DrawString(base.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(base.mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new SolidBrush(base.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (this.Location.X + base.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (this.Location.Y + base.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
         }
 
         private void ButtonSettings()

@@ -62,7 +62,7 @@ namespace TorlaLin.Forms.Sensor.ExternalSensors.RoationSensors
             listBox.AddItem(mainMenuForm.gmc.getStringsMethods.GetTurnMode(RotationSensorClass.EncoderTurnModeEnum.Multiturn));
             // An underlying value of 0 selects the first item. Any nonzero value selects the
             // second.
-            if ((Byte)rotationSensor.EncoderTurnMode == 0)
+            if (rotationSensor.EncoderTurnMode == 0)
             {
                 listBox.SelectedIndex = 0;
                 listBox.ChosenItem = 0;

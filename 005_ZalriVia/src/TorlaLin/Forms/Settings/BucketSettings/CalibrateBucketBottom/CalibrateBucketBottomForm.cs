@@ -91,8 +91,8 @@ namespace TorlaLin.Forms.Settings.BucketSettings.CalibrateBucketBottom
                 mainMenuForm.allTextStrings.Bucket_SetBucketBottomLevel,
                 SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_20f),
                 new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                SizeAndLocationClass.AdjustToScreenSize(new RectangleF((float)mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
-                (float)(mainMenuForm.graphicParameters.FormTrackingLabelHeight + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop + mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromFormTrackingLabel),
+                SizeAndLocationClass.AdjustToScreenSize(new RectangleF(mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
+                (mainMenuForm.graphicParameters.FormTrackingLabelHeight + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop + mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromFormTrackingLabel),
                 mainMenuForm.graphicParameters.EntireScreenLabelWidth,
                 mainMenuForm.graphicParameters.EntireScreenLabelHeight))
             );
@@ -108,8 +108,8 @@ namespace TorlaLin.Forms.Settings.BucketSettings.CalibrateBucketBottom
             Bitmap B = ImageFileRetriever.CalibrateBucketShape_374x400();
 
             // Adjust Size to Constraint
-            float Ratio1 = ((float)B.Height) / ((float)r.Height);
-            float Ratio2 = ((float)B.Width) / ((float)r.Width);
+            float Ratio1 = B.Height / ((float)r.Height);
+            float Ratio2 = B.Width / ((float)r.Width);
             Rectangle RectangleToUse = new Rectangle();
             // The image is anchored at the constraint's top-left corner and is not centred.
             RectangleToUse.Location = r.Location;
@@ -117,12 +117,12 @@ namespace TorlaLin.Forms.Settings.BucketSettings.CalibrateBucketBottom
             if (Ratio1 > Ratio2)
             {
                 RectangleToUse.Height = r.Height;                                       // if Ratio 1 is greater, then width is cutting short.
-                RectangleToUse.Width = (int)Math.Round((((double)B.Width) / ((double)Ratio1)), 0);            // Adjust the width accordingly.
+                RectangleToUse.Width = (int)Math.Round((B.Width / ((double)Ratio1)), 0);            // Adjust the width accordingly.
             }
             else
             {
                 RectangleToUse.Width = r.Width;
-                RectangleToUse.Height = (int)Math.Round((((double)B.Height) / ((double)Ratio2)), 0);
+                RectangleToUse.Height = (int)Math.Round((B.Height / ((double)Ratio2)), 0);
             }
 
             Graphics_ZalriViaForm.DrawImage

@@ -537,7 +537,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
                 SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f),
                 new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                 (float)mainMenuForm.ComputerScreenResolution.Width - SizeAndLocationClass.AdjustToScreenSize(this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + this.mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth),//[px]
-                (float)this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);//[px]
+                this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);//[px]
 
 
             //Write Mode at upp left area of the screen.
@@ -557,8 +557,8 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
                         mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm),//Mode(Button which was pressed to get here)
                         SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                         new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
-                        (float)(Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),//[px]
-                        (float)(Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));//[px]
+                        (Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),//[px]
+                        (Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));//[px]
                     break;
             }
 
@@ -568,8 +568,8 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
                 SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_20f),
                 new SolidBrush(this.mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
                 SizeAndLocationClass.AdjustToScreenSize(new RectangleF(
-                (float)this.mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
-                (float)(
+                this.mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
+                (
                 this.mainMenuForm.graphicParameters.FormTrackingLabelHeight +
                 this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop +
                 this.mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromFormTrackingLabel),//[px] Distance from the top of the mode label(that shows it is beeing tracked)

@@ -200,8 +200,8 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 				// Both limits go through Return_Right_MeasUnit only after the dredger override, so
 				// the override is given in the same base figures as the 3.0 default. Moving the
 				// override below these two lines would leave 20 and 2 unconverted.
-				this.dMaxValueBeforeWarning = (double)mainMenuForm.ex.Return_Right_MeasUnit((float)this.dMaxValueBeforeWarning);
-				this.dMinValueBeforeWarning = (double)mainMenuForm.ex.Return_Right_MeasUnit((float)this.dMinValueBeforeWarning);
+				this.dMaxValueBeforeWarning = mainMenuForm.ex.Return_Right_MeasUnit((float)this.dMaxValueBeforeWarning);
+				this.dMinValueBeforeWarning = mainMenuForm.ex.Return_Right_MeasUnit((float)this.dMinValueBeforeWarning);
 				// Bucket types other than Regular, tilt and drill leave MessageBitmap null.
 				TypeOfBucketEnum typeOfBucketEnum = this.typeOfBucket;
 				if (typeOfBucketEnum == TypeOfBucketEnum.Regular || typeOfBucketEnum == TypeOfBucketEnum.tilt)
@@ -410,32 +410,32 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
 					text = "4/7";
 				}
 			}
-			Graphics_ZalriViaForm.DrawString(text, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (float)((float)this.mainMenuForm.ComputerScreenResolution.Width - SizeAndLocationClass.AdjustToScreenSize(this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + this.mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false)), (float)this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
+			Graphics_ZalriViaForm.DrawString(text, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (float)((float)this.mainMenuForm.ComputerScreenResolution.Width - SizeAndLocationClass.AdjustToScreenSize(this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + this.mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false)), this.mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
 			// Every path draws the same mode text. A new enum value needs its own case here, or no
 			// mode text is drawn for it.
 			switch (this.ClassCreatedBy)
 			{
 			case NewBucketWizard_Step3_LengthFrontForm.enumClassCreatedBy.Constructor1_Default:
-				Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (float)(base.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (float)(base.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+				Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (base.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (base.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
 				break;
 			case NewBucketWizard_Step3_LengthFrontForm.enumClassCreatedBy.Constructor2_AccessedFromNewBucketWizard_SummaryLengths:
-				Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (float)(base.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (float)(base.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+				Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (base.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (base.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
 				break;
 			case NewBucketWizard_Step3_LengthFrontForm.enumClassCreatedBy.Constructor22_AccessedFromNewBucketWizard_SummaryLengths_via_DiggingWarningsForm:
-				Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (float)(base.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (float)(base.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+				Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (base.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (base.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
 				break;
 			case NewBucketWizard_Step3_LengthFrontForm.enumClassCreatedBy.Constructor3_AccessedFromEnterBucketForm:
 			case NewBucketWizard_Step3_LengthFrontForm.enumClassCreatedBy.AdjustableBucketSettingsForm:
-				Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (float)(base.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (float)(base.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+				Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (base.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (base.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
 				break;
 			case NewBucketWizard_Step3_LengthFrontForm.enumClassCreatedBy.Constructor4_AccessedFromDiggingWarningsForm_EntireBucketMissing:
-				Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (float)(base.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (float)(base.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+				Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (base.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (base.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
 				break;
 			case NewBucketWizard_Step3_LengthFrontForm.enumClassCreatedBy.Constructor5_AccessedFromDiggingWarningsForm_SingleValueMissing:
-				Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (float)(base.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (float)(base.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+				Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (base.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (base.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
 				break;
 			case NewBucketWizard_Step3_LengthFrontForm.enumClassCreatedBy.Constructor6_AccessedFromTroubleShootWizard:
-				Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (float)(base.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (float)(base.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+				Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (base.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (base.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
 				break;
 			}
 			TypeOfBucketEnum typeOfBucketEnum2 = this.typeOfBucket;

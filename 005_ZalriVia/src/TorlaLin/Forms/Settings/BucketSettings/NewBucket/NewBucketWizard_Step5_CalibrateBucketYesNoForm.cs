@@ -232,7 +232,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
                           SizeAndLocationClass.AdjustToScreenSize
                               (
                                new RectangleF(
-                                   (float)mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide + (float)mainMenuForm.iPixelsToAddToSetToSenter,
+                                   mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide + (float)mainMenuForm.iPixelsToAddToSetToSenter,
                                    mainMenuForm.graphicParameters.FormTrackingLabelHeight + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop + 60 + mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromFormTrackingLabel,
                                    mainMenuForm.graphicParameters.EntireScreenLabelWidth,
                                    mainMenuForm.graphicParameters.EntireScreenLabelHeight
@@ -249,7 +249,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucket
                       SizeAndLocationClass.AdjustToScreenSize
                           (
                            new RectangleF(
-                               (float)mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide + (float)mainMenuForm.iPixelsToAddToSetToSenter,
+                               mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide + (float)mainMenuForm.iPixelsToAddToSetToSenter,
                                mainMenuForm.graphicParameters.FormTrackingLabelHeight + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop + 60 + mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromFormTrackingLabel,
                                mainMenuForm.graphicParameters.EntireScreenLabelWidth,
                                mainMenuForm.graphicParameters.EntireScreenLabelHeight

@@ -369,7 +369,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.NewBucketDetails
                     break;
             }
 
-            Graphics_ZalriViaForm.DrawString(sMessage, TextFont, TextBrush, (float)this.mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40);
+            Graphics_ZalriViaForm.DrawString(sMessage, TextFont, TextBrush, this.mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40);
 
             // The counter is 1-based: index 0 shows "1/3".
             Graphics_ZalriViaForm.DrawString(ZalriVia.ZalriVia_ConvertClass.ToString(iNumberToDisplay + 1) + "/" + iPicturesToDisplayTotal, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), SizeAndLocationClass.AdjustToScreenSize(580f), SizeAndLocationClass.AdjustToScreenSize(30));

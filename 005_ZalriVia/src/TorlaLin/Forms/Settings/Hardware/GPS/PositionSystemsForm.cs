@@ -61,7 +61,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS
             DetailsButton = mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_RightBottom(this, 2, 1), ZalriVia.Presentation.Components.ImageFileRetriever.information1_128x128(), mainMenuForm.allTextStrings.Project_Info);
             DetailsButton.Pressed += new EventHandler(DetailsButton_Pressed);
           
-            listBox = new DrawingClasses.GraphicClasses.TwoColumnListBox((ZalriViaForm)this, "", mainMenuForm.allTextStrings.GPS_NoPositionSystemInstalled, mainMenuForm);
+            listBox = new DrawingClasses.GraphicClasses.TwoColumnListBox(this, "", mainMenuForm.allTextStrings.GPS_NoPositionSystemInstalled, mainMenuForm);
 
             // Names are sorted before the list is filled, so ChosenItem is an index into the
             // sorted order.

@@ -64,7 +64,7 @@ namespace TorlaLin.Forms.Settings.Hardware.HorizontalAdjustmentSettings
             this.sCurrent = this.mainMenuForm.ex.ReadCurrentHorizontalAdjustment();
             // With no stored adjustments the list is only drawn. It gets no "none" row, no
             // selection and no selection-change handler.
-            if ((int)allHorizontalAdjustmentNames.Length == 0)
+            if (allHorizontalAdjustmentNames.Length == 0)
             {
                 this.listBox.DrawListBox();
             }
@@ -74,7 +74,7 @@ namespace TorlaLin.Forms.Settings.Hardware.HorizontalAdjustmentSettings
                 // only to the stored names added after it.
                 this.listBox.AddItem(this.mainMenuForm.allTextStrings.Project_None);
                 Array.Sort<string>(allHorizontalAdjustmentNames);
-                for (int i = 0; i < (int)allHorizontalAdjustmentNames.Length; i++)
+                for (int i = 0; i < allHorizontalAdjustmentNames.Length; i++)
                 {
                     this.listBox.AddItem(allHorizontalAdjustmentNames[i]);
                 }

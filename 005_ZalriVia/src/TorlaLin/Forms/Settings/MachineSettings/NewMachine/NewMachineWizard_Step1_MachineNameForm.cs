@@ -339,7 +339,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                 g.DrawString("1/11",
                    SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f),
                    new SolidBrush(Color.FromArgb(mainMenuForm.graphicParameters.FormTrackingLabelForeColor.ToArgb())),
-                   (float)mainMenuForm.ComputerScreenResolution.Width - (float)SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false), (float)mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
+                   mainMenuForm.ComputerScreenResolution.Width - (float)SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false), mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                     break;
 
                 case enumClassCreatedBy.Constructor2_AccessedFromNewMachineWizard_Summary:
@@ -391,7 +391,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                     g.DrawString("1/11",
                    SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f),
                    new SolidBrush(Color.FromArgb(mainMenuForm.graphicParameters.FormTrackingLabelForeColor.ToArgb())),
-                   (float)mainMenuForm.ComputerScreenResolution.Width - (float)SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false), (float)mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
+                   mainMenuForm.ComputerScreenResolution.Width - (float)SizeAndLocationClass.AdjustToScreenSize(mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth, false), mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                     break;
             }
         }

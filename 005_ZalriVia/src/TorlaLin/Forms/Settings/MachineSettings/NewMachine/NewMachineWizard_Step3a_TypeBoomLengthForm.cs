@@ -313,7 +313,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                 // its converted default.
                 if (UsefulBoolMethods.IsDredger(mainMenuForm.SelectedMode))
                 {
-                    dMaxValueBeforeWarning = mainMenuForm.ex.Return_Right_MeasUnit((float)50);
+                    dMaxValueBeforeWarning = mainMenuForm.ex.Return_Right_MeasUnit(50);
                 }
 
                 // Wizard and summary paths start the calculator from the temporary store.
@@ -665,8 +665,8 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                     this.Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm),
                         SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                         new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
-                        (float)(this.Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),
-                        (float)(this.Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+                        (this.Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),
+                        (this.Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
 
                     //NumberOfWindowsLabel
                     if (!newMachineWizard_TemporaryStore.MachineHasArticBoom && !newMachineWizard_TemporaryStore.MachineHasArticArm)
@@ -675,7 +675,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                             SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f),
                             new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                             mainMenuForm.ComputerScreenResolution.Width - SizeAndLocationClass.AdjustToScreenSize((mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth)),
-                            (float)mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
+                            mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                     }
                     else if (newMachineWizard_TemporaryStore.MachineHasArticBoom && !newMachineWizard_TemporaryStore.MachineHasArticArm)
                     {
@@ -683,7 +683,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                             SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f),
                             new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                             mainMenuForm.ComputerScreenResolution.Width - SizeAndLocationClass.AdjustToScreenSize((mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth)),
-                            (float)mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
+                            mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                     }
                     else if (!newMachineWizard_TemporaryStore.MachineHasArticBoom && newMachineWizard_TemporaryStore.MachineHasArticArm)
                     {
@@ -691,7 +691,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                             SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f),
                             new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                             mainMenuForm.ComputerScreenResolution.Width - SizeAndLocationClass.AdjustToScreenSize((mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth)),
-                            (float)mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
+                            mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                     }
                     else if (newMachineWizard_TemporaryStore.MachineHasArticBoom && newMachineWizard_TemporaryStore.MachineHasArticArm)
                     {
@@ -699,7 +699,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                             SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f),
                             new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                             mainMenuForm.ComputerScreenResolution.Width - SizeAndLocationClass.AdjustToScreenSize((mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth)),
-                            (float)mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
+                            mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                     }
                     break;
 
@@ -712,8 +712,8 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                     this.Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm),
                         SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                         new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
-                        (float)(this.Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),
-                        (float)(this.Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+                        (this.Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),
+                        (this.Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
                     break;
 
                 #endregion case enumClassCreatedBy.Constructor2_AccessedFromNewMachineWizard_Summary:
@@ -724,8 +724,8 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                     this.Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm),
                         SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                         new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
-                        (float)(this.Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),
-                        (float)(this.Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+                        (this.Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),
+                        (this.Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
                     break;
 
                 #endregion case Constructor22_AccessedFromNewMachineWizard_Summary_via_DiggingWarningsForm:
@@ -735,8 +735,8 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                     this.Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm),
                         SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                         new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
-                        (float)(this.Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),
-                        (float)(this.Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+                        (this.Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),
+                        (this.Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
                     break;
 
                 #endregion case Constructor3_AccessedFromEnterMachineForm:
@@ -747,8 +747,8 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                     this.Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm),
                         SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                         new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
-                        (float)(this.Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),
-                        (float)(this.Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+                        (this.Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),
+                        (this.Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
 
                     //NumberOfWindowsLabel
                     if (!newMachineWizard_TemporaryStore.MachineHasArticBoom && !newMachineWizard_TemporaryStore.MachineHasArticArm)
@@ -757,7 +757,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                             SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f),
                             new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                             mainMenuForm.ComputerScreenResolution.Width - SizeAndLocationClass.AdjustToScreenSize((mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth)),
-                            (float)mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
+                            mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                     }
                     else if (newMachineWizard_TemporaryStore.MachineHasArticBoom && !newMachineWizard_TemporaryStore.MachineHasArticArm)
                     {
@@ -765,7 +765,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                             SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f),
                             new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                             mainMenuForm.ComputerScreenResolution.Width - SizeAndLocationClass.AdjustToScreenSize((mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth)),
-                            (float)mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
+                            mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                     }
                     else if (!newMachineWizard_TemporaryStore.MachineHasArticBoom && newMachineWizard_TemporaryStore.MachineHasArticArm)
                     {
@@ -773,7 +773,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                             SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f),
                             new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                             mainMenuForm.ComputerScreenResolution.Width - SizeAndLocationClass.AdjustToScreenSize((mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth)),
-                            (float)mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
+                            mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                     }
                     else if (newMachineWizard_TemporaryStore.MachineHasArticBoom && newMachineWizard_TemporaryStore.MachineHasArticArm)
                     {
@@ -781,7 +781,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                             SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f),
                             new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
                             mainMenuForm.ComputerScreenResolution.Width - SizeAndLocationClass.AdjustToScreenSize((mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromSide + mainMenuForm.graphicParameters.WizardWindowNumberLabelWidth)),
-                            (float)mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
+                            mainMenuForm.graphicParameters.WizardWindowNumberLabelDistanceFromTop);
                     }
                     break;
 
@@ -793,8 +793,8 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                     this.Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm),
                         SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                         new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
-                        (float)(this.Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),
-                        (float)(this.Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+                        (this.Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),
+                        (this.Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
                     break;
 
                 #endregion case Constructor5_AccessedFromDiggingWarningsForm_SingleValueMissing:
@@ -805,8 +805,8 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                     this.Graphics_ZalriViaForm.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm),
                         SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f),
                         new System.Drawing.SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor),
-                        (float)(this.Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),
-                        (float)(this.Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+                        (this.Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide),
+                        (this.Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
                     break;
 
                     #endregion case Constructor6_FromTroubleShootWizard:

@@ -904,16 +904,16 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 					(mainMenuForm.allTextStrings.Machine_LengthBoomOff_Z,
 					FontClass.Font_Regular_20f.AdjustToScreenSize(),
 					new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-					new RectangleF ((float)mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
-					(float)(mainMenuForm.graphicParameters.FormTrackingLabelHeight + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop+  mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromFormTrackingLabel),
+					new RectangleF (mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
+					(mainMenuForm.graphicParameters.FormTrackingLabelHeight + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop+  mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromFormTrackingLabel),
 					mainMenuForm.graphicParameters.NextToCalculatorLabelWidth,mainMenuForm.graphicParameters.NextToCalculatorLabelHeight).AdjustToScreenSize());
 
 			else Graphics_ZalriViaForm.DrawString 
 				(mainMenuForm.allTextStrings.Machine_LengthCtrl,
 				FontClass.Font_Regular_20f.AdjustToScreenSize(),
 				new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-				new RectangleF ((float)mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
-					 (float)(mainMenuForm.graphicParameters.FormTrackingLabelHeight + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop+  mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromFormTrackingLabel),
+				new RectangleF (mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
+					 (mainMenuForm.graphicParameters.FormTrackingLabelHeight + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop+  mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromFormTrackingLabel),
 					 mainMenuForm.graphicParameters.NextToCalculatorLabelWidth,mainMenuForm.graphicParameters.NextToCalculatorLabelHeight).AdjustToScreenSize());
 		}
 		#endregion	

@@ -109,7 +109,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
             this.newMachineWizard_TemporaryStore.iSelectedIndexToUse = 0;
             break;
         }
-        this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings((ZalriViaForm) this);
+        this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
         this.ButtonSettings();
         this.LabelSettings();
         this.ListBoxSettings();
@@ -181,10 +181,10 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
       switch (this.ClassCreatedBy)
       {
         case NewMachineWizard_Summary.enumClassCreatedBy.Constructor1_Default:
-          this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), (Brush) new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (float) (this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (float) (this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+          this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
           break;
         case NewMachineWizard_Summary.enumClassCreatedBy.Constructor2_AccessedFromDiggingWarningsFrom:
-          this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), (Brush) new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (float) (this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (float) (this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+          this.Graphics_ZalriViaForm.DrawString(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm), SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new SolidBrush(this.mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (this.Location.X + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (this.Location.Y + this.mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
           break;
       }
     }
@@ -200,16 +200,16 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
       {
         case GNSSMode.WheelLoader:
         case GNSSMode.DemoWheelLoader:
-          this.MachineSettingsListBox = new TwoColumnListBox((ZalriViaForm) this, this.mainMenuForm.allTextStrings.Navigation_New + " " + this.mainMenuForm.allTextStrings.Machine_WheelLoader, "", this.mainMenuForm);
+          this.MachineSettingsListBox = new TwoColumnListBox(this, this.mainMenuForm.allTextStrings.Navigation_New + " " + this.mainMenuForm.allTextStrings.Machine_WheelLoader, "", this.mainMenuForm);
           break;
         case GNSSMode.Dredger:
         case GNSSMode.DemoDredger:
-          this.MachineSettingsListBox = new TwoColumnListBox((ZalriViaForm) this, this.mainMenuForm.allTextStrings.Navigation_New + " " + this.mainMenuForm.allTextStrings.Machine_Dredger, "", this.mainMenuForm);
+          this.MachineSettingsListBox = new TwoColumnListBox(this, this.mainMenuForm.allTextStrings.Navigation_New + " " + this.mainMenuForm.allTextStrings.Machine_Dredger, "", this.mainMenuForm);
           break;
         // The back-tool doser modes are titled as a drain plow.
         case GNSSMode.DoserWithAntennasOnBackTool:
         case GNSSMode.DoserWithAntennasOnBackToolDemo:
-          this.MachineSettingsListBox = new TwoColumnListBox((ZalriViaForm) this, this.mainMenuForm.allTextStrings.Navigation_New + " " + this.mainMenuForm.allTextStrings.Machine_DrainPlow, "", this.mainMenuForm);
+          this.MachineSettingsListBox = new TwoColumnListBox(this, this.mainMenuForm.allTextStrings.Navigation_New + " " + this.mainMenuForm.allTextStrings.Machine_DrainPlow, "", this.mainMenuForm);
           break;
         case GNSSMode.Doser:
         case GNSSMode.DemoDoser:
@@ -217,17 +217,17 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
         case GNSSMode.DoserWithAntennasOnRoofDemo:
         case GNSSMode.DoserWithAntennasOnRoofWithBackTool:
         case GNSSMode.DoserWithAntennasOnRoofWithBackToolDemo:
-          this.MachineSettingsListBox = new TwoColumnListBox((ZalriViaForm) this, this.mainMenuForm.allTextStrings.Navigation_New + " " + this.mainMenuForm.allTextStrings.Machine_Doser, "", this.mainMenuForm);
+          this.MachineSettingsListBox = new TwoColumnListBox(this, this.mainMenuForm.allTextStrings.Navigation_New + " " + this.mainMenuForm.allTextStrings.Machine_Doser, "", this.mainMenuForm);
           break;
         case GNSSMode.Harvester:
         case GNSSMode.DemoHarvester:
-          this.MachineSettingsListBox = new TwoColumnListBox((ZalriViaForm) this, this.mainMenuForm.allTextStrings.Navigation_New + " " + this.mainMenuForm.allTextStrings.Machine_Harvester, "", this.mainMenuForm);
+          this.MachineSettingsListBox = new TwoColumnListBox(this, this.mainMenuForm.allTextStrings.Navigation_New + " " + this.mainMenuForm.allTextStrings.Machine_Harvester, "", this.mainMenuForm);
           break;
         case GNSSMode.BackHoe2D:
-          this.MachineSettingsListBox = new TwoColumnListBox((ZalriViaForm) this, this.mainMenuForm.allTextStrings.Navigation_New + " " + this.mainMenuForm.allTextStrings.Machine_Backhoe, "", this.mainMenuForm);
+          this.MachineSettingsListBox = new TwoColumnListBox(this, this.mainMenuForm.allTextStrings.Navigation_New + " " + this.mainMenuForm.allTextStrings.Machine_Backhoe, "", this.mainMenuForm);
           break;
         default:
-          this.MachineSettingsListBox = new TwoColumnListBox((ZalriViaForm) this, this.mainMenuForm.allTextStrings.Machine_NewMachine, "", this.mainMenuForm);
+          this.MachineSettingsListBox = new TwoColumnListBox(this, this.mainMenuForm.allTextStrings.Machine_NewMachine, "", this.mainMenuForm);
           break;
       }
       switch (this.mainMenuForm.SelectedMode)
@@ -391,12 +391,12 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
     /// </summary>
     private void ButtonSettings()
     {
-      this.SaveButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, (ZalriViaForm) this, ButtonSettingsMethods.SaveButtonTypes.Regular);
+      this.SaveButton = this.mainMenuForm.gmc.buttonMet.GetSaveButton(this.mainMenuForm, this, ButtonSettingsMethods.SaveButtonTypes.Regular);
       this.SaveButton.Pressed += new EventHandler(this.SaveButton_Pressed);
-      this.SelectButton = this.mainMenuForm.gmc.buttonMet.GetEditButton(this.mainMenuForm, (ZalriViaForm) this);
+      this.SelectButton = this.mainMenuForm.gmc.buttonMet.GetEditButton(this.mainMenuForm, this);
       this.SelectButton.Visible = this.mainMenuForm.graphicParameters.SelectButtonVisible;
       this.SelectButton.Pressed += new EventHandler(this.SelectButton_Pressed);
-      this.DetailsButton = this.mainMenuForm.gmc.buttonMet.GetRegularDetailsButton(this.mainMenuForm, (ZalriViaForm) this);
+      this.DetailsButton = this.mainMenuForm.gmc.buttonMet.GetRegularDetailsButton(this.mainMenuForm, this);
       this.DetailsButton.Pressed += new EventHandler(this.DetailsButton_Pressed);
       this.DetailsButton.Visible = false;
     }
@@ -406,7 +406,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
       // This form stays disabled while the details form is open. The details form receives this
       // form, and re-enabling is left to it.
       this.Enabled = false;
-      new MachineLengthsSummaryDetailsFrom(this.mainMenuForm, (ZalriViaForm) this, this.newMachineWizard_TemporaryStore.MachineHasArticBoom)
+      new MachineLengthsSummaryDetailsFrom(this.mainMenuForm, this, this.newMachineWizard_TemporaryStore.MachineHasArticBoom)
       {
         Visible = true
       }.Activate();

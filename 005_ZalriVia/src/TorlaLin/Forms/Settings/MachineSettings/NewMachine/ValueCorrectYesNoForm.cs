@@ -131,7 +131,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                                                  SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_20f),
                                                  new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
                                                 SizeAndLocationClass.AdjustToScreenSize(
-                                                         new RectangleF((float)mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
+                                                         new RectangleF(mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
                                                                         (float)mainMenuForm.graphicParameters.FormTrackingLabelHeight + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop + 60 + mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromFormTrackingLabel,
                                                                         mainMenuForm.graphicParameters.ValueNotCorrectLabelWidth,
                                                                         mainMenuForm.graphicParameters.ValueNotCorrectLabelHeight))
@@ -145,7 +145,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                                                  SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_20f),
                                                  new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
                                                 SizeAndLocationClass.AdjustToScreenSize(
-                                                         new RectangleF((float)mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
+                                                         new RectangleF(mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
                                                                         (float)mainMenuForm.graphicParameters.FormTrackingLabelHeight + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop + 60 + mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromFormTrackingLabel,
                                                                         mainMenuForm.graphicParameters.ValueNotCorrectLabelWidth,
                                                                         mainMenuForm.graphicParameters.ValueNotCorrectLabelHeight))
@@ -157,7 +157,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                                                  SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_20f),
                                                  new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
                                                 SizeAndLocationClass.AdjustToScreenSize(
-                                                         new RectangleF((float)mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
+                                                         new RectangleF(mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
                                                                         (float)mainMenuForm.graphicParameters.FormTrackingLabelHeight + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop + 60 + mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromFormTrackingLabel,
                                                                         mainMenuForm.graphicParameters.ValueNotCorrectLabelWidth,
                                                                         mainMenuForm.graphicParameters.ValueNotCorrectLabelHeight))

@@ -118,7 +118,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                                                       SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_20f),
                                                       new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
                                                      SizeAndLocationClass.AdjustToScreenSize(
-                                                              new RectangleF((float)mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
+                                                              new RectangleF(mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
                                                                              (float)mainMenuForm.graphicParameters.FormTrackingLabelHeight + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop + 60 + mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromFormTrackingLabel,
                                                                              mainMenuForm.graphicParameters.EntireScreenLabelWidth,
                                                                              mainMenuForm.graphicParameters.EntireScreenLabelHeight))
@@ -139,7 +139,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
                                                       SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_20f),
                                                       new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
                                                      SizeAndLocationClass.AdjustToScreenSize(
-                                                              new RectangleF((float)mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
+                                                              new RectangleF(mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide,
                                                                              (float)mainMenuForm.graphicParameters.FormTrackingLabelHeight + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop + 60 + mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromFormTrackingLabel,
                                                                              mainMenuForm.graphicParameters.EntireScreenLabelWidth,
                                                                              mainMenuForm.graphicParameters.EntireScreenLabelHeight))

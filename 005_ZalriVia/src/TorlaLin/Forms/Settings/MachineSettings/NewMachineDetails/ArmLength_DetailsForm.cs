@@ -210,7 +210,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails
                     break;
             }
 
-            Graphics_ZalriViaForm.DrawString(sMessage, TextFont, TextBrush, (float)mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40);
+            Graphics_ZalriViaForm.DrawString(sMessage, TextFont, TextBrush, mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40);
 
             // The counter is hidden in BackHoe2D mode, yet paging still cycles all five pages.
             // Index 2 reads "3/5", drawn at a fixed pixel position inside the 638 pixel client
@@ -228,7 +228,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails
 
             // The form's Location is added to the configured offsets, so the label follows the
             // form's position.
-            Graphics_ZalriViaForm.DrawString(sTracking, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (float)(this.Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (float)(this.Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+            Graphics_ZalriViaForm.DrawString(sTracking, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (this.Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (this.Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
 
             PictureBox_ZalriViaForm.Refresh();
         }

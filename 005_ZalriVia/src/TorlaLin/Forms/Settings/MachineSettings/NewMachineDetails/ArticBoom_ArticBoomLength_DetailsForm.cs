@@ -195,7 +195,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails
                 previousBitmap.Dispose();
             }
 
-            Graphics_ZalriViaForm.DrawString(sMessage, TextFont, TextBrush, (float)mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40);
+            Graphics_ZalriViaForm.DrawString(sMessage, TextFont, TextBrush, mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40);
 
             // The counter is always shown on this screen. Index 1 reads "2/3", at a fixed pixel
             // position inside the 638 pixel width.
@@ -210,7 +210,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails
 
             // The form's Location is added to the configured offsets, so the label follows the
             // form.
-            Graphics_ZalriViaForm.DrawString(sTracking, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (float)(this.Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (float)(this.Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
+            Graphics_ZalriViaForm.DrawString(sTracking, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_10f), new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), (this.Location.X + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide), (this.Location.Y + mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop));
 
             PictureBox_ZalriViaForm.Refresh();
         }

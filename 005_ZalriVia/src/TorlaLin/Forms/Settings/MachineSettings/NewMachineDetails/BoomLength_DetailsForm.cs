@@ -96,7 +96,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails
 			this.CallingZalriViaForm = zalriViaFormIncoming;
 
 			// Set standard settings
-			this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings((ZalriViaForm)this);
+			this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
 			// Add controls
 			this.AddControlsAndCreateObjects();

@@ -202,7 +202,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails
             }
 
             //First the "Tell What To Do" text:
-            Graphics_ZalriViaForm.DrawString(sMessage, TextFont, TextBrush, (float)mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40);
+            Graphics_ZalriViaForm.DrawString(sMessage, TextFont, TextBrush, mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40);
 
             // The counter is one-based, so index 1 of 2 pictures reads "2/2".
             Graphics_ZalriViaForm.DrawString(ZalriVia.ZalriVia_ConvertClass.ToString(iNumberToDisplay + 1) + "/" + iPicturesToDisplayTotal, SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_16f), new SolidBrush(mainMenuForm.graphicParameters.FormTrackingLabelForeColor), 580f, 30);

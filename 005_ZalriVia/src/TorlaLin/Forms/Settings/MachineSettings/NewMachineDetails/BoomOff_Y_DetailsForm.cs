@@ -233,7 +233,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails
             }
 
             //First the "Tell What To Do" text:
-            Graphics_ZalriViaForm.DrawString(sMessage, TextFont, TextBrush, (float)mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40);
+            Graphics_ZalriViaForm.DrawString(sMessage, TextFont, TextBrush, mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide, 40);
 
             // The counter position is scaled to the screen like the fonts. It is one-based, so
             // index 3 of 4 reads "4/4".

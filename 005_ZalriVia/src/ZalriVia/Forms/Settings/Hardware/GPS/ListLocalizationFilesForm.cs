@@ -57,7 +57,7 @@ namespace ZalriVia.Forms.Settings.Hardware.GPS
                 ImportButton = mainMenuForm.gmc.buttonMet.GetWizardNextButtonKeyBoard(mainMenuForm, this);
                 ImportButton.Pressed += new System.EventHandler(ImportButton_Pressed);
 
-                listBox = new OneColumnListBox((ZalriViaForm)this, selectedFileType, string.Empty, mainMenuForm);
+                listBox = new OneColumnListBox(this, selectedFileType, string.Empty, mainMenuForm);
                 listBox.ChosenItem = 0;
 
                 List<string> files = GetFilesList();

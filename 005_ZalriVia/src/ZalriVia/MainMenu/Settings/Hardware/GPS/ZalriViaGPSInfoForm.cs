@@ -100,7 +100,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             // A value of 0 in cposOrBase means CPOS. Row 9 then shows UHF signal strength, and in
             // the other case it shows the NTRIP caster, which is read once here and never
             // refreshed.
-            if ((int)this.mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == 0) // only cpos
+            if (this.mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == 0) // only cpos
             {
                 this.listBox.AddItem("UHF " + this.mainMenuForm.allTextStrings.Sensor_SignalStrength);
                 this.listBox.AddItemSecondColum("");
@@ -273,7 +273,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                 this.mainMenuForm.GnssController.rover.Components[GnssRoverComponent.Motherboard].SerialNumber);
             // In CPOS mode row 9 gets the UHF RSSI in dBm. In base mode row 9 keeps the caster
             // string, and row 10 gets the phone number.
-            if ((int) this.mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == 0) // only cpos
+            if (this.mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == 0) // only cpos
             {
                 this.listBox.ChangeItemSecondColumn(9,
                     this.mainMenuForm.GnssController.rover.GetUhfRadioReceivedSignalStrength() + @" dBm");
@@ -299,7 +299,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                 sRoverCardNumberPart1 = sRoverCardNumber;
                 sRoverCardNumberPart2 = "";
             }
-            if ((int) this.mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == 0)
+            if (this.mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == 0)
             {
                 this.listBox.ChangeItemSecondColumn(10,
                     System.Linq.Enumerable.First(this.mainMenuForm.GnssController.rover.SimOwnPhoneNumbers));
@@ -309,7 +309,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                 this.listBox.ChangeItemSecondColumn(11, sRoverCardNumberPart1);
                 this.listBox.ChangeItemSecondColumn(12, sRoverCardNumberPart2);
             }
-            if ((int) this.mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == 0)
+            if (this.mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == 0)
             {
                 this.listBox.ChangeItemSecondColumn(11, sRoverCardNumberPart1);
                 this.listBox.ChangeItemSecondColumn(12, sRoverCardNumberPart2);

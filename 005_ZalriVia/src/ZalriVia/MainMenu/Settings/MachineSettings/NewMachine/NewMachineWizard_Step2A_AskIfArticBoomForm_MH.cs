@@ -976,7 +976,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
                 Graphics_ZalriViaForm.DrawString(mainMenuForm.allTextStrings.MachineWizard_WhereAreGPSFastened,
                 SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_20f),
                 new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                SizeAndLocationClass.AdjustToScreenSize(new RectangleF((float)mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide + (float)mainMenuForm.iPixelsToAddToSetToSenter,
+                SizeAndLocationClass.AdjustToScreenSize(new RectangleF(mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide + (float)mainMenuForm.iPixelsToAddToSetToSenter,
                     60, mainMenuForm.graphicParameters.NextToCalculatorLabelWidth,
                     mainMenuForm.graphicParameters.NextToCalculatorLabelHeight)));
             }
@@ -985,7 +985,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
                 Graphics_ZalriViaForm.DrawString(mainMenuForm.allTextStrings.MachineWizard_QuestionArticBoom,
                 SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_20f),
                 new SolidBrush(mainMenuForm.graphicParameters.TellWhatToDoLabelForeColor),
-                SizeAndLocationClass.AdjustToScreenSize(new RectangleF((float)mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide + (float)mainMenuForm.iPixelsToAddToSetToSenter,
+                SizeAndLocationClass.AdjustToScreenSize(new RectangleF(mainMenuForm.graphicParameters.TellWhatToDoLabelDistanceFromSide + (float)mainMenuForm.iPixelsToAddToSetToSenter,
                     60, mainMenuForm.graphicParameters.NextToCalculatorLabelWidth,
                     mainMenuForm.graphicParameters.NextToCalculatorLabelHeight)));
             }

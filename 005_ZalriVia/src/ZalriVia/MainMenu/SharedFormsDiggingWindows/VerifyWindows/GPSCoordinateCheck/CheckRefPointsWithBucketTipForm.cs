@@ -678,7 +678,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.GPSCoordinat
             {
                 Graphics_ZalriViaForm.FillRectangle(
                     new SolidBrush(ColorDP.ZalriViaWhite),
-                    new System.Drawing.Rectangle(30, 170, (int)Math.Round(500.0 * (double)iSampleCounter / (double)iSampleLimit), 100));
+                    new System.Drawing.Rectangle(30, 170, (int)Math.Round(500.0 * iSampleCounter / iSampleLimit), 100));
             }
 
             Graphics_ZalriViaForm.DrawString(

@@ -52,7 +52,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.Verify_Wizar
 		{
 			try
 			{
-				mainMenuForm.gmc.windowMet.SetStandardWindowSettings((ZalriViaForm)this);
+				mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
 				this.ButtonSettings();
 				this.LabelSettings();

@@ -247,7 +247,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.Verify_Wizar
                     {
                         // DIG in UsePrevious menu or DIG in right window!!!
 
-                        topLevelDiggingModeEnum = (Possible_Projects_OneDTwoD) mainMenuForm.ex.GetDiggingMode;
+                        topLevelDiggingModeEnum = mainMenuForm.ex.GetDiggingMode;
 
                         // Shared digging setting 18 chooses the route. When it is true, the
                         // per-mode flags pick between the previous-settings prompt and digging.

@@ -39,7 +39,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.GPSSystemsInfo
     /// </summary>
     private CmrReferenczenlaLorCoordinates posInfo;
     private bool bEndDrawing;
-    private System.ComponentModel.IContainer components = (System.ComponentModel.IContainer) null;
+    private System.ComponentModel.IContainer components = null;
 
     public CMRShowCorrectionsForm(MainMenuForm mainMenuFormIncoming)
     {
@@ -50,15 +50,15 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.GPSSystemsInfo
 
     public override void AddControlsAndCreateObjects()
     {
-      this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings((ZalriViaForm) this);
+      this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
       // Correction message parsing is on only while this form is open. DisposeAndClose switches it
       // back off.
       this.mainMenuForm.GnssController.rover.DifferentialCorrectionsMessageParsing = true;
       this.fontToUSe = SizeAndLocationClass.AdjustToScreenSize(FontClass.Font_Regular_12f);
       this.mainMenuForm.gmc.drawStringMet.DrawFormTracking(this.mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(this.mainMenuForm), this.Graphics_ZalriViaForm, this.mainMenuForm);
-      this.BackButton = this.mainMenuForm.gmc.buttonMet.GetRegularBackButton(this.mainMenuForm, (Form) this);
+      this.BackButton = this.mainMenuForm.gmc.buttonMet.GetRegularBackButton(this.mainMenuForm, this);
       this.BackButton.Pressed += new EventHandler(this.BackButton_Pressed);
-      this.StartStopButton = this.mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage((Form) this, this.mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_LeftBottom((Form) this, 3, 1), ImageFileRetriever.media_pause(), this.mainMenuForm.allTextStrings.String_Stop);
+      this.StartStopButton = this.mainMenuForm.gmc.buttonMet.GetPictureBoxButtonWithTextAndImage(this, this.mainMenuForm.gmc.buttonMet.Rectangle_RegularButton_LeftBottom(this, 3, 1), ImageFileRetriever.media_pause(), this.mainMenuForm.allTextStrings.String_Stop);
       if (Environment.OSVersion.Platform != PlatformID.Win32NT)
         throw new InvalidEnumArgumentException("Unexpected operating system detected.");
       // The log is recreated empty each time the form opens, so it covers only this visit.
@@ -76,7 +76,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.GPSSystemsInfo
       this.DrawHeading();
       // The drawing area starts a screen-scaled 100 below the top, leaving room for the heading.
       // It keeps 5 px on each side and leaves room at the bottom for the back button plus 30 px.
-      this.recToDrawIn = new RectangleF(5f, SizeAndLocationClass.AdjustToScreenSize(100f, false), (float) this.PictureBox_ZalriViaForm.Width - 10f, (float) this.PictureBox_ZalriViaForm.Height - SizeAndLocationClass.AdjustToScreenSize(100f, false) - (float) this.BackButton.Height - 30f);
+      this.recToDrawIn = new RectangleF(5f, SizeAndLocationClass.AdjustToScreenSize(100f, false), this.PictureBox_ZalriViaForm.Width - 10f, this.PictureBox_ZalriViaForm.Height - SizeAndLocationClass.AdjustToScreenSize(100f, false) - this.BackButton.Height - 30f);
       this.StartStopButton.Pressed += new EventHandler(this.StartStopButton_Pressed);
       this.windowsFormsTimer = new System.Windows.Forms.Timer();
       // Display and log update at most once a second, however often messages arrive.

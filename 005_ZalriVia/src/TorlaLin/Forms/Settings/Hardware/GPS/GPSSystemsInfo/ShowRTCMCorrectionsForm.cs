@@ -115,7 +115,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.GPSSystemsInfo
             windowsFormsTimer.Tick += new EventHandler(this.windowsFormsTimer_Tick);
             windowsFormsTimer.Enabled = true;
 
-            ((IRtcm3MessageParser)mainMenuForm.GnssController.rover).Rtcm3MessageReceived += rover_Rtcm3MessageReceived;
+            mainMenuForm.GnssController.rover.Rtcm3MessageReceived += rover_Rtcm3MessageReceived;
         }
 
         /// <summary>
@@ -347,7 +347,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.GPSSystemsInfo
 			}
 			windowsFormsTimer.Enabled = false;
 
-            ((IRtcm3MessageParser)mainMenuForm.GnssController.rover).Rtcm3MessageReceived -= rover_Rtcm3MessageReceived;
+            mainMenuForm.GnssController.rover.Rtcm3MessageReceived -= rover_Rtcm3MessageReceived;
 
             // Read here on the UI thread because the upload callback is static and runs after the
             // form is gone.

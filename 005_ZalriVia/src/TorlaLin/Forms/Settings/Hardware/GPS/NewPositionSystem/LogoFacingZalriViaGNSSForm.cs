@@ -75,7 +75,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
 			int num = 0;
 			// Preselects the stored lid direction for the current excavator, so Next without any
 			// change re-saves the same value.
-			num = UsefulArrayMethods.GetSelectedIndex(listbox.ItemsAdded, (object)mainMenuForm.ex.ReadLogoFacingInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName));
+			num = UsefulArrayMethods.GetSelectedIndex(listbox.ItemsAdded, mainMenuForm.ex.ReadLogoFacingInternalSensor(mainMenuForm.ex.GetCurrentExcavatorName));
 			listbox.ChosenItem = num;
 			listbox.SelectedIndex = num;
 		}

@@ -52,7 +52,7 @@ namespace TorlaLin.Forms.Settings.Hardware.HorizontalAdjustmentSettings.NewHoriz
                 bool flag = false;
                 // The match is exact and case-sensitive with no trimming, so "Site" and "site "
                 // count as different names.
-                for (int i = 0; i < (int)allHorizontalAdjustmentNames.Length; i++)
+                for (int i = 0; i < allHorizontalAdjustmentNames.Length; i++)
                 {
                     if (this.keyBoard.Text != allHorizontalAdjustmentNames[i])
                     {

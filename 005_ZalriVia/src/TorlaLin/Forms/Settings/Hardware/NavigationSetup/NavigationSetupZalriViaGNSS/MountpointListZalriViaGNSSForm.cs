@@ -67,7 +67,7 @@ namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriV
 
         public override void AddControlsAndCreateObjects()
         {
-            mainMenuForm.gmc.windowMet.SetStandardWindowSettings((ZalriViaForm)this);
+            mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
             listBox = new OneColumnListBox(this, mainMenuForm.allTextStrings.Cellular_MountPoint, "", mainMenuForm);
 
@@ -86,7 +86,7 @@ namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriV
                     // On failure the error form is shown and this form is hidden. The rest of
                     // setup still runs, and the form is hidden again at the end.
                     bContinue = false;
-                    Digging.Projects.GeneralErrorForm form = new Digging.Projects.GeneralErrorForm((ZalriViaForm)this, err);
+                    Digging.Projects.GeneralErrorForm form = new Digging.Projects.GeneralErrorForm(this, err);
                     form.Visible = true;
                     form.Activate();
                     Visible = false;
@@ -194,7 +194,7 @@ namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriV
             if (bWizard)
             {
                 NextButton = mainMenuForm.gmc.buttonMet.GetWizardNextButtonKeyBoard(mainMenuForm, this);
-                BackButton = mainMenuForm.gmc.buttonMet.GetWizardBackButton(mainMenuForm, (ZalriViaForm)this);
+                BackButton = mainMenuForm.gmc.buttonMet.GetWizardBackButton(mainMenuForm, this);
             }
             else
             {

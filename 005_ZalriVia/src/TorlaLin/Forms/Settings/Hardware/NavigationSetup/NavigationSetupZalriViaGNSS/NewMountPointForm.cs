@@ -63,7 +63,7 @@ namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriV
 
         public override void AddControlsAndCreateObjects()
         {
-            mainMenuForm.gmc.windowMet.SetStandardWindowSettings((ZalriViaForm)this);
+            mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
             mainMenuForm.gmc.drawStringMet.DrawFormTracking(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), this.Graphics_ZalriViaForm, mainMenuForm);
 
             //Buttons
@@ -157,7 +157,7 @@ namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriV
                     }
                     else
                     {
-                        Digging.Projects.GeneralErrorForm form = new Digging.Projects.GeneralErrorForm((ZalriViaForm)this, ZalriVia.ErrorState.NotValid);
+                        Digging.Projects.GeneralErrorForm form = new Digging.Projects.GeneralErrorForm(this, ZalriVia.ErrorState.NotValid);
                         form.Visible = true;
                         form.Activate();
                     }

@@ -198,7 +198,7 @@ namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup.NavigationSetupZalriV
 		{
 			// Blocks this thread until typeOfOperation is 0, checking every 500 ms, with no time
 			// limit.
-			while ((int)mainMenuForm.gpsInformation.typeOfOperation != 0)
+			while (mainMenuForm.gpsInformation.typeOfOperation != 0)
 			{
 				Thread.Sleep(500);
 			}

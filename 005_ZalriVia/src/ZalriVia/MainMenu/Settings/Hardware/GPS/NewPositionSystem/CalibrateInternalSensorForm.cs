@@ -167,7 +167,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                         case WhereInSequence.CalibratingFirst:
                         case WhereInSequence.CalibratingSecond:
                             DrawInstructions(mainMenuForm.allTextStrings.Sensor_Calibrating_StandStill);
-                            mainMenuForm.gmc.graphBitmapMet.DrawProgressBar(this.Graphics_ZalriViaForm, (float)iCalibrateCounter / (float)calibrationLimit,
+                            mainMenuForm.gmc.graphBitmapMet.DrawProgressBar(this.Graphics_ZalriViaForm, iCalibrateCounter / (float)calibrationLimit,
                                 mainMenuForm.allTextStrings.Sensor_Calibrating_StandStill, string.Empty, iCalibrateCounter, calibrationLimit,
                                 true, false);
                             DrawSensorInputInfo();
@@ -236,8 +236,8 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             System.Drawing.Rectangle picRect = new System.Drawing.Rectangle();
             picRect.Location = mainMenuForm.graphicParameters.Calibrate_PictureConstraints.Location;
 
-            float heightRatio = (float)MessageBitmap.Height / (float)mainMenuForm.graphicParameters.Calibrate_PictureConstraints.Height;
-            float widthRatio = (float)MessageBitmap.Width / (float)mainMenuForm.graphicParameters.Calibrate_PictureConstraints.Width;
+            float heightRatio = MessageBitmap.Height / (float)mainMenuForm.graphicParameters.Calibrate_PictureConstraints.Height;
+            float widthRatio = MessageBitmap.Width / (float)mainMenuForm.graphicParameters.Calibrate_PictureConstraints.Width;
 
             if (heightRatio > widthRatio)
             {

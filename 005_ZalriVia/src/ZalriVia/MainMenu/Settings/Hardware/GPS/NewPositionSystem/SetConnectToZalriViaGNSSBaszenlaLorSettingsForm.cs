@@ -158,7 +158,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 
                     iNumberOfPredefined = sAvailableChannels.Length;
 
-                    sAvailableChannels = (long[])UsefulArrayMethods.ExpandArray(sAvailableChannels, mainMenuForm.ex.ReadRadioChannels());
+                    sAvailableChannels = UsefulArrayMethods.ExpandArray(sAvailableChannels, mainMenuForm.ex.ReadRadioChannels());
 
                     for (int a = 0; a < sAvailableChannels.Length; a++)
                     {
