@@ -116,7 +116,7 @@ namespace ZalriVia.Business.Entities
             int Succesfull = 0;
             for (int i = 0; i < allLinesInCSV.Length; i++)
             {
-                char[] seperator = { (char)';' };
+                char[] seperator = { ';' };
                 string[] SeperateLineFromCommas = allLinesInCSV[i].Split(seperator);
 
                 if(SeperateLineFromCommas.Length > 7)
