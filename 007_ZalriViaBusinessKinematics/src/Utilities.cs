@@ -70,7 +70,7 @@ namespace ZalriVia.Business.Kinematics
                     count++;
                 }
             }
-            return (byte)Math.Round(100d * count / (double)boolArray.Count);
+            return (byte)Math.Round(100d * count / boolArray.Count);
         }
 
         /// <summary>
