@@ -62,7 +62,7 @@ public class LogFactory
         // Blank or whitespace config paths are normalised to null before being passed on.
         LogConfiguration.ConfigureFromFile(string.IsNullOrWhiteSpace(configFile) ? null : configFile);
 
-        return NLogAdapter.Create((NLog.ILogger)LogManager.GetLogger(name, type));
+        return NLogAdapter.Create(LogManager.GetLogger(name, type));
     }
 
     public static ILog CreateLogger(string name, string configFile = null)
@@ -70,7 +70,7 @@ public class LogFactory
         Init();
         LogConfiguration.ConfigureFromFile(string.IsNullOrWhiteSpace(configFile) ? null : configFile);
 
-        return NLogAdapter.Create((NLog.ILogger)LogManager.GetLogger(name));
+        return NLogAdapter.Create(LogManager.GetLogger(name));
     }
 
     /// <summary>
