@@ -433,7 +433,7 @@ namespace ZalriVia.Data.RemoteStorage
                     {
                         while (dataReader.Read())
                         {
-                            var emailAddress = (string) dataReader.GetString(0);
+                            var emailAddress = dataReader.GetString(0);
                             if (emailAddress != string.Empty)
                                 eMailAdresses.Add(emailAddress);
                         }
@@ -462,7 +462,7 @@ namespace ZalriVia.Data.RemoteStorage
                     {
                         while (dataReader.Read())
                         {
-                            var emailAddress = (string) dataReader.GetString(0);
+                            var emailAddress = dataReader.GetString(0);
                             if (emailAddress != string.Empty)
                                 eMailAdresses.Add(emailAddress);
                         }
@@ -490,7 +490,7 @@ namespace ZalriVia.Data.RemoteStorage
                     {
                         while (dataReader.Read())
                         {
-                            var emailAddress = (string) dataReader.GetString(0);
+                            var emailAddress = dataReader.GetString(0);
                             if (emailAddress != string.Empty)
                                 eMailAdresses.Add(emailAddress);
                         }
