@@ -22,12 +22,12 @@ namespace ZalriVia.Geodesy
             CoordinateOperationParameterCollection second)
         {
             this.parameters = new CoordinateOperationParameterCollection();
-            foreach (var entry in (IEnumerable<CoordinateOperationParameterEntry>)first)
+            foreach (var entry in first)
             {
                 this.parameters.Add(entry);
             }
 
-            foreach (var entry in (IEnumerable<CoordinateOperationParameterEntry>)second)
+            foreach (var entry in second)
             {
                 this.parameters.Add(entry);
             }

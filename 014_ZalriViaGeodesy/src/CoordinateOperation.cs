@@ -170,7 +170,7 @@ namespace ZalriVia.Geodesy
             var parameters = constructors[0].GetParameters();
             if (parameters.Length == 0)
             {
-                return (T)((object)constructors[0].Invoke(new object[0]));
+                return (T)(constructors[0].Invoke(new object[0]));
             }
             // With a single-argument constructor and no values, the method code itself is passed
             // as the only argument.
@@ -178,7 +178,7 @@ namespace ZalriVia.Geodesy
             {
                 try
                 {
-                    return (T)((object)constructors[0].Invoke(new object[] { method }));
+                    return (T)(constructors[0].Invoke(new object[] { method }));
                 }
                 catch (TargetParameterCountException)
                 {
@@ -312,7 +312,7 @@ namespace ZalriVia.Geodesy
             var flag13 = constructor != null;
             if (flag13)
             {
-                return (T)((object)constructor.Invoke(new object[]
+                return (T)(constructor.Invoke(new object[]
                 {
                     coordinateOperationParameters2,
                     sourceEllipsoid,
@@ -329,7 +329,7 @@ namespace ZalriVia.Geodesy
             var flag14 = constructor != null;
             if (flag14)
             {
-                return (T)((object)constructor.Invoke(new object[]
+                return (T)(constructor.Invoke(new object[]
                 {
                     coordinateOperationParameters2,
                     sourceEllipsoid,
@@ -345,7 +345,7 @@ namespace ZalriVia.Geodesy
             var flag15 = constructor != null;
             if (flag15)
             {
-                return (T)((object)constructor.Invoke(new object[]
+                return (T)(constructor.Invoke(new object[]
                 {
                     coordinateOperationParameters2,
                     sourceEllipsoid
@@ -359,7 +359,7 @@ namespace ZalriVia.Geodesy
             var flag16 = constructor != null;
             if (flag16)
             {
-                return (T)((object)constructor.Invoke(new object[]
+                return (T)(constructor.Invoke(new object[]
                 {
                     coordinateOperationParameters2,
                     method
@@ -372,7 +372,7 @@ namespace ZalriVia.Geodesy
             var flag17 = constructor != null;
             if (flag17)
             {
-                return (T)((object)constructor.Invoke(new object[]
+                return (T)(constructor.Invoke(new object[]
                 {
                     coordinateOperationParameters2
                 }));
@@ -514,7 +514,7 @@ namespace ZalriVia.Geodesy
                         arguments.Add(text == null ? GridInterpolationMethod.Unknown : (GridInterpolationMethod)Enum.Parse(typeof(GridInterpolationMethod), text));
                         break;
                     default:
-                        arguments.Add(information.Kind == ParameterKind.Text ? (object)(text ?? string.Empty) : double.Parse(text ?? "NaN", NumberStyles.Float, CultureInfo.InvariantCulture));
+                        arguments.Add(information.Kind == ParameterKind.Text ? (text ?? string.Empty) : double.Parse(text ?? "NaN", NumberStyles.Float, CultureInfo.InvariantCulture));
                         break;
                 }
             }

@@ -14,7 +14,7 @@ internal static class DateTimeExtensions
 			num += 1;
 		}
 		// Seconds in the year, 31,536,000 or 31,622,400 for a leap year.
-		int num2 = (int)num * 86400;
-		return (double)value.ToUniversalTime().Year + (double)(value.ToUniversalTime().DayOfYear - 1) / (double)num + value.ToUniversalTime().TimeOfDay.TotalSeconds / (double)num2;
+		int num2 = num * 86400;
+		return value.ToUniversalTime().Year + (value.ToUniversalTime().DayOfYear - 1) / (double)num + value.ToUniversalTime().TimeOfDay.TotalSeconds / num2;
 	}
 }

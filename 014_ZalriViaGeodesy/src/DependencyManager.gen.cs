@@ -61,13 +61,13 @@ internal sealed class Pair<T0, T1>
 
         // Null parts are passed as null, which string.Format renders as empty text.
         objects[0] = firstValue is null
-                         ? (string)null
+                         ? null
                          : firstValue.ToString();
 
         T1 secondValue = second;
 
         objects[1] = secondValue is null
-                         ? (string)null
+                         ? null
                          : secondValue.ToString();
 
         return string.Format

@@ -220,7 +220,7 @@ namespace ZalriVia.Geodesy
 			var formatInfo = new AngleAndLengthFormatInfo(AngleUnit.Degree, LengthUnit.Meter, false, (CultureInfo)formatProvider);
 			// The geodesic itself is the only argument, wrapped in a format item built around the
 			// caller's format string, so formatting is resolved by the format info object.
-			return string.Format((IFormatProvider)formatInfo, d.gk(-88285958) + format + d.gk(-88285968), this);
+			return string.Format(formatInfo, d.gk(-88285958) + format + d.gk(-88285968), this);
 		}
 
 		/// <summary>

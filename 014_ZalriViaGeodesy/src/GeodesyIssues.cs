@@ -23,7 +23,7 @@ namespace ZalriVia.Geodesy
 		{
 			if (a == null)
 				throw new ArgumentNullException(d.gk(-88283518));
-			if (((IEnumerable<double[]>) a).Any<double[]>((Func<double[], bool>) (x => x.Length != a[0].Length)))
+			if ((a).Any<double[]>((x => x.Length != a[0].Length)))
 				throw new ArgumentException(bb.afo());
 			this.numArray = a;
 		}
@@ -273,7 +273,7 @@ namespace ZalriVia.Geodesy
 		/// </summary>
 		public double Determinant()
 		{
-			double num = (double) Matrix.Decomposition2(this).ord;
+			double num = Matrix.Decomposition2(this).ord;
 			Matrix matrix = Matrix.Decomposition2(this).mat;
 			for (int index = 0; index < matrix.numArray.Length; ++index)
 				num *= matrix.numArray[index][index];
@@ -323,7 +323,7 @@ namespace ZalriVia.Geodesy
 		{
 			int length = a.numArray.Length;
 			double[] numArray = new double[length];
-			x.CopyTo((Array)numArray, 0);
+			x.CopyTo(numArray, 0);
 			for (int index1 = 1; index1 < length; ++index1)
 			{
 				for (int index2 = 0; index2 < index1; ++index2)
@@ -353,8 +353,8 @@ namespace ZalriVia.Geodesy
 
 		public GridFactory(byte size, GridInterpolationMethod meth)
 		{
-			this.arr = new GridData<T>[(int) size];
-			this.cnt = new byte[(int) size];
+			this.arr = new GridData<T>[size];
+			this.cnt = new byte[size];
 			for (int index = 0; index < this.cnt.Length; ++index)
 				this.cnt[index] = byte.MaxValue;
 			this.method = meth;
@@ -370,16 +370,16 @@ namespace ZalriVia.Geodesy
 			{
 				if (grid.Length != GridInterpolations.GridInterpolationBase<GeographicPoint>.GetInterpolationOrders()[this.method])
 					throw new ArgumentOutOfRangeException(d.gk(-88291848));
-				if (((IEnumerable<double[]>) grid).Any<double[]>((Func<double[], bool>) (x => x.Length != GridInterpolations.GridInterpolationBase<GeographicPoint>.GetInterpolationOrders()[this.method])))
+				if ((grid).Any<double[]>((x => x.Length != GridInterpolations.GridInterpolationBase<GeographicPoint>.GetInterpolationOrders()[this.method])))
 					throw new ArgumentOutOfRangeException(d.gk(-88291955));
 			}
 			// A tile with the same origin and resolution replaces the existing one in its slot, so
 			// duplicates never occupy two slots.
-			for (byte index = 0; (int) index < this.arr.Length; ++index)
+			for (byte index = 0; index < this.arr.Length; ++index)
 			{
-				if (this.arr[(int) index].Origin != null && this.arr[(int) index].Origin.Equals((object) data.Origin) && this.arr[(int) index].Resolution != null && this.arr[(int) index].Resolution.Equals((object) data.Resolution))
+				if (this.arr[index].Origin != null && this.arr[index].Origin.Equals(data.Origin) && this.arr[index].Resolution != null && this.arr[index].Resolution.Equals((object) data.Resolution))
 				{
-					this.arr[(int) index] = data;
+					this.arr[index] = data;
 					this.cnt[(int) index] = (byte) 0;
 					return;
 				}
@@ -390,26 +390,26 @@ namespace ZalriVia.Geodesy
 			// Evicts the oldest slot. Empty slots (255) are therefore filled before any used one.
 			// On equal ages the lowest index wins. If every age is 0, index1 stays 0 and slot 0 is
 			// overwritten.
-			for (; (int) index2 < this.cnt.Length; ++index2)
+			for (; index2 < this.cnt.Length; ++index2)
 			{
-				if ((int) this.cnt[(int) index2] > num)
+				if (this.cnt[index2] > num)
 				{
-					num = (int) this.cnt[(int) index2];
-					index1 = (int) index2;
+					num = this.cnt[index2];
+					index1 = index2;
 				}
 			}
 			this.arr[index1] = data;
-			this.cnt[index1] = (byte) 0;
+			this.cnt[index1] = 0;
 		}
 
 		public bool GetCache(T point, out GridData<T> data)
 		{
 			int index = -1;
-			for (byte index1 = 0; (int) index1 < this.arr.Length; ++index1)
+			for (byte index1 = 0; index1 < this.arr.Length; ++index1)
 			{
-				if (this.arr[(int) index1].Contains(point))
+				if (this.arr[index1].Contains(point))
 				{
-					index = (int) index1;
+					index = index1;
 					break;
 				}
 			}
@@ -420,12 +420,12 @@ namespace ZalriVia.Geodesy
 			}
 			// A hit ages every other slot by one, and the hit slot resets to 0 below. Example:
 			// ages 0,3,255 with a hit in slot 1 become 1,0,255.
-			for (byte index1 = 0; (int) index1 < this.cnt.Length; ++index1)
+			for (byte index1 = 0; index1 < this.cnt.Length; ++index1)
 			{
-				if (this.cnt[(int) index1] != byte.MaxValue)
-					++this.cnt[(int) index1];
+				if (this.cnt[index1] != byte.MaxValue)
+					++this.cnt[index1];
 			}
-			this.cnt[index] = (byte) 0;
+			this.cnt[index] = 0;
 			data = this.arr[index];
 			return true;
 		}
@@ -524,15 +524,15 @@ namespace ZalriVia.Geodesy
 			{
 				// Text values are parsed with the invariant culture, so a decimal point is
 				// expected whatever the machine locale is. Malformed numbers throw.
-				this.EntryCount = int.Parse(Encoding.ASCII.GetString(record.Value()), NumberStyles.Integer, (IFormatProvider) CultureInfo.InvariantCulture);
+				this.EntryCount = int.Parse(Encoding.ASCII.GetString(record.Value()), NumberStyles.Integer, CultureInfo.InvariantCulture);
 				for (int index = 1; index < this.GetEntryCount(); ++index)
 				{
 					record = new Ntv2Record(reader);
 					string key = record.Key();
 					if (key == d.gk(-88293269))
-						this.GridLength = int.Parse(Encoding.ASCII.GetString(record.Value()), NumberStyles.Integer, (IFormatProvider) CultureInfo.InvariantCulture);
+						this.GridLength = int.Parse(Encoding.ASCII.GetString(record.Value()), NumberStyles.Integer, CultureInfo.InvariantCulture);
 					else if (key == d.gk(-88293252))
-						this.GridWidth = int.Parse(Encoding.ASCII.GetString(record.Value()), NumberStyles.Integer, (IFormatProvider) CultureInfo.InvariantCulture);
+						this.GridWidth = int.Parse(Encoding.ASCII.GetString(record.Value()), NumberStyles.Integer, CultureInfo.InvariantCulture);
 					else if (key == d.gk(-88293363))
 						this.Label = Encoding.ASCII.GetString(record.Value());
 					else if (key == d.gk(-88293346))
@@ -542,13 +542,13 @@ namespace ZalriVia.Geodesy
 					else if (key == d.gk(-88293344))
 						this.Grid2File = Encoding.ASCII.GetString(record.Value());
 					else if (key == d.gk(-88293327))
-						this.DeltaEast = double.Parse(Encoding.ASCII.GetString(record.Value()), NumberStyles.Float, (IFormatProvider) CultureInfo.InvariantCulture);
+						this.DeltaEast = double.Parse(Encoding.ASCII.GetString(record.Value()), NumberStyles.Float, CultureInfo.InvariantCulture);
 					else if (key == d.gk(-88293182))
-						this.DeltaNorth = double.Parse(Encoding.ASCII.GetString(record.Value()), NumberStyles.Float, (IFormatProvider) CultureInfo.InvariantCulture);
+						this.DeltaNorth = double.Parse(Encoding.ASCII.GetString(record.Value()), NumberStyles.Float, CultureInfo.InvariantCulture);
 					else if (key == d.gk(-88293165))
-						this.DeltaCentralMeridian = double.Parse(Encoding.ASCII.GetString(record.Value()), NumberStyles.Float, (IFormatProvider) CultureInfo.InvariantCulture);
+						this.DeltaCentralMeridian = double.Parse(Encoding.ASCII.GetString(record.Value()), NumberStyles.Float, CultureInfo.InvariantCulture);
 					else if (key == d.gk(-88293148))
-						this.DeltaScale = double.Parse(Encoding.ASCII.GetString(record.Value()), NumberStyles.Float, (IFormatProvider) CultureInfo.InvariantCulture);
+						this.DeltaScale = double.Parse(Encoding.ASCII.GetString(record.Value()), NumberStyles.Float, CultureInfo.InvariantCulture);
 				}
 			}
 		}

@@ -252,7 +252,7 @@ namespace ZalriVia.Geodesy
             // A zero plane adds nothing, so the bare similarity is returned instead of a
             // one-member concatenation.
             return inclinedPlaneParameters.IsZero
-                ? (ICoordinateOperation<TopocentricPoint, TopocentricPoint>)similarityTransformation
+                ? similarityTransformation
                 : new ConcatenatedTransformationCollection<TopocentricPoint>
                     {
                         similarityTransformation,

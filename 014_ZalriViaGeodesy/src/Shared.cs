@@ -523,7 +523,7 @@ namespace ZalriVia.Geodesy
 
       // Only ICustomFormatter requests return this instance. Every other format type gets null, so
       // number formatting falls back to the culture.
-      var lengthFormatInfo = formatType == typeof(ICustomFormatter) ? this : (LengthFormatInfo)null;
+      var lengthFormatInfo = formatType == typeof(ICustomFormatter) ? this : null;
       return lengthFormatInfo != null ? lengthFormatInfo : null;
     }
 
@@ -539,8 +539,8 @@ namespace ZalriVia.Geodesy
         throw new ArgumentOutOfRangeException(nameof(value), Resources.InvalidArgumentValue);
 
       System.Collections.Generic.List<double> steps = new System.Collections.Generic.List<double>();
-      for (int index = 0; index < (int)denominator; ++index)
-        steps.Add((double)index / (double)denominator);
+      for (int index = 0; index < denominator; ++index)
+        steps.Add(index / (double)denominator);
       // 1.0 closes the list, so a step greater than value always exists and the search below
       // always finds an upper neighbour.
       steps.Add(1.0);
@@ -563,8 +563,8 @@ namespace ZalriVia.Geodesy
       // On an exact tie between the two steps, the upper step is chosen.
       int numerator = lowerDistance >= upperDistance ? upperIndex : lowerIndex;
       // gcd(0, d) is d, so a zero numerator reduces to 0/1.
-      int divisor = GreatestCommonDivisor(numerator, (int)denominator);
-      return (numerator / divisor, (int)denominator / divisor);
+      int divisor = GreatestCommonDivisor(numerator, denominator);
+      return (numerator / divisor, denominator / divisor);
     }
 
     private static int GreatestCommonDivisor(int first, int second)
@@ -582,10 +582,10 @@ namespace ZalriVia.Geodesy
 
     private string FormatLength(double length, string format)
     {
-      length = Convert.ToDouble((object)length, System.Globalization.CultureInfo.InvariantCulture);
+      length = Convert.ToDouble(length, System.Globalization.CultureInfo.InvariantCulture);
       // NaN prints culture-invariantly with no unit abbreviation.
       if (double.IsNaN(length))
-        return length.ToString((IFormatProvider)System.Globalization.CultureInfo.InvariantCulture);
+        return length.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
       // Skipping Meter avoids a multiplication by 1.0.
       if (this.Unit != LengthUnit.Meter)
@@ -594,7 +594,7 @@ namespace ZalriVia.Geodesy
       // Without fraction display, every unit prints as a plain number followed by a space and its
       // abbreviation.
       if (!this.Fraction)
-        return length.ToString(format, (IFormatProvider)this.Culture) + Localizer.Space + LengthFormatInfo.UnitAbbreviations[this.Unit];
+        return length.ToString(format, this.Culture) + Localizer.Space + LengthFormatInfo.UnitAbbreviations[this.Unit];
 
       // Only the foot units are split into feet and inches; every other unit falls back to the
       // plain number form.
@@ -616,7 +616,7 @@ namespace ZalriVia.Geodesy
         case LengthUnit.BritishFootSears1922Truncated:
           return this.FormatFeetAndInches(length, format);
         default:
-          return length.ToString(format, (IFormatProvider)this.Culture) + Localizer.Space + LengthFormatInfo.UnitAbbreviations[this.Unit];
+          return length.ToString(format, this.Culture) + Localizer.Space + LengthFormatInfo.UnitAbbreviations[this.Unit];
       }
     }
 
@@ -632,7 +632,7 @@ namespace ZalriVia.Geodesy
       double wholeFeet = Math.Floor(feet);
       double inchesValue = (feet - wholeFeet) * 12.0;
       byte inches = (byte)Math.Floor(inchesValue);
-      double inchFraction = inchesValue - (double)inches;
+      double inchFraction = inchesValue - inches;
       double precision = 100.0;
       // The digits after the first character set the precision as a power of ten: "F2" gives 100
       // and "F3" gives 1000. A one-character or unparsable format keeps 100.
@@ -640,7 +640,7 @@ namespace ZalriVia.Geodesy
       {
         try
         {
-          precision = Math.Pow(10.0, double.Parse(format.Remove(0, 1), System.Globalization.NumberStyles.Float, (IFormatProvider)System.Globalization.CultureInfo.InvariantCulture));
+          precision = Math.Pow(10.0, double.Parse(format.Remove(0, 1), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture));
         }
         catch (FormatException)
         {
@@ -675,8 +675,8 @@ namespace ZalriVia.Geodesy
 
       // Feet use the format letter with zero decimals, e.g. "F0", because the remainder is shown
       // in inches.
-      string feetText = wholeFeet.ToString(format[0].ToString() + "0", (IFormatProvider)this.Culture) + "'";
-      string inchesText = inches.ToString("00", (IFormatProvider)this.Culture);
+      string feetText = wholeFeet.ToString(format[0].ToString() + "0", this.Culture) + "'";
+      string inchesText = inches.ToString("00", this.Culture);
       string result;
       if (numerator == 0)
       {
@@ -686,7 +686,7 @@ namespace ZalriVia.Geodesy
       {
         // Numerator and denominator are padded to at least two digits, e.g. 05/16. Larger
         // denominators such as 128 print in full.
-        string fractionText = numerator.ToString("00", (IFormatProvider)this.Culture) + "/" + fractionDenominator.ToString("00", (IFormatProvider)this.Culture);
+        string fractionText = numerator.ToString("00", this.Culture) + "/" + fractionDenominator.ToString("00", this.Culture);
         result = feetText + Localizer.Space + inchesText + " " + fractionText + "\"";
       }
       return result;

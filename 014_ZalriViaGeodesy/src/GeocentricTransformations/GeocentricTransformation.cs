@@ -22,7 +22,7 @@ namespace ZalriVia.Geodesy.GeocentricTransformations
         /// Any method other than the five listed in the attributes is rejected before parameters
         /// are stored. ConvertForward and ConvertReverse therefore only ever see one of those five.
         /// </summary>
-        public GeocentricTransformation(GeocentricTransformationParameters parameters, CoordinateOperationMethod method) : base((ICoordinateOperationParameters)parameters, method)
+        public GeocentricTransformation(GeocentricTransformationParameters parameters, CoordinateOperationMethod method) : base(parameters, method)
         {
             CoordinateOperationMethod coordinateOperationMethod = method;
 

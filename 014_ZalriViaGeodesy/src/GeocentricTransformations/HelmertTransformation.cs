@@ -27,7 +27,7 @@ namespace ZalriVia.Geodesy.GeocentricTransformations
         /// Only the two Helmert methods are accepted. All matrices are built once here, so
         /// converting a point does no trigonometry.
         /// </summary>
-        public HelmertTransformation(GeocentricTransformationParameters parameters, CoordinateOperationMethod method) : base((ICoordinateOperationParameters)parameters, method)
+        public HelmertTransformation(GeocentricTransformationParameters parameters, CoordinateOperationMethod method) : base(parameters, method)
         {
             CoordinateOperationMethod coordinateOperationMethod = method;
 

@@ -255,13 +255,13 @@ namespace ZalriVia.Geodesy.GridInterpolations
             return new Dictionary<GridInterpolationMethod, byte>()
             {
                 #region Инициализация словаря
-                { GridInterpolationMethod.NearestNeighbor, (byte)2 },
-                { GridInterpolationMethod.Bilinear, (byte)2 },
-                { GridInterpolationMethod.Biquadratic, (byte)3 },
-                { GridInterpolationMethod.Bicubic, (byte)4 },
-                { GridInterpolationMethod.BicubicSpline, (byte)4 },
-                { GridInterpolationMethod.OverhauserSpline, (byte)4 },
-                { GridInterpolationMethod.InverseDistanceWeighting, (byte)2 },
+                { GridInterpolationMethod.NearestNeighbor, 2 },
+                { GridInterpolationMethod.Bilinear, 2 },
+                { GridInterpolationMethod.Biquadratic, 3 },
+                { GridInterpolationMethod.Bicubic, 4 },
+                { GridInterpolationMethod.BicubicSpline, 4 },
+                { GridInterpolationMethod.OverhauserSpline, 4 },
+                { GridInterpolationMethod.InverseDistanceWeighting, 2 },
                 #endregion
             };
         }

@@ -214,9 +214,9 @@ namespace ZalriVia.Geodesy.GridInterpolations
             double num = (subGrid.Start.Longitude - point.Longitude)/subGrid.Resolution.Longitude;
             ushort num2 = (ushort) Math.Round(num);
             int x2;
-            if (Math.Abs((double) num2 - num) < 1E-12)
+            if (Math.Abs(num2 - num) < 1E-12)
             {
-                x2 = (int) num2;
+                x2 = num2;
             }
             else
             {
@@ -227,9 +227,9 @@ namespace ZalriVia.Geodesy.GridInterpolations
             double num3 = (point.Latitude - subGrid.Start.Latitude)/subGrid.Resolution.Latitude;
             ushort num4 = (ushort) Math.Round(num3);
             int y;
-            if (Math.Abs((double) num4 - num3) < 1E-12)
+            if (Math.Abs(num4 - num3) < 1E-12)
             {
-                y = (int) num4;
+                y = num4;
             }
             else
             {
@@ -327,7 +327,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             {
                 // Each record is 16 bytes, so record 23 lies 368 bytes past the sub-grid's data
                 // start.
-                long value = subGrid.Position + (long) (array[0]*16);
+                long value = subGrid.Position + (array[0]*16);
                 binaryReader.BaseStream.Seek(value, SeekOrigin.Begin);
                 for (int j = num - 1; j >= 0; j--)
                 {
@@ -337,7 +337,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                         // stream sits at value + num*16. The jump moves from there to the next
                         // row's first record, so it must stay in step with the number of records
                         // read per row.
-                        long offset = subGrid.Position + (long) (array[num - (1 + j)]*16) - ((long) (num*16) + value);
+                        long offset = subGrid.Position + (array[num - (1 + j)]*16) - ((num*16) + value);
                         value = binaryReader.BaseStream.Seek(offset, SeekOrigin.Current);
                     }
                     for (int k = num - 1; k >= 0; k--)

@@ -43,9 +43,9 @@ public readonly struct OrdnanceSurveyNationalTransformationFileInterpolationPara
 	CoordinateOperationDirection IGridInterpolationParameters.OperationDirection => direction;
 
 	[CoordinateOperationMethod(CoordinateOperationMethod.OrdnanceSurveyNationalTransformationFileInterpolation)]
-	[CoordinateOperationParameter((byte)0, CoordinateOperationParameter.EastingAndNorthingDifferenceFile)]
-	[CoordinateOperationParameter((byte)1, CoordinateOperationParameter.InterpolationMethod)]
-	[CoordinateOperationParameter((byte)2, CoordinateOperationParameter.OperationDirection)]
+	[CoordinateOperationParameter(0, CoordinateOperationParameter.EastingAndNorthingDifferenceFile)]
+	[CoordinateOperationParameter(1, CoordinateOperationParameter.InterpolationMethod)]
+	[CoordinateOperationParameter(2, CoordinateOperationParameter.OperationDirection)]
 	[CoordinateOperationParameter(3, CoordinateOperationParameter.SpatialReferenceId)]
 	public OrdnanceSurveyNationalTransformationFileInterpolationParameters(String fileName, GridInterpolationMethod interpolationMethod, CoordinateOperationDirection direction = CoordinateOperationDirection.Forward, String spatialReferenceId = "")
 	{

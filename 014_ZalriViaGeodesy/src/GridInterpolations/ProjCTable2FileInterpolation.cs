@@ -52,8 +52,8 @@ public sealed class ProjCTable2FileInterpolation : GeographicGridInterpolationBa
 				int rows = binaryReader.ReadInt32();
 				// The end is the centre of the last node: with a start of 10, a step of 0.5 and 5
 				// columns, the end is 10 + 0.5 * 4 = 12.
-				double endLongitude = startLongitude + longitudeResolution * (double)(columns - 1);
-				double endLatitude = startLatitude + latitudeResolution * (double)(rows - 1);
+				double endLongitude = startLongitude + longitudeResolution * (columns - 1);
+				double endLatitude = startLatitude + latitudeResolution * (rows - 1);
 				GridFileProperties = new GridFileProperties<GeographicPoint>(Path.GetFileName(FileName), new FileInfo(FileName).Length, new GeographicPoint((Angle)startLatitude, (Angle)startLongitude), new GeographicPoint((Angle)endLatitude, (Angle)endLongitude), new GeographicPoint((Angle)latitudeResolution, (Angle)longitudeResolution), columns, rows);
 			}
 			catch (FormatException)

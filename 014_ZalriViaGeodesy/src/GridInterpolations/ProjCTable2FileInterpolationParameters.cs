@@ -43,10 +43,10 @@ public readonly struct ProjCTable2FileInterpolationParameters : ICoordinateOpera
 	CoordinateOperationDirection IGridInterpolationParameters.OperationDirection => direction;
 
 	[CoordinateOperationMethod(CoordinateOperationMethod.ProjCTable2FileInterpolation)]
-	[CoordinateOperationParameter((byte)0, CoordinateOperationParameter.LatitudeAndLongitudeDifferenceFile)]
-	[CoordinateOperationParameter((byte)1, CoordinateOperationParameter.InterpolationMethod)]
-	[CoordinateOperationParameter((byte)2, CoordinateOperationParameter.OperationDirection)]
-	[CoordinateOperationParameter((byte)3, CoordinateOperationParameter.SpatialReferenceId)]
+	[CoordinateOperationParameter(0, CoordinateOperationParameter.LatitudeAndLongitudeDifferenceFile)]
+	[CoordinateOperationParameter(1, CoordinateOperationParameter.InterpolationMethod)]
+	[CoordinateOperationParameter(2, CoordinateOperationParameter.OperationDirection)]
+	[CoordinateOperationParameter(3, CoordinateOperationParameter.SpatialReferenceId)]
 	public ProjCTable2FileInterpolationParameters(String fileName, GridInterpolationMethod interpolationMethod, CoordinateOperationDirection direction = CoordinateOperationDirection.Forward, String spatialReferenceId = "")
 	{
 		// Only the first two direction values are accepted; any other value, including a negative

@@ -61,8 +61,8 @@ namespace ZalriVia.Geodesy.GridInterpolations
             get
             {
                 CoordinateOperationParameterCollection obj = new CoordinateOperationParameterCollection();
-                obj.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.LatitudeAndLongitudeDifferenceFile, (object)fileNames));
-                obj.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.TransformationIdentifier, (object)TransformationIdentifier, ParameterKind.Text, "SOSI", string.Empty));
+                obj.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.LatitudeAndLongitudeDifferenceFile, fileNames));
+                obj.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.TransformationIdentifier, TransformationIdentifier, ParameterKind.Text, "SOSI", string.Empty));
                 return obj;
             }
         }

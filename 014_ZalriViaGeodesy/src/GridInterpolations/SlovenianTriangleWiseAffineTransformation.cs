@@ -49,7 +49,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
         private readonly object syncRoot;
 
         public SlovenianTriangleWiseAffineTransformation(SlovenianTriangleWiseAffineTransformationParameters parameters)
-            : base((IGridInterpolationParameters)parameters, CoordinateOperationMethod.SlovenianTriangleWiseAffineTransformation)
+            : base(parameters, CoordinateOperationMethod.SlovenianTriangleWiseAffineTransformation)
         {
             syncRoot = new object();
             triangles = new List<Triangle>();

@@ -33,11 +33,11 @@ namespace ZalriVia.Geodesy.GridInterpolations
                 CoordinateOperationParameterCollection obj = new CoordinateOperationParameterCollection();
                 // Only the file-name part of the first path is shown, so the directory is dropped
                 // from the formatted output.
-                obj.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.EastingAndNorthingDifferenceFile, (object)Path.GetFileName(fileName)));
+                obj.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.EastingAndNorthingDifferenceFile, Path.GetFileName(fileName)));
                 // Interpolation method and direction are fixed values (Unknown, Forward), listed
                 // here so the formatted output names them.
-                obj.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.InterpolationMethod, (object)((IGridInterpolationParameters)this).InterpolationMethod));
-                obj.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.OperationDirection, (object)((IGridInterpolationParameters)this).OperationDirection));
+                obj.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.InterpolationMethod, ((IGridInterpolationParameters)this).InterpolationMethod));
+                obj.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.OperationDirection, ((IGridInterpolationParameters)this).OperationDirection));
                 return obj;
             }
         }
@@ -79,10 +79,10 @@ namespace ZalriVia.Geodesy.GridInterpolations
             if (((IGridInterpolationParameters)this).FileName.Equals(((IGridInterpolationParameters)other).FileName, StringComparison.Ordinal))
             {
                 CoordinateOperationDirection left = ((IGridInterpolationParameters)this).OperationDirection;
-                if (left.Equals((object)((IGridInterpolationParameters)other).OperationDirection))
+                if (left.Equals(((IGridInterpolationParameters)other).OperationDirection))
                 {
                     GridInterpolationMethod left2 = ((IGridInterpolationParameters)this).InterpolationMethod;
-                    return left2.Equals((object)((IGridInterpolationParameters)other).InterpolationMethod);
+                    return left2.Equals(((IGridInterpolationParameters)other).InterpolationMethod);
                 }
             }
             return false;

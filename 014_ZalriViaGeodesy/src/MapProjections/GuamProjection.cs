@@ -44,7 +44,7 @@ namespace ZalriVia.Geodesy.MapProjections
 		///   </para>
 		/// </remarks>
 		public GuamProjection(GuamProjectionParameters projection, EllipsoidParameters ellipsoid)
-			: base((ICoordinateOperationParameters)projection, ellipsoid, CoordinateOperationMethod.Guam)
+			: base(projection, ellipsoid, CoordinateOperationMethod.Guam)
 		{
 			// The parameters are a readonly struct, so this field holds its own copy, fixed for
 			// the life of the projection.

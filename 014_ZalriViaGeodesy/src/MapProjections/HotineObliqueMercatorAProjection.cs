@@ -38,7 +38,7 @@ namespace ZalriVia.Geodesy.MapProjections
 		///   </para>
 		/// </remarks>
 		public HotineObliqueMercatorAProjection(HotineObliqueMercatorAProjectionParameters projection, EllipsoidParameters ellipsoid)
-			: base((ICoordinateOperationParameters)projection, ellipsoid, CoordinateOperationMethod.HotineObliqueMercatorA)
+			: base(projection, ellipsoid, CoordinateOperationMethod.HotineObliqueMercatorA)
 		{
 			// The struct is copied into this field. Every constant below is derived from this copy
 			// and is never recomputed.

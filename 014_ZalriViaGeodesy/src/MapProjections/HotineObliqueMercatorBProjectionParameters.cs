@@ -212,7 +212,7 @@ namespace ZalriVia.Geodesy.MapProjections
 
    // The format text is spliced into the placeholder of the composite format, so a
    // format string containing braces changes how the placeholders are parsed.
-   return string.Format((IFormatProvider)formatter, "{{ Hotine-Oblique-Mercator parameter set: {0:" + format + "} }}", Parameters);
+   return string.Format(formatter, "{{ Hotine-Oblique-Mercator parameter set: {0:" + format + "} }}", Parameters);
   }
 
   #endregion

@@ -92,7 +92,7 @@ namespace ZalriVia.Geodesy.MapProjections
         /// </exception>
         public TopocentricPoint ConvertForward(GeographicPoint point)
         {
-            if (point == (GeographicPoint)null)
+            if (point == null)
             {
                 throw new ArgumentNullException(nameof(point));
             }
@@ -177,7 +177,7 @@ namespace ZalriVia.Geodesy.MapProjections
         /// </exception>
         public GeographicPoint ConvertReverse(TopocentricPoint point)
         {
-            if (point == (TopocentricPoint)null)
+            if (point == null)
             {
                 throw new ArgumentNullException(nameof(point));
             }

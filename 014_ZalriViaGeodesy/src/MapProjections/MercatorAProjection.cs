@@ -96,7 +96,7 @@ namespace ZalriVia.Geodesy.MapProjections
 		/// </exception>
 		public TopocentricPoint ConvertForward(GeographicPoint point)
 		{
-			if(point == (GeographicPoint)null)
+			if(point == null)
 			{
 				throw new System.ArgumentNullException("point");
 			}
@@ -175,7 +175,7 @@ namespace ZalriVia.Geodesy.MapProjections
 		/// </exception>
 		public GeographicPoint ConvertReverse(TopocentricPoint point)
 		{
-			if(point == (TopocentricPoint)null)
+			if(point == null)
 			{
 				throw new System.ArgumentNullException("point");
 			}
@@ -236,7 +236,7 @@ namespace ZalriVia.Geodesy.MapProjections
 		/// </exception>
 		public override double GetScaleFactor(GeographicPoint point)
 		{
-			if(point == (GeographicPoint)null)
+			if(point == null)
 			{
 				throw new System.ArgumentNullException("point");
 			}

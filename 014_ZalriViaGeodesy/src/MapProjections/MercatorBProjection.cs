@@ -68,7 +68,7 @@ namespace ZalriVia.Geodesy.MapProjections
 		/// </exception>
 		public TopocentricPoint ConvertForward(GeographicPoint point)
 		{
-			if(point == (GeographicPoint)null)
+			if(point == null)
 			{
 				throw new System.ArgumentNullException("point");
 			}
@@ -121,7 +121,7 @@ namespace ZalriVia.Geodesy.MapProjections
 		/// </exception>
 		public GeographicPoint ConvertReverse(TopocentricPoint point)
 		{
-			if(point == (TopocentricPoint)null)
+			if(point == null)
 			{
 				throw new System.ArgumentNullException("point");
 			}
@@ -160,7 +160,7 @@ namespace ZalriVia.Geodesy.MapProjections
 		/// </exception>
 		public override double GetScaleFactor(GeographicPoint point)
 		{
-			if(point == (GeographicPoint)null)
+			if(point == null)
 			{
 				throw new System.ArgumentNullException("point");
 			}

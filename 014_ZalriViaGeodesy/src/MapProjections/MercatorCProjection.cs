@@ -30,7 +30,7 @@ namespace ZalriVia.Geodesy.MapProjections
 		/// here.
 		/// </summary>
 		public MercatorCProjection(MercatorCProjectionParameters projection, EllipsoidParameters ellipsoid)
-			: base((ICoordinateOperationParameters)projection, ellipsoid, CoordinateOperationMethod.MercatorC)
+			: base(projection, ellipsoid, CoordinateOperationMethod.MercatorC)
 		{
 			projectionParameters = projection;
 			referenceEllipsoid = new Ellipsoid(ellipsoid);

@@ -22,7 +22,7 @@ namespace ZalriVia.Geodesy.MapProjections
 		private readonly double originRadius;
 
 		public ModifiedAzimuthalEquidistantProjection(ModifiedAzimuthalEquidistantProjectionParameters projection, EllipsoidParameters ellipsoid)
-			: base((ICoordinateOperationParameters)projection, ellipsoid, CoordinateOperationMethod.ModifiedAzimuthalEquidistant)
+			: base(projection, ellipsoid, CoordinateOperationMethod.ModifiedAzimuthalEquidistant)
 		{
 			projectionParameters = projection;
 			referenceEllipsoid = new Ellipsoid(ellipsoid);

@@ -26,7 +26,7 @@ namespace ZalriVia.Geodesy.MapProjections
 		private readonly double standardParallelRadius;
 		
 		///<summary>Initializes a new instance of the PolarStereographicCProjection class.</summary>
-		public PolarStereographicCProjection( PolarStereographicCProjectionParameters projection, EllipsoidParameters ellipsoid ) : base( (ICoordinateOperationParameters)projection, ellipsoid, CoordinateOperationMethod.PolarStereographicC )
+		public PolarStereographicCProjection( PolarStereographicCProjectionParameters projection, EllipsoidParameters ellipsoid ) : base( projection, ellipsoid, CoordinateOperationMethod.PolarStereographicC )
 		{
 			projectionParameters = projection;
 			ellipsoidModel = new Ellipsoid( ellipsoid );
@@ -49,7 +49,7 @@ namespace ZalriVia.Geodesy.MapProjections
 		///<summary>Transforms a geographic point into a topocentric point.</summary>
 		public TopocentricPoint ConvertForward( GeographicPoint point )
 		{
-			if ( point == ( GeographicPoint ) null )
+			if ( point == null )
 			{
 				throw new ArgumentNullException( StringResolver.gk(-88283680) );
 			}
@@ -77,7 +77,7 @@ namespace ZalriVia.Geodesy.MapProjections
 		///<summary>Transforms a topocentric point into a geographic point.</summary>
 		public GeographicPoint ConvertReverse( TopocentricPoint point )
 		{
-			if ( point == ( TopocentricPoint ) null )
+			if ( point == null )
 			{
 				throw new ArgumentNullException( StringResolver.gk(-88283659) );
 			}
@@ -109,7 +109,7 @@ namespace ZalriVia.Geodesy.MapProjections
 		/// <summary>Calculates the scale factor at a given geographic position.</summary>
 		public override double GetScaleFactor( GeographicPoint point )
 		{
-			if ( point == ( GeographicPoint ) null )
+			if ( point == null )
 			{
 				throw new ArgumentNullException( StringResolver.gk(-88283766) );
 			}
@@ -123,7 +123,7 @@ namespace ZalriVia.Geodesy.MapProjections
 		///<summary>Calculates the meridian grid convergence at a given geographic position.</summary>
 		public override double GetGridConvergence( GeographicPoint point )
 		{
-			if ( point == ( GeographicPoint ) null )
+			if ( point == null )
 			{
 				throw new ArgumentNullException( StringResolver.gk(-88283745) );
 			}

@@ -17,7 +17,7 @@ namespace ZalriVia.Geodesy.MapProjections
 		private readonly Ellipsoid ellipsoidModel;
 		
 		///<summary>Initializes a new instance of the PopularVisualizationPseudoMercatorProjection class.</summary>
-		public PopularVisualizationPseudoMercatorProjection( PopularVisualizationPseudoMercatorProjectionParameters projection, EllipsoidParameters ellipsoid ) : base( (ICoordinateOperationParameters)projection, ellipsoid, CoordinateOperationMethod.PopularVisualizationPseudoMercator )
+		public PopularVisualizationPseudoMercatorProjection( PopularVisualizationPseudoMercatorProjectionParameters projection, EllipsoidParameters ellipsoid ) : base( projection, ellipsoid, CoordinateOperationMethod.PopularVisualizationPseudoMercator )
 		{
 			projectionParameters = projection;
 			ellipsoidModel = new Ellipsoid( ellipsoid );
@@ -26,7 +26,7 @@ namespace ZalriVia.Geodesy.MapProjections
 		/// <summary>Transforms a geographic point into a topocentric point.</summary>
 		public TopocentricPoint ConvertForward( GeographicPoint point )
 		{
-			if ( point == ( GeographicPoint ) null )
+			if ( point == null )
 			{
 				throw new ArgumentNullException( StringResolver.gk(-88283756) );
 			}
@@ -49,7 +49,7 @@ namespace ZalriVia.Geodesy.MapProjections
 		/// <summary>Transforms a topocentric point into a geographic point.</summary>
 		public GeographicPoint ConvertReverse( TopocentricPoint point )
 		{
-			if ( point == ( TopocentricPoint ) null )
+			if ( point == null )
 			{
 				throw new ArgumentNullException( StringResolver.gk(-88283735) );
 			}

@@ -16,7 +16,7 @@ namespace ZalriVia.Geodesy.MapProjections
 		/// <summary>Transforms a geographic point into a topocentric point.</summary>
 		public TopocentricPoint ConvertForward( GeographicPoint point )
 		{
-			if ( point == ( GeographicPoint ) null )
+			if ( point == null )
 			{
 				throw new ArgumentNullException( StringResolver.gk(-88283714) );
 			}
@@ -29,7 +29,7 @@ namespace ZalriVia.Geodesy.MapProjections
 		/// <summary>Transforms a topocentric point into a geographic point.</summary>
 		public GeographicPoint ConvertReverse( TopocentricPoint point )
 		{
-			if ( point == ( TopocentricPoint ) null )
+			if ( point == null )
 			{
 				throw new ArgumentNullException( StringResolver.gk(-88283725) );
 			}

@@ -89,7 +89,7 @@ namespace ZalriVia.Geodesy.PolynomialTransformations
                     index++;
                     items.Add(new CoordinateOperationParameterEntry(parameter, coefficient));
                 }
-                items.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.OperationDirection, (object) this.Direction()));
+                items.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.OperationDirection, this.Direction()));
                 return items;
             }
         }

@@ -15,7 +15,7 @@ namespace ZalriVia.Geodesy.PolynomialTransformations
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private readonly GeneralPolynomialParameters parameters;
 
-        public GeneralPolynomial(GeneralPolynomialParameters parameters, CoordinateOperationMethod method) : base((ICoordinateOperationParameters) parameters, method)
+        public GeneralPolynomial(GeneralPolynomialParameters parameters, CoordinateOperationMethod method) : base(parameters, method)
         {
             switch (method)
             {
@@ -87,8 +87,8 @@ namespace ZalriVia.Geodesy.PolynomialTransformations
                 {
                     // The index advances only on the next line, so both axes use the same
                     // coefficient position for each term.
-                    deltaAbscissa += ((this.parameters.GetSourceCoefficients()[index] * Math.Pow(u, (double) (i - j))) * Math.Pow(v, (double) j));
-                    deltaOrdinate += ((this.parameters.GetTargetCoefficients()[index++] * Math.Pow(u, (double) (i - j))) * Math.Pow(v, (double) j));
+                    deltaAbscissa += ((this.parameters.GetSourceCoefficients()[index] * Math.Pow(u, (i - j))) * Math.Pow(v, j));
+                    deltaOrdinate += ((this.parameters.GetTargetCoefficients()[index++] * Math.Pow(u, (i - j))) * Math.Pow(v, j));
                 }
             }
             // Both corrections are divided by the target scale, so a target scale of zero gives

@@ -228,7 +228,7 @@ namespace ZalriVia.Geodesy.PolynomialTransformations
                 // The (object) cast stores the direction as a non-numerical value.
                 // PolynomialTransformationBase reads OperationDirection back from
                 // NonNumericalValue and only accepts a CoordinateOperationDirection there.
-                result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.OperationDirection, (object)this.GetDirection()));
+                result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.OperationDirection, this.GetDirection()));
 
                 return result;
             }

@@ -35,7 +35,7 @@ namespace ZalriVia.Geodesy.Wkt
     {
       byte dimension = 0;
       // Yields 0 when the dimension is absent, not an integer, or outside 0 to 255.
-      var parsed = GetNode().Arguments().Length > 1 && byte.TryParse(GetNode().Arguments()[1], System.Globalization.NumberStyles.Integer, (System.IFormatProvider)System.Globalization.CultureInfo.InvariantCulture, out dimension);
+      var parsed = GetNode().Arguments().Length > 1 && byte.TryParse(GetNode().Arguments()[1], System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out dimension);
       if (parsed)
       {
         return dimension;

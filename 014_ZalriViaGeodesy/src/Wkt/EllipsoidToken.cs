@@ -44,7 +44,7 @@ namespace ZalriVia.Geodesy.Wkt
         var missing = GetNode().Arguments().Length < 2;
         // NaN, not an exception, marks a missing or unparsable value; parsing is
         // culture-invariant, so "6378137.0" reads the same everywhere.
-        return missing ? double.NaN : (double.TryParse(GetNode().Arguments()[1], System.Globalization.NumberStyles.Float, (System.IFormatProvider)System.Globalization.CultureInfo.InvariantCulture, out value) ? value : double.NaN);
+        return missing ? double.NaN : (double.TryParse(GetNode().Arguments()[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value) ? value : double.NaN);
       }
     }
 
@@ -54,7 +54,7 @@ namespace ZalriVia.Geodesy.Wkt
       {
         double value;
         var missing = GetNode().Arguments().Length < 3;
-        return missing ? double.NaN : (double.TryParse(GetNode().Arguments()[2], System.Globalization.NumberStyles.Float, (System.IFormatProvider)System.Globalization.CultureInfo.InvariantCulture, out value) ? value : double.NaN);
+        return missing ? double.NaN : (double.TryParse(GetNode().Arguments()[2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value) ? value : double.NaN);
       }
     }
 
@@ -76,7 +76,7 @@ namespace ZalriVia.Geodesy.Wkt
       {
         var id = identifier;
         short officialId;
-        var parsed = short.TryParse(id.UniqueIdentifier, System.Globalization.NumberStyles.Integer, (System.IFormatProvider)System.Globalization.CultureInfo.InvariantCulture, out officialId);
+        var parsed = short.TryParse(id.UniqueIdentifier, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out officialId);
 
         if (parsed)
         {

@@ -34,7 +34,7 @@ namespace ZalriVia.Geodesy.Wkt
       {
         double result = double.NaN;
         // NaN when the factor is missing or not a number, so callers must check before scaling.
-        var parsed = GetNode().Arguments().Length > 1 && double.TryParse(GetNode().Arguments()[1], System.Globalization.NumberStyles.Float, (System.IFormatProvider)System.Globalization.CultureInfo.InvariantCulture, out result);
+        var parsed = GetNode().Arguments().Length > 1 && double.TryParse(GetNode().Arguments()[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out result);
         if (parsed)
         {
           return result;

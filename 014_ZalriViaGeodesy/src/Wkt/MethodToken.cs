@@ -31,7 +31,7 @@ namespace ZalriVia.Geodesy.Wkt
         var values = System.Enum.GetValues(typeof(CoordinateOperationMethod));
         // Collects every defined enum value as an int so an authority code can be cast only when a
         // matching member exists.
-        var codes = values.Cast<object>().Select((value, index) => values.GetValue(index)).Select(value => (int)System.Convert.ChangeType(value, typeof(int), (System.IFormatProvider)System.Globalization.CultureInfo.InvariantCulture)).ToList();
+        var codes = values.Cast<object>().Select((value, index) => values.GetValue(index)).Select(value => (int)System.Convert.ChangeType(value, typeof(int), System.Globalization.CultureInfo.InvariantCulture)).ToList();
 
         foreach (var identifier in Identifiers)
         {
@@ -40,7 +40,7 @@ namespace ZalriVia.Geodesy.Wkt
 
           // Only identifiers from the expected authority, compared case-insensitively, with an
           // integer code naming a defined member are used; the first such one wins.
-          if ((id = identifier).Name.ToUpperInvariant() != StringResources.Get(-88321510) || !int.TryParse(id.UniqueIdentifier, System.Globalization.NumberStyles.Integer, (System.IFormatProvider)System.Globalization.CultureInfo.InvariantCulture, out methodCode) || !codes.Contains(methodCode))
+          if ((id = identifier).Name.ToUpperInvariant() != StringResources.Get(-88321510) || !int.TryParse(id.UniqueIdentifier, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out methodCode) || !codes.Contains(methodCode))
           {
             continue;
           }

@@ -22,7 +22,7 @@ namespace ZalriVia.Geodesy.Wkt
         byte result = 0;
         // Yields 0 when the order is missing, not an integer, or outside 0 to 255, so 0 means
         // absent.
-        var parsed = GetNode().Arguments().Length != 0 && byte.TryParse(GetNode().Arguments()[0], System.Globalization.NumberStyles.Integer, (System.IFormatProvider)System.Globalization.CultureInfo.InvariantCulture, out result);
+        var parsed = GetNode().Arguments().Length != 0 && byte.TryParse(GetNode().Arguments()[0], System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out result);
         if (parsed)
         {
           return result;
