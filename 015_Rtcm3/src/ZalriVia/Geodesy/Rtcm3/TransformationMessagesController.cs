@@ -714,7 +714,7 @@ namespace ZalriVia.Geodesy.Rtcm3
 			    // assignment.
 			    var mapProjectionParameters = _localization.TopocentricSystemParameters;
                 _localization.MapProjection = Localizer.CreateMapProjection(projection.Method, parameters.ToArray(), geoGrid.GetTargetEllipsoid());
-                _rotationConvention = ((Rtcm3MessageBase)projection).Data;
+                _rotationConvention = projection.Data;
                 _localization.TopocentricSystemParameters = mapProjectionParameters;
 
                 DispatchLocalizationUpdatedEvent();
@@ -874,7 +874,7 @@ namespace ZalriVia.Geodesy.Rtcm3
                     if (_transformationMessages[SystemIdentificationNumber][i] is Rtcm3TransformationParameters)
                     {
                         (_localization.GeographicTransformation as IDisposable)?.Dispose();
-                        _localization.GeographicTransformation = (ICoordinateOperation<GeographicPoint, GeographicPoint>)
+                        _localization.GeographicTransformation = 
                             new Rtcm3GeographicTransformationAndGridResiduals(
                             localizationUpdatePoint, 
                             FindMessageFromTransfromationDictionary<Rtcm3TransformationParameters>, 
@@ -894,12 +894,12 @@ namespace ZalriVia.Geodesy.Rtcm3
                     // The topocentric grid is built around the user's position after the datum
                     // transformation and projection. For example, a geographic point is
                     // transformed, then projected to a topocentric point.
-                    var newIncomingTransformation = ((ICoordinateOperation<GeographicPoint, TopocentricPoint>)
+                    var newIncomingTransformation = (
                             _localization.MapProjection).ConvertForward(
                                 _localization.GeographicTransformation.ConvertForward(
                                     localizationUpdatePoint));
                     _localization.TopocentricTransformation = 
-                        (ICoordinateOperation<TopocentricPoint, TopocentricPoint>)
+                        
                         new Rtcm3TopocentricGridResiduals(newIncomingTransformation,
                         FindMessageFromTransfromationDictionary<Rtcm3Residuals<TopocentricPoint>, TopocentricPoint>,
                         DispatchLocalizationUpdatedEvent, _dimensions, MessageFilter);
