@@ -72,8 +72,8 @@ namespace ZalriVia.GnssPositioning
         /// IEnumerator&lt;T&gt;; the struct enumerator is boxed, and it throws if the list changes
         /// during enumeration.
         /// </summary>
-        System.Collections.Generic.IEnumerator<SkyPlotInformation> System.Collections.Generic.IEnumerable<SkyPlotInformation>.GetEnumerator() => (System.Collections.Generic.IEnumerator<SkyPlotInformation>)collection.GetEnumerator();
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => (System.Collections.IEnumerator)collection.GetEnumerator();
+        System.Collections.Generic.IEnumerator<SkyPlotInformation> System.Collections.Generic.IEnumerable<SkyPlotInformation>.GetEnumerator() => collection.GetEnumerator();
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => collection.GetEnumerator();
         /// <summary>
         /// Removes the first occurrence of a specific object from the System.Collections.Generic.ICollection`1.
         /// </summary>

@@ -3533,7 +3533,7 @@ namespace ZalriVia.GnssPositioning.GnssReceiver
                     float progress = elapsed / (float)duration;
                     if (progress > 1)
                     {
-                        progress = (float)1;
+                        progress = 1;
                     }
                     callback(new FirmwareUpdateProgressChangedEventArgs(GnssRoverComponent.GnssReceiver,
                                                                         FirmwareUpdateStage.Programming, progress));

@@ -74,7 +74,7 @@ namespace ZalriVia.GnssPositioning.Sbf
 
                 for (var j = 0; j < 8; j++)
                 {
-                    pvtInfo[j] = (PvtInfo)((int)(a & 0x03) + (byte)pvtStatuses[j] * 10);
+                    pvtInfo[j] = (PvtInfo)((a & 0x03) + (byte)pvtStatuses[j] * 10);
                     a >>= 2;
                 }
 

@@ -30,7 +30,7 @@ namespace ZalriVia.GnssPositioning.Sbf
         /// <summary>
         /// The unsigned 32-bit size is widened to long, so it is never negative.
         /// </summary>
-        public long DiskSize => (uint)BitConverter.ToUInt32(data, 8);
+        public long DiskSize => BitConverter.ToUInt32(data, 8);
 
         public byte CreateDeleteCount => data[12];
 
