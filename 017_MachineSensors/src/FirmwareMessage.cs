@@ -69,7 +69,7 @@ sealed class FirmwarePacketMessage : ISensorMessage
 
     public byte GetStatus()
     {
-        return (byte)data[6];
+        return data[6];
     }
 
     public int GetChannel()

@@ -75,7 +75,7 @@ internal struct FrameEnumerator : System.Collections.IEnumerator, System.Collect
     {
         // Casting boxes a copy of this struct, so iterating the result leaves this instance's
         // position unchanged.
-        return (System.Collections.IEnumerator)this;
+        return this;
     }
 
     IEnumerator<FrameEnumerator> IEnumerable<FrameEnumerator>.GetEnumerator()

@@ -222,11 +222,11 @@ namespace ZalriVia.MachineSensors.AngleSensors.Models
                 if (command.PointIndex >= 0 && command.PointIndex < CalibrationPointsTotal)
                 {
                     // The first value for an index wins, and later duplicates are ignored.
-                    if (_calibrationPointValues[(int)command.PointIndex] != null)
+                    if (_calibrationPointValues[command.PointIndex] != null)
                     {
                         return;
                     }
-                    _calibrationPointValues[(int)command.PointIndex] = new CalibrationPoint(message.X, message.Y, message.Z, command.AxisOfRotation, command.JigAngle, command.PointIndex);
+                    _calibrationPointValues[command.PointIndex] = new CalibrationPoint(message.X, message.Y, message.Z, command.AxisOfRotation, command.JigAngle, command.PointIndex);
                 }
             }
             catch (Exception)
