@@ -455,10 +455,10 @@ namespace ZalriVia.SensorService
 				entity = sensors[index];
 				if (command != null && pointValues != null)
 				{
-					applyingPoint = new CalibrationPoint(pointValues.X, pointValues.Y, pointValues.Z, command.AxisOfRotation, command.JigAngle, (int)command.PointIndex);
+					applyingPoint = new CalibrationPoint(pointValues.X, pointValues.Y, pointValues.Z, command.AxisOfRotation, command.JigAngle, command.PointIndex);
 					// The point is stored under its own point index, replacing any earlier point
 					// with that index; a null table throws.
-					sensors[index].CalibrationTable[(int)command.PointIndex] = applyingPoint;
+					sensors[index].CalibrationTable[command.PointIndex] = applyingPoint;
 				}
 			}
 			return (applyingPoint, entity);

@@ -598,7 +598,7 @@ namespace ZalriVia.SensorService
                             // set to null afterwards; RunDpDiagnosticsAsync waits until this tree
                             // is null before it starts.
                             SensorTree.DisablePeriodicInfoRequests();
-                            ((IDisposable)SensorTree).Dispose();
+                            SensorTree.Dispose();
                             SetSensorTree(null);
                         }
                     }
@@ -669,7 +669,7 @@ namespace ZalriVia.SensorService
                 // only when debug logging is enabled.
                 if (log.IsDebugEnabled)
                 {
-                    ((ILogger)log).LogDebug("StopListeningToSensors HARD ERROR:  " + ex.Message);
+                    log.LogDebug("StopListeningToSensors HARD ERROR:  " + ex.Message);
                 }
             }
         }
