@@ -48,8 +48,8 @@ namespace BribeNia.Forms
 
         private Rectangle GetRectangleSizeForScreen(Bitmap bitmap)
         {
-            float divideFactor = (float)Screen.PrimaryScreen.Bounds.Width / (float)bitmap.Width;
-            float divideFactor2 = (float)Screen.PrimaryScreen.Bounds.Height / (float)bitmap.Height;
+            float divideFactor = Screen.PrimaryScreen.Bounds.Width / (float)bitmap.Width;
+            float divideFactor2 = Screen.PrimaryScreen.Bounds.Height / (float)bitmap.Height;
             if (divideFactor > divideFactor2)
                 divideFactor = divideFactor2;
 
@@ -147,7 +147,7 @@ namespace BribeNia.Forms
         private void SetScreenResolution()
         {
             this.screenAdjustMentFactor = Screen.PrimaryScreen.Bounds.Width / 640f;
-            this.widthAdjustmentfactor = (float)Screen.PrimaryScreen.Bounds.Width / 640f;
+            this.widthAdjustmentfactor = Screen.PrimaryScreen.Bounds.Width / 640f;
 
 
             if (screenAdjustMentFactor > Screen.PrimaryScreen.Bounds.Height/ 480f)
