@@ -38,7 +38,7 @@ namespace RentaDex.Countries
 			/// </summary>
 			public static IComparer sortCountries()
 			{
-				return (IComparer) new SortCountryInformation();
+				return new SortCountryInformation();
 			}
 			private		string	displayName;
 			private		string  twoLetterISORegionName;
