@@ -62,7 +62,7 @@ namespace ForStartupAndZalriViaProgramUpdate
                             pictureCounter++;
                             // Reads the current entry's data from the stream, so it must happen
                             // before GetNextEntry moves on.
-                            SetExtractionDestinationVariables((ZipInputStream)zipinputstream, PathsZalriViaMachineControl.ResourcesSoftwareUpdateFolder + sFileName);
+                            SetExtractionDestinationVariables(zipinputstream, PathsZalriViaMachineControl.ResourcesSoftwareUpdateFolder + sFileName);
 
                             updateStatus.Message = "Opdaterer billedobjekter, det er nummer " + pictureCounter.ToString();
                             updateStatus.ShowProgressbar = false;
@@ -79,7 +79,7 @@ namespace ForStartupAndZalriViaProgramUpdate
                             if (!File.Exists(sTemp))
                             {
                                 pictureCounter++;
-                                SetExtractionDestinationVariables((ZipInputStream)zipinputstream, PathsZalriViaMachineControl.ResourcesSoftwareUpdateFolder + sFileName);
+                                SetExtractionDestinationVariables(zipinputstream, PathsZalriViaMachineControl.ResourcesSoftwareUpdateFolder + sFileName);
 
                                 updateStatus.Message = "Opdaterer billedobjekter, det er nummer " + pictureCounter.ToString();
                                 updateStatus.ShowProgressbar = false;
@@ -138,7 +138,7 @@ namespace ForStartupAndZalriViaProgramUpdate
                         {
                             Directory.CreateDirectory(Path.GetDirectoryName(newPath));
                         }
-                        SetExtractionDestinationVariables((ZipInputStream)zipinputstream, newPath);
+                        SetExtractionDestinationVariables(zipinputstream, newPath);
 				   
 						updateStatus.Message = "Udpakker billedobjekt nummer " + pictureCounter.ToString();
 					   updateStatus.ShowProgressbar = false;
