@@ -174,7 +174,7 @@ namespace netDxf.IO
                     string name = Unescape(Text(groups, 2, "0"));
                     if (!layers.ContainsKey(name))
                     {
-                        Layer layer = new Layer(name, ColorOf(groups, (short)7));
+                        Layer layer = new Layer(name, ColorOf(groups, 7));
                         layers.Add(name, layer);
                         document.LayerList.Add(layer);
                     }
@@ -416,7 +416,7 @@ namespace netDxf.IO
                 document.LayerList.Add(layer);
             }
             entity.Layer = layer;
-            entity.Color = ColorOf(groups, (short)256);
+            entity.Color = ColorOf(groups, 256);
             entity.IsVisible = Number(groups, 60, 0) != 1;
             return entity;
         }
