@@ -936,7 +936,7 @@ namespace ZalriVia.Tests
         public void Errors_SurviveSerialization(string kind)
         {
             Exception error = kind == "pin"
-                ? (Exception)new SimPinAuthenticationException("SIM PIN refused")
+                ? new SimPinAuthenticationException("SIM PIN refused")
                 : new ZalriVia.GnssPositioning.Tps.TpsException("TPS reply not understood");
             var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             using (var stream = new MemoryStream())

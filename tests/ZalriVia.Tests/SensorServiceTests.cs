@@ -130,7 +130,7 @@ namespace ZalriVia.Tests
             yield return new object[] { "outside its angle", table, (bool?)false, CalibrationTableStatusValidationCode.FlaggedDeviation, 5 };
             var noisy = IdealTable().Select(c => new CalibrationPoint(c.X * 1.01, c.Y * 1.01, c.Z * 1.01, c.CalibrationAxis, c.Angle, c.Index)).ToArray();
             yield return new object[] { "within the deviation", noisy, (bool?)true, CalibrationTableStatusValidationCode.Succeeded, -1 };
-            yield return new object[] { "fifteen points", IdealTable().Take(15).ToArray(), (bool?)null, CalibrationTableStatusValidationCode.FailedToRetrieveData, -1 };
+            yield return new object[] { "fifteen points", IdealTable().Take(15).ToArray(), null, CalibrationTableStatusValidationCode.FailedToRetrieveData, -1 };
             var wrongAxis = IdealTable();
             wrongAxis[10] = new CalibrationPoint(wrongAxis[10].X, wrongAxis[10].Y, wrongAxis[10].Z, CalibrationAxis.Y, wrongAxis[10].Angle, 10);
             yield return new object[] { "wrong axis", wrongAxis, (bool?)false, CalibrationTableStatusValidationCode.FlaggedDeviation, 10 };
