@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.HelpClasses;
 using TorlaLin.Structs;
-using ZalriVia.Business.Kinematics;
 
 namespace ZalriVia
 {

@@ -5,7 +5,6 @@ using System.Text;
 using System.Data.SqlClient;
 using ZalriVia.Business.Entities;
 using ZalriVia.Common.Logging;
-using ZalriVia.Business.Entities;
 
 namespace ZalriVia.Data.RemoteStorage
 {

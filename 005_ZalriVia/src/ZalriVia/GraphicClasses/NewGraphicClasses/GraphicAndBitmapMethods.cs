@@ -14,7 +14,6 @@ using CalriLio;
 using TorlaLin.Forms;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Structs;
-using ZalriVia.Business.Kinematics;
 using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;
 using TorlaLin.Enums;
 using ZalriVia.Enums;

@@ -3,15 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using TorlaLin.Forms;
 
-using System . Drawing ;
-using System . Windows . Forms ;
-using System . Drawing ;
-using System . Windows . Forms ;
-using System . Drawing ;
-using System . Windows . Forms ;
-using System . Drawing ;
-using System . Windows . Forms ;
-using System . Drawing ;
 
 namespace ZalriVia.GraphicClasses.VariousForms
 {

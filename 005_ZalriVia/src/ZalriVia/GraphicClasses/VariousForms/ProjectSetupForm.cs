@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using ZalriVia.DrawingClasses;
 using ZalriVia.Business.Kinematics;
-using ZalriVia.Business.Kinematics;
 using ZalriVia.Sensor.SerialPortIO;
 
 

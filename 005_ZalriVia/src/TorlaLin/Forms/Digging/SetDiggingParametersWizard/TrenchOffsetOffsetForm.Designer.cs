@@ -1,7 +1,6 @@
 using System;using System.Windows.Forms;using System.Drawing;using TorlaLin.Forms.MainMenu;using TorlaLin.DrawingClasses.GraphicClasses;using TorlaLin.Controls;using TorlaLin.DrawingClasses.GraphicClasses.NewGraphicClasses;using TorlaLin.Enums;
 using ZalriVia;
 using ZalriVia.Presentation.Components;
-using TorlaLin.Forms.MainMenu;
 using ZalriVia.GraphicClasses;
 using ZalriVia.MainMenu.SharedFormsDiggingWindows;
 
