@@ -646,7 +646,6 @@ namespace TorlaLin.Sensor
                         byte[] SN_NEXT = new byte[8];
                         byte[] SN_NEXTcoordinator = new byte[8];
 
-                        enumSensorNumber SensorNumber_OfSensorPointedToByCoord = enumSensorNumber.NONE_SO_EXIT;
                         bool bSN_Sensor1_Changed = false;
                         bool bSN_Sensor2_Changed = false;
                         bool bSN_Sensor3_Changed = false;

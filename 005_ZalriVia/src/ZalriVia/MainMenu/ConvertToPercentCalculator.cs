@@ -1305,8 +1305,6 @@ namespace ZalriVia.MainMenu
         /// </summary>
         private bool OKToWrite()
         {
-            float fTemp;
-
             string sTempString;
 
             sTempString = CalculatorText;

@@ -291,7 +291,7 @@ namespace ZalriVia.ReadWriteClasses
                 return iBrightnessValue;
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return 128;
             }
@@ -318,7 +318,7 @@ namespace ZalriVia.ReadWriteClasses
                 return false;
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return false;
             }
@@ -362,7 +362,7 @@ namespace ZalriVia.ReadWriteClasses
                     info = string.Empty;
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 info = string.Empty;
             }
@@ -400,7 +400,7 @@ namespace ZalriVia.ReadWriteClasses
                 return false;
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return false;
             }
@@ -442,7 +442,7 @@ namespace ZalriVia.ReadWriteClasses
                 }
                 return false;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return false;
             }
@@ -532,7 +532,7 @@ namespace ZalriVia.ReadWriteClasses
                 }
                 return false;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return false;
             }

@@ -52,7 +52,7 @@ namespace ZalriVia.DataMigration.Serialization
                     type = BindToLegacyType(assemblyName, typeName);
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 type = typeof(object);
             }

@@ -32,7 +32,7 @@ namespace ZalriVia.DataMigration.Serialization
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
 
             }

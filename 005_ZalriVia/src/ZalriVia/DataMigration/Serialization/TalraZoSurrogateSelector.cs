@@ -83,7 +83,7 @@ namespace ZalriVia.DataMigration.Serialization
                 {
                     list.Add(k[i], v[i]);
                 }
-                catch (Exception ex) // ignore anyway
+                catch (Exception) // ignore anyway
                 {
 
                 }
@@ -104,7 +104,7 @@ namespace ZalriVia.DataMigration.Serialization
                     bf.Serialize(fs, list);
                     fs.Flush(true);
                 }
-                catch (SerializationException se)
+                catch (SerializationException)
                 {
 
                 }

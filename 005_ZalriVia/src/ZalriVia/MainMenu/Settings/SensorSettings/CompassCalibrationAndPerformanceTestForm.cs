@@ -862,14 +862,10 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
 
 
 
-            int i = 0;
             int X1 = 0, Y1 = 0;
-            int X2 = 0, Y2 = 0;
 
 
             int i_zero = 0;
-            int iX_MID = 0;
-            int iY_MID = 0;
 
 
             // Used to draw circle 

@@ -235,7 +235,7 @@ namespace TorlaLin.Forms.Settings.Hardware.GeoideSettings.NewGeoide
                 // name and the geoid name together.
                 iRows = 0; iCols = 0; dLowerLeftXCoordinate = 0; dLowerLeftYCoordinate = 0; dBoxSize = 0; dBoxHeight = 0;
                 bResult = false;
-                double dMinXCoordinate = 0; double dMaxXCoordinate = 0; double dMinYCoordinate = 0; double dMaxYCoordinate = 0;
+                double dMinXCoordinate = 0; double dMaxXCoordinate = 0;
                 if (ZalriVia.UseFulBinaryMethods.CreateGridFileFromTextFileGreatBritain(sPathComplete, mainMenuForm.ex.GetGeoidFilePath(sGeoideName), ref iRows, ref iCols, ref dLowerLeftXCoordinate, ref dLowerLeftYCoordinate, ref dMinXCoordinate, ref dMaxXCoordinate, ref dBoxSize, ref dBoxHeight))
                 {
                     mainMenuForm.gpsInformation.positionSystemStruct.sBelgianX = sGeoideName + "X";
