@@ -48,7 +48,7 @@ namespace ZalriVia.DrawingClasses
 			// 57.29577951308232 is 180/π, so latitude and longitude go from radians to degrees
 			// (0.5 rad gives about 28.65°). Height is passed as it stands, and the timestamp is
 			// converted to UTC before it is sent.
-			Cyrerex.CyrerexClient.SetVariables(mainMenuForm.gpsInformation.dLatitude * 57.29577951308232, mainMenuForm.gpsInformation.dLongitude * 57.29577951308232, mainMenuForm.gpsInformation.extractGPSInfoCOM1.dEllipsoidalHeight, DateTime.Now.ToUniversalTime(), string.Empty, mainMenuForm.zalriViaProjectSettingsIO.CurrentProject);
+			Cyrerex.CyrerexClient.SetVariables(mainMenuForm.gpsInformation.dLatitude * UseFul_Constants.rad2deg, mainMenuForm.gpsInformation.dLongitude * UseFul_Constants.rad2deg, mainMenuForm.gpsInformation.extractGPSInfoCOM1.dEllipsoidalHeight, DateTime.Now.ToUniversalTime(), string.Empty, mainMenuForm.zalriViaProjectSettingsIO.CurrentProject);
 		}
 
 		private void SetAutDoc()

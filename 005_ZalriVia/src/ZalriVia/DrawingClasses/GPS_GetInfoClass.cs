@@ -1850,7 +1850,7 @@ namespace ZalriVia.DrawingClasses
                         graphics.ResetTransform();
                         // 57.29577951308232 converts the map rotation from radians to degrees. It
                         // is added to the text's own rotation, so the text turns with the map.
-                        double rotation = rotateTextDXF ? textInPlanClass[i].Rotation + camClass.fTopViewRotation * 57.29577951308232 : 0;
+                        double rotation = rotateTextDXF ? textInPlanClass[i].Rotation + camClass.fTopViewRotation * UseFul_Constants.rad2deg : 0;
                         graphics.RotateTransform(Convert.ToSingle(-rotation));
 
                         // The rotation is applied before the translation, so each text turns about

@@ -287,7 +287,7 @@ namespace ZalriVia.DrawingClasses
                         // pi/180). This runs once, from the constructor, so a second call would
                         // scale the values again.
                         dualGradeStruct.Grade /= 100f;
-                        dualGradeStruct.Direction = dualGradeStruct.Direction * 0.017453292f;
+                        dualGradeStruct.Direction = dualGradeStruct.Direction * UseFul_Constants.fdeg2rad;
 
                         fGradeX = dualGradeStruct.Grade * (float)Math.Sin(dualGradeStruct.Direction);
                         fGradeZ = dualGradeStruct.Grade * (float)Math.Cos(dualGradeStruct.Direction);

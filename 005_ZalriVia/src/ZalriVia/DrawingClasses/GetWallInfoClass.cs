@@ -120,7 +120,7 @@ this.dSurfacePoins = new double[this.drawTriangles.xmlMapInfo.surfaceArray[this.
         {
             // The setting is stored in degrees. From here on WallGrade holds radians, and the
             // tangent below depends on that.
-            wallStruct.WallGrade = wallStruct.WallGrade * 0.017453292F; // Change Degress ti radians
+            wallStruct.WallGrade = wallStruct.WallGrade * UseFul_Constants.fdeg2rad; // Change Degress ti radians
             xmlMapInfo = new XML_Map_Info();
             xmlMapInfo.surfaceArray = new Surfaces[1];
 
@@ -460,7 +460,7 @@ this.dSurfacePoins = new double[this.drawTriangles.xmlMapInfo.surfaceArray[this.
                 case TypeOfVectorSetup.Point_Direction_AndGrade:
                     // Example: 2 (percent) becomes 0.02.
                     wallStruct.Grade = wallStruct.Grade / 100; // change from percentage to decimal calculations
-                    wallStruct.Direction = wallStruct.Direction * 0.017453292F; // change from degress to radians
+                    wallStruct.Direction = wallStruct.Direction * UseFul_Constants.fdeg2rad; // change from degress to radians
                     fGradeX = wallStruct.Grade * (float)Math.Sin(wallStruct.Direction);
                     fGradeZ = wallStruct.Grade * (float)Math.Cos(wallStruct.Direction);
                     break;

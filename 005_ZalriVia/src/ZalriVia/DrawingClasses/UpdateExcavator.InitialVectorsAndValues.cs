@@ -621,7 +621,7 @@ namespace ZalriVia.DrawingClasses
                         // and negated. For example, 2 degrees gives about -0.0349.
                         fGradeZ = -mainMenuForm.ex.DigSet_ReturnFloatValue(
                             mainMenuForm.ex.ReturnPath_TrenchOffsetDigging(11, out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
-                            mainMenuForm.ex.bLengthMeasurement) * 0.017453292f;
+                            mainMenuForm.ex.bLengthMeasurement) * UseFul_Constants.fdeg2rad;
                         // A trench with offset always takes the reference on this side. No setting
                         // is read for it.
                         bReferenceOnThisSide = true;

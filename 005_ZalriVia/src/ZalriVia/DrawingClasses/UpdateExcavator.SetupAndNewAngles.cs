@@ -43,7 +43,7 @@ namespace ZalriVia.DrawingClasses
           this.SetHeightAlarmSettings();
         }
         // Degrees-to-radians factor (π / 180). The 90-degree value below is π / 2, about 1.5708.
-        this.fDegToRad = 0.017453292f;
+        this.fDegToRad = UseFul_Constants.fdeg2rad;
         this.fNintyDegreesRadians = 90f * this.fDegToRad;
         this.pPosY = new Point(0, -100);
         // pPosY is a fixed vector of length 100. It is kept as a length so angles can be applied
@@ -612,11 +612,11 @@ namespace ZalriVia.DrawingClasses
         // The rotation sensor angle is converted from degrees to radians. The boom heading is the
         // machine heading plus that angle, so a rotation of 0 leaves the boom pointing along the
         // compass angle.
-        this.AS.fBoomDirectionIfRotated = this.AS.fCompassAngle + Convert.ToSingle(this.rotationSensor.AngleScaledCorrectly) * 0.017453292f;
+        this.AS.fBoomDirectionIfRotated = this.AS.fCompassAngle + Convert.ToSingle(this.rotationSensor.AngleScaledCorrectly) * UseFul_Constants.fdeg2rad;
         // The boom's side slope mixes roll and pitch by the rotation angle. At 0 degrees it equals
         // the roll, and at 90 degrees it equals the pitch. At 30 degrees it is 0.866 times the
         // roll plus 0.5 times the pitch.
-        this.AS.RollAngleBoomIfRotated = (float) Math.Cos((double) (Convert.ToSingle(this.rotationSensor.AngleScaledCorrectly) * 0.017453292f)) * this.AS.fRollAngle + this.AS.fPitchAngle * (float) Math.Sin((double) (Convert.ToSingle(this.rotationSensor.AngleScaledCorrectly) * 0.017453292f));
+        this.AS.RollAngleBoomIfRotated = (float) Math.Cos((double) (Convert.ToSingle(this.rotationSensor.AngleScaledCorrectly) * UseFul_Constants.fdeg2rad)) * this.AS.fRollAngle + this.AS.fPitchAngle * (float) Math.Sin((double) (Convert.ToSingle(this.rotationSensor.AngleScaledCorrectly) * UseFul_Constants.fdeg2rad));
       }
       else
       {

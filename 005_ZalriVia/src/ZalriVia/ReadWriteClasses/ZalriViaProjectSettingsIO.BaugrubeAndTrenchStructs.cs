@@ -488,7 +488,7 @@ namespace ZalriVia.ReadWriteClasses
 							// 1 gives 2 / 1 + 0.5 = 2.5. The constant is π/180 for degrees to
 							// radians.
 							var horizontalDifference =
-								heightToBottom / Math.Tan(0.017453292519943295 * sTrenchStructIncoming.WallGrade) +
+								heightToBottom / Math.Tan(UseFul_Constants.deg2rad * sTrenchStructIncoming.WallGrade) +
 								sTrenchStructIncoming.BottomWidth / 2;
 							var trenchReflineLeftbackWall = new ZalriViaBackGroundMapStruct(" 2.1",
 								TypeOfBackGround.LinesMadeInZalriVia);
@@ -530,7 +530,7 @@ namespace ZalriVia.ReadWriteClasses
 							double heightToBottom = sTrenchStructIncoming.HeightToBottom;
 							if (isWall) heightToBottom = -heightToBottom;
 							var horizontalDifference =
-								heightToBottom / Math.Tan(0.017453292519943295 * sTrenchStructIncoming.WallGrade) +
+								heightToBottom / Math.Tan(UseFul_Constants.deg2rad * sTrenchStructIncoming.WallGrade) +
 								sTrenchStructIncoming.BottomWidth / 2;
 							var trenchReflineRightbackWall = new ZalriViaBackGroundMapStruct(" -2.1",
 								TypeOfBackGround.LinesMadeInZalriVia);
@@ -771,7 +771,7 @@ namespace ZalriVia.ReadWriteClasses
 							// WallGrade = 30 gives 1.5 / 0.577 ≈ 2.6.
 							var horizontalDifference =
 								Math.Abs(sProfileStructIncoming.HeightToBottom /
-								         Math.Tan(0.017453292519943295 * sProfileStructIncoming.WallGrade));
+								         Math.Tan(UseFul_Constants.deg2rad * sProfileStructIncoming.WallGrade));
 							var profileReflineBack = new ZalriViaBackGroundMapStruct(" 1.1",
 								TypeOfBackGround.LinesMadeInZalriVia);
 							profileReflineBack.AddCoordinate(MathLibrary.GetCoordinateStartPoint(

@@ -999,7 +999,7 @@ namespace ZalriVia.GraphicClasses.NewGraphicClasses
         internal void DrawDirection(Graphics gIncoming,float fGrade,float fDirection,System.Drawing.Rectangle recToDrawIn)
         {
             // The value arrives in degrees. This converts it to radians by multiplying by π/180.
-            fDirection = 0.017453292f * fDirection;
+            fDirection = UseFul_Constants.fdeg2rad * fDirection;
             Point[][] PointArray = GetDirectionPointArrays(fDirection, fGrade,recToDrawIn);
 
             Bitmap TempImage = new Bitmap(recToDrawIn.Width, recToDrawIn.Height);

@@ -122,7 +122,7 @@ namespace TorlaLin.Forms.Digging.Projects
 		{			
 			// Converts the heading with 180/pi, from radians to degrees, to two decimals. For
 			// example 1.0 gives 57.3.
-			calculator.Text = Math.Round(mainMenuForm.gpsInformation.Direction * 57.29577951308232, 2).ToString();
+			calculator.Text = Math.Round(mainMenuForm.gpsInformation.Direction * ZalriVia.UseFul_Constants.rad2deg, 2).ToString();
 		}
 
 

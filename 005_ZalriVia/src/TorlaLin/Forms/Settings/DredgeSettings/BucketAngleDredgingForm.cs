@@ -541,7 +541,7 @@ namespace TorlaLin.Forms.Settings.DredgeSettings
                 mainMenuForm.ex.DigSet_StoreStringValue(mainMenuForm.ex.ReturnPath_SharedDiggingSettings
                 (25,
                 out mainMenuForm.ex.sStringThatHasNoUse, out mainMenuForm.ex.bLengthMeasurement),
-                    mainMenuForm.ex.bLengthMeasurement, ZalriVia.ZalriVia_ConvertClass.ToString(calculator.Text.ToSingle() * 0.017453292f));
+                    mainMenuForm.ex.bLengthMeasurement, ZalriVia.ZalriVia_ConvertClass.ToString(calculator.Text.ToSingle() * ZalriVia.UseFul_Constants.fdeg2rad));
 
                 new DredgeSettingsForm(mainMenuForm, iFirstSelectedIndexDiggSett, iModeListBoxSelectedIndex) { Visible = true }.Activate();
 

@@ -127,12 +127,12 @@ namespace TorlaLin.Forms.Settings.Hardware
                 projectionParameters2.typeOfProjection = TYpeOfProjection.TransverseMercator;
                 // 57.29577951308232 is 180/π and turns radians into degrees; e.g. 0.0523599 rad
                 // becomes about 3.0°.
-                projectionParameters2.dCentralMeridian = transverseMercatorParameters2.OriginLong * 57.29577951308232;
+                projectionParameters2.dCentralMeridian = transverseMercatorParameters2.OriginLong * ZalriVia.UseFul_Constants.rad2deg;
                 projectionParameters2.dFalseEast = transverseMercatorParameters2.OriginEast;
                 projectionParameters2.dFalseNorth = transverseMercatorParameters2.OriginNorth;
                 projectionParameters2.dK0 = transverseMercatorParameters2.ScaleFactor;
-                projectionParameters2.dLatitudeOrigin = transverseMercatorParameters2.OriginLat * 57.29577951308232;
-                projectionParameters2.dLongitudeOrigin = transverseMercatorParameters2.OriginLong * 57.29577951308232;
+                projectionParameters2.dLatitudeOrigin = transverseMercatorParameters2.OriginLat * ZalriVia.UseFul_Constants.rad2deg;
+                projectionParameters2.dLongitudeOrigin = transverseMercatorParameters2.OriginLong * ZalriVia.UseFul_Constants.rad2deg;
                 // The ellipsoid is the known one whose radius and flattening the file gives; a file
                 // giving another ellipsoid, or none, keeps the site ellipsoid.
                 projectionParameters2.ellipsoid = Ellipsoid.TemporarySiteAustralia;
@@ -161,7 +161,7 @@ namespace TorlaLin.Forms.Settings.Hardware
                 HorizontalAdjustmentParameters horizontalAdjustmentParameters = default(HorizontalAdjustmentParameters);
                 horizontalAdjustmentParameters.OriginEast = horizontalAdjustementParameters.OriginEast;
                 horizontalAdjustmentParameters.OriginNorth = horizontalAdjustementParameters.OriginNorth;
-                horizontalAdjustmentParameters.RotationAboutOrigin = horizontalAdjustementParameters.RotationAboutOrigin * 57.29577951308232;
+                horizontalAdjustmentParameters.RotationAboutOrigin = horizontalAdjustementParameters.RotationAboutOrigin * ZalriVia.UseFul_Constants.rad2deg;
                 horizontalAdjustmentParameters.RotationAboutOriginRad = horizontalAdjustementParameters.RotationAboutOrigin;
                 horizontalAdjustmentParameters.ScaleFactor = horizontalAdjustementParameters.ScaleFactor;
                 horizontalAdjustmentParameters.TranslationEast = horizontalAdjustementParameters.TranslationEast;

@@ -116,7 +116,7 @@ namespace TorlaLin.Forms.Sensor.ExternalSensors.RoationSensors
                 mainMenuForm.gmc.drawStringMet.DrawToDoCalculatorText(stringBuilder.ToString(), Graphics_ZalriViaForm);
 
                 // Degrees to radians (pi/180), so 90 becomes about 1.5708.
-                mainMenuForm.gmc.graphBitmapMet.DrawArrowDirection(Graphics_ZalriViaForm, imuAngleInDeg * 0.017453292f, new Rectangle(0, 0, this.Width, this.Height));
+                mainMenuForm.gmc.graphBitmapMet.DrawArrowDirection(Graphics_ZalriViaForm, imuAngleInDeg * ZalriVia.UseFul_Constants.fdeg2rad, new Rectangle(0, 0, this.Width, this.Height));
 
                 PictureBox_ZalriViaForm.Refresh();
                 finishedDrawing = true;

@@ -113,7 +113,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.EnterBucket
                 this.calculator = new Calculator(this, 2, mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsAfterCommaDiggingSensorOffset, this.mainMenuForm);
                 // Prefills the calculator with the stored offset, converted from radians to degrees
                 // and shown with two decimals.
-                this.calculator.Text = ZalriVia.ZalriVia_ConvertClass.ToString(this.mainMenuForm.ex.ReadBuBucketCalibrationOffsetLength(this.sBucketName) / 0.017453292f).ReturnStringWithTwoDecimals();
+                this.calculator.Text = ZalriVia.ZalriVia_ConvertClass.ToString(this.mainMenuForm.ex.ReadBuBucketCalibrationOffsetLength(this.sBucketName) / ZalriVia.UseFul_Constants.fdeg2rad).ReturnStringWithTwoDecimals();
 
                 this.mainMenuForm.gmc.windowMet.SetStandardWindowSettings(this);
 
@@ -281,7 +281,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.EnterBucket
                 // 2.5 is stored as about 0.0436332.
                 this.mainMenuForm.ex.WriteBuBucketCalibrationOffsetLength(
                                 this.sBucketName,
-                                ZalriVia.ZalriVia_ConvertClass.ToString(ZalriVia.ZalriVia_ConvertClass.ToSingle(this.calculator.Text) * 0.017453292f));
+                                ZalriVia.ZalriVia_ConvertClass.ToString(ZalriVia.ZalriVia_ConvertClass.ToSingle(this.calculator.Text) * ZalriVia.UseFul_Constants.fdeg2rad));
 
                 // The form switches only after the write, so EnterBucketForm is built after the
                 // new offset is stored.

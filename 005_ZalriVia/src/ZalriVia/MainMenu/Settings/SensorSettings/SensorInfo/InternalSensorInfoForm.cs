@@ -49,11 +49,11 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.SensorInfo
 
                 // 57.295776 is 180/π, which turns radians into degrees; 0.1 rad shows as "5.73".
                 // Indices 0 to 9 must match the order in which ListBoxSettings adds the rows.
-                listBox.ChangeItemSecondColumn(0, (57.295776f * mainMenuForm.GnssController.gnssAccelerometer.GetPitchAngle()).ToString("F2"));
-                listBox.ChangeItemSecondColumn(1, (57.295776f * mainMenuForm.GnssController.gnssAccelerometer.GetRollAngle()).ToString("F2"));
+                listBox.ChangeItemSecondColumn(0, (UseFul_Constants.fRad2deg * mainMenuForm.GnssController.gnssAccelerometer.GetPitchAngle()).ToString("F2"));
+                listBox.ChangeItemSecondColumn(1, (UseFul_Constants.fRad2deg * mainMenuForm.GnssController.gnssAccelerometer.GetRollAngle()).ToString("F2"));
 
-                listBox.ChangeItemSecondColumn(5, (57.295776f * mainMenuForm.GnssController.gnssAccelerometer.RawPitchAngle).ToString("F2"));
-                listBox.ChangeItemSecondColumn(6, (57.295776f * mainMenuForm.GnssController.gnssAccelerometer.RawRollAngle).ToString("F2"));
+                listBox.ChangeItemSecondColumn(5, (UseFul_Constants.fRad2deg * mainMenuForm.GnssController.gnssAccelerometer.RawPitchAngle).ToString("F2"));
+                listBox.ChangeItemSecondColumn(6, (UseFul_Constants.fRad2deg * mainMenuForm.GnssController.gnssAccelerometer.RawRollAngle).ToString("F2"));
 
                 // Acceleration and gyro-sum values are shown as they come, with only the
                 // two-decimal formatting and no unit conversion.
