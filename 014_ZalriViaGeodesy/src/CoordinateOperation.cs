@@ -647,8 +647,7 @@ namespace ZalriVia.Geodesy
         public void Add(CoordinateOperationEllipsoidEntry item)
         {
             // The list is recreated if it has become null, so Add always succeeds.
-            bool flag = this.entries == null;
-            if (flag)
+            if (this.entries == null)
             {
                 this.entries = new List<CoordinateOperationEllipsoidEntry>();
             }

@@ -38,8 +38,7 @@ namespace ZalriVia.Geodesy.GeocentricTransformations
         /// <inheritdoc/>
         public GeocentricPoint ConvertForward(GeocentricPoint point)
         {
-            bool flag = point == null;
-            if (flag)
+            if (point == null)
             {
                 throw new ArgumentNullException("point");
             }
@@ -83,8 +82,7 @@ namespace ZalriVia.Geodesy.GeocentricTransformations
         /// <inheritdoc/>
         public GeocentricPoint ConvertReverse(GeocentricPoint point)
         {
-            bool flag = point == null;
-            if (flag)
+            if (point == null)
             {
                 throw new ArgumentNullException("point");
             }

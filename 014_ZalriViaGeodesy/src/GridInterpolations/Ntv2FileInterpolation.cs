@@ -373,8 +373,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             {
                 // The counter allows at most 30 corrections. Without convergence, the latitude and
                 // longitude come back as NaN.
-                bool flag = num++ == 30;
-                if (flag)
+                if (num++ == 30)
                 {
                     break;
                 }
@@ -559,8 +558,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                         Ntv2Header ntv2Header = new Ntv2Header(streamReader);
                         // Only version "NTv2.0" with at least one header field and one sub-grid is
                         // accepted.
-                        bool flag = ntv2Header.GsCount < 1 || ntv2Header.SubGsCount < 1 || ntv2Header.Version != "NTv2.0";
-                        if (flag)
+                        if (ntv2Header.GsCount < 1 || ntv2Header.SubGsCount < 1 || ntv2Header.Version != "NTv2.0")
                         {
                             return GridInitializationResult.UnknownFileFormat;
                         }
@@ -605,8 +603,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                     try
                     {
                         Ntv2Header ntv2Header = new Ntv2Header(binaryReader);
-                        bool flag = ntv2Header.GsCount < 1 || ntv2Header.SubGsCount < 1 || ntv2Header.Version != "NTv2.0";
-                        if (flag)
+                        if (ntv2Header.GsCount < 1 || ntv2Header.SubGsCount < 1 || ntv2Header.Version != "NTv2.0")
                         {
                             return GridInitializationResult.UnknownFileFormat;
                         }

@@ -100,11 +100,9 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 		private void ChangeDiggingWindowColor_MouseUp(object sender, MouseEventArgs e)
 		{
 			// Both edges count as inside, so a click on the right edge gives exactly 255.
-			bool flag = e.X >= this.pVariationCalibrationLocation.X && e.X <= this.pVariationCalibrationLocation.X + this.VariationCalibrationSize.Width;
-			if (flag)
+			if (e.X >= this.pVariationCalibrationLocation.X && e.X <= this.pVariationCalibrationLocation.X + this.VariationCalibrationSize.Width)
 			{
-				bool flag2 = e.Y >= this.pVariationCalibrationLocation.Y && e.Y <= this.pVariationCalibrationLocation.Y + this.VariationCalibrationSize.Height;
-				if (flag2)
+				if (e.Y >= this.pVariationCalibrationLocation.Y && e.Y <= this.pVariationCalibrationLocation.Y + this.VariationCalibrationSize.Height)
 				{
 					// The click's offset from the inner line's start, as a fraction of the line
 					// length, is scaled to 0..255; setBrightnesLevel clamps clicks beyond the line's
@@ -283,8 +281,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}
