@@ -23,7 +23,7 @@ namespace ZalriVia.Geodesy
 		{
 			if (a == null)
 				throw new ArgumentNullException(d.gk(-88283518));
-			if ((a).Any<double[]>((x => x.Length != a[0].Length)))
+			if (a.Any<double[]>(x => x.Length != a[0].Length))
 				throw new ArgumentException(bb.afo());
 			this.numArray = a;
 		}
@@ -370,7 +370,7 @@ namespace ZalriVia.Geodesy
 			{
 				if (grid.Length != GridInterpolations.GridInterpolationBase<GeographicPoint>.GetInterpolationOrders()[this.method])
 					throw new ArgumentOutOfRangeException(d.gk(-88291848));
-				if ((grid).Any<double[]>((x => x.Length != GridInterpolations.GridInterpolationBase<GeographicPoint>.GetInterpolationOrders()[this.method])))
+				if (grid.Any<double[]>(x => x.Length != GridInterpolations.GridInterpolationBase<GeographicPoint>.GetInterpolationOrders()[this.method]))
 					throw new ArgumentOutOfRangeException(d.gk(-88291955));
 			}
 			// A tile with the same origin and resolution replaces the existing one in its slot, so

@@ -385,7 +385,7 @@ namespace ZalriVia.GnssPositioning.Rtcm3
                     // byte-aligned. Example: character 2 is at bit 1154, which is byte 144, bit 2.
                     for (var i = 0; i < TransformationDescriptorLength; i++)
                     {
-                        var index = (1140 + (i * 7));
+                        var index = 1140 + (i * 7);
                         var i1 = index >> 3;
                         var i2 = index % 8;
                         var value = BigEndianBitConverter.ToByte(Data, i1, (byte)i2, 7);

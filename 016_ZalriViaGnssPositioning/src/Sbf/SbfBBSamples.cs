@@ -25,12 +25,12 @@ namespace ZalriVia.GnssPositioning.Sbf{
 		/// <summary>
 		/// The sample frequency, in Hz.
 		/// </summary>
-		public Int64 SampleFrequency{ get{ return ( BitConverter.ToUInt32( this.Data, 20 ) ); } }
+		public Int64 SampleFrequency{ get{ return BitConverter.ToUInt32( this.Data, 20 ); } }
 
 		/// <summary>
 		/// The local oscillator frequency, in Hz.
 		/// </summary>
-		public Int64 LOFreq{ get{ return ( BitConverter.ToUInt32( this.Data, 24 ) ); } }
+		public Int64 LOFreq{ get{ return BitConverter.ToUInt32( this.Data, 24 ); } }
 
 		/// <summary>
 		/// I sampling array.
@@ -62,7 +62,7 @@ namespace ZalriVia.GnssPositioning.Sbf{
 		/// <summary>
 		/// The sample count is a 16-bit value at offset 14; zero makes the block invalid.
 		/// </summary>
-		private UInt16 N{ get{ return ( BitConverter.ToUInt16( this.Data, 14 ) ); } }
+		private UInt16 N{ get{ return BitConverter.ToUInt16( this.Data, 14 ); } }
 
 		public override string ToString(){ return "SBF BBSamples"; }
 	}

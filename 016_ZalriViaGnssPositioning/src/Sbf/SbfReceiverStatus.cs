@@ -36,7 +36,7 @@ namespace ZalriVia.GnssPositioning.Sbf
 	    public byte CommandCounter => Data[30];
 
 	    /// <summary>Get current CPU load in %.</summary>
-	    public float CpuLoad => (Data[14]) / 100f;
+	    public float CpuLoad => Data[14] / 100f;
 
 	    /// <summary>Get external Errors.</summary>
 	    public ExternalErrors ExternalErrors => new ExternalErrors(Data[15]);

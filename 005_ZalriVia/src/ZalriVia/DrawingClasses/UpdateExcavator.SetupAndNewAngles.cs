@@ -48,7 +48,7 @@ namespace ZalriVia.DrawingClasses
         this.pPosY = new Point(0, -100);
         // pPosY is a fixed vector of length 100. It is kept as a length so angles can be applied
         // to it later.
-        this.fLengthPosY = (float) Math.Sqrt((this.pPosY.X * this.pPosY.X + this.pPosY.Y * this.pPosY.Y));
+        this.fLengthPosY = (float) Math.Sqrt(this.pPosY.X * this.pPosY.X + this.pPosY.Y * this.pPosY.Y);
         this.InititialiseVectorsAndValues();
         // The stored setting is treated as a percentage slope and converted to an angle. For
         // example, 5 gives atan(0.05), which is about 0.05 rad.

@@ -646,13 +646,13 @@ namespace ZalriVia.ReadWriteClasses
                     // The color channels are stored as bytes, so the value has to be unboxed as a
                     // byte before it is widened to int. Unboxing straight to int would throw an
                     // InvalidCastException.
-                    int r = ((byte)outputObject);
+                    int r = (byte)outputObject;
                     //color green
                     ReadSingleSetting(textInPlansColorG + i.ToString(), filename, ref outputObject, ref settingFound);
-                    int g = ((byte)outputObject);
+                    int g = (byte)outputObject;
                     //color blue
                     ReadSingleSetting(textInPlansColorB + i.ToString(), filename, ref outputObject, ref settingFound);
-                    int b = ((byte)outputObject);
+                    int b = (byte)outputObject;
                     newTextInPlansClass.Color = Color.FromArgb(r, g, b);
 
                     //Font of text. Using size 1, because this is only for saving. We save and use the original's font size

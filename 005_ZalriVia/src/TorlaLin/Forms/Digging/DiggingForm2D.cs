@@ -385,7 +385,7 @@ namespace TorlaLin.Forms.Digging
                         }
                     }
 
-                    PictureBox_ZalriViaForm.Image = (drawImageClass.ReturnRefBucketWindow());
+                    PictureBox_ZalriViaForm.Image = drawImageClass.ReturnRefBucketWindow();
                     break;
                 case enumReferenceMode.RefLaser:
 
@@ -477,7 +477,7 @@ namespace TorlaLin.Forms.Digging
 
                 MenuButton_CloseButtons();
 
-                PictureBox_ZalriViaForm.Image = (drawImageClass.ReturnScreenBitmap());
+                PictureBox_ZalriViaForm.Image = drawImageClass.ReturnScreenBitmap();
                 if (ReferenceMode == enumReferenceMode.RefLaser)
                 {
                     // If the laser position calculation is flagged illegal, this form is hidden
@@ -1418,7 +1418,7 @@ namespace TorlaLin.Forms.Digging
                                     break;
                                 }
                             }
-                            PictureBox_ZalriViaForm.Image = (drawImageClass.ReturnFirstChangePointWindow());
+                            PictureBox_ZalriViaForm.Image = drawImageClass.ReturnFirstChangePointWindow();
                             OKCancelVisible();
                             break;
                         }
@@ -1480,7 +1480,7 @@ namespace TorlaLin.Forms.Digging
                             {
                                 changingPointGoingEnum = ChangingPointGoing.ChangingPointSecondSequenxe;
                                 drawImageClass.SetFirstChangePoint();
-                                PictureBox_ZalriViaForm.Image = (drawImageClass.ReturnSecondChangePointWindow());
+                                PictureBox_ZalriViaForm.Image = drawImageClass.ReturnSecondChangePointWindow();
 
                                 break;
                             }
@@ -1544,7 +1544,7 @@ namespace TorlaLin.Forms.Digging
                                     break;
                                 }
                             }
-                            PictureBox_ZalriViaForm.Image = (drawImageClass.ReturnRefLaserWindow());
+                            PictureBox_ZalriViaForm.Image = drawImageClass.ReturnRefLaserWindow();
 
                             break;
                         case PartOfLaserReference.SetBucketTip:

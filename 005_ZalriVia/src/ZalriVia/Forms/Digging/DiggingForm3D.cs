@@ -2435,7 +2435,7 @@ namespace ZalriVia.Forms.Digging
 			// parameter, every existing dependency file name, and the first non-numeric
 			// topocentric grid parameter. Commas inside file names also become '+'. Example:
 			// parameter "GX", files "a.bin" and "b,c.bin" gives "GX+a.bin+b+c.bin".
-			string[] c = (localizer == null) ? null : (localizer.Dependencies).Where((LocalizationDependency dependency) => dependency.Exists).Select((LocalizationDependency dependency) => dependency.FileName).ToArray<string>();
+			string[] c = (localizer == null) ? null : localizer.Dependencies.Where((LocalizationDependency dependency) => dependency.Exists).Select((LocalizationDependency dependency) => dependency.FileName).ToArray<string>();
 			string text = string.Empty;
 			if (((localizer != null) ? localizer.GeographicTransformation : null) is Rtcm3GeographicTransformationAndGridResiduals)
 			{
