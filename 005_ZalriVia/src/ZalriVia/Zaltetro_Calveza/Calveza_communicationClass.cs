@@ -294,6 +294,12 @@ namespace ZalriVia.Zaltetro_Calveza
             }
         }
 
+        // A number field of the outgoing message: rounded to iDecimals and written with a dot, whatever the culture.
+        private static string ToMessageNumber(string sValue, int iDecimals)
+        {
+            return UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(sValue, iDecimals).Replace(',', '.');
+        }
+
         private void SetBytesToSendStandard()
         {
             this.updateExcavator.EquateExcavator(ref this.fBucketHeight, ref this.heightOfBucketEnum, true);
@@ -308,7 +314,7 @@ namespace ZalriVia.Zaltetro_Calveza
             // "0.000000,0.000000,1" block, bucket tilt(6), bucket angle minus pi/2 (6), then the
             // counter. The peer echoes that counter back in field 11 of its regular messages. The
             // numbers are written with dots, whatever the culture.
-            this.sReturnMessage = "#EXCDATA," + UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(this.sBearingToReturnToZaltetro, 6).Replace(',', '.') + "," + UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(this.sHorizontalDistanceToReturnToZaltetro, 3).Replace(',', '.') + "," + UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(this.sVerticalDistanceToReturnToZaltetro, 3).Replace(',', '.') + ",0.000000,0.000000,1," + UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(this.updateExcavator.AS.fBucketTiltAngleComparedToGround.ToString(), 6).Replace(',', '.') + "," + UsefulStringMethods.ReturnStringWithRightAmountOfDesimals(Convert.ToString((float) (this.updateExcavator.AS.fBucketAngle - 1.5707964f)), 6).Replace(',', '.') + "," + this.iCounter;
+            this.sReturnMessage = "#EXCDATA," + ToMessageNumber(this.sBearingToReturnToZaltetro, 6) + "," + ToMessageNumber(this.sHorizontalDistanceToReturnToZaltetro, 3) + "," + ToMessageNumber(this.sVerticalDistanceToReturnToZaltetro, 3) + ",0.000000,0.000000,1," + ToMessageNumber(this.updateExcavator.AS.fBucketTiltAngleComparedToGround.ToString(), 6) + "," + ToMessageNumber(Convert.ToString((float) (this.updateExcavator.AS.fBucketAngle - 1.5707964f)), 6) + "," + this.iCounter;
             this.sReturnMessage = this.sReturnMessage + "*" + XOR_Checksum(this.sReturnMessage) + "!";
             this.SendBytes = Encoding.ASCII.GetBytes(this.sReturnMessage);
         }
