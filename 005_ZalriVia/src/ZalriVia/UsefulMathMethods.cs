@@ -1892,7 +1892,7 @@ namespace ZalriVia
             if (fArrayIncoming.Length > 1)
             {
                 Array.Sort(fArrayIncoming);
-                return fArrayIncoming[(int)Math.Floor(fArrayIncoming.Length / 2.0)];
+                return fArrayIncoming[fArrayIncoming.Length / 2];
             }
             else if (fArrayIncoming.Length == 1)
             {
@@ -1906,7 +1906,7 @@ namespace ZalriVia
             if (fArrayIncoming.Length > 1)
             {
                 System.Array.Sort(fArrayIncoming);
-                return fArrayIncoming[(int)Math.Floor(fArrayIncoming.Length / 2.0)];
+                return fArrayIncoming[fArrayIncoming.Length / 2];
             }
             else if (fArrayIncoming.Length == 1)
             {

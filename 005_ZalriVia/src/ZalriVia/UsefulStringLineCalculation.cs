@@ -116,7 +116,7 @@ namespace ZalriVia
             // Refines the chainage until the bucket lies within fDistanceToWhereProfileNOK (0.01
             // m) of the normal through the current point. Each pass steps the chainage by the
             // distance just measured, so the step shrinks as the normal closes in on the bucket.
-            while (iIterations == 0 || fDistanceFromFirstLine > fDistanceToWhereProfileNOK)                  
+            do
             {
                 MathLibrary.GetXYCoordinateFromStationNumber(clothoidLineIncoming, dTempProfileNumberToUse, ref dVector3StartingPoint);
                 // A second point one dStepLengthClothoidCalc further along gives the local
@@ -178,7 +178,7 @@ namespace ZalriVia
                 }
 
                 iIterations++;
-            }
+            } while (fDistanceFromFirstLine > fDistanceToWhereProfileNOK);
 
             // The clothoid works in X/Y while the result uses the Direct3D ground plane X/Z. X and
             // Y are crossed over here: clothoid Y goes to Coordinate.X and clothoid X goes to

@@ -1739,7 +1739,7 @@ namespace TorlaLin.Mathematics
                 // The input array is sorted in place. For even lengths the upper middle element is
                 // taken: for example, length 4 gives index 2. Length 3 gives index 1.
                 Array.Sort(fArrayIncoming);
-                return fArrayIncoming[(int)Math.Floor(fArrayIncoming.Length / 2d)];
+                return fArrayIncoming[fArrayIncoming.Length / 2];
 
             }
             else if (fArrayIncoming.Length == 1)
@@ -1759,7 +1759,7 @@ namespace TorlaLin.Mathematics
             if (fArrayIncoming.Length > 1)
             {
                 Array.Sort(fArrayIncoming);
-                return fArrayIncoming[(int)Math.Floor(fArrayIncoming.Length / 2d)];
+                return fArrayIncoming[fArrayIncoming.Length / 2];
             }
             else if (fArrayIncoming.Length == 1)
             {
