@@ -299,7 +299,7 @@ this.dSurfacePoins = new double[this.drawTriangles.xmlMapInfo.surfaceArray[this.
             {
                 // In demo or 2D mode the simulated machine starts at the middle point of the wall,
                 // 4 m above it. Example: 36 points gives index 18.
-                mainMenuForm.gpsInformation.DemoModeToAdd = new dVector3(xmlMapInfo.surfaceArray[0].vPointsArray[(int)Math.Round(xmlMapInfo.surfaceArray[0].vPointsArray.Length / 2.0, 0)].X, ((double)xmlMapInfo.surfaceArray[0].vPointsArray[(int)Math.Round(xmlMapInfo.surfaceArray[0].vPointsArray.Length / 2.0, 0)].Y + 4.0f), (xmlMapInfo.surfaceArray[0].vPointsArray[(int)Math.Round(xmlMapInfo.surfaceArray[0].vPointsArray.Length / 2.0, 0)].Z));
+                mainMenuForm.gpsInformation.DemoModeToAdd = new dVector3(xmlMapInfo.surfaceArray[0].vPointsArray[(int)Math.Round(xmlMapInfo.surfaceArray[0].vPointsArray.Length / 2.0, 0)].X, ((double)xmlMapInfo.surfaceArray[0].vPointsArray[(int)Math.Round(xmlMapInfo.surfaceArray[0].vPointsArray.Length / 2.0, 0)].Y + 4.0f), xmlMapInfo.surfaceArray[0].vPointsArray[(int)Math.Round(xmlMapInfo.surfaceArray[0].vPointsArray.Length / 2.0, 0)].Z);
             }
         }
         #endregion // ends constructors

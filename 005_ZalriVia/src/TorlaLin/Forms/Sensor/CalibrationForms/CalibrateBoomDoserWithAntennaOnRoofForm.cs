@@ -105,7 +105,7 @@ namespace TorlaLin.Forms.Sensor.CalibrationForms
                         mainMenuForm.gmc.graphBitmapMet.DrawGreenFrame(Graphics_ZalriViaForm, OKRectangle, true);
 
                         int iCally = 0;
-                        // 57.29577951308232 is 180/π, so the live angle shows in degrees with two
+                        // rad2deg is 180/π, so the live angle shows in degrees with two
                         // decimals.
                         mainMenuForm.gmc.drawStringMet.DrawSensorInfoWhenCalibratingLine(mainMenuForm.allTextStrings.Sensor_Angle + ": " + (ZalriVia.UseFul_Constants.rad2deg *
                             mainMenuForm.serialPortSupervisor.fBoomAngle_UpdatedFromGetBoomAngle).ToString("F2"), ref iCally, mainMenuForm, Graphics_ZalriViaForm, OKRectangle);

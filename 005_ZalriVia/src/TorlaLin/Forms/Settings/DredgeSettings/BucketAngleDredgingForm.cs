@@ -534,7 +534,7 @@ namespace TorlaLin.Forms.Settings.DredgeSettings
             // Accepted range is -360 to 360 degrees inclusive, compared on the absolute value.
             if (Math.Abs(calculator.Text.ToDouble()) <= Math.Abs(dMaxValueBeforeWarning))
             {
-                // 0.017453292 is π/180, so the entry is stored in radians: 90 becomes about
+                // fdeg2rad is π/180, so the entry is stored in radians: 90 becomes about
                 // 1.5707963, and -45 keeps its sign as about -0.7853982. As when loading, the path
                 // call sets bLengthMeasurement through its out argument before the following
                 // argument reads it.

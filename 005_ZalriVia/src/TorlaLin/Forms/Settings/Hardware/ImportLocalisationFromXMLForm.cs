@@ -125,7 +125,7 @@ namespace TorlaLin.Forms.Settings.Hardware
                 ZalriVia.Data.Components.Xml.XmlReader.ReadInfoZalriViaProducedFile(projectFiles[listBox.SelectedIndex], ref transverseMercatorParameters2, ref ellipsoidParameters, ref horizontalAdjustementParameters, ref verticalAdjustementParameters);
                 ProjectionParameters projectionParameters2 = new ProjectionParameters(false);
                 projectionParameters2.typeOfProjection = TYpeOfProjection.TransverseMercator;
-                // 57.29577951308232 is 180/π and turns radians into degrees; e.g. 0.0523599 rad
+                // rad2deg is 180/π and turns radians into degrees; e.g. 0.0523599 rad
                 // becomes about 3.0°.
                 projectionParameters2.dCentralMeridian = transverseMercatorParameters2.OriginLong * ZalriVia.UseFul_Constants.rad2deg;
                 projectionParameters2.dFalseEast = transverseMercatorParameters2.OriginEast;

@@ -277,7 +277,7 @@ namespace TorlaLin.Forms.Settings.BucketSettings.EnterBucket
             // With an empty entry nothing is stored and the form stays open.
             if (this.calculator.Text != "")
             {
-                // Degrees are converted to radians: 0.017453292 is about pi/180, so an entry of
+                // Degrees are converted to radians: fdeg2rad is about pi/180, so an entry of
                 // 2.5 is stored as about 0.0436332.
                 this.mainMenuForm.ex.WriteBuBucketCalibrationOffsetLength(
                                 this.sBucketName,
