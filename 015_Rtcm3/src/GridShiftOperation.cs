@@ -328,9 +328,12 @@ internal sealed class GridShiftOperation<T> : CoordinateOperationBase, ICoordina
         Int32 startX = (Int32)marginSouthWest.abscissa;
         Int32 startY = (Int32)marginSouthWest.ordinate;
 
-        // A start column past the last residual column would wrap whole stencil rows into the
-        // next grid row; the rows are moved below the grid so the callers' 0..15 check rejects it.
-        if (startX > 3)
+        // A stencil column outside 0..3 would wrap into a neighbouring grid row, where its index
+        // can still pass a 0..15 check; such a stencil is moved below the grid so the callers'
+        // 0..15 check rejects it.
+        Int32 firstColumn = interpolationMethod == GridInterpolationMethod.Bilinear ? startX : startX - 1;
+        Int32 lastColumn = interpolationMethod == GridInterpolationMethod.BicubicSpline ? startX + 2 : startX + 1;
+        if (firstColumn < 0 || lastColumn > 3)
         {
             startY = 5;
         }
@@ -348,7 +351,7 @@ internal sealed class GridShiftOperation<T> : CoordinateOperationBase, ICoordina
                 return (new Int32[][] { new Int32[] { startY * 4 + startX, startY * 4 + startX + 1 }, new Int32[] { (startY + 1) * 4 + startX, (startY + 1) * 4 + startX + 1 } }, origin);
 
             // Wider stencils reach one row and column back. A start of 0 therefore yields -1, and
-            // the callers reject it with their row and 0..15 checks.
+            // the callers reject it with their 0..15 check.
             case GridInterpolationMethod.Biquadratic:
 
                 //  O---O---O
@@ -538,9 +541,9 @@ internal sealed class GridShiftOperation<T> : CoordinateOperationBase, ICoordina
 
             for (Int32 j = 0; j < numberOfGridPoints; j++)
             {
-                // Indices outside the 16 residuals, or wrapped into another row, mean the stencil
-                // leaves the grid. The method returns before any field is changed.
-                if (solutionEquations[i][j] < 0 || solutionEquations[i][j] > 15 || solutionEquations[i][j] / 4 != solutionEquations[i][0] / 4)
+                // Indices outside the 16 residuals mean the stencil leaves the grid. The method
+                // returns before any field is changed.
+                if (solutionEquations[i][j] < 0 || solutionEquations[i][j] > 15)
                 {
                     return false;
                 }
@@ -591,7 +594,7 @@ internal sealed class GridShiftOperation<T> : CoordinateOperationBase, ICoordina
             for (Int32 j = 0; j < numberOfGridPoints; j++)
             {
                 // Same 4 x 4 bounds check as the horizontal setup. Nothing is changed on failure.
-                if (solutionEquations[i][j] < 0 || solutionEquations[i][j] > 15 || solutionEquations[i][j] / 4 != solutionEquations[i][0] / 4)
+                if (solutionEquations[i][j] < 0 || solutionEquations[i][j] > 15)
                 {
                     return false;
                 }
