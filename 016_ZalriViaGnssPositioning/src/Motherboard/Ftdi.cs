@@ -112,11 +112,11 @@ namespace ZalriVia.GnssPositioning.Motherboard
 
         // A device that cannot be opened leaves a null entry at its index. A failed COM port
         // lookup on any device empties the whole result.
-        if (NativeMethods.FtdiOpen(i, out handle) == 0)
+        if (NativeMethods.FtdiOpen(i, out handle) == FtdiStatus.OK)
         {
           using (SafeHandle ftdiHandle = new FtdiSafeHandle(handle))
           {
-            if (NativeMethods.FtdiGetComPortNumber(ftdiHandle, out comPort) != 0)
+            if (NativeMethods.FtdiGetComPortNumber(ftdiHandle, out comPort) != FtdiStatus.OK)
             {
               return new FtdiDeviceInformationCollection(new List<FtdiDeviceInformation>());
             }

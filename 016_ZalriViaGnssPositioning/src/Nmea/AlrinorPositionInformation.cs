@@ -88,9 +88,9 @@ namespace ZalriVia.GnssPositioning.Nmea
         {
             get
             {
-                // When the antenna value is 0, the coordinates start at index 10 instead of 7, so
+                // For the main antenna, the coordinates start at index 10 instead of 7, so
                 // three extra fields come before them. HeightType uses the same shift.
-                int offset = antenna == 0 ? 10 : 7;
+                int offset = antenna == GnssRoverAntenna.Main ? 10 : 7;
                 switch (positionFormat)
                 {
                     case AlrinorPositionFormat.WgsCartesian:
@@ -196,7 +196,7 @@ namespace ZalriVia.GnssPositioning.Nmea
             {
                 // The height reference field comes right after the three coordinates, at offset +
                 // 3 for either antenna layout.
-                int offset = antenna == 0 ? 13 : 10;
+                int offset = antenna == GnssRoverAntenna.Main ? 13 : 10;
                 // A height reference exists only in the LocalGrid format, and only its first
                 // character is checked.
                 if (positionFormat != AlrinorPositionFormat.LocalGrid || nmeaFields[offset].Length == 0)

@@ -874,7 +874,7 @@ namespace ZalriVia.Geodesy.Rtcm3
                     if (_transformationMessages[SystemIdentificationNumber][i] is Rtcm3TransformationParameters)
                     {
                         (_localization.GeographicTransformation as IDisposable)?.Dispose();
-                        _localization.GeographicTransformation = 
+                        _localization.GeographicTransformation =
                             new Rtcm3GeographicTransformationAndGridResiduals(
                             localizationUpdatePoint, 
                             FindMessageFromTransfromationDictionary<Rtcm3TransformationParameters>, 
@@ -894,12 +894,10 @@ namespace ZalriVia.Geodesy.Rtcm3
                     // The topocentric grid is built around the user's position after the datum
                     // transformation and projection. For example, a geographic point is
                     // transformed, then projected to a topocentric point.
-                    var newIncomingTransformation = (
-                            _localization.MapProjection).ConvertForward(
+                    var newIncomingTransformation = _localization.MapProjection.ConvertForward(
                                 _localization.GeographicTransformation.ConvertForward(
                                     localizationUpdatePoint));
-                    _localization.TopocentricTransformation = 
-                        
+                    _localization.TopocentricTransformation =
                         new Rtcm3TopocentricGridResiduals(newIncomingTransformation,
                         FindMessageFromTransfromationDictionary<Rtcm3Residuals<TopocentricPoint>, TopocentricPoint>,
                         DispatchLocalizationUpdatedEvent, _dimensions, MessageFilter);
