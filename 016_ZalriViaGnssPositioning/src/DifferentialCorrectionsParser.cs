@@ -530,10 +530,6 @@ namespace ZalriVia.GnssPositioning
                         byte messageType = this.buffer[2];
                         switch (messageType)
                         {
-                            case 0x07:
-                                this.cmrMessageData.AddRange(this.buffer.GetRange(0, dataFieldLength + CmrFrameSize));
-                                this.cmrMessageReceivedCallback?.Invoke(null, 0x07);
-                                break;
                             case 0x93:
                                 this.cmrMessageData.AddRange(this.buffer.GetRange(0, dataFieldLength + CmrFrameSize));
                                 this.cmrMessageData.TrimExcess();
@@ -586,6 +582,7 @@ namespace ZalriVia.GnssPositioning
                                 cmrMessage = this.ParseCmrMessageTypeP();
                                 this.cmrMessageReceivedCallback?.Invoke(cmrMessage, messageType);
                                 break;
+                            case 0x07:
                             case 0x98:
                                 this.cmrMessageData.AddRange(this.buffer.GetRange(0, dataFieldLength + CmrFrameSize));
                                 this.cmrMessageReceivedCallback?.Invoke(null, messageType);

@@ -91,7 +91,7 @@ namespace ZalriVia.GnssPositioning.Rtcm3
         {
             // The epoch field is 30 bits from byte 6; its meaning depends on the constellation and
             // is not interpreted here.
-            get { return BigEndianBitConverter.ToInt32(Data, 6, 0, 30) & 0x3FFFFFFF; }
+            get { return (int)BigEndianBitConverter.ToUInt32(Data, 6, 0, 30); }
         }
 
         /// <summary>
