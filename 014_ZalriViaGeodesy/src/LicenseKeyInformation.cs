@@ -35,7 +35,7 @@ namespace ZalriVia.Geodesy
             foreach (var item in System.Enum.GetValues(typeof(LicenseFeature)))
             {
                 // Each enum value is compared against the whole mask from the key.
-                if (((int)item & features) == features) { Features.Add((LicenseFeature)item); }
+                if (((int)item & (long)features) == (long)features) { Features.Add((LicenseFeature)item); }
             }
         }
 

@@ -28,7 +28,7 @@ namespace TorlaLin
 
         public static IList<GNSSMode> GetAllLicensedModes(IEnumerable<string> activationCodes)
         {
-            var modes = Enumerable.Cast<GNSSMode>(Enum.GetValues(typeof(GNSSMode))).ToList();
+            var modes = Enumerable.Cast<GNSSMode>((IEnumerable)Enum.GetValues(typeof(GNSSMode))).ToList();
 
             if (ShouldLicenseAllModes)
             {
