@@ -82,8 +82,7 @@ namespace ZalriVia.Geodesy
                     var type = GetCoordinateOperationType(Method);
                     foreach (var item in type.GetCustomAttributes<CoordinateOperationMethodAttribute>())
                     {
-                        var flag2 = item.Method == Method;
-                        if (flag2)
+                        if (item.Method == Method)
                         {
                             name = item.Name;
                             return name;
@@ -155,13 +154,11 @@ namespace ZalriVia.Geodesy
             var constructors = type.GetConstructors();
             // The type mapped to "no operation" is never constructed. The caller gets default(T),
             // which is null when T is a reference type.
-            var flag = type == typeof(NoCoordinateOperation<IPoint>);
-            if (flag)
+            if (type == typeof(NoCoordinateOperation<IPoint>))
             {
                 return default(T);
             }
-            var flag2 = constructors.Length == 0;
-            if (flag2)
+            if (constructors.Length == 0)
             {
                 throw new ArgumentException(bb.aqd(), "method");
             }
@@ -170,7 +167,7 @@ namespace ZalriVia.Geodesy
             var parameters = constructors[0].GetParameters();
             if (parameters.Length == 0)
             {
-                return (T)(constructors[0].Invoke(new object[0]));
+                return (T)constructors[0].Invoke(new object[0]);
             }
             // With a single-argument constructor and no values, the method code itself is passed
             // as the only argument.
@@ -178,7 +175,7 @@ namespace ZalriVia.Geodesy
             {
                 try
                 {
-                    return (T)(constructors[0].Invoke(new object[] { method }));
+                    return (T)constructors[0].Invoke(new object[] { method });
                 }
                 catch (TargetParameterCountException)
                 {
@@ -209,11 +206,9 @@ namespace ZalriVia.Geodesy
             // For methods that take a direction, the direction is expected in the second-to-last
             // slot. If something else is there, Forward is inserted before the last value. For
             // example, [a, b, c] becomes [a, b, Forward, c].
-            var flag3 = coordinateOperationParameters.Any((CoordinateOperationParameterInformation p) => p.Parameter == CoordinateOperationParameter.OperationDirection);
-            if (flag3)
+            if (coordinateOperationParameters.Any((CoordinateOperationParameterInformation p) => p.Parameter == CoordinateOperationParameter.OperationDirection))
             {
-                var flag4 = !(values[values.Length - 2] is CoordinateOperationDirection);
-                if (flag4)
+                if (!(values[values.Length - 2] is CoordinateOperationDirection))
                 {
                     var list = new List<object>(values);
                     list.Insert(values.Length - 1, CoordinateOperationDirection.Forward);
@@ -226,24 +221,21 @@ namespace ZalriVia.Geodesy
             for (var i = 0; i < values.Length; i++)
             {
                 var obj = values[i];
-                var flag5 = obj is Angle;
-                if (flag5)
+                if (obj is Angle)
                 {
                     var num = (Angle)obj;
                     values[i] = num.Value;
                 }
                 else
                 {
-                    var flag6 = obj is Length;
-                    if (flag6)
+                    if (obj is Length)
                     {
                         var num2 = (Length)obj;
                         values[i] = num2.Value;
                     }
                     else
                     {
-                        var flag7 = obj is ScaleFactor;
-                        if (flag7)
+                        if (obj is ScaleFactor)
                         {
                             var num3 = (ScaleFactor)obj;
                             values[i] = num3.Value;
@@ -251,29 +243,25 @@ namespace ZalriVia.Geodesy
                         else
                         {
                             var text = values[i] as string;
-                            var flag8 = !(text != null);
-                            if (flag8)
+                            if (!(text != null))
                             {
                                 continue;
                             }
                             // The last value is always left as it is, even when it is a string.
-                            var flag9 = i == values.Length - 1;
-                            if (flag9)
+                            if (i == values.Length - 1)
                             {
                                 continue;
                             }
                             var list2 = new List<CoordinateOperationParameterInformation>(Localizer.GetCoordinateOperationParameters(method));
                             // Values past the described parameters end the conversion loop. Any
                             // later entries stay unconverted.
-                            var flag10 = i > list2.Count - 1;
-                            if (flag10)
+                            if (i > list2.Count - 1)
                             {
                                 break;
                             }
                             // Text-kind parameters keep their string so they are not parsed as
                             // numbers.
-                            var flag11 = list2[i].Kind == ParameterKind.Text;
-                            if (flag11)
+                            if (list2[i].Kind == ParameterKind.Text)
                             {
                                 continue;
                             }
@@ -293,8 +281,7 @@ namespace ZalriVia.Geodesy
             // The parameter-set constructor is chosen only by argument count, and the first match
             // wins. Two constructors with the same count cannot be told apart here.
             var constructorInfo = constructors.FirstOrDefault((ConstructorInfo c) => c.GetParameters().Length == values.Length);
-            var flag12 = constructorInfo == null;
-            if (flag12)
+            if (constructorInfo == null)
             {
                 throw new ArgumentException(bb.ary(), "method");
             }
@@ -309,15 +296,14 @@ namespace ZalriVia.Geodesy
                 typeof(EllipsoidParameters),
                 typeof(CoordinateOperationMethod)
             });
-            var flag13 = constructor != null;
-            if (flag13)
+            if (constructor != null)
             {
-                return (T)(constructor.Invoke(new object[]
+                return (T)constructor.Invoke(new object[]
                 {
                     coordinateOperationParameters2,
                     sourceEllipsoid,
                     method
-                }));
+                });
             }
             constructor = type.GetConstructor(new Type[]
             {
@@ -326,56 +312,52 @@ namespace ZalriVia.Geodesy
                 typeof(EllipsoidParameters),
                 typeof(CoordinateOperationMethod)
             });
-            var flag14 = constructor != null;
-            if (flag14)
+            if (constructor != null)
             {
-                return (T)(constructor.Invoke(new object[]
+                return (T)constructor.Invoke(new object[]
                 {
                     coordinateOperationParameters2,
                     sourceEllipsoid,
                     targetEllipsoid,
                     method
-                }));
+                });
             }
             constructor = type.GetConstructor(new Type[]
             {
                 coordinateOperationParameters2.GetType(),
                 typeof(EllipsoidParameters)
             });
-            var flag15 = constructor != null;
-            if (flag15)
+            if (constructor != null)
             {
-                return (T)(constructor.Invoke(new object[]
+                return (T)constructor.Invoke(new object[]
                 {
                     coordinateOperationParameters2,
                     sourceEllipsoid
-                }));
+                });
             }
             constructor = type.GetConstructor(new Type[]
             {
                 coordinateOperationParameters2.GetType(),
                 typeof(CoordinateOperationMethod)
             });
-            var flag16 = constructor != null;
-            if (flag16)
+            if (constructor != null)
             {
-                return (T)(constructor.Invoke(new object[]
+                return (T)constructor.Invoke(new object[]
                 {
                     coordinateOperationParameters2,
                     method
-                }));
+                });
             }
             constructor = type.GetConstructor(new Type[]
             {
                 coordinateOperationParameters2.GetType()
             });
-            var flag17 = constructor != null;
-            if (flag17)
+            if (constructor != null)
             {
-                return (T)(constructor.Invoke(new object[]
+                return (T)constructor.Invoke(new object[]
                 {
                     coordinateOperationParameters2
-                }));
+                });
             }
             // No supported constructor shape was found on the operation type.
             throw new ArgumentException(bb.aqd(), "method");
@@ -387,8 +369,7 @@ namespace ZalriVia.Geodesy
             // The method code is written as a four-digit, zero-padded number after truncation to
             // 16 bits. For example, 12 becomes "0012".
             writer.WriteAttributeString("Code", ((ushort)((int)Method)).ToString("D4", CultureInfo.InvariantCulture));
-            var flag = !string.IsNullOrWhiteSpace(Comment);
-            if (flag)
+            if (!string.IsNullOrWhiteSpace(Comment))
             {
                 writer.WriteAttributeString("Comment", Comment);
             }
@@ -396,12 +377,10 @@ namespace ZalriVia.Geodesy
             {
                 // A Forward direction is left out of the XML. Only a non-forward direction
                 // produces a Parameter element.
-                var flag2 = parameterEntry.Parameter == CoordinateOperationParameter.OperationDirection;
-                if (flag2)
+                if (parameterEntry.Parameter == CoordinateOperationParameter.OperationDirection)
                 {
                     var coordinateOperationDirection = (CoordinateOperationDirection)parameterEntry.NonNumericalValue;
-                    var flag3 = coordinateOperationDirection == CoordinateOperationDirection.Forward;
-                    if (flag3)
+                    if (coordinateOperationDirection == CoordinateOperationDirection.Forward)
                     {
                         continue;
                     }
@@ -435,8 +414,7 @@ namespace ZalriVia.Geodesy
                 writer.WriteAttributeString("Name", coordinateOperationEllipsoidEntry.Parameters.Name);
                 // Ellipsoids with an EPSG identifier are written by code. All others are written
                 // by semi-major axis and inverse flattening, in the invariant culture.
-                var flag4 = coordinateOperationEllipsoidEntry.Parameters.SpatialReferenceId.StartsWith("EPSG:", StringComparison.Ordinal);
-                if (flag4)
+                if (coordinateOperationEllipsoidEntry.Parameters.SpatialReferenceId.StartsWith("EPSG:", StringComparison.Ordinal))
                 {
                     writer.WriteAttributeString("Code", coordinateOperationEllipsoidEntry.Parameters.SpatialReferenceId.Substring(5));
                 }
