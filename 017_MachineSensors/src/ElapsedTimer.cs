@@ -29,7 +29,7 @@ sealed class ElapsedTimer
     public TimeSpan Elapsed()
     {
         // Integer division truncates to whole seconds, so 1.7 s elapsed reports 1 s.
-        return new TimeSpan(((GetTimeStamp() - timeoutTicks) / TicksPerSecond * TimeSpan.TicksPerSecond));
+        return new TimeSpan((GetTimeStamp() - timeoutTicks) / TicksPerSecond * TimeSpan.TicksPerSecond);
     }
     private static long GetTimeStamp()
     {

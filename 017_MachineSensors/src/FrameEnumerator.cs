@@ -73,7 +73,7 @@ internal struct FrameEnumerator : System.Collections.IEnumerator, System.Collect
 
     public System.Collections.IEnumerator GetEnumerator()
     {
-        // Casting boxes a copy of this struct, so iterating the result leaves this instance's
+        // Returned as an IEnumerator, this struct is boxed as a copy, so iterating the result leaves this instance's
         // position unchanged.
         return this;
     }

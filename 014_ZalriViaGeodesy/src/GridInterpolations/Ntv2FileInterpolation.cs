@@ -327,7 +327,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
             {
                 // Each record is 16 bytes, so record 23 lies 368 bytes past the sub-grid's data
                 // start.
-                long value = subGrid.Position + (array[0]*16);
+                long value = subGrid.Position + array[0]*16;
                 binaryReader.BaseStream.Seek(value, SeekOrigin.Begin);
                 for (int j = num - 1; j >= 0; j--)
                 {
@@ -337,7 +337,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                         // stream sits at value + num*16. The jump moves from there to the next
                         // row's first record, so it must stay in step with the number of records
                         // read per row.
-                        long offset = subGrid.Position + (array[num - (1 + j)]*16) - ((num*16) + value);
+                        long offset = subGrid.Position + array[num - (1 + j)]*16 - (num*16 + value);
                         value = binaryReader.BaseStream.Seek(offset, SeekOrigin.Current);
                     }
                     for (int k = num - 1; k >= 0; k--)
@@ -417,8 +417,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
                 // is read from file, either in the background or inline.
                 if (!base.GridData.Contains(point))
                 {
-                    bool flag = base.GridProvider.GetCache(point, out GridData<GeographicPoint> gridData);
-                    if (flag)
+                    if (base.GridProvider.GetCache(point, out GridData<GeographicPoint> gridData))
                     {
                         this.GridData = gridData;
                         base.UpdateInterpolators(point);

@@ -198,11 +198,10 @@ namespace ZalriVia.Geodesy.MapProjections
             set
             {
                 this.eastingPrefix = value;
-                var baseEasting = this.unprefixedEasting;
                 // A false easting of zero makes Log return negative infinity; the power is then 0,
                 // and the prefix term is zero.
-                var modifierPowerOfTen = Math.Ceiling(Math.Log(baseEasting, 10));
-                var modifier = baseEasting + (value * Math.Pow(10, modifierPowerOfTen));
+                var modifierPowerOfTen = Math.Ceiling(Math.Log(this.unprefixedEasting, 10));
+                var modifier = this.unprefixedEasting + (value * Math.Pow(10, modifierPowerOfTen));
                 this.projectionParameters = new TransverseMercatorProjectionParameters(this.projectionParameters.NaturalOrigin, (ScaleFactor)this.projectionParameters.ScaleFactor, new TopocentricPoint(modifier, this.projectionParameters.Offset.Northing, LengthUnit.Meter), this.projectionParameters.SpatialReferenceId);
             }
         }

@@ -66,7 +66,7 @@ namespace ZalriVia.Geodesy.PolynomialTransformations
                 // Coefficients are stored in pairs, real part first: coefficient i is (c[2i],
                 // c[2i+1]) and multiplies z to the power i+1, so there is no constant term.
                 Complex coefficient = new Complex(this.parameters.Coefficients()[i * 2], this.parameters.Coefficients()[(i * 2) + 1]);
-                sum += Complex.Pow(new Complex(real, imaginary), (i + 1)) * coefficient;
+                sum += Complex.Pow(new Complex(real, imaginary), i + 1) * coefficient;
             }
             // Corrections are divided by the target scale, so a target scale of zero gives
             // infinite or NaN results.

@@ -87,8 +87,8 @@ namespace ZalriVia.Geodesy.PolynomialTransformations
                 {
                     // The index advances only on the next line, so both axes use the same
                     // coefficient position for each term.
-                    deltaAbscissa += ((this.parameters.GetSourceCoefficients()[index] * Math.Pow(u, (i - j))) * Math.Pow(v, j));
-                    deltaOrdinate += ((this.parameters.GetTargetCoefficients()[index++] * Math.Pow(u, (i - j))) * Math.Pow(v, j));
+                    deltaAbscissa += ((this.parameters.GetSourceCoefficients()[index] * Math.Pow(u, i - j)) * Math.Pow(v, j));
+                    deltaOrdinate += ((this.parameters.GetTargetCoefficients()[index++] * Math.Pow(u, i - j)) * Math.Pow(v, j));
                 }
             }
             // Both corrections are divided by the target scale, so a target scale of zero gives

@@ -225,7 +225,7 @@ namespace ZalriVia.Geodesy.PolynomialTransformations
                     result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParametersB[index++], value));
                 }
 
-                // The (object) cast stores the direction as a non-numerical value.
+                // The direction, an enum, binds to the object overload and is stored as a non-numerical value.
                 // PolynomialTransformationBase reads OperationDirection back from
                 // NonNumericalValue and only accepts a CoordinateOperationDirection there.
                 result.Add(new CoordinateOperationParameterEntry(CoordinateOperationParameter.OperationDirection, this.GetDirection()));
