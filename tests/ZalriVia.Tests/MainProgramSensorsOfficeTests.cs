@@ -367,6 +367,25 @@ namespace ZalriVia.Tests
         }
 
         [Fact]
+        public void ASettingsFileNamingATypeThatSettingsDoNotHoldIsReadWithoutMakingIt()
+        {
+            string folder = TorlaLin.ReadWriteClasses.HashTableHandler.ZalriViaFolderPath;
+            Directory.CreateDirectory(folder);
+            using (var stream = File.Create(folder + "ForeignType.dat"))
+            {
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter()
+                    .Serialize(stream, new Hashtable { ["Boom"] = TorlaLin.Sensor.enumTypeOfSensor.BoomSensor, ["Home"] = new Uri("http://localhost/") });
+            }
+
+            bool read = false;
+            Hashtable settings = new ExcavatorSettingsIO().GetHashtable("ForeignType.dat", ref read);
+
+            Assert.True(read);
+            Assert.Equal(TorlaLin.Sensor.enumTypeOfSensor.BoomSensor, settings["Boom"]);
+            Assert.Equal(typeof(object), settings["Home"].GetType());
+        }
+
+        [Fact]
         public void AnUnhandledExceptionIsLoggedToFile()
         {
             // (the program's exception folder is made once per process, at its start)

@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -14,7 +16,7 @@ namespace ZalriVia.DataMigration.Serialization
             typeToDeserialize = Type.GetType(String.Format("{0}, {1}",
                 typeName, assemblyName));
 
-            if (typeToDeserialize != null)
+            if (IsSettingsValue(typeToDeserialize))
             {
                 return typeToDeserialize;
             }
@@ -29,12 +31,41 @@ namespace ZalriVia.DataMigration.Serialization
 
             typeToDeserialize = Type.GetType(String.Format("{0}, {1}", typeName, assemblyName));
 
-            if (typeToDeserialize == null)
+            if (!IsSettingsValue(typeToDeserialize))
             {
                 typeToDeserialize = BindToLegacyTypes(assemblyName, typeName);
             }
 
-            return typeToDeserialize;
+            // (a null would let the formatter find the named type itself)
+            return typeToDeserialize ?? typeof(object);
+        }
+
+        /// <summary>
+        /// True for what settings files hold: numbers, bools, text, dates, enums, points and
+        /// vectors, and arrays, lists and tables of them. Any other type named in a file is not
+        /// made: it goes the way of a type not known at all, and its value is read as a bare object.
+        /// </summary>
+        internal static bool IsSettingsValue(Type type)
+        {
+            if (type == null)
+            {
+                return false;
+            }
+
+            if (type.IsArray)
+            {
+                return IsSettingsValue(type.GetElementType());
+            }
+
+            if (type.IsGenericType)
+            {
+                return type.GetGenericTypeDefinition() == typeof(List<>) && IsSettingsValue(type.GetGenericArguments()[0]);
+            }
+
+            return type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal)
+                || type == typeof(DateTime) || type == typeof(TimeSpan) || type == typeof(object)
+                || type == typeof(Hashtable) || type == typeof(ArrayList)
+                || type == typeof(System.Drawing.Point) || type == typeof(Microsoft.DirectX.Vector3);
         }
 
         private Type BindToLegacyTypes(string assemblyName, string typeName)
