@@ -349,6 +349,33 @@ namespace ZalriVia.Tests
         }
 
         [Fact]
+        public void AnOlderSettingsFileNamingATypeThatSettingsDoNotHoldIsMigratedWithoutIt()
+        {
+            string older = Path.Combine(dataHome, "older", "ZalriVia_Settings.dat");
+            Directory.CreateDirectory(Path.GetDirectoryName(older));
+            using (var stream = File.Create(older))
+            {
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter()
+                    .Serialize(stream, new Hashtable { ["DiggingLanguage.txt"] = AvailableLanguages.Norwegian, ["Home"] = new Uri("http://localhost/") });
+            }
+
+            var unknown = new System.Collections.Generic.List<string>();
+            var report = ZalriVia.DataMigration.Serialization.TalraZoBinder.ReportUnknownType;
+            ZalriVia.DataMigration.Serialization.TalraZoBinder.ReportUnknownType = unknown.Add;
+            try
+            {
+                new ZalriVia.DataMigration.Serialization.TalraZoDataMigration().Migrate(older);
+            }
+            finally
+            {
+                ZalriVia.DataMigration.Serialization.TalraZoBinder.ReportUnknownType = report;
+            }
+
+            Assert.Equal(new[] { "System.Uri" }, unknown.ToArray());
+            Assert.True(File.Exists(Path.Combine(ZalriVia.Common.Utilities.FileUtilities.StartupPaths.MigrationFolder, "ZalriVia_Settings.dat")));
+        }
+
+        [Fact]
         public void ASettingsFileWithASensorTypeUnderItsOlderNameIsRead()
         {
             string folder = TorlaLin.ReadWriteClasses.HashTableHandler.ZalriViaFolderPath;

@@ -15,7 +15,7 @@ namespace ZalriVia.DataMigration.Serialization
             typeToDeserialize = Type.GetType(String.Format("{0}, {1}",
                 typeName, assemblyName));
 
-            if (typeToDeserialize != null)
+            if (AllowAllAssemblyVersionsDeserializationBinder.IsSettingsValue(typeToDeserialize))
             {
                 return typeToDeserialize;
             }
@@ -30,7 +30,7 @@ namespace ZalriVia.DataMigration.Serialization
 
             typeToDeserialize = Type.GetType(String.Format("{0}, {1}", typeName, assemblyName));
 
-            if (typeToDeserialize == null)
+            if (!AllowAllAssemblyVersionsDeserializationBinder.IsSettingsValue(typeToDeserialize))
             {
                 typeToDeserialize = BindToLegacyType(assemblyName, typeName);
             }
@@ -39,8 +39,9 @@ namespace ZalriVia.DataMigration.Serialization
         }
 
         /// <summary>
-        /// Told of each type of a legacy file that neither this program nor the legacy map knows
-        /// (its setting is then dropped and must be set again); shows a warning unless replaced.
+        /// Told of each type of a legacy file that neither this program nor the legacy map knows, or
+        /// that settings do not hold (its setting is then dropped and must be set again); shows a
+        /// warning unless replaced.
         /// </summary>
         internal static Action<string> ReportUnknownType = typeName =>
             MessageBox.Show("We were unable to identify the following type in the legacy file: " + typeName +
