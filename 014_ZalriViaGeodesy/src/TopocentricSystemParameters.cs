@@ -423,9 +423,8 @@ namespace ZalriVia.Geodesy
                 // in the default again when the text is empty, so this round-trips.
                 if (abbreviation != Abbreviations.ToArray()[m])
                 {
-                    // WriteRaw does not escape its input, so the abbreviation goes into the XML
-                    // exactly as stored.
-                    writer.WriteRaw(Abbreviations.ToArray()[m]);
+                    // WriteString escapes markup characters, and ReadXml reads them back as text.
+                    writer.WriteString(Abbreviations.ToArray()[m]);
                 }
 
                 writer.WriteEndElement();

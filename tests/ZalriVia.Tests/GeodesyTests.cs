@@ -113,6 +113,23 @@ namespace ZalriVia.Tests
             Assert.Equal(CoordinateOperationMethod.Unknown, read.GeographicTransformation.Method);
         }
 
+        [Fact]
+        public void AnAxisAbbreviationWithMarkupCharactersIsReadBackFromItsXml()
+        {
+            var source = new TopocentricSystemParameters(LengthUnit.Meter, new[] { TopocentricAxis.Northing, TopocentricAxis.Easting }, new[] { "<N>", "E&W" });
+            var text = new StringBuilder();
+            using (var writer = XmlWriter.Create(text))
+            {
+                new XmlSerializer(typeof(TopocentricSystemParameters)).Serialize(writer, source);
+            }
+
+            using (var reader = XmlReader.Create(new StringReader(text.ToString())))
+            {
+                var read = (TopocentricSystemParameters)new XmlSerializer(typeof(TopocentricSystemParameters)).Deserialize(reader);
+                Assert.Equal(new[] { "<N>", "E&W" }, read.Abbreviations);
+            }
+        }
+
         /// <summary>
         /// A localization with correction sources is read back source by source (each read passes
         /// its element), with a blank name and a relative address as they were written.
