@@ -33,6 +33,10 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
         /// is present.
         /// </summary>
         private int iMaxAllowableCharactersBeforeComma;
+        /// <summary>
+        /// Digit limit chosen by the second constructor, kept for the scale factor types.
+        /// </summary>
+        private int iScaleFactorMaxCharactersBeforeComma;
 
         //TextLabel
         private Point CalculatorPanelLocation;
@@ -219,6 +223,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
                 iMaxAllowableCharactersBeforeComma = 3;
                 bWithPlussMinus = false;
             }
+            iScaleFactorMaxCharactersBeforeComma = iMaxAllowableCharactersBeforeComma;
 
 
             // Placed after the if-chain, because bWithPlussMinus is only known once the type is
@@ -3216,8 +3221,8 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
 
                 case enumTypeOfCalculator.EnterScaleFactor:
                 case enumTypeOfCalculator.EnterPercentCalculator:
-                    // Same rules as lengths: the limit is reloaded by iCalculatorType and grows by
-                    // one when a sign is present.
+                    // Same rules as lengths: the limit is reloaded by iCalculatorType (scale factors
+                    // keep the second constructor's limit) and grows by one when a sign is present.
                     if (PlussMinusInText())
                     {
                         //Offset for ditching boom
@@ -3235,7 +3240,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
                         //Offset for length modification
                         else
                         {
-                            iMaxAllowableCharactersBeforeComma = mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsBeforeComma_Lengths;
+                            iMaxAllowableCharactersBeforeComma = TypeOfCalculator == enumTypeOfCalculator.EnterScaleFactor ? iScaleFactorMaxCharactersBeforeComma : mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsBeforeComma_Lengths;
                             iMaxAllowableCharactersBeforeComma++;
                         }
 
@@ -3266,7 +3271,7 @@ namespace TorlaLin.DrawingClasses.GraphicClasses
                         //Offset for length modification
                         else
                         {
-                            iMaxAllowableCharactersBeforeComma = mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsBeforeComma_Lengths;
+                            iMaxAllowableCharactersBeforeComma = TypeOfCalculator == enumTypeOfCalculator.EnterScaleFactor ? iScaleFactorMaxCharactersBeforeComma : mainMenuForm.graphicParameters.CalculatorTextBoxNumberOfItemsBeforeComma_Lengths;
                         }
 
 
