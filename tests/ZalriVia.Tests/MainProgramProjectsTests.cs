@@ -227,6 +227,31 @@ namespace ZalriVia.Tests
             }
         }
 
+        /// <summary>
+        /// A station on the first of two straights (a right angle at station 100) lies on that
+        /// straight, in both copies of the element search, and takes the first grade's height.
+        /// </summary>
+        [Fact]
+        public void AStationOnTheFirstOfTwoStraightsLiesOnIt()
+        {
+            var line = new ClothoidLine("Centre");
+            line.clothoidParams = new[]
+            {
+                new ClothoidParams { X = 0, Y = 0, dProfileNumber = 0, dBearing = 0, lineType = LineType.StraightLine },
+                new ClothoidParams { X = 100, Y = 0, dProfileNumber = 100, dBearing = Math.PI / 2, lineType = LineType.StraightLine },
+                new ClothoidParams { X = 100, Y = 50, dProfileNumber = 150, dBearing = Math.PI / 2, lineType = LineType.StraightLine },
+            };
+            line.verticalParams = new[] { new VerticalParams { dProfileNumber = 0, dElevation = 10 }, new VerticalParams { dProfileNumber = 100, dElevation = 20, dSlope = 0.1 } };
+            dVector3 onFirst = new dVector3(), onFirstToo = new dVector3();
+            Assert.True(MathLibrary.GetXYCoordinateFromStationNumber(line, 30, ref onFirst));
+            Assert.True(ZalriVia.UsefulMathMethods.GetXYCoordinateFromStationNumber(line, 30, ref onFirstToo));
+            var centre = new ProfileNumberDistanceAndCoordinate { dProfileNumber = 30 };
+            Assert.True(MathLibrary.GetHeightFromStationNumber(line, ref centre));
+
+            Assert.Equal(new[] { 30.0, 0.0, 30.0, 0.0 }, new[] { onFirst.X, onFirst.Y, onFirstToo.X, onFirstToo.Y }.Select(v => Math.Round(v, 6)));
+            Assert.Equal(10f, centre.Coordinate.Y);
+        }
+
         [Fact]
         public void DocumentationPointsAreExportedAsKof()
         {

@@ -583,23 +583,23 @@ namespace ZalriVia
 
         /// <summary>
         /// Search for the segment index whose station range contains dStationNumber, using halving
-        /// steps. It returns false when the station is outside the first-to-last range, and then
-        /// iNumberToUse is left unchanged. The array must be sorted by ascending dProfileNumber.
+        /// steps. It returns false when the station is outside the first-to-last range or is NaN,
+        /// and then iNumberToUse is left unchanged. The array must be sorted by ascending dProfileNumber.
         /// </summary>
         private static bool GetRightNumberFromArray(ClothoidLine clothoidLineIncoming, double dStationNumber,
             ref int iNumberToUse)
         {
-            if (dStationNumber > clothoidLineIncoming.clothoidParams[clothoidLineIncoming.clothoidParams.Length - 1].dProfileNumber ||
-                dStationNumber < clothoidLineIncoming.clothoidParams[0].dProfileNumber)
+            if (!(dStationNumber <= clothoidLineIncoming.clothoidParams[clothoidLineIncoming.clothoidParams.Length - 1].dProfileNumber) ||
+                !(dStationNumber >= clothoidLineIncoming.clothoidParams[0].dProfileNumber))
             {
                 return false;
             }
             // Starts in the middle. The step halves each round but GetHalf never lets it fall
             // below 1, so the search can still creep one index at a time.
-            iNumberToUse = GetHalf(clothoidLineIncoming.clothoidParams.Length);
+            iNumberToUse = Math.Min(GetHalf(clothoidLineIncoming.clothoidParams.Length), clothoidLineIncoming.clothoidParams.Length - 2);
             int iFirstStep = iNumberToUse;
-            // Stops at the first pair [i, i+1] that brackets the station. If the index leaves the
-            // range, the loop ends and true is still returned with that index.
+            // Stops at the first pair [i, i+1] that brackets the station. The index is kept
+            // between 0 and the last element's start, so the loop ends only at that pair.
             while (iNumberToUse >= 0 && iNumberToUse < clothoidLineIncoming.clothoidParams.Length -1 )
             {
                 if (clothoidLineIncoming.clothoidParams[iNumberToUse].dProfileNumber <= dStationNumber  &&
@@ -610,11 +610,11 @@ namespace ZalriVia
                 iFirstStep = GetHalf(iFirstStep);
                 if (clothoidLineIncoming.clothoidParams[iNumberToUse + 1].dProfileNumber < dStationNumber)
                 {
-                    iNumberToUse += iFirstStep;
+                    iNumberToUse = Math.Min(iNumberToUse + iFirstStep, clothoidLineIncoming.clothoidParams.Length - 2);
                 }
                 else
                 {
-                    iNumberToUse -= iFirstStep;
+                    iNumberToUse = Math.Max(iNumberToUse - iFirstStep, 0);
                 }
             }
             return true;
@@ -626,12 +626,12 @@ namespace ZalriVia
         internal static bool GetRightNumberFromArray(VerticalParams[] vertParamsIncoming, double dStationNumber,
             ref int iNumberToUse)
         {
-            if (dStationNumber > vertParamsIncoming[vertParamsIncoming.Length - 1].dProfileNumber ||
-                dStationNumber < vertParamsIncoming[0].dProfileNumber)
+            if (!(dStationNumber <= vertParamsIncoming[vertParamsIncoming.Length - 1].dProfileNumber) ||
+                !(dStationNumber >= vertParamsIncoming[0].dProfileNumber))
             {
                 return false;
             }
-            iNumberToUse = GetHalf(vertParamsIncoming.Length);
+            iNumberToUse = Math.Min(GetHalf(vertParamsIncoming.Length), vertParamsIncoming.Length - 2);
             int iFirstStep = iNumberToUse;
             while (iNumberToUse >= 0 && iNumberToUse < vertParamsIncoming.Length - 1)
             {
@@ -643,11 +643,11 @@ namespace ZalriVia
                 iFirstStep = GetHalf(iFirstStep);
                 if (vertParamsIncoming[iNumberToUse + 1].dProfileNumber < dStationNumber)
                 {
-                    iNumberToUse += iFirstStep;
+                    iNumberToUse = Math.Min(iNumberToUse + iFirstStep, vertParamsIncoming.Length - 2);
                 }
                 else
                 {
-                    iNumberToUse -= iFirstStep;
+                    iNumberToUse = Math.Max(iNumberToUse - iFirstStep, 0);
                 }
             }
             return true;

@@ -735,8 +735,8 @@ namespace TorlaLin.Mathematics
                 }
                 catch (Exception em)
                 {
-                    // Exceptions are swallowed, for example an index overrun past the last element
-                    // in the clothoid case.
+                    // Exceptions are swallowed, for example an index out of range on an alignment
+                    // of a single point.
                     em.ToString();
                 }
 
@@ -753,17 +753,17 @@ namespace TorlaLin.Mathematics
         /// <returns></returns>
         private static bool GetRightNumberFromArray(ClothoidLine clothoidLineIncoming, double dStationNumber, ref int iNumberToUse)
         {
-            //Out of bounds
-            if ((dStationNumber > clothoidLineIncoming.clothoidParams[clothoidLineIncoming.clothoidParams.Length - 1].dProfileNumber)
-             || (dStationNumber < clothoidLineIncoming.clothoidParams[0].dProfileNumber))
+            //Out of bounds, or no number (NaN), which the halving search would never find
+            if (!(dStationNumber <= clothoidLineIncoming.clothoidParams[clothoidLineIncoming.clothoidParams.Length - 1].dProfileNumber)
+             || !(dStationNumber >= clothoidLineIncoming.clothoidParams[0].dProfileNumber))
             {
                 return false;
             }
 
             // A halving search for i with start[i] <= station <= start[i+1]. The step falls to 1
-            // and stays there. If the index walks out of range the loop ends and true is still
-            // returned, with that index out of range.
-            iNumberToUse = GetHalf(clothoidLineIncoming.clothoidParams.Length);
+            // and stays there. The index is kept between 0 and the last element's start, so the
+            // loop ends at that pair.
+            iNumberToUse = Math.Min(GetHalf(clothoidLineIncoming.clothoidParams.Length), clothoidLineIncoming.clothoidParams.Length - 2);
             int iStepLength = iNumberToUse;
             while ((iNumberToUse >= 0) && (iNumberToUse < clothoidLineIncoming.clothoidParams.Length - 1))
             {
@@ -777,11 +777,11 @@ namespace TorlaLin.Mathematics
                     iStepLength = GetHalf(iStepLength);
                     if (clothoidLineIncoming.clothoidParams[iNumberToUse + 1].dProfileNumber < dStationNumber)
                     {
-                        iNumberToUse = iNumberToUse + iStepLength;
+                        iNumberToUse = Math.Min(iNumberToUse + iStepLength, clothoidLineIncoming.clothoidParams.Length - 2);
                     }
                     else
                     {
-                        iNumberToUse = iNumberToUse - iStepLength;
+                        iNumberToUse = Math.Max(iNumberToUse - iStepLength, 0);
                     }
                 }
 
@@ -797,14 +797,14 @@ namespace TorlaLin.Mathematics
         /// <returns></returns>
         public static bool GetRightNumberFromArray(VerticalParams[] vertParamsIncoming, double dStationNumber, ref int iNumberToUse)
         {
-            //Out of bounds
-            if ((dStationNumber > vertParamsIncoming[vertParamsIncoming.Length - 1].dProfileNumber)
-             || (dStationNumber < vertParamsIncoming[0].dProfileNumber))
+            //Out of bounds, or no number (NaN), which the halving search would never find
+            if (!(dStationNumber <= vertParamsIncoming[vertParamsIncoming.Length - 1].dProfileNumber)
+             || !(dStationNumber >= vertParamsIncoming[0].dProfileNumber))
             {
                 return false;
             }
 
-            iNumberToUse = GetHalf(vertParamsIncoming.Length);
+            iNumberToUse = Math.Min(GetHalf(vertParamsIncoming.Length), vertParamsIncoming.Length - 2);
             int iStepLength = iNumberToUse;
             while ((iNumberToUse >= 0) && (iNumberToUse < vertParamsIncoming.Length - 1))
             {
@@ -818,11 +818,11 @@ namespace TorlaLin.Mathematics
                     iStepLength = GetHalf(iStepLength);
                     if (vertParamsIncoming[iNumberToUse + 1].dProfileNumber < dStationNumber)
                     {
-                        iNumberToUse = iNumberToUse + iStepLength;
+                        iNumberToUse = Math.Min(iNumberToUse + iStepLength, vertParamsIncoming.Length - 2);
                     }
                     else
                     {
-                        iNumberToUse = iNumberToUse - iStepLength;
+                        iNumberToUse = Math.Max(iNumberToUse - iStepLength, 0);
                     }
                 }
 
