@@ -559,7 +559,7 @@ namespace TorlaLin.Text
 
                     case AvailableLanguages.Norwegian:
 
-                        return "Breddegrad origo";
+                        return "Lengdegrad origo";
 
                     case AvailableLanguages.Dutch:
 
@@ -574,7 +574,7 @@ namespace TorlaLin.Text
 
                     case AvailableLanguages.Swedish:
 
-                        return "Breddgrad origo";
+                        return "Längdgrad origo";
 
                     default:
 
@@ -635,7 +635,7 @@ namespace TorlaLin.Text
 
                     case AvailableLanguages.Norwegian:
 
-                        return "Lengdegrad origo";
+                        return "Breddegrad origo";
 
                     case AvailableLanguages.Dutch:
 
@@ -650,7 +650,7 @@ namespace TorlaLin.Text
 
                     case AvailableLanguages.Swedish:
 
-                        return "Längdgrad origo";
+                        return "Breddgrad origo";
 
                     default:
 

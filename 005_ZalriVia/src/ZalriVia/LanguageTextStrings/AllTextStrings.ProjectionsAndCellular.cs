@@ -127,8 +127,8 @@ namespace ZalriVia.LanguageTextStrings
         /// Projection_EastOrigin and Projection_DoubleStereoGraphic.
         /// </summary>
         internal string Projection_NorthOrigin    
-        { get { switch (enumAvailableLanguages) { case AvailableLanguages.Swedish: return "Längdgrad origo"; 
-                                                  case AvailableLanguages.Norwegian: return "Lengdegrad origo"; 
+        { get { switch (enumAvailableLanguages) { case AvailableLanguages.Swedish: return "Breddgrad origo"; 
+                                                  case AvailableLanguages.Norwegian: return "Breddegrad origo"; 
                                                   case AvailableLanguages.Danish: return "Latitude of origin"; 
                                                   case AvailableLanguages.Deutsch: return "Ursprungsbreite"; 
                                                   case AvailableLanguages.Dutch: return "Breedtegraad van herkomst"; 
@@ -136,14 +136,9 @@ namespace ZalriVia.LanguageTextStrings
                                                   default: return "Latitude of origin"; } }
         }
         
-        /// <summary>
-        /// The labels are keyed by the property, not by the text, so the Swedish and Norwegian
-        /// strings here stay paired with this property even though they read like those of
-        /// Projection_NorthOrigin.
-        /// </summary>
         internal string Projection_EastOrigin     
-        { get { switch (enumAvailableLanguages) { case AvailableLanguages.Swedish: return "Breddgrad origo"; 
-                                                  case AvailableLanguages.Norwegian: return "Breddegrad origo"; 
+        { get { switch (enumAvailableLanguages) { case AvailableLanguages.Swedish: return "Längdgrad origo"; 
+                                                  case AvailableLanguages.Norwegian: return "Lengdegrad origo"; 
                                                   case AvailableLanguages.Danish: return "Longitude of origin"; 
                                                   case AvailableLanguages.Deutsch: return "Ursprungshöhe"; 
                                                   case AvailableLanguages.Dutch: return "Lengtegraad van herkomst"; 
