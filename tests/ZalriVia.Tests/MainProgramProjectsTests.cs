@@ -559,6 +559,30 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// Delete asked from a project's documentation list: Yes takes the documentation off the
+        /// project's list, closes the question and goes back to that list.
+        /// </summary>
+        [Fact]
+        public void TheDeleteQuestionOfAProjectsDocumentationListGoesBackToIt()
+        {
+            using (var menu = MainMenu())
+            {
+                var io = menu.zalriViaProjectSettingsIO;
+                io.CreateNewProject("Road", DiggingModes_ZalriViaGPS.LandXML_LineAndPoints, new dVector3(), menu, true, SourceOfProjectFile.USBPen, 0L, DateTime.Now);
+                io.CreateNewDocumentation("Road", "Kerb", menu);
+                var list = new TorlaLin.Forms.Digging.Documentation.DocumenationsForm(menu, "Road", null);
+                list.GetType().GetMethod("DeleteButton_Pressed", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { list, EventArgs.Empty });
+                var question = Application.OpenForms.OfType<TorlaLin.Forms.Digging.Documentation.DeleteDocumenationYesNoForm>().Single();
+                MainProgramWindow.Press(question, "YesButton");
+
+                Assert.Empty(io.ReadAllDocumentationNames("Road"));
+                Assert.True(question.IsDisposed);
+                Assert.Single(Application.OpenForms.OfType<TorlaLin.Forms.Digging.Documentation.DocumenationsForm>());
+                CloseScreensBut(menu);
+            }
+        }
+
+        /// <summary>
         /// Use on the layer list of a string-line project that has no layers (the list shows its
         /// no-layers text) chooses nothing: the current layer stays as it was.
         /// </summary>

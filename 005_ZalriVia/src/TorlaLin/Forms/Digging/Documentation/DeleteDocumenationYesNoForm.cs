@@ -1,4 +1,5 @@
 using ZalriVia;
+using ZalriVia.Forms;
 using TorlaLin.Controls;
 using TorlaLin.Forms.MainMenu;
 using TorlaLin.Forms.Settings.Hardware;
@@ -16,10 +17,11 @@ namespace TorlaLin.Forms.Digging.Documentation
 	/// </summary>
 	public class DeleteDocumenationYesNoForm : ZalriViaForm
 	{
-		public DeleteDocumenationYesNoForm(MainMenuForm mainMenuFormIncoming, string sProjectNameIncoming, string sDocumentationIncoming, ZalriViaProjectsValues.ToReturnTo toReturnToIncoming)
+		public DeleteDocumenationYesNoForm(MainMenuForm mainMenuFormIncoming, string sProjectNameIncoming, string sDocumentationIncoming, ZalriViaProjectsValues.ToReturnTo toReturnToIncoming, DiggingFormBase dummyGPSDigIncoming)
 		{
 			this.InitializeComponent();
 			this.toReturnTo = toReturnToIncoming;
+			this.dummyGPSDig = dummyGPSDigIncoming;
 			this.mainMenuForm = mainMenuFormIncoming;
 			this.sDocumentation = sDocumentationIncoming;
 			this.sProjectName = sProjectNameIncoming;
@@ -46,13 +48,17 @@ namespace TorlaLin.Forms.Digging.Documentation
 
 		private void GoToProjectsForm()
 		{
-			// Navigation and closing happen only for ProjectsFormSetupMenu. With any other value
-			// this page stays open after Yes or No.
+			// ProjectsFormSetupMenu goes back to the list of all documentations; every other value
+			// goes back to the project's documentation list.
 			if (this.toReturnTo == ZalriViaProjectsValues.ToReturnTo.ProjectsFormSetupMenu)
 			{
 				new AllDocumenationsForm(this.mainMenuForm){Visible = true}.Activate();
-				this.DisposeAndClose();
 			}
+			else
+			{
+				new DocumenationsForm(this.mainMenuForm, this.sProjectName, this.dummyGPSDig){Visible = true}.Activate();
+			}
+			this.DisposeAndClose();
 		}
 
 		/// <summary>
@@ -118,6 +124,8 @@ namespace TorlaLin.Forms.Digging.Documentation
 		private string sDocumentation;
 
 		private string sProjectName;
+
+		private DiggingFormBase dummyGPSDig;
 
 		private IContainer components;
 

@@ -91,7 +91,7 @@ namespace TorlaLin.Forms.Digging.Documentation
 
 		private void DeleteButton_Pressed(object sender, EventArgs e)
 		{
-			new DeleteDocumenationYesNoForm(this.mainMenuForm, this.sProjectName, this.listBox.ItemName(this.listBox.SelectedIndex), ZalriViaProjectsValues.ToReturnTo.EnterProject){Visible = true}.Activate();
+			new DeleteDocumenationYesNoForm(this.mainMenuForm, this.sProjectName, this.listBox.ItemName(this.listBox.SelectedIndex), ZalriViaProjectsValues.ToReturnTo.EnterProject, this.dummyGPSDig){Visible = true}.Activate();
 			this.DisposeAndClose();
 		}
 

@@ -168,7 +168,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
 
             // The list index lines up with sProjectNameBelongingToDocFile because both were filled
             // in the same sorted order.
-            new DeleteDocumenationYesNoForm(mainMenuForm, sProjectNameBelongingToDocFile[listBox.SelectedIndex], listBox.ItemName(listBox.SelectedIndex), ZalriViaProjectsValues.ToReturnTo.ProjectsFormSetupMenu) { Visible = true }.Activate();
+            new DeleteDocumenationYesNoForm(mainMenuForm, sProjectNameBelongingToDocFile[listBox.SelectedIndex], listBox.ItemName(listBox.SelectedIndex), ZalriViaProjectsValues.ToReturnTo.ProjectsFormSetupMenu, null) { Visible = true }.Activate();
 
 
             DisposeAndClose();

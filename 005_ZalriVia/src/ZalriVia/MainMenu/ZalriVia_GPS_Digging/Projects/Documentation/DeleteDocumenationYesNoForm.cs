@@ -17,6 +17,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
         PictureBoxButton NoButton;
         String sDocumentation;
         String sProjectName;
+        ZalriVia_DiggingForm dummyGPSDig;
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -40,10 +41,11 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
             this.ResumeLayout(false);
 
         }
-        internal DeleteDocumenationYesNoForm(MainMenuForm mainMenuFormIncoming, String sProjectNameIncoming, String sDocumentationIncoming, ZalriViaProjectsValues.ToReturnTo toReturnToIncoming)
+        internal DeleteDocumenationYesNoForm(MainMenuForm mainMenuFormIncoming, String sProjectNameIncoming, String sDocumentationIncoming, ZalriViaProjectsValues.ToReturnTo toReturnToIncoming, ZalriVia_DiggingForm dummyGPSDigIncoming)
         {
             InitializeComponent();
             this.toReturnTo = toReturnToIncoming;
+            this.dummyGPSDig = dummyGPSDigIncoming;
             this.mainMenuForm = mainMenuFormIncoming;
             this.sDocumentation = sDocumentationIncoming;
             this.sProjectName = sProjectNameIncoming;
@@ -68,12 +70,16 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
         }
         private void GoToProjectsForm()
         {
-            // Only ProjectsFormSetupMenu is handled. For any other toReturnTo, nothing opens and
-            // this form stays open. After Yes, the documentation is already deleted in that case.
+            // ProjectsFormSetupMenu goes back to the list of all documentations; every other
+            // toReturnTo goes back to the project's documentation list.
             switch(this.toReturnTo)
             {
                 case ZalriViaProjectsValues.ToReturnTo.ProjectsFormSetupMenu:
                     new ZalriVia.MainMenu.Settings.AllDocumenationsForm(this.mainMenuForm) { Visible = true }.Activate();
+                    this.DisposeAndClose();
+                    break;
+                default:
+                    new DocumenationsForm(this.mainMenuForm, this.sProjectName, this.dummyGPSDig) { Visible = true }.Activate();
                     this.DisposeAndClose();
                     break;
             }

@@ -128,7 +128,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.Documentation
             DeleteDocumenationYesNoForm frmDeleteDocumentationsForm =
                 new DeleteDocumenationYesNoForm(this.mainMenuForm, this.sProjectName,
                 this.listBox.ItemName(this.listBox.SelectedIndex),
-                ZalriViaProjectsValues.ToReturnTo.EnterProject);
+                ZalriViaProjectsValues.ToReturnTo.EnterProject, dummyGPSDig);
             frmDeleteDocumentationsForm.Visible = true;
             frmDeleteDocumentationsForm.Activate();
             this.DisposeAndClose();
