@@ -854,7 +854,7 @@ namespace ZalriVia.ReadWriteClasses
                         storeDocumentationMaps[i] = allDocumentationMaps[i];
                 }
 
-                operationSuccessful = GetProjectFileNameAndIDnumber(sProjectNameIncoming, ref filenameStorage);
+                operationSuccessful = GetProjectFileNameAndIDnumberXMLMapInfo(sProjectNameIncoming, ref filenameStorage);
                 if (operationSuccessful == true)
                 {
                     StoreSingleSetting(sAllDocumentationNames, storeDocumentationMaps, filenameStorage, ref operationSuccessful);
