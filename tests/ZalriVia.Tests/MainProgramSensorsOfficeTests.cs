@@ -150,6 +150,28 @@ namespace ZalriVia.Tests
             }
         }
 
+        /// <summary>Retry on the screen that looks for the sensors without contact asks the chain to look again.</summary>
+        [Fact]
+        public void RetryOnTheDiagnosisScreenLooksForTheSensorsAgain()
+        {
+            using (var window = MakeMainWindow())
+            {
+                var supervisor = SerialPortSupervisor.CreateForMainMenu(window, "");
+                // the worker thread's report of sensor one
+                supervisor.GetReadProgressArgs(null, new TorlaLin.Sensor.WorkerThreadReadProgress(1, 0, 0, 0, 0, 0, 0, 0, 4f, 0, 0));
+                var screen = new TorlaLin.Forms.Sensor.DiagnosingWhichSensorNotResponding(window);
+                try
+                {
+                    MainProgramWindow.Press(screen, "RetryButton");
+                    Assert.True(supervisor.workerThreadReadProgress_SensorOne.IdentifyNonRespondingSensors);
+                }
+                finally
+                {
+                    screen.DisposeAndClose();
+                }
+            }
+        }
+
         [Fact]
         public void WithNoOfficeServerTheSyncFailsCleanlyAndTheOfficeIsLeftAlone()
         {

@@ -618,7 +618,7 @@ namespace TorlaLin.Forms.Sensor
             }
             iSensorToShow = 0;
             bFinishedDiagnosing = false;
-            mainMenuForm.serialPortSupervisor.StopIdentifyNonRespondingSensors();
+            mainMenuForm.serialPortSupervisor.StartIdentifyNonRespondingSensors();
             // Resumes the hourglass animation and the row reveal.
             windowsFormsTimer.Enabled = true;
         }

@@ -854,9 +854,8 @@ namespace ZalriVia.Sensor.ExceptionForm
             }
             iSensorToShow = 0;
             bFinishedDiagnosing = false;
-            // Only calls Stop on the supervisor; whatever starts the new check happens inside the
-            // supervisor.
-            mainMenuForm.serialPortSupervisor.StopIdentifyNonRespondingSensors();
+            // The supervisor runs the check again; its results arrive through NewSensorChecked.
+            mainMenuForm.serialPortSupervisor.StartIdentifyNonRespondingSensors();
             windowsFormsTimer.Enabled = true;
 
         }
