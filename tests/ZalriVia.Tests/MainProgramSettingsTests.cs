@@ -267,6 +267,28 @@ namespace ZalriVia.Tests
             }
         }
 
+        // Next on the articulated arm's length step of the wizard keeps the length in the wizard's store and
+        // goes on to the control arm step.
+        [Fact]
+        public void TheMachineWizardKeepsTheArticulatedArmLengthAndGoesOn()
+        {
+            MainMenuForm window = MakeMainWindow("");
+            try
+            {
+                var store = new NewMachineWizard_TemporaryStore { MachineName = "Volvo EC220", MachineHasArticArm = true };
+                var page = new NewMachineWizard_Step4b_TypeArticArmLengthForm(window, store, null) { Visible = true };
+                Press(Field(page, "calculator"), "OneButton");
+                Press(page, "NextButton");
+
+                Assert.Equal(1f, ZalriVia_ConvertClass.ToSingle(store.ArticArmLength), 3);
+                Assert.IsType<NewMachineWizard_Step5_TypeCtrlLengthForm>(Application.OpenForms.Cast<Form>().Last());
+            }
+            finally
+            {
+                CloseAll(window);
+            }
+        }
+
         [Theory]
         [InlineData("DITCH 2000", true)]
         [InlineData("Ditch 1500", false)]

@@ -429,8 +429,27 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 						ZalriVia.UseFulDisposeMethods.CloseAndDispose(this);
 						break;
 					}
-					// Constructors 1 and 4, and any unlisted value, only close this form here.
+					// On the wizard paths the value goes into the temporary store, as on the other
+					// steps, and the control arm step for a machine with an articulated arm follows.
+					// That step closes itself at once when the bucket sensor sits on the bucket.
 					case NewMachineWizard_Step4b_TypeArticArmLengthForm.enumClassCreatedBy.Constructor1_Default:
+					case NewMachineWizard_Step4b_TypeArticArmLengthForm.enumClassCreatedBy.Constructor4_AccessedFromDiggingWarningsForm_EntireMachineMissing:
+					{
+						this.newMachineWizard_TemporaryStore.ArticArmLength = this.calculator.Text;
+						NewMachineWizard_Step5_TypeCtrlLengthForm nextForm = this.ClassCreatedBy == NewMachineWizard_Step4b_TypeArticArmLengthForm.enumClassCreatedBy.Constructor1_Default
+							? new NewMachineWizard_Step5_TypeCtrlLengthForm(this.mainMenuForm, this.newMachineWizard_TemporaryStore, true)
+							: new NewMachineWizard_Step5_TypeCtrlLengthForm(this.mainMenuForm, this.newMachineWizard_TemporaryStore, true, this.sDiggingWindowToEnter);
+						try
+						{
+							nextForm.Visible = true;
+							nextForm.Activate();
+						}
+						catch (ObjectDisposedException)
+						{
+						}
+						ZalriVia.UseFulDisposeMethods.CloseAndDispose(this);
+						break;
+					}
 					default:
 					{
 						ZalriVia.UseFulDisposeMethods.CloseAndDispose(this);

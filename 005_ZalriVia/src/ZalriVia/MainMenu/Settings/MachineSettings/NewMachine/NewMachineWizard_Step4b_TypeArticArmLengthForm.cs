@@ -417,8 +417,25 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
                         UseFulDisposeMethods.CloseAndDispose(this);
                         break;
 
-                    // In wizard mode and in the entire-machine-missing mode, Next only closes this
-                    // step. No value is written to the draft here.
+                    // In wizard mode and in the entire-machine-missing mode, the value goes into the
+                    // draft and the control arm step for a machine with an articulated arm follows.
+                    // That step closes itself at once when the bucket sensor sits on the bucket.
+                    case enumClassCreatedBy.Constructor1_Default:
+                    case enumClassCreatedBy.Constructor4_AccessedFromDiggingWarningsForm_EntireMachineMissing:
+                        newMachineWizard_TemporaryStore.ArticArmLength = calculator.Text;
+                        NewMachineWizard_Step5_TypeCtrlLengthForm nextForm = ClassCreatedBy == enumClassCreatedBy.Constructor1_Default
+                            ? new NewMachineWizard_Step5_TypeCtrlLengthForm(mainMenuForm, newMachineWizard_TemporaryStore, true)
+                            : new NewMachineWizard_Step5_TypeCtrlLengthForm(mainMenuForm, newMachineWizard_TemporaryStore, true, sDiggingWindowToEnter);
+                        try
+                        {
+                            nextForm.Visible = true;
+                            nextForm.Activate();
+                        }
+                        catch (ObjectDisposedException) { }
+
+                        UseFulDisposeMethods.CloseAndDispose(this);
+                        break;
+
                     default:
                         UseFulDisposeMethods.CloseAndDispose(this);
                         break;
