@@ -468,6 +468,11 @@ namespace ZalriVia.Tests
 
             Assert.Equal(up, (float)Field(drawing, "fMeasureModeHeightDiff"), 2);
             Assert.Equal(forward, (float)Field(drawing, "fMeasureModeLengthDiff"), 2);
+            // The slope's angle is written on its row of the banner (the title was written twice instead).
+            var side = (Bitmap)Field(drawing, "SideWiewBitmap");
+            Rectangle angleRow = Rectangle.Round((RectangleF)Field(drawing, "RectangleAnglePosTestExcavatorMode"));
+            int written = ((SolidBrush)Field(Field(drawing, "solidBrushDrawImageClass"), "TargetToleranceBrush")).Color.ToArgb();
+            Assert.Contains(Enumerable.Range(angleRow.X, 200).SelectMany(x => Enumerable.Range(angleRow.Y, 30), (x, y) => side.GetPixel(x, y).ToArgb()), written.Equals);
 
             // The operator agrees through the eight steps left: the machine is stored as verified
             // and the verification menu it came from opens again.

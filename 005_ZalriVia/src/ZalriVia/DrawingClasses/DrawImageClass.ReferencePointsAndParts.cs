@@ -94,11 +94,14 @@ namespace ZalriVia.DrawingClasses
             // again without re-formatting, the label would be added twice.
             sMeasureModeHeightDiff = mainMenuForm.allTextStrings.Digging_Height + ": " + sMeasureModeHeightDiff + sShortForMeter;
             sMeasureModeLengthDiff = mainMenuForm.allTextStrings.Digging_Length + ": " + sMeasureModeLengthDiff + sShortForMeter;
+            sMeasuredPercent = mainMenuForm.allTextStrings.Digging_PercentWord + ": " + sMeasuredPercent + TorlaLin.Text.AllTextStrings_NotNeedingTranslation.Digging_Percent;
+            sMeasuredAngle = mainMenuForm.allTextStrings.Digging_AngleWord + ": " + sMeasuredAngle + sShortForAngle;
             // Down to shows results
             SideviewGraphics.DrawString(sMeasureModeHeightDiff, font_s22_SA, solidBrushDrawImageClass.BelowTargetExcavatorBrush, RectangleHeightPosTestExcavatorMode);
             SideviewGraphics.DrawString(sMeasureModeLengthDiff, font_s22_SA, solidBrushDrawImageClass.OnTargetExcavatorBrush, RectangleLengthPosTestExcavatorMode);
 
-            SideviewGraphics.DrawString(sTestExcavatorString, font_s22_SA, solidBrushDrawImageClass.OnTargetExcavatorBrush, TestExcavatorRectangleF);
+            SideviewGraphics.DrawString(sMeasuredPercent, font_s22_SA, solidBrushDrawImageClass.TargetToleranceBrush, RectanglePercentPosTestExcavatorMode);
+            SideviewGraphics.DrawString(sMeasuredAngle, font_s22_SA, solidBrushDrawImageClass.TargetToleranceBrush, RectangleAnglePosTestExcavatorMode);
             SideviewGraphics.DrawString(sTestExcavatorString, font_s22_SA, solidBrushDrawImageClass.OnTargetExcavatorBrush, TestExcavatorRectangleF);
             SideviewGraphics.DrawString(mainMenuForm.gmc.getStringsMethods.GetModeCurrentMachine(mainMenuForm), font_s10_SA, solidBrushDrawImageClass.OnTargetExcavatorBrush, mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromSide, mainMenuForm.graphicParameters.FormTrackingLabelDistanceFromTop);
             // The label's x position is measured from the right screen edge. It is the screen
