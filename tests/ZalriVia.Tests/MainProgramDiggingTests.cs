@@ -914,6 +914,84 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// The side view of the 2D digging window (the 1D/2D mode is behind the licence: the test sets it),
+        /// for a digging mode whose settings stand as the wizard leaves them (slopes of 100 %, 1 m deep),
+        /// referenced with the bucket where arm 30 and the heading put it.
+        /// </summary>
+        private DrawImageClass TwoDDrawing(string mode, string settingsSet, bool bucketView, float heading)
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            ExcavatorSettingsIO ex = menu.ex;
+            ex.DigSet_StoreStringValue(ex.ReturnPath_SharedDiggingSettings(0, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), false, mode);
+            ex.DigSet_StoreBoolValue(ex.ReturnPath_SharedDiggingSettings(16, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), bucketView, true);
+            ex.DigSet_StoreBoolValue(settingsSet, true, true);
+            SetAngles(0, 30, 0, heading);
+            menu.SelectedMode = GNSSMode.Excavator2D;
+            var drawing = new DrawImageClass(menu.ComputerScreenResolution.Size, menu, enumReferenceMode.RefBucket);
+            drawing.SetReferencePointBucket();
+            return drawing;
+        }
+
+        /// <summary>
+        /// Canal digging in the 2D window, just referenced: the reference line above the canal's outline
+        /// ends with the outline at the screen's right edge (its last piece ran on down to the screen's
+        /// bottom-right corner).
+        /// </summary>
+        [Fact]
+        public void TheCanalsReferenceLineEndsWithItsOutline()
+        {
+            ExcavatorSettingsIO ex = menu.ex;
+            DrawImageClass drawing = TwoDDrawing(ex.DiggingModeCanalDigging, ex.ReturnPath_CanalDigging(6, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), false, 0);
+            Bitmap screen = drawing.ReturnScreenBitmap();
+            int reference = ((Pen)Field(Field(drawing, "pensDrawImageClass"), "ReferenceLevelPen")).Color.ToArgb();
+            int end = ((Point[])Field(drawing, "CanalGroundUnderTargetLine"))[7].Y - (int)Field(drawing, "iHalfOfDiggingTolerance") + 1 - (int)Field(drawing, "iDiggingDepthToReferenceLevel");
+            Assert.Equal(reference, screen.GetPixel(screen.Width - 1, end).ToArgb());
+            Assert.NotEqual(reference, screen.GetPixel(screen.Width - 1, (end + screen.Height) / 2).ToArgb());
+        }
+
+        /// <summary>
+        /// The warning window of the digging window over the side view of the plain machine, the bucket
+        /// pulled in under the machine (boom -75, arm -90): the bucket shows over the machine's ground (the
+        /// ground was painted over it, for this machine type only).
+        /// </summary>
+        [Fact]
+        public void TheWarningWindowShowsTheBucketUnderTheMachine()
+        {
+            ExcavatorSettingsIO ex = menu.ex;
+            DrawImageClass drawing = TwoDDrawing(ex.DiggingModeCanalDigging, ex.ReturnPath_CanalDigging(6, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), false, 0);
+            SetAngles(-75, -90, 0, 0);
+            drawing.ReturnScreenBitmap();
+            drawing.DrawWarningWindow("");
+
+            Point[] bucket = drawing.updateExcavator.ReturnUpdatedBucketArrays();
+            var middle = new Point((int)bucket.Average(p => p.X), (int)bucket.Average(p => p.Y));
+            Assert.True(Bounds(drawing.updateExcavator.ReturnUpdatedMachineGroundArrays()).Contains(middle));
+            Assert.Equal(((SolidBrush)Field(Field(drawing, "solidBrushDrawImageClass"), "BucketBrush")).Color.ToArgb(),
+                ((Bitmap)Field(drawing, "SideWiewBitmap")).GetPixel(middle.X, middle.Y).ToArgb());
+        }
+
+        /// <summary>
+        /// Profile digging in the 2D window, referenced with the tip at the foot of the slope (the profile's
+        /// floor): the arm pulled in from 30 to 20 puts the tip on the slope, to -30 on the flat start before
+        /// it. The grade figure is the slope's steepness on the slope and 0 on the flat start (the two were
+        /// swapped), in the side view (heading 0: 100 %) as in the bucket view, which shows the slope across
+        /// the bucket (heading 60: sin 60 = 86.6 %, with the bucket view's sign).
+        /// </summary>
+        [Theory]
+        [InlineData(false, 0, 20, "100.0%")]
+        [InlineData(false, 0, -30, "0.0%")]
+        [InlineData(true, 60, 20, "-86.6%")]
+        [InlineData(true, 60, -30, "0.0%")]
+        public void TheProfilesGradeFigureIsItsSlopeOnTheSlopeOnly(bool bucketView, float heading, float arm, string grade)
+        {
+            ExcavatorSettingsIO ex = menu.ex;
+            DrawImageClass drawing = TwoDDrawing(ex.DiggingModeProfileDigging, ex.ReturnPath_ProfileDigging(6, out ex.sStringThatHasNoUse, out ex.bLengthMeasurement), bucketView, heading);
+            SetAngles(0, arm, 0, heading);
+            drawing.ReturnScreenBitmap();
+            Assert.Equal(grade, Field(drawing, "sGroundGain"));
+        }
+
+        /// <summary>
         /// The wizard's grade step for a single grade: the grade typed on its screen (percent) is stored
         /// on Next with the digging height of the screen before and the digging mode, where the 2D digging
         /// window reads its slope along the boom and its depth below the reference (the GNSS demo takes a

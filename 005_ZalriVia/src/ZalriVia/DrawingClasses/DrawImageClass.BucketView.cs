@@ -1487,7 +1487,7 @@ namespace ZalriVia.DrawingClasses
                             } 
                             
                             // The reference line follows every ground outline segment from point 1
-                            // to point 8 that lies on the band. Each one is raised by half a band
+                            // to point 7 that lies on the band. Each one is raised by half a band
                             // and by the reference depth in pixels. The shown-count is advanced
                             // here, so the line disappears once the limit is reached.
                             if (iNumberOfTimesReferenceLevelShown < iNumberOfTimesToShowReferenceLevel)
@@ -1498,7 +1498,6 @@ namespace ZalriVia.DrawingClasses
                                 BucketViewGraphics.DrawLine(pensDrawImageClass.ReferenceLevelPen, CanalGroundUnderTargetLine[4].X, CanalGroundUnderTargetLine[4].Y - iHalfOfDiggingToleranceBucketView + 1 - iDiggingDepthToReferenceLevelBucketView, CanalGroundUnderTargetLine[5].X, CanalGroundUnderTargetLine[5].Y - iHalfOfDiggingToleranceBucketView + 1 - iDiggingDepthToReferenceLevelBucketView);
                                 BucketViewGraphics.DrawLine(pensDrawImageClass.ReferenceLevelPen, CanalGroundUnderTargetLine[5].X, CanalGroundUnderTargetLine[5].Y - iHalfOfDiggingToleranceBucketView + 1 - iDiggingDepthToReferenceLevelBucketView, CanalGroundUnderTargetLine[6].X, CanalGroundUnderTargetLine[6].Y - iHalfOfDiggingToleranceBucketView + 1 - iDiggingDepthToReferenceLevelBucketView);
                                 BucketViewGraphics.DrawLine(pensDrawImageClass.ReferenceLevelPen, CanalGroundUnderTargetLine[6].X, CanalGroundUnderTargetLine[6].Y - iHalfOfDiggingToleranceBucketView + 1 - iDiggingDepthToReferenceLevelBucketView, CanalGroundUnderTargetLine[7].X, CanalGroundUnderTargetLine[7].Y - iHalfOfDiggingToleranceBucketView + 1 - iDiggingDepthToReferenceLevelBucketView);
-                                BucketViewGraphics.DrawLine(pensDrawImageClass.ReferenceLevelPen, CanalGroundUnderTargetLine[7].X, CanalGroundUnderTargetLine[7].Y - iHalfOfDiggingToleranceBucketView + 1 - iDiggingDepthToReferenceLevelBucketView, CanalGroundUnderTargetLine[8].X, CanalGroundUnderTargetLine[8].Y - iHalfOfDiggingToleranceBucketView + 1 - iDiggingDepthToReferenceLevelBucketView);
 
                                 iNumberOfTimesReferenceLevelShown++;
                             }
@@ -1776,13 +1775,13 @@ namespace ZalriVia.DrawingClasses
                         case Possible_Projects_OneDTwoD.ProfileDigging:
                             switch (updateExcavator.partOfProfileEnum)
                             {
-                                case PartOfProfile.FlatStartSurface:
-                                    // On the profile's flat start, the profile steepness is
-                                    // passed. On the steep and end parts, 0 is passed.
+                                case PartOfProfile.SteepSurface:
+                                    // On the profile's steep part, the profile steepness is
+                                    // passed. On the flat start and end parts, 0 is passed.
                                     DrawPercentGroundBucketView(fProfileSteepnes);
                                 break;
 
-                                case PartOfProfile.SteepSurface:
+                                case PartOfProfile.FlatStartSurface:
                                 case PartOfProfile.FlatEndsurface:
                                     DrawPercentGroundBucketView(0);
                                 break;

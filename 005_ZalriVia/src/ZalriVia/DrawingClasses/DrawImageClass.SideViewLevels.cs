@@ -838,14 +838,14 @@ namespace ZalriVia.DrawingClasses
 
                                 iNumberOfTimesReferenceLevelShown++;
                             }
-                            // The slope readout is steepness on the first flat part and zero on
-                            // the steep and end parts.
+                            // The slope readout is steepness on the steep part and zero on
+                            // the flat start and end parts.
                             switch (updateExcavator.partOfProfileEnum)
                             {
-                                case ZalriVia.DrawingClasses.PartOfProfile.FlatStartSurface:
+                                case ZalriVia.DrawingClasses.PartOfProfile.SteepSurface:
                                     DrawPercentGround(fProfileSteepnes);
                                     break;
-                                case ZalriVia.DrawingClasses.PartOfProfile.SteepSurface:
+                                case ZalriVia.DrawingClasses.PartOfProfile.FlatStartSurface:
                                 case ZalriVia.DrawingClasses.PartOfProfile.FlatEndsurface:
                                     DrawPercentGround(0);  //Because DrawPointTargetLine-method then can draw with a zero-degree tilt.
                                     break;
@@ -1834,7 +1834,7 @@ namespace ZalriVia.DrawingClasses
                                 }
                             }
 
-                            // The reference polyline follows ground points 1–8, shifted like the
+                            // The reference polyline follows ground points 1–7, shifted like the
                             // profile reference line.
                             if (iNumberOfTimesReferenceLevelShown < iNumberOfTimesToShowReferenceLevel)
                             {
@@ -1874,11 +1874,6 @@ namespace ZalriVia.DrawingClasses
                                   CanalGroundUnderTargetLine[7].X,
                                   CanalGroundUnderTargetLine[7].Y - iHalfOfDiggingTolerance + 1 - iDiggingDepthToReferenceLevel);
 
-                                SideviewGraphics.DrawLine(pensDrawImageClass.ReferenceLevelPen,
-                                   CanalGroundUnderTargetLine[7].X,
-                                   CanalGroundUnderTargetLine[7].Y - iHalfOfDiggingTolerance + 1 - iDiggingDepthToReferenceLevel,
-                                  CanalGroundUnderTargetLine[8].X,
-                                  CanalGroundUnderTargetLine[8].Y - iHalfOfDiggingTolerance + 1 - iDiggingDepthToReferenceLevel);
                                 iNumberOfTimesReferenceLevelShown++;
                             }
 

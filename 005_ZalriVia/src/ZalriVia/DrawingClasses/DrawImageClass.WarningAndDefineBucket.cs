@@ -136,10 +136,10 @@ namespace ZalriVia.DrawingClasses
 
             switch (currentExcavatorTypeEnum)
             {
-                // For the plain machine the ground is drawn after arm, boom, bucket and slew
-                // wheel, so it covers any part of them that reaches below it. The articulated
-                // types draw the ground first, so their whole linkage stays visible.
+                // Every machine type draws the ground first, so the whole linkage stays visible
+                // where it reaches below the ground line.
                 case CurrentExcavatorType.NormalExcavator:
+                    DrawGroundUnderMachine(updateExcavator.ReturnUpdatedMachineGroundArrays());
                     DrawPart(solidBrushDrawImageClass.ExcavatorBrush, pensDrawImageClass.InnerExcavatorPen,
                         pensDrawImageClass.MiddleExcavatorPen, pensDrawImageClass.OuterExcavatorPen,
                         updateExcavator.ReturnUpdatedArmArrays());
@@ -151,7 +151,6 @@ namespace ZalriVia.DrawingClasses
                         updateExcavator.ReturnUpdatedBucketArrays());
                     DrawPart(solidBrushDrawImageClass.ExcavatorBrush, pensDrawImageClass.InnerExcavatorPen, pensDrawImageClass.MiddleExcavatorPen, pensDrawImageClass.OuterExcavatorPen, updateExcavator.ReturnUpdatedSlewWheelArrays());
 
-                    DrawGroundUnderMachine(updateExcavator.ReturnUpdatedMachineGroundArrays());
                     DrawPart(solidBrushDrawImageClass.ExcavatorBrush, pensDrawImageClass.InnerExcavatorPen,
                         pensDrawImageClass.MiddleExcavatorPen, pensDrawImageClass.OuterExcavatorPen,
                         updateExcavator.ReturnUpdatedBodyArrays());
