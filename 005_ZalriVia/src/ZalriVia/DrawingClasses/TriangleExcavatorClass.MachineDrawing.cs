@@ -296,13 +296,13 @@ namespace ZalriVia.DrawingClasses
                     switch (drawImageClass.heightOfBucketEnum)
                     {
                         case HeightOfBucket.BelowTarget:
-                            graphicsIncoming.FillPolygon(drawImageClass.solidBrushDrawImageClass.OnTargetExcavatorBrush, ToHelpDraw);
+                            graphicsIncoming.FillPolygon(drawImageClass.solidBrushDrawImageClass.BelowTargetExcavatorBrush, ToHelpDraw);
                             break;
                         case HeightOfBucket.OnTarget:
-                            graphicsIncoming.FillPolygon(drawImageClass.solidBrushDrawImageClass.ExcavatorBrush, ToHelpDraw);
+                            graphicsIncoming.FillPolygon(drawImageClass.solidBrushDrawImageClass.OnTargetExcavatorBrush, ToHelpDraw);
                             break;
                         case HeightOfBucket.OverTarget:
-                            graphicsIncoming.FillPolygon(drawImageClass.solidBrushDrawImageClass.BelowTargetExcavatorBrush, ToHelpDraw);
+                            graphicsIncoming.FillPolygon(drawImageClass.solidBrushDrawImageClass.ExcavatorBrush, ToHelpDraw);
                             break;
                         // Any other height state leaves the highlight face unfilled.
                         default:

@@ -585,10 +585,6 @@ namespace ZalriVia.LanguageTextStrings
 					case AvailableLanguages.Norwegian:
 						return "Sett skuffa på punkt, trykk neste";
 					case AvailableLanguages.Swedish:
-					// The Deutsch label has no statement of its own, so it falls through and
-					// returns the same text as Swedish. Giving Deutsch its own text needs a
-					// separate return before the Swedish one.
-					case AvailableLanguages.Deutsch:
 						return "Placera skopskäret på punkten, tryck nästa";
 					case AvailableLanguages.Suomi:
 						return "Aseta kauhan pisteeseen ja paina seuraava";
@@ -610,6 +606,7 @@ namespace ZalriVia.LanguageTextStrings
 						return "Mettez le godet sur un point, appuyez sur suivant";
 					case AvailableLanguages.Korean:
 						return "버켓을 포인트에 위치하고 '다음'을 누르세요";
+					case AvailableLanguages.Deutsch:
 					case AvailableLanguages.English:
 					default:
 						return "Set bucket on point, push next";
