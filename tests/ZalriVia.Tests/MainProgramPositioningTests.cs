@@ -453,6 +453,20 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// Shift grid lines (longitude, latitude, X shift, Y shift) of two latitudes by two longitudes
+        /// give both grids: the X shifts and the Y shifts, row by row.
+        /// </summary>
+        [Fact]
+        public void ShiftGridLinesGiveBothTheXAndTheYGrid()
+        {
+            var x = ZalriVia.MainMenu.Settings.Hardware.GPS.Geoid.ReadGeoidClass.GetTwoGeoideHeightStructArrayFromStringArray(
+                new[] { "10 62 0.1 0.5", "10.5 62 0.2 0.6", "10 61.5 0.3 0.7", "10.5 61.5 0.4 0.8" }, out var y);
+
+            Assert.Equal(new[] { 0.1, 0.2, 0.3, 0.4 }, x.SelectMany(row => row).Select(node => node.dHeight));
+            Assert.Equal(new[] { 0.5, 0.6, 0.7, 0.8 }, y.SelectMany(row => row).Select(node => node.dHeight));
+        }
+
+        /// <summary>
         /// The projection's east origin (its longitude) and north origin (its latitude) are named so
         /// in Norwegian and Swedish, as in the other languages.
         /// </summary>

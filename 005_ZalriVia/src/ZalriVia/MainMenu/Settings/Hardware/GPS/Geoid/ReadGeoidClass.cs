@@ -127,9 +127,10 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.Geoid
 
         /// <summary>
         /// Both X and Y grids are filled with the same row layout, which is taken from the X
-        /// positions.
+        /// positions. The X grid is returned and the Y grid given out.
         /// </summary>
-        internal static dGeoideHeightGridStruct[][] GetTwoGeoideHeightStructArrayFromStringArray(string[] sIncoming)
+        internal static dGeoideHeightGridStruct[][] GetTwoGeoideHeightStructArrayFromStringArray(string[] sIncoming,
+                                                                                               out dGeoideHeightGridStruct[][] dGeoideHeightGridStructYOutgoing)
         {
             var dGeoideHeightGridStructXIncoming = new dGeoideHeightGridStruct[sIncoming.Length];
             var dGeoideHeightGridStructYIncoming = new dGeoideHeightGridStruct[sIncoming.Length];
@@ -146,7 +147,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.Geoid
             var iNumberOfRows = (int) Math.Round(dGeoideHeightGridStructXIncoming.Length/(double) iNumberInRows, 0);
             var dGeoideHeightGridStructXOutgoing =
                 new dGeoideHeightGridStruct[iNumberOfRows][];
-            var dGeoideHeightGridStructYOutgoing =
+            dGeoideHeightGridStructYOutgoing =
                 new dGeoideHeightGridStruct[iNumberOfRows][];
 
             for (int iRows = 0; iRows < iNumberOfRows; iRows++)
