@@ -131,6 +131,9 @@ namespace TorlaLin.Forms.Settings.Hardware.NavigationSetup
             // Settings are applied before polling, so the NTRIP status reflects the newly stored
             // setup.
             this.mainMenuForm.GnssController.SetSettingsGPS(false, true);
+            // StartWait disables the form once its wait has begun; stopping earlier would be undone.
+            while (Enabled)
+            { Thread.Sleep(100); }
             if (this.mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == CorrectionSignalSource.CPOS)
             {
                 for (int i = 0; i < 30; i++)

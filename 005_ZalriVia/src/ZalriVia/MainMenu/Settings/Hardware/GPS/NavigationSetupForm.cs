@@ -247,6 +247,9 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             if (mainMenuForm.gpsInformation.positionSystemStruct.GNSSBrand == GNSSBrand.ZalriVia_GNSS)
             {
                 mainMenuForm.GnssController.SetSettingsGPS(false, true);
+                // StartWait disables the form once its wait has begun; stopping earlier would be undone.
+                while (this.Enabled)
+                { System.Threading.Thread.Sleep(100); }
                 if (mainMenuForm.gpsInformation.positionSystemStruct.CorrectionSignalSource == CorrectionSignalSource.CPOS)
                 {
                     for (int i = 0; (!UsefulBoolMethods.NTRIPACCESSFINISHED(mainMenuForm.GnssController.rover.NtripClientStatus)) && (i < 30); i++)
@@ -445,8 +448,8 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
             {
                 if (bUSeButtonPressed || bFromSetupBase)
                 {
-                    // Queued before StartWait so the wait indicator is already up while the worker
-                    // polls. The worker ends it through StopWait.
+                    // Queued before StartWait, which blocks until the worker ends it through
+                    // StopWait; the worker stops only once the wait has begun.
                     System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(SetSettingsGPS));
                     StartWait(mainMenuForm.allTextStrings.GPS_GPSSetup);
                 }
