@@ -183,6 +183,11 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
                     }
                 case (1):
                     {
+                        if (posStruct.gpsBrand == GPSBrand.ZalriVia_GNSS)
+                        {
+                            NextForm = new CountryForm(mainMenuForm, listBox.SelectedIndex, true, windowComeFrom, posStruct);
+                            break;
+                        }
                         NextForm = new ComPortsUsedForm(mainMenuForm, windowComeFrom, listBox.SelectedIndex, posStruct);
                         break;
                     }
