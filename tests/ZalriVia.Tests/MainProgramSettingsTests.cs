@@ -700,6 +700,37 @@ namespace ZalriVia.Tests
             }
         }
 
+        /// <summary>
+        /// A machine with two rotation sensors: Save with a new turn mode for the second one stores it
+        /// in place of itself, and the first one stays stored.
+        /// </summary>
+        [Fact]
+        public void ANewTurnModeForTheSecondRotationSensorKeepsTheFirst()
+        {
+            MainMenuForm window = MakeMainWindow("");
+            var sensors = new[] { "A", "B" }.Select(serial => new USDigitalAbsoluteEncoderClass(window, RotationSensorClass.RotationSensorBrandEnum.USDigital, "Cutter head") { SerialNumber = serial }).ToArray();
+            try
+            {
+                foreach (var sensor in sensors)
+                    window.ex.AddNewRotationSensor(sensor, window, "Cat 320");
+                var screen = new TorlaLin.Forms.Sensor.ExternalSensors.RoationSensors.TurnModeRotationSensorForm(
+                    window, TorlaLin.Forms.Sensor.ExternalSensors.RoationSensors.TurnModeRotationSensorForm.WindowComeFromEnum.EnterSensor, sensors[1]);
+                ((OneColumnListBox)Field(screen, "listBox")).SelectedIndex = 1;
+                Press(screen, "SaveButton");
+
+                RotationSensorClass[] stored = new ExcavatorSettingsIO().GetAllRotationSensors(window, "Cat 320");
+                foreach (RotationSensorClass read in stored)
+                    read.Dispose();
+                Assert.Equal(new[] { "A", "B" }, stored.Select(read => read.SerialNumber).OrderBy(serial => serial));
+            }
+            finally
+            {
+                foreach (var sensor in sensors)
+                    sensor.Dispose();
+                CloseAll(window);
+            }
+        }
+
         [Fact]
         public void ASensorDeletedOnlyAfterYesLeavesTheOthersInstalled()
         {

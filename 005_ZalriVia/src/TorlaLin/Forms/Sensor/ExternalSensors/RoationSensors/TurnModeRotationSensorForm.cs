@@ -86,12 +86,12 @@ namespace TorlaLin.Forms.Sensor.ExternalSensors.RoationSensors
                     rotationSensor.EncoderTurnMode = RotationSensorClass.EncoderTurnModeEnum.Multiturn;
                     break;
             }
-            // Only a changed mode marks the sensor uncalibrated and replaces the stored sensor at
-            // index 0 of the current machine.
+            // Only a changed mode marks the sensor uncalibrated and replaces the stored sensor with
+            // its serial number on the current machine.
             if (this.turnModeOnEnter != this.rotationSensor.EncoderTurnMode)
             {
                 rotationSensor.Calibrated = false;
-                mainMenuForm.ex.DeleteRotationSensor(0, mainMenuForm, mainMenuForm.ex.GetCurrentExcavatorName);
+                mainMenuForm.ex.DeleteRotationSensor(Array.FindIndex(mainMenuForm.ex.GetAllRotationSensors(mainMenuForm, mainMenuForm.ex.GetCurrentExcavatorName), stored => stored.SerialNumber == rotationSensor.SerialNumber), mainMenuForm, mainMenuForm.ex.GetCurrentExcavatorName);
                 mainMenuForm.ex.AddNewRotationSensor(rotationSensor, mainMenuForm, mainMenuForm.ex.GetCurrentExcavatorName);
             }
             new EnterRotationSensorForm(mainMenuForm, rotationSensor) { Visible = true }.Activate();

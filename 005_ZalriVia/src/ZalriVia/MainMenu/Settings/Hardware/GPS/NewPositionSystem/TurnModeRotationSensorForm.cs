@@ -125,9 +125,9 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 			if(this.turnModeOnEnter!= this.rotationSensor.EncoderTurnMode)
 			{
 				this.rotationSensor.Calibrated=false; 
-				// The stored sensor is replaced by deleting entry 0 and adding the edited object
-				// to the current machine.
-				this.mainMenuForm.ex.DeleteRotationSensor(0, this.mainMenuForm,this.mainMenuForm.ex.GetCurrentExcavatorName);
+				// The stored sensor is replaced by deleting the entry with its serial number and
+				// adding the edited object to the current machine.
+				this.mainMenuForm.ex.DeleteRotationSensor(Array.FindIndex(this.mainMenuForm.ex.GetAllRotationSensors(this.mainMenuForm,this.mainMenuForm.ex.GetCurrentExcavatorName), stored => stored.SerialNumber == this.rotationSensor.SerialNumber), this.mainMenuForm,this.mainMenuForm.ex.GetCurrentExcavatorName);
 				this.mainMenuForm.ex.AddNewRotationSensor(this.rotationSensor, this.mainMenuForm,this.mainMenuForm.ex.GetCurrentExcavatorName);
 			}			
 			EnterRotationSensorForm enterRotationSensorForm = new EnterRotationSensorForm(this.mainMenuForm, this.rotationSensor);
