@@ -247,6 +247,34 @@ namespace ZalriVia.Tests
             }
         }
 
+        // The first page of the help on the height to the boom pin shows the wheel-loader picture to the one-page
+        // machines and the height to the boom pin to the machines with four pages (it showed every machine the wheel loader).
+        [Theory]
+        [InlineData(GNSSMode.Excavator2D, 7)]
+        [InlineData(GNSSMode.WheelLoader, 5)]
+        public void TheBoomPinHeightHelpStartsWithThePictureOfTheMachine(GNSSMode mode, int width)
+        {
+            MainMenuForm window = MakeMainWindow("");
+            string folder = (string)typeof(ZalriVia.Presentation.Components.ImageFileRetriever).GetField("ImageFolderPath", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            string[] pictures = { Path.Combine(folder, "HeightToBoomPin_Illustration_355x270.png"), Path.Combine(folder, "HeightToBoomPinWheelLoader.png") };
+            try
+            {
+                Directory.CreateDirectory(folder);
+                for (int i = 0; i < 2; i++)
+                    using (var picture = new System.Drawing.Bitmap(7 - 2 * i, 5 + 2 * i))
+                        picture.Save(pictures[i], System.Drawing.Imaging.ImageFormat.Png);
+                window.SelectedMode = mode;
+                var help = new TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails.BoomOff_Y_DetailsForm(window, window, "") { Visible = true };
+                Assert.Equal(width, ((System.Drawing.Bitmap)Field(help, "MessageBitmap")).Width);
+            }
+            finally
+            {
+                CloseAll(window);
+                foreach (string picture in pictures)
+                    File.Delete(picture);
+            }
+        }
+
         // A step with a calculator (the wizard's boom length) has its Next in the bottom row with Back, left of
         // the calculator, as the steps that place it themselves do; not over the step's title.
         [Fact]
@@ -869,6 +897,30 @@ namespace ZalriVia.Tests
                 Form[] open = Application.OpenForms.Cast<Form>().ToArray();
                 Assert.Equal(confirmationAsked, open.Any(form => form is TorlaLin.Forms.Sensor.NewSensorWizard.SensorSerialCorrectYesNoForm));
                 Assert.Equal(!confirmationAsked, open.Any(form => form is TorlaLin.Forms.TellThingsHaveBeenChosenForm));
+            }
+            finally
+            {
+                CloseAll(window);
+            }
+        }
+
+        // Back on the new sensor wizard's calibration, opened by Recalibrate, goes back to that step with the wizard's
+        // store (it went to the sensor list).
+        [Fact]
+        public void BackOnTheNewSensorWizardsCalibrationGoesBackToTheRecalibrateStep()
+        {
+            MainMenuForm window = MakeMainWindow("");
+            try
+            {
+                var store = new ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard.NewSensorWizard_TemporaryStore
+                {
+                    SensorName = window.ex.BoomSensorString, SensorType = enumTypeOfSensor.BoomSensor
+                };
+                Press(new TorlaLin.Forms.Sensor.NewSensorWizard.NewSensorWizard_Step3_CalibrationValueExistsForm(window, store) { Visible = true }, "ReCalibrateButton");
+                Press(Application.OpenForms.OfType<TorlaLin.Forms.Sensor.NewSensorWizard.NewSensorWizard_Step4_CalibrateForm>().Single(), "BackButton");
+
+                var step = Application.OpenForms.OfType<TorlaLin.Forms.Sensor.NewSensorWizard.NewSensorWizard_Step3_CalibrationValueExistsForm>().Single();
+                Assert.Same(store, Field(step, "newSensorWizard_TemporaryStore"));
             }
             finally
             {

@@ -55,9 +55,9 @@ namespace TorlaLin.Forms.Sensor.NewSensorWizard
                         }
                         else //(bDisconnectSensors == false)
                         {
-                            SensorSettingsForm sensorSettingsForm = new SensorSettingsForm(mainMenuForm);
-                            sensorSettingsForm.Visible = true;
-                            sensorSettingsForm.Activate();
+                            NewSensorWizard_Step3_CalibrationValueExistsForm calibrationValueExists = new NewSensorWizard_Step3_CalibrationValueExistsForm(mainMenuForm, newSensorWizard_TemporaryStore);
+                            calibrationValueExists.Visible = true;
+                            calibrationValueExists.Activate();
                         }
 
                         DisposeAndClose();

@@ -209,8 +209,16 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachineDetails
             switch (iNumberToDisplay)
             {
                 case 0:
-                    // Page 1 for every mode, including the single-page modes.
-                    MessageBitmap = ImageFileRetriever.HeightToBoomPinWheelLoader();
+                    // Page 1: the single-page modes see the wheel-loader picture, the four-page
+                    // modes the machine's height to the boom pin.
+                    if (iPicturesToDisplayTotal == 1)
+                    {
+                        MessageBitmap = ImageFileRetriever.HeightToBoomPinWheelLoader();
+                    }
+                    else
+                    {
+                        MessageBitmap = ImageFileRetriever.HeightToBoomPin_Illustration_355x270();
+                    }
                     sMessage = mainMenuForm.allTextStrings.Machine_LengthBoomOff_Y;
                     break;
 

@@ -265,9 +265,16 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachineDetails
                     switch (iNumberToDisplay)
                     {
                         case 0:
-                            // Page 0 is the only one single-picture machines see, so it holds the
-                            // wheel-loader picture.
-                            MessageBitmap = CalriLio.PNGImageNamed.HeightToBoomPinWheelLoader();
+                            // Page 0 is the only one single-picture machines see, so they get the
+                            // wheel-loader picture; four-page machines get their height to the boom pin.
+                            if (iPicturesToDisplayTotal == 1)
+                            {
+                                MessageBitmap = CalriLio.PNGImageNamed.HeightToBoomPinWheelLoader();
+                            }
+                            else
+                            {
+                                MessageBitmap = CalriLio.PNGImageNamed.HeightToBoomPin_Illustration_355x270();
+                            }
                             // Every page uses the same instruction text; only the picture changes.
                             sMessage = mainMenuForm.allTextStrings.Machine_LengthBoomOff_Y;
                             break;

@@ -99,9 +99,9 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings.NewSensorWizard
                             DisposeAndClose();
                             break;
                         }
-                        SensorSettingsForm settingsForm = new SensorSettingsForm(mainMenuForm);
-                        settingsForm.Visible = true;
-                        settingsForm.Activate();
+                        NewSensorWizard_Step3_CalibrationValueExistsForm calibrationValueExistsForm = new NewSensorWizard_Step3_CalibrationValueExistsForm(mainMenuForm, newSensorWizard_TemporaryStore);
+                        calibrationValueExistsForm.Visible = true;
+                        calibrationValueExistsForm.Activate();
                         DisposeAndClose();
                         break;
                     }
