@@ -667,6 +667,38 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// Measuring the bucket tip on reference points: Back after the second point's result drops that
+        /// point and its machine position, and Save on the reopened screen (Back again shows the first
+        /// result) stores the first point with the first point's machine position.
+        /// </summary>
+        [Fact]
+        public void BackAfterAMeasuredPointKeepsTheMachinePositionsOfTheEarlierPoints()
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            SetUpSite(menu);
+            var info = new TorlaLin.Forms.Verification.GPSCoordinateCheck.InfoToStoreCoordinate("Points")
+            {
+                rodOrExcavtor = ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests.RodOrExcavator.Excavator,
+                dCoordinates = new[] { new dVector3(6643400, 607500, 45), new dVector3(6643410, 607500, 45) }
+            };
+            var screen = new ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests.StoreExcavatorCoodinatesForm(menu, info, false);
+            // Two points measured on this screen, the second one just now.
+            var first = new TorlaLin.Structs.ExcavatorPositionStruct(false) { fHeading_Boom = 1 };
+            typeof(ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests.StoreExcavatorCoodinatesForm).GetField("excavatorPosStructArray", BindingFlags.Instance | BindingFlags.NonPublic)
+                .SetValue(screen, new[] { first, new TorlaLin.Structs.ExcavatorPositionStruct(false) { fHeading_Boom = 2 } });
+            FieldInfo last = typeof(ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests.StoreExcavatorCoodinatesForm).GetField("lastButtonPushed", BindingFlags.Instance | BindingFlags.NonPublic);
+            last.SetValue(screen, Enum.Parse(last.FieldType, "Log"));
+
+            Press(screen, "BackButton");
+            var reopened = Open<ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests.StoreExcavatorCoodinatesForm>();
+            Press(reopened, "BackButton");
+            Press(reopened, "SaveButton");
+
+            Assert.Single(menu.ex.ReadCoordinateCheck("Points").dCoordinates);
+            Assert.Equal(1, menu.ex.ReadExcavatorPositionStruct("Points").Single().fHeading_Boom);
+        }
+
+        /// <summary>
         /// Comparing coordinate checks with a check of the machine stored and none of a reference:
         /// the machine's check is used, and Use on the empty list of references opens nothing.
         /// </summary>
