@@ -58,21 +58,6 @@ namespace TorlaLin.Forms.Digging.Projects
         private void LogButton_Pressed(object sender, EventArgs e)
         {
             Cyrerex.CyrerexClient.Dispose();
-            string path = "\\hard disk\\cyrerex\\shared\\";
-            if (Directory.Exists(path))
-            {
-                Directory.Delete(path, true);
-            }
-            path = "\\hard disk\\models\\ ";
-            if (Directory.Exists(path))
-            {
-                Directory.Delete(path, true);
-            }
-            path = "\\hard disk\\CYREREX\\";
-            if (Directory.Exists(path))
-            {
-                Directory.Delete(path, true);
-            }
             if (GNSSController.IsInternetConnected())
             {
                 string path2 = "\\hard disk\\cyrerex\\shared\\infrakitclient_output.txt";
@@ -94,6 +79,21 @@ namespace TorlaLin.Forms.Digging.Projects
                 GeneralErrorForm generalErrorForm2 = new GeneralErrorForm(this, ErrorState.NoInternetConnection);
                 generalErrorForm2.Visible = true;
                 generalErrorForm2.Activate();
+            }
+            string path = "\\hard disk\\cyrerex\\shared\\";
+            if (Directory.Exists(path))
+            {
+                Directory.Delete(path, true);
+            }
+            path = "\\hard disk\\models\\ ";
+            if (Directory.Exists(path))
+            {
+                Directory.Delete(path, true);
+            }
+            path = "\\hard disk\\CYREREX\\";
+            if (Directory.Exists(path))
+            {
+                Directory.Delete(path, true);
             }
             this.mainMenuForm.StartCyrerexClient();
         }

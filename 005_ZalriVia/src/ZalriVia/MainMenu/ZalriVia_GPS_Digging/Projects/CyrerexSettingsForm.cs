@@ -69,7 +69,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects
         }
 
         /// <summary>
-        /// Stops the client, deletes its folders and the models folder, tries to send the log, then
+        /// Stops the client, tries to send the log, deletes its folders and the models folder, then
         /// starts the client again whatever the outcome.
         /// </summary>
         private void LogButton_Pressed(object sender, EventArgs e)
@@ -77,29 +77,6 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects
             // The client is stopped first so its files are not in use while the folders are
             // removed.
             Cyrerex.CyrerexClient.Dispose();
-
-            string sPath = @"\hard disk\cyrerex\shared\";
-
-            if (Directory.Exists(sPath))
-            {
-                // Directory paths on Windows CE are matched without regard to case, so this folder
-                // lies inside the one removed below.
-                Directory.Delete(sPath, true);
-            }
-
-            sPath = @"\hard disk\models\ ";
-
-            if (Directory.Exists(sPath))
-            {
-                Directory.Delete(sPath, true);
-            }
-
-            sPath = @"\hard disk\CYREREX\";
-
-            if (Directory.Exists(sPath))
-            {
-                Directory.Delete(sPath, true);
-            }
 
             // Both error screens open without returning early, so the client restart at the end
             // always runs.
@@ -125,6 +102,29 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects
             else
             {
                 new GeneralErrorForm(this, ErrorState.NoInternetConnection) { Visible = true }.Activate();
+            }
+
+            string sPath = @"\hard disk\cyrerex\shared\";
+
+            if (Directory.Exists(sPath))
+            {
+                // Directory paths on Windows CE are matched without regard to case, so this folder
+                // lies inside the one removed below.
+                Directory.Delete(sPath, true);
+            }
+
+            sPath = @"\hard disk\models\ ";
+
+            if (Directory.Exists(sPath))
+            {
+                Directory.Delete(sPath, true);
+            }
+
+            sPath = @"\hard disk\CYREREX\";
+
+            if (Directory.Exists(sPath))
+            {
+                Directory.Delete(sPath, true);
             }
 
             Cyrerex.CyrerexClient.Run(this.mainMenuForm.CoordinatorId, cyrerexPath);
