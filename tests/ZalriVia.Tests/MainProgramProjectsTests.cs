@@ -534,6 +534,29 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// Save on the typed-in lines wizard with the point the last one stored refuses the point and
+        /// makes no project.
+        /// </summary>
+        [Fact]
+        public void SavingTheLastPointAgainOnTheLinesWizardMakesNoProject()
+        {
+            using (var menu = MainMenu())
+            {
+                var values = NewProjectValues(menu);
+                values.sProjectName = "Kerb";
+                var page = new ImplementMultipleLinesForm(menu, values, new System.Collections.Generic.List<dVector3> { new dVector3(1, 2, 3) }, true, true, 1) { Visible = true };
+                page.sText_X = "1";
+                page.sText_Y = "2";
+                page.sText_Z = "3";
+                MainProgramWindow.Press(page, "SaveButton");
+
+                Assert.DoesNotContain("Kerb", menu.zalriViaProjectSettingsIO.GetAllProjectNames());
+                Assert.Single(Application.OpenForms.OfType<TorlaLin.Forms.Digging.Projects.GeneralErrorForm>());
+                CloseScreensBut(menu);
+            }
+        }
+
+        /// <summary>
         /// Info on the projects list and on the documentation list is the button the operator finds in
         /// its place (Use and Export lay over it), and it opens the project's or the documentation's info.
         /// </summary>

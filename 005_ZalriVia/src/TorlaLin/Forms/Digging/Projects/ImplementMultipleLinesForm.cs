@@ -157,7 +157,6 @@ namespace TorlaLin.Forms.Digging.Projects
                 dVector3 firstvector = this.coordinatesStoredList[0];
 
                 bool copyMapToSD = true;
-                this.mainMenuForm.zalriViaProjectSettingsIO.CreateNewProject(this.zalriViaProjectsValues.sProjectName, DiggingModes_ZalriViaGPS.TypedInLineAndPoints, firstvector, this.mainMenuForm, copyMapToSD, SourceOfProjectFile.MadeInZalriVia, 0, DateTime.Now);
                 string sprojectName = this.zalriViaProjectsValues.sProjectName;
 
                 ZalriViaBackGroundMapStruct zalriViaBackGroundMap = new ZalriViaBackGroundMapStruct(sprojectName, TypeOfBackGround.LinesReadFromXMLFile);
@@ -176,6 +175,7 @@ namespace TorlaLin.Forms.Digging.Projects
 
                 if (!bCoordinateIsEqual)
                 {
+                    this.mainMenuForm.zalriViaProjectSettingsIO.CreateNewProject(this.zalriViaProjectsValues.sProjectName, DiggingModes_ZalriViaGPS.TypedInLineAndPoints, firstvector, this.mainMenuForm, copyMapToSD, SourceOfProjectFile.MadeInZalriVia, 0, DateTime.Now);
                     this.coordinatesStoredList.Add(currentVector);
 
                     MessageBoxDP messageBox = new MessageBoxDP(this.mainMenuForm, this.mainMenuForm.allTextStrings.Digging_DoYouWantALineFromFirstToLastPoint, MessageBoxDP.Buttons.YesAndNo);

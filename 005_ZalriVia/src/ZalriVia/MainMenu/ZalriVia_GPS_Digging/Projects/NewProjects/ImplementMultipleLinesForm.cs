@@ -192,10 +192,6 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
 			if(bWizard)
 			{
 				dVector3 first_dVector3 = coordinatesStoredList[0];
-				mainMenuForm.zalriViaProjectSettingsIO.CreateNewProject(zalriViaProjectsValues.sProjectName, 
-					DiggingModes_ZalriViaGPS.TypedInLineAndPoints, first_dVector3, mainMenuForm, 
-					true,
-					SourceOfProjectFile.MadeInZalriVia, 0, DateTime.Now);
 
 				ZalriViaBackGroundMapStruct zalriViaBackGroundMapStruct = 
 					new ZalriViaBackGroundMapStruct(zalriViaProjectsValues.sProjectName, ZalriViaBackGroundMapStruct.TypeOfBackGround.LinesReadFromXMLFile);
@@ -215,6 +211,10 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects
 				
 				if(!bEquals)
 				{
+					mainMenuForm.zalriViaProjectSettingsIO.CreateNewProject(zalriViaProjectsValues.sProjectName, 
+						DiggingModes_ZalriViaGPS.TypedInLineAndPoints, first_dVector3, mainMenuForm, 
+						true,
+						SourceOfProjectFile.MadeInZalriVia, 0, DateTime.Now);
 					coordinatesStoredList.Add(new_dVector3);
 					MessageBoxDP messageBoxDP = new MessageBoxDP(mainMenuForm, mainMenuForm.allTextStrings.Digging_DoYouWantALineFromFirstToLastPoint,
 						MessageBoxDP.Buttons.YesAndNo);
