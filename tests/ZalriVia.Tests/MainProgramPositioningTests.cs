@@ -37,6 +37,8 @@ namespace ZalriVia.Tests
         public MainProgramPositioningTests()
         {
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
+            // The exception reports' folder, which the program makes once when it starts (the GNSS start-up reports there).
+            Directory.CreateDirectory(Path.Combine(dataHome, "ZalriVia", "Exceptions"));
             var settings = new ExcavatorSettingsIO();
             menu = MainProgramWindow.Make(settings, false);
             settings.mainMenuForm = menu;
@@ -46,7 +48,10 @@ namespace ZalriVia.Tests
         {
             // What the test started: the GNSS controller (its rover), the demo's simulator timer, the port readers.
             if (menu.bZalriViaGNNSInitialiesed)
+            {
+                StartUpEnded(menu.GnssController);
                 menu.GnssController.Dispose();
+            }
             menu.gps_simulator?.DisposeAndClose();
             menu.gpsInformation?.ReleaseSerialPorts();
             foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
@@ -85,6 +90,19 @@ namespace ZalriVia.Tests
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(20);
             }
+            return true;
+        }
+
+        /// <summary>
+        /// The controller's start-up, on a pool thread, sets its flag and at its very end gives back the COM port
+        /// semaphore it took; a start-up still running when the test's folder goes would fail to report an error
+        /// there and keep the semaphore from every later start-up and mode list.
+        /// </summary>
+        private static bool StartUpEnded(GNSSController controller)
+        {
+            if (!WaitFor(() => controller.InitializationCompleted, 60000) || !Common.ConfigurationManagement.Computer.ComPortSemaphore.WaitOne(60000))
+                return false;
+            Common.ConfigurationManagement.Computer.ComPortSemaphore.Release();
             return true;
         }
 
@@ -158,6 +176,7 @@ namespace ZalriVia.Tests
             Store("Rover", GNSSBrand.ZalriVia_GNSS);
             menu.InitialiseGPSInformation();
             GNSSController first = menu.GnssController;
+            Assert.True(StartUpEnded(first), "the first controller did not finish its start-up");
 
             Store("Other", GNSSBrand.Other);
             menu.InitialiseGPSInformation();
