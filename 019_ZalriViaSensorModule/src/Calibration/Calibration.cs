@@ -14,6 +14,7 @@ namespace ZalriVia.SensorModule.Calibration
         private readonly ZalriViaSensor _sensor;
 
         public readonly List<CalibrationPoint> CalibrationPoints = new List<CalibrationPoint>();
+        private readonly object _calibrationPointsLock = new object();
 
         private bool _calibrationCommandReceived = false;
         private MachineSensors.AngleSensors.CalibrationCommandMessage _calibrationCommandMessage = null;
@@ -103,12 +104,15 @@ namespace ZalriVia.SensorModule.Calibration
         {
             // Cancellation still completes the task with a result rather than cancelling it, so
             // callers get whatever points arrived, possibly fewer than sixteen.
-            if (CalibrationCompleted() || cancellationToken.IsCancellationRequested)
+            lock (_calibrationPointsLock)
             {
-                timer.Dispose();
-                completionSource.TrySetResult(CalibrationPoints);
-                _logger.Information($"Done: {_sensor.Position}, Number of valid calibration point values {CalibrationPoints.Count} / {CalibrationPointsTotal}");
-                return;
+                if (CalibrationCompleted() || cancellationToken.IsCancellationRequested)
+                {
+                    timer.Dispose();
+                    completionSource.TrySetResult(new List<CalibrationPoint>(CalibrationPoints));
+                    _logger.Information($"Done: {_sensor.Position}, Number of valid calibration point values {CalibrationPoints.Count} / {CalibrationPointsTotal}");
+                    return;
+                }
             }
 
             // Progress reports the number of stored points, from 0 up to CalibrationPointsTotal.
@@ -140,12 +144,15 @@ namespace ZalriVia.SensorModule.Calibration
                 var point = new CalibrationPoint(p.X, p.Y, p.Z, m.AxisOfRotation, m.JigAngle, m.PointIndex);
                 // Contains uses Equals, so a point whose index is already stored is dropped even
                 // if its values differ.
-                if (CalibrationPoints.Contains(point))
+                lock (_calibrationPointsLock)
                 {
-                    return;
-                }
+                    if (CalibrationPoints.Contains(point))
+                    {
+                        return;
+                    }
 
-                CalibrationPoints.Add(point);
+                    CalibrationPoints.Add(point);
+                }
             }
         }
 
