@@ -139,7 +139,6 @@ namespace ZalriVia.SensorService
       var result = false;
       MeanValuesEntities.Clear();
       CalibrationAcknowledgementEntities.Clear();
-      allSensorEntities.Clear();
       foreach (var sensorEntity in allSensorEntities)
       {
         sensorEntity.CalibrationTable = null;

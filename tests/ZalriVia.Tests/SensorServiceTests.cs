@@ -79,6 +79,24 @@ namespace ZalriVia.Tests
         }
 
         [Fact]
+        public void AfterTheCalibrationIsAcknowledgedTheSensorsStayKnownAndCalibrateAgain()
+        {
+            using (var bus = new SensorBusStandIn("serviceacknowledge", 90))
+            using (var service = StartService(bus, out _))
+            {
+                Assert.True(service.CalibrateSensorsAsync(CalibrationAxis.Y, 2, 90f).Wait(10000));
+                Assert.True(SensorBusStandIn.WaitFor(() => service.DetectedSensorEntities.All(e => e.CalibrationTable?[2] != null), 10000));
+
+                Assert.True(service.AcknowledgeCalibrationDoneAsync().Result);
+
+                Assert.Equal(5, service.DetectedSensorEntities.Count);
+                Assert.All(service.DetectedSensorEntities, e => Assert.Null(e.CalibrationTable));
+                Assert.True(service.CalibrateSensorsAsync(CalibrationAxis.Y, 3, 135f).Wait(10000));
+                Assert.True(SensorBusStandIn.WaitFor(() => service.DetectedSensorEntities.Count == 5 && service.DetectedSensorEntities.All(e => e.CalibrationTable?[3] != null), 10000));
+            }
+        }
+
+        [Fact]
         public void UpdatesTheFirmwareOfASensorAndReportsProgress()
         {
             using (var bus = new SensorBusStandIn("servicefirmware", 90, 1))
