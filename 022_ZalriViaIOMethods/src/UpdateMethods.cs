@@ -9,7 +9,7 @@ namespace ZalriViaIOMethods
         private static string updateSuccessfulFile = @"!UPDATE FINISHED SUCCESSFULLY.txt";
 
         /// <summary>
-        /// Compares Major, MajorRevision, Minor and MinorRevision in that order. Only a strictly
+        /// Compares Major, Minor, Build and Revision in that order. Only a strictly
         /// higher newVersion gives true; equal versions give false. A null argument throws.
         /// </summary>
         public static bool VersionGreater(Version oldVersion, Version newVersion)
@@ -23,15 +23,6 @@ namespace ZalriViaIOMethods
                 return false;
             }
 
-            if (oldVersion.MajorRevision < newVersion.MajorRevision)
-            {
-                return true;
-            }
-            else if (oldVersion.MajorRevision > newVersion.MajorRevision)
-            {
-                return false;
-            }
-
             if (oldVersion.Minor < newVersion.Minor)
             {
                 return true;
@@ -41,7 +32,16 @@ namespace ZalriViaIOMethods
                 return false;
             }
 
-            if (oldVersion.MinorRevision < newVersion.MinorRevision)
+            if (oldVersion.Build < newVersion.Build)
+            {
+                return true;
+            }
+            else if (oldVersion.Build > newVersion.Build)
+            {
+                return false;
+            }
+
+            if (oldVersion.Revision < newVersion.Revision)
             {
                 return true;
             }

@@ -166,6 +166,9 @@ namespace ZalriVia.Tests
         [InlineData("1.2.0.5", "1.2.0.4", false)]
         [InlineData("1.2.0.4", "1.2.0.5", true)]
         [InlineData("1.2.3.4", "1.2.3.4", false)]
+        [InlineData("1.2.3.9", "1.2.4.0", true)]
+        [InlineData("1.2.4.0", "1.2.3.9", false)]
+        [InlineData("1.2.3.30000", "1.2.3.40000", true)]
         public void NewerVersionIsRecognised(string oldVersion, string newVersion, bool greater)
         {
             Assert.Equal(greater, UpdateMethods.VersionGreater(new Version(oldVersion), new Version(newVersion)));
