@@ -195,11 +195,11 @@ namespace Cyrerex
             // position values.
             lock (setvariablesLock)
             {
-                // Convert.ToString uses the current culture, so the decimal separator depends on
-                // the device settings.
-                CyrerexClient.lat = Convert.ToString(lat);
-                CyrerexClient.lon = Convert.ToString(lon);
-                CyrerexClient.alt = Convert.ToString(alt);
+                // The invariant culture keeps a point as the decimal separator whatever the
+                // device settings.
+                CyrerexClient.lat = Convert.ToString(lat, CultureInfo.InvariantCulture);
+                CyrerexClient.lon = Convert.ToString(lon, CultureInfo.InvariantCulture);
+                CyrerexClient.alt = Convert.ToString(alt, CultureInfo.InvariantCulture);
                 CyrerexClient.localTime = localTime;
                 CyrerexClient.activeFolder = activeFolder;
                 CyrerexClient.activeFile = activeFile;

@@ -242,9 +242,9 @@ namespace Cyrerex
             // setvariablesLock too.
             lock (setvariablesLock)
             {
-                CyrerexClient.lat = Convert.ToString(lat);
-                CyrerexClient.lon = Convert.ToString(lon);
-                CyrerexClient.alt = Convert.ToString(alt);
+                CyrerexClient.lat = Convert.ToString(lat, CultureInfo.InvariantCulture);
+                CyrerexClient.lon = Convert.ToString(lon, CultureInfo.InvariantCulture);
+                CyrerexClient.alt = Convert.ToString(alt, CultureInfo.InvariantCulture);
                 CyrerexClient.localTime = localTime;
                 CyrerexClient.activeFolder = activeFolder;
                 CyrerexClient.activeFile = activeFile;

@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -181,6 +183,38 @@ namespace ZalriVia.Tests
             }
         }
 
+        [Fact]
+        public void BufferedLogPointsAndReportsReadBackUnderACommaDecimalCulture()
+        {
+            InitSettings();
+            IList logPoints = ClientList("logPoints");
+            IList reports = ClientList("reports");
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                CyrerexClient.NewLogPoint(6170000.5, 720000.25, 12.5, DateTime.Now, "Road", "EDGE", 0);
+                CyrerexClient.SetVariables(59.9, 10.7, 100.5, DateTime.Now, "Road", "surface.xml");
+                reports.Add(InvokeUtils("ReportUtils", "CreateReport"));
+
+                InvokeUtils("LogPointUtils", "writePendingLogPoints");
+                InvokeUtils("ReportUtils", "writePendingReports");
+                InvokeUtils("LogPointUtils", "readPendingLogPoints");
+                InvokeUtils("ReportUtils", "readPendingReports");
+
+                object point = Assert.Single(logPoints.Cast<object>());
+                Assert.Equal(new[] { 6170000.5, 720000.25, 12.5 }, new[] { "x", "y", "z" }.Select(name => (double)Property(point, name)).ToArray());
+                object report = Assert.Single(reports.Cast<object>());
+                Assert.Equal(new[] { "59.9", "10.7", "100.5" }, new[] { "lat", "lon", "alt" }.Select(name => (string)Property(report, name)).ToArray());
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+                logPoints.Clear();
+                reports.Clear();
+            }
+        }
+
         /// <summary>
         /// Reads the config file of the shared folder as Run does at start.
         /// </summary>
@@ -189,6 +223,21 @@ namespace ZalriVia.Tests
             typeof(CyrerexClient).Assembly.GetType("Cyrerex.Settings")
                 .GetMethod("Init", BindingFlags.NonPublic | BindingFlags.Static)
                 .Invoke(null, new object[] { cyrerexPath });
+        }
+
+        private static IList ClientList(string name)
+        {
+            return (IList)typeof(CyrerexClient).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        }
+
+        private static object InvokeUtils(string className, string method)
+        {
+            return typeof(CyrerexClient).Assembly.GetType("Cyrerex.MyClasses." + className).GetMethod(method).Invoke(null, null);
+        }
+
+        private static object Property(object item, string name)
+        {
+            return item.GetType().GetProperty(name).GetValue(item);
         }
 
         private string OutputLog

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Net;
 using System.IO;
@@ -50,7 +51,7 @@ namespace Cyrerex.MyClasses
 
                 logpointsOnFile++;
 
-                LogPoint l = new LogPoint(Convert.ToDouble(parameters[0]), Convert.ToDouble(parameters[1]), Convert.ToDouble(parameters[2]), Convert.ToDateTime(parameters[3]), parameters[4], parameters[5], Convert.ToInt16(parameters[6])); ;
+                LogPoint l = new LogPoint(Convert.ToDouble(parameters[0], CultureInfo.InvariantCulture), Convert.ToDouble(parameters[1], CultureInfo.InvariantCulture), Convert.ToDouble(parameters[2], CultureInfo.InvariantCulture), Convert.ToDateTime(parameters[3]), parameters[4], parameters[5], Convert.ToInt16(parameters[6])); ;
                 // Each point is added under logpointLock, since other threads also use this list.
                 lock(CyrerexClient.logpointLock){
                     CyrerexClient.logPoints.Add(l);
@@ -142,9 +143,9 @@ namespace Cyrerex.MyClasses
                 {
 
                     string logpointStr = "";
-                    logpointStr = logpointStr + CyrerexClient.logPoints[i].x + ',';
-                    logpointStr = logpointStr + CyrerexClient.logPoints[i].y + ',';
-                    logpointStr = logpointStr + CyrerexClient.logPoints[i].z + ',';
+                    logpointStr = logpointStr + CyrerexClient.logPoints[i].x.ToString(CultureInfo.InvariantCulture) + ',';
+                    logpointStr = logpointStr + CyrerexClient.logPoints[i].y.ToString(CultureInfo.InvariantCulture) + ',';
+                    logpointStr = logpointStr + CyrerexClient.logPoints[i].z.ToString(CultureInfo.InvariantCulture) + ',';
                     // The timestamp is written with DateTime's default text, which the reader
                     // parses back with Convert.ToDateTime.
                     logpointStr = logpointStr + CyrerexClient.logPoints[i].timestamp + ',';
