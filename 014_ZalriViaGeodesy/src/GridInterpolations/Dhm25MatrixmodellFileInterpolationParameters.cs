@@ -22,7 +22,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
         /// e.g. "EPSG:4258", “EPSG:31466” or “EPSG:31467”
         /// </param>
         /// <exception cref="ArgumentOutOfRangeException">Thrown when parameters are incorrect</exception>
-        [CoordinateOperationMethod(CoordinateOperationMethod.EsriAsciiRasterFileInterpolation)]
+        [CoordinateOperationMethod(CoordinateOperationMethod.Dhm25MatrixmodellFileInterpolation)]
         [CoordinateOperationParameter(0, CoordinateOperationParameter.GeoidModelFile)]
         [CoordinateOperationParameter(1, CoordinateOperationParameter.InterpolationMethod)]
         [CoordinateOperationParameter(2, CoordinateOperationParameter.OperationDirection)]

@@ -32,7 +32,8 @@ namespace ZalriVia.Geodesy.GridInterpolations
         /// <exception cref="ArgumentOutOfRangeException">
         /// <paramref name="direction"/> is not defined in <see cref="CoordinateOperationDirection"/>.
         /// </exception>
-        [CoordinateOperationMethod(CoordinateOperationMethod.CarlsonGeoidSeparationFileInterpolation)]
+        [CoordinateOperationMethod(CoordinateOperationMethod.HeposGeoidFileInterpolation)]
+        [CoordinateOperationMethod(CoordinateOperationMethod.HeposKastellorizoFileInterpolation)]
         [CoordinateOperationParameter(0, CoordinateOperationParameter.GeoidModelFile)]
         [CoordinateOperationParameter(1, CoordinateOperationParameter.InterpolationMethod)]
         [CoordinateOperationParameter(2, CoordinateOperationParameter.OperationDirection)]

@@ -32,7 +32,7 @@ namespace ZalriVia.Geodesy.GridInterpolations
         /// <param name="fileName">The name of the file containing the difference grid.</param>
         /// <param name="interpolationMethod">The interpolation method to be used.</param>
         /// <param name="direction">The operation direction of the grid shift.</param>
-        [CoordinateOperationMethod(CoordinateOperationMethod.CarlsonGeoidSeparationFileInterpolation)]
+        [CoordinateOperationMethod(CoordinateOperationMethod.HeposTransformationFileInterpolation)]
         [CoordinateOperationParameter(0, CoordinateOperationParameter.EastingAndNorthingDifferenceFile)]
         [CoordinateOperationParameter(1, CoordinateOperationParameter.InterpolationMethod)]
         [CoordinateOperationParameter(2, CoordinateOperationParameter.OperationDirection)]
