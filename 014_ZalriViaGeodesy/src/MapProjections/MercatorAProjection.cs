@@ -240,9 +240,10 @@ namespace ZalriVia.Geodesy.MapProjections
 			{
 				throw new System.ArgumentNullException("point");
 			}
-			// The point scale factor is sqrt(1 − e²·sin²φ)·sec φ. With e² ≈ 0.00669438, φ = 0
-			// gives 1 and φ = 60° gives about 1.99497.
-			var scaleFactor = System.Math.Sqrt(1.0d - this.ellipsoid.EccentricitySquared *
+			// The point scale factor is k0·sqrt(1 − e²·sin²φ)·sec φ, with k0 taken as 1 for the
+			// spherical method, whose parameter sets store NaN as their scale factor. With k0 = 1
+			// and e² ≈ 0.00669438, φ = 0 gives 1 and φ = 60° gives about 1.99497.
+			var scaleFactor = (this.Method == CoordinateOperationMethod.MercatorSpherical ? 1.0d : this.projection.GetScaleFactorValue()) * System.Math.Sqrt(1.0d - this.ellipsoid.EccentricitySquared *
 				System.Math.Pow(System.Math.Sin(point.Latitude), 2.0d)) * MathFunctions.Sec(point.Latitude);
 			return scaleFactor;
 		}

@@ -164,9 +164,9 @@ namespace ZalriVia.Geodesy.MapProjections
 			{
 				throw new System.ArgumentNullException("point");
 			}
-			// The formula is sqrt(1 − e²·sin²φ)·sec φ. With e² ≈ 0.00669438, φ = 0 gives 1 and φ =
-			// 60° gives about 1.99497.
-			var scaleFactor = System.Math.Sqrt(1.0d - this.ellipsoid.EccentricitySquared *
+			// The formula is kc·sqrt(1 − e²·sin²φ)·sec φ, which is 1 at the standard parallel and kc
+			// at the equator. With φ1 = 0 and e² ≈ 0.00669438, φ = 60° gives about 1.99497.
+			var scaleFactor = this.kc * System.Math.Sqrt(1.0d - this.ellipsoid.EccentricitySquared *
 				System.Math.Pow(System.Math.Sin(point.Latitude), 2.0d)) * MathFunctions.Sec(point.Latitude);
 			return scaleFactor;
 		}

@@ -91,7 +91,7 @@ namespace ZalriVia.Geodesy.MapProjections
 			{
 				throw new ArgumentNullException(d.gk(-88283918));
 			}
-			return System.Math.Sqrt(1.0 - referenceEllipsoid.EccentricitySquared * System.Math.Pow(System.Math.Sin(point.Latitude), 2.0)) * MathFunctions.Sec(point.Latitude);
+			return standardParallelFactor * System.Math.Sqrt(1.0 - referenceEllipsoid.EccentricitySquared * System.Math.Pow(System.Math.Sin(point.Latitude), 2.0)) * MathFunctions.Sec(point.Latitude);
 		}
 
 		/// <summary>
