@@ -12,6 +12,7 @@ using ZalriVia.Geodesy.GeographicTransformations;
 using ZalriVia.Geodesy.GridInterpolations;
 using ZalriVia.Geodesy.GridInterpolations.Interpolators;
 using ZalriVia.Geodesy.MapProjections;
+using ZalriVia.Geodesy.TopocentricTransformations;
 using Xunit;
 
 namespace ZalriVia.Tests
@@ -327,6 +328,24 @@ namespace ZalriVia.Tests
             var info = new UniversalPolarStereographicGridZoneFormatInfo();
 
             Assert.Equal(expected, string.Format(info, "{0}", new GeographicPoint(latitude, longitude, AngleUnit.Degree)));
+        }
+
+        /// <summary>
+        /// A similarity transformation turned into its geometric form (offset, scale, rotation) and
+        /// back keeps its coefficients, also when Ay is negative, a rotation of more than a quarter
+        /// turn.
+        /// </summary>
+        [Theory]
+        [InlineData(0.3, 0.4)]
+        [InlineData(0.3, -0.4)]
+        [InlineData(-0.3, -0.4)]
+        public void SimilarityParametersKeepTheirCoefficientsThroughTheGeometricForm(double ax, double ay)
+        {
+            var parametric = new SimilarityParametricTransformationParameters(100d, ax, 200d, ay);
+
+            var back = SimilarityParametricTransformationParameters.CreateFromGeometric(SimilarityGeometricTransformationParameters.CreateFromParametric(parametric));
+
+            Assert.Equal(new[] { 100d, ax, 200d, ay }, System.Linq.Enumerable.Select(back.Parameters, p => Math.Round(p.Value, 12)));
         }
 
         [Fact]

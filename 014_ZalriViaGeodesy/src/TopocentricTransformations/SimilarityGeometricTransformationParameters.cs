@@ -188,10 +188,9 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
         {
             // The scale is the length of the (Ax, Ay) vector; for Ax 3 and Ay 4 it is 5.
             double scaleDifference = Math.Sqrt(Math.Pow(parameters.CoefficientA1(), 2) + Math.Pow(parameters.CoefficientB1(), 2));
-            // The angle comes from the ratio Ax/Ay, so Ay of zero gives a division by zero and the
-            // arctangent result stays within plus or minus a quarter turn; for Ax 3 and Ay 4 it is
-            // about -0.6435 radians.
-            double rotationAngle = -Math.Atan(parameters.CoefficientA1() / parameters.CoefficientB1());
+            // The angle comes from -Ax and Ay together, so it keeps its quadrant when Ay is zero or
+            // negative; for Ax 3 and Ay 4 it is about -0.6435 radians.
+            double rotationAngle = Math.Atan2(-parameters.CoefficientA1(), parameters.CoefficientB1());
             // Bx and By become the easting and northing of the offset, and the source identifier
             // is carried over.
             SimilarityGeometricTransformationParameters result = new SimilarityGeometricTransformationParameters(new TopocentricPoint((Length)parameters.CoefficientA0(), (Length)parameters.CoefficientB0()), scaleDifference, rotationAngle, parameters.SpatialReferenceId);

@@ -20,13 +20,13 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
         private readonly SimilarityParametricTransformationParameters parameters;
 
         /// <summary>
-        /// As -abs(ax) / (pow(ax, 2) + pow(ay, 2))
+        /// As -ax / (pow(ax, 2) + pow(ay, 2))
         /// </summary>
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private readonly double cx;
 
         /// <summary>
-        /// As ay * sign(ax) / (pow(ax, 2) + pow(ay, 2))
+        /// As ay / (pow(ax, 2) + pow(ay, 2))
         /// </summary>
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private readonly double cy;
@@ -43,8 +43,8 @@ namespace ZalriVia.Geodesy.TopocentricTransformations
             // factors become not a number.
             double divider = Math.Pow(this.parameters.CoefficientA1(), 2) + Math.Pow(this.parameters.CoefficientB1(), 2);
             // For Ax 3 and Ay 4 the divider is 25, so cx is -0.12 and cy is 0.16.
-            this.cx = -Math.Abs(this.parameters.CoefficientA1()) / divider;
-            this.cy = this.parameters.CoefficientB1() * Math.Sign(this.parameters.CoefficientA1()) / divider;
+            this.cx = -this.parameters.CoefficientA1() / divider;
+            this.cy = this.parameters.CoefficientB1() / divider;
         }
 
         /// <summary>
