@@ -62,9 +62,10 @@ namespace ZalriVia.Geodesy.Wkt
     {
       get
       {
-        // Argument 3 is taken as the unit; a node with another keyword makes the constructor
-        // throw.
-        return GetNode().Arguments().Length <= 3 ? null : new LengthUnitToken(WktParser.ParseElement(GetNode().Arguments()[3]));
+        // Argument 3 is optional and may be an identifier node, so null is returned unless its
+        // keyword is one of the two length unit keywords.
+        var keyword = GetNode().Arguments().Length <= 3 ? null : WktParser.ParseElement(GetNode().Arguments()[3]).Keyword();
+        return keyword == StringResources.Get(-88321525) || keyword == StringResources.Get(-88320328) ? new LengthUnitToken(WktParser.ParseElement(GetNode().Arguments()[3])) : null;
       }
     }
 
