@@ -14,9 +14,15 @@ namespace TorlaLin.Mathematics.LocalTransformations
         /// <remarks> Test purpose only </remarks>
         public XYZTransformation()
         {
-            // With the default parameters the translation vector is the default value, so no
-            // constructor sets a real offset.
+            // With the default parameters the translation vector is the default value, a zero
+            // offset.
             hP = default(XYZParameters);
+        }
+
+
+        public XYZTransformation(XYZParameters hPIncoming)
+        {
+            hP = hPIncoming;
         }
 
 

@@ -22,9 +22,13 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations
 
         internal XYZTransformation()
         {
-            // The parameterless constructor leaves dCoordinates at its default value, and no other
-            // path sets hP.
+            // The parameterless constructor leaves dCoordinates at its default value, a zero offset.
             this.hP = new XYZParameters();
+        }
+
+        internal XYZTransformation(XYZParameters hPIncoming)
+        {
+            this.hP = hPIncoming;
         }
 
         internal dVector3 GetTransformedCoordinates(dVector3 dCoordinatesIncoming)
