@@ -606,6 +606,25 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// New documentation in a project that still has documentation names in the old format:
+        /// each name stands once in the project's list, the old ones before the new ones.
+        /// </summary>
+        [Fact]
+        public void NewDocumentationInAProjectWithOldDocumentationNamesListsEachNameOnce()
+        {
+            using (var menu = MainMenu())
+            {
+                var io = menu.zalriViaProjectSettingsIO;
+                io.CreateNewProject("Road", DiggingModes_ZalriViaGPS.LandXML_LineAndPoints, new dVector3(), menu, true, SourceOfProjectFile.USBPen, 0L, DateTime.Now);
+                io.GetType().GetMethod("AddDocumentationFileToArrayOld", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(io, new object[] { "Road", "Ditch" });
+                io.CreateNewDocumentation("Road", "Kerb", menu);
+                io.CreateNewDocumentation("Road", "Pipe", menu);
+
+                Assert.Equal(new[] { "Ditch", "Kerb", "Pipe" }, io.ReadAllDocumentationNames("Road"));
+            }
+        }
+
+        /// <summary>
         /// Use on the layer list of a string-line project that has no layers (the list shows its
         /// no-layers text) chooses nothing: the current layer stays as it was.
         /// </summary>

@@ -128,11 +128,11 @@ namespace ZalriVia.ReadWriteClasses
             
             if (operationSuccessful == true)
             {
-                // The old list is merged with the migrated list, so after migration every old name
-                // shows up twice in the stored array. Each later add stores the merged array
-                // again.
+                // Old names that are not yet in the list are put before it, so each name is stored
+                // once.
                 string[] allDocumentationMaps = ReadAllDocumentationNamesOld(sProjectNameIncoming);
-                allDocumentationMaps = UsefulArrayMethods.ExpandArray(allDocumentationMaps, ReadAllDocumentationNames(sProjectNameIncoming));
+                string[] storedDocumentationMaps = ReadAllDocumentationNames(sProjectNameIncoming);
+                allDocumentationMaps = UsefulArrayMethods.ExpandArray(Array.FindAll(allDocumentationMaps, name => Array.IndexOf(storedDocumentationMaps, name) < 0), storedDocumentationMaps);
 
                 string[] newDocumentationMaps = new string[allDocumentationMaps.Length + 1];
 
