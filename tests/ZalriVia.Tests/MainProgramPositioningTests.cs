@@ -189,6 +189,22 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// The firmware update screen on the demo's simulated rover, closed as the position system
+        /// screen closes it, no longer follows the rover's update progress.
+        /// </summary>
+        [Fact]
+        public void AClosedFirmwareUpdateScreenNoLongerFollowsTheRoversProgress()
+        {
+            Store("Rover", GNSSBrand.ZalriVia_GNSS);
+            menu.InitialiseGPSInformation();
+            Assert.True(StartUpEnded(menu.GnssController), "the controller did not finish its start-up");
+
+            new FirmwareUpgradeForm(menu, new Common.Utilities.Files.FileMetaData[0], GnssRoverComponent.GnssReceiver).DisposeAndClose();
+
+            Assert.Null(MainProgramWindow.Field(menu.GnssController.rover, "FirmwareUpdateProgressChanged"));
+        }
+
+        /// <summary>
         /// The sentences of the receiver stand-in's data port (a TCP port on this machine), handed to
         /// the main window as its receiver port hands them on, give it the receiver's position, fix and
         /// satellites; a sentence with a wrong checksum leaves them as they were.

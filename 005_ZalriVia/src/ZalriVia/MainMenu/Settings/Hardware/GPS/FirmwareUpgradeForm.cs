@@ -277,6 +277,7 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
 
         public override void DisposeAndClose()
         {
+            mainMenuForm.GnssController.rover.FirmwareUpdateProgressChanged -= new EventHandler<FirmwareUpdateProgressChangedEventArgs>(rover_FirmwareUpdateProgressChanged);
 
             if (PictureBox_ZalriViaForm != null) { PictureBox_ZalriViaForm.Dispose(); }
 
