@@ -399,6 +399,33 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// With logging on (to a file name), the data the GRIL parser receives from the receiver
+        /// is written to the log file.
+        /// </summary>
+        [Fact]
+        public void Gril_LoggingEnabled_WritesTheReceivedData()
+        {
+            var type = typeof(GnssDataParser).Assembly.GetType("ZalriVia.GnssPositioning.GnssReceiver.GrilParser");
+            var data = Encoding.ASCII.GetBytes("NP005A,B,V43\r\n");
+            var path = Path.Combine(Path.GetTempPath(), $"gril_{Guid.NewGuid():N}.Gril");
+            try
+            {
+                using (var parser = (IDisposable)Activator.CreateInstance(type, null, (Action<ZalriVia.GnssPositioning.Gril.IGrilMessage>)(m => { })))
+                {
+                    type.GetMethod("EnableLogging").Invoke(parser, new object[] { path });
+                    type.GetMethod("Parse", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(parser, new object[] { data });
+                    type.GetMethod("DisableLogging").Invoke(parser, null);
+                }
+
+                Assert.Equal(data, File.ReadAllBytes(path));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        /// <summary>
         /// Where the geoid lies below the ellipsoid the receiver writes the geoidal separation
         /// with a minus sign; the GGA, GNS and GMP fixes read it as the negative value.
         /// </summary>

@@ -253,6 +253,12 @@ namespace ZalriVia.GnssPositioning.GnssReceiver
 
         private void Parse(byte[] data)
         {
+            lock (LoggerLock)
+            {
+                if (logWriter != null)
+                    logWriter.Write(data);
+            }
+
             this.buffer.AddRange(data);
             this.buffer.TrimExcess();     // Force capacity shrinking.
 
