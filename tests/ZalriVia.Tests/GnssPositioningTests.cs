@@ -954,16 +954,18 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
-        /// A SIM PIN error and a TPS receiver error are serialized (as across an application
-        /// domain) and come back with their message.
+        /// A SIM PIN error, a TPS receiver error and an NMEA error are serialized (as across an
+        /// application domain) and come back with their message.
         /// </summary>
         [Theory]
         [InlineData("pin")]
         [InlineData("tps")]
+        [InlineData("nmea")]
         public void Errors_SurviveSerialization(string kind)
         {
             Exception error = kind == "pin"
                 ? new SimPinAuthenticationException("SIM PIN refused")
+                : kind == "nmea" ? new NmeaException("NMEA sentence not understood")
                 : new ZalriVia.GnssPositioning.Tps.TpsException("TPS reply not understood");
             var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             using (var stream = new MemoryStream())

@@ -96,11 +96,8 @@ namespace ZalriVia.GnssPositioning.Nmea
 		[SecurityCritical]
 		protected virtual void GetObjectData(SerializationInfo info, StreamingContext context)
 		{
-			// The base data is written first; the message and inner exception are then added under
-			// their own names.
+			// The base data already holds the message and the inner exception.
 			base.GetObjectData(info, context);
-			info.AddValue("Message", this.Message);
-			info.AddValue("InnerException", this.InnerException);
 		}
 	}
 }
