@@ -160,7 +160,7 @@ namespace ZalriVia.GnssPositioning.Ntrip
 
         public static NtripSourcetable SortByDistance(NtripSourcetable sourcetable, GeographicPoint position, ReferenceEllipsoid referenceEllipsoid)
         {
-            return SortByDistance(sourcetable, position, referenceEllipsoid);
+            return SortByDistance(sourcetable, position, new Ellipsoid(referenceEllipsoid));
         }
 
         /// <summary>
