@@ -128,11 +128,10 @@ namespace ZalriVia.ReadWriteClasses
             
             if (operationSuccessful == true)
             {
-                // Old names that are not yet in the list are put before it, so each name is stored
-                // once.
+                // The old list is merged with the project's list, and a name that stands in both
+                // is kept once, where it first stands, so each name is stored once.
                 string[] allDocumentationMaps = ReadAllDocumentationNamesOld(sProjectNameIncoming);
-                string[] storedDocumentationMaps = ReadAllDocumentationNames(sProjectNameIncoming);
-                allDocumentationMaps = UsefulArrayMethods.ExpandArray(Array.FindAll(allDocumentationMaps, name => Array.IndexOf(storedDocumentationMaps, name) < 0), storedDocumentationMaps);
+                allDocumentationMaps = UsefulArrayMethods.DeleteItemsThatsEqual(UsefulArrayMethods.ExpandArray(allDocumentationMaps, ReadAllDocumentationNames(sProjectNameIncoming)));
 
                 string[] newDocumentationMaps = new string[allDocumentationMaps.Length + 1];
 
