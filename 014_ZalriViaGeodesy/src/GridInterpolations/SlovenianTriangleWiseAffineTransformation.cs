@@ -222,61 +222,65 @@ namespace ZalriVia.Geodesy.GridInterpolations
             {
                 return;
             }
-            IsGettingGridData = true;
-            bool flag = false;
-            DoGridUpdateStarted(point);
-            // Every triangle is checked with no early exit. If a point lies in several, for
-            // example on a shared edge, the last matching triangle wins.
-            foreach (Triangle item in triangles)
+            try
             {
-                string text = item.GetPointIds()[0];
-                string text2 = item.GetPointIds()[1];
-                string value = item.GetPointIds()[2];
-                // Corner positions follow the direction: forward searches use axt positions,
-                // reverse searches use axs positions.
-                TopocentricPoint val = direction != CoordinateOperationDirection.Forward ? points[text].Second() : points[text].First();
-                TopocentricPoint val3 = direction != CoordinateOperationDirection.Forward ? points[text2].Second() : points[text2].First();
-                TopocentricPoint val5 = direction != CoordinateOperationDirection.Forward ? points[value].Second() : points[value].First();
-                if (!TriangulationFileTransformationBase<TopocentricPoint>.BarycentricTest(point, val, val3, val5))
+                IsGettingGridData = true;
+                bool flag = false;
+                DoGridUpdateStarted(point);
+                // Every triangle is checked with no early exit. If a point lies in several, for
+                // example on a shared edge, the last matching triangle wins.
+                foreach (Triangle item in triangles)
                 {
-                    continue;
+                    string text = item.GetPointIds()[0];
+                    string text2 = item.GetPointIds()[1];
+                    string value = item.GetPointIds()[2];
+                    // Corner positions follow the direction: forward searches use axt positions,
+                    // reverse searches use axs positions.
+                    TopocentricPoint val = direction != CoordinateOperationDirection.Forward ? points[text].Second() : points[text].First();
+                    TopocentricPoint val3 = direction != CoordinateOperationDirection.Forward ? points[text2].Second() : points[text2].First();
+                    TopocentricPoint val5 = direction != CoordinateOperationDirection.Forward ? points[value].Second() : points[value].First();
+                    if (!TriangulationFileTransformationBase<TopocentricPoint>.BarycentricTest(point, val, val3, val5))
+                    {
+                        continue;
+                    }
+                    try
+                    {
+                        IList<string> list = item.GetParameters();
+                        double num = double.Parse(list[0], NumberStyles.Float, CultureInfo.InvariantCulture);
+                        double num2 = double.Parse(list[1], NumberStyles.Float, CultureInfo.InvariantCulture);
+                        double num3 = double.Parse(list[2], NumberStyles.Float, CultureInfo.InvariantCulture);
+                        double num4 = double.Parse(list[3], NumberStyles.Float, CultureInfo.InvariantCulture);
+                        double num5 = double.Parse(list[4], NumberStyles.Float, CultureInfo.InvariantCulture);
+                        double num6 = double.Parse(list[5], NumberStyles.Float, CultureInfo.InvariantCulture);
+                        // Parameter values are parsed when a triangle matches, not when the file is
+                        // loaded. The first three values form one list and the last three the other.
+                        affineTransformation = new AffineParametricTransformation(new AffineParametricTransformationParameters(new List<double> { num, num2, num3 }, new List<double> { num4, num5, num6 }, string.Empty));
+                        forwardTriangle = new Triple<TopocentricPoint>(points[text].First(), points[text2].First(), points[value].First());
+                        reverseTriangle = new Triple<TopocentricPoint>(points[text].Second(), points[text2].Second(), points[value].Second());
+                        flag = true;
+                    }
+                    catch (FormatException)
+                    {
+                        // A parse failure resets the parameters but leaves flag as set by any earlier
+                        // match. That earlier match keeps its cached triangles alongside the reset
+                        // parameters.
+                        affineTransformation = new AffineParametricTransformation(default(AffineParametricTransformationParameters));
+                    }
                 }
-                try
+                if (!flag)
                 {
-                    IList<string> list = item.GetParameters();
-                    double num = double.Parse(list[0], NumberStyles.Float, CultureInfo.InvariantCulture);
-                    double num2 = double.Parse(list[1], NumberStyles.Float, CultureInfo.InvariantCulture);
-                    double num3 = double.Parse(list[2], NumberStyles.Float, CultureInfo.InvariantCulture);
-                    double num4 = double.Parse(list[3], NumberStyles.Float, CultureInfo.InvariantCulture);
-                    double num5 = double.Parse(list[4], NumberStyles.Float, CultureInfo.InvariantCulture);
-                    double num6 = double.Parse(list[5], NumberStyles.Float, CultureInfo.InvariantCulture);
-                    // Parameter values are parsed when a triangle matches, not when the file is
-                    // loaded. The first three values form one list and the last three the other.
-                    affineTransformation = new AffineParametricTransformation(new AffineParametricTransformationParameters(new List<double> { num, num2, num3 }, new List<double> { num4, num5, num6 }, string.Empty));
-                    forwardTriangle = new Triple<TopocentricPoint>(points[text].First(), points[text2].First(), points[value].First());
-                    reverseTriangle = new Triple<TopocentricPoint>(points[text].Second(), points[text2].Second(), points[value].Second());
-                    flag = true;
-                }
-                catch (FormatException)
-                {
-                    // A parse failure resets the parameters but leaves flag as set by any earlier
-                    // match. That earlier match keeps its cached triangles alongside the reset
-                    // parameters.
                     affineTransformation = new AffineParametricTransformation(default(AffineParametricTransformationParameters));
                 }
+                // This is set only after the loop, so readers see the old value until the search ends.
+                hasTriangle = flag;
+                DoGridUpdateCompleted(point);
+                DoInterpolatorUpdated(point);
             }
-            if (!flag)
+            finally
             {
-                affineTransformation = new AffineParametricTransformation(default(AffineParametricTransformationParameters));
+                IsGettingGridData = false;
+                Monitor.Exit(syncRoot);
             }
-            // This is set only after the loop, so readers see the old value until the search ends.
-            // Monitor.Exit is not in a finally block, so an exception from a missing point id or
-            // an event handler leaves the lock held.
-            hasTriangle = flag;
-            DoGridUpdateCompleted(point);
-            DoInterpolatorUpdated(point);
-            IsGettingGridData = false;
-            Monitor.Exit(syncRoot);
         }
     }
 }
