@@ -62,8 +62,8 @@ namespace ZalriVia.Geodesy.GridInterpolations
         public override GridInitializationResult Initialize()
         {
             GridInitializationResult result = InitializationResult;
-            // Result values 0 and 1 stop a second load; any other value reads the files again.
-            if ((uint)result <= 1u)
+            // Only Unknown reads the files; a stored result, success or failure, stops a second load.
+            if (result != GridInitializationResult.Unknown)
             {
                 return InitializationResult;
             }
