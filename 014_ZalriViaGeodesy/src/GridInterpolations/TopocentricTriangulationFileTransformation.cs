@@ -188,58 +188,64 @@ namespace ZalriVia.Geodesy.GridInterpolations
             {
                 return;
             }
-            IsGettingGridData = true;
-            Boolean found = false;
-            DoGridUpdateStarted(point);
-            // The search is linear and the first triangle containing the point wins, so with
-            // overlapping triangles the earliest one in the file is used.
-            foreach (var cell in triangles)
+            try
             {
-                var pair = points[cell.First()];
-                var soure0 = pair.First();
-                pair = points[cell.Second()];
-                var soure1 = pair.First();
-                pair = points[cell.Third()];
-                var soure2 = pair.First();
-                if (!BarycentricTest(point, soure0, soure1, soure2))
+                IsGettingGridData = true;
+                Boolean found = false;
+                DoGridUpdateStarted(point);
+                // The search is linear and the first triangle containing the point wins, so with
+                // overlapping triangles the earliest one in the file is used.
+                foreach (var cell in triangles)
                 {
-                    continue;
+                    var pair = points[cell.First()];
+                    var soure0 = pair.First();
+                    pair = points[cell.Second()];
+                    var soure1 = pair.First();
+                    pair = points[cell.Third()];
+                    var soure2 = pair.First();
+                    if (!BarycentricTest(point, soure0, soure1, soure2))
+                    {
+                        continue;
+                    }
+                    var p = new List<TopocentricPoint> { soure0, soure1, soure2 };
+                    // Targets are absolute positions, formed from each source point plus its stored
+                    // offset.
+                    var q = new List<TopocentricPoint>
+                    {
+                        soure0 + points[cell.First()].Second(),
+                        soure1 + points[cell.Second()].Second(),
+                        soure2 + points[cell.Third()].Second()
+                    };
+                    if (dimension == 2 || dimension == 3)
+                    {
+                        var parameters = Localizer.EstimateAffineParametricTransformationParameters(p, q);
+                        affineTransformation = new AffineParametricTransformation(parameters);
+                    }
+                    if (dimension == 1 || dimension == 3)
+                    {
+                        var v = q.Select(item => item.Height).ToList();
+                        var parameters = Localizer.EstimateInclinedPlaneParameters(p, v);
+                        inclinedPlane = new InclinedPlane(parameters);
+                    }
+                    currentTriangle = new Triple<TopocentricPoint>(soure0, soure1, soure2);
+                    found = true;
+                    break;
                 }
-                var p = new List<TopocentricPoint> { soure0, soure1, soure2 };
-                // Targets are absolute positions, formed from each source point plus its stored
-                // offset.
-                var q = new List<TopocentricPoint>
+                if (!found)
                 {
-                    soure0 + points[cell.First()].Second(),
-                    soure1 + points[cell.Second()].Second(),
-                    soure2 + points[cell.Third()].Second()
-                };
-                if (dimension == 2 || dimension == 3)
-                {
-                    var parameters = Localizer.EstimateAffineParametricTransformationParameters(p, q);
-                    affineTransformation = new AffineParametricTransformation(parameters);
+                    // With no triangle found, the affine fit is reset and triangleFound is false, so
+                    // Convert returns NaN.
+                    affineTransformation = new AffineParametricTransformation(default(AffineParametricTransformationParameters));
                 }
-                if (dimension == 1 || dimension == 3)
-                {
-                    var v = q.Select(item => item.Height).ToList();
-                    var parameters = Localizer.EstimateInclinedPlaneParameters(p, v);
-                    inclinedPlane = new InclinedPlane(parameters);
-                }
-                currentTriangle = new Triple<TopocentricPoint>(soure0, soure1, soure2);
-                found = true;
-                break;
+                triangleFound = found;
+                DoGridUpdateCompleted(point);
+                DoInterpolatorUpdated(point);
             }
-            if (!found)
+            finally
             {
-                // With no triangle found, the affine fit is reset and triangleFound is false, so
-                // Convert returns NaN.
-                affineTransformation = new AffineParametricTransformation(default(AffineParametricTransformationParameters));
+                IsGettingGridData = false;
+                Monitor.Exit(gridUpdateLock);
             }
-            triangleFound = found;
-            DoGridUpdateCompleted(point);
-            DoInterpolatorUpdated(point);
-            IsGettingGridData = false;
-            Monitor.Exit(gridUpdateLock);
         }
     }
 }
