@@ -287,7 +287,7 @@ namespace ZalriVia.LanguageTextStrings
                     case AvailableLanguages.Italian:
                         return "Trivella";
                     case AvailableLanguages.Russian:
-                        return "";
+                        return "Drill";
                     case AvailableLanguages.Turkish:
                         return "drill";
                     case AvailableLanguages.Polish:
