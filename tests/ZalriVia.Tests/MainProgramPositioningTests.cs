@@ -392,6 +392,26 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// The double stereographic projection (the Polish GUGIK80 and 65 zones) gives its northing and
+        /// easting in the projections' common order, northing first, as the position system reads them:
+        /// the Dutch RD projection on Bessel 1841 puts 53 N, 6 E at N 557057.74, E 196105.28.
+        /// </summary>
+        [Fact]
+        public void ADoubleStereographicProjectionGivesItsNorthingFirst()
+        {
+            TorlaLin.Mathematics.Projections.ProjectionInterface stereographic =
+                new ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Projections.StereoGraphicDoubleProjection(0.9999079,
+                    ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.EllipsoidClass.GetEllipsoidParameters(
+                        ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.Ellipsoid.Bessel),
+                    (5 + 23 / 60.0 + 15.5 / 3600) * Degree, 155000, 463000, (52 + 9 / 60.0 + 22.178 / 3600) * Degree,
+                    (5 + 23 / 60.0 + 15.5 / 3600) * Degree, menu);
+            double north = 0, east = 0;
+            stereographic.GetXY_CoordinatesFromLongLat(6 * Degree, 53 * Degree, ref north, ref east);
+            Assert.Equal(557057.74, north, 1);
+            Assert.Equal(196105.28, east, 1);
+        }
+
+        /// <summary>
         /// The Helmert parameters a new seven-parameter Helmert starts from (no shift, no rotation, no
         /// scale) leave an earth-centred position where it is.
         /// </summary>

@@ -94,7 +94,7 @@ namespace TorlaLin.Mathematics.Projections
         }
 
         
-        public override void GetXY_CoordinatesFromLongLat(double dLongitude_Incoming_USEONLYONCE, double dLatitude, ref double dEasting, ref double dNorthing)
+        public override void GetXY_CoordinatesFromLongLat(double dLongitude_Incoming_USEONLYONCE, double dLatitude, ref double dNorthing, ref double dEasting)
         {
             // Longitudes are stretched by n around the origin longitude, so the origin longitude
             // itself maps to itself.

@@ -80,7 +80,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.TranslationsAndTransformations.
         /// configured unit. Intermediate results are held in fields, so one instance must not be
         /// used by two callers at once.
         /// </summary>
-        public override void GetXY_CoordinatesFromLongLat(double dLongitude_Incoming_USEONLYONCE, double dLatitude, ref double dEasting, ref double dNorthing)
+        public override void GetXY_CoordinatesFromLongLat(double dLongitude_Incoming_USEONLYONCE, double dLatitude, ref double dNorthing, ref double dEasting)
         {
             // The difference from the origin longitude is scaled by n. For example, with n =
             // 1.0004, a point 0.01 rad east maps to 0.010004 rad east.
