@@ -317,6 +317,31 @@ namespace ZalriVia.Tests
             }
         }
 
+        // Back on the wizard's upper arm bolt step of a machine with an articulated arm opens the lower arm
+        // bolt step before it (it only closed, leaving no wizard page), on the default and the missing-machine paths.
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void BackFromTheUpperArmBoltStepOfAnArticulatedArmOpensTheLowerArmBoltStep(bool machineMissing)
+        {
+            MainMenuForm window = MakeMainWindow("");
+            try
+            {
+                var store = new NewMachineWizard_TemporaryStore { MachineName = "Volvo EC220", MachineHasArticArm = true };
+                var page = machineMissing
+                    ? new NewMachineWizard_Step7_TypeUpperArmBoltToCtrlArm_LengthForm(window, store, false, "")
+                    : new NewMachineWizard_Step7_TypeUpperArmBoltToCtrlArm_LengthForm(window, store);
+                page.Visible = true;
+                Press(page, "BackButton");
+
+                Assert.IsType<NewMachineWizard_Step6_TypeLowerArmBoltToCtrlArm_LengthForm>(Application.OpenForms.Cast<Form>().Last());
+            }
+            finally
+            {
+                CloseAll(window);
+            }
+        }
+
         [Theory]
         [InlineData("DITCH 2000", true)]
         [InlineData("Ditch 1500", false)]

@@ -810,13 +810,10 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 			{
 				case enumClassCreatedBy.Constructor1_Default:
 				{
-					// Step 6 is reopened here only when the machine has no articulated arm.
-					if(!this.newMachineWizard_TemporaryStore.MachineHasArticArm)
-					{
-						NewMachineWizard_Step6_TypeLowerArmBoltToCtrlArm_LengthForm frm = new NewMachineWizard_Step6_TypeLowerArmBoltToCtrlArm_LengthForm(mainMenuForm, newMachineWizard_TemporaryStore);
-						frm.Visible=true;
-						frm.Activate();
-					}
+					// Step 6 comes before this step with or without an articulated arm.
+					NewMachineWizard_Step6_TypeLowerArmBoltToCtrlArm_LengthForm frm = new NewMachineWizard_Step6_TypeLowerArmBoltToCtrlArm_LengthForm(mainMenuForm, newMachineWizard_TemporaryStore);
+					frm.Visible=true;
+					frm.Activate();
 					break;
 				}
 
@@ -854,12 +851,9 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 
 				case enumClassCreatedBy.Constructor4_AccessedFromDiggingWarningsForm_EntireMachineMissing:
 				{
-					if(!this.newMachineWizard_TemporaryStore.MachineHasArticArm)
-					{
-						NewMachineWizard_Step6_TypeLowerArmBoltToCtrlArm_LengthForm frm = new NewMachineWizard_Step6_TypeLowerArmBoltToCtrlArm_LengthForm(this.mainMenuForm, this.newMachineWizard_TemporaryStore, false, this.sDiggingWindowToEnter);
-						frm.Visible=true;
-						frm.Activate();
-					}
+					NewMachineWizard_Step6_TypeLowerArmBoltToCtrlArm_LengthForm frm = new NewMachineWizard_Step6_TypeLowerArmBoltToCtrlArm_LengthForm(this.mainMenuForm, this.newMachineWizard_TemporaryStore, false, this.sDiggingWindowToEnter);
+					frm.Visible=true;
+					frm.Activate();
 					break;
 				}
 

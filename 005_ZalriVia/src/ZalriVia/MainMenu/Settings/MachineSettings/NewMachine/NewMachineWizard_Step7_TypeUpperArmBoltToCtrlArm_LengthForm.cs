@@ -1154,17 +1154,14 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
             {
                 case enumClassCreatedBy.Constructor1_Default:
                     {
-                        // The lower-arm step is reopened only when the machine has no articulated
-                        // arm. Otherwise no earlier screen is opened here.
-                        if (!newMachineWizard_TemporaryStore.MachineHasArticArm)
-                        {
-                            NewMachineWizard_Step6_TypeLowerArmBoltToCtrlArm_LengthForm nextForm =
-                                new NewMachineWizard_Step6_TypeLowerArmBoltToCtrlArm_LengthForm(
-                                this.mainMenuForm, newMachineWizard_TemporaryStore);
+                        // The lower-arm step comes before this one with or without an articulated
+                        // arm.
+                        NewMachineWizard_Step6_TypeLowerArmBoltToCtrlArm_LengthForm nextForm =
+                            new NewMachineWizard_Step6_TypeLowerArmBoltToCtrlArm_LengthForm(
+                            this.mainMenuForm, newMachineWizard_TemporaryStore);
 
-                            nextForm.Visible = true;
-                            nextForm.Activate();
-                        }
+                        nextForm.Visible = true;
+                        nextForm.Activate();
                         break;
                     }
                 case enumClassCreatedBy.Constructor2_AccessedFromNewMachineWizard_Summary:
@@ -1210,16 +1207,13 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
                     }
                 case enumClassCreatedBy.Constructor4_AccessedFromDiggingWarningsForm_EntireMachineMissing:
                     {
-                        if (!newMachineWizard_TemporaryStore.MachineHasArticArm)
-                        {
-                            NewMachineWizard_Step6_TypeLowerArmBoltToCtrlArm_LengthForm nextForm =
-                                new NewMachineWizard_Step6_TypeLowerArmBoltToCtrlArm_LengthForm(
-                                this.mainMenuForm, newMachineWizard_TemporaryStore, false,
-                                this.sDiggingWindowToEnter);
+                        NewMachineWizard_Step6_TypeLowerArmBoltToCtrlArm_LengthForm nextForm =
+                            new NewMachineWizard_Step6_TypeLowerArmBoltToCtrlArm_LengthForm(
+                            this.mainMenuForm, newMachineWizard_TemporaryStore, false,
+                            this.sDiggingWindowToEnter);
 
-                            nextForm.Visible = true;
-                            nextForm.Activate();
-                        }
+                        nextForm.Visible = true;
+                        nextForm.Activate();
                         break;
                     }
                 case enumClassCreatedBy.Constructor5_AccessedFromDiggingWarningsForm_SingleValueMissing:
