@@ -895,6 +895,29 @@ namespace ZalriVia.Tests
                 CloseAll(window);
             }
         }
+        // The built-in pitch/roll sensor's averaging set back to the factory count is the count its
+        // accelerometer averages over at once, as after Plus and Minus (it kept the count it had).
+        [Fact]
+        public void TheFactoryAveragingOfTheBuiltInSensorAppliesAtOnce()
+        {
+            MainMenuForm window = MakeMainWindow("");
+            try
+            {
+                var accelerometer = new ZalriVia.GNSS.GNSSAccelerometer(window);
+                window.GnssController = (ZalriVia.GNSS.GNSSController)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(ZalriVia.GNSS.GNSSController));
+                window.GnssController.gnssAccelerometer = accelerometer;
+                var screen = new ZalriVia.MainMenu.Settings.SensorSettings.AveragingInternalPRCalibrationForm(window, 0) { Visible = true };
+                Press(screen, "PlussButton");
+                Press(screen, "FactorySettingsButton");
+
+                Assert.Equal(FileInputOutputConstants.iNumberOfTimesToAverageInitialValue, (int)Field(Field(accelerometer, "accX"), "iNumberOfElements"));
+            }
+            finally
+            {
+                window.GnssController = null;
+                CloseAll(window);
+            }
+        }
             // The new-sensor wizard's serial number (radio sensors): at least 7 characters and not the
         // serial of an installed sensor, or it tells so; a right one is asked to be confirmed.
         [Theory]

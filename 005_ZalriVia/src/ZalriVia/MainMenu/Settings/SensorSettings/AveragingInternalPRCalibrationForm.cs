@@ -110,10 +110,11 @@ namespace ZalriVia.MainMenu.Settings.SensorSettings
         private void FactorySettingsButton_Pressed(object sender, EventArgs e) {
             this.Enabled = false;
 
-            // Factory reset does not call SetAccStructs, unlike Plus and Minus, so the
-            // accelerometer keeps its previous averaging until another change.
+            // Reloads the accelerometer settings as Plus and Minus do, so the factory averaging
+            // count applies at once.
             this.mainMenuForm.ex.WriteSensorNumberOfTimesToAverageInternalPitchRollSensor(this.mainMenuForm.ex.GetCurrentExcavatorName, ZalriVia.ReadWriteClasses.FileInputOutputConstants.iNumberOfTimesToAverageInitialValue);
             this.SetDrawImageValuesFilter();
+            this.mainMenuForm.GnssController.gnssAccelerometer.SetAccStructs();
 
             this.Enabled = true;
         }
