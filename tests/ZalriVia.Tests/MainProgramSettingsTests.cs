@@ -317,24 +317,26 @@ namespace ZalriVia.Tests
             }
         }
 
-        // Back on the wizard's upper arm bolt step of a machine with an articulated arm opens the lower arm
-        // bolt step before it (it only closed, leaving no wizard page), on the default and the missing-machine paths.
+        // Back on the wizard's lower and upper arm bolt steps of a machine with an articulated arm opens the step
+        // before it (they only closed, leaving no wizard page), on the default and the missing-machine paths.
         [Theory]
-        [InlineData(false)]
-        [InlineData(true)]
-        public void BackFromTheUpperArmBoltStepOfAnArticulatedArmOpensTheLowerArmBoltStep(bool machineMissing)
+        [InlineData(6, false)]
+        [InlineData(6, true)]
+        [InlineData(7, false)]
+        [InlineData(7, true)]
+        public void BackFromTheArmBoltStepsOfAnArticulatedArmOpensTheStepBefore(int step, bool machineMissing)
         {
             MainMenuForm window = MakeMainWindow("");
             try
             {
                 var store = new NewMachineWizard_TemporaryStore { MachineName = "Volvo EC220", MachineHasArticArm = true };
-                var page = machineMissing
-                    ? new NewMachineWizard_Step7_TypeUpperArmBoltToCtrlArm_LengthForm(window, store, false, "")
-                    : new NewMachineWizard_Step7_TypeUpperArmBoltToCtrlArm_LengthForm(window, store);
+                Form page = step == 6
+                    ? (machineMissing ? new NewMachineWizard_Step6_TypeLowerArmBoltToCtrlArm_LengthForm(window, store, false, "") : new NewMachineWizard_Step6_TypeLowerArmBoltToCtrlArm_LengthForm(window, store))
+                    : (Form)(machineMissing ? new NewMachineWizard_Step7_TypeUpperArmBoltToCtrlArm_LengthForm(window, store, false, "") : new NewMachineWizard_Step7_TypeUpperArmBoltToCtrlArm_LengthForm(window, store));
                 page.Visible = true;
                 Press(page, "BackButton");
 
-                Assert.IsType<NewMachineWizard_Step6_TypeLowerArmBoltToCtrlArm_LengthForm>(Application.OpenForms.Cast<Form>().Last());
+                Assert.Equal(step == 6 ? typeof(NewMachineWizard_Step5_TypeCtrlLengthForm) : typeof(NewMachineWizard_Step6_TypeLowerArmBoltToCtrlArm_LengthForm), Application.OpenForms.Cast<Form>().Last().GetType());
             }
             finally
             {

@@ -549,9 +549,7 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
             switch (ClassCreatedBy)
             {
                 case enumClassCreatedBy.Constructor1_Default:
-                    // Step 5 is opened only without an articulated arm. Otherwise the switch opens
-                    // nothing before this form closes.
-                    if (!newMachineWizard_TemporaryStore.MachineHasArticArm)
+                    // Step 5 comes before this step with or without an articulated arm.
                     {
                         NewMachineWizard_Step5_TypeCtrlLengthForm cForm = new NewMachineWizard_Step5_TypeCtrlLengthForm(mainMenuForm, newMachineWizard_TemporaryStore);
                         // Errors while showing the previous step are swallowed so this form still
@@ -591,7 +589,6 @@ namespace TorlaLin.Forms.Settings.MachineSettings.NewMachine
 
                 case enumClassCreatedBy.Constructor4_AccessedFromDiggingWarningsForm_EntireMachineMissing:
 
-                    if (!newMachineWizard_TemporaryStore.MachineHasArticArm)
                     {
                         NewMachineWizard_Step5_TypeCtrlLengthForm cForm = new NewMachineWizard_Step5_TypeCtrlLengthForm(mainMenuForm, newMachineWizard_TemporaryStore, sDiggingWindowToEnter);
                         cForm.Visible = true;

@@ -466,9 +466,7 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
 			switch (ClassCreatedBy)
 			{	
 				case enumClassCreatedBy.Constructor1_Default:
-					// With an articulated arm no previous form is opened here, yet this form is
-					// still disposed and closed below.
-					if (!newMachineWizard_TemporaryStore.MachineHasArticArm)
+					// Step 5 comes before this step with or without an articulated arm.
 					{
 						NewMachineWizard_Step5_TypeCtrlLengthForm NextForm = new NewMachineWizard_Step5_TypeCtrlLengthForm(mainMenuForm, newMachineWizard_TemporaryStore);
 						
@@ -503,7 +501,6 @@ namespace ZalriVia.MainMenu.Settings.MachineSettings.NewMachine
 				// Same rule as the default case, but the step-5 form is passed the digging window
 				// so the warnings path is kept.
 				case enumClassCreatedBy.Constructor4_AccessedFromDiggingWarningsForm_EntireMachineMissing:
-					if (!newMachineWizard_TemporaryStore.MachineHasArticArm)
 					{
 						NewMachineWizard_Step5_TypeCtrlLengthForm NextForm = new NewMachineWizard_Step5_TypeCtrlLengthForm(mainMenuForm, newMachineWizard_TemporaryStore, sDiggingWindowToEnter);
 						
