@@ -172,6 +172,28 @@ namespace ZalriVia.Tests
             }
         }
 
+        /// <summary>
+        /// A sensor reading the chain raises as the camera-position screen closes (the chain's thread has
+        /// taken the screen's handler, the screen closes, then the handler runs): the closed screen draws
+        /// nothing and is not attached again.
+        /// </summary>
+        [Fact]
+        public void AReadingRaisedAsTheCameraScreenClosesLeavesTheClosedScreenAlone()
+        {
+            using (var window = MakeMainWindow())
+            {
+                var supervisor = window.serialPortSupervisor ?? SerialPortSupervisor.CreateForMainMenu(window, "");
+                FieldInfo readers = typeof(SerialPortSupervisor).GetField("NewSensorData", BindingFlags.Instance | BindingFlags.NonPublic);
+                var screen = new ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow.CameraPositionForm(window);
+                Delegate taken = ((Delegate)readers.GetValue(supervisor)).GetInvocationList().Single(reader => reader.Target == screen);
+
+                screen.DisposeAndClose();
+                taken.DynamicInvoke(supervisor, EventArgs.Empty);
+
+                Assert.DoesNotContain(((Delegate)readers.GetValue(supervisor))?.GetInvocationList() ?? new Delegate[0], reader => reader.Target == screen);
+            }
+        }
+
         [Fact]
         public void WithNoOfficeServerTheSyncFailsCleanlyAndTheOfficeIsLeftAlone()
         {

@@ -16,6 +16,7 @@ namespace TorlaLin.Forms.Digging
     {
         private PictureBoxButton BackButton;
         private bool bDoNotReconnect;
+        private readonly object sensorLock = new object();
         private PictureBoxButton ZoomPlussButton;
         private PictureBoxButton ZoomMinusButton;
         private DrawImageClass drawImageClass;
@@ -111,25 +112,30 @@ namespace TorlaLin.Forms.Digging
 
         /// <summary>
         /// The handler detaches itself while it runs so updates do not stack up. It re-attaches at
-        /// the end unless DisposeAndClose has set bDoNotReconnect.
+        /// the end unless DisposeAndClose has set bDoNotReconnect; once that is set it does nothing.
         /// </summary>
         private void serialPortSupervisor_NewSensorData(object sender, EventArgs e)
         {            
-            if (mainMenuForm != null)
-                mainMenuForm.serialPortSupervisor.NewSensorData -= this.serialPortSupervisor_NewSensorData;
-
-            // A frame still being drawn is not restarted; that update is simply skipped.
-            if (this.bFinishedDrawing)
+            lock (sensorLock)
             {
-                bFinishedDrawing = false;
-                PictureBox_ZalriViaForm.Image = drawImageClass.ReturnScreenBitmap();
+                if (bDoNotReconnect)
+                    return;
+                if (mainMenuForm != null)
+                    mainMenuForm.serialPortSupervisor.NewSensorData -= this.serialPortSupervisor_NewSensorData;
 
-                PictureBox_ZalriViaForm.Refresh();
-                bFinishedDrawing = true;
-            }
-            if (bDoNotReconnect == false)
-            {
-                mainMenuForm.serialPortSupervisor.NewSensorData += this.serialPortSupervisor_NewSensorData;
+                // A frame still being drawn is not restarted; that update is simply skipped.
+                if (this.bFinishedDrawing)
+                {
+                    bFinishedDrawing = false;
+                    PictureBox_ZalriViaForm.Image = drawImageClass.ReturnScreenBitmap();
+
+                    PictureBox_ZalriViaForm.Refresh();
+                    bFinishedDrawing = true;
+                }
+                if (bDoNotReconnect == false)
+                {
+                    mainMenuForm.serialPortSupervisor.NewSensorData += this.serialPortSupervisor_NewSensorData;
+                }
             }
         }
 
@@ -144,9 +150,13 @@ namespace TorlaLin.Forms.Digging
 
         public override void DisposeAndClose()
         {
-            // This is set first so a handler that is still running does not re-attach. The loop
-            // then waits for any frame in progress before drawImageClass is disposed.
-            bDoNotReconnect = true;
+            // This is set first, once a handler that is still running has ended, so no handler
+            // re-attaches or draws after it. The loop then waits for any frame in progress before
+            // drawImageClass is disposed.
+            lock (sensorLock)
+            {
+                bDoNotReconnect = true;
+            }
             do
             {
 

@@ -21,6 +21,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
         PictureBoxButton BackButton = null;
 
         bool bDoNotReconnect = false;
+        private readonly object sensorLock = new object();
 
         PictureBoxButton ZoomPlussButton = null;
         PictureBoxButton ZoomMinusButton = null;
@@ -158,23 +159,31 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
 
         void serialPortSupervisor_NewSensorData(object sender, EventArgs e)
         {
-            if (this.mainMenuForm != null)
+            lock (sensorLock)
             {
-                this.mainMenuForm.serialPortSupervisor.NewSensorData -= new SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
-            }
+                if (this.bDoNotReconnect)
+                {
+                    return;
+                }
 
-            if (this.bFinishedDrawing)
-            {
-                this.bFinishedDrawing = false;
-                PictureBox_ZalriViaForm.Image = drawImageClass.ReturnScreenBitmap();
-                PictureBox_ZalriViaForm.Refresh();
+                if (this.mainMenuForm != null)
+                {
+                    this.mainMenuForm.serialPortSupervisor.NewSensorData -= new SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
+                }
 
-                this.bFinishedDrawing = true;
-            }
+                if (this.bFinishedDrawing)
+                {
+                    this.bFinishedDrawing = false;
+                    PictureBox_ZalriViaForm.Image = drawImageClass.ReturnScreenBitmap();
+                    PictureBox_ZalriViaForm.Refresh();
 
-            if (this.bDoNotReconnect == false)
-            {
-                this.mainMenuForm.serialPortSupervisor.NewSensorData += new SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
+                    this.bFinishedDrawing = true;
+                }
+
+                if (this.bDoNotReconnect == false)
+                {
+                    this.mainMenuForm.serialPortSupervisor.NewSensorData += new SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
+                }
             }
         }
 
@@ -189,7 +198,10 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
 
         public override void DisposeAndClose()
         {
-            this.bDoNotReconnect = true;
+            lock (sensorLock)
+            {
+                this.bDoNotReconnect = true;
+            }
 
             do
             {
