@@ -699,6 +699,30 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// Measure on the reference-point screen while the GPS has no RTK fix: the error is shown, and the
+        /// screen's running timer goes on showing the live coordinates; it logs no point.
+        /// </summary>
+        [Fact]
+        public void MeasuringAReferencePointWithoutAnRtkFixStoresNoPoint()
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            SetUpSite(menu);
+            var info = new TorlaLin.Forms.Verification.GPSCoordinateCheck.InfoToStoreCoordinate("Points")
+            {
+                rodOrExcavtor = ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests.RodOrExcavator.Excavator
+            };
+            var screen = new ZalriVia.MainMenu.SharedFormsDiggingWindows.GPS_Tests.StoreExcavatorCoodinatesForm(menu, info, false);
+
+            Press(screen, "LogButton");
+            MethodInfo tick = screen.GetType().GetMethod("windowsFormsTimer_Tick", BindingFlags.Instance | BindingFlags.NonPublic);
+            for (int i = 0; i < 10; i++)
+                tick.Invoke(screen, new object[] { null, EventArgs.Empty });
+
+            Assert.True(Application.OpenForms.OfType<TorlaLin.Forms.Digging.Projects.GeneralErrorForm>().Any());
+            Assert.Empty(((TorlaLin.Forms.Verification.GPSCoordinateCheck.InfoToStoreCoordinate)Field(screen, "infoToStoreCoordinate")).dCoordinates);
+        }
+
+        /// <summary>
         /// Comparing coordinate checks with a check of the machine stored and none of a reference:
         /// the machine's check is used, and Use on the empty list of references opens nothing.
         /// </summary>
