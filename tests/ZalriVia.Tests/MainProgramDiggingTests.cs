@@ -723,6 +723,30 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// The GPS coordinate check's bucket-tip step: each reference point measured (Measure, ten
+        /// samples) is kept in the check's store, where the comparison reads it, one entry per point.
+        /// </summary>
+        [Fact]
+        public void EachReferencePointMeasuredWithTheBucketTipIsKeptForTheComparison()
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            SetUpSite(menu);
+            var store = new TorlaLin.CoordCheck_TempStore { NrOfReferencePoints = 3 };
+            var screen = new ZalriVia.MainMenu.SharedFormsDiggingWindows.VerifyWindows.GPSCoordinateCheck.CheckRefPointsWithBucketTipForm(menu, store, false);
+            MethodInfo tick = screen.GetType().GetMethod("windowsFormsTimer_Tick", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (float boom in new[] { 0f, 20f })
+            {
+                SetAngles(boom, 0, 0, 0);
+                Press(screen, "LogButton");
+                for (int i = 0; i < 10; i++)
+                    tick.Invoke(screen, new object[] { null, EventArgs.Empty });
+            }
+
+            Assert.Equal(2, store.MeasurementStruct.Length);
+            Assert.NotEqual(store.MeasurementStruct[0].vBucketPos.Z, store.MeasurementStruct[1].vBucketPos.Z);
+        }
+
+        /// <summary>
         /// Comparing coordinate checks with a check of the machine stored and none of a reference:
         /// the machine's check is used, and Use on the empty list of references opens nothing.
         /// </summary>
