@@ -173,18 +173,21 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
-        /// A sensor reading the chain raises as the camera-position screen closes (the chain's thread has
+        /// A sensor reading the chain raises as a 3D view screen (camera position, 3D zoom, top view zoom) closes (the chain's thread has
         /// taken the screen's handler, the screen closes, then the handler runs): the closed screen draws
         /// nothing and is not attached again.
         /// </summary>
-        [Fact]
-        public void AReadingRaisedAsTheCameraScreenClosesLeavesTheClosedScreenAlone()
+        [Theory]
+        [InlineData("CameraPositionForm")]
+        [InlineData("ThreeDZoomForm")]
+        [InlineData("TopViewZoomForm")]
+        public void AReadingRaisedAsAThreeDViewScreenClosesLeavesTheClosedScreenAlone(string screenName)
         {
             using (var window = MakeMainWindow())
             {
                 var supervisor = window.serialPortSupervisor ?? SerialPortSupervisor.CreateForMainMenu(window, "");
                 FieldInfo readers = typeof(SerialPortSupervisor).GetField("NewSensorData", BindingFlags.Instance | BindingFlags.NonPublic);
-                var screen = new ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow.CameraPositionForm(window);
+                var screen = (TorlaLin.Forms.ZalriViaForm)Activator.CreateInstance(typeof(MainMenuForm).Assembly.GetType("ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow." + screenName), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { window }, null);
                 Delegate taken = ((Delegate)readers.GetValue(supervisor)).GetInvocationList().Single(reader => reader.Target == screen);
 
                 screen.DisposeAndClose();

@@ -25,6 +25,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
         #region Booleans
 
         private bool bDoNotReconnect;
+        private readonly object sensorLock = new object();
         /// <summary>
         /// Starts true so closing before the first redraw does not wait.
         /// </summary>
@@ -144,27 +145,34 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
 
         private void serialPortSupervisor_NewSensorData(object sender, EventArgs e)
         {
-            // The handler detaches itself during a redraw so events arriving meanwhile do not
-            // start overlapping redraws.
-            if (mainMenuForm != null)
+            lock (sensorLock)
             {
-                mainMenuForm.serialPortSupervisor.NewSensorData -= serialPortSupervisor_NewSensorData;
-            }
-            // bFinishedDrawing marks an in-progress redraw so DisposeAndClose can wait for it to
-            // end before disposing the picture.
-            if (bFinishedDrawing)
-            {
-                bFinishedDrawing = false;
-                PictureBox_ZalriViaForm.Image = drawImageClass.ReturnScreenBitmap();
-                PictureBox_ZalriViaForm.Refresh();
-                bFinishedDrawing = true;
-            }
-            // Reattached only while the form is open; DisposeAndClose sets bDoNotReconnect first
-            // so the handler stays detached.
-            if (!bDoNotReconnect)
-            {
-                mainMenuForm.serialPortSupervisor.NewSensorData +=
-                    serialPortSupervisor_NewSensorData;
+                if (bDoNotReconnect)
+                {
+                    return;
+                }
+                // The handler detaches itself during a redraw so events arriving meanwhile do not
+                // start overlapping redraws.
+                if (mainMenuForm != null)
+                {
+                    mainMenuForm.serialPortSupervisor.NewSensorData -= serialPortSupervisor_NewSensorData;
+                }
+                // bFinishedDrawing marks an in-progress redraw so DisposeAndClose can wait for it to
+                // end before disposing the picture.
+                if (bFinishedDrawing)
+                {
+                    bFinishedDrawing = false;
+                    PictureBox_ZalriViaForm.Image = drawImageClass.ReturnScreenBitmap();
+                    PictureBox_ZalriViaForm.Refresh();
+                    bFinishedDrawing = true;
+                }
+                // Reattached only while the form is open; DisposeAndClose sets bDoNotReconnect first
+                // so the handler stays detached.
+                if (!bDoNotReconnect)
+                {
+                    mainMenuForm.serialPortSupervisor.NewSensorData +=
+                        serialPortSupervisor_NewSensorData;
+                }
             }
         }
 
@@ -179,7 +187,10 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
         public override void DisposeAndClose()
         {
             // Set before the wait so a redraw finishing now does not resubscribe the handler.
-            bDoNotReconnect = true;
+            lock (sensorLock)
+            {
+                bDoNotReconnect = true;
+            }
             //Just wait because of the threading...
             do
             {

@@ -22,6 +22,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
     class TopViewZoomForm : ZalriViaForm
     {
         bool bDoNotReconnect = false;
+        private readonly object sensorLock = new object();
         bool bFinishedDrawing = true;
         PictureBoxButton BackButton;
         PictureBoxButton ZoomPlussButton;
@@ -68,22 +69,29 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
         /// </summary>
         void serialPortSupervisor_NewSensorData(object sender, EventArgs e)
         {
-            if (mainMenuForm != null) mainMenuForm.serialPortSupervisor.NewSensorData -= serialPortSupervisor_NewSensorData;
-            // Drawing runs only when the previous draw has finished; DisposeAndClose waits on this
-            // flag before it disposes the picture box and the drawing object.
-            if (bFinishedDrawing)
+            lock (sensorLock)
             {
-                bFinishedDrawing = false;
-                PictureBox_ZalriViaForm.Image = drawImageClass.ReturnScreenBitmap();
-                PictureBox_ZalriViaForm.Refresh();
-                bFinishedDrawing = true;
-            }
+                if (bDoNotReconnect)
+                {
+                    return;
+                }
+                if (mainMenuForm != null) mainMenuForm.serialPortSupervisor.NewSensorData -= serialPortSupervisor_NewSensorData;
+                // Drawing runs only when the previous draw has finished; DisposeAndClose waits on this
+                // flag before it disposes the picture box and the drawing object.
+                if (bFinishedDrawing)
+                {
+                    bFinishedDrawing = false;
+                    PictureBox_ZalriViaForm.Image = drawImageClass.ReturnScreenBitmap();
+                    PictureBox_ZalriViaForm.Refresh();
+                    bFinishedDrawing = true;
+                }
 
-            // Once DisposeAndClose has set this flag the handler stays detached, so no redraw can
-            // touch disposed objects.
-            if (!bDoNotReconnect)
-            {
-                mainMenuForm.serialPortSupervisor.NewSensorData += new SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
+                // Once DisposeAndClose has set this flag the handler stays detached, so no redraw can
+                // touch disposed objects.
+                if (!bDoNotReconnect)
+                {
+                    mainMenuForm.serialPortSupervisor.NewSensorData += new SerialPortSupervisor.NewSensorDataEventHandler(serialPortSupervisor_NewSensorData);
+                }
             }
         }
         
@@ -106,7 +114,10 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.PreferencesWindow
         /// </summary>
         public override void DisposeAndClose()
         {
-            bDoNotReconnect = true;
+            lock (sensorLock)
+            {
+                bDoNotReconnect = true;
+            }
             // Busy-waits for a draw that is still in progress.
             while (!bFinishedDrawing) { }
             if (BackButton!=null) BackButton.Pressed -= new EventHandler(BackButton_Pressed);
