@@ -337,6 +337,27 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// A localisation file (not PCS) gives its vertical slopes in metres per metre; imported on its
+        /// screen, the vertical adjustment keeps them in parts per million, as its own screen stores them.
+        /// </summary>
+        [Fact]
+        public void AnImportedLocalisationKeepsItsSlopesInPartsPerMillion()
+        {
+            Store("Rover", GNSSBrand.Other);
+            string file = Path.Combine(dataHome, "site.xml");
+            ZalriVia.Data.Components.Xml.XmlWriter.WriteZalriViaDocument(file,
+                new ZalriVia.Data.Components.TransverseMercatorParameters { North = true, East = true, OriginLat = 1.04, OriginLong = 0.18, OriginEast = 500000, ScaleFactor = 0.9996 },
+                new ZalriVia.Data.Components.EllipsoidParameters { Radius = 6378137, Flattening = 298.257223563 },
+                new ZalriVia.Data.Components.HorizontalAdjustementParameters { ScaleFactor = 1 },
+                new ZalriVia.Data.Components.VerticalAdjustementParameters { SlopeNorth = 0.00025, SlopeEast = -0.00004 });
+
+            MainProgramWindow.Press(new TorlaLin.Forms.Settings.Hardware.ImportLocalisationFromXMLForm(menu, new[] { file }) { Visible = true }, "UseButton");
+
+            var vertical = new ExcavatorSettingsIO().ReadVerticalAdjustment("site");
+            Assert.Equal(new[] { 250.0, -40.0 }, new[] { vertical.SlopeNorthInPartsPerMillion, vertical.SlopeEastInPartsPerMillion }.Select(v => Math.Round(v, 6)));
+        }
+
+        /// <summary>
         /// A 2D Helmert without a shift: a northing of 0 typed on the new Helmert's first step moves on
         /// to the easting.
         /// </summary>

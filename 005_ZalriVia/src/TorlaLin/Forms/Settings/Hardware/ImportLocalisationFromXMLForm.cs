@@ -173,8 +173,9 @@ namespace TorlaLin.Forms.Settings.Hardware
                 verticalAdjustmentParameters.OriginNorth = verticalAdjustementParameters.OriginNorth;
                 verticalAdjustmentParameters.SlopeEast = verticalAdjustementParameters.SlopeEast;
                 verticalAdjustmentParameters.SlopeNorth = verticalAdjustementParameters.SlopeNorth;
-                verticalAdjustmentParameters.SlopeEastInPartsPerMillion = verticalAdjustementParameters.SlopeEast;
-                verticalAdjustmentParameters.SlopeNorthInPartsPerMillion = verticalAdjustementParameters.SlopeNorth;
+                // The file gives the slopes in metres per metre; the stored fields take parts per million.
+                verticalAdjustmentParameters.SlopeEastInPartsPerMillion = verticalAdjustementParameters.SlopeEast * Math.Pow(10, 6);
+                verticalAdjustmentParameters.SlopeNorthInPartsPerMillion = verticalAdjustementParameters.SlopeNorth * Math.Pow(10, 6);
                 mainMenuForm.ex.CreateNewVerticalAdjustment(text, verticalAdjustmentParameters, ref mainMenuForm.gpsInformation.positionSystemStruct, mainMenuForm);
                 GoToLocalisationForm();
             }

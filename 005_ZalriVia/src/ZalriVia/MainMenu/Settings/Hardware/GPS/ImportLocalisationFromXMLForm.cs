@@ -226,9 +226,9 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                 verAdjust.OriginNorth = ver.OriginNorth;
                 verAdjust.SlopeEast = ver.SlopeEast;
                 verAdjust.SlopeNorth = ver.SlopeNorth;
-                // The slopes are copied unchanged into the parts-per-million fields as well.
-                verAdjust.SlopeEastInPartsPerMillion = ver.SlopeEast;
-                verAdjust.SlopeNorthInPartsPerMillion = ver.SlopeNorth;
+                // The file gives the slopes in metres per metre; the stored fields take parts per million.
+                verAdjust.SlopeEastInPartsPerMillion = ver.SlopeEast * Math.Pow(10, 6);
+                verAdjust.SlopeNorthInPartsPerMillion = ver.SlopeNorth * Math.Pow(10, 6);
                 mainMenuForm.ex.CreateNewVerticalAdjustment(localisationName, verAdjust,
                     ref mainMenuForm.gpsInformation.positionSystemStruct, mainMenuForm);
                 GoToLocalisationForm();
