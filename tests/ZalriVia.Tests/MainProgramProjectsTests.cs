@@ -152,6 +152,42 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// Lines read after a surface has set the project's offset (from a lines file taken along as a
+        /// background map, or from the surface file's own alignments) are shifted by that offset as the
+        /// surface is: the background line stays where the file puts it, and the digging line starts at
+        /// the offset's origin (north 6643400, east 607500, height 245), as the surface does.
+        /// </summary>
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void LinesReadAfterASurfaceShareItsOffset(bool inALinesFile)
+        {
+            string stick = Path.Combine(dataHome, "stick");
+            Directory.CreateDirectory(stick);
+            string lines = File.ReadAllText(ProjectFile("stringlines.xml"));
+            int start = lines.IndexOf("<Alignments"), end = lines.IndexOf("</Alignments>") + "</Alignments>".Length;
+            File.WriteAllText(Path.Combine(stick, "RoadSurface.xml"), inALinesFile ? File.ReadAllText(ProjectFile("surface.xml"))
+                : File.ReadAllText(ProjectFile("surface.xml")).Replace("</Surfaces>", "</Surfaces>" + lines.Substring(start, end - start)));
+            if (inALinesFile)
+                File.Copy(ProjectFile("stringlines.xml"), Path.Combine(stick, "RoadLines.xml"));
+            using (var menu = MainMenu())
+            {
+                var reader = new ReadXMLFromFile(ReadXMLFromFile.SetProjectToLoad(Path.Combine(stick, "RoadSurface.xml"), "RoadSurface", menu,
+                    UseFulIOMethods.RemoveUnwantedFilesZalriViaProjects(UseFulIOMethods.GetAllFilesPathOnUSB(stick)), NewProjectValues(menu), SourceOfProjectFile.USBPen, 0L, DateTime.Now));
+                reader.ReadXMLFileNow(null);
+
+                var io = menu.zalriViaProjectSettingsIO;
+                var kerb = io.ReadBackGroundMapStruct("RoadSurface", "Kerb", menu, true).dVectorArray[0];
+                Assert.Equal(new[] { 6643400.0, 607505.0, 3.0 }, new[] { kerb.X, kerb.Y, kerb.Z });
+                if (!inALinesFile)
+                {
+                    var digging = io.ReadXML_Map_Info("RoadSurface").stringLineLayerArray.Single().stringLinesInLayer.First(line => line.sName == "Kerb").vVectorWithProfileNumber[0].dCoordinate;
+                    Assert.Equal(new[] { 5f, -242f, 0f }, new[] { digging.X, digging.Y, digging.Z });
+                }
+            }
+        }
+
+        /// <summary>
         /// A surface whose source data lists its data points before its breaklines: the first breakline
         /// still becomes a background line of the project.
         /// </summary>

@@ -360,7 +360,8 @@ namespace TorlaLin.HelpClasses
 				{
 					mainMenuForm.zalriViaProjectSettingsIO.CreateNewProject(projectToLoad.Name, DiggingModes_ZalriViaGPS.LandXML_Triangles, dValueToSubtractEverything, mainMenuForm, true, projectToLoad.Source, projectToLoad.ID, projectToLoad.DateTimeAssociatedWithFile);
 					// In a triangle project, every alignment line is also appended to each
-					// surface's background lines so it is drawn over every surface.
+					// surface's background lines so it is drawn over every surface. Background
+					// lines are stored in file coordinates, so the offset is added back.
 					if (xmlMapInfo.stringLinesTemp != null)
 					{
 						for (int i = 0; i < xmlMapInfo.surfaceArray.Length; i++)
@@ -380,7 +381,7 @@ namespace TorlaLin.HelpClasses
 									if (xmlMapInfo.stringLinesTemp[j].dVectorWithProfileNumber[k].dProfileNumber != 0)
 										temp.ContainsProfileNumbers = true;
 
-									temp.AddCoordinate(xmlMapInfo.stringLinesTemp[j].dVectorWithProfileNumber[k].dCoordinate);
+									temp.AddCoordinate(dVector3.Add(xmlMapInfo.stringLinesTemp[j].dVectorWithProfileNumber[k], dValueToSubtractEverything));
 									temp.AddProfileNumber(xmlMapInfo.stringLinesTemp[j].dVectorWithProfileNumber[k].dProfileNumber);
 								}
 								tempStructs[j + xmlMapInfo.surfaceArray[i].backGroundMapStructArray.Length] = temp;
@@ -1175,13 +1176,14 @@ namespace TorlaLin.HelpClasses
 			// origin to the grid zero.
 			readCalcClass.RemoveZeroCoordinates(ref xmlMapInfoIncoming.stringLinesTemp);
 			// The offset is set only once per import. A surface read earlier, or a background map,
-			// keeps the offset that was already chosen, so all layers share one origin.
+			// keeps the offset that was already chosen, so all layers share one origin, and the
+			// lines are shifted by it as the surface points are.
 			if (!bValueToSubtractEverythingSet)
 			{
 				readCalcClass.SetValueToSubtract(ref dValueToSubtractEverything, xmlMapInfoIncoming.stringLinesTemp);
-				readCalcClass.WithDrawValueToSubtract(ref xmlMapInfoIncoming.stringLinesTemp, dValueToSubtractEverything);
 				bValueToSubtractEverythingSet = true;
 			}
+			readCalcClass.WithDrawValueToSubtract(ref xmlMapInfoIncoming.stringLinesTemp, dValueToSubtractEverything);
 			for (int i = 0; i < xmlMapInfoIncoming.stringLineLayerArray.Length; i++)
 			{
 				for (int j = 0; j < xmlMapInfoIncoming.sTempCenterLinesArray.Length; j++)

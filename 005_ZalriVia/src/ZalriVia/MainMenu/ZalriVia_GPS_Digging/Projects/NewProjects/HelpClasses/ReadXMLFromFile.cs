@@ -697,7 +697,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasse
                                     {
                                         // The alignment string lines are also added to every
                                         // surface as background lines, after that surface's own
-                                        // breaklines.
+                                        // breaklines, with the origin added back to their points.
                                         ZalriViaBackGroundMapStruct dpt = new ZalriViaBackGroundMapStruct(this.xmlMapInfo.stringLinesTemp[i].sName, ZalriViaBackGroundMapStruct.TypeOfBackGround.LinesReadFromXMLFile);
 
                                         for (int ii = 0; ii < this.xmlMapInfo.stringLinesTemp[i].dVectorWithProfileNumber.Length; ii++)
@@ -708,7 +708,7 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasse
                                             {
                                                 dpt.ContainsProfileNumbers = true;
                                             }
-                                            dpt.AddCoordinate(this.xmlMapInfo.stringLinesTemp[i].dVectorWithProfileNumber[ii].dCoordinate);
+                                            dpt.AddCoordinate(IxraVo.Vector.dVector3.Add(this.xmlMapInfo.stringLinesTemp[i].dVectorWithProfileNumber[ii], dValueToSubtractEverything));
                                             dpt.AddProfileNumber(this.xmlMapInfo.stringLinesTemp[i].dVectorWithProfileNumber[ii].dProfileNumber);                                        
                                         }
                                         dptTemp[i + this.xmlMapInfo.surfaceArray[z].backGroundMapStructArray.Length] = dpt;
@@ -1590,14 +1590,13 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasse
             readCalcClass.RemoveZeroCoordinates(ref xmlMapInfoIncoming.stringLinesTemp);
 
             // If no surface or survey point set the origin, it is taken from the string lines
-            // themselves. The subtraction happens only in that case, so lines read after a surface
-            // are shifted elsewhere.
+            // themselves. The lines are shifted by the origin in either case.
             if (!bValueToSubtractEverythingSet)
             {
                 readCalcClass.SetValueToSubtract(ref this.dValueToSubtractEverything, xmlMapInfoIncoming.stringLinesTemp);
-                this.readCalcClass.WithDrawValueToSubtract(ref xmlMapInfoIncoming.stringLinesTemp, dValueToSubtractEverything);
                 bValueToSubtractEverythingSet = true;
             }
+            this.readCalcClass.WithDrawValueToSubtract(ref xmlMapInfoIncoming.stringLinesTemp, dValueToSubtractEverything);
 
             for (int layer = 0; layer < xmlMapInfoIncoming.stringLineLayerArray.Length; layer++)
             {
