@@ -188,6 +188,27 @@ namespace ZalriVia.Tests
         }
 
         /// <summary>
+        /// A surface whose points are not numbered from south to north: its faces are sorted north to
+        /// south by where their southernmost points lie, not by those points' numbers.
+        /// </summary>
+        [Fact]
+        public void FacesAreSortedNorthToSouthByTheirPositions()
+        {
+            var points = new[] { new Microsoft.DirectX.Vector3(0, 0, 100), new Microsoft.DirectX.Vector3(10, 0, 100), new Microsoft.DirectX.Vector3(0, 0, 110),
+                new Microsoft.DirectX.Vector3(0, 0, 0), new Microsoft.DirectX.Vector3(10, 0, 0), new Microsoft.DirectX.Vector3(0, 0, 10) };
+            var faces = new[]
+            {
+                new ZalriViaTriangle { Number_First_Point = 3, Number_Second_Point = 4, Number_Third_Point = 5, iNumberInSurfaceFaces = 0 },
+                new ZalriViaTriangle { Number_First_Point = 0, Number_Second_Point = 1, Number_Third_Point = 2, iNumberInSurfaceFaces = 1 },
+            };
+            var calculation = new ReadXMLCalculationClass();
+            calculation.SetSENW(points, ref faces);
+            calculation.SortTrianglesNorthToSouth(points, ref faces);
+
+            Assert.Equal(new[] { 1, 0 }, faces.Select(face => face.iNumberInSurfaceFaces));
+        }
+
+        /// <summary>
         /// A surface whose source data lists its data points before its breaklines: the first breakline
         /// still becomes a background line of the project.
         /// </summary>

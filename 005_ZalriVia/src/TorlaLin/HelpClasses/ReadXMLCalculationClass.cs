@@ -760,16 +760,16 @@ namespace TorlaLin.HelpClasses
             }
         }
 
-        public void SortTrianglesNorthToSouth(ref ZalriViaTriangle[] zalriViaTriangleIncoming)
+        public void SortTrianglesNorthToSouth(Vector3[] vPointArrayIncoming, ref ZalriViaTriangle[] zalriViaTriangleIncoming)
         {
             float[] iarrayToSortFrom = new float[zalriViaTriangleIncoming.Length];
             for (int i = 0; i < zalriViaTriangleIncoming.Length; i++)
             {
-                iarrayToSortFrom[i] = zalriViaTriangleIncoming[i].iSouthernMostPoint;
+                iarrayToSortFrom[i] = vPointArrayIncoming[zalriViaTriangleIncoming[i].iSouthernMostPoint].Z;
             }
 
-            // The key is iSouthernMostPoint, a vertex index, and the order is reversed to
-            // descending.
+            // The key is the north coordinate (Z) of the southernmost point, and the order is
+            // reversed to descending.
             Array.Sort(iarrayToSortFrom, zalriViaTriangleIncoming);
 
             Array.Reverse(zalriViaTriangleIncoming);

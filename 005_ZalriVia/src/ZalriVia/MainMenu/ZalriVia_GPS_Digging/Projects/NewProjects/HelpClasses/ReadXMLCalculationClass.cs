@@ -825,15 +825,15 @@ namespace ZalriVia.MainMenu.ZalriVia_GPS_Digging.Projects.NewProjects.HelpClasse
 
 
         /// <summary>
-        /// Orders faces by the index of their southernmost point, not by its coordinate, then
-        /// reverses to descending index.
+        /// Orders faces by the north coordinate (Z) of their southernmost point, then reverses to
+        /// north first.
         /// </summary>
-        internal void SortTrianglesNorthToSouth(ref ZalriViaTriangle[] zalriViaTriangleIncoming)
+        internal void SortTrianglesNorthToSouth(Vector3[] vPointArrayIncoming, ref ZalriViaTriangle[] zalriViaTriangleIncoming)
         {
             float[] fShortestSouth = new float[zalriViaTriangleIncoming.Length];
             for (int i = 0; i < zalriViaTriangleIncoming.Length; i++)
             {
-                fShortestSouth[i] = zalriViaTriangleIncoming[i].iSouthernMostPoint;
+                fShortestSouth[i] = vPointArrayIncoming[zalriViaTriangleIncoming[i].iSouthernMostPoint].Z;
             }
             Array.Sort(fShortestSouth, zalriViaTriangleIncoming);
             Array.Reverse(zalriViaTriangleIncoming);
