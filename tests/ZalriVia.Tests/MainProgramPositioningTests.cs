@@ -338,10 +338,10 @@ namespace ZalriVia.Tests
 
         /// <summary>
         /// A localisation file (not PCS) gives its vertical slopes in metres per metre; imported on its
-        /// screen, the vertical adjustment keeps them in parts per million, as its own screen stores them.
+        /// screen, the vertical adjustment raises a height by those slopes times its distance from the origin.
         /// </summary>
         [Fact]
-        public void AnImportedLocalisationKeepsItsSlopesInPartsPerMillion()
+        public void AnImportedLocalisationAdjustsHeightsByItsSlopes()
         {
             Store("Rover", GNSSBrand.Other);
             string file = Path.Combine(dataHome, "site.xml");
@@ -353,8 +353,12 @@ namespace ZalriVia.Tests
 
             MainProgramWindow.Press(new TorlaLin.Forms.Settings.Hardware.ImportLocalisationFromXMLForm(menu, new[] { file }) { Visible = true }, "UseButton");
 
-            var vertical = new ExcavatorSettingsIO().ReadVerticalAdjustment("site");
-            Assert.Equal(new[] { 250.0, -40.0 }, new[] { vertical.SlopeNorthInPartsPerMillion, vertical.SlopeEastInPartsPerMillion }.Select(v => Math.Round(v, 6)));
+            // The transformation takes the chosen vertical adjustment as ReadVerticalAdjustment gives it (SetUpVerticalAdjustment).
+            var transformation = (TorlaLin.Mathematics.TransformationClass)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(TorlaLin.Mathematics.TransformationClass));
+            typeof(TorlaLin.Mathematics.TransformationClass).GetField("verticalAdjustmentParameters", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(transformation, new ExcavatorSettingsIO().ReadVerticalAdjustment("site"));
+            var position = new dVector3(1000, -1000, 10);
+            transformation.GetVerticalAdjustement(ref position);
+            Assert.Equal(10 + 0.25 + 0.04, position.Z, 6);
         }
 
         /// <summary>

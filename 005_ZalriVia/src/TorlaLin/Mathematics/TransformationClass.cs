@@ -2762,14 +2762,14 @@ namespace TorlaLin.Mathematics
 		}
 
 		/// <summary>
-		/// Slopes are in parts per million of distance from the origin. For example, SlopeNorth 10
+		/// The slopes in parts per million of distance from the origin are used. For example, SlopeNorthInPartsPerMillion 10
 		/// at 500 m north of the origin adds 10e-6 × 500 = 0.005 m, plus the constant term. X and Y
 		/// are untouched.
 		/// </summary>
 		public void GetVerticalAdjustement(ref dVector3 gpsPositionToUse)
 		{
-			double heightAdjustmentNorth = verticalAdjustmentParameters.SlopeNorth * System.Math.Pow(10, -6) * (gpsPositionToUse.X - verticalAdjustmentParameters.OriginNorth);
-			double heightAdjustmentEast = verticalAdjustmentParameters.SlopeEast * System.Math.Pow(10, -6) * (gpsPositionToUse.Y - verticalAdjustmentParameters.OriginEast);
+			double heightAdjustmentNorth = verticalAdjustmentParameters.SlopeNorthInPartsPerMillion * System.Math.Pow(10, -6) * (gpsPositionToUse.X - verticalAdjustmentParameters.OriginNorth);
+			double heightAdjustmentEast = verticalAdjustmentParameters.SlopeEastInPartsPerMillion * System.Math.Pow(10, -6) * (gpsPositionToUse.Y - verticalAdjustmentParameters.OriginEast);
 			gpsPositionToUse.Z = gpsPositionToUse.Z + verticalAdjustmentParameters.ConstantAdjustment + heightAdjustmentEast + heightAdjustmentNorth;
 		}
 

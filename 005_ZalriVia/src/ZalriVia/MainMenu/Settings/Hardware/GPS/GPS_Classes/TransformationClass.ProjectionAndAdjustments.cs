@@ -134,15 +134,15 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.GPS_Classes
         }
 
         /// <summary>
-        /// The slopes are in parts per million, hence the factor of 10^-6. For example, with
-        /// SlopeNorth 10 and a point 1000 m north of the origin, the height rises by 0.01 m on top
+        /// The slopes in parts per million are used, hence the factor of 10^-6. For example, with
+        /// SlopeNorthInPartsPerMillion 10 and a point 1000 m north of the origin, the height rises by 0.01 m on top
         /// of ConstantAdjustment.
         /// </summary>
         internal void GetVerticalAdjustement(ref dVector3 gpsPositionToUse)
         {
             double
-                dNorthDiff = verticalAdjustmentParameters.SlopeNorth*Math.Pow(10, -6)*(gpsPositionToUse.X - verticalAdjustmentParameters.OriginNorth),
-                dEastDiff = verticalAdjustmentParameters.SlopeEast*Math.Pow(10, -6)*(gpsPositionToUse.Y - verticalAdjustmentParameters.OriginEast);
+                dNorthDiff = verticalAdjustmentParameters.SlopeNorthInPartsPerMillion*Math.Pow(10, -6)*(gpsPositionToUse.X - verticalAdjustmentParameters.OriginNorth),
+                dEastDiff = verticalAdjustmentParameters.SlopeEastInPartsPerMillion*Math.Pow(10, -6)*(gpsPositionToUse.Y - verticalAdjustmentParameters.OriginEast);
 
             gpsPositionToUse.Z = gpsPositionToUse.Z + verticalAdjustmentParameters.ConstantAdjustment + dEastDiff + dNorthDiff;
         }
