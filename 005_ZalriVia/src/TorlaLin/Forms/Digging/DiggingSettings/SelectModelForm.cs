@@ -212,10 +212,12 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 				ButtonSettings();
 				SetCurrentExcavatorType();
 				string getCurrentExcavatorName = mainMenuForm.ex.GetCurrentExcavatorName;
-				// Only these two types read segment lengths. For any other type the length fields
-				// keep their current values, which are zero on first use.
+				// The articulated-arm types read the lengths of the type without the articulated
+				// arm, whose parts they are drawn with. For any other type the length fields keep
+				// their current values, which are zero on first use.
 				switch (currentExcavatorTypeEnum)
 				{
+					case CurrentExcavatorType.ExcavatorWithArticBoomAndArm:
 					case CurrentExcavatorType.ExcavatorWithArticBoom:
 						fBoomLength = mainMenuForm.ex.ReadBoomLength(getCurrentExcavatorName, false, mainMenuForm);
 
@@ -228,6 +230,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 						fBoomOff_Z = mainMenuForm.ex.ReadBoomOff_ZLength(getCurrentExcavatorName);
 						break;
 
+					case CurrentExcavatorType.ExcavatorWithArticArm:
 					case CurrentExcavatorType.NormalExcavator:
 						fBoomLength = mainMenuForm.ex.ReadBoomLength(getCurrentExcavatorName, false, mainMenuForm);
 
@@ -275,14 +278,16 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 
 		/// <summary>
 		/// Builds a new GetOriginalExcavatorArrays and allocates one point array per part, each the
-		/// same length as its angle array. UpdateFigures fills these arrays later by ref. Only the
-		/// two handled types replace the arrays; any other type leaves them as they were.
+		/// same length as its angle array. UpdateFigures fills these arrays later by ref. The
+		/// articulated-arm types take the arrays of the type without the articulated arm; any other
+		/// type leaves them as they were.
 		/// </summary>
 		private void ReadArrays()
 		{
 			getOriginalExcavatorArrays = new GetOriginalExcavatorArrays(currentExcavatorTypeEnum, mainMenuForm);
 			switch (currentExcavatorTypeEnum)
 			{
+				case CurrentExcavatorType.ExcavatorWithArticBoomAndArm:
 				case CurrentExcavatorType.ExcavatorWithArticBoom:
 					getOriginalExcavatorArrays.GetBeltValues(out fBeltAngles, out fBeltLengths);
 					// Belts form a jagged array with one polygon per row, and each row gets its
@@ -310,6 +315,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 					getOriginalExcavatorArrays.GetArticBoomValues(out fArticBoomAngles, out fArticBoomLengths);
 					pArticBoomPoints = new Point[fArticBoomLengths.Length];
 					break;
+				case CurrentExcavatorType.ExcavatorWithArticArm:
 				case CurrentExcavatorType.NormalExcavator:
 					getOriginalExcavatorArrays.GetBeltValues(out fBeltAngles, out fBeltLengths);
 					pBeltPoints = new Point[fBeltAngles.GetLength(0)][];
@@ -377,6 +383,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 					//Place the machine relative to the bucket
 					switch (currentExcavatorTypeEnum)
 					{
+						case CurrentExcavatorType.ExcavatorWithArticArm:
 						case CurrentExcavatorType.NormalExcavator:
 							// Walks outward from the fixed bucket pivot. Screen Y grows downward,
 							// so subtracting the arm length puts the arm pivot straight above the
@@ -395,6 +402,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 							UpdateFigures(fSlewWheelAngles, fSlewWheelLengths, getOriginalExcavatorArrays.BeltRotationPoint, ref pSlewWheelPoints);
 							UpdateFigures(fBodyAngles, fBodyLengths, getOriginalExcavatorArrays.BeltRotationPoint, ref pBodyPoints);
 							break;
+						case CurrentExcavatorType.ExcavatorWithArticBoomAndArm:
 						case CurrentExcavatorType.ExcavatorWithArticBoom:
 							// Same chain as the normal excavator, with the artic boom segment
 							// inserted between the arm pivot and the boom pivot.
@@ -419,6 +427,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 					//Place the machine relative to its rotation point
 					switch (currentExcavatorTypeEnum)
 					{
+						case CurrentExcavatorType.ExcavatorWithArticArm:
 						case CurrentExcavatorType.NormalExcavator:
 							// The exact inverse of the bucket-focus chain, walking back from the
 							// fixed belt rotation point. Example at 50 px/m: belt (500,350) gives
@@ -435,6 +444,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 							UpdateFigures(fSlewWheelAngles, fSlewWheelLengths, getOriginalExcavatorArrays.BeltRotationPoint, ref pSlewWheelPoints);
 							UpdateFigures(fBodyAngles, fBodyLengths, getOriginalExcavatorArrays.BeltRotationPoint, ref pBodyPoints);
 							break;
+						case CurrentExcavatorType.ExcavatorWithArticBoomAndArm:
 						case CurrentExcavatorType.ExcavatorWithArticBoom:
 							// The boom length is subtracted first to reach the artic boom pivot,
 							// then the artic boom length to reach the arm pivot.

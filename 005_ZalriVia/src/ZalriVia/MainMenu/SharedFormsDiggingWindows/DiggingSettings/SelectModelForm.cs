@@ -202,6 +202,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
                 // Read variables
                 switch (currentExcavatorTypeEnum)
                 {
+                    case CurrentExcavatorType.ExcavatorWithArticArm:
                     case CurrentExcavatorType.NormalExcavator:
 
                         //Get digging variabels
@@ -211,6 +212,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
                         fBoomOff_Z = mainMenuForm.ex.ReadBoomOff_ZLength(excavatorNameToSearchFor);
 
                         break;
+                    case CurrentExcavatorType.ExcavatorWithArticBoomAndArm:
                     case CurrentExcavatorType.ExcavatorWithArticBoom:
 
                         //Get digging variabels
@@ -303,6 +305,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
 
             switch (currentExcavatorTypeEnum)
             {
+                case CurrentExcavatorType.ExcavatorWithArticArm:
                 case CurrentExcavatorType.NormalExcavator:
                     // Read the length of the objects
                     getOriginalExcavatorArrays.GetBeltValues(out fBeltAngles, out fBeltLengths);
@@ -337,6 +340,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
                     pBodyPoints = new Point[fBodyAngles.Length];
 
                     break;
+                case CurrentExcavatorType.ExcavatorWithArticBoomAndArm:
                 case CurrentExcavatorType.ExcavatorWithArticBoom:
                     // Read the length of the objects
                     getOriginalExcavatorArrays.GetBeltValues(out fBeltAngles, out fBeltLengths);
@@ -429,6 +433,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
                     //Find initial point of the arm
                     switch (currentExcavatorTypeEnum)
                     {
+                        case CurrentExcavatorType.ExcavatorWithArticArm:
                         case CurrentExcavatorType.NormalExcavator:
 
                             // Anchored at the machine: the boom pivot sits left of and above the
@@ -473,6 +478,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
                                    ref this.pBodyPoints);
 
                             break;
+                        case CurrentExcavatorType.ExcavatorWithArticBoomAndArm:
                         case CurrentExcavatorType.ExcavatorWithArticBoom:
 
                             // Same chain as the normal machine, with the artic boom inserted
@@ -517,7 +523,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
                                    ref this.pBodyPoints);
 
                             break;
-                        // Only the two machine types above get pivots here. For any other type the
+                        // Only the machine types above get pivots here. For any other type the
                         // pivots keep their earlier values.
                         default:
                             break;
@@ -529,6 +535,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
                     //Find initial point of the arm
                     switch (this.currentExcavatorTypeEnum)
                     {
+                        case CurrentExcavatorType.ExcavatorWithArticArm:
                         case CurrentExcavatorType.NormalExcavator:
 
                             // Anchored at the bucket: the chain is walked backwards from a fixed
@@ -563,6 +570,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
                             DrawingClasses.UpdateExcavatorArrays.UpdateFigures(this.fBodyAngles, this.fBodyLengths, this.getOriginalExcavatorArrays.BeltRotationPoint, ref this.pBodyPoints);
 
                             break;
+                        case CurrentExcavatorType.ExcavatorWithArticBoomAndArm:
                         case CurrentExcavatorType.ExcavatorWithArticBoom:
 
                             // Same backward walk with the artic boom. The order is bucket, arm,
@@ -639,9 +647,8 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
                     DrawPart(this.BeltBrush, this.InnerBeltPen, this.MiddleBeltPen, this.OuterBeltPen, pBeltPoints);
                     break;
 
-                // These two types are painted here, but their point arrays are only filled by
-                // ReadArrays for the normal and artic-boom types. The pivots for them are likewise
-                // set only for those two types.
+                // These two types are painted with the parts of the normal and artic-boom types,
+                // whose point arrays and pivots ReadArrays and the pivot switches give them.
                 case CurrentExcavatorType.ExcavatorWithArticArm:
 
                     // Draw the ground
