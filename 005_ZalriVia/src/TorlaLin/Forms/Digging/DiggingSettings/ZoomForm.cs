@@ -209,10 +209,12 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
                 SetCurrentExcavatorType();
 
                 string sCurrentExcavator = mainMenuForm.ex.GetCurrentExcavatorName;
-                // Only these two types load lengths. For any other type the length fields keep
+                // The articulated-arm types load the lengths of the type without the articulated
+                // arm, whose parts they are drawn with. For any other type the length fields keep
                 // their previous values, which are 0 on the first run.
                 switch (currentExcavatorTypeEnum)
                 {
+                    case CurrentExcavatorType.ExcavatorWithArticBoomAndArm:
                     case CurrentExcavatorType.ExcavatorWithArticBoom:
                         fBoomLength = mainMenuForm.ex.ReadBoomLength(sCurrentExcavator, false, mainMenuForm);
                         fArticBoomLength = mainMenuForm.ex.ReadArticBoomLength(sCurrentExcavator, mainMenuForm);
@@ -220,6 +222,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
                         fBoomOff_Y = mainMenuForm.ex.ReadBoomOff_YLength(sCurrentExcavator);
                         fBoomOff_Z = mainMenuForm.ex.ReadBoomOff_ZLength(sCurrentExcavator);
                         break;
+                    case CurrentExcavatorType.ExcavatorWithArticArm:
                     case CurrentExcavatorType.NormalExcavator:
                         fBoomLength = mainMenuForm.ex.ReadBoomLength(sCurrentExcavator, false, mainMenuForm);
                         fArmLength = mainMenuForm.ex.ReadArmLength(sCurrentExcavator, false);
@@ -341,10 +344,11 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
             getOriginalExcavatorArrays = new GetOriginalExcavatorArrays(currentExcavatorTypeEnum, mainMenuForm);
 
             // Each point array is sized to match its angle array, because UpdateFigures fills
-            // points in step with the angles and lengths. Only these two machine types build
-            // arrays here.
+            // points in step with the angles and lengths. The articulated-arm types build the
+            // arrays of the type without the articulated arm.
             switch (currentExcavatorTypeEnum)
             {
+                case CurrentExcavatorType.ExcavatorWithArticArm:
                 case CurrentExcavatorType.NormalExcavator:
                     getOriginalExcavatorArrays.GetBeltValues(out fBeltAngles, out fBeltLengths);
                     // For a jagged array, GetLength(0) is the number of belt figures. Each inner
@@ -377,6 +381,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 
                     break;
 
+                case CurrentExcavatorType.ExcavatorWithArticBoomAndArm:
                 case CurrentExcavatorType.ExcavatorWithArticBoom:
                     getOriginalExcavatorArrays.GetBeltValues(out fBeltAngles, out fBeltLengths);
                     pBeltPoints = new Point[fBeltAngles.GetLength(0)][];
@@ -417,6 +422,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
                 case FocusSetting.FocusBucketTip:
                     switch (currentExcavatorTypeEnum)
                     {
+                        case CurrentExcavatorType.ExcavatorWithArticArm:
                         case CurrentExcavatorType.NormalExcavator:
                             pBucketRotationPoint = getOriginalExcavatorArrays.BucketRotationPointWhenFocusBucket;
                             // The arm is drawn vertically. Its joint sits straight above the
@@ -441,6 +447,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 
                             break;
 
+                        case CurrentExcavatorType.ExcavatorWithArticBoomAndArm:
                         case CurrentExcavatorType.ExcavatorWithArticBoom:
                             pBucketRotationPoint = getOriginalExcavatorArrays.BucketRotationPointWhenFocusBucket;
                             pArmRotationPoint = new Point(pBucketRotationPoint.X, -(int)Math.Round(fArmLength * fMeterEqualsPixels, 0) + pBucketRotationPoint.Y);
@@ -466,6 +473,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
                 case FocusSetting.FocusExcavatorRotationPoint:
                     switch (currentExcavatorTypeEnum)
                     {
+                        case CurrentExcavatorType.ExcavatorWithArticArm:
                         case CurrentExcavatorType.NormalExcavator:
                             // This reverses the bucket-focus chain. Each offset that is added
                             // there is subtracted here, so both focus modes produce the same shape
@@ -485,6 +493,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 
                             break;
 
+                        case CurrentExcavatorType.ExcavatorWithArticBoomAndArm:
                         case CurrentExcavatorType.ExcavatorWithArticBoom:
                             // This follows the same reversed chain as the normal machine, with the
                             // articulated boom length subtracted between the boom joint and the

@@ -260,6 +260,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
                 //Set the length variables for the current excavator
                 switch (currentExcavatorTypeEnum)
                 {
+                    case CurrentExcavatorType.ExcavatorWithArticArm:
                     case CurrentExcavatorType.NormalExcavator:
                         //Boom length
                         fBoomLength = mainMenuForm.ex.ReadBoomLength(CurrentExcavatorName, false, mainMenuForm);
@@ -274,6 +275,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
                         fBoomOff_Z = mainMenuForm.ex.ReadBoomOff_ZLength(CurrentExcavatorName);
                         
                         break;
+                    case CurrentExcavatorType.ExcavatorWithArticBoomAndArm:
                     case CurrentExcavatorType.ExcavatorWithArticBoom:
                         //Boom length
                         fBoomLength = mainMenuForm.ex.ReadBoomLength(CurrentExcavatorName, false, mainMenuForm);
@@ -415,6 +417,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
 
                 #region NormalExcavator
 
+                case CurrentExcavatorType.ExcavatorWithArticArm:
                 case CurrentExcavatorType.NormalExcavator:
 
                     //Get belt arrays
@@ -473,6 +476,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
                 #endregion
 
                 #region ExcavatorWithArticBoom
+                case CurrentExcavatorType.ExcavatorWithArticBoomAndArm:
                 case CurrentExcavatorType.ExcavatorWithArticBoom:
 
                     //Get belt arrays
@@ -551,6 +555,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
 
                     switch (currentExcavatorTypeEnum)
                     {
+                        case CurrentExcavatorType.ExcavatorWithArticArm:
                         case CurrentExcavatorType.NormalExcavator:
 
                             //Now we calculate the rotation points and other neccessary rotationpoints to store back.
@@ -573,6 +578,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
 
                             break;
 
+                        case CurrentExcavatorType.ExcavatorWithArticBoomAndArm:
                         case CurrentExcavatorType.ExcavatorWithArticBoom:
 
                             //Now we calculate the rotation points and other neccessary rotationpoints to store back.
@@ -613,6 +619,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
 
                     switch (currentExcavatorTypeEnum)
                     {
+                        case CurrentExcavatorType.ExcavatorWithArticArm:
                         case CurrentExcavatorType.NormalExcavator:
 
 
@@ -640,6 +647,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
                             DrawingClasses.UpdateExcavatorArrays.UpdateFigures(fBodyAngles, fBodyLengths, getOriginalExcavatorArrays.BeltRotationPoint, ref pBodyPoints);
 
                             break;
+                        case CurrentExcavatorType.ExcavatorWithArticBoomAndArm:
                         case CurrentExcavatorType.ExcavatorWithArticBoom:
 
                             //Now we calculate the rotation points and other neccessary rotationpoints to store back.
