@@ -1358,5 +1358,21 @@ namespace ZalriVia.Tests
                 System.Threading.Thread.CurrentThread.CurrentCulture = culture;
             }
         }
+
+        /// <summary>
+        /// A doser with its antennas on the back tool (the machine's 5 m boom length is the doser's
+        /// length): the body outline of the side view stands the doser's length from the rotation
+        /// point at the drawing's scale, as the boom does (the length in metres was taken as pixels).
+        /// </summary>
+        [Fact]
+        public void TheBackToolDosersBodyOutlineStandsAtTheDrawingsScale()
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            menu.SelectedMode = GNSSMode.DoserWithAntennasOnBackTool;
+            var arrays = new GetOriginalExcavatorArrays(menu.ex.GetCurrentExcavatorType(menu), menu);
+            arrays.GetRotationPointDistancesInPixels(out int boom, out int arm);
+            arrays.GetSlewWheelValues(out float[] angles, out float[] lengths);
+            Assert.Equal(boom, lengths[0]);
+        }
     }
 }

@@ -206,14 +206,13 @@ namespace ZalriVia.DrawingClasses
                     fSlewWheelCurrentAngles = new float[pOriginalSlewWheelDrawingPoints.Length];
                     fSlewWheelOriginalAngles = new float[pOriginalSlewWheelDrawingPoints.Length];
 
-                    // The shift here is fLengthDoser itself, with no fMeterEqualsPixels factor,
-                    // unlike the roof-antenna modes, so fLengthDoser is added directly as a pixel
-                    // value.
-                    pOriginalSlewWheelDrawingPoints[0] = new Point((int)Math.Round(1.0f * fLengthDoser - 0.2986111f * fBoomOff_YLength * fMeterEqualsPixels), (int)Math.Round(-0.5625f * fBoomOff_YLength * fMeterEqualsPixels));
-                    pOriginalSlewWheelDrawingPoints[1] = new Point((int)Math.Round(1.0f * fLengthDoser - 0.2986111f * fBoomOff_YLength * fMeterEqualsPixels), (int)Math.Round(-0.4652778f * fBoomOff_YLength * fMeterEqualsPixels));
-                    pOriginalSlewWheelDrawingPoints[2] = new Point((int)Math.Round(1.0f * fLengthDoser + 0.4027778f * fBoomOff_YLength * fMeterEqualsPixels), (int)Math.Round(-0.4652778f * fBoomOff_YLength * fMeterEqualsPixels));
-                    pOriginalSlewWheelDrawingPoints[3] = new Point((int)Math.Round(1.0f * fLengthDoser + 0.4027778f * fBoomOff_YLength * fMeterEqualsPixels), (int)Math.Round(-0.5625f * fBoomOff_YLength * fMeterEqualsPixels));
-                    pOriginalSlewWheelDrawingPoints[4] = new Point((int)Math.Round(1.0f * fLengthDoser - 0.2986111f * fBoomOff_YLength * fMeterEqualsPixels), (int)Math.Round(-0.5625f * fBoomOff_YLength * fMeterEqualsPixels));
+                    // The shift here is fLengthDoser itself, in metres converted to pixels as in
+                    // the roof-antenna modes.
+                    pOriginalSlewWheelDrawingPoints[0] = new Point((int)Math.Round(1.0f * fLengthDoser * fMeterEqualsPixels - 0.2986111f * fBoomOff_YLength * fMeterEqualsPixels), (int)Math.Round(-0.5625f * fBoomOff_YLength * fMeterEqualsPixels));
+                    pOriginalSlewWheelDrawingPoints[1] = new Point((int)Math.Round(1.0f * fLengthDoser * fMeterEqualsPixels - 0.2986111f * fBoomOff_YLength * fMeterEqualsPixels), (int)Math.Round(-0.4652778f * fBoomOff_YLength * fMeterEqualsPixels));
+                    pOriginalSlewWheelDrawingPoints[2] = new Point((int)Math.Round(1.0f * fLengthDoser * fMeterEqualsPixels + 0.4027778f * fBoomOff_YLength * fMeterEqualsPixels), (int)Math.Round(-0.4652778f * fBoomOff_YLength * fMeterEqualsPixels));
+                    pOriginalSlewWheelDrawingPoints[3] = new Point((int)Math.Round(1.0f * fLengthDoser * fMeterEqualsPixels + 0.4027778f * fBoomOff_YLength * fMeterEqualsPixels), (int)Math.Round(-0.5625f * fBoomOff_YLength * fMeterEqualsPixels));
+                    pOriginalSlewWheelDrawingPoints[4] = new Point((int)Math.Round(1.0f * fLengthDoser * fMeterEqualsPixels - 0.2986111f * fBoomOff_YLength * fMeterEqualsPixels), (int)Math.Round(-0.5625f * fBoomOff_YLength * fMeterEqualsPixels));
                     break;
                 default:
                     // Only model numbers 0 and 1 build an outline. Any other number gets empty
