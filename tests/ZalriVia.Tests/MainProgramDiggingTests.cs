@@ -1374,5 +1374,21 @@ namespace ZalriVia.Tests
             arrays.GetSlewWheelValues(out float[] angles, out float[] lengths);
             Assert.Equal(boom, lengths[0]);
         }
+
+        /// <summary>
+        /// A dredger has no ground under the machine in the side view: its model-selection screen
+        /// (preferences, 2D graphics) opens and shows the machine, as its zoom screen does (it failed
+        /// on the missing ground).
+        /// </summary>
+        [Theory]
+        [InlineData(GNSSMode.DredgerWithTwoAntennas)]
+        [InlineData(GNSSMode.DemoDredger)]
+        public void ADredgersModelSelectionScreenShowsTheMachine(GNSSMode mode)
+        {
+            SetUpMachine("5", "3", "1", "2", "0");
+            menu.SelectedMode = mode;
+            var screen = new TorlaLin.Forms.Digging.DiggingSettings.SelectModelForm(menu, Possible_Projects_OneDTwoD.PlaneDigging, 7);
+            Assert.Same(screen.Bitmap_ZalriViaForm, screen.PictureBox_ZalriViaForm.Image);
+        }
     }
 }

@@ -527,17 +527,20 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 
 		/// <summary>
 		/// Fills from the first ground point across to the right screen edge at the height of the
-		/// second point, then down to the bottom edge and back under the first point. DrawPoints
-		/// needs at least two points.
+		/// second point, then down to the bottom edge and back under the first point. An empty
+		/// array (a dredger has no ground) draws nothing; otherwise it needs at least two points.
 		/// </summary>
 		private void DrawGroundUnderMachine(Point[] DrawPoints)
 		{
-			Point[] array = new Point[4];
-			array[0] = DrawPoints[0];
-			array[1] = new Point(mainMenuForm.ComputerScreenResolution.Width, DrawPoints[1].Y);
-			array[2] = new Point(mainMenuForm.ComputerScreenResolution.Width, mainMenuForm.ComputerScreenResolution.Height);
-			array[3] = new Point(DrawPoints[0].X, mainMenuForm.ComputerScreenResolution.Height);
-			Graphics_ZalriViaForm.FillPolygon(GroundBrush, array);
+			if (DrawPoints.Length > 0)
+			{
+				Point[] array = new Point[4];
+				array[0] = DrawPoints[0];
+				array[1] = new Point(mainMenuForm.ComputerScreenResolution.Width, DrawPoints[1].Y);
+				array[2] = new Point(mainMenuForm.ComputerScreenResolution.Width, mainMenuForm.ComputerScreenResolution.Height);
+				array[3] = new Point(DrawPoints[0].X, mainMenuForm.ComputerScreenResolution.Height);
+				Graphics_ZalriViaForm.FillPolygon(GroundBrush, array);
+			}
 		}
 
 		/// <summary>

@@ -687,21 +687,24 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
 
         /// <summary>
         /// Fills the ground from the first outline point to the right and bottom screen edges. The
-        /// top-right corner takes the Y of the second point, so the ground top can slope. The array
-        /// needs at least two points.
+        /// top-right corner takes the Y of the second point, so the ground top can slope. An empty
+        /// array (a dredger has no ground) draws nothing; otherwise it needs at least two points.
         /// </summary>
         void DrawGroundUnderMachine(Point[] DrawPoints)
         {
-            // Find sequens of points that are to be filled in
-            Point[] TerrainPointsToFillIn = new Point[4];
+            if (DrawPoints.Length > 0)
+            {
+                // Find sequens of points that are to be filled in
+                Point[] TerrainPointsToFillIn = new Point[4];
 
-            //Draw the ground
-            TerrainPointsToFillIn[0] = DrawPoints[0];
-            TerrainPointsToFillIn[1] = new Point(mainMenuForm.ComputerScreenResolution.Width, DrawPoints[1].Y);
-            TerrainPointsToFillIn[2] = new Point(mainMenuForm.ComputerScreenResolution.Width, mainMenuForm.ComputerScreenResolution.Height);
-            TerrainPointsToFillIn[3] = new Point(DrawPoints[0].X, mainMenuForm.ComputerScreenResolution.Height);
+                //Draw the ground
+                TerrainPointsToFillIn[0] = DrawPoints[0];
+                TerrainPointsToFillIn[1] = new Point(mainMenuForm.ComputerScreenResolution.Width, DrawPoints[1].Y);
+                TerrainPointsToFillIn[2] = new Point(mainMenuForm.ComputerScreenResolution.Width, mainMenuForm.ComputerScreenResolution.Height);
+                TerrainPointsToFillIn[3] = new Point(DrawPoints[0].X, mainMenuForm.ComputerScreenResolution.Height);
 
-            Graphics_ZalriViaForm.FillPolygon(GroundBrush, TerrainPointsToFillIn);
+                Graphics_ZalriViaForm.FillPolygon(GroundBrush, TerrainPointsToFillIn);
+            }
         }
 
         /// <summary>
