@@ -257,10 +257,12 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 
                 
 
-                // Only these two types read lengths here. The artic boom length is needed only
+                // The articulated-arm types read the lengths of the type without the articulated arm,
+                // whose parts they are drawn with. The artic boom length is needed only
                 // when an extra link sits between arm and boom.
                 switch (currentExcavatorTypeEnum)
                 {
+                    case CurrentExcavatorType.ExcavatorWithArticArm:
                     case CurrentExcavatorType.NormalExcavator:
 
                         fBoomLength = mainMenuForm.ex.ReadBoomLength(currentExcavatorName, false, mainMenuForm);
@@ -271,6 +273,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
                         fBoomOff_Z = mainMenuForm.ex.ReadBoomOff_ZLength(currentExcavatorName);
 
                         break;
+                    case CurrentExcavatorType.ExcavatorWithArticBoomAndArm:
                     case CurrentExcavatorType.ExcavatorWithArticBoom:
 
                         fBoomLength =
@@ -314,6 +317,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 
                 switch (currentExcavatorTypeEnum)
                 {
+                    case CurrentExcavatorType.ExcavatorWithArticArm:
                     case CurrentExcavatorType.NormalExcavator:
 
                         // Each Get...Values call returns parallel angle and length arrays. The
@@ -378,6 +382,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 
                         break;
 
+                    case CurrentExcavatorType.ExcavatorWithArticBoomAndArm:
                     case CurrentExcavatorType.ExcavatorWithArticBoom:
 
                         getOriginalExcavatorArrays.
@@ -530,6 +535,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 
                     switch (currentExcavatorTypeEnum)
                     {
+                        case CurrentExcavatorType.ExcavatorWithArticArm:
                         case CurrentExcavatorType.NormalExcavator:
 
                             pBucketRotationPoint = getOriginalExcavatorArrays.BucketRotationPointWhenFocusBucket;
@@ -573,6 +579,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
                                 getOriginalExcavatorArrays.BeltRotationPoint, ref pBodyPoints);
 
                             break;
+                        case CurrentExcavatorType.ExcavatorWithArticBoomAndArm:
                         case CurrentExcavatorType.ExcavatorWithArticBoom:
 
                             pBucketRotationPoint = getOriginalExcavatorArrays.BucketRotationPointWhenFocusBucket;
@@ -628,6 +635,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
 
                     switch (currentExcavatorTypeEnum)
                     {
+                        case CurrentExcavatorType.ExcavatorWithArticArm:
                         case CurrentExcavatorType.NormalExcavator:
 
                             // Example at 40 px/m with a belt point at (600, 300), BoomOff_Z 0.5 m
@@ -673,6 +681,7 @@ namespace TorlaLin.Forms.Digging.DiggingSettings
                                     ref pBodyPoints);
 
                             break;
+                        case CurrentExcavatorType.ExcavatorWithArticBoomAndArm:
                         case CurrentExcavatorType.ExcavatorWithArticBoom:
 
                             pBoomRotationPoint = new Point(

@@ -205,12 +205,14 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
                 // other type the length fields stay 0.
                 switch (currentExcavatorTypeEnum)
                 {
+                    case CurrentExcavatorType.ExcavatorWithArticArm:
                     case CurrentExcavatorType.NormalExcavator:
                         fBoomLength = mainMenuForm.ex.ReadBoomLength(mNamn, false, mainMenuForm);
                         fArmLength = mainMenuForm.ex.ReadArmLength(mNamn, false);
                         fBoomOff_Y = mainMenuForm.ex.ReadBoomOff_YLength(mNamn);
                         fBoomOff_Z = mainMenuForm.ex.ReadBoomOff_ZLength(mNamn);
                         break;
+                    case CurrentExcavatorType.ExcavatorWithArticBoomAndArm:
                     case CurrentExcavatorType.ExcavatorWithArticBoom:
                         fBoomLength = mainMenuForm.ex.ReadBoomLength(mNamn, false, mainMenuForm);
                         fArticBoomLength = mainMenuForm.ex.ReadArticBoomLength(mNamn, mainMenuForm);
@@ -346,6 +348,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
                 case FocusSetting.FocusExcavatorRotationPoint:
                     switch (currentExcavatorTypeEnum)
                     {
+                        case CurrentExcavatorType.ExcavatorWithArticArm:
                         case CurrentExcavatorType.NormalExcavator:
                             pBoomRotationPoint = new Point(
                                 - (int)System.Math.Round(fBoomOff_Z * fMeterEqualsPixels, 0) + getOriginalExcavatorArrays.BeltRotationPoint.X,
@@ -362,6 +365,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
                             UpdateExcavatorArrays.UpdateFigures(fSlewWheelAngles, fSlewWheelLengths, getOriginalExcavatorArrays.BeltRotationPoint, ref pSlewWheelPoints);
                             UpdateExcavatorArrays.UpdateFigures(fBodyAngles, fBodyLengths, getOriginalExcavatorArrays.BeltRotationPoint, ref pBodyPoints);
                             break;
+                        case CurrentExcavatorType.ExcavatorWithArticBoomAndArm:
                         case CurrentExcavatorType.ExcavatorWithArticBoom:
                             pBoomRotationPoint = new Point(
                                 -(int)System.Math.Round(fBoomOff_Z * fMeterEqualsPixels, 0) + getOriginalExcavatorArrays.BeltRotationPoint.X,
@@ -397,6 +401,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
                 case FocusSetting.FocusBucketTip:
                     switch (currentExcavatorTypeEnum)
                     {
+                        case CurrentExcavatorType.ExcavatorWithArticArm:
                         case CurrentExcavatorType.NormalExcavator:
                             pBucketRotationPoint = getOriginalExcavatorArrays.BucketRotationPointWhenFocusBucket;
                             pArmRotationPoint = new Point(pBucketRotationPoint.X, -(int)System.Math.Round(fArmLength * fMeterEqualsPixels, 0) + pBucketRotationPoint.Y);
@@ -411,6 +416,7 @@ namespace ZalriVia.MainMenu.SharedFormsDiggingWindows.DiggingSettings
                             UpdateExcavatorArrays.UpdateFigures(fSlewWheelAngles, fSlewWheelLengths, getOriginalExcavatorArrays.BeltRotationPoint, ref pSlewWheelPoints);
                             UpdateExcavatorArrays.UpdateFigures(fBodyAngles, fBodyLengths, getOriginalExcavatorArrays.BeltRotationPoint, ref pBodyPoints);
                             break;
+                        case CurrentExcavatorType.ExcavatorWithArticBoomAndArm:
                         case CurrentExcavatorType.ExcavatorWithArticBoom:
                             pBucketRotationPoint = getOriginalExcavatorArrays.BucketRotationPointWhenFocusBucket;
                             pArmRotationPoint = new Point(pBucketRotationPoint.X, -(int)System.Math.Round(fArmLength * fMeterEqualsPixels, 0) + pBucketRotationPoint.Y);
