@@ -558,5 +558,29 @@ namespace ZalriVia.Tests
             Assert.Equal(new[] { norwegian.GPS_Longitude + " origo", norwegian.GPS_Latitude + " origo", "Längdgrad origo", "Breddgrad origo" },
                 new[] { norwegian.Projection_EastOrigin, norwegian.Projection_NorthOrigin, swedish.Projection_EastOrigin, swedish.Projection_NorthOrigin });
         }
+
+        /// <summary>
+        /// Auto-dial switched on for the ZalriVia GNSS receiver: Back sends the settings (at once on
+        /// the demo's rover) behind a wait screen, which ends, and the auto-dial screen closes.
+        /// </summary>
+        [Fact]
+        public void SwitchingAutoDialOnEndsItsWaitScreen()
+        {
+            Store("Rover", GNSSBrand.ZalriVia_GNSS);
+            menu.InitialiseGPSInformation();
+            Assert.True(StartUpEnded(menu.GnssController), "the controller did not finish its start-up");
+            menu.gpsInformation.positionSystemStruct.AutoDial = false;
+
+            var form = new ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.AutoDialGPSForm(menu,
+                ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.AutoDialGPSForm.WindowComeFromLocal.enter) { Visible = true };
+            ((TorlaLin.DrawingClasses.GraphicClasses.YesNoTabelClass)MainProgramWindow.Field(form, "yesNoLabelClass")).SetAllItems(true);
+            var watch = Stopwatch.StartNew();
+            // A wait screen left up for good is ended after 20 s, so the test fails instead of hanging.
+            using (new System.Threading.Timer(_ => form.StopWait(false, ""), null, 20000, System.Threading.Timeout.Infinite))
+                MainProgramWindow.Press(form, "BackButton");
+
+            Assert.True(watch.ElapsedMilliseconds < 20000, "the wait screen stayed up");
+            Assert.True(form.IsDisposed);
+        }
     }
 }

@@ -107,6 +107,9 @@ namespace TorlaLin.Forms.Settings.Hardware.GPS.NewPositionSystem
                 mainMenuForm.GnssController.SetSettingsGPS(false, true);
             }
 
+            // StartWait disables the form once its wait has begun; stopping earlier would be undone.
+            while (Enabled)
+            { Thread.Sleep(100); }
             // Stop wait first time
             StopWait(true, "");
         }

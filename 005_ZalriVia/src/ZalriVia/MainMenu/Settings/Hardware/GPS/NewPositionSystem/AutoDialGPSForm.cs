@@ -74,6 +74,9 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
 			if (mainMenuForm.gpsInformation.positionSystemStruct.AutoDial)
 				mainMenuForm.GnssController.SetSettingsGPS (false, true);
 
+			// StartWait disables the form once its wait has begun; stopping earlier would be undone.
+			while (this.Enabled)
+				Thread.Sleep (100);
 			this.StopWait (true, "");
 		}
 
