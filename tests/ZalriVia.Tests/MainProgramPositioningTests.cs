@@ -582,5 +582,23 @@ namespace ZalriVia.Tests
             Assert.True(watch.ElapsedMilliseconds < 20000, "the wait screen stayed up");
             Assert.True(form.IsDisposed);
         }
+
+        /// <summary>
+        /// Back on the navigation setup list of the ZalriVia GNSS receiver while its network
+        /// correction is not logged on: the error form opens and the list closes.
+        /// </summary>
+        [Fact]
+        public void BackOnTheNavigationSetupListWithoutTheNetworkClosesTheList()
+        {
+            Store("Rover", GNSSBrand.ZalriVia_GNSS);
+            menu.InitialiseGPSInformation();
+            Assert.True(StartUpEnded(menu.GnssController), "the controller did not finish its start-up");
+
+            var list = new NavigationSetupForm(menu, false, false, false) { Visible = true };
+            MainProgramWindow.Press(list, "BackButton");
+
+            Assert.Single(Application.OpenForms.OfType<TorlaLin.Forms.Digging.Projects.GeneralErrorForm>());
+            Assert.True(list.IsDisposed);
+        }
     }
 }

@@ -470,13 +470,14 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS
                 if(UsefulBoolMethods.IsZalriViaGNSS(mainMenuForm))
                 {
                     
-                    // Checked right after queueing, so the NTRIP status may still be from before
-                    // the new settings were applied.
+                    // Where settings were sent above, StartWait returned after the worker's last
+                    // call, so the NTRIP status is the one the new settings gave.
                     if(mainMenuForm.GnssController.rover.NtripClientStatus != NtripClientStatus.LoggedOn)
                     {
-                        // On a non-operative NTRIP status this form is not closed, and the error
-                        // form is given the menu form instead.
+                        // On a non-operative NTRIP status the error form is given the menu form,
+                        // which it shows when it closes.
                         UsefulGoToMethods.GoToRightGeneralErrorForm(gpsmenaForm,mainMenuForm.GnssController.rover.NtripClientStatus);
+                        DisposeAndClose();
                     }
                     else
                     {
