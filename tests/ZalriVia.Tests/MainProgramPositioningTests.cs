@@ -600,5 +600,29 @@ namespace ZalriVia.Tests
             Assert.Single(Application.OpenForms.OfType<TorlaLin.Forms.Digging.Projects.GeneralErrorForm>());
             Assert.True(list.IsDisposed);
         }
+
+        /// <summary>
+        /// Two radio channels added for the base station: after the first is deleted on the
+        /// frequency step, the second, chosen and saved, is the frequency stored.
+        /// </summary>
+        [Fact]
+        public void AfterAChannelIsDeletedTheChannelChosenBelowItIsStored()
+        {
+            Store("Rover", GNSSBrand.ZalriVia_GNSS);
+            menu.InitialiseGPSInformation();
+            Assert.True(StartUpEnded(menu.GnssController), "the controller did not finish its start-up");
+            menu.ex.WriteRadioChannels(new long[] { 450125000, 460250000 });
+
+            var step = new ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem.SetConnectToZalriViaGNSSBaszenlaLorSettingsForm(
+                menu, "Base", 3, false, new BaszenlaLorSettingsStruct(), false, false) { Visible = true };
+            var list = (TorlaLin.DrawingClasses.GraphicClasses.OneColumnListBox)MainProgramWindow.Field(step, "listBox");
+            list.SelectedIndex = list.NumberOfItems - 2;
+            MainProgramWindow.Press(step, "DeleteButton");
+            list.SelectedIndex = list.NumberOfItems - 1;
+            MainProgramWindow.Press(step, "NextButton");
+
+            Assert.Equal("460250000", menu.gpsInformation.positionSystemStruct.baseSettings.sChannelFrequency);
+            Assert.Equal(new long[] { 460250000 }, menu.ex.ReadRadioChannels());
+        }
     }
 }

@@ -306,13 +306,13 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
         }
 
         /// <summary>
-        /// Deletes the stored channel by its value, then removes the row. sAvailableChannels is not
-        /// shrunk here, so rows after the removed one no longer line up with the array until the
-        /// form is rebuilt.
+        /// Deletes the stored channel by its value, then removes it from sAvailableChannels and the
+        /// row, so the rows after it keep lining up with the array.
         /// </summary>
         void DeleteButton_Pressed(object sender, EventArgs e)
         {
             mainMenuForm.ex.DeleteRadioChannels(sAvailableChannels[listBox.SelectedIndex]);
+            sAvailableChannels = UsefulArrayMethods.RemoveItem(sAvailableChannels, listBox.SelectedIndex);
             listBox.RemoveItemSelected();
         }
 
@@ -503,10 +503,9 @@ namespace ZalriVia.MainMenu.Settings.Hardware.GPS.NewPositionSystem
             }
             else
             {
-                // Edit-mode Back passes CPOS to ZalriViaGNSSBaszenlaLorSettingsForm, while Next
-                // passes Base.
+                // Edit-mode Back returns to the base settings overview in Base mode, as Next does.
                 new ZalriViaGNSSBaszenlaLorSettingsForm(mainMenuForm, sName, iSummaryEnterSelectedIndex,
-                    CorrectionSignalSource.CPOS, bWizard, baszenlaLorSettings, bFromDiggingWarningsForm)
+                    CorrectionSignalSource.Base, bWizard, baszenlaLorSettings, bFromDiggingWarningsForm)
                 {
                     Visible = true
                 }.Activate();
