@@ -548,15 +548,16 @@ namespace ZalriVia.Tests
 
         /// <summary>
         /// The projection's east origin (its longitude) and north origin (its latitude) are named so
-        /// in Norwegian and Swedish, as in the other languages.
+        /// in Norwegian, Swedish and German, as in the other languages.
         /// </summary>
         [Fact]
         public void TheProjectionOriginsNameLongitudeForEastAndLatitudeForNorth()
         {
             var norwegian = new TorlaLin.Text.AllTextStrings(AvailableLanguages.Norwegian, menu);
             var swedish = new TorlaLin.Text.AllTextStrings(AvailableLanguages.Swedish, menu);
-            Assert.Equal(new[] { norwegian.GPS_Longitude + " origo", norwegian.GPS_Latitude + " origo", "Längdgrad origo", "Breddgrad origo" },
-                new[] { norwegian.Projection_EastOrigin, norwegian.Projection_NorthOrigin, swedish.Projection_EastOrigin, swedish.Projection_NorthOrigin });
+            var german = new TorlaLin.Text.AllTextStrings(AvailableLanguages.Deutsch, menu);
+            Assert.Equal(new[] { norwegian.GPS_Longitude + " origo", norwegian.GPS_Latitude + " origo", "Längdgrad origo", "Breddgrad origo", "Ursprungslänge", "Ursprungsbreite" },
+                new[] { norwegian.Projection_EastOrigin, norwegian.Projection_NorthOrigin, swedish.Projection_EastOrigin, swedish.Projection_NorthOrigin, german.Projection_EastOrigin, german.Projection_NorthOrigin });
         }
 
         /// <summary>

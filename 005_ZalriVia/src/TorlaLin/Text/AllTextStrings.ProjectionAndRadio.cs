@@ -567,7 +567,7 @@ namespace TorlaLin.Text
 
                     case AvailableLanguages.Deutsch:
 
-                        return "Ursprungshöhe";
+                        return "Ursprungslänge";
 
                     case AvailableLanguages.Suomi:
                         return "Pituuspiirin nollapiste";

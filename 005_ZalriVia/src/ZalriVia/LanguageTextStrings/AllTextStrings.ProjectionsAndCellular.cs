@@ -140,7 +140,7 @@ namespace ZalriVia.LanguageTextStrings
         { get { switch (enumAvailableLanguages) { case AvailableLanguages.Swedish: return "Längdgrad origo"; 
                                                   case AvailableLanguages.Norwegian: return "Lengdegrad origo"; 
                                                   case AvailableLanguages.Danish: return "Longitude of origin"; 
-                                                  case AvailableLanguages.Deutsch: return "Ursprungshöhe"; 
+                                                  case AvailableLanguages.Deutsch: return "Ursprungslänge"; 
                                                   case AvailableLanguages.Dutch: return "Lengtegraad van herkomst"; 
                                                   case AvailableLanguages.Suomi: return "Pituuspiirin nollapiste"; 
                                                   default: return "Longitude of origin"; } }
